@@ -1,0 +1,9 @@
+namespace PelroRio.Services.MarketData.DataContract
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class DC_MoneyYieldSpread
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+using PelroRio.NDLib.Core.DeepClone;
+
+namespace PelroRio.Services.Asset_RMMode
+{
+    [DataContract]
+    public class DC_profit
+    {
+        [DataMember(Order = 1)]
+        public string Total_Profit { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+using PelroRio.NDLib.Core.DeepClone;
+
+namespace PelroRio.Services.Asset_RMMode
+{
+    [DataContract]
+    public class DC_RMName
+    {
+        [DataMember(Order = 1)]
+        public string Dealing_RM { get; set; }
+        
+    }
+}

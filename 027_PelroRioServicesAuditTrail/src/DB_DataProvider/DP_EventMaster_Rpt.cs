@@ -1,0 +1,108 @@
+using System;
+using System.Data;
+using System.Linq;
+using PelroRio.SVCLib.Core.DB;
+using PelroRio.NDLib.Core.Com;
+
+namespace PelroRio.Services.AuditTrail.DB_DataProvider
+{
+    /// <summary>
+    /// TRIDS File Name : DP_EventMaster_Rpt
+    /// TRIDS END
+    /// </summary>
+    public class DP_EventMaster_Rpt
+    {
+        /// <summary>
+        /// This function is used to retrieved the recards from database
+        /// using this function..
+        /// it has all the parameters to get the data from the Database
+        /// any error will return the Exception to the Service Layer
+        /// if no data available in database this function returns a empty dataset back
+        /// the scope off this function is SELECT only
+        /// this function will return both New and Old value into the dataset
+        /// </summary>
+        /// <returns>Empty or DataTable</returns>
+        internal DataTable DB_EventMaster_Rpt(string filter, string I_Type, string I_strEntity, string I_strLogin, string I_From_Date, string I_To_Date, bool I_blnDateFlag, bool I_blnInsertFlag, bool I_blnDeleteFlag, bool I_blnUpdateOldFlag, bool I_blnUpdateNewFlag)
+        {
+            string strActionClause = null;
+            string strLoginFilterClause = null;
+            DataTable dtEventMaster = new DataTable();
+
+            try
+            {
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+
+                // The "All" check is case-sensitive. Any other case is treated as a specific
+                // login.
+                if (I_strLogin == "All" || I_strLogin.Trim() == "")
+                {
+                    strLoginFilterClause = "";
+                }
+                else if (filter == "1")
+                {
+                    strLoginFilterClause = " AND Audit_Action_By = '" + I_strLogin.Replace("'", "''") + "' ";
+                }
+                else
+                {
+                    strLoginFilterClause = "AND Audit_Action_By in(select l_id from " + PELRORIO_DBN.Instance().CommonDBName + "..login where U_id= '" + I_strLogin.Replace("'", "''") + "' )";
+                }
+
+                // Each selected code is appended with a trailing comma, and the final ' ' closes
+                // the list.
+                strActionClause = " AND REPLACE(IUDType,' ','') + REPLACE(Old_New_Flag,' ','') in  (' ' , ";
+                if (I_blnInsertFlag)
+                {
+                    strActionClause = strActionClause + "'IN',";
+                }
+                if (I_blnDeleteFlag)
+                {
+                    strActionClause = strActionClause + "'DO',";
+                }
+                if (I_blnUpdateOldFlag)
+                {
+                    strActionClause = strActionClause + "'UO',";
+                }
+                if (I_blnUpdateNewFlag)
+                {
+                    strActionClause = strActionClause + "'UN',";
+                }
+                strActionClause = strActionClause + " ' ') ";
+
+                IDbDataParameter[] arrParam = new IDbDataParameter[6];
+
+                if (I_blnDateFlag == true)
+                {
+                    arrParam[0] = Con.GetINParameter("@from", Core_Date.PelroRioDate((I_From_Date.ToString())), DbType.String);
+                    arrParam[1] = Con.GetINParameter("@to", Core_Date.PelroRioDate((I_To_Date.ToString())), DbType.String);
+                }
+                else
+                {
+                    arrParam[0] = Con.GetINParameter("@from", "", DbType.String);
+                    arrParam[1] = Con.GetINParameter("@to", "", DbType.String);
+                }
+
+                arrParam[2] = Con.GetINParameter("@strFilterClause", strActionClause, DbType.String);
+                arrParam[3] = Con.GetINParameter("@strLoginFilterClause", strLoginFilterClause, DbType.String);
+                arrParam[4] = Con.GetINParameter("@strCommonDBName", PELRORIO_DBN.Instance().CommonDBName, DbType.String);
+                // This is passed unescaped as a typed parameter. Only the clause text needs quotes
+                // doubled.
+                arrParam[5] = Con.GetINParameter("@strLogin", I_strLogin, DbType.String);
+
+                dtEventMaster = Con.GetDataTableFromStProc("USP_AUDTRL_EventMasterSetup", arrParam);
+
+                return dtEventMaster;
+            }
+            catch (Exception exp)
+            {
+                // The inner exception text is preferred when it exists.
+                throw (new Exception("Exception During DB_EventMaster_Rpt " + (exp.InnerException != null ? exp.InnerException.ToString() : exp.Message)));
+            }
+            finally
+            {
+                strActionClause = null;
+                strLoginFilterClause = null;
+            }
+        }
+
+    }
+}

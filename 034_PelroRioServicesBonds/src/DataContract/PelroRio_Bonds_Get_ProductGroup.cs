@@ -1,0 +1,44 @@
+using System.Runtime.Serialization;
+using System.ServiceModel;
+
+namespace PelroRio.Services.Bonds.DataContract
+{
+    /// <summary>
+    /// The members have the same names as the product group name contract, but this is a separate
+    /// contract type.
+    /// </summary>
+    [DataContract]
+    public class PelroRio_Bonds_Get_ProductGroup
+    {
+        [DataMember]
+        public string PGM_Product_Group_Code
+        {
+            get;
+            set;
+        }
+
+        [DataMember]
+        public string PGM_Product_Group_Name
+        {
+            get;
+            set;
+        }
+
+        [DataMember]
+        public string PGM_Product_Group_Rating
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// The double underscore is part of the wire name.
+        /// </summary>
+        [DataMember]
+        public string PGM_Product_Group__Soft_Rating
+        {
+            get;
+            set;
+        }
+    }
+}

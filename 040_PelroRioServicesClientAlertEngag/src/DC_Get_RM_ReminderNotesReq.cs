@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace PelroRio.Services.ClientAlertEngagement.V47
+{
+    [DataContract]
+    public class DC_Get_RM_ReminderNotesReq
+    {
+        [DataMember]
+        public string LoginID { get; set; }
+
+        [DataMember]
+        public string RMID { get; set; }
+
+        [DataMember]
+        public string Misc1 { get; set; }
+
+        [DataMember]
+        public string Misc2 { get; set; }
+
+    }
+}

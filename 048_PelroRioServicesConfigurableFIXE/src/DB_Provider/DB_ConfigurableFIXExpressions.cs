@@ -1,0 +1,7 @@
+namespace PelroRio.Services.ConfigurableFIXExpressions.DB_Provider
+{
+    class DB_ConfigurableFIXExpressions
+    {
+
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace PelroRio.Services.DCIProductMaster.V47.DataContract
+{
+	/// <summary>
+	/// Lookup row carrying a single value in Data_Value.
+	/// </summary>
+	[DataContract]
+	public class DC_GetProductConventionTypes
+	{
+		[DataMember]
+		public string Data_Value { get; set; }
+	}
+}

@@ -1,0 +1,30 @@
+using System.Runtime.Serialization;
+
+namespace PelroRio.DataContracts.EQCWSCallback
+{
+    [DataContract]
+    public class WSResponseDTO
+    {
+        [DataMember(Order = 1)]
+        public string ParentRFQID { get; set; }
+
+        [DataMember(Order = 2)]
+        public string strChildRFQID { get; set; }
+
+        [DataMember(Order = 3)]
+        public string MesssageType { get; set; }
+
+        [DataMember(Order = 4)]
+        public string MessageContent { get; set; }
+    }
+
+    [DataContract]
+    public class WSClientResponseDTO
+    {
+        [DataMember(Order = 1)]
+        public string MesssageType { get; set; }
+
+        [DataMember(Order = 2)]
+        public string MessageContent { get; set; }
+    }
+}

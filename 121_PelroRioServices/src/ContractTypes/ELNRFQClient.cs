@@ -1,0 +1,959 @@
+namespace PelroRio.Services.ContractTypes
+{
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.Services.ELNRFQ")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.Services.ELNRFQ", IsNullable=true)]
+    public partial class RFQDC {
+        
+        private string bESTYNField;
+        
+        private string best_Price_Rate_PriceField;
+        
+        private string best_Price_Rate_StrikeField;
+        
+        private string bloomberg_CodeField;
+        
+        private string clubbingRFQIdField;
+        
+        private string created_AtField;
+        
+        private string currentPoolAmtField;
+        
+        private string eP_BestPrice_YNField;
+        
+        private string eP_Client_PriceField;
+        
+        private string eP_Client_YieldField;
+        
+        private string eP_ExternalQuoteIdField;
+        
+        private string eP_MaxNotionalField;
+        
+        private string eP_MinNotionalField;
+        
+        private string eP_OfferPriceField;
+        
+        private string eP_Parent_Link_IdField;
+        
+        private string eP_Quote_Order_Email_BitmapField;
+        
+        private string eP_Quote_Request_Rejection_ReasonField;
+        
+        private string eP_RFQLevelYieldField;
+        
+        private string eP_StrikePercentageField;
+        
+        private string eR_BarrierMonitoringModeField;
+        
+        private string eR_BarrierPercentageField;
+        
+        private string eR_BranchField;
+        
+        private string eR_CashCurrencyField;
+        
+        private string eR_CashOrderQuantityField;
+        
+        private string eR_Client_Link_IdField;
+        
+        private string eR_Created_ByField;
+        
+        private string eR_ExchangeField;
+        
+        private string eR_FlagField;
+        
+        private string eR_FrequencyField;
+        
+        private string eR_HostField;
+        
+        private string eR_Issuer_Date_OffsetField;
+        
+        private string eR_Nominal_AmountField;
+        
+        private string eR_OTC_YNField;
+        
+        private string eR_PDDField;
+        
+        private string eR_QuoteRequestIdField;
+        
+        private string eR_QuoteRequestId_BESTField;
+        
+        private string eR_RFQTenorField;
+        
+        private string eR_ReasonField;
+        
+        private string eR_SolveForField;
+        
+        private string eR_TenorField;
+        
+        private System.DateTime eR_TransactionTimeField;
+        
+        private bool eR_TransactionTimeFieldSpecified;
+        
+        private string eR_TypeField;
+        
+        private string eR_UnderlyingCodeField;
+        
+        private string eR_UpfrontField;
+        
+        private string eR_hostField;
+        
+        private System.DateTime expiryDateField;
+        
+        private bool expiryDateFieldSpecified;
+        
+        private System.DateTime maturityDateField;
+        
+        private bool maturityDateFieldSpecified;
+        
+        private string nM_IDField;
+        
+        private string pP_CODEField;
+        
+        private System.DateTime quoteExpiryTimeField;
+        
+        private bool quoteExpiryTimeFieldSpecified;
+        
+        private string quote_StatusField;
+        
+        private string settlWeeksField;
+        
+        private System.DateTime settlmentDateField;
+        
+        private bool settlmentDateFieldSpecified;
+        
+        private string strikePercentageField;
+        
+        private string tEMP_User_RFQ_IDField;
+        
+        private string tEMP_User_RFQ_ID2Field;
+        
+        private string template_CodeField;
+        
+        private string tenorTypeField;
+        
+        private string tenorValueField;
+        
+        private System.DateTime tradeDateField;
+        
+        private bool tradeDateFieldSpecified;
+        
+        private string user_RFQ_IDField;
+        
+        private string bitmapField;
+        
+        private string er_note_idField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string BESTYN {
+            get {
+                return this.bESTYNField;
+            }
+            set {
+                this.bESTYNField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Best_Price_Rate_Price {
+            get {
+                return this.best_Price_Rate_PriceField;
+            }
+            set {
+                this.best_Price_Rate_PriceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Best_Price_Rate_Strike {
+            get {
+                return this.best_Price_Rate_StrikeField;
+            }
+            set {
+                this.best_Price_Rate_StrikeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Bloomberg_Code {
+            get {
+                return this.bloomberg_CodeField;
+            }
+            set {
+                this.bloomberg_CodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ClubbingRFQId {
+            get {
+                return this.clubbingRFQIdField;
+            }
+            set {
+                this.clubbingRFQIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Created_At {
+            get {
+                return this.created_AtField;
+            }
+            set {
+                this.created_AtField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string CurrentPoolAmt {
+            get {
+                return this.currentPoolAmtField;
+            }
+            set {
+                this.currentPoolAmtField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_BestPrice_YN {
+            get {
+                return this.eP_BestPrice_YNField;
+            }
+            set {
+                this.eP_BestPrice_YNField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Client_Price {
+            get {
+                return this.eP_Client_PriceField;
+            }
+            set {
+                this.eP_Client_PriceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Client_Yield {
+            get {
+                return this.eP_Client_YieldField;
+            }
+            set {
+                this.eP_Client_YieldField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_ExternalQuoteId {
+            get {
+                return this.eP_ExternalQuoteIdField;
+            }
+            set {
+                this.eP_ExternalQuoteIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_MaxNotional {
+            get {
+                return this.eP_MaxNotionalField;
+            }
+            set {
+                this.eP_MaxNotionalField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_MinNotional {
+            get {
+                return this.eP_MinNotionalField;
+            }
+            set {
+                this.eP_MinNotionalField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_OfferPrice {
+            get {
+                return this.eP_OfferPriceField;
+            }
+            set {
+                this.eP_OfferPriceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Parent_Link_Id {
+            get {
+                return this.eP_Parent_Link_IdField;
+            }
+            set {
+                this.eP_Parent_Link_IdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Quote_Order_Email_Bitmap {
+            get {
+                return this.eP_Quote_Order_Email_BitmapField;
+            }
+            set {
+                this.eP_Quote_Order_Email_BitmapField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Quote_Request_Rejection_Reason {
+            get {
+                return this.eP_Quote_Request_Rejection_ReasonField;
+            }
+            set {
+                this.eP_Quote_Request_Rejection_ReasonField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_RFQLevelYield {
+            get {
+                return this.eP_RFQLevelYieldField;
+            }
+            set {
+                this.eP_RFQLevelYieldField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_StrikePercentage {
+            get {
+                return this.eP_StrikePercentageField;
+            }
+            set {
+                this.eP_StrikePercentageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_BarrierMonitoringMode {
+            get {
+                return this.eR_BarrierMonitoringModeField;
+            }
+            set {
+                this.eR_BarrierMonitoringModeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_BarrierPercentage {
+            get {
+                return this.eR_BarrierPercentageField;
+            }
+            set {
+                this.eR_BarrierPercentageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Branch {
+            get {
+                return this.eR_BranchField;
+            }
+            set {
+                this.eR_BranchField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_CashCurrency {
+            get {
+                return this.eR_CashCurrencyField;
+            }
+            set {
+                this.eR_CashCurrencyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_CashOrderQuantity {
+            get {
+                return this.eR_CashOrderQuantityField;
+            }
+            set {
+                this.eR_CashOrderQuantityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Client_Link_Id {
+            get {
+                return this.eR_Client_Link_IdField;
+            }
+            set {
+                this.eR_Client_Link_IdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Created_By {
+            get {
+                return this.eR_Created_ByField;
+            }
+            set {
+                this.eR_Created_ByField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Exchange {
+            get {
+                return this.eR_ExchangeField;
+            }
+            set {
+                this.eR_ExchangeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Flag {
+            get {
+                return this.eR_FlagField;
+            }
+            set {
+                this.eR_FlagField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Frequency {
+            get {
+                return this.eR_FrequencyField;
+            }
+            set {
+                this.eR_FrequencyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Host {
+            get {
+                return this.eR_HostField;
+            }
+            set {
+                this.eR_HostField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Issuer_Date_Offset {
+            get {
+                return this.eR_Issuer_Date_OffsetField;
+            }
+            set {
+                this.eR_Issuer_Date_OffsetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Nominal_Amount {
+            get {
+                return this.eR_Nominal_AmountField;
+            }
+            set {
+                this.eR_Nominal_AmountField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_OTC_YN {
+            get {
+                return this.eR_OTC_YNField;
+            }
+            set {
+                this.eR_OTC_YNField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_PDD {
+            get {
+                return this.eR_PDDField;
+            }
+            set {
+                this.eR_PDDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_QuoteRequestId {
+            get {
+                return this.eR_QuoteRequestIdField;
+            }
+            set {
+                this.eR_QuoteRequestIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_QuoteRequestId_BEST {
+            get {
+                return this.eR_QuoteRequestId_BESTField;
+            }
+            set {
+                this.eR_QuoteRequestId_BESTField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_RFQTenor {
+            get {
+                return this.eR_RFQTenorField;
+            }
+            set {
+                this.eR_RFQTenorField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Reason {
+            get {
+                return this.eR_ReasonField;
+            }
+            set {
+                this.eR_ReasonField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_SolveFor {
+            get {
+                return this.eR_SolveForField;
+            }
+            set {
+                this.eR_SolveForField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Tenor {
+            get {
+                return this.eR_TenorField;
+            }
+            set {
+                this.eR_TenorField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime ER_TransactionTime {
+            get {
+                return this.eR_TransactionTimeField;
+            }
+            set {
+                this.eR_TransactionTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ER_TransactionTimeSpecified {
+            get {
+                return this.eR_TransactionTimeFieldSpecified;
+            }
+            set {
+                this.eR_TransactionTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Type {
+            get {
+                return this.eR_TypeField;
+            }
+            set {
+                this.eR_TypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_UnderlyingCode {
+            get {
+                return this.eR_UnderlyingCodeField;
+            }
+            set {
+                this.eR_UnderlyingCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Upfront {
+            get {
+                return this.eR_UpfrontField;
+            }
+            set {
+                this.eR_UpfrontField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_host {
+            get {
+                return this.eR_hostField;
+            }
+            set {
+                this.eR_hostField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime ExpiryDate {
+            get {
+                return this.expiryDateField;
+            }
+            set {
+                this.expiryDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ExpiryDateSpecified {
+            get {
+                return this.expiryDateFieldSpecified;
+            }
+            set {
+                this.expiryDateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime MaturityDate {
+            get {
+                return this.maturityDateField;
+            }
+            set {
+                this.maturityDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool MaturityDateSpecified {
+            get {
+                return this.maturityDateFieldSpecified;
+            }
+            set {
+                this.maturityDateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string NM_ID {
+            get {
+                return this.nM_IDField;
+            }
+            set {
+                this.nM_IDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string PP_CODE {
+            get {
+                return this.pP_CODEField;
+            }
+            set {
+                this.pP_CODEField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime QuoteExpiryTime {
+            get {
+                return this.quoteExpiryTimeField;
+            }
+            set {
+                this.quoteExpiryTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool QuoteExpiryTimeSpecified {
+            get {
+                return this.quoteExpiryTimeFieldSpecified;
+            }
+            set {
+                this.quoteExpiryTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Quote_Status {
+            get {
+                return this.quote_StatusField;
+            }
+            set {
+                this.quote_StatusField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SettlWeeks {
+            get {
+                return this.settlWeeksField;
+            }
+            set {
+                this.settlWeeksField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime SettlmentDate {
+            get {
+                return this.settlmentDateField;
+            }
+            set {
+                this.settlmentDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool SettlmentDateSpecified {
+            get {
+                return this.settlmentDateFieldSpecified;
+            }
+            set {
+                this.settlmentDateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string StrikePercentage {
+            get {
+                return this.strikePercentageField;
+            }
+            set {
+                this.strikePercentageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string TEMP_User_RFQ_ID {
+            get {
+                return this.tEMP_User_RFQ_IDField;
+            }
+            set {
+                this.tEMP_User_RFQ_IDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string TEMP_User_RFQ_ID2 {
+            get {
+                return this.tEMP_User_RFQ_ID2Field;
+            }
+            set {
+                this.tEMP_User_RFQ_ID2Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Template_Code {
+            get {
+                return this.template_CodeField;
+            }
+            set {
+                this.template_CodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string TenorType {
+            get {
+                return this.tenorTypeField;
+            }
+            set {
+                this.tenorTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string TenorValue {
+            get {
+                return this.tenorValueField;
+            }
+            set {
+                this.tenorValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime TradeDate {
+            get {
+                return this.tradeDateField;
+            }
+            set {
+                this.tradeDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TradeDateSpecified {
+            get {
+                return this.tradeDateFieldSpecified;
+            }
+            set {
+                this.tradeDateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string User_RFQ_ID {
+            get {
+                return this.user_RFQ_IDField;
+            }
+            set {
+                this.user_RFQ_IDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string bitmap {
+            get {
+                return this.bitmapField;
+            }
+            set {
+                this.bitmapField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string er_note_id {
+            get {
+                return this.er_note_idField;
+            }
+            set {
+                this.er_note_idField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", IsNullable=false)]
+    public partial class Get_RFQDRAFCN_CommonRFQID
+    {
+        
+        private string commonRFQIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string CommonRFQID
+        {
+            get
+            {
+                return this.commonRFQIDField;
+            }
+            set
+            {
+                this.commonRFQIDField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", IsNullable=false)]
+    public partial class Get_RFQACCDECC_CommonRFQID
+    {
+        
+        private string commonRFQIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string CommonRFQID
+        {
+            get
+            {
+                return this.commonRFQIDField;
+            }
+            set
+            {
+                this.commonRFQIDField = value;
+            }
+        }
+    }
+}

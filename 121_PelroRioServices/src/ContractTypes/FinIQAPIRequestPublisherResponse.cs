@@ -1,0 +1,27 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace PelroRio.Services.ContractTypes
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", IsNullable=false)]
+    public class FinIQAPIRequestPublisherResponse {
+        
+        private PelroRioAsyncResponseDTO finIQAPIRequestPublisherResultField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public PelroRioAsyncResponseDTO FinIQAPIRequestPublisherResult {
+            get {
+                return this.finIQAPIRequestPublisherResultField;
+            }
+            set {
+                this.finIQAPIRequestPublisherResultField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace PelroRio.Services.ContractTypes {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", IsNullable=false)]
+    public class Get_EQCPRD_LimitResponse {
+        
+        private EQCPriceLimitDC[] get_EQCPRD_LimitResultField;
+
+        [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
+        [System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.Services.ELNRFQ")]
+        public EQCPriceLimitDC[] Get_EQCPRD_LimitResult {
+            get {
+                return this.get_EQCPRD_LimitResultField;
+            }
+            set {
+                this.get_EQCPRD_LimitResultField = value;
+            }
+        }
+    }
+}

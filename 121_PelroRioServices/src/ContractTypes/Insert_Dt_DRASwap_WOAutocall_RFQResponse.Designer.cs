@@ -1,0 +1,25 @@
+namespace PelroRio.Services.ContractTypes {
+    using System;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThrough()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", IsNullable=false)]
+    public partial class Insert_Dt_DRASwap_WOAutocall_RFQResponse {
+        
+        private string insert_Dt_DRASwap_WOAutocall_RFQResultField;
+
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Insert_Dt_DRASwap_WOAutocall_RFQResult {
+            get {
+                return this.insert_Dt_DRASwap_WOAutocall_RFQResultField;
+            }
+            set {
+                this.insert_Dt_DRASwap_WOAutocall_RFQResultField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,1457 @@
+namespace PelroRio.Services.ContractTypes {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.Services.ELNRFQ")]
+    [System.Xml.Serialization.XmlRootAttribute("PHXOrderHistoryDC", Namespace="http://schemas.datacontract.org/2004/07/PelroRio.Services.ELNRFQ", IsNullable=true)]
+    public class PHXOrderHistoryDC
+    {
+        private string barrierMonitoringModeField;
+
+        private string bloomberg_CodeField;
+
+        private string eLN_Order_TypeField;
+
+        private string eP_AveragePriceField;
+
+        private string eP_BestPrice_YNField;
+
+        private string eP_Client_PriceField;
+
+        private string eP_Client_YieldField;
+
+        private string eP_CouponPercentageField;
+
+        private string eP_Deal_Booking_BranchField;
+
+        private string eP_Execution_Price1Field;
+
+        private string eP_Execution_Price2Field;
+
+        private string eP_Execution_Price3Field;
+
+        private string eP_Execution_Price4Field;
+
+        private string eP_ExternalQuoteIdField;
+
+        private string eP_HedgedForField;
+
+        private string eP_HedgingOrderIdField;
+
+        private string eP_InternalOrderIDField;
+
+        private string eP_KOField;
+
+        private string eP_Notional_Amount1Field;
+
+        private string eP_NumberOfDaysAccrualField;
+
+        private string eP_OfferPriceField;
+
+        private string eP_OrderCommentField;
+
+        private string eP_Order_Remark1Field;
+
+        private string eP_RM_MarginField;
+
+        private System.DateTime eP_RedirectAtField;
+
+        private bool eP_RedirectAtFieldSpecified;
+
+        private string eP_Released_ByField;
+
+        private string eP_StrikePercentageField;
+
+        private string eP_UpfrontField;
+
+        private string eR_CashCurrencyField;
+
+        private string eR_CouponBarrierField;
+
+        private string eR_CouponTypeField;
+
+        private string eR_Created_ByField;
+
+        private string eR_Fixed_CouponField;
+
+        private string eR_FrequencyField;
+
+        private string eR_GuaranteedDurationField;
+
+        private string eR_HostField;
+
+        private string eR_KI_LevelField;
+
+        private string eR_KI_ObservationFrequencyField;
+
+        private string eR_KI_TypeField;
+
+        private string eR_KO_TypeField;
+
+        private string eR_LeverageRatioField;
+
+        private string eR_NoncallDurationField;
+
+        private string eR_PDDField;
+
+        private string eR_QuoteRequestIdField;
+
+        private string eR_RMNameField;
+
+        private string eR_SecurityDescriptionField;
+
+        private string eR_SolveForField;
+
+        private string eR_StepDownField;
+
+        private string eR_TenorField;
+
+        private System.DateTime eR_TradeDateField;
+
+        private bool eR_TradeDateFieldSpecified;
+
+        private System.DateTime eR_TransactionTimeField;
+
+        private bool eR_TransactionTimeFieldSpecified;
+
+        private string eR_TypeField;
+
+        private string eR_UnderlyingCodeField;
+
+        private System.DateTime expiryDateField;
+
+        private bool expiryDateFieldSpecified;
+
+        private string fIXorPelroRioStatusField;
+
+        private string field_DisplayAliasNameField;
+
+        private string field_DisplayNameField;
+
+        private string filled_QtyField;
+
+        private string internalOrderIDField;
+
+        private string internal_Order_IDField;
+
+        private string limitPrice1Field;
+
+        private string limitPrice2Field;
+
+        private string limitPrice3Field;
+
+        private string limitPrice4Field;
+
+        private System.DateTime maturity_DateField;
+
+        private bool maturity_DateFieldSpecified;
+
+        private string orderRequestedByField;
+
+        private string order_Book_StatusField;
+
+        private string order_IDField;
+
+        private string order_StatusField;
+
+        private string ordered_QtyField;
+
+        private string pP_CODEField;
+
+        private string releaseField;
+
+        private string settlWeeksField;
+
+        private string settlementDaysField;
+
+        private System.DateTime settlmentDateField;
+
+        private bool settlmentDateFieldSpecified;
+
+        private string totalSharesField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string BarrierMonitoringMode {
+            get {
+                return this.barrierMonitoringModeField;
+            }
+            set {
+                this.barrierMonitoringModeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Bloomberg_Code {
+            get {
+                return this.bloomberg_CodeField;
+            }
+            set {
+                this.bloomberg_CodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ELN_Order_Type {
+            get {
+                return this.eLN_Order_TypeField;
+            }
+            set {
+                this.eLN_Order_TypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_AveragePrice {
+            get {
+                return this.eP_AveragePriceField;
+            }
+            set {
+                this.eP_AveragePriceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_BestPrice_YN {
+            get {
+                return this.eP_BestPrice_YNField;
+            }
+            set {
+                this.eP_BestPrice_YNField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Client_Price {
+            get {
+                return this.eP_Client_PriceField;
+            }
+            set {
+                this.eP_Client_PriceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Client_Yield {
+            get {
+                return this.eP_Client_YieldField;
+            }
+            set {
+                this.eP_Client_YieldField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_CouponPercentage {
+            get {
+                return this.eP_CouponPercentageField;
+            }
+            set {
+                this.eP_CouponPercentageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Deal_Booking_Branch {
+            get {
+                return this.eP_Deal_Booking_BranchField;
+            }
+            set {
+                this.eP_Deal_Booking_BranchField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Execution_Price1 {
+            get {
+                return this.eP_Execution_Price1Field;
+            }
+            set {
+                this.eP_Execution_Price1Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Execution_Price2 {
+            get {
+                return this.eP_Execution_Price2Field;
+            }
+            set {
+                this.eP_Execution_Price2Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Execution_Price3 {
+            get {
+                return this.eP_Execution_Price3Field;
+            }
+            set {
+                this.eP_Execution_Price3Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Execution_Price4 {
+            get {
+                return this.eP_Execution_Price4Field;
+            }
+            set {
+                this.eP_Execution_Price4Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_ExternalQuoteId {
+            get {
+                return this.eP_ExternalQuoteIdField;
+            }
+            set {
+                this.eP_ExternalQuoteIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_HedgedFor {
+            get {
+                return this.eP_HedgedForField;
+            }
+            set {
+                this.eP_HedgedForField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_HedgingOrderId {
+            get {
+                return this.eP_HedgingOrderIdField;
+            }
+            set {
+                this.eP_HedgingOrderIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_InternalOrderID {
+            get {
+                return this.eP_InternalOrderIDField;
+            }
+            set {
+                this.eP_InternalOrderIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_KO {
+            get {
+                return this.eP_KOField;
+            }
+            set {
+                this.eP_KOField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Notional_Amount1 {
+            get {
+                return this.eP_Notional_Amount1Field;
+            }
+            set {
+                this.eP_Notional_Amount1Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_NumberOfDaysAccrual {
+            get {
+                return this.eP_NumberOfDaysAccrualField;
+            }
+            set {
+                this.eP_NumberOfDaysAccrualField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_OfferPrice {
+            get {
+                return this.eP_OfferPriceField;
+            }
+            set {
+                this.eP_OfferPriceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_OrderComment {
+            get {
+                return this.eP_OrderCommentField;
+            }
+            set {
+                this.eP_OrderCommentField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Order_Remark1 {
+            get {
+                return this.eP_Order_Remark1Field;
+            }
+            set {
+                this.eP_Order_Remark1Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_RM_Margin {
+            get {
+                return this.eP_RM_MarginField;
+            }
+            set {
+                this.eP_RM_MarginField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime EP_RedirectAt {
+            get {
+                return this.eP_RedirectAtField;
+            }
+            set {
+                this.eP_RedirectAtField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EP_RedirectAtSpecified {
+            get {
+                return this.eP_RedirectAtFieldSpecified;
+            }
+            set {
+                this.eP_RedirectAtFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Released_By {
+            get {
+                return this.eP_Released_ByField;
+            }
+            set {
+                this.eP_Released_ByField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_StrikePercentage {
+            get {
+                return this.eP_StrikePercentageField;
+            }
+            set {
+                this.eP_StrikePercentageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EP_Upfront {
+            get {
+                return this.eP_UpfrontField;
+            }
+            set {
+                this.eP_UpfrontField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_CashCurrency {
+            get {
+                return this.eR_CashCurrencyField;
+            }
+            set {
+                this.eR_CashCurrencyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_CouponBarrier {
+            get {
+                return this.eR_CouponBarrierField;
+            }
+            set {
+                this.eR_CouponBarrierField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_CouponType {
+            get {
+                return this.eR_CouponTypeField;
+            }
+            set {
+                this.eR_CouponTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Created_By {
+            get {
+                return this.eR_Created_ByField;
+            }
+            set {
+                this.eR_Created_ByField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Fixed_Coupon {
+            get {
+                return this.eR_Fixed_CouponField;
+            }
+            set {
+                this.eR_Fixed_CouponField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Frequency {
+            get {
+                return this.eR_FrequencyField;
+            }
+            set {
+                this.eR_FrequencyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_GuaranteedDuration {
+            get {
+                return this.eR_GuaranteedDurationField;
+            }
+            set {
+                this.eR_GuaranteedDurationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Host {
+            get {
+                return this.eR_HostField;
+            }
+            set {
+                this.eR_HostField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_KI_Level {
+            get {
+                return this.eR_KI_LevelField;
+            }
+            set {
+                this.eR_KI_LevelField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_KI_ObservationFrequency {
+            get {
+                return this.eR_KI_ObservationFrequencyField;
+            }
+            set {
+                this.eR_KI_ObservationFrequencyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_KI_Type {
+            get {
+                return this.eR_KI_TypeField;
+            }
+            set {
+                this.eR_KI_TypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_KO_Type {
+            get {
+                return this.eR_KO_TypeField;
+            }
+            set {
+                this.eR_KO_TypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_LeverageRatio {
+            get {
+                return this.eR_LeverageRatioField;
+            }
+            set {
+                this.eR_LeverageRatioField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_NoncallDuration {
+            get {
+                return this.eR_NoncallDurationField;
+            }
+            set {
+                this.eR_NoncallDurationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_PDD {
+            get {
+                return this.eR_PDDField;
+            }
+            set {
+                this.eR_PDDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_QuoteRequestId {
+            get {
+                return this.eR_QuoteRequestIdField;
+            }
+            set {
+                this.eR_QuoteRequestIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_RMName {
+            get {
+                return this.eR_RMNameField;
+            }
+            set {
+                this.eR_RMNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_SecurityDescription {
+            get {
+                return this.eR_SecurityDescriptionField;
+            }
+            set {
+                this.eR_SecurityDescriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_SolveFor {
+            get {
+                return this.eR_SolveForField;
+            }
+            set {
+                this.eR_SolveForField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_StepDown {
+            get {
+                return this.eR_StepDownField;
+            }
+            set {
+                this.eR_StepDownField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Tenor {
+            get {
+                return this.eR_TenorField;
+            }
+            set {
+                this.eR_TenorField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime ER_TradeDate {
+            get {
+                return this.eR_TradeDateField;
+            }
+            set {
+                this.eR_TradeDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ER_TradeDateSpecified {
+            get {
+                return this.eR_TradeDateFieldSpecified;
+            }
+            set {
+                this.eR_TradeDateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime ER_TransactionTime {
+            get {
+                return this.eR_TransactionTimeField;
+            }
+            set {
+                this.eR_TransactionTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ER_TransactionTimeSpecified {
+            get {
+                return this.eR_TransactionTimeFieldSpecified;
+            }
+            set {
+                this.eR_TransactionTimeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_Type {
+            get {
+                return this.eR_TypeField;
+            }
+            set {
+                this.eR_TypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ER_UnderlyingCode {
+            get {
+                return this.eR_UnderlyingCodeField;
+            }
+            set {
+                this.eR_UnderlyingCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime ExpiryDate {
+            get {
+                return this.expiryDateField;
+            }
+            set {
+                this.expiryDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ExpiryDateSpecified {
+            get {
+                return this.expiryDateFieldSpecified;
+            }
+            set {
+                this.expiryDateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string FIXorPelroRioStatus {
+            get {
+                return this.fIXorPelroRioStatusField;
+            }
+            set {
+                this.fIXorPelroRioStatusField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Field_DisplayAliasName {
+            get {
+                return this.field_DisplayAliasNameField;
+            }
+            set {
+                this.field_DisplayAliasNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Field_DisplayName {
+            get {
+                return this.field_DisplayNameField;
+            }
+            set {
+                this.field_DisplayNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Filled_Qty {
+            get {
+                return this.filled_QtyField;
+            }
+            set {
+                this.filled_QtyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string InternalOrderID {
+            get {
+                return this.internalOrderIDField;
+            }
+            set {
+                this.internalOrderIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Internal_Order_ID {
+            get {
+                return this.internal_Order_IDField;
+            }
+            set {
+                this.internal_Order_IDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string LimitPrice1 {
+            get {
+                return this.limitPrice1Field;
+            }
+            set {
+                this.limitPrice1Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string LimitPrice2 {
+            get {
+                return this.limitPrice2Field;
+            }
+            set {
+                this.limitPrice2Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string LimitPrice3 {
+            get {
+                return this.limitPrice3Field;
+            }
+            set {
+                this.limitPrice3Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string LimitPrice4 {
+            get {
+                return this.limitPrice4Field;
+            }
+            set {
+                this.limitPrice4Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime Maturity_Date {
+            get {
+                return this.maturity_DateField;
+            }
+            set {
+                this.maturity_DateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Maturity_DateSpecified {
+            get {
+                return this.maturity_DateFieldSpecified;
+            }
+            set {
+                this.maturity_DateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string OrderRequestedBy {
+            get {
+                return this.orderRequestedByField;
+            }
+            set {
+                this.orderRequestedByField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Order_Book_Status {
+            get {
+                return this.order_Book_StatusField;
+            }
+            set {
+                this.order_Book_StatusField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Order_ID {
+            get {
+                return this.order_IDField;
+            }
+            set {
+                this.order_IDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Order_Status {
+            get {
+                return this.order_StatusField;
+            }
+            set {
+                this.order_StatusField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Ordered_Qty {
+            get {
+                return this.ordered_QtyField;
+            }
+            set {
+                this.ordered_QtyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string PP_CODE {
+            get {
+                return this.pP_CODEField;
+            }
+            set {
+                this.pP_CODEField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string Release {
+            get {
+                return this.releaseField;
+            }
+            set {
+                this.releaseField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SettlWeeks {
+            get {
+                return this.settlWeeksField;
+            }
+            set {
+                this.settlWeeksField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SettlementDays {
+            get {
+                return this.settlementDaysField;
+            }
+            set {
+                this.settlementDaysField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public System.DateTime SettlmentDate {
+            get {
+                return this.settlmentDateField;
+            }
+            set {
+                this.settlmentDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool SettlmentDateSpecified {
+            get {
+                return this.settlmentDateFieldSpecified;
+            }
+            set {
+                this.settlmentDateFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string TotalShares {
+            get {
+                return this.totalSharesField;
+            }
+            set {
+                this.totalSharesField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute("GetDb_Verify_CouponBEN", Namespace="http://tempuri.org/", IsNullable=false)]
+    public class GetDb_Verify_CouponBEN {
+        
+        private string rFQIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string RFQID {
+            get {
+                return this.rFQIDField;
+            }
+            set {
+                this.rFQIDField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute("GetDb_Verify_CouponBENResponse", Namespace="http://tempuri.org/", IsNullable=false)]
+    public class GetDb_Verify_CouponBENResponse {
+        
+        private string getDb_Verify_CouponBENResultField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string GetDb_Verify_CouponBENResult {
+            get {
+                return this.getDb_Verify_CouponBENResultField;
+            }
+            set {
+                this.getDb_Verify_CouponBENResultField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute("Get_SpecialSpreadAndExceptionType", Namespace="http://tempuri.org/", IsNullable=false)]
+    public class Get_SpecialSpreadAndExceptionType {
+        
+        private QECaptureDC dealField;
+
+        private string i_vntEntity_IdField;
+
+        private double strUserUpfrontbpsField;
+
+        private bool strUserUpfrontbpsFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public QECaptureDC deal {
+            get {
+                return this.dealField;
+            }
+            set {
+                this.dealField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string I_vntEntity_Id {
+            get {
+                return this.i_vntEntity_IdField;
+            }
+            set {
+                this.i_vntEntity_IdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public double strUserUpfrontbps {
+            get {
+                return this.strUserUpfrontbpsField;
+            }
+            set {
+                this.strUserUpfrontbpsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool strUserUpfrontbpsSpecified {
+            get {
+                return this.strUserUpfrontbpsFieldSpecified;
+            }
+            set {
+                this.strUserUpfrontbpsFieldSpecified = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.Services.ELNRFQ")]
+    [System.Xml.Serialization.XmlRootAttribute("QECaptureDC", Namespace="http://schemas.datacontract.org/2004/07/PelroRio.Services.ELNRFQ", IsNullable=true)]
+    public class QECaptureDC {
+        
+        private string bookCodeField;
+
+        private string customerCodeField;
+
+        private string customerGrpField;
+
+        private string customerTypeField;
+
+        private string dealerCodeField;
+
+        private string dealerGrpField;
+
+        private string entityIDField;
+
+        private string exchangeNameField;
+
+        private double notionalField;
+
+        private bool notionalFieldSpecified;
+
+        private string productCodeField;
+
+        private int tenorInMonthsField;
+
+        private bool tenorInMonthsFieldSpecified;
+
+        private string userGroupField;
+
+        private float userUpfrontField;
+
+        private bool userUpfrontFieldSpecified;
+
+        private string sQuantoCcyField;
+
+        private string sStockField;
+
+        private string sStockCcyField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string BookCode {
+            get {
+                return this.bookCodeField;
+            }
+            set {
+                this.bookCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string CustomerCode {
+            get {
+                return this.customerCodeField;
+            }
+            set {
+                this.customerCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string CustomerGrp {
+            get {
+                return this.customerGrpField;
+            }
+            set {
+                this.customerGrpField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string CustomerType {
+            get {
+                return this.customerTypeField;
+            }
+            set {
+                this.customerTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string DealerCode {
+            get {
+                return this.dealerCodeField;
+            }
+            set {
+                this.dealerCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string DealerGrp {
+            get {
+                return this.dealerGrpField;
+            }
+            set {
+                this.dealerGrpField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string EntityID {
+            get {
+                return this.entityIDField;
+            }
+            set {
+                this.entityIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ExchangeName {
+            get {
+                return this.exchangeNameField;
+            }
+            set {
+                this.exchangeNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public double Notional {
+            get {
+                return this.notionalField;
+            }
+            set {
+                this.notionalField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool NotionalSpecified {
+            get {
+                return this.notionalFieldSpecified;
+            }
+            set {
+                this.notionalFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string ProductCode {
+            get {
+                return this.productCodeField;
+            }
+            set {
+                this.productCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public int TenorInMonths {
+            get {
+                return this.tenorInMonthsField;
+            }
+            set {
+                this.tenorInMonthsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TenorInMonthsSpecified {
+            get {
+                return this.tenorInMonthsFieldSpecified;
+            }
+            set {
+                this.tenorInMonthsFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string UserGroup {
+            get {
+                return this.userGroupField;
+            }
+            set {
+                this.userGroupField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public float UserUpfront {
+            get {
+                return this.userUpfrontField;
+            }
+            set {
+                this.userUpfrontField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UserUpfrontSpecified {
+            get {
+                return this.userUpfrontFieldSpecified;
+            }
+            set {
+                this.userUpfrontFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string sQuantoCcy {
+            get {
+                return this.sQuantoCcyField;
+            }
+            set {
+                this.sQuantoCcyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string sStock {
+            get {
+                return this.sStockField;
+            }
+            set {
+                this.sStockField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string sStockCcy {
+            get {
+                return this.sStockCcyField;
+            }
+            set {
+                this.sStockCcyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute("Get_SpecialSpreadAndExceptionTypeResponse", Namespace="http://tempuri.org/", IsNullable=false)]
+    public class Get_SpecialSpreadAndExceptionTypeResponse {
+        
+        private SpecialSpreadAndExceptionTypeDC[] get_SpecialSpreadAndExceptionTypeResultField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
+        [System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.Services.ELNRFQ")]
+        public SpecialSpreadAndExceptionTypeDC[] Get_SpecialSpreadAndExceptionTypeResult {
+            get {
+                return this.get_SpecialSpreadAndExceptionTypeResultField;
+            }
+            set {
+                this.get_SpecialSpreadAndExceptionTypeResultField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace PelroRio.Services.Interface.DataContracts {
+    #region NameSpaceInclude     
+    using System.Collections.Generic;
+    using System.ServiceModel;
+    using System.Runtime.Serialization;
+    using Newtonsoft.Json;
+    using System.Dynamic;
+    
+    #endregion NameSpaceInclude 
+    
+	/// <summary>
+	/// Neither property carries DataMember, so with DataContract applied, DataContractSerializer
+	/// serialises neither of them.
+	/// </summary>
+	[System.Runtime.Serialization.DataContractAttribute()]
+	public class FinIQSTPProcessorResponse
+    {
+		public FinIQSTPProcessorResponse()
+		{
+			// Starts from an empty id and an empty list, so callers can add statuses without a
+			// null check.
+			this.RequestID = "";
+			this.DealProcessStatus = new List<DealProcessStatus>();
+		}
+	
+		public string RequestID { get; set; }
+
+		public List<DealProcessStatus> DealProcessStatus { get; set; }
+    }
+}

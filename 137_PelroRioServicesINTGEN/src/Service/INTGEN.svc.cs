@@ -1,0 +1,2547 @@
+using PelroRio.DataContracts.INTMap;
+using PelroRio.DataContracts.UCPCTL;
+using PelroRio.NDLib.Core.Com;
+using PelroRio.Services.INTGEN.DB_Provider;
+using PelroRio.Services.INTGEN.FixedLength;
+using PelroRio.Services.INTGEN.FixedLength.Structure;
+using PelroRio.Services.INTGEN.Report_Generation;
+using PelroRio.Services.INTGEN.ServiceContract;
+using PelroRio.Services.INTMAP;
+using PelroRio.Services.Timezone;
+using PelroRio.Services.UCPCTL;
+using PelroRio.SVCLib.Core.Com;
+using PelroRio.SVCLib.Core.LSS;
+using PelroRio.SVCLib.Core.Timezone;
+using PelroRio.SVCLib.Core.Util;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using Microsoft.VisualBasic;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Management;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Xml.Linq;
+using Cell = DocumentFormat.OpenXml.Spreadsheet.Cell;
+using CellValues = DocumentFormat.OpenXml.Spreadsheet.CellValues;
+using Row = DocumentFormat.OpenXml.Spreadsheet.Row;
+using Sheet = DocumentFormat.OpenXml.Spreadsheet.Sheet;
+using SheetData = DocumentFormat.OpenXml.Spreadsheet.SheetData;
+
+namespace PelroRio.Services.INTGEN.Service
+{
+	internal class INTGEN : IINTGEN
+	{
+		public INTGEN()
+		{
+			this.oLogger = INTGEN.InitializeClassObject(this.oLogger, "", "");
+			this.oDB_INTGEN = new DB_INTGEN(this.oLogger);
+		}
+
+		/// <summary>
+		/// Returns the logger it is given when that logger is not null. Callers set oLogger to null
+		/// first so a new logger is built with the template's log path and file name.
+		/// </summary>
+		internal static NDLib.Core.Com.Logger InitializeClassObject(NDLib.Core.Com.Logger oLogger, string LogFilePath = "", string LogFileName = "")
+		{
+			NDLib.Core.Com.Logger result;
+			if (oLogger == null)
+			{
+				try
+				{
+					// With no explicit path, the directory part of the configured ServiceLogPath
+					// is used, and the file name defaults to INTGEN.
+					if (!string.IsNullOrEmpty(LogFilePath))
+					{
+						oLogger = new NDLib.Core.Com.Logger("", string.IsNullOrEmpty(LogFileName) ? "INTGEN" : LogFileName, "", LogFilePath, false, PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
+					}
+					else
+					{
+						oLogger = new NDLib.Core.Com.Logger("", string.IsNullOrEmpty(LogFileName) ? "INTGEN" : LogFileName, "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
+					}
+					// Log size control is turned on only when the config value is exactly YES or
+					// Y. The limit is in kilobytes and defaults to 1024.
+					if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
+					{
+						oLogger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+					}
+					result = oLogger;
+				}
+				catch (Exception)
+				{
+					oLogger = new NDLib.Core.Com.Logger("SYSTEM", "INTGEN", "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, "DEBUG", "INTERNAL");
+					result = oLogger;
+				}
+			}
+			else
+			{
+				result = oLogger;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Returns the first address of the first adapter with IP enabled. Dots are kept, and ':'
+		/// and '%' become '.', so an IPv6 address with a scope id becomes a dotted token. Any
+		/// failure, or no enabled adapter, gives PelroRioService.
+		/// </summary>
+		private string GetClientIPAddress()
+		{
+			string result;
+			try
+			{
+				ManagementClass managementClass = new ManagementClass("Win32_NetworkAdapterConfiguration");
+				ManagementObjectCollection instances = managementClass.GetInstances();
+				StringBuilder stringBuilder = new StringBuilder();
+				stringBuilder.Append("");
+				if (instances != null)
+				{
+					foreach (ManagementBaseObject managementBaseObject in instances)
+					{
+						ManagementObject managementObject = (ManagementObject)managementBaseObject;
+						if ((bool)managementObject["ipEnabled"])
+						{
+							result = ((string[])managementObject["IPAddress"])[0].Replace(".", ".").Replace(":", ".").Replace("%", ".");
+							return result;
+						}
+					}
+				}
+				result = "PelroRioService";
+			}
+			catch
+			{
+				result = "PelroRioService";
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Imports a fixed-length file. Checks run in this order: template and file presence, then
+		/// header, trailer and body line lengths, then record types, then dates, then trailer count
+		/// and hash totals. Only after that are the snapshot and main tables refreshed, reports
+		/// built and the file archived. Each failure returns a distinct code that is also stored in
+		/// ResponseMsg.
+		/// </summary>
+		public int ReadImportFile(string UserId, string ProcessingDate, string Product, string Event, string Template, string EntityName, string EntityId, string P_Mode, string strImportFilePath)
+		{
+			this.oINTMAP = new FinIQINTMAPService();
+			PelroRioHardDriveTemplateDetailsDTO pelroRioHardDriveTemplateDetailsDTO = new PelroRioHardDriveTemplateDetailsDTO();
+			string text = string.Empty;
+			string text2 = string.Empty;
+			DataTable dataTable = new DataTable();
+			DataTable dt_INTGEN_Body = new DataTable();
+			DataTable dataTable2 = new DataTable();
+			string strProcessingDate = "";
+			DateTime headerDate;
+			int result;
+			try
+			{
+				DataSet dataSet = new DataSet();
+				this.oFTPINTMAP = this.oINTMAP.GetHardDriveTemplateInfo(Template, Convert.ToInt32(EntityId), Product, Event);
+				// Cleared so InitializeClassObject builds a new logger that writes to this
+				// template's log file.
+				this.oLogger = null;
+				this.oLogger = INTGEN.InitializeClassObject(this.oLogger, this.oFTPINTMAP.LogFilePath, Template);
+				this.ExportChannel = ExportChannelType.HARD_DRIVE;
+				this.oFixedLengthFile = new FixedLengthFile(Convert.ToInt64(EntityId));
+				this.oLogger.LogInformationMessage("Service calling start.");
+				this.oLogger.LogInformationMessage("Calling Mode: " + P_Mode);
+				this.oLogger.LogInformationMessage("ImportFile Name: " + strImportFilePath);
+				this.oLogger.LogInformationMessage("Processing Date : " + ProcessingDate);
+				this.oLogger.LogInformationMessage("EntityID : " + EntityId);
+				this.oLogger.LogInformationMessage("LogFile Path : " + this.oFTPINTMAP.LogFilePath);
+				this.oLogger.LogInformationMessage("UserID : " + UserId);
+				this.oLogger.LogInformationMessage("Call ImportFile service function");
+				this.oLogger.LogInformationMessage("Start of function for Getting INTMapping Setting in Readfile service function");
+				this.oINTMAPSetting = this.GetINTMAPSetting(Template, Event, Product, Convert.ToInt64(EntityId));
+				// An exact type match is needed; a subclass of the hard-drive DTO would leave
+				// pelroRioHardDriveTemplateDetailsDTO as the empty default.
+				if (this.oINTMAPSetting.GetType() == typeof(PelroRioHardDriveTemplateDetailsDTO))
+				{
+					this.ExportChannel = ExportChannelType.HARD_DRIVE;
+					pelroRioHardDriveTemplateDetailsDTO = (PelroRioHardDriveTemplateDetailsDTO)Convert.ChangeType(this.oINTMAPSetting, typeof(PelroRioHardDriveTemplateDetailsDTO));
+				}
+				this.oLogger.LogInformationMessage("End of function for Getting INTMapping Setting in Readfile service function");
+				this.oLogger.LogInformationMessage("Start of function for FileSchema in ReadFile Service Function");
+				FileSchema fileSchema;
+				if (File.Exists(this.oINTMAPSetting.TemplateDocumentPath))
+				{
+					fileSchema = this.oFixedLengthFile.GetFileSchema(File.ReadAllText(this.oINTMAPSetting.TemplateDocumentPath));
+				}
+				else
+				{
+					this.oLogger.LogErrorMessage("Source File is not present.");
+					INTGEN.ResponseMsg = new int?(11);
+					result = 11;
+					return result;
+				}
+				this.oLogger.LogInformationMessage("End of function for FileSchema in ReadFile Service Function");
+				if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+				{
+					if (string.IsNullOrEmpty(this.oINTMAPSetting.LocalFileName))
+					{
+						this.oLogger.LogErrorMessage("Local FileName not defined.");
+						INTGEN.ResponseMsg = new int?(8);
+						result = 8;
+						return result;
+					}
+					if (!Directory.Exists(pelroRioHardDriveTemplateDetailsDTO.HD_ImportFilePath))
+					{
+						this.oLogger.LogErrorMessage("ImportFilePath not defined.");
+						INTGEN.ResponseMsg = new int?(10);
+						result = 10;
+						return result;
+					}
+					string arg;
+					// The file is looked up by LocalFileName plus SourceFileExtension inside
+					// HD_ImportFilePath. GetFiles treats the name as a search pattern, so
+					// wildcards in LocalFileName are allowed and the first match is taken.
+					if (pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension.ToString().Trim() != "")
+					{
+						arg = this.TakeFileFromFolderWithoutExtension(pelroRioHardDriveTemplateDetailsDTO.LocalFileName + "." + pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension.ToString().Trim());
+					}
+					else
+					{
+						arg = this.TakeFileFromFolderWithoutExtension(pelroRioHardDriveTemplateDetailsDTO.LocalFileName);
+					}
+					if (arg == null)
+					{
+						this.oLogger.LogErrorMessage(string.Concat(new string[]
+						{
+							"File with local file name: ",
+							pelroRioHardDriveTemplateDetailsDTO.LocalFileName,
+							" with extension: ",
+							pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension,
+							" does not exist at import file path location."
+						}));
+						INTGEN.ResponseMsg = new int?(9);
+						result = 9;
+						return result;
+					}
+					// The path of the matched file in the import folder, used for parsing and
+					// archiving. The line checks below use strImportFilePath instead.
+					text = pelroRioHardDriveTemplateDetailsDTO.HD_ImportFilePath + "\\" + arg;
+				}
+				string[] array;
+				if (File.Exists(strImportFilePath))
+				{
+					array = File.ReadAllLines(strImportFilePath);
+				}
+				else
+				{
+					this.oLogger.LogErrorMessage("File is not present for import.");
+					INTGEN.ResponseMsg = new int?(9);
+					result = 9;
+					return result;
+				}
+				if (array.Length == 0)
+				{
+					this.oLogger.LogErrorMessage("Imported file is empty!");
+					INTGEN.ResponseMsg = new int?(20);
+					result = 20;
+					return result;
+				}
+				XDocument xdocument = XDocument.Load(this.oINTMAPSetting.TemplateDocumentPath);
+				XNamespace defaultNamespace = xdocument.Root.GetDefaultNamespace();
+				int num = 0;
+				if (fileSchema.IsFileHasHeader)
+				{
+					// Expected record lengths are the sum of every totalLength under the first
+					// Header, Body and Footer element of the template XML. For example, fields of
+					// 2, 8 and 10 give a header length of 20. Sections that are absent stay at 0.
+					num = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Header").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
+				}
+				int num2 = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Body").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
+				int num3 = 0;
+				if (fileSchema.IsFileHasFooter)
+				{
+					num3 = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Footer").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
+				}
+				DataSource dataSource = new DataSource();
+				dataSource = fileSchema.Body.dataSource;
+				try
+				{
+					dataSet = this.oFixedLengthFile.ReadFile(fileSchema, text);
+				}
+				catch (Exception ex)
+				{
+					// Parsing failed, so the raw lines are checked to give a more specific code
+					// than 100. Order: header record type, header length, footer length, then each
+					// middle line for being empty or having the wrong length.
+					if (fileSchema.IsFileHasHeader && !array[0].StartsWith(fileSchema.Header.Fields[0].defaultValue))
+					{
+						this.oLogger.LogErrorMessage("No header found.");
+						INTGEN.ResponseMsg = new int?(21);
+						result = 21;
+						return result;
+					}
+					if (fileSchema.IsFileHasHeader && array[0].Length != num)
+					{
+						this.oLogger.LogErrorMessage("Header Length Mistmatch.");
+						this.oLogger.LogErrorMessage("Error : " + ex.GetBaseException()?.ToString());
+						this.oLogger.LogErrorMessage("stack : " + ex.StackTrace.ToString());
+						INTGEN.ResponseMsg = new int?(23);
+						result = 23;
+						return result;
+					}
+					if (fileSchema.IsFileHasFooter && array[array.Length - 1].Length != num3)
+					{
+						this.oLogger.LogErrorMessage("Footer Length Mistmatch.");
+						this.oLogger.LogErrorMessage("Error : " + ex.GetBaseException()?.ToString());
+						this.oLogger.LogErrorMessage("stack : " + ex.StackTrace.ToString());
+						INTGEN.ResponseMsg = new int?(29);
+						result = 29;
+						return result;
+					}
+					// Lines 1 to Length-2 are treated as body, which assumes both a header and a
+					// trailer are present. If every check passes, the original exception is logged
+					// and 100 is returned.
+					for (int i = 1; i <= array.Length - 2; i++)
+					{
+						if (array[i].Length == 0)
+						{
+							this.oLogger.LogErrorMessage("No detail record found at line no. " + (i + 1).ToString() + ".");
+							INTGEN.ResponseMsg = new int?(32);
+							result = 32;
+							return result;
+						}
+						if (array[i].Length != num2)
+						{
+							this.oLogger.LogErrorMessage("Body Length Mistmatch.");
+							this.oLogger.LogInformationMessage("Body Length mismatch in  '" + array[i] + "'");
+							this.oLogger.LogInformationMessage("Body Length count   '" + array[i].Length.ToString() + "'");
+							this.oLogger.LogErrorMessage("Error : " + ex.GetBaseException()?.ToString());
+							this.oLogger.LogErrorMessage("stack : " + ex.StackTrace.ToString());
+							INTGEN.ResponseMsg = new int?(34);
+							result = 34;
+							return result;
+						}
+					}
+					this.oLogger.LogErrorMessage(ex.Message);
+					if (ex.InnerException != null)
+					{
+						this.oLogger.LogErrorMessage(ex.InnerException.Message);
+					}
+					this.oLogger.LogErrorMessage(ex.StackTrace);
+					INTGEN.ResponseMsg = new int?(100);
+					result = 100;
+					return result;
+				}
+				dataTable = dataSet.Tables["Header"];
+				dt_INTGEN_Body = dataSet.Tables["Body"];
+				dataTable2 = dataSet.Tables["Footer"];
+				// Length checks are repeated after a successful parse, because ReadFile can
+				// succeed on lines of the wrong length.
+				if (fileSchema.IsFileHasHeader && array[0].Length != num)
+				{
+					this.oLogger.LogErrorMessage("Header Length Mistmatch.");
+					INTGEN.ResponseMsg = new int?(23);
+					result = 23;
+				}
+				else if (fileSchema.IsFileHasFooter && array[array.Length - 1].Length != num3)
+				{
+					this.oLogger.LogErrorMessage("Footer Length Mistmatch.");
+					INTGEN.ResponseMsg = new int?(29);
+					result = 29;
+				}
+				else
+				{
+					int num4 = 1;
+					// The last body line is Length-2 when a trailer exists, and Length-1
+					// otherwise. Line 0 is always skipped as the header.
+					while (num4 <= Convert.ToInt32(fileSchema.IsFileHasFooter ? array.Length - 2 : array.Length - 1))
+					{
+						if (array[num4].Length != num2)
+						{
+							this.oLogger.LogErrorMessage("Body Length Mistmatch .");
+							this.oLogger.LogInformationMessage("Body Length mismatch in  '" + array[num4] + "'");
+							this.oLogger.LogInformationMessage("Body Length count   '" + array[num4].Length.ToString() + "'");
+							INTGEN.ResponseMsg = new int?(34);
+							result = 34;
+							return result;
+						}
+						num4++;
+					}
+					// The first field of each section holds the record type and must equal that
+					// field's defaultValue in the template.
+					if (fileSchema.IsFileHasHeader && dataTable.Rows[0].ItemArray[0].ToString() != fileSchema.Header.Fields[0].defaultValue)
+					{
+						this.oLogger.LogErrorMessage("Invalid record type in header.");
+						INTGEN.ResponseMsg = new int?(26);
+						result = 26;
+					}
+					else if (fileSchema.IsFileHasFooter && dataTable2.Rows[0].ItemArray[0].ToString() != fileSchema.Footer.Fields[0].defaultValue)
+					{
+						this.oLogger.LogErrorMessage("Invalid record type in trailer.");
+						INTGEN.ResponseMsg = new int?(30);
+						result = 30;
+					}
+					else
+					{
+						// These count Header and Footer elements in the template XML, not in the
+						// data file.
+						int count = xdocument.Descendants(defaultNamespace + "Header").ToList<XElement>().Count;
+						int count2 = xdocument.Descendants(defaultNamespace + "Footer").ToList<XElement>().Count;
+						if (count > 1)
+						{
+							this.oLogger.LogErrorMessage("Multiple headers found.");
+							INTGEN.ResponseMsg = new int?(22);
+							result = 22;
+						}
+						else if (count2 > 1)
+						{
+							this.oLogger.LogErrorMessage("Multiple trailers found.");
+							INTGEN.ResponseMsg = new int?(28);
+							result = 28;
+						}
+						else
+						{
+							// Fields with a dataFormat are treated as dates. Each one is parsed
+							// with that exact format and rewritten as dd-MMM-yyyy (for example,
+							// 20240131 with yyyyMMdd becomes 31-Jan-2024). Blank values become
+							// DBNull.
+							FieldSchema[] array2 = fileSchema.Body.Fields.FindAll((FieldSchema x) => x.dataFormat != "").ToArray<FieldSchema>();
+							for (int j = 0; j < dt_INTGEN_Body.Rows.Count; j++)
+							{
+								if (dt_INTGEN_Body.Rows[j].ItemArray[0].ToString() != fileSchema.Body.Fields[0].defaultValue)
+								{
+									this.oLogger.LogErrorMessage("Invalid record type for record : " + (j + 1).ToString());
+									INTGEN.ResponseMsg = new int?(35);
+									result = 35;
+									return result;
+								}
+								for (int k = 0; k < array2.Length; k++)
+								{
+									try
+									{
+										// sequence is 1-based in the template, so column index =
+										// sequence - 1.
+										if (dt_INTGEN_Body.Rows[j][array2[k].sequence - 1].ToString().Trim() == "")
+										{
+											this.oLogger.LogErrorMessage(string.Concat(new string[]
+											{
+												"Blank date value in record : ",
+												(j + 1).ToString(),
+												" : field : ",
+												array2[k].fieldName,
+												" : value : ",
+												dt_INTGEN_Body.Rows[j][array2[k].sequence - 1]?.ToString()
+											}));
+											dt_INTGEN_Body.Rows[j][array2[k].sequence - 1] = DBNull.Value;
+										}
+										else
+										{
+											DataRow dataRow = dt_INTGEN_Body.Rows[j];
+											int index = array2[k].sequence - 1;
+											DateTime dateTime = DateTime.ParseExact(dt_INTGEN_Body.Rows[j][array2[k].sequence - 1].ToString(), array2[k].dataFormat, CultureInfo.InvariantCulture);
+											dataRow[index] = dateTime.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+										}
+									}
+									catch
+									{
+										// An all-zero date (00000000) is accepted as "no date" and
+										// cleared. Any other unparsable value stops the import
+										// with code 33.
+										if (!dt_INTGEN_Body.Rows[j][array2[k].sequence - 1].ToString().Equals("00000000"))
+										{
+											this.oLogger.LogErrorMessage(string.Concat(new string[]
+											{
+												"Incorrect date format in record : ",
+												(j + 1).ToString(),
+												" : field : ",
+												array2[k].fieldName,
+												" : value : ",
+												dt_INTGEN_Body.Rows[j][array2[k].sequence - 1]?.ToString()
+											}));
+											INTGEN.ResponseMsg = new int?(33);
+											result = 33;
+											return result;
+										}
+										dt_INTGEN_Body.Rows[j][array2[k].sequence - 1] = null;
+									}
+								}
+							}
+							if (fileSchema.IsFileHasHeader)
+							{
+								FieldSchema[] array4 = fileSchema.Header.Fields.FindAll((FieldSchema x) => x.dataFormat != "").ToArray<FieldSchema>();
+								for (int l = 0; l < dataTable.Rows.Count; l++)
+								{
+									for (int m = 0; m < array4.Length; m++)
+									{
+										try
+										{
+											// Header dates are only validated here. They stay in
+											// their file format in the header table.
+											DateTime.ParseExact(dataTable.Rows[l][array4[m].sequence - 1].ToString(), array4[m].dataFormat, CultureInfo.InvariantCulture);
+										}
+										catch
+										{
+											if (!dataTable.Rows[l][array4[m].sequence - 1].ToString().Equals("00000000"))
+											{
+												this.oLogger.LogErrorMessage(string.Concat(new string[]
+												{
+													"Incorrect date format in record : ",
+													(l + 1).ToString(),
+													" : field : ",
+													array4[m].fieldName,
+													" : value : ",
+													dataTable.Rows[l][array4[m].sequence - 1]?.ToString()
+												}));
+												INTGEN.ResponseMsg = new int?(33);
+												result = 33;
+												return result;
+											}
+										}
+									}
+								}
+								if (dataTable.Columns.Contains("Business_Date"))
+								{
+									FieldSchema[] array5 = Array.FindAll<FieldSchema>(array4, (FieldSchema a) => a.fieldName == "Business_Date");
+									// USEBUSINESSDATEFORHEADERVALIDATION: a value starting with Y
+									// requires the header Business_Date to equal the
+									// ProcessingDate passed in (code 124 if not). In both the Y
+									// and N cases, the header date becomes the processing date
+									// stamped on every row.
+									this.ConfigBusinessDate = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("USEBUSINESSDATEFORHEADERVALIDATION", Convert.ToInt64(EntityId), "");
+									DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array5[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
+									strProcessingDate = Core_Date.PelroRioDate(headerDate);
+									this.oLogger.LogInformationMessage("Header Date : " + Core_Date.PelroRioDate(strProcessingDate));
+									this.oLogger.LogInformationMessage("Business Date : " + Core_Date.PelroRioDate(ProcessingDate));
+									// Substring(0, 1) needs at least one character in the config
+									// value. An empty value raises an exception, which the outer
+									// catch turns into 100.
+									if (this.ConfigBusinessDate.Substring(0, 1).ToUpper() == "Y")
+									{
+										if (strProcessingDate != Core_Date.PelroRioDate(ProcessingDate))
+										{
+											this.oLogger.LogErrorMessage("Business date does not match with header date.");
+											INTGEN.ResponseMsg = new int?(124);
+											result = 124;
+											return result;
+										}
+									}
+									else if (this.ConfigBusinessDate.Substring(0, 1).ToUpper() == "N")
+									{
+										DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array5[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
+										strProcessingDate = Core_Date.PelroRioDate(headerDate);
+									}
+								}
+								else
+								{
+									// Without a Business_Date header column, or without a header,
+									// the caller's ProcessingDate is used.
+									strProcessingDate = Core_Date.PelroRioDate(ProcessingDate);
+								}
+							}
+							else
+							{
+								strProcessingDate = Core_Date.PelroRioDate(ProcessingDate);
+							}
+							if (fileSchema.IsFileHasFooter)
+							{
+								if (dataTable2.Rows[0].ItemArray[0].ToString() != fileSchema.Footer.Fields[0].defaultValue)
+								{
+									this.oLogger.LogErrorMessage("No trailer found.");
+									INTGEN.ResponseMsg = new int?(27);
+									result = 27;
+									return result;
+								}
+								// The trailer's Total_Records must equal the number of parsed body
+								// rows.
+								if (Convert.ToInt64(dataTable2.Rows[0]["Total_Records"].ToString()) != (long)dt_INTGEN_Body.Rows.Count)
+								{
+									this.oLogger.LogErrorMessage("Trailer: Trailer record count mismatched with details record count.");
+									INTGEN.ResponseMsg = new int?(31);
+									result = 31;
+									return result;
+								}
+							}
+							// Fields flagged HashField = Y are summed across all body rows. The
+							// first is compared with the trailer's HASH_TOTAL, the second with
+							// HASH_TOTAL2, the third with HASH_TOTAL3, and so on.
+							FieldSchema[] array6 = fileSchema.Body.Fields.FindAll((FieldSchema x) => x.HashField == "Y").ToArray<FieldSchema>();
+							if (dt_INTGEN_Body.Rows.Count == 0)
+							{
+								this.oLogger.LogErrorMessage("No body found.");
+								INTGEN.ResponseMsg = new int?(100);
+								result = 100;
+							}
+							else
+							{
+								int x = 0;
+								while (x < array6.Length)
+								{
+									// Each value goes through Convert.ToDecimal, so a non-numeric
+									// hash field throws and ends in code 100.
+									string left = Convert.ToDecimal(dt_INTGEN_Body.AsEnumerable().Sum((DataRow g) => Convert.ToDecimal(g.ItemArray[dt_INTGEN_Body.Columns[array6[x].fieldName].Ordinal].ToString()))).ToString();
+									// Leading zeros are trimmed before comparing. For example,
+									// 000012345.50 compares equal to a sum of 12345.5.
+									if (x == 0 && Convert.ToDecimal(dataTable2.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
+									{
+										'0'
+									})) != Convert.ToDecimal(left))
+									{
+										this.oLogger.LogErrorMessage("Trailer: Hash Total does not match.");
+										this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[array6[x].fieldName]?.ToString() + " Summation : " + left);
+										this.oLogger.LogErrorMessage("Trailer Hash Total: " + dataTable2.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
+										{
+											'0'
+										}));
+										INTGEN.ResponseMsg = new int?(37);
+										result = 37;
+										return result;
+									}
+									if (x > 0 && Convert.ToDecimal(dataTable2.Rows[0]["HASH_TOTAL" + (x + 1).ToString()].ToString().TrimStart(new char[]
+									{
+										'0'
+									})) != Convert.ToDecimal(left))
+									{
+										this.oLogger.LogErrorMessage("Trailer: Hash Total" + (x + 1).ToString() + " does not match.");
+										this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[array6[x].fieldName]?.ToString() + " Summation : " + left);
+										this.oLogger.LogErrorMessage(string.Concat(new string[]
+										{
+											"Trailer Hash Total",
+											(x + 1).ToString(),
+											" : ",
+											dataTable2.Rows[0]["HASH_TOTAL" + (x + 1).ToString()].ToString().TrimStart(new char[]
+											{
+												'0'
+											})
+										}));
+										INTGEN.ResponseMsg = new int?(37);
+										result = 37;
+										return result;
+									}
+									x++;
+								}
+								// ChunkCountSize is the number of rows removed per delete call. It
+								// defaults to 5000 when the entity has no config value.
+								text2 = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ChunkCountSize", (long)Convert.ToInt32(EntityId), "");
+								if (text2 == null || text2 == "")
+								{
+									text2 = "5000";
+								}
+								if (P_Mode.ToUpper().Equals("FULLREFRESH"))
+								{
+									string mainTableCount = this.oDB_INTGEN.GetMainTableCount(fileSchema.Body.dataSource.TableName);
+									// Integer quotient and remainder of the row count. For
+									// example, 12000 rows with a chunk of 5000 gives 2 passes of
+									// 5000 and then a final pass of 2000. When the quotient is 0
+									// (for example, 3000 rows), one pass of 5000 runs and then the
+									// 3000 remainder pass.
+									decimal d = (decimal)(Convert.ToInt64(mainTableCount) / Convert.ToInt64(text2));
+									decimal d2 = (decimal)(Convert.ToInt64(mainTableCount) % Convert.ToInt64(text2));
+									string value;
+									if (d == decimal.Zero)
+									{
+										value = "1";
+									}
+									else
+									{
+										value = Math.Ceiling(d).ToString();
+									}
+									this.oLogger.LogInformationMessage("Chunk Count : " + value.ToString() + ".");
+									int i = 0;
+									while ((long)i < Convert.ToInt64(value))
+									{
+										// A failed chunk delete is only logged, and the loop
+										// continues.
+										if (this.oDB_INTGEN.DB_DeleteFromMainTable(text2, fileSchema.Body.dataSource.TableName))
+										{
+											this.oLogger.LogInformationMessage("Records deleted from main table successfully for chunk " + i.ToString());
+										}
+										else
+										{
+											this.oLogger.LogInformationMessage("Failed to delete records from main table for chunk " + i.ToString());
+										}
+										i++;
+									}
+									if (d2 > decimal.Zero)
+									{
+										if (this.oDB_INTGEN.DB_DeleteFromMainTable(d2.ToString(), fileSchema.Body.dataSource.TableName))
+										{
+											this.oLogger.LogInformationMessage("Records deleted from main table for chunk " + i.ToString() + ".");
+										}
+										else
+										{
+											this.oLogger.LogInformationMessage("Failed to delete records from main table.");
+										}
+									}
+								}
+								// The snapshot table is always cleared in chunks before this
+								// file's rows are inserted, using the same chunk arithmetic as the
+								// main table.
+								string snapshotCount = this.oDB_INTGEN.GetSnapshotCount(fileSchema.Body.dataSource.SnapshotTableName);
+								decimal d3 = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(text2));
+								decimal d4 = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(text2));
+								string value2;
+								if (d3 == decimal.Zero)
+								{
+									value2 = "1";
+								}
+								else
+								{
+									value2 = Math.Ceiling(d3).ToString();
+								}
+								this.oLogger.LogInformationMessage("Chunk Count : " + value2.ToString() + ".");
+								int n = 0;
+								while ((long)n < Convert.ToInt64(value2))
+								{
+									if (this.oDB_INTGEN.DB_DeleteFromSnapShot(text2, fileSchema.Body.dataSource.SnapshotTableName))
+									{
+										this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + n.ToString() + ".");
+									}
+									else
+									{
+										this.oLogger.LogInformationMessage("Failed to delete records from snapshot table for chunk " + n.ToString() + ".");
+									}
+									n++;
+								}
+								if (d4 > decimal.Zero)
+								{
+									if (this.oDB_INTGEN.DB_DeleteFromSnapShot(d4.ToString(), fileSchema.Body.dataSource.SnapshotTableName))
+									{
+										this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + n.ToString() + ".");
+									}
+									else
+									{
+										this.oLogger.LogInformationMessage("Failed to delete records from snapshot table for chunk " + n.ToString() + ".");
+									}
+								}
+								// Processing_Date, Validate_YN and Reason are added after
+								// validation, so the date and hash checks only see file columns.
+								// New rows pick up these defaults; existing rows get the
+								// DefaultValue when the column is added.
+								DataColumn dataColumn = new DataColumn("Processing_Date", typeof(string));
+								dataColumn.DefaultValue = strProcessingDate;
+								dt_INTGEN_Body.Columns.Add(dataColumn);
+								DataColumn dataColumn2 = new DataColumn("Validate_YN", typeof(string));
+								dataColumn2.DefaultValue = "";
+								dt_INTGEN_Body.Columns.Add(dataColumn2);
+								DataColumn dataColumn3 = new DataColumn("Reason", typeof(string));
+								dataColumn3.DefaultValue = "";
+								dt_INTGEN_Body.Columns.Add(dataColumn3);
+								dt_INTGEN_Body.AcceptChanges();
+								DataTable dataTable3 = new DataTable();
+								try
+								{
+									dataTable3 = dt_INTGEN_Body.Clone();
+									dataTable3.AcceptChanges();
+									dataTable3 = dt_INTGEN_Body.Copy();
+									dataTable3.AcceptChanges();
+									// Source-to-target column map. Each column maps to the column
+									// of the same name in the snapshot table.
+									string[,] array8 = new string[dataTable3.Columns.Count, 2];
+									int num6 = 0;
+									for (int c = 0; c < dataTable3.Columns.Count; c++)
+									{
+										array8[num6, 0] = dataTable3.Columns[c].ColumnName;
+										array8[num6, 1] = dataTable3.Columns[c].ColumnName;
+										num6++;
+									}
+									// The generic SP runs only after the snapshot insert succeeds.
+									// Call_SP then loads the main table, so the snapshot must be
+									// filled first.
+									if (this.oDB_INTGEN.insertIntoMainTable(dataTable3, array8, fileSchema.Body.dataSource.SnapshotTableName))
+									{
+										this.oLogger.LogInformationMessage("Records inserted into snapshot table successfully.");
+										this.oLogger.LogInformationMessage("Generic SP call start.");
+										this.oDB_INTGEN.Call_Generic_SP(Template);
+										this.oLogger.LogInformationMessage("Generic SP call End.");
+									}
+									else
+									{
+										this.oLogger.LogErrorMessage("Insertion into snapshot table failed.");
+										INTGEN.ResponseMsg = new int?(100);
+										result = 100;
+										return result;
+									}
+								}
+								catch (Exception ex4)
+								{
+									this.oLogger.LogErrorMessage(ex4.Message.ToString());
+									this.oLogger.LogErrorMessage(ex4.GetBaseException().Message);
+									this.oLogger.LogErrorMessage(ex4.StackTrace);
+									if (ex4.GetBaseException().InnerException != null)
+									{
+										this.oLogger.LogErrorMessage(ex4.GetBaseException().InnerException.ToString());
+									}
+									INTGEN.ResponseMsg = new int?(100);
+									result = 100;
+									return result;
+								}
+								this.oFixedLengthFile.LogIt = this.oLogger;
+								if (this.oDB_INTGEN.Call_SP(dt_INTGEN_Body, dataSource.dbOperationSourceName, dataSource.udtName, UserId, P_Mode, EntityId))
+								{
+									this.oLogger.LogInformationMessage("Records inserted succcesfully into main table.");
+								}
+								else
+								{
+									this.oLogger.LogErrorMessage("Failed to insert records in main table.");
+									INTGEN.ResponseMsg = new int?(100);
+									result = 100;
+									return result;
+								}
+								this.oLogger.LogInformationMessage("Data Imported Successfully.");
+								string text3 = "SUCCESS";
+								// Control reports, and the clearing of their summary tables,
+								// happen only for files with a trailer. Files without a trailer
+								// count as SUCCESS.
+								if (fileSchema.IsFileHasFooter)
+								{
+									this.oReportGen = new Report_Gen(this.oLogger);
+									this.oReportGen.Clear_MGR_control_Summary(Template);
+									if (array6.Length != 0)
+									{
+										// Only the first hash field's breakdown is cleared.
+										this.oReportGen.Clear_MGR_Control_Summary_breakdown(array6[0].fieldName);
+									}
+									this.oReportGen.Clear_MGR_Failed_Summary(Template);
+									text3 = this.oReportGen.GenerateReports(EntityId, Template, UserId, pelroRioHardDriveTemplateDetailsDTO, fileSchema, dt_INTGEN_Body, dataTable2);
+								}
+								if (text3.Trim().ToUpper() == "SUCCESS")
+								{
+									if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+									{
+										// With no archive path, or a missing archive folder, the
+										// data is already loaded but the file is left in place and
+										// code 15 is returned.
+										if (!(this.oINTMAPSetting.ArchiveFilePath != ""))
+										{
+											this.oLogger.LogErrorMessage("Archive path not defined. File will not be archived.");
+											INTGEN.ResponseMsg = new int?(15);
+											result = 15;
+											return result;
+										}
+										if (!Directory.Exists(this.oINTMAPSetting.ArchiveFilePath))
+										{
+											this.oLogger.LogErrorMessage("Archive path does not exist. Creating archive path.");
+											INTGEN.ResponseMsg = new int?(15);
+											result = 15;
+											return result;
+										}
+										string text4 = Path.GetExtension(this.oINTMAPSetting.LocalFileName);
+										string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.oINTMAPSetting.LocalFileName);
+										string str = string.Empty;
+										string businessDate = string.Empty;
+										PelroRioBusinessDate.GetBusinessDate((long)Convert.ToInt32(EntityId), ref str, ref businessDate);
+										string archiveFile;
+										if (text4.Trim() != "")
+										{
+											// The archive name is the base name plus the entity
+											// business date formatted as _yyyyMMdd_hh-mm-ss-tt,
+											// for example _20240131_12-00-00-AM. The time part
+											// comes from the business date value, not the clock.
+											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + fileNameWithoutExtension + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt") + text4;
+										}
+										else
+										{
+											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt");
+										}
+										string text5 = File.ReadAllText(text);
+										// The file is appended, then the source is deleted. An
+										// existing archive file of the same name grows instead of
+										// being replaced.
+										File.AppendAllText(archiveFile, text5);
+										File.Delete(text);
+									}
+									INTGEN.ResponseMsg = new int?(0);
+								}
+								else
+								{
+									INTGEN.ResponseMsg = new int?(100);
+									this.oLogger.LogErrorMessage("Reports not generated." + text3);
+									this.oLogger.LogInformationMessage("File Data import Fail.");
+									// A report failure returns 1 to the caller while ResponseMsg
+									// holds 100.
+									result = 1;
+									return result;
+								}
+								this.oLogger.LogInformationMessage("Service calling end.");
+								INTGEN.ResponseMsg = new int?(0);
+								result = 0;
+							}
+						}
+					}
+				}
+			}
+			catch (Exception ex5)
+			{
+				this.oLogger.LogErrorMessage("Error occured at ImportFile." + ex5.GetBaseException().Message);
+				if (ex5.InnerException != null)
+				{
+					this.oLogger.LogErrorMessage(ex5.InnerException.Message);
+				}
+				this.oLogger.LogErrorMessage(ex5.StackTrace);
+				INTGEN.ResponseMsg = new int?(100);
+				result = 100;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Entry point for spreadsheet uploads. R_mode is passed on as the sheet name. Errors are
+		/// only logged, and the status comes from ResponseMsg, which Import_Excel_File sets.
+		/// </summary>
+		public void Import_Generic_Excel(string UserID, string Product, string Event, string Template, string EntityName, long EntityId, string P_Mode, string strImportFilePath, string strExportFilePath, string R_mode, string ConfigChunkCount)
+		{
+			this.oINTMAP = new FinIQINTMAPService();
+			new DataTable("dt");
+			try
+			{
+				PelroRioHardDriveTemplateDetailsDTO hardDriveTemplateInfo = this.oINTMAP.GetHardDriveTemplateInfo(Template, Convert.ToInt32(EntityId), Product, Event);
+				this.oLogger = null;
+				this.oLogger = INTGEN.InitializeClassObject(this.oLogger, hardDriveTemplateInfo.LogFilePath, Template);
+				this.oLogger.LogInformationMessage("p_strCallingMode : " + P_Mode);
+				this.oLogger.LogInformationMessage("ImportFilePathWIthName: " + strImportFilePath);
+				this.oLogger.LogInformationMessage("EntityID : " + EntityId.ToString());
+				this.oLogger.LogInformationMessage("Log Path : " + hardDriveTemplateInfo.LogFilePath);
+				this.oLogger.LogInformationMessage("UserID : " + UserID);
+				this.oLogger.LogInformationMessage("Refresh Mode : " + R_mode);
+				new DB_INTGEN(this.oLogger);
+				this.Import_Excel_File(EntityName, EntityId, UserID, P_Mode, strImportFilePath, strExportFilePath, Template, Product, Event, R_mode, ConfigChunkCount);
+			}
+			catch (Exception ex)
+			{
+				this.oLogger.LogErrorMessage("Error in function import_file_functions");
+				this.oLogger.LogErrorMessage(ex.Message.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Fetches the template settings for this entity. Errors are logged and rethrown.
+		/// </summary>
+		internal PelroRioCommunicationTemplateDetailDTO GetINTMAPSetting(string TemplateCode, string EventCode, string ProductCode, long EntityId)
+		{
+			PelroRioCommunicationTemplateDetailDTO pelroRioCommunicationTemplateDetailDTO;
+			try
+			{
+				pelroRioCommunicationTemplateDetailDTO = new FinIQINTMAPService().GetTemplateInfo(TemplateCode, Convert.ToInt32(EntityId), ProductCode, EventCode);
+			}
+			catch (Exception ex)
+			{
+				this.oLogger.LogErrorMessage("Error occured at ImportFile -" + ex.GetBaseException().Message);
+				throw ex;
+			}
+			return pelroRioCommunicationTemplateDetailDTO;
+		}
+
+		/// <summary>
+		/// Returns the file name of the first match in the import folder, or null when nothing
+		/// matches.
+		/// </summary>
+		private string TakeFileFromFolderWithoutExtension(string LocalFile)
+		{
+			string result;
+			try
+			{
+				FileInfo[] array = null;
+				array = this.GetFile(LocalFile);
+				if (array.Length == 0)
+				{
+					result = null;
+				}
+				else
+				{
+					result = array[0].ToString();
+				}
+			}
+			catch (Exception ex)
+			{
+				this.oLogger.LogErrorMessage("Error occured at ImportFile -" + ex.GetBaseException().Message);
+				throw new Exception(ex.GetBaseException().Message.ToString());
+			}
+			return result;
+		}
+
+		private FileInfo[] GetFile(string LocalFile)
+		{
+			FileInfo[] result;
+			try
+			{
+				if (Directory.Exists(((PelroRioHardDriveTemplateDetailsDTO)this.oINTMAPSetting).HD_ImportFilePath))
+				{
+					DirectoryInfo directoryInfo = new DirectoryInfo(((PelroRioHardDriveTemplateDetailsDTO)this.oINTMAPSetting).HD_ImportFilePath);
+					if (string.IsNullOrEmpty(LocalFile))
+					{
+						// An empty name would make GetFiles match nothing useful, so it is
+						// rejected before searching.
+						throw new Exception("Please define Local filename in INTMAP setting.");
+					}
+					result = directoryInfo.GetFiles(LocalFile);
+				}
+				else
+				{
+					throw new Exception("Reading Textfile Directory path " + ((PelroRioHardDriveTemplateDetailsDTO)this.oINTMAPSetting).HD_ImportFilePath + " does not exist.");
+				}
+			}
+			catch (Exception ex)
+			{
+				this.oLogger.LogErrorMessage("Error occured at ImportFile -" + ex.GetBaseException().Message);
+				throw ex;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Splits rows into copies of batchSize rows each, keeping the column schema. For example,
+		/// 12 rows with a batch of 5 give tables of 5, 5 and 2, named ChunkDataTable1 to
+		/// ChunkDataTable3. An empty table gives an empty list.
+		/// </summary>
+		private List<DataTable> SplitTable(DataTable mainTable, int batchSize)
+		{
+			List<DataTable> result;
+			try
+			{
+				List<DataTable> list = new List<DataTable>();
+				int num = 0;
+				int num2 = 1;
+				int num3 = 0;
+				DataTable dataTable = mainTable.Clone();
+				dataTable.TableName = "ChunkDataTable" + num2.ToString();
+				dataTable.Clear();
+				foreach (object obj in mainTable.Rows)
+				{
+					DataRow dataRow = (DataRow)obj;
+					num3++;
+					DataRow dataRow2 = dataTable.NewRow();
+					dataRow2.ItemArray = dataRow.ItemArray;
+					dataTable.Rows.Add(dataRow2);
+					num++;
+					// The second test flushes the last, partial batch when the final row is
+					// reached.
+					if (num == batchSize | num3 == mainTable.Rows.Count)
+					{
+						list.Add(dataTable);
+						num2++;
+						dataTable = mainTable.Clone();
+						dataTable.TableName = "ChunkDataTable" + num2.ToString();
+						dataTable.Clear();
+						num = 0;
+					}
+				}
+				result = list;
+			}
+			catch (Exception ex)
+			{
+				this.oLogger.LogErrorMessage("Error occured in SplitTable -" + ex.GetBaseException().Message);
+				throw;
+			}
+			return result;
+		}
+
+		public string getTransctiondate(int EntityId)
+		{
+			string text = string.Empty;
+			text = this.oDB_INTGEN.DB_GetTransactionDate(EntityId);
+			string result;
+			if (text != null)
+			{
+				result = text;
+			}
+			else
+			{
+				result = null;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Returns the status code of the last import, or null if it has already been read.
+		/// </summary>
+		public int? CheckStatus()
+		{
+			int? result;
+			try
+			{
+				result = INTGEN.ResponseMsg;
+			}
+			catch (Exception ex)
+			{
+				this.oLogger.LogErrorMessage("Error occured while reading response.");
+				INTGEN.ResponseMsg = new int?(100);
+				throw new PelroRioServiceException(ex);
+			}
+			finally
+			{
+				// Clears the status after each read, so a second call returns null until another
+				// import sets a new code.
+				INTGEN.ResponseMsg = default(int?);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Imports a delimited file. Header and trailer come from the first and last lines, split
+		/// on '|'. Body lines are split on the separator argument. Dates, decimals and integers are
+		/// validated before the snapshot or UCP load.
+		/// </summary>
+		public int ReadPipeSeparatedFile(string UserId, string ProcessingDate, string Product, string Event, string Template, string EntityName, string EntityId, string P_Mode, string strImportFilePath, string separator, bool IsbloombergFile, string strCustomFileName)
+		{
+			this.oINTMAP = new FinIQINTMAPService();
+			PelroRioHardDriveTemplateDetailsDTO pelroRioHardDriveTemplateDetailsDTO = new PelroRioHardDriveTemplateDetailsDTO();
+			string text = string.Empty;
+			string value = string.Empty;
+			DataTable dataTable = new DataTable();
+			DataTable dt_INTGEN_Body = new DataTable();
+			DataTable dataTable2 = new DataTable();
+			string strProcessingDate = string.Empty;
+			DateTime headerDate;
+			int result;
+			try
+			{
+				new DataSet();
+				this.oFTPINTMAP = this.oINTMAP.GetHardDriveTemplateInfo(Template, Convert.ToInt32(EntityId), Product, Event);
+				this.oLogger = null;
+				this.oLogger = INTGEN.InitializeClassObject(this.oLogger, this.oFTPINTMAP.LogFilePath, Template);
+				// A new DB_INTGEN is created so database logging goes to this template's logger.
+				this.oDB_INTGEN = new DB_INTGEN(this.oLogger);
+				this.ExportChannel = ExportChannelType.HARD_DRIVE;
+				this.oFixedLengthFile = new FixedLengthFile(Convert.ToInt64(EntityId));
+				this.oLogger.LogInformationMessage("Service calling start.");
+				this.oLogger.LogInformationMessage("Calling Mode: " + P_Mode);
+				this.oLogger.LogInformationMessage("ImportFile Name: " + strImportFilePath);
+				this.oLogger.LogInformationMessage("Processing Date : " + ProcessingDate);
+				this.oLogger.LogInformationMessage("EntityID : " + EntityId);
+				this.oLogger.LogInformationMessage("LogFile Path : " + this.oFTPINTMAP.LogFilePath);
+				this.oLogger.LogInformationMessage("UserID : " + UserId);
+				this.oLogger.LogInformationMessage("Call ImportFile service function");
+				this.oLogger.LogInformationMessage("Start of function for Getting INTMapping Setting in Readfile service function");
+				this.oINTMAPSetting = this.GetINTMAPSetting(Template, Event, Product, Convert.ToInt64(EntityId));
+				if (this.oINTMAPSetting.GetType() == typeof(PelroRioHardDriveTemplateDetailsDTO))
+				{
+					this.ExportChannel = ExportChannelType.HARD_DRIVE;
+					pelroRioHardDriveTemplateDetailsDTO = (PelroRioHardDriveTemplateDetailsDTO)Convert.ChangeType(this.oINTMAPSetting, typeof(PelroRioHardDriveTemplateDetailsDTO));
+				}
+				this.oLogger.LogInformationMessage("End of function for Getting INTMapping Setting in Readfile service function");
+				this.oLogger.LogInformationMessage("Start of function for FileSchema in ReadFile Service Function");
+				FileSchema fileSchema;
+				if (File.Exists(this.oINTMAPSetting.TemplateDocumentPath))
+				{
+					fileSchema = this.oFixedLengthFile.GetFileSchema(File.ReadAllText(this.oINTMAPSetting.TemplateDocumentPath));
+				}
+				else
+				{
+					this.oLogger.LogErrorMessage("Source File is not present.");
+					INTGEN.ResponseMsg = new int?(11);
+					result = 11;
+					return result;
+				}
+				this.oLogger.LogInformationMessage("End of function for FileSchema in ReadFile Service Function");
+				if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+				{
+					if (string.IsNullOrEmpty(this.oINTMAPSetting.LocalFileName))
+					{
+						this.oLogger.LogErrorMessage("Local FileName not defined.");
+						INTGEN.ResponseMsg = new int?(8);
+						result = 8;
+						return result;
+					}
+					if (!Directory.Exists(pelroRioHardDriveTemplateDetailsDTO.HD_ImportFilePath))
+					{
+						this.oLogger.LogErrorMessage("ImportFilePath not defined.");
+						INTGEN.ResponseMsg = new int?(10);
+						result = 10;
+						return result;
+					}
+					this.oLogger.LogDebugMessage("Reading import filename.");
+					string text2 = "";
+					if (IsbloombergFile)
+					{
+						// Bloomberg files are expected to be named with today's date as a prefix,
+						// for example 2024_01_31_<LocalFileName>.
+						text2 = DateTime.Now.Date.ToString("yyyy_MM_dd") + "_" + pelroRioHardDriveTemplateDetailsDTO.LocalFileName;
+					}
+					else
+					{
+						if (strCustomFileName == null)
+						{
+							this.oLogger.LogDebugMessage("CustomFileName is null");
+						}
+						else
+						{
+							this.oLogger.LogDebugMessage("Custom file name flag: " + strCustomFileName);
+						}
+						// With the CUSTOMFILENAME flag, the file name is looked up in the database
+						// instead of taken from the template.
+						if (!string.IsNullOrEmpty(strCustomFileName) && strCustomFileName.ToString().ToUpper().Trim() == "CUSTOMFILENAME")
+						{
+							this.oLogger.LogDebugMessage("Reading custom file name start");
+							text2 = this.oDB_INTGEN.DB_GetCustomFileName(this.oINTMAPSetting.LocalFileName, Event, Template, Product);
+							this.oLogger.LogDebugMessage("Reading custom file name end");
+						}
+						else
+						{
+							text2 = pelroRioHardDriveTemplateDetailsDTO.LocalFileName;
+						}
+					}
+					this.oLogger.LogInformationMessage("File name - " + text2);
+					string arg;
+					if (pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension.ToString().Trim() != "")
+					{
+						arg = this.TakeFileFromFolderWithoutExtension(text2 + "." + pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension.ToString().Trim());
+					}
+					else
+					{
+						arg = this.TakeFileFromFolderWithoutExtension(text2);
+					}
+					if (arg == null)
+					{
+						this.oLogger.LogErrorMessage(string.Concat(new string[]
+						{
+							"File with local file name: ",
+							text2,
+							" with extension: ",
+							pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension,
+							" does not exist at import file path location."
+						}));
+						INTGEN.ResponseMsg = new int?(9);
+						result = 9;
+						return result;
+					}
+					text = pelroRioHardDriveTemplateDetailsDTO.HD_ImportFilePath + "\\" + arg;
+				}
+				string[] array;
+				if (File.Exists(strImportFilePath))
+				{
+					array = File.ReadAllLines(strImportFilePath);
+				}
+				else
+				{
+					this.oLogger.LogErrorMessage("File is not present for import.");
+					INTGEN.ResponseMsg = new int?(9);
+					result = 9;
+					return result;
+				}
+				if (array.Length == 0)
+				{
+					this.oLogger.LogErrorMessage("Imported file is empty!");
+					INTGEN.ResponseMsg = new int?(20);
+					result = 20;
+					return result;
+				}
+				DataSource dataSource = new DataSource();
+				dataSource = fileSchema.Body.dataSource;
+				List<string> list = new List<string>();
+				// Only lines between START-OF-DATA and END-OF-DATA are kept. The END test runs
+				// before the add and the START test after it, so neither marker line is included.
+				// The last character of each line is dropped.
+				if (IsbloombergFile)
+				{
+					bool flag = false;
+					foreach (string text3 in array)
+					{
+						if (text3.Contains("END-OF-DATA"))
+						{
+							flag = false;
+						}
+						if (flag && text3.Length > 0)
+						{
+							list.Add(text3.Remove(text3.Length - 1));
+						}
+						if (text3.Contains("START-OF-DATA"))
+						{
+							flag = true;
+						}
+					}
+				}
+				else
+				{
+					list = array.ToList<string>();
+				}
+				if (list.Count > 0)
+				{
+					// The header is always split on '|', whatever separator is passed.
+					if (fileSchema.IsFileHasHeader)
+					{
+						dataTable = this.oFixedLengthFile.GetHeaderTable(fileSchema.Header.Fields, "Header");
+						dataTable.Rows.Add(list.First<string>().Split(new char[]
+						{
+							'|'
+						}));
+						list.Remove(list.First<string>());
+					}
+					// The last remaining line is taken as the trailer only when the template
+					// defines trailer fields.
+					if (fileSchema.IsFileHasFooter && fileSchema.Footer.Fields.Count > 0)
+					{
+						dataTable2 = this.oFixedLengthFile.GetFooterTable(fileSchema.Footer.Fields);
+						dataTable2.Rows.Add(list.Last<string>().Split(new char[]
+						{
+							'|'
+						}));
+						// List.Remove drops the first line equal to that text. If a body line has
+						// the same text as the trailer, that earlier line is removed instead.
+						list.Remove(list.Last<string>());
+					}
+				}
+				// When the body has a column-name row, that row is the first line left after the
+				// header is removed, and it is discarded.
+				if (fileSchema.IsBodyhasColumns && list.Count > 0)
+				{
+					list.Remove(list.First<string>());
+				}
+				dt_INTGEN_Body = this.oFixedLengthFile.GetBodyTable(fileSchema.Body.Fields);
+				// With no dbOperationSourceName, the rows go through UCPMigration. HEDGING_TYPE is
+				// not read from the file there; it is re-added later from the template's
+				// defaultValue.
+				if (string.IsNullOrEmpty(dataSource.dbOperationSourceName))
+				{
+					if (dt_INTGEN_Body.Columns.Contains("HEDGING_TYPE"))
+					{
+						dt_INTGEN_Body.Columns.Remove("HEDGING_TYPE");
+					}
+					else
+					{
+						this.oLogger.LogWarningMessage("Source template file should have field HEDGING_TYPE and its value in defaultValue tag mentioned.");
+						INTGEN.ResponseMsg = new int?(100);
+						result = 100;
+						return result;
+					}
+				}
+				if (separator.ToString().Trim() == "")
+				{
+					this.oLogger.LogErrorMessage("Please pass Field separator in the file as 8th parameter in batch.");
+					INTGEN.ResponseMsg = new int?(100);
+					result = 100;
+					return result;
+				}
+				if (IsbloombergFile)
+				{
+					string text4 = "";
+					foreach (string text5 in list)
+					{
+						// Double quotes are stripped from Bloomberg lines before splitting.
+						if (text5.Contains("\""))
+						{
+							text4 = text5.Replace("\"", "");
+							dt_INTGEN_Body.Rows.Add(text4.Split(separator.ToCharArray()));
+						}
+						else
+						{
+							dt_INTGEN_Body.Rows.Add(text5.Split(separator.ToCharArray()));
+						}
+					}
+					// In Bloomberg data, N.A., "N.A." and blank values become DBNull in every
+					// column.
+					foreach (DataColumn col in dt_INTGEN_Body.Columns)
+					{
+						(from r1 in dt_INTGEN_Body.Rows.Cast<DataRow>()
+						where r1[col].ToString() == "N.A." || r1[col].ToString().Trim() == "" || r1[col].ToString() == "\"N.A.\""
+						select r1).ToList<DataRow>().ForEach(delegate(DataRow r2)
+						{
+							r2.SetField<DBNull>(col, DBNull.Value);
+						});
+					}
+					dt_INTGEN_Body.AcceptChanges();
+				}
+				else
+				{
+					foreach (string text6 in list)
+					{
+						// Quote characters are removed from the separator itself. Every remaining
+						// character acts as a delimiter.
+						dt_INTGEN_Body.Rows.Add(text6.Split(separator.Replace("\"", "").ToCharArray()));
+					}
+				}
+				FieldSchema[] array3 = fileSchema.Body.Fields.FindAll((FieldSchema fs) => fs.dataFormat != "").ToArray<FieldSchema>();
+				// Fields with fractionalLength set must parse as decimal. Fields with
+				// integralLength set and no fraction must parse as Int64. Blank and N.A. become
+				// DBNull. The converted value is not stored back.
+				FieldSchema[] array4 = fileSchema.Body.Fields.FindAll((FieldSchema ft) => ft.fractionalLength != 0).ToArray<FieldSchema>();
+				FieldSchema[] array5 = fileSchema.Body.Fields.FindAll((FieldSchema fu) => fu.integralLength != 0 && fu.fractionalLength == 0).ToArray<FieldSchema>();
+				for (int k = 0; k < dt_INTGEN_Body.Rows.Count; k++)
+				{
+					for (int l = 0; l < array3.Length; l++)
+					{
+						try
+						{
+							if (dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().Trim() == "")
+							{
+								dt_INTGEN_Body.Rows[k][array3[l].sequence - 1] = DBNull.Value;
+							}
+							else
+							{
+								dt_INTGEN_Body.Rows[k][array3[l].sequence - 1] = DateTime.ParseExact(dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().Trim(), array3[l].dataFormat.Trim(), CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+							}
+						}
+						catch
+						{
+							// Values of 00000000 and N.A. are cleared instead of failing. Anything
+							// else unparsable gives code 33.
+							if (!dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().Equals("00000000") && !dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().Equals(DBNull.Value) && !dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().ToUpper().Trim().Equals("N.A."))
+							{
+								this.oLogger.LogErrorMessage(string.Concat(new string[]
+								{
+									"Incorrect date format in record : ",
+									(k + 1).ToString(),
+									" : field : ",
+									array3[l].fieldName,
+									" : value : ",
+									dt_INTGEN_Body.Rows[k][array3[l].sequence - 1]?.ToString()
+								}));
+								INTGEN.ResponseMsg = new int?(33);
+								result = 33;
+								return result;
+							}
+							dt_INTGEN_Body.Rows[k][array3[l].sequence - 1] = null;
+						}
+					}
+					for (int m = 0; m < array4.Length; m++)
+					{
+						try
+						{
+							if (dt_INTGEN_Body.Rows[k][array4[m].sequence - 1].ToString().Trim() == "" || dt_INTGEN_Body.Rows[k][array4[m].sequence - 1].ToString().Trim().ToUpper() == "N.A.")
+							{
+								dt_INTGEN_Body.Rows[k][array4[m].sequence - 1] = DBNull.Value;
+							}
+							else
+							{
+								Convert.ToDecimal(dt_INTGEN_Body.Rows[k][array4[m].sequence - 1].ToString().Trim());
+							}
+						}
+						catch
+						{
+							this.oLogger.LogErrorMessage(string.Concat(new string[]
+							{
+								"Incorrect decimal format in record : ",
+								(k + 1).ToString(),
+								" : field : ",
+								array4[m].fieldName,
+								" : value : ",
+								dt_INTGEN_Body.Rows[k][array4[m].sequence - 1]?.ToString()
+							}));
+							INTGEN.ResponseMsg = new int?(33);
+							result = 33;
+							return result;
+						}
+					}
+					for (int n = 0; n < array5.Length; n++)
+					{
+						try
+						{
+							if (dt_INTGEN_Body.Rows[k][array5[n].sequence - 1].ToString().Trim() == "" || dt_INTGEN_Body.Rows[k][array5[n].sequence - 1].ToString().Trim().ToUpper() == "N.A.")
+							{
+								dt_INTGEN_Body.Rows[k][array5[n].sequence - 1] = DBNull.Value;
+							}
+							else
+							{
+								Convert.ToInt64(dt_INTGEN_Body.Rows[k][array5[n].sequence - 1].ToString().Trim());
+							}
+						}
+						catch
+						{
+							this.oLogger.LogErrorMessage(string.Concat(new string[]
+							{
+								"Incorrect number format in record : ",
+								(k + 1).ToString(),
+								" : field : ",
+								array5[n].fieldName,
+								" : value : ",
+								dt_INTGEN_Body.Rows[k][array5[n].sequence - 1]?.ToString()
+							}));
+							INTGEN.ResponseMsg = new int?(33);
+							result = 33;
+							return result;
+						}
+					}
+				}
+				if (fileSchema.IsFileHasHeader)
+				{
+					FieldSchema[] array6 = fileSchema.Header.Fields.FindAll((FieldSchema fv) => fv.dataFormat != "").ToArray<FieldSchema>();
+					if (dataTable.Columns.Contains("Business_Date"))
+					{
+						FieldSchema[] array7 = Array.FindAll<FieldSchema>(array6, (FieldSchema a) => a.fieldName == "Business_Date");
+						this.ConfigBusinessDate = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("USEBUSINESSDATEFORHEADERVALIDATION", Convert.ToInt64(EntityId), "");
+						DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array7[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
+						strProcessingDate = Core_Date.PelroRioDate(headerDate);
+						this.oLogger.LogInformationMessage("Header Date : " + Core_Date.PelroRioDate(strProcessingDate));
+						this.oLogger.LogInformationMessage("Business Date : " + Core_Date.PelroRioDate(ProcessingDate));
+						if (this.ConfigBusinessDate.Substring(0, 1).ToUpper() == "Y")
+						{
+							if (strProcessingDate != Core_Date.PelroRioDate(ProcessingDate))
+							{
+								this.oLogger.LogErrorMessage("Business date does not match with header date.");
+								INTGEN.ResponseMsg = new int?(124);
+								result = 124;
+								return result;
+							}
+						}
+						else if (this.ConfigBusinessDate.Substring(0, 1).ToUpper() == "N")
+						{
+							DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array7[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
+							strProcessingDate = Core_Date.PelroRioDate(headerDate);
+						}
+					}
+					else
+					{
+						strProcessingDate = Core_Date.PelroRioDate(ProcessingDate);
+					}
+					if (dataTable.Rows.Count > 0)
+					{
+						int num = 0;
+						while (num < dataTable.Rows.Count)
+						{
+							int num2 = 0;
+							while (num2 < array6.Length)
+							{
+								try
+								{
+									DateTime.ParseExact(dataTable.Rows[num][array6[num2].sequence - 1].ToString(), array6[num2].dataFormat, CultureInfo.InvariantCulture);
+								}
+								catch
+								{
+									if (!dataTable.Rows[num][array6[num2].sequence - 1].ToString().Equals("00000000"))
+									{
+										this.oLogger.LogErrorMessage(string.Concat(new string[]
+										{
+											"Incorrect date format in record : ",
+											(num + 1).ToString(),
+											" : field : ",
+											array6[num2].fieldName,
+											" : value : ",
+											dataTable.Rows[num][array6[num2].sequence - 1]?.ToString()
+										}));
+										INTGEN.ResponseMsg = new int?(33);
+										result = 33;
+										return result;
+									}
+								}
+								num2++;
+							}
+							num++;
+						}
+						// The header's Total_Records, if that column exists, must equal the body
+						// row count.
+						if (dataTable.Columns.Contains("Total_Records") && Convert.ToInt64(dataTable.Rows[0]["Total_Records"].ToString()) != (long)dt_INTGEN_Body.Rows.Count)
+						{
+							this.oLogger.LogErrorMessage("Header: Header record count mismatched with details record count.");
+							INTGEN.ResponseMsg = new int?(31);
+							result = 31;
+							return result;
+						}
+					}
+				}
+				if (dt_INTGEN_Body.Rows.Count == 0)
+				{
+					this.oLogger.LogErrorMessage("No body found.");
+					INTGEN.ResponseMsg = new int?(100);
+					result = 100;
+					return result;
+				}
+				FieldSchema[] array8 = fileSchema.Body.Fields.FindAll((FieldSchema fw) => fw.HashField == "Y").ToArray<FieldSchema>();
+				// Hash and count checks run only when a trailer row was read, and each only when
+				// its trailer column exists. Missing HASH_TOTALn columns are skipped, not failed.
+				if (dataTable2.Rows.Count > 0)
+				{
+					if (dataTable2.Columns.Contains("Total_Records") && Convert.ToInt64(dataTable2.Rows[0]["Total_Records"].ToString()) != (long)dt_INTGEN_Body.Rows.Count)
+					{
+						this.oLogger.LogErrorMessage("Trailer: Trailer record count mismatched with details record count.");
+						INTGEN.ResponseMsg = new int?(31);
+						result = 31;
+						return result;
+					}
+					else
+					{
+						int num3 = 0;
+						while (num3 < array8.Length)
+						{
+							string left = dt_INTGEN_Body.AsEnumerable().Sum((DataRow g) => Convert.ToDecimal(g.ItemArray[dt_INTGEN_Body.Columns[array8[num3].fieldName].Ordinal].ToString())).ToString();
+							if (num3 == 0 && dataTable2.Columns.Contains("HASH_TOTAL") && Convert.ToDecimal(dataTable2.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
+							{
+								'0'
+							})) != Convert.ToDecimal(left))
+							{
+								this.oLogger.LogErrorMessage("Trailer: Hash Total does not match.");
+								this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[array8[num3].fieldName]?.ToString() + " Summation : " + left);
+								this.oLogger.LogErrorMessage("Trailer Hash Total: " + dataTable2.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
+								{
+									'0'
+								}));
+								INTGEN.ResponseMsg = new int?(37);
+								result = 37;
+								return result;
+							}
+							if (num3 > 0)
+							{
+								if (dataTable2.Columns.Contains("HASH_TOTAL" + (num3 + 1).ToString()) && Convert.ToDecimal(dataTable2.Rows[0]["HASH_TOTAL" + (num3 + 1).ToString()].ToString().TrimStart(new char[]
+								{
+									'0'
+								})) != Convert.ToDecimal(left))
+								{
+									this.oLogger.LogErrorMessage("Trailer: Hash Total" + (num3 + 1).ToString() + " does not match.");
+									this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[array8[num3].fieldName]?.ToString() + " Summation : " + left);
+									this.oLogger.LogErrorMessage(string.Concat(new string[]
+									{
+										"Trailer Hash Total",
+										(num3 + 1).ToString(),
+										" : ",
+										dataTable2.Rows[0]["HASH_TOTAL" + (num3 + 1).ToString()].ToString().TrimStart(new char[]
+										{
+											'0'
+										})
+									}));
+									INTGEN.ResponseMsg = new int?(37);
+									result = 37;
+									return result;
+								}
+							}
+							num3++;
+						}
+					}
+				}
+				value = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ChunkCountSize", (long)Convert.ToInt32(EntityId), "");
+				if (value == null || value == "")
+				{
+					value = "5000";
+				}
+				// The UCP template code can come back as a numeric id. In that case it is
+				// translated to its code.
+				string mainTableCode = this.oDB_INTGEN.Get_TemplateCode(Template, Event, Product);
+				if (Information.IsNumeric(mainTableCode))
+				{
+					mainTableCode = this.oDB_INTGEN.DB_GetTemplateCodeFromId(Convert.ToInt32(mainTableCode));
+				}
+				this.oLogger.LogInformationMessage("UCPTemplateCode: " + mainTableCode + ".");
+				// Runs the FULLREFRESH main-table purge, plus the UCP table purge when there is no
+				// dbOperationSourceName, before anything is loaded. A false result stops the
+				// import with 100.
+				if (!this.MainTableDelete(P_Mode, fileSchema.Body.dataSource.TableName, value, dataSource.dbOperationSourceName, mainTableCode))
+				{
+					INTGEN.ResponseMsg = new int?(100);
+					result = 100;
+				}
+				else
+				{
+					this.oFixedLengthFile.LogIt = this.oLogger;
+					DataTable dataTable3 = new DataTable();
+					if (!string.IsNullOrEmpty(dataSource.dbOperationSourceName))
+					{
+						string snapshotCount = this.oDB_INTGEN.GetSnapshotCount(fileSchema.Body.dataSource.SnapshotTableName);
+						decimal d = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(value));
+						decimal d2 = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(value));
+						string value2;
+						if (d == decimal.Zero)
+						{
+							value2 = "1";
+						}
+						else
+						{
+							value2 = Math.Ceiling(d).ToString();
+						}
+						this.oLogger.LogInformationMessage("Chunk Count : " + value2.ToString() + ".");
+						int i = 0;
+						while ((long)i < Convert.ToInt64(value2))
+						{
+							if (this.oDB_INTGEN.DB_DeleteFromSnapShot(value, fileSchema.Body.dataSource.SnapshotTableName))
+							{
+								this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + i.ToString() + ".");
+							}
+							else
+							{
+								this.oLogger.LogInformationMessage("Failed to delete records from snapshot table for chunk " + i.ToString() + ".");
+							}
+							i++;
+						}
+						if (d2 > decimal.Zero)
+						{
+							if (this.oDB_INTGEN.DB_DeleteFromSnapShot(d2.ToString(), fileSchema.Body.dataSource.SnapshotTableName))
+							{
+								this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + i.ToString() + ".");
+							}
+							else
+							{
+								this.oLogger.LogInformationMessage("Failed to delete records from snapshot table for chunk " + i.ToString() + ".");
+							}
+						}
+						DataColumn dataColumn = new DataColumn("Processing_Date", typeof(string));
+						dataColumn.DefaultValue = strProcessingDate;
+						dt_INTGEN_Body.Columns.Add(dataColumn);
+						// The column order here (Reason before Validate_YN) differs from the
+						// fixed-length import. The map below is built by name, so order only
+						// affects the DataTable.
+						DataColumn dataColumn2 = new DataColumn("Reason", typeof(string));
+						dataColumn2.DefaultValue = "";
+						dt_INTGEN_Body.Columns.Add(dataColumn2);
+						dt_INTGEN_Body.AcceptChanges();
+						DataColumn dataColumn3 = new DataColumn("Validate_YN", typeof(string));
+						dataColumn3.DefaultValue = "";
+						dt_INTGEN_Body.Columns.Add(dataColumn3);
+						dataTable3 = dt_INTGEN_Body.Clone();
+						dataTable3.AcceptChanges();
+						dataTable3 = dt_INTGEN_Body.Copy();
+						dataTable3.AcceptChanges();
+						string[,] array9 = new string[dataTable3.Columns.Count, 2];
+						int num4 = 0;
+						for (i = 0; i < dataTable3.Columns.Count; i++)
+						{
+							array9[num4, 0] = dataTable3.Columns[i].ColumnName;
+							array9[num4, 1] = dataTable3.Columns[i].ColumnName;
+							num4++;
+						}
+						if (this.oDB_INTGEN.insertIntoMainTable(dataTable3, array9, fileSchema.Body.dataSource.SnapshotTableName))
+						{
+							this.oLogger.LogInformationMessage("Records inserted into snapshot table successfully.");
+							// Here the generic SP runs only for files with a trailer, unlike the
+							// fixed-length import.
+							if (fileSchema.IsFileHasFooter)
+							{
+								this.oLogger.LogInformationMessage("Generic SP call start.");
+								this.oDB_INTGEN.Call_Generic_SP(Template);
+								this.oLogger.LogInformationMessage("Generic SP call End.");
+							}
+						}
+						else
+						{
+							this.oLogger.LogErrorMessage("Insertion into snapshot table failed.");
+							INTGEN.ResponseMsg = new int?(100);
+							result = 100;
+							return result;
+						}
+						if (!this.oDB_INTGEN.Call_SP(dt_INTGEN_Body, dataSource.dbOperationSourceName, dataSource.udtName, UserId, P_Mode, EntityId))
+						{
+							this.oLogger.LogErrorMessage("SP calling for data processing failed.");
+							INTGEN.ResponseMsg = new int?(100);
+							result = 100;
+							return result;
+						}
+						else
+						{
+							this.oLogger.LogInformationMessage("SP calling for data processing successful.");
+							// When logs are enabled for the template, the Reason of each failed
+							// snapshot row is written as one warning, keyed by the ExtractionField
+							// = Y columns.
+							if (this.oDB_INTGEN.DB_ShowLogs(Template))
+							{
+								string fieldNames = "";
+								this.oReportGen = new Report_Gen(this.oLogger);
+								if (fileSchema.Body.Fields.FindAll((FieldSchema ge) => ge.ExtractionField == "Y").Count > 0)
+								{
+									FieldSchema[] array10 = fileSchema.Body.Fields.FindAll((FieldSchema gf) => gf.ExtractionField == "Y").ToArray<FieldSchema>();
+									fieldNames = string.Join(",", Array.ConvertAll<FieldSchema, string>(array10, (FieldSchema gg) => gg.fieldName.ToString()));
+									DataTable failedReportData = this.oReportGen.GetFailedReportData(fieldNames, fileSchema.Body.dataSource.SnapshotTableName);
+									if (failedReportData != null && failedReportData.Rows.Count > 0)
+									{
+										int num5 = 0;
+										StringBuilder stringBuilder = new StringBuilder();
+										while (num5 < failedReportData.Rows.Count)
+										{
+											if (num5 == failedReportData.Rows.Count - 1)
+											{
+												stringBuilder.Append(failedReportData.Rows[num5]["Reason"].ToString());
+											}
+											else
+											{
+												stringBuilder.AppendLine(failedReportData.Rows[num5]["Reason"].ToString());
+											}
+											num5++;
+										}
+										this.oLogger.LogWarningMessage(stringBuilder.ToString());
+									}
+								}
+								else
+								{
+									this.oLogger.LogWarningMessage("Please define primary key in XML.");
+								}
+							}
+							// Success is logged only if at least one snapshot row passed
+							// validation.
+							if (this.oDB_INTGEN.GetValidRecordCount(fileSchema.Body.dataSource.SnapshotTableName) > 0)
+							{
+								this.oLogger.LogInformationMessage("Data Imported Successfully.");
+							}
+						}
+					}
+					else
+					{
+						// The body is passed as DataSet XML and read back inside UCPMigration.
+						StringWriter stringWriter = new StringWriter();
+						dt_INTGEN_Body.WriteXml(stringWriter);
+						string dataXML = stringWriter.ToString();
+						// The HEDGING_TYPE default from the template becomes the hedging type for
+						// every product. The template must define that field, since element [0] is
+						// required.
+						this.UCPMigration(dataXML, value, fileSchema.Body.dataSource.SnapshotTableName, Template, mainTableCode, Convert.ToInt32(EntityId), UserId, fileSchema.IsFileHasFooter, (from i in fileSchema.Body.Fields
+						where i.fieldName == "HEDGING_TYPE"
+						select i).ToArray<FieldSchema>()[0].defaultValue, strProcessingDate);
+						if (this.oDB_INTGEN.DB_ShowLogs(Template))
+						{
+							string fieldNames2 = "";
+							this.oReportGen = new Report_Gen(this.oLogger);
+							if (fileSchema.Body.Fields.FindAll((FieldSchema gh) => gh.ExtractionField == "Y").Count > 0)
+							{
+								FieldSchema[] array11 = fileSchema.Body.Fields.FindAll((FieldSchema gn) => gn.ExtractionField == "Y").ToArray<FieldSchema>();
+								fieldNames2 = string.Join(",", Array.ConvertAll<FieldSchema, string>(array11, (FieldSchema go) => go.fieldName.ToString()));
+								DataTable failedReportData2 = this.oReportGen.GetFailedReportData(fieldNames2, fileSchema.Body.dataSource.SnapshotTableName);
+								if (failedReportData2 != null && failedReportData2.Rows.Count > 0)
+								{
+									this.oLogger.LogInformationMessage("Failed Records -");
+									int num6 = 0;
+									StringBuilder stringBuilder3 = new StringBuilder();
+									while (num6 < failedReportData2.Rows.Count)
+									{
+										if (num6 == failedReportData2.Rows.Count - 1)
+										{
+											stringBuilder3.Append(failedReportData2.Rows[num6]["Reason"].ToString());
+										}
+										else
+										{
+											stringBuilder3.AppendLine(failedReportData2.Rows[num6]["Reason"].ToString());
+										}
+										num6++;
+									}
+									this.oLogger.LogWarningMessage(stringBuilder3.ToString());
+								}
+							}
+							else
+							{
+								this.oLogger.LogWarningMessage("Please define primary key in XML.");
+							}
+						}
+					}
+					string text7 = "SUCCESS";
+					if (fileSchema.IsFileHasFooter && fileSchema.Footer.Fields.Count > 0)
+					{
+						this.oReportGen = new Report_Gen(this.oLogger);
+						this.oReportGen.Clear_MGR_control_Summary(Template);
+						if (array8.Length != 0)
+						{
+							this.oReportGen.Clear_MGR_Control_Summary_breakdown(array8[0].fieldName);
+						}
+						this.oReportGen.Clear_MGR_Failed_Summary(Template);
+						text7 = this.oReportGen.GenerateReports(EntityId, Template, UserId, pelroRioHardDriveTemplateDetailsDTO, fileSchema, dt_INTGEN_Body, dataTable2);
+					}
+					if (text7.Trim().ToUpper() == "SUCCESS")
+					{
+						if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+						{
+							if (!(this.oINTMAPSetting.ArchiveFilePath != ""))
+							{
+								this.oLogger.LogErrorMessage("Archive path not defined. File will not be archived.");
+								INTGEN.ResponseMsg = new int?(15);
+								result = 15;
+								return result;
+							}
+							if (!Directory.Exists(this.oINTMAPSetting.ArchiveFilePath))
+							{
+								this.oLogger.LogErrorMessage("Archive path does not exist. Creating archive path.");
+								INTGEN.ResponseMsg = new int?(15);
+								result = 15;
+								return result;
+							}
+							// Here the archive extension comes from SourceFileExtension, not from
+							// LocalFileName.
+							string text8 = this.oINTMAPSetting.SourceFileExtension;
+							string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.oINTMAPSetting.LocalFileName);
+							string str = string.Empty;
+							string businessDate = string.Empty;
+							PelroRioBusinessDate.GetBusinessDate((long)Convert.ToInt32(EntityId), ref str, ref businessDate);
+							string archiveFile;
+							if (text8.Trim() != "")
+							{
+								archiveFile = string.Concat(new string[]
+								{
+									this.oINTMAPSetting.ArchiveFilePath,
+									"\\",
+									fileNameWithoutExtension,
+									Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt"),
+									".",
+									text8
+								});
+							}
+							else
+							{
+								archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt");
+							}
+							string text9 = File.ReadAllText(text);
+							File.AppendAllText(archiveFile, text9);
+							File.Delete(text);
+						}
+						INTGEN.ResponseMsg = new int?(0);
+					}
+					else
+					{
+						INTGEN.ResponseMsg = new int?(100);
+						this.oLogger.LogErrorMessage("Reports not generated." + text7);
+						this.oLogger.LogInformationMessage("File Data import Fail.");
+						result = 1;
+						return result;
+					}
+					this.oLogger.LogInformationMessage("Service calling end.");
+					INTGEN.ResponseMsg = new int?(0);
+					result = 0;
+				}
+			}
+			catch (Exception ex5)
+			{
+				this.oLogger.LogErrorMessage("Error occured at ImportFile." + ex5.GetBaseException().Message);
+				if (ex5.InnerException != null)
+				{
+					this.oLogger.LogErrorMessage(ex5.InnerException.Message);
+				}
+				this.oLogger.LogErrorMessage(ex5.StackTrace);
+				INTGEN.ResponseMsg = new int?(100);
+				result = 100;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Loads a spreadsheet sheet in chunks through Call_SP_FOR_EXCEL, then archives the
+		/// workbook. The first failed chunk stops the load with 100; earlier chunks stay loaded.
+		/// </summary>
+		internal int Import_Excel_File(string EntityName, long EntityId, string g_AP_User, string P_Mode, string strImportFilePath, string strExportFilePath, string str_Template_Code, string str_Product, string str_Event, string sheetName, string ConfigChunkCount)
+		{
+			int result;
+			try
+			{
+				string text = string.Empty;
+				string text2 = string.Empty;
+				string text3 = string.Empty;
+				DataTable ucp_TableInputDataTable = new DataTable();
+				DataTable captureRecordsTable = new DataTable("dt_Name");
+				DataTable archivalDataTable = new DataTable("dt_UCP");
+				// A fixed "en" culture keeps number and date parsing stable for the spreadsheet
+				// values.
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("en");
+				DB_INTGEN db_INTGEN = new DB_INTGEN();
+				NDLib.IO.File_Bulk.FixedLengthFile fixedLengthFile = new NDLib.IO.File_Bulk.FixedLengthFile(Convert.ToInt64(EntityId));
+				this.oINTMAPSetting = this.GetINTMAPSetting(str_Template_Code, str_Event, str_Product, Convert.ToInt64(EntityId));
+				if (this.oINTMAPSetting.GetType() == typeof(PelroRioHardDriveTemplateDetailsDTO))
+				{
+					this.ExportChannel = ExportChannelType.HARD_DRIVE;
+				}
+				this.oFileSchema = fixedLengthFile.GetFileSchema(File.ReadAllText(this.oINTMAPSetting.TemplateDocumentPath));
+				text3 = this.oFileSchema.Body.dataSource.dbOperationSourceName;
+				captureRecordsTable = db_INTGEN.GetTemplate_Event_ProductName(str_Template_Code, str_Event, str_Product);
+				fixedLengthFile.LogIt = this.oLogger;
+				// The workbook is read from LocalFolderName, not from the import path arguments.
+				text2 = Path.Combine(this.oINTMAPSetting.LocalFolderName, this.oINTMAPSetting.LocalFileName + "." + this.oINTMAPSetting.SourceFileExtension);
+				archivalDataTable = this.ImportDataFromExcelFile(EntityId, text2, sheetName);
+				// ConfigChunkCount is rows per chunk and must parse as an integer.
+				List<DataTable> list = this.SplitTable(archivalDataTable, Convert.ToInt32(ConfigChunkCount));
+				try
+				{
+					for (int num2 = 0; num2 <= list.Count - 1; num2++)
+					{
+						ucp_TableInputDataTable = list[num2];
+						ucp_TableInputDataTable.AcceptChanges();
+						if (db_INTGEN.Call_SP_FOR_EXCEL(ucp_TableInputDataTable, g_AP_User, sheetName, EntityId.ToString(), text3))
+						{
+							this.oLogger.LogInformationMessage("Records inserted into MAIN table succesfully for chunk count: " + (num2 + 1).ToString() + " of " + list.Count.ToString());
+						}
+						else
+						{
+							this.oLogger.LogErrorMessage("Records insert into MAIN table unsuccesful for chunk no:" + (num2 + 1).ToString() + " of " + list.Count.ToString());
+							INTGEN.ResponseMsg = new int?(100);
+							result = 100;
+							return result;
+						}
+					}
+				}
+				catch (Exception ex)
+				{
+					throw ex;
+				}
+				if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+				{
+					if (this.oINTMAPSetting.ArchiveFilePath != "")
+					{
+						if (!Directory.Exists(this.oINTMAPSetting.ArchiveFilePath))
+						{
+							this.oLogger.LogInformationMessage("Archive path does not exist. Creating arhive path.");
+							// Unlike the text imports, a missing archive folder is created here.
+							Directory.CreateDirectory(this.oINTMAPSetting.ArchiveFilePath);
+						}
+						if (this.oINTMAPSetting.SourceFileExtension != "")
+						{
+							// The archive name uses the local clock time, for example
+							// _20240131_023015-PM.xlsx. The file is copied byte for byte and then
+							// the source is deleted.
+							text = string.Concat(new string[]
+							{
+								this.oINTMAPSetting.ArchiveFilePath,
+								"\\",
+								this.oINTMAPSetting.LocalFileName,
+								DateTime.Now.ToString("_yyyyMMdd_hhmmss-tt"),
+								".",
+								this.oINTMAPSetting.SourceFileExtension
+							});
+						}
+						else
+						{
+							text = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + DateTime.Now.ToString("_yyyyMMdd_hhmmss-tt");
+						}
+						byte[] bytes = File.ReadAllBytes(text2);
+						File.WriteAllBytes(text, bytes);
+						File.Delete(text2);
+						this.oLogger.LogInformationMessage("File archived in: " + this.oINTMAPSetting.ArchiveFilePath + ".");
+					}
+					else
+					{
+						// An empty archive path after a successful load gives 100.
+						INTGEN.ResponseMsg = new int?(100);
+						result = 100;
+						return result;
+					}
+				}
+				INTGEN.ResponseMsg = new int?(0);
+				result = 0;
+			}
+			catch (Exception ex2)
+			{
+				this.oLogger.LogErrorMessage(ex2.Message.ToString());
+				this.oLogger.LogErrorMessage(ex2.GetBaseException().Message);
+				this.oLogger.LogErrorMessage(ex2.StackTrace);
+				if (ex2.GetBaseException().InnerException != null)
+				{
+					this.oLogger.LogErrorMessage(ex2.GetBaseException().InnerException.ToString());
+				}
+				INTGEN.ResponseMsg = new int?(100);
+				result = 100;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Reads the named sheet. Row 1 supplies the column names, and later rows supply values.
+		/// Other sheets only log a warning.
+		/// </summary>
+		internal DataTable ImportDataFromExcelFile(long ientity, string name, string Sheetname)
+		{
+			DataTable result;
+			try
+			{
+				using (SpreadsheetDocument spreadsheetDocument = SpreadsheetDocument.Open(name, false))
+				{
+					DataTable dataTable = new DataTable();
+					foreach (OpenXmlElement openXmlElement in spreadsheetDocument.WorkbookPart.Workbook.Sheets)
+					{
+						Sheet sheet = (Sheet)openXmlElement;
+						if (sheet.Name.ToString().Trim() != Sheetname)
+						{
+							this.oLogger.LogWarningMessage("Incorrect sheet name. Please check config - 'SheetNameForTellerIDUpload'");
+						}
+						else
+						{
+							foreach (OpenXmlElement openXmlElement2 in (spreadsheetDocument.WorkbookPart.GetPartById(sheet.Id.Value) as WorksheetPart).Worksheet.GetFirstChild<SheetData>().Descendants<Row>())
+							{
+								Row row = (Row)openXmlElement2;
+								// Excel row indexes are 1-based, so row 1 is the header row.
+								if (row.RowIndex.Value == 1U)
+								{
+									int num2 = 0;
+									foreach (OpenXmlElement openXmlElement3 in row.Descendants<Cell>())
+									{
+										Cell cell = (Cell)openXmlElement3;
+										dataTable.Columns.Add(this.GetValue_interface(spreadsheetDocument, cell, num2, ientity));
+										num2++;
+									}
+								}
+								else if (row.RowIndex.Value > 1U)
+								{
+									// An empty row is added first, then filled cell by cell.
+									dataTable.Rows.Add(Array.Empty<object>());
+									int num3 = 0;
+									foreach (OpenXmlElement openXmlElement4 in row.Elements<Cell>())
+									{
+										Cell cell2 = (Cell)openXmlElement4;
+										// Blank cells are left out of the XML. The column letter
+										// of each stored cell gives its real position, and the
+										// skipped positions are filled with "". For example, cells
+										// A and D give values at 0 and 3, with 1 and 2 set to "".
+										int num4 = Convert.ToInt32(INTGEN.ConvertColumnNameToNumber(INTGEN.GetColumnName(cell2.CellReference)));
+										if (num3 < num4)
+										{
+											do
+											{
+												dataTable.Rows[dataTable.Rows.Count - 1][num3] = "";
+												num3++;
+											}
+											while (num3 < num4);
+										}
+										dataTable.Rows[dataTable.Rows.Count - 1][num3] = this.GetValue_interface(spreadsheetDocument, cell2, num3, ientity);
+										num3++;
+									}
+								}
+							}
+						}
+					}
+					result = dataTable;
+				}
+			}
+			catch (Exception ex)
+			{
+				this.oLogger.LogErrorMessage("Error : " + ex.GetBaseException().ToString());
+				this.oLogger.LogErrorMessage("Message : " + ex.Message.ToString());
+				this.oLogger.LogErrorMessage("Stack : " + ex.StackTrace);
+				throw ex;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Turns column letters into a zero-based index: A = 0, Z = 25, AA = 26, AB = 27. Only
+		/// uppercase A-Z is accepted; anything else throws ArgumentException.
+		/// </summary>
+		public static int ConvertColumnNameToNumber(string columnName)
+		{
+			int result;
+			try
+			{
+				Regex regex = new Regex("^[A-Z]+$");
+				if (!regex.IsMatch(columnName))
+				{
+					throw new ArgumentException();
+				}
+				char[] array = columnName.ToCharArray();
+				Array.Reverse(array);
+				int num = 0;
+				for (int i = 0; i < array.Length; i++)
+				{
+					char c = array[i];
+					// The rightmost letter counts from 0 and the others from 1, which makes the
+					// result zero-based. For example, for AB: B gives 1, A gives 1 × 26, total 27.
+					int num2 = (i == 0) ? (c - 65) : (c - 64);
+					num += num2 * (int)Math.Pow(26.0, (double)i);
+				}
+				result = num;
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Returns the letter part of a cell reference, for example B12 gives B.
+		/// </summary>
+		public static string GetColumnName(string cellReference)
+		{
+			string result;
+			try
+			{
+				result = new Regex("[A-Za-z]+").Match(cellReference).Value;
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Returns a cell's text. Shared strings are looked up in the workbook table. Columns whose
+		/// 1-based sequence is a DATE field with a format are converted from Excel serial numbers.
+		/// Other values go through gFixSQLString.
+		/// </summary>
+		private string GetValue_interface(SpreadsheetDocument doc, Cell cell, int i, long EntityId)
+		{
+			// The template is read again on every cell.
+			NDLib.IO.File_Bulk.FixedLength.Structure.FileSchema fileSchema = new NDLib.IO.File_Bulk.FixedLengthFile(Convert.ToInt64(EntityId)).GetFileSchema(File.ReadAllText(this.oINTMAPSetting.TemplateDocumentPath));
+			NDLib.IO.File_Bulk.FixedLength.Structure.FieldSchema[] array = (from x in fileSchema.Body.Fields
+			where x.dataFormat != "" && x.dbDataType.ToUpper().ToString().Trim() == "DATE"
+			select x).ToArray<NDLib.IO.File_Bulk.FixedLength.Structure.FieldSchema>();
+			string shortDatePattern = new CultureInfo("en").DateTimeFormat.ShortDatePattern;
+			if (cell.CellValue == null || cell.ChildElements.Count == 0)
+			{
+				return "";
+			}
+			string text = cell.CellValue.Text;
+			string result;
+			if (cell.DataType != null && cell.DataType.Value == CellValues.SharedString)
+			{
+				result = doc.WorkbookPart.SharedStringTablePart.SharedStringTable.ChildElements.GetItem(int.Parse(text)).InnerText;
+			}
+			else if (cell.CellValue != null)
+			{
+				if ((from stringToCheck in array
+				where stringToCheck.sequence == i + 1
+				select stringToCheck).ToArray<NDLib.IO.File_Bulk.FixedLength.Structure.FieldSchema>().Length != 0)
+				{
+					try
+					{
+						// Excel stores dates as OLE Automation serial days. The value is
+						// converted, passed through the "en" short date pattern, and output as
+						// day-month-year (for example 31-Jan-2024). An unconvertible value gives
+						// null.
+						DateTime value = DateTime.FromOADate(double.Parse(cell.CellValue.Text));
+						value = DateTime.ParseExact(value.ToShortDateString(), shortDatePattern, CultureInfo.InvariantCulture);
+						result = value.ToString("dd-MMM-yyy", CultureInfo.InvariantCulture);
+					}
+					catch
+					{
+						result = null;
+					}
+				}
+				else
+				{
+					result = Core_String.gFixSQLString(cell.CellValue.Text);
+				}
+			}
+			else
+			{
+				result = Core_String.gFixSQLString(text);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Clears the snapshot table in chunks, loads the rows in chunks tagged with ChunkCount,
+		/// runs the generic SP for files with a trailer, then creates products through UCP, either
+		/// in bulk per chunk or in one SaveUCP call.
+		/// </summary>
+		public bool UCPMigration(string DataXML, string ChunkCountSize1, string SnapshotTableName, string TELVODEXTemplate, string UCPTemplate, int EntityId, string UserId, bool IsFileHasFooter, string HedgingType, string BusinessDateTemp = "")
+		{
+			bool result;
+			try
+			{
+				string snapshotCount = this.oDB_INTGEN.GetSnapshotCount(SnapshotTableName);
+				// Same chunk arithmetic as the other purges. For example, 7000 rows with a chunk
+				// of 5000 gives 1 pass of 5000 plus a remainder pass of 2000.
+				decimal d = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(ChunkCountSize1));
+				decimal d2 = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(ChunkCountSize1));
+				string value;
+				if (d == decimal.Zero)
+				{
+					value = "1";
+				}
+				else
+				{
+					value = Math.Ceiling(d).ToString();
+				}
+				this.oLogger.LogInformationMessage("Chunk Count : " + value.ToString() + ".");
+				int i = 0;
+				while ((long)i < Convert.ToInt64(value))
+				{
+					if (this.oDB_INTGEN.DB_DeleteFromSnapShot(ChunkCountSize1, SnapshotTableName))
+					{
+						this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + i.ToString() + ".");
+					}
+					else
+					{
+						this.oLogger.LogInformationMessage("Failed to delete records from snapshot table for chunk " + i.ToString() + ".");
+					}
+					i++;
+				}
+				if (d2 > decimal.Zero)
+				{
+					if (this.oDB_INTGEN.DB_DeleteFromSnapShot(d2.ToString(), SnapshotTableName))
+					{
+						this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + i.ToString() + ".");
+					}
+					else
+					{
+						this.oLogger.LogInformationMessage("Failed to delete records from snapshot table for chunk " + i.ToString() + ".");
+					}
+				}
+				this.oLogger.LogInformationMessage("DataXML received: " + DataXML);
+				DataSet dataSet = new DataSet();
+				this.oLogger.LogInformationMessage("Reading dataXML started.");
+				StringReader reader = new StringReader(DataXML);
+				dataSet.ReadXml(reader);
+				this.oLogger.LogInformationMessage("Reading dataXML ended.");
+				if (dataSet.Tables.Count == 0)
+				{
+					this.oLogger.LogInformationMessage("No data to process.");
+				}
+				DataTable dataTable = new DataTable("dt_Snapshot");
+				dataTable = dataSet.Tables[0];
+				// When no processing date is passed, the entity business date is used. If that
+				// lookup fails, the current date is used.
+				if (string.IsNullOrEmpty(BusinessDateTemp))
+				{
+					try
+					{
+						BusinessDateTemp = Core_Date.PelroRioDate(new PelroRioTimeZoneService().GetBusinessDate((long)EntityId).BusinessDate);
+					}
+					catch (Exception ex)
+					{
+						BusinessDateTemp = Core_Date.PelroRioCurrentDate();
+						this.oLogger.LogWarningMessage("Error in fetching business date. Setting processing date to current date.");
+						this.oLogger.LogWarningMessage(ex.Message);
+						if (ex.InnerException != null)
+						{
+							this.oLogger.LogWarningMessage(ex.InnerException.Message);
+						}
+						this.oLogger.LogWarningMessage(ex.StackTrace);
+					}
+				}
+				DataColumn dataColumn = new DataColumn("Processing_Date", typeof(string));
+				dataColumn.DefaultValue = BusinessDateTemp;
+				dataTable.Columns.Add(dataColumn);
+				DataColumn dataColumn2 = new DataColumn("Reason", typeof(string));
+				dataColumn2.DefaultValue = "";
+				dataTable.Columns.Add(dataColumn2);
+				DataColumn dataColumn3 = new DataColumn("ValidateYN", typeof(string));
+				dataColumn3.DefaultValue = "";
+				dataTable.Columns.Add(dataColumn3);
+				List<DataTable> list = this.SplitTable(dataTable, Convert.ToInt32(ChunkCountSize1));
+				this.oLogger.LogInformationMessage("Total Number Of Chunks " + list.Count.ToString() + ".");
+				// One extra map entry for ChunkCount, which each chunk table gets as a column
+				// defaulting to its 1-based chunk number.
+				string[,] array = new string[dataTable.Columns.Count + 1, 2];
+				int num = 0;
+				for (i = 0; i < dataTable.Columns.Count; i++)
+				{
+					array[num, 0] = dataTable.Columns[i].ColumnName;
+					array[num, 1] = dataTable.Columns[i].ColumnName;
+					num++;
+				}
+				array[num, 0] = "ChunkCount";
+				array[num, 1] = "ChunkCount";
+				for (i = 0; i <= list.Count - 1; i++)
+				{
+					// ChunkCount is added only to the chunk copies, not to dataTable, so the
+					// single-call SaveUCP XML has no ChunkCount.
+					DataColumn dataColumn4 = new DataColumn("ChunkCount", typeof(int));
+					dataColumn4.DefaultValue = i + 1;
+					list[i].Columns.Add(dataColumn4);
+					if (this.oDB_INTGEN.insertIntoMainTable(list[i], array, SnapshotTableName))
+					{
+						this.oLogger.LogInformationMessage("Records inserted into snapshot table successfully for chunk count " + (i + 1).ToString() + ".");
+					}
+					else
+					{
+						this.oLogger.LogErrorMessage("Insertion into snapshot table failed.");
+						return false;
+					}
+				}
+				if (IsFileHasFooter)
+				{
+					this.oLogger.LogInformationMessage("Generic SP call start.");
+					this.oDB_INTGEN.Call_Generic_SP(TELVODEXTemplate);
+					this.oLogger.LogInformationMessage("Generic SP call End.");
+				}
+				this.oLogger.LogInformationMessage("Adding column HEDGING_TYPE to final datatable");
+				DataColumn dataColumn5 = new DataColumn("HEDGING_TYPE");
+				dataColumn5.DefaultValue = HedgingType;
+				dataTable.Columns.Add(dataColumn5);
+				// HEDGING_TYPE is placed as the second column of the XML sent to UCP.
+				dataTable.Columns["HEDGING_TYPE"].SetOrdinal(1);
+				IUCP_UCPCTL iucp_UCPCTL = new UCP_UCPCTL();
+				StringWriter stringWriter = new StringWriter();
+				dataTable.WriteXml(stringWriter);
+				this.oLogger.LogInformationMessage("Data XML: " + stringWriter.ToString() + ".");
+				this.oLogger.LogInformationMessage("Start of UCP function.");
+				string text = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(string.Format("EnableBulkUCP_{0}", UCPTemplate), (long)Convert.ToInt32(EntityId), "");
+				this.oLogger.LogInformationMessage(string.Format("EnableBulkUCP_{0}", UCPTemplate) + " config value: " + text);
+				// Bulk creation is the default. It is used when EnableBulkUCP_<template> is empty
+				// or starts with Y.
+				if (string.IsNullOrEmpty(text) || text.ToUpper().Substring(0, 1) == "Y")
+				{
+					this.oLogger.LogInformationMessage("Start of UCP bulk insertion.");
+					string text2 = "INSERT";
+					this.oLogger.LogInformationMessage("IU Mode:" + text2);
+					int num2 = 0;
+					while (num2 <= list.Count - 1)
+					{
+						ProductDetailsResponse[] array2 = new ProductDetailsResponse[list[num2].Rows.Count];
+						iucp_UCPCTL = new UCP_UCPCTL();
+						try
+						{
+							// Bulk creation reads the snapshot rows by chunk number, so the chunk
+							// numbers passed must match the ChunkCount values inserted above.
+							array2 = iucp_UCPCTL.UCP_BULKProductCreation(num2 + 1, UCPTemplate, HedgingType, Convert.ToInt32(EntityId), UserId, text2, "UCPQEN");
+							this.oLogger.LogInformationMessage("UCP_BULKProductCreation completed for chunk count: " + (num2 + 1).ToString() + " of " + list.Count.ToString() + " for " + list[num2].Rows.Count.ToString() + " records.");
+							if (array2 != null && array2.Length != 0)
+							{
+								// A product counts as created only when its NoteMasterID is
+								// non-zero.
+								if ((from p in array2
+								where p.NoteMasterID != 0L
+								select p).Any<ProductDetailsResponse>())
+								{
+									this.oLogger.LogInformationMessage("Data imported successfully.");
+								}
+								this.oLogger.LogInformationMessage("Number of record(s) successfully processed: " + (from p in array2
+								where p.NoteMasterID != 0L
+								select p).Count<ProductDetailsResponse>().ToString());
+								this.oLogger.LogInformationMessage("Note master ids generated: " + string.Join(",", from p in array2
+								select p.ProductName + " | " + p.NoteMasterID.ToString()));
+								this.oLogger.LogInformationMessage("Warning messages (if any) generated: " + string.Join(",", from p in array2
+								select p.ProductName + " | " + p.WarningMessage));
+							}
+							else
+							{
+								this.oLogger.LogWarningMessage("No response received from UCP service.");
+							}
+						}
+						catch (Exception ex2)
+						{
+							this.oLogger.LogErrorMessage("Note master ids generation unsuccesful for chunk count: " + (num2 + 1).ToString() + " of " + list.Count.ToString());
+							// A failed chunk stops the remaining chunks. Chunks already created
+							// stay in place.
+							throw ex2;
+						}
+						num2++;
+					}
+				}
+				else
+				{
+					ProductDetailsResponse[] array3 = iucp_UCPCTL.SaveUCP(stringWriter.ToString(), UserId, UCPTemplate, "INSERT", "-1", "", "");
+					if (array3 != null && array3.Length != 0)
+					{
+						if ((from p in array3
+						where p.NoteMasterID != 0L
+						select p).Any<ProductDetailsResponse>())
+						{
+							this.oLogger.LogInformationMessage("Data imported successfully.");
+						}
+						this.oLogger.LogInformationMessage("Number of record(s) successfully processed: " + (from p in array3
+						where p.NoteMasterID != 0L
+						select p).Count<ProductDetailsResponse>().ToString());
+						this.oLogger.LogInformationMessage("Note master ids generated: " + string.Join(",", from p in array3
+						select p.RowNumber.ToString() + " | " + p.NoteMasterID.ToString()));
+						this.oLogger.LogInformationMessage("Warning messages (if any) generated: " + string.Join(",", from p in array3
+						select p.RowNumber.ToString() + " | " + p.WarningMessage));
+					}
+					else
+					{
+						this.oLogger.LogWarningMessage("No response received from UCP service.");
+					}
+				}
+				this.oLogger.LogInformationMessage("End of UCP function.");
+				result = true;
+			}
+			catch (Exception ex3)
+			{
+				this.oLogger.LogErrorMessage("Error in UCPMigration function.");
+				this.oLogger.LogErrorMessage(ex3.Message);
+				if (ex3.InnerException != null)
+				{
+					this.oLogger.LogErrorMessage(ex3.InnerException.Message);
+				}
+				this.oLogger.LogErrorMessage(ex3.StackTrace);
+				throw;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// On FULLREFRESH, empties the main table in chunks. When there is no
+		/// dbOperationSourceName, it also purges the UCP template's TOKENINSTANCE, NOTE MASTER and
+		/// NOTE DEALS rows in that order. Other modes return true without deleting.
+		/// </summary>
+		internal bool MainTableDelete(string P_Mode, string TableName, string ChunkCountSize1, string dbOperationSourceName = "", string ucp_template = "")
+		{
+			bool result;
+			try
+			{
+				if (P_Mode.ToUpper().Equals("FULLREFRESH"))
+				{
+					string mainTableCount = this.oDB_INTGEN.GetMainTableCount(TableName);
+					decimal d = (decimal)(Convert.ToInt64(mainTableCount) / Convert.ToInt64(ChunkCountSize1));
+					decimal d2 = (decimal)(Convert.ToInt64(mainTableCount) % Convert.ToInt64(ChunkCountSize1));
+					string value;
+					if (d == decimal.Zero)
+					{
+						value = "1";
+					}
+					else
+					{
+						value = Math.Ceiling(d).ToString();
+					}
+					this.oLogger.LogInformationMessage("Chunk Count : " + value.ToString() + ".");
+					int i = 0;
+					while ((long)i < Convert.ToInt64(value))
+					{
+						if (this.oDB_INTGEN.DB_DeleteFromMainTable(ChunkCountSize1, TableName))
+						{
+							this.oLogger.LogInformationMessage("Records deleted from main table successfully for chunk " + i.ToString());
+						}
+						else
+						{
+							this.oLogger.LogInformationMessage("Failed to delete records from main table for chunk " + i.ToString());
+						}
+						i++;
+					}
+					if (d2 > decimal.Zero)
+					{
+						if (this.oDB_INTGEN.DB_DeleteFromMainTable(d2.ToString(), TableName))
+						{
+							this.oLogger.LogInformationMessage("Records deleted from main table for chunk " + i.ToString() + ".");
+						}
+						else
+						{
+							this.oLogger.LogInformationMessage("Failed to delete records from main table.");
+						}
+					}
+					if (string.IsNullOrEmpty(dbOperationSourceName))
+					{
+						// Deletes repeat until the count reaches zero. A failed delete returns
+						// false, leaving the later tables untouched.
+						while (this.oDB_INTGEN.getCountTK(ucp_template) > 0)
+						{
+							if (!this.oDB_INTGEN.deleteBeforeInsertionTK(ucp_template))
+							{
+								this.oLogger.LogInformationMessage("Failed to delete records from TOKENINSTANCE.");
+								return false;
+							}
+						}
+						this.oLogger.LogInformationMessage("Records deleted from TOKENINSTANCE successfully.");
+						while (this.oDB_INTGEN.getCountNM(ucp_template) > 0)
+						{
+							if (!this.oDB_INTGEN.deleteBeforeInsertionNM(ucp_template))
+							{
+								this.oLogger.LogInformationMessage("Failed to delete records from NOTE MASTER.");
+								return false;
+							}
+						}
+						this.oLogger.LogInformationMessage("Records deleted from NOTE MASTER successfully.");
+						while (this.oDB_INTGEN.getCountND(ucp_template) > 0)
+						{
+							if (!this.oDB_INTGEN.deleteBeforeInsertionND(ucp_template))
+							{
+								this.oLogger.LogInformationMessage("Failed to delete records from NOTE DEALS.");
+								return false;
+							}
+						}
+						this.oLogger.LogInformationMessage("Records deleted from NOTE DEALS successfully.");
+					}
+				}
+				result = true;
+			}
+			catch (Exception)
+			{
+				this.oLogger.LogErrorMessage("Error in MainTableDelete function");
+				throw;
+			}
+			return result;
+		}
+
+		private NDLib.Core.Com.Logger oLogger;
+
+		private string ConfigBusinessDate = string.Empty;
+
+		private FinIQINTMAPService oINTMAP;
+
+		private PelroRioHardDriveTemplateDetailsDTO oFTPINTMAP;
+
+		private PelroRioCommunicationTemplateDetailDTO oINTMAPSetting;
+
+		private ExportChannelType ExportChannel;
+
+		private FixedLengthFile oFixedLengthFile;
+
+		private NDLib.IO.File_Bulk.FixedLength.Structure.FileSchema oFileSchema;
+
+		private DB_INTGEN oDB_INTGEN;
+
+		private Report_Gen oReportGen;
+
+		/// <summary>
+		/// Status of the last import, shared by every instance because it is static. Each exit path
+		/// sets it, and CheckStatus reads it once and then clears it.
+		/// </summary>
+		private static int? ResponseMsg;
+
+		private string tempvalue = string.Empty;
+	}
+}

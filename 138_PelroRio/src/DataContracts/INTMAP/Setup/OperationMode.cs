@@ -1,0 +1,9 @@
+namespace PelroRio.DataContracts.INTMAP.Setup
+{
+    public enum OperationMode
+    {
+        Insert,
+        Update
+    }
+
+}

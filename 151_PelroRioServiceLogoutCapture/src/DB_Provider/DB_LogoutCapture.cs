@@ -1,0 +1,68 @@
+#region Namespaces
+
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using PelroRio.SVCLib.Core.DB;
+using PelroRio.Service.LogoutCapture.DataContract;
+using System.ServiceModel.Web;
+
+#endregion
+
+namespace PelroRio.Service.LogoutCapture.DB_Provider
+{
+    internal class DB_LogoutCapture
+    {
+
+        #region "Variables"
+
+        private List<IDbDataParameter> parameters;
+        private IFINIQDBAccess oConn;
+
+        #endregion
+
+        #region "METHODS"
+
+        internal bool DB_Update_Login(string Login_Id)
+        {
+            try
+            {
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBFINANCEX_METADATA);
+                parameters = new List<IDbDataParameter>();
+
+                // Convert.ToString turns null into an empty string, so null and "" both skip the
+                // database. A whitespace-only id is not empty and still reaches the procedure.
+                if (Convert.ToString(Login_Id) != String.Empty)
+                {
+                    parameters.Add(new SqlParameter("@LoginID", Login_Id.ToString()));
+                    // The result is the accessor's own success flag for USP_Update_Login.
+                    if (oConn.ExecuteStoredProc("USP_Update_Login", parameters.ToArray()))
+                    {
+                        return true;
+                    }
+                    else
+                    {
+                        return false;
+                    }
+                }
+                else
+                {
+                    return true;
+                }
+            }
+            catch (Exception pEx)
+            {
+                throw pEx;
+            }
+            finally
+            {
+                // A fresh accessor and parameter list are built on every call and cleared here, on
+                // both return and throw.
+                oConn = null;
+                parameters = null;
+            }
+        }
+        #endregion
+    }
+}

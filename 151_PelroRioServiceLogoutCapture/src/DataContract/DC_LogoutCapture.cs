@@ -1,0 +1,7 @@
+namespace PelroRio.Service.LogoutCapture.DataContract
+{
+    class DC_LogoutCapture
+    {
+
+    }
+    }

@@ -1,0 +1,65 @@
+using PelroRio.BO.LicenseMgmt;
+using PelroRio.BO.LSS;
+using PelroRio.NDLib.Core.Com;
+using PelroRio.NDLib.Core.Cryptography;
+using PelroRio.NDLib.EAI.Contracts.DataContracts;
+using PelroRio.NDLib.LMAPI.Contracts.DataContracts;
+using PelroRio.NDLib.Services;
+using PelroRio.NDLib.SystemServices.Contracts.DataContracts;
+using PelroRio.NDLib.Transaction.Contracts.DataContracts;
+using PelroRio.SVCLib.Core.Com;
+using PelroRio.SVCLib.Core.DB;
+using PelroRio.SVCLib.Core.DB.Enterprise.Org;
+using PelroRio.SVCLib.Core.LSS;
+using PelroRio.SVCLib.Core.Org.DbCache;
+using PelroRio.SVCLib.CoreServices.CacheMgmt;
+using PelroRio.SVCLib.ENTINFOLib.Contracts.DataContracts;
+using System.Runtime.InteropServices;
+using System.Transactions;
+
+namespace PelroRio.BO.LSSLIB
+{
+    // System Licence Management
+
+    enum PelroRioRoles
+    {
+        /// <summary>
+        /// Bit flags, so roles can be combined with bitwise OR. None is 0, meaning no role.
+        /// Application is 128, the highest bit.
+        /// </summary>
+        None,
+        SysAdm = 1,
+        SysAut = 2,
+        SysReg = 4,
+        SupAdm = 8,
+        SupAut = 16,
+        EntAdm = 32,
+        EntAut = 64,
+        Application = 128
+    }
+
+    // Named User Processor --------------------------
+    enum PelroRio_NUS
+    {
+        /// <summary>
+        /// The result of the named-user license check: warn, stop, or no action.
+        /// </summary>
+        NUS_Warning,
+        NUS_Stop,
+        NUS_Nothing
+    }
+
+    /// <summary>
+    /// Checks session availability and the named-user limit. The out-style message is filled only
+    /// when O_blnMsg is set.
+    /// </summary>
+    interface IPelroRioLicenseProcessor
+    {
+        bool IsSessionAvailable();
+        /// <summary>
+        /// O_strMsg is an optional ref parameter that defaults to an empty string when the caller
+        /// leaves it out.
+        /// </summary>
+        PelroRio_NUS Named_Users_Check_Warning(PelroRio_NUS I_udtNUS, ref bool O_blnMsg, [Optional, DefaultParameterValue("")] ref string O_strMsg);
+    }
+}

@@ -1,0 +1,19 @@
+using PelroRio.DataContracts.Common;
+using PelroRio.DataContracts.Com;
+using PelroRio.DataContracts.Enums.Com;
+using PelroRio.DataContracts.Inbound.LSS;
+using PelroRio.DataContracts.Outbound.LSS;
+using PelroRio.SVCLib.Core.Com;
+using System.ServiceModel;
+
+using System.Xml.Serialization;
+namespace PelroRio.Services.LSS
+{
+    [ServiceContract(Namespace = "http://PelroRio/Services/LSS/21/SEP/2015/ILSSLicensingService/")]
+    public interface ILSSLicensingService
+    {
+
+        [OperationContract]
+        PelroRioCommonResponse UpdateLicensePath();
+    }
+}

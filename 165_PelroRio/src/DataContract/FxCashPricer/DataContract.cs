@@ -1,0 +1,5 @@
+using System.Runtime.Serialization;
+
+namespace PelroRio.DataContract.FxCashPricer
+{
+}

@@ -1,0 +1,5 @@
+using PelroRio.DataContracts.CounterPartySetup;
+
+namespace PelroRio.DataContracts.CustomerType
+{
+}

@@ -1,0 +1,5 @@
+using System.ServiceModel;
+
+namespace PelroRio.Services.OrderLog
+{
+}

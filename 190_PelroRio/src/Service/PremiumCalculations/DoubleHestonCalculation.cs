@@ -1,0 +1,28 @@
+using PelroRio.NDLib.Core.Mat.NDFirstDegree;
+using PelroRio.NDLib.Core.Com;
+using PelroRio.NDLib.Core.Cmp;
+using PelroRio.NDLib.Core.Res;
+using PelroRio.NDLib.Core.Prb;
+using PelroRio.NDLib.Core.Dst;
+
+
+namespace PelroRio.Service.PremiumCalculations
+{
+    public partial class DoubleHestonCalculation
+    {
+        private Logger olog;
+        /// <summary>
+        /// Per-instance, unlike the static tables below.
+        /// </summary>
+        private string _finalResult;
+
+        /// <summary>
+        /// Static, so every calculation instance shares these jagged tables; reassigning one
+        /// replaces it for all instances at once.
+        /// </summary>
+        public static double[][] Tenor_Strikes;
+        public static double[][] AntitheticZero;
+        public static double[][] AntitheticOne;
+        public static double[][] AntitheticTwo;
+    }
+}

@@ -1,0 +1,41 @@
+using PelroRio.NDLib.Core.Com;
+using PelroRio.SVCLib.Core.Util;
+using System;
+using System.IO;
+
+namespace PelroRio.Service.Product_Schedule
+{
+    internal class CommonLogger
+    {
+        internal static Logger InitializeClassObject(Logger oLogger)
+        {
+            if (oLogger == null)
+            {
+                try
+                {
+                    oLogger = new Logger("", "Product_Schedule", "",
+                                                    Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false,
+                                                    PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""),
+                                                    PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
+
+                    if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" ||
+                            PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
+                    {
+                        oLogger.SetLogSizeControlParams(true,
+                            Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    }
+                    return oLogger;
+                }
+                catch (Exception)
+                {
+                    oLogger = new Logger("", "Product_Schedule", "",
+                                 Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false,
+                                 "DEBUG", "INTERNAL");
+                    return oLogger;
+                }
+
+            }
+            return oLogger;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace PelroRio.Service.QuotepadAPIWrapper.ContractTypes {
+  using System.Diagnostics;
+  using System.Xml.Serialization;
+  using System;
+  using System.ComponentModel;
+
+
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "17.8.3+195e7f5a3a8e51c37d83cd9e54cb99dc3fc69c22")]
+  [System.SerializableAttribute()]
+  [System.Diagnostics.DebuggerStepThroughAttribute()]
+  [System.ComponentModel.DesignerCategoryAttribute("code")]
+  [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL")]
+  [System.Xml.Serialization.XmlRootAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL", IsNullable=true)]
+  public class ArrayOfNote_Master_MultiUCP_Response {
+    
+    private Note_Master_MultiUCP_Response[] note_Master_MultiUCP_ResponseField;
+    
+    [System.Xml.Serialization.XmlElementAttribute("Note_Master_MultiUCP_Response", IsNullable=true)]
+    public Note_Master_MultiUCP_Response[] Note_Master_MultiUCP_Response {
+      get {
+        return this.note_Master_MultiUCP_ResponseField;
+      }
+      set {
+        this.note_Master_MultiUCP_ResponseField = value;
+      }
+    }
+  }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.ServiceModel;
+using System.Xml;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace PelroRio.Service.QuotepadAPIWrapper.ContractTypes
+{
+    [GeneratedCode("MSBuild", "17.8.3+195e7f5a3a8e51c37d83cd9e54cb99dc3fc69c22")]
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://tempuri.org/")]
+    [XmlRoot(Namespace = "http://tempuri.org/", IsNullable = false)]
+    public class GetProductClass
+    {
+
+        private string sUserGroupField;
+
+        private string sUCPModeField;
+
+        private string loginIDField;
+
+        private string iEntityIdField;
+
+        [XmlElement(IsNullable = true)]
+        public string sUserGroup
+        {
+            get
+            {
+                return this.sUserGroupField;
+            }
+            set
+            {
+                this.sUserGroupField = value;
+            }
+        }
+
+        [XmlElement(IsNullable = true)]
+        public string sUCPMode
+        {
+            get
+            {
+                return this.sUCPModeField;
+            }
+            set
+            {
+                this.sUCPModeField = value;
+            }
+        }
+
+        [XmlElement(IsNullable = true)]
+        public string LoginID
+        {
+            get
+            {
+                return this.loginIDField;
+            }
+            set
+            {
+                this.loginIDField = value;
+            }
+        }
+
+        [XmlElement(IsNullable = true)]
+        public string iEntityId
+        {
+            get
+            {
+                return this.iEntityIdField;
+            }
+            set
+            {
+                this.iEntityIdField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.ServiceModel;
+using System.Xml;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace PelroRio.Service.QuotepadAPIWrapper.ContractTypes
+{
+    [GeneratedCode("MSBuild", "17.8.3+195e7f5a3a8e51c37d83cd9e54cb99dc3fc69c22")]
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://tempuri.org/")]
+    [XmlRoot(Namespace = "http://tempuri.org/", IsNullable = false)]
+    public class GetScheme
+    {
+
+        private string getLoginFvtsTemplatesField;
+
+        private string strModeField;
+
+        private string strUserIDField;
+
+        private string sModuleIdField;
+
+        private string sUserGroupField;
+
+        private string iEntityIdField;
+
+        [XmlElement(IsNullable = true)]
+        public string getLoginFvtsTemplates
+        {
+            get
+            {
+                return this.getLoginFvtsTemplatesField;
+            }
+            set
+            {
+                this.getLoginFvtsTemplatesField = value;
+            }
+        }
+
+        [XmlElement(IsNullable = true)]
+        public string StrMode
+        {
+            get
+            {
+                return this.strModeField;
+            }
+            set
+            {
+                this.strModeField = value;
+            }
+        }
+
+        [XmlElement(IsNullable = true)]
+        public string StrUserID
+        {
+            get
+            {
+                return this.strUserIDField;
+            }
+            set
+            {
+                this.strUserIDField = value;
+            }
+        }
+
+        [XmlElement(IsNullable = true)]
+        public string sModuleId
+        {
+            get
+            {
+                return this.sModuleIdField;
+            }
+            set
+            {
+                this.sModuleIdField = value;
+            }
+        }
+
+        [XmlElement(IsNullable = true)]
+        public string sUserGroup
+        {
+            get
+            {
+                return this.sUserGroupField;
+            }
+            set
+            {
+                this.sUserGroupField = value;
+            }
+        }
+
+        [XmlElement(IsNullable = true)]
+        public string iEntityId
+        {
+            get
+            {
+                return this.iEntityIdField;
+            }
+            set
+            {
+                this.iEntityIdField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.ServiceModel;
+using PelroRio.Service.QuotepadAPIWrapper.UCPDocGenerationService;
+using PelroRio.NDLib.Core.ExtendedMethods;
+
+namespace PelroRio.Service.QuotepadAPIWrapper
+{
+    [ServiceContract]
+    public interface IQtpdCptySaving
+    {
+        /// <summary>
+        /// Same parameter list as the other save contracts, applied to counterparty settlement
+        /// data; the bool reports the outcome.
+        /// </summary>
+        [OperationContract]
+        bool SaveUCPForCpty(string responseJSON, string DealRef, string Product_Code, string Template_Code,
+            string Event_Code, string UCP_Template_Id, string App_UID, string Entity_Id, 
+            string UCPTokenId, string UCPButtonId, string responseTemplateContent);
+    }
+}

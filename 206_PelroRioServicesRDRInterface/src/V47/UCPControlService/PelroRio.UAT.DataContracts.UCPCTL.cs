@@ -1,0 +1,1169 @@
+namespace PelroRio.Services.RDRInterface.V47.UCPControlService {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TemplateData", Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL")]
+    public partial class TemplateData : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private int Template_IdField;
+        
+        private string Template_CodeField;
+        
+        private string Template_NameField;
+        
+        private string Misc1Field;
+        
+        private string Template_Asset_ClassField;
+        
+        private string Price_Yield_Calc_YNField;
+        
+        private string Pricelist_YNField;
+        
+        private string BeneficiaryField;
+        
+        private string UCP_CollaterExposureField;
+        
+        private string Layout_StyleField;
+        
+        private string Layout_SizeField;
+        
+        private string Hedging_TypeField;
+        
+        private string MarketBuyField;
+        
+        private string MarketSellField;
+        
+        private string ClientBuyField;
+        
+        private string ClientSellField;
+        
+        private string Product_FinderYNField;
+        
+        private string MarketLegField;
+        
+        private string ClientLegField;
+        
+        private string Client_OnlyField;
+        
+        private string Max_Client_LegsField;
+        
+        private string ShowClientGridField;
+        
+        private string UCP_SchemaField;
+        
+        private string UCP_TableNameField;
+        
+        private string UCP_DbNameField;
+        
+        private string Control_typeField;
+        
+        private string LayoutSequenceField;
+        
+        private string TM_HideMarketLegField;
+        
+        private string DealEntryControlSequenceField;
+        
+        private string DealEntryControlsVisibilityField;
+        
+        private string Basket_SizeField;
+        
+        private string BlankNotionalYNField;
+        
+        private string SaveChild_YNField;
+        
+        private string AllowScheduleFireAndForgetField;
+        
+        private string FollowUserFacingSeqinScheduleField;
+        
+        private string UCPOpenWFLAfterDealSaveField;
+        
+        private string TM_AppUserNameField;
+        
+        private string ScheduleLogicField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public int Template_Id {
+            get {
+                return this.Template_IdField;
+            }
+            set {
+                if ((this.Template_IdField.Equals(value) != true)) {
+                    this.Template_IdField = value;
+                    this.RaisePropertyChanged("Template_Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=1)]
+        public string Template_Code {
+            get {
+                return this.Template_CodeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Template_CodeField, value) != true)) {
+                    this.Template_CodeField = value;
+                    this.RaisePropertyChanged("Template_Code");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=2)]
+        public string Template_Name {
+            get {
+                return this.Template_NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Template_NameField, value) != true)) {
+                    this.Template_NameField = value;
+                    this.RaisePropertyChanged("Template_Name");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=3)]
+        public string Misc1 {
+            get {
+                return this.Misc1Field;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Misc1Field, value) != true)) {
+                    this.Misc1Field = value;
+                    this.RaisePropertyChanged("Misc1");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=4)]
+        public string Template_Asset_Class {
+            get {
+                return this.Template_Asset_ClassField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Template_Asset_ClassField, value) != true)) {
+                    this.Template_Asset_ClassField = value;
+                    this.RaisePropertyChanged("Template_Asset_Class");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=5)]
+        public string Price_Yield_Calc_YN {
+            get {
+                return this.Price_Yield_Calc_YNField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Price_Yield_Calc_YNField, value) != true)) {
+                    this.Price_Yield_Calc_YNField = value;
+                    this.RaisePropertyChanged("Price_Yield_Calc_YN");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=6)]
+        public string Pricelist_YN {
+            get {
+                return this.Pricelist_YNField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Pricelist_YNField, value) != true)) {
+                    this.Pricelist_YNField = value;
+                    this.RaisePropertyChanged("Pricelist_YN");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=7)]
+        public string Beneficiary {
+            get {
+                return this.BeneficiaryField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.BeneficiaryField, value) != true)) {
+                    this.BeneficiaryField = value;
+                    this.RaisePropertyChanged("Beneficiary");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=8)]
+        public string UCP_CollaterExposure {
+            get {
+                return this.UCP_CollaterExposureField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCP_CollaterExposureField, value) != true)) {
+                    this.UCP_CollaterExposureField = value;
+                    this.RaisePropertyChanged("UCP_CollaterExposure");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=9)]
+        public string Layout_Style {
+            get {
+                return this.Layout_StyleField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Layout_StyleField, value) != true)) {
+                    this.Layout_StyleField = value;
+                    this.RaisePropertyChanged("Layout_Style");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=10)]
+        public string Layout_Size {
+            get {
+                return this.Layout_SizeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Layout_SizeField, value) != true)) {
+                    this.Layout_SizeField = value;
+                    this.RaisePropertyChanged("Layout_Size");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=11)]
+        public string Hedging_Type {
+            get {
+                return this.Hedging_TypeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Hedging_TypeField, value) != true)) {
+                    this.Hedging_TypeField = value;
+                    this.RaisePropertyChanged("Hedging_Type");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=12)]
+        public string MarketBuy {
+            get {
+                return this.MarketBuyField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.MarketBuyField, value) != true)) {
+                    this.MarketBuyField = value;
+                    this.RaisePropertyChanged("MarketBuy");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=13)]
+        public string MarketSell {
+            get {
+                return this.MarketSellField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.MarketSellField, value) != true)) {
+                    this.MarketSellField = value;
+                    this.RaisePropertyChanged("MarketSell");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=14)]
+        public string ClientBuy {
+            get {
+                return this.ClientBuyField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ClientBuyField, value) != true)) {
+                    this.ClientBuyField = value;
+                    this.RaisePropertyChanged("ClientBuy");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=15)]
+        public string ClientSell {
+            get {
+                return this.ClientSellField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ClientSellField, value) != true)) {
+                    this.ClientSellField = value;
+                    this.RaisePropertyChanged("ClientSell");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=16)]
+        public string Product_FinderYN {
+            get {
+                return this.Product_FinderYNField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Product_FinderYNField, value) != true)) {
+                    this.Product_FinderYNField = value;
+                    this.RaisePropertyChanged("Product_FinderYN");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=17)]
+        public string MarketLeg {
+            get {
+                return this.MarketLegField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.MarketLegField, value) != true)) {
+                    this.MarketLegField = value;
+                    this.RaisePropertyChanged("MarketLeg");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=18)]
+        public string ClientLeg {
+            get {
+                return this.ClientLegField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ClientLegField, value) != true)) {
+                    this.ClientLegField = value;
+                    this.RaisePropertyChanged("ClientLeg");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=19)]
+        public string Client_Only {
+            get {
+                return this.Client_OnlyField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Client_OnlyField, value) != true)) {
+                    this.Client_OnlyField = value;
+                    this.RaisePropertyChanged("Client_Only");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=20)]
+        public string Max_Client_Legs {
+            get {
+                return this.Max_Client_LegsField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Max_Client_LegsField, value) != true)) {
+                    this.Max_Client_LegsField = value;
+                    this.RaisePropertyChanged("Max_Client_Legs");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=21)]
+        public string ShowClientGrid {
+            get {
+                return this.ShowClientGridField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ShowClientGridField, value) != true)) {
+                    this.ShowClientGridField = value;
+                    this.RaisePropertyChanged("ShowClientGrid");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=22)]
+        public string UCP_Schema {
+            get {
+                return this.UCP_SchemaField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCP_SchemaField, value) != true)) {
+                    this.UCP_SchemaField = value;
+                    this.RaisePropertyChanged("UCP_Schema");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=23)]
+        public string UCP_TableName {
+            get {
+                return this.UCP_TableNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCP_TableNameField, value) != true)) {
+                    this.UCP_TableNameField = value;
+                    this.RaisePropertyChanged("UCP_TableName");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=24)]
+        public string UCP_DbName {
+            get {
+                return this.UCP_DbNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCP_DbNameField, value) != true)) {
+                    this.UCP_DbNameField = value;
+                    this.RaisePropertyChanged("UCP_DbName");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=25)]
+        public string Control_type {
+            get {
+                return this.Control_typeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Control_typeField, value) != true)) {
+                    this.Control_typeField = value;
+                    this.RaisePropertyChanged("Control_type");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=26)]
+        public string LayoutSequence {
+            get {
+                return this.LayoutSequenceField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.LayoutSequenceField, value) != true)) {
+                    this.LayoutSequenceField = value;
+                    this.RaisePropertyChanged("LayoutSequence");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=27)]
+        public string TM_HideMarketLeg {
+            get {
+                return this.TM_HideMarketLegField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TM_HideMarketLegField, value) != true)) {
+                    this.TM_HideMarketLegField = value;
+                    this.RaisePropertyChanged("TM_HideMarketLeg");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=28)]
+        public string DealEntryControlSequence {
+            get {
+                return this.DealEntryControlSequenceField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.DealEntryControlSequenceField, value) != true)) {
+                    this.DealEntryControlSequenceField = value;
+                    this.RaisePropertyChanged("DealEntryControlSequence");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=29)]
+        public string DealEntryControlsVisibility {
+            get {
+                return this.DealEntryControlsVisibilityField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.DealEntryControlsVisibilityField, value) != true)) {
+                    this.DealEntryControlsVisibilityField = value;
+                    this.RaisePropertyChanged("DealEntryControlsVisibility");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=30)]
+        public string Basket_Size {
+            get {
+                return this.Basket_SizeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.Basket_SizeField, value) != true)) {
+                    this.Basket_SizeField = value;
+                    this.RaisePropertyChanged("Basket_Size");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=31)]
+        public string BlankNotionalYN {
+            get {
+                return this.BlankNotionalYNField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.BlankNotionalYNField, value) != true)) {
+                    this.BlankNotionalYNField = value;
+                    this.RaisePropertyChanged("BlankNotionalYN");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=32)]
+        public string SaveChild_YN {
+            get {
+                return this.SaveChild_YNField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.SaveChild_YNField, value) != true)) {
+                    this.SaveChild_YNField = value;
+                    this.RaisePropertyChanged("SaveChild_YN");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=33)]
+        public string AllowScheduleFireAndForget {
+            get {
+                return this.AllowScheduleFireAndForgetField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AllowScheduleFireAndForgetField, value) != true)) {
+                    this.AllowScheduleFireAndForgetField = value;
+                    this.RaisePropertyChanged("AllowScheduleFireAndForget");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=34)]
+        public string FollowUserFacingSeqinSchedule {
+            get {
+                return this.FollowUserFacingSeqinScheduleField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.FollowUserFacingSeqinScheduleField, value) != true)) {
+                    this.FollowUserFacingSeqinScheduleField = value;
+                    this.RaisePropertyChanged("FollowUserFacingSeqinSchedule");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=35)]
+        public string UCPOpenWFLAfterDealSave {
+            get {
+                return this.UCPOpenWFLAfterDealSaveField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCPOpenWFLAfterDealSaveField, value) != true)) {
+                    this.UCPOpenWFLAfterDealSaveField = value;
+                    this.RaisePropertyChanged("UCPOpenWFLAfterDealSave");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=36)]
+        public string TM_AppUserName {
+            get {
+                return this.TM_AppUserNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TM_AppUserNameField, value) != true)) {
+                    this.TM_AppUserNameField = value;
+                    this.RaisePropertyChanged("TM_AppUserName");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=37)]
+        public string ScheduleLogic {
+            get {
+                return this.ScheduleLogicField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ScheduleLogicField, value) != true)) {
+                    this.ScheduleLogicField = value;
+                    this.RaisePropertyChanged("ScheduleLogic");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MappedTabsDetails", Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL")]
+    public partial class MappedTabsDetails : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string UCIF_Field_NameField;
+        
+        private string UCIF_Display_NameField;
+        
+        private string UCIF_Misc3Field;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string UCIF_Field_Name {
+            get {
+                return this.UCIF_Field_NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCIF_Field_NameField, value) != true)) {
+                    this.UCIF_Field_NameField = value;
+                    this.RaisePropertyChanged("UCIF_Field_Name");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=1)]
+        public string UCIF_Display_Name {
+            get {
+                return this.UCIF_Display_NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCIF_Display_NameField, value) != true)) {
+                    this.UCIF_Display_NameField = value;
+                    this.RaisePropertyChanged("UCIF_Display_Name");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=2)]
+        public string UCIF_Misc3 {
+            get {
+                return this.UCIF_Misc3Field;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCIF_Misc3Field, value) != true)) {
+                    this.UCIF_Misc3Field = value;
+                    this.RaisePropertyChanged("UCIF_Misc3");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="EditRights", Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL")]
+    public partial class EditRights : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private int ER_IDField;
+        
+        private string ER_Group_NameField;
+        
+        private string ER_UDF_FieldField;
+        
+        private string ER_Template_IdField;
+        
+        private string ER_Active_YNField;
+        
+        private int ER_Created_ByField;
+        
+        private string ER_Created_AtField;
+        
+        private string ER_Misc1Field;
+        
+        private string ER_Misc2Field;
+        
+        private string ER_Misc3Field;
+        
+        private string ER_Misc4Field;
+        
+        private string ER_GroupUDFField;
+        
+        private string ER_Group_IDField;
+        
+        private string ER_Group_TypeField;
+        
+        private string ER_Visible_YNField;
+        
+        private string ER_QueueField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public int ER_ID {
+            get {
+                return this.ER_IDField;
+            }
+            set {
+                if ((this.ER_IDField.Equals(value) != true)) {
+                    this.ER_IDField = value;
+                    this.RaisePropertyChanged("ER_ID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=1)]
+        public string ER_Group_Name {
+            get {
+                return this.ER_Group_NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Group_NameField, value) != true)) {
+                    this.ER_Group_NameField = value;
+                    this.RaisePropertyChanged("ER_Group_Name");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=2)]
+        public string ER_UDF_Field {
+            get {
+                return this.ER_UDF_FieldField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_UDF_FieldField, value) != true)) {
+                    this.ER_UDF_FieldField = value;
+                    this.RaisePropertyChanged("ER_UDF_Field");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=3)]
+        public string ER_Template_Id {
+            get {
+                return this.ER_Template_IdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Template_IdField, value) != true)) {
+                    this.ER_Template_IdField = value;
+                    this.RaisePropertyChanged("ER_Template_Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=4)]
+        public string ER_Active_YN {
+            get {
+                return this.ER_Active_YNField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Active_YNField, value) != true)) {
+                    this.ER_Active_YNField = value;
+                    this.RaisePropertyChanged("ER_Active_YN");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=5)]
+        public int ER_Created_By {
+            get {
+                return this.ER_Created_ByField;
+            }
+            set {
+                if ((this.ER_Created_ByField.Equals(value) != true)) {
+                    this.ER_Created_ByField = value;
+                    this.RaisePropertyChanged("ER_Created_By");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=6)]
+        public string ER_Created_At {
+            get {
+                return this.ER_Created_AtField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Created_AtField, value) != true)) {
+                    this.ER_Created_AtField = value;
+                    this.RaisePropertyChanged("ER_Created_At");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=7)]
+        public string ER_Misc1 {
+            get {
+                return this.ER_Misc1Field;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Misc1Field, value) != true)) {
+                    this.ER_Misc1Field = value;
+                    this.RaisePropertyChanged("ER_Misc1");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=8)]
+        public string ER_Misc2 {
+            get {
+                return this.ER_Misc2Field;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Misc2Field, value) != true)) {
+                    this.ER_Misc2Field = value;
+                    this.RaisePropertyChanged("ER_Misc2");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=9)]
+        public string ER_Misc3 {
+            get {
+                return this.ER_Misc3Field;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Misc3Field, value) != true)) {
+                    this.ER_Misc3Field = value;
+                    this.RaisePropertyChanged("ER_Misc3");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=10)]
+        public string ER_Misc4 {
+            get {
+                return this.ER_Misc4Field;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Misc4Field, value) != true)) {
+                    this.ER_Misc4Field = value;
+                    this.RaisePropertyChanged("ER_Misc4");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=11)]
+        public string ER_GroupUDF {
+            get {
+                return this.ER_GroupUDFField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_GroupUDFField, value) != true)) {
+                    this.ER_GroupUDFField = value;
+                    this.RaisePropertyChanged("ER_GroupUDF");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=12)]
+        public string ER_Group_ID {
+            get {
+                return this.ER_Group_IDField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Group_IDField, value) != true)) {
+                    this.ER_Group_IDField = value;
+                    this.RaisePropertyChanged("ER_Group_ID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=13)]
+        public string ER_Group_Type {
+            get {
+                return this.ER_Group_TypeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Group_TypeField, value) != true)) {
+                    this.ER_Group_TypeField = value;
+                    this.RaisePropertyChanged("ER_Group_Type");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=14)]
+        public string ER_Visible_YN {
+            get {
+                return this.ER_Visible_YNField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_Visible_YNField, value) != true)) {
+                    this.ER_Visible_YNField = value;
+                    this.RaisePropertyChanged("ER_Visible_YN");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=15)]
+        public string ER_Queue {
+            get {
+                return this.ER_QueueField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ER_QueueField, value) != true)) {
+                    this.ER_QueueField = value;
+                    this.RaisePropertyChanged("ER_Queue");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ReadDataRequest", Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL")]
+    public partial class ReadDataRequest : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string TemplateCodeField;
+        
+        private int TemplateIDField;
+        
+        private int TemplateSrNoField;
+        
+        private int SubTemplateIdField;
+        
+        private string EditModeMappedTOWFBMSTField;
+        
+        private string UserGroupField;
+        
+        private int QueueIdField;
+        
+        private string UCPMODEField;
+        
+        private string LoginIdField;
+        
+        private int EntityIDField;
+        
+        private string sEntity_IDField;
+        
+        private string sTemplate_IDField;
+        
+        private string ApplicationField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string TemplateCode {
+            get {
+                return this.TemplateCodeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TemplateCodeField, value) != true)) {
+                    this.TemplateCodeField = value;
+                    this.RaisePropertyChanged("TemplateCode");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public int TemplateID {
+            get {
+                return this.TemplateIDField;
+            }
+            set {
+                if ((this.TemplateIDField.Equals(value) != true)) {
+                    this.TemplateIDField = value;
+                    this.RaisePropertyChanged("TemplateID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public int TemplateSrNo {
+            get {
+                return this.TemplateSrNoField;
+            }
+            set {
+                if ((this.TemplateSrNoField.Equals(value) != true)) {
+                    this.TemplateSrNoField = value;
+                    this.RaisePropertyChanged("TemplateSrNo");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=3)]
+        public int SubTemplateId {
+            get {
+                return this.SubTemplateIdField;
+            }
+            set {
+                if ((this.SubTemplateIdField.Equals(value) != true)) {
+                    this.SubTemplateIdField = value;
+                    this.RaisePropertyChanged("SubTemplateId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=4)]
+        public string EditModeMappedTOWFBMST {
+            get {
+                return this.EditModeMappedTOWFBMSTField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.EditModeMappedTOWFBMSTField, value) != true)) {
+                    this.EditModeMappedTOWFBMSTField = value;
+                    this.RaisePropertyChanged("EditModeMappedTOWFBMST");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=5)]
+        public string UserGroup {
+            get {
+                return this.UserGroupField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UserGroupField, value) != true)) {
+                    this.UserGroupField = value;
+                    this.RaisePropertyChanged("UserGroup");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=6)]
+        public int QueueId {
+            get {
+                return this.QueueIdField;
+            }
+            set {
+                if ((this.QueueIdField.Equals(value) != true)) {
+                    this.QueueIdField = value;
+                    this.RaisePropertyChanged("QueueId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=7)]
+        public string UCPMODE {
+            get {
+                return this.UCPMODEField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UCPMODEField, value) != true)) {
+                    this.UCPMODEField = value;
+                    this.RaisePropertyChanged("UCPMODE");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=8)]
+        public string LoginId {
+            get {
+                return this.LoginIdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.LoginIdField, value) != true)) {
+                    this.LoginIdField = value;
+                    this.RaisePropertyChanged("LoginId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=9)]
+        public int EntityID {
+            get {
+                return this.EntityIDField;
+            }
+            set {
+                if ((this.EntityIDField.Equals(value) != true)) {
+                    this.EntityIDField = value;
+                    this.RaisePropertyChanged("EntityID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=10)]
+        public string sEntity_ID {
+            get {
+                return this.sEntity_IDField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.sEntity_IDField, value) != true)) {
+                    this.sEntity_IDField = value;
+                    this.RaisePropertyChanged("sEntity_ID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=11)]
+        public string sTemplate_ID {
+            get {
+                return this.sTemplate_IDField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.sTemplate_IDField, value) != true)) {
+                    this.sTemplate_IDField = value;
+                    this.RaisePropertyChanged("sTemplate_ID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=12)]
+        public string Application {
+            get {
+                return this.ApplicationField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ApplicationField, value) != true)) {
+                    this.ApplicationField = value;
+                    this.RaisePropertyChanged("Application");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace PelroRio.Services.RestAPISetupWorkflow.ContractTypes {
+    using System.Xml.Serialization;
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Setup.Workflow")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Setup.Workflow", IsNullable=true)]
+    public partial class ArrayOfGL_Account_MasterDetail {
+        
+        private GL_Account_MasterDetail[] gL_Account_MasterDetailField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("GL_Account_MasterDetail", IsNullable=true)]
+        public GL_Account_MasterDetail[] GL_Account_MasterDetail {
+            get {
+                return this.gL_Account_MasterDetailField;
+            }
+            set {
+                this.gL_Account_MasterDetailField = value;
+            }
+        }
+    }
+}

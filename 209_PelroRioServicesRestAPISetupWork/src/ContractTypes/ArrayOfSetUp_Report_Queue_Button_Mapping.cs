@@ -1,0 +1,23 @@
+namespace PelroRio.Services.RestAPISetupWorkflow.ContractTypes {
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Setup.Workflow")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Setup.Workflow", IsNullable=true)]
+    public partial class ArrayOfSetUp_Report_Queue_Button_Mapping {
+        
+        private SetUp_Report_Queue_Button_Mapping[] setUp_Report_Queue_Button_MappingField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("SetUp_Report_Queue_Button_Mapping", IsNullable=true)]
+        public SetUp_Report_Queue_Button_Mapping[] SetUp_Report_Queue_Button_Mapping {
+            get {
+                return this.setUp_Report_Queue_Button_MappingField;
+            }
+            set {
+                this.setUp_Report_Queue_Button_MappingField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace PelroRio.Services.RestAPISetupWorkflow.ContractTypes {
+    using System.Xml.Serialization;
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Setup.Workflow")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Setup.Workflow", IsNullable=true)]
+    public partial class ArrayOfWorkflowEntityMapping_Checker {
+        
+        private WorkflowEntityMapping_Checker[] workflowEntityMapping_CheckerField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("WorkflowEntityMapping_Checker", IsNullable=true)]
+        public WorkflowEntityMapping_Checker[] WorkflowEntityMapping_Checker {
+            get {
+                return this.workflowEntityMapping_CheckerField;
+            }
+            set {
+                this.workflowEntityMapping_CheckerField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+namespace PelroRio.Services.RestAPISetupWorkflow.ContractTypes {
+    
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", IsNullable=false)]
+    public class updateMetaDataRecords_Checker {
+        
+        private WorkflowBlotterMetaData[] recordsField;
+        
+        private string userIdField;
+        
+        private string workflowIdField;
+        
+        [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
+        [System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.WorkflowBlotterMetadata")]
+        public WorkflowBlotterMetaData[] records {
+            get {
+                return this.recordsField;
+            }
+            set {
+                this.recordsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string userId {
+            get {
+                return this.userIdField;
+            }
+            set {
+                this.userIdField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string workflowId {
+            get {
+                return this.workflowIdField;
+            }
+            set {
+                this.workflowIdField = value;
+            }
+        }
+    }
+}

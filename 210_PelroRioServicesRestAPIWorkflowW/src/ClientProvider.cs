@@ -1,0 +1,42 @@
+using PelroRio.Services.WorkflowSetup;
+using PelroRio.Services.RestAPIWorkflowWrapper.WorkflowBlotterService;
+using System;
+
+
+namespace PelroRio.Services.RestAPIWorkflowWrapper
+{
+    class ClientProvider
+    {
+
+        private PelroRio.Services.RestAPIWorkflowWrapper.WorkflowBlotterService.WorkflowBlotterClient oWorkflow;
+        internal PelroRio.Services.RestAPIWorkflowWrapper.WorkflowBlotterService.IWorkflowBlotter WorkflowBlotterService()
+        {
+            try
+            {
+                // Each call creates and opens a new client, overwriting the field without closing
+                // the previous one.
+                oWorkflow = new WorkflowBlotterClient();
+                oWorkflow.Open();
+                return oWorkflow;
+            }
+            catch (Exception er)
+            {
+                throw er;
+            }
+        }
+        internal void CloseWorkflowBlotterService()
+        {
+            try
+            {
+                // Closes a freshly created client, not the one returned by WorkflowBlotterService.
+                oWorkflow = new WorkflowBlotterClient();
+                oWorkflow.Close();
+            }
+            catch (Exception er)
+            {
+                // Rethrowing with "throw er" resets the exception's stack trace.
+                throw er;
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace PelroRio.Services.RestAPIWorkflowWrapper.ContractTypes
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", IsNullable=false)]
+    public partial class getLeftClickOperationFunctionNameIfExists {
+        
+        private string workflowIdField;
+        
+        private string userIdField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string workflowId {
+            get {
+                return this.workflowIdField;
+            }
+            set {
+                this.workflowIdField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string userId {
+            get {
+                return this.userIdField;
+            }
+            set {
+                this.userIdField = value;
+            }
+        }
+    }
+}

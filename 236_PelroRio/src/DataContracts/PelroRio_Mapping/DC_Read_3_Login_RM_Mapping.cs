@@ -1,0 +1,39 @@
+namespace PelroRio.DataContracts.PelroRio_Mapping
+{
+    #region Directives
+    using System.Runtime.Serialization;
+    using DC = PelroRio.Services.DataContract.DatabaseOrder;
+    #endregion
+    #region Types
+
+    /// <summary> Login RM Mapping List </summary>
+    [DataContract]
+    public class DC_Read_3_Login_RM_Mapping
+    {
+        /// <summary>Returns and Sets value of LoginID</summary>
+        [DataMember(Name = "LoginID", Order = 1)]
+        public string LoginID { get; set; }
+
+        /// <summary>Returns and Sets value of RM_Group_Key</summary>
+        [DataMember(Name = "RM_Group_Key", Order = 2)]
+        public long RM_Group_Key { get; set; }
+
+        /// <summary>Returns and Sets value of Rel_Manager_Name</summary>
+        [DataMember(Name = "Rel_Manager_Name", Order = 3)]
+        public string Rel_Manager_Name { get; set; }
+
+        /// <summary>Returns and Sets value of RM_Group_Name</summary>
+        [DataMember(Name = "RM_Group_Name", Order = 4)]
+        public string RM_Group_Name { get; set; }
+
+        /// <summary>Returns and Sets value of RM_Parent_Group_Key</summary>
+        [DataMember(Name = "RM_Parent_Group_Key", Order = 5)]
+        public string RM_Parent_Group_Key { get; set; }
+
+        /// <summary>Returns and Sets value of RM_GS_Type</summary>
+        [DataMember(Name = "RM_GS_Type", Order = 6)]
+        public string RM_GS_Type { get; set; }
+    }
+
+    #endregion
+}

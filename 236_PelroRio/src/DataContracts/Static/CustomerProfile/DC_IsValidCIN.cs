@@ -1,0 +1,15 @@
+using PelroRio.NDLib.Common;
+using System.Runtime.Serialization;
+
+namespace PelroRio.DataContracts.Static.CustomerProfile
+{
+    /// <summary>
+    /// CIN validity outcome. An omitted element reads as false.
+    /// </summary>
+    [DataContract()]
+    public class DC_IsValidCIN
+    {
+        [DataMember()]
+        public bool IsValidCIN_bool { get; set; }
+    }
+}

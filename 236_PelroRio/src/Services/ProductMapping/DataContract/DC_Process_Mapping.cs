@@ -1,0 +1,96 @@
+namespace PelroRio.Services.ProductMapping.DataContract
+{
+    using System;
+    using System.Runtime.Serialization;
+
+   /// <summary>dbo.SP_Process_Mapping product mapping data contract.</summary>
+   [DataContract()]
+   public class DC_Process_Mapping
+   {
+      /// <summary>
+      /// Every member is IsRequired; a reply missing any audit or misc column fails to deserialize.
+      /// </summary>
+      [DataMember(Name = "AuditId", IsRequired = true, Order = 0)]
+      public long         AuditId {get; set;}
+
+      [DataMember(Name = "CP_Customer_Id", IsRequired = true, Order = 1)]
+      public long         CP_Customer_Id {get; set;}
+
+      [DataMember(Name = "CP_Product_Id", IsRequired = true, Order = 2)]
+      public long         CP_Product_Id {get; set;}
+
+      [DataMember(Name = "CP_Include_Exclude", IsRequired = true, Order = 3)]
+      public string       CP_Include_Exclude {get; set;}
+
+      [DataMember(Name = "Created_By", IsRequired = true, Order = 4)]
+      public string       Created_By {get; set;}
+
+      /// <summary>
+      /// Value-type DateTime members carry DateTime.MinValue when unset rather than null.
+      /// </summary>
+      [DataMember(Name = "Created_At", IsRequired = true, Order = 5)]
+      public System.DateTime Created_At {get; set;}
+
+      [DataMember(Name = "CP_Misc1", IsRequired = true, Order = 6)]
+      public string       CP_Misc1 {get; set;}
+
+      [DataMember(Name = "CP_Misc2", IsRequired = true, Order = 7)]
+      public string       CP_Misc2 {get; set;}
+
+      [DataMember(Name = "CP_Misc3", IsRequired = true, Order = 8)]
+      public string       CP_Misc3 {get; set;}
+
+      [DataMember(Name = "CP_Misc4", IsRequired = true, Order = 9)]
+      public string       CP_Misc4 {get; set;}
+
+      [DataMember(Name = "CP_Misc5", IsRequired = true, Order = 10)]
+      public string       CP_Misc5 {get; set;}
+
+      [DataMember(Name = "IUDType", IsRequired = true, Order = 11)]
+      public string       IUDType {get; set;}
+
+      [DataMember(Name = "Old_New_Flag", IsRequired = true, Order = 12)]
+      public string       Old_New_Flag {get; set;}
+
+      [DataMember(Name = "AuditActionBy", IsRequired = true, Order = 13)]
+      public string       AuditActionBy {get; set;}
+
+      /// <summary>
+      /// Order 14 is skipped; gaps do not change the serialized order.
+      /// </summary>
+      [DataMember(Name = "AuditActionAt", IsRequired = true, Order = 15)]
+      public System.DateTime AuditActionAt {get; set;}
+
+      [DataMember(Name = "AuditMisc1", IsRequired = true, Order = 16)]
+      public string       AuditMisc1 {get; set;}
+
+      [DataMember(Name = "AuditMisc2", IsRequired = true, Order = 17)]
+      public string       AuditMisc2 {get; set;}
+
+      [DataMember(Name = "AuditMisc3", IsRequired = true, Order = 18)]
+      public string       AuditMisc3 {get; set;}
+
+      [DataMember(Name = "AuditMisc4", IsRequired = true, Order = 19)]
+      public string       AuditMisc4 {get; set;}
+
+      /// <summary>
+      /// This shares Order 19 with AuditMisc4; members with equal Order are serialized
+      /// alphabetically by name within that group, so the relative order of the two follows from
+      /// their names.
+      /// </summary>
+      [DataMember(Name = "AuditMisc5", IsRequired = true, Order = 19)]
+      public string       AuditMisc5 {get; set;}
+
+      /// <summary>
+      /// Orders 20 and 21 are unused; the wire sequence follows only relative order.
+      /// </summary>
+      [DataMember(Name = "AuditIp", IsRequired = true, Order = 22)]
+      public string       AuditIp {get; set;}
+
+      [DataMember(Name = "SequenceId", IsRequired = true, Order = 23)]
+      public long         SequenceId {get; set;}
+
+      [DataMember(Name = "CP_Active_YN", IsRequired = true, Order = 24)]
+      public string       CP_Active_YN {get; set;}
+   }
+}

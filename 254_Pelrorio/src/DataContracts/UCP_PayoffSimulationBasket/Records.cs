@@ -1,0 +1,67 @@
+using System.Runtime.Serialization;
+
+namespace PelroRio.DataContracts.UCP_PayoffSimulationBasket
+{
+    /// <summary>
+    /// One simulation output row. Scenario values are doubles here but strings in
+    /// RecordsBackTesting, so the two shapes are not interchangeable.
+    /// </summary>
+    [DataContract]
+    public class Records
+    {
+        [DataMember(Order = 1)]
+        public string OutputSummary { get; set; }
+
+        [DataMember(Order = 2)]
+        public string Id { get; set; }
+
+        [DataMember(Order = 3)]
+        public string Asset { get; set; }
+
+        [DataMember(Order = 4)]
+        public string SimulationDay { get; set; }
+
+        /// <summary>
+        /// Eight fixed scenario slots; an unset slot serializes as 0, which cannot be told apart
+        /// from a real zero.
+        /// </summary>
+        [DataMember(Order = 5)]
+        public double Scenario1 { get; set; }
+
+        [DataMember(Order = 6)]
+        public double Scenario2 { get; set; }
+
+        [DataMember(Order = 7)]
+        public double Scenario3 { get; set; }
+
+        [DataMember(Order = 8)]
+        public double Scenario4 { get; set; }
+
+        [DataMember(Order = 9)]
+        public double Scenario5 { get; set; }
+
+        [DataMember(Order = 10)]
+        public double Scenario6 { get; set; }
+
+        [DataMember(Order = 11)]
+        public double Scenario7 { get; set; }
+
+        [DataMember(Order = 12)]
+        public double Scenario8 { get; set; }
+
+        [DataMember(Order = 13)]
+        public string Updated_At { get; set; }
+
+        [DataMember(Order = 14)]
+        public string Scenario_Summary { get; set; }
+
+        [DataMember(Order = 15)]
+        public string AutocallDay { get; set; }
+
+        [DataMember(Order = 16)]
+        public string Note_Master_Id { get; set; }
+
+        [DataMember(Order = 17)]
+        public string Scenario_CurveName { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Web;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+using System.Web.Http;
+
+namespace PelroRio.UCP.DataContract.UCP_Fees
+{
+    [DataContract]
+    public class Get_AssetCodeNoteMaster
+    {
+		[DataMember(Order = 1)]
+        public string asset {get;set;}
+	}
+}

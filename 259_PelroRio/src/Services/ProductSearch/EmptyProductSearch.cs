@@ -1,0 +1,9 @@
+namespace PelroRio.Services.ProductSearch
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class EmptyProductSearch
+    {
+    }
+}

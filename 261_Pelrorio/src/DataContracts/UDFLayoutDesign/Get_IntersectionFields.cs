@@ -1,0 +1,22 @@
+using System.Data.SqlTypes;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+namespace PelroRio.DataContracts.UDFLayoutDesign
+{
+    [System.Runtime.Serialization.DataContractAttribute()]
+    public class Get_IntersectionFields
+    {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Field_Name
+        {
+            get;
+            set;
+        }
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Display_Name
+        {
+            get;
+            set;
+        }
+    }
+}

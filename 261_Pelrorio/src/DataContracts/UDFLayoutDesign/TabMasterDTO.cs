@@ -1,0 +1,24 @@
+using System.Data.SqlTypes;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+
+namespace PelroRio.DataContracts.UDFLayoutDesign
+{
+    [System.Runtime.Serialization.DataContractAttribute()]
+    public class TabMasterDTO
+    {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Display_Name
+        {
+            get;
+            set;
+        }
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Field_Name
+        {
+            get;
+            set;
+        }
+    }
+
+}

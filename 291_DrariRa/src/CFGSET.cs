@@ -1,0 +1,17 @@
+using PelroRio.SVCLib.Core.Util;
+namespace DrariRa {
+    public class CFGSET {
+        public CFGSET() {
+        }
+        /// <summary>
+        /// Returns an empty string when the key is absent. Decrypt treats empty as DEFAULT; Encrypt
+        /// does not.
+        /// </summary>
+        public static string KeyGenerationMethod() {
+            return PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", "");
+        }
+        public static string PreviousKeyGenerationMethod() {
+            return PELRORIO_INI_READER.Instance().Read("BackEnd", "PreviousKeyGenerationMethod", "");
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+using DorsaZa.cls_Services;
+using BeltaBexServices;
+using SelroZa.Core.Domain.ApplicationProcessingWindow;
+using DorsaZa.LeadGenerationService;
+
+namespace DorsaZa
+{
+	public partial class ChatDOR : System.Web.UI.UserControl
+	{
+		protected HtmlGenericControl chattitle;
+
+		public ChatDOR()
+		{
+			// Page_Load runs through this handler, attached once for each instance of the chat
+			// control.
+			this.Load += new EventHandler(Page_Load);
+		}
+	}
+}
