@@ -3,7 +3,6 @@ using System.Web;
 using PelroRio.Services.Date_Calculation.PelroRio_Date_DataContract;
 using System.ServiceModel.Web;
 using System.ServiceModel;
-using PelroRio.Services.VolsurfDateCalculation;
 namespace PelroRio.Services.Date_Calculation
 {
     /// <summary>

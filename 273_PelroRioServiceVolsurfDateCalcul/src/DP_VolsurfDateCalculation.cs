@@ -25,7 +25,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
         public DP_VolsurfDateCalculation(Logger oLogger1)
         {
             oLogger = oLogger1;
-            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             {
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SqlQry = new StringBuilder();
@@ -238,7 +238,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Spaces are removed first, then the prefix, so values such as 'T + 2' or 'T+2'
                 // both reduce to '2'. The debit figure here comes from the premium-days column,
@@ -289,7 +289,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // This query is the same as the value-date variant except that it reads
                 // ETSD_Default_Dr_Days. Both methods log their failures under this method's name.
@@ -334,7 +334,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SqlQry.AppendLine("SELECT Left_USD_Pair, Right_USD_Pair");
                 SqlQry.AppendLine(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef WITH (NOLOCK) ");
@@ -378,7 +378,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             try
             {
                 SqlQry = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SqlQry.AppendLine("SELECT Product_Id,Product_Code,Product_Name ");
                 SqlQry.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class With (nolock) ");
                 SqlQry.AppendLine("WHERE Product_Code =@ProductCode");
@@ -411,7 +411,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             {
 
                 SqlQry = new StringBuilder();
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SqlQry.AppendLine("SELECT Product_Id ");
                 SqlQry.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class With (nolock) ");
                 // The product code is fixed, so this always looks up the VOLSURF product. When
@@ -466,7 +466,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // This returns one row holding a count, even when no lookup row matches, in which
                 // case the count is 0. It uses the same filters as getVSFMDates, so callers can
@@ -567,7 +567,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // TOP 1 together with the ORDER BY below picks a single lookup row. The constant
                 // DateLookUpYN 'Y' marks the result as coming from the lookup table.
@@ -650,7 +650,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 DataTable dt = new DataTable();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // This takes the latest holiday date across all currencies and entities. It serves
                 // as an upper bound for holiday-range queries.
@@ -690,7 +690,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 assetDef = new DataTable();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 paraArr[0] = Con.GetINParameter("@Code", Currency, DbType.String);
                 //to check wheter GCC column exist in assetDef table or not
@@ -745,7 +745,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 dateCount = new DataTable();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 paraArr[0] = Con.GetINParameter("@dateMode", DateMode, DbType.String);
                 paraArr[1] = Con.GetINParameter("@EntityID", EntityID, DbType.String);
@@ -805,7 +805,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SqlQry.AppendLine(" SELECT DCY_HOL,  ACY_HOL,  LCY_HOL,  HCY_HOL, LCY_WeekEnd_HOL,  WeekEnd_Direction,  Direction,GCY_HOL,  USD_HOL,  MonthEnd_direction, GCY_IN_Deal_Pair_HOL, DCD_HOL, VOL_HOL, DCY_NDF_HOL, ACY_NDF_HOL, OptionCut_Ccy_HOL");
                 SqlQry.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..NetQEN_HolidaySettings WITH (NOLOCK) where DateMode = @dateMode");
@@ -854,7 +854,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 paraArr[0] = Con.GetINParameter("@Currency", currency, DbType.String);
                 // Both bounds are sent as text from Core_Date.PelroRioDate. Style 106 is the SQL
@@ -903,7 +903,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Each flagged weekday becomes a quoted name followed by a comma. Friday and
                 // Saturday give "'FRIDAY','SATURDAY',", with a trailing comma. No flags give an
@@ -965,7 +965,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Parameters are bound before the SQL text is built. The order does not matter
                 // because they are matched by name.
@@ -1027,7 +1027,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SqlQry.AppendLine("SELECT HolidayCcy,HolidayDate FROM " + PELRORIO_DBN.Instance().DefinitionDBName + " ..HolidayCalendar WITH (NOLOCK) ");
                 // All eight currencies share one IN list. An empty or NULL currency simply matches
@@ -1097,7 +1097,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // This builds the same weekday list as DB_getHolidayAsset, except that Sunday adds
                 // no trailing comma. Saturday and Sunday give "'SATURDAY','SUNDAY'", but Friday
@@ -1160,7 +1160,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // This maps an option cut to its default holiday currency. An unknown cut or a
                 // NULL currency returns "".
@@ -1215,7 +1215,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // A NULL or blank NDF flag is reported as 'N', so a currency that has a row always
                 // yields a value. Only a currency with no row at all returns "".
@@ -1270,7 +1270,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolsurfDate);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SqlQry.AppendLine("SELECT Product_Id ");
                 SqlQry.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class With (nolock) ");

@@ -1,6 +1,6 @@
 using System.ServiceModel;
-using PelroRio.NDLib.Common.V47;
-using PelroRio.SVCLib.Core.V47;
+//TMPusing PelroRio.NDLib.Common.V47;
+//TMPusing PelroRio.SVCLib.Core.V47;
 
 namespace PelroRio.Service.VolsurfDateCalculation
 {

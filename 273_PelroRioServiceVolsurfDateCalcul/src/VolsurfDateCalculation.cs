@@ -2,7 +2,7 @@ using PelroRio.Service.VolsurfDateCalculation;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.DAO;
+//TMPusing PelroRio.SVCLib.Core.DAO;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
 using System;

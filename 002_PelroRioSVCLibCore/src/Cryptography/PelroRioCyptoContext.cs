@@ -12,6 +12,7 @@ namespace PelroRio.SVCLib.Core.Cryptography
         PelroRioLoginPassword = 2,
         PelroRioAppPassword = 3,
         Other = 4,
-        PelroRioLicenseString = 5
+        PelroRioLicenseString = 5,
+        PBKDF2 = 6
     }
 }

@@ -9,6 +9,7 @@ using PelroRio.NDLib.Core.SysUtil;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.Cryptography;
 using PelroRio.SVCLib.Core.Util;
+using Core_Const = PelroRio.SVCLib.Core.Com.Core_Const;
 
 namespace PelroRio.SVCLib.Core.DB
 {

@@ -297,7 +297,7 @@ namespace PelroRio.SVCLib.Core.DB
                     var oLPFacade = GetLoggerForProfiler();
                     if (oLPFacade != null)
                     {
-                        oLPFacade.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, LogMessage);
+                        oLPFacade.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, LogMessage);
                     }
                 }
             }
@@ -368,7 +368,7 @@ namespace PelroRio.SVCLib.Core.DB
                 messageWriter.Append(SQLException.ToString());
 
                 var errorLogger = new PelroRio.NDLib.Core.Com.Logger("SERVICEUSER", "DAL", "SVCLIB", errorsFolderPath, true, PELRORIO_INI_READER.Instance().Read("Log", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("Log", "WriteLogFileFormat", ""));
-                errorLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, messageWriter.ToString());
+                errorLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, messageWriter.ToString());
             }
             catch (Exception ex)
             {

@@ -34,12 +34,12 @@ namespace PelroRio.SVCLib.Core.DB
     }
 
     /// <summary>
-    /// True for both Success and InTransaction, so a transaction already open counts as a
+    /// True for both Begin and InTransaction, so a transaction already open counts as a
     /// successful begin.
     /// </summary>
     public bool BeginSuccess()
     {
-      return _eState == PelroRioTransactionState.Success || _eState == PelroRioTransactionState.InTransaction;
+      return _eState == PelroRioTransactionState.Begin || _eState == PelroRioTransactionState.InTransaction;
     }
   }
 }

@@ -9,7 +9,7 @@ namespace PelroRio.SVCLib.Core.DB
     ///     Creates IFINIQDBAccess objects and FinIQDBUser/FinIQDBPassword according to
     ///     Database Type specified in PelroRio.INI
     /// </summary>
-    public abstract class PelroRio_DB_Factory_Base
+    internal abstract partial class PelroRio_DB_Factory_Base
     {
         #region   -  Constructor(s)  -
 

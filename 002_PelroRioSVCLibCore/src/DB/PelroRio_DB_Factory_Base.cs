@@ -10,23 +10,11 @@ using System.ServiceModel;
 
 namespace PelroRio.SVCLib.Core.DB
 {
-  internal abstract class PelroRio_DB_Factory_Base : IFinIQDBFactory
+  internal abstract partial class PelroRio_DB_Factory_Base : IFinIQDBFactory
   {
     private IFinIQDBSupport _oNoDBAccess;
     private string _serverName;
     private bool _UsePelroRioAltAsDBUser;
-
-    public abstract IFINIQDBAccess PelroRioAlt_Accessor(DBN DBName = DBN.CommonDBName);
-    public abstract IFINIQDBAccess PelroRioAlt_Accessor(string PelroRioAltDBUserPassword, DBN DBName = DBN.CommonDBName);
-    public abstract string FinIQDBUser { get; }
-    public abstract IFINIQDBAccess PelroRioLogin_Accessor(string PelroRioLoginDBUserPassword = "");
-    public abstract string GetExternalPelroRioAltPassword();
-    public abstract IFINIQDBAccess MARSAccessor(DBN DBName = DBN.CommonDBName);
-    public abstract IFINIQDBAccess GetAccessor(DBN DBName = DBN.CommonDBName);
-
-    protected PelroRio_DB_Factory_Base()
-    {
-    }
 
     protected string ServerName
     {

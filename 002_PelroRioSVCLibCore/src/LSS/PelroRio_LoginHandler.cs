@@ -4,7 +4,6 @@ using System.Text;
 using PelroRio.NDLib.Core.Com;
 
 using System.Data;
-using PelroRio.SVCLib.My;
 using System.Security.Cryptography;
 
 using Microsoft.VisualBasic;

@@ -4,8 +4,8 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.ServiceModel;
-using PelroRio.NDLib.Core.Base;
 using PelroRio.NDLib.Core.Com;
+using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Service.VolsurfDateCalculation;
 
@@ -286,7 +286,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                 #endregion
 
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._DATE_CALCULATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     
                 oParamArray[0] = oConn.GetINParameter("@Deposit_Currency", DepoCcy, DbType.String);
                 oParamArray[1] = oConn.GetINParameter("@Alternate_Currency", AltCcy, DbType.String);
@@ -551,7 +551,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                     oDataTable.Columns.Add("RollOver_ValueDays");
                     oDataTable.Columns.Add("IsDateLookUpUsed");
                   
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._DATE_CALCULATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     oParamArray[0] = oConn.GetINParameter("@Deposit_Currency", DepoCcy, DbType.String);
                     oParamArray[1] = oConn.GetINParameter("@Alternate_Currency", AltCcy, DbType.String);
@@ -750,7 +750,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                                 {
                                     // A fresh accessor is fetched for the second procedure call.
                                     oConn = null;
-                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._DATE_CALCULATE);
+                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                                     // Re-Swap the dates as when the first fixing date is chosen FinalFixingDate is getting shifted properly.
 
@@ -901,7 +901,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                 oDataTable.Columns.Add("RollOver_ValueDays");
                 oDataTable.Columns.Add("IsDateLookUpUsed");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._DATE_CALCULATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParamArray[0] = oConn.GetINParameter("@Deposit_Currency", DepoCcy, DbType.String);
                 oParamArray[1] = oConn.GetINParameter("@Alternate_Currency", AltCcy, DbType.String);
@@ -1030,7 +1030,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                             if ((Convert.ToDateTime(TradeDate).DayOfWeek != stDate_Expiry.DayOfWeek) || ((Fixing_Frequency.ToUpper() == "BiWeekly".ToUpper()) && NoOfWeeks % 2 != 0))
                             {
                                 oConn = null;
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._DATE_CALCULATE);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                                 // This array holds 32 parameters. The first-fixing variant also
                                 // sends @NoOfObservation.
@@ -1151,7 +1151,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._SCHEMA_NAME);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("Select Config_Value from Best_Price_Product_Config where Setting_Id = ");
@@ -1189,7 +1189,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
             IDbDataParameter[] oParamArray = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._SCHEMA_NAME);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT REPLACE(REPLACE(ETSD_Default_Dr_Days, ' ', ''), 'T+', '') as DrSettlementDays, ");

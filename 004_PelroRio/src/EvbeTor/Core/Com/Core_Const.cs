@@ -1,4 +1,4 @@
-namespace PelroRio.EvbeTor.Core.Com
+namespace PelroRio.NDLib.Core.Com
 {
     public class Core_Const
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace PelroRio.EvbeTor.Core.Com
+namespace PelroRio.NDLib.Core.Com
 {
     /// <summary>
     /// Key filters for KeyPress handlers. The int overloads return 0 to reject a key, and the char

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 
-namespace PelroRio.EvbeTor.Core.SysUtil
+namespace PelroRio.NDLib.Core.SysUtil
 {
 	public class PelroRio_FileInfo : Microsoft.VisualBasic.FileIO.FileSystem
 	{

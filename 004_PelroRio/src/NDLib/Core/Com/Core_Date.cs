@@ -1,10 +1,8 @@
 using System;
 using System.Globalization;
 using Microsoft.VisualBasic;
-using PelroRio.NDLib.Core.Const;
 using Microsoft.VisualBasic.CompilerServices;
 
-using PelroRio.NDLib.Common.V47.Logging.Constant;
 
 
 namespace PelroRio.NDLib.Core.Com

@@ -7,7 +7,6 @@ using System.Threading;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
-using PelroRio.NDLib.Common.V47.Logging.Constant;
 
 
 namespace PelroRio.NDLib.Core.Com

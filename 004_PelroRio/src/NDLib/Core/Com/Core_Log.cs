@@ -5,11 +5,9 @@ using System.IO;
 using System.Text;
 using System.Reflection;
 using PelroRio.NDLib.LogAdapter;
-using PelroRio.NDLib.Core.Const;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
-using PelroRio.NDLib.Common.V47.Logging.Constant;
 
 namespace PelroRio.NDLib.Core.Com
 {

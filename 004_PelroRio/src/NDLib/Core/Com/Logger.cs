@@ -3,8 +3,8 @@ using System.IO;
 using System.Text;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
-using Core_Log = PelroRio.NDLib.Core.SysUtil.PelroRio_Log;
-using Core_Const = PelroRio.NDLib.Core.PelroRio_Const;
+using Core_Log = PelroRio.NDLib.Core.Com.Core_Log;
+using Core_Const = PelroRio.NDLib.Core.Com.Core_Const;
 using PelroRio.NDLib.Core.SysUtil;
 
 using Microsoft.VisualBasic;
