@@ -1,0 +1,409 @@
+// SqlServerStandIn: a plain stand-in for SQL Server, for running and testing the back end. It is not a database:
+// it keeps no data, runs no SQL and checks no password. It listens on 127.0.0.1 and speaks just enough TDS
+// (pre-login without encryption, login, SQL batches, RPC calls, transactions, attention) for System.Data.SqlClient,
+// and answers from csv files in a data folder:
+//   - a procedure call (RPC, or `EXEC name ...` in a batch or in sp_executesql) gets the rows of <data>/<name>.csv
+//     (schema and brackets dropped, file name matched case-insensitively); <name>.2.csv, <name>.3.csv ... are
+//     further result sets;
+//   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM;
+//   - no file: one result set with one nvarchar column named Empty and no rows;
+//   - anything else (INSERT, UPDATE, DELETE, SET, BEGIN TRAN ...): a row count of 0.
+// Output parameters come back with the value that was sent (NULL for ParameterDirection.Output); a procedure
+// returns 0. Each request is printed on one line: the procedure name (or the SQL text) and its parameters as
+// @name=value, then what it answered.
+// Usage: mono SqlServerStandIn.exe [port (1433)] [data folder (./data)]
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+namespace SqlServerStandIn
+{
+    static class Program
+    {
+        public static string DataFolder;
+        static readonly object printLock = new object();
+
+        static int Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 1433;
+            DataFolder = Path.GetFullPath(args.Length > 1 ? args[1] : "data");
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Print("SqlServerStandIn listening on 127.0.0.1:" + port + ", data folder " + DataFolder);
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                new Thread(() => new Session(client).Run()) { IsBackground = true }.Start();
+            }
+        }
+
+        public static void Print(string line)
+        {
+            lock (printLock)
+            {
+                Console.Out.WriteLine(line.Replace("\r\n", " ").Replace('\n', ' ').Replace('\r', ' '));
+                Console.Out.Flush();
+            }
+        }
+    }
+
+    class Param
+    {
+        public string Name;
+        public bool Output;
+        public string Value;   // null for NULL
+        public byte[] Raw;     // TYPE_INFO and value as sent, echoed back for an output parameter
+    }
+
+    class Session
+    {
+        static int lastSpid = 50;
+        readonly TcpClient client;
+        NetworkStream stream;
+        readonly int spid = Interlocked.Increment(ref lastSpid);
+        int packetSize = 4096;
+        long transaction;
+        string request; // the request being answered, printed with the error if answering fails
+
+        public Session(TcpClient client) { this.client = client; }
+
+        public void Run()
+        {
+            try
+            {
+                using (client)
+                {
+                    stream = client.GetStream();
+                    byte type;
+                    byte[] data;
+                    while ((data = ReadMessage(out type)) != null)
+                    {
+                        var w = new TdsWriter();
+                        request = null;
+                        try
+                        {
+                            switch (type)
+                            {
+                                case 0x12: PreLogin(w); break;
+                                case 0x10: Login(data, w); break;
+                                case 0x01: Batch(data, w); break;
+                                case 0x03: Rpc(data, w); break;
+                                case 0x0E: TransactionRequest(data, w); break;
+                                case 0x06: w.Done(0xFD, TdsWriter.DoneAttn, 0); break;
+                                default: Program.Print("? packet type " + type); w.Done(0xFD, 0, 0); break;
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            Program.Print((request != null ? request + " => " : "") + "ERROR " + e.Message);
+                            w = new TdsWriter();
+                            w.Error(50000, "SqlServerStandIn: " + e.Message);
+                            w.Done(0xFD, TdsWriter.DoneError, 0);
+                        }
+                        Send(w.Out.ToArray());
+                        if (type == 0x10 && loginPacketSize > 0) packetSize = loginPacketSize;
+                    }
+                }
+            }
+            catch (IOException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        // A message is one or more packets: an 8-byte header (type, status, big-endian length ...), the last with status bit 0x01.
+        byte[] ReadMessage(out byte type)
+        {
+            type = 0;
+            var ms = new MemoryStream();
+            var head = new byte[8];
+            while (true)
+            {
+                if (!ReadFull(head, 8)) return null;
+                type = head[0];
+                int len = (head[2] << 8) | head[3];
+                var body = new byte[len - 8];
+                if (!ReadFull(body, body.Length)) return null;
+                ms.Write(body, 0, body.Length);
+                if ((head[1] & 0x01) != 0) return ms.ToArray();
+            }
+        }
+
+        bool ReadFull(byte[] buf, int n)
+        {
+            for (int got = 0; got < n; )
+            {
+                int r = stream.Read(buf, got, n - got);
+                if (r <= 0) return false;
+                got += r;
+            }
+            return true;
+        }
+
+        void Send(byte[] payload)
+        {
+            int max = packetSize - 8;
+            byte id = 1;
+            int pos = 0;
+            do
+            {
+                int n = Math.Min(max, payload.Length - pos);
+                var p = new byte[n + 8];
+                p[0] = 0x04; // tabular result
+                p[1] = (byte)(pos + n >= payload.Length ? 0x01 : 0x00);
+                p[2] = (byte)((n + 8) >> 8); p[3] = (byte)(n + 8);
+                p[4] = (byte)(spid >> 8); p[5] = (byte)spid;
+                p[6] = id++;
+                Array.Copy(payload, pos, p, 8, n);
+                stream.Write(p, 0, p.Length);
+                pos += n;
+            } while (pos < payload.Length);
+            stream.Flush();
+        }
+
+        void PreLogin(TdsWriter w)
+        {
+            // options: VERSION, ENCRYPTION (ENCRYPT_NOT_SUP), INSTOPT, MARS (off); each token, offset, length (big-endian)
+            byte[][] values = { new byte[] { 15, 0, 0x07, 0xD0, 0, 0 }, new byte[] { 0x02 }, new byte[] { 0 }, new byte[] { 0 } };
+            int offset = values.Length * 5 + 1;
+            for (int i = 0; i < values.Length; i++)
+            {
+                w.Byte(i == 3 ? 4 : i);
+                w.Byte(offset >> 8); w.Byte(offset);
+                w.Byte(0); w.Byte(values[i].Length);
+                offset += values[i].Length;
+            }
+            w.Byte(0xFF);
+            foreach (byte[] v in values) w.Bytes(v);
+        }
+
+        int loginPacketSize;
+
+        void Login(byte[] d, TdsWriter w)
+        {
+            Func<int, string> str = at => Encoding.Unicode.GetString(d, BitConverter.ToUInt16(d, at), 2 * BitConverter.ToUInt16(d, at + 2));
+            string user = str(40), app = str(48), database = str(68);
+            if (database.Length == 0) database = "master";
+            loginPacketSize = BitConverter.ToInt32(d, 8);
+            if (loginPacketSize < 512 || loginPacketSize > 32767) loginPacketSize = 4096;
+            Program.Print("LOGIN user=" + user + " database=" + database + " app=" + app);
+
+            w.EnvChange(1, database, "master");
+            w.EnvChangeBytes(7, TdsWriter.Collation, new byte[0]);
+            w.EnvChange(2, "us_english", "");
+            // LOGINACK: interface SQL_TSQL, TDS 7.4, program name, version 15.0.2000
+            string prog = "Microsoft SQL Server";
+            w.Byte(0xAD);
+            w.UShort(1 + 4 + 1 + 2 * prog.Length + 4);
+            w.Byte(1);
+            w.Byte(0x74); w.Byte(0x00); w.Byte(0x00); w.Byte(0x04);
+            w.BVarchar(prog);
+            w.Byte(15); w.Byte(0); w.Byte(0x07); w.Byte(0xD0);
+            w.EnvChange(4, loginPacketSize.ToString(), "4096");
+            w.Done(0xFD, 0, 0);
+        }
+
+        void Batch(byte[] data, TdsWriter w)
+        {
+            var r = new TdsReader(data);
+            r.SkipAllHeaders();
+            string sql = r.Ucs2((data.Length - r.Pos) / 2);
+            request = "SQL " + sql.Trim();
+            string answer = RunSql(sql, w, 0xFD);
+            w.ClearLastMore();
+            Program.Print(request + " => " + answer);
+        }
+
+        static readonly Dictionary<int, string> ProcIds = new Dictionary<int, string>
+        {
+            { 1, "sp_cursor" }, { 2, "sp_cursoropen" }, { 3, "sp_cursorprepare" }, { 4, "sp_cursorexecute" }, { 5, "sp_cursorprepexec" },
+            { 6, "sp_cursorunprepare" }, { 7, "sp_cursorfetch" }, { 8, "sp_cursoroption" }, { 9, "sp_cursorclose" }, { 10, "sp_executesql" },
+            { 11, "sp_prepare" }, { 12, "sp_execute" }, { 13, "sp_prepexec" }, { 14, "sp_prepexecrpc" }, { 15, "sp_unprepare" },
+        };
+
+        void Rpc(byte[] data, TdsWriter w)
+        {
+            var r = new TdsReader(data);
+            r.SkipAllHeaders();
+            while (!r.End)
+            {
+                int nameLen = r.UShort();
+                string proc;
+                if (nameLen == 0xFFFF)
+                {
+                    int id = r.UShort();
+                    if (!ProcIds.TryGetValue(id, out proc)) proc = "sp_" + id;
+                }
+                else proc = r.Ucs2(nameLen);
+                r.UShort(); // option flags
+                var ps = new List<Param>();
+                string unread = null;
+                while (!r.End && r.Data[r.Pos] != 0xFF && r.Data[r.Pos] != 0xFE)
+                {
+                    var p = new Param { Name = r.BVarchar(), Output = (r.Byte() & 0x01) != 0 };
+                    int start = r.Pos;
+                    try { p.Value = r.Value(); }
+                    catch (Exception e) { unread = " (" + p.Name + ": " + e.Message + ", not read further)"; r.Pos = r.Data.Length; break; }
+                    p.Raw = new byte[r.Pos - start];
+                    Array.Copy(r.Data, start, p.Raw, 0, p.Raw.Length);
+                    ps.Add(p);
+                }
+                if (!r.End) r.Pos++; // batch flag between RPCs
+                bool more = !r.End;
+
+                // sp_executesql carries the SQL text in @stmt and the declarations in @params; sp_prepexec has @handle first.
+                int sqlAt = proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) ? 0
+                    : proc.Equals("sp_prepexec", StringComparison.OrdinalIgnoreCase) ? 2 : -1;
+                if (sqlAt >= ps.Count) sqlAt = -1;
+                string sql = sqlAt >= 0 ? ps[sqlAt].Value ?? "" : null;
+                var line = new StringBuilder(sql != null ? "SQL " + sql.Trim() : "EXEC " + proc);
+                foreach (Param p in ps.Skip(sqlAt >= 0 ? sqlAt + 2 : 0))
+                    line.Append(" " + p.Name + "=" + (p.Value ?? "NULL"));
+                request = line + (unread ?? "");
+                string answer = sql != null ? RunSql(sql, w, 0xFF) : Answer(CleanName(proc), w, 0xFF, true);
+                Program.Print(request + " => " + answer);
+
+                w.Byte(0x79); w.Int(0); // RETURNSTATUS 0
+                for (int i = 0; i < ps.Count; i++)
+                {
+                    if (!ps[i].Output) continue;
+                    w.Byte(0xAC); // RETURNVALUE: ordinal, name, status (output), user type, flags, TYPE_INFO and value
+                    w.UShort(i);
+                    w.BVarchar(ps[i].Name);
+                    w.Byte(0x01);
+                    w.Int(0);
+                    w.UShort(0x01);
+                    w.Bytes(ps[i].Raw);
+                }
+                w.Done(0xFE, more ? TdsWriter.DoneMore : 0, 0);
+            }
+        }
+
+        // BEGIN, COMMIT and ROLLBACK of SqlConnection.BeginTransaction; the rest is just acknowledged.
+        void TransactionRequest(byte[] data, TdsWriter w)
+        {
+            var r = new TdsReader(data);
+            r.SkipAllHeaders();
+            int request = r.UShort();
+            var none = new byte[0];
+            switch (request)
+            {
+                case 5:
+                    transaction = DateTime.UtcNow.Ticks;
+                    w.EnvChangeBytes(8, BitConverter.GetBytes(transaction), none);
+                    Program.Print("BEGIN TRANSACTION");
+                    break;
+                case 7:
+                    w.EnvChangeBytes(9, none, BitConverter.GetBytes(transaction));
+                    Program.Print("COMMIT TRANSACTION");
+                    break;
+                case 8:
+                    w.EnvChangeBytes(10, none, BitConverter.GetBytes(transaction));
+                    Program.Print("ROLLBACK TRANSACTION");
+                    break;
+                default:
+                    Program.Print("TRANSACTION REQUEST " + request);
+                    break;
+            }
+            w.Done(0xFD, 0, 0);
+        }
+
+        // Answers each statement of a SQL text; returns what it answered, for the printed line.
+        string RunSql(string sql, TdsWriter w, int doneToken)
+        {
+            var answers = new List<string>();
+            foreach (string statement in Statements(sql))
+            {
+                Match m = Regex.Match(statement, @"^\s*(EXEC|EXECUTE)\s+(@\w+\s*=\s*)?(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                bool procedure = m.Success;
+                if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase))
+                {
+                    m = Regex.Match(statement, @"\bFROM\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                    if (!m.Success)
+                    {
+                        w.Table(CsvTable.Empty());
+                        w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0);
+                        answers.Add("no table named");
+                        continue;
+                    }
+                }
+                if (m.Success)
+                    answers.Add(Answer(CleanName(m.Groups["name"].Value), w, doneToken, procedure));
+                else
+                {
+                    w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0, 0);
+                    answers.Add("0 rows affected");
+                }
+            }
+            return string.Join("; ", answers);
+        }
+
+        // The result sets of <name>.csv, <name>.2.csv ... (or the empty one), each followed by a DONE that says more follows.
+        // A procedure's counts go to RecordsAffected, so ExecuteNonQuery of a procedure gives the number of rows of its files.
+        string Answer(string name, TdsWriter w, int doneToken, bool procedure)
+        {
+            var files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            if (Directory.Exists(Program.DataFolder))
+                foreach (string f in Directory.GetFiles(Program.DataFolder, "*.csv"))
+                    files[Path.GetFileName(f)] = f;
+            var tables = new List<CsvTable>();
+            string path;
+            for (int i = 1; files.TryGetValue(i == 1 ? name + ".csv" : name + "." + i + ".csv", out path); i++)
+                tables.Add(CsvTable.Load(path));
+            if (tables.Count == 0)
+                tables.Add(CsvTable.Empty());
+            foreach (CsvTable t in tables)
+            {
+                w.Table(t);
+                w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, t.Rows.Count, procedure ? 0xE0 : 0xC1);
+            }
+            return string.Join(", ", tables.Select(t => t.Rows.Count + " rows from " + t.File));
+        }
+
+        // dbo.[My Proc] -> My Proc
+        static string CleanName(string name)
+        {
+            var parts = Regex.Matches(name, @"\[([^\]]*)\]|([^.\s\[\]]+)").Cast<Match>()
+                .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToList();
+            return parts.Count == 0 ? name : parts[parts.Count - 1].Trim();
+        }
+
+        // Splits a SQL text at semicolons outside quotes and brackets, leaving out comments.
+        static List<string> Statements(string sql)
+        {
+            var list = new List<string>();
+            var sb = new StringBuilder();
+            for (int i = 0; i < sql.Length; i++)
+            {
+                char c = sql[i];
+                if (c == '-' && i + 1 < sql.Length && sql[i + 1] == '-')
+                {
+                    while (i < sql.Length && sql[i] != '\n') i++;
+                    sb.Append(' ');
+                }
+                else if (c == '/' && i + 1 < sql.Length && sql[i + 1] == '*')
+                {
+                    int end = sql.IndexOf("*/", i + 2, StringComparison.Ordinal);
+                    i = end < 0 ? sql.Length : end + 1;
+                    sb.Append(' ');
+                }
+                else if (c == '\'' || c == '[' || c == '"')
+                {
+                    char close = c == '[' ? ']' : c;
+                    int end = sql.IndexOf(close, i + 1);
+                    if (end < 0) end = sql.Length - 1;
+                    sb.Append(sql, i, end - i + 1);
+                    i = end;
+                }
+                else if (c == ';') { list.Add(sb.ToString()); sb.Clear(); }
+                else sb.Append(c);
+            }
+            list.Add(sb.ToString());
+            return list.Where(s => s.Trim().Length > 0).ToList();
+        }
+    }
+}
