@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using PelroRio.Host;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// Starts the SQL Server stand-in (on the port that PelroRio_INI_XML.xml names) with a data folder of
+    /// the tests' own, and hosts every service of the parts as the host does, under BaseAddress.
+    /// </summary>
+    public sealed class BackEndFixture : IDisposable
+    {
+        public const string BaseAddress = "http://127.0.0.1:18080/";
+        public const int SqlPort = 14330;
+
+        private readonly Process _sql;
+        private readonly List<ServiceHost> _hosts;
+        private readonly StringBuilder _sqlOutput = new StringBuilder();
+
+        public string DataFolder { get; }
+        public string HostOutput { get; }
+
+        public BackEndFixture()
+        {
+            Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            DataFolder = Path.Combine(Path.GetTempPath(), "BackEndTests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(DataFolder);
+
+            var ready = new ManualResetEventSlim(false);
+            _sql = new Process
+            {
+                StartInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "SqlServerStandIn.exe") + "\" " + SqlPort + " \"" + DataFolder + "\"")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true
+                }
+            };
+            _sql.OutputDataReceived += (s, e) =>
+            {
+                if (e.Data == null) return;
+                lock (_sqlOutput) _sqlOutput.AppendLine(e.Data);
+                if (e.Data.Contains("listening")) ready.Set();
+            };
+            _sql.Start();
+            _sql.BeginOutputReadLine();
+            _sql.BeginErrorReadLine();
+            if (!ready.Wait(TimeSpan.FromSeconds(30)))
+            {
+                throw new InvalidOperationException("The SQL Server stand-in did not start: " + SqlOutput);
+            }
+
+            var output = new StringWriter();
+            _hosts = ServiceHosting.OpenAll(bin, new Uri(BaseAddress), output);
+            HostOutput = output.ToString();
+        }
+
+        /// <summary>What the stand-in printed so far: a line a request.</summary>
+        public string SqlOutput
+        {
+            get { lock (_sqlOutput) return _sqlOutput.ToString(); }
+        }
+
+        /// <summary>Writes the rows that a procedure or table answers with.</summary>
+        public void Rows(string name, params string[] lines)
+        {
+            File.WriteAllLines(Path.Combine(DataFolder, name + ".csv"), lines);
+        }
+
+        public string Address(string part, string service)
+        {
+            return BaseAddress + part + "/" + service + ".svc";
+        }
+
+        /// <summary>Posts a JSON body to a webHttp operation; the status and the answer.</summary>
+        public (HttpStatusCode Status, string Body) PostJson(string url, string json)
+        {
+            return Send(url, "application/json", null, json);
+        }
+
+        /// <summary>Calls a SOAP operation (basicHttp, tempuri namespace unless given).</summary>
+        public (HttpStatusCode Status, string Body) Soap(string url, string contract, string operation, string bodyXml, string ns = "http://tempuri.org/")
+        {
+            string envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation + " xmlns=\"" + ns + "\">"
+                + bodyXml + "</" + operation + "></s:Body></s:Envelope>";
+            return Send(url, "text/xml; charset=utf-8", "\"" + ns + contract + "/" + operation + "\"", envelope);
+        }
+
+        private static (HttpStatusCode, string) Send(string url, string contentType, string soapAction, string body)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = "POST";
+            request.ContentType = contentType;
+            request.Timeout = 60000;
+            if (soapAction != null) request.Headers.Add("SOAPAction", soapAction);
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            using (var stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                response = (HttpWebResponse)ex.Response;
+            }
+            using (response)
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                return (response.StatusCode, reader.ReadToEnd());
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (var host in _hosts) host.Abort();
+            try { if (!_sql.HasExited) _sql.Kill(); } catch (InvalidOperationException) { }
+            try { Directory.Delete(DataFolder, true); } catch (IOException) { }
+        }
+    }
+
+    [CollectionDefinition("BackEnd")]
+    public class BackEndCollection : ICollectionFixture<BackEndFixture>
+    {
+    }
+}
