@@ -61,7 +61,7 @@ namespace PelroRio.Host
                 if (IsWebContract(contract))
                 {
                     ServiceEndpoint endpoint = host.AddServiceEndpoint(contract, new WebHttpBinding { MaxReceivedMessageSize = int.MaxValue }, "");
-                    endpoint.Behaviors.Add(new WebHttpBehavior());
+                    endpoint.Behaviors.Add(new MonoWebHttpBehavior());
                 }
                 else
                 {

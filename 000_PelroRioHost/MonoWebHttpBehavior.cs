@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Json;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
+using System.ServiceModel.Web;
+using System.Xml;
+
+namespace PelroRio.Host
+{
+    /// <summary>
+    /// The web behaviour of the REST endpoints. Mono's own formatter fails on a wrapped JSON request with
+    /// more than one parameter (and then ends the process), so such requests are read here: each member
+    /// of the JSON object is the parameter of its name.
+    /// </summary>
+    public class MonoWebHttpBehavior : WebHttpBehavior
+    {
+        protected override IDispatchMessageFormatter GetRequestDispatchFormatter(OperationDescription operationDescription, ServiceEndpoint endpoint)
+        {
+            IDispatchMessageFormatter inner = base.GetRequestDispatchFormatter(operationDescription, endpoint);
+            WebInvokeAttribute invoke = operationDescription.Behaviors.Find<WebInvokeAttribute>();
+            if (invoke == null || (invoke.UriTemplate ?? "").Contains("{"))
+            {
+                return inner;
+            }
+            WebMessageBodyStyle style = invoke.IsBodyStyleSetExplicitly ? invoke.BodyStyle : DefaultBodyStyle;
+            if (style != WebMessageBodyStyle.Wrapped && style != WebMessageBodyStyle.WrappedRequest)
+            {
+                return inner;
+            }
+            return new WrappedJsonRequestFormatter(operationDescription, inner);
+        }
+    }
+
+    internal class WrappedJsonRequestFormatter : IDispatchMessageFormatter
+    {
+        private readonly OperationDescription _operation;
+        private readonly IDispatchMessageFormatter _inner;
+
+        internal WrappedJsonRequestFormatter(OperationDescription operation, IDispatchMessageFormatter inner)
+        {
+            _operation = operation;
+            _inner = inner;
+        }
+
+        public void DeserializeRequest(Message message, object[] parameters)
+        {
+            object format;
+            if (message.IsEmpty || !message.Properties.TryGetValue(WebBodyFormatMessageProperty.Name, out format)
+                || ((WebBodyFormatMessageProperty)format).Format != WebContentFormat.Json)
+            {
+                _inner.DeserializeRequest(message, parameters);
+                return;
+            }
+            List<MessagePartDescription> parts = _operation.Messages[0].Body.Parts.OrderBy(p => p.Index).ToList();
+            using (XmlDictionaryReader reader = message.GetReaderAtBodyContents())
+            {
+                reader.ReadStartElement();
+                while (reader.MoveToContent() == XmlNodeType.Element)
+                {
+                    string name = reader.LocalName;
+                    string xml = reader.ReadOuterXml();
+                    MessagePartDescription part = parts.FirstOrDefault(p => p.Name == name);
+                    if (part == null)
+                    {
+                        continue;
+                    }
+                    var serializer = new DataContractJsonSerializer(part.Type, name);
+                    using (XmlDictionaryReader partReader = XmlDictionaryReader.CreateDictionaryReader(XmlReader.Create(new StringReader(xml))))
+                    {
+                        parameters[part.Index] = serializer.ReadObject(partReader);
+                    }
+                }
+            }
+        }
+
+        public Message SerializeReply(MessageVersion messageVersion, object[] parameters, object result)
+        {
+            return _inner.SerializeReply(messageVersion, parameters, result);
+        }
+    }
+}
