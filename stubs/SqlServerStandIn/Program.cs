@@ -8,8 +8,8 @@
 //   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM;
 //   - no file: one result set with one nvarchar column named Empty and no rows;
 //   - anything else (INSERT, UPDATE, DELETE, SET, BEGIN TRAN ...): a row count of 0.
-// Output parameters come back with the value that was sent (NULL for ParameterDirection.Output); a procedure
-// returns 0. Each request is printed on one line: the procedure name (or the SQL text) and its parameters as
+// An output parameter takes the value of the column of its name (without @) in the first row of <name>.csv, else
+// it comes back with the value that was sent (NULL for ParameterDirection.Output); a procedure returns 0. Each request is printed on one line: the procedure name (or the SQL text) and its parameters as
 // @name=value, then what it answered.
 // Usage: mono SqlServerStandIn.exe [port (1433)] [data folder (./data)]
 using System;
@@ -268,6 +268,7 @@ namespace SqlServerStandIn
                 Program.Print(request + " => " + answer);
 
                 w.Byte(0x79); w.Int(0); // RETURNSTATUS 0
+                CsvTable outputs = sql == null ? FirstTable(CleanName(proc)) : null;
                 for (int i = 0; i < ps.Count; i++)
                 {
                     if (!ps[i].Output) continue;
@@ -277,7 +278,19 @@ namespace SqlServerStandIn
                     w.Byte(0x01);
                     w.Int(0);
                     w.UShort(0x01);
-                    w.Bytes(ps[i].Raw);
+                    int column = outputs == null || outputs.Rows.Count == 0 ? -1
+                        : outputs.Columns.FindIndex(c => c.Name.Equals(ps[i].Name.Trim().TrimStart('@'), StringComparison.OrdinalIgnoreCase));
+                    if (column < 0)
+                    {
+                        w.Bytes(ps[i].Raw);
+                        continue;
+                    }
+                    // An output parameter named like a column of the procedure's file takes that column's value in its first row, as nvarchar.
+                    object value = outputs.Rows[0][column];
+                    w.Byte(0xE7); w.UShort(8000); w.Bytes(TdsWriter.Collation);
+                    if (value == null) { w.UShort(0xFFFF); continue; }
+                    byte[] text = Encoding.Unicode.GetBytes(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
+                    w.UShort(text.Length); w.Bytes(text);
                 }
                 w.Done(0xFE, more ? TdsWriter.DoneMore : 0, 0);
             }
@@ -362,6 +375,15 @@ namespace SqlServerStandIn
                 w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, t.Rows.Count, procedure ? 0xE0 : 0xC1);
             }
             return string.Join(", ", tables.Select(t => t.Rows.Count + " rows from " + t.File));
+        }
+
+        // The rows of <name>.csv, or null where there is no such file.
+        static CsvTable FirstTable(string name)
+        {
+            string path = Directory.Exists(Program.DataFolder)
+                ? Directory.GetFiles(Program.DataFolder, "*.csv").FirstOrDefault(f => Path.GetFileName(f).Equals(name + ".csv", StringComparison.OrdinalIgnoreCase))
+                : null;
+            return path == null ? null : CsvTable.Load(path);
         }
 
         // dbo.[My Proc] -> My Proc

@@ -42,5 +42,28 @@ namespace BackEnd.Tests
             Assert.Contains("StringValue>xSuffix<", on);
             Assert.Contains("StringValue>x<", off);
         }
+
+        [Fact]
+        public void PelroRio_CalculateDates_BuildsTheDatesFromTheProcedure()
+        {
+            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
+                "UseVolSurfServiceForDateCalculation,N,7,N");
+            _b.Rows("usp_PelroRio_Date_Calculation_Metadata_Based", "Spot_Date,Value_Date,Fixing_Date,Maturity_Date,DateLookUpUsedYN",
+                "2026-12-15,2026-12-15,2027-01-13,2027-01-15,Y");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "PelroRio_DateCalculations"), "IPelroRio_DateCalculations", "PelroRio_CalculateDates",
+                "<DepoCcy>USD</DepoCcy><AltCcy>JPY</AltCcy><TradeDate>13-Dec-2026</TradeDate><Tenor>30</Tenor>"
+                + "<DR_Settlement_Days>2</DR_Settlement_Days><CR_Settlement_Days>2</CR_Settlement_Days><CheckHomeLocalCcyHoliday>N</CheckHomeLocalCcyHoliday>"
+                + "<IsRollOverMode>N</IsRollOverMode><RollOver_ValueDate></RollOver_ValueDate><iEntityID>7</iEntityID><Tenor_Code>1M</Tenor_Code>"
+                + "<Prem_Settlement_Days>2</Prem_Settlement_Days><iProductId>3</iProductId><I_ProductCode>FXO</I_ProductCode><I_Mode>FXODEN</I_Mode><optioncut></optioncut>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SpotDate>15-Dec-2026<", body);
+            Assert.Contains("MaturityDate>15-Jan-2027<", body);
+            Assert.Contains("ExpiryDays>31<", body);
+            Assert.Contains("FwdDays>31<", body);
+            Assert.Contains("IsDateLookUpUsed>Y<", body);
+            Assert.Contains("EXEC usp_PelroRio_Date_Calculation_Metadata_Based @Deposit_Currency=USD @Alternate_Currency=JPY", _b.SqlOutput);
+        }
     }
 }

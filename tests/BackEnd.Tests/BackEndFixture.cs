@@ -33,6 +33,8 @@ namespace BackEnd.Tests
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             DataFolder = Path.Combine(Path.GetTempPath(), "BackEndTests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataFolder);
+            // The application's database password, which the accessor looks up in the login database.
+            Rows("PelroRioLoginTable", "FINIQLOGINPASSWORD", "standin");
 
             var ready = new ManualResetEventSlim(false);
             _sql = new Process
