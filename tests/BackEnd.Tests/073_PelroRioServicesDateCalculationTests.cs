@@ -65,5 +65,26 @@ namespace BackEnd.Tests
             Assert.Contains("IsDateLookUpUsed>Y<", body);
             Assert.Contains("EXEC usp_PelroRio_Date_Calculation_Metadata_Based @Deposit_Currency=USD @Alternate_Currency=JPY", _b.SqlOutput);
         }
+
+        [Fact]
+        public void Get_PelroRio_CalculateDatesWrapper_AnswersTheDatesAsJson()
+        {
+            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
+                "UseVolSurfServiceForDateCalculation,N,8,N");
+            _b.Rows("Best_Price_Product_Config", "Config_Value", "N");
+            _b.Rows("usp_PelroRio_Date_Calculation_Metadata_Based", "Spot_Date,Value_Date,Fixing_Date,Maturity_Date,DateLookUpUsedYN",
+                "2026-12-15,2026-12-15,2027-01-13,2027-01-15,N");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "DateCalculationWrapper") + "/Get_PelroRio_CalculateDatesWrapper",
+                "{\"DepoCcy\":\"CAD\",\"AltCcy\":\"JPY\",\"CurrencyPair\":\"CADJPY\",\"TradeDate\":\"13-Dec-2026\",\"Tenor\":\"30\",\"iEntityID\":8,"
+                + "\"Tenor_Code\":\"1M\",\"iProductId\":3,\"I_ProductCode\":\"FXO\",\"I_Mode\":\"FXODEN\",\"optioncut\":\"\",\"Fixing_Frequency\":\"\","
+                + "\"Settlement_Frequency\":\"\",\"FirstFixingChangeYN\":\"N\",\"FirstFixingDate\":\"\",\"DefaultFixingDate\":\"\",\"DefaultSettDate\":\"\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"SpotDate\":\"15-Dec-2026\"", body);
+            Assert.Contains("\"DepositDays\":\"31\"", body);
+            // A CAD deal settles in one day.
+            Assert.Contains("@DR_Settlement_Days=1 @CR_Settlement_Days=1", _b.SqlOutput);
+        }
     }
 }
