@@ -104,7 +104,7 @@ if ((KIPresent) AND (Contains(KIFixingDays,tenor) AND (NOT KOFlag)):
                 CommonTokenStream commonTokenStream = new CommonTokenStream(lexer);
                 ParserCSParser parser = new ParserCSParser(commonTokenStream);
                 var tree = parser.prog();
-                return visitor.Visit(tree);
+                return (string)visitor.Visit(tree);
             }
             catch (Exception ex)
             {
