@@ -2,8 +2,6 @@ using System.ServiceModel;
 using System.Collections.Generic;
 using System.Collections;
 using BrireRen.Talvovio.Messaging;
-using PelroRio.NDLib.Common.V47;
-using PelroRio.SVCLib.Core.V47;
 namespace PelroRio.NDLib.BrarariaService
 {  
     #region Interface IBrarariaService

@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.Constants;
 using PelroRio.NDLib.Core.Com;
 using System;
 using System.Collections.Concurrent;

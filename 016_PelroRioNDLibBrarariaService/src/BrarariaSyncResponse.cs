@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.Services;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;

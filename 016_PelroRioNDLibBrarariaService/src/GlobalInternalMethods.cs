@@ -14,10 +14,8 @@ using System.CodeDom;
 using System.CodeDom.Compiler;
 using Microsoft.CSharp;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.Services;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.SVCLib.Core.Service;
 
 namespace PelroRio.NDLib.BrarariaService
 {
