@@ -1,4 +1,3 @@
-using PelroRio.DataContracts.Core.V47;
 using System.Runtime.Serialization;
 
 

@@ -1,5 +1,3 @@
-using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Enums.Com;
 using System.Runtime.Serialization;
 
 namespace PelroRio.DataContracts.FXCash

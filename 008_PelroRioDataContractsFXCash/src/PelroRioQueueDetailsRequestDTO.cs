@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using PelroRio.DataContracts.Common;
 
 namespace PelroRio.DataContracts.FXCash
 {

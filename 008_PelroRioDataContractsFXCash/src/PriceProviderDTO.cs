@@ -1,5 +1,3 @@
-using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Enums.Com;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace PelroRio.DataContracts.Enums.Com
+{
+    /// <summary>
+    /// Outcome of a request's processing, carried in PelroRioCommonResponse.Status.
+    /// </summary>
+    [DataContract]
+    public enum PelroRioProcessStatus
+    {
+        [EnumMember]
+        Completed = 1,
+    }
+}
