@@ -2,7 +2,6 @@ using System.ServiceModel;
 using System.Xml.Serialization;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.NDLib.Core.Com;
-using dradaNor.Msg;
 using PelroRio.NDLib.MQService.DataContracts;
 
 namespace PelroRio.NDLib.MQService
