@@ -62,6 +62,7 @@ namespace IBM.WMQ
         public static string SSLKeyRepository;
     }
 
+    [Serializable]
     public class MQException : Exception
     {
         public MQException(int compCode, int reason) : this(compCode, reason, null) { }
@@ -71,6 +72,20 @@ namespace IBM.WMQ
         {
             CompCode = compCode;
             Reason = reason;
+        }
+
+        protected MQException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+            CompCode = info.GetInt32("CompCode");
+            Reason = info.GetInt32("Reason");
+        }
+
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("CompCode", CompCode);
+            info.AddValue("Reason", Reason);
         }
 
         public int CompCode { get; }
