@@ -76,7 +76,7 @@ namespace PelroRio.SVCLib.INTMap
 				strfroetd.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Interface_Auth_Param_Def ");
 				strfroetd.Append(DB_Com_Methods.WNLC());
 				strfroetd.Append(" WHERE IAPD_ID = @IAPD_ID");
-				IFINIQDBAccess objinidb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INI_Strategy);
+				IFINIQDBAccess objinidb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				List<IDbDataParameter> objlistp = new List<IDbDataParameter>();
 				objlistp.Add(objinidb.GetIntParameter("@IAPD_ID", AuthTypeID));
 				return objinidb.GetDataTable(sbquery.ToString(), objlistp.ToArray());

@@ -270,7 +270,7 @@ namespace PelroRio.SVCLib.INTMap
 			IFINIQDBAccess DBAccessor = null;
 			try
 			{
-                DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQMAP);
+                DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				functionReturnValue = GetTemplatesByTemplateCode(TemplateCode, DBAccessor);
 			}
 			catch (Exception ex)
@@ -298,7 +298,7 @@ namespace PelroRio.SVCLib.INTMap
 				sbSQL.Append(" FT.TELVODEX_Template_Code = @TELVODEX_Template_Code ");
 
 				DataTable dt = default(DataTable);
-                IFINIQDBAccess DBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQMAP);
+                IFINIQDBAccess DBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
 
 				lstParams.Add(DBA.GetINParameter("@TELVODEX_Template_Code", TemplateCode, DbType.String));
@@ -373,7 +373,7 @@ namespace PelroRio.SVCLib.INTMap
 
 				if (Information.IsNothing(DBAccessor))
 				{
-                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQMAP);
+                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					DBCreated = true;
 				}
 

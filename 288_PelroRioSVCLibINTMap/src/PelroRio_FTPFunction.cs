@@ -326,7 +326,7 @@ namespace PelroRio.SVCLib.INTMap
                 stream.Write(__FileContents, 0, __FileContents.Length);
                 stream.Close();
                 stream.Dispose();
-                return Core_Const.ProcessStatus.SUCCESS;
+                return Core_Const.ProcessStatus.PS_Successful;
             }
             catch (Exception ex)
             {
@@ -421,7 +421,7 @@ namespace PelroRio.SVCLib.INTMap
                     response.Close();
                 }
 
-                return Core_Const.ProcessStatus.SUCCESS;
+                return Core_Const.ProcessStatus.PS_Successful;
             }
             catch (Exception ex)
             {
@@ -439,7 +439,7 @@ namespace PelroRio.SVCLib.INTMap
             catch (Exception ex)
             {
                 Exception __Ex = ex;
-                return Core_Const.ProcessStatus.FAILURE;
+                return Core_Const.ProcessStatus.PS_Unsuccessful;
             }
         }
 
@@ -452,7 +452,7 @@ namespace PelroRio.SVCLib.INTMap
             catch (Exception ex)
             {
                 Exception __Ex = ex;
-                return Core_Const.ProcessStatus.FAILURE;
+                return Core_Const.ProcessStatus.PS_Unsuccessful;
             }
         }
 
@@ -465,7 +465,7 @@ namespace PelroRio.SVCLib.INTMap
             catch (Exception ex)
             {
                 Exception __Ex = ex;
-                return Core_Const.ProcessStatus.FAILURE;
+                return Core_Const.ProcessStatus.PS_Unsuccessful;
             }
         }
 
@@ -478,7 +478,7 @@ namespace PelroRio.SVCLib.INTMap
             catch (Exception ex)
             {
                 Exception __Ex = ex;
-                return Core_Const.ProcessStatus.FAILURE;
+                return Core_Const.ProcessStatus.PS_Unsuccessful;
             }
         }
 
@@ -535,7 +535,7 @@ namespace PelroRio.SVCLib.INTMap
                     }
                 }
                 while (!(FTPFileReader.EndOfStream));
-                return Core_Const.ProcessStatus.SUCCESS;
+                return Core_Const.ProcessStatus.PS_Successful;
             }
 
             catch (Exception ex)
@@ -613,7 +613,7 @@ namespace PelroRio.SVCLib.INTMap
                 __Request.Timeout = 999999999;
                 __Request.UseBinary = true;
                 FTPResponse = (FtpWebResponse)__Request.GetResponse();
-                return Core_Const.ProcessStatus.SUCCESS;
+                return Core_Const.ProcessStatus.PS_Successful;
             }
             catch (Exception ex)
             {
@@ -685,7 +685,7 @@ namespace PelroRio.SVCLib.INTMap
                 __Request.Timeout = 999999999;
                 __Request.UseBinary = true;
                 FTPResponse = (FtpWebResponse)__Request.GetResponse();
-                return Core_Const.ProcessStatus.SUCCESS;
+                return Core_Const.ProcessStatus.PS_Successful;
             }
             catch (Exception ex)
             {
@@ -769,7 +769,7 @@ namespace PelroRio.SVCLib.INTMap
                 __Request.Timeout = 999999999;
                 __Request.UseBinary = true;
                 var FTPResponse = (FtpWebResponse)__Request.GetResponse();
-                return Core_Const.ProcessStatus.SUCCESS;
+                return Core_Const.ProcessStatus.PS_Successful;
             }
             catch (Exception ex)
             {

@@ -62,9 +62,9 @@ namespace PelroRio.SVCLib.INTMap
 				sb.Append(" ORDER BY FTDP_Entity_ID");
 				
 				IFINIQDBAccess dbAccess = ODBAccess;
-				// With no accessor passed in, a fresh one for DBN.EMPOWER_COM is used.
+				// With no accessor passed in, a fresh one for DBN.CommonDBName is used.
 				if (dbAccess == null)
-					dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EMPOWER_COM);
+					dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				List<IDbDataParameter> dbParams = new List<IDbDataParameter>();
 				dbParams.Add(dbAccess.GetINParameter("@Product_Code", ProductCode, DbType.String));
 				dbParams.Add(dbAccess.GetINParameter("@Template_Code", TemplateCode, DbType.String));
@@ -172,9 +172,9 @@ namespace PelroRio.SVCLib.INTMap
 				query.Append(" FTM.TELVODEX_Template_Code = @Template_Code ");
 				query.Append(" AND FEM.TELVODEX_Event_Code = @Event_Code ");
 				query.Append(" AND PC.Product_Code = @Product_Code ");
-				// This always uses a new DBN.EMPOWER_COM accessor. Callers cannot supply their own
+				// This always uses a new DBN.CommonDBName accessor. Callers cannot supply their own
 				// here.
-				IFINIQDBAccess odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EMPOWER_COM);
+				IFINIQDBAccess odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				dbParams[0] = odbAccess.GetINParameter("@Template_Code", TemplateCode, DbType.String);
 				dbParams[1] = odbAccess.GetINParameter("@Event_Code", EventCode, DbType.String);
 				dbParams[2] = odbAccess.GetINParameter("@Product_Code", ProductCode, DbType.String);

@@ -7,7 +7,6 @@ using System.Data;
 
 using PelroRio.DataContracts.CVP;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.Enums.CVP;
@@ -60,7 +59,7 @@ namespace PelroRio.Services.CVP
 				// The table is added under the type name first so FillDataSet fills that named
 				// table, and the lookup on return uses the same name.
 				ds.Tables.Add(eCVPType.ToString());
-				DBAccessObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLServer);
+				DBAccessObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				dbCmd = DBAccessObj.GetDBCommand(spCVPData);
 				dbCmd.CommandType = CommandType.StoredProcedure;
 
@@ -181,7 +180,7 @@ namespace PelroRio.Services.CVP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}

@@ -7,8 +7,6 @@ using Microsoft.VisualBasic;
 using PelroRio.DataContracts.LSS;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.Client.LSS;
-using PelroRio.Client.LSS.RESTAPI;
 using PelroRio.DataContracts.Enums;
 
 namespace PelroRio.Services.Common
@@ -36,7 +34,7 @@ namespace PelroRio.Services.Common
                 }
 
                 if (Information.IsNothing(_DBAccessorForFetchernal))
-                    _DBAccessorForFetchernal = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(PelroRio.SVCLib.Core.Com.BACKEND_DBN.PELRORIO_ZERO_DBN);
+                    _DBAccessorForFetchernal = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.CommonDBName);
 
                 if (DateAndTime.DateDiff("d", Strings.Format(ClientDate, "dd-MMM-yyyy"), Strings.Format(_DBAccessorForFetchernal.GetServerDateTime(), "dd-MMM-yyyy"), FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) == 0)
                 {
@@ -46,7 +44,7 @@ namespace PelroRio.Services.Common
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             return DoesClientAndServerDateMatch;
         }
@@ -56,12 +54,12 @@ namespace PelroRio.Services.Common
             
             try
             {
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess _DBAccessorForFetchernal = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(BACKEND_DBN.PELRORIO_ZERO_DBN);                
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess _DBAccessorForFetchernal = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);                
                 return _DBAccessorForFetchernal.GetServerDateTime();
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -102,7 +100,7 @@ namespace PelroRio.Services.Common
                     ApplicationToken = string.Empty,
                     FailureReason = "Exception occurred! " + ex.GetBaseException().Message
                 };
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             return CreateApplicationSession;
         }
@@ -229,7 +227,7 @@ namespace PelroRio.Services.Common
                 theResponse = null;
 
                 theResponse = GenerateErroneousApplicationSessionResponse("Exception occurred while validating the session parameters.\r\n" + ex.GetBaseException().Message);
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }            
             return ValidateApplicationSession;
         }
@@ -307,7 +305,7 @@ namespace PelroRio.Services.Common
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmBoth, "", theName);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
             return ValidateInterfaceApplicationSession;
         }

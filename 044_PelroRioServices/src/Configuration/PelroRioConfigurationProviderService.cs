@@ -3,8 +3,6 @@ using System.ServiceModel;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.Client.LSS;
-using PelroRio.Client.LSS.RESTAPI;
 
 
 namespace PelroRio.Services.Configuration
@@ -24,7 +22,7 @@ namespace PelroRio.Services.Configuration
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -36,7 +34,7 @@ namespace PelroRio.Services.Configuration
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
     }

@@ -2,8 +2,6 @@ using System;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.SVCLib.Core.Cryptography;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.Client.LSS.RESTAPI;
-using PelroRio.Client.LSS;
 
 namespace PelroRio.Services.Crypto
 {
@@ -22,7 +20,7 @@ namespace PelroRio.Services.Crypto
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             }
         public string GetEncryptedString(string Key, string PlainText, PelroRioCyptoContext CryptoContext) { 
@@ -33,7 +31,7 @@ namespace PelroRio.Services.Crypto
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             }
         public string GetCustomDecryptedString(string CipherText) { 
@@ -43,7 +41,7 @@ namespace PelroRio.Services.Crypto
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -56,7 +54,7 @@ namespace PelroRio.Services.Crypto
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -70,7 +68,7 @@ namespace PelroRio.Services.Crypto
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -86,7 +84,7 @@ namespace PelroRio.Services.Crypto
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -101,7 +99,7 @@ public string GetEncryptedString(string Key, string PlainText, PelroRioCyptoCont
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
     }

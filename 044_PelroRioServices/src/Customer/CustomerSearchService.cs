@@ -92,7 +92,7 @@ namespace PelroRio.Services.Customer
                     TotalMatches = 0,
                     PageSize = 1
                 };
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -109,7 +109,7 @@ namespace PelroRio.Services.Customer
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         
@@ -131,7 +131,7 @@ namespace PelroRio.Services.Customer
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -146,7 +146,7 @@ namespace PelroRio.Services.Customer
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.enmCallingLayer);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 

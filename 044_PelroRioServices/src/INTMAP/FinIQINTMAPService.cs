@@ -2,7 +2,6 @@ using System;
 using Microsoft.VisualBasic.CompilerServices;
 
 
-using PelroRio.DataContracts.CFINEO;
 using PelroRio.DataContracts.Enums;
 using PelroRio.SVCLib.INTMap;
 using PelroRio.SVCLib.Core;
@@ -77,7 +76,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -102,7 +101,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -128,7 +127,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -156,7 +155,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -183,7 +182,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -210,7 +209,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -239,7 +238,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -267,7 +266,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -358,7 +357,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}
@@ -411,7 +410,7 @@ namespace PelroRio.Services.INTMAP
 			}
 			catch (System.Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.DatabaseANDFile);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			return functionReturnValue;
 		}

@@ -31,7 +31,7 @@ namespace PelroRio.Services.MAD
                 // Only the first character of the entity config value is used, so "Yes" and "Y"
                 // both count as enabled; a missing value falls back to "" and counts as disabled.
                 string strEnableSystemTradablePairs = Strings.Left(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableSystemTradablePairs", EntityID, ""), 1).Trim().ToUpper();
-                idbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                idbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 switch (UsedAs)
                 {
                     case EN_AssetDataType.Asset:
@@ -235,17 +235,17 @@ namespace PelroRio.Services.MAD
                         }
                 }
 
-                // Any activation filter value other than Active or Deactive adds no condition, so
+                // Any activation filter value other than Exclude or Only adds no condition, so
                 // both activated and deactivated rows are returned.
                 switch (IncludeDeactivated)
                 {
-                    case EN_ActivationFilter.Active:
+                    case EN_ActivationFilter.Exclude:
                         {
                             strConditions = Conversions.ToString(Operators.ConcatenateObject(Interaction.IIf(Operators.CompareString(strConditions.Trim(), "", false) == 0, " WHERE ", strConditions + Operators.ConcatenateObject(" AND ", null)), " CD.ActivationFlag = 1 "));
                             break;
                         }
 
-                    case EN_ActivationFilter.Deactive:
+                    case EN_ActivationFilter.Only:
                         {
                             strConditions = Conversions.ToString(Operators.ConcatenateObject(Interaction.IIf(Operators.CompareString(strConditions.Trim(), "", false) == 0, " WHERE ", strConditions + Operators.ConcatenateObject(" AND ", null)), " CD.ActivationFlag = 0 "));
                             break;
@@ -329,13 +329,13 @@ namespace PelroRio.Services.MAD
                 // as 'N'.
                 switch (IncludeNDF)
                 {
-                    case EN_ActivationFilter.Active:
+                    case EN_ActivationFilter.Exclude:
                         {
                             strConditions = Conversions.ToString(Operators.ConcatenateObject(Interaction.IIf(Operators.CompareString(strConditions.Trim(), "", false) == 0, " WHERE ", strConditions + Operators.ConcatenateObject(" AND ", null)), " ISNULL(CD.CD_NDF_YN,'N') = 'N' "));
                             break;
                         }
 
-                    case EN_ActivationFilter.Deactive:
+                    case EN_ActivationFilter.Only:
                         {
                             strConditions = Conversions.ToString(Operators.ConcatenateObject(Interaction.IIf(Operators.CompareString(strConditions.Trim(), "", false) == 0, " WHERE ", strConditions + Operators.ConcatenateObject(" AND ", null)), " ISNULL(CD.CD_NDF_YN,'N') = 'Y' "));
                             break;
@@ -405,7 +405,7 @@ namespace PelroRio.Services.MAD
                 // The empty table is created first so that FillDataSet writes into the named table
                 // that the returned view reads.
                 _ = dsMarketAsset.Tables.Add("MarketAsset");
-                _ = idbAccessor.FillDataSet(dsMarketAsset, strSQL, "MarketAsset");
+                idbAccessor.FillDataSet(dsMarketAsset, strSQL, "MarketAsset");
                 idbAccessor = null;
                 functionReturnValue = dsMarketAsset.Tables["MarketAsset"].DefaultView;
             }

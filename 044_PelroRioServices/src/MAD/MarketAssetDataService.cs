@@ -1,12 +1,8 @@
 using System;
 using System.Web;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.UM;
-using PelroRio.NDLib.SM;
-using PelroRio.SVCLib.SM;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Cryptography;
-using PelroRio.SVCLib.ClientAppManager;
 
 namespace PelroRio.Services.MAD
 {
@@ -66,7 +62,7 @@ namespace PelroRio.Services.MAD
                 };
                 // The original exception is wrapped and logged to the error log, so the service
                 // fault is the only failure signal clients get.
-                throw new PelroRioServiceException(ex, LogDestination.PelroRioErrorLog);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 

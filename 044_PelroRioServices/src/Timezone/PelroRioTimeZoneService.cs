@@ -30,7 +30,7 @@ namespace PelroRio.Services.Timezone
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.PelroRioErrorLog);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
     }

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace PelroRio.DataContracts.INTMap
+{
+	/// <summary>
+	/// SFTP channel template settings.
+	/// </summary>
+	[DataContract(Namespace = "http://PelroRio/DataContracts/INTMap/09/SEP/2015/FinIQSFTPTemplateDetailsDTO/")]
+	public class FinIQSFTPTemplateDetailsDTO : PelroRioCommunicationTemplateDetailDTO
+	{
+		[DataMember]
+		public string FTPServerName { get; set; }
+		[DataMember]
+		public string FTPTargetFileName { get; set; }
+		[DataMember]
+		public string FTPTargetFolder { get; set; }
+		[DataMember]
+		public string FTPUserName { get; set; }
+		[DataMember]
+		public string FTPUserPassword { get; set; }
+		[DataMember]
+		public string HostKey { get; set; }
+		[DataMember]
+		public string PrivateKeyFilePath { get; set; }
+	}
+}
