@@ -456,7 +456,7 @@ namespace PelroRio.Services.Authentication
                 sPasswordDecrypted = _oCrypto.GetDecryptedString(
                             _oHTTPPOSTINTMAP.AuthParams.ClientID,
                             _oHTTPPOSTINTMAP.AuthParams.Client_Secret,
-                            PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.INT);
+                            PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other);
                 Parameters.Add("username", _oHTTPPOSTINTMAP.AuthParams.ClientID);
                 Parameters.Add("password", sPasswordDecrypted);
                 ContentType = "application/x-www-form-urlencoded";
@@ -606,13 +606,13 @@ namespace PelroRio.Services.Authentication
 
                 var password = cryptoservice.GetDecryptedString
                     (_oHTTPPOSTINTMAP.UserName,
-                        _oHTTPPOSTINTMAP.UserPassword, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.INT);
+                        _oHTTPPOSTINTMAP.UserPassword, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other);
                 oLogger.LogInformationMessage("Decrypted user password sucessfully.");
 
                 var client_secret = cryptoservice.GetDecryptedString
                     (
                         _oHTTPPOSTINTMAP.AuthParams.ClientID,
-                        _oHTTPPOSTINTMAP.AuthParams.Client_Secret, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.INT);
+                        _oHTTPPOSTINTMAP.AuthParams.Client_Secret, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other);
                 oLogger.LogInformationMessage("Decrypted client_secret sucessfully.");
 
                 System.Net.Http.Headers.MediaTypeWithQualityHeaderValue header = new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json");
@@ -692,7 +692,7 @@ namespace PelroRio.Services.Authentication
                 var client_secret = cryptoservice.GetDecryptedString
                     (
                         _oHTTPPOSTINTMAP.AuthParams.ClientID,
-                        _oHTTPPOSTINTMAP.AuthParams.Client_Secret, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.INT);
+                        _oHTTPPOSTINTMAP.AuthParams.Client_Secret, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other);
                 oLogger.LogInformationMessage("Decrypted client_secret sucessfully.");
 
                 return Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(client_id + ":" + client_secret));
@@ -728,7 +728,7 @@ namespace PelroRio.Services.Authentication
                     client_secret = cryptoservice.GetDecryptedString
                    (
                        _oHTTPPOSTINTMAP.AuthParams.ClientID,
-                       _oHTTPPOSTINTMAP.AuthParams.Client_Secret, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.INT);
+                       _oHTTPPOSTINTMAP.AuthParams.Client_Secret, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other);
                     oLogger.LogInformationMessage("Decrypted Client_Secret successfully.");
                 }
 
@@ -737,7 +737,7 @@ namespace PelroRio.Services.Authentication
                 {
                     password = cryptoservice.GetDecryptedString
                     (_oHTTPPOSTINTMAP.UserName,
-                        _oHTTPPOSTINTMAP.UserPassword, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.INT);
+                        _oHTTPPOSTINTMAP.UserPassword, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other);
                     oLogger.LogInformationMessage("Decrypted user password successfully.");
                 }
 

@@ -31,7 +31,7 @@ namespace PelroRio.Services.Authentication
                 if (!string.IsNullOrWhiteSpace(AuthParamDef.Token_Type))
                 {
                     StringBuilder sbAPPQuery = new StringBuilder();
-                    IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     sbAPPQuery.AppendLine("UPDATE Interface_Auth_Param_Def WITH(ROWLOCK) SET IAPD_Access_Token_Updated_At = @TokenGeneratedAt ");
                     sbAPPQuery.AppendLine(", IAPD_ACCESS_TOKEN = @AccessToken, IAPD_Refresh_Token = @RefreshToken ");
                     sbAPPQuery.AppendLine(", IAPD_Token_Expiry_Seconds = @ExpirySeconds ");
@@ -78,7 +78,7 @@ namespace PelroRio.Services.Authentication
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 StringBuilder sbAPPQuery = new StringBuilder();
-                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // NOLOCK lets this read go ahead without waiting on writers, but it may return a
                 // value another transaction has not yet committed.
                 sbAPPQuery.AppendLine("SELECT IAPD_SCOPE FROM INTERFACE_AUTH_PARAM_DEF WITH(NOLOCK) WHERE IAPD_NAME = @IAPD_NAME");
@@ -110,7 +110,7 @@ namespace PelroRio.Services.Authentication
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 StringBuilder sbAPPQuery = new StringBuilder();
-                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbAPPQuery.AppendLine("SELECT DATA_VALUE FROM COMMON_DATA WITH(NOLOCK) WHERE DATA_TYPE = @DATA_TYPE");
                 List<IDbDataParameter> prmAPPQuery = new List<IDbDataParameter>()
                 {
@@ -139,7 +139,7 @@ namespace PelroRio.Services.Authentication
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 StringBuilder sbAPPQuery = new StringBuilder();
-                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (oDBAccessor.IsTableExists("InterfaceOnlineStatus"))
                 {
                     sbAPPQuery.AppendLine("UPDATE InterfaceOnlineStatus WITH(ROWLOCK) SET Status = @Status ");
@@ -183,7 +183,7 @@ namespace PelroRio.Services.Authentication
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 StringBuilder sbAPPQuery = new StringBuilder();
-                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbAPPQuery.AppendLine("SELECT NoOfAttempts FROM InterfaceOnlineStatus WITH(NOLOCK) WHERE SystemName = @SystemName");
                 List<IDbDataParameter> prmAPPQuery = new List<IDbDataParameter>()
                 {
