@@ -59,16 +59,16 @@ namespace BrireRen.Talvovio.Messaging
         [Obsolete("MaxSessions no longer has any effect on the maximum number of sessions allowed per context.")]
         public int MaxSessions
         {
-            get { return (int)GetPropertyValue(PROPERTY.MaxSessions.ToEnum<CSDKPROPERTY>().ToString()); }
-            set { SetPropertyValue(PROPERTY.MaxSessions.ToEnum<CSDKPROPERTY>().ToString(), value); }
+            get { return (int)GetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxSessions).ToString()); }
+            set { SetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxSessions).ToString(), value); }
         }
 
         [Obsolete("MaxFlows no longer has any effect on the maximum number of flows allowed "
             + "per context.")]
         public int MaxFlows
         {
-            get { return (int)GetPropertyValue(PROPERTY.MaxFlows.ToEnum<CSDKPROPERTY>().ToString()); }
-            set { SetPropertyValue(PROPERTY.MaxFlows.ToEnum<CSDKPROPERTY>().ToString(), value); }
+            get { return (int)GetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxFlows).ToString()); }
+            set { SetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxFlows).ToString(), value); }
         }
 
         /// <summary>
@@ -86,8 +86,8 @@ namespace BrireRen.Talvovio.Messaging
         {
             // The key comes from the CSDKPROPERTY name, so renaming the PROPERTY member alone does
             // not change the storage key.
-            get { return (int)GetPropertyValue(PROPERTY.TimerResolutionInMsecs.ToEnum<CSDKPROPERTY>().ToString()); }
-            set { SetPropertyValue(PROPERTY.TimerResolutionInMsecs.ToEnum<CSDKPROPERTY>().ToString(), value); }
+            get { return (int)GetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.TimerResolutionInMsecs).ToString()); }
+            set { SetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.TimerResolutionInMsecs).ToString(), value); }
         }
 
         #region Object overrides

@@ -1,7 +1,6 @@
 namespace BrireRen.Talvovio.Messaging
 {
 	using System;
-	using System.ComponentModel;
 
 	/// <summary>
 	/// Counters are numbered by declaration order from zero, so inserting or reordering members

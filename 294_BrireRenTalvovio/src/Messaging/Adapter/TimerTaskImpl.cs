@@ -4,7 +4,7 @@ using System.Threading;
 using BrireRen.Talvovio.Messaging.Native;
 using BrireRen.Talvovio.Messaging.Native.Interop;
 using BrireRen.Talvovio.Utils.Logger;
-using BrireRen.Talvovio.Utils.Types.Utilities;
+using BrireRen.Talvovio.Utils.Types;
 
 namespace BrireRen.Talvovio.Messaging.Adapter
 {

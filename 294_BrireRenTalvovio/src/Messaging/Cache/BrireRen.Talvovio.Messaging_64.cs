@@ -109,12 +109,12 @@ namespace BrireRen.Talvovio.Messaging.Cache {
     private readonly BrireRen.Talvovio.Messaging.SDKErrorSubcode subCode;
     private readonly long requestId;
     private readonly string topicStr;
-    private readonly BrireRen.Talvovio.Messaging.CacheRequestEvent requestEvent;
+    private readonly BrireRen.Talvovio.Messaging.Cache.CacheRequestEvent requestEvent;
     /// <summary>
     /// Parameter order differs from the property order: the topic string comes second and the
     /// subcode last.
     /// </summary>
-    internal CacheRequestEventArgs(BrireRen.Talvovio.Messaging.ReturnCode returnCode, string topicStr, BrireRen.Talvovio.Messaging.CacheRequestEvent cacheRequestEvent, long cacheRequestId, BrireRen.Talvovio.Messaging.SDKErrorSubcode subCode) {
+    internal CacheRequestEventArgs(BrireRen.Talvovio.Messaging.ReturnCode returnCode, string topicStr, BrireRen.Talvovio.Messaging.Cache.CacheRequestEvent cacheRequestEvent, long cacheRequestId, BrireRen.Talvovio.Messaging.SDKErrorSubcode subCode) {
       this.returnCode = returnCode;
       this.subCode = subCode;
       this.requestId = cacheRequestId;
@@ -125,7 +125,7 @@ namespace BrireRen.Talvovio.Messaging.Cache {
     public BrireRen.Talvovio.Messaging.ReturnCode ReturnCode { get { return returnCode; } }
     public BrireRen.Talvovio.Messaging.SDKErrorSubcode SubCode { get { return subCode; } }
     public long RequestId { get { return requestId; } }
-    public BrireRen.Talvovio.Messaging.CacheRequestEvent RequestEvent { get { return requestEvent; } }
+    public BrireRen.Talvovio.Messaging.Cache.CacheRequestEvent RequestEvent { get { return requestEvent; } }
     public override string ToString() {
       BrireRen.Talvovio.Utils.Types.Utilities.SafeStringBuilder builder = new BrireRen.Talvovio.Utils.Types.Utilities.SafeStringBuilder(new System.Text.StringBuilder());
       builder.Append("CacheRequestEventArgs=[ ");

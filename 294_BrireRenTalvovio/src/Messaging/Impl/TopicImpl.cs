@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using BrireRen.Talvovio.Utils.Logger;
-using BrireRen.Talvovio.Utils.Types.Utilities;
+using static BrireRen.Talvovio.Utils.Types.Utilities;
 
 namespace BrireRen.Talvovio.Messaging.Impl
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using BrireRen.Talvovio.Messaging.Native.Interop;
 using BrireRen.Talvovio.Messaging.SDT;
-using BrireRen.Talvovio.Messaging.SDT.Native;
 using BrireRen.Talvovio.Utils.Logger;
 using BrireRen.Talvovio.Utils.Types;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
-using BrireRen.Talvovio.Utils.Native;
 using BrireRen.Talvovio.Utils.Logger;
 using BrireRen.Talvovio.Utils.Types;
 using SDT = BrireRen.Talvovio.Messaging.SDT;

@@ -194,7 +194,7 @@ namespace BrireRen.Talvovio.Messaging.Native
 
             if (property == FlowProperties.CSDKPROPERTY.FLOW_AUTOACK) return SdkStringToBool(value);
 
-            if (property == FlowProperties.CSDKPROPERTY.FLOW_ACTIVE) return SdkStringToBool(value);
+            if (property == FlowProperties.CSDKPROPERTY.FLOW_ACTIVE_FLOW_IND) return SdkStringToBool(value);
 
             if (property == FlowProperties.CSDKPROPERTY.FLOW_BIND_ENTITY_DURABLE) return SdkStringToBool(value);
 
@@ -403,7 +403,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             try
             {
                 int propertyNameSize = 0;
-                propertyNameNative = propertyName.StringToHGlobalUTF8(out propertyNameSize);
+                propertyNameNative = Utilities.StringToHGlobalUTF8(propertyName, out propertyNameSize);
                 valueNative = Marshal.AllocHGlobal(MAX_STRING_SIZE);
                 ReturnCode rc = BrarariaNativeAPI.FlowGetProperty(opaqueFlow, propertyNameNative, valueNative, (uint)MAX_STRING_SIZE);
                 // The buffer is read even when the return code is not OK. On failure the string
@@ -482,7 +482,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             IntPtr topicToValidateNative = IntPtr.Zero;
 
             try {
-                topicToValidateNative = topicToValidate.StringToHGlobalUTF8();
+                topicToValidateNative = Utilities.StringToHGlobalUTF8(topicToValidate);
                 ReturnCode rc =
                         BrarariaNativeAPI.SessionValidateTopic(opaqueSession,
                                 topicToValidateNative);
@@ -509,7 +509,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             try
             {
                 int propertyNameSize = 0;
-                propertyNameNative = propertyName.StringToHGlobalUTF8(out propertyNameSize);
+                propertyNameNative = Utilities.StringToHGlobalUTF8(propertyName, out propertyNameSize);
                 valueNative = Marshal.AllocHGlobal(MAX_STRING_SIZE);
                 ReturnCode rc = BrarariaNativeAPI.SessionGetProperty(opaqueSession, propertyNameNative, valueNative, (uint)MAX_STRING_SIZE);
                 propertyValue = Utilities.PtrToStringUTF8(valueNative);
@@ -908,7 +908,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             IntPtr capability = IntPtr.Zero;
             try
             {
-                capability = Helper_GetCapabilityString(capabilityType).StringToHGlobalUTF8();               
+                capability = Utilities.StringToHGlobalUTF8(Helper_GetCapabilityString(capabilityType));               
                 bool rc = BrarariaNativeAPI.SessionIsCapable(opaqueSession, capability);
                 return rc;
             }
@@ -936,7 +936,7 @@ namespace BrireRen.Talvovio.Messaging.Native
 
             try
             {
-                capabilityNative = Helper_GetCapabilityString(capabilityType).StringToHGlobalUTF8();
+                capabilityNative = Utilities.StringToHGlobalUTF8(Helper_GetCapabilityString(capabilityType));
 
                 ReturnCode rc = BrarariaNativeAPI.SessionGetCapability(opaqueSession, capabilityNative, ref valueNative, (uint)Marshal.SizeOf(typeof(Interop.SDTField_Struct)));
                 if (rc == ReturnCode.TALVOVIO_OK)
@@ -996,7 +996,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 {
                     // The name is converted and freed, but it is not passed to the native call
                     // below.
-                    nameNative = name.StringToHGlobalUTF8();
+                    nameNative = Utilities.StringToHGlobalUTF8(name);
                 }
                     
                 tempQueueNameNative = Marshal.AllocHGlobal(MAX_STRING_SIZE);
@@ -1865,7 +1865,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 try
                 {
                     int length = 0;
-                    nativeValue = value.StringToHGlobalUTF8(out length);
+                    nativeValue = Utilities.StringToHGlobalUTF8(value, out length);
                     return BrarariaNativeAPI.MessageSetApplicationMessageId(ptr, nativeValue);
                 }
                 catch (Exception ex)
@@ -1919,7 +1919,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 try
                 {
                     int length = 0;
-                    nativeValue = value.StringToHGlobalUTF8(out length);
+                    nativeValue = Utilities.StringToHGlobalUTF8(value, out length);
                     return BrarariaNativeAPI.MessageSetApplicationMessageType(ptr, nativeValue);
                 }
                 catch (Exception ex)
@@ -2126,7 +2126,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 try
                 {
                     int length = 0;
-                    nativeValue = value.StringToHGlobalUTF8(out length);
+                    nativeValue = Utilities.StringToHGlobalUTF8(value, out length);
                     return BrarariaNativeAPI.MessageSetSenderId(opaqueMessagePtr, nativeValue);
                 }
                 catch (Exception ex)
@@ -2150,7 +2150,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             try
             {
                 int length = 0;
-                nativeValue = value.StringToHGlobalUTF8(out length);
+                nativeValue = Utilities.StringToHGlobalUTF8(value, out length);
                 return BrarariaNativeAPI.MessageSetReplyToSuffix(opaqueMessagePtr, opaqueSessionPtr, nativeValue);
             }
             catch (Exception ex)
@@ -2182,7 +2182,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 try
                 {
                     int length = 0;
-                    nativeValue = value.StringToHGlobalUTF8(out length);
+                    nativeValue = Utilities.StringToHGlobalUTF8(value, out length);
                     return BrarariaNativeAPI.MessageSetCorrelationId(opaqueMessagePtr, nativeValue);
                 }
                 catch (Exception ex)
@@ -2337,7 +2337,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 try
                 {
                     int length = 0;
-                    nativeValue = value.StringToHGlobalUTF8(out length);
+                    nativeValue = Utilities.StringToHGlobalUTF8(value, out length);
                     return BrarariaNativeAPI.MessageSetHttpContentType(opaqueMessagePtr, nativeValue);
                 }
                 catch (Exception ex)
@@ -2389,7 +2389,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 try
                 {
                     int length = 0;
-                    nativeValue = value.StringToHGlobalUTF8(out length);
+                    nativeValue = Utilities.StringToHGlobalUTF8(value, out length);
                     return BrarariaNativeAPI.MessageSetHttpContentEncoding(opaqueMessagePtr, nativeValue);
                 }
                 catch (Exception ex)
@@ -2620,7 +2620,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             IntPtr nativeValue = IntPtr.Zero;
             try
             {
-                nativeValue = name.StringToHGlobalUTF8();
+                nativeValue = Utilities.StringToHGlobalUTF8(name);
                 ReturnCode rc = BrarariaNativeAPI.SDTDeleteField(opaqueMapContainer, nativeValue);
                 return rc;
             }
@@ -2649,7 +2649,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }                
 
                 ReturnCode rc = BrarariaNativeAPI.SDTGetFieldByName(opaqueMapContainer, ref fieldStruct, (uint)Marshal.SizeOf(typeof(Interop.SDTField_Struct)), nativeValue);
@@ -2684,7 +2684,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 int nativeValueLength = 0;
                 // Here name is converted without a null check, so a null name throws and is
                 // reported as a fatal error instead of being passed as a zero pointer.
-                nativeValue = name.StringToHGlobalUTF8(out nativeValueLength);
+                nativeValue = Utilities.StringToHGlobalUTF8(name, out nativeValueLength);
                 ReturnCode rc = BrarariaNativeAPI.SDTAddInt32(opaqueMapContainer, (int)value, nativeValue);
                 return rc;
             }
@@ -2785,7 +2785,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             // native call.
             if (name != null)
             {
-                nameNative = name.StringToHGlobalUTF8();
+                nameNative = Utilities.StringToHGlobalUTF8(name);
             }
             try
             {
@@ -2810,7 +2810,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             IntPtr nameNative = IntPtr.Zero;
             if (name != null)
             {
-                nameNative = name.StringToHGlobalUTF8();
+                nameNative = Utilities.StringToHGlobalUTF8(name);
             }            
             try
             {
@@ -2837,7 +2837,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetUint8(opaqueContainer, out value, nativeValue);
                 return rc;
@@ -2866,7 +2866,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 SByte _value;
                 ReturnCode rc = BrarariaNativeAPI.SDTGetInt8(opaqueContainer, out _value, nativeValue);
@@ -2905,7 +2905,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 UInt16 _value;
                 ReturnCode rc = BrarariaNativeAPI.SDTGetUint16(opaqueContainer, out _value, nativeValue);
@@ -2939,7 +2939,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetInt16(opaqueContainer, out value, nativeValue);
                 return rc;
@@ -2964,7 +2964,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 UInt32 _value;
                 ReturnCode rc = BrarariaNativeAPI.SDTGetUint32(opaqueContainer, out _value, nativeValue);
@@ -2998,7 +2998,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if(name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetInt32(opaqueContainer, out value, nativeValue);
                 return rc;
@@ -3023,7 +3023,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetInt64(opaqueContainer, out value, nativeValue);
                 return rc;
@@ -3052,7 +3052,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 UInt64 _value;
                 ReturnCode rc = BrarariaNativeAPI.SDTGetUint64(opaqueContainer, out _value, nativeValue);
@@ -3098,7 +3098,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 int _value;
                 ReturnCode rc = BrarariaNativeAPI.SDTGetIntWChar(opaqueContainer, out _value, nativeValue);
@@ -3135,7 +3135,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetFloat(opaqueContainer, out value, nativeValue);
                 return rc;
@@ -3160,7 +3160,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetDouble(opaqueContainer, out value, nativeValue);
                 return rc;
@@ -3185,7 +3185,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
 
                 IntPtr strPtr;
@@ -3220,7 +3220,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 DestinationStruct _value = new DestinationStruct();
                 ReturnCode rc = BrarariaNativeAPI.SDTGetDestination(opaqueContainer, ref _value, (uint)Marshal.SizeOf(typeof(DestinationStruct)), nativeValue);
@@ -3254,7 +3254,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 IntPtr p;
                 UInt32 u = 0;
@@ -3296,7 +3296,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetNull(opaqueContainer, nativeValue);
                 return rc;
@@ -3321,7 +3321,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 IntPtr p;
                 UInt32 u = 0;
@@ -3358,7 +3358,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 byte _value;
                 ReturnCode rc = BrarariaNativeAPI.SDTGetBoolean(opaqueContainer, out _value, nativeValue);
@@ -3393,7 +3393,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddUint8(opaqueContainer, (byte)value, nativeValue);
                 return rc;
@@ -3418,7 +3418,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 // The signed managed value is reinterpreted as unsigned, so -1 is stored as
                 // 18446744073709551615.
@@ -3445,7 +3445,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 // The value is truncated to 32 bits. For example, 4294967296 is stored as 0 and -1
                 // as 4294967295.
@@ -3472,7 +3472,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 // The value is truncated to 16 bits. For example, 65536 is stored as 0.
                 ReturnCode rc = BrarariaNativeAPI.SDTAddUint16(opaqueContainer, (UInt16)value, nativeValue);
@@ -3499,9 +3499,9 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeNameValue = name.StringToHGlobalUTF8();
+                    nativeNameValue = Utilities.StringToHGlobalUTF8(name);
                 }
-                nativeValue = value.StringToHGlobalUTF8();
+                nativeValue = Utilities.StringToHGlobalUTF8(value);
                 ReturnCode rc = BrarariaNativeAPI.SDTAddString(opaqueContainer, nativeValue, nativeNameValue);
                 return rc;
             }
@@ -3529,7 +3529,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeNameValue = name.StringToHGlobalUTF8();
+                    nativeNameValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 // The cast requires the concrete message implementation. Any other ISmfMessage
                 // throws InvalidCastException, which is then reported as a fatal error.
@@ -3556,7 +3556,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeNameValue = name.StringToHGlobalUTF8();
+                    nativeNameValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddUnknownField(opaqueContainer, ((UnknownSDTFieldImpl)field).SDTFieldPtr, ((UnknownSDTFieldImpl)field).SDTFieldLength, nativeNameValue);
                 return rc;
@@ -3581,7 +3581,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeNameValue = name.StringToHGlobalUTF8();
+                    nativeNameValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddContainer(opaqueContainer, subContainer, nativeNameValue);
                 return rc;
@@ -3608,7 +3608,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetSubMap(container, out mapPtr, nativeValue);
                 if (rc == ReturnCode.TALVOVIO_OK)
@@ -3639,7 +3639,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTGetSubStream(container, out streamPtr, nativeValue);
                 if (rc == ReturnCode.TALVOVIO_OK)
@@ -3668,7 +3668,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddNull(opaqueContainer, nativeValue);
                 return rc;
@@ -3693,7 +3693,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 // The value is truncated to 8 bits in an unchecked cast. For example, 200 is
                 // stored as -56.
@@ -3720,7 +3720,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddInt64(opaqueContainer, value, nativeValue);
                 return rc;
@@ -3745,7 +3745,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddInt16(opaqueContainer, value, nativeValue);
                 return rc;
@@ -3770,7 +3770,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddFloat(opaqueContainer, value, nativeValue);
                 return rc;
@@ -3795,7 +3795,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddDouble(opaqueContainer, value, nativeValue);
                 return rc;
@@ -3820,7 +3820,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 DestinationStruct dest = InteropUtilities.CreateStructFromIDestination(destination);
                 ReturnCode rc = BrarariaNativeAPI.SDTAddDestination(opaqueContainer, ref dest, (uint)Marshal.SizeOf(dest), nativeValue);
@@ -3846,7 +3846,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddWChar(opaqueContainer, Convert.ToInt32(value), nativeValue);
                 return rc;
@@ -3871,7 +3871,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nameNative = name.StringToHGlobalUTF8();
+                    nameNative = Utilities.StringToHGlobalUTF8(name);
                 }
 
                 // An empty array is sent as a zero pointer with length 0, so the engine is never
@@ -3911,7 +3911,7 @@ namespace BrireRen.Talvovio.Messaging.Native
             {
                 if (name != null)
                 {
-                    nativeValue = name.StringToHGlobalUTF8();
+                    nativeValue = Utilities.StringToHGlobalUTF8(name);
                 }
                 ReturnCode rc = BrarariaNativeAPI.SDTAddBoolean(opaqueContainer, (byte)(value ? 1 : 0), nativeValue);
                 return rc;
@@ -4022,7 +4022,7 @@ namespace BrireRen.Talvovio.Messaging.Native
 
         static internal ReturnCode MSDTSetTextToBinaryAttachment(IntPtr message, string s)
         {
-            IntPtr textPtr = s.StringToHGlobalUTF8();
+            IntPtr textPtr = Utilities.StringToHGlobalUTF8(s);
             try
             {
                 ReturnCode rc = BrarariaNativeAPI.MessageSetBinaryAttachmentString(message, textPtr);
@@ -4210,12 +4210,12 @@ namespace BrireRen.Talvovio.Messaging.Native
                 // afterwards.
                 if (name != null)
                 {
-                    nameNative = name.StringToHGlobalUTF8(out length);
+                    nameNative = Utilities.StringToHGlobalUTF8(name, out length);
                 }
 
                 if (virtualRouterName != null)
                 {
-                    virtualRouterNameNative = virtualRouterName.StringToHGlobalUTF8(out length);
+                    virtualRouterNameNative = Utilities.StringToHGlobalUTF8(virtualRouterName, out length);
                 }
 
                 ReturnCode rc = BrarariaNativeAPI.CreateQueueNetworkName(nameNative, virtualRouterNameNative,  opaqueSession,  durable,  queueNetworkNameNative, (uint)MAX_STRING_SIZE);

@@ -1,4 +1,3 @@
-using BrireRen.Talvovio.Messaging.Msg;
 using BrireRen.Talvovio.Utils.Logger;
 using System;
 

@@ -6,7 +6,7 @@ namespace BrireRen.Talvovio.Utils.Logger
     /// Levels run from Emergency, the most severe, to Debug; check the matching Is...Enabled
     /// property before building an expensive message.
     /// </summary>
-    internal interface ISolLogger
+    internal partial interface ISolLogger
     {
         /// <summary>
         /// Each property reports whether its level is currently written.
@@ -19,40 +19,5 @@ namespace BrireRen.Talvovio.Utils.Logger
         bool IsNoticeEnabled { get; }
         bool IsInfoEnabled { get; }
         bool IsDebugEnabled { get; }
-
-        /// <summary>
-        /// The ...Exception variants also record the exception alongside the message.
-        /// </summary>
-        void Emergency(String message);
-
-        void EmergencyException(String message, Exception ex);
-
-        void Alert(String message);
-
-        void AlertException(String message, Exception ex);
-
-        void Critical(String message);
-
-        void CriticalException(String message, Exception ex);
-
-        void Error(String message);
-
-        void ErrorException(String message, Exception ex);
-
-        void Warn(String message);
-
-        void WarnException(String message, Exception ex);
-
-        void Notice(String message);
-
-        void NoticeException(String message, Exception ex);
-
-        void Info(String message);
-
-        void InfoException(String message, Exception ex);
-
-        void Debug(String message);
-
-        void DebugException(String message, Exception ex);
     }
 }

@@ -5,7 +5,7 @@ namespace BrireRen.Talvovio.Utils.Logger
 	/// <summary>
 	/// SolLogger interface that has API similar to log4j
 	/// </summary>
-    internal interface ISolLogger
+    internal partial interface ISolLogger
     {
         // individual log methods
         /// <summary>

@@ -5,7 +5,7 @@ namespace BrireRen.Talvovio.Utils.Logger
 	/// <summary>
 	/// Define an interface for logger factory.
 	/// </summary>
-    internal interface ISolLoggerFactory
+    internal partial interface ISolLoggerFactory
     {
         /// <summary>
         /// Returns a logger for the name; the no-op and initial factories return one shared

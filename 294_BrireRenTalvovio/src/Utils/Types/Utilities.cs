@@ -294,7 +294,7 @@ namespace BrireRen.Talvovio.Utils.Types
         /// Throws only for FAIL or NOT_READY; every other code, including error codes, passes
         /// through.
         /// </summary>
-        internal static void GuardAgainstFailOrNotReady(ReturnCode returnCode, String message, bool includeSdkError, ISolLogger logger)
+        internal static void GuardAgainstFailOrNotReady(ReturnCode returnCode, String message, bool includeSdkError = false, ISolLogger logger = null)
         {
             if (returnCode.Equals(ReturnCode.TALVOVIO_FAIL) || returnCode.Equals(ReturnCode.TALVOVIO_NOT_READY))
             {
@@ -309,7 +309,7 @@ namespace BrireRen.Talvovio.Utils.Types
         /// <summary>
         /// The strictest guard: any code other than OK throws.
         /// </summary>
-        internal static void GuardAgainstNotOk(ReturnCode returnCode, String message, bool includeSdkError, ISolLogger logger)
+        internal static void GuardAgainstNotOk(ReturnCode returnCode, String message, bool includeSdkError = false, ISolLogger logger = null)
         {
             if (!returnCode.Equals(ReturnCode.TALVOVIO_OK))
             {
@@ -321,7 +321,7 @@ namespace BrireRen.Talvovio.Utils.Types
             }
         }
 
-        internal static void GuardAgainstFail(ReturnCode returnCode, String message, bool includeSdkError, ISolLogger logger)
+        internal static void GuardAgainstFail(ReturnCode returnCode, String message, bool includeSdkError = false, ISolLogger logger = null)
         {
             if (returnCode.Equals(ReturnCode.TALVOVIO_FAIL))
             {
@@ -333,7 +333,7 @@ namespace BrireRen.Talvovio.Utils.Types
             }
         }
 
-        internal static void GuardAgainstFieldNotFound(ReturnCode rc, String fieldName, String message, ISolLogger logger)
+        internal static void GuardAgainstFieldNotFound(ReturnCode rc, String fieldName, String message, ISolLogger logger = null)
         {
             if (rc.Equals(ReturnCode.TALVOVIO_NOT_FOUND))
             {
@@ -349,7 +349,7 @@ namespace BrireRen.Talvovio.Utils.Types
         /// The message is appended straight after the fixed text, so callers should supply their
         /// own leading space.
         /// </summary>
-        internal static void GuardAgainsEndOfStream(ReturnCode rc, String message, ISolLogger logger)
+        internal static void GuardAgainsEndOfStream(ReturnCode rc, String message = null, ISolLogger logger = null)
         {
             if (rc.Equals(ReturnCode.TALVOVIO_EOS))
             {

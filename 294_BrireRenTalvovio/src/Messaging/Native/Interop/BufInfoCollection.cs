@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 namespace BrireRen.Talvovio.Messaging.Native.Interop
 {
     /// <summary>
-    /// Holds the BufInfo entries for a message's parts, indexed by BufInfoType values. A per-part
+    /// Holds the BufInfo entries for a message's parts, indexed by BufInfoIndex values. A per-part
     /// flag says whether this collection frees that part's buffer with FreeHGlobal.
     /// </summary>
     internal sealed class BufInfoCollection : IDisposable
     {
         /// <summary>
-        /// Size of the flag array and of the default BufInfo array. BufInfoType values used as
+        /// Size of the flag array and of the default BufInfo array. BufInfoIndex values used as
         /// indexes must be below it.
         /// </summary>
         public const int MAX_PARTS = 7;
@@ -158,47 +158,47 @@ namespace BrireRen.Talvovio.Messaging.Native.Interop
         /// </summary>
         public void SetBinaryPayload(IntPtr data, uint length, bool autoDispose)
         {
-            SetPartPayloadExtracted((int)BufInfoType.BINARY_SEC_PAYLOAD, data, length, autoDispose);
+            SetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_BINARY_ATTACHMENT_PART, data, length, autoDispose);
         }
 
         public void SetTopic(IntPtr data, uint length, bool autoDispose)
         {
-            SetPartPayloadExtracted((int)BufInfoType.TOPIC, data, length, autoDispose);
+            SetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_TOPIC_PART, data, length, autoDispose);
         }
 
         public void SetQueue(IntPtr data, uint length, bool autoDispose)
         {
-            SetPartPayloadExtracted((int)BufInfoType.QUEUE, data, length, autoDispose);
+            SetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_QUEUENAME_PART, data, length, autoDispose);
         }
 
         public void SetUserData(IntPtr data, uint length, bool autoDispose)
         {
-            SetPartPayloadExtracted((int)BufInfoType.USER, data, length, autoDispose);
+            SetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_USER_DATA_PART, data, length, autoDispose);
         }
 
         public void SetXmlPayload(IntPtr data, uint length, bool autoDispose)
         {
-            SetPartPayloadExtracted((int)BufInfoType.XML, data, length, autoDispose);
+            SetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_XML_PART, data, length, autoDispose);
         }
 
         public void SetCorrelationTag(IntPtr data, uint length, bool autoDispose)
         {
-            SetPartPayloadExtracted((int)BufInfoType.CORRELATE, data, length, autoDispose);
+            SetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_CORRELATION_TAG_PART, data, length, autoDispose);
         }
 
         public bool GetTopic(out IntPtr data, out uint length)
         {
-            return GetPartPayloadExtracted((int)BufInfoType.TOPIC, out data, out length);
+            return GetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_TOPIC_PART, out data, out length);
         }
 
         public bool GetQueue(out IntPtr data, out uint length)
         {
-            return GetPartPayloadExtracted((int)BufInfoType.QUEUE, out data, out length);
+            return GetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_QUEUENAME_PART, out data, out length);
         }
 
         public bool GetBinaryPayload(out IntPtr data, out uint length)
         {
-            return GetPartPayloadExtracted((int)BufInfoType.BINARY_SEC_PAYLOAD, out data, out length);
+            return GetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_BINARY_ATTACHMENT_PART, out data, out length);
         }
 
         /// <summary>
@@ -207,17 +207,17 @@ namespace BrireRen.Talvovio.Messaging.Native.Interop
         /// </summary>
         public bool GetConsumerIDArray(out IntPtr data, out uint length)
         {
-            return GetPartPayloadExtracted((int)BufInfoType.CONSUMER_ID_ARRAY, out data, out length);
+            return GetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_CONSUMER_ID_PART, out data, out length);
         }
 
         public bool GetUserData(out IntPtr data, out uint length)
         {
-            return GetPartPayloadExtracted((int)BufInfoType.USER, out data, out length);
+            return GetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_USER_DATA_PART, out data, out length);
         }
 
         public bool GetXmlPayload(out IntPtr data, out uint length)
         {
-            return GetPartPayloadExtracted((int)BufInfoType.XML, out data, out length);
+            return GetPartPayloadExtracted((int)BufInfoIndex.TALVOVIO_BUFINFO_XML_PART, out data, out length);
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using BrireRen.Talvovio.Messaging.Cache;
-using BrireRen.Talvovio.Messaging.Msg;
 using BrireRen.Talvovio.Utils.Logger;
 using BrireRen.Talvovio.Utils.Types;
 using System;

@@ -1,0 +1,9 @@
+namespace BrireRen.Talvovio.Messaging
+{
+    /// <summary>
+    /// A client name used as an endpoint.
+    /// </summary>
+    public interface IClientName : IEndpoint
+    {
+    }
+}

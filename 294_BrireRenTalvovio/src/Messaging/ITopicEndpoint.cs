@@ -1,0 +1,9 @@
+namespace BrireRen.Talvovio.Messaging
+{
+    /// <summary>
+    /// A topic endpoint, durable or not, that a flow binds to.
+    /// </summary>
+    public interface ITopicEndpoint : IEndpoint
+    {
+    }
+}
