@@ -1,105 +1,41 @@
-using System;
 using System.IO;
 using System.Security.Cryptography;
-using Microsoft.VisualBasic;
 
 namespace PelroRio.SVCLib.Core.Cryptography
 {
+    /// <summary>
+    /// AES-256 in CBC mode with the given key and IV; the counterpart of PelroRio_TripleDES_Crypto.
+    /// </summary>
     class PelroRio_AES256_Crypto
     {
-        public PelroRio_AES256_Crypto()
-        {
-        }
-
         internal byte[] Encrypt(byte[] Key, byte[] IV, byte[] PWDBytes)
         {
-            try
+            using (Aes aes = Create(Key, IV))
+            using (ICryptoTransform encryptor = aes.CreateEncryptor())
             {
-                byte[] encrypted = null;
-                using (AesCryptoServiceProvider objCryptoProvider = new AesCryptoServiceProvider())
-                {
-                    objCryptoProvider.KeySize = 256;
-                    objCryptoProvider.BlockSize = 128;
-                    objCryptoProvider.Mode = CipherMode.CBC;
-                    objCryptoProvider.Key = Key;
-                    objCryptoProvider.IV = IV;
-                    using (ICryptoTransform objEncryptor = objCryptoProvider.CreateEncryptor())
-                    {
-                        using (MemoryStream MSStream = new MemoryStream())
-                        {
-                            using (CryptoStream CSEncrypt = new CryptoStream(MSStream, objEncryptor, CryptoStreamMode.Write))
-                            {
-                                CSEncrypt.Write(PWDBytes, 0, PWDBytes.Length);
-                                CSEncrypt.FlushFinalBlock();
-                                CSEncrypt.Close();
-                            }
-                            encrypted = MSStream.ToArray();
-                            MSStream.Close();
-                        }
-                    }
-                    objCryptoProvider.Clear();
-                }
-                return encrypted;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
+                return encryptor.TransformFinalBlock(PWDBytes, 0, PWDBytes.Length);
             }
         }
 
         internal string Decrypt(byte[] Key, byte[] IV, byte[] CipherBytes)
         {
-            string DecyptedString = string.Empty;
-            try
+            using (Aes aes = Create(Key, IV))
+            using (ICryptoTransform decryptor = aes.CreateDecryptor())
+            using (StreamReader reader = new StreamReader(new MemoryStream(decryptor.TransformFinalBlock(CipherBytes, 0, CipherBytes.Length))))
             {
-                using (AesCryptoServiceProvider objCryptoProvider = new AesCryptoServiceProvider())
-                {
-                    objCryptoProvider.KeySize = 256;
-                    objCryptoProvider.BlockSize = 128;
-                    objCryptoProvider.Mode = CipherMode.CBC;
-                    objCryptoProvider.Key = Key;
-                    objCryptoProvider.IV = IV;
-                    using (ICryptoTransform objDecryptor = objCryptoProvider.CreateDecryptor())
-                    {
-                        using (MemoryStream MSStream = new MemoryStream(CipherBytes))
-                        {
-                            using (CryptoStream CSDecrypt = new CryptoStream(MSStream, objDecryptor, CryptoStreamMode.Read))
-                            {
-                                DecyptedString = StreamToString(CSDecrypt);
-                                CSDecrypt.Close();
-                            }
-                            MSStream.Close();
-                        }
-                    }
-                    objCryptoProvider.Clear();
-                }
-                return DecyptedString;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
+                return reader.ReadToEnd();
             }
         }
 
-        private string StreamToString(CryptoStream buff)
+        private static Aes Create(byte[] Key, byte[] IV)
         {
-            try
-            {
-                string Returnstr = "";
-                if (Information.IsNothing(buff) || !buff.CanRead)
-                {
-                    return string.Empty;
-                }
-                using (StreamReader objreader = new StreamReader(buff))
-                {
-                    Returnstr = objreader.ReadToEnd();
-                }
-                return Returnstr;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
+            Aes aes = new AesCryptoServiceProvider();
+            aes.KeySize = 256;
+            aes.BlockSize = 128;
+            aes.Mode = CipherMode.CBC;
+            aes.Key = Key;
+            aes.IV = IV;
+            return aes;
         }
     }
 }
