@@ -80,7 +80,7 @@ namespace PelroRio.Services.Crypto
             {
                 
                 ENC_DEC = new PELRORIO_ENCRYPT_DECRYPT();
-                return ENC_DEC.ExpiryDateText(Key,ENC_DEC.Encrypt(PlainText));
+                return ENC_DEC.Encrypt(ENC_DEC.ExpiryDateText(Key, PlainText));
             }
             catch (Exception ex)
             {
