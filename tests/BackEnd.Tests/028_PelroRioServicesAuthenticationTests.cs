@@ -28,7 +28,7 @@ namespace BackEnd.Tests
         private void Template(string authName, string authType, string extra, string extraValue)
         {
             _b.Rows("TELVODEX_Template_master", "FTDP_AuthType_ID:int,FTDP_ClientCertificateFile", "9,/etc/ssl/certs/ca-certificates.crt");
-            _b.Rows("Interface_Auth_Param_Def", "IAPD_Name,IAPD_Auth_Type,IAPD_ClientID," + extra, authName + "," + authType + ",client7," + extraValue);
+            _b.Rows("Interface_Auth_Param_Def", "IAPD_Name,IAPD_Auth_Type,IAPD_ClientID,IAPD_Entity_ID:int," + extra, authName + "," + authType + ",client7,281," + extraValue);
         }
 
         private static string Header(string entityCode, string token) =>

@@ -137,10 +137,10 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("ApplicationMode>FX Desk<", body);
-            Assert.Contains("CSVMappedEntityIDs>5,3<", body);
+            Assert.Matches("CSVMappedEntityIDs[^>]*>5,3<", body);
             Assert.Contains("EntityCode>SG<", body);
-            Assert.Contains("SessionUserRole>Dealer<", body);
-            Assert.Contains("ValidSession>true<", body);
+            Assert.Matches("SessionUserRole[^>]*>Dealer<", body);
+            Assert.Matches("ValidSession[^>]*>true<", body);
         }
 
         // Configuration
@@ -236,7 +236,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Assert.Contains(expected, body);
-            Assert.Contains("SentTo>ops@bank<", body);
+            Assert.Matches("SentTo[^>]*>ops@bank<", body);
         }
 
         [Fact]
