@@ -1643,7 +1643,7 @@ namespace PelroRio.NDLib.BrarariaService
                         strErrorMessage = "The appliance rejected a subscription (add or remove). Session Event Name : {0}, Info : {1}, ResponseCode : {2} , Host : {3} User Name : {4} , VPN Name : {5} , Authentication Scheme : {6} ";
                         oLogger.LogErrorMessage(String.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
-                    case SessionEvent.RxMsgTooBigError:
+                    case SessionEvent.MessageTooBigError:
                         strErrorMessage = "The API discarded a received message that exceeded the set session buffer size. Session Event Name : {0}, Info : {1}, ResponseCode : {2} , Host : {3} User Name : {4} , VPN Name : {5} , Authentication Scheme : {6} ";
                         oLogger.LogErrorMessage(String.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
@@ -1652,7 +1652,7 @@ namespace PelroRio.NDLib.BrarariaService
                         // HandleSessionEvent and do not reach this method.
                         strErrorMessage = "The oldest transmitted Persistent/Non-persistent message has been acknowledged.";
                         break;
-                    case SessionEvent.AssuredConnectFailed:
+                    case SessionEvent.AssuredDeliveryDown:
                         strErrorMessage = "Guaranteed Delivery publishing is not available. The guaranteed delivery capability on the session has been disabled by some action on the appliance. Session Event Name : {0}, Info : {1}, ResponseCode : {2} , Host : {3} User Name : {4} , VPN Name : {5} , Authentication Scheme : {6} ";
                         oLogger.LogErrorMessage(String.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
@@ -1669,11 +1669,11 @@ namespace PelroRio.NDLib.BrarariaService
                         strErrorMessage = "Send is no longer blocked.";
                         oLogger.LogInformationMessage(string.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
-                    case SessionEvent.ReconnectingNotice:
+                    case SessionEvent.Reconnecting:
                         strErrorMessage = "The session has gone down, and automatic reconnect attempt is in progress. Session Event Name : {0}, Info : {1}, ResponseCode : {2} , Host : {3} User Name : {4} , VPN Name : {5} , Authentication Scheme : {6} ";
                         oLogger.LogInformationMessage(string.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
-                    case SessionEvent.ReconnectedNotice:
+                    case SessionEvent.Reconnected:
                         strErrorMessage = "The automatic reconnect of session was successful, and the session was reestablished. Session Event Name : {0}, Info : {1}, ResponseCode : {2} , Host : {3} User Name : {4} , VPN Name : {5} , Authentication Scheme : {6} ";
                         oLogger.LogInformationMessage(string.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
@@ -1693,11 +1693,11 @@ namespace PelroRio.NDLib.BrarariaService
                         strErrorMessage = "The appliance's Virtual Router Name changed during a reconnect operation. This might render existing queues or temporary topics invalid. Session Event Name : {0}, Info : {1}, ResponseCode : {2} , Host : {3} User Name : {4} , VPN Name : {5} , Authentication Scheme : {6} ";
                         oLogger.LogInformationMessage(String.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
-                    case SessionEvent.ModifyPropOk:
+                    case SessionEvent.ModifyPropertyOk:
                         strErrorMessage = "The session property modification completed. Session Event Name : {0}, Info : {1}, ResponseCode : {2} , Host : {3} User Name : {4} , VPN Name : {5} , Authentication Scheme : {6} ";
                         oLogger.LogInformationMessage(String.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
-                    case SessionEvent.ModifyPropFail:
+                    case SessionEvent.ModifyPropertyFail:
                         strErrorMessage = "The session property modification failed. Session Event Name : {0}, Info : {1}, ResponseCode : {2} , Host : {3} User Name : {4} , VPN Name : {5} , Authentication Scheme : {6} ";
                         oLogger.LogErrorMessage(String.Format(strErrorMessage, sessionEventArgs.Event.ToString(), sessionEventArgs.Info, sessionEventArgs.ResponseCode, hostName, userName, vpnName, authSchema));
                         break;
