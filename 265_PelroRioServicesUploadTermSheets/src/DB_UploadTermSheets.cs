@@ -26,7 +26,7 @@ namespace PelroRio.Services.UploadTermSheets
             DataTable dt = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strBuilder.AppendLine(" Select Data_Value FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data WITH(NOLOCK) ");
 
@@ -71,7 +71,7 @@ namespace PelroRio.Services.UploadTermSheets
             DataTable dt = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = oDBAccess.GetINParameter("@RFQID", rfqid, DbType.String);
                 
@@ -111,7 +111,7 @@ namespace PelroRio.Services.UploadTermSheets
             DataTable dt = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = oDBAccess.GetINParameter("@RFQID", rfqid, DbType.String);
                 
@@ -149,7 +149,7 @@ namespace PelroRio.Services.UploadTermSheets
             DataTable dt = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strBuilder.AppendLine(" Select Default_Value FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Config_Settings WITH(NOLOCK) ");
 
@@ -189,14 +189,14 @@ namespace PelroRio.Services.UploadTermSheets
 
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocGen_UseDocGenDbForDocumentTracking", 0, "").ToUpper().Trim().StartsWith("Y"))
                 {
-                    IFINIQDBAccess oDBAccess2 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                    IFINIQDBAccess oDBAccess2 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    IFINIQDBAccess oDBAccess2 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                    IFINIQDBAccess oDBAccess2 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = oDBAccess.GetINParameter("@NoteMasterID", PrimaryTransactionNumber, DbType.String);
                 parameters[1] = oDBAccess.GetINParameter("@FinalTermsheetEventCode", EventCode, DbType.String);
@@ -214,7 +214,7 @@ namespace PelroRio.Services.UploadTermSheets
             IFINIQDBAccess oDBAccess;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = oDBAccess.GetINParameter("@RFQID", RFQID, DbType.String);
 
@@ -237,7 +237,7 @@ namespace PelroRio.Services.UploadTermSheets
             IFINIQDBAccess oDBAccess;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = oDBAccess.GetINParameter("@RFQID", RFQID, DbType.String);
 
@@ -262,7 +262,7 @@ namespace PelroRio.Services.UploadTermSheets
             DataTable dt = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = oDBAccess.GetINParameter("@RFQID", RFQID, DbType.String);
 

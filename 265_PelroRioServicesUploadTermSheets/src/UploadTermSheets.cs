@@ -2,6 +2,7 @@ using System;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.Com;
 using WinSCP;
+using TransferMode = WinSCP.TransferMode;
 using System.Data;
 using PelroRio.SVCLib.Core.Util;
 using System.IO;
