@@ -86,5 +86,26 @@ namespace BackEnd.Tests
             // A CAD deal settles in one day.
             Assert.Contains("@DR_Settlement_Days=1 @CR_Settlement_Days=1", _b.SqlOutput);
         }
+
+        [Fact]
+        public void Get_PelroRio_FixingMaturityDatesWrapper_FixesTheSettlementDaysBeforeTheMaturityPastHolidays()
+        {
+            // The configuration is read once for all tests: the same rows as the tests above.
+            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
+                "UseVolSurfServiceForDateCalculation,N,9,N");
+            // The pair settles M-1, and a JPY holiday on the day before the maturity rolls the fixing back one more day.
+            _b.Rows("Entity_Tradable_Settlement_Days", "DrSettlementDays,CrSettlementDays", "2,1");
+            _b.Rows("NetQEN_HolidaySettings", "DateCount:int,DCY_HOL,ACY_HOL,LCY_HOL,HCY_HOL,LCY_WeekEnd_HOL,WeekEnd_Direction,Direction,GCY_HOL,USD_HOL,MonthEnd_direction,GCY_IN_Deal_Pair_HOL,DCD_HOL,VOL_HOL,DCY_NDF_HOL,ACY_NDF_HOL,OptionCut_Ccy_HOL",
+                "0,N,Y,N,N,N,BACKWARD,BACKWARD,N,N,BACKWARD,Y,N,N,N,N,N");
+            _b.Rows("HolidayCalendar", "HolidayCcy,HolidayDate:datetime", "JPY,2027-01-12");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "DateCalculationWrapper") + "/Get_PelroRio_FixingMaturityDatesWrapper",
+                "{\"DepoCcy\":\"USD\",\"AltCcy\":\"JPY\",\"TradeDate\":\"11-Dec-2026\",\"iEntityID\":9,\"Tenor_Code\":\"1M\",\"iProductId\":3,"
+                + "\"I_Mode\":\"FIXING\",\"optioncut\":\"\",\"FixingOrMaturityDate\":\"13-Jan-2027\",\"pageImplemented\":\"p\",\"user\":\"u\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"11-Jan-2027\"", body);
+            Assert.Contains("@CurrencyPair=USD - JPY @EntityId=9", _b.SqlOutput);
+        }
     }
 }
