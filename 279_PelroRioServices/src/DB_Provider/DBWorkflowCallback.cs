@@ -30,13 +30,13 @@ namespace PelroRio.Services.DB_Provider
         {
             SQLData = new StringBuilder();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCTION);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable result_Table = new DataTable();
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCTION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> lstParam = new List<IDbDataParameter>();
                 lstParam.Add(oConn.GetINParameter("@DealNO", Internal, DbType.String));
@@ -67,13 +67,13 @@ namespace PelroRio.Services.DB_Provider
         {
             SQLData = new StringBuilder();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCTION);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable result_Table = new DataTable();
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCTION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> lstParam = new List<IDbDataParameter>();
                 lstParam.Add(oConn.GetINParameter("@DealNO", Internal, DbType.String));

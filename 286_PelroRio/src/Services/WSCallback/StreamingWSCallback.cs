@@ -1,6 +1,5 @@
 using PelroRio.DataContracts.WSCallback;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Interface;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.Collections.Concurrent;
@@ -56,7 +55,7 @@ namespace PelroRio.Services.WSCallback
                 oLogger.LogInformationMessage("Start of ExchangeWSMessage method");
 
                 callbackMaster = OperationContext.Current.GetCallbackChannel<IWS>();
-                oLogger.LogInformationMessage("callback object for LoginID " + callbackMaster.ToString() + ". Connection state: "+ callbackMaster.State.ToString());
+                oLogger.LogInformationMessage("callback object for LoginID " + callbackMaster.ToString() + ". Connection state: "+ ((ICommunicationObject)callbackMaster).State.ToString());
 
                 if (msg.IsEmpty)
                     return;
@@ -184,7 +183,7 @@ namespace PelroRio.Services.WSCallback
                         oSubscriptionRequestDictionary.TryRemove(LoginID, out var value);
                         oLogger.LogInformationMessage(" User [ " + LoginID + " ] is not subscribed, removed from request oSubscriptionRequestDictionary");
                     }
-                    else if (callback.State != CommunicationState.Opened)
+                    else if (((ICommunicationObject)callback).State != CommunicationState.Opened)
                     {
                         oLogger.LogInformationMessage(" Connection state closed for " + LoginID);
 
@@ -229,7 +228,7 @@ namespace PelroRio.Services.WSCallback
                     {
                         oLogger.LogInformationMessage("User : " + oSubscriptionDictionary.ElementAt(index).ToString());
                         callback = oSubscriptionDictionary.ElementAt(index).Value;
-                        if (callback.State != CommunicationState.Opened)
+                        if (((ICommunicationObject)callback).State != CommunicationState.Opened)
                         {
                             oLogger.LogInformationMessage(" Connection state closed for " + oCallbackData.LoginID[index]);
                             continue;
@@ -332,7 +331,7 @@ namespace PelroRio.Services.WSCallback
                         oLogger.LogInformationMessage(" User [ " + oSubscriptionDictionary.Keys.ElementAt<string>(index) + " ] is not subscribed");
                         continue;
                     }
-                    else if (callback.State != CommunicationState.Opened)
+                    else if (((ICommunicationObject)callback).State != CommunicationState.Opened)
                     {
                         oLogger.LogInformationMessage("Checking index value for exception INSIDE ELSE IF :-> " + index.ToString());
                         oLogger.LogInformationMessage(" Connection state closed for " + oSubscriptionDictionary.Keys.ElementAt<string>(index));

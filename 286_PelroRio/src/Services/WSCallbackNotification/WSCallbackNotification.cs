@@ -1,6 +1,5 @@
 using PelroRio.DataContracts.WSCallback;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Interface;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.Util;
 using System;
@@ -39,7 +38,7 @@ namespace PelroRio.Services.WSCallbackNotification
                 oLogger.LogInformationMessage("Start of ExchangeWSMessage method");
 
                 callbackMaster = OperationContext.Current.GetCallbackChannel<IWS>();
-                oLogger.LogInformationMessage("callback object for LoginID " + callbackMaster.ToString() + ". Connection state: " + callbackMaster.State.ToString());
+                oLogger.LogInformationMessage("callback object for LoginID " + callbackMaster.ToString() + ". Connection state: " + ((ICommunicationObject)callbackMaster).State.ToString());
 
                 if (msg.IsEmpty)
                     return;
@@ -199,7 +198,7 @@ namespace PelroRio.Services.WSCallbackNotification
                         oLogger.LogInformationMessage(" User [ " + oSubscribeNotificationDictionary.Keys.ElementAt<string>(index) + " ] is not subscribed");
                         continue;
                     }
-                    else if (callback.State != CommunicationState.Opened)
+                    else if (((ICommunicationObject)callback).State != CommunicationState.Opened)
                     {
                         oLogger.LogInformationMessage("Checking index value for exception INSIDE ELSE IF :-> " + index.ToString());
                         oLogger.LogInformationMessage(" Connection state closed for " + oSubscribeNotificationDictionary.Keys.ElementAt<string>(index));
