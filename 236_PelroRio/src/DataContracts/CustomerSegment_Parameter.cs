@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.ServiceModel.Web;
-using PelroRio.Common;
 namespace PelroRio.DataContracts
 {
     namespace PelroRio_Customer_Group

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System.ServiceModel.Web;
-using PelroRio.Common;
 namespace PelroRio.DataContracts
 {
     namespace PelroRio_Dealer_DataContract

@@ -7,10 +7,8 @@ using PelroRio.NDLib.Core.Com;
 
 namespace PelroRio.DB_Provider.Customer_Group_Mapping
 {
-    public class DB_Customer_Group_Mapping
+    public partial class DB_Customer_Group_Mapping
     {
-        private StringBuilder SQL;
-        private IFINIQDBAccess oConn;
 
         #region Common Routines
 
@@ -29,7 +27,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Note_Deals
                 SQL.AppendLine("SELECT RM_Name as [RM] ,Maturity_Date");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Deals ND");
@@ -119,8 +117,8 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
-                oConn.BeginTransaction(OnErrorAction.Throw);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine("DELETE FROM DealerDetails WHERE DealerId = '" + oDealerData[0].DealerId.ToString() + "'");
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
@@ -131,7 +129,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     {
                         if (oConn.ExecuteSQL(SQL.ToString()))
                         {
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -166,7 +164,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 switch (I_Option)
                 {
                     case UpdateInsert.Insert:
@@ -208,7 +206,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                         break;
                 }
 
-                oConn.BeginTransaction(OnErrorAction.Throw);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (I_Option == UpdateInsert.Insert)
                 {
                     Boo_DealerLog = DB_Insert_Update_DealerAuditTrail(oDealerData, I_DealerId, "I", oConn, I_EntityId);
@@ -225,7 +223,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                         {
                             if (Boo_DealerLog == true)
                             {
-                                oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -263,7 +261,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT DD.DealerId,DD.DealerName,Misc3 FROM DealerDetails DD,DealerMisc DM WHERE DealerActivationFlag= '0' AND DM.DealerId=DD.DealerId");
                 if (I_BookName != null && I_BookName.Length > 0)
                 {
@@ -295,7 +293,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 loginUserIPAddress = "";
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 DT_Detl = new DataTable();
                 if (!oConn.IsTableExists("DealerDetails_Log"))
@@ -403,7 +401,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     }
                     if (oConn.ExecuteSQL(SQL.ToString()))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -460,15 +458,15 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 switch (DB_Bame.ToUpper())
                 {
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
 
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEF);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
 
                     case "COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     default:
                         break;
@@ -493,7 +491,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 for (int cusGrpCntr = 0; cusGrpCntr <= oCustomer.Length - 2; cusGrpCntr++)
                 {
@@ -534,7 +532,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT CG.Customerid [BCFX_ID],CDM.CDM_TLT_Id [TLT_ID],CDM.CDM_External_Id_1 [RM_ID],AH.AH_Allocation_Code [Allocation_Code],CG.CustomerName [Name] ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..CustomerGroup_MassMarket CG WITH (NOLOCK), " + PELRORIO_DBN.Instance().CustomerDbName + "..Customerdetails_Misc CDM WITH (NOLOCK)," + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder AH WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE CG.Customerid = CDM.CDM_Customer_ID AND CG.CustomerName = AH.AH_Name AND CG.CustomerGroup='" + (I_GroupName ?? "").Replace("'", "''") + "'");

@@ -27,7 +27,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 // This method handles mass-market groups with only two filters, name and AIO
                 // account number. The rows always come from CustomerGroup_MassMarket.
@@ -149,7 +149,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             IDbDataParameter[] oDbPara = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 // When the account number is captured, the trailing comma after the CDM column is
                 // needed because the name and ID columns follow it.
@@ -297,7 +297,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             IDbDataParameter[] oDbPara = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
 
@@ -401,7 +401,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             IDbDataParameter[] oDbPara = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT ");
@@ -548,7 +548,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 // This method opens the customer database accessor, while the group methods open
                 // the default one. The tables are still named through CustomerDbName, so the query
                 // text does not depend on the current database.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDb);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine(" SELECT ");
                 if (I_CustomerSearchFilter == CustomerSearchFilter.AIOAccountNo)
                 {

@@ -17,7 +17,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             SQL = new StringBuilder();          
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FATCADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT DISTINCT ");
 
                 if (I_CustomerSearchFilter == CustomerSearchFilterRMandTLT.AIOAccountNo)
@@ -96,7 +96,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FATCADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine(" SELECT CD.LongName");
 
                 if (oConfig.CaptureAIOAccountNoInCustomerSetup == "Y")
@@ -130,7 +130,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().DCDDBName + "..CustomerGroup" + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE CustomerId ='" + customerID.ToString() + "'");
@@ -150,7 +150,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 for (int i = 0; i <= I_ArrSelCustomer.Length - 2; i++)
                 {
@@ -186,7 +186,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 if (I_EnableCustomerGroupMakerChecker == "Y")
                 {
                     for (int i = 0; i <= I_Selected_Cust2.Length - 2; i++)
@@ -254,7 +254,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
              try
              {
                  SQL = new StringBuilder();
-                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                  IDbDataParameter[] parameters = new IDbDataParameter[2];
                  SQL.AppendLine(" Select CustomerId,CustomerGroup FROM CustomerGroup " + DB_Com_Methods.WNLC());
                  SQL.AppendLine(" WHERE CustomerId=@CustomerID ");
@@ -292,9 +292,9 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RMDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
-                oConn.BeginTransaction(OnErrorAction.RaiseError);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (objconfig.sStoreIDFieldsInLRCMappingTables == "Y")
                     blnStoreIdFieldinArchive = true;
@@ -461,7 +461,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
              
                     if (blnDeleted)
                     {
-                        oConn.CommitTransaction(OnErrorAction.RaiseError,true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack,true);
                         blnSuccess = true;
                     }
                     else
@@ -491,7 +491,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FATCADB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 }
                 strARMCode = DB_ARM_Code_Get_Latest(I_lngCustomerID, oConn);
@@ -523,7 +523,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 }
 
@@ -573,13 +573,13 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FATCADB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     blnInMyTransaction = true;
                 }
 
                 if (blnInMyTransaction)
                 {
-                    oConn.BeginTransaction(OnErrorAction.RaiseError);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
 
@@ -593,7 +593,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 {
                     if (blnInMyTransaction)
                     {
-                        oConn.CommitTransaction(OnErrorAction.RaiseError, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     return true;
 

@@ -611,7 +611,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                         {
                             // The commit happens only when this method opened the connection. A
                             // caller-supplied transaction is left for the caller to finish.
-                            oConn.CommitTransaction(OnErrorAction.None,true);
+                            oConn.CommitTransaction(OnErrorAction.DoNothing,true);
                         }
                         functionReturnValue = true;
                     }

@@ -7,10 +7,8 @@ using PelroRio.DataContracts.Customer_Group_Mapping;
 using PelroRio.DataContracts.Customer_RM_Setup;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Common.SmartLog4Net;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Intf;
 using System.Text;
 
 namespace PelroRio.DB_Provider.Customer_Group_Mapping
@@ -44,7 +42,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 I_GroupName = EscapeSqlLiteral(I_GroupName);
                 I_strSearchString = EscapeSqlLiteral(I_strSearchString);
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT CG.Customerid [BCFX_ID],CDM.CDM_TLT_Id [TLT_ID],CDM.CDM_External_Id_1 [RM_ID],AH.AH_Allocation_Code [Allocation_Code],CG.CustomerName [Name] ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..CustomerGroup CG WITH (NOLOCK), ");
                 SQL.AppendLine(PELRORIO_DBN.Instance().CustomerDbName + "..Customerdetails_Misc CDM WITH (NOLOCK), ");
@@ -159,7 +157,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 I_GroupName = EscapeSqlLiteral(I_GroupName);
                 I_strSearchString = EscapeSqlLiteral(I_strSearchString);
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT CG.Customerid [BCFX_ID],CDM.CDM_TLT_Id [TLT_ID],CDM.CDM_External_Id_1 [RM_ID],AH.AH_Allocation_Code [Allocation_Code],CG.CustomerName [Name] ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..CustomerGroup_MassMarket CG WITH (NOLOCK), " + PELRORIO_DBN.Instance().CustomerDbName + "..Customerdetails_Misc CDM WITH (NOLOCK), " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder AH WITH (NOLOCK)  ");
                 SQL.AppendLine(" WHERE CG.Customerid = CDM.CDM_Customer_ID AND CG.CustomerName = AH.AH_Name AND CG.CustomerGroup='" + I_GroupName + "'");
@@ -260,7 +258,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 I_GroupName = EscapeSqlLiteral(I_GroupName);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 l_strSQLQuery = "SELECT CG.Customerid [BCFX_ID],CDM.CDM_TLT_Id [TLT_ID],CDM.CDM_External_Id_1 [RM_ID],AH.AH_Allocation_Code [Allocation_Code],CG.CustomerName [Name] ";
                 l_strSQLQuery = l_strSQLQuery + " FROM " + PELRORIO_DBN.Instance().DCDDBName + "..CustomerGroup CG  WITH (NOLOCK), " + PELRORIO_DBN.Instance().CustomerDbName + "..Customerdetails_Misc CDM WITH (NOLOCK)," + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder AH WITH (NOLOCK)," + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Account_Holder CAH WITH (NOLOCK) ";
                 l_strSQLQuery = l_strSQLQuery + " WHERE CG.Customerid = CDM.CDM_Customer_ID AND CAH.CAH_Customer_ID = CDM.CDM_Customer_ID AND CAH.CAH_Account_Holder_Id = AH.AH_ID AND CAH.CAH_Sequence_Id = 1 AND  CG.CustomerGroup='" + I_GroupName + "'";
@@ -285,7 +283,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
         /// returns false, everything is rolled back and the incoming O_strErrMsg is returned
         /// unchanged.
         /// </summary>
-        public string DB_Insert_Customer_Into_Customer_Group(string I_strCustomerGroupName, string I_strSetLatest, string O_strErrMsg, CustomerGroupData[] I_CustomerGroup, long I_EntityId, string strAPUser, string strIPAddress, ConfigVariable_Data oConfig)
+        public string DB_Insert_Customer_Into_Customer_Group(string I_strCustomerGroupName, string I_strSetLatest, string O_strErrMsg, CustomerGroupData[] I_CustomerGroup, long I_EntityId, string strAPUser, string strIPAddress, PelroRio.DataContracts.Customer_Group_Mapping.ConfigVariable_Data oConfig)
         {
             DataTable objDt = null;
             int i = 0;
@@ -295,10 +293,10 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OTFDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The transaction opened here is passed to every helper through oConn, so the
                 // group rows and the RM mappings commit or roll back together.
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (DB_Insert_Group_Customers(I_strCustomerGroupName, strAPUser, strIPAddress, I_strSetLatest, I_CustomerGroup, oConfig, oConn, System.Convert.ToString(I_EntityId)))
                 {
@@ -413,7 +411,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 // never changes which one runs.
                 if (blnCommitTransaction == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -443,7 +441,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
         /// Commit again depends only on whether DB_Insert_Group_Customers_Mass_Market returns true.
         /// Unlike the standard form, that call does not receive oConn.
         /// </summary>
-        public string DB_Insert_Customer_Into_Customer_Group_Mass_Market(string I_strCustomerGroupName, string I_strSetLatest, string O_strErrMsg, CustomerGroupData[] I_CustomerGroup, long I_EntityId, string strAPUser, string strIPAddress, ConfigVariable_Data oConfig)
+        public string DB_Insert_Customer_Into_Customer_Group_Mass_Market(string I_strCustomerGroupName, string I_strSetLatest, string O_strErrMsg, CustomerGroupData[] I_CustomerGroup, long I_EntityId, string strAPUser, string strIPAddress, PelroRio.DataContracts.Customer_Group_Mapping.ConfigVariable_Data oConfig)
         {
             RM_Map[] dtMCustomers = null;
             DataTable dtMCustomersTable = new DataTable("test");
@@ -455,8 +453,8 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             bool blnCommitTransaction = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OTFDB);
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (DB_Insert_Group_Customers_Mass_Market(I_strCustomerGroupName, I_strSetLatest, I_CustomerGroup, strAPUser, strIPAddress, oConfig))
                 {
                     blnCommitTransaction = true;
@@ -480,7 +478,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                                        O_strErrMsg = "";
                                         if (blnCommitTransaction == true)
                                         {
-                                            oConn.CommitTransaction(OnErrorAction.Abort, true);
+                                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         }
                                         else
                                         {
@@ -495,7 +493,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                                         O_strErrMsg = "No data found for customer RM mapping";
                                         if (blnCommitTransaction == true)
                                         {
-                                            oConn.CommitTransaction(OnErrorAction.Abort, true);
+                                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         }
                                         else
                                         {
@@ -579,7 +577,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 // above.
                 if (blnCommitTransaction == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {

@@ -40,12 +40,12 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     oConn = I_dbConn;
                 }
                 else {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnNewConn = true;
                 }
 
                 if (blnNewConn) {
-                    oConn.BeginTransaction(OnErrorAction.ROLLBACK_MYTRANS);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 // The bound stops one short of the last element, so the final entry of
@@ -229,7 +229,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 // because a failure breaks out of the loop at once.
                 if ((Can_We_Cont)) {
                     if (blnNewConn) {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK_MYTRANS, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 else {
@@ -267,12 +267,12 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     oConn = I_dbConn;
                 }
                 else {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     ret_val = true;
                 }
 
                 if (ret_val) {
-                    oConn.BeginTransaction(OnErrorAction.ROLLBACK_MYTRANS);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 if ((this.oConn.ExecuteSQL(I_strSQL))) {
@@ -303,7 +303,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
 
                 if ((fun_retval)) {
                     if (ret_val) {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK_MYTRANS, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 else {
@@ -348,12 +348,12 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 else {
                     // This method opens its connection on the definition database, where
                     // RM_Customer_Group_Map lives.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     blnNewConn = true;
                 }
 
                 if (blnNewConn) {
-                    oConn.BeginTransaction(OnErrorAction.ROLLBACK_MYTRANS);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 lstrSQL = "";
@@ -451,7 +451,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 // caller's transaction decides.
                 if (blnOk) {
                     if (blnNewConn) {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK_MYTRANS, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 else {
@@ -551,7 +551,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     oConn = I_dbConn;
                 }
                 else {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 lstrSQL = "SELECT Distinct RM_Group_Name,Rel_Manager_Name,RM_GS_Type,Customer_GS_Type,Customer_Group_Name,Access_Type,Valid_From,Valid_To ";
@@ -612,10 +612,10 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             string strInsertQry = null;
 
             try {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 if (blnNewConn) {
-                    oConn.BeginTransaction(OnErrorAction.ROLLBACK_MYTRANS);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 // As in the single-pool insert, the last array element is never processed.
@@ -771,7 +771,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
 
                 if ((Can_We_Cont)) {
                     if (blnNewConn) {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK_MYTRANS, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 else {

@@ -3,19 +3,12 @@ using System.Data;
 using System.Data.SqlClient;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.Diagnostics;
-using PelroRio.SVCLib.Core.Arch;
 using PelroRio.DataContracts.Customer_Group_Mapping;
 
 namespace PelroRio.DB_Provider.Customer_Group_Mapping
 {
     public partial class DB_Customer_Group_Mapping
     {
-        private static string SqlEscape(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public bool DB_CustomerGroup_Mass_Market_AuditTrail(CustomerGroupData I_CustGrp_Log, string strIUDType, string strAPUser,
                                                 string strIPAddress, string I_GroupName, CustomerGroupData[] I_CustomerGroup,
                                                 ConfigVariable_Data oConfig)
@@ -30,14 +23,14 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             string strQueryAppend = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TradeAPP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                
 
                 lngAuditId = DB_Com_Methods.GetNextValue(oConn, PELRORIO_DBN.Instance().DCDDBName + "..CustomerGroup_MassMarket_Log", "Audit_Id");
 
                 if (blnTransaction)
                 {
-                    oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
                 if (strIUDType.Trim() == "I")
                 {
@@ -561,7 +554,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     {
                         if (blnTransaction)
                         {
-                            oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         blnReturnValue = true;
 
@@ -591,7 +584,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strQuery = "";
                 strQuery += " SELECT RGP.RM_Group_Name AS Parent";
                 strQuery += " FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master RGC " + DB_Com_Methods.WNLC() + ",";

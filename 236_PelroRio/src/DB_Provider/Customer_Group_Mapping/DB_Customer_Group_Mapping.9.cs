@@ -18,7 +18,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
         /// </summary>
         public DataTable DB_Get_Customer_Groups_For_Customer(string I_strCustomerName)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ebubble);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             var oSQLParam = new IDbDataParameter[1];
             SQL = new StringBuilder();
             try
@@ -56,8 +56,8 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ebubble);
-                oConn.BeginTransaction(OnErrorAction.Throw);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 
                 // Only the exact value "Y" turns these options on. Any other value, including
@@ -238,7 +238,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 // blnReturn.
                 if (blnReturn)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using PelroRio.NDLib.Core.Com;
 using System.Collections.Generic;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Param;
 using PelroRio.DataContracts;
 using PelroRio.DB_Provider.Customer_RM_Setup;
 using PelroRio.DataContracts.Customer_Group_Mapping;
@@ -24,7 +23,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key FROM RM_Group_Master RMM  WITH (NOLOCK) WHERE(RM_Entity_Id = " + I_EntityId.ToString() + ") AND ((RM_Parent_Group_Key IS NULL) OR (RTRIM(LTRIM(RM_Parent_Group_Key)) = '')) ORDER BY RMM.RM_Group_Name, RMM.RM_Group_Key, RMM.RM_Parent_Group_Key");
                 DtSet.Tables.Add(oConn.GetDataTable(SQL.ToString()));
                 SQL = new StringBuilder();
@@ -89,7 +88,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.AppendLine("SELECT DISTINCT LoginID ");
                 SQL.AppendLine(" FROM Login_RM_Map LRM, RM_Group_Master RM ");
@@ -265,7 +264,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 DataTable dtCust = new DataTable("Cust");
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("SELECT Misc3 FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Segment  WITH (NOLOCK) Where Group_Name = @CustGrp ");
                 IDbDataParameter[] iParams = new IDbDataParameter[1];
                 iParams[0] = new SqlParameter("@CustGrp", CustGrp);
@@ -287,7 +286,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] iParams = new IDbDataParameter[1];
                 if (I_strSearchText.IndexOf("%")> 0)
                 {
@@ -315,7 +314,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] iParams = new IDbDataParameter[2];
                 iParams[0] = new SqlParameter("@GroupName", (object)I_GroupName ?? string.Empty);
                 
@@ -346,7 +345,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> iParams = new List<IDbDataParameter>();
                 SQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Segment " + DB_Com_Methods.WNLC());
                
@@ -379,7 +378,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Segment " + DB_Com_Methods.WNLC());
                 SQL.AppendLine("  WHERE Misc1 ='" + Core_String.gFixSQLString(I_GroupName) + "'");
                 return oConn.GetDataTable(SQL.ToString());
@@ -392,7 +391,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT CustomerID,CustomerName FROM CustomerDetails " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE Customer_Entity_Id= '" + I_EntityId.ToString() + "' ORDER BY CustomerName");
                 return oConn.GetDataTable(SQL.ToString());
@@ -406,7 +405,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> iParams = new List<IDbDataParameter>();
                 SQL.AppendLine("Select CustomerName ,CustomerId FROM CustomerGroup " + DB_Com_Methods.WNLC());
                 
@@ -459,7 +458,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NTEX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                  SQL.AppendLine("SELECT RCM_ID, RCM_Name FROM RM_Class_Master WHERE RCM_Active_YN = 'Y'");
 				if (I_EntityId != 0)
                 {
@@ -478,7 +477,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 List<IDbDataParameter> iParams = new List<IDbDataParameter>();
                 SQL.AppendLine("SELECT DD.DealerId as [Id]," +
                                           "DD.DealerName," +
@@ -505,14 +504,14 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
 
                 switch(eDealerSetUpMode)
                 {
-		            case (int)RMSetUPMode.RM_GROUP:
+		            case (int)DealerSetUpMode.selGroup:
 		                SQL.AppendLine(" AND DD.DealerName IN ( SELECT Rel_Manager_Name FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Details" + DB_Com_Methods.WNLC() + " WHERE RM_Group_Key=@RMGroupKey)");
                         iParams.Add(new SqlParameter("@RMGroupKey", (object)sRMGroupKey ?? string.Empty));
                         break;
-                    case (int)RMSetUPMode.RM:
+                    case (int)DealerSetUpMode.selDealer:
                         SQL.AppendLine(" AND DD.DealerName ='" + Core_String.gFixSQLString(sRMGroup) + "'");
                         break;
-                    case (int)RMSetUPMode.ALL:
+                    case (int)DealerSetUpMode.selall:
                         break;
                 }
 
@@ -537,7 +536,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("SELECT DISTINCT DealerName as [RM],OptionMaturity FROM Deals WHERE DealerName =@DealerName");
 
                 oDeal_Dt = oConn.GetDataTable(SQL.ToString(), new IDbDataParameter[] { new SqlParameter("@DealerName", (object)I_strDealerName ?? string.Empty) });

@@ -22,7 +22,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 // A new builder is used on every call so text from an earlier call is never
                 // carried over.
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TENANT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // The branch is chosen by which names are given: both manager and manager group,
                 // then manager only, then manager group only. If neither is given, no SELECT is
@@ -123,7 +123,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             string strJoinCGC = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TENANT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 strQry = "";
                 colNames = "";
                 tableNames = "";
@@ -435,7 +435,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             DataTable dtResult = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TENANT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = "";
                 strSQL += " SELECT RGP.RM_Group_Name AS Parent";
                 strSQL += " FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master RGC " + DB_Com_Methods.WNLC() + ",";

@@ -5,9 +5,7 @@ using System.Text.RegularExpressions;
 using PelroRio.NDLib.Core.Com;
 
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.CoreFacility;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.State;
 using PelroRio.SVCLib.Core.LSS;
 
 using PelroRio.DataContracts.Customer_RM_Setup;
@@ -25,7 +23,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 #region Database Connection
                 // Open Database Connection
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 #endregion
 
                 if ((oInput.Customer_Group_Name != null) && (oInput.Customer_Group_Name.Trim() != "") &&
@@ -126,7 +124,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         public bool DB_Bulk_Insert_CustomerGroup_RM_Mapping(string[] I_strCustGroupName, RM_Customer_Group_Map_Data oInput, long I_EntityId )
         {
             bool blnRet = false;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             bool blnManager = false;
             long lngCtr = 0;
             string sql = null;
@@ -141,10 +139,10 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 #region Database Connection
                 // Open Database Connection
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);//Get Accesssor from factory
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);//Get Accesssor from factory
 
                 if (blnManager == true)
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 #endregion
 
                 lngCtr = 0;
@@ -364,7 +362,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 {
                     
                     if (blnManager == true)
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     blnRet = true;
                 }

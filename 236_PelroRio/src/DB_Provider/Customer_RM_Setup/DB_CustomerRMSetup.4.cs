@@ -40,7 +40,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FCM);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     createTransaction = true;
                 }
 
@@ -55,7 +55,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 
                 if (IA_CustomerMap.Length > 0)
                 {
-                    blnRetStatus = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FCM).IsIdentitySet("RM_Customer_Group_Map", "RCM_Id");
+                    blnRetStatus = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).IsIdentitySet("RM_Customer_Group_Map", "RCM_Id");
                     for (m = 0; m <= IA_CustomerMap.Length - 2; m++)
                     {
                         if (IA_CustomerMap[m] == null)

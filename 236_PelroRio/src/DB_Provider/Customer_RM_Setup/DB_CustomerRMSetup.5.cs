@@ -35,13 +35,13 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOAppDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     blnTranStrated = true;
                 }
 
                 if (blnTranStrated)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Throw);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 if (oConn.IsIdentitySet("RM_Customer_Group_Map_Log", "Audit_Id"))
@@ -225,7 +225,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 {
                     if (blnTranStrated)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     blnOperationSuccess = true;
                 }
@@ -264,8 +264,8 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             bool blnEnableCustomerRMMapHistory = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOAppDB);
-                oConn.BeginTransaction(OnErrorAction.Throw);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 blnEnableMM = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("StoreIDFieldsInLRCMappingTables", I_EntityId);
                 blnEnableCustomerRMMapHistory = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableCustomerRMMapHistory", I_EntityId);
                 strSQLSel = "";
@@ -400,7 +400,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 {
                     if (oConn.ExecuteSQL(strSQL))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         blnOperationSuccess = true;
                     }
                 }
@@ -426,7 +426,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
 
                 SQL.AppendLine("SELECT DISTINCT CustomerGroup as Customer_Group_Name,'' as Customer_Name ");
@@ -492,7 +492,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT CustomerId,CustomerName");

@@ -11,17 +11,12 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 {
     public partial class DB_CustomerRMSetup
     {
-        private static string SqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region Read Customer Group
         public DataTable DB_Get_CustomerGroups_For_Mapping(string I_strRMGroup, string I_strRMName, long lngEntityId)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine("SELECT CustomerGroup,CD.CustomerName,CD.CustomerId ");
@@ -90,7 +85,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB04);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId, "") == "Y" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId, "") == "YES")
                 {
@@ -384,11 +379,11 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB04);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 if (IA_CustomerMap.Length > 0)
                 {
-                    oConn.BeginTransaction(OnErrorAction.ThrowException);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
 
                     for (i = 0; i <= IA_CustomerMap.Length - 2; i++)
                     {
@@ -420,7 +415,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                     }
                     if (blnresult)
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     else
                     {
@@ -443,7 +438,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB04);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("SELECT DISTINCT RM_Group_Name FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map " + DB_Com_Methods.WNLC());
                 //Entity 
                 if (I_EntityId > 0)
@@ -472,7 +467,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB04);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("SELECT DISTINCT Rel_Manager_Name FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map" + DB_Com_Methods.WNLC());
 
                 SQL.AppendLine(" WHERE RM_Group_Name = '" + SqlLiteral(I_strRMName) + "' AND LTRIM(RTRIM(Rel_Manager_Name)) <> '' ");
@@ -491,7 +486,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         public DataTable DB_Find_RMGroups(string I_EntityID, String str)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB04);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             try
             {
                 SQL.AppendLine("SELECT RM_Group_Key,RM_Group_Name,RM_Parent_Group_Key FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master with(NOLOCK) WHERE RM_Entity_Id=@I_EntityID and RM_Group_Name LIKE @str ORDER BY RM_Group_Name");

@@ -17,7 +17,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             // SQL and oConn are instance fields that each method replaces, so two calls running at
             // once on the same instance would share them.
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             try
             {
                 SQL.AppendLine("SELECT RMD.RM_Id,RMD.Rel_manager_name from " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master RGM,");
@@ -52,7 +52,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             string strSQLBase = "";
             string strSQLRC = "";
             string strWhereCondition = "";
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
             try
             {
                 strSQL = "";
@@ -169,7 +169,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             string EnableGroupBasedMapping = "";
             string storeCustomerId = "";
             RM_Customer_Group_Map_Data oRCGMData = new RM_Customer_Group_Map_Data();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[6];
             try
             {
@@ -230,7 +230,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         {
             string SQL = "";
             string strSQL = "";
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
             IDbDataParameter[] oParam = new IDbDataParameter[7];
             RM_Customer_Group_Map_Data oRCGMData = new RM_Customer_Group_Map_Data();
             try
@@ -316,7 +316,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         public DataTable DB_Find_UCustomerGroups_For_Mapping(string strUCustomergroup, string I_strRMGroup, string I_strRMName, long I_lngEntityId)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             try
             {
                 SQL.AppendLine(" SELECT distinct CustomerGroup ");
@@ -382,7 +382,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         public DataTable DB_Read_Mapped_RM_Names(string sCustomerName)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[1];
             try
             {
@@ -412,7 +412,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         public DataTable DB_Read_RM_Names_FOR_Mapping(long I_lngEntityId)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[2];
             try
             {
@@ -456,7 +456,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         public DataTable DB_Read_All_Mapping_Info_For_Selected_RM_Customer(string sRel_Manager_Names, string sCustomer_Names, long I_lngEntityId)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[2];
             try
             {
@@ -495,7 +495,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
         public DataTable DB_Get_RMGroups_For_Selected_RM(string I_DealerName, string I_strCustomerName, long I_lngEntityId)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[2];
             try
             {

@@ -25,7 +25,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             l_strsql = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Server1);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 l_strsql = "SELECT DISTINCT Customer_Name,CGR.CustomerId " +
                   "  FROM ";
@@ -105,7 +105,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Server1);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The subquery's select list is CGR.CustomerID so it can sit inside the IN (...)
                 // below; it takes no order column, since ORDER BY is not allowed in that subquery.
                 l_strColumns = Get_Mapped_Group_Customers_SQL_CSP("DISTINCT CGR.CustomerID", oInput, strOrderByColumnName, PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId), PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("StoreIDFieldsInLRCMappingTables", I_EntityId));
@@ -206,7 +206,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Server1);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // Both names set means the RM group and manager filters apply together.
                 if ((oInput.Rel_Manager_Name.Length > 0) & (oInput.RM_Group_Name.Length > 0))
                 {

@@ -22,7 +22,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 			try
 			{
 
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerMappingTables);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				return oConn.IsIdentitySet(Tablename, ColumnName);
 
 			}
@@ -44,7 +44,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 			try
 			{
 
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerMappingTables);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
 				SQL.AppendLine("select DealerId,DealerName FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails " + DB_Com_Methods.WNLC() + "Where dealerActivationflag='0'");
 				if (I_EntityId > 0)
@@ -77,7 +77,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 			try
 			{
 				SQL = new StringBuilder();
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerMappingTables);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				SQL.AppendLine("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
 				SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master RMM " + DB_Com_Methods.WNLC() + " WHERE(RM_Entity_Id = " + I_EntityId.ToString() + ") AND ((RM_Parent_Group_Key IS NULL) OR (RTRIM(LTRIM(RM_Parent_Group_Key)) = ''))");
@@ -214,7 +214,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				StringBuilder SQlTemp = new StringBuilder();
 				SQL = new StringBuilder();
 
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerMappingTables);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				// The three length tests all read Rel_Manager_Name, so this is true exactly when a
 				// manager name is given; a null name throws before RM_Group_Name is consulted.
@@ -290,7 +290,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 			string SQLUnMapped = "";
 			try
 			{
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerMappingTables);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 				// Reuses the mapped-customers query with a single CustomerID column so it can
 				// serve as the IN subquery; its select list must stay one column.
 				GroupCustomers = Get_Mapped_Group_Customers_SQL("DISTINCT CGR.CustomerID", oInput, strOrderByColumnName, PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId, ""), PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("StoreIDFieldsInLRCMappingTables", I_EntityId, ""));
@@ -397,7 +397,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				// This assigns the class-level SQL builder that the caller is also filling, so
 				// nothing may be appended to it before this call in the same request.
 				SQL = new StringBuilder();
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerMappingTables);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
 				SQL.AppendLine("SELECT RC.Customer_Group_Name ,CD.CustomerName as [Customer_Name], RM_GS_Type,Customer_GS_Type ");
 

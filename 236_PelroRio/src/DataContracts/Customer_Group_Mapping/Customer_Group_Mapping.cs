@@ -9,9 +9,6 @@ using System.ServiceModel.Activation;
 using System.Web;
 
 using System.ServiceModel.Web;
-using PelroRio.SVCLib.Core.V47;
-using static PelroRio.Services.Static.V47.Service_Global_Functions;
-using Oracle.ManagedDataAccess.Client;
 
 
 namespace PelroRio.DataContracts.Customer_Group_Mapping

@@ -1,6 +1,5 @@
 #region Directives
 using System.Runtime.Serialization;
-using DC = PelroRio.Services.DataContract.DatabaseOrder;
 #endregion
 namespace PelroRio.DataContracts.PelroRio_Dealer_DataContract
 {

@@ -1,7 +1,6 @@
 namespace PelroRio.DataContracts.PelroRio_Mapping
 {
     using System.Runtime.Serialization;
-    using DC = PelroRio.Services.DataContract.DatabaseOrder;
 
     #region Types
 

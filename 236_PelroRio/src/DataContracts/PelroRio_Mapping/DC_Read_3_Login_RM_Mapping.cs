@@ -2,7 +2,6 @@ namespace PelroRio.DataContracts.PelroRio_Mapping
 {
     #region Directives
     using System.Runtime.Serialization;
-    using DC = PelroRio.Services.DataContract.DatabaseOrder;
     #endregion
     #region Types
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.ServiceModel;
-using PelroRio.NDLib.Core.Diagnostics;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.DataContract.CommonDataMapping;
 

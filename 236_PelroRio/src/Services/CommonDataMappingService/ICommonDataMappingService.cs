@@ -1,8 +1,5 @@
-using PelroRio.Framework;
-using PelroRio.Framework.Lib;
 using PelroRio.Services.DataContract.CommonDataMapping;
 using System.ServiceModel;
-using PelroRio.DataAccess;
 
 namespace PelroRio.Services.CommonDataMappingService
 {

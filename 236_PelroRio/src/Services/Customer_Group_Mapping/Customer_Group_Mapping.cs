@@ -5,8 +5,6 @@ using System.Security;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core;
-using PelroRio.DataContract.Support_Services;
-using PelroRio.Services.Support_Services;
 using PelroRio.DB_Provider.Customer_Group_Mapping;
 using PelroRio.DataContracts.Customer_Group_Mapping;
 

@@ -1,8 +1,3 @@
-using PelroRio.Framework;
-using PelroRio.Framework.Context;
-using PelroRio.Framework.Context.License;
-using PelroRio.Framework.Lib.SearchTypes;
-using PelroRio.DataAccess;
 using PelroRio.Services.DataContract.CommonDataMapping;
 using PelroRio.DataContracts.Customer_Group_Mapping;
 using System.ServiceModel;

@@ -5,7 +5,6 @@ using System.ServiceModel;
 using PelroRio.DataContracts.Customer_RM_Setup;
 using PelroRio.DataContracts.Customer_Group_Mapping;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.DataContracts.Static;
 
 
 namespace PelroRio.Services.Customer_RM_Setup
@@ -677,11 +676,11 @@ namespace PelroRio.Services.Customer_RM_Setup
         /// <summary>
         /// To Get RMGroups For Selected RM
         /// </summary>
-        public RM_Group[] Get_RMGroups_For_Selected_RM(string I_DealerName, string I_strCustomerName, long I_lngEntityId)
+        public PelroRio.DataContracts.Static.RM_Group[] Get_RMGroups_For_Selected_RM(string I_DealerName, string I_strCustomerName, long I_lngEntityId)
         {
             try
             {
-                return oDB.DB_Get_RMGroups_For_Selected_RM(I_DealerName, I_strCustomerName, I_lngEntityId).ToList<RM_Group>().ToArray();
+                return oDB.DB_Get_RMGroups_For_Selected_RM(I_DealerName, I_strCustomerName, I_lngEntityId).ToList<PelroRio.DataContracts.Static.RM_Group>().ToArray();
             }
             catch (Exception exp)
             {

@@ -1,15 +1,8 @@
-using PelroRio.Framework.Lib;
-using PelroRio.Framework.Log;
-using PelroRio.Framework;
-using PelroRio.Framework.Lib.SearchTypes;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.DataAccess;
 using PelroRio.Services.DataContract.CommonDataMapping;
 using PelroRio.DataContracts.Customer_Group_Mapping;
 using PelroRio.DataContracts.Customer_RM_Setup;
-using PelroRio.Framework.Lib.Lib;
-using PelroRio.DataContracts.Static;
 
 namespace PelroRio.Services.Customer_RM_Setup
 {
@@ -146,7 +139,7 @@ namespace PelroRio.Services.Customer_RM_Setup
         RM_Customer_Group_Map_Data[] Read_All_Mapping_Info_For_Selected_RM_Customer(string sRel_Manager_Names, string sCustomer_Names, long I_lngEntityId);
 
         [OperationContract]
-        RM_Group[] Get_RMGroups_For_Selected_RM(string I_DealerName, string I_strCustomerName, long I_lngEntityId);
+        PelroRio.DataContracts.Static.RM_Group[] Get_RMGroups_For_Selected_RM(string I_DealerName, string I_strCustomerName, long I_lngEntityId);
 
         [OperationContract]
         RM_Customer_Group_Map_Data[] LRCAMD_Read_Mapped_Customer_Names(RM_Customer_Group_Map_Data oInput, string strOrderByColumnName, long I_EntityId);

@@ -1,8 +1,3 @@
-using PelroRio.DataAccess.RDBMS.Services.Provider.SQLServer;
-using PelroRio.Framework;
-using PelroRio.Framework.Context;
-using PelroRio.DataAccess;
-using PelroRio.Framework.Log;
 using PelroRio.Services.DataContract.CommonDataMapping;
 using PelroRio.DataContract.DealerBookMapping;
 using System.ServiceModel;

@@ -10,11 +10,8 @@ namespace PelroRio.Services.DealerBookMapping
     using System.Collections.Generic;
     using System.ServiceModel.Web; //Temp
 
-    using NDLib.Services;
-    using NDLib.Core.Security;
     using NDLib.Core.ExtendedMethods;
 
-    using PelroRio.DataContract.Common;
     using PelroRio.DataContract.DealerBookMapping;
     using PelroRio.Services.DB_Provider.DealerBookMapping;
 

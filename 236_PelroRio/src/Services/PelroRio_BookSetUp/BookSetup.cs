@@ -7,7 +7,7 @@ using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp;
 using PelroRio.DataContracts.PelroRio_BookSetUp;
-using PelroRio.DataContracts.PelroRio_BookSetUp.PelroRio_Identifier;
+using static PelroRio.DataContracts.PelroRio_BookSetUp.PelroRio_Identifier;
 
 namespace PelroRio.Services.PelroRio_BookSetUp
 {

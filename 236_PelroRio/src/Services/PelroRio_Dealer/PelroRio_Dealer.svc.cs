@@ -2,8 +2,6 @@ namespace PelroRio.Services.PelroRio_Dealer
 {
     using PelroRio.DataContracts.PelroRio_Dealer_DataContract;
     using PelroRio.DataContracts.Static;
-    using PelroRio.NDLib.Common;
-    using PelroRio.NDLib.Core.Common;
     using PelroRio.NDLib.Core.ExtendedMethods;
     using PelroRio.Services.DB_Provider.DB_PelroRio_Mapping;
     using PelroRio.Services.DB_Provider.PelroRio_Dealer;

@@ -7,7 +7,7 @@ using PelroRio.Services.DB_Provider.TreasuryDept;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.TreasuryDept.DataContract;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.TreasuryDept.DataContract.PelroRio_Enum;
+using static PelroRio.TreasuryDept.DataContract.PelroRio_Enum;
 
 namespace PelroRio.Services.Treasury_BookSetUp
 {
@@ -94,10 +94,10 @@ namespace PelroRio.Services.Treasury_BookSetUp
                  // Only Done gives true. Failed, or any other response value, leaves Out at false.
                  switch(oDB_Treasury_Dept_SetUp.DB_Insert_Update_BookDetails(IUDType, I_udtBookDetails,IP_Address, LoginId))	
 	             {
-                     case Database_Transaction_Response.Done:
+                     case Database_Transaction_Response.Db_Successful:
                          Out = true;
                           break;
-                     case Database_Transaction_Response.Failed:
+                     case Database_Transaction_Response.DB_Unsuccessful:
                          Out = false;
                          break;
 	             }

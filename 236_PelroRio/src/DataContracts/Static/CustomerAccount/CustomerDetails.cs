@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using PelroRio.DataContracts.Misc_Contracts;
 
 namespace PelroRio.DataContracts.Static.CustomerAccount
 {

@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.V47;
 using System.Runtime.Serialization;
 
 namespace PelroRio.DataContracts.Static.CustomerAccount

@@ -7,14 +7,9 @@ using System.Xml.Serialization;
 
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.CacheMgr;
 
-using PelroRio.NDLib.Common;
 
-using PelroRio.Services.DB_Provider.SVC_Contract;
 
-using PELRORIO.BASE_COMMON;
-using PELRORIO.SERVICES.DB_PROVIDER;
 
 namespace PelroRio.Services.DB_Provider.Common_Data_Mapping
 {
@@ -32,7 +27,7 @@ namespace PelroRio.Services.DB_Provider.Common_Data_Mapping
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The database name is concatenated into the statement rather than bound, since a
                 // parameter cannot name a database; only values go through parameters.
                 strSQl.AppendLine("Select distinct Data_Type  from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data with (nolock)");
@@ -63,7 +58,7 @@ namespace PelroRio.Services.DB_Provider.Common_Data_Mapping
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] para = { oConn.GetINParameter("@DataType", DataType, DbType.String) };
                 strSQl.AppendLine("Select Data_Value ,CommonData_ID, Misc1   from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data with (nolock) where Data_Type =@DataType");
                 return oConn.GetDataTable(strSQl.ToString(), para);
@@ -88,7 +83,7 @@ namespace PelroRio.Services.DB_Provider.Common_Data_Mapping
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] para = { oConn.GetINParameter("@CommonDataID", CommonDataID, DbType.String),
                                         oConn.GetINParameter("@MappedCommonDataID", MappedCommonDataID, DbType.String)};
                 strSQl.AppendLine("Insert into " + PELRORIO_DBN.Instance().CommonDBName + @" ..Common_Data_Map (Data_Value_Left ,Data_Value_Map ) values");
@@ -121,7 +116,7 @@ namespace PelroRio.Services.DB_Provider.Common_Data_Mapping
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] para = { oConn.GetINParameter("@MainCommondataID", MainCommondataID, DbType.String)};
                 // Unlike the two category lookups, this query has no nolock hint.
                 strSQl.AppendLine("Select Data_Value ,CommonData_ID, Misc1  from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data where CommonData_ID in ");
@@ -148,7 +143,7 @@ namespace PelroRio.Services.DB_Provider.Common_Data_Mapping
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] para = { oConn.GetINParameter("@CommonDataID", CommonDataID, DbType.String),
                                         oConn.GetINParameter("@MappedCommonDataID", MappedCommonDataID, DbType.String)};
                 strSQl.AppendLine("Select * from " + PELRORIO_DBN.Instance().CommonDBName + @"..Common_Data_Map where Data_Value_Left = @CommonDataID");
@@ -180,7 +175,7 @@ namespace PelroRio.Services.DB_Provider.Common_Data_Mapping
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] para = { oConn.GetINParameter("@CommonDataID", CommonDataID, DbType.String),
                                         oConn.GetINParameter("@MappedCommonDataID", MappedCommonDataID, DbType.String)};
                 strSQl.AppendLine("delete from " + PELRORIO_DBN.Instance().CommonDBName + @"..Common_Data_Map where Data_Value_Left = @CommonDataID and Data_Value_Map = @MappedCommonDataID");

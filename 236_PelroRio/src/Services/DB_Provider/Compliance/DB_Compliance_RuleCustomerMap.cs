@@ -23,7 +23,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL.AppendLine(" SELECT RCM_ID,RCM_Rule_ID,RCM_Account_Type,RCM_Account_Field,RCM_Account_Display,RCM_Account_Field2,RCM_Account_Display2,");
                 SQL.AppendLine(" RCM_Account_Check = Case When RCM_Account_Check = '=' Then 'Equal' When RCM_Account_Check ='<>' Then 'Not equal' When RCM_Account_Check ='>=' Then 'Equal or more than' When RCM_Account_Check ='>' Then 'More than' ");
@@ -51,13 +51,13 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION); }
-                oConn.BeginTransaction(OnErrorAction.ROLL_BACK);
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine(" Update Rule_Customer_map WITH (ROWLOCK) Set RCM_Active_YN='N' ");
                 SQL.AppendLine(" Where RCM_ID = '" + EscapeSql(RuleCustid) + "'");
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLL_BACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -83,7 +83,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL.AppendLine(" SELECT DISTINCT (Rule_ID) as Code FROM Rule_Definition WITH (NOLOCK) WHERE Active_YN='Y' ");
 
@@ -105,7 +105,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine(" select * from Rule_Customer_Map WITH (NOLOCK) ");
                 SQL.AppendLine(" Where RCM_ID = '" + EscapeSql(MapRuleid) + "'");
                 if (oConn.GetDataTable(SQL.ToString()).Rows.Count > 0)
@@ -126,7 +126,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPERATION); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL.AppendLine("  Select CDM_DB_Field_Name as Field_Name ");
                 SQL.AppendLine(" ,Case When (CDL_Screen_Label IS  NULL or CDL_Screen_Label ='') Then CDM_Default_Screen_Label else CDL_Screen_Label End [Label] FROM Customer_Definition_master AS CDM ");
@@ -152,7 +152,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPERATION); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL.AppendLine("  SELECT T1.* FROM ( SELECT CDM_DB_Field_Name AS Field_Name ,CASE WHEN ( CDL_Screen_Label IS NULL OR CDL_Screen_Label = '' ) THEN CDM_Default_Screen_Label ");
                 SQL.AppendLine("  ELSE CDL_Screen_Label END [Label] FROM Customer_Definition_master AS CDM LEFT OUTER JOIN Customer_Definition_Local AS CDL ON CDM.CDM_ID = CDL.CDL_CDM_ID ");
@@ -179,7 +179,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PROFILE); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL.AppendLine("  SELECT CAM_DB_Field_Name as Field_Name ");
                 SQL.AppendLine("  ,Case When (CAD_Screen_Label IS  NULL or CAD_Screen_Label ='') Then CAM_Default_Screen_Label else CAD_Screen_Label End [Label] FROM Account_Holder_Definition_Master AS CAM ");
@@ -207,7 +207,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
                 oConn = null;
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPERATION); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL.AppendLine("  SELECT Group_Name as Label,Group_Code as Field_Name ,Group_id FROM Customer_segment AS CS ");
                 SQL.AppendLine("  WHERE CS_Entity_Id = '" + EscapeSql(entityID) + "' ");
@@ -231,8 +231,8 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION); }
-                oConn.BeginTransaction(OnErrorAction.ROLL_BACK);
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); }
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (int i = 0; i <= (objRule_Customer_Map.Length - 1); i++)
                 {
                     if (Check_Map_Rule_ID(objRule_Customer_Map[i].RCM_ID.ToString()))
@@ -292,7 +292,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
                 }
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLL_BACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -319,7 +319,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); }
                 for (int i = 0; i <= (SaveData.Rows.Count - 1); i++)
                 {
                     SQL = new StringBuilder();
@@ -364,7 +364,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 SQL = new StringBuilder();
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                                
                 SQL.AppendLine(" SELECT Audit_ID ");
                 SQL.AppendLine(",RCML_ID ");

@@ -37,7 +37,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT Rule_ID ");
                 SQL.AppendLine("	,Rule_desc ");
@@ -99,7 +99,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL.AppendLine("SELECT RD_Audit_ID");
                 SQL.AppendLine("	,Rule_ID");
@@ -173,7 +173,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT RDD_ID  ");
                 SQL.AppendLine("	,RDD_Rule_ID ");
                 SQL.AppendLine("	,Purpose_Code ");
@@ -248,7 +248,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT RDD_AuditID,RDD_ID  ");
                 SQL.AppendLine("	,RDD_Rule_ID ");
                 SQL.AppendLine("	,Purpose_Code ");
@@ -330,7 +330,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Code ");
                 SQL.AppendLine(" FROM CrossDef  ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE TypeAsset = 'FX'");
@@ -362,7 +362,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Distinct(Convert(varchar,Purpose_Code))As Code,Description from Purpose_Code ").Append(DB_Com_Methods.WNLC());
                 return oConn.GetDataTable(SQL.ToString());
             }
@@ -386,7 +386,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Code from AssetDef ").Append(DB_Com_Methods.WNLC()).Append(" Where Code not in ('THB','USD')  Order by Code  ");
                 return oConn.GetDataTable(SQL.ToString());
             }
@@ -410,7 +410,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBF); 
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); 
                 SQL.AppendLine(" SELECT Template_id ,Template_Name FROM Template_Master WITH(NOLOCK) WHERE template_id IN ( ");
                 SQL.AppendLine(" SELECT ST_Template_ID FROM scheme_template WITH(NOLOCK) WHERE ST_Scheme_Code IN ( ");
                 SQL.AppendLine(" SELECT Scheme_Code FROM Scheme_Codes WITH(NOLOCK) WHERE misc2 IN ( SELECT product_id FROM product_class WITH(NOLOCK) ");
@@ -437,7 +437,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBF); 
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); 
                 SQL.AppendLine(" SELECT Field_Display_Name ,Field_Name  FROM UDF_META_DATA").Append(DB_Com_Methods.WNLC()).Append("  where Template_ID=" + temp_Id.ToString());
                 return oConn.GetDataTable(SQL.ToString());
             }
@@ -464,7 +464,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 DataTable dt = new DataTable();
                 StringBuilder SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  select * from Rule_Definition WITH (NOLOCK) ");
                 SQL.AppendLine("  Where Rule_ID = '" + SqlText(Ruleid) + "'");
                 dt = oConn.GetDataTable(SQL.ToString());
@@ -492,7 +492,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             {
                 DataTable dt = new DataTable();
                 StringBuilder SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  select * from Rule_Definition_Detail WITH (NOLOCK) ");
                 SQL.AppendLine("  Where RDD_ID = '" + SqlText(Ruledtlsid) + "'");
                 dt = oConn.GetDataTable(SQL.ToString());
@@ -517,8 +517,8 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (int i = 0; i <= SaveData.Rows.Count - 1; i++)
                 {
                     if (!string.IsNullOrEmpty(SaveData.Rows[i]["Rule_Id"].ToString()))
@@ -573,7 +573,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 oConn.RollBackTransaction(true);
@@ -602,8 +602,8 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (int i = 0; i <= SaveData.Rows.Count - 1; i++)
                 {
                     if (!string.IsNullOrEmpty(SaveData.Rows[i]["RDD_ID"].ToString()))
@@ -646,7 +646,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 oConn.RollBackTransaction(true);
@@ -672,7 +672,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 for (int i = 0; i <= SaveData.Rows.Count - 1; i++)
                 {
                     SQL = new StringBuilder();
@@ -718,7 +718,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 for (int i = 0; i <= SaveData.Rows.Count - 1; i++)
                 {
                     SQL = new StringBuilder();
@@ -773,8 +773,8 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine(" Update Rule_Definition WITH (ROWLOCK) Set Active_YN='N'  Where Rule_ID = '" + SqlText(Ruleid) + "'; ");
                 SQL.AppendLine(" Update Rule_definition_detail WITH (ROWLOCK) Set Active_YN='N' Where RDD_Rule_ID = '" + SqlText(Ruleid) + "'; ");
                 SQL.AppendLine(" Update Rule_Customer_map WITH (ROWLOCK) Set RCM_Active_YN='N' Where RCM_Rule_ID = '" + SqlText(Ruleid) + "'; ");
@@ -782,7 +782,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
 
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 oConn.RollBackTransaction(true);
@@ -811,13 +811,13 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update Rule_definition_detail WITH (ROWLOCK) Set Active_YN='N' ");
                 SQL.AppendLine(" Where RDD_ID = '" + SqlText(Ruledtlsid) + "'");
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 oConn.RollBackTransaction(true);
@@ -846,7 +846,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" Select RDD_ID,RCM_ID From Rule_definition RD WITH (ROWLOCK) INNER join Rule_definition_detail RDD WITH (ROWLOCK) on RD.Rule_ID=RDD.RDD_Rule_Id And RDD.Active_YN='Y' ");
                 SQL.AppendLine(" INNER join Rule_Customer_map RCM WITH (ROWLOCK) on RD.Rule_ID=RCM.RCM_Rule_Id And RCM.RCM_Active_YN='Y' WHERE  RD.Rule_ID= " + Ruleid.ToString());
@@ -872,7 +872,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 
                 SQL.AppendLine("SELECT CNT [RECORD_COUNT] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..FX_REGULATORY_LIMIT_HISTORY_VIEW WHERE LIMIT_ID = '" + SqlText(RuleID) + "' ");

@@ -16,7 +16,7 @@ namespace PelroRio.Services.DB_Provider.DBCustomerDormancy
             try
             {
 
-                IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AU);
+                IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 string strSafeCustomerID = "'" + strCustomerID.Replace("'", "''") + "'";
 

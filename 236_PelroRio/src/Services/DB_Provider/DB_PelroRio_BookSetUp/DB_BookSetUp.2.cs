@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.DataContracts.PelroRio_BookSetUp;
-using PelroRio.SVCLib.Core.Utilities;
 using System.ServiceModel;
 
 namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
@@ -34,7 +33,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 // field, pick an index not used by either branch. Insert uses 0 to 39, with
                 // Cost_Center in 39. Update uses 0 to 37, with Cost_Center in 37.
                 System.Data.IDbDataParameter[] INParams = new System.Data.IDbDataParameter[40];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 switch (IUDType)
                 {
                     case PelroRio_Enum.InsertUpdateOption.optInsert:
@@ -483,7 +482,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
 
                 // The transaction must begin before the audit trail is written, so that the audit
                 // rows, the batch and the entity map commit or roll back together.
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // Keep Track of Previous Values - Before running the Update
                 if (DB_Insert_Update_BookAuditTrail(I_udtBookDetails, strTemp, blnTragetFreqVal, oConn,blnMICRCode,ip_address,UserID))
@@ -520,7 +519,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 // back before it returns.
                 if (bolResult == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

@@ -9,7 +9,6 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
 
-using PelroRio.SVCLib.Core.CCN;
 using PelroRio.DataContracts.PelroRio_BookSetUp;
 
 namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
@@ -20,9 +19,8 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
     /// joins the caller's transaction when a connection is given and otherwise opens and closes its
     /// own.
     /// </summary>
-    internal class DB_BookSetUp
+    internal partial class DB_BookSetUp
     {
-        IFINIQDBAccess oConn = null;             // Create Instance to use IFINIQDBAccess for DC database operations
 
 
         #region << DB_Insert_Update_BookAuditTrail >>
@@ -71,20 +69,20 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
                     // Without a supplied connection a new accessor is opened against DC, and the
                     // commit or rollback here belongs to this method.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DC);           // Database Factory Instance
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);           // Database Factory Instance
                     IsLocalTrans = true;
                 }
 
                 // A transaction is started only on a connection this method opened. A caller's
                 // connection keeps whatever transaction the caller began.
                 if (IsLocalTrans)
-                    oConn.BeginTransaction(OnErrorAction.Exception);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 //For  checking the existance of Bookdetails_Log table
                 if (!oConn.IsTableExists("BookDetails_Log"))
                 {
                     if (IsLocalTrans)
-                        oConn.CommitTransaction(OnErrorAction.Exception, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     //Returning ture if table not exits in selected DB
                     return true;
@@ -435,7 +433,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     // Committing here also keeps the "O" row, since both rows were written in the
                     // same transaction.
                     if (IsLocalTrans)
-                        oConn.CommitTransaction(OnErrorAction.Exception, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     return true;
                 }

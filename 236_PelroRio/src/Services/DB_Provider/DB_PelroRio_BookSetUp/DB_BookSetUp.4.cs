@@ -37,13 +37,13 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     bllOwnTran = true;
                 }
 
                 if (bllOwnTran)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 BookId = BookId.Trim();
@@ -130,7 +130,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     {
                         if (bllOwnTran)
                         {
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         return true;
                     }
@@ -191,11 +191,11 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     bllOwnTran = true;
                 }
                 // The log table check uses its own accessor, outside any transaction started here.
-                IFINIQDBAccess oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                IFINIQDBAccess oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Without the log table, auditing is skipped and true is returned, so the map
                 // change still goes ahead.
                 if (!oConn1.IsTableExists("Entity_Member_Map_Log"))
@@ -207,7 +207,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 // never leaves a transaction open.
                 if (bllOwnTran)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 // An insert always starts the sequence at 1 for a new mapping id.
@@ -321,7 +321,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
                     if (bllOwnTran)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     return true;
                 }
@@ -364,7 +364,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CAC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 // The parameter is bound even when the unfiltered query does not reference it.
                 objSelParam[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 if (EntityID != 0)
@@ -406,7 +406,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 objSelParam[0] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 if (EntityId != 0)
                 {
@@ -445,7 +445,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 objSelParam[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 if (EntityID != 0)
                 {
@@ -484,7 +484,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 objSelParam[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 objSelParam[1] = oConn.GetINParameter("@BookID", BookID, DbType.String);
                 objSelParam[2] = oConn.GetINParameter("@LoginID", LoginID, DbType.String);
@@ -527,7 +527,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 objSelParam[0] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 objSelParam[1] = oConn.GetINParameter("@LoginID", LoginID, DbType.String);
                 if (EntityId != 0)
@@ -564,7 +564,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 objSelParam[0] = oConn.GetINParameter("@BookID", BookID, DbType.String);
                 objSelParam[1] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 if (EntityId != 0)
@@ -612,7 +612,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objSelParam[0] = oConn.GetINParameter("@BookID", BookID, DbType.String);
                 objSelParam[1] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 if (EntityId != 0)
@@ -669,7 +669,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objSelParam[0] = oConn.GetINParameter("@BookID", BookID, DbType.String);
                 objSelParam[1] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 // UserGroup must not be null, because ToString is called on it. The default empty
@@ -736,7 +736,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CAC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 objSelParam[0] = oConn.GetINParameter("@BookName", BookName, DbType.String);
 
                 SQL.AppendLine("Select CustomerId,CustomerName From " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails Where BookName= @BookName ");
@@ -770,7 +770,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] objSelParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 objSelParam[0] = oConn.GetINParameter("@BookName", BookName, DbType.String);
 
                 SQL.AppendLine("Select DealerId,DealerName From " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails " + DB_Com_Methods.WNLC() + " Where BookName= @BookName  ");

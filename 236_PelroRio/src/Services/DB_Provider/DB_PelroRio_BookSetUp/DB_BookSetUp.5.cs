@@ -5,9 +5,6 @@ using System.ServiceModel;
 
 using PelroRio.DataContracts.PelroRio_BookSetUp;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Generic;
-using PelroRio.NDLib.Core.Obj;
-using PelroRio.NDLib.Core.Tags;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
@@ -33,12 +30,12 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 // all take this branch.
                 if(Key.ToUpper()== "CUSTOMER")
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Business);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     SQL.AppendLine("Select BookName From " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WNLC() + " Where CustomerName= @I_strCompare ");
                 }
                 else if(Key.ToUpper() == "DEALER")
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Dealer);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     SQL.AppendLine("Select BookName From " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails " + DB_Com_Methods.WNLC() + " Where DealerName= @I_strCompare ");
                 }
                           
@@ -51,7 +48,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     SQL = new StringBuilder();
                     // The book lookup always runs against the Dealer accessor, even when the book
                     // name came from the customer database.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Dealer);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     IDbDataParameter[] bookParameters = new IDbDataParameter[1];
                     bookParameters[0] = this.oConn.GetINParameter("@BookName", dtBookName.Rows[0]["BookName"].ToString(), DbType.String);
                     SQL.AppendLine("Select BookId ,BookName From " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails " + DB_Com_Methods.WNLC() + " Where BookName = @BookName");
@@ -87,26 +84,26 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             string l_cmdtext = "";
             try
             {
-                if ((I_UdeIdentifer) == (PelroRio_Identifier.ObjectIdentifier.Customer))
+                if ((I_UdeIdentifer) == (PelroRio_Identifier.ObjectIdentifier.CustomerIdentity))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Business);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 else if ((I_UdeIdentifer) == (PelroRio_Identifier.ObjectIdentifier.Dealer))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Dealer);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 IDbDataParameter[] l_Parameters = new IDbDataParameter[2];
 
                 // The transaction is opened before the loop, so all rows in the array commit or
                 // roll back together.
-                oConn.BeginTransaction(OnErrorAction.AllowTransactionsToComplete);
+                oConn.BeginTransaction(OnErrorAction.Commit);
 
                 // With an empty array the loop body never runs and blexists stays false, so the
                 // transaction is rolled back and false is returned.
                 for (l_iletrate = 0; l_iletrate <= IA_UdtDealerInfo.Length - 1; l_iletrate++)
                 {
                     l_Parameters = new IDbDataParameter[2];
-                    if ((I_UdeIdentifer) == (PelroRio_Identifier.ObjectIdentifier.Customer))
+                    if ((I_UdeIdentifer) == (PelroRio_Identifier.ObjectIdentifier.CustomerIdentity))
                     {
                         // The customer update names the table without a database prefix, so it
                         // runs in the default database of the Business accessor.
@@ -187,7 +184,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 if (blexists)
                 {
-                    oConn.CommitTransaction(OnErrorAction.AllowTransactionsToComplete, true);
+                    oConn.CommitTransaction(OnErrorAction.Commit, true);
                     return true;
                 }
                 else
@@ -212,7 +209,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Define);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The parameter is always supplied, even when the query below does not reference
                 // @EntityId.
                 parameters[0] = this.oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
@@ -249,7 +246,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Define);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = this.oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 
                 if(EntityId !=0 )
@@ -290,7 +287,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Define);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = this.oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 parameters[1] = this.oConn.GetINParameter("@UserGroup", UserGroup.ToString(), DbType.String);
 
@@ -343,7 +340,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefaults);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 parameters[0] = this.oConn.GetINParameter("@LoginId", LoginId, DbType.String);
                 parameters[1] = this.oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 SQL.AppendLine(" Select BD.BookName ");
@@ -386,7 +383,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefaults);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 parameters[0] = this.oConn.GetINParameter("@BookID", BookID, DbType.String);
                 parameters[1] = this.oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 SQL.AppendLine("Select LBM_LoginId,BD.BookName  ");
@@ -417,7 +414,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Dealer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if(oConn.ColumnExists("BookDetails", "BD_Target_Profit_Frequency")&&
                     oConn.ColumnExists("BookDetails", "BD_Target_Profit_Value"))
                 {
@@ -452,10 +449,10 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefaults);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (I_udtMapAction == MapAction.Map)
                 {
-                    oConn.BeginTransaction(OnErrorAction.AllowTransactionsToComplete);
+                    oConn.BeginTransaction(OnErrorAction.Commit);
                     // The entity's existing mappings are read once before the loop, so each
                     // duplicate check is done in memory instead of with a query per row.
                     dtExistingMappings = oConn.GetDataTable("SELECT LBM_ID,LBM_BookID,LBM_LoginID FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_Book_Map " + DB_Com_Methods.WNLC() + " WHERE LBM_Entity_ID = " + I_EntityId.ToString());
@@ -556,7 +553,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 // Any failure breaks out early with retresult set to false.
                 if (retresult == true)
                 {
-                    this.oConn.CommitTransaction(OnErrorAction.AllowTransactionsToComplete, true);
+                    this.oConn.CommitTransaction(OnErrorAction.Commit, true);
                     return true;
                 }
                 else
@@ -586,7 +583,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             StringBuilder SQL = new StringBuilder();
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefaults);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The id is an int, so joining it straight into the query text can only add digits
                 // and a sign.
                 DataTable dtExistingMappings = oConn.GetDataTable("SELECT LBM_ID,LBM_BookID,LBM_LoginID FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_Book_Map " + DB_Com_Methods.WNLC() + " WHERE LBM_BookID = " + I_BookId.ToString());

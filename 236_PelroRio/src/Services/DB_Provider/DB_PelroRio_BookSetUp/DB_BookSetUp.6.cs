@@ -11,11 +11,9 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
     /// Data access for books and book groups. oConn and SQL are instance fields that every method
     /// overwrites, so one instance must not run two calls at the same time.
     /// </summary>
-    class DB_BookSetUp
+    partial class DB_BookSetUp
     {
         #region Variables
-        StringBuilder SQL;
-        IFINIQDBAccess oConn;
         #endregion
 
         #region DB Methods
@@ -48,7 +46,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     Status = true;
                 }
                 // When the log table does not exist the method reports success without writing
@@ -60,7 +58,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
 
                 if (Status)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Ignore);
+                    oConn.BeginTransaction(OnErrorAction.DoNothing);
                 }
 
                 dtSSId = new DataTable();
@@ -247,7 +245,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
                     if (Status)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Ignore, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     return true;
                 }
@@ -278,7 +276,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// <remarks> Query SQL</remarks>
         internal DataTable DB_Get_Book_Details(long I_Entity_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             try
             {
@@ -305,7 +303,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// <remarks> Query SQL</remarks>
         internal DataTable DB_Get_Find_Book_List(long I_Entity_ID, string BookName)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             IDbDataParameter[] dbParams = new IDbDataParameter[1];
             try
@@ -336,7 +334,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// <remarks> Query SQL</remarks>
         internal DataTable DB_Get_Book_Group_Details(long I_Entity_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             try
             {
@@ -363,7 +361,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// <remarks> Query SQL</remarks>
         internal DataTable DB_Get_All_Mapped_Books_Of_Book_Group(long I_Entity_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             try
             {
@@ -388,7 +386,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// <remarks> Query SQL</remarks>
         internal DataTable DB_Get_All_Mapped_Sub_Book_Groups(long I_Entity_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             try
             {
@@ -414,7 +412,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// <remarks> Query SQL</remarks>
         internal DataTable DB_Get_FindBookGroup(long I_Entity_ID, string BookGrpName)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             IDbDataParameter[] dbParams = new IDbDataParameter[1];
             try
@@ -444,7 +442,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// <remarks> Query SQL</remarks>
         internal bool DB_IsBookOrGroupExists(string I_BookGroup, string I_BookName, string I_Parameter, long I_Entity_Id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             DataTable oDT = new DataTable("Test");
             bool Return = false;
@@ -497,10 +495,10 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             bool Return = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // The master write and its audit row share this transaction, so a failed audit
                 // insert also rolls back the insert or update.
-                oConn.BeginTransaction(OnErrorAction.Ignore);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 if (I_Option == PelroRio_Enum.InsertUpdateOption.optInsert)
                 {
                     SQL = new System.Text.StringBuilder();
@@ -544,7 +542,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 if (Return)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Ignore, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 else
@@ -583,13 +581,13 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     Status = true;
                 }
 
                 if (Status)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Ignore);
+                    oConn.BeginTransaction(OnErrorAction.DoNothing);
                 }
                 if (tmpIUDType.Trim() == "U")
                 {
@@ -644,7 +642,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
                     if (Status)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Ignore, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     return true;
                 }

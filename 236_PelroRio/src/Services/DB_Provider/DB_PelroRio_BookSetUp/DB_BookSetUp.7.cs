@@ -25,8 +25,8 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVER);
-                oConn.BeginTransaction(OnErrorAction.RaiseException);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 sbSql.AppendLine(" INSERT INTO book_group_details ");
                 sbSql.AppendLine(" (BookId,Book_Key,Book_Group_Key,BookName) ");
@@ -61,7 +61,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
 
                 if (success)
                 {
-                    oConn.CommitTransaction(OnErrorAction.RaiseException);
+                    oConn.CommitTransaction(OnErrorAction.RollBack);
                 }
                 else
                     oConn.RollBackTransaction();
@@ -105,13 +105,13 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnTC = true;
                 }
 
                 if (blnTC)
                 {
-                    oConn.BeginTransaction(OnErrorAction.RaiseException);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 // "U" marks the logged row as the new state ("N"). Every other action type,
@@ -176,7 +176,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
                     if (blnTC)
                     {
-                        oConn.CommitTransaction(OnErrorAction.RaiseException);
+                        oConn.CommitTransaction(OnErrorAction.RollBack);
                     }
 
                     return true;
@@ -186,7 +186,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
                     if (blnTC)
                     {
-                        oConn.CommitTransaction(OnErrorAction.RaiseException);
+                        oConn.CommitTransaction(OnErrorAction.RollBack);
                     }
                     return false;
                 }
@@ -196,7 +196,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             {
                 if (blnTC)
                 {
-                    oConn.CommitTransaction(OnErrorAction.RaiseException);
+                    oConn.CommitTransaction(OnErrorAction.RollBack);
                 }
                 throw new FaultException(ex.GetBaseException().Message);
             }
@@ -210,7 +210,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// </summary>
         internal bool DB_Delete_Book_Group(string I_Book_Group_Key,long I_Entity_ID, string ip_address, string sUser)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             DataTable Dtb_SubGroup = new DataTable("SubGroup");
             IDbDataParameter[] arrdbpara = new IDbDataParameter[2];
@@ -327,7 +327,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             IDbDataParameter[] arrdbpara = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select * From book_group_details Where ");
                 SQL.AppendLine(" Book_Group_Key = @Book_Group_Key ");
 
@@ -366,7 +366,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
                     SQL = new StringBuilder();
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQL.AppendLine(" Delete From book_group_details Where ");
                     SQL.AppendLine(" Book_Group_Key = @Book_Group_Key ");
 
@@ -413,7 +413,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
               
                 SQL = new StringBuilder();
     
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Delete From book_group_details Where ");
                 SQL.AppendLine(" Book_Key = @Book_Key ");
 
@@ -452,7 +452,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         {
             string globalValue;
             string productbasedFetch;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
             SQL = new StringBuilder();
@@ -550,7 +550,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// </summary>
         internal bool DB_Insert_CounterParty_Info(CounterParty_Master I_udtCPTY, string sUser)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
             SQL = new StringBuilder();
@@ -561,7 +561,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             try
             {
 
-                oConn.BeginTransaction(OnErrorAction.RaiseException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 globalValue = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("capturesalesandtraderportfolioatcounterpartysetup", I_udtCPTY.CM_Entity_Id, "");
 
                 if (globalValue != null)
@@ -733,7 +733,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     // audit failure cannot undo the committed insert.
                     if (oConn.ExecuteSQL(SQL.ToString(), arrdbpara))
                     {
-                        oConn.CommitTransaction(OnErrorAction.RaiseException);
+                        oConn.CommitTransaction(OnErrorAction.RollBack);
                         SQL.Clear();
 
                         if (DB_Insert_Update_CountepartyAuditTrail(I_udtCPTY, tmpIUDType, sUser, "", null))
@@ -763,7 +763,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     {
                         if (oConn.ExecuteSQL(SQL.ToString(), arrdbpara))
                         {
-                            oConn.CommitTransaction(OnErrorAction.RaiseException);
+                            oConn.CommitTransaction(OnErrorAction.RollBack);
                             SQL.Clear();
 
                             if (DB_Insert_Update_CountepartyAuditTrail(I_udtCPTY, tmpIUDType, sUser, "", null))
@@ -811,7 +811,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// </summary>
         internal bool DB_Delete_CounterParty_Info(string I_strExistingActiveYN, int intSelCP, int I_EntityId, string sUser)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             SQL = new StringBuilder();
             IDbDataParameter[] arrdbpara = new IDbDataParameter[3];
@@ -820,7 +820,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             try
             {
 
-                oConn.BeginTransaction(OnErrorAction.RaiseException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (I_strExistingActiveYN.Trim() != "" && I_strExistingActiveYN.Trim() == "Y")
                 {
@@ -844,7 +844,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
 
                 if (oConn.ExecuteSQL(SQL.ToString(), arrdbpara))
                 {
-                    oConn.CommitTransaction(OnErrorAction.RaiseException);
+                    oConn.CommitTransaction(OnErrorAction.RollBack);
                     return true;
                 }
                 else
@@ -873,7 +873,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// </summary>
         internal DataTable DB_Get_Trader_Portfolio()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             try
             {
@@ -901,7 +901,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// </summary>
         internal DataTable DB_Get_Sales_Portfolio()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             try
             {

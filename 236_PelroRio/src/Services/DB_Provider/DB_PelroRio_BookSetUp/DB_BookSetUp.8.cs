@@ -13,7 +13,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
 
         internal DataTable DB_Get_LocationName(string EntityId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] param = new IDbDataParameter[1];
 
@@ -47,7 +47,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         }
         internal DataTable DB_Check_Duplicate_Book(string BookName ,string EntityID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] param = new IDbDataParameter[2];
 
@@ -82,7 +82,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         }
         internal bool DB_Check_Duplicate_BookCode(string BookCode, string BookName,string EntityID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] param = new IDbDataParameter[3];
 
@@ -126,7 +126,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         }
         internal bool DB_update_status(CounterParty_Master[] objupdate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] param;
 

@@ -53,7 +53,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     IstransctionStart = true;
                 }
 
@@ -105,7 +105,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
 
                     SQLExec1.AppendLine("select max(cm_id) as CM_ID from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..CounterParty_Master" + DB_Com_Methods.WNLC());
-                    Counterparty.CM_ID = Convert.ToInt32(oConn.ExecuteScalar(SQLExec1.ToString()));
+                    Counterparty.CM_ID = Convert.ToInt32(oConn.ExecuteScalar(SQLExec1.ToString(), ""));
                 }
 
                 // The sequence number counts per counterparty. COALESCE turns "no rows yet" into
@@ -486,7 +486,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     {
                         if (IstransctionStart)
                         {
-                            oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         return true;
                     }
@@ -524,7 +524,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
         /// </summary>
         internal DataTable DB_Get_CounterParty_Audit_Details(int I_EntityId, string product = "")
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             IDbDataParameter[] pDbParam = new IDbDataParameter[2];
             string productbase = string.Empty;
@@ -615,7 +615,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] pDbParam = new IDbDataParameter[4];
                 SQL = new StringBuilder();
@@ -630,7 +630,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 // owned by a caller.
                 if (oConn.ExecuteSQL(SQL.ToString(), pDbParam))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

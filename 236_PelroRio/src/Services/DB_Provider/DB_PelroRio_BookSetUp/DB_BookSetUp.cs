@@ -9,7 +9,7 @@ using PelroRio.SVCLib.Core.LSS;
 
 namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
 {   
-    internal class DB_BookSetUp
+    internal partial class DB_BookSetUp
     {
         private StringBuilder SQL;
         IFINIQDBAccess oConn;
@@ -19,7 +19,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("SELECT Code [CurrencyMnemonic],ID [CurrencyId] FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Assetdef " + DB_Com_Methods.WNLC() + " WHERE TypeAsset ='FX' AND ActivationFlag = 1 ORDER BY Code");
 
                 return oConn.GetDataTable(SQL.ToString());
@@ -43,7 +43,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Distinct " + Column_Name + " FROM " + TableName + " " + DB_Com_Methods.WNLC());
 
                 if (I_blnWhere.Length > 0)
@@ -73,7 +73,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             bool isCptyLinkTypeBook=false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 pParams[0] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
 

@@ -38,7 +38,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
             IDbDataParameter[] oparam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 // The % wildcards make this a contains match on Group_Name. It is only bound into
                 // the SQL when sGroup is not exactly "ALL", which is case-sensitive.
@@ -156,7 +156,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                 // clears it on exit, so in normal use a new one is created here.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT Group_Id [Group_ID],Group_Name [Group_Name], Group_Code [Group_Code],Misc1 [Parent_Group],Misc2 [Cust_Class],");
@@ -264,7 +264,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 strSQL = new StringBuilder();
                 // Returns only names and Misc4, sorted by name. An entity id of 0 lists all
@@ -343,7 +343,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                     oConfig.sCollateralCaptureDeleteAction = "N";
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 
                 oparam[0] = oConn.GetINParameter("@Group_Name", I_UdtCustSeg.Group_Name, DbType.String);
                 oparam[1] = oConn.GetINParameter("@Group_Code", I_UdtCustSeg.Group_Code, DbType.String);
@@ -797,7 +797,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
             {
                 // This uses the PELRORIO_DB accessor, but it reaches tables in other databases by
                 // fully qualified names.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 oparam[0] = oConn.GetINParameter("@GroupName", CustomerGroupName, DbType.String);
 
@@ -842,7 +842,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
             int blnDetail = 0;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 oparam[0] = oConn.GetINParameter("@GroupName", CustomerGroupName, DbType.String);
 
@@ -892,7 +892,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 oparam[0] = oConn.GetINParameter("@GroupName", GroupName, DbType.String);
                 oparam[1] = oConn.GetINParameter("@EntityID", EntityID, DbType.String);
@@ -947,7 +947,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Returns null, not an empty list, when the table does not exist.
                 if (oConn.IsTableExists(I_strTableName))
@@ -995,7 +995,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                 /*Is DB Connection Null,then Latest DBConnection will be called*/
                 if (I_dbConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     blnFlg = true;
                 }
                 else if (I_dbConn != null)
@@ -1786,7 +1786,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 oparam[0] = oConn.GetINParameter("@GroupCode", GroupCode, DbType.String);
 
@@ -1831,7 +1831,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LIVE_CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" UPDATE ").Append(PELRORIO_DBN.Instance().CustomerDbName).Append("..Customer_Segment WITH (ROWLOCK) ");
@@ -1912,7 +1912,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                     oConfig.sCollateralCaptureDeleteAction = "N";
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 oparam[0] = oConn.GetINParameter("@Group_Name", I_UdtCustSeg.Group_Name, DbType.String);
                 oparam[1] = oConn.GetINParameter("@Group_Code", I_UdtCustSeg.Group_Code, DbType.String);

@@ -12,13 +12,8 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
     /// Every method overwrites the shared oConn and the builder fields, so one instance must not
     /// serve overlapping calls.
     /// </summary>
-    public class DB_PelroRio_Mapping
+    public partial class DB_PelroRio_Mapping
     {
-        IFINIQDBAccess oConn;
-        StringBuilder strSQL;
-        StringBuilder strSQLMap0;
-        StringBuilder strSQLMap1;
-        StringBuilder strSQLMap2;
 
         /// <summary>
         /// Returns the groups each login may see. That is the groups mapped directly, plus the
@@ -29,7 +24,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 strSQLMap0 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQLMap0.Append("SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name ");
                 // I_EntityId is passed to long.Parse here, so it must hold one integer, even
                 // though the IN lists below are written to take a list. The same entity config is
@@ -182,7 +177,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 strSQLMap1 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQLMap1.Append("SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name, LRM.RM_Parent_Group_Key");
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedAutoLRMap", long.Parse(I_EntityId), string.Empty) == true)
                 {
@@ -254,7 +249,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 strSQLMap2 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQLMap2.Append("SELECT DISTINCT LoginID, LRM.RM_Group_Key, Rel_Manager_Name,").Append(" RM.RM_Group_Name, LRM.RM_Parent_Group_Key");
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedAutoLRMap", long.Parse(I_EntityId), string.Empty) == true)
                 {
@@ -305,7 +300,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("UPDATE ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Master ").Append(DB_Com_Methods.WRLC());
                 strSQL.Append(" SET RGM_Target_Profit_Frequency =  @TargetFrequency ");
@@ -337,7 +332,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 // has cleared it.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The non-short-circuit & checks both columns every time. Both must exist for the
@@ -371,7 +366,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] arrParams = new IDbDataParameter[2];
                 strSQL = "";
                 strSQL = "SELECT RM_Key,RM.RM_Group_Key,Rel_Manager_Name,RM_Group_Name,RM_Parent_Group_Key,RM_Entity_Id ";
@@ -417,7 +412,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = "SELECT RM_Group_Key FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master " + DB_Com_Methods.WNLC() + " WHERE RM_Parent_Group_Key= @I_strParentKey ";
                 arrParams[0] = oConn.GetINParameter("@I_strParentKey", I_strParentKey, DbType.String);
                 return oConn.GetDataTable(strSQL, arrParams);
@@ -438,7 +433,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] arrParams = new IDbDataParameter[2];
 
                 arrParams[0] = oConn.GetINParameter("@I_strGroupName", I_strGroupName, DbType.String);                
@@ -494,7 +489,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             string strSQL1 = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // With a manager name, both checks are limited to that manager, and the login
                 // check also matches rows whose parent is this group's name.
                 if (I_strRMName.Trim() != "")

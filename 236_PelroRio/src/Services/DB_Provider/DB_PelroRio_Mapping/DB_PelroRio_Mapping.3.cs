@@ -22,7 +22,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 #region Connection Settings
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 #endregion
 
                 #region Get RM Group Parameters
@@ -126,7 +126,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             {
 
             #region Connection Settings
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             #endregion
 
             #region Get RM Group Parameters
@@ -207,11 +207,11 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 #region Connection Settings
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 #endregion
 
                 #region Transaction Propane Begin
-                oConn.BeginTransaction(OnErrorAction.optAbort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 #endregion
 
                 #region DB RM Names
@@ -243,7 +243,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                         if (I_strRefreshLRCMapping == "YES")
                         {
                             #region  Start CustomerRM Mapping
-                            IFINIQDBAccess oConnection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+                            IFINIQDBAccess oConnection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             bool blnLRMMapTableIdentity = oConnection.IsIdentitySet("Login_RM_Map", "LRM_ID");
                             bool blnRCMMapTableIdentity = oConnection.IsIdentitySet("RM_Customer_Group_Map", "RCM_ID");
                             if (blnLRMMapTableIdentity)
@@ -348,7 +348,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
 
                     }
                     if (blnAllOk)
-                        oConn.CommitTransaction(OnErrorAction.optAbort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     else
                     {
                         oConn.RollBackTransaction(true);
@@ -376,7 +376,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             int seqno = 0;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
              
                 if (oConn.ColumnExists("RM_Group_Details", "Primary_Group_YN"))
@@ -461,9 +461,9 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
-                oConn.BeginTransaction(OnErrorAction.optAbort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (blnResetOtherGroups)
                 {
                     IDbDataParameter[] oResetParams = new IDbDataParameter[1];
@@ -478,7 +478,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 sqlQry = "UPDATE " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Details SET RMMainGroup_YN = 'Y' WHERE RM_Group_Key=@RM_Group_Key AND LTRIM(RTRIM(Rel_Manager_Name))=@RM_Name";
                 if (oConn.ExecuteSQL(sqlQry, oParams))
                 {
-                    oConn.CommitTransaction(OnErrorAction.optAbort, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     flag = true;
                 }
                 return flag;
@@ -501,7 +501,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] oSelectParams = new IDbDataParameter[1];
                 oSelectParams[0] = oConn.GetINParameter("@RM_Name", I_strRMName ?? "", DbType.String);
                 strSQLQuery = "SELECT RM_Group_Key,Rel_Manager_Name FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Details";
@@ -557,12 +557,12 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
            
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 {
                     flag = true;
                 }
             if (flag)
-                    oConn.BeginTransaction(OnErrorAction.optAbort);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
             if (I_strRMKey != "")
             {
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
@@ -608,7 +608,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                             if (oConn.ExecuteSQL(strSQLQuery, oParams))
                             {
                                 if (flag)
-                                    oConn.CommitTransaction(OnErrorAction.optAbort, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -651,7 +651,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                 if (oConn.ExecuteSQL(strSQLQuery, oLoginKeyParams))
                                 {
                                     if (flag)
-                                        oConn.CommitTransaction(OnErrorAction.optAbort, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                     return true;
                                 }
                                 else
@@ -747,7 +747,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_INSTVAR);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             strSQLQuery = "SELECT RGM.RM_Group_Key,RGD.Rel_Manager_Name,Primary_Group_YN,RGM.RM_Group_Name ";
 
             strSQLQuery = strSQLQuery + " FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Details RGD " + DB_Com_Methods.WNLC();

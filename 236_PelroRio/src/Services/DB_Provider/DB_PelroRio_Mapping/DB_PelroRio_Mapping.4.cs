@@ -30,10 +30,10 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Provider);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     Connected = true;
                     // Start the transaction
-                    oConn.BeginTransaction(OnErrorAction.Throw);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 intRMArrIndex = 0;
@@ -58,7 +58,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 // catch block cannot roll back a committed transaction.
                 if (Connected)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     Connected = false;
                 }
 
@@ -103,7 +103,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 if (I_dbConn == null)
                 {
                     // Create the database accessor
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Provider);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     Connected = true;
                 }
                 else
@@ -120,7 +120,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 {
                     if (Connected)
                     {
-                        oConn.BeginTransaction(OnErrorAction.Throw);
+                        oConn.BeginTransaction(OnErrorAction.RollBack);
                     }
 
                     // Decides whether RCM_Id comes from an identity column or is generated when
@@ -238,7 +238,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                         {
 
                             SqlQuery = "SELECT DISTINCT RCM_Id,Rel_Manager_Name FrOM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map WITH (NOLOCK) WHERE Customer_Name = '" + EscapeSqlLiteral(IA_CustomerMap[i].Customer_Name) + "'";
-                            IP_Temp_DtTable = oConn.GetDataTable(SqlQuery, true);
+                            IP_Temp_DtTable = oConn.GetDataTable(SqlQuery);
                             UpdateRMInCustomerMap = false;
 
                             if (IP_Temp_DtTable.Rows.Count > 0)
@@ -261,7 +261,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                 UpdateRMInCustomerMap = false;
                             }
                         }
-                        Dt_CheckRMExists = oConn.GetDataTable(SQLQuery, true);
+                        Dt_CheckRMExists = oConn.GetDataTable(SQLQuery);
 
                         // Rows found mean a link already covers this entry. No rows means it is
                         // inserted as new at the else branch further down.
@@ -349,7 +349,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                         SQLQuery = SQLQuery + ")";
                                     }
                                     int rowsAffected = 0;
-                                    if (oConn.ExecuteSQL(SQLQuery, out rowsAffected))
+                                    if (oConn.ExecuteSQL(SQLQuery, ref rowsAffected))
                                     {
 
                                         // Rows removed means the broader mapping replaces them, so
@@ -500,7 +500,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                     // identity column assigns. The audit record then carries the
                                     // real id.
                                     SqlQuery = "SELECT RCM_ID  FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map WITH (NOLOCK)  WHERE RM_GRoup_Name='" + EscapeSqlLiteral(IA_CustomerMap[i].RM_Group_Name) + "' AND LTRIM(RTRIM(Rel_Manager_Name)) ='" + EscapeSqlLiteral(IA_CustomerMap[i].RM_Manager_Name) + "' AND Customer_Group_Name='" + EscapeSqlLiteral(IA_CustomerMap[i].Customer_Group_Name) + "' AND Customer_Name='" + EscapeSqlLiteral(IA_CustomerMap[i].Customer_Name) + "'";
-                                    RCMDT = oConn.GetDataTable(SqlQuery, true);
+                                    RCMDT = oConn.GetDataTable(SqlQuery);
                                     if (RCMDT.Rows.Count > 0)
                                     {
                                         IA_CustomerMap[i].RCM_Id = Convert.ToString(RCMDT.Rows[0]["RCM_Id"]);
@@ -541,7 +541,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
 
                         if (Connected)
                         {
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             Connected = false;
                         }
                     }
@@ -567,7 +567,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                     {
                         if (Connected)
                         {
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             Connected = false;
                         }
                     }
@@ -605,6 +605,14 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 }
             }
         }
+        /// <summary>
+        /// True when RCM_Id of RM_Customer_Group_Map is an identity column.
+        /// </summary>
+        private bool Get_RM_Customer_Group_Map_Identity_Col()
+        {
+            return oConn.IsIdentitySet(PELRORIO_DBN.Instance().DefinitionDBName, "RM_Customer_Group_Map", "RCM_Id");
+        }
+
         /// <summary>
         /// Builds the INSERT for one entry. The optional columns are appended in the same order as
         /// their values below, so adding or moving one column means changing both lists. For

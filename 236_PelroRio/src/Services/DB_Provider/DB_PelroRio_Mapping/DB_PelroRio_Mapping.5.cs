@@ -39,13 +39,13 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     isTransactionStarted = true;
                 }
 
                 if (isTransactionStarted)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 // When Audit_Id is an identity column the database fills it, so the column is left
@@ -263,7 +263,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 {
                     if (isTransactionStarted)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     success = true;
                 }
@@ -306,8 +306,8 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             {
                 if (I_dbConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     blnTransStarted = true;
                 }
                 else
@@ -384,7 +384,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 {
                     if (success2)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         success = true;
                     }
                     else
@@ -439,8 +439,8 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             {
                 if (I_dbConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     blnTransStarted = true;
                 }
                 else
@@ -542,7 +542,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 {
                     if (blnTransStarted)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     success = true;
                 }
@@ -597,7 +597,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 // read runs on that connection.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StringBuilder sbSQL = new StringBuilder();
 
@@ -658,7 +658,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = "";
 
                 strSQL += " SELECT RGP.RM_Group_Name AS Parent";
@@ -736,13 +736,13 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     blnTransStarted = true;
                 }
 
                 if (blnTransStarted)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 // Starting at true means an empty array or all managers already existing still
@@ -862,7 +862,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 {
                     if (blnTransStarted)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     success2 = true;
                 }

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Security;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using System.Text;
@@ -34,7 +32,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 // An existing connection on the instance is reused, which lets this check run on
                 // the same connection as an enclosing operation.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULECTL3);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 StringBuilder dbSQLQuery = new StringBuilder();
                 dbSQLQuery.AppendLine(" SELECT RM_Key from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Details WITH(NOLOCK) ");
@@ -79,12 +77,12 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULECTL3);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     blnNewConn = true;
                 }
                 if (blnNewConn)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 //Audit Trail for Add and Delete
@@ -279,7 +277,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 {
                     if (blnNewConn)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     return true;
                 }
@@ -317,7 +315,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             {
 
                 if (I_dbConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULECTL3);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 else
                     oConn = I_dbConn;
 
@@ -379,12 +377,12 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULECTL3);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     blnNewConn = true;
                 }
                 if (blnNewConn)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 strSQLQuery = "";
@@ -518,12 +516,12 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                     if (blnLRMGroupDataAdded)
                     {
                         blnRetVal = true;
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     else if (blnLRMDataAdded)
                     {
                         blnRetVal = true;
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     else
                     {
@@ -666,7 +664,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULECTL3);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] PartnerArr = new IDbDataParameter[2];
                 strSQL = new StringBuilder();
 
@@ -695,7 +693,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFDEV);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] PartnerArr = new IDbDataParameter[2];
                 strSQL = new StringBuilder();
 
@@ -723,7 +721,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULECTL3);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 StringBuilder dbSQLQuery = new StringBuilder();
                 dbSQLQuery.AppendLine(" SELECT RM_Key from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Details WITH(NOLOCK) ");
@@ -749,7 +747,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 // Reuses the instance connection when one is already open, as in the other
                 // lookups.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULECTL3);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 StringBuilder dbSQLQuery = new StringBuilder();
                 dbSQLQuery.AppendLine(" SELECT RM_Key from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Details WITH(NOLOCK) ");

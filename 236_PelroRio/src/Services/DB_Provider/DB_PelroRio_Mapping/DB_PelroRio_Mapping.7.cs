@@ -1,18 +1,7 @@
 using PelroRio.DataContracts.Static;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Common;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.File.Binary;
-using PelroRio.SVCLib.Core.File.Delimited;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.LSS.AuditTrail;
-using PelroRio.SVCLib.Core.MetaData.FCSTConfig;
-using PelroRio.SVCLib.Core.MetaData.SystemConfig;
-using PelroRio.SVCLib.Core.MetaData.SystemConfig.TrendCalendar;
-using PelroRio.SVCLib.Core.Workbook.WorkbookExtraction;
-using PelroRio.SVCLib.Core.Workbook.WorkbookExtraction.MetaData;
-using PelroRio.SVCLib.Core.XmlStream.XMLParser;
-using PelroRio.SVCLib.Core.XmlStream.XMLStream;
 using System;
 using System.Data;
 using System.Data.SqlTypes;
@@ -59,7 +48,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
 
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     blnDataAccessClosed = true;
                     I_dbConn.BeginTransaction();
                 }
@@ -413,7 +402,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                     blnDataAccessClosed = true;
                 }

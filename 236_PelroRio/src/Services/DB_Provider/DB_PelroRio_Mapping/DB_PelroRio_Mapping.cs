@@ -1,10 +1,8 @@
 using System.ServiceModel;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Data_Access;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Mapping.BC;
 
 
 namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping

@@ -27,7 +27,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 // running at once on the same instance would overwrite each other's SQL.
                 strSQl_Level0 = new StringBuilder();
 
-                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.FINIQDB);
+                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 strSQl_Level0.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
 
@@ -87,7 +87,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
 
                 strSQl_Level1 = new StringBuilder();
 
-                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.FINIQDB);
+                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 strSQl_Level1.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
 
@@ -137,7 +137,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 strSQl_Level2 = new StringBuilder();
-                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.FINIQDB);
+                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 strSQl_Level2.Append(
                     "Select RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key, ISNULL(RMD.RM_Key, '') AS RM_Key, ISNULL(RMD.Rel_Manager_Name,'') AS Rel_Manager_Name ");
@@ -220,7 +220,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 strSQl_Level0 = new StringBuilder();
-                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.FINIQDB);
+                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 strSQl_Level0.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
 
@@ -305,7 +305,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             try
             {
                 strSQl_Level1 = new StringBuilder();
-                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.FINIQDB);
+                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 strSQl_Level1.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
 
@@ -358,7 +358,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             {
                 strSQl_Level2 = new StringBuilder();
 
-                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.FINIQDB);
+                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 strSQl_Level2.Append(
                     "Select RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key, ISNULL(RMD.RM_Key, '') AS RM_Key, ").Append(

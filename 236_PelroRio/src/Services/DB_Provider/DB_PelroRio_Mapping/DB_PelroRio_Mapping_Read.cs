@@ -3,10 +3,8 @@ using System.Data;
 using System.ServiceModel;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Data_Access;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Mapping.BC;
 
 
 namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
@@ -27,7 +25,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
             {
                 strSQLMap = new StringBuilder();
 
-                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.FINIQDB);
+                oConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 strSQLMap.Append("SELECT DISTINCT LoginID ");
                 strSQLMap.Append(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..Login_RM_Map LRM ").Append(DB_Com_Methods.WNLC()).Append(",").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Master RM ").Append(DB_Com_Methods.WNLC());

@@ -34,7 +34,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                 SQL = new StringBuilder();
                 // This uses the DEF accessor, but the table name is qualified with the DCD
                 // database name, so the query reads DCD's DealerDetails.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 System.Data.IDbDataParameter[] oP = new IDbDataParameter[1];
                 oP[0] = oConn.GetINParameter("@EntityID", EntityID, DbType.String);
                 //This query also select Dealerentity which is associated with other book
@@ -65,7 +65,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oP = new IDbDataParameter[1];
                 oP[0] = oConn.GetINParameter("@LoginID", LoginID, DbType.String);
                 // This returns every column of the view for the login, so callers depend on the
@@ -98,7 +98,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                 SQL = new StringBuilder();
                 IDbDataParameter[] oP = new IDbDataParameter[2];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 oP[0] = oConn.GetINParameter("@strEntityID", Core_String.gFixSQLString(strEntityID), DbType.String);
                 oP[1] = oConn.GetINParameter("@strfind", Core_String.gFixSQLString(strfind), DbType.String);
 
@@ -133,7 +133,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             {
                 SQL = new StringBuilder();
                 IDbDataParameter[] oP = new IDbDataParameter[3];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT BookName  FROM ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails" + DB_Com_Methods.WNLC());
                 //Where Condition below added for the enhancement CR_Side_Change to display activated books only
@@ -173,7 +173,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             {
                 SQL = new StringBuilder();
                 System.Data.IDbDataParameter[] oP = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 oP[0] = oConn.GetINParameter("@strEntityID", strEntityID, DbType.String);
                 SQL.AppendLine("SELECT BookId,BookName  FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails" + DB_Com_Methods.WNLC());
                 //Where Condition below added for the enhancement CR_Side_Change to display activated books only
@@ -201,7 +201,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             {
                 SQL = new StringBuilder();
                 System.Data.IDbDataParameter[] oP = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT DealerId,DealerName  FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails" + DB_Com_Methods.WNLC());
                 // This is an exact match on BookName. Dealers unmapped with an empty string never
                 // match a real book name.
@@ -233,7 +233,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             {
                 SQL = new StringBuilder();
                 System.Data.IDbDataParameter[] oP = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT DealerId,DealerName  FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails" + DB_Com_Methods.WNLC());
                 // A dealer whose BookName is NULL fails the <> test and is not listed. Unmapping
                 // writes an empty string instead, so an unmapped dealer still shows here.
@@ -265,7 +265,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] oP = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT DealerId,DealerName FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails" + DB_Com_Methods.WNLC());
                 //This query also select Dealerentity which is associated with other book
                 SQL.AppendLine(" WHERE Dealer_Entity_Id = @strEntityID AND DealerName LIKE @strfind ");
@@ -297,7 +297,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             {
                 SQL = new StringBuilder();
                 IDbDataParameter[] oP = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT BookId,BookName  FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails" + DB_Com_Methods.WNLC());
                 SQL.AppendLine("WHERE Book_Entity_Id = @strEntityID AND BookActivationFlag = 0 AND ");
                 SQL.AppendLine("  BookName like @strfind  ORDER BY BookName");
@@ -327,7 +327,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             {
                 SQL = new StringBuilder();
                 IDbDataParameter[] oP = new IDbDataParameter[4];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT BookName,BookID  FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails" + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE BookActivationFlag=0 AND Book_Entity_ID=@strEntityID ");
                 SQL.AppendLine(" AND BookName Like @strfindUbook");
@@ -367,7 +367,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             {
                 SQL = new StringBuilder();
                 System.Data.IDbDataParameter[] oP = new IDbDataParameter[3];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT DealerId,DealerName  FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails" + DB_Com_Methods.WNLC());
                 // Like Get_UnmappedDealerList, this drops dealers whose BookName is NULL, because
                 // a <> comparison with NULL is not true.
@@ -401,7 +401,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] oTempParam = new IDbDataParameter[7];
                 bool IsSuccess;
@@ -411,7 +411,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                 // The old audit row, the update and the new audit row are meant to succeed or fail
                 // together. The old row is written first so it captures BookName before the update
                 // changes it.
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // The helper fills oTempParam in place, and the returned SQL uses exactly those 7
                 // parameters.
@@ -422,7 +422,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                 {
                     // The field is given a new accessor here. The UPDATE and the following audit
                     // insert run on this accessor, not on the one that began the transaction.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     IDbDataParameter[] oTempParam1 = new IDbDataParameter[3];
                     // SQL was set to null inside the audit helper, so it has to be created again
                     // before appending.
@@ -444,7 +444,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                         if (oConn.ExecuteSQL(strQuery, oTempParam2))
                         {
                             IsSuccess = true;
-                            oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -469,7 +469,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                 // base exception message.
                 if (IsSuccess)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -510,7 +510,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                 // This assigns the oConn parameter, not the field, and replaces the accessor the
                 // caller passed in. The MAX lookup and the AuditId lookup therefore run on an
                 // accessor made here, not on the caller's transaction accessor.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable InMemDataTable = null;
                 string myCurrentDateTime = "";
                 myCurrentDateTime = Core_Date.PelroRioCurrentDateTime();
@@ -631,15 +631,15 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
         /// <param name="strEntityID"></param>
         /// <param name="I_MapUnmappedDealerToBookDetail"></param>
         /// <returns></returns>
-        internal bool Get_MapUnmappedDealerToBook(string EntityMode, string strEntityID, string BookName, string strUserName, string ip_address, DataContract.DealerBookMapping.MapUnmappedDealerToBookDetail[] I_MapUnmappedDealerToBookDetail)
+        internal bool Get_MapUnmappedDealerToBook(string EntityMode, string strEntityID, string BookName, string strUserName, string ip_address, PelroRio.DataContract.DealerBookMapping.MapUnmappedDealerToBookDetail[] I_MapUnmappedDealerToBookDetail)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
-            oConn.BeginTransaction(OnErrorAction.Rollback);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
+            oConn.BeginTransaction(OnErrorAction.RollBack);
             System.Data.DataTable dtTableUDealer = new System.Data.DataTable("Dummy");
             // The rows are read both by column name (UDealerID) and by ordinal. Column 0 is used
             // as the dealer id and column 1 as the dealer name. This depends on the member order
             // of MapUnmappedDealerToBookDetail as laid out by ToDataTable.
-            dtTableUDealer = I_MapUnmappedDealerToBookDetail.ToDataTable<DataContract.DealerBookMapping.MapUnmappedDealerToBookDetail>();
+            dtTableUDealer = I_MapUnmappedDealerToBookDetail.ToDataTable<PelroRio.DataContract.DealerBookMapping.MapUnmappedDealerToBookDetail>();
 
 
             SQL = new StringBuilder();
@@ -664,7 +664,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                         SQL = new StringBuilder();
                         // A new accessor is assigned to the field here, so the update and the
                         // later audit insert use it.
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         System.Data.IDbDataParameter[] oTempParam = new IDbDataParameter[4];
                         oTempParam[0] = oConn.GetINParameter("@BookName", Core_String.gFixSQLString(BookName).ToString(), DbType.String);
                         oTempParam[1] = oConn.GetINParameter("@strEntityID", Core_String.gFixSQLString(strEntityID).ToString(), DbType.String);
@@ -679,7 +679,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                         if (oConn.ExecuteSQL(SQL.ToString(), oTempParam))
                         {
                             System.Data.IDbDataParameter[] param2 = new IDbDataParameter[7];
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                             strQuery = Get_DealerDetails_AuditTrail_SQL("U", "N", strUserName, dtTableUDealer.Rows[i]["UDealerID"].ToString(), oConn, ip_address, ref param2, strSequenceId);
 
 
@@ -688,7 +688,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                                 // Commit is called once per dealer that completes all three steps.
                                 // bSuccess reflects the last dealer processed.
                                 bSuccess = true;
-                                oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
@@ -739,7 +739,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
             // This replaces the accessor passed in, so lookups here run on a separate accessor.
             // The finally block also sets the class's SQL field to null, and callers rebuild SQL
             // afterwards.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             System.Text.StringBuilder strTempSQL = new StringBuilder();
             try
@@ -866,17 +866,17 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
 
                 IDbDataParameter[] oTempParam = new IDbDataParameter[7];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // Here the old-row audit SQL is built before BeginTransaction is called. The
                 // sequence and the AuditId lookup are done outside the transaction.
                 strQuery = Dealer_Book_Map_AuditTrail("U", "O", strUserName, strDealerID, oConn, ip_address, oTempParam, strSequenceId);
 
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteSQL(strQuery, oTempParam))
                 {
                     IDbDataParameter[] oTempParam1 = new IDbDataParameter[2];
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     oTempParam1[0] = oConn.GetINParameter("@strDealerID", Core_String.gFixSQLString(strDealerID).ToString(), DbType.String);
                     oTempParam1[1] = oConn.GetINParameter("@strEntityID", Core_String.gFixSQLString(strEntityID).ToString(), DbType.String);
                     // An unmapped dealer's BookName becomes an empty string, not NULL. The
@@ -895,7 +895,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                         if (oConn.ExecuteSQL(strQuery, oTempParam2))
                         {
                             IsSuccess = true;
-                            oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -918,7 +918,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                 // succeeded.
                 if (IsSuccess)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -945,15 +945,15 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
         /// <param name="ip_address"></param>
         /// <param name="I_UnmapDealersfromBookDetail"></param>
         /// <returns></returns>
-        internal bool UnmapDealerFromBook(string EntityMode, string strUserName, string strBookName, string strEntityID, string ip_address, DataContract.DealerBookMapping.UnmapDealersfromBookDetail[] I_UnmapDealersfromBookDetail)
+        internal bool UnmapDealerFromBook(string EntityMode, string strUserName, string strBookName, string strEntityID, string ip_address, PelroRio.DataContract.DealerBookMapping.UnmapDealersfromBookDetail[] I_UnmapDealersfromBookDetail)
         {
             System.Data.DataTable dtTableMappedDealer = new System.Data.DataTable("Dummy");
             // Column 0 is used as the dealer id, column 1 as the dealer name, and UDealerID by
             // name. The field order of UnmapDealersfromBookDetail must keep that layout.
-            dtTableMappedDealer = I_UnmapDealersfromBookDetail.ToDataTable<DataContract.DealerBookMapping.UnmapDealersfromBookDetail>();
+            dtTableMappedDealer = I_UnmapDealersfromBookDetail.ToDataTable<PelroRio.DataContract.DealerBookMapping.UnmapDealersfromBookDetail>();
 
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             SQL = new StringBuilder();
             int i;
@@ -965,7 +965,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                 //This method commits the transaction
 
                 i = 0;
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (i = 0; i <= (dtTableMappedDealer.Rows.Count - 1); i++)// loop to get all the dealers
                 {
                     // The sequence is reset for each dealer, so each dealer's audit rows number on
@@ -1008,7 +1008,7 @@ namespace PelroRio.Services.DB_Provider.DealerBookMapping
                                 // loop breaks at the first failure, and the result reflects the
                                 // last dealer reached.
                                 bSuccess = true;
-                                oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {

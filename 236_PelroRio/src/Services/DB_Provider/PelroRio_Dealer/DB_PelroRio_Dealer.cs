@@ -3,25 +3,13 @@ using System.Data;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.Text;
-using PelroRio.Services.Static.Login;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.Static;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Misc;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.PelroRioEvents;
 using PelroRio.DataContracts.PelroRio_Dealer_DataContract;
-using PelroRio.DataContracts.PelroRio_Transaction_DataContract;
 using System.Data.SqlClient;
-using PelroRio.DataContracts.PelroRio_Common_DataContract;
-using PelroRio.DataContracts.PelroRio_Common_DataContract.PelroRio_User_DataContract;
-using PelroRio.Services.Static.Common;
-using PelroRio.Services.Static.Note.Lib;
-using PelroRio.Services.Static.Note.DBLib;
 using PelroRio.Services.Static.LoginRMMap.DB_Provider;
-using PelroRio.DataContracts.PelroRio_Common_DataContract.PelroRio_Login_DataContract;
-using PelroRio.Services.DB_Provider.Common;
-using PelroRio.SVCLib.IBO.Audit;
 
 
 namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
@@ -38,7 +26,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             try
             {
                 IDbDataParameter[] param = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param[0] = oConn.GetINParameter("I_EntityId", I_EntityId.ToString(), DbType.String);
 
                 strSQl.AppendLine("SELECT RCM_ID, RCM_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..RM_Class_Master " + DB_Com_Methods.WNLC() + " WHERE RCM_Active_YN = 'Y'");
@@ -72,7 +60,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 #region " Get Global Config "
                 sCapturePCCCCodeOnDealerDetails = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CapturePCCCCodeOnDealerDetails", I_EntityId, "");
@@ -252,7 +240,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
                         if ((dtND).Rows.Count != 0)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             foreach (DataRow dr in dtND.Rows)
                             {
                                 if (!(dr["Maturity_Date"] is DBNull))
@@ -308,7 +296,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             IDbDataParameter[] param = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine("SELECT DISTINCT DealerName as [RM],OptionMaturity FROM " + PELRORIO_DBN.Instance().DCDDBName + "..Deals WHERE DealerName =  @DealerName ");
@@ -331,7 +319,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine(" SELECT DISTINCT DealerName as [RM],OptionMaturity");
@@ -357,7 +345,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
@@ -384,7 +372,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine(" select DISTINCT Business_Unit as [RM] FROM " + PELRORIO_DBN.Instance().DCDDBName + " ..DealsMisc   where Business_Unit = @DealerName");
@@ -408,7 +396,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine(" Select DISTINCT RGD.Rel_Manager_Name as [RM] FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Details RGD WHERE RGD.Rel_Manager_Name =@DealerName");
@@ -432,7 +420,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine(" Select DISTINCT CGM.Rel_Manager_Name as [RM] from " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map CGM WHERE CGM.Rel_Manager_Name =@DealerName");
@@ -456,7 +444,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine(" Select DISTINCT LRM.Rel_Manager_Name as [RM] from " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map LRM WHERE LRM.Rel_Manager_Name =@DealerName");
@@ -479,7 +467,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine("SELECT RM_Name as [RM] ,Maturity_Date");
@@ -506,7 +494,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine("SELECT RM_Name as [RM] ");
@@ -534,7 +522,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine("SELECT RM_Name as [RM] ");
@@ -562,7 +550,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine("SELECT RM_Name as [RM] ");
@@ -590,7 +578,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param[0] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 param[1] = oConn.GetINParameter("@DealerID", DealerID, DbType.String);
                 strSQl.AppendLine("SELECT NA_RM_ID as [RM] ");
@@ -616,9 +604,9 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 param[0] = oConn.GetINParameter("@DealerId", IA_Array[0].ToString(), DbType.String);
 
                 strSQl.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().DCDDBName + " ..DealerDetails WHERE DealerId = @DealerId");
@@ -633,7 +621,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
                     if (oConn.ExecuteSQL(strSQl.ToString(), param))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -681,7 +669,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             {
                 if (I_dbConn == null)
                 {
-                    dbInst = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    dbInst = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 else if (I_dbConn != null)
                 {
@@ -694,15 +682,15 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                 {
                     if (I_dbConn == null)
                     {
-                        dbInst.CommitTransaction(OnErrorAction.Rollback, true);
+                        dbInst.CommitTransaction(OnErrorAction.RollBack, true);
                     }
 
-                    return (Database_Transaction_Response)FiniDBSatusE.Succes;
+                    return Database_Transaction_Response.Db_Successful;
                 }
 
                 if (I_dbConn == null)
                 {
-                    dbInst.BeginTransaction(OnErrorAction.Rollback);
+                    dbInst.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 if ((I_IUDType.ToString().ToUpper().Trim() == "I"))
@@ -826,10 +814,10 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                     {
                         if (I_dbConn == null)
                         {
-                            dbInst.CommitTransaction(OnErrorAction.Rollback, true);
+                            dbInst.CommitTransaction(OnErrorAction.RollBack, true);
                         }
 
-                        return (Database_Transaction_Response)FiniDBSatusE.Succes;
+                        return Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
@@ -837,7 +825,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                         {
                             dbInst.RollBackTransaction(true);
                         }
-                        return (Database_Transaction_Response)FiniDBSatusE.NoneInserted;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
 
                 }
@@ -847,7 +835,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                     {
                         dbInst.RollBackTransaction(true);
                     }
-                    return (Database_Transaction_Response)FiniDBSatusE.NoneInserted;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception)
@@ -856,7 +844,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                 {
                     dbInst.RollBackTransaction(true);
                 }
-                return (Database_Transaction_Response)FiniDBSatusE.NoneInserted;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -928,7 +916,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                 IDbDataParameter[] param = new IDbDataParameter[6];
                 IDbDataParameter[] paramRMDEtails = new IDbDataParameter[17];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 #region " Get Global Config "
                 sCapturePCCCCodeOnDealerDetails = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CapturePCCCCodeOnDealerDetails", I_EntityId, "");
@@ -1162,7 +1150,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                         }
                         break;
                 }
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (I_Option == PelroRio_Enum.InsertUpdateOption.optInsert)
                 {
                     blnReturnFalsedate = true;
@@ -1283,7 +1271,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                 }
                 if (blnReturnFalsedate)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1311,7 +1299,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.DCDDBName);
                 parameters[0] = oConn.GetINParameter("@BookName", BookName, DbType.String);
                 parameters[1] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 strSQl.AppendLine("SELECT DD.DealerId,DD.DealerName,Misc3, DM.Misc1 +' ('+ DD.DealerName + ')' as DealerUserName FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().DCDDBName + "..DealerMisc DM " + DB_Com_Methods.WNLC() + " WHERE DealerActivationFlag= '0' AND DM.DealerId=DD.DealerId");
@@ -1350,7 +1338,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             {
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Common);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.DCDDBName);
                 }
                 dtSequence = new DataTable();
                 if (I_IUDType.ToString().ToUpper().Trim() == "I")
@@ -1401,7 +1389,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                 strSQl = new StringBuilder();
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     result = true;
                 }
 
@@ -1412,7 +1400,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
 
 
                 if (result)
-                { oDBAccessor.BeginTransaction(OnErrorAction.Rollback); }
+                { oDBAccessor.BeginTransaction(OnErrorAction.RollBack); }
 
                 strSQl.AppendLine(" INSERT INTO DealerDetails_Log (AuditId,DealerId,DealerName,PhoneNumber,DealerActivationFlag,DealerType,Misc1,Misc2,Misc3,Misc4,Misc5,BookName,Misc6,iudtype,auditactionby,auditactionat,auditmisc1,auditmisc2,auditmisc3,auditmisc4,auditmisc5,auditIp,old_new_flag,SequenceId" );
                 if (I_EntityId != 0)
@@ -1465,7 +1453,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
                 if (oDBAccessor.ExecuteSQL(strSQl.ToString(), param))
                 {
                     if (result)
-                    { oDBAccessor.CommitTransaction(OnErrorAction.Rollback, true); }
+                    { oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true); }
                     return true;
                 }
                 else
@@ -1490,7 +1478,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.CommonDBName);
                 parameters[0] = oConn.GetINParameter("TableName", TableName, DbType.String);
                 parameters[1] = oConn.GetINParameter("ColumnName", ColumnName, DbType.String);
                 if ((oConn.ColumnExists(TableName, ColumnName)))
@@ -1519,7 +1507,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = oConn.GetINParameter("@EntityId", EntityId, DbType.String);
                 strSQl.AppendLine("SELECT DSR_Id,DSR_Name,Sales_Channel_Code,DSR_Status FROM " + PELRORIO_DBN.Instance().CommonDBName + "..DSR_Master " + DB_Com_Methods.WNLC() + " WHERE DSR_Entity_Id= @EntityId AND DSR_Status='A'");
                 return oConn.GetDataTable(strSQl.ToString(), parameters);
@@ -1541,7 +1529,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Note2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.DefinitionDBName);
 
                 parameters[0] = oConn.GetINParameter("@I_EntityId", I_EntityId.ToString(), DbType.String);
 
@@ -1577,7 +1565,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             strSQl = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.CommonDBName);
 
                 parameters[0] = oConn.GetINParameter("@I_strTableName", I_strTableName, DbType.String);
                 parameters[1] = oConn.GetINParameter("@I_strColumnName", I_strColumnName, DbType.String);
@@ -1604,7 +1592,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = oConn.GetINParameter("TableName", TableName, DbType.String);
                 parameters[1] = oConn.GetINParameter("ColumnName", ColumnName, DbType.String);
@@ -1634,7 +1622,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             try
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Note2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.DefinitionDBName);
 
                 parameters[0] = oConn.GetINParameter("@DealerName", Core_String.gFixSQLString(DealerName), DbType.String);
                 parameters[1] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
@@ -1674,7 +1662,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             try
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Note2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.DefinitionDBName);
 
                 parameters[0] = oConn.GetINParameter("@strID", Core_String.gFixSQLString(strID), DbType.String);
                 parameters[1] = oConn.GetINParameter("@strEntityID", strEntityID.ToString(), DbType.String);
@@ -1713,7 +1701,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             try
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Note2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.DefinitionDBName);
 
 
                 parameters[0] = oConn.GetINParameter("@strID", Core_String.gFixSQLString(strDealerID), DbType.String);
@@ -1781,19 +1769,19 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             {
 
                 IDbDataParameter[] param = new IDbDataParameter[5];
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.Note2);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.CommonDBName);
 
                 param[0] = oDBAccessor.GetINParameter("@DealerID", Core_String.gFixSQLString(strDealerID), DbType.String);
                 param[1] = oDBAccessor.GetINParameter("@EntityID", Core_String.gFixSQLString(EntityID), DbType.String);
                 param[2] = oDBAccessor.GetINParameter("@LoginID", Core_String.gFixSQLString(LoginID), DbType.String);
                 param[3] = oDBAccessor.GetINParameter("@CloneDealerName", Core_String.gFixSQLString(CloneDealerName), DbType.String);
                 param[4] = oDBAccessor.GetINParameter("@CloneDealerID", Core_String.gFixSQLString(CloneDealerID), DbType.String);
-                oDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oDBAccessor.ExecuteStoredProc("usp_CloneDealerDetails", param))
                 {
                     blnSaved = true;
-                    oDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                    oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -1819,7 +1807,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_Dealer
             try
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 parameters[0] = oDBAccessor.GetINParameter("@strStaffId", Core_String.gFixSQLString(strStaffId), DbType.String);
                 parameters[1] = oDBAccessor.GetINParameter("@strEntityID", strEntityID.ToString(), DbType.String);

@@ -20,7 +20,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_LoginCustomerMap
         /// <returns>System.Data.DataTable.</returns>
         public DataTable DB_LoginCustomerMap(DC_loginCustomerMap[] I_LoginCustomerMap)
         {
-            IFINIQDBAccess Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENT);
+            IFINIQDBAccess Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strsqlcmd = new StringBuilder();
             IDbDataParameter[] param = new IDbDataParameter[3];
             DataTable dt = new DataTable();
@@ -91,7 +91,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_LoginCustomerMap
         /// <returns>bool.</returns>
         public bool DB_DeleteLoginCustomerMap(string LoginCustMapID)
         {
-            IFINIQDBAccess Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENT);
+            IFINIQDBAccess Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strsqlcmd = new StringBuilder();
             IDbDataParameter[] param = new IDbDataParameter[1];
             try
@@ -126,7 +126,7 @@ namespace PelroRio.Services.DB_Provider.PelroRio_LoginCustomerMap
         /// <returns>bool.</returns>
         public bool DB_InsertLoginCustomerMap(DC_loginCustomerMap[] I_LoginCustomerMap)
         {
-            IFINIQDBAccess Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENT);
+            IFINIQDBAccess Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strsqlcmd = new StringBuilder();
             // All six parameters are always passed, even when @CustomerId is not referenced in the
             // statement.

@@ -33,7 +33,7 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
             DataTable oDBData = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
 
 
@@ -66,7 +66,7 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
             DataTable oDBData = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = oConn.GetINParameter("@RMName", RMName.ToString(), DbType.String);
 
@@ -91,7 +91,7 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = oConn.GetINParameter("@RMName", RMName.ToString(), DbType.String);
                 parameters[1] = oConn.GetINParameter("@RMID", RMID.ToString(), DbType.String);
@@ -121,7 +121,7 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = oConn.GetINParameter("@RMName", RMName.ToString(), DbType.String);
                 parameters[1] = oConn.GetINParameter("@RMID", RMID.ToString(), DbType.String);
@@ -166,12 +166,12 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     IsnewTransaction = true;
                 }
                 if (IsnewTransaction)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Raise);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
@@ -240,12 +240,12 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     IsnewTransaction = true;
                 }
                 if (IsnewTransaction)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Raise);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[7];
@@ -267,7 +267,7 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
                 SQL.AppendLine(" RM_Id=@NewRMID where RM_ID=@RMID  ");
                 SQL.AppendLine(" END ");
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters))
                 {
@@ -321,12 +321,12 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     IsnewTransaction = true;
                 }
                 if (IsnewTransaction)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Raise);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
@@ -406,12 +406,12 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     IsnewTransaction = true;
                 }
                 if (IsnewTransaction)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Raise);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[7];
@@ -432,13 +432,13 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
                 SQL.AppendLine("values ( (Select 'R'+ Convert (varchar,( SELECT MAX(convert(int,SUBSTRING(RM_Key,2,len(RTRIM(RM_Key))))) + 1  AS nextVal FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Details)))  , ");
                 SQL.AppendLine(" @RM_Group_Key,@Rel_Manager_Name,@RMMainGroup_YN,@AutoMap_YN,@RM_ID,@Primary_group_YN )");
               
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters))
                 {
 
                     isSuccess = true;
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                 }
                 else
@@ -488,12 +488,12 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     IsnewTransaction = true;
                 }
                 if (IsnewTransaction)
                 {
-                    oConn.BeginTransaction(OnErrorAction.Raise);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
@@ -506,7 +506,7 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
                 // inserted afterwards by DB_InsertNewRMGroup.
                 SQL.AppendLine(" delete from " + PELRORIO_DBN.Instance().DefinitionDBName + ".." + "RM_Group_Details" + " where rm_Group_Key =@RM_Group_Key and  RM_Id=@RMID  ");
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters))
                 {
@@ -551,14 +551,14 @@ namespace PelroRio.Services.DB_Provider.RMBranchMigration
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DMS);
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The steps run in this order on one shared connection, and && stops at the first
                 // step that returns false, so later steps never run after a failure. The commit
                 // happens only when all five return true.
                 if (DB_UpdateNewBranchSelected(_RMCustomerInfo, oConn) && DB_TagRMCustomerToNewRM(_RMCustomerInfo, oConn) && DB_UpdateTradesToRM(_RMCustomerInfo, oConn)  && DB_DeleteRMGroup(_RMCustomerInfo, oConn) && DB_InsertNewRMGroup(oDC_InsertNewRMGroup, oConn))
                 {
-                      oConn.CommitTransaction(OnErrorAction.Raise, true);
+                      oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                 }
                 return false;

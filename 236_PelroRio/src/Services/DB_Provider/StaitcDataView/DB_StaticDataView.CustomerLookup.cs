@@ -30,7 +30,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
             IDbDataParameter[] oParams = new IDbDataParameter[1];
             try
             {                
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 strSQL.AppendLine("SELECT CDM_DB_Field_Name,CDM_Default_Screen_Label,CDL_Screen_Label,CDL_Field_Length_On_Screen,CDL_FOrmat,CDL_Bitmap");
                 strSQL.AppendLine(" FROM Customer_Definition_Master CDM "
@@ -48,8 +48,8 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
                 // Success needs at least one row; an empty master table yields NoData, and the
                 // caller then keeps the defaults.
                 if (dtCDL.Rows.Count > 0)
-                    return Database_Transaction_Response.Success;
-                return Database_Transaction_Response.NoData;
+                    return Database_Transaction_Response.Db_Successful;
+                return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception ex)
             {
@@ -116,7 +116,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
                     //if entity id not enabled the advanced customer meta data
                     //return deafult conventional customer lookup column header.
                     //assign values to the variables based on the db table columns.
-                    if (Get_Customer_Definition_Locale(ref dtCDL_Heading, lLocaleId) == Database_Transaction_Response.Success)
+                    if (Get_Customer_Definition_Locale(ref dtCDL_Heading, lLocaleId) == Database_Transaction_Response.Db_Successful)
                     {
                         // Rows are applied in table order. If a field name appears twice, the last
                         // row wins.
@@ -249,7 +249,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
                 // only after it returns.
                 Get_Customer_Header_Text(EntityID);
                 IDbDataParameter[] Params = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 Params[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 strSQL = new StringBuilder();
                 // Header labels go verbatim inside square brackets as column aliases. A configured
@@ -344,7 +344,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
             try
             {
                 IDbDataParameter[] Params = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 Params[0] = oConn.GetINParameter("@lCurrentEntityId", lCurrentEntityId.ToString(), DbType.String);
                 // The search text is wrapped in wildcards for a contains-match, e.g. "abc" becomes
                 // "%abc%". The parameter is created even when the filter below is not added.
@@ -393,7 +393,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
             try
             {
                 IDbDataParameter[] Params = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 Params[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 Params[1] = oConn.GetINParameter("@sSearchString", "%" + sSearchString + "%", DbType.String);
                 // As with dealers, BookActivationFlag 1 shows 'N' and anything else shows 'Y'.
@@ -432,7 +432,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
             try
             {
                 IDbDataParameter[] Params = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 Params[0] = oConn.GetINParameter("@Entityid", EntityID.ToString(), DbType.String);
                 Params[1] = oConn.GetINParameter("@sSearchString", "%" + sSearchString + "%", DbType.String);
                 strSQL.AppendLine(" SELECT Group_Id [ID], Group_Name [Name], Group_Code [Code], CONVERT(DATETIME,Valid_From) as [Valid_From] , ");
@@ -475,7 +475,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
             try
             {
                 IDbDataParameter[] Params = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 Params[0] = oConn.GetINParameter("@EntityID", lCurrentEntityId.ToString(), DbType.String);
                 Params[1] = oConn.GetINParameter("@sSearchString", "%" + sSearchString + "%", DbType.String);
                 strSQL.AppendLine(" SELECT InstructionId as [SSI_Id],CD.CustomerName [Customer_Name],SICurrency as [Currency], Product, Direction,");
@@ -564,7 +564,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] Params = new IDbDataParameter[2];
                 // These parameter names carry no '@' prefix, unlike the other methods.
                 Params[0] = oConn.GetINParameter("EntityId", EntityID.ToString(), DbType.String);
@@ -648,7 +648,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
             Strsql = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 IDbDataParameter[] Params = new IDbDataParameter[2];
 
                 Strsql.AppendLine("");

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Db;
 using PelroRio.DataContracts.Static;
 using System.Data;
 
@@ -20,7 +19,7 @@ namespace PelroRio.Services.DB_Provider.Static_Menu
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // If the table is missing no SQL is appended and an empty command string is sent.
                 if (oConn.IsTableExists("Static_Menu_Definition"))

@@ -28,7 +28,7 @@ namespace PelroRio.Services.DB_Provider.TreasuryDept
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DC_DATA_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 oParameter[0] = oConn.GetINParameter("@I_EntityId", I_EntityId.ToString(), DbType.String);
@@ -64,7 +64,7 @@ namespace PelroRio.Services.DB_Provider.TreasuryDept
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DC_DATA_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 oParameter[0] = oConn.GetINParameter("I_blnWhere", I_blnWhere, DbType.String);
@@ -100,7 +100,7 @@ namespace PelroRio.Services.DB_Provider.TreasuryDept
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DC_DATA_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 oParameter[0] = oConn.GetINParameter("@BookCode", I_udtBookDetails.BookCode, DbType.String);
@@ -165,25 +165,25 @@ namespace PelroRio.Services.DB_Provider.TreasuryDept
                         break;
                 }
 
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
-                if (DB_Insert_Update_BookAuditTrail(I_udtBookDetails, strAction, IP_Address, LoginId, oConn, false) == Database_Transaction_Response.Success)
+                if (DB_Insert_Update_BookAuditTrail(I_udtBookDetails, strAction, IP_Address, LoginId, oConn, false) == Database_Transaction_Response.Db_Successful)
                 {
                     if (oConn.ExecuteSQL(strSql))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
-                        return Database_Transaction_Response.Success;
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
                         oConn.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
                 {
                     oConn.RollBackTransaction(true);
-                    return Database_Transaction_Response.Failure;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ex)
@@ -209,16 +209,16 @@ namespace PelroRio.Services.DB_Provider.TreasuryDept
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DC_DATA_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else if (I_dbConn != null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DC_DATA_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 dt = new DataTable();
                 if (I_dbConn.IsTableExists("Trading_Book_Details_Log") == false)
                 {
-                    return Database_Transaction_Response.Success;
+                    return Database_Transaction_Response.Db_Successful;
                 }
 
                 if (I_IUDType.ToString().Trim() == "I")
@@ -323,14 +323,14 @@ namespace PelroRio.Services.DB_Provider.TreasuryDept
 
                     if (I_dbConn.ExecuteSQL(strSingleSQL, oParameter))
                     {
-                        return Database_Transaction_Response.Success;
+                        return Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
-                return Database_Transaction_Response.Success;
+                return Database_Transaction_Response.Db_Successful;
             }
             catch (Exception ex)
             {

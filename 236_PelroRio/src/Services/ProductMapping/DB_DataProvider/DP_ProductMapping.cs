@@ -42,7 +42,7 @@ namespace PelroRio.Services.ProductMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.Append(" SELECT CD.CustomerName,EM.Entity_Id,EM.Entity_Name FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD " + DB_Com_Methods.WNLC());
                 strSQL.Append(" , " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM " + DB_Com_Methods.WNLC());
                 strSQL.Append(" WHERE CD.CustomerID = '" + SqlValue(I_sCustomerId) + "'");
@@ -74,7 +74,7 @@ namespace PelroRio.Services.ProductMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Audit Trail
                 strMsg = DB_Get_Audit_Trail_SQL(I_strCustomerId, I_strProductId, "U", "O", "", bCP_Active_YN, UserID, Con);
                 strSQL.Append(strMsg);
@@ -127,7 +127,7 @@ namespace PelroRio.Services.ProductMapping.DB_DataProvider
             bool retValue = false;
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONFIN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 // The check is always for the CP_Active_YN column, whatever the table name passed
@@ -162,7 +162,7 @@ namespace PelroRio.Services.ProductMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONFIN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // When the flag is anything other than "Y", strSQL stays empty and that empty text
                 // is passed to GetDataTable.
@@ -201,7 +201,7 @@ namespace PelroRio.Services.ProductMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONFIN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (I_Get_EntityProductsIN.IsMultiEntityEnabled.ToUpper() == "Y" || I_Get_EntityProductsIN.IsMultiEntityEnabled.ToUpper() == "YES")
                 {
@@ -385,7 +385,7 @@ namespace PelroRio.Services.ProductMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONFIN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 myIP = Dns.GetHostName();
                 sMachineIP = Dns.GetHostAddresses(myIP)[1].ToString();

@@ -1,5 +1,4 @@
 using PelroRio.Services.Static.CustomerAccount.DB_Provider;
-using PelroRio.ContractInterface.Static;
 using System.ServiceModel;
 using PelroRio.DataContracts.Static.Country_Setup;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -42,7 +41,7 @@ namespace PelroRio.Services.Static.Country_Setup
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return modExtensions.ToList<PelroRio_Country_Details>(dt).ToArray();
+                        return DataExtendedMethods.ToList<PelroRio_Country_Details>(dt).ToArray();
                     }
                     else
                         return null;

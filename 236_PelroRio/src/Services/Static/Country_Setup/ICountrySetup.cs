@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
-using PelroRio.SVCLib.Core.Schema;
 using PelroRio.DataContracts.Static.Common_Data;
 using PelroRio.DataContracts.Static.CustomerAccount;
 using PelroRio.DataContracts.Static.Country_Setup;

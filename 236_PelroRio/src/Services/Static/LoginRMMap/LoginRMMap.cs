@@ -3,30 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 
-using PelroRio.NDLib.Core.DataTableExtension;
-using PelroRio.NDLib.Common.Security;
-using PelroRio.NDLib.Common.Struct;
-using PelroRio.NDLib.Core.StructExtension;
-using PelroRio.NDLib.Core.ErrorLogProvider;
-using PelroRio.SVCLib.Core.Common;
-using PelroRio.SVCLib.Core.Log;
-using PelroRio.SVCLib.Core.Security;
-using PelroRio.SVCLib.Core.Log.ChangeLog;
 
-using PelroRio.Services.Static.LoginRMMap.ASHB_Provider;
 using PelroRio.Services.Static.LoginRMMap.DB_Provider;
 
 using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
 
-using PelroRio.DataContracts.Static.Location;
-using PelroRio.DataContracts.Security;
 using PelroRio.DataContracts.Static.LoginRMMap;
-using PelroRio.NDLib.Common.AccessRight;
-using PelroRio.DataContracts.Common.ChangeLog;
-using PelroRio.DataContracts.Common.Location;
-using PelroRio.DataContracts.Admin.ASHB.PopulateCounterparty;
 
 namespace PelroRio.Services.Static.LoginRMMap
 {

@@ -37,7 +37,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
                     // Rows are converted into data contracts by the shared ToList extension, so
                     // the contract property names must line up with the column names the query
                     // returns.
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
                 }
                 else
                 {
@@ -61,7 +61,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
                 oDT = oDB.DB_Get_StaffIndicators(strLogin_ID, UserId, strEntity_ID);
                 if (oDT.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.StaffIndiactorsDC>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.StaffIndiactorsDC>(oDT).ToArray();
                 }
                 else
                 {
@@ -82,7 +82,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
                 oDT = oDB.DB_Get_LoginIDs(strMode, LoginID , MapUnmap);
                 if (oDT.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.LoginStaffIndicatorMapDC>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.LoginStaffIndicatorMapDC>(oDT).ToArray();
                 }
                 else
                 {
@@ -103,7 +103,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
                 oDT = oDB.DB_Get_MappedSegmentGroups_Deletion(strLogin_ID, strEntity_ID, UserId, strMode);
                 if (oDT.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
                 }
                 else
                 {
@@ -124,7 +124,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
                 oDT = oDB.DB_Get_MappedSegmentGroups_Verify(strLogin_ID, strEntity_ID, UserId, strMode);
                 if (oDT.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
                 }
                 else
                 {
@@ -147,7 +147,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
                 
                 if (oDT.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
 
                 if (oDT.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.CustomerSegmentsDC>(oDT).ToArray();
                 }
                 else
                 {
@@ -298,7 +298,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
                 oDT = oDB.DB_Get_ALLUsersFor_Checker(UserEntityId);
                 if (oDT.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.GetAllUserforChecker>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.GetAllUserforChecker>(oDT).ToArray();
                 }
                 else
                 {
@@ -323,7 +323,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap
                 oDT = oDB.DB_Get_ALLUsersFor_Checker_DeletionTab(UserEntityId);
                 if (oDT.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<DataContracts.Static.LoginSegmentGroupMap.GetAllUserforChecker>(oDT).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DataContracts.Static.LoginSegmentGroupMap.GetAllUserforChecker>(oDT).ToArray();
                 }
                 else
                 {

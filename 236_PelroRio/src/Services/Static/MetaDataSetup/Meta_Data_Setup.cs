@@ -45,7 +45,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
 
                 try
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     // The user-name check ignores case and surrounding spaces, so " sysadm" also
                     // takes this branch.
@@ -112,7 +112,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 DataTable dtTable = new DataTable("I_dtData");
                 try
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     strSQL = new StringBuilder();
                     IDbDataParameter[] inparams = new IDbDataParameter[1];
                     strSQL.AppendLine(" Select CDM.CDM_Id AS Id, CDM.CDM_DB_Field_Name  + ' ( ' + CDM.CDM_Default_Screen_Label  + ' )' As 'FieldName' ");
@@ -162,7 +162,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                     // not matter to these queries.
                     if (objDBAccessor == null)
                     {
-                        objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                        objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     }
 
                     strSQL = new StringBuilder();
@@ -238,7 +238,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 {
 
                     #region DataSelect
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     strSQL = new StringBuilder();
                     // NOLOCK read. A row added at the same moment by another session may not be
                     // seen, and the insert path may then be taken.
@@ -411,7 +411,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
 
                     // Everything from here on, audit rows and the change, shares one transaction,
                     // which is rolled back on any false result or exception.
-                    objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                    objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                     if (strDetail == "New")
                     {
@@ -422,7 +422,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                         {
                             if (blnTrans == true)
                             {
-                                objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                                objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
@@ -453,7 +453,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                                 blnTrans = Customer_Definition_Audit_Trail_SQL("UN", Id.ToString(), CurrentHostIPAddress, UserID);
                                 if (blnTrans == true)
                                 {
-                                    objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                                    objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                     return blnTrans;
                                 }
                                 else
@@ -574,7 +574,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 {
                     if (Obj_DBAccessor == null)
                     {
-                        Obj_DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                        Obj_DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
                     StringBuilder strGetsql;
@@ -626,7 +626,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                     {
                         // The customer accessor is used, but every table below is qualified with
                         // CommonDBName, so the query runs against the common database.
-                        Obj_DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                        Obj_DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
                     StringBuilder strGetsql = new StringBuilder();
@@ -691,7 +691,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 {
                     if (Obj_DBAccessor == null)
                     {
-                        Obj_DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                        Obj_DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     strsql = new StringBuilder();
                     strsql.AppendLine("Select CAD_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Details with (NOLOCK)");
@@ -874,7 +874,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 try
                 {
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     if (DB_Com_Methods.GetNextValue(objDBAccessor, PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Master", "CAM_Id") == 0)
                     {
                         return (DB_Com_Methods.GetNextValue(objDBAccessor, PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Master", "CAM_Id") + 1);
@@ -907,7 +907,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                     // nulls both in its finally block.
                     ID = Get_AccountID();
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     inparams = new IDbDataParameter[8];
                     inparams[0] = objDBAccessor.GetINParameter("@fieldName", Field_Name, System.Data.DbType.String);
                     inparams[1] = objDBAccessor.GetINParameter("@DefaultScreenLabel", string.IsNullOrEmpty(Default_Screen_Label) ? string.Empty : Default_Screen_Label, System.Data.DbType.String);
@@ -956,7 +956,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 try
                 {
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     inparams = new IDbDataParameter[8];
                     inparams[0] = objDBAccessor.GetINParameter("@fieldName", Field_Name, System.Data.DbType.String);
                     inparams[1] = objDBAccessor.GetINParameter("@DefaultScreenLabel", string.IsNullOrEmpty(Default_Screen_Label) ? string.Empty : Default_Screen_Label, System.Data.DbType.String);
@@ -1000,7 +1000,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 try
                 {
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL.AppendLine("Select CAM_Id,CAM_DB_Field_Name,CAM_Default_Screen_Label,CAM_Misc1,CAM_Misc2,CAM_Misc3,CAM_Misc4,CAM_Misc5 from ");
                     strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Master with(NOLOCK)");
                     return objDBAccessor.GetDataTable(strSQL.ToString());
@@ -1026,7 +1026,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 try
                 {
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     inparams = new IDbDataParameter[1];
 
                     inparams[0] = objDBAccessor.GetINParameter("@ID", IDs.ToString(), System.Data.DbType.String);
@@ -1051,7 +1051,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 try
                 {
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     if (DB_Com_Methods.GetNextValue(objDBAccessor, PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Definition_Master", "CDM_Id") == 0)
                     {
                         return (DB_Com_Methods.GetNextValue(objDBAccessor, PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Definition_Master", "CDM_Id") + 1);
@@ -1074,7 +1074,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 try
                 {
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     strSQL.AppendLine("Select CDM_Id,CDM_DB_Field_Name ,CDM_Default_Screen_Label,CDM_Misc1,CDM_Misc2,CDM_Misc3 ,CDM_Misc4,CDM_Misc5  from ");
                     strSQL.AppendLine(PELRORIO_DBN.Instance().CustomerDbName + " ..Customer_Definition_Master with(NOLOCK)");
                     return objDBAccessor.GetDataTable(strSQL.ToString());
@@ -1107,7 +1107,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                     strSQL = new StringBuilder();
                     // A common-database accessor is used, but the table name is qualified with
                     // CustomerDbName.
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     inparams = new IDbDataParameter[8];
                     inparams[0] = objDBAccessor.GetINParameter("@fieldName", Field_Name, System.Data.DbType.String);
                     inparams[1] = objDBAccessor.GetINParameter("@DefaultScreenLabel", string.IsNullOrEmpty(Default_Screen_Label) ? string.Empty : Default_Screen_Label, System.Data.DbType.String);
@@ -1155,7 +1155,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 try
                 {
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     inparams = new IDbDataParameter[8];
                     inparams[0] = objDBAccessor.GetINParameter("@fieldName", Field_Name, System.Data.DbType.String);
                     inparams[1] = objDBAccessor.GetINParameter("@DefaultScreenLabel", string.IsNullOrEmpty(Default_Screen_Label) ? string.Empty : Default_Screen_Label, System.Data.DbType.String);
@@ -1200,7 +1200,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 try
                 {
                     strSQL = new StringBuilder();
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     inparams = new IDbDataParameter[1];
                     inparams[0] = objDBAccessor.GetINParameter("@ID", IDS.ToString(), System.Data.DbType.String);
                     strSQL.AppendLine(" delete from " + PELRORIO_DBN.Instance().CustomerDbName + " ..Customer_Definition_Master where  CDM_Id in (@ID)");
@@ -1226,7 +1226,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 {
 
                     #region DataSelect
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     strSQL = new StringBuilder();
                     strSQL.AppendLine(" Select CDL_CDM_Id as CDM_Id,CDL_Id as Id From " + PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Definition_Local with (NOLOCK) ");
                     strSQL.AppendLine(" Where CDL_CDM_Id =@I_CDM_Id And CDL_Entity_Id=@I_Entity_Id ");
@@ -1359,7 +1359,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
 
                     // The audit rows and the change share this transaction. Every false result
                     // rolls it back.
-                    objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                    objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                     if (strDetail == "New")
                     {
@@ -1368,7 +1368,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                         {
                             if (blnTrans == true)
                             {
-                                objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                                objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
@@ -1395,7 +1395,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                                 blnTrans = Customer_Definition_Audit_Trail_SQL_New("UN", Id.ToString(), CurrentHostIPAddress, UserID);
                                 if (blnTrans == true)
                                 {
-                                    objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                                    objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                     return blnTrans;
                                 }
                                 else
@@ -1509,7 +1509,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                 {
                     if (Obj_DBAccessor == null)
                     {
-                        Obj_DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_CUSTOMER);
+                        Obj_DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     strsql = new StringBuilder();
                     strsql.AppendLine("Select CAD_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Details with (NOLOCK)");

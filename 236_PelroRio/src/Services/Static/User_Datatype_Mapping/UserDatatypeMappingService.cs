@@ -1,5 +1,3 @@
-using PelroRio.ContractInterface.Static;
-using PelroRio.SVCLib.Core.Exceptions;
 using PelroRio.DataContracts;
 using PelroRio.DataContracts.Static.Common_Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -30,7 +28,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return modExtensions.ToList<UserDetails>(dt).ToArray();
+                        return DataExtendedMethods.ToList<UserDetails>(dt).ToArray();
                     }
                     else
                         return null;
@@ -78,7 +76,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return modExtensions.ToList<DatatypeDetails>(dt).ToArray();
+                        return DataExtendedMethods.ToList<DatatypeDetails>(dt).ToArray();
                     }
                     else
                         return null;
@@ -102,7 +100,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return modExtensions.ToList<DatatypeDetails>(dt).ToArray();
+                        return DataExtendedMethods.ToList<DatatypeDetails>(dt).ToArray();
                     }
                     else
                         return null;
@@ -126,7 +124,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return modExtensions.ToList<usergroupdetails>(dt).ToArray();
+                        return DataExtendedMethods.ToList<usergroupdetails>(dt).ToArray();
                     }
                     else
                         return null;
@@ -151,7 +149,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return modExtensions.ToList<UserDetails>(dt).ToArray();
+                        return DataExtendedMethods.ToList<UserDetails>(dt).ToArray();
                     }
                     else
                         return null;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Db;
 using PelroRio.DataContracts.Static.ChannelProductRelation;
 
 namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
@@ -25,7 +24,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
             {
                 // A fresh accessor is taken per call and dropped in finally; nothing here closes
                 // it explicitly.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Data_Value is converted to varchar so the column maps onto the DataValue
                 // contract's string field.
                 SQL.AppendLine("SELECT convert(varchar,Data_Value) as Data_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..common_data " + DB_Com_Methods.WNLC() + " where data_type= 'Channel Acronym'");
@@ -47,7 +46,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
             this.SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT data_value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..common_data " + DB_Com_Methods.WNLC() + " where data_type= 'Product'");
                 return this.oConn.GetDataTable(this.SQL.ToString());
             }
@@ -70,7 +69,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Sub-product names live in misc1 and their parent product in misc2 of
                 // common_data.
                 SQL.AppendLine("SELECT misc1 as Data_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..common_data " + DB_Com_Methods.WNLC() + " where data_type= 'Sub_Product' ");
@@ -104,7 +103,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = oConn.GetINParameter("@Product", Product, System.Data.DbType.String);
                 oParam[1] = oConn.GetINParameter("@Subproduct", Subproduct, System.Data.DbType.String);
                 SQL.AppendLine("SELECT data_value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..common_data " + DB_Com_Methods.WNLC() + " where data_type= 'Product_Acronym' AND ");
@@ -132,12 +131,12 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
             this.SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[9];
                 // The transaction is opened before the SQL is built so the commit or rollback
                 // below always has a transaction to close.
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Channel_Product_Rel " + DB_Com_Methods.WRLC() + "( ");
                 SQL.AppendLine("Channel_Acrynm,Product,Sub_Product,Product_Acrynm,Side,Rate_type,Active_y_n,Description,Purpose_Code )");
@@ -160,7 +159,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
 
                 if (this.oConn.ExecuteSQL(this.SQL.ToString(), oParam))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     return true;
                 }
@@ -193,13 +192,13 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
             this.SQL1 = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[10];
 
                 IDbDataParameter[] oParam1;
                 oParam1 = new IDbDataParameter[4];
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Channel_Product_Rel " + DB_Com_Methods.WRLC() + " SET ");
                 SQL.AppendLine(" Channel_Acrynm=  @strchannelacronm ");
@@ -245,7 +244,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
                 {
                     if (this.oConn.ExecuteSQL(this.SQL1.ToString(), oParam1))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                         return true;
                     }
@@ -281,7 +280,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
             this.SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Code descending puts the most recent mapping first in the grid.
                 SQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Channel_Product_Rel " + DB_Com_Methods.WNLC() + "order by Code desc ");
 
@@ -307,11 +306,11 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
             this.SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[1];
 
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL = new StringBuilder();
 
@@ -345,7 +344,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
                 // Commit covers both deletes; a false result rolls both back.
                 if (this.oConn.ExecuteSQL(this.SQL.ToString(), oParam))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     return true;
                 }
@@ -377,7 +376,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
             this.SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[9];
 
@@ -443,9 +442,9 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
                 // transaction.
                 if (dt.Rows.Count > 0)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                    oConn.BeginTransaction(OnErrorAction.ThrowException);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
 
                     if (ChannelProduct.Active_y_n.ToString() == "Y")
                     {
@@ -464,7 +463,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
 
                     if (this.oConn.ExecuteSQL(this.SQL.ToString(), oParam))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                         return true;
                     }
@@ -505,7 +504,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[1];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT CONVERT(NVARCHAR,PURPOSE_CODE) +' - '+ DESCRIPTION AS 'Data_Value' FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Purpose_Code " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE  Allow_FWC_YN ='Y' ");
                 if (Side.Length > 0)
@@ -536,7 +535,7 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
             this.SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Reads without locks, so an uncommitted change may be visible while editing.
                 SQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Channel_Product_Rel WITH (NOLOCK) where code=@strcode");
                 oParam[0] = oConn.GetINParameter("@strcode", strcode, System.Data.DbType.String);

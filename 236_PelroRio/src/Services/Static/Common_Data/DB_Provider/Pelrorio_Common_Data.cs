@@ -21,8 +21,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             StringBuilder i_sb_query = new StringBuilder();
             try
             {
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                dbAccess = dbFactory.GetAccessor(DBN.STATIC_AP);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                dbAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 i_sb_query.AppendLine(" SELECT DataType FROM ( SELECT DISTINCT(DataType) FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Login_DataType_Map WHERE U_ID IN ( SELECT U.U_ID ");
                 i_sb_query.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Users U," + PELRORIO_DBN.Instance().CommonDBName + "..LOGIN L WHERE U.U_Id = L.U_Id AND L.L_Id = @strUser ) ");
                 i_sb_query.AppendLine(" UNION ");
@@ -52,8 +52,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             IDbDataParameter[] idbparam = new IDbDataParameter[2];
             try
             {
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                dbAccess = dbFactory.GetAccessor(DBN.STATIC_AP);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                dbAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 i_sb_query.AppendLine(" SELECT DataType FROM ( SELECT DISTINCT(DataType) FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Login_DataType_Map WHERE U_ID IN ( SELECT U.U_ID ");
                 i_sb_query.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Users U," + PELRORIO_DBN.Instance().CommonDBName + "..LOGIN L WHERE U.U_Id = L.U_Id AND L.L_Id = @I_strLoginId ) ");
                 i_sb_query.AppendLine(" UNION ");
@@ -84,8 +84,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             StringBuilder i_sb_query = new StringBuilder();
             try
             {
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                dbAccess = dbFactory.GetAccessor(DBN.STATIC_AP);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                dbAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 i_sb_query.AppendLine(" SELECT Data_Type, Data_Value,Misc1, Misc2 ,CommonData_ID, Misc3 ");
                 // Misc4 is selected only when that column exists, so the result shape can vary
                 // between databases.
@@ -123,8 +123,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             StringBuilder I_sbSql = new StringBuilder();
             try
             {
-                PELRORIO_DB_FACTORY objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                I_objDBFactory = objDBFactory.GetAccessor(DBN.STATIC_AP);
+                IFinIQDBFactory objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                I_objDBFactory = objDBFactory.GetAccessor(DBN.CommonDBName);
                 I_sbSql.AppendLine("SELECT CD.Data_Type, CD.Data_Value,CD.Misc1, CD.Misc2,CD.[entity_id],[entity_name], CD.CommonData_ID, CD.Misc3,CD.Updated_By,CD.ActiveYN ");
                 if (I_objDBFactory.ColumnExists("Common_Data", "Misc4"))
                 {
@@ -159,8 +159,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             StringBuilder I_sbSql = new StringBuilder();
             try
             {
-                PELRORIO_DB_FACTORY objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                I_objDBFactory = objDBFactory.GetAccessor(DBN.STATIC_AP);
+                IFinIQDBFactory objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                I_objDBFactory = objDBFactory.GetAccessor(DBN.CommonDBName);
                 I_sbSql.AppendLine("SELECT CD.Data_Type, CD.Data_Value,CD.Misc1, CD.Misc2,CD.[entity_id],[entity_name], CD.CommonData_ID, CD.Misc3,CD.Updated_By,CD.ActiveYN ");
                 if (I_objDBFactory.ColumnExists("Common_Data", "Misc4"))
                 {
@@ -211,8 +211,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             StringBuilder I_sbSql = new StringBuilder();
             try
             {
-                PELRORIO_DB_FACTORY objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                I_objDBFactory = objDBFactory.GetAccessor(DBN.STATIC_AP);
+                IFinIQDBFactory objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                I_objDBFactory = objDBFactory.GetAccessor(DBN.CommonDBName);
                 I_sbSql.AppendLine("SELECT CD.Data_Type, CD.Data_Value,CD.Misc1, CD.Misc2,CD.[entity_id],[entity_name], CD.CommonData_ID, CD.Misc3,CD.Updated_By,CD.ActiveYN ");
                 if (I_objDBFactory.ColumnExists("Common_Data", "Misc4"))
                 {
@@ -253,8 +253,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             IDbDataParameter[] I_dbDataParameter = new IDbDataParameter[2];
             try
             {
-                PELRORIO_DB_FACTORY objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                I_objDBFactory = objDBFactory.GetAccessor(DBN.STATIC_AP);
+                IFinIQDBFactory objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                I_objDBFactory = objDBFactory.GetAccessor(DBN.CommonDBName);
 
                 I_dbDataParameter[0] = I_objDBFactory.GetINParameter("@strUser", strUser, DbType.String);
                 // The wildcards are added here and the parameter is always passed, even when the
@@ -294,7 +294,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
         /// </summary>
         internal bool DB_DeleteData(CommonDataContract[] I_UdtCommonData, string str_Ip_address, string strUser)
         {
-            IFINIQDBAccess I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+            IFINIQDBAccess I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder I_sbSql = new StringBuilder();
             DataTable O_dtResult = new DataTable("dtIO_rec");
             IDbDataParameter[] I_DBDataParams;
@@ -314,7 +314,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                     // for this element is false.
                     if (DB_Insert_Update_CommonData_AuditTrail("D", I_UdtCommonData[i].Data_Type, I_UdtCommonData[i].Data_Value, I_objDBFactory, str_Ip_address, strUser, I_UdtCommonData[i].CommonData_ID.ToString()))
                     {
-                        I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+                        I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         bl_Flag = I_objDBFactory.ExecuteSQL(I_sbSql.ToString(), I_DBDataParams);
                     }
                     if (bl_Flag == true)
@@ -381,13 +381,13 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                 }
                 else
                 {
-                    PELRORIO_DB_FACTORY objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    I_dbConn = objDBFactory.GetAccessor(DBN.STATIC_AP);
+                    IFinIQDBFactory objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    I_dbConn = objDBFactory.GetAccessor(DBN.CommonDBName);
                     bnew = true;
                 }
                 if (bnew == true)
                 {
-                    I_dbConn.BeginTransaction(OnErrorAction.THROW_NEW_EXCEPTION);
+                    I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                 }                
                 // An insert always starts its log at sequence 1. Updates and deletes continue from
                 // the highest SequenceId logged for the same Data_Type and CommonData_ID.
@@ -398,8 +398,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                 }
                 else if (I_strIUDType.Trim() == "U" || I_strIUDType.Trim() == "D")
                 {
-                    PELRORIO_DB_FACTORY objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    objDBFactory.GetAccessor(DBN.STATIC_AP);
+                    IFinIQDBFactory objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    objDBFactory.GetAccessor(DBN.CommonDBName);
                     I_sb_query.AppendLine("SELECT MAX(SequenceId) AS 'Cnt' FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data_Log ");
                     I_sb_query.AppendLine(DB_Com_Methods.WNLC() + " WHERE Data_Type = @I_strData_Type AND CommonData_ID =@I_CommonData_ID");
                     idb_dataparafinal[0] = I_dbConn.GetINParameter("@I_strData_Type", I_strData_Type, DbType.String);
@@ -525,11 +525,11 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                 {
                     if (bnew == true)
                     {
-                        I_dbConn.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     else
                     {
-                        I_dbConn.CommitTransaction(OnErrorAction.THROW_EXCEPTION, false);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, false);
                     }
                     return true;
                 }
@@ -577,13 +577,13 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                 }
                 else
                 {
-                    PELRORIO_DB_FACTORY objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    dbaccessor = objDBFactory.GetAccessor(DBN.STATIC_AP);
+                    IFinIQDBFactory objDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    dbaccessor = objDBFactory.GetAccessor(DBN.CommonDBName);
                     bnew = true;
                 }
                 if (bnew == true)
                 {
-                    dbaccessor.BeginTransaction(OnErrorAction.THROW_NEW_EXCEPTION);
+                    dbaccessor.BeginTransaction(OnErrorAction.RollBack);
                 }                
                 if (I_strIUDType.Trim() == "I")
                 {
@@ -705,7 +705,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                 {
                     if (bnew == true)
                     {
-                        dbaccessor.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                        dbaccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     
                     return true;
@@ -714,7 +714,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                 {
                     if (bnew == true)
                     {
-                        dbaccessor.CommitTransaction(OnErrorAction.THROW_EXCEPTION, false);
+                        dbaccessor.CommitTransaction(OnErrorAction.RollBack, false);
                     }
                     return false;
                 }
@@ -741,7 +741,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             IFINIQDBAccess I_objDBFactory;
             try
             {
-                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 I_sbSql.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " WHERE Data_Type = @I_strDataType AND Data_Value = @I_strDataValue");
                 IDbDataParameter[] objParam = new IDbDataParameter[2];
                 objParam[0] = I_objDBFactory.GetINParameter("@I_strDataType", I_strDataType, DbType.String);
@@ -780,7 +780,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             DataTable O_dtSequence = new DataTable("dtTemp11");
             try
             {
-                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 I_sbSql.AppendLine("select count(*) from " + PELRORIO_DBN.Instance().CommonDBName + "..Login_DataType_Map " + DB_Com_Methods.WNLC() + " where datatype=@I_strDataType");
                 I_sbSql.AppendLine(" and loginid=@I_strloginid");
                 I_dbDataParameter[0] = I_objDBFactory.GetINParameter("@I_strDataType", I_strData_Type, DbType.String);
@@ -792,7 +792,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                     DB_InsertDataformapping(I_strData_Type, I_strloginid);
                 }
 
-                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Six slots are used, and slot 5 stays null when there is no Misc4 column.
                 I_dbDataParameter = new IDbDataParameter[6];
                 I_sbSql = new StringBuilder();
@@ -856,7 +856,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             IDbDataParameter[] I_DBDataParams = new IDbDataParameter[1];
             try
             {
-                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 I_sbSql.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Login_DataType_Map WHERE DataType = @IO_strdatatype");
                 I_DBDataParams[0] = I_objDBFactory.GetINParameter("@IO_strdatatype", IO_strdatatype, DbType.String);
                 return I_objDBFactory.ExecuteSQL(I_sbSql.ToString(), I_DBDataParams);
@@ -879,7 +879,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             IFINIQDBAccess I_objDBFactory;
             try
             {
-                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 I_sbSql.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Login_DataType_Map (DataType, LoginId) ");
                 I_sbSql.AppendLine(" VALUES (@I_strData_Type,@str_user)");
                 I_dbDataParameter[0] = I_objDBFactory.GetINParameter("@I_strData_Type", I_strData_Type, DbType.String);
@@ -910,7 +910,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
             bool bl_Flag = false;
             try
             {
-                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+                I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int i = 0; i <= I_UdtCommonData.Length - 1; i++)
                 {
                     // Seven slots are used, and slot 6 stays null when Misc4 does not exist.
@@ -936,7 +936,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                     {
                         // The accessor used for this update becomes the one handed to the next
                         // element's audit call.
-                        I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_AP);
+                        I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         bl_Flag = I_objDBFactory.ExecuteSQL(I_sbSql.ToString(), I_dbDataParameter);
                     }
                     else

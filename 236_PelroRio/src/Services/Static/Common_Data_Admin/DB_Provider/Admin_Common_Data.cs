@@ -20,7 +20,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
             System.Text.StringBuilder stb_sql = new StringBuilder();
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 stb_sql.AppendLine("SELECT DISTINCT(Data_Type) FROM Common_Data " + DB_Com_Methods.WNLC() + " ORDER BY Data_Type ASC");
                 return objDBAccessor.GetDataTable(stb_sql.ToString());
             }
@@ -41,7 +41,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
             try
             {
                 IFINIQDBAccess objDBAccessor;
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string[] strDataTypes = (I_strDataType ?? string.Empty).Split(',');
                 List<string> lstParamNames = new List<string>();
                 for (int i = 0; i < strDataTypes.Length; i++)
@@ -79,7 +79,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
             System.Text.StringBuilder stb_sql = new StringBuilder();
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrDbParam[0] = objDBAccessor.GetINParameter("@strData_Type", I_strDataType, DbType.String);
                 stb_sql.AppendLine("SELECT DISTINCT(Data_Type) FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " WHERE CHARINDEX(@strData_Type, Data_Type)>0 ORDER BY Data_Type ASC");
                 return objDBAccessor.GetDataTable(stb_sql.ToString(), arrDbParam);
@@ -102,7 +102,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
             System.Text.StringBuilder stb_sql = new StringBuilder();
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrDbParam[0] = objDBAccessor.GetINParameter("@strData_Type", I_strDataType, DbType.String);
                 stb_sql.AppendLine(" SELECT Data_Type, Data_Value,Misc1, Misc2,CommonData_ID,Misc3 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC());
                 stb_sql.AppendLine(" WHERE CHARINDEX(@strData_Type, Data_Type)>0");
@@ -126,7 +126,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
             try
             {
                 IDbDataParameter[] arrDbParam = new IDbDataParameter[1];
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 stb_sql.AppendLine(" SELECT CD.Data_Type, CD.Data_Value,CD.Misc1, CD.Misc2 ,CD.CommonData_ID,CD.[entity_id],entity_name,CD.Misc3 ,CD.Updated_By ,CD.ActiveYN ");
                 stb_sql.AppendLine(" FROM Common_Data CD with (NOLOCK) Left Join Entity_master EM with (NOLOCK)  on CD.entity_id = EM.entity_id ");
@@ -157,7 +157,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
             Boolean blnFlag = false;
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int i = 0; i <= I_UdtCommonData.Length - 1;i++ )
                 {
                     stb_sql.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WHERE Data_Type = @strData_Type AND CommonData_ID = @CommonData_ID");
@@ -168,7 +168,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
                     if (Common_Data.DB_Insert_Update_CommonData_AuditTrail("D", I_UdtCommonData[i].Data_Type, I_UdtCommonData[i].Data_Value, objDBAccessor
                         , str_Ip_address, strUser, I_UdtCommonData[i].CommonData_ID.ToString()))
                     {
-                        objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                        objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         blnFlag = objDBAccessor.ExecuteSQL(stb_sql.ToString(), arrDbParam);
                     }
                     else { blnFlag = false; }
@@ -208,7 +208,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
 
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strVerifiedby = strUser.Split(System.Convert.ToChar(":"));
                 
                 arrDbParam = new List<IDbDataParameter>{
@@ -305,7 +305,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
 
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strVerifiedby = strUser.Split(System.Convert.ToChar(":"));
                 stb_sql.AppendLine("INSERT INTO Common_Data (Data_Type, Data_Value,Misc1, Misc2,Misc3, entity_id ,Updated_By ");
                 if (objDBAccessor.ColumnExists("Common_Data", "Misc4"))
@@ -369,7 +369,7 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
             Boolean blnFlag = false;
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int i = 0; i <= I_UdtCommonData.Length - 1; i++)
                 {
                     arrDbParam = new IDbDataParameter[7];

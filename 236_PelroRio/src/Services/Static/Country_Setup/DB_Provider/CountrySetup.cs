@@ -1,6 +1,4 @@
-using PelroRio.ContractInterface.Static;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Exceptions;
 using PelroRio.DataContracts.Static.Country_Setup;
 using PelroRio.DataContracts.Static.CustomerAccount;
 using System;
@@ -21,7 +19,7 @@ namespace PelroRio.Services.Static.Country_Setup.DB_Provider
         /// <returns></returns>
         internal DataTable DB_Get_Country_Master()
         {
-            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerAccount_Common);
+            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder Sql_Query = new StringBuilder();
             try
             {
@@ -49,7 +47,7 @@ namespace PelroRio.Services.Static.Country_Setup.DB_Provider
         /// <returns>True-Success,False-failure</returns>
         internal bool DB_Insert_Update_Country_Details(InsertUpdateOptions I_udtOption, PelroRio_Country_Details I_UdtCountryMaster, String strActive, String CaptureCountryIdInCountrySetup)
         {
-            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerAccount_Common);
+            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder oQuery = new StringBuilder();
             //declare Array to hold the parameters
             IDbDataParameter[] arrPara = new IDbDataParameter[] { };

@@ -29,7 +29,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 IDbDataParameter[] oParamArr = new IDbDataParameter[2];
 

@@ -25,7 +25,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // SQL is a field shared by the methods of this class. It is rebuilt at the start
                 // of each call and cleared in finally.
@@ -55,7 +55,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT DISTINCT Product_Code,Product_Name, Product_ID");
@@ -80,7 +80,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParamArr = new IDbDataParameter[1];
                 SQL = new StringBuilder();

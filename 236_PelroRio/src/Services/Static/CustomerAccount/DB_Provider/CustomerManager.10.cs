@@ -3,11 +3,9 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
     using System.Data;
     using System.Text;
     using PelroRio.SVCLib.Core.DB;
-    using PelroRio.SVCLib.Core.LogMethods;
     using PelroRio.NDLib.Core.Com;
     using PelroRio.SVCLib.Core.LSS;
     using PelroRio.SVCLib.Core.Com;
-    using PelroRio.SVCLib.Core.Com.Logging;
     using PelroRio.DataContracts.Static.CustomerAccount;
 
     internal partial class CustomerManager {
@@ -18,7 +16,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
         internal bool DB_DeleteCustomer(CustomerManagerData CustomManager, bool EditedFields, bool blnVerifiedDeactivatedFields, string LoginID, string GlobalServerDate, string IPAddress) {
             try {
                 if (oConn == null) {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 StringBuilder sbCommonSQL = new StringBuilder();
                 StringBuilder sqlSDU = new StringBuilder();
@@ -55,7 +53,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
                 ParamsCommon[5] = oConn.GetINParameter("@Deactivated_By", CustomManager.Deactivated_By, DbType.String);
                 ParamsCommon[6] = oConn.GetINParameter("@CustomerID", CustomManager.CustomerID.ToString(), DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.ThrowError);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // With Use_Single_Database on, the DCD update is skipped and only the customer
                 // database row is changed. Both updates run inside the one transaction opened
                 // above, so no failure can leave one database changed and the other not.
@@ -74,7 +72,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
                 // change.
                 if (DB_Insert_Update_CustomerAuditTrail(CustomManager, "U", EditedFields, blnVerifiedDeactivatedFields, LoginID, GlobalServerDate, IPAddress, oConn)) {
                     if (oConn.ExecuteSQL(sbCommonSQL.ToString(), ParamsCommon)) {
-                        oConn.CommitTransaction(OnErrorAction.ThrowError);
+                        oConn.CommitTransaction(OnErrorAction.RollBack);
                         return true;
                     }
                     oConn.RollBackTransaction();
@@ -113,7 +111,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
             RelationShipExistsDetails Relationshipflag = new RelationShipExistsDetails();
 
             try {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WHM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Customer_Entity_Id is read through .Value, so a null entity id throws here and
                 // reaches the caller wrapped as a service exception.
@@ -356,7 +354,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
             StringBuilder sbCommonSQL, sb;
 
             try {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WHM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] Params = new IDbDataParameter[3];
                 sbCommonSQL = new StringBuilder();
                 sb = new StringBuilder();
@@ -391,7 +389,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
         internal DataTable DB_Get_Mapped_BookGroup_AND_BookNames(long EntityID) {
             StringBuilder sbSelect = new StringBuilder();
             try {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WHM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] Params = new IDbDataParameter[2];
                 sbSelect.AppendLine("SELECT BGD.Book_Key,Book_Group_Name,BGD.Book_Group_Key,BookName,BookId");
                 sbSelect.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Book_Group_Details BGD").Append(DB_Com_Methods.WNLC());
@@ -416,7 +414,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
         internal string DB_Get_BookGroup_From_Book_Name(string BookName, long EntityID) {
             DataTable DTBookGroupFromBookName = null;
             try {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WHM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] Params = new IDbDataParameter[2];
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT BookName,Book_Group_Name");

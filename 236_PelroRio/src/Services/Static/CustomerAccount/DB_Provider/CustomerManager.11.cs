@@ -8,7 +8,6 @@ using PelroRio.DataContracts.Static.CustomerAccount;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.Services.Static.PelroRioCommon;
 
 namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 {
@@ -30,7 +29,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             RelationShipExistsDetails RAE = new RelationShipExistsDetails();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 
                 Array.Resize<string>(ref strArrCINs, 1);
@@ -234,7 +233,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
              
                Array.Resize<string>(ref strArrCINs, 1);
@@ -440,7 +439,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDBN); 
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName); 
                 // The select list has no CDM_External_ID_6, 7 or 8 columns. Callers read those
                 // columns from the row, so the "IXVITO" branches depend on what the result table
                 // holds for them.
@@ -493,7 +492,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             bool blnResult = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = oConn.GetINParameter("@CustomerID", CustomerID, DbType.String);
                 parameters[1] = oConn.GetINParameter("@EntityId", EntityId, DbType.String);

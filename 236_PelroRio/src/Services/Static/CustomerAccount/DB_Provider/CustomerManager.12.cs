@@ -5,17 +5,8 @@ using System.Text;
 using PelroRio.DataContracts.Static.CustomerAccount;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Cache;
-using PelroRio.SVCLib.DataContracts.Static.CustomerAccount;
-using PelroRio.SVCLib.DataContracts.Security;
-using PelroRio.SVCLib.Core.Logging;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Core.Core_Class;
-using PelroRio.NDLib.Core.Core_Encryption;
-using PelroRio.SVCLib.Core.Com.Utility;
-using PelroRio.SVCLib.Core.Env;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Security;
 
 
 namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
@@ -53,7 +44,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 else //called direct
                 {
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.SQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CustomerDbName);
                     bInternalTransaction = true;
 
                 }

@@ -57,7 +57,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 				}
 				else
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SAPI);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 					blnNewFlag = true;
 				}
 
@@ -840,7 +840,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 					if (oConn.ExecuteSQL(SQLAudit.ToString(), parameters) == true)
 					{
 						if (blnNewFlag == true)
-							oConn.CommitTransaction(OnErrorAction.Continue, true);
+							oConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
 						return true;
 					}

@@ -24,7 +24,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 StringBuilder oSb = new StringBuilder();
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
@@ -65,7 +65,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StringBuilder oSb = new StringBuilder();
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
@@ -103,7 +103,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
                 SQL = new StringBuilder();
@@ -149,7 +149,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
                 SQL.AppendLine("  Select Host  ");
@@ -190,7 +190,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (LConn == null)
                 {
-                    LConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    LConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
                 SQL = new StringBuilder();
@@ -250,7 +250,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 {
                     // This accessor targets the DCD database, unlike the customer-database lookups
                     // around it. Table names carry explicit database prefixes.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
                 SQL = new StringBuilder();
@@ -289,7 +289,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] prmParameter = new IDbDataParameter[2];
@@ -331,7 +331,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
@@ -364,7 +364,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT Issuer_Id,Issuer_Name ");
@@ -389,7 +389,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
                 SQL = new StringBuilder();
@@ -420,7 +420,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
                 StringBuilder strBuild = new StringBuilder();
@@ -466,11 +466,11 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 strBuild = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] prmDeletContactDetails = new IDbDataParameter[1];
                 IDbDataParameter[] prmParameter = new IDbDataParameter[8];
-                oConn.BeginTransaction(OnErrorAction.NONE);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 // The existing contacts are deleted inside the same transaction as the inserts
                 // that follow. Saving therefore replaces the customer's whole contact list rather
                 // than merging into it.
@@ -501,7 +501,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             prmParameter[6] = oConn.GetINParameter("@OfficePH", obj.OfficePH, DbType.String);
                             if (oConn.ExecuteSQL(SQL.ToString(), prmParameter))
                             {
-                                oConn.CommitTransaction(OnErrorAction.NONE, true);
+                                oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                                 // The returned flag reflects the outcome of the last row
                                 // processed.
                                 b_flag = true;
@@ -515,7 +515,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     }
                     else
                     {
-                        oConn.CommitTransaction(OnErrorAction.NONE, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                         b_flag = false;
                     }
 
@@ -545,18 +545,18 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 strBuild = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] prmDeletContactDetails = new IDbDataParameter[1];
                 // The delete runs in its own transaction. It returns true when ExecuteSQL reports
                 // success, whether or not any rows existed.
-                oConn.BeginTransaction(OnErrorAction.NONE);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 strBuild.AppendLine(" DELETE FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Profile_Contact_Fields With(RowLock) ");
                 strBuild.AppendLine(" WHERE CustomerId=@CustomerID");
                 prmDeletContactDetails[0] = oConn.GetINParameter("@CustomerID", CustomerID, DbType.String);
                 if (oConn.ExecuteSQL(strBuild.ToString(), prmDeletContactDetails))
                 {
-                    oConn.CommitTransaction(OnErrorAction.NONE, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     b_flag = true;
                 }
                 else
@@ -596,7 +596,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQLSelect = new StringBuilder();
                 // There is no null check here. A new accessor for the customer-group database is
                 // always created, replacing whatever oConn held.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERGROUP_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] prmParameter = new IDbDataParameter[1];
                 // As in the industry-code lookup, only the first five characters of the allocation
                 // code are compared with IndustryCode. Only active mappings (Active_YN = 'Y') are
@@ -671,7 +671,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 SQLSelect = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] prmParameter = new IDbDataParameter[5];
                 // Only segments flagged with Misc3 = 1 are selected. Per the method summary, those
                 // are the mass-market groups.

@@ -3,10 +3,8 @@ using PelroRio.NDLib.Core.Com;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using System.Text;
-using PelroRio.DataContracts.Static.Common;
 using PelroRio.DataContracts.Static.CustomerAccount;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.DataContracts.Static.Administration;
 namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 {
     partial class CustomerManager
@@ -21,11 +19,11 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 sbSQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 IDbDataParameter[] arrParams = new IDbDataParameter[1];
 
-                oConn.BeginTransaction(OnErrorAction.ThrowPelroRioServiceException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // Optional fields are replaced, not merged. The customer's row is deleted and then
                 // inserted again in one transaction, so a failed insert rolls back to the old row.
@@ -65,7 +63,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                     if (oConn.ExecuteSQL(sbSQL.ToString(), arrParams))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowPelroRioServiceException, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         blnResult = true;
                     }
                     else
@@ -108,7 +106,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EJ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] arrParams = new IDbDataParameter[1];
 
@@ -174,7 +172,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // it opens one and controls its own transaction.
                 if (I_objDBConn == null)
                 {
-                    I_objDBConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EJ);
+                    I_objDBConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     IsTransactionStart = true;
                 }
                 else
@@ -183,7 +181,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 }
 
                 if (IsTransactionStart == true)
-                    I_objDBConn.BeginTransaction(OnErrorAction.ThrowPelroRioServiceException);
+                    I_objDBConn.BeginTransaction(OnErrorAction.RollBack);
 
 
 
@@ -406,7 +404,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     blnResult = true;
 
                     if (IsTransactionStart == true)
-                        I_objDBConn.CommitTransaction(OnErrorAction.ThrowPelroRioServiceException, true);
+                        I_objDBConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                 }
                 else
@@ -445,7 +443,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 // This always opens its own QC connection. I_objDBConn is not used, so the
                 // procedure runs outside any transaction the caller holds.
-                oConn_QC = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QC);
+                oConn_QC = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDataParameter[] dbParams = new IDataParameter[2];
                 dbParams[0] = oConn_QC.GetINParameter("@CustomerId", I_oCustomer.CustomerID.ToString(), DbType.String);
@@ -479,7 +477,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 StringBuilder SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EJ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" SELECT PRODUCT_CODE ,PRODUCT_NAME FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..PRODUCT_CLASS ").Append(DB_Com_Methods.WNLC());
@@ -510,7 +508,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 StringBuilder SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EJ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT Product_ID,Product_Code,Product_Name,Internal_Product_Class ");
                 // The External_Product_Class column is selected only when it exists. Otherwise an
@@ -569,7 +567,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // method always runs its own transaction on a new EJ connection.
                 if (objDBConn == null)
                 {
-                    objDBConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EJ);
+                    objDBConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     TransactionStart = true;
                 }
                 else
@@ -578,7 +576,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 }
 
                 if (TransactionStart == true)
-                    objDBConn.BeginTransaction(OnErrorAction.ThrowPelroRioServiceException);
+                    objDBConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strIssuerList = "";
 
@@ -785,7 +783,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     blnResult = true;
 
                     if (TransactionStart == true)
-                        objDBConn.CommitTransaction(OnErrorAction.ThrowPelroRioServiceException, true);
+                        objDBConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -838,7 +836,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // These lookups keep oConn after the call because there is no finally block, so
                 // later calls on this instance reuse the same QC accessor.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] arrParams = new IDbDataParameter[2];
                 StringBuilder SQL = new StringBuilder();
@@ -874,7 +872,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] arrParams = new IDbDataParameter[2];
                 StringBuilder SQL = new StringBuilder();
@@ -905,7 +903,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] arrParams = new IDbDataParameter[2];
                 StringBuilder SQL = new StringBuilder();
@@ -938,7 +936,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QC);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] arrParams = new IDbDataParameter[1];
                 StringBuilder SQL = new StringBuilder();

@@ -7,18 +7,12 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
     using System.Linq;
 
     using PelroRio.NDLib.Core.Com;
-    using PelroRio.NDLib.Core.RT;
     using PelroRio.SVCLib.Core.DB;
-    using PelroRio.SVCLib.Core.DM;
-    using PelroRio.SVCLib.Core.LOC;
     using PelroRio.DataContracts.Static.CustomerAccount;
     using PelroRio.SVCLib.Core.LSS;
 
-    internal class CustomerManager
+    internal partial class CustomerManager
     {
-        private StringBuilder SQL;
-        private IFINIQDBAccess oConn;
-        private Logger oLogger = null;
 
         #region Online CIF Tracking
 
@@ -31,7 +25,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_DB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] arraySearchParams = new IDbDataParameter[0x1];
@@ -76,7 +70,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 string strSQL = "";
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 
@@ -151,7 +145,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
             if (this.oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_DB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
 
             Int32 iCorpRefNo = 0;
@@ -171,7 +165,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
         {
             if (this.oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             string sqlQurey2;
@@ -250,7 +244,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_DB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] arrSQLParams = new IDbDataParameter[3];
 
@@ -293,7 +287,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_DB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 IDbDataParameter[] arrSQLParams = new IDbDataParameter[1];
                 StringBuilder SqlQuery = new StringBuilder();
@@ -334,7 +328,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (this.oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 IDbDataParameter[] arrSQLParams = new IDbDataParameter[2];
                 SQL = new System.Text.StringBuilder();

@@ -5,7 +5,6 @@ using PelroRio.DataContracts.Static.CustomerAccount;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Exceptions;
 
 namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 {
@@ -365,7 +364,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 {
                     // A connection to RTDB is created only when none is already held, and the
                     // finally block clears it again.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RTDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 // The full update, with name, external ids, rating and type, goes to
@@ -457,7 +456,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RTDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 IDbDataParameter[] dbPara = new IDbDataParameter[1];
                 // A null eliaccno throws here and the catch rethrows it.

@@ -312,7 +312,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // against the COMMON database.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] p_Param = new IDbDataParameter[2];
                 StringBuilder AdMaster_SQL = new StringBuilder();
@@ -353,7 +353,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
 
                 IDbDataParameter[] p_Param = new IDbDataParameter[16];
@@ -425,7 +425,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     SQL2 = new StringBuilder();
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     }
 
                     IDbDataParameter[] p_Param1 = new IDbDataParameter[7];
@@ -450,7 +450,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         SQL3 = new StringBuilder();
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RCTLDB);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         }
 
                         IDbDataParameter[] p_Param2 = new IDbDataParameter[4];
@@ -479,7 +479,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             SQL4 = new StringBuilder();
                             if (oConn == null)
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RCTLDB);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                             }
 
                             IDbDataParameter[] p_Param3 = new IDbDataParameter[3];
@@ -545,7 +545,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
 
                 // Only these three exact texts are translated. Any other value, including an
@@ -628,7 +628,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 IDbDataParameter[] p_Param = new IDbDataParameter[1];
                 p_Param[0] = oConn.GetINParameter("@eliaccno", eliaccno.ToString(), DbType.String);

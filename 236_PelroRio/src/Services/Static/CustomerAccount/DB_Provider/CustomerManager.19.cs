@@ -2,11 +2,8 @@ using System;
 using System.Linq;
 using System.Text;
 using PelroRio.DataContracts.Static.CustomerAccount;
-using PelroRio.SVCLib.Core.Account;
-using PelroRio.SVCLib.Core.AuthorizeLog;
 using PelroRio.SVCLib.Core.DB;
 using System.Data;
-using PelroRio.SVCLib.Core.Entity;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.NDLib.Core.Com;
@@ -33,7 +30,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 tsSQLString = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     isOwnTransaction = true;
                 }
                 else { isOwnTransaction = false; }
@@ -44,7 +41,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // A transaction is started only on a connection this method opened. A caller that
                 // passes its own connection is expected to have started one already, because the
                 // commit and rollback below always run.
-                if (isOwnTransaction) { oConn.BeginTransaction(OnErrorAction.THROW); }
+                if (isOwnTransaction) { oConn.BeginTransaction(OnErrorAction.RollBack); }
                 tsSQLString.AppendLine("");
                 tsSQLString.AppendLine("SELECT PP_Id ");
                 tsSQLString.AppendLine("  FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Price_Provider ").Append(DB_Com_Methods.WNLC());
@@ -140,7 +137,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 {
                     // The commit runs even when the connection belongs to the caller, so the
                     // caller's transaction is committed here too.
-                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -181,7 +178,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 tsSQLString = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     isOwnTransaction = true;
                 }
                 else { isOwnTransaction = false; }
@@ -191,7 +188,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 // As with the price provider, the transaction is begun only when this method owns
                 // the connection, yet it is committed or rolled back either way.
-                if (isOwnTransaction) { oConn.BeginTransaction(OnErrorAction.THROW); }
+                if (isOwnTransaction) { oConn.BeginTransaction(OnErrorAction.RollBack); }
                 tsSQLString.AppendLine("");
                 tsSQLString.AppendLine("SELECT CM_Id ");
                 tsSQLString.AppendLine("  FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Counterparty_Master ").Append(DB_Com_Methods.WNLC());
@@ -275,7 +272,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn.ExecuteSQL(tsSQLString.ToString(), parameters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     blnReturn = true;
                 }
                 else
@@ -311,7 +308,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
 
                 DataTable dtGetDataType = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 SQL = new StringBuilder();
                 SQL.AppendLine("");
@@ -353,7 +350,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
 
                 DataTable dtGetFac = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 
                 SQL = new StringBuilder();
@@ -399,7 +396,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
 
                 DataTable dtGetDataType = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("");
                 SQL.AppendLine(" SELECT Data_Value from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..Common_Data where Data_Type ='Collateral_Type'");
@@ -435,7 +432,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 strBuilderQuery = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 strBuilderQuery.AppendLine("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..Deals");
@@ -493,7 +490,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 // The CIF number is passed through gFixSQLString before binding, so the value
                 // compared is the one that function returns, not the raw input.
@@ -533,7 +530,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
 
                 StringBuilder sbSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
                 parameters[0] = oConn.GetINParameter("@AccountNo", AccountNo, DbType.String);
@@ -575,13 +572,13 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             IFINIQDBAccess oConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
                 tgSQLString = new StringBuilder();
 
-                oConn.BeginTransaction(OnErrorAction.THROW);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 tgSQLString.AppendLine(" INSERT INTO ").Append(PELRORIO_DBN.Instance().CustomerDbName).Append("..Q_InfoChanged_Customer ");
                 // The column list is split across two appends. The branch-specific key columns
@@ -644,7 +641,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn.ExecuteSQL(tgSQLString.ToString(), parameters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     return true;
                 }
@@ -680,7 +677,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             IFINIQDBAccess oConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
 
@@ -688,7 +685,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
 
 
-                oConn.BeginTransaction(OnErrorAction.THROW);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                  tgSQLString.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().CustomerDbName).Append("..CustomerDetails_Log WITH(ROWLOCK) ");
                  tgSQLString.AppendLine(" SET AuthorizeAt=GETDATE(),AuthorizeBy=@UserID,AuthorizeYN='Y' ");
@@ -729,7 +726,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn.ExecuteSQL(tgSQLString.ToString(), parameters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     return true;
                 }
@@ -762,7 +759,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
 
                 DataTable dtGetDataType = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 SQL = new StringBuilder();
                 SQL.AppendLine("");
@@ -793,7 +790,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
 
                 DataTable dtGetDataType = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("");
                 SQL.AppendLine(" SELECT distinct(risk_profile) from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..kyc_avg_score_details with (NOLOCK)");

@@ -29,7 +29,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             if (oConn == null)
             {
                 //For Getting Column Fileds
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolatileDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
             }
             //For Getting Column Fileds
             List<string> ColumnList = oConn.GetColumnNames(PELRORIO_DBN.Instance().CustomerDbName, "CustomerDetails");
@@ -1048,7 +1048,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 {
                     // A new accessor here opens the master database. If oConn already holds a
                     // connection, that one is used instead.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 IDbDataParameter[] Param = new IDbDataParameter[1];
 
@@ -1096,7 +1096,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 IDbDataParameter[] Param = new IDbDataParameter[1];
 
@@ -1143,7 +1143,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 StringBuilder strSQLText = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolatileDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] Param = new IDbDataParameter[2];
@@ -1202,7 +1202,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 StringBuilder strSQLText = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolatileDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] Param = new IDbDataParameter[1];
@@ -1256,7 +1256,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 StringBuilder strSQLText = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VolatileDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] Param = new IDbDataParameter[2];

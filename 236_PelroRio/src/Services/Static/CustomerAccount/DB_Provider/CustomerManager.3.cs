@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 
-using PelroRio.NDLib.Common;
 
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
@@ -20,7 +19,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 			try
 			{
 				if(oConn==null)
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SqlClient);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				IDbDataParameter[] oParams = new IDbDataParameter[4];
 				oParams[0] = oConn.GetINParameter("@LoginID", LoginID, System.Data.DbType.String);
@@ -87,7 +86,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 				StringBuilder Sql = new StringBuilder();
 
 				if(oConn==null)
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SqlClient);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
 				IDbDataParameter[] oParams = new IDbDataParameter[2];
 
@@ -155,7 +154,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 			try
 			{
 				if(oConn==null)
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SqlClient);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
 				IDbDataParameter[] oParams = new IDbDataParameter[1];
 				

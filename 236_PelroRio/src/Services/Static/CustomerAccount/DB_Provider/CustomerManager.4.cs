@@ -12,8 +12,6 @@ using PelroRio.DataContracts.Static;
 using PelroRio.DataContracts.Static.CustomerAccount;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.CommonProvider.DB;
-using PelroRio.SVCLib.Core.XML;
 
 
 
@@ -43,21 +41,21 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 // oConn is a shared field. It is reused when a caller has already set it, and it
                 // is set back to null in finally, so the next call gets a fresh WM accessor.
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WM); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName); }
                 System.Data.IDbDataParameter[] deal_param = new System.Data.IDbDataParameter[1];
                 System.Data.IDbDataParameter[] oInParam = new System.Data.IDbDataParameter[9];
                 System.Data.IDbDataParameter[] oInParam1 = new System.Data.IDbDataParameter[3];
                 // DCDDB_oConn is used only for the login token procedure, and no transaction is
                 // begun on it here. That procedure therefore runs outside the oConn transaction
                 // and a later rollback does not undo it.
-                DCDDB_oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCM);
+                DCDDB_oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // A separate DCM accessor holds the number counter in its own short transaction.
                 // The number is committed before the customer is written.
-                IFINIQDBAccess DCDDB_oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCM);
-                oConn.BeginTransaction(OnErrorAction.THROW_EXCEPTION);
+                IFINIQDBAccess DCDDB_oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The counter transaction is committed on its own, so a number taken here stays
                 // used even if the customer insert below rolls back.
-                DCDDB_oConn1.BeginTransaction(OnErrorAction.THROW_EXCEPTION);
+                DCDDB_oConn1.BeginTransaction(OnErrorAction.RollBack);
                 objCustomerDetails = GetColumns();
                 // COUNT always returns exactly one row, even when no CUSDTL row exists. This check
                 // therefore always passes, and a missing counter row shows up later as
@@ -90,7 +88,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 }
                 // This commits the increment before lngCurrValue is used, so it is committed even
                 // when the value read back is 0.
-                DCDDB_oConn1.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                DCDDB_oConn1.CommitTransaction(OnErrorAction.RollBack, true);
 
                 // A value of 0 means the counter gave no number. The next ID is then taken from
                 // the CustomerDetails table of whichever database holds the main customer row.
@@ -671,7 +669,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             {
                                 // This is a commit path, so Status is set to true only after it
                                 // succeeds.
-                                oConn.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 objInsertUpdateResponse.Status = true;
                                 return objInsertUpdateResponse;
                             }
@@ -699,7 +697,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                                         return objInsertUpdateResponse;
                                     }
                                 }
-                                oConn.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 objInsertUpdateResponse.Status = true;
                                 return objInsertUpdateResponse;
                             }
@@ -714,7 +712,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         {
                             // Without auto mapping, the addresses in oCustHoldMailAddr and
                             // oCustDiffAddr are not saved by this method.
-                            oConn.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             objInsertUpdateResponse.Status = true;
                             return objInsertUpdateResponse;
                         }

@@ -6,30 +6,22 @@ using System.Security;
 using System.ServiceModel;
 
 
-using PelroRio.NDLib.Core.Fault;
-using PelroRio.NDLib.Core.Logging;
-using PelroRio.NDLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 
 
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.ExceptionHandler;
-using PelroRio.SVCLib.Core.Sugar;
-using PelroRio.SVCLib.Core.Scripting;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Cache;
-using PelroRio.SVCLib.Core.PM;
 using PelroRio.SVCLib.Core.DB;
 
 
 using PelroRio.DataContracts.Static.CustomerAccount;
-using PelroRio.DataContracts.Customer;
 using PelroRio.DataContracts.Customer_RM_Setup;
 using PelroRio.DataContracts.Customer_Group_Mapping;
 
 using PelroRio.DB_Provider.Customer_Group_Mapping;
 using PelroRio.DB_Provider.Customer_RM_Setup;
-using PelroRio.DB_Provider.NDCustomerAccount.BusinessFlows;
+using RM_Map = PelroRio.DataContracts.Customer_Group_Mapping.RM_Map;
+using ConfigVariable_Data = PelroRio.DataContracts.Customer_Group_Mapping.ConfigVariable_Data;
 namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 {
     partial class CustomerManager
@@ -52,7 +44,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 DB_Customer_Group_Mapping oCustomerGRMapping = new DB_Customer_Group_Mapping();
@@ -367,7 +359,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 IDbDataParameter[] paramets = new IDbDataParameter[2];
                 IFINIQDBAccess oFINIQDBAccess = oConn;
@@ -465,7 +457,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 IFINIQDBAccess oFINIQDBAccess = oConn;
@@ -551,7 +543,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 // An existing connection is reused; only a null field creates a Default accessor.
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); }
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 
                 SQL = new StringBuilder();

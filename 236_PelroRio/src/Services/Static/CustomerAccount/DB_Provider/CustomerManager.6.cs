@@ -6,9 +6,7 @@ using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts.Static;
-using PelroRio.SVCLib.Core.HVR;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.NDLib.Core.HVR;
 namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 {
     internal partial class CustomerManager
@@ -37,7 +35,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     // With no connection supplied, a fresh accessor is created from the factory.
                     // This method then owns it, which makes it responsible for the transaction
                     // below.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TOource);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     bExplicitTran = true;
                 }
                 else
@@ -50,7 +48,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // before the existence check, so the read and the write happen inside the same
                 // transaction.
                 if (bExplicitTran)
-                    oConn.BeginTransaction(OnErrorAction.Exception);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (CustManager.CDM_CIES_No == null)
                 {
@@ -2054,7 +2052,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         // The commit happens only after both the audit write and the main
                         // statement have succeeded.
                         if (bExplicitTran)
-                            oConn.CommitTransaction(OnErrorAction.Exception, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else

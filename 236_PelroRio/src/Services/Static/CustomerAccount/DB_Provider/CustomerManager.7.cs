@@ -1,5 +1,4 @@
 using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Common.Functions;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core;
@@ -47,12 +46,12 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WEALTH);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     LocalConnection = true;
                 }
                 // The transaction begins before the SequenceId read, so the read and the inserts
                 // run in the same transaction.
-                if (LocalConnection) oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ERROR_ACTION_CALLBACK);
+                if (LocalConnection) oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.DoNothing);
                 // This starts with two slots because the SequenceId lookup needs only @CustomerID.
                 // It is resized to 85 before the inserts are built.
                 IDbDataParameter[] spValues = new IDbDataParameter[2];
@@ -1731,7 +1730,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     {
                         // Only a locally opened connection is committed here. A caller-supplied
                         // connection is left for the caller to commit.
-                        if (LocalConnection) oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ERROR_ACTION_CALLBACK, true);
+                        if (LocalConnection) oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.DoNothing, true);
                         return true;
                     }
                     else

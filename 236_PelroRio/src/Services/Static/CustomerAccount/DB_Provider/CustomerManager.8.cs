@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.Static.CustomerAccount;
-using PelroRio.SVCLib.Core.Exceptions;
 using PelroRio.SVCLib.Core.Com;
 
 namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
@@ -14,10 +13,8 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
     /// Replaces the account-holder links of one customer: deletes them all, then inserts the
     /// supplied rows, optionally flagging each linked holder as old.
     /// </summary>
-    class CustomerManager
+    partial class CustomerManager
     {
-        StringBuilder SQL;
-        IFINIQDBAccess oConn;
 
         /// <summary>
         /// Opens and owns a transaction only when no connection is passed in; with a caller's
@@ -35,7 +32,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (I_dbConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     _local_Connectivity = true;
                 }
                 else
@@ -46,7 +43,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // Delete and inserts share this transaction, so a failed insert restores the links
                 // that were deleted.
                 if (_local_Connectivity)
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL = new StringBuilder();
                 
                 IDbDataParameter[] Params = new IDbDataParameter[1];
@@ -116,7 +113,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                                     // With a local connection, commit runs after each successful
                                     // insert, not once after the loop.
                                     if (_local_Connectivity)
-                                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                                     _Returned = true;
                                 }

@@ -6,19 +6,7 @@ using System.Text;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Core.C_Type;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.DataContracts.Static.SystemParameterMaintenance;
-using PelroRio.DataContracts.Static.SecurityAccessManagement;
-using PelroRio.DataContracts.Static.Trade;
-using PelroRio.DataContracts.Static.MailAccountMaintenance;
-using PelroRio.DataContracts.Static.AccountMaintenance;
-using PelroRio.DataContracts.Static.EntityMaintenance;
-using PelroRio.DataContracts.Static.CountryMaintenance;
-using PelroRio.DataContracts.Static.Report;
-using PelroRio.Core.Service;
-using PelroRio.Core.Business.Report;
-using PelroRio.NDLib.Core.C_General;
 
 using PelroRio.DataContracts.Static.CustomerAccount;
 
@@ -39,7 +27,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULTDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] INParams = new IDbDataParameter[8];
                
                 StringBuilder sb = new StringBuilder();
@@ -106,10 +94,10 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 
                 // The transaction starts only after every parameter for the first statement is
                 // built. Each failure path below must roll it back before returning.
-                oConn.BeginTransaction(OnErrorAction.RAISE_ERROR);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // With a single database, the DCD table is not updated, and only the customer
                 // database statement below runs.
-                if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("Use_Single_Database") == false)
+                if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("Use_Single_Database", 0) == false)
                 {
                     if (oConn.ExecuteSQL(sb.ToString(), INParams) == false)
                     {
@@ -417,7 +405,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                                         return false;
                                     }
                                 }
-                                oConn.CommitTransaction(OnErrorAction.RAISE_ERROR, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -432,7 +420,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         if (CustomManager.CustomerNameChanged)
                             UpdateCustomerNameInDealDetails(CustomManager.CustomerName, CustomManager.CustomerID.ToString(), Convert.ToInt64(CustomManager.Customer_Entity_Id), oConn);
                         
-                        oConn.CommitTransaction(OnErrorAction.RAISE_ERROR, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
 
                     }

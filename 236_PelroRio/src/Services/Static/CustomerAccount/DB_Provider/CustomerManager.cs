@@ -2,9 +2,7 @@ using System;
 using System.Text;
 
 using PelroRio.DataContracts.Static.CustomerAccount;
-using PelroRio.SVCLib.Core.DataAccess;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.NDLib.Core.Data.PelrorioHandling;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 

@@ -36,7 +36,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // in practice every call takes this path.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
 
                 #region "Query"

@@ -65,7 +65,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 // Five slots, one for each possible filter. Slots whose filter is not used stay
                 // null and are handed to GetDataTable as null.
@@ -239,7 +239,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 // Only slot 0 is used. The other four are passed as null.
                 IDbDataParameter[] stParams = new IDbDataParameter[5];
@@ -279,7 +279,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] stParams = new IDbDataParameter[4];
@@ -291,7 +291,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 // The transaction starts after the parameters are built and before the audit
                 // insert. This lets the audit row and the delete commit or roll back together.
-                oConn.BeginTransaction(OnErrorAction.RollbackBool);            // TO Avoid XXL locking problem
+                oConn.BeginTransaction(OnErrorAction.RollBack);            // TO Avoid XXL locking problem
                 // The audit row is written before the delete, while the data to log is still in
                 // memory. The accessor is passed in, so the audit method joins this transaction
                 // and does not commit it.
@@ -299,7 +299,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 {
                     if (oConn.ExecuteSQL(SQL.ToString(), stParams))
                     {
-                        oConn.CommitTransaction(OnErrorAction.RollbackBool, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -370,12 +370,12 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     retVal_CreateNewTransaction = true;
                 }
                 if (retVal_CreateNewTransaction)
                 {
-                    oConn.BeginTransaction(OnErrorAction.RollbackBool);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 //Create StParameters for max InstructionId
@@ -958,7 +958,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         // transaction is left to the caller.
                         if (retVal_CreateNewTransaction)
                         {
-                            oConn.CommitTransaction(OnErrorAction.RollbackBool, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         return true;
                     }
@@ -976,7 +976,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 {
                     if (retVal_CreateNewTransaction)
                     {
-                        oConn.CommitTransaction(OnErrorAction.RollbackBool, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     
                     return true;
@@ -1008,7 +1008,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] stParams = new IDbDataParameter[6];
@@ -1059,14 +1059,14 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL.AppendLine(" Where InstructionID=@InstructionID ");
                 stParams[5] = oConn.GetINParameter("@InstructionID", SSIIDefn[0].InstructionID.ToString(), DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.RollbackBool);            // TO Avoid XXL locking problem
+                oConn.BeginTransaction(OnErrorAction.RollBack);            // TO Avoid XXL locking problem
                 // The audit row is written before the UPDATE. Both use the same transaction, so
                 // neither remains if the other fails.
                 if (DB_Insert_Update_SSI_AuditTrail(SSIIDefn, "U", UserID, GlobalServerDate, IPAddress, CustomerDetails, oConn) == true)                            // To Insert/Update audit Trail
                 {
                     if (oConn.ExecuteSQL(SQL.ToString(), stParams))
                     {
-                        oConn.CommitTransaction(OnErrorAction.RollbackBool, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -1109,14 +1109,14 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 // Separate accessors for FIA_DB and COMMON_DB. Work done through them is not
                 // rolled back when this transaction rolls back.
-                IFINIQDBAccess _connFIQFIA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIA_DB);
-                IFINIQDBAccess _connCommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                IFINIQDBAccess _connFIQFIA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
+                IFINIQDBAccess _connCommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] stParams = new IDbDataParameter[4];
                 IDbDataParameter[] Commonparameters = new IDbDataParameter[6];
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 //Create Instruction Id
                 IDbDataParameter[] stParams1 = new IDbDataParameter[3];
@@ -1126,7 +1126,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 if (SSIDetailsResponse[0].SI_TD_Group_No == null)
                 { SSIDetailsResponse[0].SI_TD_Group_No = ""; }
 
-                oConn.BeginTransaction(OnErrorAction.RollbackBool);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // When InstructionID is an identity column, the database creates the id and it is
                 // read back through SCOPE_IDENTITY(). Otherwise GetNextValue creates it here.
                 bool IsIDSet = oConn.IsIdentitySet(PELRORIO_DBN.Instance().DCDDBName, "SSIDefinition", "InstructionID");
@@ -1482,7 +1482,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                                 if (oConn.ExecuteSQL(SQL.ToString(), stParams))
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.RollbackBool, true); return true;
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true); return true;
                                 }
                                 else
                                 {
@@ -1491,12 +1491,12 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             }
                             else
                             {
-                                oConn.CommitTransaction(OnErrorAction.RollbackBool, true); return true;
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true); return true;
                             }
                         }
                         else
                         {
-                            oConn.CommitTransaction(OnErrorAction.RollbackBool, true); return true;
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true); return true;
                         }
                     }
                     else
@@ -1541,7 +1541,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -1618,7 +1618,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     stParams[0] = oConn.GetINParameter("@InstructionID", SSIDetailsResponse[0].InstructionID.ToString(), System.Data.DbType.String);
                 }
 
-                oConn.BeginTransaction(OnErrorAction.RollbackBool);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteSQL(SQL.ToString(), stParams))
                 {
 
@@ -1636,7 +1636,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                             if (oConn.ExecuteSQL(SQL.ToString(), stParams))
                             {
-                                oConn.CommitTransaction(OnErrorAction.RollbackBool, true); return true;
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true); return true;
                             }
                             else
                             {
@@ -1644,14 +1644,14 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             }
                         }
                         {
-                            oConn.CommitTransaction(OnErrorAction.RollbackBool, true); return true;
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true); return true;
                         }
                     }
                        
                     
                     else
                     {
-                        oConn.CommitTransaction(OnErrorAction.RollbackBool, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
 
@@ -1711,7 +1711,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] stParams = new IDbDataParameter[3];
@@ -1750,13 +1750,13 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     SQL.AppendLine(" Where InstructionID=@InstructionID ");
                     stParams[2] = oConn.GetINParameter("@InstructionID", SSIIDefn[RecordCount].InstructionID.ToString(), System.Data.DbType.String);
 
-                    oConn.BeginTransaction(OnErrorAction.RollbackBool);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     // The audit always logs SSIIDefn[0], whichever element is being updated.
                     if (DB_Insert_Update_SSI_AuditTrail(SSIIDefn, "U", UserID, GlobalServerDate, IPAddress, CustomerDetails, oConn) == true)                            // To Insert/Update audit Trail
                     {
                         if (oConn.ExecuteSQL(SQL.ToString(), stParams))
                         {
-                            oConn.CommitTransaction(OnErrorAction.RollbackBool, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             blnStatus = true;
                         }
                         else
@@ -1798,7 +1798,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIA_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
 
                 stParams[0] = oConn.GetINParameter("@Cust_ID", Cust_ID, DbType.String);
 
@@ -1829,7 +1829,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 DataTable dataResults = null;
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 IDbDataParameter[] stParamsNew = new IDbDataParameter[1];
 
@@ -1875,7 +1875,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIA_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
 
                 IDbDataParameter[] stParams = new IDbDataParameter[2];
 
@@ -1908,7 +1908,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 IDbDataParameter[] stParams = new IDbDataParameter[1];
                              
@@ -1942,7 +1942,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 SQL = new StringBuilder();
                 if(oConn==null)
-                { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIND_DB);
+                { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 SQL.Append("Select * ");
                 SQL.Append("From ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef with(Nolock) WHERE typemarket = 'FX' and typeasset = 'FX' and activationflag = 1 order by code ");
@@ -1968,7 +1968,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIND_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 }
                 IDbDataParameter[] stParams = new IDbDataParameter[1];
                 SQL.Append("Select FacDesc ");
@@ -1996,7 +1996,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIND_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 SQL.Append("Select * ");
                 SQL.Append("From ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef with(Nolock) where TypeAsset = 'FX' ORDER BY Code ASC ");
@@ -2019,7 +2019,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIND_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] stParams = new IDbDataParameter[3];
                 DataTable oResultSet = new DataTable();
@@ -2078,7 +2078,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] stParams = new IDbDataParameter[4];
                 Boolean bStatus = false;
@@ -2122,7 +2122,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] stParams = new IDbDataParameter[1];
                 Boolean bStatus = false;
@@ -2180,7 +2180,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable oResultSet = new DataTable();
 
@@ -2213,7 +2213,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] stParams = new IDbDataParameter[3];
@@ -2404,7 +2404,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                     // Each element gets its own transaction, so an element that fails does not
                     // undo earlier ones.
-                    oConn.BeginTransaction(OnErrorAction.RollbackBool);            // TO Avoid XXL locking problem
+                    oConn.BeginTransaction(OnErrorAction.RollBack);            // TO Avoid XXL locking problem
                     // The audit always logs SSIDetailsResponse[0], whichever element is being
                     // written.
                     if (DB_Insert_Update_SSI_AuditTrail(SSIDetailsResponse, strIUDType, UserID, GlobalServerDate, IPAddress, CustomerDetails, oConn) == true)                            // To Insert/Update audit Trail
@@ -2425,7 +2425,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                                     if (oConn.ExecuteSQL(SQL.ToString(), stParams))
                                     {
-                                        oConn.CommitTransaction(OnErrorAction.RollbackBool, true); blnStatus = true;
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true); blnStatus = true;
                                     }
                                     else
                                     {
@@ -2434,12 +2434,12 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                                 }
                                 else
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.RollbackBool, true); blnStatus = true;
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true); blnStatus = true;
                                 }
                             }
                             else
                             {
-                                oConn.CommitTransaction(OnErrorAction.RollbackBool, true); blnStatus = true;
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true); blnStatus = true;
                             }
                         }
                         else
@@ -2475,7 +2475,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             {
                 DataTable dataResults = null;
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 IDbDataParameter[] stParams = new IDbDataParameter[1];
                 SQL = new StringBuilder();
                 SQL.AppendLine("");

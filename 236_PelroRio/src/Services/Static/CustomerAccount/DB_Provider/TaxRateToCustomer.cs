@@ -1,5 +1,4 @@
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Exceptions;
 using PelroRio.DataContracts.Static.Common_Data;
 using System;
 using System.Data;
@@ -20,7 +19,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerAccount_Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 IDbDataParameter[] arrPara = new IDbDataParameter[2];
 
@@ -53,7 +52,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerAccount_Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.AppendLine("SELECT  ");
                 SQL.AppendLine("  ID,Code,UnderlineType");
@@ -79,7 +78,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerAccount_Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 IDbDataParameter[] oParam = new IDbDataParameter[2] { null, null };
 

@@ -16,7 +16,7 @@ namespace PelroRio.Services.Static.CustomerGroup_Industry_Map.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.config);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 IDbDataParameter[] oSQLParams = new IDbDataParameter[1];
 
                 SQL = new StringBuilder();
@@ -45,7 +45,7 @@ namespace PelroRio.Services.Static.CustomerGroup_Industry_Map.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.config);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oSQLParams = new IDbDataParameter[3];
 
                 SQL = new StringBuilder();
@@ -95,7 +95,7 @@ namespace PelroRio.Services.Static.CustomerGroup_Industry_Map.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.config);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] oSQLParams = new IDbDataParameter[2];
 
                 SQL = new StringBuilder();
@@ -145,8 +145,8 @@ namespace PelroRio.Services.Static.CustomerGroup_Industry_Map.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.config);
-                oConn.BeginTransaction(OnErrorAction.RetryThenContinue);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 for (iCount = 0; iCount <= (IA_CustGroup.Length - 1); iCount++)
                 {
@@ -176,7 +176,7 @@ namespace PelroRio.Services.Static.CustomerGroup_Industry_Map.DB_Provider
                         oSQLParams[5] = new SqlParameter("@CreatedBy", IA_CustGroup[iCount].CreatedBy);
 
                         blnFlag = oConn.ExecuteSQL(SQL.ToString(), oSQLParams);
-                        oConn.CommitTransaction(OnErrorAction.RetryThenContinue, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     else
                     {
@@ -206,8 +206,8 @@ namespace PelroRio.Services.Static.CustomerGroup_Industry_Map.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.config);
-                oConn.BeginTransaction(OnErrorAction.RetryThenContinue);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 for (iCount = 0; iCount <= (IA_mapIndustry.Length - 1); iCount++)
                 {
@@ -236,7 +236,7 @@ namespace PelroRio.Services.Static.CustomerGroup_Industry_Map.DB_Provider
                         oSQLParams[5] = new SqlParameter("@VerifiedBy", IA_mapIndustry[iCount].VerifiedBy);
 
                         blnFlag = oConn.ExecuteSQL(SQL.ToString(), oSQLParams);
-                        oConn.CommitTransaction(OnErrorAction.RetryThenContinue, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     else
                     {

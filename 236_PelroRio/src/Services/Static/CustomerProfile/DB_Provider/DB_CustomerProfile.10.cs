@@ -3,15 +3,11 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using PelroRio.DataContracts.Static.CustomerProfile;
-using PelroRio.DataContracts.CustomerDataContracts;
 using PelroRio.DataContracts.Static;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using System.Data;
-using PelroRio.NDLib.Com;
-using PelroRio.NDLib.Core.Customer;
-using PelroRio.DataContracts.Dynamic;
 using System.Runtime.Serialization.Json;
 using PelroRio.SVCLib.Core.Com;
 
@@ -39,7 +35,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             {
                 if (objIFINIQDBAccess == null)
                 {
-                    objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                    objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The size of the parameter array depends on whether the customer type field is
@@ -199,12 +195,12 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                 // The transaction is opened only after every parameter has been built, so an error
                 // while building them needs no database work to undo.
-                objIFINIQDBAccess.BeginTransaction(OnErrorAction.Exception);
+                objIFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (objIFINIQDBAccess.ExecuteStoredProc("usp_Account_Holder", myParam))
                 {
                     // The success flag is set only after the commit returns. A commit that fails
                     // throws and is handled in the catch block.
-                    objIFINIQDBAccess.CommitTransaction(OnErrorAction.Exception, true);
+                    objIFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     blnIsSuccess = true;
                 }
                 else
@@ -246,7 +242,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
             try
             {
-                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 strSQL = new StringBuilder();
                 // The table name is prefixed with the configured customer database name, so the

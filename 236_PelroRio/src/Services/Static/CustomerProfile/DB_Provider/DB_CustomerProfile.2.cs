@@ -21,7 +21,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             System.Data.IDbDataParameter[] paramValue = new System.Data.IDbDataParameter[1];
             try
             {
-                oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.COMMODB);
+                oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.CommonDBName);
                 //Filters
 
                 paramValue[0] = oDBAccess.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), System.Data.DbType.Int64);
@@ -46,7 +46,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
             try
             {
-                oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.COMMODB);
+                oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.CommonDBName);
                 //Filters
 
                 paramValue[0] = oDBAccess.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), System.Data.DbType.Int64);
@@ -71,7 +71,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
             try
             {
-                oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.COMMODB);
+                oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.CommonDBName);
                 //Filters
                 paramValue[0] = oDBAccess.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), System.Data.DbType.Int64);
 
@@ -95,7 +95,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             List<DC_Get_Profile_Optional_field_Details> Get_Profile_Optional_field_Details = new List<DC_Get_Profile_Optional_field_Details>();
             try
             {
-                oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.COMMODB);
+                oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.CommonDBName);
                 //Filters
                 paramValue[0] = oDBAccess.GetINParameter("@I_strAHId", I_strAHId.Trim(), System.Data.DbType.String);
 
@@ -172,13 +172,13 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 }
                 else
                 {
-                    oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.COMMODB);
+                    oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.CommonDBName);
                     blnIsNewConn = true;
                 }
 
                 if (blnIsNewConn)
                 {
-                    oDBAccess.BeginTransaction(FinIQDBMeths.OnErrorAction.ThrowException);
+                    oDBAccess.BeginTransaction(FinIQDBMeths.OnErrorAction.RollBack);
                 }
 
                 //Step1 Update Customer Details for Salutation
@@ -205,7 +205,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                         strSQL = new StringBuilder();
 
-                        var res = CustomerManager.LoadCustomer(I_str_AH_Entity_ID.ToString(), "", Convert.ToInt64(oRecordSet["CAH_Customer_Id"]), "", "", true);
+                        var res = CustomerManager.LoadCustomer(I_str_AH_Entity_ID.ToString(), "", Convert.ToInt64(oRecordSet["CAH_Customer_Id"]), "", "", true, "");
 
                         if (res != null && res.Rows.Count > 0)
                         {
@@ -361,7 +361,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                     if (blnIsNewConn)
                     {
-                        oDBAccess.CommitTransaction(FinIQDBMeths.OnErrorAction.ThrowException, true);
+                        oDBAccess.CommitTransaction(FinIQDBMeths.OnErrorAction.RollBack, true);
                     }
                     return true;
                 }
@@ -419,13 +419,13 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 }
                 else
                 {
-                    oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.COMMODB);
+                    oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.CommonDBName);
                     blnIsNewConn = true;
                 }
 
                 if (blnIsNewConn)
                 {
-                    oDBAccess.BeginTransaction(FinIQDBMeths.OnErrorAction.ThrowException);
+                    oDBAccess.BeginTransaction(FinIQDBMeths.OnErrorAction.RollBack);
                 }
 
                 //Get CIF Compare and Connected parties
@@ -486,7 +486,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     response.ErrorMessage = lngTotalRecordsAffected + " Customer account(s) updated for CIF !";
                     if (blnIsNewConn)
                     {
-                        oDBAccess.CommitTransaction(FinIQDBMeths.OnErrorAction.ThrowException, true);
+                        oDBAccess.CommitTransaction(FinIQDBMeths.OnErrorAction.RollBack, true);
                     }
                     return true;
                 }
@@ -553,13 +553,13 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 }
                 else
                 {
-                    oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.COMMODB);
+                    oDBAccess = FinIQDBMeths.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(FinIQDBMeths.DBN.CommonDBName);
                     blnIsNewConn = true;
                 }
 
                 if (blnIsNewConn)
                 {
-                    oDBAccess.BeginTransaction(FinIQDBMeths.OnErrorAction.ThrowException);
+                    oDBAccess.BeginTransaction(FinIQDBMeths.OnErrorAction.RollBack);
                 }
 
 
@@ -624,7 +624,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 {
                     if (blnIsNewConn)
                     {
-                        oDBAccess.CommitTransaction(FinIQDBMeths.OnErrorAction.ThrowException, true);
+                        oDBAccess.CommitTransaction(FinIQDBMeths.OnErrorAction.RollBack, true);
                     }
                     return true;
                 }

@@ -53,7 +53,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     l_dbCommonConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)Enum.Parse(typeof(DBN), "COMMON"));
                     l_blnIsExtrenaldbConn = true;            
                 }
-                if (l_blnIsExtrenaldbConn == true) { l_dbCommonConn.BeginTransaction(OnErrorAction.Default); }
+                if (l_blnIsExtrenaldbConn == true) { l_dbCommonConn.BeginTransaction(OnErrorAction.DoNothing); }
 
 
                 //get customer for the given AH_ID
@@ -170,7 +170,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     l_blnConn = true;
                 }
 
-                if (l_blnConn == true) { l_dbAccess.BeginTransaction(OnErrorAction.Default); }
+                if (l_blnConn == true) { l_dbAccess.BeginTransaction(OnErrorAction.DoNothing); }
 
 
                 strSQL = new System.Text.StringBuilder();
@@ -224,7 +224,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             {
                                 // A pending delete already exists and no insert was cancelled, so
                                 // nothing new is queued.
-                                if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.Default, true); }
+                                if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true); }
                                 return true;
                             }
                         }
@@ -245,7 +245,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     }
                     else if (l_udt_Tmp != null && l_udt_Tmp.Rows.Count > 0) //else condition added for if record not found in AHD table but found in AHI table
                     {
-                        if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.Default, true); }
+                        if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true); }
                         return true;
                     }
                 }
@@ -261,7 +261,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     // A matching pending update already covers this change, so nothing is queued.
                     if (l_udtFound.Rows.Count > 0)
                     {
-                        if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.Default, true); }
+                        if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true); }
                         return true;
                     }
                     l_strSQL = "SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Deleted WHERE AHD_AH_Id = " + I_udt_AH.AH_Data.AH_ID;
@@ -277,7 +277,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             }
                             else
                             {
-                                if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.Default, true); }
+                                if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true); }
                                 return true;
                             }
                         }
@@ -292,7 +292,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     }
                     else if (l_udt_Tmp != null && l_udt_Tmp.Rows.Count > 0) //else condition added for if record not found in AHD table but found in AHI table
                     {
-                        if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.Default, true); }
+                        if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true); }
                         return true;
                     }
                 }
@@ -301,7 +301,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 // cancelling DELETE.
                 if (l_dbAccess.ExecuteSQL(strSQL.ToString()))
                 {
-                    if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.Default, true); }
+                    if (l_blnConn == true) { l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true); }
                     return true;
                 }
                 else
@@ -411,7 +411,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 if (l_blnIsExtrenalDBAccess == true)
                 {
 
-                    l_dbAccess.BeginTransaction(OnErrorAction.Default);
+                    l_dbAccess.BeginTransaction(OnErrorAction.DoNothing);
                 }
 
                 strSQL.AppendLine(Build_Q_AH_Inserted_SQL(I_udt_AH, UserID));
@@ -458,7 +458,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                     if (l_blnIsExtrenalDBAccess == true)
                                     {
 
-                                        l_dbAccess.CommitTransaction(OnErrorAction.Default, true);
+                                        l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                                     }
                                     correct = true;
                                 }
@@ -495,7 +495,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             if (l_blnIsExtrenalDBAccess == true)
                             {
 
-                                l_dbAccess.CommitTransaction(OnErrorAction.Default, true);
+                                l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                             }
                             correct = true;
                         }

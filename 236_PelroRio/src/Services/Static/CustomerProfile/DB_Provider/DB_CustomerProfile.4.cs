@@ -1,9 +1,6 @@
 using PelroRio.DataContracts.Static.CustomerProfile;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Exceptions;
-using PelroRio.Services.Static.Common.DB_Provider;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.Transaction;
 using PelroRio.SVCLib.Core.LSS;
 using System;
 using System.Collections.Generic;
@@ -29,7 +26,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 List<DC_Get_Account_Names> lstGetAccountNames = new List<DC_Get_Account_Names>();
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_STATIC);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //Check Customer Details table customeractivationflag for whether it is activated
                 strSQL.AppendLine("SELECT CAH_Customer_Id,CustomerName,CAH_Account_Holder_Id,CAH_Sequence_Id  FROM "
@@ -68,7 +65,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 List<DC_Get_Account_Names> lstGetAccountNames = new List<DC_Get_Account_Names>();
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_STATIC);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT CAH_Customer_Id,CustomerName,CAH_Account_Holder_Id,CAH_Sequence_Id  FROM "
                     + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Account_Holder, "
                     + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD");
@@ -109,7 +106,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                 if (dbAccess == null)
                 {
-                    dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_STATIC);
+                    dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] GetParameterInfo = new IDbDataParameter[1];
                 // Customer_Type visibility decides how many parameters are sent. The visible
@@ -253,7 +250,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 // The transaction has to begin before ExecuteStoredProc. Otherwise the procedure's
                 // changes would be committed on their own and could not be undone if the queue
                 // insert fails.
-                dbAccess.BeginTransaction(OnErrorAction.ROLLBACK_TXN);
+                dbAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 if (dbAccess.ExecuteStoredProc("usp_Account_Holder", GetParameter))
                 {
@@ -292,7 +289,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         }
                     }
 
-                    dbAccess.CommitTransaction(OnErrorAction.ROLLBACK_TXN, true);
+                    dbAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     status = true;
                 }
                 else
@@ -326,7 +323,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             {
                 List<DC_Read_Parent_Bank_Name_AC> lstReadname = new List<DC_Read_Parent_Bank_Name_AC>();
 
-                var objDB_Provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CUSTOMER);
+                var objDB_Provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 strSQL.AppendLine("SELECT CDM_Parent_Bank_Name,CDM_Parent_Bank_AC FROM "
                     + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails_Misc CDM" +
@@ -352,7 +349,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             {
                 IDbDataParameter[] GetParameter = new IDbDataParameter[1];
 
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_STATIC);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT Officer_Id,Officer_Code,Eng_Name,Th_Name ");
                 // NOLOCK reads do not wait on writers and can return rows that are not yet
                 // committed.
@@ -388,7 +385,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             strSQL = new StringBuilder();
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_STATIC);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] GetParameter = new IDbDataParameter[1];
 
                 strSQL.AppendLine(" SELECT Code,Description_Eng ");
@@ -423,7 +420,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             strSQL = new StringBuilder();
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_STATIC);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] GetParameter = new IDbDataParameter[1];
                 strSQL.AppendLine(" SELECT Template_id ,Template_Name ");
                 strSQL.AppendLine(" FROM Template_Master WITH (NOLOCK)");
@@ -452,7 +449,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 IDbDataParameter[] GetParameter = new IDbDataParameter[2];
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_STATIC);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT Scheme_Code ");
                 strSQL.AppendLine(" FROM Scheme_Codes WITH (NOLOCK)");
                 strSQL.AppendLine(" WHERE Scheme_Name = @strCust AND Scheme_Entity_ID = @EntityID ");

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB  ;
-using PelroRio.SVCLib.Core.CommonClasses  ;
-using PelroRio.NDLib.Common ;
 
 namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 {
@@ -23,7 +21,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
 			try
 			{
-				objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDL_PROD);
+				objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				IDbDataParameter[] arrParam = new IDbDataParameter[1];
 				arrParam[0] = objFINIQDBAccess.GetINParameter("@EntityID", EntityID, DbType.String);
 

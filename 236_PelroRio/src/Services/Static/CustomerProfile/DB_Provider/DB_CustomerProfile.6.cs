@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 
-using PelroRio.NDLib.Core.Logging;
 using PelroRio.NDLib.Core.Com;
 
 using PelroRio.SVCLib.Core.DB;
@@ -26,7 +25,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                 if (null == accessor)
                 {
-                    accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The parameter array is sized once here. The customer-type branch fills up to
@@ -342,7 +341,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                 // The transaction starts only after all parameters are built, so a config or
                 // conversion error above throws before any transaction exists.
-                accessor.BeginTransaction(OnErrorAction.Error);
+                accessor.BeginTransaction(OnErrorAction.RollBack);
 
                 // Follow-up account updates run only when the stored procedure reports success. If
                 // it fails, no commit is issued and the response keeps its default value.
@@ -471,7 +470,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     }
                     // The commit follows all follow-up updates in the same transaction, so the
                     // holder row and the linked-account changes are applied together.
-                    accessor.CommitTransaction(OnErrorAction.Error, true);
+                    accessor.CommitTransaction(OnErrorAction.RollBack, true);
                     res.Response = true;
                 }
 

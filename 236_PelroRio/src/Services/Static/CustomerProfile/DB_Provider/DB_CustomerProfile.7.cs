@@ -39,13 +39,13 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                    else
                    {
                        // No external transaction
-                       O_objDBaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBNAME_COMMON);
+                       O_objDBaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                        O_blnErrorStatus = true;
                    }
 
                    if (O_blnErrorStatus)
                    {
-                       O_objDBaccess.BeginTransaction(OnErrorAction.RaiseError);
+                       O_objDBaccess.BeginTransaction(OnErrorAction.RollBack);
                    }
 
                    O_intTotalRecords = 0;
@@ -103,7 +103,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                        {
                            O_objEditAHResponse[0].Response = true;
                            if(O_blnErrorStatus)
-                               O_objDBaccess.CommitTransaction(OnErrorAction.RaiseError, true);
+                               O_objDBaccess.CommitTransaction(OnErrorAction.RollBack, true);
                            return true;
                        }
                        else
@@ -187,13 +187,13 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                    }
                    else
                    {
-                       O_objDBaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBNAME_COMMON);
+                       O_objDBaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                        O_blnErrorStatus = true;
                    }
 
                    if (O_blnErrorStatus)
                    {
-                       O_objDBaccess.BeginTransaction(OnErrorAction.RaiseError);
+                       O_objDBaccess.BeginTransaction(OnErrorAction.RollBack);
                    }
 
                    O_objSQL.AppendLine("SELECT CAH_Customer_Id,"
@@ -502,7 +502,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                O_objEditAHResponse.ErrorMessage = O_objAHNameChangeAndUpdateCount.O_cntCustomer.ToString() + " Customer(s) updated ! for CIN Change";
                                O_objEditAHResponse.Response = true;
                                if (O_blnErrorStatus)
-                                   O_objDBaccess.CommitTransaction(OnErrorAction.RaiseError, true);
+                                   O_objDBaccess.CommitTransaction(OnErrorAction.RollBack, true);
                                return true;
                            }
                            else

@@ -6,8 +6,6 @@ using PelroRio.DataContracts.Common;
 
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Exceptions;
-using PelroRio.SVCLib.Biz.CustomerProfile;
 using PelroRio.SVCLib.Core;
 
 using PelroRio.DataContracts.Static.CustomerProfile;
@@ -52,7 +50,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 }
                 else
                 {
-                    objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB_Common);
+                    objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     blnLocalTransaction = true;
                 }
                 if (blnLocalTransaction)
@@ -211,7 +209,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB_Common);
+                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT DISTINCT(AH_Resident_YN) FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Account_Holder").Append(DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" WHERE AH_Entity_Id = @slEntityId");
                 // The literal text 'NULL' is excluded as well as blank values. Rows with a real
@@ -241,7 +239,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB_Common);
+                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 #region Customer Approve
 
                 if (sStatus.ToUpper().ToString() == "APPROVED")
@@ -321,7 +319,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB_Common);
+                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" UPDATE ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".. Account_Holder ");
                 strSQL.AppendLine(" SET AH_Activation_Flag = @sActiveStatus, AH_Misc_9 = @Remarks");
                 strSQL.AppendLine(" ,AH_Deactivated_By= @AppUser, AH_Deactivated_At=GetDate() ");
@@ -365,7 +363,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             string sExpTimeHorizon = "";
             string strNewData = "";
             IFINIQDBAccess objDBCon = null;
-            objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB_Common);
+            objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 DataTable dt_Customer = new DataTable("Dummy");
@@ -606,7 +604,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] objParam = new IDbDataParameter[2];
             try
             {
-                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB_Common);
+                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine(" UPDATE Account_Holder SET AH_Gender = @Str_AH_Gender");
@@ -645,7 +643,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 DataTable dt_Customer = new DataTable("Dummy");
-                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB_Common);
+                objDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL = new StringBuilder();

@@ -12,7 +12,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] Param = new IDbDataParameter[2];
             try
             {
-                FDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                FDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select [Avg. Sales Margin ] as [Suggested_Spread] ");
                 strSQL.AppendLine(" FROM").Append( PELRORIO_DBN.Instance().DCDDBName).Append("..View_Suggested_Spread" );
@@ -164,7 +164,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             DataTable dt_NonCommon = null;
             try
             {
-                FDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                FDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT * FROM Deals WITH(NOLOCK) ");
                 strSQL.AppendLine(" WHERE CustomerID = @CustomerID AND OptionMaturity > GETDATE() AND OPTIONACTIVATIONFLAG ='0'  ");

@@ -65,13 +65,13 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 NUDT.O_cntFR = 0;
                 bIsOK = true;
 
-                objDataBase = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CICTOnline);
+                objDataBase = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // This flag is set unconditionally, so the begin, commit and rollback steps
                 // guarded by it always run.
                 IsOpenedTransaction = true;
 
                 if (IsOpenedTransaction)
-                    objDataBase.BeginTransaction(OnErrorAction._RAISE_ERROR);
+                    objDataBase.BeginTransaction(OnErrorAction.RollBack);
 
                 // The customer ids of every record this holder belongs to. Each row drives one
                 // pass of the main loop.
@@ -737,7 +737,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         ret.Response = true;
                         //'Commit the transaction
                         if (IsOpenedTransaction)
-                            objDataBase.CommitTransaction(OnErrorAction._RAISE_ERROR, true);
+                            objDataBase.CommitTransaction(OnErrorAction.RollBack, true);
 
                         return true;
                     }

@@ -20,7 +20,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IFINIQDBAccess objDB = null;
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT Ltrim(Rtrim(Country_Name)) as Country_Name,Ltrim(Rtrim(Country_Code)) as Country_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Country_Master " + DB_Com_Methods.WNLC() + "");
                 strSQL.AppendLine(" WHERE ACTIVE_YN_FLAG ='Y' ORDER BY Country_Name");
@@ -41,7 +41,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[1];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@strDataType", strDataType, DbType.String);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT (Data_Value + '/' + Misc1) AS [Desc],Data_Value as Value , Misc1 ");
@@ -62,7 +62,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             StringBuilder strSQL = null;
             try
             {
-                i_objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                i_objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] arrParam = new IDbDataParameter[2];
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT *  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..CREDIT_OFFICER " + DB_Com_Methods.WNLC() + "");
@@ -96,7 +96,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             StringBuilder strSQL = null;
             try
             {
-                i_objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                i_objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] arrParam = new IDbDataParameter[3];
                 strSQL = new StringBuilder();
                 if (UdfDetails.SetupType.ToUpper() == "PROFILE")
@@ -182,7 +182,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             StringBuilder strSQL = null;
             try
             {
-                i_objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                i_objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] arrParam = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
                 if (UdfDetails.SetupType.ToUpper() == "PROFILE")
@@ -244,7 +244,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 IDbDataParameter[] arrParam = new IDbDataParameter[2];
-                i_objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                i_objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT  ID.DESCRIPTION_ENG AS IndustryName , CO.ENG_NAME AS OfficerName " +
                                   "FROM CREDIT_OFFICER CO WITH(NOLOCK) " +
@@ -274,7 +274,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IFINIQDBAccess objDB = null;
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT [Misc1] AS [Text], [Data_Value] AS [Value]  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + "");
                 strSQL.AppendLine(" WHERE Data_Type = 'Education_Level'");
@@ -296,7 +296,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[1];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@I_lngEntityId", I_lngEntityId, DbType.String);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT EMM.Entity_Id,UPPER(Member_Id) as Member_Id,Doc_No_Format_Type, Doc_No_Format,IDT.Misc1");
@@ -325,7 +325,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 List<DC_Get_Common_Data> objGet_Common_Data = new List<DC_Get_Common_Data>();
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@I_strWhereCond", I_strWhereCond, DbType.String);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT Data_Value AS [Value],Misc1 AS [Text], Data_Value,Misc1,Misc2 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " +DB_Com_Methods.WNLC());
@@ -349,7 +349,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[1];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@I_strWhereCond", I_strWhereCond, DbType.String);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT Data_Value,Misc1,Misc2 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " +DB_Com_Methods.WNLC());
@@ -375,7 +375,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[1];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 arrParam[0] = objDB.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), DbType.Int64);
                 //Check Table Exists
                 if (objDB.IsTableExists("Customer_Relationship_Master")) { return null; }
@@ -404,7 +404,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[1];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 arrParam[0] = objDB.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), DbType.Int64);
                 //Check Table Exists
                 if (objDB.IsTableExists("Customer_Segment_Indicator")) { return null; }
@@ -432,7 +432,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[1];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), DbType.Int64);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT STM_ID, STM_Code, STM_State_Long_Name, STM_Post_Code_Digit, STM_Country_Code ");
@@ -461,7 +461,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[1];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), DbType.Int64);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT AH_Name,AH_Id ");
@@ -491,7 +491,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[4];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), DbType.Int64);
                 arrParam[1] = objDB.GetINParameter("@I_strAHId", I_strAHId.ToString(), DbType.String);
                 arrParam[2] = objDB.GetINParameter("@I_strDocType", I_strDocType.ToString(), DbType.String);
@@ -537,7 +537,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 DC_Get_Country_Details objGet_Country_Details = new DC_Get_Country_Details();
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@I_strCountryCode", I_strCountryCode.ToString(), DbType.String);
                 arrParam[1] = objDB.GetINParameter("@I_strCountryName", I_strCountryName.ToString(), DbType.String);
                 strSQL = new StringBuilder();
@@ -600,7 +600,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IDbDataParameter[] arrParam = new IDbDataParameter[1];
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = objDB.GetINParameter("@Ahid", Ahid.ToString(), DbType.Int64);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * ");

@@ -1,9 +1,6 @@
 using PelroRio.DataContracts.Static.CustomerProfile;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.Collection;
-using PelroRio.SVCLib.Core.DB.Definition;
-using PelroRio.SVCLib.Core.DB.Mapper;
 
 namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 {

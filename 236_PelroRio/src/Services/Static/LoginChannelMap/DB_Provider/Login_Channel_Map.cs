@@ -46,7 +46,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
 
         internal DataTable DB_Read_All_UserGroups(string I_EntityID)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null
 	                                    };
@@ -76,7 +76,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Read_All_Users(long I_EntityId)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null
 	                                    };
@@ -111,7 +111,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Read_Group_Mapped_logins(string L_Id, long I_EntityId)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null
 	                                    };
@@ -146,7 +146,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Read_Group_Mapped_ChannelProduct(string L_Id)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null
 	                                    };
@@ -180,7 +180,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_User_Group_Mapped_ChannelProduct(string U_Id)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null
 	                                    };
@@ -207,7 +207,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_GetChannelAcrynm()
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             try
             {
@@ -230,7 +230,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Get_Channel_Product(string strChannel)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null
 	                                    };
@@ -255,7 +255,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Get_Product_SubProuct(string strProducts, string strChannels, string LoginID)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null
 	                                    };
@@ -293,7 +293,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Get_GroupBased_Product_SubProuct(string strProducts, string strChannels, string UID)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null
 	                                    };
@@ -326,7 +326,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
 
         internal DataTable DB_Get_Product_SubProuctDetails(string strUsers, string strChannelList, string StrProductList)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null
 	                                    };
@@ -359,7 +359,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
 
         internal DataTable DB_Get_GroupBased_Product_SubProuctDetails(string strUserGroup, string strChannelList, string StrProductList)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null
 	                                    };
@@ -394,7 +394,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Get_All_Product()
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             try
             {
@@ -418,7 +418,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Get_Channel_Product_Map(string strLoginId, string strChannel)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null
 	                                    };
@@ -445,7 +445,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_GetGroup_Channel_Product_Map(string strUId, string strChannel)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null
 	                                    };
@@ -472,7 +472,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal DataTable DB_Getproduct()
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strBld = new StringBuilder();
             try
             {
@@ -500,7 +500,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         /// </summary>
         internal bool DB_InsertLoginChannelProduct(string struser, string strchannel, string strproduct, string strSubproduct, string strPriority, long strCPRCode, string strUId, string GS_Type)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null,null,null,null,null,null,null
 	                                    };
@@ -590,7 +590,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal bool DB_UpdateLoginChannelProduct(string struser, string strchannel, string strproduct, string strSubproduct, string strPriority)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null,null,null,null
 	                                    };
@@ -598,7 +598,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
             {
                 // The update runs inside a transaction. A false result or an exception rolls it
                 // back, so no partial change stays.
-                objAccessor.BeginTransaction(OnErrorAction.Discard);
+                objAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                 strBld.AppendLine(" Update " + PELRORIO_DBN.Instance().DefinitionDBName + @"..Login_ChannelProduct_Map WITH (ROWLOCK) ");
                 strBld.AppendLine(" Set CHANNEL_NAME=@strchannel , PRODUCT_NAME=@strproduct , Product_Acrynm=@strSubproduct , Priority = @strPriority");
@@ -627,7 +627,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
                 // back and returns false.
                 if (objAccessor.ExecuteSQL(strBld.ToString(), paramLst))
                 {
-                    objAccessor.CommitTransaction(OnErrorAction.Discard, true);
+                    objAccessor.CommitTransaction(OnErrorAction.RollBack, true);
 
                     return true;
                 }
@@ -652,7 +652,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal bool DB_UpdateUserGroupChannelProduct(string U_ID, string strchannel, string strproduct, string strSubproduct, string strPriority)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Security);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null,null,null,null
 	                                    };
@@ -660,7 +660,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
             {
                 // Same transactional update as the login version, but keyed on the group's U_ID
                 // instead of the LoginID.
-                objAccessor.BeginTransaction(OnErrorAction.Discard);
+                objAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                 strBld.AppendLine(" Update " + PELRORIO_DBN.Instance().DefinitionDBName + @"..Login_ChannelProduct_Map WITH (ROWLOCK) ");
                 strBld.AppendLine(" Set CHANNEL_NAME=@strchannel , PRODUCT_NAME=@strproduct , Product_Acrynm=@strSubproduct , Priority = @strPriority");
@@ -686,7 +686,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
 
                 if (objAccessor.ExecuteSQL(strBld.ToString(), paramLst))
                 {
-                    objAccessor.CommitTransaction(OnErrorAction.Discard, true);
+                    objAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -709,7 +709,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal bool DB_DeleteLoginChannelProduct(string loginId, string strChannel, string strProduct, string strSubproduct)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null,null,null
 	                                    };
@@ -746,7 +746,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         }
         internal bool DB_DeleteUserGroupChannelProduct(string U_Id, string strChannel, string strProduct, string strSubproduct)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null,null,null
 	                                    };
@@ -786,7 +786,7 @@ namespace PelroRio.Services.Static.LoginChannelMap.DB_Provider
         /// </summary>
         internal bool DB_Get_IsExist_Channel_Product_Map(string loginId, string strChannel, string strProduct)
         {
-            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder strBld = new StringBuilder();
             IDbDataParameter[] paramLst ={  null,null,null
 	                                    };

@@ -9,11 +9,7 @@ using System.Text;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Redirect;
-using PelroRio.SVCLib.Core.SystemLog;
-using PelroRio.SVCLib.Core.Converters;
 using FinIQDCC = PelroRio.DataContracts.Common;
-using Login = PelroRio.DataContracts.Common.Login;
 using FinIQDCSL = PelroRio.DataContracts.Static.LoginDefaultSettings;
 using FinIQNDLCOM = PelroRio.NDLib.Core.Com;
 
@@ -36,7 +32,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// </summary>
         internal bool Get_PersonalSettings_Column_Names()  // Get_PersonalSettings_Column_Names()
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (m_dbcon.IsTableExists("PersonalSettings"))
@@ -70,7 +66,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         internal DataTable DB_Get_LoginIds(int I_EntityId, string I_strShowAuthorizedLoginsInDefaultSetting = null)
         {
 
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             var IA_Param = new IDbDataParameter[1];
 
@@ -123,7 +119,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// </summary>
         internal DataTable DB_Set_PersonalSettings(string I_LoginId, string LoginDefaultSettingLoadLRCData)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             var IA_Param = new IDbDataParameter[1];
 
             try
@@ -140,7 +136,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
 
                 SQL.AppendLine("SELECT ");
                 bool exists = Get_PersonalSettings_Column_Names();
-                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (exists && PelroRio_LoginHandler.IsMultiEntityEnabled())
                 {
@@ -191,7 +187,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                                                 string StoreIDFieldsInLRCMappingTables, string I_PelroRioUser)
         {
 
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             var idpParameters = new IDbDataParameter[3];
 
             try
@@ -199,7 +195,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                 SQL = new StringBuilder();
                 bool exists = Get_PersonalSettings_Column_Names();
 
-                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("DELETE FROM PersonalSettings WHERE PSID = @PSId AND LoginName = @LoginName ");
                 if (exists && IUD_PSData.PS_Entity_Id > 0)
@@ -334,7 +330,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// <param name="I_lngEntityId"></param>
         internal int DB_IsRecordDuplicate(FinIQDCSL.PersonalSettingView I_PSView, long I_lngEntityId)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             var dtPSData = new DataTable();
             bool IsMultiEntityEnabled;
             var idpParameters = new IDbDataParameter[3];
@@ -343,7 +339,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                 // Get columns again
                 IsMultiEntityEnabled = this.Get_PersonalSettings_Column_Names();
 
-                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT PSId FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PersonalSettings " +
@@ -390,7 +386,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         internal int DB_InsertUpdate_Settings(FinIQDCSL.InsertUpdateOptions I_Option, FinIQDCSL.PersonalSettingView I_PSView,
             string StoreIDFieldsInLRCMappingTables, string LoginDefaultSettingLoadLRCData, string I_PelroRioUser )
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             var I_PSID = 0;
             var B_IsIdentityExists = false;
 
@@ -401,7 +397,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
 
             try
             {
-                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 var IA_Param = new IDbDataParameter[24];
                 m_dbcon.BeginTransaction();
 
@@ -560,7 +556,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// <param name="I_Condition">Condition for getting the RM Name</param>
         internal DataTable DB_Set_RM_Name(string I_FieldName, string I_Condition)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             try
             {
                 SQL = new StringBuilder();
@@ -816,7 +812,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// </returns>
         internal DataTable DB_Get_ProductAcrynm(string I_LoginId)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             SQL = new StringBuilder();
             var idpParameters = new IDbDataParameter[1];
 
@@ -877,7 +873,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                 }
                 else
                 {
-                    m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     IfLCLTransaction = true;
                 }
 
@@ -1147,7 +1143,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// </returns>
         public DataTable DB_Get_LoginIds_Bulk(int I_EntityId)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             var idpParameters = new IDbDataParameter[1];
 
@@ -1220,7 +1216,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
             {
                 exists = this.Get_PersonalSettings_Column_Names();
 
-                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 m_dbcon.BeginTransaction();
 
                 switch (I_Option)
@@ -1369,7 +1365,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
             try
             {
                 bool exists = this.Get_PersonalSettings_Column_Names();
-                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT ");
                 if (exists & PelroRio_LoginHandler.IsMultiEntityEnabled())
                 {
@@ -1424,7 +1420,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                 IsMultiEntityEnabled = this.Get_PersonalSettings_Column_Names();
 
                 SQL = new StringBuilder();
-                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT PSId FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PersonalSettings " + DB_Com_Methods.WNLC() + " WHERE ");
                 SQL.AppendLine(" ObjectName LIKE @ObjectName");
                 SQL.AppendLine(" AND LoginName LIKE @LoginName ");
@@ -1474,7 +1470,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                 SQL = new StringBuilder();
                 bool exists = this.Get_PersonalSettings_Column_Names();
 
-                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PersonalSettings ");
                 SQL.AppendLine(" WHERE LoginName = @LoginName  AND ObjectName = @ObjectName ");
@@ -1522,7 +1518,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// </summary>
         public DataTable DB_GetAllActive_Counterparty(int I_EntityId)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             var idpParameters = new IDbDataParameter[1];
 
@@ -1554,7 +1550,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// <param name="I_Login"></param>
         public DataTable DB_Get_Cpty_ByLogin(string I_Login)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             var idpParameters = new IDbDataParameter[1];
 
@@ -1588,7 +1584,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// <param name="I_lngCPTY"></param>
         public DataTable DB_Get_Login_ByCpty(short I_lngCPTY)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             var idpParameters = new IDbDataParameter[1];
 
@@ -1620,7 +1616,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// <param name="strOptYN">Y =Login N = CPTY</param>
         public bool DB_Delete_LoginCptyMap(string I_Login, string strOptYN)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             var idpParameters = new IDbDataParameter[1];
 
@@ -1668,7 +1664,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         /// <param name="I_User"></param>
         public bool DB_Insert_LoginCptyMap(FinIQDCSL.Login_Counterparty_Map[] IA_LoginCpty, string strOptYN, string I_User)
         {
-            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            m_dbcon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             var idpParameters = new IDbDataParameter[1];
 

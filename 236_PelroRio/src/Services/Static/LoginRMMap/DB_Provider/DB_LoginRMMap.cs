@@ -49,7 +49,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[1];
 
                 DataTable dtbl = new DataTable();
@@ -81,7 +81,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDefinition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[2];
 
                 SQL = new StringBuilder();
@@ -118,7 +118,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDefinition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[2];
                 SQL = new StringBuilder();
 
@@ -148,7 +148,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDefinition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[3];
 
                 SQL = new StringBuilder();
@@ -180,7 +180,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDefinition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[2];
 
                 SQL = new StringBuilder();
@@ -214,7 +214,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             DataTable dtbl = new DataTable();
                 try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (!blnBulkInsert)
                 {
                     sqlParam[0] = oConn.GetINParameter("@I_strLoginID", I_strLoginID, DbType.String);
@@ -347,7 +347,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("select DealerId,DealerName from " + PELRORIO_DBN.Instance().DCDDBName
                     + "..dealerDetails " + WNLC() + "Where dealerActivationflag='0'");
 
@@ -381,7 +381,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 strSQl_Level0 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // Level 0 holds groups with no parent, where the parent key is NULL or only
                 // spaces.
                 strSQl_Level0.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
@@ -425,7 +425,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQl_Level1 = new StringBuilder();
                 strSQl_Level1.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
                 if (I_blnGetTargetDetails == true)
@@ -465,7 +465,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 strSQl_Level2 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQl_Level2.Append("Select RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key, ISNULL(RMD.RM_Key, '') AS RM_Key, ISNULL(RMD.Rel_Manager_Name,'') AS Rel_Manager_Name ");
                 // Without stored ID fields a constant 0 is returned as RM_ID, so the result always
                 // has that column.
@@ -531,7 +531,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 strSQl_Level0 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQl_Level0.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
                 if (I_blnGetTargetDetails == true)
                 {
@@ -594,7 +594,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 strSQl_Level0 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQl_Level0.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
                 if (I_blnGetTargetDetails == true)
                 {
@@ -639,7 +639,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 strSQl_Level1 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQl_Level1.Append("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key");
                 if (I_blnGetTargetDetails == true)
                 {
@@ -680,7 +680,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 strSQl_Level2 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQl_Level2.Append("Select RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key, ISNULL(RMD.RM_Key, '') AS RM_Key, ").Append("ISNULL(RMD.Rel_Manager_Name,'') AS Rel_Manager_Name ");
                 if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
                 {
@@ -744,7 +744,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             {
                 strSQLMap = new StringBuilder();
                 IDbDataParameter[] sqlParam = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQLMap.Append("SELECT DISTINCT LoginID ");
                 strSQLMap.Append(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map LRM " + WNLC() + ",");
                 strSQLMap.Append(PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master RM " + WNLC());
@@ -793,7 +793,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQLMap0 = new StringBuilder();
                 strSQLMap0.Append("SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name ");
 
@@ -965,7 +965,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQLMap1 = new StringBuilder();
                 strSQLMap1.Append("SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name, LRM.RM_Parent_Group_Key");
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedAutoLRMap", long.Parse(I_EntityId), "") == true)
@@ -1049,7 +1049,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQLMap2 = new StringBuilder();
                 strSQLMap2.Append("SELECT DISTINCT LoginID, LRM.RM_Group_Key, Rel_Manager_Name,")
                     .Append(" RM.RM_Group_Name, LRM.RM_Parent_Group_Key");
@@ -1127,7 +1127,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[4];
 
                 blnGroupBasedMapping = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedMapping", I_EntityId,"");
@@ -1145,7 +1145,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
                 if (I_udtLoginRMMap.Length != 0)
                 {
                     oConn.BeginTransaction(OnErrorAction.RollBack);
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition).IsIdentitySet("Login_RM_Map", "LRM_Id"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).IsIdentitySet("Login_RM_Map", "LRM_Id"))
                     {
                         blnIdentityStatus = true;
                     }
@@ -1437,7 +1437,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     isOwnConection = true;
                 }
 
@@ -1626,7 +1626,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 blnTranStatus = true;
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[3];
@@ -1819,7 +1819,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             {
                 // This method opens its own accessor in a local variable rather than the shared
                 // oConn field.
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] sqlParam = new IDbDataParameter[2];
                 sqlParam[0] = oConn.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String);
                 sqlParam[1] = oConn.GetINParameter("@I_strRMGrpKey", I_strRMGrpKey, DbType.String);
@@ -1898,7 +1898,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     isOwnConnection = true;
                 }
                 if (isOwnConnection)
@@ -2119,7 +2119,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 string strSQL = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = "";
 
                 strSQL = "SELECT DISTINCT LoginID,LRM.RM_Group_Key,Rel_Manager_Name, RM_Group_Name,LRM.RM_Parent_Group_Key";
@@ -2211,7 +2211,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 string strSQL = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = "";
                 strSQL = "SELECT RM_Entity_Id,DD.DealerActivationFlag,Rel_Manager_Name,RMM.RM_Group_Name,RMM.RM_Group_Key,RMM.RM_Parent_Group_Key,DD.DealerId";
                 strSQL = strSQL + " FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master RMM " + WNLC() + "," + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Details RMD " + WNLC();
@@ -2271,7 +2271,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 string strSQL = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = "";
                 strSQL = "SELECT * ";
                 strSQL = strSQL + " FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map LRM  " + WNLC();
@@ -2303,7 +2303,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
             try
             {
                 string strSQL = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = "";
                 strSQL = "select DISTINCT RMM.RM_Group_Name,RMM.RM_Group_Key,RMM.RM_Parent_Group_Key " + " From " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master RMM  " + WNLC() +
                          " LEFT OUTER JOIN " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Details RMD " + WNLC() + " ON RMM.RM_Group_Key = RMD.RM_Group_Key WHERE";
@@ -2354,7 +2354,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         public DataTable DB_Read_RMs_For_Login(string I_strLoginName, long lCurrentEntityId)
         {
             strSQLMap = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[2];
             try
             {
@@ -2400,7 +2400,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         {
             long Jsndx = 0;
             bool blnStatus = false;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -2449,7 +2449,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         public DataTable DB_Read_RM_Details_FOR_Mapping(string I_strRMName, string I_strLoginName, long l_EntityId)
         {
             strSQLMap = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[3];
             try
             {
@@ -2514,7 +2514,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         public DataTable DB_Read_Logins_For_RM(string I_strRMName)
         {
             strSQLMap = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[1];
             try
             {
@@ -2543,7 +2543,7 @@ namespace PelroRio.Services.Static.LoginRMMap.DB_Provider
         public DataTable DB_Read_All_Mapping_Info_For_Selected_Login_RM(string strRel_Manager_Names, string strLoginID, long lCurrentEntityId)
         {
             strSQLMap = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Data.IDbDataParameter[] sqlParam = new System.Data.IDbDataParameter[2];
             try
             {

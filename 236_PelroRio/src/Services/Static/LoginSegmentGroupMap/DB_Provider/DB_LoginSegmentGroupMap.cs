@@ -1,6 +1,5 @@
 using PelroRio.DataContracts.Static.LoginSegmentGroupMap;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.BaseClasses;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
@@ -59,7 +58,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IDbDataParameter[] Params = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 Params = new IDbDataParameter[3];
                 strSQL = new StringBuilder();
 
@@ -113,7 +112,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IDbDataParameter[] Params = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Params = new IDbDataParameter[3];
                 strSQL = new StringBuilder();
              
@@ -150,7 +149,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
         {
             try
             {
-                IFINIQDBAccess DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                IFINIQDBAccess DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] Params = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
 
@@ -197,7 +196,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IDbDataParameter[] Params = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 Params = new IDbDataParameter[3];
                 strSQL = new StringBuilder();
 
@@ -243,7 +242,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IDbDataParameter[] Params = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 Params = new IDbDataParameter[3];
                 strSQL = new StringBuilder();
 
@@ -285,7 +284,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IDbDataParameter[] Params = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 Params = new IDbDataParameter[3];
                 strSQL = new StringBuilder();
 
@@ -330,7 +329,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
         {
             try
             {
-                IFINIQDBAccess DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                IFINIQDBAccess DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine(" SELECT Customer_Segment_Group ");
@@ -363,7 +362,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
         {
             try
             {
-                IFINIQDBAccess DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                IFINIQDBAccess DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine("	SELECT DISTINCT L_Id AS [Users]	");
@@ -423,7 +422,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IFINIQDBAccess DatAccess = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine("	SELECT DISTINCT L_Id AS [Users]	");
@@ -469,7 +468,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IFINIQDBAccess DatAccess = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = new StringBuilder();
 
 
@@ -497,7 +496,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
         {
             try
             {
-                IFINIQDBAccess DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                IFINIQDBAccess DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine(" SELECT updated_by ");
@@ -526,7 +525,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IFINIQDBAccess DatAccess = null;         
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Mode and strMode together choose the action: INSERT with MAKER requests
                 // mappings, and INSERT with CHECKER verifies them. Otherwise MAKER flags mappings
                 // for removal and CHECKER deletes them.
@@ -535,7 +534,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                 // Every statement for the batch is concatenated into one SQL string and run in a
                 // single ExecuteSQL call. When that call runs inside a transaction, the batch is
                 // either applied or rolled back as a whole.
-                if (Mode == MapUnmapMode.INSERT)
+                if (Mode == MapUnmapMode.MAP)
                 {
                     if (strMode.ToUpper().ToString() == "MAKER")
                     {
@@ -565,10 +564,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                             strSQL.AppendLine(");");
                         }
 
-                        DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -592,7 +591,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                        
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -620,10 +619,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                             strSQL.AppendLine(";");
                         }
 
-                        DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -645,10 +644,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
 
                         }
 
-                        DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -686,7 +685,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             bool blnresult = false;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
 
 
@@ -705,10 +704,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                         // Each item begins and commits its own transaction inside the loop. Items
                         // committed earlier stay committed if a later one fails, and blnresult
                         // reflects only the last item.
-                        DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             blnresult = true;
 
                         }
@@ -730,10 +729,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                         strSQL.AppendLine("SET deleted_YN = 'Y',verified_YN = 'N' ");
                         strSQL.AppendLine("where LSI_LoginID = '" + SqlText(objStaffIndicatorMap[i].LSI_LoginID) + "' AND LSI_Group_Id='" + objStaffIndicatorMap[i].LSI_Group_Id + "' ");
 
-                        DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             blnresult = true;
                         }
                         else
@@ -767,7 +766,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IFINIQDBAccess DatAccess = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL1 = new StringBuilder();
                 strSQL2 = new StringBuilder();
@@ -783,7 +782,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                 strSQL1.AppendLine(" where Data_Type ='StaffIndicators' and Data_Value in ('M','N','S')");
                 strSQL1.AppendLine(" order by data_value ");
                 dtStaffIndicators = DatAccess.GetDataTable(strSQL1.ToString());
-                if (Mode == MapUnmapMode.INSERT)
+                if (Mode == MapUnmapMode.MAP)
                 {
                     if (strMode.ToUpper().ToString() == "MAKER")
                     {
@@ -852,10 +851,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                             }
                         }
 
-                        DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -876,7 +875,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
 
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -901,10 +900,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                             strSQL.AppendLine("where LSI_LoginID = '" + SqlText(objStaffIndicatorMap[i].LSI_LoginID) + "' AND LSI_Group_Id='" + objStaffIndicatorMap[i].LSI_Group_Id + "' ");
 
                         }
-                        DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -925,10 +924,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                             strSQL.AppendLine("where LSI_LoginID = '" + SqlText(objStaffIndicatorMap[i].LSI_LoginID) + "' AND LSI_Group_Id='" + objStaffIndicatorMap[i].LSI_Group_Id + "' ");
 
                         }
-                        DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
                         {
-                            DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -963,7 +962,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IFINIQDBAccess DatAccess = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 for (int i = 0; i <= objStaffIndicatorMap.Length - 1; i++)
@@ -980,10 +979,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                 }
 
 
-                DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                DatAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (DatAccess.ExecuteSQL(strSQL.ToString()))
                 {
-                    DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                    DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1009,7 +1008,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IFINIQDBAccess DatAccess = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 for (int i = 0; i <= objStaffIndicatorMap.Length - 1; i++)
@@ -1023,10 +1022,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                 }
 
 
-                DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                DatAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (DatAccess.ExecuteSQL(strSQL.ToString()))
                 {
-                    DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                    DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1052,7 +1051,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IFINIQDBAccess DatAccess = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 for (int i = 0; i <= objloginSegmentGroupMap.Length - 1; i++)
@@ -1065,10 +1064,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                 }
 
 
-                DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                DatAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (DatAccess.ExecuteSQL(strSQL.ToString()))
                 {
-                    DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                    DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1094,7 +1093,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
             IFINIQDBAccess DatAccess = null;
             try
             {
-                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CensorshipUserDB);
+                DatAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 for (int i = 0; i <= objloginSegmentGroupMap.Length - 1; i++)
@@ -1110,10 +1109,10 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                     strSQL.AppendLine(";");
                 }
 
-                DatAccess.BeginTransaction(OnErrorAction.Rollback);
+                DatAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (DatAccess.ExecuteSQL(strSQL.ToString()))
                 {
-                    DatAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                    DatAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

@@ -33,7 +33,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 			IDbDataParameter[] array = new IDbDataParameter[1];
 			try
 			{
-				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 				if (I_EntityId != 0)
 				{
 					stringBuilder = new StringBuilder();
@@ -73,7 +73,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 			IDbDataParameter[] array = new IDbDataParameter[1];
 			try
 			{
-				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 				if (I_EntityId != 0)
 				{
 					stringBuilder = new StringBuilder();
@@ -111,7 +111,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 			IDbDataParameter[] array = new IDbDataParameter[2];
 			try
 			{
-				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				stringBuilder = new StringBuilder();
 				stringBuilder.AppendLine(" Select Book_Id as BookId From ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Branch_Map RBM With (NOLOCK) ");
 				stringBuilder.AppendLine("inner join  ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..BookDetails  BD  With (NOLOCK) on rbm.Book_ID =bd.BookId");
@@ -145,7 +145,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 			IDbDataParameter[] array = new IDbDataParameter[1];
 			try
 			{
-				objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+				objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 				stringBuilder = new StringBuilder();
 				stringBuilder.AppendLine("Select RM_ID From RM_Branch_Map RBM With (NOLOCK) ");
 				stringBuilder.AppendLine("inner join ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealerDetails DD With (NOLOCK) on RBM.RM_ID=dd.DealerId ");
@@ -174,7 +174,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 			IDbDataParameter[] array2 = new IDbDataParameter[2];
 			try
 			{
-				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 				// Without multi-entity mode the delete is not limited by entity, so it clears the
 				// dealer's rows in every entity.
@@ -189,7 +189,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 				}
 				// The transaction starts only after the DELETE text is final, so that statement
 				// runs inside it.
-				iFINIQDBAccess.BeginTransaction(OnErrorAction.Rollback);
+				iFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
 				if (iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array))
 				{
 					strSQL = null;
@@ -229,19 +229,19 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 							iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2);
 						}
 					}
-					iFINIQDBAccess.CommitTransaction(OnErrorAction.Rollback, auto_start_new: true);
+					iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack);
 					return true;
 				}
 				// A false result from the DELETE rolls back and returns false without inserting
 				// anything.
-				iFINIQDBAccess.RollBackTransaction(auto_start_new: true);
+				iFINIQDBAccess.RollBackTransaction();
 				return false;
 			}
 			catch (Exception ex)
 			{
 				// This rollback calls straight into the accessor. If GetAccessor threw before the
 				// accessor was assigned, it would run on a null reference.
-				iFINIQDBAccess.RollBackTransaction(auto_start_new: true);
+				iFINIQDBAccess.RollBackTransaction();
 				throw new Exception("Exception while DB_InsertDealerBookMapping : " + ex.GetBaseException().Message, ex);
 			}
 			finally
@@ -262,7 +262,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 			IDbDataParameter[] array2 = new IDbDataParameter[2];
 			try
 			{
-				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 				// Without multi-entity mode this clears the book's mappings in every entity.
 				strSQL.AppendLine("DELETE FROM RM_Branch_Map WHERE Book_ID = @Book_ID");
@@ -272,7 +272,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 				{
 					strSQL.AppendLine("AND Entity_ID = @iEntityID");
 				}
-				iFINIQDBAccess.BeginTransaction(OnErrorAction.Rollback);
+				iFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
 				if (iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array))
 				{
 					strSQL = null;
@@ -308,15 +308,15 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 							iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2);
 						}
 					}
-					iFINIQDBAccess.CommitTransaction(OnErrorAction.Rollback, auto_start_new: true);
+					iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack);
 					return true;
 				}
-				iFINIQDBAccess.RollBackTransaction(auto_start_new: true);
+				iFINIQDBAccess.RollBackTransaction();
 				return false;
 			}
 			catch (Exception ex)
 			{
-				iFINIQDBAccess.RollBackTransaction(auto_start_new: true);
+				iFINIQDBAccess.RollBackTransaction();
 				throw new Exception("Exception while DB_InsertDealerBookMapping : " + ex.GetBaseException().Message, ex);
 			}
 			finally
@@ -337,7 +337,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 			IDbDataParameter[] array = new IDbDataParameter[3];
 			try
 			{
-				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				array[0] = iFINIQDBAccess.GetINParameter("@iDealerID", iDealerID.ToString(), DbType.String);
 				array[1] = iFINIQDBAccess.GetINParameter("@iEntityID", iEntityID.ToString(), DbType.String);
 				strSQL = new StringBuilder();
@@ -345,10 +345,10 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 				strSQL.AppendLine(" AND Entity_ID = @iEntityID ");
 				if (iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array))
 				{
-					iFINIQDBAccess.CommitTransaction(OnErrorAction.Rollback, auto_start_new: true);
+					iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack);
 					return true;
 				}
-				iFINIQDBAccess.RollBackTransaction(auto_start_new: true);
+				iFINIQDBAccess.RollBackTransaction();
 				return false;
 			}
 			catch (Exception ex)
@@ -367,7 +367,7 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 			IDbDataParameter[] array = new IDbDataParameter[3];
 			try
 			{
-				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+				iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				array[0] = iFINIQDBAccess.GetINParameter("@iBookId", iBookId.ToString(), DbType.String);
 				array[1] = iFINIQDBAccess.GetINParameter("@iEntityID", iEntityID.ToString(), DbType.String);
 				strSQL = new StringBuilder();
@@ -375,10 +375,10 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 				strSQL.AppendLine(" AND Entity_ID = @iEntityID ");
 				if (iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array))
 				{
-					iFINIQDBAccess.CommitTransaction(OnErrorAction.Rollback, auto_start_new: true);
+					iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack);
 					return true;
 				}
-				iFINIQDBAccess.RollBackTransaction(auto_start_new: true);
+				iFINIQDBAccess.RollBackTransaction();
 				return false;
 			}
 			catch (Exception ex)

@@ -9,7 +9,7 @@ namespace PelroRio.Services.Static.RM_RMGroupMap.DB_Provider
     {
         internal DataTable DB_GetAllActiveDealers(int I_EntityId)
         {
-            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DIQDB);
+            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             StringBuilder StrSQl = new StringBuilder();
             IDbDataParameter[] objDbpara = new IDbDataParameter[1];
 
@@ -45,8 +45,8 @@ namespace PelroRio.Services.Static.RM_RMGroupMap.DB_Provider
             bool blnTargetPfDealDLvlFlds = false;
             StringBuilder StrSQl = new StringBuilder();
             IDbDataParameter[] objDbpara = new IDbDataParameter[1];
-            IFINIQDBAccess ODBMisc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
-            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+            IFINIQDBAccess ODBMisc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             try
             {
@@ -92,7 +92,7 @@ namespace PelroRio.Services.Static.RM_RMGroupMap.DB_Provider
         internal DataTable DB_GetRMGrps(int I_EntityId, string StoreIDFieldsInLRCMappingTables, string ShowDeactivatedRMsInMappingList, string RMGroupSetupDisplayOrderKey)
         {
             StringBuilder StrSQl = new StringBuilder();
-            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             IDbDataParameter[] objDbpara = new IDbDataParameter[1];
 
             try
@@ -156,7 +156,7 @@ namespace PelroRio.Services.Static.RM_RMGroupMap.DB_Provider
         internal bool DB_InsertRM_RMGroupMapping(int iDealerID, string sMappingSQL)
         {
             StringBuilder StrSQl = new StringBuilder();
-            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objDbpara = new IDbDataParameter[1];
 
             try
@@ -211,7 +211,7 @@ namespace PelroRio.Services.Static.RM_RMGroupMap.DB_Provider
         internal bool DB_InsertRMGrp_RMMapping(string GrpID, string sMappingSQL)
         {
             StringBuilder StrSQl = new StringBuilder();
-            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objDbpara = new IDbDataParameter[1];
 
             try
@@ -268,7 +268,7 @@ namespace PelroRio.Services.Static.RM_RMGroupMap.DB_Provider
             DataTable objDt = new DataTable("dtTemp");
             long lNextVal;
             StringBuilder StrSQl = new StringBuilder();
-            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+            IFINIQDBAccess ODB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             try
             {

@@ -18,7 +18,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
             StringBuilder str = new StringBuilder();
             try
             {
-                objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 str.AppendLine("SELECT L_Id AS [Users] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Login L " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().CommonDBName + "..Users U " + DB_Com_Methods.WNLC() + "");
                 str.AppendLine(" where Active = 1 AND Upper(Role) ='APPLICATION'");
@@ -56,17 +56,17 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
         {
             IDbDataParameter[] prm = new IDbDataParameter[1];
             StringBuilder objSQL = new StringBuilder();
-            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 objSQL.AppendLine("DELETE FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..login_DataType_Map WHERE LoginId in ( @strLoginId )");
 
                 prm[0] = objAccess.GetINParameter("@strLoginId", LoginId.Trim(), System.Data.DbType.String);
 
-                objAccess.BeginTransaction(OnErrorAction.ThrowException);
+                objAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (objAccess.ExecuteSQL(objSQL.ToString(), prm))
                 {
-                    objAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                    objAccess.CommitTransaction(OnErrorAction.RollBack, true);
 
                     if (sMappingSQL != string.Empty)
                     {
@@ -84,7 +84,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
                         objSQL.AppendLine(sMappingSQL);
                         if (objAccess.ExecuteSQL(objSQL.ToString()))
                         {
-                            objAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                            objAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -124,17 +124,17 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
         {
             IDbDataParameter[] prm = new IDbDataParameter[1];
             StringBuilder objSQL = new StringBuilder();
-            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 objSQL.AppendLine("DELETE FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..login_DataType_Map WHERE U_Id =@U_Id ");
 
                 prm[0] = objAccess.GetINParameter("@U_Id", U_Id, System.Data.DbType.String);
 
-                objAccess.BeginTransaction(OnErrorAction.ThrowException);
+                objAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (objAccess.ExecuteSQL(objSQL.ToString(), prm))
                 {
-                    objAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                    objAccess.CommitTransaction(OnErrorAction.RollBack, true);
 
                     if (sMappingSQL != string.Empty)
                     {
@@ -143,7 +143,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
                         objSQL.AppendLine(sMappingSQL);
                         if (objAccess.ExecuteSQL(objSQL.ToString()))
                         {
-                            objAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                            objAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -182,7 +182,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
         internal DataTable DB_Getaccessibledatatypes(string strUser)
         {
             StringBuilder objSQL = new StringBuilder();
-            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 objSQL.AppendLine("Select DataType " +
@@ -207,7 +207,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
         {
 
             StringBuilder objSQL = new StringBuilder();
-            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -232,7 +232,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
         internal DataTable DB_Read_All_UserGroups(string I_EntityName)
         {
             StringBuilder objSQL = new StringBuilder();
-            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 objSQL.AppendLine(" SELECT  U.U_ID As[LoginUsers], U.U_Status, U.Name, U.[Group], U.Address, U.Mobile, U.Phone, U.Fax, U.Email, U.Role, U.Users_Entity_ID, EM.Entity_Name ");
@@ -271,7 +271,7 @@ namespace PelroRio.Services.Static.User_Datatype_Mapping.DB_Provider
 
             try
             {
-                objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Static);
+                objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prm = new IDbDataParameter[1];
                 objSQL.AppendLine("SELECT L_Id AS [Users] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Login L " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().CommonDBName + "..Users U " + DB_Com_Methods.WNLC() + "");
                 objSQL.AppendLine(" WHERE Active = 1 AND Upper(Role) ='APPLICATION'");
