@@ -169,7 +169,7 @@ namespace PelroRio.Services.DB_Provider.TreasuryDept
 
                 if (DB_Insert_Update_BookAuditTrail(I_udtBookDetails, strAction, IP_Address, LoginId, oConn, false) == Database_Transaction_Response.Db_Successful)
                 {
-                    if (oConn.ExecuteSQL(strSql))
+                    if (oConn.ExecuteSQL(strSql, oParameter))
                     {
                         oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Db_Successful;
