@@ -70,8 +70,7 @@ namespace BackEnd.Tests
         [Fact]
         public void ValidateHeader_NeedsEveryFieldAndATokenOnlyWhereTheEntityAsks()
         {
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE", "EnableAPIAuthentication,N,281,N");
-            PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
+            _b.Settings("EnableAPIAuthentication,N,281,N");
             var (status, ok) = Call("ValidateHeader", Header("SG", null));
             var (_, noCode) = Call("ValidateHeader", Header("", null));
 
@@ -79,8 +78,7 @@ namespace BackEnd.Tests
             Assert.Contains("ValidateHeaderResult>Success<", ok);
             Assert.Contains("ValidateHeaderResult>Entity_Code_null_or_blank<", noCode);
 
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE", "EnableAPIAuthentication,Y,281,N");
-            PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
+            _b.Settings("EnableAPIAuthentication,Y,281,N");
             var (_, noToken) = Call("ValidateHeader", Header("SG", null));
             var (_, badKey) = Call("ValidateHeader", Header("SG", "c2ln"));
             Assert.Contains("ValidateHeaderResult>No_authentication_token_found<", noToken);

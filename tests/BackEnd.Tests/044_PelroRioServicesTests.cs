@@ -46,16 +46,6 @@ namespace BackEnd.Tests
                 return (response.StatusCode, reader.ReadToEnd());
         }
 
-        // The settings are read once a process; write them and load them again.
-        private void Configs(params string[] rows)
-        {
-            var lines = new string[rows.Length + 1];
-            lines[0] = "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE";
-            rows.CopyTo(lines, 1);
-            _b.Rows("VU_PELRORIO_CONFIGS", lines);
-            PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
-        }
-
         [Fact]
         public void HostOpensEveryServiceOfThePart()
         {
@@ -148,7 +138,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetTextValue_TakesTheEntitysValueElseTheDefault()
         {
-            Configs("FeedName,Reuters,441,Bloomberg");
+            _b.Settings("FeedName,Reuters,441,Bloomberg");
             var (status, own) = Call("PelroRioConfigurationProviderService", "Configuration", "IPelroRioConfigurationProviderService", "GetTextValue", "<ConfigurationName>FeedName</ConfigurationName><EntityID>441</EntityID>");
             var (_, other) = Call("PelroRioConfigurationProviderService", "Configuration", "IPelroRioConfigurationProviderService", "GetTextValue", "<ConfigurationName>FeedName</ConfigurationName><EntityID>442</EntityID>");
 
@@ -160,7 +150,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetBoolValue_IsTrueForAValueStartingWithY()
         {
-            Configs("AutoBook, yes,443,N");
+            _b.Settings("AutoBook, yes,443,N");
             var (status, yes) = Call("PelroRioConfigurationProviderService", "Configuration", "IPelroRioConfigurationProviderService", "GetBoolValue", "<ConfigurationName>AutoBook</ConfigurationName><EntityID>443</EntityID>");
             var (_, no) = Call("PelroRioConfigurationProviderService", "Configuration", "IPelroRioConfigurationProviderService", "GetBoolValue", "<ConfigurationName>AutoBook</ConfigurationName><EntityID>444</EntityID>");
 
@@ -253,7 +243,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetMarketAssetData_ListsTheAssetsOfTheDefinitionTable()
         {
-            Configs("EnableSystemTradablePairs,N,445,N");
+            _b.Settings("EnableSystemTradablePairs,N,445,N");
             _b.Rows("AssetDef", "Asset_Code,Asset_Id:int,TypeMarket", "USD,11,FX", "JPY,12,FX");
             var (status, body) = Call("MarketAssetDataService", "MAD", "IMarketAssetDataService", "GetMarketAssetData",
                 "<Request xmlns:a=\"http://PelroRio/DataContracts/MAD/09/SEP/2015/MarketAssetDataRequest/\"><a:AllowSuspendedAsset>true</a:AllowSuspendedAsset>"
@@ -270,7 +260,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetBusinessDate_TakesTheEntitysDatesFromTheProcedure()
         {
-            Configs("EnableTimeZone,Y,446,N", "UseStoredProcedureForTimezone,Yes,446,N");
+            _b.Settings("EnableTimeZone,Y,446,N", "UseStoredProcedureForTimezone,Yes,446,N");
             _b.Rows("USP_GetEntityBusinessDate", "Business_Date,Local_Time", "15-Jan-2027,15-Jan-2027 10:30:00");
             var (status, body) = Call("PelroRioTimeZoneService", "Timezone", "IPelroRioTimeZoneService", "GetBusinessDate", "<EntityID>446</EntityID>");
 
@@ -283,7 +273,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetBusinessDate_WithoutTimeZonesIsTheServersDate()
         {
-            Configs("EnableTimeZone,N,447,Y");
+            _b.Settings("EnableTimeZone,N,447,Y");
             var (status, body) = Call("PelroRioTimeZoneService", "Timezone", "IPelroRioTimeZoneService", "GetBusinessDate", "<EntityID>447</EntityID>");
             Assert.True(200 == (int)status, body);
             Assert.Contains("BusinessDate>" + DateTime.Now.ToString("yyyy-MM-dd") + "T00:00:00<", body);

@@ -46,8 +46,7 @@ namespace BackEnd.Tests
         [Fact]
         public void PelroRio_CalculateDates_BuildsTheDatesFromTheProcedure()
         {
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
-                "UseVolSurfServiceForDateCalculation,N,7,N");
+            _b.Settings("UseVolSurfServiceForDateCalculation,N,7,N");
             _b.Rows("usp_PelroRio_Date_Calculation_Metadata_Based", "Spot_Date,Value_Date,Fixing_Date,Maturity_Date,DateLookUpUsedYN",
                 "2026-12-15,2026-12-15,2027-01-13,2027-01-15,Y");
 
@@ -69,8 +68,7 @@ namespace BackEnd.Tests
         [Fact]
         public void Get_PelroRio_CalculateDatesWrapper_AnswersTheDatesAsJson()
         {
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
-                "UseVolSurfServiceForDateCalculation,N,8,N");
+            _b.Settings("UseVolSurfServiceForDateCalculation,N,8,N");
             _b.Rows("Best_Price_Product_Config", "Config_Value", "N");
             _b.Rows("usp_PelroRio_Date_Calculation_Metadata_Based", "Spot_Date,Value_Date,Fixing_Date,Maturity_Date,DateLookUpUsedYN",
                 "2026-12-15,2026-12-15,2027-01-13,2027-01-15,N");
@@ -91,8 +89,7 @@ namespace BackEnd.Tests
         public void Get_PelroRio_FixingMaturityDatesWrapper_FixesTheSettlementDaysBeforeTheMaturityPastHolidays()
         {
             // The configuration is read once for all tests: the same rows as the tests above.
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
-                "UseVolSurfServiceForDateCalculation,N,9,N");
+            _b.Settings("UseVolSurfServiceForDateCalculation,N,9,N");
             // The pair settles M-1, and a JPY holiday on the day before the maturity rolls the fixing back one more day.
             _b.Rows("Entity_Tradable_Settlement_Days", "DrSettlementDays,CrSettlementDays", "2,1");
             _b.Rows("NetQEN_HolidaySettings", "DateCount:int,DCY_HOL,ACY_HOL,LCY_HOL,HCY_HOL,LCY_WeekEnd_HOL,WeekEnd_Direction,Direction,GCY_HOL,USD_HOL,MonthEnd_direction,GCY_IN_Deal_Pair_HOL,DCD_HOL,VOL_HOL,DCY_NDF_HOL,ACY_NDF_HOL,OptionCut_Ccy_HOL",

@@ -30,8 +30,7 @@ namespace BackEnd.Tests
         private void Rfq(long entity, string payoff, string allowed)
         {
             _b.Rows("usp_Get_EntityID_from_RFQID", "EntityID:bigint", entity.ToString());
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
-                "EQC_AllowedPayoffsForAvaloqTermsheetSFTP," + allowed + "," + entity + ",");
+            _b.Settings("EQC_AllowedPayoffsForAvaloqTermsheetSFTP," + allowed + "," + entity + ",");
             _b.Rows("usp_Get_Payoff_From_RFQID", "Payoff", payoff);
         }
 

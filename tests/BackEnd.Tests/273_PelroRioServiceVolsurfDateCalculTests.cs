@@ -17,8 +17,8 @@ namespace BackEnd.Tests
         public VolsurfDateCalculationTests(BackEndFixture b)
         {
             _b = b;
-            // The configuration is read once for all tests: the same rows as 073's tests (no other setting is needed here).
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE", "UseVolSurfServiceForDateCalculation,N,7,N");
+            // The only setting these jobs need: dates from the volsurf rows below.
+            _b.Settings("UseVolSurfServiceForDateCalculation,N,7,N");
             _b.Rows("Product_Class", "Product_Id,Product_Code,Product_Name", "99,VOLSURF,Volatility surface");
             _b.Rows("Entity_Tradable_Settlement_Days", "DrSettlementDays,CrSettlementDays", "2,2");
             _b.Rows("CrossDef", "Left_USD_Pair,Right_USD_Pair", "EUR - USD,USD - JPY");

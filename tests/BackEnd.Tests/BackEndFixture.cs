@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using PelroRio.Host;
+using PelroRio.SVCLib.Core.LSS;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -21,7 +23,7 @@ namespace BackEnd.Tests
         public const int SqlPort = 14330;
 
         private readonly Process _sql;
-        private readonly List<ServiceHost> _hosts;
+        private List<ServiceHost> _hosts;
         private readonly StringBuilder _sqlOutput = new StringBuilder();
 
         public string DataFolder { get; }
@@ -60,8 +62,12 @@ namespace BackEnd.Tests
                 throw new InvalidOperationException("The SQL Server stand-in did not start: " + SqlOutput);
             }
 
+            // Mono's ServiceHost.Open leaves an ambient transaction on the thread that opens it, which the
+            // tests' own database calls would then join: the hosts are opened on a thread of their own.
             var output = new StringWriter();
-            _hosts = ServiceHosting.OpenAll(bin, new Uri(BaseAddress), output);
+            var opener = new Thread(() => _hosts = ServiceHosting.OpenAll(bin, new Uri(BaseAddress), output));
+            opener.Start();
+            opener.Join();
             HostOutput = output.ToString();
         }
 
@@ -75,6 +81,16 @@ namespace BackEnd.Tests
         public void Rows(string name, params string[] lines)
         {
             File.WriteAllLines(Path.Combine(DataFolder, name + ".csv"), lines);
+        }
+
+        /// <summary>
+        /// Writes the entity settings (rows of VU_PELRORIO_CONFIGS: name,value,entity,default) and has the
+        /// services read them again, since they are read once a process.
+        /// </summary>
+        public void Settings(params string[] rows)
+        {
+            Rows("VU_PELRORIO_CONFIGS", new[] { "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE" }.Concat(rows).ToArray());
+            PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
         }
 
         public string Address(string part, string service)
