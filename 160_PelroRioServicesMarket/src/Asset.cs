@@ -15,7 +15,7 @@ namespace PelroRio.Services.Market
     /// </summary>
     internal class Asset
     {
-        private PelroRioAssetInfo.EN_ActivationFilter _Deactivated = PelroRioAssetInfo.EN_ActivationFilter.Include;
+        private EN_ActivationFilter _Deactivated = EN_ActivationFilter.Include;
         DataRow[] dr;
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace PelroRio.Services.Market
 
             try
             {
-                cmbDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                cmbDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
               
                 stbQry = new StringBuilder();
                 stbQry.Append("SELECT ID AssetId,Code AssetCode,LongName,QuotedAgainst");
@@ -50,10 +50,10 @@ namespace PelroRio.Services.Market
                 // are returned. Exclude keeps ActivationFlag 1 and Only keeps 0.
                 switch (_Deactivated)
                 {
-                    case PelroRioAssetInfo.EN_ActivationFilter.Exclude:
+                    case EN_ActivationFilter.Exclude:
                         stbQry.Append(" WHERE ActivationFlag = 1 ");
                         break;
-                    case PelroRioAssetInfo.EN_ActivationFilter.Only:
+                    case EN_ActivationFilter.Only:
                         stbQry.Append(" WHERE ActivationFlag = 0 ");
                         break;
                     default:

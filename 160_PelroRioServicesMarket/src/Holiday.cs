@@ -95,7 +95,7 @@ namespace PelroRio.Services.Market
                 StringBuilder strWhere;
                 IFINIQDBAccess objDB;
 
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DEFINITION);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strWhere = new StringBuilder();
                 strWhere.Append("Select HolidayCcy,HolidayDate,HolidayName from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar " + DB_Com_Methods.WNLC());

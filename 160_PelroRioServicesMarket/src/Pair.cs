@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.Text;
 
-namespace PelroRio.Services.Market
+namespace PelroRio.Services.Market.Core.Market
 {
     /// <summary>
     /// Caches CrossDef rows in a shared instance built on first use. Every lookup reads that table,
@@ -23,13 +23,13 @@ namespace PelroRio.Services.Market
         /// on one instance can overwrite each other's rows.
         /// </summary>
         private DataRow[] dr;
-        private Pair_Property.EN_ActivationFilter _Deactivated;
+        private EN_ActivationFilter _Deactivated;
         private static Pair _Instance;
 
         /// <summary>
         /// Reads and writes the flag on the shared instance, not on the instance used to call it.
         /// </summary>
-        public static Pair_Property.EN_ActivationFilter Deactivated
+        public static EN_ActivationFilter Deactivated
         {
             get { return Pair.Instance()._Deactivated; }
             set { Pair.Instance()._Deactivated = value; }
@@ -38,7 +38,7 @@ namespace PelroRio.Services.Market
         public Pair()
         {
             _dtAsset = null;
-            _Deactivated = Pair_Property.EN_ActivationFilter.Include;
+            _Deactivated = EN_ActivationFilter.Include;
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace PelroRio.Services.Market
             {
                 // The accessor is fetched before the early-return check, so a factory failure
                 // throws even when data is already cached.
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 stringBuilder = new StringBuilder();
                 if (_dtAsset != null)
                     return;

@@ -32,11 +32,10 @@ namespace PelroRio.Services.Market
 				// share a Dates object through this method, though they still write the same
 				// field.
 				_oDBClass = new Dates();
-				// strTodaysDate is passed by ref, but it is this method's own copy of the
-				// DateTime, so any change Dates makes to it is not seen by the client.
+				// strTodaysDate is passed by ref; Dates moves it to tomorrow, which goes back to
+				// the client in the caller's own info object.
 				_oDBClass.CalcTodToTom(Ccy1, Ccy2, ref strTodaysDate, I_CheckHolidayYN, I_Dir);
-				// This returns the same reference the caller passed in. Any values Dates set on it
-				// come back through that object, not through a new one.
+				o_PelroRioDatesInfo.OutputDate = strTodaysDate;
 				return o_PelroRioDatesInfo;
 			}
 			catch (System.Exception exc)
@@ -55,6 +54,7 @@ namespace PelroRio.Services.Market
 				// Empty strings are passed for the holiday check flag and the direction. This
 				// overload relies on whatever Dates does with empty values.
 				_oDBClass.CalcTodToTom(Ccy1, Ccy2, ref strTodaysDate, "", "");
+				o_PelroRioDatesInfo.OutputDate = strTodaysDate;
 				return o_PelroRioDatesInfo;
 			}
 			catch (System.Exception exc)
@@ -424,7 +424,7 @@ namespace PelroRio.Services.Market
 				_oDBClass = new Dates();
 				// AddWorkingDay returns a string, which Convert.ToDateTime parses back. A string
 				// that cannot be parsed raises FormatException, and the client gets it as a fault.
-				strInputDate = Convert.ToDateTime(_oDBClass.AddWorkingDay(strInputDate, strHolidayCcys, 1));
+				o_PelroRioDatesInfo.OutputDate = Convert.ToDateTime(_oDBClass.AddWorkingDay(strInputDate, strHolidayCcys, 1));
 				return o_PelroRioDatesInfo;
 			}
 			catch (System.Exception exc)
@@ -439,7 +439,7 @@ namespace PelroRio.Services.Market
 				_oDBClass = new Dates();
 				// A step of -1 moves one working day back. The sign of the step sets the
 				// direction.
-				strInputDate = Convert.ToDateTime(_oDBClass.AddWorkingDay(strInputDate, strHolidayCcys, -1));
+				o_PelroRioDatesInfo.OutputDate = Convert.ToDateTime(_oDBClass.AddWorkingDay(strInputDate, strHolidayCcys, -1));
 				return o_PelroRioDatesInfo;
 			}
 			catch (System.Exception exc)

@@ -71,7 +71,7 @@ namespace PelroRio.Services.Market
 				// Success is returned only when GetHolidayCcyPairs completes. Any failure becomes
 				// a FaultException instead of a failure code, and the data it loads is not
 				// returned.
-				return Database_Transaction_Response.Success;
+				return Database_Transaction_Response.Db_Successful;
 			}
 			catch (System.Exception exc)
 			{

@@ -8,7 +8,7 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.DB;
 
-namespace PelroRio.Services.Market
+namespace PelroRio.Services.Market.Core.Market
 {
     class Rates
     {
@@ -107,7 +107,7 @@ namespace PelroRio.Services.Market
 
             try
             {
-                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDBShared);
+                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 _dsAsset = new DataSet();
 
@@ -213,7 +213,7 @@ namespace PelroRio.Services.Market
             // ---- Run the Database
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDBShared);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strBuilder = new StringBuilder();
 
@@ -241,16 +241,16 @@ namespace PelroRio.Services.Market
                     // aborts the call, while invalid data or an error is treated as not stale.
                     switch (this.DBIsFXRateStale(O_PelroRioRatesInfo))
                     {
-                        case Database_Transaction_Response.DB_ZERO_RECORDS_FOUND:
+                        case Database_Transaction_Response.Db_No_Data:
                             {
                                 throw new Exception("No record defined for FXSPOT for Ratefeed downtime check, please contact system administrator");
                             }
-                        case Database_Transaction_Response.DB_INVALID_DATA:
+                        case Database_Transaction_Response.DB_Unsuccessful:
                             {
                                 O_PelroRioRatesInfo.IsFXRateStaleYN = "N";
                                 break;
                             }
-                        case Database_Transaction_Response.DB_ERROR:
+                        case Database_Transaction_Response.Db_Error:
                             {
                                 O_PelroRioRatesInfo.IsFXRateStaleYN = "N";
                                 break;
@@ -444,7 +444,7 @@ namespace PelroRio.Services.Market
                         O_PelroRioRatesInfo.RCY_USD_Position = "R";
                     }
 
-                    functionReturnValue = Database_Transaction_Response.DB_RECORD_FOUND;
+                    functionReturnValue = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
@@ -452,13 +452,13 @@ namespace PelroRio.Services.Market
                     // throwing.
                     O_PelroRioRatesInfo.BidRate = Conversion.Val(0);
                     O_PelroRioRatesInfo.AskRate = Conversion.Val(0);
-                    functionReturnValue = Database_Transaction_Response.DB_ZERO_RECORDS_FOUND;
+                    functionReturnValue = Database_Transaction_Response.Db_No_Data;
                 }
 
             }
             catch (Exception ex)
             {
-                functionReturnValue= Database_Transaction_Response.DB_ERROR;
+                functionReturnValue= Database_Transaction_Response.Db_Error;
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
             finally
@@ -505,7 +505,7 @@ namespace PelroRio.Services.Market
             try
             {
 
-                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDBShared);
+                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strBuilder = new StringBuilder();
 
@@ -653,20 +653,20 @@ namespace PelroRio.Services.Market
                 {
                     O_PelroRioRatesInfo.BidRate = Convert.ToDouble(Interaction.IIf(dtSpotBidAskRAte.Rows[0].IsNull("PAIR_BID_RATE"), 0, dtSpotBidAskRAte.Rows[0]["PAIR_BID_RATE"]));
                     O_PelroRioRatesInfo.AskRate = Convert.ToDouble(Interaction.IIf(dtSpotBidAskRAte.Rows[0].IsNull("PAIR_ASK_RATE"), 0, dtSpotBidAskRAte.Rows[0]["PAIR_ASK_RATE"]));
-                    functionReturnValue = Database_Transaction_Response.DB_RECORD_FOUND;
+                    functionReturnValue = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
                     O_PelroRioRatesInfo.BidRate = Conversion.Val(0);
                     O_PelroRioRatesInfo.AskRate = Conversion.Val(0);
-                    functionReturnValue = Database_Transaction_Response.DB_ZERO_RECORDS_FOUND;
+                    functionReturnValue = Database_Transaction_Response.Db_No_Data;
                 }
 
             }
 
             catch (Exception Ex)
             {
-                functionReturnValue = Database_Transaction_Response.DB_ERROR;
+                functionReturnValue = Database_Transaction_Response.Db_Error;
                 throw new System.ServiceModel.FaultException(Ex.GetBaseException().Message);
             }
 
@@ -691,7 +691,7 @@ namespace PelroRio.Services.Market
                 string strFxBidAsk = I_strCcy1 + " - " + I_strCcy2;
 
                 strBuilder = new StringBuilder();
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDBShared);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strBuilder.Append("SELECT * FROM (");
                 // Each USD leg's currency position comes from where USD appears in its code.
@@ -794,21 +794,21 @@ namespace PelroRio.Services.Market
                         O_PelroRioRatesInfo.AskSpot = dblSpotRate;
 		                if (bSuccess)
 		                {
-		                    functionReturnValue = Database_Transaction_Response.DB_RECORD_FOUND;
+		                    functionReturnValue = Database_Transaction_Response.Db_Successful;
 		                    return functionReturnValue;
 		                }
 	                }
-	                functionReturnValue = Database_Transaction_Response.DB_INVALID_DATA;
+	                functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 		            throw new Exception("Invalid bid ask rate for " + strFxBidAsk + "!");
 	           }
 	           else
 	           {
-	               functionReturnValue = Database_Transaction_Response.DB_ZERO_RECORDS_FOUND;
+	               functionReturnValue = Database_Transaction_Response.Db_No_Data;
 	           }
 	       }
            catch (Exception Ex)
             {
-                functionReturnValue= Database_Transaction_Response.DB_ERROR;
+                functionReturnValue= Database_Transaction_Response.Db_Error;
                 throw new System.ServiceModel.FaultException(Ex.GetBaseException().Message);
             }
             finally
@@ -883,7 +883,7 @@ namespace PelroRio.Services.Market
             {
                 strBuilder = new StringBuilder();
                 dtRateFeedInfo = new DataTable();
-                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDBShared);
+                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 string strShowRFReasonDefault="";
                 //Default text shown to end user
                 strShowRFReasonDefault="FX spot rate is STALE,\r\n this could be due to fx spot ratefeed is down.\r\n Please contact trader";
@@ -906,13 +906,13 @@ namespace PelroRio.Services.Market
                 {
                     O_PelroRioRatesInfo.IsFXRateStaleYN = Interaction.IIf(dtRateFeedInfo.Rows[0].IsNull("STALE_YN"), "N", DB_Com_Methods.Get_Record_Value(dtRateFeedInfo.Rows[0], "STALE_YN")).ToString();
                     O_PelroRioRatesInfo.FXRateDowntimeReason = Interaction.IIf(dtRateFeedInfo.Rows[0].IsNull("RF_Downtime_Reason"), strShowRFReasonDefault, DB_Com_Methods.Get_Record_Value(dtRateFeedInfo.Rows[0], "RF_Downtime_Reason")).ToString();
-                    functionReturnValue = Database_Transaction_Response.DB_RECORD_FOUND;
+                    functionReturnValue = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
                     O_PelroRioRatesInfo.IsFXRateStaleYN="N";
                     O_PelroRioRatesInfo.FXRateDowntimeReason=strShowRFReasonDefault;
-                    functionReturnValue = Database_Transaction_Response.DB_ZERO_RECORDS_FOUND;
+                    functionReturnValue = Database_Transaction_Response.Db_No_Data;
                 }
 
                 dtRateFeedInfo = null;
@@ -920,7 +920,7 @@ namespace PelroRio.Services.Market
             }
             catch (Exception Ex)
             {
-                functionReturnValue = Database_Transaction_Response.DB_ERROR;
+                functionReturnValue = Database_Transaction_Response.Db_Error;
 
                 throw new System.ServiceModel.FaultException(Ex.GetBaseException().Message);
             }
@@ -949,7 +949,7 @@ namespace PelroRio.Services.Market
             try
             {
                 strBuilder = new StringBuilder();
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreRates);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 if (string.Compare(IMethod, "", false)==0)
                 {
@@ -1249,8 +1249,8 @@ namespace PelroRio.Services.Market
 
                 // A missing regulatory rate comes back through the "0" default as 0 and is still
                 // reported as found.
-                GLSpotRate.GLSpotRate = Convert.ToDouble(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreRates).ExecuteScalar(strBuilder.ToString(), "0"));
-                functionReturnValue = Database_Transaction_Response.DB_RECORD_FOUND;
+                GLSpotRate.GLSpotRate = Convert.ToDouble(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).ExecuteScalar(strBuilder.ToString(), "0"));
+                functionReturnValue = Database_Transaction_Response.Db_Successful;
             }
             catch (Exception Ex)
             {

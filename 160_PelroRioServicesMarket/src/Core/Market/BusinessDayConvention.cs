@@ -1,8 +1,6 @@
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.ServiceModel;
-using PelroRio.Services.Core.Market;
-using PelroRio.NDLib.Common.V47;
 
 namespace PelroRio.Services.Market.Core.Market
 {
