@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.Interface;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Service.FXCommonFunction.DataContract;
 using PelroRio.Service.FXCommonFunction.DBClass;
@@ -32,7 +31,7 @@ namespace PelroRio.Service.FXCommonFunction
 
                 // ToList() enumerates the result inside the try, so any error raised while reading
                 // rows is logged and wrapped here rather than surfacing after the method returns.
-                return ODB.DB_Get_Currency_Details(iEntityID, iProductId, ProductCode,Mode, Ccy).ToList().ToArray();
+                return ODB.DB_Get_Currency_Details(iEntityID, iProductId, ProductCode,Mode, Ccy).ToList<DC_CurrencyInfo>().ToArray();
             }
             catch (System.Exception ex)
             {
@@ -59,7 +58,7 @@ namespace PelroRio.Service.FXCommonFunction
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                return ODB.DB_Get_CurrencyPair_Details(iEntityID, iProductId, ProductCode, Mode, CcyPair).ToList().ToArray(); ;
+                return ODB.DB_Get_CurrencyPair_Details(iEntityID, iProductId, ProductCode, Mode, CcyPair).ToList<DC_PairInfo>().ToArray(); ;
             }
             catch (System.Exception ex)
             {
@@ -83,7 +82,7 @@ namespace PelroRio.Service.FXCommonFunction
                 oLogger.WriteMethodBeginDebugSymbol();
                 // FetchOnlyStandardPairs, selectedDepoCcy and selectedAlternatCcy are passed
                 // through unchanged; any filtering on them happens in ODB.
-                return ODB.DB_Get_Tradable_Pair_Details(iEntityID, iProductId, ProductCode, Mode, sAssetIdentifier, FetchOnlyStandardPairs, selectedDepoCcy, selectedAlternatCcy).ToList().ToArray();
+                return ODB.DB_Get_Tradable_Pair_Details(iEntityID, iProductId, ProductCode, Mode, sAssetIdentifier, FetchOnlyStandardPairs, selectedDepoCcy, selectedAlternatCcy).ToList<Pair_Tradable_Details>().ToArray();
             }
             catch (System.Exception ex)
             {
@@ -130,7 +129,7 @@ namespace PelroRio.Service.FXCommonFunction
 				oLogger.WriteMethodBeginDebugSymbol();
 				// The result is copied into an array before returning, so any error raised while
 				// enumerating it is caught and logged by this method.
-				return ODB.Get_CcyPair_Object_Additional_Information(iEntityID, iProductId, ProductCode, Mode, Ccy).ToList().ToArray();
+				return ODB.Get_CcyPair_Object_Additional_Information(iEntityID, iProductId, ProductCode, Mode, Ccy).ToList<DC_ResOAICcyPair>().ToArray();
 			}
 			catch (System.Exception ex)
 			{
@@ -155,7 +154,7 @@ namespace PelroRio.Service.FXCommonFunction
 				oLogger.WriteMethodBeginDebugSymbol();
 				// Takes no entity or product parameters, unlike the other lookups, and returns the
 				// full pair list from ODB.
-				return ODB.DB_Get_Currency_Pair().ToList().ToArray();
+				return ODB.DB_Get_Currency_Pair().ToList<DC_CcyPair>().ToArray();
 			}
 			catch (System.Exception ex)
 			{

@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
 using System.ServiceModel.Web;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Service.FXCommonFunction
 {

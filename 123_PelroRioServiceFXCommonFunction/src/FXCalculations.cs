@@ -250,7 +250,7 @@ namespace PelroRio.Service.FXCommonFunction
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oClsFXCal.DB_CalculateAmounts_AltCcy(Investment_Amount, CPFlag, Strike_Rate, SpotFactor, Rounding_Method, Rounding_Decimals);
+                return oClsFXCal.DB_CalculateAmounts_AltCcy(Investment_Amount, CPFlag, Strike_Rate, SpotFactor, Rounding_Method, Rounding_Decimals, "");
             }
             catch (Exception ex)
             {

@@ -492,8 +492,8 @@ namespace PelroRio.Service.FXCommonFunction
             catch (Exception ex)
             {
                 // The exception object is constructed only for its logging side effect, with
-                // LogDestination.All, and is never thrown.
-                new PelroRioServiceException(ex, LogDestination.All);
+                // LogDestination.DISKFILE | LogDestination.EVENTLOG, and is never thrown.
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 // The client receives only the base exception message inside a plain
                 // FaultException. The stack trace and inner chain stay on the server.
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
@@ -507,7 +507,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -520,7 +520,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -537,7 +537,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -556,7 +556,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }

@@ -2,9 +2,7 @@ using System;
 using PelroRio.Service.FXCommonFunction.DataContract;
 using PelroRio.Service.FXCommonFunction.DBClass;
 using System.Linq;
-using PelroRio.Service.Maths;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Core.Base;
 using PelroRio.NDLib.Core.ExtendedMethods;
 
 

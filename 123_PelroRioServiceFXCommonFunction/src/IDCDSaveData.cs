@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Service.FXCommonFunction
 {

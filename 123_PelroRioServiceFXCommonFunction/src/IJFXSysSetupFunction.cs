@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 using PelroRio.Service.FXCommonFunction.DataContract;
 using PelroRio.SVCLib.Core;
 using System.ServiceModel;

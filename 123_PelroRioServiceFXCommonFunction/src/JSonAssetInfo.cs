@@ -33,7 +33,7 @@ namespace PelroRio.Service.FXCommonFunction
             {
                 // Constructing PelroRioServiceException logs the error to every destination. The
                 // object itself is discarded.
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
 
@@ -47,7 +47,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -64,7 +64,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -80,7 +80,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }

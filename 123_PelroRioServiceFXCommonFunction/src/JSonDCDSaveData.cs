@@ -28,7 +28,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }

@@ -55,7 +55,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -70,7 +70,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -85,7 +85,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -101,7 +101,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -117,7 +117,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }
@@ -131,7 +131,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.All);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 throw new System.ServiceModel.FaultException(ex.GetBaseException().Message);
             }
         }

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using PelroRio.NDLib.Core.DataLib;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Service.FXCommonFunction.DBClass;
@@ -41,7 +40,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -56,7 +55,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -72,7 +71,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -87,7 +86,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -104,7 +103,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -120,7 +119,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -136,7 +135,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -161,7 +160,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -177,7 +176,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -193,7 +192,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -209,7 +208,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -225,7 +224,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }

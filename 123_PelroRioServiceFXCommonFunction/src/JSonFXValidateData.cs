@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.ServiceModel;
-using PelroRio.NDLib.Core.DataLib;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Service.FXCommonFunction.DBClass;
@@ -39,7 +38,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -56,7 +55,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -69,7 +68,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -82,7 +81,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -95,7 +94,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -111,7 +110,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -127,7 +126,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -146,7 +145,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -162,7 +161,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                new PelroRioServiceException(ex, LogDestination.File);
+                new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Web;
-using PelroRio.Common;
 using PelroRio.Service.FXCommonFunction.DBClass;
 using PelroRio.NDLib.Core.Com;
 namespace PelroRio.Service.FXCommonFunction

@@ -41,7 +41,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             DataTable dtbl = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 SQL.AppendLine(" SELECT CDM.CDM_Region, CD.Customer_Entity_Id, CDM.CDM_Risk_Profile, LongName ");
                 if (strUseCAI_ID == "Y")
@@ -109,7 +109,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             DataTable dtbl = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 SQL.AppendLine("SELECT CDM.CDM_Region, CD.Customer_Entity_Id, CDM.CDM_Risk_Profile, LongName ");
                 SQL.AppendLine(",'' As MXCPRef");
@@ -148,7 +148,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[7];
 
               
@@ -199,7 +199,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // LIKE lets callers pass % or _ wildcards in the object and login names; plain
                 // values match exactly.
@@ -242,7 +242,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[3];
 
                 SSQL = "";
@@ -287,7 +287,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 strQuery = "";
                 strQuery = "select RelManager,CD.BookName,BD.BookId ,DD.DealerId , DD.DealerActivationFlag , BD.BookActivationFlag";
                 strQuery = strQuery + " from " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD with(nolock)";
@@ -313,7 +313,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 param[0] = oConn.GetINParameter("@RFQ", sRFQID.ToString(), DbType.String);
@@ -345,7 +345,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Realase RFQ Lock
                 if (LoginID != "" && Mode != "QEN")
                 {
@@ -443,7 +443,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[3];
 
                 SSQL = "";
@@ -492,7 +492,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[3];
 
                 SSQL = "";
@@ -533,7 +533,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
 
                 SSQL = "";
@@ -572,7 +572,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oConn.GetINParameter("@DealNo", DealNo.ToString(), DbType.String);
 
@@ -603,7 +603,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
 
                 SSQL = "";
@@ -637,7 +637,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[4];
                 param[0] = oConn.GetINParameter("@Entity_ID", Entity_ID, DbType.String);
                 param[1] = oConn.GetINParameter("@Product_ID", Product_ID, DbType.String);
@@ -666,7 +666,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // CcyPair must contain a '-', e.g. "EUR-USD" gives EUR and USD; a pair without one
                 // leaves a one-element array and CcyArray[1] throws.
@@ -717,7 +717,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQuery = "";
                 strQuery = " select Misc1 as Product_Name, data_value as Field_Name ";
                 strQuery = strQuery + " from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data  with(nolock) ";
@@ -743,7 +743,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQuery = "";
                 strQuery += "SELECT CASE ";
                 strQuery += "WHEN c.CAI_ClientType = 'MARGIN' ";
@@ -787,7 +787,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strQuery = "";
                 strQuery += "SELECT FX_Party_ID ";
                 strQuery = strQuery + " from " + PELRORIO_DBN.Instance().DCDDBName + "..Dealsfx  with(nolock) ";
@@ -819,7 +819,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SSQL = "";
                 SSQL = "select Product_Code,RFQ_Id ";
                 SSQL = SSQL + " from " + PELRORIO_DBN.Instance().DCDDBName + "..dcd_rfq R with(nolock)" +

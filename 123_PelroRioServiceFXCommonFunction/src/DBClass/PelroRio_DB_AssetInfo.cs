@@ -4,10 +4,7 @@ using System.Data;
 using System.Text;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.NDLib.Core.Param;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common.Legacy;
-using PelroRio.NDLib.Common.Util;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Util;
 #endregion
@@ -64,7 +61,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 // @UseEntityCcyBasisInCalcutions flag below depends on it.
                 oConfig = new PelroRio_Config(iEntityID, Mode, iProductId);
                 DataTable dt = new DataTable("dtCurrencyInfo");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 InParams[0] = oConn.GetINParameter("@EntityId", iEntityID.ToString(), DbType.String);
                 InParams[1] = oConn.GetINParameter("@ProductId", iProductId.ToString(), DbType.String);
                 InParams[2] = oConn.GetINParameter("@Mode", Mode, DbType.String);
@@ -98,7 +95,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 oConfig = new PelroRio_Config(iEntityID, Mode, iProductId);
 
                 DataTable dt = new DataTable("dtCcyPairInfo");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 InParams[0] = oConn.GetINParameter("@EntityId", iEntityID.ToString(), DbType.String);
                 InParams[1] = oConn.GetINParameter("@ProductId", iProductId.ToString(), DbType.String);
                 InParams[2] = oConn.GetINParameter("@Mode", Mode, DbType.String);
@@ -128,7 +125,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 oConfig = new PelroRio_Config(iEntityID, Mode, iProductId);
 
                 DataTable dt = new DataTable("dtTradablePairInfo");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 InParams[0] = oConn.GetINParameter("@EntityId", iEntityID.ToString(), DbType.String);
                 InParams[1] = oConn.GetINParameter("@ProductId", iProductId.ToString(), DbType.String);
                 InParams[2] = oConn.GetINParameter("@Mode", Mode, DbType.String);
@@ -168,7 +165,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 // become "'XAU','USD'", which is bound as the single @Code value.
                 Ccy1 = "'" + Ccy1 + "'" + "," + "'" + Ccy2 + "'";
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select Misc1,CODE from Assetdef (NOLOCK)");
                 SQL.AppendLine(" WHERE Misc1 = 'METAL' ");
                 SQL.AppendLine(" AND Code in (@Code) ");
@@ -205,10 +202,10 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The table is qualified with the COMMON database name. Both the amount and rate
                 // decimal places come back for the given currency code.
-                SQL.AppendLine(" Select DecimalAmount, DecimalRate from  " + DBN.COMMON.ToString() + "..Assetdef (NOLOCK)");
+                SQL.AppendLine(" Select DecimalAmount, DecimalRate from  " + DBN.CommonDBName.ToString() + "..Assetdef (NOLOCK)");
                 SQL.AppendLine(" WHERE Code in (@Code) ");
 
                 InParams[0] = oConn.GetINParameter("@Code", Ccy, DbType.String);
@@ -263,7 +260,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DataTable dt = new DataTable("dtCurrencyPairOAI");
                 // This lookup reads from the MARKET database, while the other lookups here use
                 // COMMON. It needs no entity config.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 InParams[0] = oConn.GetINParameter("@EntityId", iEntityID.ToString(), DbType.String);
                 InParams[1] = oConn.GetINParameter("@ProductID", iProductId.ToString(), DbType.String);
                 InParams[2] = oConn.GetINParameter("@Mode", Mode, DbType.String);
@@ -289,7 +286,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("Select Code ");

@@ -221,7 +221,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oParams[0] = oConn.GetINParameter("@Ccy_Pair", I_StandardPair, DbType.String);
                 oParams[1] = oConn.GetINParameter("@DBDefinition", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String);
                 oParams[2] = oConn.GetINParameter("@DBRates", PELRORIO_DBN.Instance().RatesDBName, DbType.String);
@@ -266,7 +266,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oParams[0] = oConn.GetINParameter("@Ccy_Pair", I_StandardPair, DbType.String);
                 oParams[1] = oConn.GetINParameter("@DBDefinition", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String);
                 oParams[2] = oConn.GetINParameter("@DBRates", PELRORIO_DBN.Instance().RatesDBName, DbType.String);
@@ -314,7 +314,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = oConn.GetINParameter("@Ccy_Pair", I_StandardPair, DbType.String);
                 oParams[1] = oConn.GetOUTParameter("@Mid_Rate", 30, DbType.String);
                 oConn.ExecuteStoredProc("Get_Mid_Rate", oParams);
@@ -353,7 +353,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     I_AltCcy = Ccy;
                 }
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT CurrencySpotRate FROM  RatesSpotRates (NOLOCK) ");
                 SQL.AppendLine(" WHERE DepositCurrency = @I_DepoCcy AND AlternateCurrency = @I_AltCcy Order By SpotRateId DESC ");
                 oParams[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
@@ -415,7 +415,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff,A.decimalrate ");
                 SQL.AppendLine(" FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates B (NOLOCK) ");
                 SQL.AppendLine("  ON A.AlternateCurrency = B.DepositCurrency ");
@@ -460,7 +460,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff,A.decimalrate ");
                 SQL.AppendLine(" FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates B (NOLOCK) ");
                 SQL.AppendLine("  ON A.AlternateCurrency = B.AlternateCurrency ");
@@ -512,7 +512,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff,A.decimalrate ");
                 SQL.AppendLine(" FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates B (NOLOCK) ");
                 SQL.AppendLine("  ON A.DepositCurrency = B.DepositCurrency ");
@@ -602,7 +602,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff,A.decimalrate ");
                 SQL.AppendLine("  FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON  A.AlternateCurrency = C.DepositCurrency ");
                 SQL.AppendLine("  INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
@@ -873,7 +873,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT MoneyMaturity [Period], MoneyYield [Rate] FROM RateSet_RatesMoney with(nolock) WHERE RMY_Entity_Name = @RateSetName and CurrencyMnemonic = @sDepoCcy  AND MoneyYield IS NOT NULL AND MoneyMaturity <> 0 ORDER BY MoneyMaturity ");
 
                 oParams[0] = oConn.GetINParameter("@RateSetName", RateSetName, DbType.String);
@@ -930,7 +930,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT MoneyMaturity [Period], MoneySpread [Rate] FROM RateSet_RatesMoney with(nolock) WHERE RMY_Entity_Name = @RateSetName and CurrencyMnemonic = @sDepoCcy  AND MoneySpread IS NOT NULL AND MoneyMaturity <> 0 ORDER BY MoneyMaturity ");
 
                 oParams[0] = oConn.GetINParameter("@RateSetName", RateSetName, DbType.String);
@@ -988,7 +988,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT OptionMaturity [Period], OptionSpread [Rate] FROM RateSet_OptionSpread with(nolock) WHERE ROS_Entity_ID = @EntityId and CurrencyPairMnemonic = @sCurrencyPair   AND OptionSpread IS NOT NULL AND OptionMaturity <> 0 ");
                 // The product filter is added only when option spread by product is enabled for
                 // the entity. Without it, rows for every product are merged into one curve.
@@ -1055,7 +1055,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT SalesMaturity [Period], SalesSpread [Rate] FROM RateSet_SalesSpread with(nolock) WHERE RSS_Entity_Id = @EntityId ");
                 SQL.AppendLine("  AND DepositCurrency = @sDepoCcy AND AlternateCurrency = @sAltCcy AND SalesSpread IS NOT NULL AND SalesMaturity <> 0 ORDER BY SalesMaturity ");
@@ -1115,7 +1115,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 oConfig = new PelroRio_Config(iEntityID, Mode, iProductId);
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDBClass = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDBClass = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtRates = new DataTable("Rates");
                 sql = "";
                 sql += " SELECT YCTenorDays [Period], ";
@@ -1220,7 +1220,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 }
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQL.AppendLine("SELECT DISTINCT Currency_Code From " + PELRORIO_DBN.Instance().RatesDBName + "..BoardRateNotional WITH (NOLOCK)");
                 SQL.AppendLine(" Where Entity_ID = @EntityID");
                 SQL.AppendLine(" AND Currency_Code =@DepoCcy ");
@@ -1470,7 +1470,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PIVOT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT BRN.BRN_ID, BRN.Currency_Code, BRN.Lower_Bound,");
                 SQL.AppendLine(" BRV.Tenor_Code, BRV.Tenor_Days, BRV.Depo_Rate,isnull(BRV.Spread,0)  [Spread]");
                 SQL.AppendLine(" FROM BoardRateNotional BRN WITH(NOLOCK) ,  BoardRateValue BRV WITH(NOLOCK)");

@@ -55,8 +55,8 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The increment must run before the read. Reading first and updating afterwards
                 // would let two sessions see the same value before either has locked the row.
                 SQL.AppendLine(" Update Latest_DCD_RFQ_Number With (rowlock) ");
@@ -71,7 +71,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     {
                         // The commit happens before the value is parsed, so a parse failure below
                         // does not undo the increment.
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return Int64.Parse(oConn.GetDataTable(SQL.ToString()).Rows[0]["DealNumber"].ToString());
                     }
                     else
@@ -111,7 +111,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                  SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT nm.Note_Master_Id,Nominal_Amount,nd.Strike_Price,Current_spot,nm.NM_Sn_Code_All,Currency,nm.Dealer_Price,nm.Base_Equivalent_Margin, ");
                 SQL.AppendLine("  nm.Dealer_Price,nm.Customer_Price,nm.Base_Equivalent_Margin,Exotic_Type, ");
                 SQL.AppendLine(" Remarks,Entity_Id,convert(date,nm.Trade_Date) as Trade_Date ,convert(date,Valuation_Date) as Valuation_Date,convert(date,nm.Maturity_Date) as Maturity_Date,nm.Base_Equivalent_Margin,convert(date,C_Fixing_Date) as C_Fixing_Date,Tenor,nm.denomination_Ccy ");
@@ -154,13 +154,13 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 Int64 PriceLogid = GetLatestRFQDealNo(I_ProductCode, I_Mode);
                 if (PriceLogid != -1)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
-                    oConn.BeginTransaction(OnErrorAction.Abort);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     parm[0] = oConn.GetINParameter("@xmlDeals", XMlString.ToString(), DbType.String);
                     parm[1] = oConn.GetINParameter("@RFQID", PriceLogid.ToString(), DbType.String);
                     if (oConn.ExecuteStoredProc("usp_RFQ_XML", parm))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return PriceLogid;
                     }
                     else
@@ -202,7 +202,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             DC_CheckDuplicateDeal oCheckDuplicateDeal = new DC_CheckDuplicateDeal();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm[0] = oConn.GetINParameter("@DCDRFQID", DCD_RFQ_ID, DbType.String);
                 parm[1] = oConn.GetINParameter("@EntityId", EntityID, DbType.String);
                 // The flag output has size 1, so only a single character such as 'Y' or 'N' comes
@@ -253,7 +253,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" UPDATE Processing_Status  With (rowlock)");
                 SQL.AppendLine(" SET RollOver_At = GETDATE(),");
@@ -316,7 +316,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                         // A new accessor is needed because DB_Get_FXODealNumber clears the oConn
                         // field in its finally block.
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         bool isDeals_FXMisc_Exists = false;
                         // Passed to the procedure as "True"/"False", so it can skip DealsFx_Misc
                         // when that table is absent from this database.
@@ -343,7 +343,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                         // The transaction starts only here. The procedure, the note master update,
                         // and the token or amendment step all commit or roll back together.
-                        oConn.BeginTransaction(OnErrorAction.Abort);
+                        oConn.BeginTransaction(OnErrorAction.RollBack);
 
                         if (oConn.ExecuteStoredProc("usp_FXO_MultiLeg_Deals_XML", parm))
                         {
@@ -409,7 +409,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                                     // accessor, so oConn is still usable for the commit below.
                                     if (DB_InsertToken(iNoteMasterId, UserID, oConn))
                                     {
-                                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         oSaveDeals.ErrorMsg = "";
                                         oSaveDeals.retVal = true;
                                     }
@@ -440,7 +440,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                                         // deal rows.
                                         if (Convert.ToString(parmAMD[6].Value) == "1")
                                         {
-                                            oConn.CommitTransaction(OnErrorAction.Abort, true);
+                                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                             oSaveDeals.ErrorMsg = "";
                                             oSaveDeals.retVal = true;
                                         }
@@ -474,7 +474,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 {
                     // Path where the procedure numbers the deal itself through the @DealNo and
                     // @DealsFXNo outputs.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     IDbDataParameter[] parm = new IDbDataParameter[11];
                     parm[0] = oConn.GetINParameter("@xmlDeals", sDealsXSD, DbType.String);
                     parm[1] = oConn.GetINParameter("@AutoGenOptionExportDetailsYN", AutoGenOptionExportDetailsYN, DbType.String);
@@ -483,7 +483,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     parm[4] = oConn.GetOUTParameter("@DealNo", 100, DbType.Int32);
                     parm[5] = oConn.GetOUTParameter("@DealsFXNo", 100, DbType.Int32);
 
-                    oConn.BeginTransaction(OnErrorAction.Abort);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
 
                     if (oConn.ExecuteStoredProc("usp_Deals_XML_FX_Web", parm))
                     {
@@ -516,7 +516,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             {
                                 if (DB_InsertToken(iNoteMasterId, UserID, oConn))
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                     oSaveDeals.ErrorMsg = "";
                                     oSaveDeals.retVal = true;
                                 }
@@ -528,7 +528,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             }
                             else
                             {
-                                oConn.CommitTransaction(OnErrorAction.Abort, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 oSaveDeals.ErrorMsg = "";
                                 oSaveDeals.retVal = true;
                             }
@@ -539,7 +539,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             oSaveDeals.retVal = false;
                         }
 
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         oSaveDeals.retVal = true;
                     }
                     else
@@ -569,7 +569,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT * FROM "+PELRORIO_DBN.Instance().CommonDBName+"..note_master WITH (NOLOCK) ");
                 SQL.Append("  WHERE note_master_ID =  @Note_Master_ID");
 
@@ -609,7 +609,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 // the field is null.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 SQL.AppendLine("SELECT Misc_Long4 from ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX " + DB_Com_Methods.WNLC() + " where Misc_Long1 = @ExternalTradeRef or Misc_Long2 = @ExternalTradeRef");
                 SQLReturn = new DataTable("DUMMY");
@@ -696,7 +696,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 {
                     // This accessor targets the OBS database, and the DealsFX tables are reached
                     // through the DCD database name prefix.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 // Grouped by deal number, so column 0 is the count and column 1 the deal number of
                 // the first group. A reference spread over several deals uses only the first
@@ -924,7 +924,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT * FROM "+PELRORIO_DBN.Instance().CommonDBName+"..note_Deals WITH (NOLOCK) ");
                 SQL.Append("  WHERE note_master_ID =  @Note_Master_ID");
 
@@ -958,7 +958,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 parm[0] = oConn.GetINParameter("@note_master_id", iNoteMasterId.ToString(), DbType.String);
@@ -1013,8 +1013,8 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // This first read only checks that the row exists; its value is not used.
                 SQL.AppendLine("SELECT DealNumber FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..LatestDealNumber " + DB_Com_Methods.WNLC() + " WHERE ProductType = 'DCD'");
                 dtDealNo = new DataTable("DealNo");
@@ -1045,7 +1045,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         {
                             sDealNo = dtDealNo.Rows[0]["DealNumber"].ToString();
                         }
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -1068,7 +1068,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     if (oConn.ExecuteSQL(SQL.ToString(), parm))
                     {
                         sDealNo = "1";
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -1101,7 +1101,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[3];
                 parm[0] = oConn.GetINParameter("@NewRFQStatus", NewRFQStatus, DbType.String);
                 parm[1] = oConn.GetINParameter("@DCDRFQId", DCDRFQId, DbType.String);
@@ -1114,7 +1114,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL.AppendLine(" WHERE RFQ_ID =@DCDRFQId ");
                 if (oConn.ExecuteSQL(SQL.ToString(), parm))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1148,7 +1148,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 string O_RFQ_Quoted_At = "";
                 string O_Deal_Entered_At = "";
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[5];
                 DataTable dt = new DataTable("dtRFQDoneAt");
                 IDbDataParameter[] comparms = new IDbDataParameter[2];
@@ -1162,7 +1162,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     DataTable resdtcompliance = oConn.GetDataTable(SQL.ToString(), parmss);
                     SQL = new StringBuilder();
                     // A new accessor is taken for the write after the existence check.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     if (resdtcompliance.Rows.Count > 0)
                     {
                         parm[0] = oConn.GetINParameter("@RFQId", RFQIDorDEALNO, DbType.String);
@@ -1216,7 +1216,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     parmss[0] = oConn.GetINParameter("@Deal_No", RFQIDorDEALNO, DbType.String);
                     DataTable resdtcompliance = oConn.GetDataTable(SQL.ToString(), parmss);
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     if (resdtcompliance.Rows.Count > 0)
                     {
                         parm[0] = oConn.GetINParameter("@Deal_No", RFQIDorDEALNO, DbType.String);
@@ -1268,7 +1268,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parm = new IDbDataParameter[3];
                 parm[0] = oConn.GetINParameter("@DCDRFQID", DCDRFQID, DbType.String);
@@ -1296,7 +1296,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_CM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  Select cdm_external_id_1 as CIF, CAI_Customer_ID as CustomerID from "+PELRORIO_DBN.Instance().CustomerDbName+"..customerdetails_misc with (NOLOCK) ");
                 SQL.Append("  inner join "+PELRORIO_DBN.Instance().CustomerDbName+"..Customer_Additional_Information with (NOLOCK) on CAI_Customer_ID = CDM_Customer_ID where CAI_FMID = @FMID ");
 
@@ -1326,8 +1326,8 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 string query = string.Empty;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 query += " UPDATE DCD_RFQ with(ROWLOCK)  ";
                 query += " SET TradeRecommendationYN ='Y'";
                 query = query + " where RFQ_Id= @RFQID";
@@ -1342,7 +1342,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     {
                         if (DB_InsertToken(NoteMasterID, UserID, oConn))
                         {
-                            oConn.CommitTransaction(OnErrorAction.Abort, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -1389,7 +1389,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 {
                     DB_GetLatestRFQDealNumber(ref RFQID);
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //Read Xml data to get Note_Master_ID and UnlockRFQ values
                 DataSet dsDeals = new DataSet();
@@ -1401,7 +1401,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 DataTable dt = dsDeals.Tables[0];
 
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The catch rolls back only once this flag is set, meaning a transaction really
                 // was started.
                 isQueryExecutionStarted = true;
@@ -1413,7 +1413,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     {
                         // The price-log save is committed on its own, so the later link updates
                         // cannot undo it.
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                         saveDataSuccessfulFlag = true;
                     }
@@ -1436,20 +1436,20 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     // No parent RFQ: only the note master is pointed at this RFQ.
                     if (dt.Rows[0]["ParentRFQNumber"].ToString() == "")
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         query += " UPDATE note_Master with(ROWLOCK) ";
                         query = query + " SET DCDRFQId=" + RFQID.ToString();
                         query = query + " where Note_Master_Id=@NoteMasterID";
                     }
                     else if (dt.Rows[0]["ParentRFQNumber"].ToString() != "" && dt.Rows[0]["DIfromTradeIdea"].ToString() == "Y")
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         query += " UPDATE note_Master with(ROWLOCK) ";
                         query = query + " SET DCDRFQId=" + RFQID.ToString();
                         query = query + " where Note_Master_Id=@NoteMasterID";
                         if (oConn.ExecuteSQL(query, GetStringParms("@NoteMasterID", dt.Rows[0]["NoteMaster_ID"].ToString())))
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             query = "";
                             query += " UPDATE DCD_RFQ with(ROWLOCK)  ";
                             query = query + " SET ParentRFQNumber =" + RFQID.ToString();
@@ -1459,7 +1459,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     }
                     else
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         query += " UPDATE DCD_RFQ with(ROWLOCK)  ";
                         query = query + " SET ParentRFQNumber =@ParentRFQNumber";
                         query = query + " where RFQ_Id=" + RFQID.ToString();
@@ -1470,7 +1470,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     {
                         if (dt.Rows[0]["ParentRFQNumber"].ToString() != "")
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             query = "";
                             query += " UPDATE DCD_RFQ with(ROWLOCK)  ";
                             query = query + " SET RFQ_Misc2=" + RFQID.ToString();
@@ -1487,13 +1487,13 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             if (oConn.ExecuteSQL(query, GetStringParms("@ParentRFQNumber", dt.Rows[0]["ParentRFQNumber"].ToString())))
                             {
                                 query = "";
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                                 query += " UPDATE note_Master with(ROWLOCK) ";
                                 query = query + " SET New_RFQ_NO =" + RFQID.ToString();
                                 query = query + "where Note_Master_Id=@NoteMasterID";
                                 if (oConn.ExecuteSQL(query, GetStringParms("@NoteMasterID", dt.Rows[0]["NoteMaster_ID"].ToString())))
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
@@ -1508,7 +1508,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         }
                         else
                         {
-                            oConn.CommitTransaction(OnErrorAction.Abort, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         return RFQID;
                     }
@@ -1559,7 +1559,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             IDbDataParameter[] parm = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 parm[0] = oConn.GetINParameter("@PRODUCTTYPE", "DCDRFQ", DbType.String);
                 parm[1] = oConn.GetINParameter("@CountOfRFQs", "1", DbType.String);
                 parm[2] = oConn.GetOUTParameter("@LastRFQId", 100, DbType.String);
@@ -1597,15 +1597,15 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[5];
                 parm[0] = oConn.GetINParameter("@xmlData", sDealLifeCycleXSD, DbType.String);
                 parm[1] = oConn.GetINParameter("@DCDRFQID", DCDRFQID, DbType.String);
                 parm[2] = oConn.GetOUTParameter("@TransactionStatus", 100, DbType.Int32);
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteStoredProc("usp_DealLifeCycle_XML", parm))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     if (parm[2].Value == null || Convert.ToString(parm[2].Value) == "")
                     {
                         return false;
@@ -1654,15 +1654,15 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 query = "";
                 query = query + "select dbo.enableRePriceButton(@NoteMasterId) as ButtonDetail ";
                 dt = new DataTable("RepriceButton");
                 dt = oConn.GetDataTable(query.ToString(), GetStringParms("@NoteMasterId", sNoteMasterId));
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (dt.Rows.Count > 0)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     if (Convert.ToString(dt.Rows[0]["ButtonDetail"]) == "True")
                     {
@@ -1700,14 +1700,14 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             DC_Resp_KYCTokenID obj = new DC_Resp_KYCTokenID();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = oConn.GetINParameter("@xmlDeals", oReq.CSCSaveDetailsXML, DbType.String);
                 parm[1] = oConn.GetOUTParameter("@TokenID", 100, DbType.Int32);
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteStoredProc("uspCSCSaveDealDetails", parm))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     if (parm[1].Value == null || Convert.ToString(parm[1].Value) == "")
                     {
                         obj.KYCTokenID = "0";
@@ -1747,7 +1747,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DC_PackagePricerSave xResult = new DC_PackagePricerSave();
                 IDbDataParameter[] parm = new IDbDataParameter[8];
                 parm[0] = oConn.GetINParameter("@PQR_ID", PQR_ID.ToString(), DbType.Int64);
@@ -1795,7 +1795,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[5];
                 parm[0] = oConn.GetINParameter("@Login_ID", CreatedBy.ToString(), DbType.String);
                 parm[1] = oConn.GetINParameter("@PQR_ID", PQR_ID.ToString(), DbType.String);
@@ -1818,7 +1818,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[1];
                 parm[0] = oConn.GetINParameter("@PQR_ID", PQR_ID.ToString(), DbType.String);
                 return oConn.GetDataTableFromStProc("usp_Get_Package_Pricer_Settings_Data", parm).ToList<DC_PackagePricerSettings>().ToArray();
@@ -1837,7 +1837,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[1];
                 parm[0] = oConn.GetINParameter("@PQR_ID", PQR_ID.ToString(), DbType.String);
                 return oConn.GetDataTableFromStProc("usp_Get_Package_Pricer_Legs_Data", parm).ToList<DC_PackagePricerLegs>().ToArray();
@@ -1861,7 +1861,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = oConn.GetINParameter("@PQR_ID", PQR_ID.ToString(), DbType.String);
                 // A SqlParameter is built directly for the table type, which ties this call to SQL
@@ -1895,7 +1895,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("DECLARE @udt AS " + I_sUDTName);
                 strSQL.AppendLine(" SELECT * FROM  @udt");
@@ -1921,7 +1921,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DC_PackagePricerSave xResult = new DC_PackagePricerSave();
                 IDbDataParameter[] parm = new IDbDataParameter[8];
                 parm[0] = oConn.GetINParameter("@PQR_ID", PQR_ID.ToString(), DbType.Int64);
@@ -1978,7 +1978,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[17];
                 parm[0] = oConn.GetINParameter("@RFQ_ID", ObjReq.RFQID, DbType.String);
                 parm[1] = oConn.GetINParameter("@DCD_RFQ_ID", ObjReq.DCDRFQID, DbType.String);
@@ -2032,7 +2032,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 string strLegSummaryResult = "";
                 SQL = new StringBuilder();
                 SQL.AppendLine("select dbo." + strFuncForLegSummary + "(" + strDesForLegSummaryParams + ")");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 pFunctionForLegSummary_Parms[0] = oConn.GetINParameter("@BSdirection", BSdirection, DbType.String);
                 pFunctionForLegSummary_Parms[1] = oConn.GetINParameter("@ccypair", ccypair, DbType.String);
@@ -2066,7 +2066,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTableFromStProc("usp_Get_Package_Pricer_Default_Settings", null).ToList<DC_PackagePricerSettings>().ToArray();
             }
             catch (Exception ex)
@@ -2087,7 +2087,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[13];
                 parm[0] = oConn.GetINParameter("@DatesCompute_YN", oPackageDefaultSettings.DatesCompute_YN.ToString(), DbType.String);
                 parm[1] = oConn.GetINParameter("@DatesDisplay_YN", oPackageDefaultSettings.DatesDisplay_YN.ToString(), DbType.String);
@@ -2121,7 +2121,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = oConn.GetINParameter("@PQR_ID", PQR_ID.ToString(), DbType.Int64);
                 return oConn.ExecuteStoredProc("usp_Delete_Package_Pricer", parm);
@@ -2149,7 +2149,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_CM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  select CAI_ClientType from "+PELRORIO_DBN.Instance().CustomerDbName+"..Customer_Additional_Information(NOLOCK) ");
                 SQL.Append("  WHERE CAI_FMID = @CAI_FMID  ");
                 SQL.Append(" and CAI_Customer_ID = (select CDM_Customer_ID from "+PELRORIO_DBN.Instance().CustomerDbName+"..CustomerDetails_Misc where CDM_External_ID_1 = @CDM_External_ID) ");
@@ -2185,7 +2185,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[1];
                 parm[0] = oConn.GetINParameter("@PQR_Caption", PQR_Caption.ToString().ToUpper(), DbType.String);
 
@@ -2224,7 +2224,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = oConn.GetINParameter("@LoginID", LoginID, DbType.String);
                 parm[1] = oConn.GetINParameter("@NoteMasterID", NoteMasterID, DbType.String);
@@ -2258,7 +2258,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  select Entity_Id from "+PELRORIO_DBN.Instance().CommonDBName+"..Entity_Master(NOLOCK) ");
                 SQL.Append("  WHERE Entity_Code = @Entity_Code  ");
 
@@ -2291,7 +2291,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DataTable dt = new DataTable();
                 SQL = new StringBuilder();
                 SQL.AppendLine("select dbo.Pelrorio_USDEqvNotional(@Ccy,@Ccy,'1')");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm[0] = oConn.GetINParameter("@DealNotional", StrCcy, DbType.String);
                 parm[1] = oConn.GetINParameter("@ValidationCcy", StrCcy2, DbType.String);
                 parm[2] = oConn.GetINParameter("@DealNotional", "1", DbType.String);
@@ -2328,7 +2328,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL.AppendLine(" , ClientPremDir = @ClientPremDir");
                 SQL.AppendLine(" , opt_Export_ready_yn = @ExoticRemark");
                 SQL.AppendLine(" WHERE Misc_Long4 = @DealNo");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm[0] = oConn.GetINParameter("@IBPremDir", oReq.IBPremDir, DbType.String);
                 parm[1] = oConn.GetINParameter("@ClientPremDir", oReq.ClientPremDir, DbType.String);
                 parm[2] = oConn.GetINParameter("@ExoticRemark", oReq.Exotic_Remark, DbType.String);
@@ -2359,7 +2359,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master WITH(ROWLOCK)");
                 SQL.AppendLine(" SET Remarks = @remark");
                 SQL.AppendLine(" WHERE Note_Master_Id = @NMID");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm[0] = oConn.GetINParameter("@remark", remark, DbType.String);
                 parm[1] = oConn.GetINParameter("@NMID", NMID, DbType.String);
                
@@ -2391,7 +2391,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL.AppendLine(" (STIT_ExtMsgId, STIT_ExtRefNumber, STIT_CreatedAt, STIT_MMMsgId, STIT_MMRefNumber,STIT_ErrorCode,STIT_ErrorMessage, STIT_Misc1 ) ");
                 SQL.AppendLine(" VALUES ");
                 SQL.AppendLine(" (@ExtMsgId, @ExtRefNumber, GETDATE(),@MMMsgId, @MMRefNumber, @ErrorCode, @ErrorMessage, @STIT_Misc1 ) ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm[0] = oConn.GetINParameter("@ExtMsgId", ExtMsgId, DbType.String);
                 parm[1] = oConn.GetINParameter("@ExtRefNumber", ExtRefNumber, DbType.String);
                 parm[2] = oConn.GetINParameter("@MMMsgId", MMMsgId, DbType.String);
@@ -2427,7 +2427,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL.AppendLine(" , STIT_ErrorCode = @ErrorCode");
                 SQL.AppendLine(" , STIT_ErrorMessage = @ErrorMessage");
                 SQL.AppendLine(" WHERE STIT_ExtRefNumber = @ExtRefNumber and STIT_Misc1 = @Event");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm[0] = oConn.GetINParameter("@MMRefNumber", MMRefNumber, DbType.String);
                 parm[1] = oConn.GetINParameter("@ErrorCode", ErrorCode, DbType.String);
                 parm[2] = oConn.GetINParameter("@ExtRefNumber", ExtRefNumber, DbType.String);
@@ -2455,7 +2455,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("  select DealerId from " + PELRORIO_DBN.Instance().DCDDBName + "..DealerMisc(NOLOCK) ");
                 SQL.Append("  WHERE Misc5 = @PSID  ");
 
@@ -2491,7 +2491,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[3];
                 parm[0] = oConn.GetINParameter("@NoteMaster", oldNotemaster, DbType.String);
                 parm[1] = oConn.GetINParameter("@NewDealNumber", newDealNo, DbType.String);
@@ -2570,7 +2570,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..Note_master WITH(ROWLOCK)");
                 SQL.AppendLine(" SET Misc5 = 'Unwind Booking'");
                 SQL.AppendLine(" WHERE Note_Master_ID = @Note_Master_ID ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm[0] = oConn.GetINParameter("@Note_Master_ID", Note_Master_ID, DbType.String);
 
                 return oConn.ExecuteSQL(SQL.ToString(), parm);
@@ -2596,7 +2596,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("  select Misc1 from "+PELRORIO_DBN.Instance().DefinitionDBName+"..AssetDef(NOLOCK) ");
                 SQL.Append("  WHERE code = @CCyCode  ");
 
@@ -2626,7 +2626,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  Select PP_ID from "+PELRORIO_DBN.Instance().CommonDBName+"..Price_Provider (NOLOCK) ");
                 SQL.Append("  WHERE PP_Name = @PP_Name  ");
 
@@ -2660,7 +2660,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("  Select PointShift from "+PELRORIO_DBN.Instance().DefinitionDBName+"..CrossDef (NOLOCK) ");
                 SQL.Append("  WHERE Code = @CcyPair  ");
 
@@ -2700,7 +2700,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DataTable dt1 = new DataTable();
                 SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_TradeEntry);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 parm[0] = oConn.GetINParameter("@CustomerID", CustomerID, DbType.String);
                 parm[1] = oConn.GetINParameter("@DealerName", DealerName, DbType.String);
                 SQL.AppendLine(" select Case  when ADVISORY_CENTRE in ('LON','UAE','JSY')  Then 'Y' ");
@@ -2718,7 +2718,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 }
                 SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Case when Booking_Center in ('LON','JSY') then 'Y' Else 'N' End As BCCheck ");
                 SQL.AppendLine(" From "+PELRORIO_DBN.Instance().CommonDBName+"..entity_master with(nolock) where entity_id = @EntityID ");
                 pa[0] = oConn.GetINParameter("@EntityID", entityID, DbType.String);
@@ -2750,7 +2750,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DataTable dt1 = new DataTable();
                 SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Booking_Center ");
                 SQL.AppendLine(" From "+PELRORIO_DBN.Instance().CommonDBName+"..entity_master with(nolock) where entity_id = @EntityID ");
                 pa[0] = oConn.GetINParameter("@EntityID", entityID, DbType.String);
@@ -2781,7 +2781,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_CM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine(" SELECT COALESCE(CDM_External_Id_1, '') FROM "+PELRORIO_DBN.Instance().CustomerDbName+"..CustomerDetails_Misc WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE CDM_Customer_ID = @CustomerID");
                 parm[0] = oConn.GetINParameter("@CustomerID", CustomerID, DbType.String);
@@ -2808,7 +2808,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 IDbDataParameter[] pa = new IDbDataParameter[1];
                 SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pa[0] = oConn.GetINParameter("@SabreID", SabreID, DbType.String);
                 SQL.AppendLine(" select PelroRioTradeNo ");
                 SQL.AppendLine(" from "+PELRORIO_DBN.Instance().CommonDBName+"..Note_master  with(NOLOCK) where NM_STP_TradeID3 = @SabreID ");
@@ -2840,7 +2840,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DataTable dt = new DataTable();
                 SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pa[0] = oConn.GetINParameter("@FiniqtradeNo", FiniqtradeNo, DbType.String);
                 SQL.AppendLine(" select PelroRioTradeNo ");
                 SQL.AppendLine(" from "+PELRORIO_DBN.Instance().CommonDBName+"..Note_master  with(NOLOCK) where PelroRioTradeNo = @FiniqtradeNo ");
@@ -2901,7 +2901,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DC_Exercise_Trade obj = new DC_Exercise_Trade();
                 SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GRIEG_FX_OBS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pa[0] = oConn.GetINParameter("@ExternalTradeRef", ExternalTradeRef, DbType.String);
                 SQL.AppendLine(" select PelroRioTradeNo ");
                 SQL.AppendLine(" from "+PELRORIO_DBN.Instance().CommonDBName+"..Note_master  with(NOLOCK) where NM_STP_TradeID3 = @ExternalTradeRef ");

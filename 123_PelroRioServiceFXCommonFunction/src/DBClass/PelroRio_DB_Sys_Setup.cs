@@ -5,7 +5,6 @@ using System.Data;
 
 
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Config;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Service.FXCommonFunction.DataContract;
 
@@ -51,7 +50,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 oConfig = new PelroRio_Config(iEntityID, Mode, iProductId);
                 DataTable dtEMM = new DataTable("dtEMM");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _dbparam[0] = oConn.GetINParameter("@EntityId", iEntityID.ToString(), DbType.String);
                 _dbparam[1] = oConn.GetINParameter("@ProductId", iProductId.ToString(), DbType.String);
                 _dbparam[2] = oConn.GetINParameter("@Mode", Mode, DbType.String);
@@ -146,7 +145,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT distinct PM.OptionCut AS OptionCut , OC.Cut_Time_AMPM AS Cut_Time_AMPM " +
                     "From " + PELRORIO_DBN.Instance().CommonDBName + "..PairCutMapping PM WITH(NOLOCK)");
                 SQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD WITH(NOLOCK) ON PM.PairID = CD.ID ");
@@ -177,7 +176,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine(" SELECT OptionCutLocation [OptionCut] ");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE  ");
@@ -201,7 +200,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Option_Cut as [OptionCut]");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Option_Cut CD WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE  ");
@@ -230,7 +229,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 oConfig = new PelroRio_Config(iEntityID, Mode, iProductId);
                 DataTable dtETSD = new DataTable("dtETSD");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _dbparam[0] = oConn.GetINParameter("@EntityId", iEntityID.ToString(), DbType.String);
                 _dbparam[1] = oConn.GetINParameter("@ProductId", iProductId.ToString(), DbType.String);
                 _dbparam[2] = oConn.GetINParameter("@Mode", Mode, DbType.String);
@@ -258,7 +257,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 oConfig = new PelroRio_Config(iEntityID, Mode, iProductId);
                 DataTable dtETSD = new DataTable("dtETSD");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _dbparam[0] = oConn.GetINParameter("@EntityId", iEntityID.ToString(), DbType.String);
                 _dbparam[1] = oConn.GetINParameter("@ProductId", iProductId.ToString(), DbType.String);
                 _dbparam[2] = oConn.GetINParameter("@Mode", Mode, DbType.String);
@@ -286,7 +285,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Product_Id AS Product_Id,Product_Name AS Product_Name ,Internal_Product_Class AS Internal_Product_Class,Customer_Include_Exclude AS Customer_Include_Exclude ,VisibilityBitMap AS VisibilityBitMap,Product_Rating AS Buy_Product_Rating, Sell_Product_Rating AS Sell_Product_Rating ,product_code AS Product_Code");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE Product_code = @ProductCode ");
@@ -312,7 +311,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("   SELECT COALESCE(RateSet_Name,'') RateSet_Name FROM Entity_Master with(nolock) ");
                 SQL.AppendLine("   Where Entity_Id = @EntityId ");
                 _dbparam[0] = oConn.GetINParameter("@EntityId", Convert.ToString(EntityId), DbType.String);
@@ -344,7 +343,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (objReq.LoadAllLPForManualPricing)
                 {
@@ -421,7 +420,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Product_Id, Product_Name, Product_Code, Internal_Product_Class, Customer_Include_Exclude, VisibilityBitMap, Product_Rating AS Buy_Product_Rating, Sell_Product_Rating, Product_Code,Internal_Product_code ");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC WITH(NOLOCK) ");
                 if (sTabName == string.Empty)
@@ -465,7 +464,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT PC.FieldIdentifier, PC.IsVisible, PC.IsEnabled, PC.DefaultValue ");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..PricerFieldsConfiguration PC WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE PC.ProductId = @ProductId ");
@@ -502,7 +501,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT @sFieldName  AS ID1 FROM " + sTableName + " WITH(NOLOCK) " + sWhereClause);
 
                 dt = new DataTable("Details");
@@ -540,7 +539,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 oConfig = new PelroRio_Config(EntityId, PricerMode, ProductId);
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("   SELECT ETSD_Option_cut From " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Tradable_Settlement_Days ETS WITH(NOLOCK), ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC WITH(NOLOCK), ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD WITH(NOLOCK) ");
@@ -590,7 +589,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Product_Id AS Product_Id,Product_Name AS Product_Name ,Internal_Product_Class AS Internal_Product_Class,Customer_Include_Exclude AS Customer_Include_Exclude ,VisibilityBitMap AS VisibilityBitMap,Product_Rating AS Buy_Product_Rating, Sell_Product_Rating AS Sell_Product_Rating ,product_code AS Product_Code,Internal_Product_code");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC WITH(NOLOCK) order by Product_Name ASC ");
                 return oConn.GetDataTable(SQL.ToString());
@@ -612,7 +611,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT PP_Id, PP_Code, PP_Name");
                 SQL.AppendLine(" FROM Price_Provider PP WITH(NOLOCK) ");
                 SQL.AppendLine("WHERE PP_ConsiderForBestPriceYN='Y' And PP_ActiveYN='Y' Order by PP_Code ");
@@ -642,14 +641,14 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 IDbDataParameter[] _dbparam = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 string fxProduct = "";
                 SQL.AppendLine("SELECT Product_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..product_Class WITH(NOLOCK) where Product_id= @ProductId");
                 _dbparam[0] = oConn.GetINParameter("@ProductId", productId, DbType.String);
                 fxProduct = oConn.GetDataTable(SQL.ToString(), _dbparam).Rows[0]["Product_Code"].ToString();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine(" Select   distinct(Exotic_ShortName), Exotic_ReportCode, Exotic_LongName ");
                 SQL.AppendLine(" From " + PELRORIO_DBN.Instance().DefinitionDBName + "..Exotic_Types WITH (NOLOCK) ");
                 if (fxProduct.ToString().ToUpper() == "FXOPTION")
@@ -713,7 +712,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Data_Value ");
                 SQL.AppendLine(" FROM Common_data  WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE Data_Type = 'NotionalType' ORDER BY Data_Value ");
@@ -737,7 +736,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Data_Value ");
                 SQL.AppendLine(" FROM Common_data  WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE Data_Type = 'Fixing_Settlement_Freq' ORDER BY Data_Value ");
@@ -761,7 +760,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Data_Value ");
                 SQL.AppendLine(" FROM Common_data  WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE Data_Type = 'Leverage_Factor' ORDER BY Data_Value ");
@@ -785,7 +784,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Data_Value ");
                 SQL.AppendLine(" FROM Common_data  WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE Data_Type = 'Final_Strike_Target' ORDER BY Data_Value ");
@@ -809,7 +808,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Data_Value ");
                 SQL.AppendLine(" FROM Common_data  WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE Data_Type = 'Target_Type' ORDER BY Data_Value ");
@@ -834,7 +833,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 IDbDataParameter[] _dbparam = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT  Product_Id,product_code,Product_Name,Internal_Product_Class,Scheme_Name,");
                 SQL.AppendLine("Template_Id,Template_Code,Template_Name from Product_Class PC with (NOLOCK) ");
                 SQL.AppendLine("Join Scheme_Codes SC with (NOLOCK)");
@@ -872,7 +871,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 object rslt = "";
                 SQL = new StringBuilder();
                 SQL.AppendLine("select dbo." + procname + "(" + paramList + ")");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _dbparam[0] = oConn.GetINParameter("@ProductCode", oDC_ReqSummary.ProductCode, DbType.String);
                 _dbparam[1] = oConn.GetINParameter("@BSdirection", oDC_ReqSummary.BSdirection, DbType.String);
                 _dbparam[2] = oConn.GetINParameter("@ccypair", oDC_ReqSummary.ccypair, DbType.String);
@@ -901,7 +900,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
 
 
-                rslt = oConn.ExecuteScalar(SQL.ToString(), _dbparam, rslt);
+                rslt = oConn.ExecuteScalar(SQL.ToString(), _dbparam, (string)rslt);
                 return rslt.ToString();
             }
             catch (Exception ex)
@@ -922,7 +921,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Data_Value ");
                 SQL.AppendLine(" FROM Common_data  WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE Data_Type = 'TradeIdeaBtnAccess_LoginUserGroup'   ORDER BY Data_Value ");

@@ -314,7 +314,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 // Usp_get_exceptionsrules. Adding a parameter means changing both the size and the
                 // indexes.
                 IDbDataParameter[] parms = new IDbDataParameter[26];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms[0] = oConn.GetINParameter("@DepoCcy", ObjReq.DepoCcy, DbType.String);
                 parms[1] = oConn.GetINParameter("@AltCcy", ObjReq.AltCcy, DbType.String);
                 parms[2] = oConn.GetINParameter("@DealAmount", Convert.ToString(ObjReq.DealAmount), DbType.String);
@@ -409,7 +409,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 // The array holds exactly 20 entries, matching USP_Get_SpecialSpread. The indexes
                 // must stay aligned with the procedure's parameter list.
                 IDbDataParameter[] parms = new IDbDataParameter[20];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms[0] = oConn.GetINParameter("@DepoCcy", ObjReq.DepoCcy, DbType.String);
                 parms[1] = oConn.GetINParameter("@AltCcy", ObjReq.AltCcy, DbType.String);
                 parms[2] = oConn.GetINParameter("@DealDepoDays", Convert.ToString(ObjReq.DealDepoDays), DbType.String);
@@ -490,7 +490,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DCRes_ValidatePairOnlineOffline retVal = new DCRes_ValidatePairOnlineOffline();
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT Online_YN_Flag");
                 SQL.AppendLine(" FROM Pair_Online_Status with(nolock) ");
@@ -560,7 +560,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 // mode, the app mode and SYSTEM, and matches keys for the exact pair, ALL - ALL,
                 // depo-ccy-to-any and any-to-alt-ccy. The query already returns only rows whose
                 // value is 'OFFLINE'.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Current_Value,Key_Value,Action_Type,Action_Prompt,Key_Field,Updated_By,Updated_At FROM Entity_System_State with(nolock) ");
                 SQL.AppendLine(" WHERE System_Object IN (@sPricerMode , 'DCD' +  @sPricerMode , @sAppMode , 'SYSTEM') AND ");
@@ -692,7 +692,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 objPeriod = new DataTable("Holiday");
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Picks the holiday settings for this date mode. Rows with an empty EntityId or
                 // Product_Id act as wildcards. If several rows match, only the first is read.
@@ -1010,7 +1010,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DataTable objDT = new DataTable("Holiday");
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL.AppendLine(" SELECT HolidayCcy,HolidayDate");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar WITH(NOLOCK)");
@@ -1054,7 +1054,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DataTable objDT = new DataTable("Holiday");
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // An empty string still yields one empty element. The query then runs with Code IN
                 // (@Ccy0) and, because of the MAX aggregate, still returns one row.
@@ -1117,7 +1117,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 IDbDataParameter[] parms = new IDbDataParameter[3];
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objDT = new DataTable("GetNotionalBand");
                 sBandCode = "";
 
@@ -1167,7 +1167,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 if (sBandCode == "")
                 {
                     // Re-fetched because GetFXRate's finally has set oConn to null.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     parms = new IDbDataParameter[2];
                     SQL = new StringBuilder();
@@ -1237,7 +1237,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 IDbDataParameter[] parms = new IDbDataParameter[2];
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 Rate = new DataTable("Rates");
 
@@ -1267,7 +1267,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     //THIS BLOCK PERFORMS REVERSE Rate.Rows ENQUIRY IN CASE THE ABOVE ENQUIRY DOES NOT GIVE
                     //THE DESIRED RESULT
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     parms = new IDbDataParameter[2];
                     parms[0] = oConn.GetINParameter("@DepoCcy", DepoCcy, DbType.String);
@@ -1361,7 +1361,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[2];
                 parms[0] = oConn.GetINParameter("@DepoCcy", DepoCcy, DbType.String);
@@ -1378,7 +1378,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 if (oConn.GetDataTable(SQL.ToString(), parms).Rows.Count > 0)
                 {
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL.AppendLine("SELECT A.CurrencySpotRate AS ASpotRate FROM RatesSpotRates A  WITH(NOLOCK), RatesSpotRates B  WITH(NOLOCK)");
                     SQL.AppendLine(" WHERE A.DepositCurrency =@DepoCcy");
@@ -1389,7 +1389,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL.AppendLine("SELECT B.CurrencySpotRate AS BSpotRate FROM RatesSpotRates A  WITH(NOLOCK), RatesSpotRates B  WITH(NOLOCK)");
                     SQL.AppendLine(" WHERE A.DepositCurrency = @DepoCcy ");
@@ -1406,7 +1406,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 else
                 {
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL.AppendLine("SELECT * FROM RatesSpotRates A  WITH(NOLOCK), RatesSpotRates B  WITH(NOLOCK)");
                     SQL.AppendLine(" WHERE A.DepositCurrency =@DepoCcy");
@@ -1418,7 +1418,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     if (oConn.GetDataTable(SQL.ToString(), parms).Rows.Count > 0)
                     {
                         SQL = new StringBuilder();
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                         SQL.AppendLine("SELECT A.CurrencySpotRate as ASpotRate From RatesSpotRates A  WITH(NOLOCK), RatesSpotRates B  WITH(NOLOCK)");
                         SQL.AppendLine(" WHERE A.DepositCurrency = @DepoCcy");
@@ -1429,7 +1429,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
                         SQL = new StringBuilder();
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                         SQL.AppendLine("SELECT B.CurrencySpotRate as BSpotRate From RatesSpotRates A  WITH(NOLOCK), RatesSpotRates B  WITH(NOLOCK)");
                         SQL.AppendLine(" WHERE A.DepositCurrency = @DepoCcy ");
@@ -1451,7 +1451,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     else
                     {
                         SQL = new StringBuilder();
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                         SQL.AppendLine("SELECT * FROM RatesSpotRates A  WITH(NOLOCK), RatesSpotRates B  WITH(NOLOCK)");
                         SQL.AppendLine(" Where A.AlternateCurrency = @DepoCcy ");
@@ -1463,7 +1463,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         if (oConn.GetDataTable(SQL.ToString(), parms).Rows.Count > 0)
                         {
                             SQL = new StringBuilder();
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                             SQL.AppendLine("SELECT A.CurrencySpotRate as ASpotRate FROM RatesSpotRates A  WITH(NOLOCK), RatesSpotRates B  WITH(NOLOCK)");
                             SQL.AppendLine(" WHERE A.AlternateCurrency = @DepoCcy");
@@ -1474,7 +1474,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
                             SQL = new StringBuilder();
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                             SQL.AppendLine("Select B.CurrencySpotRate as BSpotRate From RatesSpotRates A  WITH(NOLOCK), RatesSpotRates B  WITH(NOLOCK)");
                             SQL.AppendLine(" Where A.AlternateCurrency = @DepoCcy");
@@ -1526,7 +1526,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[2];
                 parms[0] = oConn.GetINParameter("@DepoCcy", DepoCcy, DbType.String);
@@ -1542,7 +1542,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 if (oConn.GetDataTable(SQL.ToString(), parms).Rows.Count > 0)
                 {
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL.AppendLine("SELECT A.CurrencySpotRate as ASpotRate FROM RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                     SQL.AppendLine(" WHERE A.DepositCurrency = @DepoCcy");
@@ -1554,7 +1554,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL.AppendLine("Select B.CurrencySpotRate as BSpotRate From RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                     SQL.AppendLine(" Where A.DepositCurrency = @DepoCcy");
@@ -1566,7 +1566,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL.AppendLine("Select C.CurrencySpotRate as CSpotRate From  RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                     SQL.AppendLine(" Where A.DepositCurrency = @DepoCcy");
@@ -1584,7 +1584,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 else
                 {
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL.AppendLine("SELECT * FROM  RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                     SQL.AppendLine(" WHERE A.DepositCurrency =@DepoCcy ");
@@ -1597,7 +1597,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     if (oConn.GetDataTable(SQL.ToString(), parms).Rows.Count > 0)
                     {
                         SQL = new StringBuilder();
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                         SQL.AppendLine("SELECT A.CurrencySpotRate as ASpotRate From  RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                         SQL.AppendLine(" WHERE A.DepositCurrency =@DepoCcy ");
@@ -1609,7 +1609,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
                         SQL = new StringBuilder();
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                         SQL.AppendLine("Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                         SQL.AppendLine(" Where A.DepositCurrency = @DepoCcy ");
@@ -1621,7 +1621,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
                         SQL = new StringBuilder();
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                         SQL.AppendLine("SELECT C.CurrencySpotRate as CSpotRate From  RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                         SQL.AppendLine(" WHERE A.DepositCurrency = @DepoCcy");
@@ -1644,7 +1644,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     else
                     {
                         SQL = new StringBuilder();
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                         SQL.AppendLine("Select * From  RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                         SQL.AppendLine(" Where A.AlternateCurrency =@DepoCcy");
@@ -1657,7 +1657,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         if (oConn.GetDataTable(SQL.ToString(), parms).Rows.Count > 0)
                         {
                             SQL = new StringBuilder();
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                             SQL.AppendLine("Select A.CurrencySpotRate as ASpotRate From  RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                             SQL.AppendLine(" Where A.AlternateCurrency = @DepoCcy");
@@ -1669,7 +1669,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
                             SQL = new StringBuilder();
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                             SQL.AppendLine("Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                             SQL.AppendLine(" Where A.AlternateCurrency =@DepoCcy");
@@ -1681,7 +1681,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
                             SQL = new StringBuilder();
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                             SQL.AppendLine("Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A WITH(NOLOCK) ,  RatesSpotRates B WITH(NOLOCK),  RatesSpotRates C WITH(NOLOCK)");
                             SQL.AppendLine(" Where A.AlternateCurrency = @DepoCcy");
@@ -1740,7 +1740,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 objDT = new DataTable("MaturityBandByNoDays");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 IDbDataParameter[] parms = new IDbDataParameter[3];
@@ -1799,7 +1799,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 // or product filter.
                 if (objRet.MaturityBandByNoDays == "")
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL = new StringBuilder();
                     SQL.AppendLine("SELECT * FROM BandMaturity WITH(NOLOCK)");
@@ -1873,7 +1873,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 objDT = new DataTable("GetYield");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms;
                 parms = new IDbDataParameter[2];
@@ -1920,7 +1920,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 if (sBandCode == "")
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     SQL = new StringBuilder();
                     SQL.AppendLine(" SELECT * FROM BandYield WITH(NOLOCK)");
@@ -2001,7 +2001,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 objDT = new DataTable("GetDelta");
                 parms = new IDbDataParameter[3];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT * FROM BandDelta WITH(NOLOCK)");
@@ -2050,7 +2050,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 if (sBandCode == "")
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     parms = new IDbDataParameter[2];
                     SQL = new StringBuilder();
@@ -2158,7 +2158,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 }
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT ValidityTime, ManualPriority, SystemPriority ");
                 SQL.AppendLine(" FROM Quote_Validity_Time WITH(NOLOCK)");
@@ -2360,7 +2360,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 //call a function to get the Customer type's code
                 strCusPckgCode = GetCustomerType(strCusPckgCode);
                 strCusGroup = GetCustomerGroup(strCusGroup);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strDealer = oCapturedData.Dealer;
                 strBook = oCapturedData.Book;
@@ -2484,7 +2484,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 objDT = new DataTable("CustomerType");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRHS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 string sCustomerType = "";
 
@@ -2526,7 +2526,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             try
             {
                 objDT = new DataTable("CustomerGroup");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 string CustomerGroup = "";
@@ -2572,7 +2572,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             DC_CustomerBookAndGroupResp retGetCustomerBookAndGroup = new DC_CustomerBookAndGroupResp();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRHS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT CustomerName,BookName, BranchNo FROM CustomerDetails WITH(NOLOCK) WHERE CustomerID = @CustomerId");
 
@@ -2640,7 +2640,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             IDbDataParameter[] parms = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRHS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 DataTable objDT = new DataTable("CustomerTxnSummary");
 
@@ -2681,7 +2681,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             string returnOnOff = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 DataTable objDT = new DataTable("DealPairStatus");
 
@@ -2741,7 +2741,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             DC_GetSchemeAndTemplateIdForProductResp retDB_GetSchemeAndTemplateIdForProduct = new DC_GetSchemeAndTemplateIdForProductResp();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = @"";
                 retDB_GetSchemeAndTemplateIdForProduct.sSchemeId = Convert.ToString(0);
                 retDB_GetSchemeAndTemplateIdForProduct.sTemplateId = Convert.ToString(0);
@@ -2781,7 +2781,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             string strSQL;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = @"";
                 strSQL += " SELECT Template_Code ";
                 strSQL += " FROM Template_Master  WITH(NOLOCK) ";
@@ -2817,7 +2817,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 IDbDataParameter[] parms = new IDbDataParameter[2];
@@ -2858,7 +2858,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
 
@@ -2917,7 +2917,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("select dbo." + functionName + "(" + Parameters + ")");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (UpperBarrier == "")
                 {
@@ -2971,7 +2971,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("select dbo." + functionName + "(" + Parameters + ")");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parms[0] = oConn.GetINParameter("@ExoticCode", ExoticCode, DbType.String);
 
@@ -2979,7 +2979,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
                 // A new accessor is used for the second function call. The same parameter slot is
                 // rebound to a fresh parameter object.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 functionName = "FXB_ActivateUpperBarrier";
                 parms[0] = oConn.GetINParameter("@ExoticCode", ExoticCode, DbType.String);
@@ -3018,7 +3018,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 DCRes_RuleExceptionValidation retRULEEXCEPTIONVALIDATION = new DCRes_RuleExceptionValidation();
 
                 IDbDataParameter[] parms = new IDbDataParameter[25];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms[0] = oConn.GetINParameter("@DepoCcy", ObjReq.DepoCcy, DbType.String);
                 parms[1] = oConn.GetINParameter("@AltCcy", ObjReq.AltCcy, DbType.String);
                 parms[2] = oConn.GetINParameter("@DealAmount", Convert.ToString(ObjReq.DealAmount), DbType.String);

@@ -6,7 +6,6 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Net.Security;
 using System.ServiceModel.Channels;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core;
 using System.Runtime.ExceptionServices;
 namespace PelroRio.Service.FXCommonFunction.DataContract
