@@ -61,11 +61,10 @@ namespace PelroRio.Services.Market
         /// <summary>
         /// OperationContract-CalcTomToSpot
         /// </summary>
-        [OperationContract(Name = "CalculateTomorrowToSpotDateWith HolidayandDirectionCheck")]
+        [OperationContract(Name = "CalculateTomorrowToSpotDateWithHolidayandDirectionCheck")]
         PelroRioDatesInfo CalcTomToSpot(string Ccy1, string Ccy2, DateTime TomorrowsDate, PelroRioDatesInfo o_PelroRioDatesInfo, string CheckHolidayYN, string MonthEndDirection);
         /// <summary>
-        /// The sibling overload's Name contains a space, so clients address it by that exact
-        /// string; keep this overload's name different from it when editing either one.
+        /// Keep this overload's name different from the sibling's when editing either one.
         /// </summary>
         [OperationContract(Name = "CalculateTomorrowToSpotDate")]
         PelroRioDatesInfo CalcTomToSpot(string Ccy1, string Ccy2, DateTime TomorrowsDate, PelroRioDatesInfo o_PelroRioDatesInfo);
