@@ -6,9 +6,6 @@ using System.Runtime.Serialization.Json;
 using System.Web;
 using System.Security.Cryptography;
 
-using PelroRio.NDLib.Common.V47.Utilities;
-using PelroRio.NDLib.Common.V47.DataContracts;
-using PelroRio.NDLib.Common.V47.Exceptions;
 using PelroRio.Service.CollateralCLPRReport.DataContract;
 
 namespace PelroRio.Service.CollateralCLPRReport

@@ -183,7 +183,7 @@ public class JsonTransformerRecursive
         }
         else
         {
-            compilationResults = oPelriVoExecutionHelper.GetDynamicDLLFromLibrary(relativePath);
+            compilationResults = (CompilerResults)oPelriVoExecutionHelper.GetDynamicDLLFromLibrary(relativePath);
             oLogger.LogInformationMessage("GetInDynamicDLL from Library for " + relativePath);
         }
 

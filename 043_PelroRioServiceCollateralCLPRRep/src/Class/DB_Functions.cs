@@ -62,7 +62,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
             oLogger.WriteMethodBeginDebugSymbol();
             // Entity master and member map live in the common database, not the collateral one, so
             // this method uses the COMMON accessor while every other method here uses COLLATERAL.
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -95,7 +95,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
             DataTable dtResult = new DataTable();
 
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -148,7 +148,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         public DataTable Get_Exposure_Initial_facility_AvaliableLimit(string grpID, string strLiquidYN)
         {
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -204,7 +204,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
             System.Text.StringBuilder queryBuilder = new System.Text.StringBuilder();
             oLogger.WriteMethodBeginDebugSymbol();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             try
             {
 
@@ -240,7 +240,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         public DataTable Get_ReportSource_CreditSummary(string grpID)
         {
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -283,7 +283,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         public DataTable Get_ReportSource_CreditSummary1(string grpID)
         {
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -325,7 +325,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         public DataTable Get_ReportSource_CreditSummary2(string grpID)
         {
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -364,7 +364,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         public DataTable Get_ReportSource_CreditSummary3(string grpID)
         {
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -407,7 +407,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
 
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -452,7 +452,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         public DataTable Get_Limit_Utilization_Exposure_NonLiq(string I_strGroupID)
         {
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -499,7 +499,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
 
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -538,7 +538,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
 
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -582,7 +582,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
 
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -629,7 +629,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
 
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -676,7 +676,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
 
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -719,7 +719,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
 
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -758,7 +758,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         {
 
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -804,7 +804,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
             DataTable dtResult = new DataTable();
 
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -838,7 +838,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
             DataTable dtResult = new DataTable();
             DataTable dtResult1 = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try
@@ -878,7 +878,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
         public DataTable Get_PledgedUnpledgedDetails(string CustID)
         {
             DataTable dtResult = new DataTable();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
             oLogger.WriteMethodBeginDebugSymbol();
 
             try

@@ -30,7 +30,7 @@ namespace PelroRio.Services.JSONTransformer
             try
             {
                 IDbDataParameter[] parameters;
-                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CPDSQL_DBLink);
+                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[1]
                            {
                               AccessModule.GetINParameter("@PriceProvider", priceProvider, DbType.String)
@@ -57,7 +57,7 @@ namespace PelroRio.Services.JSONTransformer
             try
             {
                 IDbDataParameter[] parameters;
-                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CPDSQL_DBLink);
+                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[4]
                            {
                               AccessModule.GetINParameter("@productName", productName, DbType.String),
@@ -79,7 +79,7 @@ namespace PelroRio.Services.JSONTransformer
             try
             {
                 IDbDataParameter[] parameters;
-                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CPDSQL_DBLink);
+                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The array holds four slots but only the first is filled; the other three stay
                 // null when passed to the procedure.
                 parameters = new IDbDataParameter[4];
@@ -103,7 +103,7 @@ namespace PelroRio.Services.JSONTransformer
             try
             {
                 arrParams = new IDbDataParameter[1];
-                AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CPDSQL_DBLink);
+                AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParams[0] = AccessModule.GetINParameter("@Template", strTemplate, DbType.String);
                 dtFillGridDetail = AccessModule.GetDataTableFromStProc("Usp_FetchInitEXP", arrParams);
                 return dtFillGridDetail;
@@ -131,7 +131,7 @@ namespace PelroRio.Services.JSONTransformer
             try
             {
                 arrParams = new IDbDataParameter[2];
-                AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CPDSQL_DBLink);
+                AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParams[0] = AccessModule.GetINParameter("@Template", strTemplate, DbType.String);
                 arrParams[1] = AccessModule.GetINParameter("@DataType", strDataType, DbType.String);
                 dtFillGridDetail = AccessModule.GetDataTableFromStProc("Usp_FetchPelriVoScript", arrParams);
@@ -159,7 +159,7 @@ namespace PelroRio.Services.JSONTransformer
             try
             {
                 IDbDataParameter[] parameters;
-                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CPDSQL_DBLink);
+                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[3]
                            {
                               AccessModule.GetINParameter("@MessageID", messageID, DbType.String),
@@ -185,7 +185,7 @@ namespace PelroRio.Services.JSONTransformer
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
-                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CPDSQL_DBLink);
+                IFINIQDBAccess AccessModule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters.Add(AccessModule.GetINParameter("@templateCode", templateCode, DbType.String));
                 return AccessModule.GetDataTableFromStProc("USP_Deafult_UCPMetaData_InterfaceLink", parameters.ToArray());
             }

@@ -2,12 +2,9 @@ using System;
 using System.ComponentModel.Design;
 using System.Dynamic;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Framework;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Com.Util;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SVCLib = PelroRio.SVCLib.Core.Com.Config;
 
 namespace PelroRio.Services.JSONTransformer
 {

@@ -5,17 +5,13 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Formatting = Newtonsoft.Json.Formatting;
-using PelroRio.NDLib.Core.Interpreter;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using System.Xml;
-using PelroRio.NDLib.Core.Com.Util;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
-using SVCLib = PelroRio.SVCLib.Core.Com.Config;
 using System.Resources;
-using PelroRio.NDLib.Core.Framework;
 using Newtonsoft.Json.Serialization;
 
 namespace PelroRio.Services.JSONTransformer

@@ -33,7 +33,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
         internal DataTable DB_getBasketFields(string strBACM_Template_ID)
         {
             DataTable dt = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             SQLData = new StringBuilder();
             try
@@ -42,7 +42,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.Append("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Basket_Array_Column_Metadata ");
                 SQLData.Append("WHERE BACM_Template_ID = @TemplateID ORDER BY BACM_Column_Name ASC");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oConn.GetINParameter("@TemplateID", strBACM_Template_ID, DbType.String));
                 dt = oConn.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
@@ -64,7 +64,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT  [BACM_ID],[BACM_Column_Name],[BACM_Column_Display_Header],[BACM_Data_Type],[BACM_Sourcing_Link],[BACM_Default_Value],[BACM_Visible_YN],[BACM_ReadOnly_YN],[BACM_Mandatory_YN], ");
                 SQLData.AppendLine("  [BACM_Formula],[BACM_Layout_Sequence_no],[BACM_Template_ID],[BACM_Misc1],[BACM_Misc2],[BACM_Misc3],[BACM_Misc4],[BACM_Misc5],[BACM_Misc6],[BACM_Misc7],[BACM_Misc8],[BACM_Misc9],[BACM_Misc10],");
@@ -84,7 +84,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("SELECT Count(*) From " + PELRORIO_DBN.Instance().CommonDBName + "..Basket_Array_Column_Metadata Where BACM_Column_Display_Header = '" + Core_String.gFixSQLString(struct_detail.BACM_Column_Display_Header) + "'");
                 if (oConn.ExecuteScalar(sb.ToString(),"").ToString() != "0")
@@ -104,11 +104,11 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 
         public bool DB_Insert_Detail(DC_BasketArrayEntry[] struct_detail)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             int i =0;
             try
             {
-                oConn.BeginTransaction(OnErrorAction.RaiseErrorAndStop);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQLData = new StringBuilder();
                 for (i = 0; i <= struct_detail.Length - 1; i++)
                 {
@@ -213,7 +213,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 
                 if (oConn.ExecuteSQL(SQLData.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.RaiseErrorAndStop, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -236,7 +236,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 
         public bool DB_Check_Layout_Sequence(String templateID,String layoutNo)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData = new StringBuilder();
@@ -260,7 +260,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 
                 SQLData.AppendLine(" Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Basket_Array_Column_Metadata");                
@@ -289,7 +289,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.Append(" Select Product_Id,Product_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class").Append(DB_Com_Methods.WNLC());
                 SQLData.AppendLine(" Where Product_Document_Type in ('UCPQEN','OPSTRP') order by Product_Name ");
 
-                IFINIQDBAccess oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                IFINIQDBAccess oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 return oCon.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
 
@@ -308,7 +308,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                
                 SQLData.Append(" Select Scheme_Code,Scheme_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Codes SC").Append(DB_Com_Methods.WNLC());
@@ -316,7 +316,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.AppendLine(" ON SC.Misc2 = CONVERT(NVARCHAR, PC.Product_Id)");
                 SQLData.AppendLine(" Where Active_YN = 'Y' AND SC.Misc2 = @ModuleID   ORDER  BY Scheme_Name ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oConn.GetINParameter("@ModuleID", ModuleID, DbType.String));               
                 return oConn.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
@@ -337,7 +337,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT   Template_Id, Template_Name, Template_code  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] ").Append(DB_Com_Methods.WNLC());
                 SQLData.AppendLine(" JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..[Scheme_Template] " + DB_Com_Methods.WNLC() + " ON Template_Id = ST_Template_ID ");
@@ -428,7 +428,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 }
                 SQLData.AppendLine(" ORDER BY Field_Display_Name ");
 
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oCon.GetINParameter("@Template_ID", TemplateID, DbType.String));
 
@@ -469,7 +469,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.AppendLine("and WT_Active_YN='Y' ");
                 SQLData.AppendLine(" order by WB_Caption");
 
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FniqDeal);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oCon.GetINParameter("@TemplateID", TemplateID, DbType.String));
                 return oCon.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
@@ -498,7 +498,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.AppendLine(" WHERE  Template_Code = @TemplateName  ) ");
                 SQLData.AppendLine(" AND Index_CoOrdinates = 'Deal Entry'  ORDER  BY Field_Name");
 
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FniqDeal);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oCon.GetINParameter("@TemplateName", TemplateName, DbType.String));
                 return oCon.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
@@ -614,7 +614,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.AppendLine(" order by code");
 
         
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oCon.GetINParameter("@Commondatavalue", Commondatavalue, DbType.String));
                 return oCon.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
@@ -641,7 +641,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.Append(" Select FM_DisplayName , FM_Code from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Frequency_Master").Append(DB_Com_Methods.WNLC());
                 SQLData.AppendLine(" Where FM_Active_YN = 'Y' AND Entity_Id = @EntityID ORDER by FM_DisplayName ");
 
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oCon.GetINParameter("@EntityID", EntityID, DbType.String));
                 return oCon.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
@@ -665,7 +665,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.Append(" SELECT DealerName AS Rel_Manager_Name,DealerId   AS RM_ID from ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealerdetails").Append(DB_Com_Methods.WNLC());
                 SQLData.AppendLine(" Where Dealer_Entity_Id = @EntityID  AND DealerActivationFlag = '0'");
                 SQLData.AppendLine(" ORDER by DealerName ");
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FniqDeal);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oCon.GetINParameter("@EntityID", EntityID, DbType.String));
                 return oCon.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
@@ -692,7 +692,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData.AppendLine(" Where LG.Login_Entity_Id = @EntityID  And LG.L_Status='E' And LG.Active=1  And US.role='Application'   ");
                 SQLData.AppendLine(" ORDER BY L_ID");
 
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FniqDeal);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 objSQLParameters.Add(oCon.GetINParameter("@EntityID", EntityID, DbType.String));
                 return oCon.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
@@ -730,7 +730,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 
                 SQLData.AppendLine(" ORDER by CustomerName ");
 
-                IFINIQDBAccess oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FniqDeal);
+                IFINIQDBAccess oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> objSQLParameters = new List<IDbDataParameter>();
                 return oCon.GetDataTable(SQLData.ToString(), objSQLParameters.ToArray());
                
@@ -754,7 +754,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQLData.AppendLine(" SELECT BAFD_Function_Name,BAFD_Function_Output_Form,BAFD_Function_Prototype,BAFD_Function_Type,BAFD_Mode,");
                 SQLData.AppendLine("BAFD_Cascade_YN,BAFD_Active_YN,BAFD_ID,BAFD_DB_Name,BAFD_Class_Name,BAFD_Event,BAFD_Tab_Type,BAFD_Tab_Name,");
@@ -783,7 +783,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQLData.AppendLine(" SELECT BAFD_Function_Name,BAFD_Function_Output_Form,BAFD_Function_Prototype,BAFD_Function_Type,BAFD_Mode,");
                 SQLData.AppendLine("BAFD_Cascade_YN,BAFD_Active_YN,BAFD_ID,BAFD_DB_Name,BAFD_Class_Name,BAFD_Event,BAFD_Tab_Type,BAFD_Tab_Name,");
@@ -810,7 +810,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select Field_Name, Field_Display_Name ");
@@ -829,11 +829,11 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 
         public bool Functions_Insert_Detail(DC_FunctionDefinition[] struct_detail)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             int i = 0;
             try
             {
-                oConn.BeginTransaction(OnErrorAction.RaiseErrorAndStop);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQLData = new StringBuilder();
                 for (i = 0; i <= struct_detail.Length - 1; i++)
                 {
@@ -907,7 +907,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 }
                 if (oConn.ExecuteSQL(SQLData.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.RaiseErrorAndStop, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -935,7 +935,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 SQLData = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQLData.AppendLine(" SELECT Field_Display_Name , Field_Name, Field_Visible_YN,Field_PelroRio_Type, Sr_No FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA WITH (NOLOCK)  ");
                 SQLData.AppendLine(" WHERE Template_ID =@TemplateID");
@@ -963,19 +963,19 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 switch (DB_name)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FniqDeal);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DCDDatabase);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioDefinitionDatabase);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioRatesDatabase);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     default:
                         break;
@@ -1008,7 +1008,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
         {
             try
             {
-                IFINIQDBAccess oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                IFINIQDBAccess oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.Append(" Select BACM_Column_Display_Header,BACM_Column_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Basket_Array_Column_Metadata").Append(DB_Com_Methods.WNLC());
                 SQLData.Append(" WHERE BACM_Template_ID=@TemplateID");
@@ -1030,7 +1030,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
         {
             try
             {
-                IFINIQDBAccess oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                IFINIQDBAccess oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 SQLData.AppendLine(" Select '' as FieldName, '' as DisplayName UNION ALL Select FieldName,DisplayName from (Select BACM_Column_Name [FieldName],BACM_Column_Display_Header [DisplayName] from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Basket_Array_Column_Metadata").Append(DB_Com_Methods.WNLC());                
@@ -1053,35 +1053,35 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (DBname != null)
                 {
                     switch (DBname.ToUpper())
                     {
                         case "CUSTOMER":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FniqDeal);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                             break;
                         case "DCD":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DCDDatabase);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                             break;
                         case "DEFINITION":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioDefinitionDatabase);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                             break;
                         case "PELRORIO COMMON":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                         case "RATES":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioRatesDatabase);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             break;
                         default:
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                     } 
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FniqDeal);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                
 
@@ -1112,19 +1112,19 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 switch (strDBName.ToUpper())
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DCDDatabase);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioDefinitionDatabase);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommonDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioRatesDatabase);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     default:
                         break;

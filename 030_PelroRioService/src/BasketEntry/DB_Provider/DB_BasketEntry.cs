@@ -58,7 +58,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 				sql.Append(" where Template_Id=").Append(templateId);
 				sql.Append(" ORDER BY BACM_Layout_Sequence_no ASC ");
 
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCWEM);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				dtreturn = oConn.GetDataTable(sql.ToString());
 
@@ -94,7 +94,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                 sql.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Basket_Array_Entry WITH (NOLOCK) ");
 				sql.Append(" WHERE BAE_NM_ID = ").Append(notemasterid);
 				sql.Append(" ORDER BY BAE_ID ASC ");
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCWEM);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				dtreturn = oConn.GetDataTable(sql.ToString());
 
 				return dtreturn;
@@ -127,7 +127,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 				// to clear the existing basket entry details
 				sql.Append(" DELETE from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Basket_Array_Entry ");
 				sql.Append(" where BAE_NM_ID=").Append(noteMasterid);
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCWEM);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				// The delete and the inserts are separate statements with no transaction shown, so
 				// a failed insert can leave the note with only some of its rows.
 				oConn.ExecuteSQL(sql.ToString());
@@ -218,7 +218,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 				sql.Append("A=@A,B=@B,C=@C,D=@D,E=@E,F=@F,G=@G,H=@H,I=@I,J=@J,K=@K,L=@L,M=@M,N=@N,O=@O,P=@P,Q=@Q,R=@R,S=@S,T=@T,U=@U,V=@V,W=@W,X=@X,Y=@Y,Z=@Z ");
 				sql.Append(",BAE_Sr_No=@BAE_Sr_No,BAE_Updated_By=@BAE_Updated_By,BAE_Updated_At=GETDATE()");
 				sql.Append(" WHERE BAE_ID = @id");
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCWEM);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				// The 29 slots hold @id in slot 0, A to Z in slots 1 to 26, then serial number and
 				// user. The order of slots does not matter, because the parameters are matched by
