@@ -267,7 +267,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
 
                     if (oDynamicDLLCache.IsDynamicDLLPresentInLibrary(oRequest.FIXSessionId))
                     {
-                        oConfigurableFixExcutionClass = oDynamicDLLCache.GetDynamicDLLFromLibrary(oRequest.FIXSessionId);
+                        oConfigurableFixExcutionClass = (ExecutionRequestClass)oDynamicDLLCache.GetDynamicDLLFromLibrary(oRequest.FIXSessionId);
                     }
 
                     if (oConfigurableFixExcutionClass == null)

@@ -47,7 +47,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
             catch (Exception)
             {
                 oLogger = new PelroRio.NDLib.Core.Com.Logger("NoUser", "CfgFix_MsgGen", "UnKnown", System.IO.Path.GetTempPath(), "DEBUG", "INTERNAL");
-                oLogger.SetLogSizeControlParams(isLogSizeControlEnabled:true,maxallowedSize:1024);
+                oLogger.SetLogSizeControlParams(LogGrowthIsControlled:true,FileSizeLimitInKiloBytes:1024);
                 return oLogger;
             }
             return oLogger;

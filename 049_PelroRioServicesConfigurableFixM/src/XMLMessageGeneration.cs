@@ -152,7 +152,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
 				if (objDllCache.IsDynamicDLLPresentInLibrary(oRequest.FIXSessionId))
 				{
 					oLogger.LogDebugMessage("Fetching already present expression executables");
-					objExecutionResponse = objDllCache.GetDynamicDLLFromLibrary(oRequest.FIXSessionId);
+					objExecutionResponse = (ExecutionResponseClass)objDllCache.GetDynamicDLLFromLibrary(oRequest.FIXSessionId);
 				}
 				else
 				{

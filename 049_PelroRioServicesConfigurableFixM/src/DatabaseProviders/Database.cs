@@ -44,8 +44,8 @@ namespace PelroRio.Services.ConfigurableFixMessageGen.DatabaseProviders
 
                 // Returns the row count, not a flag. 0 means no quote request with that id, and
                 // more than 1 means duplicate ids.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO_DB).
-                    ExecuteIntegerScalar(sbSQL.ToString(), new SqlParameter("@TransactionNumber", transactionNumber));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
+                    ExecuteIntegerScalar(sbSQL.ToString(), new[] { new SqlParameter("@TransactionNumber", transactionNumber) });
 
 
             }
@@ -83,8 +83,8 @@ namespace PelroRio.Services.ConfigurableFixMessageGen.DatabaseProviders
                 oLogger.LogDebugMessage("IsRFQValid : Declare @NoteMasterId nvarchar(100)='" + noteMasterId + "' SQL : " + sbSQL);
 
                 // Returns the row count. 0 means the note master id is unknown.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO_DB).
-                    ExecuteIntegerScalar(sbSQL.ToString(), new SqlParameter("@NoteMasterId", noteMasterId));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
+                    ExecuteIntegerScalar(sbSQL.ToString(), new[] { new SqlParameter("@NoteMasterId", noteMasterId) });
 
 
             }
@@ -124,8 +124,8 @@ namespace PelroRio.Services.ConfigurableFixMessageGen.DatabaseProviders
 
                 oLogger.LogDebugMessage("GetFunctionData : Declare @TransactionNumber nvarchar(100)='" + transactionNumber + "' SQL : " + sbSQL);
 
-                oResultTable = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO_DB).
-                    GetDataTable(sbSQL.ToString(),new SqlParameter("@TransactionNumber", transactionNumber));
+                oResultTable = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
+                    GetDataTable(sbSQL.ToString(), new[] { new SqlParameter("@TransactionNumber", transactionNumber) });
 
                 // The table is named after the function so that callers can tell result sets
                 // apart.
@@ -176,8 +176,8 @@ namespace PelroRio.Services.ConfigurableFixMessageGen.DatabaseProviders
 
                 oLogger.LogDebugMessage("GetAppTableData : SQL : " + sbSQL);
 
-                DataTable oResultTable = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO_DB).
-                    GetDataTable(sbSQL.ToString(), new SqlParameter("@NoteMasterID", NoteMasterID));
+                DataTable oResultTable = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
+                    GetDataTable(sbSQL.ToString(), new[] { new SqlParameter("@NoteMasterID", NoteMasterID) });
 
                 // The table is named after the app table; a null name leaves the table name empty.
                 oResultTable.TableName = appTableName;
