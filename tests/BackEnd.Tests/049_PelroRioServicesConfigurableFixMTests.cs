@@ -1,0 +1,59 @@
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>049_PelroRioServicesConfigurableFixM (FIX messages read by stubs/QuickFIXn), as the host hosts it.</summary>
+    [Collection("BackEnd")]
+    public class ConfigurableFixMessageGenTests
+    {
+        private const string Part = "049_PelroRioServicesConfigurableFixM";
+        private const string Dictionary = "<fix major='4' minor='4'><header><field name='BeginString' required='Y'/><field name='BodyLength' required='Y'/><field name='MsgType' required='Y'/></header>"
+            + "<trailer><field name='CheckSum' required='Y'/></trailer><messages><message name='NewOrderSingle' msgtype='D' msgcat='app'><field name='Symbol' required='Y'/>"
+            + "<group name='NoPartyIDs' required='N'><field name='PartyID' required='N'/><field name='PartyRole' required='N'/></group></message></messages><components/>"
+            + "<fields><field number='8' name='BeginString' type='STRING'/><field number='9' name='BodyLength' type='LENGTH'/><field number='35' name='MsgType' type='STRING'/>"
+            + "<field number='10' name='CheckSum' type='STRING'/><field number='55' name='Symbol' type='STRING'/><field number='453' name='NoPartyIDs' type='NUMINGROUP'/>"
+            + "<field number='448' name='PartyID' type='STRING'/><field number='452' name='PartyRole' type='INT'/></fields></fix>";
+        private const string Layout = "<Order required='Y' name='Order'><S required='Y' name='Symbol' ValueType='GRID' TagType='FIX' RootTag='FIX' TagName='T55'/>"
+            + "<P required='Y' name='Party' repeatYN='Y' RootTag='FIX' TagName='T453'><I required='Y' name='Id' ValueType='GRID' TagType='FIX' RootTag='FIXT453' TagName='T448'/></P></Order>";
+        private readonly BackEndFixture _b;
+
+        public ConfigurableFixMessageGenTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (int Status, string Body) Generate(string format, string fixMessage)
+        {
+            var (status, body) = _b.PostJson(_b.Address(Part, "MessageGeneration") + "/GenerateMessage",
+                "{\"oRequest\":{\"LoginEntityId\":1,\"LoginUser\":\"u1\",\"ResponseFormat\":\"" + format + "\",\"FIXSessionId\":\"S1\",\"MessageForParsing\":\"" + Layout
+                + "\",\"FIXMessage\":\"" + fixMessage + "\",\"FIXDataDictionary\":\"" + Dictionary + "\"}}");
+            return ((int)status, body);
+        }
+
+        [Fact]
+        public void GenerateMessage_Xml_LaysOutTheFixMessageWithItsRepeatingGroup()
+        {
+            var (status, body) = Generate("XML", "8=FIX.4.4|9=44|35=D|55=IBM|453=2|448=P1|452=1|448=P2|452=3|10=075|");
+            Assert.True(status == 200, body);
+            Assert.Contains(@"<Order><Symbol>IBM<\/Symbol>\n<Party><Id>P1<\/Id>\n<\/Party>\n<Party><Id>P2<\/Id>\n<\/Party>\n<\/Order>", body);
+        }
+
+        [Fact]
+        public void GenerateMessage_Xml_RefusesAFixMessageWithAWrongCheckSumOrBodyLength()
+        {
+            var (_, sum) = Generate("XML", "8=FIX.4.4|9=44|35=D|55=IBM|453=2|448=P1|452=1|448=P2|452=3|10=076|");
+            var (_, length) = Generate("XML", "8=FIX.4.4|9=45|35=D|55=IBM|453=2|448=P1|452=1|448=P2|452=3|10=075|");
+            Assert.Contains("\"Code\":\"1000\"", sum);
+            Assert.Contains("Expected CheckSum=75, Received CheckSum=76", sum);
+            Assert.Contains("Expected BodyLength=44, Received BodyLength=45", length);
+        }
+
+        [Fact]
+        public void GenerateMessage_RefusesAnUnknownResponseFormat()
+        {
+            var (_, body) = Generate("CSV", "");
+            Assert.Contains("\"Code\":\"9999\"", body);
+            Assert.Contains("Unsupported Response Format", body);
+        }
+    }
+}
