@@ -214,7 +214,7 @@ public class JsonTransformerRecursive
             }
 
             var transformations = typeTransformation.Split('|');
-            object result = value.ToObject<object>();
+            object result = value;
 
             foreach (var transformation in transformations)
             {

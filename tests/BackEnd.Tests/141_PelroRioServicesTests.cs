@@ -1,0 +1,49 @@
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>141_PelroRioServices (the JSON transformer), as the host hosts it.</summary>
+    [Collection("BackEnd")]
+    public class JSONTransformerTests
+    {
+        private const string Part = "141_PelroRioServices";
+        private readonly BackEndFixture _b;
+
+        public JSONTransformerTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (int Status, string Body) Call(string operation, string parameters)
+        {
+            var (status, body) = _b.Soap(_b.Address(Part, "JSONTransformer"), "IJSONTransformer", operation, parameters);
+            return ((int)status, body);
+        }
+
+        [Fact]
+        public void TransformJSON_FillsTheTemplateFromTheInputWithItsConversions()
+        {
+            var (status, body) = Call("TransformJSON", "<inputJSON>{\"a\":{\"b\":\"7\",\"c\":[1,2]}}</inputJSON>"
+                + "<jsonTemplate>{\"x\":\"JSON.a.b|int\",\"y\":{\"z\":\"JSON.a.c\"},\"k\":\"fixed\"}</jsonTemplate>");
+            Assert.True(status == 200, body);
+            Assert.True(body.Contains("<TransformJSONResult>{\"x\":7,\"y\":{\"z\":[1,2]},\"k\":\"fixed\"}</TransformJSONResult>"), body);
+        }
+
+        [Fact]
+        public void TransformJSON_AnswersNothingForInputThatIsNoJson()
+        {
+            var (status, body) = Call("TransformJSON", "<inputJSON>not json</inputJSON><jsonTemplate>{\"x\":\"JSON.a\"}</jsonTemplate>");
+            Assert.Equal(200, status);
+            Assert.DoesNotContain("{", body.Substring(body.IndexOf("TransformJSONResponse")));
+        }
+
+        [Fact]
+        public void JSONModifier_AnswersEmptyForGoodInput_AndFailsOnInputThatIsNoJson()
+        {
+            var (ok, body) = Call("JSONModifier", "<inputJSON>{\"a\":1}</inputJSON><dataJSON>{\"b\":2}</dataJSON><modJSONTemplate>{\"a\":\"DELETE\"}</modJSONTemplate>");
+            Assert.Equal(200, ok);
+            Assert.Contains("<JSONModifierResult></JSONModifierResult>", body);
+            Assert.Equal(500, Call("JSONModifier", "<inputJSON>{\"a\":1}</inputJSON><dataJSON>nope</dataJSON><modJSONTemplate>{}</modJSONTemplate>").Status);
+        }
+    }
+}
