@@ -183,7 +183,7 @@ public class JsonTransformerRecursive
         }
         else
         {
-            compilationResults = oPelriVoExecutionHelper.GetDynamicDLLFromLibrary(relativePath);
+            compilationResults = (CompilerResults)oPelriVoExecutionHelper.GetDynamicDLLFromLibrary(relativePath);
             oLogger.LogInformationMessage("GetInDynamicDLL from Library for " + relativePath);
         }
 
@@ -214,7 +214,7 @@ public class JsonTransformerRecursive
             }
 
             var transformations = typeTransformation.Split('|');
-            object result = value.ToObject<object>();
+            object result = value;
 
             foreach (var transformation in transformations)
             {
