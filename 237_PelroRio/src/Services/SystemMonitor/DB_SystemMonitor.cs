@@ -28,7 +28,7 @@ namespace PelroRio.Services.SystemMonitor
             SystemMonitorResponseDTO oResponse = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MilleniumCRM_NDOC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 oParams.Add(oDBAccess.GetINParameter("@JobCode", Core_String.gFixSQLString(oRequest.JobCode), System.Data.DbType.String));
                 // @JobName is filled from JobCode, not a separate name, so the procedure receives
@@ -97,7 +97,7 @@ namespace PelroRio.Services.SystemMonitor
                     strSQL.Append(" AND JobCode like '%' + @JobCode + '%'");
                 }
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MilleniumCRM_NDOC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 oParams.Add(oDBAccess.GetINParameter("@JobCode", Core_String.gFixSQLString(jobCodeSearch), System.Data.DbType.String));
 
@@ -119,7 +119,7 @@ namespace PelroRio.Services.SystemMonitor
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MilleniumCRM_NDOC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 oParams.Add(oDBAccess.GetINParameter("@JobCode", Core_String.gFixSQLString(JobCOde), System.Data.DbType.String));
                 oParams.Add(oDBAccess.GetINParameter("@JobName", Core_String.gFixSQLString(JobName), System.Data.DbType.String));
@@ -176,7 +176,7 @@ namespace PelroRio.Services.SystemMonitor
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MilleniumCRM_NDOC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtPrioity = new DataTable("SystemStatus");
                 oParams.Add(oDBAccess.GetINParameter("@EntityID", EntityId.ToString(), DbType.String));
                 oDBAccess.FillDataTableFromStProc(ref dtPrioity, "usp_GetSystemMonitorData", oParams.ToArray());
@@ -200,7 +200,7 @@ namespace PelroRio.Services.SystemMonitor
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MilleniumCRM_NDOC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 oParams.Add(oDBAccess.GetINParameter("@JobCode", Core_String.gFixSQLString(JobCode), System.Data.DbType.String));
                 oParams.Add(oDBAccess.GetINParameter("@EntityID", EntityID.ToString(), DbType.String));
@@ -236,7 +236,7 @@ namespace PelroRio.Services.SystemMonitor
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MilleniumCRM_NDOC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 oParams.Add(oDBAccess.GetINParameter("@JobCode", Core_String.gFixSQLString(JobCode), System.Data.DbType.String));
                 oParams.Add(oDBAccess.GetINParameter("@EntityID", EntityID.ToString(), DbType.String));

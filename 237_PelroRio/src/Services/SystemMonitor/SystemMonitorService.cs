@@ -261,7 +261,7 @@ namespace PelroRio.Services.SystemMonitor
                 StringBuilder strValue = new StringBuilder();
                 // A database connection is opened just to read the server clock, so event
                 // timestamps follow database time, not the web server's clock.
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MilleniumCRM_NDOC);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strValue.AppendLine("Job Code: " + oRequest.JobCode + ".");
                 strValue.AppendLine("Job Type: " + oRequest.JobType + ".");

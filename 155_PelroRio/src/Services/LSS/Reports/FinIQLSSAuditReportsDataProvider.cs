@@ -42,7 +42,7 @@ namespace PelroRio.Services.LSS.Reports
 					strDateRange += Strings.Format(Conversions.ToDate(ToDate), "dd-MMM-yyyy") + "')";
 				}
 
-				objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS_AUDIT);
+				objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				switch (LSSReportMode)
 				{
@@ -264,7 +264,7 @@ namespace PelroRio.Services.LSS.Reports
 			{
 				sbSQLBuilder = new StringBuilder();
 
-				objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS_AUDIT);
+				objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 P_UseEntity_Application_Access = "";
 
@@ -377,7 +377,7 @@ namespace PelroRio.Services.LSS.Reports
 
 				strSQL += " ORDER BY Users.U_Id";
 
-				return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS_AUDIT).GetDataTable(strSQL);
+				return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL);
 			}
 			catch (Exception ex)
 			{
@@ -453,7 +453,7 @@ namespace PelroRio.Services.LSS.Reports
                 }
 
                 if (Operators.CompareString(strSQL, "", false) != 0)
-                    dtTemp = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS_AUDIT).GetDataTable(strSQL);
+                    dtTemp = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL);
 
                 return dtTemp;
             }
@@ -481,7 +481,7 @@ namespace PelroRio.Services.LSS.Reports
                 strDateRange = " Convert(Date, ssTime) BETWEEN Convert(Date, '" + Strings.Format(FromDate, "dd-MMM-yyyy") + "') AND Convert(Date, '";
                 strDateRange += Strings.Format(ToDate, "dd-MMM-yyyy") + "')";
 
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS_AUDIT);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //************************************************************
                 // Check if AuditTable has EntityIdColumn
@@ -621,7 +621,7 @@ namespace PelroRio.Services.LSS.Reports
             {
                 sbSQLBuilder = new StringBuilder();
 
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS_AUDIT);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strUseEntity_Application_Access = "";
                 strUseEntity_Application_Access = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UseEntity_Application_Access", EntityID, "");
@@ -734,7 +734,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS_AUDIT);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSQLBuilder = new StringBuilder();
 
                 if (SelectedEntityID != 0)

@@ -34,10 +34,10 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                string sSysEntityAccessType = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("LSS_LSSRPT_ACCESS_TYPE_SYSTEM_LEVEL");
+                string sSysEntityAccessType = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("LSS_LSSRPT_ACCESS_TYPE_SYSTEM_LEVEL", EntityID);
                 sSysEntityAccessType = sSysEntityAccessType.Trim().ToUpper();
 
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 if (Role.Trim().ToUpper() == "SysAdm".ToUpper())
@@ -118,7 +118,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 dt = null;
 
@@ -214,7 +214,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 dt = null;
 
@@ -298,7 +298,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 sb.AppendLine(" SELECT");
@@ -377,7 +377,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 if (!AllFlag)
@@ -548,7 +548,7 @@ namespace PelroRio.Services.LSS.Reports
             try
             {
 
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string sCurrPeriod = "Selected Date : " + Strings.Format(FromDate, "dd MMM yyyy") + " - " + Strings.Format(ToDate, "dd MMM yyyy") + "" ?? "";
                 sb = new StringBuilder();
@@ -728,7 +728,7 @@ namespace PelroRio.Services.LSS.Reports
                     CSVSelectedEntities = EntityID.ToString();
                 }
 
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb = new StringBuilder();
 
@@ -845,7 +845,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 dt = null;
 
@@ -962,7 +962,7 @@ namespace PelroRio.Services.LSS.Reports
                 sb = new StringBuilder();
 
                 DataTable dt;
-                IFINIQDBAccess Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                IFINIQDBAccess Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Query from Login table
                 sb.Append(" select Status_Code,Status_Description");
                 sb.Append(" FROM ");
@@ -996,7 +996,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 //Query from Login table
                 sb.Append(" Select A.* From ( ");
@@ -1101,7 +1101,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 //Login_Violation Table contains the failed attempt...
@@ -1193,7 +1193,7 @@ namespace PelroRio.Services.LSS.Reports
             try
             {
                 string sServerDate;
-                sServerDate = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS).GetServerDateTime().ToString("dd-MMM-yyyy hh:mm:ss tt");
+                sServerDate = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime().ToString("dd-MMM-yyyy hh:mm:ss tt");
                 return sServerDate;
             }
             catch (Exception ex)
@@ -1210,7 +1210,7 @@ namespace PelroRio.Services.LSS.Reports
             {
                 string strResult = string.Empty;
 
-                PELRORIO_DATE_TIME.GetBusinessDate(Conversions.ToLong(Math.Round(EntityID)), ref strResult);
+                PelroRioBusinessDate.GetBusinessDate(Conversions.ToLong(Math.Round(EntityID)), ref strResult);
                 return strResult;
             }
             catch (Exception ex)
@@ -1229,7 +1229,7 @@ namespace PelroRio.Services.LSS.Reports
             IDbDataParameter[] ip = new IDbDataParameter[3];
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 switch (Role.ToUpper().Trim())
                 {
@@ -1305,7 +1305,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 sb.Append(" SELECT ");
                 sb.AppendLine(" L.L_ID As [LoginID],L.host  As [LoginName], L.U_ID As [GroupID], U.[Group], U.Role As [UserRole], Ld.Login_Time [LastLoginDate],");
@@ -1380,7 +1380,7 @@ namespace PelroRio.Services.LSS.Reports
             ip = new IDbDataParameter[4];
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 sb.AppendLine(" SELECT");
@@ -1482,7 +1482,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 //Login_Violation Table contains the failed attempt...
@@ -1598,7 +1598,7 @@ namespace PelroRio.Services.LSS.Reports
             try
             {
 
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 //Query from Login table and User table
                 sb.Append(" SELECT L.L_ID AS LoginID, ");
@@ -1711,7 +1711,7 @@ namespace PelroRio.Services.LSS.Reports
             ip = new IDbDataParameter[4];
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 sb.AppendLine(" SELECT * FROM ( ");
                 sb.AppendLine(" SELECT DISTINCT L.L_ID AS LoginID, ");
@@ -1807,7 +1807,7 @@ namespace PelroRio.Services.LSS.Reports
             try
             {
 
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb = new StringBuilder();
 
@@ -1916,7 +1916,7 @@ namespace PelroRio.Services.LSS.Reports
             ip = new IDbDataParameter[6];
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 //Login_Violation Table contains the failed attempt...
@@ -2026,7 +2026,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 sb.Append("Select * From");
@@ -2094,7 +2094,7 @@ namespace PelroRio.Services.LSS.Reports
 
             try
             {
-                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                Db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (Information.IsNothing(logingrpid))
                 {
                     logingrpid = "";
