@@ -99,5 +99,19 @@ namespace BackEnd.Tests
             Assert.Contains("Value>Singapore<", body);
             Assert.Contains("Member_Type = 'SELA' AND Member_ID = @UserID", _b.SqlOutput);
         }
+
+        [Fact]
+        public void GetBusinessDate_AnswersTheEntityBusinessDateOfTheProcedure()
+        {
+            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
+                "EnableTimeZone,Y,12,N", "UseStoredProcedureForTimezone,Y,12,N");
+            _b.Rows("USP_GetEntityBusinessDate", "BusinessDate,LocalDateTime", "14-Mar-2026,14-Mar-2026 10:00:00");
+
+            var (status, body) = Login("GetBusinessDate", "<EntityID>12</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetBusinessDateResult>14-Mar-2026<", body);
+            Assert.Contains("USP_GetEntityBusinessDate @EntityId=12", _b.SqlOutput);
+        }
     }
 }

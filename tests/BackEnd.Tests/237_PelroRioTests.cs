@@ -31,7 +31,6 @@ namespace BackEnd.Tests
         [Fact]
         public void RegisterServiceStart_IsCompleteWhenTheProcedureSaysSuccessful()
         {
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE", "EnableWindowsEventLogOnSystemMonitor,N,21,N");
             _b.Rows("usp_SystemMonitorJobDetails", "RequestResult,Reason", "SUCCESSFUL,");
 
             var (status, body) = Call("RegisterServiceStart", Request("JOB_START", 21, "Successful"));
@@ -45,7 +44,6 @@ namespace BackEnd.Tests
         [Fact]
         public void RegisterServiceComplete_AnswersTheProcedureReasonWhenNotSuccessful()
         {
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE", "EnableWindowsEventLogOnSystemMonitor,N,22,N");
             _b.Rows("usp_SystemMonitorJobDetails", "RequestResult,Reason", "Successful,Job not registered");
 
             var (status, body) = Call("RegisterServiceComplete", Request("JOB_DONE", 22, "Unsuccessful"));

@@ -75,6 +75,8 @@ namespace BackEnd.Tests
         public void Rows(string name, params string[] lines)
         {
             File.WriteAllLines(Path.Combine(DataFolder, name + ".csv"), lines);
+            // The services read the settings view once a process: read it again with the new rows.
+            if (name == "VU_PELRORIO_CONFIGS") PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
         }
 
         public string Address(string part, string service)
