@@ -8,6 +8,7 @@ using System.ServiceModel.Activation;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 namespace PelroRio.Host
 {
@@ -99,22 +100,27 @@ namespace PelroRio.Host
         /// </summary>
         public static List<ServiceHost> OpenAll(string folder, Uri baseAddress, TextWriter output)
         {
+            var services = PartAssemblies(folder).SelectMany(part => ServiceTypes(part).Select(type => new { Part = part.GetName().Name, Type = type })).ToList();
+            // Mono's HTTP listeners keep pool threads waiting for requests, a few a host; with fewer threads
+            // at hand than that, a request waits until the pool has grown, which takes minutes.
+            int need = 8 * services.Count + 64, workers, ports;
+            ThreadPool.GetMaxThreads(out workers, out ports);
+            ThreadPool.SetMaxThreads(Math.Max(workers, 2 * need), Math.Max(ports, 2 * need));
+            ThreadPool.GetMinThreads(out workers, out ports);
+            ThreadPool.SetMinThreads(Math.Max(workers, need), Math.Max(ports, need));
+
             List<ServiceHost> hosts = new List<ServiceHost>();
-            foreach (Assembly part in PartAssemblies(folder))
+            foreach (var service in services)
             {
-                string partFolder = part.GetName().Name;
-                foreach (Type serviceType in ServiceTypes(part))
+                try
                 {
-                    try
-                    {
-                        ServiceHost host = Open(serviceType, baseAddress, partFolder);
-                        hosts.Add(host);
-                        output.WriteLine("{0} {1}", serviceType.FullName, host.BaseAddresses[0]);
-                    }
-                    catch (Exception ex)
-                    {
-                        output.WriteLine("{0} not opened: {1}", serviceType.FullName, ex.GetBaseException().Message);
-                    }
+                    ServiceHost host = Open(service.Type, baseAddress, service.Part);
+                    hosts.Add(host);
+                    output.WriteLine("{0} {1}", service.Type.FullName, host.BaseAddresses[0]);
+                }
+                catch (Exception ex)
+                {
+                    output.WriteLine("{0} not opened: {1}", service.Type.FullName, ex.GetBaseException().Message);
                 }
             }
             return hosts;

@@ -103,8 +103,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetBusinessDate_AnswersTheEntityBusinessDateOfTheProcedure()
         {
-            _b.Rows("VU_PELRORIO_CONFIGS", "SETTING_NAME,SOLVEDVALUE,ENTITY_ID:bigint,DEFAULT_VALUE",
-                "EnableTimeZone,Y,12,N", "UseStoredProcedureForTimezone,Y,12,N");
+            _b.Settings("EnableTimeZone,Y,12,N", "UseStoredProcedureForTimezone,Y,12,N");
             _b.Rows("USP_GetEntityBusinessDate", "BusinessDate,LocalDateTime", "14-Mar-2026,14-Mar-2026 10:00:00");
 
             var (status, body) = Login("GetBusinessDate", "<EntityID>12</EntityID>");

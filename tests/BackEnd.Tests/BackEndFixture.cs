@@ -80,9 +80,12 @@ namespace BackEnd.Tests
         /// <summary>Writes the rows that a procedure or table answers with.</summary>
         public void Rows(string name, params string[] lines)
         {
+            // The stand-in matches names regardless of case: the same name written in another case goes.
+            foreach (string old in Directory.GetFiles(DataFolder, "*.csv").Where(f => string.Equals(Path.GetFileName(f), name + ".csv", StringComparison.OrdinalIgnoreCase)))
+            {
+                File.Delete(old);
+            }
             File.WriteAllLines(Path.Combine(DataFolder, name + ".csv"), lines);
-            // The services read the settings view once a process: read it again with the new rows.
-            if (name == "VU_PELRORIO_CONFIGS") PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
         }
 
         /// <summary>
@@ -119,7 +122,7 @@ namespace BackEnd.Tests
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = "POST";
             request.ContentType = contentType;
-            request.Timeout = 60000;
+            request.Timeout = 180000;
             if (soapAction != null) request.Headers.Add("SOAPAction", soapAction);
             byte[] bytes = Encoding.UTF8.GetBytes(body);
             using (var stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
