@@ -1,5 +1,4 @@
 using PelroRio.BO.LSSLIB;
-using PelroRio.NDLib.Common.Com;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.Collections;

@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.Com;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.DirectoryServices.Protocols;

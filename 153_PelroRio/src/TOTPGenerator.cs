@@ -3,9 +3,8 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
-using PelroRio.NDLib.Common.Com;
-using PelroRio.NDLib.OTP;
 using PelroRio.SVCLib.Core.Util;
+using PelroRio.NDLib.OTP;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

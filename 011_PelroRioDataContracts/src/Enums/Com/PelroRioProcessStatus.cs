@@ -10,5 +10,9 @@ namespace PelroRio.DataContracts.Enums.Com
     {
         [EnumMember]
         Completed = 1,
+        [EnumMember]
+        Success = 2,
+        [EnumMember]
+        Failed = 3,
     }
 }

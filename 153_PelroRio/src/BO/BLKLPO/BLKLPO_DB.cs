@@ -31,7 +31,7 @@ namespace PelroRio.BO.BLKLPO
 
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Sqlparams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 UserRole = SesisonUserRole;
 
@@ -136,7 +136,7 @@ namespace PelroRio.BO.BLKLPO
 
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Sqlparams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 UserRole = SessionUserRole;
                 sqlText = "";
@@ -235,7 +235,7 @@ namespace PelroRio.BO.BLKLPO
 
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Sqlparams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 UserRole = SessionUserRole;
                 sqlText = "";
@@ -367,7 +367,7 @@ namespace PelroRio.BO.BLKLPO
 
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Sqlparams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 UserRole = SessionUserRole;
                 sqlText = "";

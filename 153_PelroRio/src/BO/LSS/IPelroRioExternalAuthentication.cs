@@ -1,6 +1,5 @@
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.LSS;
-using PelroRio.NDLib.Core.DP;
 using PelroRio.NDLib.Core.Com;
 
 namespace PelroRio.BO.LSS

@@ -12,7 +12,6 @@ using PelroRio.BO.LSSLIB;
 using PelroRio.DataContracts.Enums.LSS;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.Classes;
 using PelroRio.SVCLib.Core.LSS;
 namespace PelroRio.BO.LSS
 {
@@ -357,11 +356,11 @@ namespace PelroRio.BO.LSS
 					// upper-casing make " n" and "e " match as well.
 					if (Operators.CompareString(oldStatus.Trim().ToUpper(), "N", false) == 0)
 					{
-						StatusDeactivationSuccess = (LocalDBMan.DB_Update_ChangePassword_Date(oLoginInfo.p_L_Id, oAResp.LoginUserInfo, oAReq.LSSClientMachineName, oAReq.LSSClientMachineIP, oAReq.ClientMachineOSName, oAResp.ResponseDateTime, oAReq.LSSApplicationType.ToString(), oAReq.LSSApplicationStartupPath) == Database_Transaction_Response.Execution_Successful);
+						StatusDeactivationSuccess = (LocalDBMan.DB_Update_ChangePassword_Date(oLoginInfo.p_L_Id, oAResp.LoginUserInfo, oAReq.LSSClientMachineName, oAReq.LSSClientMachineIP, oAReq.ClientMachineOSName, oAResp.ResponseDateTime, oAReq.LSSApplicationType.ToString(), oAReq.LSSApplicationStartupPath) == Database_Transaction_Response.Db_Successful);
 					}
 					else if (Operators.CompareString(oldStatus.Trim().ToUpper(), "E", false) == 0)
 					{
-						StatusDeactivationSuccess = (LocalDBMan.DB_Update_LoginStatus_DeactivatedAt_In_LoginMisc(oLoginInfo.p_L_Id, oLoginInfo.p_L_Id) == Database_Transaction_Response.Execution_Successful);
+						StatusDeactivationSuccess = (LocalDBMan.DB_Update_LoginStatus_DeactivatedAt_In_LoginMisc(oLoginInfo.p_L_Id, oLoginInfo.p_L_Id) == Database_Transaction_Response.Db_Successful);
 					}
 
 					if (StatusDeactivationSuccess)
@@ -378,7 +377,7 @@ namespace PelroRio.BO.LSS
 				localDBManager = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor();
 				// The first-login status change, the audit row and the session row all use this
 				// accessor, so they are committed or rolled back together.
-				localDBManager.BeginTransaction(OnErrorAction.ThrowOnError);
+				localDBManager.BeginTransaction(OnErrorAction.RollBack);
 
 				if (oLoginInfo.Is_FirstTime_Login() == true)
 				{
@@ -406,11 +405,11 @@ namespace PelroRio.BO.LSS
 				// a non-empty session id; an ordinal compare greater than the empty string holds
 				// for any non-empty value. Either failure rolls back the status change and the
 				// audit row written earlier in the same transaction.
-				if (DBRespValue == Database_Transaction_Response.Execution_Successful && Operators.CompareString(loginSessionID, "", false) > 0)
+				if (DBRespValue == Database_Transaction_Response.Db_Successful && Operators.CompareString(loginSessionID, "", false) > 0)
 				{
 					// Commit comes before the statistics line and the response, so the log entry
 					// is written only for logins whose session row is stored.
-					localDBManager.CommitTransaction(OnErrorAction.ThrowOnError, true);
+					localDBManager.CommitTransaction(OnErrorAction.RollBack, true);
 
 					modLSSCommon.WriteLoginStatistics("User " + oAResp.LoginUserInfo.PelroRioGroupID + "." + oAResp.LoginUserInfo.PelroRioUserID + " Login on " + Core_Date.PelroRioCurrentDateTime() + " From Host " + oAReq.LSSClientMachineName + " and IP Address " + oAReq.LSSClientMachineIP + " and LSS client used is " + oAReq.LSSApplicationType.ToString(), oAResp.LoginUserInfo.PelroRioUserID, true);
 

@@ -26,7 +26,7 @@ namespace PelroRio.BO.LSS
                 // 25-Jul-13: Data issue faced while using SP for getting R_Id and custom attributes here. Hence reverting to SQL only.
 
                 SQLQuery = "SELECT L_Id as LoginID, U_Id as GroupID FROM [Login] WITH(NOLOCK) WHERE External_Id = @ExternalID AND L_Login_ADDomain = @ADDomain AND L_STATUS IN ('E','N') AND Active = 1";
-                oFACC = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                oFACC = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 InParams[0] = oFACC.GetINParameter("ExternalID", WindowsAuthenticatedUser, DbType.String); // CAP-267
                 InParams[1] = oFACC.GetINParameter("@ADDomain", DomainName, DbType.String); // CAP-267
 

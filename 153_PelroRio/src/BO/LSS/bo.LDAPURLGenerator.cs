@@ -7,7 +7,6 @@ using PelroRio.SVCLib.Core.DB;
 
 using PelroRio.BO.LSSLIB;
 
-using PelroRio.NDLib.AD;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts.Enums.Com;
 
@@ -110,11 +109,11 @@ namespace PelroRio.BO.LSS
                 {
                     case UserType.PelroRioLoginID:
                         SQLString = " SELECT TOP 1 L_Login_ADDomain AS [UserDomainName] FROM LOGIN WHERE L_ID = " + Core_String.QuotedString(UserID);
-                        result = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SecuritiesDB).ExecuteStringScalar(SQLString, string.Empty);
+                        result = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteStringScalar(SQLString, string.Empty);
                         break;
                     case UserType.PelroRioExternalID:
                         SQLString = " SELECT TOP 1 L_Login_ADDomain AS [UserDomainName] FROM LOGIN WHERE External_ID = " + Core_String.QuotedString(UserID);
-                        result = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SecuritiesDB).ExecuteStringScalar(SQLString, string.Empty);
+                        result = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteStringScalar(SQLString, string.Empty);
                         break;
                     default:
                         result = string.Empty;

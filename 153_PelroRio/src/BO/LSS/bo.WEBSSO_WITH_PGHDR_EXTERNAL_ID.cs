@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using PelroRio.DataContracts.LSS;
 
 using PelroRio.BO.LSSLIB;
-using PelroRio.NDLib.AD;
 using System.Linq;
 
 namespace PelroRio.BO.LSS

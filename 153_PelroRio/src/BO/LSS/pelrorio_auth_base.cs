@@ -1,6 +1,4 @@
 using PelroRio.BO.LSSLIB;
-using PelroRio.BO.LSSSVCLOG;
-using PelroRio.BO.LSSSVCS;
 using PelroRio.DataContracts.Enums.LSS;
 using PelroRio.DataContracts.LSS;
 using PelroRio.NDLib.Core.Com;
@@ -116,11 +114,11 @@ namespace PelroRio.BO.LSS
                         // selects the "deactivation attempt failed" message.
                         if (Operators.CompareString(currLStat.Trim().ToUpper(), "N", false) == 0)
                         {
-                            DBUpdateStatus = (OOS.DB_Update_ChangePassword_Date(_InputUserAuthInfo.p_L_Id, oAResp.LoginUserInfo, oAReq.LSSClientMachineName, oAReq.LSSClientMachineIP, oAReq.ClientMachineOSName, oAResp.ResponseDateTime, oAReq.LSSApplicationType.ToString(), oAReq.LSSApplicationStartupPath) == Database_Transaction_Response._Commit);
+                            DBUpdateStatus = (OOS.DB_Update_ChangePassword_Date(_InputUserAuthInfo.p_L_Id, oAResp.LoginUserInfo, oAReq.LSSClientMachineName, oAReq.LSSClientMachineIP, oAReq.ClientMachineOSName, oAResp.ResponseDateTime, oAReq.LSSApplicationType.ToString(), oAReq.LSSApplicationStartupPath) == Database_Transaction_Response.Db_Successful);
                         }
                         else if (Operators.CompareString(currLStat.Trim().ToUpper(), "E", false) == 0)
                         {
-                            DBUpdateStatus = (OOS.DB_Update_LoginStatus_DeactivatedAt_In_LoginMisc(_InputUserAuthInfo.p_L_Id, _InputUserAuthInfo.p_L_Id) == Database_Transaction_Response._Commit);
+                            DBUpdateStatus = (OOS.DB_Update_LoginStatus_DeactivatedAt_In_LoginMisc(_InputUserAuthInfo.p_L_Id, _InputUserAuthInfo.p_L_Id) == Database_Transaction_Response.Db_Successful);
                         }
                         if (DBUpdateStatus)
                         {
@@ -141,7 +139,7 @@ namespace PelroRio.BO.LSS
                         // Success needs both a committed insert and a non-empty RetMsg, because
                         // RetMsg is returned to the caller as the session token. The
                         // non-short-circuit & means RetMsg is tested after the call has filled it.
-                        if (OOS.DB_InsertUpdate_LoginDetails(oAResp.LoginUserInfo.PelroRioUserID, oAResp.LoginUserInfo.PelroRioGroupID, "I", oAReq.LSSClientMachineIP, oAReq.LSSClientPortNumber, Convert.ToString(oAReq.LSSApplicationType), ref RetMsg) == Database_Transaction_Response._Commit & Operators.CompareString(RetMsg, "", false) > 0)
+                        if (OOS.DB_InsertUpdate_LoginDetails(oAResp.LoginUserInfo.PelroRioUserID, oAResp.LoginUserInfo.PelroRioGroupID, "I", oAReq.LSSClientMachineIP, oAReq.LSSClientPortNumber, Convert.ToString(oAReq.LSSApplicationType), ref RetMsg) == Database_Transaction_Response.Db_Successful & Operators.CompareString(RetMsg, "", false) > 0)
                         {
                             modLSSCommon.WriteLoginStatistics("User " + oAResp.LoginUserInfo.PelroRioGroupID + "." + oAResp.LoginUserInfo.PelroRioUserID + " Login on " + Core_Date.PelroRioCurrentDateTime() + " From Host " + oAReq.LSSClientMachineName + " and IP Address " + oAReq.LSSClientMachineIP + " and LSS client used is " + Convert.ToString(oAReq.LSSApplicationType), oAResp.LoginUserInfo.PelroRioUserID, true);
                             this.RecordLoginResponse(PelroRioAuthenticationStatus.LoginSucceeded);
@@ -340,7 +338,7 @@ namespace PelroRio.BO.LSS
                     // The day count is the number of calendar-day boundaries between the stored
                     // date and the database server's clock, not the client's clock. A date stored
                     // at 23:59 and a server time of 00:01 the next day counts as 1.
-                    intDateDiff = checked((int)DateAndTime.DateDiff("d", Conversions.ToDate(_LPCDate), PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).GetServerDateTime(), Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1));
+                    intDateDiff = checked((int)DateAndTime.DateDiff("d", Conversions.ToDate(_LPCDate), PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime(), Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1));
                     // Dormancy applies only when the gap is strictly greater than the allowed
                     // days. With 15 allowed days, a gap of 15 passes and a gap of 16 trips the
                     // check. A zero or negative gap never trips it.
@@ -387,12 +385,12 @@ namespace PelroRio.BO.LSS
                     if (LoginStatusReactivatedDateTime.HasValue && LoginStatusReactivatedDateTime?.CompareTo(_LoginDormancyCheckEnableDateTime) > 0)
                     {
                         // check the no of days from LoginStatus set to Active since _LoginDormancyCheckEnableDateTime
-                        intDateDiff = checked((int)DateAndTime.DateDiff("d", LoginStatusReactivatedDateTime, PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).GetServerDateTime(), Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1));
+                        intDateDiff = checked((int)DateAndTime.DateDiff("d", LoginStatusReactivatedDateTime, PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime(), Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1));
                     }
                     else
                     {
                         // check the no of days from _LoginDormancyCheckEnableDateTime
-                        intDateDiff = checked((int)DateAndTime.DateDiff("d", _LoginDormancyCheckEnableDateTime, PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).GetServerDateTime(), Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1));
+                        intDateDiff = checked((int)DateAndTime.DateDiff("d", _LoginDormancyCheckEnableDateTime, PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime(), Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1));
                     }
                         
                     // Uses the same strict "greater than" rule as LoginDormantPeriodExceeded, so a
@@ -806,17 +804,17 @@ namespace PelroRio.BO.LSS
 
                 // The logout row, the audit and the commit all share this accessor so that they
                 // fall within one transaction.
-                AccessorLSS = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary);
-                AccessorLSS.BeginTransaction(OnErrorAction._throw);
+                AccessorLSS = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                AccessorLSS.BeginTransaction(OnErrorAction.RollBack);
                 // Logout writes an "O" row with an empty IP and port 0.
-                if (OOS.DB_InsertUpdate_LoginDetails(Request.UserID, Request.UserGroupID, "O", "", 0, Request.AuditInfo.ApplicationMode, ref sLogoutRetMsg, AccessorLSS) == Database_Transaction_Response._Commit)
+                if (OOS.DB_InsertUpdate_LoginDetails(Request.UserID, Request.UserGroupID, "O", "", 0, Request.AuditInfo.ApplicationMode, ref sLogoutRetMsg, AccessorLSS) == Database_Transaction_Response.Db_Successful)
                 {
                     oResponse.LoggedOut = true;
 
                     if (PelroRio.BO.LSSLIB.LSS_PARAM.Instance().AllowLoginLogoutAuditInLSS)
                     {
                         var iDBRslt = OOS.AddLogoutAudit(Request.LoginSessionStartedDateTime, Request.AuditInfo.ClientMachineName, Request.AuditInfo.ClientIP, Request.UserID, Request.UserHomeEntityID, Request.AuditInfo.ClientOperatingSystem, Request.AuditInfo.ApplicationStartupPath, AccessorLSS);
-                        if (iDBRslt != Database_Transaction_Response._Commit)
+                        if (iDBRslt != Database_Transaction_Response.Db_Successful)
                         {
                             AccessorLSS.RollBackTransaction(true);
                             oResponse.MessageCollection.Add("Logout auditing failed.");
@@ -824,7 +822,7 @@ namespace PelroRio.BO.LSS
                     }
 
                     modLSSCommon.WriteLoginStatistics("'" + Request.UserID + "' Logged out at " + Core_Date.PelroRioCurrentDateTime() + " From Host " + Request.AuditInfo.ClientMachineName + " and IP Address " + Request.AuditInfo.ClientIP + "", Request.UserID, true);
-                    AccessorLSS.CommitTransaction(OnErrorAction._throw, true);
+                    AccessorLSS.CommitTransaction(OnErrorAction.RollBack, true);
 
                     // Archiving runs after the commit and outside the transaction. A failure here
                     // only adds a message and does not undo the logout.

@@ -177,7 +177,7 @@ namespace PelroRio.BO.LSSLIB
 			IDbDataParameter[] parameters = new IDbDataParameter[10];
 			try
 			{
-				IFINIQDBAccess iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LU);
+				IFINIQDBAccess iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parameters[0] = iFINIQDBAccess.GetINParameter("@ALD_App_ID", ALD_App_Id, DbType.String);
 				parameters[1] = iFINIQDBAccess.GetINParameter("@ALD_App_Group", ALD_App_Group, DbType.String);
 				parameters[2] = iFINIQDBAccess.GetINParameter("@ALD_App_User", ALD_App_User, DbType.String);
@@ -194,11 +194,11 @@ namespace PelroRio.BO.LSSLIB
 				// number and message are not inspected.
 				if (iFINIQDBAccess.ExecuteStoredProc("usp_Record_Application_Launch_Details", parameters))
 				{
-					response = Database_Transaction_Response.SUCCESS;
+					response = Database_Transaction_Response.Db_Successful;
 				}
 				else
 				{
-					response = Database_Transaction_Response.GENERAL_FAILURE;
+					response = Database_Transaction_Response.Db_Error;
 				}
 			}
 			catch (Exception)

@@ -21,7 +21,7 @@ namespace PelroRio.BO.LSSLIB
 
         internal FillSecurityInfoResponse()
         {
-            DTR_FillSecurityInfo = Database_Transaction_Response.Commit_Error;
+            DTR_FillSecurityInfo = Database_Transaction_Response.Db_Error;
             SecurityInfoDataTable = new DataTable();
         }
 

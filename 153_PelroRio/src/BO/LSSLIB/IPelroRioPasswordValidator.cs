@@ -3,18 +3,11 @@ using System.Security.Cryptography;
 using System.Transactions;
 using System.Data.SqlClient;
 
-using PelroRio.BO.ConfigMgmt;
 using PelroRio.BO.LSSLIB.PWDMGMT;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.String;
-using PelroRio.NDLib.Core.Cryptography;
-using PelroRio.NDLib.Core.EMail;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.LSS.Login;
 
-using PelroRio.SVCLib.Core.DB.Enterprise.Org;
-using PelroRio.SVCLib.Core.Org.DbCache;
 
 namespace PelroRio.BO.LSSLIB
 {

@@ -174,7 +174,7 @@ namespace PelroRio.BO.LSSLIB
                 // Insert the audit trail
                 Database_Transaction_Response flag = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_LoginStatus_AuditTrail("", "D", Strings.Trim(I_LoginId), Strings.Trim(I_LoginId), strLoginStatusReason, I_LoginStatusReason, CurrentHostIPAddress, "U", objDBAccess);
 
-                if (flag == Database_Transaction_Response.Success)
+                if (flag == Database_Transaction_Response.Db_Successful)
                 {
                     if (objDBAccessDefault.ExecuteSQL(sb.ToString(), parameters.ToArray()))
                     {
@@ -223,7 +223,7 @@ namespace PelroRio.BO.LSSLIB
                 if (!objDBAccess.IsTableExists("Login_Violation"))
                 {
                     // Source does not need the Login_Violation table, so return success
-                    return Database_Transaction_Response.Success;
+                    return Database_Transaction_Response.Db_Successful;
                 }
 
                 // Begin new Transaction
@@ -280,13 +280,13 @@ namespace PelroRio.BO.LSSLIB
                 {
                     // if success then commit the transaction
                     objDBAccess.CommitTransaction();
-                    retVal = Database_Transaction_Response.Success;
+                    retVal = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
                     // if failed then rollback the transaction
                     objDBAccess.RollBackTransaction();
-                    retVal = Database_Transaction_Response.Failed;
+                    retVal = Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception exp)
@@ -1020,12 +1020,12 @@ namespace PelroRio.BO.LSSLIB
                 if (iErrorCode != 0)
                 {
                     modLSSCommon.WriteErrorLog("Error occurred while executing stored procedure. Error code = " + iErrorCode + ", Error message = " + errorMessage, ExternalSystemLoginViolation.LVES_External_Id, LSSApplicationType.ToString());
-                    retVal = Database_Transaction_Response.Failed;
+                    retVal = Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 else
                 {
-                    retVal = Database_Transaction_Response.Success;
+                    retVal = Database_Transaction_Response.Db_Successful;
                 }
             }
 

@@ -176,7 +176,7 @@ namespace PelroRio.BO.LSSLIB
                 // With no accessor supplied, a Sybase accessor is created here.
                 if (Information.IsNothing(I_dbConn))
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_SQL);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strAuditIP = CurrentHostIPAddress;
@@ -185,13 +185,13 @@ namespace PelroRio.BO.LSSLIB
                 // path.
                 if (!I_dbConn.IsTableExists("Login_Log"))
                 {
-                    result = Database_Transaction_Response.Success;
+                    result = Database_Transaction_Response.Db_Successful;
                     return result;
                 }
 
                 // The transaction is opened before the sequence is read, so the MAX read and both
                 // inserts run under the same transaction.
-                oTS = I_dbConn.BeginTransaction(OnErrorAction.Rollback);
+                oTS = I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                 //Get Sequence Id
                 if (Operators.CompareString(Strings.Trim(strIUDType), "I", false) == 0)//Insert
@@ -726,9 +726,9 @@ namespace PelroRio.BO.LSSLIB
                         // true is what decides Success.
                         if (oTS.BeginSuccess())
                         {
-                            I_dbConn.CommitTransaction(OnErrorAction.Rollback, true);
+                            I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
-                        result = Database_Transaction_Response.Success;
+                        result = Database_Transaction_Response.Db_Successful;
                         return result;
                     }
                     else
@@ -739,7 +739,7 @@ namespace PelroRio.BO.LSSLIB
                         {
                             I_dbConn.RollBackTransaction(true);
                         }
-                        result = Database_Transaction_Response.Fail;
+                        result = Database_Transaction_Response.DB_Unsuccessful;
                         return result;
                     }
                 }
@@ -750,7 +750,7 @@ namespace PelroRio.BO.LSSLIB
                     {
                         I_dbConn.RollBackTransaction(true);
                     }
-                    result = Database_Transaction_Response.Fail;
+                    result = Database_Transaction_Response.DB_Unsuccessful;
                     return result;
                 }
             }
@@ -825,7 +825,7 @@ namespace PelroRio.BO.LSSLIB
 
                 if (Information.IsNothing(oDBAccessor))
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_SQL);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // Ownership flag: it controls the begin, commit and rollback below.
                     blnLocalTran = true;
                 }
@@ -838,13 +838,13 @@ namespace PelroRio.BO.LSSLIB
                 // if audit table not found return 
                 if (!oDBAccessor.IsTableExists(I_strTableName))
                 {
-                    result = Database_Transaction_Response.Success;
+                    result = Database_Transaction_Response.Db_Successful;
                     return result;
                 }
 
                 if (blnLocalTran == true)
                 {
-                    oDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                    oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 }
 
 
@@ -974,11 +974,11 @@ namespace PelroRio.BO.LSSLIB
                 // transaction.
                 if (blnLocalTran == true)
                 {
-                    oDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                    oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                 }
 
 
-                result = Database_Transaction_Response.Success;
+                result = Database_Transaction_Response.Db_Successful;
 
             }
             catch (Exception ex)
@@ -987,7 +987,7 @@ namespace PelroRio.BO.LSSLIB
                 ProjectData.SetProjectError(ex);
 
                 Exception ex2 = ex;
-                result = Database_Transaction_Response.Fail;
+                result = Database_Transaction_Response.DB_Unsuccessful;
                 // Rolls back only a transaction this method began itself. A caller's transaction
                 // is left for the caller to handle.
                 if (blnLocalTran == true && Information.IsNothing(oDBAccessor) == false)

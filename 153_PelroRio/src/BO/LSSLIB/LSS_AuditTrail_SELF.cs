@@ -1,6 +1,4 @@
-using PelroRio.DataContracts.Core.V47.LSS;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DB;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using Microsoft.VisualBasic;

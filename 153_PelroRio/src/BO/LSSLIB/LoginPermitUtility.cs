@@ -164,7 +164,7 @@ namespace PelroRio.BO.LSSLIB
                                     " ELSE L_LOGONHOURSBITMAP End LOGONHOURS FROM LOGIN WITH(NOLOCK) WHERE L_ID=" + Core_String.QuotedString(LoginID);
                 // The pattern is read once in the constructor, so changes in the database are not
                 // seen by an existing instance.
-                LogonHours = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_CLIENTADMINISTRATION).ExecuteStringScalar(SQLStr, "");
+                LogonHours = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteStringScalar(SQLStr, "");
             }
             catch(Exception expr)
             {

@@ -91,7 +91,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                m_oDBTrans = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Core);
+                m_oDBTrans = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 parameters = new List<IDbDataParameter>();
                 parameters.Add(m_oDBTrans.GetINParameter("@App_Id", I_appID, DbType.String));

@@ -3,7 +3,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Format.File.DataTable;
 using PelroRio.SVCLib.Core.LSS;
 
 
@@ -127,9 +126,9 @@ namespace PelroRio.BO.LSSLIB
 
                 // A false result from ExecuteSQL is reported as Commit_Failed rather than thrown.
                 if (oDBAccessor.ExecuteSQL(sbSQLStatement.ToString()))
-                    returnValue = Database_Transaction_Response.Commit_Completed_Successfully;
+                    returnValue = Database_Transaction_Response.Db_Successful;
                 else
-                    returnValue = Database_Transaction_Response.Commit_Failed;
+                    returnValue = Database_Transaction_Response.DB_Unsuccessful;
 
                 // The statistics line is written after the insert whether it succeeded or failed,
                 // but not when an exception is thrown.
@@ -247,7 +246,7 @@ namespace PelroRio.BO.LSSLIB
                 }
 
                 if (oDBAccessor.ExecuteSQL(sbSQLStatement.ToString()))
-                    returnValue = Database_Transaction_Response.Commit_Completed_Successfully;
+                    returnValue = Database_Transaction_Response.Db_Successful;
                 else
                     returnValue = default(Database_Transaction_Response);
 

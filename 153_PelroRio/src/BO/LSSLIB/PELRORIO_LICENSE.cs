@@ -1,19 +1,8 @@
-using PelroRio.BO.LicenseMgmt;
 using PelroRio.BO.LSS;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Cryptography;
-using PelroRio.NDLib.EAI.Contracts.DataContracts;
-using PelroRio.NDLib.LMAPI.Contracts.DataContracts;
-using PelroRio.NDLib.Services;
-using PelroRio.NDLib.SystemServices.Contracts.DataContracts;
-using PelroRio.NDLib.Transaction.Contracts.DataContracts;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.Enterprise.Org;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Org.DbCache;
-using PelroRio.SVCLib.CoreServices.CacheMgmt;
-using PelroRio.SVCLib.ENTINFOLib.Contracts.DataContracts;
 using System.Runtime.InteropServices;
 using System.Transactions;
 

@@ -1,10 +1,6 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.String;
-using PelroRio.NDLib.Core.Cryptography;
 
-using PelroRio.SVCLib.Core.LSS.DataMaintenance;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.Enterprise.Org;
 using System.Data;
 
 namespace PelroRio.BO.LSSLIB

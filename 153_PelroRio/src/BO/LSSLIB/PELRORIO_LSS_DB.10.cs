@@ -6,22 +6,11 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using PelroRio.DataContracts.Enums.LSS;
-using PelroRio.NDAccount;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.GeneralFunc;
-using PelroRio.NDLib.Core.Com.SBlock;
-using PelroRio.NDLib.Core.Data;
-using PelroRio.NDLib.Core.Data.DB;
-using PelroRio.NDLib.OTP.Email;
-using PelroRio.NDLib.OTP.SMS;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.INTMap;
 using PelroRio.SVCLib.Core.LSS;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using static PelroRio.BO.Common.Com_Email;
-using static PelroRio.BO.LSSLIB.LSS_FUNC;
-using static PelroRio.BO.Service.Com_Func;
 
 namespace PelroRio.BO.LSSLIB
 {
@@ -59,7 +48,7 @@ namespace PelroRio.BO.LSSLIB
 				if (oDBAccess == null)
 				{
 					bIsNewInstance = true;
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LssApp);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				// If there is no log table, nothing is written and the call counts as success,
 				// before any transaction starts.
@@ -80,15 +69,15 @@ namespace PelroRio.BO.LSSLIB
 				{
 					switch (DB_Insert_Audit_Trail(AuditActionBy, intEntId, strUser, strLogin, SelectedAccessAppID, "I", "N", 1, AuditIP, oDBAccess))
 					{
-						case Database_Transaction_Response.DB_Tran_Response_Success:
+						case Database_Transaction_Response.Db_Successful:
 							{
 								// STS is always true, so a success leaves bRet unchanged.
 								bRet &= STS;
 								break;
 							}
 
-						case Database_Transaction_Response.DB_Tran_Response_Failure:
-						case Database_Transaction_Response.DB_Tran_Response_Error:
+						case Database_Transaction_Response.DB_Unsuccessful:
+						case Database_Transaction_Response.Db_Error:
 							{
 								bRet = false;
 								break;
@@ -102,14 +91,14 @@ namespace PelroRio.BO.LSSLIB
 				{
 					switch (DB_Insert_Audit_Trail(AuditActionBy, intEntId, strUser, strLogin, RefusedAccessAppID, "D", "O", 2, AuditIP, oDBAccess))
 					{
-						case Database_Transaction_Response.DB_Tran_Response_Success:
+						case Database_Transaction_Response.Db_Successful:
 							{
 								bRet &= STS;
 								break;
 							}
 
-						case Database_Transaction_Response.DB_Tran_Response_Failure:
-						case Database_Transaction_Response.DB_Tran_Response_Error:
+						case Database_Transaction_Response.DB_Unsuccessful:
+						case Database_Transaction_Response.Db_Error:
 							{
 								bRet = false;
 								break;
@@ -168,7 +157,7 @@ namespace PelroRio.BO.LSSLIB
 			bool blnMultiEntity = PelroRio_LoginHandler.IsMultiEntityEnabled();
 			try
 			{
-				oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LssApp);
+				oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				// Optional Registeration columns are selected only if they exist. Missing ones
 				// come back as '' so the result always has the same shape.
 				ArrayList arrColumns = oDBAccess.GetColumnNames("Registeration");
@@ -491,7 +480,7 @@ namespace PelroRio.BO.LSSLIB
 				}
 				if (oDBAcc == null)
 				{
-					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LssApp);
+					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					bIsNewInstance = true;
 				}
 				// If there is no log table, auditing is skipped and the call reports success. This

@@ -30,8 +30,8 @@ namespace PelroRio.BO.LSSLIB
 				if (oDBAcc == null)
 				{
 					ownDBAcc = true;
-					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
-					oDBAcc.BeginTransaction(OnErrorAction.Rollback);
+					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+					oDBAcc.BeginTransaction(OnErrorAction.RollBack);
 				}
 
 				var inParams = new List<IDbDataParameter>();
@@ -134,7 +134,7 @@ namespace PelroRio.BO.LSSLIB
 							{
 								oDBAcc.RollBackTransaction(true);
 							}
-							returnValue = oStatus == default(Core_Const.ProcessStatus) ? Database_Transaction_Response.RollBacked : default(Database_Transaction_Response);
+							returnValue = oStatus == default(Core_Const.ProcessStatus) ? Database_Transaction_Response.DB_Unsuccessful : default(Database_Transaction_Response);
 
 							return returnValue;
 						}
@@ -142,9 +142,9 @@ namespace PelroRio.BO.LSSLIB
 				}
 				if (ownDBAcc)
 				{
-					oDBAcc.CommitTransaction(OnErrorAction.Rollback,true);
+					oDBAcc.CommitTransaction(OnErrorAction.RollBack,true);
 				}
-				returnValue = Database_Transaction_Response.CommitSucceded;
+				returnValue = Database_Transaction_Response.Db_Successful;
 
 				return returnValue;
 			}
@@ -178,8 +178,8 @@ namespace PelroRio.BO.LSSLIB
 				if (oDBAcc == null)
 				{
 					ownDBAcc = true;
-					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
-					oDBAcc.BeginTransaction(OnErrorAction.Rollback);
+					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+					oDBAcc.BeginTransaction(OnErrorAction.RollBack);
 				}
 				DataTable oResTable = null;
 				inParams = new List<IDbDataParameter>();
@@ -271,10 +271,10 @@ namespace PelroRio.BO.LSSLIB
 					{
 						if (ownDBAcc)
 						{
-							oDBAcc.CommitTransaction(OnErrorAction.Rollback,true);
+							oDBAcc.CommitTransaction(OnErrorAction.RollBack,true);
 						}
 
-						returnValue = Database_Transaction_Response.CommitSucceded;
+						returnValue = Database_Transaction_Response.Db_Successful;
 						return returnValue;
 					}
 
@@ -287,10 +287,10 @@ namespace PelroRio.BO.LSSLIB
 						{
 							if (ownDBAcc)
 							{
-								oDBAcc.CommitTransaction(OnErrorAction.Rollback,true);
+								oDBAcc.CommitTransaction(OnErrorAction.RollBack,true);
 							}
 
-							returnValue = Database_Transaction_Response.CommitSucceded;
+							returnValue = Database_Transaction_Response.Db_Successful;
 							return returnValue;
 						}
 						else
@@ -299,7 +299,7 @@ namespace PelroRio.BO.LSSLIB
 							{
 								oDBAcc.RollBackTransaction(true);
 							}
-							returnValue = Database_Transaction_Response.RollBacked;
+							returnValue = Database_Transaction_Response.DB_Unsuccessful;
 							return returnValue;
 						}
 					}
@@ -311,11 +311,11 @@ namespace PelroRio.BO.LSSLIB
 
 				if (ownDBAcc)
 				{
-					oDBAcc.CommitTransaction(OnErrorAction.Rollback,true);
+					oDBAcc.CommitTransaction(OnErrorAction.RollBack,true);
 				}
 
 				// No matching row exists, so nothing was changed.
-				returnValue = Database_Transaction_Response.RecordNotFound;
+				returnValue = Database_Transaction_Response.Db_No_Data;
 			}
 			catch (Exception ex)
 			{
@@ -354,7 +354,7 @@ namespace PelroRio.BO.LSSLIB
 				if (oDBAcc == null)
 				{
 					ownDBAcc = true;
-					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				var inParams = new List<IDbDataParameter>();
@@ -450,9 +450,9 @@ namespace PelroRio.BO.LSSLIB
 					{
 						if (ownDBAcc)
 						{
-							oDBAcc.CommitTransaction(OnErrorAction.Rollback,true);
+							oDBAcc.CommitTransaction(OnErrorAction.RollBack,true);
 						}
-						returnValue = Database_Transaction_Response.CommitSucceded;
+						returnValue = Database_Transaction_Response.Db_Successful;
 					}
 					else
 					{
@@ -460,7 +460,7 @@ namespace PelroRio.BO.LSSLIB
 						{
 							oDBAcc.RollBackTransaction(true);
 						}
-						returnValue = Database_Transaction_Response.RollBacked;
+						returnValue = Database_Transaction_Response.DB_Unsuccessful;
 					}
 				}
 				else
@@ -469,7 +469,7 @@ namespace PelroRio.BO.LSSLIB
 					{
 						oDBAcc.RollBackTransaction(true);
 					}
-					returnValue = Database_Transaction_Response.RollBacked;
+					returnValue = Database_Transaction_Response.DB_Unsuccessful;
 				}
 			}
 			catch (Exception ex)
@@ -504,13 +504,13 @@ namespace PelroRio.BO.LSSLIB
 				if (oDBAcc == null)
 				{
 					ownDBAcc = true;
-					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+					oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				var inParams = new List<IDbDataParameter>();
 				if (ownDBAcc)
 				{
-					oDBAcc.BeginTransaction(OnErrorAction.Rollback);
+					oDBAcc.BeginTransaction(OnErrorAction.RollBack);
 				}
 
 				strbQuery = new StringBuilder();
@@ -573,17 +573,17 @@ namespace PelroRio.BO.LSSLIB
 							oDBAcc.RollBackTransaction(true);
 						}
 
-						returnValue = Database_Transaction_Response.RollBacked;
+						returnValue = Database_Transaction_Response.DB_Unsuccessful;
                         return returnValue;
 					}
 					else
 					{
 						if (ownDBAcc)
 						{
-							oDBAcc.CommitTransaction(OnErrorAction.Rollback,true);
+							oDBAcc.CommitTransaction(OnErrorAction.RollBack,true);
 						}
 
-						returnValue = Database_Transaction_Response.CommitSucceded;
+						returnValue = Database_Transaction_Response.Db_Successful;
                         return returnValue;
 					}
 				}

@@ -44,20 +44,20 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_UD_AppAccess_MC_DIVISION(AuditActionBy, AuditUserHomeEntityID, AuditActionUserRole, Conversions.ToInteger(ApplicationAccessGroupId), ApplicationAccessUserID, ApplicationID, "U", AuditIP, oRow, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         functionReturnValue = true;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_UD_AppAccess_MC_DIVISION' ";
                                         functionReturnValue = false;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_NO_DATA:
+                                case (int)Database_Transaction_Response.Db_No_Data:
                                     {
                                         ResponseMessage = "Db_No_Data returned by 'DB_UD_AppAccess_MC_DIVISION' for application id = [" + ApplicationID + "]";
                                         functionReturnValue = false;
@@ -79,20 +79,20 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_UD_AppAccess_MC_Group(AuditActionBy, AuditUserHomeEntityID, AuditActionUserRole, ApplicationAccessGroupId, ApplicationAccessUserID, ApplicationAccessBy, ApplicationID, "U", AuditIP, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         functionReturnValue = true;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_UD_AppAccess_MC_Group' ";
                                         functionReturnValue = false;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_NO_DATA:
+                                case (int)Database_Transaction_Response.Db_No_Data:
                                     {
                                         ResponseMessage = "Db_No_Data returned by 'DB_UD_AppAccess_MC_Group' for application id = [" + ApplicationID + "]";
                                         functionReturnValue = false;
@@ -119,20 +119,20 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_UD_AppAccess_MC_DIVISION(AuditActionBy, AuditUserHomeEntityID, AuditActionUserRole, Conversions.ToInteger(ApplicationAccessGroupId), ApplicationAccessUserID, ApplicationID, "D", AuditIP, oRow, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         functionReturnValue = true;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_UD_AppAccess_MC_DIVISION'";
                                         functionReturnValue = false;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_NO_DATA:
+                                case (int)Database_Transaction_Response.Db_No_Data:
                                     {
                                         ResponseMessage = "Db_No_Data returned by 'DB_UD_AppAccess_MC_DIVISION' for application id = [" + ApplicationID + "]";
                                         functionReturnValue = false;
@@ -151,20 +151,20 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_UD_AppAccess_MC_Group(AuditActionBy, AuditUserHomeEntityID, AuditActionUserRole, ApplicationAccessGroupId, ApplicationAccessUserID, ApplicationAccessBy, ApplicationID, "D", AuditIP, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         functionReturnValue = true;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_UD_AppAccess_MC_Group'";
                                         functionReturnValue = false;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_NO_DATA:
+                                case (int)Database_Transaction_Response.Db_No_Data:
                                     {
                                         ResponseMessage = "Db_No_Data returned by 'DB_UD_AppAccess_MC_Group' for application id = [" + ApplicationID + "]";
                                         functionReturnValue = false;
@@ -217,13 +217,13 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_Insert_AppAccess_MC_Division_Adm(AuditActionBy, AuditUserHomeEntityID, Conversions.ToInteger(ApplicationAccessGroupId.Trim()), ApplicationID, AuditIP, oRow, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         functionReturnValue = true;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_Insert_AppAccess_MC_Division_Adm'";
                                         functionReturnValue = false;
@@ -246,12 +246,12 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_Insert_AppAccess_MC_Group_Adm(AuditActionBy, AuditUserHomeEntityID, ApplicationAccessGroupId.Trim(), ApplicationAccessUserId, ApplicationAccessBy, ApplicationID, AuditIP, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_Insert_AppAccess_MC_Group_Adm'";
                                         functionReturnValue = false;
@@ -272,13 +272,13 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_Delete_Division_ApplicationAccess_MC(AuditActionBy, AuditUserHomeEntityID, ApplicationAccessGroupId.Trim(), ApplicationAccessUserId, ApplicationID, AuditIP, oRow, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         functionReturnValue = true;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_Delete_Division_ApplicationAccess_MC'";
                                         functionReturnValue = false;
@@ -297,12 +297,12 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_Delete_Group_ApplicationAccess_MC(AuditActionBy, AuditUserHomeEntityID, ApplicationAccessGroupId.Trim(), ApplicationAccessUserId, ApplicationAccessBy, ApplicationID, AuditIP, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_Delete_Group_ApplicationAccess_MC'";
                                         functionReturnValue = false;
@@ -323,13 +323,13 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_UD_AppAccess_MC_DIVISION(AuditActionBy, AuditUserHomeEntityID, AuditActionUserRole, Conversions.ToInteger(ApplicationAccessGroupId.Trim()), ApplicationAccessUserId, ApplicationID, "U", AuditIP, oRow, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         functionReturnValue = true;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_UD_AppAccess_MC_DIVISION'";
                                         functionReturnValue = false;
@@ -348,12 +348,12 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_UD_AppAccess_MC_Group(AuditActionBy, AuditUserHomeEntityID, AuditActionUserRole, ApplicationAccessGroupId.Trim(), ApplicationAccessUserId, ApplicationAccessBy, ApplicationID, "U", AuditIP, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_UD_AppAccess_MC_Group'";
                                         functionReturnValue = false;
@@ -377,13 +377,13 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_Update_AppAccess_RevokePending_MC_DIVISION(AuditActionBy, Conversions.ToString(AuditUserHomeEntityID), Conversions.ToInteger(ApplicationAccessGroupId), ApplicationAccessUserId, ApplicationID, "U", AuditIP, oRow, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         functionReturnValue = true;
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_Update_AppAccess_RevokePending_MC_DIVISION'";
                                         functionReturnValue = false;
@@ -402,12 +402,12 @@ namespace PelroRio.BO.LSSLIB
                             SavedResult = DB_Update_AppAccess_RevokePending_MC_Group(AuditActionBy, Conversions.ToString(AuditUserHomeEntityID), ApplicationAccessGroupId.Trim(), ApplicationAccessUserId, ApplicationAccessBy, ApplicationID, "U", AuditIP, oDBAccess);
                             switch ((int)SavedResult)
                             {
-                                case (int)Database_Transaction_Response.DB_SUCCESSFUL:
+                                case (int)Database_Transaction_Response.Db_Successful:
                                     {
                                         break;
                                     }
 
-                                case (int)Database_Transaction_Response.DB_ERROR:
+                                case (int)Database_Transaction_Response.Db_Error:
                                     {
                                         ResponseMessage = "Error in 'DB_Update_AppAccess_RevokePending_MC_Group'";
                                         functionReturnValue = false;
@@ -430,7 +430,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM_DB);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // All applications in the batch share one transaction and one accessor, so the
                 // maker and checker helpers must use the accessor passed in and never open their
                 // own.
@@ -671,7 +671,7 @@ namespace PelroRio.BO.LSSLIB
 
                 SelectSQL.Append(" ORDER BY [UserId] ");
                 var arrDBParams = new List<IDbDataParameter>();
-                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM_DB);
+                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // GroupID is passed as a parameter rather than concatenated into the SQL.
                 arrDBParams.Add(oDBAccessor.GetINParameter("@GroupID", GroupID, DbType.String));
                 tmpDataTable = oDBAccessor.GetDataTable(SelectSQL.ToString(), arrDBParams.ToArray());

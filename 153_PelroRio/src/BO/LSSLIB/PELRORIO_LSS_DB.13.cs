@@ -6,8 +6,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Session;
-using PelroRio.SVCLib.Core.SessionSupport;
 using PelroRio.SVCLib.Core.Cryptography;
 
 using PelroRio.NDLib.Core.Com;
@@ -347,7 +345,7 @@ namespace PelroRio.BO.LSSLIB
                 TrFrom = new PELRORIO_ENCRYPT_DECRYPT();
 
                 if (lHasTransaction)
-                    oDBAccessor.BeginTransaction(OnErrorAction.Close);
+                    oDBAccessor.BeginTransaction(OnErrorAction.DoNothing);
 
 
                 // The duplicate check is skipped for a null p_udtLoginInfo, but the code below
@@ -367,7 +365,7 @@ namespace PelroRio.BO.LSSLIB
 
                             modLSSCommon.WriteErrorLog(string.Format("Update failed for user [{0}]! External Id [{1}] is already mapped in the group [{2}]", p_udtLoginInfo.p_L_Id, p_udtLoginInfo.p_ExternalID, p_udtLoginInfo.p_U_Id), LoggedInUserID, ApplicationMode);
 
-                            retVal = Database_Transaction_Response.TransactionError;
+                            retVal = Database_Transaction_Response.Db_Error;
                             return retVal;
                         }
                     }
@@ -437,7 +435,7 @@ namespace PelroRio.BO.LSSLIB
                 methodResult = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_Login_AuditTrail(I_strTableName, "U", ref p_udtLoginInfo, LoggedInUserID,
                     CurrentHostIPAddress, oDBAccessor, dtExisting);
 
-                if (methodResult == Database_Transaction_Response.Success)
+                if (methodResult == Database_Transaction_Response.Db_Successful)
                 {
                     methodResult = PELRORIO_Audit_Manager.DB_AddUpdateAudit(PELRORIO_DBN.LSSDBN, I_strTableName,
                       string.Concat("Login : ", p_udtLoginInfo.p_L_Id), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName,
@@ -446,18 +444,18 @@ namespace PelroRio.BO.LSSLIB
 
 
 
-                if (methodResult == Database_Transaction_Response.Success)
+                if (methodResult == Database_Transaction_Response.Db_Successful)
                 {
                     if (lHasTransaction)
-                        oDBAccessor.CommitTransaction(OnErrorAction.Close, true);
-                    retVal = Database_Transaction_Response.Success;
+                        oDBAccessor.CommitTransaction(OnErrorAction.DoNothing, true);
+                    retVal = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
                     if (lHasTransaction)
                         oDBAccessor.RollBackTransaction(true);
 
-                    retVal = Database_Transaction_Response.TransactionError;
+                    retVal = Database_Transaction_Response.Db_Error;
                 }
             }
             catch (Exception ex)
@@ -497,12 +495,12 @@ namespace PelroRio.BO.LSSLIB
                 dba = oDBAccess;
 
                 if (lHasTransaction)
-                    dba.BeginTransaction(OnErrorAction.Close);
+                    dba.BeginTransaction(OnErrorAction.DoNothing);
 
                 dba.ExecuteStoredProc(StoreProceduresWithPrefix.PELRORIO_TRANSFER_LOGIN.ToString(), aParams);
 
                 if (lHasTransaction)
-                    dba.CommitTransaction(OnErrorAction.Close, true);
+                    dba.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 dba = null;
 

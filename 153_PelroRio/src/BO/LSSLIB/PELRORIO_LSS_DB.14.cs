@@ -5,12 +5,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Exceptions;
-using PelroRio.NDLib.Core.LOG;
-using PelroRio.NDLib.Core.XML;
-using PelroRio.NDLib.OTP;
-using PelroRio.NDLib.OTP.OBJ;
-using PelroRio.SVCLib.Core.DataContracts;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using Microsoft.VisualBasic;
@@ -39,8 +33,8 @@ namespace PelroRio.BO.LSSLIB
             {
                 if (oDBAccess is null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.App);
-                    oDBAccess.BeginTransaction(OnErrorAction.Abort);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                    oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                     bIsDBTransaction = true;
                 }
 
@@ -295,16 +289,16 @@ namespace PelroRio.BO.LSSLIB
                     // The login audit must succeed before the generic insert audit is attempted. A
                     // failure at either step rolls back only the transaction this method owns.
                     DatabaseTransactionResp = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_Login_AuditTrail("Login", "I", ref I_LoginInfo, LoggedInUserID, CurrentHostIPAddress, oDBAccess, null);
-                    if (DatabaseTransactionResp == Database_Transaction_Response.TransactionReportSuccess)
+                    if (DatabaseTransactionResp == Database_Transaction_Response.Db_Successful)
                     {
-                        DatabaseTransactionResp = PELRORIO_Audit_Manager.DB_AddInsertAudit(DBN.App, "User", I_LoginInfo.p_L_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccess);
+                        DatabaseTransactionResp = PELRORIO_Audit_Manager.DB_AddInsertAudit(DBN.CommonDBName, "User", I_LoginInfo.p_L_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccess);
                     }
 
-                    if (DatabaseTransactionResp == Database_Transaction_Response.TransactionReportSuccess)
+                    if (DatabaseTransactionResp == Database_Transaction_Response.Db_Successful)
                     {
                         if (bIsDBTransaction)
                         {
-                            oDBAccess.CommitTransaction(OnErrorAction.Abort, true);
+                            oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                     }
                     else if (bIsDBTransaction)
@@ -331,7 +325,7 @@ namespace PelroRio.BO.LSSLIB
                             // From here on, oDBAccess is replaced by a fresh accessor outside the
                             // owned transaction. The Login_Misc update, the audits and the commit
                             // or rollback below all run on this new accessor.
-                            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.App);
+                            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             // This reuses oSqlParams as the procedure argument array. All of its
                             // other elements are left null.
                             oSqlParams[0] = oDBAccess.GetINParameter("@Login", Strings.Trim(I_LoginInfo.p_L_Id), DbType.String);
@@ -373,16 +367,16 @@ namespace PelroRio.BO.LSSLIB
                         // The before-update table is passed so the audit can record the changed
                         // fields.
                         DatabaseTransactionResp = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_Login_AuditTrail("Login", "U", ref I_LoginInfo, LoggedInUserID, CurrentHostIPAddress, oDBAccess, befUpd);
-                        if (DatabaseTransactionResp == Database_Transaction_Response.TransactionReportSuccess)
+                        if (DatabaseTransactionResp == Database_Transaction_Response.Db_Successful)
                         {
-                            DatabaseTransactionResp = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.App, "User", I_LoginInfo.p_L_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccess);
+                            DatabaseTransactionResp = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "User", I_LoginInfo.p_L_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccess);
                         }
 
-                        if (DatabaseTransactionResp == Database_Transaction_Response.TransactionReportSuccess)
+                        if (DatabaseTransactionResp == Database_Transaction_Response.Db_Successful)
                         {
                             if (bIsDBTransaction)
                             {
-                                oDBAccess.CommitTransaction(OnErrorAction.Abort, true);
+                                oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                         }
                         else if (bIsDBTransaction)
@@ -546,7 +540,7 @@ namespace PelroRio.BO.LSSLIB
         {
             try
             {
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.App).GetColumnNames(DatabaseName, TableName);
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetColumnNames(DatabaseName, TableName);
             }
             catch (Exception Exp)
             {
@@ -589,7 +583,7 @@ namespace PelroRio.BO.LSSLIB
                 MySQL.Append(" WHERE Login_Id = " + Core_String.QuotedString(UserID));
                 MySQL.Append(" )" + " AND LV_Action <> 'Login Successful'");
                 Console.WriteLine(MySQL.ToString());
-                Rdr = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.App).GetDataReader(MySQL.ToString(), CommandBehavior.CloseConnection);
+                Rdr = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataReader(MySQL.ToString(), CommandBehavior.CloseConnection);
                 while (Rdr.Read())
                 {
                     // COUNT always yields one row. MAX is read only when the count is positive,
@@ -677,7 +671,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 if (oDBAccessor is null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.App);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oDBAccessor.ColumnExists(PELRORIO_DBN.Instance().CommonDBName, "Registeration", RegTableColumnName);
@@ -707,7 +701,7 @@ namespace PelroRio.BO.LSSLIB
                 sbSQL.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..LoginDetails ").Append(DB_Com_Methods.WNLC());
                 sbSQL.Append(" WHERE ((LogOut_Time IS NULL) OR (LogOut_Time <= '')) ");
                 sbSQL.Append(" AND (Login_Id = @LoginID ) ");
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.App);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSqlParams[0] = oDBAccess.GetINParameter("@LoginID", LoginID, DbType.String);
                 var dt = oDBAccess.GetDataTable(sbSQL.ToString(), oSqlParams);
                 if (dt.Rows.Count > 0)

@@ -58,7 +58,7 @@ namespace PelroRio.BO.LSSLIB
 
       try
       {
-        IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+        IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         sb = new StringBuilder();
         sb.Append(" SELECT * FROM ");
         sb.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Registeration ");
@@ -146,7 +146,7 @@ namespace PelroRio.BO.LSSLIB
                
 
 
-        return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(sb.ToString());
+        return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sb.ToString());
       }
       catch (Exception)
       {
@@ -181,7 +181,7 @@ namespace PelroRio.BO.LSSLIB
         // Application_Access = 1.
         sb.Append("         AND ( AA.Application_Access = 1 ) ");
 
-        IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+        IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oParameters[0] = oDBAccess.GetINParameter("@ApplicationID", ApplicationID, DbType.String);
 
             return oDBAccess.ExecuteIntegerScalar(sb.ToString(), oParameters) > 0;
@@ -214,7 +214,7 @@ namespace PelroRio.BO.LSSLIB
       {
         if (Information.IsNothing(oDBAccess))
         {
-          oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+          oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
           oDBAccess.BeginTransaction(OnErrorAction.RollBack);
           IAmTransactionInitiator = true;
         }
@@ -257,7 +257,7 @@ namespace PelroRio.BO.LSSLIB
         {
           oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
         }
-        return Database_Transaction_Response.Committed;
+        return Database_Transaction_Response.Db_Successful;
 
       }
       catch (Exception)
@@ -359,7 +359,7 @@ namespace PelroRio.BO.LSSLIB
         // elements unqualified.
         sbXMLData.Append(dsMaker.GetXml().ToString().Replace("xmlns=\"http://tempuri.org/dsMakerAction.xsd\"", ""));
 
-        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
         parmsSP[0] = oDBAccess.GetINParameter("@xmlLogin", sbXMLData.ToString(), DbType.String);
@@ -374,11 +374,11 @@ namespace PelroRio.BO.LSSLIB
         {
           MakerActionResponse = Conversions.ToString(parmsSP[1].Value);
           oDBAccess.RollBackTransaction(true);
-          return Database_Transaction_Response.RolledBack;
+          return Database_Transaction_Response.DB_Unsuccessful;
         }
 
         oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
-        return Database_Transaction_Response.Committed;
+        return Database_Transaction_Response.Db_Successful;
       }
       catch (Exception)
       {
@@ -463,7 +463,7 @@ namespace PelroRio.BO.LSSLIB
         
         StringBuilder sb = new StringBuilder();
         List<IDbDataParameter> parmList = new List<IDbDataParameter>();
-        IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+        IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
         sb.Append(" SELECT [UserID] ");
         sb.Append(" ,[UserGroupID] ");
@@ -581,12 +581,12 @@ namespace PelroRio.BO.LSSLIB
         {
           if (dt.Rows.Count > 0)
           {
-            return Database_Transaction_Response.Committed;
+            return Database_Transaction_Response.Db_Successful;
           }
           return Database_Transaction_Response.AlreadyDone;
         }
 
-        return Database_Transaction_Response.RolledBack;
+        return Database_Transaction_Response.DB_Unsuccessful;
         
       }
       catch (Exception)

@@ -27,7 +27,7 @@ namespace PelroRio.BO.LSSLIB
                 oSB = new StringBuilder();
                 StringBuilder sb = oSB;
                 oParameters = new List<IDbDataParameter>();
-                IFINIQDBAccess oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                IFINIQDBAccess oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb.Append(" SELECT [UserID] ");
                 sb.Append($" ,[UserGroupID] ");
                 sb.Append($" ,[ProposedBy] ");
@@ -126,7 +126,7 @@ namespace PelroRio.BO.LSSLIB
                     sb.Append(" AND [P].[UserID] = @SearchText ");
                     oParameters.Add(oFINIQDBAccess.GetINParameter("@SearchText", SearchText, DbType.String));
                 }
-                else if (SearchInField != PelroRio.DataContracts.Enums.LSS.FilterOn.None)
+                else if (SearchInField != PelroRio.DataContracts.Enums.LSS.FilterOn.NoFilter)
                 {
                     throw new NotSupportedException($"Filter based on the field [{SearchInField.ToString()}] is not supported!");
                 }
@@ -139,17 +139,17 @@ namespace PelroRio.BO.LSSLIB
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return Database_Transaction_Response.TransactionSuccessful;
+                        return Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
-                        return Database_Transaction_Response.TransactionSuccessfulWithNoRecords;
+                        return Database_Transaction_Response.Db_No_Data;
                         
                     }
                 }
                 else
                 {
-                    return Database_Transaction_Response.TransactionFailed;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                     
                 }
                 
@@ -216,7 +216,7 @@ namespace PelroRio.BO.LSSLIB
 
 
                 oParameters = new List<IDbDataParameter>();
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Columns in the chosen view are read at run time so that optional MFA columns are
                 // selected only where the view has them. A null list means both MFA columns are
@@ -344,7 +344,7 @@ namespace PelroRio.BO.LSSLIB
                     sb.Append(" AND [P].[UserID] = @SearchText ");
                     oParameters.Add(oFINIQDBAccess.GetINParameter("@SearchText", SearchText, DbType.String));
                 }
-                else if (SearchInField != PelroRio.DataContracts.Enums.LSS.FilterOn.None)
+                else if (SearchInField != PelroRio.DataContracts.Enums.LSS.FilterOn.NoFilter)
                 {
                     throw new NotSupportedException($"Filter based on the field [{SearchInField.ToString()}] is not supported!");
                 }
@@ -355,18 +355,18 @@ namespace PelroRio.BO.LSSLIB
                 {
                     if (dtPendingProposals.Rows.Count > 0)
                     {
-                        return Database_Transaction_Response.TransactionSuccessful;
+                        return Database_Transaction_Response.Db_Successful;
                        
                     }
                     else
                     {
-                        return Database_Transaction_Response.TransactionSuccessfulWithNoRecords;
+                        return Database_Transaction_Response.Db_No_Data;
                         
                     }
                 }
                 else
                 {
-                    return Database_Transaction_Response.TransactionFailed;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                     
                 }
             }
@@ -393,7 +393,7 @@ namespace PelroRio.BO.LSSLIB
             string Ref_GroupID = string.Empty;
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBAccessor.BeginTransaction();
                 // Reading the proposal with its timestamp inside the transaction ensures the
                 // checker acts on the same version that was shown. If another user changed it, no
@@ -422,7 +422,7 @@ namespace PelroRio.BO.LSSLIB
                             // is not, the exception path rolls back.
                             if (DeleteUser(oDeletedLogin, Checker_Name, CheckerUserHomeEntityID, Checker_Response_IP,
                             Convert.ToDateTime(UserSessionStartedAt), ApplicationMode, ApplicationStartupPath, CurrentHostName,
-                            CurrentHostOSName, CheckerUserRole, ref sErrDesc, oDBAccessor) != Database_Transaction_Response.TransactionSuccessful)
+                            CurrentHostOSName, CheckerUserRole, ref sErrDesc, oDBAccessor) != Database_Transaction_Response.Db_Successful)
                             {
                                 oDBAccessor.RollBackTransaction();
                                 return false;
@@ -468,7 +468,7 @@ namespace PelroRio.BO.LSSLIB
             sb.Append(" AND LM.Maker_IUDSubType = @Maker_IUDSubType");
             sb.Append(" AND LM. Checker_Proposal_ID = @ProposalID ");
             sb.Append(" AND LM.ProposalTimeStamp = @PTS ");
-            if (oDBAccessor is null) { oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB); }
+            if (oDBAccessor is null) { oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
             List<IDbDataParameter> oParams = new List<IDbDataParameter>();
             oParams.Add(oDBAccessor.GetINParameter("@Maker_IUDSubType", MakerIUDSubType.USRDEL.ToString(), DbType.String));
             oParams.Add(oDBAccessor.GetINParameter("@ProposalID", Proposal_ID.ToString(), DbType.String));
@@ -519,7 +519,7 @@ namespace PelroRio.BO.LSSLIB
             sb.Append(" AND LM.Maker_IUDSubType = @Maker_IUDSubType");
             sb.Append(" AND LM. Checker_Proposal_ID = @ProposalID ");
             sb.Append(" AND LM.ProposalTimeStamp = @PTS ");
-            if (oDBAccessor is null) { oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB); }
+            if (oDBAccessor is null) { oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
             List<IDbDataParameter> oParams = new List<IDbDataParameter>();
             oParams.Add(oDBAccessor.GetINParameter("@Maker_IUDSubType", MakerIUDSubType.MLSUR.ToString(), DbType.String));
             oParams.Add(oDBAccessor.GetINParameter("@ProposalID", Proposal_ID.ToString(), DbType.String));
@@ -562,7 +562,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBAccessor.BeginTransaction();
                 // Proposal_ID arrives as a string here and must parse as Int64. If it does not,
                 // the exception is thrown inside the transaction and rolled back.

@@ -194,7 +194,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
                 // Root TXN 
-                oDBAccessor.BeginTransaction(OnErrorAction.RollBackTransaction);
+                oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 PELRORIO_Login_Info oLoginInfo;
                 string Ref_LoginID = string.Empty;
                 string Ref_GroupID = string.Empty;
@@ -252,7 +252,7 @@ namespace PelroRio.BO.LSSLIB
                                 // UserSessionStartedAt is converted with Conversions.ToDate. An
                                 // unparsable value throws, and the catch block below rolls the
                                 // transaction back.
-                                switch (DB_Update_Login("Login", oLoginInfo, Checker_Name, CurrentHostName, Checker_Response_IP, CurrentHostOSName, CheckerUserHomeEntityID, Conversions.ToDate(UserSessionStartedAt), ApplicationMode, ApplicationStartupPath) == Database_Transaction_Response.Success)
+                                switch (DB_Update_Login("Login", oLoginInfo, Checker_Name, CurrentHostName, Checker_Response_IP, CurrentHostOSName, CheckerUserHomeEntityID, Conversions.ToDate(UserSessionStartedAt), ApplicationMode, ApplicationStartupPath) == Database_Transaction_Response.Db_Successful)
                                 {
                                     case false:
                                         {
@@ -262,7 +262,7 @@ namespace PelroRio.BO.LSSLIB
                                         }
                                 }
                             }
-                            oDBAccessor.CommitTransaction(OnErrorAction.RollBackTransaction, true);
+                            oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             getRetVal_PerformCheckerActionOnUserDetailsEdit = true;
                             return getRetVal_PerformCheckerActionOnUserDetailsEdit;
                         }

@@ -10,7 +10,6 @@ using PelroRio.BO.LSSLIB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using static PelroRio.SVCLib.Core.DB.PELRORIO_DBN;
-using static PelroRio.BO.LSSLIB.PelroRio_LSS_PWD_CHECK_EXCEPTION;
 using static PelroRio.SVCLib.Core.LSS.PelroRio_LoginHandler;
 using PelroRio.DataContracts.LSS;
 using static PelroRio.SVCLib.Core.DB.DB_Com_Methods;
@@ -219,7 +218,7 @@ namespace PelroRio.BO.LSSLIB
 
 		private Database_Transaction_Response DB_CreateRM_For_Login(string UserID, int EntityID, string IPAddress, IFINIQDBAccess oDBAccess)
 		{
-			Database_Transaction_Response functionReturnValue = Database_Transaction_Response.Failed;
+			Database_Transaction_Response functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 			List<IDbDataParameter> SQLParams = null;
 
 			try
@@ -228,7 +227,7 @@ namespace PelroRio.BO.LSSLIB
 				// connection instead of joining a caller's transaction.
 				if (oDBAccess == null)
 				{
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDB);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				SQLParams = new List<IDbDataParameter>();
@@ -249,11 +248,11 @@ namespace PelroRio.BO.LSSLIB
 				// the string "1"; a DBNull or any other value counts as failure.
 				if (Result == true && Success.Value != DBNull.Value && Operators.CompareString("1", Success.Value.ToString(), false) == 0)
                 {
-					functionReturnValue = Database_Transaction_Response.Success;
+					functionReturnValue = Database_Transaction_Response.Db_Successful;
 					return functionReturnValue;
 				}
                 else
-                    functionReturnValue = Database_Transaction_Response.Failed;
+                    functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 
                 // Any outcome other than success is turned into an exception, so callers never
                 // receive Failed from this method; the catch block rethrows it unchanged.
@@ -276,14 +275,14 @@ namespace PelroRio.BO.LSSLIB
 
         private Database_Transaction_Response DB_DeactivateAutoCreateRM_For_Login(string UserID, int EntityID, IFINIQDBAccess oDBAccess)
         {
-            Database_Transaction_Response functionReturnValue = Database_Transaction_Response.Failed;
+            Database_Transaction_Response functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
             List<IDbDataParameter> SQLParams = null;
 
             try
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDB);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
 
                 SQLParams = new List<IDbDataParameter>();
@@ -301,11 +300,11 @@ namespace PelroRio.BO.LSSLIB
                 // @Success to "1".
                 if (Result == true && Success.Value != DBNull.Value && Operators.CompareString("1", Success.Value.ToString(), false) == 0)
                 {
-                    functionReturnValue = Database_Transaction_Response.Success;
+                    functionReturnValue = Database_Transaction_Response.Db_Successful;
                     return functionReturnValue;
                 }
                 else
-                    functionReturnValue = Database_Transaction_Response.Failed;
+                    functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 
                 // Non-success ends in an exception rather than a Failed return, so a transaction
                 // the caller shares can be rolled back by its own handler.
@@ -465,7 +464,7 @@ namespace PelroRio.BO.LSSLIB
         /// </summary>
         internal Database_Transaction_Response DB_Update_LoginStatus_DeactivatedAt_In_LoginMisc(string PelroRioLoginID, String AuditActionBy)
         {
-            Database_Transaction_Response functionReturnValue = Database_Transaction_Response.Failed;
+            Database_Transaction_Response functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
             StringBuilder CommandBld = null;
             List<IDbDataParameter> Params = null;
             IFINIQDBAccess FinIQDBAccess = null;
@@ -487,11 +486,11 @@ namespace PelroRio.BO.LSSLIB
 
                 if (FinIQDBAccess.ExecuteSQL(CommandBld.ToString(), Params.ToArray()))
                 {
-                    functionReturnValue = Database_Transaction_Response.Success;
+                    functionReturnValue = Database_Transaction_Response.Db_Successful;
                     return functionReturnValue;
                 }
                 else
-                    functionReturnValue = Database_Transaction_Response.Failed;
+                    functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 
                 return functionReturnValue;
             }
@@ -516,7 +515,7 @@ namespace PelroRio.BO.LSSLIB
         /// </summary>
         internal Database_Transaction_Response DB_Update_LoginStatus_ReactivatedAt_In_LoginMisc(string PelroRioLoginID, String AuditActionBy)
         {
-            Database_Transaction_Response functionReturnValue = Database_Transaction_Response.Failed;
+            Database_Transaction_Response functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
             StringBuilder CommandBld = null;
             List<IDbDataParameter> Params = null;
             IFINIQDBAccess FinIQDBAccess = null;
@@ -538,11 +537,11 @@ namespace PelroRio.BO.LSSLIB
 
                 if (FinIQDBAccess.ExecuteSQL(CommandBld.ToString(), Params.ToArray()))
                 {
-                    functionReturnValue = Database_Transaction_Response.Success;
+                    functionReturnValue = Database_Transaction_Response.Db_Successful;
                     return functionReturnValue;
                 }
                 else
-                    functionReturnValue = Database_Transaction_Response.Failed;
+                    functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 
                 return functionReturnValue;
             }
@@ -670,7 +669,7 @@ namespace PelroRio.BO.LSSLIB
                     switch (DB_Transfer_User(ref I_UserInfo, CurrentHostName, AuditIPAddress, CurrentHostOSName,
                        SessionUserID, SessionUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, ActionRemarks, oDBAccess))
                     {
-                        case var @case when @case == Database_Transaction_Response.Success:
+                        case var @case when @case == Database_Transaction_Response.Db_Successful:
                             {
                                 // The pending NewUser row is removed only after the transfer
                                 // reports Success, so a failed transfer leaves the pending group
@@ -686,10 +685,10 @@ namespace PelroRio.BO.LSSLIB
                         // Failed and NONE both return Failed without committing or rolling back
                         // here; the open transaction is left to the accessor's OnErrorAction
                         // setting.
-                        case var case1 when case1 == Database_Transaction_Response.Failed:
+                        case var case1 when case1 == Database_Transaction_Response.DB_Unsuccessful:
                         case var case2 when case2 == Database_Transaction_Response.NONE:
                             {
-                                return Database_Transaction_Response.Failed;
+                                return Database_Transaction_Response.DB_Unsuccessful;
                             }
                     }
                 }
@@ -704,7 +703,7 @@ namespace PelroRio.BO.LSSLIB
                 // without throwing.
                 oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 
-                return Database_Transaction_Response.Success;
+                return Database_Transaction_Response.Db_Successful;
 
             }
             catch (Exception ex)

@@ -16,11 +16,8 @@ using PelroRio.DataContracts.LSS;
 using PelroRio.DataContracts.Common;
 using PelroRio.BO.LSSLIB;
 using PelroRio.DataContracts.Enums.LSS;
-using PelroRio.DataContracts.Enums.Common;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using NDLib.Common;
-using PelroRio.NDLib.OTP;
 namespace PelroRio.BO.LSSLIB
 {
     internal partial class PELRORIO_LSS_DB
@@ -344,7 +341,7 @@ namespace PelroRio.BO.LSSLIB
 
                 IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)Enum.Parse(typeof(DBN), LSSDBN.Instance().ConnIDFINIQApp.ToString()));
 
-                if (SearchInField != FilterOn.None)
+                if (SearchInField != FilterOn.NoFilter)
                 {
                     // A GroupID or GroupName filter with empty search text falls through to the
                     // NotSupportedException below rather than returning everything.
@@ -534,7 +531,7 @@ namespace PelroRio.BO.LSSLIB
                     cmdParams.Add(objDBAccess.GetINParameter("@LoggedInUserID", LoggedInUserID, DbType.String));
                 }
                 // Unknown filter values other than None are ignored here rather than rejected.
-                if (SearchInField != FilterOn.None)
+                if (SearchInField != FilterOn.NoFilter)
                 {
                     if (SearchInField == FilterOn.GroupID)
                     {
@@ -678,7 +675,7 @@ namespace PelroRio.BO.LSSLIB
                     sbSelectPart.Append(" AND [P].[UserID] = @SearchText ");
                     cmdParams.Add(objDBAccess.GetINParameter("@SearchText", SearchText));
                 }
-                else if (SearchInField != FilterOn.None)
+                else if (SearchInField != FilterOn.NoFilter)
                 {
                     throw new NotSupportedException("Filter based on the field [" + SearchInField.ToString() + "] is not supported!");
                 }
@@ -693,11 +690,11 @@ namespace PelroRio.BO.LSSLIB
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return Database_Transaction_Response.Success;
+                        return Database_Transaction_Response.Db_Successful;
                     }
-                    return Database_Transaction_Response.RecordNotFound;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
-                return Database_Transaction_Response.Failed;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             catch (Exception ex)
             {

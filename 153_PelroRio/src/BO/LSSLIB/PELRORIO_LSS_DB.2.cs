@@ -9,7 +9,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.LSS.Utility;
 using System.Runtime.InteropServices;
 
 namespace PelroRio.BO.LSSLIB
@@ -33,7 +32,7 @@ namespace PelroRio.BO.LSSLIB
 
 				if (Information.IsNothing(oDBAccessor))
 				{
-					oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+					oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				DbPamrameters[0] = oDBAccessor.GetINParameter("@prmLoginID", LoginID, DbType.String);
@@ -58,7 +57,7 @@ namespace PelroRio.BO.LSSLIB
 			{
 				if (string.IsNullOrEmpty(sExternalColExist))
 				{
-					var DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+					var DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					sExternalColExist = DB.ColumnExists("Login", "External_ID").ToString();
 				}
 
@@ -165,7 +164,7 @@ namespace PelroRio.BO.LSSLIB
 				}
 
 				InParam = new List<IDbDataParameter>();
-				DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+				DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				SqlQuery = new StringBuilder();
 
@@ -319,7 +318,7 @@ namespace PelroRio.BO.LSSLIB
 					throw new ArgumentException("Login IDs must be a comma separated list of quoted values.", nameof(Quoted_CSV_LoginIds));
 				}
 
-				DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+				DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				var sServerTime = DBAccessor.GetServerDateTime();
 
 				SqlQuery = new StringBuilder();
@@ -333,11 +332,11 @@ namespace PelroRio.BO.LSSLIB
 				SqlQuery.Append(", SessionPort = NULL");
 				SqlQuery.Append(" WHERE Login_Id IN (").Append(Quoted_CSV_LoginIds).Append(")");
 
-				DBAccessor.BeginTransaction(OnErrorAction.AbortTransaction);
+				DBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
 				if (DBAccessor.ExecuteSQL(SqlQuery.ToString()))
 				{
-					DBAccessor.CommitTransaction(OnErrorAction.AbortTransaction, true);
+					DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
 					funRes = true;
 				}
 				else
@@ -383,7 +382,7 @@ namespace PelroRio.BO.LSSLIB
 				IO_strLoginTime = "";
 				IO_strPrvLoginTime = "";
 				IO_strPrvLogoutTime = "";
-				DT = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO).GetDataTable("SELECT Login_Time,Misc2,Misc3 FROM LoginDetails WITH(NOLOCK) WHERE Login_ID = " + QS(I_strLoginId));
+				DT = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable("SELECT Login_Time,Misc2,Misc3 FROM LoginDetails WITH(NOLOCK) WHERE Login_ID = " + QS(I_strLoginId));
 				if (DT is object & DT.Rows.Count > 0)
 				{
 					if (!Information.IsDBNull(DT.Rows[0]["Login_Time"]))
@@ -413,11 +412,11 @@ namespace PelroRio.BO.LSSLIB
 						IO_strPrvLogoutTime = "";
 					}
 
-					funRes = Database_Transaction_Response.Success;
+					funRes = Database_Transaction_Response.Db_Successful;
 				}
 				else
 				{
-					funRes = Database_Transaction_Response.Data_Not_Found;
+					funRes = Database_Transaction_Response.Db_No_Data;
 				}
 			}
 
@@ -502,7 +501,7 @@ namespace PelroRio.BO.LSSLIB
 				SqlQuery.Append(" Order By U.U_Id Asc ");
 
 
-				funRes = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO).GetDataTable(SqlQuery.ToString());
+				funRes = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SqlQuery.ToString());
 			}
 			catch (Exception ex)
 			{
@@ -526,7 +525,7 @@ namespace PelroRio.BO.LSSLIB
 			var SqlQuery = new StringBuilder();
 			try
 			{
-				IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+				IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				SqlQuery.Append(" SELECT ");
 				SqlQuery.Append(" ISNULL(App_No,'') AS AppNo, ");
@@ -583,7 +582,7 @@ namespace PelroRio.BO.LSSLIB
 
 				SqlQuery.Append(" FROM Registeration ").Append(DB_Com_Methods.WNLC());
 
-				if (strFilterOn != PelroRio.DataContracts.Enums.LSS.FilterOn.None)
+				if (strFilterOn != PelroRio.DataContracts.Enums.LSS.FilterOn.NoFilter)
 				{
 					SqlQuery.Append(" WHERE ");
 				}
@@ -642,7 +641,7 @@ namespace PelroRio.BO.LSSLIB
 			try
 			{
 				sqlQuery = "SELECT COUNT(*) FROM " + strTableName + " WITH(NOLOCK) WHERE " + strFieldName + " = " + QS(strFieldText);
-				funRes = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO).ExecuteIntegerScalar(sqlQuery) > 0;
+				funRes = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteIntegerScalar(sqlQuery) > 0;
 			}
 			catch (Exception ex)
 			{

@@ -4,10 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Microsoft.VisualBasic;
-using PelroRio.NDLib.OTP;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.IntMapping;
-using PelroRio.SVCLib.Core.Utilities;
 using PelroRio.DataContracts.LSS;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -30,7 +27,7 @@ namespace PelroRio.BO.LSSLIB
                 if (dtGroup == null || dtGroup.Rows.Count != 1)
                 {
                     ResponseMessage = "Group data not found!";
-                    return Database_Transaction_Response.FAILURE;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 // Retrofit to new GroupDTO structure
@@ -38,7 +35,7 @@ namespace PelroRio.BO.LSSLIB
                 if (GroupDTO == null)
                 {
                     ResponseMessage = "Group DTO creation failed!";
-                    return Database_Transaction_Response.INTERNAL_ERROR;
+                    return Database_Transaction_Response.Db_Error;
                 }
                 // The whole group is sent as one GASUR update proposal carrying the proposed flag.
                 // The per-user changes are made by the stored procedure, not here.
@@ -137,7 +134,7 @@ namespace PelroRio.BO.LSSLIB
                 if (dsMakerAction == null || dsMakerAction.Tables.Contains("Group") == false || dsMakerAction.Tables["Group"].Rows.Count <= 0)
                 {
                     MakerActionResponse = "Failed to retrieve maker proposal data!";
-                    return Database_Transaction_Response.INTERNAL_ERROR;
+                    return Database_Transaction_Response.Db_Error;
                 }
 
                 var dtAction = dsMakerAction.Tables["Group"];
@@ -157,7 +154,7 @@ namespace PelroRio.BO.LSSLIB
                 // would stop matching.
                 sbXml.Append(dsMakerAction.GetXml().ToString().Replace("xmlns=\"http://tempuri.org/dsMakerAction.xsd\"", ""));
 
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOCALDBNAME);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParams[0] = accessor.GetINParameter("@xmlGroup", sbXml.ToString(), DbType.String);
                 oParams[1] = accessor.GetOUTParameter("@msgOut", 200, DbType.String);
@@ -170,11 +167,11 @@ namespace PelroRio.BO.LSSLIB
                 if (Information.IsDBNull(oParams[1].Value) == false && string.Compare(Convert.ToString(oParams[1].Value), "") > 0)
                 {
                     MakerActionResponse = Convert.ToString(oParams[1].Value);
-                    return Database_Transaction_Response.INTERNAL_ERROR;
+                    return Database_Transaction_Response.Db_Error;
                 }
                 else
                 {
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Db_Successful;
                 }
             }
             catch (Exception exc)
@@ -198,8 +195,8 @@ namespace PelroRio.BO.LSSLIB
             PelroRioTransaction oTrans = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOCALDBNAME);
-                oTrans = accessor.BeginTransaction(OnErrorAction.Rollback);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oTrans = accessor.BeginTransaction(OnErrorAction.RollBack);
 
                 // Read proposal data
                 string LoginID = string.Empty;
@@ -296,7 +293,7 @@ namespace PelroRio.BO.LSSLIB
                                 Checker_Response_IP,
                                 Checker_Name, CheckerUserHomeEntityID, Convert.ToDateTime(UserSessionStartedAt),
                                 ApplicationMode, ApplicationStartupPath, CurrentHostName, CurrentHostOSName,
-                                ref strLocalDBErrorMsg, ref strSharedDBErrorMsg) == Database_Transaction_Response.SUCCESS)
+                                ref strLocalDBErrorMsg, ref strSharedDBErrorMsg) == Database_Transaction_Response.Db_Successful)
                             {
                                 ActionResponseMessage = string.Empty;
                                 oTrans = accessor.CommitTransaction();
@@ -378,7 +375,7 @@ namespace PelroRio.BO.LSSLIB
 
             if (oDBAccessor == null)
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOCALDBNAME);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             var lstParams = new List<IDbDataParameter>();
@@ -428,7 +425,7 @@ namespace PelroRio.BO.LSSLIB
                 DisplayMember = "DepartmentName";
                 ValueMember = "DepartmentCode";
 
-                var accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOCALDBNAME);
+                var accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 var lstParams = new List<IDbDataParameter>();
                 lstParams.Add(accessor.GetINParameter("@U_ID", GroupID, DbType.String));
                 return accessor.GetDataTableFromStProc("USP_get_DeptORBookForLogin", lstParams.ToArray());
@@ -450,7 +447,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 if (accessor == null)
                 {
-                    accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOCALDBNAME);
+                    accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The DataSet and column names come from FilterParams via nameof. Renaming those

@@ -6,20 +6,14 @@ using System.Text.RegularExpressions;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.LSS;
-using PelroRio.NDLib.Core.Error;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.SVCLib.Core.Util;
 using System.Security.Cryptography;
 using System.DirectoryServices;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.OTP.Impl;
-using PelroRio.SVCLib.Core.LSS.LSSSets;
-using PelroRio.SVCLib.Core.ADLDAP;
 using PelroRio.SVCLib.INTMap;
-using PelroRio.Resource;
 using Microsoft.VisualBasic;
 
 using System.DirectoryServices.AccountManagement;
@@ -46,7 +40,7 @@ namespace PelroRio.BO.LSSLIB
             bool bIsMultiEntity = PelroRio.SVCLib.Core.LSS.PelroRio_LoginHandler.IsMultiEntityEnabled();
             try
             {
-                objFINIQDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.LSS);
+                objFINIQDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
                 string LoggedInUserRole_SubString = LoggedInUserRole;
 
@@ -231,7 +225,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     bCommitTransaction = true;
 
-                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.LSS);
+                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                     oDBAcc.BeginTransaction(OnErrorAction.RollBack);
                 }
 
@@ -324,7 +318,7 @@ namespace PelroRio.BO.LSSLIB
                                     {
                                         oDBAcc.RollBackTransaction(true);
                                     }
-                                    return Database_Transaction_Response.Error;
+                                    return Database_Transaction_Response.Db_Error;
                             }
                         }
                     }
@@ -336,7 +330,7 @@ namespace PelroRio.BO.LSSLIB
                 }
 
                 // An empty drGroup returns Successful without touching the database.
-                return Database_Transaction_Response.Successful;
+                return Database_Transaction_Response.Db_Successful;
             }
             catch (Exception Ex)
             {
@@ -370,7 +364,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     bCommitTransaction = true;
 
-                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.LSS);
+                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                     oDBAcc.BeginTransaction(OnErrorAction.RollBack);
                 }
 
@@ -494,17 +488,17 @@ namespace PelroRio.BO.LSSLIB
                 switch (iProcessStatus)
                 {
                     case 0:
-                        return Database_Transaction_Response.Successful;
+                        return Database_Transaction_Response.Db_Successful;
                     case 1:
                         return Database_Transaction_Response.NoProcessed;
                     case 2:
                         //Missing Requested Record
-                        return Database_Transaction_Response.NoRecordFound;
+                        return Database_Transaction_Response.Db_No_Data;
                 }
 
                 // Reached when drGroup is empty (status still -1), so an empty input reports
                 // Error.
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
 
             }
             catch (Exception Ex)
@@ -546,7 +540,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     bCommitTansaction = true;
 
-                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.LSS);
+                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 //Start To Functionality.
 
@@ -667,15 +661,15 @@ namespace PelroRio.BO.LSSLIB
                 switch (iProcessStatus)
                 {
                     case 0:
-                        return Database_Transaction_Response.Successful;
+                        return Database_Transaction_Response.Db_Successful;
                     case 1:
                         return Database_Transaction_Response.NoProcessed;
                     case 2:
-                        return Database_Transaction_Response.Error;
+                        return Database_Transaction_Response.Db_Error;
                     // An empty drGroup leaves the status at -1, which falls to this default and
                     // reports Successful.
                     default:
-                        return Database_Transaction_Response.Successful;
+                        return Database_Transaction_Response.Db_Successful;
                 }
             }
             catch (Exception Ex)

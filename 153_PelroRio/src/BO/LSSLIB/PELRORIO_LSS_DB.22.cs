@@ -34,7 +34,7 @@ internal partial class PELRORIO_LSS_DB
 					{
 						blnDBAccStatus = true;
 						// intialize the database accessor
-						oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+						oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 					}
 
@@ -47,7 +47,7 @@ internal partial class PELRORIO_LSS_DB
 						{
 							// One transaction is opened for each group row, so each group is
 							// committed or rolled back on its own.
-							oDBAcc.BeginTransaction(OnErrorAction.Continue);
+							oDBAcc.BeginTransaction(OnErrorAction.DoNothing);
 						}
 
 						oSQLSB = new StringBuilder();
@@ -82,7 +82,7 @@ internal partial class PELRORIO_LSS_DB
 					{
 						if (blnDBAccStatus)
 						{
-							oDBAcc.CommitTransaction(OnErrorAction.Continue, true);
+							oDBAcc.CommitTransaction(OnErrorAction.DoNothing, true);
 						}
 
 						intDBTransStatus = 0;
@@ -105,13 +105,13 @@ internal partial class PELRORIO_LSS_DB
 				switch (intDBTransStatus)
 				{
 					case 0:
-						functionReturnValue = Database_Transaction_Response.COMMIT_SUCCESS;
+						functionReturnValue = Database_Transaction_Response.Db_Successful;
 						break;
 					case 1:
-						functionReturnValue = Database_Transaction_Response.ROLLED_BACK;
+						functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 						break;
 					default:
-						functionReturnValue = Database_Transaction_Response.COMMIT_SUCCESS;
+						functionReturnValue = Database_Transaction_Response.Db_Successful;
 						break;
 				}
 
@@ -124,7 +124,7 @@ internal partial class PELRORIO_LSS_DB
 					oDBAcc.RollBackTransaction(true);
 				}
 
-				functionReturnValue = Database_Transaction_Response.ERROR;
+				functionReturnValue = Database_Transaction_Response.Db_Error;
 				throw;
 			}
 			finally
@@ -154,7 +154,7 @@ internal partial class PELRORIO_LSS_DB
 				List<IDbDataParameter> oINDColl;
 				if (Information.IsNothing(oDBAccessor))
 				{
-					oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+					oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				// prepare input XML
@@ -201,7 +201,7 @@ internal partial class PELRORIO_LSS_DB
 			try
 			{
 				// Check Login is Not Exists in APPROVAL TABLE
-				oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+				oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				sbSQL = new StringBuilder();
 				sbSQL.AppendLine(" SELECT  L_Id,U_Id,Primary_Email_Address FROM NewLogin " + DB_Com_Methods.WNLC() + " WHERE ");
 				sbSQL.AppendLine(" L_ID = @LoginID and Primary_Email_Address=@Primary_Email_Address ");
@@ -217,7 +217,7 @@ internal partial class PELRORIO_LSS_DB
 				if (dt.Rows.Count > 0)
 				{
 					errmsg = "User " + LoginID + " is not authorised,please contact authoriser !!";
-					functionReturnValue = Database_Transaction_Response.ROLLED_BACK;
+					functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 					return functionReturnValue;
 				}
 
@@ -242,25 +242,25 @@ internal partial class PELRORIO_LSS_DB
 						if (string.Compare(oDS_INSTANCE.Rows[0]["L_Status"].ToString(), "D", false) == 0)
 						{
 							errmsg = "User " + LoginID + " is disabled, please contact your administrator !!";
-							functionReturnValue = Database_Transaction_Response.ROLLED_BACK;
+							functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 							return functionReturnValue;
 						}
 						else if (string.Compare(oDS_INSTANCE.Rows[0]["Active"].ToString(), "0", false) == 0 | string.Compare(oDS_INSTANCE.Rows[0]["Active"].ToString().ToUpper(), "FALSE", false) == 0)
 						{
 							errmsg = "User " + LoginID + " is Deactivated, please contact your authoriser !!";
-							functionReturnValue = Database_Transaction_Response.ROLLED_BACK;
+							functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 							return functionReturnValue;
 						}
 						else if (string.Compare(oDS_INSTANCE.Rows[0]["Lockrequest_YN"].ToString(), "Y", false) == 0 | string.Compare(oDS_INSTANCE.Rows[0]["Lockrequest_YN"].ToString().ToUpper(), "YES", false) == 0)
 						{
 							errmsg = "User " + LoginID + " is disabled, please contact your administrator !!";
-							functionReturnValue = Database_Transaction_Response.ROLLED_BACK;
+							functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 							return functionReturnValue;
 						}
 						else if (string.Compare(oLSS_Password_NotificationMethod, "", false) == 0 | string.Compare(oLSS_Password_NotificationMethod, "NONE", false) == 0)
 						{
 							errmsg = " LSS_Password_NotificationMethod setting missing";
-							functionReturnValue = Database_Transaction_Response.ERROR;
+							functionReturnValue = Database_Transaction_Response.Db_Error;
 							return functionReturnValue;
 						}
 						else
@@ -271,9 +271,9 @@ internal partial class PELRORIO_LSS_DB
 
 						// sucess Check Password 
                         if (Change_PasswordOverride(LoginID, ref NewPass, "", Conversions.ToInteger(PasswordHistoryCount), UsePasswordHistory, G_EnableMultiEntity, oDS_INSTANCE.Rows[0]["U_Id"].ToString(), I_GlobalServerDateTime, IPAddress, LoginID, true, 8, "YES"))
-                            functionReturnValue = Database_Transaction_Response.COMMIT_SUCCESS;
+                            functionReturnValue = Database_Transaction_Response.Db_Successful;
                         else
-                            functionReturnValue = Database_Transaction_Response.ROLLED_BACK;
+                            functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 
                         NewPass = NewPass;
 					}
@@ -292,7 +292,7 @@ internal partial class PELRORIO_LSS_DB
 			}
 			catch (Exception ex)
 			{
-				functionReturnValue = Database_Transaction_Response.ERROR;
+				functionReturnValue = Database_Transaction_Response.Db_Error;
 				throw;
 			}
 
@@ -402,7 +402,7 @@ internal partial class PELRORIO_LSS_DB
 				// Added variable  for audit changes
 				var oSQLSB = new StringBuilder();
 		// Parameter Builder Class
-		var oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+		var oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 		IDbDataParameter[] oParam = null;
 		oParam = new IDbDataParameter[11];
 				var strEncrptedPass = "";
@@ -528,7 +528,7 @@ internal partial class PELRORIO_LSS_DB
 
 				try
 				{
-					oDBAccessor.BeginTransaction(OnErrorAction.Continue);
+					oDBAccessor.BeginTransaction(OnErrorAction.DoNothing);
 					// The result of ExecuteSQL is not checked; failure shows up only if it throws.
 					oDBAccessor.ExecuteSQL(oSQLSB.ToString(), oParam);
 
@@ -540,15 +540,15 @@ internal partial class PELRORIO_LSS_DB
 						iRetVal = (int)DB_InsertUpdate_PasswordOverride_AuditTrail("Login", "U", I_UserId, Conversions.ToLong(dsPasswordExpiry.Rows[0]["Login_Entity_Id"].ToString()), LoggedIn_LID, I_StrIPAddress, dsPasswordExpiry, oDBAccessor);
 						// The activity audit is written only after the user-level audit commits,
 						// and both must succeed for the commit.
-						if (iRetVal == (int)Database_Transaction_Response.COMMIT_SUCCESS)
+						if (iRetVal == (int)Database_Transaction_Response.Db_Successful)
 						{
                             // update activity audittrail with IP@ and username
-                            iRetVal = (int)PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.Local, "Auto Override Password", "User : " + LoggedIn_LID, I_StrIPAddress, I_StrIPAddress, "", LoggedIn_LID, Conversions.ToInteger(dsPasswordExpiry.Rows[0]["Login_Entity_Id"].ToString()), Conversions.ToDate(GlobalServerDateTime), "", "", "", "", oDBAccessor);
+                            iRetVal = (int)PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "Auto Override Password", "User : " + LoggedIn_LID, I_StrIPAddress, I_StrIPAddress, "", LoggedIn_LID, Conversions.ToInteger(dsPasswordExpiry.Rows[0]["Login_Entity_Id"].ToString()), Conversions.ToDate(GlobalServerDateTime), "", "", "", "", oDBAccessor);
 						}
 
-                        if (iRetVal == (int)Database_Transaction_Response.COMMIT_SUCCESS)
+                        if (iRetVal == (int)Database_Transaction_Response.Db_Successful)
                         {
-                            oDBAccessor.CommitTransaction(OnErrorAction.Continue, true);
+                            oDBAccessor.CommitTransaction(OnErrorAction.DoNothing, true);
                         }
                         else
                         {

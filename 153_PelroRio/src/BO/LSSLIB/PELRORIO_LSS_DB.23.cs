@@ -38,7 +38,7 @@ namespace PelroRio.BO.LSSLIB
 
                 if (Information.IsNothing(oDBAccessor))
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINREAD);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     blnInternalTransaction = true;
                 }
 
@@ -55,7 +55,7 @@ namespace PelroRio.BO.LSSLIB
                     // ends the call with a failure before any transaction is opened.
                     if (Information.IsNothing(dtLogin_Old) || dtLogin_Old.Rows.Count <= 0)
                     {
-                        enumFinalReturnCode = Database_Transaction_Response.DB_OPERATION_FAILED;
+                        enumFinalReturnCode = Database_Transaction_Response.DB_Unsuccessful;
                         return enumFinalReturnCode;
                     }
 
@@ -64,7 +64,7 @@ namespace PelroRio.BO.LSSLIB
                     // commits or rolls it back.
                     if (blnInternalTransaction)
                     {
-                        oDBAccessor.BeginTransaction(OnErrorAction.Resume);
+                        oDBAccessor.BeginTransaction(OnErrorAction.DoNothing);
                     }
 
                     // Sequence and audit ids are drawn only for "Login" and "NewLogin" (after
@@ -138,21 +138,21 @@ namespace PelroRio.BO.LSSLIB
                             oDBAccessor.RollBackTransaction(true);
                         }
 
-                        enumFinalReturnCode = Database_Transaction_Response.DB_OPERATION_FAILED;
+                        enumFinalReturnCode = Database_Transaction_Response.DB_Unsuccessful;
                         return enumFinalReturnCode;
                     }
                 }
 
                 if (blnInternalTransaction)
                 {
-                    oDBAccessor.CommitTransaction(OnErrorAction.Resume, true);
+                    oDBAccessor.CommitTransaction(OnErrorAction.DoNothing, true);
                 }
 
-                enumFinalReturnCode = Database_Transaction_Response.DB_OPERATION_SUCCESS;
+                enumFinalReturnCode = Database_Transaction_Response.Db_Successful;
             }
             catch (Exception excp)
             {
-                enumFinalReturnCode = Database_Transaction_Response.DB_OPERATION_FAILED;
+                enumFinalReturnCode = Database_Transaction_Response.DB_Unsuccessful;
                 // The accessor may still be null if creating it threw, so it is checked before any
                 // rollback; the exception is then rethrown and the failure code is never returned.
                 if (blnInternalTransaction && !Information.IsNothing(oDBAccessor))
@@ -184,7 +184,7 @@ namespace PelroRio.BO.LSSLIB
                 str_Query.Append(" AND Login_Id = @LoginID ");
                 str_Query.Append(" AND ActiveSession = 1 ");
 
-                IFINIQDBAccess DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINREAD);
+                IFINIQDBAccess DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> paramList = new List<IDbDataParameter>();
 
                 paramList.Add(DBAccess.GetINParameter("@UserGroup", UserGroup));
@@ -218,7 +218,7 @@ namespace PelroRio.BO.LSSLIB
                 StringBuilder strSql = new StringBuilder();
                 IFINIQDBAccess oDBAccessor = null;
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINREAD);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Role names are compared case-insensitively by upper-casing both sides.
                 if (LoggedInUserRole.ToUpper() == "SysAdm".ToUpper() || LoggedInUserRole.ToUpper() == "SysAut".ToUpper())
@@ -319,7 +319,7 @@ namespace PelroRio.BO.LSSLIB
             try
             {
                 StringBuilder str_Query = new StringBuilder();
-                IFINIQDBAccess oFinReadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINREAD);
+                IFINIQDBAccess oFinReadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oFinReadParams = new IDbDataParameter[3];
 
@@ -394,11 +394,11 @@ namespace PelroRio.BO.LSSLIB
 
                             // The transaction covers only the audit write; both updates above have
                             // already been executed outside it.
-                            oFinReadDB.BeginTransaction(OnErrorAction.Resume);
+                            oFinReadDB.BeginTransaction(OnErrorAction.DoNothing);
 
                             if (DBLoginAuditTrail("U", objUserData, strLoginIDToAuthorise, ref oFinReadDB, strIP))
                             {
-                                oFinReadDB.CommitTransaction(OnErrorAction.Resume, true);
+                                oFinReadDB.CommitTransaction(OnErrorAction.DoNothing, true);
                                 retVal = true;
                             }
                             else

@@ -1,5 +1,4 @@
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.BO.LSSLIB.LSSCommonFunctions;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System;
@@ -32,7 +31,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                IObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProDB2);
+                IObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Every statement below goes through this accessor so that they share the
                 // transaction. A call on a different accessor would not be rolled back with the
                 // rest.
@@ -79,7 +78,7 @@ namespace PelroRio.BO.LSSLIB
                     IDBParam = null;
 
                     /*Entity Mapping*/
-                    if (IObj.IsIdentitySet(Conversions.ToString((int)DBN.ProDB2), "entity_member_map", "Entity_MemberMap_Id"))
+                    if (IObj.IsIdentitySet(Conversions.ToString((int)DBN.CommonDBName), "entity_member_map", "Entity_MemberMap_Id"))
                     {
                         IDBParam = new IDbDataParameter[1];
                         IDBParam[0] = IObj.GetINParameter("@UserID", UserID, DbType.String);
@@ -378,7 +377,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                iObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProDB2);
+                iObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string strSQL = " SELECT AuditActionBy,AuditActionAt FROM NewLogin_Log " + DB_Com_Methods.WNLC() + "  ";
                 strSQL += " WHERE L_Id =@LoginId and U_Id =@Uid and IUDType='I' ORDER BY Auditid DESC ";
@@ -415,7 +414,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                Iobj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProDB2);
+                Iobj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder sbr = new StringBuilder();
                 IDbDataParameter[] IDBInput = new IDbDataParameter[3];
@@ -455,7 +454,7 @@ namespace PelroRio.BO.LSSLIB
 
                 PelroRioGroupID UserRights = new PelroRioGroupID();
 
-                iObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProDB2);
+                iObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // SysAdm sees the administrative roles in every entity.
                 if (Operators.CompareString(LoggedInUserRole, "SysAdm", false) == 0)
@@ -549,7 +548,7 @@ namespace PelroRio.BO.LSSLIB
                 sbr = new StringBuilder();
                 // A fresh accessor is used for the pending-login lookup. The two reads are
                 // independent and are not in a transaction.
-                iObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProDB2);
+                iObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (Operators.CompareString(LoggedInUserRole, "SysAdm", false) == 0)
                 {

@@ -5,18 +5,9 @@ using System.Linq;
 using System.Text;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using PelroRio.BO.COMLIB.DataContracts;
-using PelroRio.BO.COMLIB.DataContracts.AdminTool;
-using PelroRio.BO.COMLIB.DataContracts.LSS;
-using PelroRio.DataContracts.Core.REM;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Log;
-using PelroRio.BO.Com;
-using PelroRio.NDLib.Core.Resilience;
-using PelroRio.BO.Log;
 using PelroRio.SVCLib.Core.Cryptography;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.BO.ADLIB.AuditTrail;
 
 namespace PelroRio.BO.LSSLIB
 {
@@ -37,7 +28,7 @@ namespace PelroRio.BO.LSSLIB
             try
             {                
 
-                DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.LSS); 
+                DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName); 
                 SBSQL = new StringBuilder();                
 
                 // Any casing of "NEW" reads the NewLogin table; every other user type, including
@@ -108,7 +99,7 @@ namespace PelroRio.BO.LSSLIB
                 sSQL.Append("");
 
                
-                obj_Modify_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.LSS);
+                obj_Modify_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 if (I_AutoGenPasswd)//Autogenerate Password
                 {
@@ -183,12 +174,12 @@ namespace PelroRio.BO.LSSLIB
                 {
                     // The password update is committed on its own before the audit steps. A later
                     // audit failure cannot roll back the new password.
-                    obj_Modify_DB.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ThrowException);
+                    obj_Modify_DB.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
                   
 
                     obj_Modify_DB.ExecuteSQL(PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(sSQL.ToString()), parameters);
 
-                    obj_Modify_DB.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ThrowException,true);
+                    obj_Modify_DB.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack,true);
 
 
                     sSQL.Length = 0;
@@ -237,21 +228,21 @@ namespace PelroRio.BO.LSSLIB
                         oLoginInfo.p_L_Password_ExpiryDate = strExpiryDate;
                         oLoginInfo.p_Misc4 = "";
                         oLoginInfo.p_L_Status_Reason = "";
-                        Database_Transaction_Response returnValue = Database_Transaction_Response.Done;
+                        Database_Transaction_Response returnValue = Database_Transaction_Response.Db_Successful;
                         // The general audit entry is added only when the login audit trail reports
                         // Done. Both audits must report Done for the commit.
                         returnValue = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_Login_AuditTrail("NewLogin_log", "U", ref oLoginInfo, I_UserId, I_StrIPAddress, obj_Modify_DB, dtLoginDetailsforAT);
 
-                        if (returnValue == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Done)
+                        if (returnValue == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                         {
-                            returnValue = PELRORIO_Audit_Manager.DB_AddUpdateAudit(PelroRio.SVCLib.Core.DB.DBN.LSS, "Change Password", "User : " + I_UserId + "", I_StrIPAddress, I_StrIPAddress, "", I_UserId, Convert.ToInt32(LoggedIn_LID), Convert.ToDateTime(""), "", "", "", "", obj_Modify_DB);
+                            returnValue = PELRORIO_Audit_Manager.DB_AddUpdateAudit(PelroRio.SVCLib.Core.DB.DBN.CommonDBName, "Change Password", "User : " + I_UserId + "", I_StrIPAddress, I_StrIPAddress, "", I_UserId, Convert.ToInt32(LoggedIn_LID), Convert.ToDateTime(""), "", "", "", "", obj_Modify_DB);
 
                         }
 
-                        if ((returnValue == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Done))
+                        if ((returnValue == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful))
                         {
 
-                            obj_Modify_DB.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ThrowException,true);                              
+                            obj_Modify_DB.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack,true);                              
                         }
                         else
                         {
@@ -300,7 +291,7 @@ namespace PelroRio.BO.LSSLIB
             try
             {
             SBSQL = new StringBuilder();
-            DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+            DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             //to get all login id
             if (Core_String.gCompareStrings(LoggedInUserRole.ToUpper(), "SysAdm".ToUpper()) == 0 ||
                 Core_String.gCompareStrings(LoggedInUserRole.ToUpper(), "SysAut".ToUpper()) == 0
@@ -432,7 +423,7 @@ namespace PelroRio.BO.LSSLIB
             try
             {
                 SBSQL = new StringBuilder();
-                DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SBSQL.AppendLine(" Update Login " + DB_Com_Methods.WRLC() + " ");
                 SBSQL.AppendLine(" set LockRequest_YN=NULL ");
                 SBSQL.AppendLine(" Where L_ID=@LoginID ");
@@ -484,7 +475,7 @@ namespace PelroRio.BO.LSSLIB
             bool returnResponse = false;
             try
             {
-                IFINIQDBAccess DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                IFINIQDBAccess DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbSQL = new StringBuilder();
 
                 IDbDataParameter[] iparameters_Time = new IDbDataParameter[2];

@@ -5,7 +5,6 @@ using System.Text;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.ENC;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.BO.LSSLIB
@@ -35,7 +34,7 @@ namespace PelroRio.BO.LSSLIB
                 if (oDBAcc == null)
                 {
                     isExternal=true;
-                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Trim and upper-case once so "i", " U " and "D" match; a null IUDType throws
                 // here.
@@ -45,7 +44,7 @@ namespace PelroRio.BO.LSSLIB
                 // When the log table's AuditId is an identity column the database numbers rows
                 // itself, so AuditId is left out of the column list and no parameter is bound;
                 // otherwise the next number is computed here and written explicitly.
-                bool boolResult = oDBAcc.IsIdentitySet(Conversions.ToString(DBN.Main), "NewUser_log", "AuditId");
+                bool boolResult = oDBAcc.IsIdentitySet(Conversions.ToString(DBN.CommonDBName), "NewUser_log", "AuditId");
 
                 if (!boolResult)
                 {
@@ -263,14 +262,14 @@ namespace PelroRio.BO.LSSLIB
                 if (oDBAcc == null)
                 {
                     isExternal=true;
-                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                    oDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IUDType = IUDType.Trim().ToUpper();
                 strIPAddress = IP;
 
                 //Auditing Purpose ID i.e MI Code
-                bool boolResult = oDBAcc.IsIdentitySet(Conversions.ToString(DBN.Main), "Users_log", "AuditId");
+                bool boolResult = oDBAcc.IsIdentitySet(Conversions.ToString(DBN.CommonDBName), "Users_log", "AuditId");
                 if (!boolResult)
                 {
                     // One past the highest AuditId, or 1 when Users_log is empty; the read uses

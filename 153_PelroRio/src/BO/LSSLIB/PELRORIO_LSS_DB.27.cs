@@ -36,13 +36,13 @@ namespace PelroRio.BO.LSSLIB
 				// rollback and release depends on blnSingleTransaction.
 				if (oDB == null) {
 					blnSingleTransaction = true;
-					oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DataBase_Name);
+					oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				
 				
 				ips = IP;
 				
-				bln_IdentitySet = oDB.IsIdentitySet(Conversions.ToString(DBN.DataBase_Name), "NewLogin_log", "AuditId");
+				bln_IdentitySet = oDB.IsIdentitySet(Conversions.ToString(DBN.CommonDBName), "NewLogin_log", "AuditId");
 				// AuditId is filled here only when the column is not an identity. In that case the
 				// next id is MAX + 1, or 1 on an empty table. When it is an identity, the column
 				// is left out of the INSERT so the database assigns it.
@@ -88,7 +88,7 @@ namespace PelroRio.BO.LSSLIB
 				// The transaction begins only after the id and sequence lookups, so those reads
 				// run outside it.
 				if (blnSingleTransaction) {
-					oDB.BeginTransaction(OnErrorAction.Rollback);
+					oDB.BeginTransaction(OnErrorAction.RollBack);
 				}
 				
 				int intArrIds = 0;
@@ -200,7 +200,7 @@ namespace PelroRio.BO.LSSLIB
 				// transaction this method opened itself.
 				if (oDB.ExecuteSQL(strSQL, arrIPara) == true) {
 					if (blnSingleTransaction) {
-						oDB.CommitTransaction(OnErrorAction.Rollback, true);
+						oDB.CommitTransaction(OnErrorAction.RollBack, true);
 					}
 					returnMethod = true;
 				} else {
@@ -257,7 +257,7 @@ namespace PelroRio.BO.LSSLIB
 				
 				if (oDB == null) {
 					blnSingleTransaction = true;
-					oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DataBase_Name);
+					oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				
 				
@@ -304,7 +304,7 @@ namespace PelroRio.BO.LSSLIB
 				// built.
 				strSQL.Clear();
 				if (blnSingleTransaction) {
-					oDB.BeginTransaction(OnErrorAction.Rollback);
+					oDB.BeginTransaction(OnErrorAction.RollBack);
 				}
 				
 				StringBuilder strMisc = new StringBuilder();
@@ -416,7 +416,7 @@ namespace PelroRio.BO.LSSLIB
 				
 				if (oDB.ExecuteSQL(strSQL.ToString(), arrIPara) == true) {
 					if (blnSingleTransaction) {
-						oDB.CommitTransaction(OnErrorAction.Rollback, true);
+						oDB.CommitTransaction(OnErrorAction.RollBack, true);
 					}
 					returnMethod = true;
 				} else {
@@ -454,7 +454,7 @@ namespace PelroRio.BO.LSSLIB
 			StringBuilder strSQL = new StringBuilder();
 			IFINIQDBAccess OProdDB;
 			try {
-				OProdDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DataBase_Name);
+				OProdDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				DataTable tDT;
 				IDbDataParameter[] IPara = new IDbDataParameter[2];
 				IPara[0] = OProdDB.GetINParameter("@I_LoginId", I_LoginId, DbType.String);
@@ -485,7 +485,7 @@ namespace PelroRio.BO.LSSLIB
 						if (intRowsAffected > 0) {
 							blnDB_Get_TwoStepAuth_OTP_AuditTrail = Database_Transaction_Response.Save_Message;
 						} else {
-							blnDB_Get_TwoStepAuth_OTP_AuditTrail = Database_Transaction_Response.Save_Failure;
+							blnDB_Get_TwoStepAuth_OTP_AuditTrail = Database_Transaction_Response.DB_Unsuccessful;
 						}
 					}
 					

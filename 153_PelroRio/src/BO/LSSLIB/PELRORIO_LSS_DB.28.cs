@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
-using PelroRio.BO.CommonLib;
-using PelroRio.SVCLib.Core.SV;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.VS2005Support;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -154,8 +151,8 @@ namespace PelroRio.BO.LSSLIB {
                 // blnTransaction records this, so only a locally created accessor is released in
                 // finally.
                 if (oDB as object == null) {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LeDataLossPrevention);
-                    oDB.BeginTransaction(OnErrorAction.Rollback);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                    oDB.BeginTransaction(OnErrorAction.RollBack);
                     blnTransaction = true;
                 }
                 parm[0] = oDB.GetINParameter("@UserID", UserID, DbType.String);
@@ -223,12 +220,12 @@ namespace PelroRio.BO.LSSLIB {
 
                 // This commits even when the caller supplied oDB, so the caller's transaction is
                 // committed at this point as well.
-                oDB.CommitTransaction(OnErrorAction.Rollback, true);
+                oDB.CommitTransaction(OnErrorAction.RollBack, true);
                 // An audit entry is written only for users found in Login. Users read from
                 // NewLogin are toggled with no audit trail, and the method returns true.
                 if (blnNewLogin == false) {
                     if (DBLoginAuditTrail("U", UD, LoginID, ref oDB, IP)) {
-                        oDB.CommitTransaction(OnErrorAction.Rollback, true);
+                        oDB.CommitTransaction(OnErrorAction.RollBack, true);
                         result = true;
                     } else {
                         oDB.RollBackTransaction(true);
@@ -271,7 +268,7 @@ namespace PelroRio.BO.LSSLIB {
                 sb.Append(" FROM Common_Data WITH (NOLOCK) ");
                 sb.Append(" WHERE Data_Type = 'EQC_RM_DeptName' AND Misc2='Active' AND entity_id=@EntityID");
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LeDataLossPrevention);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parms[0] = oDBAccessor.GetINParameter("@EntityID", EntityID, DbType.String);
 
@@ -301,14 +298,14 @@ namespace PelroRio.BO.LSSLIB {
                 sqlQuery.Append(" SET UserAgreementAcceptance = @UserAgreementAcceptance");
                 sqlQuery.Append(" WHERE L_ID = @LID ");
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LeDataLossPrevention);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters = new List<IDbDataParameter>();
                 parameters.Add(oDBAccessor.GetINObjectParameter("@UserAgreementAcceptance", acceptanceFlag, DbType.Boolean));
                 parameters.Add(oDBAccessor.GetINParameter("@LID", loggedInUserID, DbType.String));
 
                 try {
-                    oDBAccessor.BeginTransaction(OnErrorAction.Throw);
+                    oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                     // recordsAffected receives the row count, which decides below whether to
                     // commit.
                     oDBAccessor.ExecuteSQL(sqlQuery.ToString(), parameters.ToArray(), ref recordsAffected);
@@ -318,7 +315,7 @@ namespace PelroRio.BO.LSSLIB {
                     // an error.
                     bool updateFalg = recordsAffected == 1;
                     if (updateFalg) {
-                        oDBAccessor.CommitTransaction(OnErrorAction.Throw);
+                        oDBAccessor.CommitTransaction(OnErrorAction.RollBack);
                     }
                     else {
                         oDBAccessor.RollBackTransaction();
@@ -363,7 +360,7 @@ namespace PelroRio.BO.LSSLIB {
                 sqlQuery.Append(" Select IsNull(UserAgreementAcceptance, 0) From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Login_Misc With(NoLock) ");
                 sqlQuery.Append(" Where L_ID = @LID");
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LeDataLossPrevention);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters = new List<IDbDataParameter>();
                 parameters.Add(oDBAccessor.GetINParameter("@LID", loggedInUserID, DbType.String));
@@ -439,7 +436,7 @@ namespace PelroRio.BO.LSSLIB {
                 // Uses the caller's accessor, and so its transaction, when one is given. Otherwise
                 // a new one is created.
                 if (oDBAccessor == null) {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LeDataLossPrevention);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 parameters.Add(oDBAccessor.GetINParameter("@ExternalID", ExternalID, DbType.String));
@@ -483,7 +480,7 @@ namespace PelroRio.BO.LSSLIB {
             string StrApplingGroupsBasedOn = "";
 
             try {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LeDataLossPrevention);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 parms = new List<IDbDataParameter>();
 

@@ -26,7 +26,7 @@ namespace PelroRio.BO.LSSLIB
       string ApplicationStartupPath)
     {
       bool isSaved;
-      Database_Transaction_Response transactionResponse = Database_Transaction_Response.Successful;
+      Database_Transaction_Response transactionResponse = Database_Transaction_Response.Db_Successful;
       IFINIQDBAccess dbAccess = (IFINIQDBAccess) null;
       StringBuilder stringBuilder = new StringBuilder();
       PELRORIO_ENCRYPT_DECRYPT pelrorioEncryptDecrypt = new PELRORIO_ENCRYPT_DECRYPT();
@@ -34,11 +34,11 @@ namespace PelroRio.BO.LSSLIB
       bool appNoIsIdentity = false;
       try
       {
-        regLogTableExist = this.TableExist(DBN.eCommon, "Registration_Log");
-        appNoIsIdentity = this.IsIdentitySet(DBN.eCommon, "Registeration", "App_No");
+        regLogTableExist = this.TableExist(DBN.CommonDBName, "Registration_Log");
+        appNoIsIdentity = this.IsIdentitySet(DBN.CommonDBName, "Registeration", "App_No");
         List<IDbDataParameter> dbDataParameterList = new List<IDbDataParameter>();
         List<string> regTableColumns = this.GetRegistrationTableColumns();
-        dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon);
+        dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         dbAccess.BeginTransaction(OnErrorAction.DoNothing);
         stringBuilder = new StringBuilder();
         if (objEnum == InsertUpdateOptions.optInsert)
@@ -220,14 +220,14 @@ namespace PelroRio.BO.LSSLIB
         // The change is committed only if the statement succeeded and the history step returned
         // Successful. Otherwise everything in the transaction, including the history rows, is
         // rolled back.
-        if (dbAccess.ExecuteSQL(stringBuilder.ToString(), dbDataParameterList.ToArray()) && transactionResponse == Database_Transaction_Response.Successful)
+        if (dbAccess.ExecuteSQL(stringBuilder.ToString(), dbDataParameterList.ToArray()) && transactionResponse == Database_Transaction_Response.Db_Successful)
         {
           // The audit entry records the SQL text with parameter names such as @App_Id, not the
           // bound values.
           if (objEnum == InsertUpdateOptions.optInsert)
-            PELRORIO_Audit_Manager.DB_AddInsertAudit(DBN.eCommon, "Registration", objApp.App_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, Conversions.ToInteger(LoggedInUserHomeEntityID), UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, stringBuilder.ToString(), "", dbAccess);
+            PELRORIO_Audit_Manager.DB_AddInsertAudit(DBN.CommonDBName, "Registration", objApp.App_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, Conversions.ToInteger(LoggedInUserHomeEntityID), UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, stringBuilder.ToString(), "", dbAccess);
           else if (objEnum == InsertUpdateOptions.optUpdate)
-            PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.eCommon, "Registration", objApp.App_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, Conversions.ToInteger(LoggedInUserHomeEntityID), UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, stringBuilder.ToString(), "", dbAccess);
+            PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "Registration", objApp.App_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, Conversions.ToInteger(LoggedInUserHomeEntityID), UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, stringBuilder.ToString(), "", dbAccess);
           dbAccess.CommitTransaction(OnErrorAction.DoNothing, true);
           isSaved = true;
         }
@@ -270,13 +270,13 @@ namespace PelroRio.BO.LSSLIB
       {
         if (objAppInfo == null || Operators.CompareString(objAppInfo.App_Id, "", false) < 0)
           return;
-        bool regLogTblAvail = this.TableExist(DBN.eCommon, "Registration_Log");
+        bool regLogTblAvail = this.TableExist(DBN.CommonDBName, "Registration_Log");
         // When the caller passes an accessor, the caller owns its transaction. This method then
         // never commits or rolls back, and it leaves the outcome to the caller even when the
         // delete or the history step fails.
         if (Information.IsNothing((object) oDBAccess))
         {
-          oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon);
+          oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
           oDBAccess.BeginTransaction(OnErrorAction.DoNothing);
           transactionRequired = true;
         }
@@ -286,7 +286,7 @@ namespace PelroRio.BO.LSSLIB
         deleteSql = "DELETE FROM Registeration WITH(ROWLOCK) WHERE App_No = " + Conversions.ToString(objAppInfo.App_No);
         if (oDBAccess.ExecuteSQL(deleteSql))
         {
-          if (Rtn_IUDATRetVal == Database_Transaction_Response.Successful)
+          if (Rtn_IUDATRetVal == Database_Transaction_Response.Db_Successful)
           {
             // The delete audit names the table "Registeration", while the insert and update audits
             // use "Registration".
@@ -334,13 +334,13 @@ namespace PelroRio.BO.LSSLIB
         encryptor = new PELRORIO_ENCRYPT_DECRYPT();
         if (I_dbConn == null)
         {
-          I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon);
+          I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
           ownsConnection = true;
         }
         Str_CurrnetHostIP = CurrentHostIPAddress;
         if (!bRegistrationLogTableExists)
         {
-          transactionResponse = Database_Transaction_Response.Successful;
+          transactionResponse = Database_Transaction_Response.Db_Successful;
         }
         else
         {
@@ -466,7 +466,7 @@ namespace PelroRio.BO.LSSLIB
                 stringBuilder.Append("@AuditActionBy,");
                 // The timestamp comes from the database server through a separate accessor, not
                 // from the local clock.
-                oldRowParameters.Add(I_dbConn.GetINParameter("@AuditActionAt", Core_Date.PelroRioDateTime(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon).GetServerDateTime()), DbType.String));
+                oldRowParameters.Add(I_dbConn.GetINParameter("@AuditActionAt", Core_Date.PelroRioDateTime(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime()), DbType.String));
                 // The host IP is cut to its first 16 characters before it is stored.
                 oldRowParameters.Add(I_dbConn.GetINParameter("@AuditIp", Strings.Left(Str_CurrnetHostIP, 16), DbType.String));
                 stringBuilder.Append("@AuditActionAt,'','','','','',@AuditIp");
@@ -566,7 +566,7 @@ namespace PelroRio.BO.LSSLIB
             stringBuilder.Append("@IUDType").Append(",");
             logParameters.Add(I_dbConn.GetINParameter("@AuditActionBy", LoggedInUserID, DbType.String));
             stringBuilder.Append("@AuditActionBy").Append(",");
-            logParameters.Add(I_dbConn.GetINParameter("@AuditActionAt", Core_Date.PelroRioDateTime(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon).GetServerDateTime()), DbType.String));
+            logParameters.Add(I_dbConn.GetINParameter("@AuditActionAt", Core_Date.PelroRioDateTime(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime()), DbType.String));
             stringBuilder.Append("@AuditActionAt");
             stringBuilder.Append(",'','','','','',");
             logParameters.Add(I_dbConn.GetINParameter("@AuditIp", Strings.Left(Str_CurrnetHostIP, 16), DbType.String));
@@ -606,13 +606,13 @@ namespace PelroRio.BO.LSSLIB
             {
               if (ownsConnection)
                 I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
-              transactionResponse = Database_Transaction_Response.Successful;
+              transactionResponse = Database_Transaction_Response.Db_Successful;
             }
             else
             {
               if (ownsConnection)
                 I_dbConn.RollBackTransaction(true);
-              transactionResponse = Database_Transaction_Response.Failed;
+              transactionResponse = Database_Transaction_Response.DB_Unsuccessful;
             }
           }
           else
@@ -621,7 +621,7 @@ namespace PelroRio.BO.LSSLIB
             // here has its transaction rolled back first.
             if (ownsConnection)
               I_dbConn.RollBackTransaction(true);
-            transactionResponse = Database_Transaction_Response.Failed;
+            transactionResponse = Database_Transaction_Response.DB_Unsuccessful;
           }
         }
       }
@@ -632,7 +632,7 @@ namespace PelroRio.BO.LSSLIB
         // exception leaves the rollback to the caller.
         if (ownsConnection && !Information.IsNothing((object) I_dbConn))
           I_dbConn.RollBackTransaction(true);
-        transactionResponse = Database_Transaction_Response.Failed;
+        transactionResponse = Database_Transaction_Response.DB_Unsuccessful;
         throw;
       }
       finally

@@ -29,7 +29,7 @@ namespace PelroRio.BO.LSSLIB
             try
             {
                 if (oDBAcess == null)
-                { oDBAcess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PelroRio); }
+                { oDBAcess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName); }
 
                 // The statement text is stored across two columns of at most 200 characters each.
                 // Example: a 450-character statement gives characters 1-200 in SQLStatement and
@@ -153,11 +153,11 @@ namespace PelroRio.BO.LSSLIB
 
                 if (oDBAcess.ExecuteSQL(strSQL.ToString()))
                 {
-                    functionReturnValue = (int)Database_Transaction_Response.Success;
+                    functionReturnValue = (int)Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
-                    functionReturnValue = (int)Database_Transaction_Response.OtherError;
+                    functionReturnValue = (int)Database_Transaction_Response.Db_Error;
                 }
 
                 // Login statistics are written whether the insert succeeded or not. An exception
@@ -200,7 +200,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 if (Information.IsNothing(oDBAccess))
                 {
-                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PelroRio);
+                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                     // The flag records that this method owns the accessor, and therefore owns the
                     // transaction. It must be set only when the accessor is created here, or a
                     // caller's shared transaction would be committed or rolled back early.
@@ -252,7 +252,7 @@ namespace PelroRio.BO.LSSLIB
                     // nothing to delete opens no transaction.
                     if (bCreatedTransaction)
                     {
-                        oDBAccess.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ErrRaiseError);
+                        oDBAccess.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
                     }
 
                     if (oDBAccess.ExecuteSQL(SQLStatement))
@@ -281,11 +281,11 @@ namespace PelroRio.BO.LSSLIB
                             PELRORIO_Audit_Manager.DB_AddDeleteAudit("ApplicationAccess", I_LoginId, PelroRioCurrentDate(), PelroRioCurrentTime(), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, Conversions.ToString(UserSessionStartedAt), ApplicationMode, ApplicationStartupPath, AuditActionBy, AuditUserHomeEntityID, SQLStatement, "", oDBAccess);
                         }
 
-                        if (bAuditStatus == Database_Transaction_Response.Success)
+                        if (bAuditStatus == Database_Transaction_Response.Db_Successful)
                         {
                             if (bCreatedTransaction)
                             {
-                                oDBAccess.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ErrRaiseError, true);
+                                oDBAccess.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                             }
 
                             functionReturnValue = true;
@@ -350,7 +350,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PelroRio);
+                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                     bCreatedTransaction = true;
                 }
 
@@ -360,13 +360,13 @@ namespace PelroRio.BO.LSSLIB
                 // nothing to roll back.
                 if (!oDBAccess.IsTableExists("ApplicationAccess_Log"))
                 {
-                    functionReturnValue = (int)Database_Transaction_Response.Success;
+                    functionReturnValue = (int)Database_Transaction_Response.Db_Successful;
                     return functionReturnValue;
                 }
 
                 if (bCreatedTransaction)
                 {
-                    oDBAccess.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ErrRaiseError);
+                    oDBAccess.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
                 }
 
                 // Only type "I" sets blnInsert. Any other type writes no row and returns the
@@ -463,11 +463,11 @@ namespace PelroRio.BO.LSSLIB
 
                     if (oDBAccess.ExecuteSQL(strSql.ToString()))
                     {
-                        functionReturnValue = (int)Database_Transaction_Response.Success;
+                        functionReturnValue = (int)Database_Transaction_Response.Db_Successful;
 
                         if (bCreatedTransaction)
                         {
-                            oDBAccess.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ErrRaiseError, true);
+                            oDBAccess.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                         }
                     }
                     else
@@ -477,7 +477,7 @@ namespace PelroRio.BO.LSSLIB
                             oDBAccess.RollBackTransaction(true);
                         }
 
-                        functionReturnValue = (int)Database_Transaction_Response.Failure;
+                        functionReturnValue = (int)Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
             }
@@ -491,7 +491,7 @@ namespace PelroRio.BO.LSSLIB
                             oDBAccess.RollBackTransaction(true);
                         }
 
-                        functionReturnValue = (int)Database_Transaction_Response.Failure;
+                        functionReturnValue = (int)Database_Transaction_Response.DB_Unsuccessful;
 
                         // The error is cleared so that callers only see the Failure code. Callers
                         // sharing a transaction must check that code themselves, because nothing
@@ -537,14 +537,14 @@ namespace PelroRio.BO.LSSLIB
                     // needs rolling back.
                     if (((NUS_STATUS == PelroRio_NUS.NUS_Stop) && bActiveSessionsExceeded))
                     {
-                        functionReturnValue = Database_Transaction_Response.Error;
+                        functionReturnValue = Database_Transaction_Response.Db_Error;
                         return functionReturnValue;
                     }
                 }
 
-                oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PelroRio);
+                oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
-                oDBAccess.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ErrRaiseError);
+                oDBAccess.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
 
                 // A TableFlag of "N" marks a new user that must first be moved to the authorised
                 // table. After that move, the pending group record is deleted inside the same
@@ -553,7 +553,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     switch (DB_Transfer_User(ref I_UserInfo, CurrentHostName, AuditIPAddress, CurrentHostOSName, SessionUserID, SessionUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, "CHKR_AUT_NEWUSR_CREATE_REQ", oDBAccess))
                     {
-                        case Database_Transaction_Response.Success:
+                        case Database_Transaction_Response.Db_Successful:
                             {
                                 string tmpDummyClasse = "NewUser";
                                 var tmpDummyRef = I_UserInfo;
@@ -575,11 +575,11 @@ namespace PelroRio.BO.LSSLIB
                                 break;
                             }
 
-                        case Database_Transaction_Response.Failure:
-                        case Database_Transaction_Response.Error:
+                        case Database_Transaction_Response.DB_Unsuccessful:
+                        case Database_Transaction_Response.Db_Error:
                             {
                                 oDBAccess.RollBackTransaction(true);
-                                functionReturnValue = Database_Transaction_Response.Error;
+                                functionReturnValue = Database_Transaction_Response.Db_Error;
 
                                 return functionReturnValue;
                             }
@@ -627,9 +627,9 @@ namespace PelroRio.BO.LSSLIB
 
                 // This single commit makes the transfer, the deletions and the audit rows
                 // permanent together. A failure before this point leaves none of them.
-                oDBAccess.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ErrRaiseError, true);
+                oDBAccess.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
 
-                functionReturnValue = Database_Transaction_Response.Success;
+                functionReturnValue = Database_Transaction_Response.Db_Successful;
             }
             catch (Exception ex)
             {

@@ -5,29 +5,16 @@ using PelroRio.SVCLib.Core.DB;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Crypto;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.Utils;
-using PelroRio.NDLib.OTP;
-using PelroRio.SVCLib.Core.ExceptionHandler;
-using PelroRio.NDLib.ActiveDirectory;
 using System.Net.Mail;
-using PelroRio.DataContracts.Core;
-using PelroRio.BO.Core.Sch;
 using PelroRio.SVCLib.INTMap;
-using PelroRio.SVCLib.INTMap.IntNotificationService;
-using DalveTia.WebServices.Core.Utils;
 using System.DirectoryServices.AccountManagement;
 using System.DirectoryServices;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using Microsoft.VisualBasic.FileIO;
 using System.ServiceModel;
-using PelroRio.SVCLib.Core.PRIF;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.CommonVars;
-using PelroRio.SVCLib.CoreUI;
 
 namespace PelroRio.BO.LSSLIB
 {
@@ -166,7 +153,7 @@ namespace PelroRio.BO.LSSLIB
                 if (oDBAccess == null)
                 {
                     oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(CoreConstants.DBType);
-                    oDBAccess.BeginTransaction(OnErrorAction.ROLLBACK);
+                    oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                     bolTrnStarted = true;
                 }
 
@@ -184,10 +171,10 @@ namespace PelroRio.BO.LSSLIB
 
                         if (bolTrnStarted)
                         {
-                            oDBAccess.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                            oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                         }
 
-                        return Database_Transaction_Response.SUCCESS;
+                        return Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
@@ -196,7 +183,7 @@ namespace PelroRio.BO.LSSLIB
                             oDBAccess.RollBackTransaction(true);
                         }
 
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
                 }
                 else
@@ -206,7 +193,7 @@ namespace PelroRio.BO.LSSLIB
                         oDBAccess.RollBackTransaction(true);
                     }
 
-                    return Database_Transaction_Response.ERROR;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch (Exception ex)
@@ -315,7 +302,7 @@ namespace PelroRio.BO.LSSLIB
 
                 if (bolTrnStarted)
                 {
-                    oDBAccess.BeginTransaction(OnErrorAction.ROLLBACK);
+                    oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 // The sequence number is read once, before either insert, so the 'O' and 'N' rows
@@ -659,7 +646,7 @@ namespace PelroRio.BO.LSSLIB
                     // both rows stay pending until the caller commits.
                     if (bolTrnStarted)
                     {
-                        oDBAccess.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     return true;
                 }

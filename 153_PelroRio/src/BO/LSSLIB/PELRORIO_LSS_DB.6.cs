@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using PelroRio.SVCLib.Service;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.Core;
 using PelroRio.DataContracts.LSS;
-using PelroRio.NDLib.Common;
 using System.Net.Sockets;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.INTMap;
-using PelroRio.SVCLib.CommonFunction;
 using Microsoft.VisualBasic;
 
 
@@ -33,7 +29,7 @@ namespace PelroRio.BO.LSSLIB
                 if (oDBAccess == null)
                 {
                     IsOBJECTNull_LOCAL = true;
-                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MS_SQL);
+                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 List<string> usersTableColumns = GetGroupTableColumns(oDBAccess);
@@ -112,7 +108,7 @@ namespace PelroRio.BO.LSSLIB
                                 sbSQL.Append(withBlock.p_EntityID + ",");
                                 sbSQL.Append(" " + QS(Strings.Trim(strIUDType)) + ",");
                                 sbSQL.Append(" " + QS(LoggedInUserID) + ",");
-                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MS_SQL).GetServerDateTime())) + ", ");
+                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime())) + ", ");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
@@ -191,7 +187,7 @@ namespace PelroRio.BO.LSSLIB
                                 sbSQL.Append(" " + withBlock.p_EntityID + ", ");
                                 sbSQL.Append(" " + QS(Strings.Trim(strIUDType)) + ",");
                                 sbSQL.Append(" " + QS(LoggedInUserID) + ", ");
-                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MS_SQL).GetServerDateTime())) + ", ");
+                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime())) + ", ");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
@@ -283,7 +279,7 @@ namespace PelroRio.BO.LSSLIB
                                 sbSQL.Append(" " + withBlock.p_EntityID + " ");
                                 sbSQL.Append(" ," + QS(Strings.Trim(strIUDType)) + ",");
                                 sbSQL.Append(" " + QS(LoggedInUserID) + ",");
-                                sbSQL.Append(" '" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MS_SQL).GetServerDateTime()) + "', ");
+                                sbSQL.Append(" '" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime()) + "', ");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
@@ -365,7 +361,7 @@ namespace PelroRio.BO.LSSLIB
                                 sbSQL.Append(" " + withBlock.p_EntityID + ", ");
                                 sbSQL.Append(" " + QS(Strings.Trim(strIUDType)) + ",");
                                 sbSQL.Append(" " + QS(LoggedInUserID) + ", ");
-                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MS_SQL).GetServerDateTime())) + ",");
+                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime())) + ",");
                                 sbSQL.Append(" " + QS(ActionRemarks) + ",");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
@@ -456,7 +452,7 @@ namespace PelroRio.BO.LSSLIB
                                 sbSQL.Append(" " + I_udtUsersInfo.p_EntityID + ",");
                                 sbSQL.Append(" " + QS(Strings.Trim(strIUDType)) + ",");
                                 sbSQL.Append(" " + QS(LoggedInUserID) + ",");
-                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MS_SQL).GetServerDateTime())) + ",");
+                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime())) + ",");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
@@ -539,7 +535,7 @@ namespace PelroRio.BO.LSSLIB
                                 sbSQL.Append(" " + I_udtUsersInfo.p_EntityID + ",");
                                 sbSQL.Append(" " + QS(Strings.Trim(strIUDType)) + ",");
                                 sbSQL.Append(" " + QS(LoggedInUserID) + ",");
-                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MS_SQL).GetServerDateTime())) + ",");
+                                sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime())) + ",");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
                                 sbSQL.Append(" '' " + ",");
@@ -625,7 +621,7 @@ namespace PelroRio.BO.LSSLIB
                                     sbSQL.Append(" " + withBlock.p_EntityID + ", ");
                                     sbSQL.Append(" " + QS(Strings.Trim(strIUDType)) + ",");
                                     sbSQL.Append(" " + QS(LoggedInUserID) + ",");
-                                    sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MS_SQL).GetServerDateTime())) + ",");
+                                    sbSQL.Append(" " + QS(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDateTime(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime())) + ",");
                                     sbSQL.Append(" '' " + ",");
                                     sbSQL.Append(" '' " + ",");
                                     sbSQL.Append(" '' " + ",");

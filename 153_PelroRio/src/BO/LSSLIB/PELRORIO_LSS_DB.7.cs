@@ -8,7 +8,6 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.LSS;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.DataContracts.Core;
 using PelroRio.SVCLib.Core.LSS;
 
 namespace PelroRio.BO.LSSLIB
@@ -35,7 +34,7 @@ namespace PelroRio.BO.LSSLIB
 
                     if (oDBAccess == null)
                     {
-                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS_DB);
+                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         // The method only owns the transaction when it opened the accessor itself.
                         // A caller that passes oDBAccess keeps control of commit and rollback, and
                         // every branch below tests bTransactionStarted before committing or
@@ -101,7 +100,7 @@ namespace PelroRio.BO.LSSLIB
                             // back an already committed transaction if a later line throws.
                             if (bTransactionStarted)
                             {
-                                oDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                                oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                                 bTransactionStarted = false;
                             }
                             DB_Delete_Group = true;
@@ -170,7 +169,7 @@ namespace PelroRio.BO.LSSLIB
                     ipAddress = CurrentHostIPAddress;
                     if (oDBAccess == null)
                     {
-                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS_DB);
+                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         // The flag is set before BeginTransaction runs, which happens only if the
                         // log table exists. When the table is absent, the commit below is still
                         // reached on an accessor that never began a transaction.
@@ -214,7 +213,7 @@ namespace PelroRio.BO.LSSLIB
                     }
                     if (bTransactionStarted)
                     {
-                        oDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                         bTransactionStarted = false;
                     }
                     Func = true;
@@ -275,7 +274,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     if (Information.IsNothing(oDBAccess))
                     {
-                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS_DB);
+                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         bTransactionStarted = true;
                         oDBAccess.BeginTransaction();
                     }
@@ -309,7 +308,7 @@ namespace PelroRio.BO.LSSLIB
                                         SessionUserID,
                                         CurrentHostIPAddress,
                                         ActionRemarks,
-                                        oDBAccess) == Database_Transaction_Response.QrySucceeded)
+                                        oDBAccess) == Database_Transaction_Response.Db_Successful)
                             {
                                 string AuditAction = string.Empty;
                                 // "NEWLOGIN" is compared in upper case, so "NewLogin" and
@@ -332,11 +331,11 @@ namespace PelroRio.BO.LSSLIB
 
                                 if (bTransactionStarted)
                                 {
-                                    oDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                                     bTransactionStarted = false;
                                 }
                                 ResponseMessage = "User id [" + I_udtLoginInfo.p_L_Id + "] deleted successfully from the system.";
-                                DB_Delete_Login = Database_Transaction_Response.QrySucceeded;
+                                DB_Delete_Login = Database_Transaction_Response.Db_Successful;
                             }
                             else
                             {
@@ -346,7 +345,7 @@ namespace PelroRio.BO.LSSLIB
                                     bTransactionStarted = false;
                                 }
                                 ResponseMessage = "User id [" + I_udtLoginInfo.p_L_Id + "] deletion failed.";
-                                DB_Delete_Login = Database_Transaction_Response.QryExecutionFailed;
+                                DB_Delete_Login = Database_Transaction_Response.DB_Unsuccessful;
                             }
                         }
                         else
@@ -407,7 +406,7 @@ namespace PelroRio.BO.LSSLIB
             try
             {
                 strQry = new StringBuilder();
-                objDbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS_DB);
+                objDbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQry.Append(" Select Config_Value From Entity_Config EC WITH(NOLOCK),Config_Settings CS  WITH(NOLOCK) Where ");
 
                 strQry.Append(" EC.Entity_Id = ").Append(I_EntityId).Append(" AND UPPER(Setting_Name) = 'EXPORTTOEXCELPATH' ");
@@ -447,7 +446,7 @@ namespace PelroRio.BO.LSSLIB
             IFINIQDBAccess objCmd = null;
             try
             {
-                objCmd = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS_DB);
+                objCmd = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 var objColumns = objCmd.GetColumnNames("Registeration");
                 {
                     strQry = new StringBuilder();
@@ -613,7 +612,7 @@ namespace PelroRio.BO.LSSLIB
                     strQry.Append(" u_id=" + QS(Strings.Trim((I_U_Id))) + " order by l_id ");
                 }
 
-                DB_Get_Authorized_Logins_By_GroupID = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS_DB).GetDataTable(strQry.ToString());
+                DB_Get_Authorized_Logins_By_GroupID = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strQry.ToString());
             }
             catch (Exception exp)
             {
@@ -649,7 +648,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     if (!oDBAccess.IsTableExists("ApplicationAccess_Log"))
                     {
-                        DB_Insert_Audit_Trail = Database_Transaction_Response.QrySucceeded;
+                        DB_Insert_Audit_Trail = Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
@@ -688,11 +687,11 @@ namespace PelroRio.BO.LSSLIB
                         strQry.Append(" " + QS(Strings.Left(CurrentHostIPAddress, 20)) + ") ");
                         if (oDBAccess.ExecuteSQL(strQry.ToString()))
                         {
-                            DB_Insert_Audit_Trail = Database_Transaction_Response.QrySucceeded;
+                            DB_Insert_Audit_Trail = Database_Transaction_Response.Db_Successful;
                         }
                         else
                         {
-                            DB_Insert_Audit_Trail = Database_Transaction_Response.QryExecutionFailed;
+                            DB_Insert_Audit_Trail = Database_Transaction_Response.DB_Unsuccessful;
                         }
                     }
                     return DB_Insert_Audit_Trail;
@@ -730,7 +729,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS_DB);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     bTransactionStarted = true;
                 }
 
@@ -739,7 +738,7 @@ namespace PelroRio.BO.LSSLIB
                 string strSequenceNo = string.Empty;
                 if (!oDBAccess.IsTableExists("ApplicationAccess_Log"))
                 {
-                    DB_IU_Revoke_Application_AuditTrail = Database_Transaction_Response.QrySucceeded;
+                    DB_IU_Revoke_Application_AuditTrail = Database_Transaction_Response.Db_Successful;
                     return DB_IU_Revoke_Application_AuditTrail;
                 }
                 if (bTransactionStarted)
@@ -837,10 +836,10 @@ namespace PelroRio.BO.LSSLIB
                     }
                     if (bTransactionStarted)
                     {
-                        oDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                         bTransactionStarted = false;
                     }
-                    DB_IU_Revoke_Application_AuditTrail = Database_Transaction_Response.QrySucceeded;
+                    DB_IU_Revoke_Application_AuditTrail = Database_Transaction_Response.Db_Successful;
                 }
             }
             catch (Exception exp)

@@ -35,7 +35,7 @@ namespace PelroRio.BO.LSSLIB
                 sb.Append(" AND EM.Entity_Id IN (SELECT Entity_Id FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Member_Map ").Append(DB_Com_Methods.WNLC());
                 sb.Append(" WHERE Member_Type = 'SELA' AND Member_Id = ").Append(QS(UserID)).Append(")");
 
-                DataTable rsItem = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SHARED).GetDataTable(sb.ToString());
+                DataTable rsItem = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sb.ToString());
                 rsItem.TableName = "ENTITYMASTER";
                 results = rsItem;
         
@@ -84,7 +84,7 @@ namespace PelroRio.BO.LSSLIB
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SHARED);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 DataTable rsItem = oDBAccess.GetDataTable(strSQL);
@@ -125,7 +125,7 @@ namespace PelroRio.BO.LSSLIB
                 strSQL += " SELECT ROLE FROM USERS WITH(NOLOCK) UNION SELECT ROLE FROM NEWUSER WITH(NOLOCK) ";
                 strSQL += " ) R ";
 
-                DataTable rsItems = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SHARED).GetDataTable(strSQL);
+                DataTable rsItems = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL);
                 rsItems.Constraints.Add("Role", rsItems.Columns[0], true);
                 rsItems.TableName = "Roles";
                 results = rsItems;                
@@ -394,7 +394,7 @@ namespace PelroRio.BO.LSSLIB
 
                 sb.Append(" ORDER BY [Group ID] ");
 
-                DataTable rsItem = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SHARED).GetDataTable(sb.ToString());
+                DataTable rsItem = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sb.ToString());
                 results = rsItem;
                 
             }
@@ -444,7 +444,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     sb.Append(", '' as L_Status_Reason");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SHARED).ColumnExists("Login", "L_Login_ADDomain"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ColumnExists("Login", "L_Login_ADDomain"))
                 {
                     sb.Append(", L.L_Login_ADDomain AS Login_AD_Domain");
                 }
@@ -478,7 +478,7 @@ namespace PelroRio.BO.LSSLIB
                     sb.Append(" ,'' AS L_Status_Reason ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SHARED).ColumnExists("Login", "L_Login_ADDomain"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ColumnExists("Login", "L_Login_ADDomain"))
                 {
                     sb.Append(", NL.NL_Login_ADDomain AS Login_AD_Domain");
                 }
@@ -501,7 +501,7 @@ namespace PelroRio.BO.LSSLIB
                         break;
                 }
 
-                DataTable rsItems = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SHARED).GetDataTable(sb.ToString());
+                DataTable rsItems = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sb.ToString());
                 results = rsItems;
             }
             catch(Exception ex)

@@ -271,7 +271,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 // The column list is read once and reused for every group's SQL.
                 GroupColumnList = GetGroupTableColumns(null);
-                objFDB = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.USER);
+                objFDB = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 // inserting new recored
                 if (GroupsAdded != null)
@@ -311,7 +311,7 @@ namespace PelroRio.BO.LSSLIB
                                     // The commit happens only when both audit writes succeed
                                     // inside the same transaction. Otherwise the insert is rolled
                                     // back with its audit rows, and the id is reported as failed.
-                                    if (DB_InsertUpdate_Users_AuditTrail(LoggedInUserID, "NewUser", sAction, ref objGroupAdded, CurrentHostIPAddress, string.Empty, objFDB) == true && PELRORIO_Audit_Manager.DB_AddInsertAudit(PelroRio.SVCLib.Core.DB.DBN.USER, "NewGroup", objGroupAdded.p_U_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, pelrorioSql, "", objFDB) == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_COMMITTED)
+                                    if (DB_InsertUpdate_Users_AuditTrail(LoggedInUserID, "NewUser", sAction, ref objGroupAdded, CurrentHostIPAddress, string.Empty, objFDB) == true && PELRORIO_Audit_Manager.DB_AddInsertAudit(PelroRio.SVCLib.Core.DB.DBN.CommonDBName, "NewGroup", objGroupAdded.p_U_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, pelrorioSql, "", objFDB) == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                                     {
                                         objFDB.CommitTransaction(true);
                                     }
@@ -408,7 +408,7 @@ namespace PelroRio.BO.LSSLIB
                                     // The audit object name is "Group" for Users ("E") rows and
                                     // "NewGroup" otherwise. Commit depends on both audit writes,
                                     // as with inserts.
-                                    if (DB_Update_Users_AuditTrail(LoggedInUserID, sTableName, sAction, objGroupModified, objGroupStatusOld, CurrentHostIPAddress, objFDB) == true && PELRORIO_Audit_Manager.DB_AddUpdateAudit(PelroRio.SVCLib.Core.DB.DBN.USER, String.IsNullOrEmpty(objGroupModified.TableFlag.Trim()) == false && objGroupModified.TableFlag.Trim() == "E" ? "Group" : "NewGroup", objGroupModified.p_U_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, pelrorioSql, "", objFDB) == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_COMMITTED)
+                                    if (DB_Update_Users_AuditTrail(LoggedInUserID, sTableName, sAction, objGroupModified, objGroupStatusOld, CurrentHostIPAddress, objFDB) == true && PELRORIO_Audit_Manager.DB_AddUpdateAudit(PelroRio.SVCLib.Core.DB.DBN.CommonDBName, String.IsNullOrEmpty(objGroupModified.TableFlag.Trim()) == false && objGroupModified.TableFlag.Trim() == "E" ? "Group" : "NewGroup", objGroupModified.p_U_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, pelrorioSql, "", objFDB) == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                                     {
 
                                         objFDB.CommitTransaction(true);
@@ -488,7 +488,7 @@ namespace PelroRio.BO.LSSLIB
             StringBuilder sbSQL;
             try
             {
-                objFDB = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.USER);
+                objFDB = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 sbSQL = new StringBuilder();
                 // The transaction opens before the licence check and the login creation, so
                 // everything below commits or rolls back together.
@@ -543,9 +543,9 @@ namespace PelroRio.BO.LSSLIB
                 // audit committed, so the response reflects the first step that did not commit.
                 eDBTranResponse = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_Login_AuditTrail("NewLogin", "I", ref objLoginInfo, LoggedInUserID, CurrentHostIPAddress, objFDB, null);
 
-                if (eDBTranResponse == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_COMMITTED)
+                if (eDBTranResponse == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                 {
-                    eDBTranResponse = PELRORIO_Audit_Manager.DB_AddInsertAudit(PelroRio.SVCLib.Core.DB.DBN.USER, "NewUser", objLoginInfo.p_L_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", objFDB);
+                    eDBTranResponse = PELRORIO_Audit_Manager.DB_AddInsertAudit(PelroRio.SVCLib.Core.DB.DBN.CommonDBName, "NewUser", objLoginInfo.p_L_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", objFDB);
                 }
 
                 // DB_COMMITTED commits the transaction. FAILED and DB_ROLLEDBACK both roll back
@@ -553,13 +553,13 @@ namespace PelroRio.BO.LSSLIB
                 // return.
                 switch (eDBTranResponse)
                 {
-                    case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_COMMITTED:
+                    case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful:
                         objFDB.CommitTransaction(true);
-                        return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_COMMITTED;
-                    case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAILED:
-                    case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_ROLLEDBACK:
+                        return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
+                    case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful:
+                    case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful:
                         objFDB.RollBackTransaction(true);
-                        return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_ROLLEDBACK;
+                        return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ex)
@@ -574,7 +574,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 sbSQL = null;
             }
-            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAILED;
+            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
         }
     }
 

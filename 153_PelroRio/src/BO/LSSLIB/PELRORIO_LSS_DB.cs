@@ -37,7 +37,7 @@ namespace PelroRio.BO.LSSLIB
 				sbldr.Append(PELRORIO_DBN.Instance().CommonDBName);
 				sbldr.Append(" vu_Login_Roles WITH(NOLOCK)");
 				sbldr.Append(" WHERE LoginID = @prmUserID ");
-				var oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+				var oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				IDbDataParameter[] parameters = new IDbDataParameter[3];
 				parameters[0] = oDBAccessor.GetINParameter("prmUserID", UserID, DbType.String);
 				Dbresult = oDBAccessor.ExecuteStringScalar(sbldr.ToString(), parameters, string.Empty);
@@ -74,7 +74,7 @@ namespace PelroRio.BO.LSSLIB
 				// the caller.
 				if ((oDBAccessor) == null)
 				{
-					oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+					oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					TransControl = true;
 				}
 				else
@@ -96,7 +96,7 @@ namespace PelroRio.BO.LSSLIB
 
 				if (TransControl)
 				{
-					oDBAccessor.BeginTransaction(OnErrorAction.RollbackOnError);
+					oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 				}
 
 
@@ -116,7 +116,7 @@ namespace PelroRio.BO.LSSLIB
 					AuditSQLStr = DB_Com_Methods.AuditSQLFromSP("PELRORIO_UPDATE_PASSWORD_CHANGE_EXPIRY_DATES", IDPCommand);
 					// The audit is written on the same accessor, so within an owned transaction it
 					// commits or rolls back together with the date update.
-					PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.LSS, "Change Password Date", "User : " + I_LoginId, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, I_LoginId, UserProfile.HomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, AuditSQLStr, "", oDBAccessor);
+					PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "Change Password Date", "User : " + I_LoginId, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, I_LoginId, UserProfile.HomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, AuditSQLStr, "", oDBAccessor);
 
 
 				}
@@ -128,10 +128,10 @@ namespace PelroRio.BO.LSSLIB
 
 				if (TransControl)
 				{
-					oDBAccessor.CommitTransaction(OnErrorAction.RollbackOnError, true);
+					oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
 				}
 
-				oDbTransResp = Database_Transaction_Response.RecordOK;
+				oDbTransResp = Database_Transaction_Response.Db_Successful;
 				oRetVal = oDbTransResp;
 			}
 			catch (Exception ex)
@@ -142,7 +142,7 @@ namespace PelroRio.BO.LSSLIB
 				{
 					oDBAccessor.RollBackTransaction(true);
 				}
-				oRetVal = Database_Transaction_Response.Error; 
+				oRetVal = Database_Transaction_Response.Db_Error; 
 				throw;
 			}
 			finally
@@ -164,7 +164,7 @@ namespace PelroRio.BO.LSSLIB
 			try
 			{
 				sbldr = new StringBuilder();
-				eDBN = DBN.LSS;
+				eDBN = DBN.CommonDBName;
 				oDBF = PELRORIO_DB_FACTORY.CreateFactory();
 				if ((DBAccessor) == null)
 				{
@@ -267,11 +267,11 @@ namespace PelroRio.BO.LSSLIB
 				// A false result from ExecuteSQL is returned as Failed, not thrown.
 				if (DBAccessor.ExecuteSQL(sbldr.ToString(), parameters.ToArray()))
 				{
-					oRetVal = Database_Transaction_Response.RecordOK;
+					oRetVal = Database_Transaction_Response.Db_Successful;
 				}
 				else
 				{
-					oRetVal = Database_Transaction_Response.Failed;
+					oRetVal = Database_Transaction_Response.DB_Unsuccessful;
 				}
 			}
 			catch (Exception ex)
@@ -300,7 +300,7 @@ namespace PelroRio.BO.LSSLIB
 
 			try
 			{
-				eDBN = DBN.LSS;
+				eDBN = DBN.CommonDBName;
 				oDBF = PELRORIO_DB_FACTORY.CreateFactory();
 				if ((DBAccessor) == null)
 				{
@@ -394,7 +394,7 @@ namespace PelroRio.BO.LSSLIB
 
 				oDBAccess = null;
 
-				oRetVal = Database_Transaction_Response.RecordOK;
+				oRetVal = Database_Transaction_Response.Db_Successful;
 			}
 			catch (Exception ex)
 			{
@@ -427,7 +427,7 @@ namespace PelroRio.BO.LSSLIB
 
 				if (Information.IsNothing(oDBAccess))
 				{
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				// The caller's IP address is stored in Misc1 on login and blanked on logout.
@@ -446,7 +446,7 @@ namespace PelroRio.BO.LSSLIB
 				if ((Information.IsNothing(dr) || dr.Rows.Count <= 0) && Strings.UCase(I_strLogType) == "O")
 				{
 					modLSSCommon.WriteErrorLog("Logout request could not find to update login detail record matching user id = [" + I_strLoginId + "] & group id = [" + strUserId + "]", I_strLoginId, ApplicationMode);
-					oRetVal = Database_Transaction_Response.RecordOK;
+					oRetVal = Database_Transaction_Response.Db_Successful;
 					return oRetVal;
 				}
 
@@ -528,7 +528,7 @@ namespace PelroRio.BO.LSSLIB
 				}
 				else if (I_strLoginId.ToUpper() == "EMAILSERVER")
 				{
-					return Database_Transaction_Response.Error;
+					return Database_Transaction_Response.Db_Error;
 				}
 				else
 				{
@@ -577,12 +577,12 @@ namespace PelroRio.BO.LSSLIB
 					}
 					else
 					{
-						oRetVal = Database_Transaction_Response.RecordOK;
+						oRetVal = Database_Transaction_Response.Db_Successful;
 					}
 				}
 				else
 				{
-					oRetVal = Database_Transaction_Response.Error;
+					oRetVal = Database_Transaction_Response.Db_Error;
 				}
 
 
@@ -636,7 +636,7 @@ namespace PelroRio.BO.LSSLIB
 			try
 			{
 
-				rsPasswordHistColumns = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS).GetColumnNames(strTableName);
+				rsPasswordHistColumns = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetColumnNames(strTableName);
 
 				if (Information.IsNothing(rsPasswordHistColumns) || rsPasswordHistColumns.Count <= 0)
 				{

@@ -10,7 +10,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.BO.LSSLIB.XSD;
 
 namespace PelroRio.BO.LSSLIB
 {
@@ -36,7 +35,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 string sqlSELECT = "Select Status_Code [Code], Status_Description [Description] " +
                                     "from StatusMaster WITH (NOLOCK)";
-                dt1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS).GetDataTable(sqlSELECT);
+                dt1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sqlSELECT);
             }
             catch (Exception ex)
             {
@@ -55,8 +54,8 @@ namespace PelroRio.BO.LSSLIB
             IFINIQDBAccess oDBAccessor = null;
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS);
-                oDBAccessor.BeginTransaction(OnErrorAction.ThrowException);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                 foreach (DataRow dRow in dt_ChangedData.Rows)
                 {
@@ -96,7 +95,7 @@ namespace PelroRio.BO.LSSLIB
                 }
 
                 // The commit is reached only after every changed row has returned true.
-                oDBAccessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
             }
             catch (Exception ex)
@@ -168,7 +167,7 @@ namespace PelroRio.BO.LSSLIB
                 sbSQL = GetUserLoginStatusMaintenanceSQL();
                 sbSQL.Append(" AND GroupID = " + Core_String.QuotedString(GroupID));
                 sbSQL.Append(" ORDER BY LoginID ");
-                dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS).GetDataTable(sbSQL.ToString());
+                dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sbSQL.ToString());
 
 
 
@@ -191,7 +190,7 @@ namespace PelroRio.BO.LSSLIB
                 sbSQL = GetUserLoginStatusMaintenanceSQL();
                 sbSQL.Append(" AND LoginID = " + Core_String.QuotedString(UserID));
                 sbSQL.Append(" ORDER BY LoginID ");
-                dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS).GetDataTable(sbSQL.ToString());
+                dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sbSQL.ToString());
 
 
 
@@ -229,10 +228,10 @@ namespace PelroRio.BO.LSSLIB
                 Function_Response = oDBAccessor.ExecuteSQL(sbSQL.ToString());
                 if (Function_Response == true)
                 {
-                    PELRORIO_Audit_Manager.DB_AddInsertAudit(DBN.DB_LSS, "StatusMaster", DB_Com_Methods.Get_Record_Value(dR, "Status_Code"), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionBy, AuditUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccessor);
+                    PELRORIO_Audit_Manager.DB_AddInsertAudit(DBN.CommonDBName, "StatusMaster", DB_Com_Methods.Get_Record_Value(dR, "Status_Code"), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionBy, AuditUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccessor);
                 }
 
-                return rpcAudit == Database_Transaction_Response.SUCCESS;
+                return rpcAudit == Database_Transaction_Response.Db_Successful;
             }
             catch (Exception ex)
             {
@@ -259,9 +258,9 @@ namespace PelroRio.BO.LSSLIB
             {
                 if (oDBAccessor is null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     blnStartTransaction = true;
-                    oDBAccessor.BeginTransaction(OnErrorAction.ThrowException);
+                    oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 }
                 else
                 {
@@ -343,21 +342,21 @@ namespace PelroRio.BO.LSSLIB
                 // reason, and the old and new Active flag. The Active flags stay null unless the
                 // dormant branch ran.
                 response = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_LoginStatus_AuditTrail(OldLoginStatus, NewLoginStatus, LoginID, AuditActionBy, userDrmStatusReason, LoginStatusReason, oldActiveValue, newActiveValue, CurrentHostIPAddress, "U", oDBAccessor);
-                if (response == Database_Transaction_Response.SUCCESS)
+                if (response == Database_Transaction_Response.Db_Successful)
                 {
                     // The general audit record is written only after the login-status audit trail
                     // succeeds, so a failure there skips it and leads to FAILURE.
-                    response = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.DB_LSS, "Login", "Login : " + LoginID, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionBy, AuditActionHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", null);
+                    response = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "Login", "Login : " + LoginID, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionBy, AuditActionHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", null);
                 }
 
-                if (response == Database_Transaction_Response.SUCCESS)
+                if (response == Database_Transaction_Response.Db_Successful)
                 {
                     if (blnStartTransaction)
                     {
-                        oDBAccessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     }
 
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
@@ -366,7 +365,7 @@ namespace PelroRio.BO.LSSLIB
                         oDBAccessor.RollBackTransaction(true);
                     }
 
-                    return Database_Transaction_Response.FAILURE;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ex)
@@ -404,10 +403,10 @@ namespace PelroRio.BO.LSSLIB
                 Function_Response = oDBAccessor.ExecuteSQL(sbSQL.ToString());
                 if (Function_Response == true)
                 {
-                    PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.DB_LSS, "StatusMaster", DB_Com_Methods.Get_Record_Value(dR, "Status_Code"), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionBy, AuditUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccessor);
+                    PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "StatusMaster", DB_Com_Methods.Get_Record_Value(dR, "Status_Code"), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionBy, AuditUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccessor);
                 }
 
-                return rpcAudit == Database_Transaction_Response.SUCCESS;
+                return rpcAudit == Database_Transaction_Response.Db_Successful;
             }
             catch (Exception ex)
             {
@@ -448,12 +447,12 @@ namespace PelroRio.BO.LSSLIB
                 if (!oDBAccessor.IsTableExists("StatusMaster_Log"))
                 {
                     // no such table exists => do nothing
-                    return Database_Transaction_Response.FAILURE;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (blnStartTransaction)
                 {
-                    oDBAccessor.BeginTransaction(OnErrorAction.ThrowException);
+                    oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 }
 
                 string strIUD = Strings.Trim(strIUDType);
@@ -557,10 +556,10 @@ namespace PelroRio.BO.LSSLIB
                     {
                         if (blnStartTransaction)
                         {
-                            oDBAccessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                            oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                         }
 
-                        return Database_Transaction_Response.SUCCESS;
+                        return Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
@@ -569,7 +568,7 @@ namespace PelroRio.BO.LSSLIB
                             oDBAccessor.RollBackTransaction(true);
                         }
 
-                        return Database_Transaction_Response.FAILURE;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -579,7 +578,7 @@ namespace PelroRio.BO.LSSLIB
                         oDBAccessor.RollBackTransaction(true);
                     }
 
-                    return Database_Transaction_Response.FAILURE;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ex)
@@ -593,7 +592,7 @@ namespace PelroRio.BO.LSSLIB
 
                 // Exceptions are turned into FAILURE rather than rethrown, so callers see a failed
                 // save instead of an error.
-                return Database_Transaction_Response.FAILURE;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -611,7 +610,7 @@ namespace PelroRio.BO.LSSLIB
             bool Function_Response = default;
             try
             {
-                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS);
+                IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Function_Response = OverrideLoginStatus(LoginID, LoginGroup, OldStatus, NewStatus, OverridingReason, AuditActionBy, AuditUserHomeEntityID, AuditHostName, AuditIPAddress, AuditHostOSName, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, oDBAccessor);
             }
             catch (Exception ex)
@@ -634,11 +633,11 @@ namespace PelroRio.BO.LSSLIB
                 bool isOk = false;
                 if (oDBAccessor is null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 var res = DB_Update_Login_Status(LoginID, OldStatus, NewStatus, OverridingReason, AuditActionBy, AuditHostName, AuditIPAddress, AuditHostOSName, AuditUserHomeEntityID, ApplicationMode, ApplicationStartupPath, UserSessionStartedAt, oDBAccessor);
-                if (res == Database_Transaction_Response.SUCCESS)
+                if (res == Database_Transaction_Response.Db_Successful)
                 {
                     isOk = true;
                 }
@@ -695,7 +694,7 @@ namespace PelroRio.BO.LSSLIB
                 // element names.
                 sbTemp.Append(dsData.GetXml().ToString().Replace("xmlns=\"http://tempuri.org/dsMakerAction.xsd\"", ""));
 
-                odatabase = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS);
+                odatabase = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParams[0] = odatabase.GetINParameter("@xmlLogin", sbTemp.ToString(), DbType.String);
                 // The stored procedure returns a rejection message of up to 200 characters here.
@@ -740,15 +739,15 @@ namespace PelroRio.BO.LSSLIB
             bool blnDataTaskResponse = default;
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_LSS);
-                oDBAccessor.BeginTransaction(OnErrorAction.ThrowException);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                 // The accessor is passed in, so the status update joins this transaction and
                 // leaves the commit to this method.
                 blnDataTaskResponse = OverrideLoginStatus(UserID, GroupID, OldLoginStatus, NewLoginStatus, LoginStatusChangeReason, AuditActionBy, AuditUserHomeEntityID, ClientMachineName, ClientIP, ClientOSName, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, oDBAccessor);
                 if (blnDataTaskResponse)
                 {
-                    oDBAccessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {

@@ -335,7 +335,7 @@ namespace PelroRio.BO.LSSLIB
 			//Created the PELRORIO DB Access Object
 			try
 			{
-				DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+				DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
 				oLoginColumns = DBAccessor.GetColumnNames(TableName);
 				// If GetData returned null, the cast gives null and callers check for it.
@@ -379,7 +379,7 @@ namespace PelroRio.BO.LSSLIB
 			IFINIQDBAccess DBAccessor = null;
 			try
 			{
-				DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+				DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				return (DataTable)GetData(TableName , LoginID , DBAccessor );
 			}
 			catch (Exception)
@@ -452,7 +452,7 @@ namespace PelroRio.BO.LSSLIB
             try
 			{
 
-                IFINIQDBAccess oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+                IFINIQDBAccess oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 PraramList = new List<System.Data.IDbDataParameter>();
                 PraramList.Add(oDBAccess.GetINParameter("@LoginID", LoginID, DbType.String));
@@ -545,7 +545,7 @@ namespace PelroRio.BO.LSSLIB
                 sQueryComb.Append(" ) TBL ORDER BY L_Id ");
 
                 // Get the Specific Login
-                return SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO).GetDataTable(sQueryComb.ToString(), PraramList.ToArray());
+                return SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetDataTable(sQueryComb.ToString(), PraramList.ToArray());
             }
             catch (Exception)
 			{
@@ -621,7 +621,7 @@ namespace PelroRio.BO.LSSLIB
 							// The derived expiry is formatted back to a string, so both branches
 							// reach the checks below with tExpiryDate as text.
 							tExpiryDate = PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(DateAndTime.DateAdd("d",  LSS_PARAM.Instance().ExpiryDays , Conversions.ToDate(tExpiryDate)));
-							dCurrenttoCheck = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO).GetServerDateTime();
+							dCurrenttoCheck = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetServerDateTime();
 						}
 					}
 				}
@@ -677,7 +677,7 @@ namespace PelroRio.BO.LSSLIB
 
 				// Counts whole days from the server's today to the expiry date in p_Misc1. For
 				// example, with an expiry three days ahead, tResult is "3".
-				tResult = Convert.ToString(DateAndTime.DateDiff("d", PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO).GetServerDateTime()), Conversions.ToDate(p_Misc1)));
+				tResult = Convert.ToString(DateAndTime.DateDiff("d", PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetServerDateTime()), Conversions.ToDate(p_Misc1)));
 
 				// With interval 7, a value from 1 to 7 warns. A value of 1 says "1 day", and 3
 				// says "3 day(s)". A value of 8 or more returns false with no message.
@@ -727,7 +727,7 @@ namespace PelroRio.BO.LSSLIB
 					sbQuery.Append(" SELECT ROLE FROM ").Append(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName).Append("..NewUser NU ").Append(PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC()).Append(" WHERE NU.NU_ID = @GroupID");
 					// A null accessor is replaced with a new one for the PELRORIO database.
 					if (oDBAccess == null)
-						oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+						oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                     DataTable dt;
                     List<System.Data.IDbDataParameter> PraramList = new List<System.Data.IDbDataParameter>();

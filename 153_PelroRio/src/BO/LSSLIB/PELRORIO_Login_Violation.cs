@@ -97,7 +97,7 @@ internal class PELRORIO_Disclaimer_Provider
         string sqlstr = "";
         try
         {
-            dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSSDB);
+            dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             sqlstr += " SELECT *  ";
             // Reads every Misc_Text row whose Purpose is empty or null as well as the disclaimer
             // rows, so the properties below only ever read the first row returned, whichever that
@@ -142,7 +142,7 @@ internal class PELRORIO_Disclaimer_Provider
         System.Data.IDbCommand dbCmd = null;
         try
         {
-            dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSSDB);
+            dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             arrIDParam[0] = dbAccess.GetINParameter("@Inserted_By", SavedBy, System.Data.DbType.String);
             arrIDParam[1] = dbAccess.GetINParameter("@Inserted_At", Core_Date.PelroRioDateTime(dbAccess.GetServerDateTime()), System.Data.DbType.String);
             // The parameter is created with an empty string and then its Value is replaced with

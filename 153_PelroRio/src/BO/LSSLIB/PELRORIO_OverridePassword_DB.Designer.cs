@@ -106,7 +106,7 @@ namespace PelroRio.BO.LSSLIB
         {
             try
             {
-                var DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SL);
+                var DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> l_arrSqlParams = new List<IDbDataParameter>();
                 l_arrSqlParams.Add(DBAccess.GetINParameter("@L_Id", Strings.Trim(I_strLoginId), DbType.String));
 
@@ -164,7 +164,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                var DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SL);
+                var DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string sbQuery;
                 List<IDbDataParameter> l_arrSqlParams = new List<IDbDataParameter>();
                 sbQuery = "SELECT COUNT(*) ";
@@ -206,7 +206,7 @@ namespace PelroRio.BO.LSSLIB
                 strSQL.Append(" WHERE U.Group_Admin = @LoggedInUser");
                 strSQL.Append(" AND U.U_Id = @GroupOfPOUser");
 
-                var DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SL);
+                var DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 var dbParams = new IDbDataParameter[3];
                 dbParams[0] = DBAccess.GetINParameter("@LoggedInUser", LoginUserID, DbType.String);

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using PelroRio.NDLib.Bo.File.Com;
 using PelroRio.NDLib.Core.Com;
 
 using PelroRio.SVCLib.Core.DB;

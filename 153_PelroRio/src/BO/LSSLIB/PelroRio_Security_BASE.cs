@@ -15,6 +15,8 @@ namespace PelroRio.BO.LSSLIB
 	{
 		protected PELRORIO_Security_Info m_UdtSecInfo;
 		internal abstract Database_Transaction_Response DB_GetActiveLoginCount(ref int O_intSessionCount);
+		internal abstract FillSecurityInfoResponse DB_FillSecurityInfo(long HomeEntityIDOfLogin);
+		internal abstract Database_Transaction_Response DB_GetSessionCount(ref int O_intSessionCount);
 
 		internal PelroRio_Security_BASE(int HomeEntityIDOfLogin)
 		{
@@ -62,7 +64,7 @@ namespace PelroRio.BO.LSSLIB
 				stringBuilder.Append(" SELECT COUNT(Entity_ID) FROM ");
 				stringBuilder.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Master WITH(NOLOCK) ");
 				stringBuilder.Append(" WHERE Entity_ID = @HomeEntityIDOfLoggedInUser AND Entity_Code IN ('SYSADM', 'SYSAUT', 'SYSREG', 'SUPADM', 'SUPAUT')");
-				var dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USERS);
+				var dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				var parameters = new List<IDbDataParameter>();
 				parameters.Add(dbAccess.GetIntParameter("@HomeEntityIDOfLoggedInUser", HomeEntityIDOfLoginUser));
 				result = dbAccess.ExecuteIntegerScalar(stringBuilder.ToString(), parameters.ToArray()) > 0;
@@ -96,7 +98,7 @@ namespace PelroRio.BO.LSSLIB
 					}
 
 					var transactionResponse = fillSecurityInfoResponse.DTR_FillSecurityInfo;
-					if (transactionResponse != Database_Transaction_Response.SUCCESSFUL)
+					if (transactionResponse != Database_Transaction_Response.Db_Successful)
 					{
 						throw new Exception("Error occurred while filling security info!. Error code = 002", (Exception)null);
 					}

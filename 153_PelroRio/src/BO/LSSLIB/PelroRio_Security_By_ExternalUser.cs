@@ -39,7 +39,7 @@ namespace PelroRio.BO.LSSLIB
 				// role, so admin-level users do not use up licences.
 				bool flag = LSS_PARAM.Instance().IgnoreLicenseCheckForAdminLevelUsers;
 
-				IFINIQDBAccess iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LU);
+				IFINIQDBAccess iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				List<IDbDataParameter> list = new List<IDbDataParameter>();
 				sQL = new StringBuilder();
@@ -115,7 +115,7 @@ namespace PelroRio.BO.LSSLIB
 				if (num > 0)
 				{
 					O_intSessionCount = num;
-					response = Database_Transaction_Response.SUCCESS;
+					response = Database_Transaction_Response.Db_Successful;
 				}
 				else
 				{

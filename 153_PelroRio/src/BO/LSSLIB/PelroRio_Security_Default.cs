@@ -29,7 +29,7 @@ namespace PelroRio.BO.LSSLIB
 			try
 			{
 				var fillSecurityInfoResponse = new FillSecurityInfoResponse();
-				dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USERS);
+				dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				List<IDbDataParameter> parameters = new List<IDbDataParameter>();
 				// The entity id is passed as a string because Misc1 is compared as text.
 				parameters.Add(dbAccess.GetINParameter("@Misc1", Conversions.ToString(HomeEntityIDOfLogin), DbType.String));
@@ -42,12 +42,12 @@ namespace PelroRio.BO.LSSLIB
 				parameters = null;
 				if (dataTable != null && dataTable.Rows.Count > 0)
 				{
-					fillSecurityInfoResponse.DTR_FillSecurityInfo = Database_Transaction_Response.SUCCESSFUL;
+					fillSecurityInfoResponse.DTR_FillSecurityInfo = Database_Transaction_Response.Db_Successful;
 					fillSecurityInfoResponse.SecurityInfoDataTable = dataTable;
 				}
 				else
 				{
-					fillSecurityInfoResponse.DTR_FillSecurityInfo = Database_Transaction_Response.RECORD_NOT_FOUND;
+					fillSecurityInfoResponse.DTR_FillSecurityInfo = Database_Transaction_Response.Db_No_Data;
 				}
 
 				result = fillSecurityInfoResponse;
@@ -78,7 +78,7 @@ namespace PelroRio.BO.LSSLIB
 				StringBuilder stringBuilder = null;
 				try
 				{
-					var dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USERS);
+					var dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					var parameters = new List<IDbDataParameter>();
 					stringBuilder = new StringBuilder();
 					if (Operators.CompareString(this.m_UdtSecInfo.FS_Misc1, "PelroRio", false) != 0)
@@ -122,11 +122,11 @@ namespace PelroRio.BO.LSSLIB
 					if (count > 0)
 					{
 						O_intSessionCount = count;
-						result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESSFUL;
+						result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
 					}
 					else
 					{
-						result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.RECORD_NOT_AVAILABLE;
+						result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
 					}
 				}
 				catch (Exception ex)
@@ -134,7 +134,7 @@ namespace PelroRio.BO.LSSLIB
 					ProjectData.SetProjectError(ex);
 					// Errors are swallowed and reported only through the return value, which the
 					// base callers ignore, so a failed query counts as zero sessions.
-					result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SYSTEM_ERROR;
+					result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Error;
 					ProjectData.ClearProjectError();
 				}
 				finally
@@ -157,7 +157,7 @@ namespace PelroRio.BO.LSSLIB
 			try
 			{
 				bool ignoreLicenseCheckForAdminLevelUsers = LSS_PARAM.Instance().IgnoreLicenseCheckForAdminLevelUsers;
-				var dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USERS);
+				var dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				var parameters = new List<IDbDataParameter>();
 				stringBuilder = new StringBuilder();
 				if (Operators.CompareString(this.m_UdtSecInfo.FS_Misc1, "PelroRio", false) != 0)
@@ -187,17 +187,17 @@ namespace PelroRio.BO.LSSLIB
 				if (count > 0)
 				{
 					O_intSessionCount = count;
-					result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESSFUL;
+					result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
 				}
 				else
 				{
-					result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.RECORD_NOT_AVAILABLE;
+					result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
 				}
 			}
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SYSTEM_ERROR;
+				result = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Error;
 				ProjectData.ClearProjectError();
 			}
 			finally

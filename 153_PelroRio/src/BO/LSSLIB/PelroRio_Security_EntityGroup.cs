@@ -8,8 +8,6 @@ using Microsoft.VisualBasic;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Cryptography;
 
-using CommonFunctions;
-using PelroRio.BO.CommonFunctionsLib;
 
 namespace PelroRio.BO.LSSLIB
 {
@@ -46,7 +44,7 @@ namespace PelroRio.BO.LSSLIB
                 sb_Insert.Append("\tAND [EM].[ActiveYN] = 'Y' ");
 
 
-                dbAccessObject = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                dbAccessObject = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The long argument is narrowed to int for the parameter, so a value above int
                 // range would wrap.
                 dbParams.Add(dbAccessObject.GetIntParameter("@HomeEntityIDOfLoggedInUser", (int)HomeEntityIDOfLogin));
@@ -57,13 +55,13 @@ namespace PelroRio.BO.LSSLIB
                 // that case SecurityInfoDataTable is left unset.
                 if (O_dtblSecurityInfo_Local != null && O_dtblSecurityInfo_Local.Rows.Count > 0)
                 {
-                    TransactionResponse.DTR_FillSecurityInfo = Database_Transaction_Response.RECORDS_FOUND;
+                    TransactionResponse.DTR_FillSecurityInfo = Database_Transaction_Response.Db_Successful;
                     TransactionResponse.SecurityInfoDataTable = O_dtblSecurityInfo_Local;
                 }
                 else
                 {
                     //In DB_FillSecurityInfo no records found is being treated as valid behavior
-                    TransactionResponse.DTR_FillSecurityInfo = Database_Transaction_Response.NO_RECORDS_FOUND;
+                    TransactionResponse.DTR_FillSecurityInfo = Database_Transaction_Response.Db_No_Data;
                 }
 
                 return TransactionResponse;
@@ -113,7 +111,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 bool IgnoreLicenseCheckForAdminLevelUsers = LSS_PARAM.Instance().IgnoreLicenseCheckForAdminLevelUsers;
 
-                IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb_Insert = new StringBuilder();
 
                 List<IDbDataParameter> dbParams = new List<IDbDataParameter>();
@@ -143,16 +141,16 @@ namespace PelroRio.BO.LSSLIB
                 if (ISessionCount > 0)
                 {
                     O_intSessionCount = ISessionCount;
-                    Returnval = Database_Transaction_Response.RECORDS_FOUND;
+                    Returnval = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
-                    Returnval = Database_Transaction_Response.NO_RECORDS_FOUND;
+                    Returnval = Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                Returnval = Database_Transaction_Response.DRE_ERROR;
+                Returnval = Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -206,7 +204,7 @@ namespace PelroRio.BO.LSSLIB
                     sb_Insert.Append(" \t\t) ");
                 }
 
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> dbParams = new List<IDbDataParameter>();
                 dbParams.Add(dbAccess.GetINParameter("@LicenseGroupName", Strings.Trim(m_UdtSecInfo.FS_Misc1), System.Data.DbType.String));
 
@@ -216,16 +214,16 @@ namespace PelroRio.BO.LSSLIB
                 if (ISessionCount > 0)
                 {
                     O_intSessionCount = ISessionCount;
-                    Returnval = Database_Transaction_Response.RECORDS_FOUND;
+                    Returnval = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
-                    Returnval = Database_Transaction_Response.NO_RECORDS_FOUND;
+                    Returnval = Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                Returnval = Database_Transaction_Response.DRE_ERROR;
+                Returnval = Database_Transaction_Response.Db_Error;
             }
             finally
             {

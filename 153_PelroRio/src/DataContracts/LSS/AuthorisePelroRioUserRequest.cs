@@ -1,4 +1,3 @@
-using PelroRio.DataContracts.SecurityProfiles;
 using System.Runtime.Serialization;
 namespace PelroRio.DataContracts.LSS
 {

@@ -1,4 +1,3 @@
-using PelroRio.DataContracts.SecurityProfiles;
 using System.ServiceModel;
 
 namespace PelroRio.DataContracts.LSS

@@ -16,23 +16,23 @@ namespace PelroRio.Services.CommonModules
 
             switch (DTR)
             {
-                case Database_Transaction_Response.SUCCESS:
+                case Database_Transaction_Response.Db_Successful:
                     {
-                        ret.Status = PelroRioProcessStatus.SUCCESS;
+                        ret.Status = PelroRioProcessStatus.Success;
                         break;
                     }
                 // These outcomes leave Status at whatever default the new response object has, so
                 // they are set neither to SUCCESS nor to FAILURE.
-                case Database_Transaction_Response.FAILED:
+                case Database_Transaction_Response.DB_Unsuccessful:
                 case Database_Transaction_Response.MC_COPY_PENDING:
-                case Database_Transaction_Response.NO_DATA_FOUND:
+                case Database_Transaction_Response.Db_No_Data:
                 case Database_Transaction_Response.NO_CHANGE:
                     {
                         break;
                     }
                 default:
                     {
-                        ret.Status = PelroRioProcessStatus.FAILURE;
+                        ret.Status = PelroRioProcessStatus.Failed;
                         break;
                     }
             }

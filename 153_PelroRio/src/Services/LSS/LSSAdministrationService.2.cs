@@ -9,7 +9,6 @@ using PelroRio.DataContracts.Enums.Com;
 using PelroRio.DataContracts.Enums.LSS;
 using PelroRio.DataContracts.LSS;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.OTP;
 using PelroRio.BO.LSSLIB;
 using PelroRio.SVCLib.Core.Com;
 
@@ -29,7 +28,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 		}
 
@@ -60,7 +59,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 		}
 
@@ -85,7 +84,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger, string.Empty, SessionUserID);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -113,7 +112,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger, string.Empty, SessionUserID);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -132,7 +131,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger, string.Empty, "Group:-" + GroupID);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -147,7 +146,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 		}
 
@@ -160,7 +159,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -178,10 +177,10 @@ namespace PelroRio.Services.LSS
 			{
 				if (!(AuditRequest == null))
 				{
-					throw new PelroRioServiceException(ex, LogDestination.FileLogger, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
+					throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 				}
 				else
-					throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+					throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -207,7 +206,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -222,7 +221,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 		}
 
@@ -234,7 +233,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 		}
 
@@ -246,7 +245,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 		}
 
@@ -260,7 +259,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -276,7 +275,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -292,7 +291,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -308,7 +307,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -324,7 +323,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -345,7 +344,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -366,7 +365,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -380,7 +379,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -413,7 +412,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -431,7 +430,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.FileLogger);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{

@@ -29,11 +29,11 @@ namespace PelroRio.Services.LSS
                                              AuditRequest.ClientMachineName, AuditRequest.ClientIP, AuditRequest.ClientOperatingSystem,
                                              ref commonResponse.ResponseMessage))
                 {
-                    commonResponse.Status = PelroRioProcessStatus.COMPLETED_SUCCESSFULLY;
+                    commonResponse.Status = PelroRioProcessStatus.Success;
                 }
                 else
                 {
-                    commonResponse.Status = PelroRioProcessStatus.FAILED;
+                    commonResponse.Status = PelroRioProcessStatus.Failed;
                 }
                 return commonResponse;
             }
@@ -41,11 +41,11 @@ namespace PelroRio.Services.LSS
             {
                 if ((AuditRequest != null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
             }
             finally
@@ -66,11 +66,11 @@ namespace PelroRio.Services.LSS
                                              GroupDeletionRequest.AuditInfo.ApplicationMode, GroupDeletionRequest.AuditInfo.ApplicationStartupPath,
                                              string.Empty, ref commonResponse.ResponseMessage))
                 {
-                    commonResponse.Status = PelroRioProcessStatus.COMPLETED_SUCCESSFULLY;
+                    commonResponse.Status = PelroRioProcessStatus.Success;
                 }
                 else
                 {
-                    commonResponse.Status = PelroRioProcessStatus.FAILED;
+                    commonResponse.Status = PelroRioProcessStatus.Failed;
                 }
                 return commonResponse;
             }
@@ -78,11 +78,11 @@ namespace PelroRio.Services.LSS
             {
                 if ((GroupDeletionRequest != null) && (GroupDeletionRequest.AuditInfo != null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB, GroupDeletionRequest.AuditInfo.ApplicationMode, GroupDeletionRequest.AuditInfo.AuditActionBy);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
             }
             finally
@@ -107,11 +107,11 @@ namespace PelroRio.Services.LSS
                                              GroupDeletionRequest.AuditInfo.ApplicationMode, GroupDeletionRequest.AuditInfo.ApplicationStartupPath,
                                              strRejectRemarks, ref commonResponse.ResponseMessage))
                 {
-                    commonResponse.Status = PelroRioProcessStatus.COMPLETED_SUCCESSFULLY;
+                    commonResponse.Status = PelroRioProcessStatus.Success;
                 }
                 else
                 {
-                    commonResponse.Status = PelroRioProcessStatus.FAILED;
+                    commonResponse.Status = PelroRioProcessStatus.Failed;
                 }
                 return commonResponse;
             }
@@ -119,11 +119,11 @@ namespace PelroRio.Services.LSS
             {
                 if ((GroupDeletionRequest != null) && (GroupDeletionRequest.AuditInfo != null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB, GroupDeletionRequest.AuditInfo.ApplicationMode, GroupDeletionRequest.AuditInfo.AuditActionBy);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
             }
             finally
@@ -139,7 +139,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -158,7 +158,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public PelroRioCommonResponse MakeProposalForUserDeletion(PelroRioMakerUserDeletionRequest Request)
@@ -168,13 +168,13 @@ namespace PelroRio.Services.LSS
                 var objLSSDB = new PELRORIO_LSS_DB();
                 var responseMessage = new PelroRioCommonResponse();
                 PELRORIO_Login_Info info = GetUserInfoBOFromDTO(GetUserInfo(Request.UserIDToDelete));
-                if (objLSSDB.Make_Proposal_For_User_Deletion(Request.MakerIP, info, Request.MakerUserID, Request.MakerGroupID, ref responseMessage.ResponseMessage) == Database_Transaction_Response.COMPLETED_SUCCESSFULLY)
+                if (objLSSDB.Make_Proposal_For_User_Deletion(Request.MakerIP, info, Request.MakerUserID, Request.MakerGroupID, ref responseMessage.ResponseMessage) == Database_Transaction_Response.Db_Successful)
                 {
-                    responseMessage.Status = PelroRioProcessStatus.COMPLETED_SUCCESSFULLY;
+                    responseMessage.Status = PelroRioProcessStatus.Success;
                 }
                 else
                 {
-                    responseMessage.Status = PelroRioProcessStatus.FAILED;
+                    responseMessage.Status = PelroRioProcessStatus.Failed;
                 }
                 return responseMessage;
             }
@@ -182,11 +182,11 @@ namespace PelroRio.Services.LSS
             {
                 if ((Request != null))
                 {
-                    throw new PelroRioServiceException(exPelroRio, LogDestination.FinIQDB, string.Empty, Request.MakerUserID);
+                    throw new PelroRioServiceException(exPelroRio, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(exPelroRio, LogDestination.FinIQDB);
+                    throw new PelroRioServiceException(exPelroRio, LogDestination.DISKFILE);
                 }
             }
             finally
@@ -217,7 +217,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -245,7 +245,7 @@ namespace PelroRio.Services.LSS
                     UpdateRegister(RegistrationDataToBeModified, AuditRequest, objLSSDB, ref strMessage);
 
 
-                Response.Status = PelroRioProcessStatus.COMPLETED_SUCCESSFULLY;
+                Response.Status = PelroRioProcessStatus.Success;
                 Response.ResponseMessage = strMessage.ToString();
                 if (Response.ResponseMessage == "")
                     Response.ResponseMessage = "Records updated successfully!";
@@ -256,11 +256,11 @@ namespace PelroRio.Services.LSS
             {
                 if ((AuditRequest != null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
             }
             finally
@@ -336,7 +336,7 @@ namespace PelroRio.Services.LSS
                 Response = new PelroRioCommonResponse();
                 Response.Status = PelroRioProcessStatus.NONE;
                 responseMessage = new System.Text.StringBuilder();
-                oTransAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS);
+                oTransAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 foreach (var fin_regInfo in RegistrationDataToBeDeleted)
                 {
                     try
@@ -376,24 +376,24 @@ namespace PelroRio.Services.LSS
 
                         if ((AuditRequest != null))
                         {
-                            new PelroRioServiceException(ex, LogDestination.FinIQDB, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
+                            new PelroRioServiceException(ex, LogDestination.DISKFILE);
                         }
                         else
                         {
-                            new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                            new PelroRioServiceException(ex, LogDestination.DISKFILE);
                         }
                     }
                 }
 
                 responseMessage.Append(intNoOfRecsDeletd).Append(" of ").Append(RegistrationDataToBeDeleted.Length).Append(" record(s) deleted successfully.");
                 responseMessage.AppendLine();
-                Response.Status = PelroRioProcessStatus.COMPLETED_SUCCESSFULLY;
+                Response.Status = PelroRioProcessStatus.Success;
             }
             catch (Exception ex)
             {
                 if ((Response != null))
                 {
-                    Response.Status = PelroRioProcessStatus.FAILED;
+                    Response.Status = PelroRioProcessStatus.Failed;
                 }
                 if (responseMessage != null)
                 {
@@ -401,11 +401,11 @@ namespace PelroRio.Services.LSS
                 }
                 if ((AuditRequest != null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
             }
             finally
@@ -425,7 +425,7 @@ namespace PelroRio.Services.LSS
             try
             {
                 //get all the columns available in the registration table.
-                ArrayList allColumns = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSS).GetColumnNames("Registeration");
+                ArrayList allColumns = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetColumnNames("Registeration");
 
                 return new PelroRioColumnExistDataOfRegistrationTable()
                 {
@@ -438,7 +438,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FinIQDB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
     }

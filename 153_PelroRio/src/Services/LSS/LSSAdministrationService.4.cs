@@ -12,7 +12,6 @@ using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.Enums.Com;
 using PelroRio.DataContracts.Enums.LSS;
 using PelroRio.DataContracts.LSS;
-using PelroRio.DataContracts.Enums.CBEP;
 using PelroRio.DataContracts.CVP;
 using PelroRio.BO.LSSLIB;
 
@@ -144,7 +143,7 @@ namespace PelroRio.Services.LSS
                             // list is not read again.
                             Database_Transaction_Response enuResult = objLSS.Authorise_User_Login(ref objGroup, ref objLoginInfo, AuditInfo.ClientIP, AuditInfo.AuditActionBy, AuditInfo.AuditUserHomeEntityID, AuditInfo.AuditUserSessionStartedAt, AuditInfo.ApplicationMode, AuditInfo.ApplicationStartupPath, AuditInfo.ClientMachineName, AuditInfo.ClientOperatingSystem, ref strMsg1, ref strMsg2);
                             lstGroups[0] = objGroup;
-                            if (enuResult == Database_Transaction_Response.SUCCESS)
+                            if (enuResult == Database_Transaction_Response.Db_Successful)
                             {
                                 objResp.RequestProcessed = true;
                                 objResp.UserID = Request.UserID;
@@ -184,7 +183,7 @@ namespace PelroRio.Services.LSS
                         objResp.RequestProcessed = false;
                         objResp.UserID = Request.UserID;
                         objResp.ProcessResponseMessage = ex.GetBaseException().Message;
-                        new PelroRioServiceException(ex, LogDestination.LogFile);
+                        new PelroRioServiceException(ex, LogDestination.DISKFILE);
                     }
 
                     Responses.Add(objResp);
@@ -200,11 +199,11 @@ namespace PelroRio.Services.LSS
                 // audit details.
                 if (!(AuditInfo == null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.LogFile, AuditInfo.ApplicationMode, AuditInfo.AuditActionBy);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
             }
             finally
@@ -241,11 +240,11 @@ namespace PelroRio.Services.LSS
 
                 if (!(Request == null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.LogFile, string.Empty, Request.SessionUserID);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
 
             }
@@ -291,7 +290,7 @@ namespace PelroRio.Services.LSS
             catch (Exception ex)
             {
 
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
         }
@@ -337,7 +336,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -355,7 +354,7 @@ namespace PelroRio.Services.LSS
                 // Any result other than SUCCESS produces an empty array, not an error, so a failed
                 // query looks the same as having no pending proposals.
                 if (objLSSDB.GetLoginStatusUpdateProposals(ref Dt, SessionUserID, SessionUserRole, FilterOn.NoFilter, string.Empty)
-                    == Database_Transaction_Response.SUCCESS)
+                    == Database_Transaction_Response.Db_Successful)
                 {
                     Responses = Dt.ToList<UserStatusModificationMakerRequest>();
                 }
@@ -393,7 +392,7 @@ namespace PelroRio.Services.LSS
 
                 // As with status proposals, a failed query comes back as an empty array.
                 if (objLSSDB.GetLoginDeletionProposals(ref Dt, SessionUserID, SessionUserRole, FilterOn.NoFilter, string.Empty)
-                    == Database_Transaction_Response.SUCCESS)
+                    == Database_Transaction_Response.Db_Successful)
                 {
                     Responses = Dt.ToList<UserDeletionMakerRequest>();
                 }
@@ -541,7 +540,7 @@ namespace PelroRio.Services.LSS
             catch (Exception ex)
             {
 
-                throw new PelroRioServiceException(ex, LogDestination.LogFile, string.Empty, "UserID:-" + SearchedUserId);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -578,7 +577,7 @@ namespace PelroRio.Services.LSS
                     {
                         return new PelroRioCommonResponse()
                         {
-                            Status = PelroRioProcessStatus.FAILED,
+                            Status = PelroRioProcessStatus.Failed,
                             ResponseMessage = "Operation failed! " + strMsg
                         };
                     }
@@ -590,13 +589,13 @@ namespace PelroRio.Services.LSS
 
                 // The failure text is written straight into the response through the ref argument,
                 // so it gets to the caller without being copied.
-                if (objLSS.Make_Proposal_For_Modifying_User_Details(objPELRORIO_Login_Info, MakerIP, MakerUserID, MakerGroupID, ref objResp.ResponseMessage) == Database_Transaction_Response.SUCCESS)
+                if (objLSS.Make_Proposal_For_Modifying_User_Details(objPELRORIO_Login_Info, MakerIP, MakerUserID, MakerGroupID, ref objResp.ResponseMessage) == Database_Transaction_Response.Db_Successful)
                 {
-                    objResp.Status = PelroRioProcessStatus.SUCCESS;
+                    objResp.Status = PelroRioProcessStatus.Success;
                 }
                 else
                 {
-                    objResp.Status = PelroRioProcessStatus.FAILED;
+                    objResp.Status = PelroRioProcessStatus.Failed;
                 }
 
                 return objResp;
@@ -609,11 +608,11 @@ namespace PelroRio.Services.LSS
                 // The application type is added to the log only when a maker user ID is known.
                 if (!string.IsNullOrEmpty(MakerUserID))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.LogFile, ApplicationType.ToString(), MakerUserID);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
 
 
@@ -639,7 +638,7 @@ namespace PelroRio.Services.LSS
 
                 // A failed query returns an empty array, the same as for the other proposal lists.
                 if (objLSSDB.GetUserDetailsUpdateProposals(ref Dt, SessionUserID, SessionUserRole, FilterOn.NoFilter, string.Empty )
-                    == Database_Transaction_Response.SUCCESS)
+                    == Database_Transaction_Response.Db_Successful)
                 {
                     Responses = Dt.ToList<UserDetailsEditMakerRequest>();
                 }

@@ -6,13 +6,11 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data;
-using PelroRio.NDLib.Common.Normalisation;
 using PelroRio.DataContracts.LSS;
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.Enums.Com;
 using PelroRio.DataContracts.Enums.LSS;
 using PelroRio.DataContracts.Division;
-using PelroRio.DataContracts.User;
 using System.Runtime.CompilerServices;
 
 namespace PelroRio.Services.LSS
@@ -26,7 +24,7 @@ namespace PelroRio.Services.LSS
                 var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.Undefined, ResponseMessage = string.Empty };
                 var Authentication = new BO.LSSLIB.PELRORIO_LSS_DB();
                 bool Status = Authentication.PerformCheckerActionOnExistingUserAuthorisationStatusUpdate(Request.AuditInfo.AuditActionBy, Request.Remark + " [" + Request.AuditInfo.ApplicationMode + "]", Request.AuditInfo.AuditUserHomeEntityID, Request.AuditInfo.ClientIP, "R", Request.ProposalID, Request.AuditInfo.ClientMachineName, Request.ProposalTimeStamp, Conversions.ToString(Request.AuditInfo.AuditUserSessionStartedAt), Request.AuditInfo.ApplicationMode, Request.AuditInfo.ApplicationStartupPath, Request.AuditInfo.ClientOperatingSystem, ref oResponse.ResponseMessage);
-                oResponse.Status = (PelroRioProcessStatus)Conversions.ToInteger(Interaction.IIf(Status, PelroRioProcessStatus.Success, PelroRioProcessStatus.Failure));
+                oResponse.Status = (PelroRioProcessStatus)Conversions.ToInteger(Interaction.IIf(Status, PelroRioProcessStatus.Success, PelroRioProcessStatus.Failed));
                 return oResponse;
             }
 
@@ -74,7 +72,7 @@ namespace PelroRio.Services.LSS
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
             finally
@@ -93,7 +91,7 @@ namespace PelroRio.Services.LSS
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
             finally
@@ -111,7 +109,7 @@ namespace PelroRio.Services.LSS
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
             finally
@@ -173,14 +171,14 @@ namespace PelroRio.Services.LSS
                 var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.Undefined, ResponseMessage = string.Empty };
                 if (ReferenceEquals(PelroRioUserID, null) || PelroRioUserID.Length <= 0)
                 {
-                    oResponse.Status = PelroRioProcessStatus.Failure;
+                    oResponse.Status = PelroRioProcessStatus.Failed;
                     oResponse.ResponseMessage = "User id should be a non-empty string!";
                     return oResponse;
                 }
 
                 if (ReferenceEquals(PelroRioUserSessionID, null) || PelroRioUserSessionID.Length <= 0)
                 {
-                    oResponse.Status = PelroRioProcessStatus.Failure;
+                    oResponse.Status = PelroRioProcessStatus.Failed;
                     oResponse.ResponseMessage = "PelroRio user session identifier should be a non-empty string!";
                     return oResponse;
                 }
@@ -193,28 +191,28 @@ namespace PelroRio.Services.LSS
                 {
                     case PelroRioLoginSessionState.Expired:
                         {
-                            oResponse.Status = PelroRioProcessStatus.Failure;
+                            oResponse.Status = PelroRioProcessStatus.Failed;
                             oResponse.ResponseMessage = "Session expired!";
                             break;
                         }
 
                     case PelroRioLoginSessionState.Loggedout:
                         {
-                            oResponse.Status = PelroRioProcessStatus.Failure;
+                            oResponse.Status = PelroRioProcessStatus.Failed;
                             oResponse.ResponseMessage = "Session logged out!";
                             break;
                         }
 
                     case PelroRioLoginSessionState.Suspicious:
                         {
-                            oResponse.Status = PelroRioProcessStatus.Failure;
+                            oResponse.Status = PelroRioProcessStatus.Failed;
                             oResponse.ResponseMessage = "Session suspicious!";
                             break;
                         }
 
                     case PelroRioLoginSessionState.Terminated:
                         {
-                            oResponse.Status = PelroRioProcessStatus.Failure;
+                            oResponse.Status = PelroRioProcessStatus.Failed;
                             oResponse.ResponseMessage = "Session terminated!";
                             break;
                         }
@@ -230,7 +228,7 @@ namespace PelroRio.Services.LSS
                         {
                             if (SessionState == PelroRioLoginSessionState.Any)
                             {
-                                oResponse.Status = PelroRioProcessStatus.Failure;
+                                oResponse.Status = PelroRioProcessStatus.Failed;
                                 oResponse.ResponseMessage = "Unknown reason!";
                             }
 
@@ -243,7 +241,7 @@ namespace PelroRio.Services.LSS
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
     }

@@ -4,11 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using PelroRio.DataContracts.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.BO.LSSLIB;
-using PelroRio.SVCLib.INTMap.Com;
 using PelroRio.DataContracts.Enums.Com;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -34,16 +32,16 @@ namespace PelroRio.Services.LSS
             {
                 if (dbLibObj.ProcessApplicationAccessByMakerAndChecker(Request.SelectedApplicationIDs, Request.ApplicationAccessGroupId, Request.ApplicationAccessUserID, Request.ApplicationAccessBy, Request.AppAccessFilter, AuditRequest.AuditActionBy, AuditRequest.AuditUserRole, AuditRequest.AuditUserHomeEntityID, AuditRequest.ClientIP, ref resp.ResponseMessage))
                 {
-                    resp.Status = PelroRioProcessStatus.PelroRioProcess_Success;
+                    resp.Status = PelroRioProcessStatus.Success;
                 }
                 else
                 {
-                    resp.Status = PelroRioProcessStatus.PelroRioProcess_Failed;
+                    resp.Status = PelroRioProcessStatus.Failed;
                 }
             }
             else
             {
-                resp.Status = PelroRioProcessStatus.PelroRioProcess_Failed;
+                resp.Status = PelroRioProcessStatus.Failed;
                 resp.ResponseMessage = "Non maker-checker way of granting/revoking application access is not supported by this version of PelroRio LSS!";
             }
 
@@ -77,7 +75,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -92,7 +90,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -108,7 +106,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -128,7 +126,7 @@ namespace PelroRio.Services.LSS
                     {
                         retVal = new PelroRioCommonResponse
                         {
-                            Status = PelroRioProcessStatus.PelroRioProcess_Failed,
+                            Status = PelroRioProcessStatus.Failed,
                             ResponseMessage = "Operation failed! " + ResponseMessage
                         };
                     }
@@ -154,11 +152,11 @@ namespace PelroRio.Services.LSS
 
                 if(Information.IsNothing(AuditRequest))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.DB);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.DB,AuditRequest.ApplicationMode,AuditRequest.AuditActionBy);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
 
             }
@@ -184,11 +182,11 @@ namespace PelroRio.Services.LSS
             {
                 if(Information.IsNothing(AuthenticatedUserProfile))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.DB);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.DB, string.Empty, AuthenticatedUserProfile.PelroRioUserID);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
               
             }
@@ -207,7 +205,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -226,7 +224,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -245,13 +243,13 @@ namespace PelroRio.Services.LSS
              
                 PELRORIO_Login_Info BOUserInfo = GetUserInfoBOFromDTO(GetUserInfo(UserDeletionRequest.UserIDToDelete));
 
-                if(LSSDBObj.DeleteUser(BOUserInfo,UserDeletionRequest.AuditInfo.AuditActionBy,UserDeletionRequest.AuditInfo.AuditUserHomeEntityID,UserDeletionRequest.AuditInfo.ClientIP,UserDeletionRequest.AuditInfo.AuditUserSessionStartedAt,UserDeletionRequest.AuditInfo.ApplicationMode,UserDeletionRequest.AuditInfo.ApplicationStartupPath,UserDeletionRequest.AuditInfo.ClientMachineName,UserDeletionRequest.AuditInfo.ClientOperatingSystem,UserDeletionRequest.AuditInfo.AuditUserRole,ref retVal.ResponseMessage, null)== SVCLib.Core.DB.Database_Transaction_Response.DB_Transaction_Success)
+                if(LSSDBObj.DeleteUser(BOUserInfo,UserDeletionRequest.AuditInfo.AuditActionBy,UserDeletionRequest.AuditInfo.AuditUserHomeEntityID,UserDeletionRequest.AuditInfo.ClientIP,UserDeletionRequest.AuditInfo.AuditUserSessionStartedAt,UserDeletionRequest.AuditInfo.ApplicationMode,UserDeletionRequest.AuditInfo.ApplicationStartupPath,UserDeletionRequest.AuditInfo.ClientMachineName,UserDeletionRequest.AuditInfo.ClientOperatingSystem,UserDeletionRequest.AuditInfo.AuditUserRole,ref retVal.ResponseMessage, null)== SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                 {
-                    retVal.Status = PelroRioProcessStatus.PelroRioProcess_Success;
+                    retVal.Status = PelroRioProcessStatus.Success;
                 }
                 else
                 {
-                    retVal.Status = PelroRioProcessStatus.PelroRioProcess_Failed;
+                    retVal.Status = PelroRioProcessStatus.Failed;
                 }
 
              
@@ -261,11 +259,11 @@ namespace PelroRio.Services.LSS
             {
                 if(!Information.IsNothing(UserDeletionRequest) && !Information.IsNothing(UserDeletionRequest.AuditInfo))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.DB, UserDeletionRequest.AuditInfo.ApplicationMode,UserDeletionRequest.AuditInfo.AuditActionBy);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.DB);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
                 }
 
              
@@ -331,7 +329,7 @@ namespace PelroRio.Services.LSS
               
                 if (Operators.CompareString(Strings.Trim(RegisteredApplicationID), "", false) <= 0)
                 {
-                    retVal.Status = PelroRioProcessStatus.PelroRioProcess_Failed;
+                    retVal.Status = PelroRioProcessStatus.Failed;
                     retVal.ResponseMessage = "Registered application id should be non-empty!";
 
                   
@@ -344,7 +342,7 @@ namespace PelroRio.Services.LSS
 
                 if (Operators.CompareString(Strings.Trim(ProcessName), "", false) <= 0)
                 {
-                    retVal.Status = PelroRioProcessStatus.PelroRioProcess_Failed;
+                    retVal.Status = PelroRioProcessStatus.Failed;
                     retVal.ResponseMessage = "Process name should be non-empty!";
 
                   
@@ -356,9 +354,9 @@ namespace PelroRio.Services.LSS
 
                 PELRORIO_LSS_DB pelroRio_LSS_DB = new PELRORIO_LSS_DB();
 
-                if (!pelroRio_LSS_DB.TableExist(DBN.FINIQVB_DNA_491_LSS, "Application_Launch_Details"))
+                if (!pelroRio_LSS_DB.TableExist(DBN.CommonDBName, "Application_Launch_Details"))
                 {
-                    retVal.Status = PelroRioProcessStatus.PelroRioProcess_Failed;
+                    retVal.Status = PelroRioProcessStatus.Failed;
                     retVal.ResponseMessage = "Required database table is not present on the back-end server!";
 
                   
@@ -370,15 +368,15 @@ namespace PelroRio.Services.LSS
 
                 SVCLib.Core.DB.Database_Transaction_Response SaveStatus = applicationLaunchDetailsBoObj.Save_Application_Launch_Details();
 
-                if (SaveStatus == SVCLib.Core.DB.Database_Transaction_Response.DB_Transaction_Success)
+                if (SaveStatus == SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                 {
-                    retVal.Status = PelroRioProcessStatus.PelroRioProcess_Success;
+                    retVal.Status = PelroRioProcessStatus.Success;
                     retVal.ResponseMessage = "Successfully captured information of the launched process!";
                 }
                 else
                 {
 
-                    retVal.Status = PelroRioProcessStatus.PelroRioProcess_Failed;
+                    retVal.Status = PelroRioProcessStatus.Failed;
                     retVal.ResponseMessage = "Failed to capture information of the launched process!";
                 }
 
@@ -389,7 +387,7 @@ namespace PelroRio.Services.LSS
             catch (Exception ex)
             {
               
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
         }
@@ -405,7 +403,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public string[] GetRegisteredApplicationPathsLSSShouldCloseOnExit()
@@ -417,7 +415,7 @@ namespace PelroRio.Services.LSS
             catch (Exception ex)
             {
 
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -482,7 +480,7 @@ namespace PelroRio.Services.LSS
             
             {
 
-                throw new PelroRioServiceException(ex, LogDestination.DB);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             return retVal;
         }

@@ -142,8 +142,8 @@ namespace PelroRio.Services.LSS
             catch (Exception ex)
             {
                 if (!Information.IsNothing(Request))
-                    throw new PelroRioServiceException(ex, LogDestination.DatabaseAndFileSystem, Request.LSSApplicationType.ToString(), Request.InputUserID);
-                throw new PelroRioServiceException(ex, LogDestination.DatabaseAndFileSystem, "LSS");
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -157,8 +157,8 @@ namespace PelroRio.Services.LSS
             catch (Exception ex)
             {
                 if (!Information.IsNothing(Request))
-                    throw new PelroRioServiceException(ex, LogDestination.File, Request.AuditInfo.ApplicationMode, Request.UserID);
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -172,8 +172,8 @@ namespace PelroRio.Services.LSS
             catch (Exception ex)
             {
                 if (!Information.IsNothing(Request))
-                    throw new PelroRioServiceException(ex, LogDestination.DatabaseAndFileSystem, Request.LSSApplicationType.ToString(), "D_" + Request.UserDomainName + "U_" + Request.UserID);
-                throw new PelroRioServiceException(ex, LogDestination.DatabaseAndFileSystem, "LSS");
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 

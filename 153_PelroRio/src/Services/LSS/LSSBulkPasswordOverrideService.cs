@@ -27,7 +27,7 @@ namespace PelroRio.Services.LSS
             {
                 PelroRio.DataContracts.Common.PelroRioMessageResponse Response = new PelroRio.DataContracts.Common.PelroRioMessageResponse();
 
-                Response.Status = PelroRioProcessStatus.OperationSuccessful;
+                Response.Status = PelroRioProcessStatus.Success;
 
                 if (PelroRio_LoginHandler.IsMultiEntityEnabled() == true)
                 {
@@ -38,7 +38,7 @@ namespace PelroRio.Services.LSS
                         if (Request.SessionUserRole != "SysAdm" && Request.SessionUserRole != "EntAdm" && Request.SessionUserRole != "SupAdm" && Request.SessionUserRole != "GrpAdm")
                         {
                             Response.ResponseMessage = "Only administrator level user(s) can launch this application!";
-                            Response.Status = PelroRioProcessStatus.OperationFailed;
+                            Response.Status = PelroRioProcessStatus.Failed;
                         }
 
                     }

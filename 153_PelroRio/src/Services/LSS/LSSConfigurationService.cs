@@ -1,8 +1,5 @@
 using System;
 using Microsoft.VisualBasic.CompilerServices;
-using PelroRio.SVCLib.Core.License;
-using PelroRio.SVCLib.Core.Log;
-using PelroRio.SVCLib.Core.DBConn;
 
 namespace PelroRio.Services.LSS
 {

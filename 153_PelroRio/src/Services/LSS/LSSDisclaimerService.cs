@@ -40,7 +40,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.Both);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
 			}
 			finally
 			{
@@ -62,7 +62,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.Both);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
 			}
 
 		}

@@ -80,11 +80,11 @@ namespace PelroRio.Services.LSS
             {
                 if (!(Request == null) && !(Request.SessionUserProfile == null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.Both, string.Empty, Request.SessionUserProfile.PelroRioUserID);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.Both);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 }
 
             }
@@ -169,7 +169,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.Both, Request.AuditInfo.ApplicationMode, Request.AuditInfo.AuditActionBy);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
         }
 
@@ -296,11 +296,11 @@ namespace PelroRio.Services.LSS
 
                 if (!(Request == null) && !(Request.SessionUserProfile == null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.Both, string.Empty, Request.SessionUserProfile.PelroRioUserID);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.Both);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 }
             }
 
@@ -318,7 +318,7 @@ namespace PelroRio.Services.LSS
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.Both);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
 
         }
@@ -362,11 +362,11 @@ namespace PelroRio.Services.LSS
             {
                 if (!(Request == null))
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.Both, string.Empty, Request.SessionUserID);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 }
                 else
                 {
-                    throw new PelroRioServiceException(ex, LogDestination.Both);
+                    throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
                 }
             }
             finally

@@ -83,7 +83,7 @@ namespace PelroRio.Services.LSS
 			catch (Exception ex)
 			{
 				// The wrapped exception carries the caller's application type and user id.
-				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.File, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
+				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.File, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
+				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.File, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
+				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
 			}
 		}
 		#endregion
@@ -216,7 +216,7 @@ namespace PelroRio.Services.LSS
 			{
 				strSQL = new StringBuilder();
 				lstParams = new List<IDbDataParameter>();
-				dataAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+				dataAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
 				strSQL.Append(" SELECT TOP 1 [EM].[entity_name] [EntityName]");
 				strSQL.Append(" FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..[Entity_Master] [EM] WITH (NOLOCK)");
@@ -256,7 +256,7 @@ namespace PelroRio.Services.LSS
 				strSQL = new StringBuilder();
 				lstParams = new List<IDbDataParameter>();
 
-				dataAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+				dataAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
 				strLicenseScheme = GetLICScheme(EntityID);
 
@@ -335,7 +335,7 @@ namespace PelroRio.Services.LSS
 			try
 			{
 				StringBuilder strSQL = new StringBuilder();
-				PelroRio.SVCLib.Core.DB.IFINIQDBAccess dataAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+				PelroRio.SVCLib.Core.DB.IFINIQDBAccess dataAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				List<IDbDataParameter> DBParams = new List<IDbDataParameter>();
 
 				bool blnIgnoreLicenseCheckForAdminLevelUsers = LSS_PARAM.Instance().IgnoreLicenseCheckForAdminLevelUsers;
@@ -486,7 +486,7 @@ namespace PelroRio.Services.LSS
 					// This replaces the NONE response created above.
 					comResponse = ValidateUpdateRequest(UpdateRequest);
 
-					if (comResponse.Status == PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE)
+					if (comResponse.Status == PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed)
 						return comResponse;
 
 					// The login must currently be in the status the request claims. If it has
@@ -497,7 +497,7 @@ namespace PelroRio.Services.LSS
 					if (strPelroRioLoginID.CompareTo(string.Empty) <= 0)
 					{
 						comResponse.ResponseMessage = "Status update faild!. User with specified login status is not mapped in PelroRio.";
-						comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+						comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 
 						return comResponse;
 					}
@@ -507,14 +507,14 @@ namespace PelroRio.Services.LSS
 					// against the requesting user and client.
 					if (objPelroRioLoginStatusDB.ProcessOverrideLoginStatusRequest(strPelroRioLoginID, UpdateRequest.PelroRioGroupID, UpdateRequest.CurrentLoginStatus, UpdateRequest.ProposedLoginStatus, UpdateRequest.LoginStatusChangeReason, AuditRequest.AuditActionBy, AuditRequest.AuditUserHomeEntityID, AuditRequest.ClientMachineName, AuditRequest.ClientIP, AuditRequest.ClientOperatingSystem, AuditRequest.AuditUserSessionStartedAt, AuditRequest.ApplicationMode,AuditRequest.ApplicationStartupPath))
 					{
-						comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.SUCCESS;
+						comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Success;
 						comResponse.ResponseMessage = string.Empty;
 
 						modLSSCommon.WriteInfoLog("Request processed successfully!", AuditRequest.AuditActionBy, AuditRequest.ApplicationMode);
 					}
 					else
 					{
-						comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+						comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 						comResponse.ResponseMessage = "An unknown error occurred. Please check the service/sql error logs!";
 
 						modLSSCommon.WriteInfoLog("Request processing failed!", AuditRequest.AuditActionBy, AuditRequest.ApplicationMode);
@@ -525,9 +525,9 @@ namespace PelroRio.Services.LSS
 					// AuditRequest may be null. In that case the exception is wrapped without
 					// audit details.
 					if (AuditRequest != null)
-						throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.File, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
+						throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
 					else
-						throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.File);
+						throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
 				}
 				finally
 				{
@@ -539,7 +539,7 @@ namespace PelroRio.Services.LSS
 					modLSSCommon.WriteErrorLog("Exception occurred while processing login-status update request : " + ex.ToString(), AuditRequest.AuditActionBy, AuditRequest.ApplicationMode);
 				// comResponse was created at the start of the inner try, so it is set here unless
 				// that constructor itself failed.
-				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 				// The caller receives the innermost exception's message.
 				comResponse.ResponseMessage = ex.GetBaseException().Message;
 			}
@@ -561,7 +561,7 @@ namespace PelroRio.Services.LSS
 
 			if ((UpdateRequest.CurrentLoginStatus is DBNull) || string.IsNullOrEmpty(UpdateRequest.CurrentLoginStatus))
 			{
-				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 				comResponse.ResponseMessage = "Invalid request. Current login status is blank!";
 
 				return comResponse;
@@ -569,7 +569,7 @@ namespace PelroRio.Services.LSS
 			else
 				if ((UpdateRequest.CurrentLoginStatus.CompareTo("E") != 0) && (UpdateRequest.CurrentLoginStatus.CompareTo("D") != 0))
 			{
-				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 				comResponse.ResponseMessage = "Invalid request. Current login status in the request is not supported by PelroRio!";
 
 				return comResponse;
@@ -577,7 +577,7 @@ namespace PelroRio.Services.LSS
 
 			if ((UpdateRequest.ExternalUserID is DBNull) || string.IsNullOrEmpty(UpdateRequest.ExternalUserID))
 			{
-				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 				comResponse.ResponseMessage = "Invalid request. External user id is blank in the request!";
 
 				return comResponse;
@@ -585,7 +585,7 @@ namespace PelroRio.Services.LSS
 
 			if ((UpdateRequest.PelroRioGroupID is DBNull) || string.IsNullOrEmpty(UpdateRequest.PelroRioGroupID))
 			{
-				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 				comResponse.ResponseMessage = "Invalid request. Group id is blank in the request!";
 
 				return comResponse;
@@ -593,7 +593,7 @@ namespace PelroRio.Services.LSS
 
 			if ((UpdateRequest.ProposedLoginStatus is DBNull) || string.IsNullOrEmpty(UpdateRequest.ProposedLoginStatus))
 			{
-				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 				comResponse.ResponseMessage = "Invalid request. Proposed login status is blank in the request!";
 
 				return comResponse;
@@ -601,7 +601,7 @@ namespace PelroRio.Services.LSS
 			else
 				if ((UpdateRequest.ProposedLoginStatus.CompareTo("E") != 0) && (UpdateRequest.ProposedLoginStatus.CompareTo("D") != 0))
 			{
-				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
 				comResponse.ResponseMessage = "Invalid request. Proposed login status in the request is not supported by PelroRio!";
 
 				return comResponse;
@@ -611,7 +611,7 @@ namespace PelroRio.Services.LSS
 				// SUCCESS here only means the request is well formed; the update has not been
 				// applied yet.
 				comResponse.ResponseMessage = string.Empty;
-				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.SUCCESS;
+				comResponse.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Success;
 
 				return comResponse;
 			}
@@ -626,7 +626,7 @@ namespace PelroRio.Services.LSS
 			try
 			{
 				string strQry = "SELECT TOP 1 L_Id as LoginID FROM [Login] WITH(NOLOCK) WHERE External_Id = @UserID AND U_Id = @GroupID AND L_Status = @CurrentStatus ";
-				var dataAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+				var dataAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				IDbDataParameter[] myParams = new IDbDataParameter[]{
 														dataAccess.GetINParameter("@UserID", ExternalUserID, DbType.String), 
 														dataAccess.GetINParameter("@GroupID", PelroRioGroupID, DbType.String), 

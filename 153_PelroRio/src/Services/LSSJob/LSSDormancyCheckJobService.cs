@@ -17,25 +17,16 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.DataContracts.BackEndService.LSS;
 
 using PelroRio.BO.LSSLIB;
 using PelroRio.BO.LSS;
-using PelroRio.BO.ConfigMgmt;
 using System.Transactions;
-using PelroRio.NDLib.Core.Cryptography;
 using PelroRio.DataContracts.LSS;
 using PelroRio.DataContracts.Enums.LSS;
 using PelroRio.SVCLib.Core.Cryptography;
-using PelroRio.Services.LSS.Models.JobQuery;
-using PelroRio.Services.LSS.Contracts.Managers;
-using PelroRio.Services.LSS.Managers.JobQuery;
-using PelroRio.SVCLib.Core.Org.BankOps;
-using PelroRio.NDLib.OTP;
 using System.Security.Authentication;
 using System.Dynamic;
 using System.Data.SqlClient;
-using PelroRio.NDLib.USER.Core;
 
 namespace PelroRio.Services.LSSJob
 {
@@ -71,7 +62,7 @@ namespace PelroRio.Services.LSSJob
                 // was committed. Logins that failed or were rolled back are not counted.
                 DeactivateDormantLogins(Request.AuditInfo.AuditActionBy, Request.AuditInfo.ClientMachineName, Request.AuditInfo.ClientIP, Request.AuditInfo.ClientOperatingSystem, Request.AuditInfo.AuditUserHomeEntityID, Request.AuditInfo.ApplicationMode, Request.AuditInfo.ApplicationStartupPath, Request.AuditInfo.AuditUserSessionStartedAt, oLogger, ref DisabledLoginCount);
                 functionReturnValue.ResponseMessage = DisabledLoginCount + " users found dormant and is deactivated!";
-                functionReturnValue.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.SUCCESS;
+                functionReturnValue.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Success;
                 oLogger.LogInformationMessage("[" + DisabledLoginCount + "] users found dormant and is deactivated!");
                 
             }
@@ -79,7 +70,7 @@ namespace PelroRio.Services.LSSJob
             {
                 // The response status and message set here never reach the caller, because the
                 // exception is rethrown straight away and the return below is skipped.
-                functionReturnValue.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE;
+                functionReturnValue.Status = PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.Failed;
                 functionReturnValue.ResponseMessage = ex.ToString();
                 throw new PelroRioServiceException(ex);
             }
@@ -130,7 +121,7 @@ namespace PelroRio.Services.LSSJob
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDBAccessor = null;
             try
             {
-                oDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTERPRISE_READ);
+                oDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oUserDataTable = GetENLoginsInfo(oDBAccessor);
                 // The Login table's column names are read once and passed to every per-login
                 // lookup, so the schema is not queried again for each row.
@@ -158,12 +149,12 @@ namespace PelroRio.Services.LSSJob
                             oLogger.LogDebugMessage("Before UpdateLoginStatus().");
                             // The transaction is opened only for dormant logins, so logins that
                             // are not dormant never open one.
-                            oDBAccessor.BeginTransaction(OnErrorAction.Rollback_and_Continue);
+                            oDBAccessor.BeginTransaction(OnErrorAction.DoNothing);
                             p_blnTransactionInProgress = true;
                             if (UpdateLoginStatus(LoginID, LoginGroupID, LoginStatus, "D", "Dormant Period Exceeded. Not logged in for last " + p_intDateDiff + " days", AuditActionBy, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionHomeEntityID, ApplicationMode, ApplicationStartupPath, UserSessionStartedAt, oDBAccessor, oLogger))
                             {
                                 DisabledLoginCount += 1;
-                                oDBAccessor.CommitTransaction(OnErrorAction.Rollback_and_Continue, true);
+                                oDBAccessor.CommitTransaction(OnErrorAction.DoNothing, true);
                                 oLogger.LogDebugMessage("After UpdateLoginStatus().");
                             }
                             else
@@ -223,7 +214,7 @@ namespace PelroRio.Services.LSSJob
             {
                 if (Information.IsNothing(oDBAccessor))
                 {
-                    oDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTERPRISE_READ);
+                    oDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oDBAccessor.GetDataTableFromStProc("USP_Get_User_List_For_Dormancy_Check",  null);
             }
@@ -342,7 +333,7 @@ namespace PelroRio.Services.LSSJob
                     return false;
                 if (Information.IsNothing(oDBAccessor))
                 {
-                    oDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTERPRISE_READ);
+                    oDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }                
                 PelroRio.BO.LSSLIB.PELRORIO_LoginStatus_DB oLoginStatusDB = new PELRORIO_LoginStatus_DB();
                 var functionReturnValue = false;

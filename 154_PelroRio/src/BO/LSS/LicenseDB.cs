@@ -69,7 +69,7 @@ namespace PelroRio.BO.LSS
             try
             {
 
-                IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // With bInternalDB false, rows are keyed by the literal 'PelroRio' and the @Misc1
                 // parameter is passed but not referenced by the SQL.
                 bInternalDB = false;
@@ -111,7 +111,7 @@ namespace PelroRio.BO.LSS
                     if (string.CompareOrdinal(Licensee, "") <= 0)
                     {
                         ErrorMessage = "Licensee configuration is not defined with a non-empty value!";
-                        return Database_Transaction_Response.Deletion_Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                     
                     strLicValue = CryptLibMethods.EncodeStringIf(Core_String.RemoveEscapeCharacter(new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Licensee, strDefLicValue, PelroRioCyptoContext.Licensee_Validation)).Get_Encrypted_Val(PelroRioCyptoContext.Licensee_Validation)));
@@ -128,7 +128,7 @@ namespace PelroRio.BO.LSS
 
                 }
 
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> _sqlParams = new List<IDbDataParameter>();
                 _sqlParams.Add(objDBAccess.GetINParameter("@Misc1", Strings.Trim(strMisc1), DbType.String));
 
@@ -136,7 +136,7 @@ namespace PelroRio.BO.LSS
 
                 // The select runs before the transaction begins; only the delete and insert are
                 // inside it.
-                objDBAccess.BeginTransaction(OnErrorAction.THROW_EXCEPTION);
+                objDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 // A non-null table, even with zero rows, still proceeds to delete and insert, so a
                 // missing row is simply created.
                 if (objTab != null)
@@ -174,7 +174,7 @@ namespace PelroRio.BO.LSS
                             objDBAccess.ExecuteSQL(strSQL, objParams);
                             // Commit only after the insert succeeds; if the insert or commit
                             // throws, the catch rolls back so the old row is not lost.
-                            objDBAccess.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                            objDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return Database_Transaction_Response.Data_Exists;
                         }
                         catch (Exception _Ex)
@@ -196,7 +196,7 @@ namespace PelroRio.BO.LSS
                 {
                     objDBAccess.RollBackTransaction(true);
                 }
-                return Database_Transaction_Response.Deletion_Failure;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             catch (Exception _Ex)
             {

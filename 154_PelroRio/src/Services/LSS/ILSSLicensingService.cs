@@ -1,8 +1,5 @@
 using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Com;
 using PelroRio.DataContracts.Enums.Com;
-using PelroRio.DataContracts.Inbound.LSS;
-using PelroRio.DataContracts.Outbound.LSS;
 using PelroRio.SVCLib.Core.Com;
 using System.ServiceModel;
 

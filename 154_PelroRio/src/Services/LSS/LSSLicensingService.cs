@@ -1,7 +1,6 @@
 using PelroRio.BO.LSS;
 using PelroRio.DataContracts;
 using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Com;
 using PelroRio.DataContracts.Enums.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
@@ -59,7 +58,7 @@ namespace PelroRio.Services.LSS
             PelroRio.DataContracts.Common.PelroRioCommonResponse objRes = new PelroRio.DataContracts.Common.PelroRioCommonResponse();
             switch (DTR)
             {
-                case Database_Transaction_Response.Data_Does_Not_Exist:
+                case Database_Transaction_Response.Db_No_Data:
                     objRes.Status = PelroRioProcessStatus.CustomError;
                     break;
                 // DB_UpdateLiceseInformation returns Data_Exists after the new key row is
@@ -67,12 +66,12 @@ namespace PelroRio.Services.LSS
                 case Database_Transaction_Response.Data_Exists:
                     objRes.Status = PelroRioProcessStatus.Success;
                     break;
-                case Database_Transaction_Response.Deletion_Failure:
+                case Database_Transaction_Response.DB_Unsuccessful:
                     objRes.Status = PelroRioProcessStatus.CustomError;
                     break;
-                case Database_Transaction_Response.Deletion_Successful:
+                case Database_Transaction_Response.Db_Successful:
                     break;
-                case Database_Transaction_Response.Execution_Failure:
+                case Database_Transaction_Response.DB_Unsuccessful:
                     break;
                 default:
                     objRes.Status = PelroRioProcessStatus.CustomError;

@@ -165,7 +165,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						// Only SUCCEED, meaning a match was found, rejects the password. FAILED
 						// and DONOTAPPLICABLE both let the change go on.
 						Database_Transaction_Response flag2 = this.DB_Check_Password_In_History(oReq.LoginID, oReq.NewPassword, LSS_PARAM.Instance().PasswordHistoryCount(oReq.UserHomeEntityID));
-						bool flag3 = flag2 == Database_Transaction_Response.SUCCEED;
+						bool flag3 = flag2 == Database_Transaction_Response.Db_Successful;
 						if (flag3)
 						{
 							oResp.Status = PelroRioPasswordChangeStatus.InvalidNewPassword;
@@ -207,7 +207,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				try
 				{
 					string LQ_VAL1 = string.Empty;
-					IFINIQDBAccess iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+					IFINIQDBAccess iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					List<IDbDataParameter> dbParam = new List<IDbDataParameter>();
 					dbParam.Add(iFINIQDBAccess.GetINParameter("@LoginID", I_LoginId, DbType.String));
 					DataTable dataTable = iFINIQDBAccess.GetDataTable("SELECT * FROM Login WITH(NOLOCK) WHERE L_Id = @LoginID", dbParam.ToArray());
@@ -258,7 +258,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 								bool flag5 = Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc" + Conversions.ToString(Num)]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc" + Conversions.ToString(Num)]))))), CompareMethod.Binary) == 0;
 								if (flag5)
 								{
-									result = Database_Transaction_Response.SUCCEED;
+									result = Database_Transaction_Response.Db_Successful;
 									// Stops at the first match. The rest of the history is not
 									// read.
 									return result;
@@ -273,7 +273,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						bool flag6 = Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc1"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc1"])))))) == 0 | Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc2"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc2"])))))) == 0 | Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc3"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc3"])))))) == 0;
 						if (flag6)
 						{
-							result = Database_Transaction_Response.SUCCEED;
+							result = Database_Transaction_Response.Db_Successful;
 						}
 						else
 						{
@@ -289,7 +289,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				{
 					ProjectData.SetProjectError(ex);
 					Exception ex2 = ex;
-					result = Database_Transaction_Response.FAILED;
+					result = Database_Transaction_Response.DB_Unsuccessful;
 					ProjectData.ClearProjectError();
 				}
 				return result;
@@ -394,7 +394,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					string EncPWDChangedDate = pelrorio_ENCRYPT_DECRYPT.Encrypt(Strings.Format(DateTime.Today, "dd-MMM-yyyy"));
 					string strExpiryDate = Strings.Format(DateAndTime.DateAdd(DateInterval.Day, (double)LSS_PARAM.Instance().ExpiryDays, DateTime.Today), "dd-MMM-yyyy");
 					string EncPWDExpiryDate = pelrorio_ENCRYPT_DECRYPT.Encrypt(strExpiryDate);
-					iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+					iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					iFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
 					StringBuilder strQuery = new StringBuilder();
 					strQuery.Append(" SELECT * ");
@@ -442,14 +442,14 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					// dtLogin_Old was read before the update, so it supplies the pre-change values
 					// for the audit.
 					Database_Transaction_Response enmtRes = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_Login_AuditTrail("Login", "U", ref OldLogin, I_LoginId, CurrentHostIPAddress, iFINIQDBAccess, dtLogin_Old);
-					bool flag5 = enmtRes == Database_Transaction_Response.SUCCEED;
+					bool flag5 = enmtRes == Database_Transaction_Response.Db_Successful;
 					if (flag5)
 					{
 						// The second audit runs only after the first one succeeds, and it links to
 						// the SQL text returned by the update.
-						enmtRes = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.PelroRio, "Change Password", "User : " + I_LoginId, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, I_LoginId, SessionUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, hist_LOG_SEQ_ID, "", iFINIQDBAccess);
+						enmtRes = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "Change Password", "User : " + I_LoginId, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, I_LoginId, SessionUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, hist_LOG_SEQ_ID, "", iFINIQDBAccess);
 					}
-					bool flag6 = enmtRes == Database_Transaction_Response.SUCCEED;
+					bool flag6 = enmtRes == Database_Transaction_Response.Db_Successful;
 					if (flag6)
 					{
 						iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
@@ -492,7 +492,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					sbQuery.Append(" L_Status ");
 					sbQuery.Append(" FROM ");
 					sbQuery.Append(" Login where L_Id=@LoginID");
-					IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+					IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					List<IDbDataParameter> dbParam = new List<IDbDataParameter>();
 					dbParam.Add(oDBAccess.GetINParameter("@LoginID", strLoginId, DbType.String));
 					DataTable dtStatus = oDBAccess.GetDataTable(sbQuery.ToString(), dbParam.ToArray());
@@ -746,7 +746,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				{
 					string strLoginStatus = this.DB_Get_Login_Status(I_LoginId);
 					PELRORIO_ENCRYPT_DECRYPT pelrorio_ENCRYPT_DECRYPT = new PELRORIO_ENCRYPT_DECRYPT();
-					iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+					iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					int intPasswordHistoryCount = LSS_PARAM.Instance().PasswordHistoryCount(Conversions.ToLong(I_EntityID));
 					bool bUsePasswordHistory = LSS_PARAM.Instance().UsePasswordHistory(Conversions.ToLong(I_EntityID));
 					LSSCommonDB.ComputePasswordHistoryFields(intPasswordHistoryCount, bUsePasswordHistory, I_LoginId, ref pass_field_name, ref misc_2_field);
@@ -834,12 +834,12 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					}
 					// DB_OP_TABLE selects which log table's sequence the audit uses.
 					Database_Transaction_Response returnValue = this.DB_InsertUpdate_PasswordOverride_AuditTrail(DB_OP_TABLE, "U", I_LoginId, Conversions.ToLong(I_EntityID), AuditActionBy, AuditIP, dtLogin_Old, iFINIQDBAccess);
-					bool flag7 = returnValue == Database_Transaction_Response.SUCCEED;
+					bool flag7 = returnValue == Database_Transaction_Response.Db_Successful;
 					if (flag7)
 					{
-						returnValue = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.PelroRio, "Override Password", "User : " + I_LoginId, CurrentHostName, AuditIP, CurrentHostOSName, AuditActionBy, Conversions.ToInteger(SessionUserHomeEntityID), Conversions.ToDate(UserSessionStartedAt), ApplicationMode, ApplicationStartupPath, audit_SQL, "", iFINIQDBAccess);
+						returnValue = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "Override Password", "User : " + I_LoginId, CurrentHostName, AuditIP, CurrentHostOSName, AuditActionBy, Conversions.ToInteger(SessionUserHomeEntityID), Conversions.ToDate(UserSessionStartedAt), ApplicationMode, ApplicationStartupPath, audit_SQL, "", iFINIQDBAccess);
 					}
-					bool flag8 = returnValue == Database_Transaction_Response.SUCCEED;
+					bool flag8 = returnValue == Database_Transaction_Response.Db_Successful;
 					if (flag8)
 					{
 						iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
@@ -928,7 +928,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					bool flag = Information.IsNothing(oDBAccessor);
 					if (flag)
 					{
-						oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+						oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 						bBeganTran = true;
 					}
 					HostIP = CurrentHostIPAddress;
@@ -943,7 +943,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						bool flag3 = Information.IsNothing(dtLogin_Old) || dtLogin_Old.Rows.Count <= 0;
 						if (flag3)
 						{
-							result = Database_Transaction_Response.FAILED;
+							result = Database_Transaction_Response.DB_Unsuccessful;
 							return result;
 						}
 						bool flag4 = bBeganTran;
@@ -1019,7 +1019,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 							{
 								oDBAccessor.RollBackTransaction(true);
 							}
-							result = Database_Transaction_Response.FAILED;
+							result = Database_Transaction_Response.DB_Unsuccessful;
 							return result;
 						}
 					}
@@ -1027,13 +1027,13 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					{
 						oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
 					}
-					result = Database_Transaction_Response.SUCCEED;
+					result = Database_Transaction_Response.Db_Successful;
 				}
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
 					Exception ex2 = ex;
-					result = Database_Transaction_Response.FAILED;
+					result = Database_Transaction_Response.DB_Unsuccessful;
 					bool flag8 = bBeganTran && !Information.IsNothing(oDBAccessor);
 					if (flag8)
 					{
