@@ -334,7 +334,7 @@ namespace PelroRio.BO.LSS
 				return AUTHResponse(oAReq.InputUserID, PelroRioAuthenticationStatus.UnAuthorisedLogin, "[" + oAResp.LoginUserInfo.PelroRioGroupID + "] group's authorization status is revoked! Please contact your authorizer.", true, false, null, oAReq, false, string.Empty, string.Empty, false);
 			}
 
-			bool isDormancyCheckEnabled = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableDormancyCheckInLSSForExternalUsers");
+			bool isDormancyCheckEnabled = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableDormancyCheckInLSSForExternalUsers", 0L);
 
 			// LoginDormantPeriodExceeded takes the login record and the day count by ref; the day
 			// count it fills in is quoted in the status-override reason below.
@@ -445,10 +445,10 @@ namespace PelroRio.BO.LSS
 		protected string GetDecoratedExternalID(string InputDomainName, string InputExternalID)
 		{
 			string ExternalIDInDB = InputExternalID;
-			bool defineExternalIDFormat = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DefineExternalIDFormatInLSS");
+			bool defineExternalIDFormat = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DefineExternalIDFormatInLSS", 0L);
 			// The format is upper-cased before use, so the placeholders must be written in upper
 			// case, and any literal text in the format becomes upper case too.
-			string externalIDFormat = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ExternalIDFormatInLSS").Trim().ToUpper();
+			string externalIDFormat = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ExternalIDFormatInLSS", 0L).Trim().ToUpper();
 			if (defineExternalIDFormat && Operators.CompareString(externalIDFormat, "", false) > 0)
 			{
 				ExternalIDInDB = externalIDFormat;

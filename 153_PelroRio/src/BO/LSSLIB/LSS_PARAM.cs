@@ -189,7 +189,7 @@ namespace PelroRio.BO.LSSLIB
         {
             get
             {
-                return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UseADSInLSSDNET");
+                return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UseADSInLSSDNET", 0L);
             }
         }
 
@@ -561,7 +561,7 @@ namespace PelroRio.BO.LSSLIB
             bool functionReturnValue = default(bool);
             try
             {
-                functionReturnValue = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DefaultLoginID");
+                functionReturnValue = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DefaultLoginID", 0L);
             }
             catch (Exception ex)
             {
@@ -1005,7 +1005,7 @@ namespace PelroRio.BO.LSSLIB
                 bool functionReturnValue = default(bool);
                 try
                 {
-                    functionReturnValue = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("IgnoreLicenseCheckForAdminLevelUsers");
+                    functionReturnValue = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("IgnoreLicenseCheckForAdminLevelUsers", 0L);
                 }
                 catch (Exception ex)
                 {
@@ -1047,7 +1047,7 @@ namespace PelroRio.BO.LSSLIB
                 bool functionReturnValue = default(bool);
                 try
                 {
-                    functionReturnValue = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AllowApplicationAccessToAdminLevelUsers");
+                    functionReturnValue = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AllowApplicationAccessToAdminLevelUsers", 0L);
                 }
                 catch (Exception ex)
                 {
@@ -1087,7 +1087,7 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool RestrictDeletionOfApplicationsMappedToUser
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("RestrictDeletionOfApplicationsMappedToUser"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("RestrictDeletionOfApplicationsMappedToUser", 0L); }
         }
 
         internal bool AllowEntityDefinitionAccessToSupAdm
@@ -1113,7 +1113,7 @@ namespace PelroRio.BO.LSSLIB
         {
             get
             {
-                return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DisableUserUnAuthorisationInLSS");
+                return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DisableUserUnAuthorisationInLSS", 0L);
             }
         }
 
@@ -1121,13 +1121,13 @@ namespace PelroRio.BO.LSSLIB
         {
             get
             {
-                return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("RestrictMultipleApplicationInstancesFromLSS");
+                return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("RestrictMultipleApplicationInstancesFromLSS", 0L);
             }
         }
 
         internal bool MarkMandatoryInputFieldsInLSS
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("MarkMandatoryInputFieldsInLSS"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("MarkMandatoryInputFieldsInLSS", 0L); }
         }
 
         internal bool ForceExternalIDSameAsLoginIDInLSS
@@ -1150,12 +1150,12 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool EnableMEMToApplicationUser
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableMEMToApplicationUser"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableMEMToApplicationUser", 0L); }
         }
 
         internal bool EnableMEMToSuperUsers
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableMEMToSuperUsers"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableMEMToSuperUsers", 0L); }
         }
 
         internal string CSVOfEntityIDsToBeMappedToSuperUsers
@@ -1170,7 +1170,7 @@ namespace PelroRio.BO.LSSLIB
                 bool a;
                 try
                 {
-                    a = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AllowAdminToForceLogoutRemoteLSSUserSession");
+                    a = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AllowAdminToForceLogoutRemoteLSSUserSession", 0L);
                 }
                 catch (Exception ex)
                 {
@@ -1285,7 +1285,7 @@ namespace PelroRio.BO.LSSLIB
                 bool functionReturnValue;
                 try
                 {
-                    functionReturnValue = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AllowLoginLogoutAuditInLSS");
+                    functionReturnValue = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AllowLoginLogoutAuditInLSS", 0L);
                 }
                 catch (Exception ex)
                 {
@@ -1354,7 +1354,7 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool Use_LSS_Disclaimer
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("Use_LSS_Disclaimer"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("Use_LSS_Disclaimer", 0L); }
         }
 
         internal string MasterExePath
@@ -1379,17 +1379,17 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool SyncSourceFolderFilesToClient
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("SyncSourceFolderFilesToClient"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("SyncSourceFolderFilesToClient", 0L); }
         }
 
         internal bool CopyAllExecutables
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("CopyAllExecutables"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("CopyAllExecutables", 0L); }
         }
 
         internal bool LSS_Sync_Regd_Files_WAANA
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("LSS_Sync_Regd_Files_WAANA"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("LSS_Sync_Regd_Files_WAANA", 0L); }
         }
 
         internal int MaxGroupIDLength
@@ -1413,7 +1413,7 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool UsePasswordInEncryptionKey
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UsePasswordInEncryptionKey"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UsePasswordInEncryptionKey", 0L); }
         }
 
         internal int MaxLoginLength
@@ -1442,12 +1442,12 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool EnableTestRunInLSS
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableTestRunInLSS"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableTestRunInLSS", 0L); }
         }
 
         internal bool AuthoriseUsingRightClick
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AuthoriseUsingRightClick"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AuthoriseUsingRightClick", 0L); }
         }
 
         internal string ExportToExcelPath
@@ -1491,12 +1491,12 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool LSSAllowsExternalUserProfileBrowsing
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("LSSAllowsExternalUserProfileBrowsing"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("LSSAllowsExternalUserProfileBrowsing", 0L); }
         }
 
         internal bool EnableSelfSyncExternalProfileInLSS
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableSelfSyncExternalProfileInLSS"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableSelfSyncExternalProfileInLSS", 0L); }
         }
 
         internal bool UseMakerCheckerForEditingUserDetails
@@ -1533,12 +1533,12 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool EnableEditingApplicationIDInRegistration
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableEditingApplicationIDInRegistration"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableEditingApplicationIDInRegistration", 0L); }
         }
 
         internal bool EnableDomainSelectionInLSSLoginScreen
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableDomainSelectionInLSSLoginScreen"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableDomainSelectionInLSSLoginScreen", 0L); }
         }
 
         internal bool get_EnableTimeZone(int EntityID)
@@ -1548,22 +1548,22 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool RestrictConflictingRolesOfExternalUserInLSS
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("RestrictConflictingRolesOfExternalUserInLSS"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("RestrictConflictingRolesOfExternalUserInLSS", 0L); }
         }
 
         internal bool DisableHardDeleteOfUserGroupsInLSS
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DisableHardDeleteOfUserGroupsInLSS"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DisableHardDeleteOfUserGroupsInLSS", 0L); }
         }
 
         internal bool DisableHardDeleteOfUsersInLSS
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DisableHardDeleteOfUsersInLSS"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DisableHardDeleteOfUsersInLSS", 0L); }
         }
 
         internal bool EnableBulkSoftDeleteOfUsersInLSS
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableBulkSoftDeleteOfUsersInLSS"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableBulkSoftDeleteOfUsersInLSS", 0L); }
         }
 
         internal bool LSS_Login_AutoCreateRM
@@ -1573,7 +1573,7 @@ namespace PelroRio.BO.LSSLIB
                 bool LSS_Login_AutoCreateRM;
                 try
                 {
-                    LSS_Login_AutoCreateRM = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("LSS_Login_AutoCreateRM");
+                    LSS_Login_AutoCreateRM = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("LSS_Login_AutoCreateRM", 0L);
                 }
                 catch (Exception ex)
                 {
@@ -1587,7 +1587,7 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool UseMakerCheckerForNewUserCreation
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UseMakerCheckerForNewUserCreation"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UseMakerCheckerForNewUserCreation", 0L); }
         }
 
         internal string get_LicensingScheme(int EntityID)
@@ -1608,12 +1608,12 @@ namespace PelroRio.BO.LSSLIB
 
         internal bool LSSAllowsToAuthoriseUserGroup
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("LSSAllowsToAuthoriseUserGroup"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("LSSAllowsToAuthoriseUserGroup", 0L); }
         }
 
         internal bool UseMakerCheckerForAuthUnAuthExistingUsers
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UseMakerCheckerForAuthUnAuthExistingUsers"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UseMakerCheckerForAuthUnAuthExistingUsers", 0L); }
         }
 
         internal string UseDomainNameForLDAPAuthenticationFrom
@@ -1637,7 +1637,7 @@ namespace PelroRio.BO.LSSLIB
 
         public bool AuthoriseExternalUserGroupsInLSS
         {
-            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AuthoriseExternalUserGroupsInLSS"); }
+            get { return PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AuthoriseExternalUserGroupsInLSS", 0L); }
         }
 
         private static LSS_PARAM _instance;

@@ -54,7 +54,7 @@ namespace PelroRio.BO.LSSLIB
 				// before any transaction starts.
 				if (oDBAccess.IsTableExists("ApplicationAccess_Log") == false)
 				{
-					return Core_Const.ProcessStatus.True;
+					return Core_Const.ProcessStatus.PS_Successful;
 				}
 				// Commit and rollback happen only for an accessor created here. With a caller's
 				// accessor, the caller owns the transaction.
@@ -122,9 +122,9 @@ namespace PelroRio.BO.LSSLIB
 			}
 			if (bRet == true)
 			{
-				return Core_Const.ProcessStatus.True;
+				return Core_Const.ProcessStatus.PS_Successful;
 			}
-			return Core_Const.ProcessStatus.False;
+			return Core_Const.ProcessStatus.PS_Unsuccessful;
 		}
 
 //'****************************************************************************************
@@ -487,7 +487,7 @@ namespace PelroRio.BO.LSSLIB
 				// check runs before any transaction is opened, so nothing has to be rolled back.
 				if (oDBAcc.IsTableExists("ApplicationAccess_Log") == false)
 				{
-					return Core_Const.ProcessStatus.True;
+					return Core_Const.ProcessStatus.PS_Successful;
 				}
 				// A transaction is opened only when this method created the accessor. An accessor
 				// supplied by the caller stays under the caller's transaction control.
@@ -749,9 +749,9 @@ namespace PelroRio.BO.LSSLIB
 				}
 				if (bExecuted)
 				{
-					return Core_Const.ProcessStatus.True;
+					return Core_Const.ProcessStatus.PS_Successful;
 				}
-				return Core_Const.ProcessStatus.False;
+				return Core_Const.ProcessStatus.PS_Unsuccessful;
 			}
 			catch (Exception exe)
 			{

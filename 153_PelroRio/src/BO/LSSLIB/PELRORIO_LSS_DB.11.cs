@@ -128,7 +128,7 @@ namespace PelroRio.BO.LSSLIB
 						// The audit runs on the same accessor, so when this method owns the
 						// transaction an audit failure rolls back the insert too.
 						Core_Const.ProcessStatus oStatus = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, LoggedInUserHomeEntityID, "I", dt.Rows[0], CurrentHostIPAddress, oDBAcc);
-						if (oStatus != Core_Const.ProcessStatus.OK)
+						if (oStatus != Core_Const.ProcessStatus.PS_Successful)
 						{
 							if (ownDBAcc)
 							{
@@ -283,7 +283,7 @@ namespace PelroRio.BO.LSSLIB
 						// The audit receives the row as read before the UPDATE or DELETE, so it
 						// carries the old flag values.
 						Core_Const.ProcessStatus oStatus = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, LoggedInUserHomeEntityID, strOpType, oResTable.Rows[0], CurrentHostIPAddress, oDBAcc);
-						if (oStatus == Core_Const.ProcessStatus.OK)
+						if (oStatus == Core_Const.ProcessStatus.PS_Successful)
 						{
 							if (ownDBAcc)
 							{
@@ -446,7 +446,7 @@ namespace PelroRio.BO.LSSLIB
 				if (recordAffected > 0 && dt.Rows.Count > 0)
 				{
 					Core_Const.ProcessStatus oStatus = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, LoggedInUserHomeEntityID, I_IUDType, dt.Rows[0], CurrentHostIPAddress, oDBAcc);
-					if (oStatus == Core_Const.ProcessStatus.OK)
+					if (oStatus == Core_Const.ProcessStatus.PS_Successful)
 					{
 						if (ownDBAcc)
 						{
@@ -566,7 +566,7 @@ namespace PelroRio.BO.LSSLIB
 					// Convert.ToInt32 throws on non-numeric text and returns 0 for null. The audit
 					// row is the one read before the update.
 					Core_Const.ProcessStatus oStatus = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, Convert.ToInt32(LoggedInHomeEntityID), I_IUDType, dt.Rows[0], CurrentHostIPAddress, oDBAcc);
-					if (oStatus != Core_Const.ProcessStatus.OK)
+					if (oStatus != Core_Const.ProcessStatus.PS_Successful)
 					{
 						if (ownDBAcc)
 						{

@@ -69,7 +69,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(LSS_PARAM.LSSDBN);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new List<IDbDataParameter>();
 
                 bool UseMakerCheckerInApplicationAccess = LSS_PARAM.Instance().UseMakerCheckerInApplicationAccess;
@@ -206,7 +206,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(LSS_PARAM.LSSDBN);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new List<IDbDataParameter>();
 
                 bool UseMakerCheckerInApplicationAccess = LSS_PARAM.Instance().UseMakerCheckerInApplicationAccess;
@@ -339,7 +339,7 @@ namespace PelroRio.BO.LSSLIB
 
                 if (Information.IsNothing(oDBAccessor))
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDBN);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     lHasTransaction = true;
                 }
                 TrFrom = new PELRORIO_ENCRYPT_DECRYPT();
@@ -437,7 +437,7 @@ namespace PelroRio.BO.LSSLIB
 
                 if (methodResult == Database_Transaction_Response.Db_Successful)
                 {
-                    methodResult = PELRORIO_Audit_Manager.DB_AddUpdateAudit(PELRORIO_DBN.LSSDBN, I_strTableName,
+                    methodResult = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, I_strTableName,
                       string.Concat("Login : ", p_udtLoginInfo.p_L_Id), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName,
                       LoggedInUserID, SessionUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, callSP);
                 }
@@ -487,7 +487,7 @@ namespace PelroRio.BO.LSSLIB
 
                 if (Information.IsNothing(oDBAccess))
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDBN);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     lHasTransaction = true;
                 }
 

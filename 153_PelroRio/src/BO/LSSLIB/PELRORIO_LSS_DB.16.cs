@@ -428,7 +428,7 @@ namespace PelroRio.BO.LSSLIB
                                 return false;
                             }
                         }
-                        oDBAccessor.CommitTransaction(true);
+                        oDBAccessor.CommitTransaction(CloseConnection: true);
                         return true;
                     }
                     else
@@ -597,7 +597,7 @@ namespace PelroRio.BO.LSSLIB
                                        Checker_APR_Status, Proposal_ID.ToString(), ProposalTimeStamp, oDBAccessor);
                     if (bRetVal == true)
                     {
-                        oDBAccessor.CommitTransaction(true);
+                        oDBAccessor.CommitTransaction(CloseConnection: true);
                         return true;
                     }
                     else

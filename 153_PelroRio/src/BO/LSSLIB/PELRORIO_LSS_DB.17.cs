@@ -50,7 +50,7 @@ namespace PelroRio.BO.LSSLIB
                 // PerformCheckerActionOnUserDetailsEdit passes its own accessor so the update
                 // joins its root transaction.
                 if (oDBAccessor == null)
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _backing_PARM[0] = oDBAccessor.GetINParameter("@Checker_ActionBy", Checker_Name, DbType.String);
                 _backing_PARM[1] = oDBAccessor.GetINParameter("@Checker_Remark", Checker_Remark, DbType.String);
                 _backing_PARM[2] = oDBAccessor.GetINParameter("@Checker_Response_IP", Checker_Response_IP, DbType.String);
@@ -130,7 +130,7 @@ namespace PelroRio.BO.LSSLIB
                 sb.Append(" AND LM. Checker_Proposal_ID = @ProposalID ");
                 sb.Append(" AND LM.ProposalTimeStamp = @PTS ");
                 if (oDBAccessor == null)
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstIDBParams = new List<IDbDataParameter>();
                 lstIDBParams.Add(oDBAccessor.GetINParameter("@Maker_IUDSubType", MakerIUDSubType.EDITUSER.ToString(), DbType.String));
                 // The long proposal id is sent as a string parameter, e.g. 12345 becomes "12345".
@@ -192,7 +192,7 @@ namespace PelroRio.BO.LSSLIB
             IFINIQDBAccess oDBAccessor = null;
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Root TXN 
                 oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 PELRORIO_Login_Info oLoginInfo;
@@ -314,7 +314,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     sb.Append(" 	AND (UserSecurityToken = @UserSecurityToken)");
                 }
-                IFINIQDBAccess Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
+                IFINIQDBAccess Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> idbParamsList = new List<IDbDataParameter>();
                 idbParamsList.Add(Accessor.GetINParameter("@LoginID", LoginID, DbType.String));
                 if (checkValidUserSessionToken)
@@ -409,7 +409,7 @@ namespace PelroRio.BO.LSSLIB
             List<string> lstAccounts = null;
             try
             {
-                IFINIQDBAccess accessdb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
+                IFINIQDBAccess accessdb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 lstAccounts = new List<string>();
                 string Sql_Sel = "SELECT " + I_strFieldName + " FROM Registeration " + DB_Com_Methods.WNLC();
                 Sql_Sel = Sql_Sel + " WHERE ( App_Misc2 IS NULL ) OR (UPPER(App_Misc2) IN ('YES',''))";
@@ -458,7 +458,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 getRetVal_ArchiveAuditLogDetails = false;
                 FailMessage = string.Empty;
-                accessdb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
+                accessdb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 idbParamsList = new List<IDbDataParameter>();
                 idbParamsList.Add(accessdb.GetINParameter("@UserToken", UserSessionToken, DbType.String));
                 successParam = accessdb.GetOUTParameter("@SuccessFlag", 100, DbType.Boolean);
@@ -500,7 +500,7 @@ namespace PelroRio.BO.LSSLIB
                 sb.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Users U ").Append(DB_Com_Methods.WNLC());
                 sb.Append(" WHERE Users_Entity_ID = ").Append(LoggedInUserHomeEntityID);
                 sb.Append(" AND ROLE = 'GrpAdm'");
-                getRetVal_GetAllGroupLevelAdministrators = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB).GetDataTable(sb.ToString());
+                getRetVal_GetAllGroupLevelAdministrators = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sb.ToString());
                 return getRetVal_GetAllGroupLevelAdministrators;
             }
             catch (Exception errexcep)
@@ -533,7 +533,7 @@ namespace PelroRio.BO.LSSLIB
                 sb.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Users U ").Append(DB_Com_Methods.WNLC());
                 sb.Append(" WHERE Users_Entity_ID = ").Append(LoggedInUserHomeEntityID);
                 sb.Append(" AND ROLE = 'GrpAut'");
-                getRetVal_GetAllGroupLevelAuthorizers = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB).GetDataTable(sb.ToString());
+                getRetVal_GetAllGroupLevelAuthorizers = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sb.ToString());
                 return getRetVal_GetAllGroupLevelAuthorizers;
             }
             catch (Exception errexcep)
@@ -567,7 +567,7 @@ namespace PelroRio.BO.LSSLIB
             sb.Append("	FROM NewLogin WITH(NOLOCK)");
             sb.Append("	WHERE U_Id = @GroupID ");
             sb.Append("	) A ");
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             _backing_Parms[0] = accessor.GetINParameter("@GroupID", GroupID, DbType.String);
             getRetVal_GetUserCountInGroup = accessor.ExecuteIntegerScalar(sb.ToString(), _backing_Parms);
             return getRetVal_GetUserCountInGroup;
@@ -615,7 +615,7 @@ namespace PelroRio.BO.LSSLIB
 
                 if (Information.IsNothing(oDBAccessor))
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.LSSDB);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] loginParams = new IDbDataParameter[] { oDBAccessor.GetINParameter("@LoginID", LoginID, DbType.String) };
                 // The result goes through a string ("True"/"False") and back to bool at the

@@ -311,7 +311,7 @@ namespace PelroRio.BO.LSSLIB
                                     {
                                         oDBAcc.RollBackTransaction(true);
                                     }
-                                    return Database_Transaction_Response.NoProcessed;
+                                    return Database_Transaction_Response.DB_Unsuccessful;
 
                                 default:
                                     if (bCommitTransaction == true)
@@ -490,7 +490,7 @@ namespace PelroRio.BO.LSSLIB
                     case 0:
                         return Database_Transaction_Response.Db_Successful;
                     case 1:
-                        return Database_Transaction_Response.NoProcessed;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     case 2:
                         //Missing Requested Record
                         return Database_Transaction_Response.Db_No_Data;
@@ -663,7 +663,7 @@ namespace PelroRio.BO.LSSLIB
                     case 0:
                         return Database_Transaction_Response.Db_Successful;
                     case 1:
-                        return Database_Transaction_Response.NoProcessed;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     case 2:
                         return Database_Transaction_Response.Db_Error;
                     // An empty drGroup leaves the status at -1, which falls to this default and

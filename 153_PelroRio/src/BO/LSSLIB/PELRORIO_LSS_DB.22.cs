@@ -280,13 +280,13 @@ internal partial class PELRORIO_LSS_DB
 					else
 					{
 						errmsg = "Invalid user name or email id";
-						functionReturnValue = Database_Transaction_Response.ACCESS_DENIED;
+						functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 					}
 				}
 				else
 				{
 					// there is no data found
-					functionReturnValue = Database_Transaction_Response.ACCESS_DENIED;
+					functionReturnValue = Database_Transaction_Response.DB_Unsuccessful;
 				}
 
 			}

@@ -33,7 +33,7 @@ namespace PelroRio.BO.LSSLIB
 
                 // Any casing of "NEW" reads the NewLogin table; every other user type, including
                 // empty, reads Login.
-                if (PelroRio.NDLib.Core.Com.Core_String.gCompareStrings(I_StrUserType.ToUpper(), "NEW")==0)
+                if (string.CompareOrdinal(I_StrUserType.ToUpper(), "NEW")==0)
                 {
                   
                     SBSQL.AppendLine("Select L_Id,U_Id,Primary_Email_Address FROM NewLogin  WITH (NOLOCK)");
@@ -55,7 +55,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     // Only the first matching row counts. A database NULL converts to an empty
                     // string, so a NULL address and an empty address both give false.
-                    if (PelroRio.NDLib.Core.Com.Core_String.gCompareStrings(Convert.ToString(dtResult.Rows[0]["Primary_Email_Address"]), "") != 0)
+                    if (string.CompareOrdinal(Convert.ToString(dtResult.Rows[0]["Primary_Email_Address"]), "") != 0)
                     {
                         returnType = true; ;
                     }
@@ -293,8 +293,8 @@ namespace PelroRio.BO.LSSLIB
             SBSQL = new StringBuilder();
             DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             //to get all login id
-            if (Core_String.gCompareStrings(LoggedInUserRole.ToUpper(), "SysAdm".ToUpper()) == 0 ||
-                Core_String.gCompareStrings(LoggedInUserRole.ToUpper(), "SysAut".ToUpper()) == 0
+            if (string.CompareOrdinal(LoggedInUserRole.ToUpper(), "SysAdm".ToUpper()) == 0 ||
+                string.CompareOrdinal(LoggedInUserRole.ToUpper(), "SysAut".ToUpper()) == 0
                 )
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
@@ -309,13 +309,13 @@ namespace PelroRio.BO.LSSLIB
                 // "GROUP" filters by U_Id and "USER" filters by L_Id. "ALL" and any other search
                 // type add no filter. The @SearchText parameter is still bound but is not used
                 // then.
-                if (Core_String.gCompareStrings(SearchType.ToUpper(), "ALL") != 0)
+                if (string.CompareOrdinal(SearchType.ToUpper(), "ALL") != 0)
                 {
-                    if (Core_String.gCompareStrings(SearchType.ToUpper(), "GROUP") == 0)
+                    if (string.CompareOrdinal(SearchType.ToUpper(), "GROUP") == 0)
                     {
                         SBSQL.AppendLine("And L.U_ID = @SearchText");
                     }
-                    else if (Core_String.gCompareStrings(SearchType.ToUpper(), "USER") == 0)
+                    else if (string.CompareOrdinal(SearchType.ToUpper(), "USER") == 0)
                     {
                         SBSQL.AppendLine("And L.L_ID = @SearchText");
                     }
@@ -331,8 +331,8 @@ namespace PelroRio.BO.LSSLIB
               
                 
             }
-            else if (Core_String.gCompareStrings(LoggedInUserRole.ToUpper(), "EntAdm".ToUpper()) == 0 ||
-                     Core_String.gCompareStrings(LoggedInUserRole.ToUpper(), "EntAut".ToUpper()) == 0
+            else if (string.CompareOrdinal(LoggedInUserRole.ToUpper(), "EntAdm".ToUpper()) == 0 ||
+                     string.CompareOrdinal(LoggedInUserRole.ToUpper(), "EntAut".ToUpper()) == 0
                      )
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
@@ -343,13 +343,13 @@ namespace PelroRio.BO.LSSLIB
                 SBSQL.AppendLine(" AND U.[Role] IN ('EntAdm','EntAut','Application') ");
                 SBSQL.AppendLine(" AND U.Users_Entity_Id = @LoggedInUsersEntityID ");
 
-                if (Core_String.gCompareStrings(SearchType.ToUpper(), "ALL") != 0)
+                if (string.CompareOrdinal(SearchType.ToUpper(), "ALL") != 0)
                 {
-                    if (Core_String.gCompareStrings(SearchType.ToUpper(), "GROUP") == 0)
+                    if (string.CompareOrdinal(SearchType.ToUpper(), "GROUP") == 0)
                     {
                         SBSQL.AppendLine("And L.U_ID = @SearchText");
                     }
-                    else if (Core_String.gCompareStrings(SearchType.ToUpper(), "USER") == 0)
+                    else if (string.CompareOrdinal(SearchType.ToUpper(), "USER") == 0)
                     {
                         SBSQL.AppendLine("And L.L_ID = @SearchText");
                     }
@@ -363,8 +363,8 @@ namespace PelroRio.BO.LSSLIB
                 results = DBAccess.GetDataTable(SBSQL.ToString(), parameters);
                
             }
-            else if (Core_String.gCompareStrings(LoggedInUserRole.ToUpper(), "SupAdm".ToUpper()) == 0 ||
-                     Core_String.gCompareStrings(LoggedInUserRole.ToUpper(), "SupAut".ToUpper()) == 0
+            else if (string.CompareOrdinal(LoggedInUserRole.ToUpper(), "SupAdm".ToUpper()) == 0 ||
+                     string.CompareOrdinal(LoggedInUserRole.ToUpper(), "SupAut".ToUpper()) == 0
                      )
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
@@ -376,13 +376,13 @@ namespace PelroRio.BO.LSSLIB
                 SBSQL.AppendLine(" AND U.Users_Entity_Id IN (SELECT EM.Entity_ID FROM Entity_Member_Map EM with (nolock) WHERE EM.Member_Id = @LoggedInUserID AND EM.Member_Type = 'SELA') ");
 
 
-                if (Core_String.gCompareStrings(SearchType.ToUpper(), "ALL") != 0)
+                if (string.CompareOrdinal(SearchType.ToUpper(), "ALL") != 0)
                 {
-                    if (Core_String.gCompareStrings(SearchType.ToUpper(), "GROUP") == 0)
+                    if (string.CompareOrdinal(SearchType.ToUpper(), "GROUP") == 0)
                     {
                         SBSQL.AppendLine("And L.U_ID = @SearchText");
                     }
-                    else if (Core_String.gCompareStrings(SearchType.ToUpper(), "USER") == 0)
+                    else if (string.CompareOrdinal(SearchType.ToUpper(), "USER") == 0)
                     {
                         SBSQL.AppendLine("And L.L_ID = @SearchText");
                     }

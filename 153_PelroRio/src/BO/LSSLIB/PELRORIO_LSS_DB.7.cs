@@ -700,7 +700,7 @@ namespace PelroRio.BO.LSSLIB
                 {
                     ProjectData.SetProjectError(exp);
                     Exception ex = exp;
-                    DB_Insert_Audit_Trail = Database_Transaction_Response.InvalidAttempt;
+                    DB_Insert_Audit_Trail = Database_Transaction_Response.DB_Unsuccessful;
                     // Clearing the project error keeps the swallowed exception from staying
                     // recorded in the Visual Basic error state.
                     ProjectData.ClearProjectError();
@@ -831,7 +831,7 @@ namespace PelroRio.BO.LSSLIB
                             {
                                 oDBAccess.RollBackTransaction();
                             }
-                            DB_IU_Revoke_Application_AuditTrail = Database_Transaction_Response.InvalidAttempt;
+                            DB_IU_Revoke_Application_AuditTrail = Database_Transaction_Response.DB_Unsuccessful;
                         }
                     }
                     if (bTransactionStarted)
@@ -846,7 +846,7 @@ namespace PelroRio.BO.LSSLIB
             {
                 ProjectData.SetProjectError(exp);
                 Exception ex = exp;
-                DB_IU_Revoke_Application_AuditTrail = Database_Transaction_Response.InvalidAttempt;
+                DB_IU_Revoke_Application_AuditTrail = Database_Transaction_Response.DB_Unsuccessful;
                 if (bTransactionStarted && !Information.IsNothing(oDBAccess))
                 {
                     oDBAccess.RollBackTransaction();

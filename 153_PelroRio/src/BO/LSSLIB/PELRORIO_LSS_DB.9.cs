@@ -313,7 +313,7 @@ namespace PelroRio.BO.LSSLIB
                                     // back with its audit rows, and the id is reported as failed.
                                     if (DB_InsertUpdate_Users_AuditTrail(LoggedInUserID, "NewUser", sAction, ref objGroupAdded, CurrentHostIPAddress, string.Empty, objFDB) == true && PELRORIO_Audit_Manager.DB_AddInsertAudit(PelroRio.SVCLib.Core.DB.DBN.CommonDBName, "NewGroup", objGroupAdded.p_U_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, pelrorioSql, "", objFDB) == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                                     {
-                                        objFDB.CommitTransaction(true);
+                                        objFDB.CommitTransaction(CloseConnection: true);
                                     }
                                     else
                                     {
@@ -411,7 +411,7 @@ namespace PelroRio.BO.LSSLIB
                                     if (DB_Update_Users_AuditTrail(LoggedInUserID, sTableName, sAction, objGroupModified, objGroupStatusOld, CurrentHostIPAddress, objFDB) == true && PELRORIO_Audit_Manager.DB_AddUpdateAudit(PelroRio.SVCLib.Core.DB.DBN.CommonDBName, String.IsNullOrEmpty(objGroupModified.TableFlag.Trim()) == false && objGroupModified.TableFlag.Trim() == "E" ? "Group" : "NewGroup", objGroupModified.p_U_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, pelrorioSql, "", objFDB) == PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                                     {
 
-                                        objFDB.CommitTransaction(true);
+                                        objFDB.CommitTransaction(CloseConnection: true);
 
                                     }
                                     else
@@ -554,7 +554,7 @@ namespace PelroRio.BO.LSSLIB
                 switch (eDBTranResponse)
                 {
                     case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful:
-                        objFDB.CommitTransaction(true);
+                        objFDB.CommitTransaction(CloseConnection: true);
                         return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                     case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful:
                     case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful:

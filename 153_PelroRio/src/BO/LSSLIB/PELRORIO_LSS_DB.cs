@@ -123,7 +123,7 @@ namespace PelroRio.BO.LSSLIB
 				else
 				{
 					//External have to handle if the user not exist
-					oDbTransResp = Database_Transaction_Response.RecordTimedOutOrAffectedWithOtherUpdate;
+					oDbTransResp = Database_Transaction_Response.DB_Unsuccessful;
 				}
 
 				if (TransControl)
@@ -573,7 +573,7 @@ namespace PelroRio.BO.LSSLIB
 					// service account already logged out.
 					if (iAffectedRows == 0)
 					{
-						oRetVal = Database_Transaction_Response.RecordTimedOutOrAffectedWithOtherUpdate;
+						oRetVal = Database_Transaction_Response.DB_Unsuccessful;
 					}
 					else
 					{

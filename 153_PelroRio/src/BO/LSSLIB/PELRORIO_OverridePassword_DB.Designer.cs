@@ -229,7 +229,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                bool NonAdmBasedPasswordOverride = PelroRio_ENTITY_CONFIG.Instance().GetBoolConfigValue(key: "NonAdmBasedPasswordOverride");
+                bool NonAdmBasedPasswordOverride = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue(key: "NonAdmBasedPasswordOverride");
                 if (PelroRio_LoginHandler.IsMultiEntityEnabled())
                 {
                     _ = UserRole;

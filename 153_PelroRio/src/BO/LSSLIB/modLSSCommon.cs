@@ -256,7 +256,7 @@ namespace PelroRio.BO.LSSLIB
         {
             if (PelroRio_LoginHandler.IsMultiEntityEnabled())
             {
-                if (PelroRio_ENTITY_CONFIG.Instance().GetBoolConfigValue("NonAdmBasedPasswordOverride") == false)
+                if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("NonAdmBasedPasswordOverride", 0L) == false)
                 {
                     // The non-short-circuit & evaluates every comparison. The result is the same
                     // as with &&.
@@ -271,37 +271,37 @@ namespace PelroRio.BO.LSSLIB
 
         internal static void WriteDebugLog(string sMessage)
         {
-            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, sMessage);
+            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, sMessage);
         }
 
         internal static void WriteDebugLog(string sMessage, string UserID, string AppMode)
         {
-            GetLogger(UserID, AppMode).WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, sMessage);
+            GetLogger(UserID, AppMode).WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, sMessage);
         }
 
         internal static void WriteInfoLog(string sMessage)
         {
-            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.INFO, sMessage);
+            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, sMessage);
         }
 
         internal static void WriteErrorLog(string sMessage)
         {
-            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, sMessage);
+            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, sMessage);
         }
 
         internal static void WriteErrorLog(string sMessage, string UserID, string AppMode)
         {
-            GetLogger(UserID, AppMode).WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, sMessage);
+            GetLogger(UserID, AppMode).WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, sMessage);
         }
 
         internal static void WriteWarningLog(string sMessage)
         {
-            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.WARNING, sMessage);
+            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Warning_Log, sMessage);
         }
 
         internal static void WriteWarningLog(string sMessage, string UserID, string AppMode)
         {
-            GetLogger(UserID, AppMode).WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.WARNING, sMessage);
+            GetLogger(UserID, AppMode).WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Warning_Log, sMessage);
         }
 
         internal static void WriteCriticalLog(string sMessage)
@@ -311,7 +311,7 @@ namespace PelroRio.BO.LSSLIB
 
         internal static void WriteInfoLog(string sMessage, string UserID, string AppMode)
         {
-            GetLogger(UserID, AppMode).WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.INFO, sMessage);
+            GetLogger(UserID, AppMode).WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, sMessage);
         }
 
         static object SyncRoot_GetUserSpecificLogger = new object();

@@ -48,7 +48,7 @@ namespace PelroRio.Services.LSS
                 string CodeFieldName = string.Empty;
                 DataTable RMDepartments = store.GetAllRMDepartmentsByGroup(GroupID, ref ValueFieldName, ref CodeFieldName);
                 foreach (DataRow Department in RMDepartments.Rows)
-                    Departments.Add(new CVPair() { Code = Conversions.ToString(modExtensions.GetRecordValue(Department, CodeFieldName)), Value = Conversions.ToString(modExtensions.GetRecordValue(Department, ValueFieldName)) });
+                    Departments.Add(new CVPair() { Code = Conversions.ToString(DataExtendedMethods.GetRecordValue(Department, CodeFieldName)), Value = Conversions.ToString(DataExtendedMethods.GetRecordValue(Department, ValueFieldName)) });
                 return Departments.ToArray();
             }
 
@@ -67,7 +67,7 @@ namespace PelroRio.Services.LSS
             try
             {
                 var DB = new BO.LSSLIB.PELRORIO_LSS_DB();
-                return modExtensions.ToList<PelroRioDivisionGroupMapDTO>(DB.DB_GetGroupDivisionInfoForAppAccess(LoggedInUserID, LoggedInUserGroupID, LoggedInUserRole, LoggedInUserHomeEntityID)).ToArray();
+                return DataExtendedMethods.ToList<PelroRioDivisionGroupMapDTO>(DB.DB_GetGroupDivisionInfoForAppAccess(LoggedInUserID, LoggedInUserGroupID, LoggedInUserRole, LoggedInUserHomeEntityID)).ToArray();
             }
 
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace PelroRio.Services.LSS
                 string CodeFieldName = string.Empty;
                 DataTable RMDepartments = store.GetAllRMDepartments_WithEntityID(ref ValueFieldName, ref CodeFieldName, EntityID);
                 foreach (DataRow Department in RMDepartments.Rows)
-                    Departments.Add(new CVPair() { Code = Conversions.ToString(modExtensions.GetRecordValue(Department, CodeFieldName)), Value = Conversions.ToString(modExtensions.GetRecordValue(Department, ValueFieldName)) });
+                    Departments.Add(new CVPair() { Code = Conversions.ToString(DataExtendedMethods.GetRecordValue(Department, CodeFieldName)), Value = Conversions.ToString(DataExtendedMethods.GetRecordValue(Department, ValueFieldName)) });
                 return Departments.ToArray();
             }
 

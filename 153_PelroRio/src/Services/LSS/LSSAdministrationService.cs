@@ -53,12 +53,12 @@ namespace PelroRio.Services.LSS
 
         private PelroRioApplicationInfoDTO GetapplicationInfoDTOFromDataRow(DataRow dr)
         {
-            PelroRioApplicationInfoDTO retVal = new PelroRioApplicationInfoDTO {AllowAppAccess=Conversions.ToBoolean(modExtensions.GetRecordValue(dr,"Allow_App_Access")),AppDNETVersion = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_DNETVersion")),AppExpiryDate = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Expiry_Date")),AppHelp = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Help")),AppId = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Id")),AppMaxCopies = Conversions.ToInteger(modExtensions.GetRecordValue(dr, "App_Max_Copies")),AppMenuOrder = Conversions.ToInteger(modExtensions.GetRecordValue(dr, "App_Menu_Order")),AppMisc1 = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Misc1")),AppMisc2 = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Misc2")),AppName = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Name")),AppNo = Conversions.ToInteger(modExtensions.GetRecordValue(dr, "App_No")),AppPassword = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Password")),AppPath = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Path")),AppVersion = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_Version")),AppWarningDays = Conversions.ToInteger(modExtensions.GetRecordValue(dr, "App_Warning_Days")),CreatedBy = Conversions.ToString(modExtensions.GetRecordValue(dr, "Created_By"))};
+            PelroRioApplicationInfoDTO retVal = new PelroRioApplicationInfoDTO {AllowAppAccess=Conversions.ToBoolean(DataExtendedMethods.GetRecordValue(dr,"Allow_App_Access")),AppDNETVersion = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_DNETVersion")),AppExpiryDate = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Expiry_Date")),AppHelp = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Help")),AppId = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Id")),AppMaxCopies = Conversions.ToInteger(DataExtendedMethods.GetRecordValue(dr, "App_Max_Copies")),AppMenuOrder = Conversions.ToInteger(DataExtendedMethods.GetRecordValue(dr, "App_Menu_Order")),AppMisc1 = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Misc1")),AppMisc2 = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Misc2")),AppName = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Name")),AppNo = Conversions.ToInteger(DataExtendedMethods.GetRecordValue(dr, "App_No")),AppPassword = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Password")),AppPath = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Path")),AppVersion = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_Version")),AppWarningDays = Conversions.ToInteger(DataExtendedMethods.GetRecordValue(dr, "App_Warning_Days")),CreatedBy = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "Created_By"))};
             retVal.NeedsManualClosing =Operators.CompareString(retVal.AppHelp.Trim().ToUpper(), "DNC_LSS", false) == 0;
-            retVal.RegisterationDate = Conversions.ToDate(modExtensions.GetRecordValue(dr, "Registeration_Date"));
-            retVal.AppMenuHeaderCaption = Conversions.ToString(modExtensions.GetRecordValue(dr, "App_MenuHeader_Caption"));
+            retVal.RegisterationDate = Conversions.ToDate(DataExtendedMethods.GetRecordValue(dr, "Registeration_Date"));
+            retVal.AppMenuHeaderCaption = Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "App_MenuHeader_Caption"));
             bool __w0 = retVal.AllowAppMenuAccess;
-            bool.TryParse(Conversions.ToString(modExtensions.GetRecordValue(dr, "Allow_App_Menu_Access")), out __w0);
+            bool.TryParse(Conversions.ToString(DataExtendedMethods.GetRecordValue(dr, "Allow_App_Menu_Access")), out __w0);
             retVal.AllowAppMenuAccess = __w0;
             return retVal;
         }
@@ -102,7 +102,7 @@ namespace PelroRio.Services.LSS
             try
             {
                 PELRORIO_LSS_DB pelroRio_LSS_DB = new PELRORIO_LSS_DB();
-                return modExtensions.ToList<PelroRioApplicationInfoDTO>(pelroRio_LSS_DB.GetRegisteredFilesWithAppAccessNotAllowed()).ToArray();
+                return DataExtendedMethods.ToList<PelroRioApplicationInfoDTO>(pelroRio_LSS_DB.GetRegisteredFilesWithAppAccessNotAllowed()).ToArray();
             }
             catch (Exception ex)
             {

@@ -32,7 +32,7 @@ namespace PelroRio.Services.LSS
                 if (PelroRio_LoginHandler.IsMultiEntityEnabled() == true)
                 {
 
-                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("NonAdmBasedPasswordOverride") == false)
+                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("NonAdmBasedPasswordOverride", 0L) == false)
                     {
 
                         if (Request.SessionUserRole != "SysAdm" && Request.SessionUserRole != "EntAdm" && Request.SessionUserRole != "SupAdm" && Request.SessionUserRole != "GrpAdm")

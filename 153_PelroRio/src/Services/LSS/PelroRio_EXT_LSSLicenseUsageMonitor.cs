@@ -83,7 +83,7 @@ namespace PelroRio.Services.LSS
 			catch (Exception ex)
 			{
 				// The wrapped exception carries the caller's application type and user id.
-				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
+				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
+				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace PelroRio.Services.LSS
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE, Request.LSSApplicationType.ToString(), Request.LoggedInUserID);
+				throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
 			}
 		}
 		#endregion
@@ -525,7 +525,7 @@ namespace PelroRio.Services.LSS
 					// AuditRequest may be null. In that case the exception is wrapped without
 					// audit details.
 					if (AuditRequest != null)
-						throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE, AuditRequest.ApplicationMode, AuditRequest.AuditActionBy);
+						throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
 					else
 						throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
 				}
