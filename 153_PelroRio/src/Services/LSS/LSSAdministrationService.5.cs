@@ -6,13 +6,11 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data;
-using PelroRio.NDLib.Common.Normalisation;
 using PelroRio.DataContracts.LSS;
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.Enums.Com;
 using PelroRio.DataContracts.Enums.LSS;
 using PelroRio.DataContracts.Division;
-using PelroRio.DataContracts.User;
 using System.Runtime.CompilerServices;
 
 namespace PelroRio.Services.LSS
@@ -26,7 +24,7 @@ namespace PelroRio.Services.LSS
                 var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.Undefined, ResponseMessage = string.Empty };
                 var Authentication = new BO.LSSLIB.PELRORIO_LSS_DB();
                 bool Status = Authentication.PerformCheckerActionOnExistingUserAuthorisationStatusUpdate(Request.AuditInfo.AuditActionBy, Request.Remark + " [" + Request.AuditInfo.ApplicationMode + "]", Request.AuditInfo.AuditUserHomeEntityID, Request.AuditInfo.ClientIP, "R", Request.ProposalID, Request.AuditInfo.ClientMachineName, Request.ProposalTimeStamp, Conversions.ToString(Request.AuditInfo.AuditUserSessionStartedAt), Request.AuditInfo.ApplicationMode, Request.AuditInfo.ApplicationStartupPath, Request.AuditInfo.ClientOperatingSystem, ref oResponse.ResponseMessage);
-                oResponse.Status = (PelroRioProcessStatus)Conversions.ToInteger(Interaction.IIf(Status, PelroRioProcessStatus.Success, PelroRioProcessStatus.Failure));
+                oResponse.Status = (PelroRioProcessStatus)Conversions.ToInteger(Interaction.IIf(Status, PelroRioProcessStatus.Success, PelroRioProcessStatus.Failed));
                 return oResponse;
             }
 
@@ -50,7 +48,7 @@ namespace PelroRio.Services.LSS
                 string CodeFieldName = string.Empty;
                 DataTable RMDepartments = store.GetAllRMDepartmentsByGroup(GroupID, ref ValueFieldName, ref CodeFieldName);
                 foreach (DataRow Department in RMDepartments.Rows)
-                    Departments.Add(new CVPair() { Code = Conversions.ToString(modExtensions.GetRecordValue(Department, CodeFieldName)), Value = Conversions.ToString(modExtensions.GetRecordValue(Department, ValueFieldName)) });
+                    Departments.Add(new CVPair() { Code = Conversions.ToString(DataExtendedMethods.GetRecordValue(Department, CodeFieldName)), Value = Conversions.ToString(DataExtendedMethods.GetRecordValue(Department, ValueFieldName)) });
                 return Departments.ToArray();
             }
 
@@ -69,12 +67,12 @@ namespace PelroRio.Services.LSS
             try
             {
                 var DB = new BO.LSSLIB.PELRORIO_LSS_DB();
-                return modExtensions.ToList<PelroRioDivisionGroupMapDTO>(DB.DB_GetGroupDivisionInfoForAppAccess(LoggedInUserID, LoggedInUserGroupID, LoggedInUserRole, LoggedInUserHomeEntityID)).ToArray();
+                return DataExtendedMethods.ToList<PelroRioDivisionGroupMapDTO>(DB.DB_GetGroupDivisionInfoForAppAccess(LoggedInUserID, LoggedInUserGroupID, LoggedInUserRole, LoggedInUserHomeEntityID)).ToArray();
             }
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
             finally
@@ -93,7 +91,7 @@ namespace PelroRio.Services.LSS
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
             finally
@@ -111,7 +109,7 @@ namespace PelroRio.Services.LSS
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
             finally
@@ -152,7 +150,7 @@ namespace PelroRio.Services.LSS
                 string CodeFieldName = string.Empty;
                 DataTable RMDepartments = store.GetAllRMDepartments_WithEntityID(ref ValueFieldName, ref CodeFieldName, EntityID);
                 foreach (DataRow Department in RMDepartments.Rows)
-                    Departments.Add(new CVPair() { Code = Conversions.ToString(modExtensions.GetRecordValue(Department, CodeFieldName)), Value = Conversions.ToString(modExtensions.GetRecordValue(Department, ValueFieldName)) });
+                    Departments.Add(new CVPair() { Code = Conversions.ToString(DataExtendedMethods.GetRecordValue(Department, CodeFieldName)), Value = Conversions.ToString(DataExtendedMethods.GetRecordValue(Department, ValueFieldName)) });
                 return Departments.ToArray();
             }
 
@@ -173,14 +171,14 @@ namespace PelroRio.Services.LSS
                 var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.Undefined, ResponseMessage = string.Empty };
                 if (ReferenceEquals(PelroRioUserID, null) || PelroRioUserID.Length <= 0)
                 {
-                    oResponse.Status = PelroRioProcessStatus.Failure;
+                    oResponse.Status = PelroRioProcessStatus.Failed;
                     oResponse.ResponseMessage = "User id should be a non-empty string!";
                     return oResponse;
                 }
 
                 if (ReferenceEquals(PelroRioUserSessionID, null) || PelroRioUserSessionID.Length <= 0)
                 {
-                    oResponse.Status = PelroRioProcessStatus.Failure;
+                    oResponse.Status = PelroRioProcessStatus.Failed;
                     oResponse.ResponseMessage = "PelroRio user session identifier should be a non-empty string!";
                     return oResponse;
                 }
@@ -193,28 +191,28 @@ namespace PelroRio.Services.LSS
                 {
                     case PelroRioLoginSessionState.Expired:
                         {
-                            oResponse.Status = PelroRioProcessStatus.Failure;
+                            oResponse.Status = PelroRioProcessStatus.Failed;
                             oResponse.ResponseMessage = "Session expired!";
                             break;
                         }
 
                     case PelroRioLoginSessionState.Loggedout:
                         {
-                            oResponse.Status = PelroRioProcessStatus.Failure;
+                            oResponse.Status = PelroRioProcessStatus.Failed;
                             oResponse.ResponseMessage = "Session logged out!";
                             break;
                         }
 
                     case PelroRioLoginSessionState.Suspicious:
                         {
-                            oResponse.Status = PelroRioProcessStatus.Failure;
+                            oResponse.Status = PelroRioProcessStatus.Failed;
                             oResponse.ResponseMessage = "Session suspicious!";
                             break;
                         }
 
                     case PelroRioLoginSessionState.Terminated:
                         {
-                            oResponse.Status = PelroRioProcessStatus.Failure;
+                            oResponse.Status = PelroRioProcessStatus.Failed;
                             oResponse.ResponseMessage = "Session terminated!";
                             break;
                         }
@@ -230,7 +228,7 @@ namespace PelroRio.Services.LSS
                         {
                             if (SessionState == PelroRioLoginSessionState.Any)
                             {
-                                oResponse.Status = PelroRioProcessStatus.Failure;
+                                oResponse.Status = PelroRioProcessStatus.Failed;
                                 oResponse.ResponseMessage = "Unknown reason!";
                             }
 
@@ -243,7 +241,7 @@ namespace PelroRio.Services.LSS
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
     }
