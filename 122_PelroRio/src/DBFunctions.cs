@@ -5,7 +5,6 @@ using System.Text;
 
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.BC;
 using PelroRio.NDLib.Core.Com;
 
 
@@ -33,7 +32,7 @@ class DBFunctions
         IDbDataParameter[] parms = new IDbDataParameter[1];
         try
         {
-            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRD);
+            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
             sbRates = new StringBuilder();
             // A null RateSource skips both queries and returns an empty table with no columns, so
@@ -94,7 +93,7 @@ class DBFunctions
 
         try
         {
-            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEF);
+            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             spotFactor = string.Empty;
             sbSpot = new StringBuilder();
@@ -136,7 +135,7 @@ class DBFunctions
     {
         try
         {
-            IFINIQDBAccess rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRD);
+            IFINIQDBAccess rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             DataTable dtRates = new DataTable();
             StringBuilder sbRates = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
@@ -181,7 +180,7 @@ class DBFunctions
         StringBuilder sbRates = null;
         try
         {
-            IFINIQDBAccess rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRD);
+            IFINIQDBAccess rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             DataTable dtRates = new DataTable();
             sbRates = new StringBuilder();
 
@@ -216,7 +215,7 @@ class DBFunctions
 
         try
         {
-            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             sbSettType = new StringBuilder();
             sbSettType.AppendLine("SELECT ETSD_Default_Dr_Days");
@@ -267,7 +266,7 @@ class DBFunctions
         {
             oLogger.WriteMethodBeginDebugSymbol();
 
-            IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEF);
+            IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             // Pair, local currency, tenor and option cut are trimmed, so a null argument for any
             // of them throws before the database is reached.
@@ -311,7 +310,7 @@ class DBFunctions
 
         try
         {
-            dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+            dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             sbQuery = new StringBuilder();
 
             sbQuery.AppendLine("SELECT Product_ID ");
@@ -348,7 +347,7 @@ class DBFunctions
     {
         try
         {
-            IFINIQDBAccess rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRD);
+            IFINIQDBAccess rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             DataTable dtNDFRates = new DataTable();
             StringBuilder sbRates = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
@@ -385,7 +384,7 @@ class DBFunctions
         StringBuilder sbRates = null;
         try
         {
-            IFINIQDBAccess rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRD);
+            IFINIQDBAccess rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             DataTable dtYieldCurveData = new DataTable();
             IDbDataParameter[] parms = new IDbDataParameter[1];
             sbRates = new StringBuilder();
@@ -422,7 +421,7 @@ class DBFunctions
         IDbDataParameter[] parms = new IDbDataParameter[1];
         try
         {
-            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRD);
+            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             dtRates = new DataTable();
             sbRates = new StringBuilder();
             parms[0] = rtDBAccess.GetINParameter("@CcyPair", Ccypair, DbType.String);
@@ -500,7 +499,7 @@ class DBFunctions
 
         try
         {
-            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
             sbQuery = new StringBuilder();
             sbQuery.AppendLine("select "+ PELRORIO_DBN.Instance().RatesDBName + ".dbo.CalCusFXRollOverRate(@CusBuyCcy,@CusBuyAmt,@CusSellCcy,@CusSellAmt,@SpotDate,@StartDate,@EndDate,@DealtCcy,@SpotRate,@DealRate,@FixPLCcy,@QueryOption)");
@@ -551,7 +550,7 @@ class DBFunctions
 
         try
         {
-            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+            rtDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
             sbQuery = new StringBuilder();
             sbQuery.AppendLine("select "+ PELRORIO_DBN.Instance().RatesDBName + ".dbo.GetInterestRates(@Ccy,@StartDate,@EndDate,@Direction)");

@@ -5,10 +5,8 @@ using System.ServiceModel;
 using System.Xml.Serialization;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Core.Factory;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.ND;
 using PelroRio.SVCLib.Core.Util;
 
 using PelroRio.DataContracts.FXCash;

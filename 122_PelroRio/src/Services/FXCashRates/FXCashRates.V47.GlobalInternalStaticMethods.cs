@@ -7,17 +7,11 @@ using System.Text;
 using System.Xml.Serialization;
 
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Interfaces;
-using PelroRio.NDLib.Core.Collections;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Factory;
-using PelroRio.NDLib.Core.Validation;
 
-using PelroRio.SVCLib.Core.ND;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.SVCLib.Core.Messaging;
 
 using PelroRio.DataContracts.FXCash;
 using PelroRio.DataContracts.Common;

@@ -2,11 +2,8 @@ using System;
 using System.Data;
 
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Factory;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Exceptions;
 
-using PelroRio.SVCLib.Core.ND;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Util;
 
@@ -41,7 +38,7 @@ namespace PelroRio.Services.FXCashRates
             {
                 // The response code name is appended directly after the text, with no separator.
                 throw new Exception("Spot Rates data not present in the Database" +
-                                        PelroRioResponseCode.SpotRateMissingFromDB.ToString());
+                                        PelroRioResponseCode.RATES_NOT_AVAILABLE.ToString());
             }
 
             return SpotRates;

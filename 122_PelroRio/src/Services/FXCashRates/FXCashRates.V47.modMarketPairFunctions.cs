@@ -24,7 +24,7 @@ namespace PelroRio.Services.FXCashRates
 
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definitions);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sSQL = new StringBuilder();
 
                 sSQL.AppendLine("SELECT Id PairID, Code PairCode, LongName, DecimalRate RateDecimalPlaces, PointShift, AssetCross AssetCrossFlag, AssetOrder, ");
@@ -51,7 +51,7 @@ namespace PelroRio.Services.FXCashRates
                 // An error is raised when no row is found. The message ends with ";" followed by
                 // the response code name, which callers may split on.
                 throw new Exception("Pair details not found for " + Pair + ";" +
-                    PelroRioResponseCode.UnAvailablePairCcyPair.ToString());
+                    PelroRioResponseCode.PAIR_DETAILS_NOT_FOUND.ToString());
             }
             catch (Exception Ex)
             {
@@ -76,7 +76,7 @@ namespace PelroRio.Services.FXCashRates
 
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definitions);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sSQL = new StringBuilder();
                 // There is no space between "AssetDef" and the WNLC suffix, so the query depends
                 // on what WNLC returns.
@@ -94,10 +94,10 @@ namespace PelroRio.Services.FXCashRates
                     return dtCcyInfo.ToList<CCyInfo>()[0];
                 }
 
-                // A missing currency reports UnAvailablePairCcyPair, the same code used for a
+                // A missing currency reports PAIR_DETAILS_NOT_FOUND, the same code used for a
                 // missing pair.
                 throw new Exception("Currency details in Assetdef not found for " + Currency + ";" +
-                    PelroRioResponseCode.UnAvailablePairCcyPair.ToString());
+                    PelroRioResponseCode.PAIR_DETAILS_NOT_FOUND.ToString());
             }
             catch (Exception Ex)
             {

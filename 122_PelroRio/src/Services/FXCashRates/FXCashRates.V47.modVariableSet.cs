@@ -8,12 +8,10 @@ using PelroRio.DataContracts.FXCash;
 using PelroRio.DataContracts.FXCashRates;
 
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Factory;
 using PelroRio.NDLib.Core.Com;
 
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.ND;
 using PelroRio.SVCLib.Core.Util;
 using System.Runtime.Serialization.Json;
 

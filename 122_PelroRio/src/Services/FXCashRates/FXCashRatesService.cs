@@ -250,7 +250,7 @@ namespace PelroRio.Services.FXCashRates
                         oFXRatesResponse.RequestStatus = false;
                         // An unknown product code throws. The catch below converts it into a
                         // service exception, so no response is returned.
-                        throw new Exception("Error in Product Code;" + PelroRioResponseCode.ERR_INPUTPRODUCTCODE.ToString());
+                        throw new Exception("Error in Product Code;" + PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString());
                 }
                 // This step is reached only when pricing did not throw. The response serialised
                 // here already carries the rates and the status.
@@ -483,7 +483,7 @@ namespace PelroRio.Services.FXCashRates
                                     break;
 
                                 default:
-                                    throw new Exception("Error in date calculation ;" + PelroRioResponseCode.ERR_DATE_CALCULATION_CROSS_CCY.ToString());
+                                    throw new Exception("Error in date calculation ;" + PelroRioResponseCode.DATE_CALCULATION_FAILED.ToString());
                             }
                         }
                     }
@@ -527,7 +527,7 @@ namespace PelroRio.Services.FXCashRates
                                         break;
 
                                     default:
-                                        throw new Exception("Error in date calculation ;" + PelroRioResponseCode.ERR_DATE_CALCULATION_CROSS_CCY.ToString());
+                                        throw new Exception("Error in date calculation ;" + PelroRioResponseCode.DATE_CALCULATION_FAILED.ToString());
                                 }
                             }
                         }

@@ -3,10 +3,7 @@ using PelroRio.DataContracts.FXCashRates;
 using System;
 using System.Data;
 using System.Linq;
-using TreasuryWeb.WSCallback;
-using PelroRio.Services.FXCommon.Component;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.Services.FXCashRates.ClientCommonObjects;
 using PelroRio.SVCLib.Core.LSS;
 
 namespace PelroRio.Services.FXCashRates
@@ -58,7 +55,7 @@ namespace PelroRio.Services.FXCashRates
                 {
                     // The message carries a response code after the ";", which callers appear to
                     // split out.
-                    throw new Exception("Spot Rates not published or data not present for for pair " + USDCcypair + ";" + PelroRioResponseCode.SpotRatesNotUpdated.ToString());
+                    throw new Exception("Spot Rates not published or data not present for for pair " + USDCcypair + ";" + PelroRioResponseCode.SPOTRATE_NOT_PUBLISHED_OR_UPDATED.ToString());
                 }
                 return true;
             }
@@ -223,7 +220,7 @@ namespace PelroRio.Services.FXCashRates
                 oLogger.WriteMethodBeginDebugSymbol();
                 if (string.IsNullOrEmpty(RateSource))
                 {
-                    throw new Exception("Spot RateSource is NULL; " + PelroRioResponseCode.SpotNotPublished.ToString());
+                    throw new Exception("Spot RateSource is NULL; " + PelroRioResponseCode.SPOTRATESOURCE_IS_NULL.ToString());
                 }
                 else
                 {
@@ -318,7 +315,7 @@ namespace PelroRio.Services.FXCashRates
 
                 if ((SwapData.Rows.Count == 0 || SwapData == null) && objForwardVariableSet.Tenordays != 0)
                 {
-                    throw new Exception("Swap Points not updated or data not present for " + objForwardVariableSet.Ccypair + ";" + PelroRioResponseCode.SwapPointsNotUpdated.ToString());
+                    throw new Exception("Swap Points not updated or data not present for " + objForwardVariableSet.Ccypair + ";" + PelroRioResponseCode.RATES_NOT_AVAILABLE.ToString());
 
                 }
             }
@@ -335,7 +332,7 @@ namespace PelroRio.Services.FXCashRates
                     // have non-zero tenor days.
                     if (objForwardVariableSet.Tenordays != 0 && objForwardVariableSet.LUSDtenordays != 0 && objForwardVariableSet.RUSDtenordays != 0)
                     {
-                        throw new Exception("Swap Points not updated or data not present either Pair in " + objForwardVariableSet.LUSDCcypair + "/" + objForwardVariableSet.RUSDCcypair + "/" + objForwardVariableSet.Ccypair + ";" + PelroRioResponseCode.SwapPointsNotUpdated.ToString());
+                        throw new Exception("Swap Points not updated or data not present either Pair in " + objForwardVariableSet.LUSDCcypair + "/" + objForwardVariableSet.RUSDCcypair + "/" + objForwardVariableSet.Ccypair + ";" + PelroRioResponseCode.RATES_NOT_AVAILABLE.ToString());
                     }
                 }
             }
@@ -403,7 +400,7 @@ namespace PelroRio.Services.FXCashRates
                 // rather than pricing off spot alone.
                 if (DataTableforTenor == null || DataTableforTenor.Rows.Count == 0)
                 {
-                    throw new Exception("Swap Points not updated or data not present for " + ccyPair + ";" + PelroRioResponseCode.SwapPointsNotUpdated.ToString());
+                    throw new Exception("Swap Points not updated or data not present for " + ccyPair + ";" + PelroRioResponseCode.RATES_NOT_AVAILABLE.ToString());
                 }
             }
             else
@@ -522,7 +519,7 @@ namespace PelroRio.Services.FXCashRates
                             {
                                 if (!arrayTenorCode.Contains("O/N") && !arrayTenorCode.Contains("ON"))
                                 {
-                                    throw new Exception("Swap points data is not present for O/N." + oForwardRateVariableSet.SoftTenor + " Deal can not be booked for " + oForwardRateVariableSet.Ccypair + ";" + PelroRioResponseCode.SpotTomorrowNotProvided.ToString());
+                                    throw new Exception("Swap points data is not present for O/N." + oForwardRateVariableSet.SoftTenor + " Deal can not be booked for " + oForwardRateVariableSet.Ccypair + ";" + PelroRioResponseCode.ON_SWAPPOINTS_ABSENT.ToString());
                                 }
 
                             }
@@ -533,7 +530,7 @@ namespace PelroRio.Services.FXCashRates
                                 // For other settlement types, O/N alone is enough.
                                 if (SettlementType.Equals("T + 2") && !arrayTenorCode.Contains("T/N") && !arrayTenorCode.Contains("TN"))
                                 {
-                                    throw new Exception("Swap points data is not present for T/N." + oForwardRateVariableSet.SoftTenor + " Deal can not be booked for " + oForwardRateVariableSet.Ccypair + ";" + PelroRioResponseCode.SpotTenorNotProvided.ToString());
+                                    throw new Exception("Swap points data is not present for T/N." + oForwardRateVariableSet.SoftTenor + " Deal can not be booked for " + oForwardRateVariableSet.Ccypair + ";" + PelroRioResponseCode.TN_SWAPPOINTS_ABSENT.ToString());
                                 }
                             }
                             CalulateSwapPointForTomTodDeals(oForwardRateVariableSet.Ccypair, arrayBidSwapPoints, arrayAskSwapPoints, arraytenordays, oForwardRateVariableSet.Tenordays, ref oForwardRateVariableSet.BidSwapPoint, ref oForwardRateVariableSet.AskSwapPoint, ref oForwardRateVariableSet.ONBidSwapPoint, ref oForwardRateVariableSet.ONAskSwapPoint, ref oForwardRateVariableSet.TNBidSwapPoint, ref oForwardRateVariableSet.TNAskSwapPoint, ref oForwardRateVariableSet.ONDays, ref oForwardRateVariableSet.TNDays);
@@ -729,7 +726,7 @@ namespace PelroRio.Services.FXCashRates
                 // would make the fixed index positions above ambiguous, so the setup is rejected.
                 if (counter > 2) //counter is number of tenors with -ve days
                 {
-                    throw new Exception("ON/TN Swap Points Setup Error for " + USDCcypair + ";" + PelroRioResponseCode.InvalidON_TNSetup.ToString());
+                    throw new Exception("ON/TN Swap Points Setup Error for " + USDCcypair + ";" + PelroRioResponseCode.ON_TN_SETUP_ERROR.ToString());
                 }
 
                 // This relies on the order built by FilterSwapData for negative tenors: O/N rows
@@ -840,11 +837,11 @@ namespace PelroRio.Services.FXCashRates
                     {
                         if (objSpotRate.Rows.Count == 0)
                         {
-                            throw new Exception("SPOT Rates not found for  " + objForwardVariableSet.Ccypair + "; Error code: " + Convert.ToInt32(PelroRioResponseCode.SpotRatesNotUpdated));
+                            throw new Exception("SPOT Rates not found for  " + objForwardVariableSet.Ccypair + "; Error code: " + Convert.ToInt32(PelroRioResponseCode.SPOTRATE_NOT_PUBLISHED_OR_UPDATED));
                         }
                         else
                         {
-                            throw new Exception("NDF Rates not found for " + objForwardVariableSet.Ccypair + "; Error code: " + Convert.ToInt32(PelroRioResponseCode.NDFRatesNotUpdated));
+                            throw new Exception("NDF Rates not found for " + objForwardVariableSet.Ccypair + "; Error code: " + Convert.ToInt32(PelroRioResponseCode.NDF_DATA_NOT_PRESENT));
                         }
                     }
                 }
@@ -865,7 +862,7 @@ namespace PelroRio.Services.FXCashRates
                     }
                     else
                     {
-                        throw new Exception("NDF Rates not found for " + objForwardVariableSet.Ccypair + ";" + Convert.ToInt32(PelroRioResponseCode.NDFRatesNotUpdated).ToString());
+                        throw new Exception("NDF Rates not found for " + objForwardVariableSet.Ccypair + ";" + Convert.ToInt32(PelroRioResponseCode.NDF_DATA_NOT_PRESENT).ToString());
                     }
                 }
                 return true;

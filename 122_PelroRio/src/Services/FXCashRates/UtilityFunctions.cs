@@ -2,8 +2,6 @@ using PelroRio.DataContracts.FXCashRates;
 using System;
 using System.Collections.Generic;
 
-using PelroRio.NDLib.Common;
-using PelroRio.SVCLib.Core.DAL;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.Services.WSCallback;
 using PelroRio.DataContracts.FXCash;
