@@ -1,5 +1,4 @@
 using System;
-using PelroRio.DataContracts.IPSMgmt;
 using System.ServiceModel;
 
 

@@ -5,7 +5,6 @@
 
 using PelroRio.DataContracts;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Util;
 
 namespace PelroRio.Services.VolQuery
 {

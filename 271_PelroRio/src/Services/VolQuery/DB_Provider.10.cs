@@ -7,7 +7,6 @@ using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.LSS;
 
 namespace PelroRio.Services.VolQuery
 {
@@ -693,7 +692,7 @@ namespace PelroRio.Services.VolQuery
             try
             {
 
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objSql = new StringBuilder(); ;
                 objSql.AppendLine("insert into ");
@@ -762,7 +761,7 @@ namespace PelroRio.Services.VolQuery
             try
             {
 
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 objSql = new StringBuilder(); ;
                 objSql.Append("Update  ");
                 objSql.Append(PELRORIO_DBN.Instance().RatesDBName + "..VolatilitySurface ");
@@ -803,7 +802,7 @@ namespace PelroRio.Services.VolQuery
             IDbDataParameter[] dbParams = new IDbDataParameter[2];
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RESTORE);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 objSql = new StringBuilder(); ;
                 objSql.Append("Update  ");
                 objSql.Append(PELRORIO_DBN.Instance().RatesDBName + "..VolatilitySurface ");

@@ -4,17 +4,11 @@ using System;
 
 using PelroRio.NDLib;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.Behaviour;
-using PelroRio.NDLib.Core.Common;
-using PelroRio.NDLib.Core.Commons;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.ExceptionHandling;
-using PelroRio.NDLib.Core.Commons.Transactions;
 
 using PelroRio.SVCLib;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.ExceptionHandling;
 
 using System.Security;
 using System.Security.Permissions;

@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using System.Data.Common; 
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common;
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.VolQuery;
 using SVC = PelroRio.SVCLib.Core.LSS;

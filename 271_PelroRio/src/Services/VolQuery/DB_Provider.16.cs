@@ -1,16 +1,10 @@
 using System;
 using System.Linq;
-using PelroRio.NDLib.Core.Data;
-using PelroRio.NDLib.Core.Sys;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common.Communication.Message;
 using PelroRio.SVCLib.Core.LSS;
 using System.Xml.XPath;
 using System.ServiceModel;
-using PelroRio.SVCLib.Core.ADC;
-using PelroRio.SVCLib.Core.TSC;
 using System.Xml.Serialization;
-using PelroRio.NDLib.Core.Java;
 
 namespace PelroRio.Services.VolQuery
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Factory;
 
 
 using PelroRio.SVCLib.Core.DB;
@@ -43,7 +42,7 @@ namespace PelroRio.Services.VolQuery
 
             iExpiryDays = (int)ExpiryDays;
 
-            IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_CONSTANTS.RATES);
+            IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             DataTable objDataTable = new DataTable();
             StringBuilder strBuilder = new StringBuilder();
 
@@ -152,7 +151,7 @@ namespace PelroRio.Services.VolQuery
             oSQLParams = null;
             strBuilder = null;
 
-            objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_CONSTANTS.RATES);
+            objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             objDataTable = new DataTable();
             strBuilder = new StringBuilder();
 

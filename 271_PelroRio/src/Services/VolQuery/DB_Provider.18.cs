@@ -3,7 +3,6 @@ using System.Data.Common;
 using PelroRio.DataContracts.VolQuery;
 using PelroRio.SVCLib.Core;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.VolQuery
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 
 using PelroRio.DataContracts.VolQuery;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.VolQuery
 {

@@ -15,20 +15,8 @@ namespace PelroRio.Services.VolQuery
     /// common databases. Each method opens its own accessor and builds its SQL afresh, so calls do
     /// not depend on one another except through Debug_ini.
     /// </summary>
-    internal class DB_Provider
+    internal partial class DB_Provider
     {
-        private Logger oLogger;
-        /// <summary>
-        /// Set only by readConfigForDebugWriting, and false until then. The other methods write
-        /// their failure messages only when it is true, so run that method first if those messages
-        /// are wanted.
-        /// </summary>
-        private Boolean Debug_ini = false;
-        /// <summary>
-        /// readConfigForDebugWriting has a ref parameter with the same name, which hides this field
-        /// there, so that method never sets this field.
-        /// </summary>
-        private Boolean Debug = false;
 
         /// <summary>
         /// Returns 1 when the Delta_Axis_Interpolation_Method column exists in the surface table
@@ -45,7 +33,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 param = new IDbDataParameter[1];
 
@@ -192,7 +180,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DT_sqlout = new DataTable();
                 sql = new StringBuilder();
 
@@ -285,7 +273,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DT_sqlout = new DataTable();
                 sql = new StringBuilder();
 
@@ -342,7 +330,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DT_sqlout = new DataTable();
                 sql = new StringBuilder();
 
@@ -394,7 +382,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DT_sqlout = new DataTable();
                 sql = new StringBuilder();
 
@@ -509,7 +497,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DT_sqlout = new DataTable();
                 sql = new StringBuilder();
 
@@ -563,7 +551,7 @@ namespace PelroRio.Services.VolQuery
             IFINIQDBAccess obj_XMLAGENT_DB = null;
             DataTable DT_sqlout = new DataTable();
 
-            obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PSE);
+            obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DT_sqlout = new DataTable();
             StringBuilder sql = new StringBuilder();
             IDbDataParameter[] param;
@@ -622,7 +610,7 @@ namespace PelroRio.Services.VolQuery
         public string getDeltaAxisInterpolationColumn(string ccyPair)
         {
             string deltaAxisInterpolationColumnName = "";
-            IFINIQDBAccess obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+            IFINIQDBAccess obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             DataTable DT_sqlout = new DataTable();
             StringBuilder sql = new StringBuilder();
             IDbDataParameter[] param;
@@ -704,7 +692,7 @@ namespace PelroRio.Services.VolQuery
             IFINIQDBAccess obj_XMLAGENT_DB;
             DataTable DT_sqlout;
 
-            obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+            obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             DT_sqlout = new DataTable();
             StringBuilder sql = new StringBuilder();
             IDbDataParameter[] param;
@@ -789,7 +777,7 @@ namespace PelroRio.Services.VolQuery
             IFINIQDBAccess obj_XMLAGENT_DB = null;
             DataTable DT_sqlout = new DataTable();
 
-            obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PSE);
+            obj_XMLAGENT_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DT_sqlout = new DataTable();
             StringBuilder sql = new StringBuilder();
             IDbDataParameter[] param;

@@ -9,7 +9,6 @@ using System.Text;
 using PelroRio.DataContracts;
 using PelroRio.DataContracts.VolQuery;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Util;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 
@@ -366,7 +365,7 @@ namespace PelroRio.Services.VolQuery
             try
             {
                 ProcessStatus Status = ProcessStatus.PS_UNSUCCESSFUL;
-                IFINIQDBAccess dBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_DB);
+                IFINIQDBAccess dBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 DataTable premiuSpread = new DataTable();
                 StringBuilder queryScript = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
@@ -431,7 +430,7 @@ namespace PelroRio.Services.VolQuery
             catch (System.Exception e)
             {
                 // Logs the error and rethrows it, so callers still receive the exception.
-                oLogger.WriteLog(Core_Log.LogType.ERROR, " Error in function Premium_Spread_Multiplier : " + e.Message);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, " Error in function Premium_Spread_Multiplier : " + e.Message);
                 throw e;
             }
         }

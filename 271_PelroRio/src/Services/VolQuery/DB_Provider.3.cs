@@ -3,14 +3,9 @@ using System.Xml.Serialization;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using PelroRio.SVCLib.Core.Error;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Com.Enum;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Mgr;
-using PelroRio.NDLib.Core.Error;
-using PelroRio.SVCLib.Core.Mgr.Func;
 
 namespace PelroRio.Services.VolQuery
 {
@@ -24,7 +19,7 @@ namespace PelroRio.Services.VolQuery
         /// </summary>
         public double readConfigForToleranceForSoftToHardMaturityConversion(string App_User, string LogFIle, ref double tolerance)
         {
-            IFINIQDBAccess io_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IQ);
+            IFINIQDBAccess io_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable outTable = new DataTable();
             double[] oEstimatedVol = new double[1000];
 

@@ -5,18 +5,11 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.Text;
-using PelroRio.DataContracts.SBGenCommonEntities;
 using PelroRio.DataContracts.VolQuery;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.EXF;
-using PelroRio.NDLib.Core.Scripting;
-using PelroRio.NDLib.Core.STR;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.MSG;
-using PelroRio.SVCLib.Core.UTL;
-using PelroRio.SVCLib.DCFG;
 
 namespace PelroRio.Services.VolQuery
 {
@@ -32,7 +25,7 @@ namespace PelroRio.Services.VolQuery
         public ProcessStatus PELRORIO_DATABASE_VOLS(string TSDFlag, string CcyPair, double ExpiryDays, ref int recVSCount, ref int SHDays, ref string BidAsk_ATMVol_Spread, ref string Staleness_Check, ref string Entity_ID, double isEntityIDConfigValue_Y_or_N, bool checkDailyPublishing, string VolMethodType, string CPFlag, string CBSFlag)
         {
             IFINIQDBAccess objFibondDBAccess = PELRORIO_DB_FACTORY.CreateFactory()
-                .GetAccessor(DBN.VOLATILITY);
+                .GetAccessor(DBN.RatesDBName);
 
             DataTable dataTable = new DataTable();
             double[] psPrem2Use = new double[1000];

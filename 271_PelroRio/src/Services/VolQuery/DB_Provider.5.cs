@@ -15,7 +15,7 @@ namespace PelroRio.Services.VolQuery
         {
             IFINIQDBAccess oDBAccess;
             DataTable oTable;
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VOLATILITY_SERVICE);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             oTable = new DataTable();
             StringBuilder oStmtBuilder = new StringBuilder();
             String strSHDays = Convert.ToString(SHDays);
@@ -214,7 +214,7 @@ namespace PelroRio.Services.VolQuery
         {
             IFINIQDBAccess oDBAccess;
             DataTable oTable;
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VOLATILITY_SERVICE);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             oTable = new DataTable();
             StringBuilder oStmtBuilder = new StringBuilder();
             String strSHDays = Convert.ToString(SHDays);
@@ -393,7 +393,7 @@ namespace PelroRio.Services.VolQuery
             Boolean retVal;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_SERVICE);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oTable = new DataTable();
                 oStmtBuilder = new StringBuilder();
                 oStmtBuilder.Append("SELECT CASE ASSETORDER WHEN 'REVERSE' THEN RIGHT(" + "@CcyPair" + ",3)  + ' - ' +  LEFT(" + "@CcyPair " + ",3)"
@@ -443,7 +443,7 @@ namespace PelroRio.Services.VolQuery
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_SERVICE);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 oTable = new DataTable();
                 sbStmt = null;
                 sbStmt = new StringBuilder();
@@ -509,7 +509,7 @@ namespace PelroRio.Services.VolQuery
             IDbDataParameter[] parameters = new IDbDataParameter[6];
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_SERVICE);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oTable = new DataTable();
                 sbStmt = new StringBuilder();
                 sbStmt.Append("select cast(DATEDIFF(day, dateadd(day," + "@lower" + ",getdate()),");
@@ -563,7 +563,7 @@ namespace PelroRio.Services.VolQuery
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_SERVICE);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oTable = new DataTable();
                 sbStmt = new StringBuilder();
                 // Start:Changed to Include Sat/Sun Handling in maturity dates
@@ -619,7 +619,7 @@ namespace PelroRio.Services.VolQuery
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_SERVICE);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oTable = new DataTable();
                 oStmtBuilder = null;
                 oStmtBuilder = new StringBuilder();

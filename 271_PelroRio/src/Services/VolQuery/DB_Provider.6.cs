@@ -9,7 +9,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Text;
-using PelroRio.NDLib.Core.Exceptions;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.VolQuery;
 
@@ -27,7 +26,7 @@ internal partial class DB_Provider
   {
 	
 	// VARIABLES SPECIFIC TO USD AND USDEQV CURRENCY   
-	IFINIQDBAccess dbaccess= PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AST_KNOWLEDGE);
+	IFINIQDBAccess dbaccess= PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 	DataTable resultDataTable = new DataTable();
 	System.Text.StringBuilder strSQL = new System.Text.StringBuilder();
 	System.Text.StringBuilder strSQL1 = new System.Text.StringBuilder();
@@ -194,7 +193,7 @@ internal partial class DB_Provider
 		{
 		 Left_Section = "";
 		 Right_Section = "";  
-		 dbaccess= PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AST_KNOWLEDGE);
+		 dbaccess= PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 		 resultDataTable = new DataTable();
 		   
 		   // Only a direct USD pair sets Flag to 0, so the loop body runs once for it. A cross

@@ -19,7 +19,7 @@ namespace PelroRio.Services.VolQuery
         {
             // Resolves the rates database accessor. It is reassigned on each pass of the currency
             // loop below, so the value set here serves only the dollar yield curve query.
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objFinIQDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DBN_FINIQRATESDB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objFinIQDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
             DataTable dTable = new DataTable();
             ProcessStatus objProcessStatus = ProcessStatus.PS_SUCCESSFUL;
             
@@ -204,7 +204,7 @@ namespace PelroRio.Services.VolQuery
                     LeftCcy = "";
                     RightCcy = "";
 
-                    objFinIQDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DBN_FINIQRATESDB);
+                    objFinIQDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                     dTable = new DataTable();
 
                     // Direct dollar pairs run a single pass, since CP_FLAG_COUNT is set to 0.

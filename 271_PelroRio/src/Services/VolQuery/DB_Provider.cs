@@ -88,7 +88,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXMST);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 dtGen = new DataTable();
                 olibSB = new StringBuilder();
 
@@ -253,7 +253,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXMST);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 dtGen = new DataTable();
 
                 olibSB = new StringBuilder();
@@ -484,7 +484,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXMST);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtGen = new DataTable();
 
                 olibSB = new StringBuilder();
@@ -815,7 +815,7 @@ namespace PelroRio.Services.VolQuery
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXMST);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 dtGen = new DataTable();
                 
                 olibSB = new StringBuilder();

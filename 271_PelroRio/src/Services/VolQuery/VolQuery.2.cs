@@ -1,11 +1,10 @@
 using System;
+using LSS = PelroRio.SVCLib.Core.LSS;
 using System.Runtime.Remoting.Lifetime;
 
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts.VolQuery;
-using PelroRio.NDLib.MarketData.Volatility;
-using PelroRio.Services.VolQuery.Interface;
 using PelroRio.SVCLib.Core;
 
 namespace PelroRio.Services.VolQuery

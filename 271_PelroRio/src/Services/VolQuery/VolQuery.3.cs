@@ -1,19 +1,9 @@
 using System;
-using PelroRio.NDLib.Common.ApplicationLog;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.VolQuery;
-using PelroRio.NDLib.EntitySvc.Cache;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.ServiceFramework.ExecutionContext;
 using PelroRio.DataContracts.VolQuery;
-using PelroRio.DataContracts.SERVICE;
-using PelroRio.DataContracts.SERVICE.Exceptions;
-using static PelroRio.NDLib.Common.ApplicationLog.LogInformationLevel;
-using static PelroRio.NDLib.Common.ApplicationLog.LogInformationType;
-using LogTargetType = PelroRio.NDLib.Common.ApplicationLog.LogInformationTarget;
 using System.Diagnostics;
 using System.ServiceModel;
-using INDLogger = PelroRio.NDLib.Common.ApplicationLog.ILogger;
 namespace PelroRio.Services.VolQuery
 {
     public partial class VolQuery : IVolQuery

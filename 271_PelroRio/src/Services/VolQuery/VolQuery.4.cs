@@ -2,8 +2,6 @@ using System;
 using PelroRio.DataContracts.VolQuery;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.NDLib.Core.Res;
-using PelroRio.DataContracts.Core.Com;
 
 namespace PelroRio.Services.VolQuery
 {
@@ -204,6 +202,8 @@ namespace PelroRio.Services.VolQuery
             // Step 06: Calling PELRORIO_IGP_CALCULATION [Calculate 25 Delta Call & Put and ATM Straddle Vol.]
             try
             {
+                // This overload returns the ATM daily and period vols only; the other pillars' go to a scratch array.
+                double[] otherPillarVols = new double[Output_PeriodVol.Length];
                 VolQueryProcess_FN_ = PELRORIO_IGP_CALCULATION(
                     inputVolType,
                     inputTSDFlag, inputCcyPair, inputExpiryDays, inputCPFlag, bankBuySellFlag, inputSDFlag, ref inputSDValue, inputSpot, ref inputIR1, ref inputIR2,
@@ -216,9 +216,10 @@ namespace PelroRio.Services.VolQuery
                     ref Output_Raw_Delta_PC, ref Output_Market_Delta_PC, ref Output_Gamma_PC, ref Output_Vega_PC,
                     Output_Prem_Ccy, Output_Delta_Ccy, ref Output_PremiumCcy_Postion, ref Output_DeltaCcy_Position,
                     // output
-                    ref Output_DailyVol, ref Output_PeriodVol,
+                    ref otherPillarVols, ref otherPillarVols, ref Output_DailyVol, ref otherPillarVols, ref otherPillarVols,
+                    ref otherPillarVols, ref otherPillarVols, ref Output_PeriodVol, ref otherPillarVols, ref otherPillarVols,
                     // misc
-                    inputInterpolationMethod, TFlag, inputBidAsk_ATMVol_Spread, ID_3, inputForward_Days, ID_2, inputMisc1, AP_User, uSE_COMPOUNDED_TRANSLATION, VolqueryMethodType);
+                    inputInterpolationMethod, TFlag, "", inputBidAsk_ATMVol_Spread, ID_3, inputForward_Days, ID_2, inputMisc1, AP_User, uSE_COMPOUNDED_TRANSLATION, VolqueryMethodType);
 
                 if (VolQueryProcess_FN_ == ProcessStatus.PS_SUCCESSFUL && String.Compare(inputTSDFlag, "XMLAPX") == 0)
                 {

@@ -10,7 +10,6 @@ using PelroRio.DataContracts.VolQuery;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.TP;
 using PelroRio.SVCLib.Core.Util;
 #endregion
 
