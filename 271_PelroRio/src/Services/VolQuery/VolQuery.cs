@@ -510,7 +510,7 @@ namespace PelroRio.Services.VolQuery
                 Status = objDBProvider.PELRORIO_IR_INTERPOLATION(objRequest.InputCcyPair, objRequest.InputExpiryDays, ref interestrate1, ref interestrate2, FixingDays, interpolationType, interpolationMethod, objRequest.InputCcy1Basis, objRequest.InputCcy2Basis, ref ntd, objRequest.InputCPFlag, objRequest.BankBuySellFlag, ref notionalFlag, ref irExtrapolationMethod, ref maturity_Days, objRequest.EntityID);
                 // For these statuses the rates are not copied and RequestStatus ends up false.
                 // Every other status fills IR1 and IR2.
-                if (Status == ProcessStatus.PS_SUCCESSFUL || Status == ProcessStatus.PS_SUCCESSFUL || Status == ProcessStatus.NO_DATA_IN_DATABASE || Status == ProcessStatus.VOLS_NOT_PUBLISHED || Status == ProcessStatus.VOL_LIFE_EXPIRED)
+                if (Status == ProcessStatus.PS_UNSUCCESSFUL || Status == ProcessStatus.NO_DATA_IN_DATABASE || Status == ProcessStatus.VOLS_NOT_PUBLISHED || Status == ProcessStatus.VOL_LIFE_EXPIRED)
                 {
                     oLogger.LogInformationMessage("Error:" + Status);
                     return false;
