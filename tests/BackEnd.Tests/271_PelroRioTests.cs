@@ -1,0 +1,54 @@
+using System.Net;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>271_PelroRio (the vol query service), as the host hosts it.</summary>
+    [Collection("BackEnd")]
+    public class VolQueryTests
+    {
+        private const string Part = "271_PelroRio";
+        private readonly BackEndFixture _b;
+
+        public VolQueryTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        // The operations take message contracts: the body wrapper is the request class, and AP_User a header.
+        private string Call(string operation, string request, string body)
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers["Content-Type"] = "text/xml; charset=utf-8";
+                client.Headers["SOAPAction"] = "\"http://tempuri.org/IVolQuery/" + operation + "\"";
+                try
+                {
+                    return client.UploadString(_b.Address(Part, "VolQuery"), "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header><AP_User xmlns=\"http://tempuri.org/\">u1</AP_User></s:Header><s:Body><"
+                        + request + " xmlns=\"http://tempuri.org/\">" + body + "</" + request + "></s:Body></s:Envelope>");
+                }
+                catch (WebException ex) when (ex.Response != null)
+                {
+                    return "HTTP " + (int)((HttpWebResponse)ex.Response).StatusCode + ": " + new System.IO.StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
+                }
+            }
+        }
+
+        [Fact]
+        public void PelroRio_VolQuery_IRCalcualtion_InterpolatesBothDepoCurves()
+        {
+            _b.Rows("ASSETDEF", "CODE,DECIMALRATE:decimal,RATEINTERPOLATIONBASIS,USDBASIS:decimal", "JPY,2,DEPO,360");
+            _b.Rows("RatesYieldCurve", "YCCURRENCY,QUOTED_USD_IR_DAYS:int,BID_USD_IR:decimal,ASK_USD_IR:decimal,MID_USD_IR:decimal,YCTenorDays:int,YCRATEMID:decimal",
+                "USD,30,1,1,1,30,1", "USD,60,2,2,2,60,2");
+
+            string body = Call("PelroRio_VolQuery_IRCalcualtion", "VolqueryIRCaluclationRequest",
+                "<BankBuySellFlag>BUY</BankBuySellFlag><EntityID>0</EntityID><InputCPFlag>C</InputCPFlag><InputCcy1Basis>360</InputCcy1Basis>"
+                + "<InputCcy2Basis>360</InputCcy2Basis><InputCcyPair>USD - JPY</InputCcyPair><InputExpiryDays>45</InputExpiryDays>"
+                + "<InputForward_Days>45</InputForward_Days><InputIR_Interpolation_Method>LINEAR</InputIR_Interpolation_Method>");
+
+            Assert.True(body.Contains(">true</RequestStatus>"), body);
+            Assert.Contains("IR1>1.5<", body);
+            Assert.Contains("IR2>1.5<", body);
+        }
+    }
+}
