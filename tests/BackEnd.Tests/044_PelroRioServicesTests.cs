@@ -31,19 +31,9 @@ namespace BackEnd.Tests
         private (HttpStatusCode Status, string Body) CallMessage(string operation, string wrapper, string wrapperNs, string members)
         {
             string ns = Ns("Common", "ILibraryMethodsService");
-            var request = (HttpWebRequest)WebRequest.Create(_b.Address(Part, "LibraryMethodsService"));
-            request.Method = "POST";
-            request.ContentType = "text/xml; charset=utf-8";
-            request.Headers.Add("SOAPAction", "\"" + ns + "ILibraryMethodsService/" + operation + "\"");
-            byte[] bytes = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + wrapper + " xmlns=\"" + wrapperNs + "\">"
+            return _b.SoapEnvelope(_b.Address(Part, "LibraryMethodsService"), ns + "ILibraryMethodsService/" + operation,
+                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + wrapper + " xmlns=\"" + wrapperNs + "\">"
                 + Regex.Replace(members, "<(\\w+)>", "<$1 xmlns=\"" + ns + "\">") + "</" + wrapper + "></s:Body></s:Envelope>");
-            using (var stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
-            HttpWebResponse response;
-            try { response = (HttpWebResponse)request.GetResponse(); }
-            catch (WebException ex) when (ex.Response != null) { response = (HttpWebResponse)ex.Response; }
-            using (response)
-            using (var reader = new StreamReader(response.GetResponseStream()))
-                return (response.StatusCode, reader.ReadToEnd());
         }
 
         [Fact]

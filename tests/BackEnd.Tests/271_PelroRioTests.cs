@@ -18,20 +18,10 @@ namespace BackEnd.Tests
         // The operations take message contracts: the body wrapper is the request class, and AP_User a header.
         private string Call(string operation, string request, string body)
         {
-            using (var client = new WebClient())
-            {
-                client.Headers["Content-Type"] = "text/xml; charset=utf-8";
-                client.Headers["SOAPAction"] = "\"http://tempuri.org/IVolQuery/" + operation + "\"";
-                try
-                {
-                    return client.UploadString(_b.Address(Part, "VolQuery"), "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header><AP_User xmlns=\"http://tempuri.org/\">u1</AP_User></s:Header><s:Body><"
-                        + request + " xmlns=\"http://tempuri.org/\">" + body + "</" + request + "></s:Body></s:Envelope>");
-                }
-                catch (WebException ex) when (ex.Response != null)
-                {
-                    return "HTTP " + (int)((HttpWebResponse)ex.Response).StatusCode + ": " + new System.IO.StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
-                }
-            }
+            var (status, answer) = _b.SoapEnvelope(_b.Address(Part, "VolQuery"), "http://tempuri.org/IVolQuery/" + operation,
+                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header><AP_User xmlns=\"http://tempuri.org/\">u1</AP_User></s:Header><s:Body><"
+                + request + " xmlns=\"http://tempuri.org/\">" + body + "</" + request + "></s:Body></s:Envelope>");
+            return (int)status == 200 ? answer : "HTTP " + (int)status + ": " + answer;
         }
 
         [Fact]

@@ -114,7 +114,13 @@ namespace BackEnd.Tests
         {
             string envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation + " xmlns=\"" + ns + "\">"
                 + bodyXml + "</" + operation + "></s:Body></s:Envelope>";
-            return Send(url, "text/xml; charset=utf-8", "\"" + ns + contract + "/" + operation + "\"", envelope);
+            return SoapEnvelope(url, ns + contract + "/" + operation, envelope);
+        }
+
+        /// <summary>Posts a whole SOAP envelope (for message contracts and headers) with its action.</summary>
+        public (HttpStatusCode Status, string Body) SoapEnvelope(string url, string action, string envelope)
+        {
+            return Send(url, "text/xml; charset=utf-8", "\"" + action + "\"", envelope);
         }
 
         private static (HttpStatusCode, string) Send(string url, string contentType, string soapAction, string body)
