@@ -420,6 +420,20 @@ namespace PelroRio.BO.LSSLIB
       }
     }
 
+    internal Database_Transaction_Response Make_Proposal_For_Modifying_AuthorisationStatus_OfUser(PELRORIO_Login_Info LoginInfo, string MakerIP
+        , string MakerUserID, string MakerGroupID, ref string MakerActionResponse)
+    {
+      try
+      {
+        // Authorisation status proposals are filed with IUD type "U" and subtype UASUR.
+        return CreateMakerProposalForUserData(LoginInfo, MakerUserID, MakerGroupID, MakerIP, "U", MakerIUDSubType.UASUR, ref MakerActionResponse);
+      }
+      catch (Exception)
+      {
+        throw;
+      }
+    }
+
     /// <summary>
     /// Returns the super user's mapped entity IDs as a comma-separated list.
     /// </summary>
