@@ -1,4 +1,3 @@
-using Aspose.Pdf;
 using System;
 using System.ServiceModel;
 

@@ -10,15 +10,13 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Net.Security;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.DataContracts.SendEmailSettings;
 using PelroRio.SVCLib.Core.Cryptography;
-using PelroRio.Services.DocumentGeneration;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
-using static PelroRio.SVCLib.Core.DB.PELRORIO_DBCore;
+using PelroRio.Services.DocumentGeneration;
 using System.Management;
 
 namespace PelroRio.Services.SendEmailSettings
@@ -676,7 +674,7 @@ namespace PelroRio.Services.SendEmailSettings
             {
                 // The salt and the encrypted value are trimmed before decryption. If decryption
                 // fails, the method returns an empty string instead of throwing.
-                UserPAssword = new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(SaltValue.ToString().Trim(), EncryptedPassword.ToString().Trim(), PelroRioCyptoContext.U_NP_C)).Get_Decrypted_Val();
+                UserPAssword = new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(SaltValue.ToString().Trim(), EncryptedPassword.ToString().Trim(), PelroRioCyptoContext.Other)).Get_Decrypted_Val();
                 return UserPAssword;
             }
             catch (Exception ex)

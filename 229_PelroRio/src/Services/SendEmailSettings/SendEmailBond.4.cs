@@ -12,6 +12,7 @@ using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts.SendEmailSettings;
+using PelroRio.NDLib.Core.ExtendedMethods;
 
 namespace PelroRio.Services.SendEmailSettings
 {
@@ -24,8 +25,8 @@ namespace PelroRio.Services.SendEmailSettings
             {
                 Logit.LogInformationMessage("START InsertIntoMonitor_ForDocgen function");
                 DataTable dt = new DataTable();
-                dt = ExtendedMethods.modExtensions.ToDataTable(new List<InsertIntoMonitorDOCGENDTO>());
-                PELRORIO_DB_ACCESSOR objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ACLS);
+                dt = new List<InsertIntoMonitorDOCGENDTO>().ToDataTable();
+                IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataRow dr = dt.NewRow();
                 dr["ED_EmailSettingName"] = "EmailSetting";
                 dr["Ed_DealType"] = objPAram.Ed_DealType != null ? objPAram.Ed_DealType : "";
@@ -101,8 +102,8 @@ namespace PelroRio.Services.SendEmailSettings
             {
                 Logit.LogInformationMessage("START InsertIntoMonitor_ForDocgen function");
                 DataTable dt = new DataTable();
-                dt = ExtendedMethods.modExtensions.ToDataTable(new List<InsertIntoMonitorDOCGENDTO>());
-                PELRORIO_DB_ACCESSOR objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ACLS);
+                dt = new List<InsertIntoMonitorDOCGENDTO>().ToDataTable();
+                IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataRow dr = dt.NewRow();
                 dr["ED_EmailSettingName"] = "EmailSetting";
                 dr["Ed_DealType"] = objPAram.Ed_DealType != null ? objPAram.Ed_DealType : "";
@@ -648,11 +649,11 @@ namespace PelroRio.Services.SendEmailSettings
                             ByteArrEmailBody = null;
                             if (File.Exists(sFilePath))
                             {
-                                FileStream fs = new FileStream(sFilePath, FileMode.Open, FileAccess.Read);
-                                ByteArrEmailBody = new byte[fs.Length];
-                                fs.Read(ByteArrEmailBody, 0, Convert.ToInt32(fs.Length));
-                                fs.Close();
-                                fs.Dispose();
+                                FileStream fsBody = new FileStream(sFilePath, FileMode.Open, FileAccess.Read);
+                                ByteArrEmailBody = new byte[fsBody.Length];
+                                fsBody.Read(ByteArrEmailBody, 0, Convert.ToInt32(fsBody.Length));
+                                fsBody.Close();
+                                fsBody.Dispose();
                             }
                             File.Delete(sFilePath);
                             objLastBody = new StringBuilder();

@@ -1,15 +1,11 @@
-using PelroRio.NDLib.Common.Com;
+using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.Services.DocGen.DocumentGeneration;
-using PelroRio.Services.Market.INTERNALFMSERVICE;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using Network = PelroRio.NDLib.Common.Com.Network;
-using ConfigReader = PelroRio.NDLib.Common.Com.ConfigReader;
 
 
 

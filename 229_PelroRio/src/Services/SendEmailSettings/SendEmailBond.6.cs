@@ -6,11 +6,6 @@ using System.Linq;
 using System.Xml;
 using System.Text;
 using System.Text.RegularExpressions;
-using Aspose.Words;
-using Aspose.Words.Saving;
-using Aspose.Pdf;
-using Aspose.Email;
-using PelroRio.NDLib.Core.Common;
 
 namespace PelroRio.Services.SendEmailSettings
 {

@@ -10,17 +10,8 @@ using System.Data;
 using PelroRio.NDLib.Core.Com;
 using System.Net.NetworkInformation;
 using System.IO.Compression;
-using PelroRio.NDLib.DocGen.Aspose.Document.Components.Utility;
 using System.Text.RegularExpressions;
-using PelroRio.NDLib.DocGen.Aspose.Document.DocumentType;
-using PelroRio.NDLib.DocGen.Aspose.Document.Components.Core;
-using aspose;
-using PelroRio.NDLib.DocGen.Aspose.Document.Components.ComponentsAggregate.GetFooter;
-using PelroRio.NDLib.DocGen.Aspose.Document.Components.ComponentsAggregate.GetHeader;
-using PelroRio.NDLib.DocGen.Aspose.Document.Components.Services;
 using PelroRio.Services.SendEmailSettings;
-using aspose.DT;
-using aspose.VPNF_DT;
 using System.Data.SqlClient;
 namespace PelroRio.Services.SendEmailSettings
 {

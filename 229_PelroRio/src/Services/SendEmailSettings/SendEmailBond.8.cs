@@ -7,7 +7,6 @@ namespace PelroRio.Services.SendEmailSettings
     using System.Linq;
     using System.ServiceModel;
     using PelroRio.NDLib.Core.Com;
-    using PelroRio.Services.DocGenInterface;
 
 
     /// <summary>

@@ -4,16 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Net.Mail;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Utilities;
-using PelroRio.SVCLib.Common.DataControl.BankEngine.Loosely;
-using PelroRio.SVCLib.Common.DataControl.PelroRio;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.SVCLib.Data.DataControl.InterfaceForCommon;
-using PelroRio.SVCLib.Common.DataControl.InterfaceCommon;
-using PelroRio.Services.DocGen.DocumentGeneration;
-using Aspose.Words.Tables;
-using Aspose.Words;
-using Aspose.Words.Drawing;
 using System.Drawing.Drawing2D;
 
 namespace PelroRio.Services.SendEmailSettings

@@ -13,7 +13,6 @@ using System.IO;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.DataContracts.SendEmailSettings;
 using System.Data.SqlTypes;
-using Aspose.Words.Drawing;
 
 namespace PelroRio.Services.SendEmailSettings
 {
@@ -90,7 +89,7 @@ namespace PelroRio.Services.SendEmailSettings
                 // A new accessor is fetched only when the field is null. The finally block always
                 // nulls it, so in practice each call gets a fresh one.
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dbQuery  = new StringBuilder();
                 
@@ -130,7 +129,7 @@ namespace PelroRio.Services.SendEmailSettings
                 }
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // @DealType and @OBJECT_TYPE both receive _DealType. The procedure expects these
                 // six names exactly.
@@ -178,7 +177,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEntityIdFromAlertName");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dbQuery = new StringBuilder();
 
@@ -187,7 +186,7 @@ namespace PelroRio.Services.SendEmailSettings
                 dbQuery.Append("Select entity_id from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master with (NOLOCK) where entity_code='" + SqlText(EntityNameFromAlert.Trim()) + "'");
 
                 Logit.LogInformationMessage("GetEntityIdFromAlertName " + dbQuery.ToString());
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
             }
             catch (Exception ex)
             {
@@ -213,7 +212,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetCustomerPAnFromDealNo function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Takes customer_id from note_order_rm through note_Master, joined on
@@ -221,7 +220,7 @@ namespace PelroRio.Services.SendEmailSettings
                 dbQuery.Append("select NOR.customer_id from " + PELRORIO_DBN.Instance().CommonDBName + "..note_Master NM with(NOLOCK)");
                 dbQuery.Append(" join " + PELRORIO_DBN.Instance().CommonDBName + "..note_order_rm NOR with(NOLOCK)");
                 dbQuery.Append(" on NM.Note_Master_Id=NOR.Note_Master_ID where NM.Note_Master_Id='" + SqlText(_Deal_No) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -247,13 +246,13 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEmailGroupToForEmailAlertName function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Returns the EmailGroupTo column of the first matching row, for this setting and
                 // alert pair.
                 dbQuery.Append("select EmailGroupTo from " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_EmailSettings with(NOLOCK) where SettingName='" + SqlText(EmailSettingName) + "' and EmailAlertName='" + SqlText(EmailAlertName) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -279,12 +278,12 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEmailGroupCCForEmailAlertName function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Same lookup as the To group, but for the EmailGroupCC column.
                 dbQuery.Append("select EmailGroupCC from " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_EmailSettings with(NOLOCK) where SettingName='" + SqlText(EmailSettingName) + "' and EmailAlertName='" + SqlText(EmailAlertName) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -310,12 +309,12 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEmailGroupBCCForEmailAlertName function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Same lookup as the To group, but for the EmailGroupBCC column.
                 dbQuery.Append("select EmailGroupBCC from " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_EmailSettings with(NOLOCK) where SettingName='" + SqlText(EmailSettingName) + "' and EmailAlertName='" + SqlText(EmailAlertName) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -342,7 +341,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEmailGroupEmailIDS function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // ParmsToList splits the comma-separated group string into rows. For example,
                 // "GRP_A,GRP_B" matches both groups, and one Emails row comes back per group.
@@ -374,7 +373,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEmailGroupMapping function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Entity_ID is a number and is written without quotes. All four filters must match
                 // for a row to return.
                 dbQuery.AppendLine("select emailgroupto,emailgroupcc,emailgroupbcc from " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_EmailSettings with(NOLOCK) where settingname='" + SqlText(emailsetting) + "' and emailalertname='" + SqlText(emailalert) + "' and template_id='" + SqlText(template_id) + "' and entity_id=" + Entity_ID + "");
@@ -407,7 +406,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEmailGroupMappingForNews function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The column name goes into the SQL as a bare identifier, with no quoting, so it
                 // must be an actual column of PelroRio_EmailSettings, such as emailgroupto.
                 // Entity_ID is written as a quoted literal here.
@@ -444,7 +443,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEmailGroupMapping function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Unlike the lookup by email group ID, ParmsToList is not qualified with a
                 // database name here. It resolves against the connection's current database.
@@ -476,13 +475,13 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetTOEmailIDFromEmailGroup function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Returns Emails for one exact group name. The scalar returns only the first row's
                 // value.
                 dbQuery.Append("select Emails from " + PELRORIO_DBN.Instance().CommonDBName + "..Email_Group_Mapping with(NOLOCK) where Email_Group='" + SqlText(EmailToGroupName) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -508,11 +507,11 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetCCEmailIDFromEmailGroup function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 dbQuery.Append("select Emails from " + PELRORIO_DBN.Instance().CommonDBName + "..Email_Group_Mapping with(NOLOCK) where Email_Group='" + SqlText(EmailCCGroupName) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -538,11 +537,11 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetBCCEmailIDFromEmailGroup function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 dbQuery.Append("select Emails from " + PELRORIO_DBN.Instance().CommonDBName + "..Email_Group_Mapping with(NOLOCK) where Email_Group='" + SqlText(EmailBCCGroupName) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -568,13 +567,13 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetTOEmailIDFromFCEmailGroupUsingCustomerPan function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Maps the customer account number to its FC group name, not to addresses.
                 // Resolving the group to addresses is a separate lookup.
                 dbQuery.Append("select FCGroup from " + PELRORIO_DBN.Instance().CommonDBName + "..AccountNoEamilGroupMapping with(NOLOCK) where OTC_AccountNo='" + SqlText(CustomerPan) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -600,12 +599,12 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetTOEmailIDFromCSAEmailGroupUsingCustomerPan function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Same as the FC lookup, but returns the CSA group name.
                 dbQuery.Append("select CSAGroup from " + PELRORIO_DBN.Instance().CommonDBName + "..AccountNoEamilGroupMapping with(NOLOCK) where OTC_AccountNo='" + SqlText(CustomerPan) + "'");
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
 
             }
             catch (Exception ex)
@@ -631,7 +630,7 @@ namespace PelroRio.Services.SendEmailSettings
 
                 dt = new DataTable("dtTagValue");
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm = new SqlParameter[4];
 
                 // @UserId and @DealNO both receive the deal number. CustomerPan and Entity_Id are
@@ -670,7 +669,7 @@ namespace PelroRio.Services.SendEmailSettings
             {
                 Logit.LogInformationMessage("START GetCustomerGroupEmailMappingUsingCustomerPan function");
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 parm = new SqlParameter[4];
@@ -707,7 +706,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetCustomerGroupEmailMappingUsingCustomerPan function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dbQuery = new StringBuilder();
                 // Returns all group and e-mail pairs for the account. EmailGroupTo is not used as
@@ -738,20 +737,20 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetCustomerPanUsingDealOrderID function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dbQuery = new StringBuilder();
 
-                // A query is built only for Deal or None. Any other deal type leaves the builder
+                // A query is built only for Deal. Any other deal type leaves the builder
                 // empty.
-                if (_DealType == DealType.Deal || _DealType == DealType.None)
+                if (_DealType == DealType.Deal)
                 {
                     dbQuery.Append("select customer_id from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals with(NOLOCK) where note_deal_id='" + SqlText(DealOrderID) + "'");
                 }
 
                 // With an empty builder, the method returns "" without touching the database.
                 if (dbQuery.Length > 0)
-                    return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                    return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
                 else
                     return "";
 
@@ -778,7 +777,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetEmailGroupPosition function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new SqlParameter[2];
 
@@ -822,7 +821,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START Read_EmailSetting function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new SqlParameter[4];
 
@@ -865,7 +864,7 @@ namespace PelroRio.Services.SendEmailSettings
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new SqlParameter[6];
 
@@ -900,7 +899,7 @@ namespace PelroRio.Services.SendEmailSettings
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parm = new SqlParameter[3];
 
@@ -951,7 +950,7 @@ namespace PelroRio.Services.SendEmailSettings
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parm = new SqlParameter[4];
 
@@ -1020,7 +1019,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("GettCurrencyFormatingValue : " + strSQL);
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return dtCurrencyFormatingValue = oDBAccess.GetDataTable(strSQL);
             }
@@ -1049,7 +1048,7 @@ namespace PelroRio.Services.SendEmailSettings
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new SqlParameter[1];
                 parm[0] = new SqlParameter("@COLUMN_NAMES", tagList);
@@ -1081,7 +1080,7 @@ namespace PelroRio.Services.SendEmailSettings
             {
                 Logit.LogInformationMessage("START GetTagFormatValue function.");
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new SqlParameter[1];
                 parm[0] = new SqlParameter("@COLUMN_NAMES", tagList);
@@ -1113,7 +1112,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START EvaluateFunctionForInterface function1");
                 strSQL = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
 
                 IDbDataParameter[] parm = new SqlParameter[1];
@@ -1151,7 +1150,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START EvaluateFunctionForInterface overloaded function2");
                 strSQL = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parm = new SqlParameter[1];
@@ -1187,7 +1186,7 @@ namespace PelroRio.Services.SendEmailSettings
             {
                 strSQL = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new SqlParameter[1];
                 parm[0] = new SqlParameter("@SettingName", _settingName);
                 // Only the setting name is passed as an argument. The parm array is built but the
@@ -1223,7 +1222,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START EvaluateFunction function2");
                 strSQL = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parm = new SqlParameter[1];
@@ -1266,7 +1265,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetCustomerAccountBuySellEmail function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new SqlParameter[2];
                 parm[0] = new SqlParameter("@DealNO", _Deal_No);
@@ -1318,7 +1317,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START InsertIntoMonitor function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Insert and commit run in one transaction. On any error it rolls back and returns
                 // false instead of throwing, so callers must check the result.
@@ -1358,7 +1357,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START Update_Email_Attampt_Counter function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDBAccess.BeginTransaction();
 
@@ -1399,7 +1398,7 @@ namespace PelroRio.Services.SendEmailSettings
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDBAccess.BeginTransaction();
 
@@ -1448,7 +1447,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START CheckQEmailStatusFlag function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[2];
                 parm[0] = oDBAccess.GetINParameter("@Deal_No", _Deal_No, DbType.String);
@@ -1488,7 +1487,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START UpdateEmailStatusFlag function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[3];
                 parm[0] = oDBAccess.GetINParameter("@Deal_No", _Deal_No, DbType.String);
@@ -1528,7 +1527,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START UpdateEmailStatusFlagForNews function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[3];
                 parm[0] = oDBAccess.GetINParameter("@Deal_No", _Deal_No, DbType.String);
@@ -1573,7 +1572,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START UpdateEmailStatusFlagforSmtpFailedRecipientException function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[2];
                 parm[0] = oDBAccess.GetINParameter("@ENS_ID", ENS_ID, DbType.String);
@@ -1617,7 +1616,7 @@ namespace PelroRio.Services.SendEmailSettings
                 DataTable dtResult = new DataTable("ReadEmailSettings");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
 
                 dbQuery = new StringBuilder();
 
@@ -1664,7 +1663,7 @@ namespace PelroRio.Services.SendEmailSettings
                 DataTable dtResult = new DataTable("ReadEmailSettings");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 fileName = new StringBuilder();
                 // Returns ens_misc3, which holds the attachment path, or null when the ens_id has
@@ -1672,7 +1671,7 @@ namespace PelroRio.Services.SendEmailSettings
                 dbQuery.AppendLine("SELECT ens_misc3 from " + PELRORIO_DBN.Instance().CommonDBName + "..Email_Notification_Status WITH(NOLOCK) where ens_id='" + SqlText(_Ens_Id) + "'");
                 Logit.LogDebugMessage("GetAttachmentFilePath= " + dbQuery.ToString());
 
-                return oDBAccess.ExecuteStringScalar(dbQuery.ToString());
+                return oDBAccess.ExecuteStringScalar(dbQuery.ToString(), "");
             }
             catch (Exception ex)
             {
@@ -1700,7 +1699,7 @@ namespace PelroRio.Services.SendEmailSettings
                 DataTable dtResult = new DataTable("ReadEmailSettings");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dbQuery = new StringBuilder();
                 dbQuery.AppendLine("SELECT ");
@@ -1759,7 +1758,7 @@ namespace PelroRio.Services.SendEmailSettings
                 dtGetAllDocgenTagInfoTags = new DataTable("GetAllDocgenTagInfoTags");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Each tag is built as alias + '_' + tag value. For example, alias "ND" and tag
                 // "Trade_date" give "ND_Trade_date".
@@ -1805,7 +1804,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START ChkEventForImageBody function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[1];
                 parm[0] = oDBAccess.GetINParameter("@EmailAlertSearch", EmailAlertName, DbType.String);
@@ -1839,7 +1838,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START ChkEventForImageBody function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[3];
                 parm[0] = oDBAccess.GetINParameter("@EmailAlertName", EmailAlertName, DbType.String);
@@ -1881,7 +1880,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetAttachmentEventsFromEmailEvent sp file name function");
                 dtResult = new DataTable("ReadEmailSettings");
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[2];
 
@@ -1919,7 +1918,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetAttachmentFileByte_termsheet sp file name function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[3];
 
@@ -1960,7 +1959,7 @@ namespace PelroRio.Services.SendEmailSettings
                 }
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The entity id is numeric and appended without quotes. Email_Show_Limited_Log
                 // must not be null.
@@ -2001,7 +2000,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetCustSegmentLogo function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[4];
                 parm[0] = oDBAccess.GetINParameter("@deal_type", Dealtype, DbType.String);
@@ -2049,7 +2048,7 @@ namespace PelroRio.Services.SendEmailSettings
                 dtRestrictDomainName = new DataTable("dtRestrictDomainName");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 parm = new IDbDataParameter[2];
@@ -2088,7 +2087,7 @@ namespace PelroRio.Services.SendEmailSettings
                 dtEmailIDDetails = new DataTable("dtRestrictDomainName");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 parm = new IDbDataParameter[3];
@@ -2173,7 +2172,7 @@ namespace PelroRio.Services.SendEmailSettings
             {
                 // Uses its own accessor from the factory, not the oDBAccess field. Errors are
                 // wrapped with the function name in the message.
-                dtGetFunctionData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData).GetDataTable(GetFunctionDetailsFromDbQuery(FunctionName, entityId, primaryTransNo, secondaryTransNo, tertiaryTransNo, Logit, eventCode, transactionType, productCode));
+                dtGetFunctionData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(GetFunctionDetailsFromDbQuery(FunctionName, entityId, primaryTransNo, secondaryTransNo, tertiaryTransNo, Logit, eventCode, transactionType, productCode));
                 return dtGetFunctionData;
             }
             catch (Exception ex)
@@ -2198,7 +2197,7 @@ namespace PelroRio.Services.SendEmailSettings
                 dtResult = new DataTable("dtRestrictDomainName");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 parm = new IDbDataParameter[2];
@@ -2238,7 +2237,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START UpdateEmailStatusFlag_ForException function");
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[4];
                 parm[0] = oDBAccess.GetINParameter("@Ens_Action_Name", EmailAlertName, DbType.String);
@@ -2268,7 +2267,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START GetAttachmentEventsFromEmailEvent sp file name function");
                 dtResult = new DataTable("ReadEmailSettings");
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[5];
 
@@ -2305,7 +2304,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START EvaluateFunction function");
                 strSQL = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parm = new SqlParameter[1];
@@ -2374,7 +2373,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Logit.LogInformationMessage("START EvaluateFunction function");
                 strSQL = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parm = new SqlParameter[1];
 
@@ -2439,7 +2438,7 @@ namespace PelroRio.Services.SendEmailSettings
             {
                 Logit.LogInformationMessage("START GetAttachmentFileByte_termsheet sp file name function with objParam");
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppData);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parm = new IDbDataParameter[3];
 

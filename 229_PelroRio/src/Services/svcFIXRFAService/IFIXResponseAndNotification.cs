@@ -1,5 +1,6 @@
 namespace PelroRio.Services.svcFIXRFAService {
     using System;
+    using PelroRio.Services.ContractTypes;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="svcFIXRFAService.IFIXResponseAndNotification")]
