@@ -6,9 +6,7 @@ using System.Text;
 using System.Data.Common;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.DataContracts.MsgCode;
 using PelroRio.Services.DataContracts;
-using PelroRio.NDLib.Core.GlobalDataCache;
 using System.Data.SqlClient;
 using System.Xml.Schema;
 

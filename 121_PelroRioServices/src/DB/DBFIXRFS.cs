@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 
 using PelroRio.SVCLib;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Constants;
 using PelroRio.NDLib.Core.Com;
 namespace PelroRio.Services.DB
 {

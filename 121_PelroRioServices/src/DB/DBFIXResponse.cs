@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using PelroRio.DataContracts.MsgCode;
-using PelroRio.NDLib.Core.GlobalDataCache;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 

@@ -5,12 +5,9 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using PelroRio.SVCLib;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Constants;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.Service.FXCashRates;
 using PelroRio.Service.FXCommonFunction;
 using System.Text;
-using PelroRio.SVCLib.Core.Utils;
 using PelroRio.Services.FIXFXD;
 
 namespace PelroRio.Services.DB

@@ -3,15 +3,8 @@ using PelroRio.Services.DataContracts;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
 using PelroRio.Services.ContractTypes;
-using PelroRio.SVCLib.Core.V47;
-using PelroRio.Services.FXCommonFunction.V47;
-using PelroRio.Services.FXCashRates.V47;
-using PelroRio.Common.V47;
 using System.Web.Script.Serialization;
-using PelroRio.SVCLib.Core.V47.ServiceContracts;
 using System.Xml.Serialization;
-using PelroRio.FXCommonDataContracts.V47;
-using PelroRio.DataContracts.FXCash.V47;
 using QuickFix;
 
 namespace PelroRio.Services.DataContracts

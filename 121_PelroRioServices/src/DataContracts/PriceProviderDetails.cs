@@ -1,11 +1,7 @@
 using PelroRio.Services.DataContracts;
 
-using PelroRio.UserManagement.BusinessEntities;
 
 using QuickFix;
-using PelroRio.SVCLib.Core.Validation;
-using PelroRio.Services.Contracts;
-using PelroRio.Services.RFSNDLib;
 
 namespace PelroRio.Services.DataContracts
 {

@@ -1,4 +1,3 @@
-using PelroRio.Core.Common;
 using System.Data.SqlClient;
 
 namespace PelroRio.Services.DataContracts

@@ -1,21 +1,9 @@
 using PelroRio.Services.DataContracts;
 
-using PelroRio.UserManagement.BusinessEntities;
 
 using System.Linq;
 using QuickFix;
-using PelroRio.SVCLib.Core.Validation;
-using PelroRio.Services.Contracts;
-using PelroRio.Services.FIXConfiguration;
-using PelroRio.Core.Common;
-using PelroRio.NDLib.Common;
-using PelroRio.Services.RFSNDLib;
 
-using PelroRio.Services.ConfigurableFixMessageGenerator;
-using PelroRio.Services.FXCashRates.DataContracts.RequestContract;
-using PelroRio.Services.FXCashRates.DataContracts.ResponseContract;
-using PelroRio.Analytics.FXCashRates;
-using PelroRio.Analytics.BusinessEntities;
 using System.Data.SqlClient;
 
 namespace PelroRio.Services.DataContracts

@@ -1,12 +1,8 @@
 using PelroRio.Services.DataContracts;
 
-using PelroRio.UserManagement.BusinessEntities;
 
 using System.Linq;
 using QuickFix;
-using PelroRio.SVCLib.Core.Validation;
-using PelroRio.Services.Contracts;
-using PelroRio.Services.RFSNDLib;
 
 namespace PelroRio.Services.DataContracts
 {

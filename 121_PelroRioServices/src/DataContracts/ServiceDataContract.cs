@@ -1,7 +1,6 @@
 using PelroRio.Services.DataContracts;
 
 using System.Runtime.Serialization;
-using PelroRio.UserManagement.BusinessEntities;
 
 using System.Linq;
 

@@ -2,10 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using PelroRio.DataContracts.FXCash.V47;
-using PelroRio.NDLib.Common.V47.Delegates;
-using PelroRio.NDLib.Common.V47.Definitions;
-using PelroRio.NDLib.Common.V47.Enums;
 
 namespace PelroRio.Services.ELNRFQService
 {

@@ -25,23 +25,23 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.getELNMultiQuoteEmailData(rfqID, Entity_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLDRAFCNQuoteEmailData[] getDRAFCNMultiQuoteEmailData(string rfqID, string strProduct, string Entity_ID) {
+        public PelroRio.Services.ContractTypes.TBLDRAFCNQuoteEmailData[] getDRAFCNMultiQuoteEmailData(string rfqID, string strProduct, string Entity_ID) {
             return base.Channel.getDRAFCNMultiQuoteEmailData(rfqID, strProduct, Entity_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLBENQuoteEmailData[] getBENMultiQuoteEmailData(string rfqID, string Entity_ID) {
+        public PelroRio.Services.ContractTypes.TBLBENQuoteEmailData[] getBENMultiQuoteEmailData(string rfqID, string Entity_ID) {
             return base.Channel.getBENMultiQuoteEmailData(rfqID, Entity_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLACCDECQuoteEmailData[] getACCDECMultiQuoteEmailData(string rfqID, string Entity_ID) {
+        public PelroRio.Services.ContractTypes.TBLACCDECQuoteEmailData[] getACCDECMultiQuoteEmailData(string rfqID, string Entity_ID) {
             return base.Channel.getACCDECMultiQuoteEmailData(rfqID, Entity_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLEQOQuoteEmailData[] getEQOMultiQuoteEmailData(string rfqID, string Entity_ID) {
+        public PelroRio.Services.ContractTypes.TBLEQOQuoteEmailData[] getEQOMultiQuoteEmailData(string rfqID, string Entity_ID) {
             return base.Channel.getEQOMultiQuoteEmailData(rfqID, Entity_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLPHXQuoteEmailData[] getPHXMultiQuoteEmailData(string rfqID, string Entity_ID) {
+        public PelroRio.Services.ContractTypes.TBLPHXQuoteEmailData[] getPHXMultiQuoteEmailData(string rfqID, string Entity_ID) {
             return base.Channel.getPHXMultiQuoteEmailData(rfqID, Entity_ID);
         }
         
@@ -77,7 +77,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.InsertSchedule(RfqID, NoteMasterID);
         }
         
-        public string getColumnNameToHide(PelroRio.Services.ELNRFQService.GetHideCoumnNameDC objGetHideCoumnNameDC) {
+        public string getColumnNameToHide(PelroRio.Services.ContractTypes.GetHideCoumnNameDC objGetHideCoumnNameDC) {
             return base.Channel.getColumnNameToHide(objGetHideCoumnNameDC);
         }
         
@@ -117,27 +117,27 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Insert_DRAFCN_DefaultSettings(o_strXMLNote_DefaultValues, Entity_ID, Login_Id, Application_ID, Setting_Type, Created_By);
         }
         
-        public PelroRio.Services.ELNRFQService.ShareRelatedDetails_Exchange_json_new_DC[] GetShareRelatedDetails_Exchange_json_new(string exchange) {
+        public PelroRio.Services.ContractTypes.ShareRelatedDetails_Exchange_json_new_DC[] GetShareRelatedDetails_Exchange_json_new(string exchange) {
             return base.Channel.GetShareRelatedDetails_Exchange_json_new(exchange);
         }
         
-        public PelroRio.Services.ELNRFQService.Notional_By_Ccy_DC[] Get_Notional_By_Ccy(string CurrencyName) {
+        public PelroRio.Services.ContractTypes.Notional_By_Ccy_DC[] Get_Notional_By_Ccy(string CurrencyName) {
             return base.Channel.Get_Notional_By_Ccy(CurrencyName);
         }
         
-        public PelroRio.Services.ELNRFQService.Fav_exchange_name_json_DC[] Get_fav_exchange_name_json() {
+        public PelroRio.Services.ContractTypes.Fav_exchange_name_json_DC[] Get_fav_exchange_name_json() {
             return base.Channel.Get_fav_exchange_name_json();
         }
         
-        public PelroRio.Services.ELNRFQService.ShareRelatedDetails_json_DC[] GetShareRelatedDetails_json_new(string Share) {
+        public PelroRio.Services.ContractTypes.ShareRelatedDetails_json_DC[] GetShareRelatedDetails_json_new(string Share) {
             return base.Channel.GetShareRelatedDetails_json_new(Share);
         }
         
-        public PelroRio.Services.ELNRFQService.ShareRelatedDetails_json_DC[] GetShareRelatedDetails_json() {
+        public PelroRio.Services.ContractTypes.ShareRelatedDetails_json_DC[] GetShareRelatedDetails_json() {
             return base.Channel.GetShareRelatedDetails_json();
         }
         
-        public PelroRio.Services.ELNRFQService.ExchangeDC[] Fill_Exchange_Combo_json() {
+        public PelroRio.Services.ContractTypes.ExchangeDC[] Fill_Exchange_Combo_json() {
             return base.Channel.Fill_Exchange_Combo_json();
         }
         
@@ -181,7 +181,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_Ralvotia_NoteCcy(I_MarketType, I_exchange);
         }
         
-        public PelroRio.Services.ELNRFQService.Ralvotia_Order_History_DC[] Get_Ralvotia_Order_History(string strTemplateName, string strSchemeName, string strUserName, string strTradeDate, string strRowCount) {
+        public PelroRio.Services.ContractTypes.Ralvotia_Order_History_DC[] Get_Ralvotia_Order_History(string strTemplateName, string strSchemeName, string strUserName, string strTradeDate, string strRowCount) {
             return base.Channel.Get_Ralvotia_Order_History(strTemplateName, strSchemeName, strUserName, strTradeDate, strRowCount);
         }
         
@@ -225,15 +225,15 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_orderPlaced_with_Margin_Price_Yield_with_routing(orderQuantity, strType, strLimitPrice1, strLimitPrice2, strLimitPrice3, ER_QuoteRequestId, strMargin, strClientPrice, strClientYield, strBookingBranch, strUserType);
         }
         
-        public PelroRio.Services.ELNRFQService.Top_Five_Products_DC[] Get_Top_Five_Products() {
+        public PelroRio.Services.ContractTypes.Top_Five_Products_DC[] Get_Top_Five_Products() {
             return base.Channel.Get_Top_Five_Products();
         }
         
-        public PelroRio.Services.ELNRFQService.Top_Five_Shares_by_PriceProvider_DC[] Get_Top_Five_Shares_by_PriceProvider(string strEntityId, string strPPID) {
+        public PelroRio.Services.ContractTypes.Top_Five_Shares_by_PriceProvider_DC[] Get_Top_Five_Shares_by_PriceProvider(string strEntityId, string strPPID) {
             return base.Channel.Get_Top_Five_Shares_by_PriceProvider(strEntityId, strPPID);
         }
         
-        public PelroRio.Services.ELNRFQService.Top_Five_Shares_DC[] Get_Top_Five_Shares() {
+        public PelroRio.Services.ContractTypes.Top_Five_Shares_DC[] Get_Top_Five_Shares() {
             return base.Channel.Get_Top_Five_Shares();
         }
         
@@ -285,7 +285,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetDynamicToken(strEQCGRAPH_Client, strEQCGRAPH_ID, strEQCGRAPH_Security, strHashAlgorithm);
         }
         
-        public PelroRio.Services.ELNRFQService.RFQDetails_DC[] Get_RFQDetails(string strProd, string strRFQ) {
+        public PelroRio.Services.ContractTypes.RFQDetails_DC[] Get_RFQDetails(string strProd, string strRFQ) {
             return base.Channel.Get_RFQDetails(strProd, strRFQ);
         }
         
@@ -293,31 +293,31 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetOnlyUserLimit(sLoginUser, sCcy, sPrd);
         }
         
-        public PelroRio.Services.ELNRFQService.LinkProviderStatusDC[] Chk_ServerUPDOWN(string BCEntityID, string Product) {
+        public PelroRio.Services.ContractTypes.LinkProviderStatusDC[] Chk_ServerUPDOWN(string BCEntityID, string Product) {
             return base.Channel.Chk_ServerUPDOWN(BCEntityID, Product);
         }
         
-        public PelroRio.Services.ELNRFQService.ELIPortfolioDC[] ELIPortfolio(string CustomerId) {
+        public PelroRio.Services.ContractTypes.ELIPortfolioDC[] ELIPortfolio(string CustomerId) {
             return base.Channel.ELIPortfolio(CustomerId);
         }
         
-        public PelroRio.Services.ELNRFQService.ELISSIPortfolioDC[] ELISSI_Portfolio(string Facility_Description, string SICurrency, string CustomerId) {
+        public PelroRio.Services.ContractTypes.ELISSIPortfolioDC[] ELISSI_Portfolio(string Facility_Description, string SICurrency, string CustomerId) {
             return base.Channel.ELISSI_Portfolio(Facility_Description, SICurrency, CustomerId);
         }
         
-        public PelroRio.Services.ELNRFQService.SubmitOrderDetailsDC[] Get_ELN_Submit_Order_Details(string RFQID) {
+        public PelroRio.Services.ContractTypes.SubmitOrderDetailsDC[] Get_ELN_Submit_Order_Details(string RFQID) {
             return base.Channel.Get_ELN_Submit_Order_Details(RFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.DRAFCNSubmitOrderDetailsDC[] Get_DRAFCN_Submit_Order_Details(string RFQID) {
+        public PelroRio.Services.ContractTypes.DRAFCNSubmitOrderDetailsDC[] Get_DRAFCN_Submit_Order_Details(string RFQID) {
             return base.Channel.Get_DRAFCN_Submit_Order_Details(RFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.AccDacSubmitOrderDetailsDC[] Get_AccDac_Submit_Order_Details(string RFQID) {
+        public PelroRio.Services.ContractTypes.AccDacSubmitOrderDetailsDC[] Get_AccDac_Submit_Order_Details(string RFQID) {
             return base.Channel.Get_AccDac_Submit_Order_Details(RFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.EQOSubmitOrderDetailsDC[] Get_EQO_Submit_Order_Details(string RFQID) {
+        public PelroRio.Services.ContractTypes.EQOSubmitOrderDetailsDC[] Get_EQO_Submit_Order_Details(string RFQID) {
             return base.Channel.Get_EQO_Submit_Order_Details(RFQID);
         }
         
@@ -341,7 +341,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_RFQPHX_CommonRFQID(CommonRFQID);
         }
         
-        public string Insert_Dt_PHX_RFQ(PelroRio.Services.ELNRFQService.PHXRFQDC[] dtRFQData) {
+        public string Insert_Dt_PHX_RFQ(PelroRio.Services.ContractTypes.PHXRFQDC[] dtRFQData) {
             return base.Channel.Insert_Dt_PHX_RFQ(dtRFQData);
         }
         
@@ -353,7 +353,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.InsertRetailOC(strRelID, strCustomerName, strRMName, strPWID, strSegment, strTSO, strDebiting, strISA, strStraussSXA, strPhone, strNotAI);
         }
         
-        public PelroRio.Services.ELNRFQService.DataValue[] Get_RetailSegddl() {
+        public PelroRio.Services.ContractTypes.DataValue[] Get_RetailSegddl() {
             return base.Channel.Get_RetailSegddl();
         }
         
@@ -369,7 +369,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.DeleteEntityMember(L_id, E_id);
         }
         
-        public PelroRio.Services.ELNRFQService.RMListWithBookDC[] Get_RMListCrossBorder(string strEntityID, string strLoginID, string strBranch) {
+        public PelroRio.Services.ContractTypes.RMListWithBookDC[] Get_RMListCrossBorder(string strEntityID, string strLoginID, string strBranch) {
             return base.Channel.Get_RMListCrossBorder(strEntityID, strLoginID, strBranch);
         }
         
@@ -377,19 +377,19 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_NoOfEntityMapped(user);
         }
         
-        public PelroRio.Services.ELNRFQService.PHXSubmitOrderDetailsDC[] Get_PHX_Submit_Order_Details(string RFQID) {
+        public PelroRio.Services.ContractTypes.PHXSubmitOrderDetailsDC[] Get_PHX_Submit_Order_Details(string RFQID) {
             return base.Channel.Get_PHX_Submit_Order_Details(RFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.PHXDetailsDC[] Get_PHX_Redirected_Order_Details(string Order_ID) {
+        public PelroRio.Services.ContractTypes.PHXDetailsDC[] Get_PHX_Redirected_Order_Details(string Order_ID) {
             return base.Channel.Get_PHX_Redirected_Order_Details(Order_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.PHXPoolRecordDataDC[] GetPHXPoolRecordData(string strPoolId) {
+        public PelroRio.Services.ContractTypes.PHXPoolRecordDataDC[] GetPHXPoolRecordData(string strPoolId) {
             return base.Channel.GetPHXPoolRecordData(strPoolId);
         }
         
-        public PelroRio.Services.ELNRFQService.CDECustBookBranch[] GetCustBookingBranch(string entityId) {
+        public PelroRio.Services.ContractTypes.CDECustBookBranch[] GetCustBookingBranch(string entityId) {
             return base.Channel.GetCustBookingBranch(entityId);
         }
         
@@ -397,7 +397,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Insert_PHX_DefaultSettings(o_strXMLNote_DefaultValues, Entity_ID, Login_Id, Application_ID, Setting_Type, Created_By);
         }
         
-        public PelroRio.Services.ELNRFQService.QuoteOrderPlacedStatus[] GetOrderPlacingEligibilityForOldRFQsForPhx(string RFQID) {
+        public PelroRio.Services.ContractTypes.QuoteOrderPlacedStatus[] GetOrderPlacingEligibilityForOldRFQsForPhx(string RFQID) {
             return base.Channel.GetOrderPlacingEligibilityForOldRFQsForPhx(RFQID);
         }
         
@@ -409,11 +409,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Update_RedirectedOrders_with_Margin_Price_Yield_For_DB_Phx(strEntityID, orderQuantity, strType, strLimitPrice1, strLimitPrice2, strLimitPrice3, strLimitPrice4, ER_QuoteRequestId, LoginUser, strMargin, strClientPrice, strClientYield, strBookingBranch, strRMNameforOrderConfirm, strRMEmailIdforOrderConfirm, strOrderComment, strConfirmReason, strAdvisoryReason, strPreTradeXml);
         }
         
-        public PelroRio.Services.ELNRFQService.QuoteOrderPlacedStatus[] GetOrderPlacingEligibilityForOldRFQsForPhoenix(string RFQID) {
+        public PelroRio.Services.ContractTypes.QuoteOrderPlacedStatus[] GetOrderPlacingEligibilityForOldRFQsForPhoenix(string RFQID) {
             return base.Channel.GetOrderPlacingEligibilityForOldRFQsForPhoenix(RFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.MinMaxLimit[] GetMinMaxLimitforRFQ(string RFQID) {
+        public PelroRio.Services.ContractTypes.MinMaxLimit[] GetMinMaxLimitforRFQ(string RFQID) {
             return base.Channel.GetMinMaxLimitforRFQ(RFQID);
         }
         
@@ -421,7 +421,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetUDTSchema_Phx(I_sUDTName);
         }
         
-        public PelroRio.Services.ELNRFQService.QuoteOrderPlacedStatus[] GetOrderPlacingEligibilityForOldRFQs(string RFQID) {
+        public PelroRio.Services.ContractTypes.QuoteOrderPlacedStatus[] GetOrderPlacingEligibilityForOldRFQs(string RFQID) {
             return base.Channel.GetOrderPlacingEligibilityForOldRFQs(RFQID);
         }
         
@@ -429,7 +429,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetMaturityDateForEQO(EntityID, Deposit_Currency, QuantoCcy, BankLocalCcy, Trade_Date, Settlement_Days, Expiry_date, Exchange);
         }
         
-        public PelroRio.Services.ELNRFQService.PHXOrderHistoryDC[] GetPHXOrderHistory(string branch_entity, string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string strPrdCode, string LoginHostName, string RFQID, string strOrderMode) {
+        public PelroRio.Services.ContractTypes.PHXOrderHistoryDC[] GetPHXOrderHistory(string branch_entity, string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string strPrdCode, string LoginHostName, string RFQID, string strOrderMode) {
             return base.Channel.GetPHXOrderHistory(branch_entity, strSchemeName, strUserName, strTradeDate, strRowCount, strMode, strPrdCode, LoginHostName, RFQID, strOrderMode);
         }
         
@@ -437,11 +437,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetDb_Verify_CouponBEN(RFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.SpecialSpreadAndExceptionTypeDC[] Get_SpecialSpreadAndExceptionType(PelroRio.Services.ELNRFQService.QECaptureDC deal, string I_vntEntity_Id, double strUserUpfrontbps) {
+        public PelroRio.Services.ContractTypes.SpecialSpreadAndExceptionTypeDC[] Get_SpecialSpreadAndExceptionType(PelroRio.Services.ContractTypes.QECaptureDC deal, string I_vntEntity_Id, double strUserUpfrontbps) {
             return base.Channel.Get_SpecialSpreadAndExceptionType(deal, I_vntEntity_Id, strUserUpfrontbps);
         }
         
-        public PelroRio.Services.ELNRFQService.NotionalLimitCheckDC[] Get_NotionalLimitCheck(double userNotional, string entityID, string productCode, string noteCcy) {
+        public PelroRio.Services.ContractTypes.NotionalLimitCheckDC[] Get_NotionalLimitCheck(double userNotional, string entityID, string productCode, string noteCcy) {
             return base.Channel.Get_NotionalLimitCheck(userNotional, entityID, productCode, noteCcy);
         }
         
@@ -449,7 +449,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Notify_OTP(I_EntityId, I_LoginId, I_LSS_OTP_NotificationMethod, strOTP);
         }
         
-        public PelroRio.Services.ELNRFQService.CheckSpreadExcetionTypeDC[] Get_CheckSpreadExcetionType(string sRFQID, string UserUpfront, string strGroup) {
+        public PelroRio.Services.ContractTypes.CheckSpreadExcetionTypeDC[] Get_CheckSpreadExcetionType(string sRFQID, string UserUpfront, string strGroup) {
             return base.Channel.Get_CheckSpreadExcetionType(sRFQID, UserUpfront, strGroup);
         }
         
@@ -457,23 +457,23 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.get_ELN_ClientYield(dblClientPrice, cashCurrency, EP_SettlmentDate, EP_MaturityDate);
         }
         
-        public PelroRio.Services.ELNRFQService.PPDetails_DTO[] Db_Get_Avail_Login_For_PP_IRR(string strLoginName, string strProductCode) {
+        public PelroRio.Services.ContractTypes.PPDetails_DTO[] Db_Get_Avail_Login_For_PP_IRR(string strLoginName, string strProductCode) {
             return base.Channel.Db_Get_Avail_Login_For_PP_IRR(strLoginName, strProductCode);
         }
         
-        public PelroRio.Services.ELNRFQService.IssuerRFQDetails_DTO[] web_Fill_ELN_RFQ_ORDER_LOG_MIS(PelroRio.Services.ELNRFQService.RequestRFQDetails_DTO oReq) {
+        public PelroRio.Services.ContractTypes.IssuerRFQDetails_DTO[] web_Fill_ELN_RFQ_ORDER_LOG_MIS(PelroRio.Services.ContractTypes.RequestRFQDetails_DTO oReq) {
             return base.Channel.web_Fill_ELN_RFQ_ORDER_LOG_MIS(oReq);
         }
         
-        public PelroRio.Services.ELNRFQService.SpecialSpreadAndExceptionTypeDC[] Get_SpecialSpreadAndExceptionType_For_DI(PelroRio.Services.ELNRFQService.QECaptureDC deal) {
+        public PelroRio.Services.ContractTypes.SpecialSpreadAndExceptionTypeDC[] Get_SpecialSpreadAndExceptionType_For_DI(PelroRio.Services.ContractTypes.QECaptureDC deal) {
             return base.Channel.Get_SpecialSpreadAndExceptionType_For_DI(deal);
         }
         
-        public PelroRio.Services.ELNRFQService.GetUserEmailIDsDC[] GetUserEmailIDs(string strLogin, string strEntity, string strUserGroup) {
+        public PelroRio.Services.ContractTypes.GetUserEmailIDsDC[] GetUserEmailIDs(string strLogin, string strEntity, string strUserGroup) {
             return base.Channel.GetUserEmailIDs(strLogin, strEntity, strUserGroup);
         }
         
-        public bool Update_UserEmailIDs(PelroRio.Services.ELNRFQService.GetUserEmailIDsDC objGetUserEmailIDsDC, string Mode) {
+        public bool Update_UserEmailIDs(PelroRio.Services.ContractTypes.GetUserEmailIDsDC objGetUserEmailIDsDC, string Mode) {
             return base.Channel.Update_UserEmailIDs(objGetUserEmailIDsDC, Mode);
         }
         
@@ -485,7 +485,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetUDTSchema_Snowball(I_sUDTName);
         }
         
-        public string Insert_Dt_Snowball_RFQ(PelroRio.Services.ELNRFQService.SNOWBALLRFQDC[] dtRFQData) {
+        public string Insert_Dt_Snowball_RFQ(PelroRio.Services.ContractTypes.SNOWBALLRFQDC[] dtRFQData) {
             return base.Channel.Insert_Dt_Snowball_RFQ(dtRFQData);
         }
         
@@ -493,11 +493,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Insert_Snowball_DefaultSettings(o_strXMLNote_DefaultValues, Entity_ID, Login_Id, Application_ID, Setting_Type, Created_By);
         }
         
-        public PelroRio.Services.ELNRFQService.DC_FundingFloatingDetails[] GetFundingFloatingDetails() {
+        public PelroRio.Services.ContractTypes.DC_FundingFloatingDetails[] GetFundingFloatingDetails() {
             return base.Channel.GetFundingFloatingDetails();
         }
         
-        public PelroRio.Services.ELNRFQService.SnowballOrderHistoryDC[] GetSnowballOrderHistory(string branch_entity, string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string strPrdCode, string LoginHostName, string RFQID, string strOrderMode) {
+        public PelroRio.Services.ContractTypes.SnowballOrderHistoryDC[] GetSnowballOrderHistory(string branch_entity, string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string strPrdCode, string LoginHostName, string RFQID, string strOrderMode) {
             return base.Channel.GetSnowballOrderHistory(branch_entity, strSchemeName, strUserName, strTradeDate, strRowCount, strMode, strPrdCode, LoginHostName, RFQID, strOrderMode);
         }
         
@@ -505,7 +505,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_ProductBased_Snowball_RFQ(branch_entity, strTemplateName, strUserName, strTradeDate, strRowCount, strMode, strPrdCode, strLoginName, strRFQId, strExpandAll);
         }
         
-        public PelroRio.Services.ELNRFQService.UIValidationDC[] Get_UserGroupBased_UI_Validation_For_Product(string product, string Usergroup) {
+        public PelroRio.Services.ContractTypes.UIValidationDC[] Get_UserGroupBased_UI_Validation_For_Product(string product, string Usergroup) {
             return base.Channel.Get_UserGroupBased_UI_Validation_For_Product(product, Usergroup);
         }
         
@@ -529,7 +529,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_RFQDRASwap_WOAutocall_CommonRFQID(CommonRFQID);
         }
         
-        public string Insert_Dt_DRASwap_WOAutocall_RFQ(PelroRio.Services.ELNRFQService.DRASwapWOAutocallRFQDC[] dtRFQData) {
+        public string Insert_Dt_DRASwap_WOAutocall_RFQ(PelroRio.Services.ContractTypes.DRASwapWOAutocallRFQDC[] dtRFQData) {
             return base.Channel.Insert_Dt_DRASwap_WOAutocall_RFQ(dtRFQData);
         }
         
@@ -537,7 +537,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_ProductBased_DRASwap_WOAutocall_RFQ(branch_entity, strTemplateName, strUserName, strTradeDate, strRowCount, strMode, strPrdCode, strLoginHostName, strRFQID, strExapandAll);
         }
         
-        public PelroRio.Services.ELNRFQService.DRASwap_WOAutocallDC[] Get_DRASwap_WOAutocall(string strTemplateName, string strUserName, string strTradeDate, string strRowCount, string strMode) {
+        public PelroRio.Services.ContractTypes.DRASwap_WOAutocallDC[] Get_DRASwap_WOAutocall(string strTemplateName, string strUserName, string strTradeDate, string strRowCount, string strMode) {
             return base.Channel.Get_DRASwap_WOAutocall(strTemplateName, strUserName, strTradeDate, strRowCount, strMode);
         }
         
@@ -545,7 +545,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Insert_DRASwap_WOAutocall_DefaultSettings(o_strXMLNote_DefaultValues, Entity_ID, Login_Id, Application_ID, Setting_Type, Created_By);
         }
         
-        public PelroRio.Services.ELNRFQService.SwapProductBasedOrderHistoryDC[] Get_ELN_Grid_Order_History_DRASwap_WOAutocall(string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string branch_entity, string strPrdCode, string LoginHostName, string RFQID) {
+        public PelroRio.Services.ContractTypes.SwapProductBasedOrderHistoryDC[] Get_ELN_Grid_Order_History_DRASwap_WOAutocall(string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string branch_entity, string strPrdCode, string LoginHostName, string RFQID) {
             return base.Channel.Get_ELN_Grid_Order_History_DRASwap_WOAutocall(strSchemeName, strUserName, strTradeDate, strRowCount, strMode, branch_entity, strPrdCode, LoginHostName, RFQID);
         }
         
@@ -577,7 +577,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Insert_Dt_BEN_Bulk_RFQ(dtRFQDataDC, strAllPPID);
         }
         
-        public PelroRio.Services.ELNRFQService.BulkRFQReturn[] Insert_Dt_PHX_Bulk_RFQ(PelroRio.Services.ELNRFQService.PHXRFQDC[] dtRFQDataDC, string strAllPPID) {
+        public PelroRio.Services.ELNRFQService.BulkRFQReturn[] Insert_Dt_PHX_Bulk_RFQ(PelroRio.Services.ContractTypes.PHXRFQDC[] dtRFQDataDC, string strAllPPID) {
             return base.Channel.Insert_Dt_PHX_Bulk_RFQ(dtRFQDataDC, strAllPPID);
         }
         
@@ -585,19 +585,19 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.SendAvaLoqRequest(RfqID, NoteMasterID, HomeEntityID, UserID, GroupID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLELNQuoteEmailData[] getELNQuoteEmailData(string rfqID, string Entity_ID) {
+        public PelroRio.Services.ContractTypes.TBLELNQuoteEmailData[] getELNQuoteEmailData(string rfqID, string Entity_ID) {
             return base.Channel.getELNQuoteEmailData(rfqID, Entity_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLBENOrderEmailData[] getBENQuoteEmailData(string rfqID, string Entity_ID) {
+        public PelroRio.Services.ContractTypes.TBLBENOrderEmailData[] getBENQuoteEmailData(string rfqID, string Entity_ID) {
             return base.Channel.getBENQuoteEmailData(rfqID, Entity_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLAccDecOrderEmailData[] getAccDecQuoteEmailData(string rfqID) {
+        public PelroRio.Services.ContractTypes.TBLAccDecOrderEmailData[] getAccDecQuoteEmailData(string rfqID) {
             return base.Channel.getAccDecQuoteEmailData(rfqID);
         }
         
-        public PelroRio.Services.ELNRFQService.TBLDRAFCNOrderEmailData[] getDRAFCNQuoteEmailData(string rfqID, string strProduct, string Entity_ID) {
+        public PelroRio.Services.ContractTypes.TBLDRAFCNOrderEmailData[] getDRAFCNQuoteEmailData(string rfqID, string strProduct, string Entity_ID) {
             return base.Channel.getDRAFCNQuoteEmailData(rfqID, strProduct, Entity_ID);
         }
         
@@ -617,7 +617,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_DocGen_PDFFiles_forKID(strRFQID, EventName);
         }
         
-        public PelroRio.Services.ELNRFQService.RFQDC[] Get_RFQ_CommonRFQID(string CommonRFQID) {
+        public PelroRio.Services.ContractTypes.RFQDC[] Get_RFQ_CommonRFQID(string CommonRFQID) {
             return base.Channel.Get_RFQ_CommonRFQID(CommonRFQID);
         }
         
@@ -629,7 +629,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_RFQACCDECC_CommonRFQID(CommonRFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.EQOGridDC[] GetOptions_RFQ_CommonRFQID(string CommonRFQID) {
+        public PelroRio.Services.ContractTypes.EQOGridDC[] GetOptions_RFQ_CommonRFQID(string CommonRFQID) {
             return base.Channel.GetOptions_RFQ_CommonRFQID(CommonRFQID);
         }
         
@@ -637,19 +637,19 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Notify_Password(I_GroupID, I_EntityId, I_LoginId, I_LSS_Password_NotificationMethod, I_NewPwd);
         }
         
-        public PelroRio.Services.ELNRFQService.AvailableOrderType[] CheckAvailableOrderType(string strIssuer, string strEntityId, string strBasketYN) {
+        public PelroRio.Services.ContractTypes.AvailableOrderType[] CheckAvailableOrderType(string strIssuer, string strEntityId, string strBasketYN) {
             return base.Channel.CheckAvailableOrderType(strIssuer, strEntityId, strBasketYN);
         }
         
-        public PelroRio.Services.ELNRFQService.PerDayTRadingLimitDC[] Get_PerDayTRadingLimit(string strSubProduct, string strPPCode, string strEntityId) {
+        public PelroRio.Services.ContractTypes.PerDayTRadingLimitDC[] Get_PerDayTRadingLimit(string strSubProduct, string strPPCode, string strEntityId) {
             return base.Channel.Get_PerDayTRadingLimit(strSubProduct, strPPCode, strEntityId);
         }
         
-        public PelroRio.Services.ELNRFQService.LoginName[] Get_LoginName(string strSearch, string strEntityID, string strCBCheck) {
+        public PelroRio.Services.ContractTypes.LoginName[] Get_LoginName(string strSearch, string strEntityID, string strCBCheck) {
             return base.Channel.Get_LoginName(strSearch, strEntityID, strCBCheck);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPriceDetails[] CheckForAsyncBarrierResponsewithMail(string strQuote_ID, string strTimeout) {
+        public PelroRio.Services.ContractTypes.ELNPriceDetails[] CheckForAsyncBarrierResponsewithMail(string strQuote_ID, string strTimeout) {
             return base.Channel.CheckForAsyncBarrierResponsewithMail(strQuote_ID, strTimeout);
         }
         
@@ -661,67 +661,67 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Fill_ProductBased_DRA_FCN_RFQ_ORDER_LOG_Best_Pricer(strProduct, strDate, strLoginName, strMode, strPrdCode, strCount, strExpandAll, strSchemeName, strLoginHostName, strRFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.RFQDC[] Fill_ProductBased_ELN_RFQ_Best_Price(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId) {
+        public PelroRio.Services.ContractTypes.RFQDC[] Fill_ProductBased_ELN_RFQ_Best_Price(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId) {
             return base.Channel.Fill_ProductBased_ELN_RFQ_Best_Price(strTemplateName, strUserName, strTradeDate, strcount, strMode, strExpandAll, strLoginName, strRFQId);
         }
         
-        public PelroRio.Services.ELNRFQService.EQOGridDC[] Fill_ProductBased_EQO_RFQ_ORDER_LOG_Best_Pricer(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId) {
+        public PelroRio.Services.ContractTypes.EQOGridDC[] Fill_ProductBased_EQO_RFQ_ORDER_LOG_Best_Pricer(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId) {
             return base.Channel.Fill_ProductBased_EQO_RFQ_ORDER_LOG_Best_Pricer(strTemplateName, strUserName, strTradeDate, strcount, strMode, strExpandAll, strLoginName, strRFQId);
         }
         
-        public PelroRio.Services.ELNRFQService.MinInvestmentAndDemonDC[] Get_MinInvestmentAndDemon(string strSubProductCOde, string strLoginID, string StrCCy, string strEntityId) {
+        public PelroRio.Services.ContractTypes.MinInvestmentAndDemonDC[] Get_MinInvestmentAndDemon(string strSubProductCOde, string strLoginID, string StrCCy, string strEntityId) {
             return base.Channel.Get_MinInvestmentAndDemon(strSubProductCOde, strLoginID, StrCCy, strEntityId);
         }
         
-        public PelroRio.Services.ELNRFQService.AccDecEmailDetailsDC[] getDocgenAccDecEmailDetails(string rfqID) {
+        public PelroRio.Services.ContractTypes.AccDecEmailDetailsDC[] getDocgenAccDecEmailDetails(string rfqID) {
             return base.Channel.getDocgenAccDecEmailDetails(rfqID);
         }
         
-        public PelroRio.Services.ELNRFQService.TRDSDocGenEmailDetailsDC[] getTRDSDocGenEmailDetails(string rfqID) {
+        public PelroRio.Services.ContractTypes.TRDSDocGenEmailDetailsDC[] getTRDSDocGenEmailDetails(string rfqID) {
             return base.Channel.getTRDSDocGenEmailDetails(rfqID);
         }
         
-        public PelroRio.Services.ELNRFQService.TRDSDocGenEmailDetailsDC[] getTRDSDocGenEmailDetails2(string rfqID) {
+        public PelroRio.Services.ContractTypes.TRDSDocGenEmailDetailsDC[] getTRDSDocGenEmailDetails2(string rfqID) {
             return base.Channel.getTRDSDocGenEmailDetails2(rfqID);
         }
         
-        public PelroRio.Services.ELNRFQService.TRDSDocGenEmailDetailsDC[] getTRDSDocGenEmailDetails3(string rfqID) {
+        public PelroRio.Services.ContractTypes.TRDSDocGenEmailDetailsDC[] getTRDSDocGenEmailDetails3(string rfqID) {
             return base.Channel.getTRDSDocGenEmailDetails3(rfqID);
         }
         
-        public PelroRio.Services.ELNRFQService.TRDSDocGenEmailDetailsDC[] getTRDSDocGenEmailDetails4(string rfqID) {
+        public PelroRio.Services.ContractTypes.TRDSDocGenEmailDetailsDC[] getTRDSDocGenEmailDetails4(string rfqID) {
             return base.Channel.getTRDSDocGenEmailDetails4(rfqID);
         }
         
-        public PelroRio.Services.ELNRFQService.DocgenEmailDetailsDC[] getDocgenEmailDetails(string rfqID) {
+        public PelroRio.Services.ContractTypes.DocgenEmailDetailsDC[] getDocgenEmailDetails(string rfqID) {
             return base.Channel.getDocgenEmailDetails(rfqID);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPriceDetails[] CheckForAsyncPriceResponsewithMailForSolo(string strRFQID, string strTimeout) {
+        public PelroRio.Services.ContractTypes.ELNPriceDetails[] CheckForAsyncPriceResponsewithMailForSolo(string strRFQID, string strTimeout) {
             return base.Channel.CheckForAsyncPriceResponsewithMailForSolo(strRFQID, strTimeout);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPriceDetails[] CheckForAsyncAccStrikeResponsewithMail_Rewrite(string strQuote_ID, string strTimeout) {
+        public PelroRio.Services.ContractTypes.ELNPriceDetails[] CheckForAsyncAccStrikeResponsewithMail_Rewrite(string strQuote_ID, string strTimeout) {
             return base.Channel.CheckForAsyncAccStrikeResponsewithMail_Rewrite(strQuote_ID, strTimeout);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPriceDetails[] CheckForAsyncPremiumResponsewithMail(string strRFQID, string strTimeout) {
+        public PelroRio.Services.ContractTypes.ELNPriceDetails[] CheckForAsyncPremiumResponsewithMail(string strRFQID, string strTimeout) {
             return base.Channel.CheckForAsyncPremiumResponsewithMail(strRFQID, strTimeout);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPriceDetails[] CheckForAsyncAccUpfrontResponsewithMail_Rewrite(string strRFQID, string strTimeout) {
+        public PelroRio.Services.ContractTypes.ELNPriceDetails[] CheckForAsyncAccUpfrontResponsewithMail_Rewrite(string strRFQID, string strTimeout) {
             return base.Channel.CheckForAsyncAccUpfrontResponsewithMail_Rewrite(strRFQID, strTimeout);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPriceDetails[] CheckForAsyncPriceResponsewithMail_Rewrite(string strQuote_ID, string strTimeout) {
+        public PelroRio.Services.ContractTypes.ELNPriceDetails[] CheckForAsyncPriceResponsewithMail_Rewrite(string strQuote_ID, string strTimeout) {
             return base.Channel.CheckForAsyncPriceResponsewithMail_Rewrite(strQuote_ID, strTimeout);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPriceDetails[] CheckForAsyncStrikeResponsewithMail_Rewrite(string strQuote_ID, string strTimeout) {
+        public PelroRio.Services.ContractTypes.ELNPriceDetails[] CheckForAsyncStrikeResponsewithMail_Rewrite(string strQuote_ID, string strTimeout) {
             return base.Channel.CheckForAsyncStrikeResponsewithMail_Rewrite(strQuote_ID, strTimeout);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPriceDetails[] CheckForAsyncCouponResponsewithMail_rewrite(string strQuote_ID, string strTimeout) {
+        public PelroRio.Services.ContractTypes.ELNPriceDetails[] CheckForAsyncCouponResponsewithMail_rewrite(string strQuote_ID, string strTimeout) {
             return base.Channel.CheckForAsyncCouponResponsewithMail_rewrite(strQuote_ID, strTimeout);
         }
         
@@ -729,7 +729,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetDRAFCNPoolRecordData(strPoolId);
         }
         
-        public PelroRio.Services.ELNRFQService.DRAFCNDetailsDC[] Get_DRAFCN_Redirected_Order_Details(string Order_ID) {
+        public PelroRio.Services.ContractTypes.DRAFCNDetailsDC[] Get_DRAFCN_Redirected_Order_Details(string Order_ID) {
             return base.Channel.Get_DRAFCN_Redirected_Order_Details(Order_ID);
         }
         
@@ -737,7 +737,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Insert_Dt_DRAFCN_RFQ(dtRFQData);
         }
         
-        public PelroRio.Services.ELNRFQService.ShareDetailsDC[] GetSharesNames(PelroRio.Services.ELNRFQService.ShareDC context) {
+        public PelroRio.Services.ContractTypes.ShareDetailsDC[] GetSharesNames(PelroRio.Services.ContractTypes.ShareDC context) {
             return base.Channel.GetSharesNames(context);
         }
         
@@ -745,7 +745,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_ProductBased_DRA_FCN_RFQ(branch_entity, strTemplateName, strUserName, strTradeDate, strRowCount, strMode, strPrdCode, strLoginHostName, strRFQID, strExapandAll);
         }
         
-        public PelroRio.Services.ELNRFQService.ShareDetailsDC[] Get_Selected_Share(string I_MarketType, string I_exchange, string I_sLike, string I_ShareVAl, string ProductForShare, string EntityID) {
+        public PelroRio.Services.ContractTypes.ShareDetailsDC[] Get_Selected_Share(string I_MarketType, string I_exchange, string I_sLike, string I_ShareVAl, string ProductForShare, string EntityID) {
             return base.Channel.Get_Selected_Share(I_MarketType, I_exchange, I_sLike, I_ShareVAl, ProductForShare, EntityID);
         }
         
@@ -753,7 +753,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_Allocated_orders(sORDERID, sLoginId, sAlloOrPool);
         }
         
-        public PelroRio.Services.ELNRFQService.ExchangeDC[] Fill_Exchange_Combo() {
+        public PelroRio.Services.ContractTypes.ExchangeDC[] Fill_Exchange_Combo() {
             return base.Channel.Fill_Exchange_Combo();
         }
         
@@ -789,7 +789,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_Ralvotia_RFQ(From_TradeDate, To_TradeDate, csvEntity_IDs, csvProvider_IDs, strUserName);
         }
         
-        public PelroRio.Services.ELNRFQService.FXORFQDC[] Get_FXORFQ(string strTemplateName, string strUserName, string strTradeDate, string strcount) {
+        public PelroRio.Services.ContractTypes.FXORFQDC[] Get_FXORFQ(string strTemplateName, string strUserName, string strTradeDate, string strcount) {
             return base.Channel.Get_FXORFQ(strTemplateName, strUserName, strTradeDate, strcount);
         }
         
@@ -833,7 +833,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.SendQuoteRedirectionMail(strEntityID, LoginUser, ER_QuoteRequestId, strRMEmailIdforOrderConfirm);
         }
         
-        public PelroRio.Services.ELNRFQService.EQOGridDC[] Fill_EQO_Grid(string strTemplateName, string strUserName, string strTradeDate, string strRowCount, string strMode, string strExpandAll, string strLoginName, string strRFQId, string branch_entity) {
+        public PelroRio.Services.ContractTypes.EQOGridDC[] Fill_EQO_Grid(string strTemplateName, string strUserName, string strTradeDate, string strRowCount, string strMode, string strExpandAll, string strLoginName, string strRFQId, string branch_entity) {
             return base.Channel.Fill_EQO_Grid(strTemplateName, strUserName, strTradeDate, strRowCount, strMode, strExpandAll, strLoginName, strRFQId, branch_entity);
         }
         
@@ -841,11 +841,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetExchange(strshare);
         }
         
-        public PelroRio.Services.ELNRFQService.TDSSDataDC[] GetTDSSData(string strShare) {
+        public PelroRio.Services.ContractTypes.TDSSDataDC[] GetTDSSData(string strShare) {
             return base.Channel.GetTDSSData(strShare);
         }
         
-        public PelroRio.Services.ELNRFQService.LoginForPPDC[] Get_Avail_Login_For_PP(string strLoginName, string strProductCode, string bookingCenter, string CBCheck) {
+        public PelroRio.Services.ContractTypes.LoginForPPDC[] Get_Avail_Login_For_PP(string strLoginName, string strProductCode, string bookingCenter, string CBCheck) {
             return base.Channel.Get_Avail_Login_For_PP(strLoginName, strProductCode, bookingCenter, CBCheck);
         }
         
@@ -853,11 +853,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetPDDCode(sProduct, sKOType, iTenor, sTenorType, sSingle_Worst_of, sKI, sCoupon, sQuanto);
         }
         
-        public PelroRio.Services.ELNRFQService.LinkProviderDC[] Chk_Server_Response() {
+        public PelroRio.Services.ContractTypes.LinkProviderDC[] Chk_Server_Response() {
             return base.Channel.Chk_Server_Response();
         }
         
-        public PelroRio.Services.ELNRFQService.EntityLoginDC[] Get_Entity_for_Login(string strEntiyName) {
+        public PelroRio.Services.ContractTypes.EntityLoginDC[] Get_Entity_for_Login(string strEntiyName) {
             return base.Channel.Get_Entity_for_Login(strEntiyName);
         }
         
@@ -929,15 +929,15 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_ProductBased_Order_History(strSchemeName, strUserName, strTradeDate, strRowCount, strMode, branch_entity, strOrderMode, UserRole, strPrdCode, LoginHostName, RFQID);
         }
         
-        public PelroRio.Services.ELNRFQService.ACCDECPoolRecordDC[] GetACCDECPoolRecordData(string strPoolId) {
+        public PelroRio.Services.ContractTypes.ACCDECPoolRecordDC[] GetACCDECPoolRecordData(string strPoolId) {
             return base.Channel.GetACCDECPoolRecordData(strPoolId);
         }
         
-        public PelroRio.Services.ELNRFQService.AccumDecumDC[] Get_Accum_Decum(string strTemplateName, string sreUserName, string strTradeDate, string strRowCount, string strMode) {
+        public PelroRio.Services.ContractTypes.AccumDecumDC[] Get_Accum_Decum(string strTemplateName, string sreUserName, string strTradeDate, string strRowCount, string strMode) {
             return base.Channel.Get_Accum_Decum(strTemplateName, sreUserName, strTradeDate, strRowCount, strMode);
         }
         
-        public PelroRio.Services.ELNRFQService.ACCDECRedirectedOrderDC[] Get_ACCDEC_Redirected_Order_Details(string Order_ID) {
+        public PelroRio.Services.ContractTypes.ACCDECRedirectedOrderDC[] Get_ACCDEC_Redirected_Order_Details(string Order_ID) {
             return base.Channel.Get_ACCDEC_Redirected_Order_Details(Order_ID);
         }
         
@@ -953,15 +953,15 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_Solve_For(strQuoteID);
         }
         
-        public PelroRio.Services.ELNRFQService.CheckForAllCouponDC[] CheckForAllCoupon(string strQuote_ID) {
+        public PelroRio.Services.ContractTypes.CheckForAllCouponDC[] CheckForAllCoupon(string strQuote_ID) {
             return base.Channel.CheckForAllCoupon(strQuote_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.CheckForAllUpfrontDC[] CheckForAllUpfront(string strQuote_ID) {
+        public PelroRio.Services.ContractTypes.CheckForAllUpfrontDC[] CheckForAllUpfront(string strQuote_ID) {
             return base.Channel.CheckForAllUpfront(strQuote_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.CheckForAllPriceDC[] CheckForAllPrice(string strQuote_ID) {
+        public PelroRio.Services.ContractTypes.CheckForAllPriceDC[] CheckForAllPrice(string strQuote_ID) {
             return base.Channel.CheckForAllPrice(strQuote_ID);
         }
         
@@ -969,35 +969,35 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Insert_Dt_EQO_RFQ(objDCRFQData);
         }
         
-        public PelroRio.Services.ELNRFQService.ProdBasedQuantoCcyDC[] Get_ProdBased_QuantoCcy(string I_ProductCode, string I_Share) {
+        public PelroRio.Services.ContractTypes.ProdBasedQuantoCcyDC[] Get_ProdBased_QuantoCcy(string I_ProductCode, string I_Share) {
             return base.Channel.Get_ProdBased_QuantoCcy(I_ProductCode, I_Share);
         }
         
-        public PelroRio.Services.ELNRFQService.ShareDetailsDC[] Get_Share_Details(string I_MarketType, string I_exchange) {
+        public PelroRio.Services.ContractTypes.ShareDetailsDC[] Get_Share_Details(string I_MarketType, string I_exchange) {
             return base.Channel.Get_Share_Details(I_MarketType, I_exchange);
         }
         
-        public PelroRio.Services.ELNRFQService.RFQDC[] Get_RFQ1(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode) {
+        public PelroRio.Services.ContractTypes.RFQDC[] Get_RFQ1(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode) {
             return base.Channel.Get_RFQ1(strTemplateName, strUserName, strTradeDate, strcount, strMode);
         }
         
-        public PelroRio.Services.ELNRFQService.RFQDC[] Get_RFQ2(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId, string branch_entity) {
+        public PelroRio.Services.ContractTypes.RFQDC[] Get_RFQ2(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId, string branch_entity) {
             return base.Channel.Get_RFQ2(strTemplateName, strUserName, strTradeDate, strcount, strMode, strExpandAll, strLoginName, strRFQId, branch_entity);
         }
         
-        public PelroRio.Services.ELNRFQService.OrderHistoryDC[] Get_Order_History(string prdCode, string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string LoginHostName, string RFQID, string branch_entity, string strOrderMode, string UserRole) {
+        public PelroRio.Services.ContractTypes.OrderHistoryDC[] Get_Order_History(string prdCode, string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string LoginHostName, string RFQID, string branch_entity, string strOrderMode, string UserRole) {
             return base.Channel.Get_Order_History(prdCode, strSchemeName, strUserName, strTradeDate, strRowCount, strMode, LoginHostName, RFQID, branch_entity, strOrderMode, UserRole);
         }
         
-        public PelroRio.Services.ELNRFQService.OrderDetailsDC[] Get_ELN_Redirected_Order_Details(string Order_ID) {
+        public PelroRio.Services.ContractTypes.OrderDetailsDC[] Get_ELN_Redirected_Order_Details(string Order_ID) {
             return base.Channel.Get_ELN_Redirected_Order_Details(Order_ID);
         }
         
-        public PelroRio.Services.ELNRFQService.EQCPriceLimitDC[] Get_EQCPRD_Limit(string Product_name, string Currency_name) {
+        public PelroRio.Services.ContractTypes.EQCPriceLimitDC[] Get_EQCPRD_Limit(string Product_name, string Currency_name) {
             return base.Channel.Get_EQCPRD_Limit(Product_name, Currency_name);
         }
         
-        public PelroRio.Services.ELNRFQService.ELNPoolRecordDataDC[] GetELNPoolRecordData(string strPoolId) {
+        public PelroRio.Services.ContractTypes.ELNPoolRecordDataDC[] GetELNPoolRecordData(string strPoolId) {
             return base.Channel.GetELNPoolRecordData(strPoolId);
         }
         
@@ -1033,7 +1033,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetBASECCY(strshare);
         }
         
-        public PelroRio.Services.ELNRFQService.RFQDetailsChartDC[] Get_RFQ_Details_Chart(string ProductType, string strUserName) {
+        public PelroRio.Services.ContractTypes.RFQDetailsChartDC[] Get_RFQ_Details_Chart(string ProductType, string strUserName) {
             return base.Channel.Get_RFQ_Details_Chart(ProductType, strUserName);
         }
         
@@ -1041,7 +1041,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetYearBasisShortTermValues(strTypeAsset, strTypeMarket, strCurrency);
         }
         
-        public PelroRio.Services.ELNRFQService.ShareExchangeDC[] GetShareExchange(string sUnderlyingRICTicker) {
+        public PelroRio.Services.ContractTypes.ShareExchangeDC[] GetShareExchange(string sUnderlyingRICTicker) {
             return base.Channel.GetShareExchange(sUnderlyingRICTicker);
         }
         
@@ -1049,7 +1049,7 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetUserLimit(sLoginUser, sCcy, sPrd);
         }
         
-        public PelroRio.Services.ELNRFQService.UserLimit_DC GetUserLimit1(string sLoginUser, string sCcy, string sPrd) {
+        public PelroRio.Services.ContractTypes.UserLimit_DC GetUserLimit1(string sLoginUser, string sCcy, string sPrd) {
             return base.Channel.GetUserLimit1(sLoginUser, sCcy, sPrd);
         }
         
@@ -1057,11 +1057,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_EmailOf_Login_User(strLoginName);
         }
         
-        public PelroRio.Services.ELNRFQService.USDBasedDatesDC[] GetUSDBasedEQODates(string EntityId, string Deposit_Currency, string Alternate_Currency, string BankLocalCurrency, string SoftTenor, string Trade_Date, string Settlement_Days, string Maturity_Days, string Friday_Preferred_YN, string Exchange) {
+        public PelroRio.Services.ContractTypes.USDBasedDatesDC[] GetUSDBasedEQODates(string EntityId, string Deposit_Currency, string Alternate_Currency, string BankLocalCurrency, string SoftTenor, string Trade_Date, string Settlement_Days, string Maturity_Days, string Friday_Preferred_YN, string Exchange) {
             return base.Channel.GetUSDBasedEQODates(EntityId, Deposit_Currency, Alternate_Currency, BankLocalCurrency, SoftTenor, Trade_Date, Settlement_Days, Maturity_Days, Friday_Preferred_YN, Exchange);
         }
         
-        public PelroRio.Services.ELNRFQService.USDBasedDatesDC[] GetUSDBasedDates(string EntityId, string Deposit_Currency, string Alternate_Currency, string BankLocalCurrency, string SoftTenor, string Trade_Date, string Settlement_Days, string Maturity_Days, string Friday_Preferred_YN, string strExchange) {
+        public PelroRio.Services.ContractTypes.USDBasedDatesDC[] GetUSDBasedDates(string EntityId, string Deposit_Currency, string Alternate_Currency, string BankLocalCurrency, string SoftTenor, string Trade_Date, string Settlement_Days, string Maturity_Days, string Friday_Preferred_YN, string strExchange) {
             return base.Channel.GetUSDBasedDates(EntityId, Deposit_Currency, Alternate_Currency, BankLocalCurrency, SoftTenor, Trade_Date, Settlement_Days, Maturity_Days, Friday_Preferred_YN, strExchange);
         }
         
@@ -1081,11 +1081,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.CheckMaxSettDateChange(Trade_Date, SettlementDate, Quanto_ccy, Holiday_c);
         }
         
-        public PelroRio.Services.ELNRFQService.BASEcurrencyforEQODC[] GetBASEcurrencyforEQO(string strShare) {
+        public PelroRio.Services.ContractTypes.BASEcurrencyforEQODC[] GetBASEcurrencyforEQO(string strShare) {
             return base.Channel.GetBASEcurrencyforEQO(strShare);
         }
         
-        public PelroRio.Services.ELNRFQService.AdvisoryreasonDC[] Get_Advisoryreason(string Data_Type, string underlyingList, string entity_id, string ProductType) {
+        public PelroRio.Services.ContractTypes.AdvisoryreasonDC[] Get_Advisoryreason(string Data_Type, string underlyingList, string entity_id, string ProductType) {
             return base.Channel.Get_Advisoryreason(Data_Type, underlyingList, entity_id, ProductType);
         }
         
@@ -1093,11 +1093,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_EQO_StockBased_Currency();
         }
         
-        public PelroRio.Services.ELNRFQService.RMListWithBookDC[] Get_RMListWithBook(string strEntityId, string strLoginName, string strDeptNameYN, string strBookName, string FollowLRC_YN) {
+        public PelroRio.Services.ContractTypes.RMListWithBookDC[] Get_RMListWithBook(string strEntityId, string strLoginName, string strDeptNameYN, string strBookName, string FollowLRC_YN) {
             return base.Channel.Get_RMListWithBook(strEntityId, strLoginName, strDeptNameYN, strBookName, FollowLRC_YN);
         }
         
-        public PelroRio.Services.ELNRFQService.RMListWithBookDC[] Get_RMListWithBook_SelfOwnerYN(string strEntityId, string strLoginName, string strDeptNameYN, string strBookName, string FollowLRC_YN, string strSelfOwnerYN) {
+        public PelroRio.Services.ContractTypes.RMListWithBookDC[] Get_RMListWithBook_SelfOwnerYN(string strEntityId, string strLoginName, string strDeptNameYN, string strBookName, string FollowLRC_YN, string strSelfOwnerYN) {
             return base.Channel.Get_RMListWithBook_SelfOwnerYN(strEntityId, strLoginName, strDeptNameYN, strBookName, FollowLRC_YN, strSelfOwnerYN);
         }
         
@@ -1109,11 +1109,11 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Insert_ELN_DefaultSettings(o_strXMLNote_DefaultValues, Entity_ID, Login_Id, Application_ID, Setting_Type, Created_By);
         }
         
-        public PelroRio.Services.ELNRFQService.BookingCenterDC[] GetBookingCenter(string user, string CBCheck) {
+        public PelroRio.Services.ContractTypes.BookingCenterDC[] GetBookingCenter(string user, string CBCheck) {
             return base.Channel.GetBookingCenter(user, CBCheck);
         }
         
-        public PelroRio.Services.ELNRFQService.QuoteEmailDetailsDC[] GetQuoteEmailDetails(string sRFQID, string sMode) {
+        public PelroRio.Services.ContractTypes.QuoteEmailDetailsDC[] GetQuoteEmailDetails(string sRFQID, string sMode) {
             return base.Channel.GetQuoteEmailDetails(sRFQID, sMode);
         }
         

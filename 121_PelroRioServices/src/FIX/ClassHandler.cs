@@ -9,7 +9,6 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.DataContracts;
 using PelroRio.Services.Helper;
 using PelroRio.Services.DB;
-using PelroRio.Services.FinTELREREXInternalPriceService;
 
 namespace PelroRio.Services.FIX
 {

@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Utility;
 using PelroRio.Services.DB;
 using PelroRio.Services.DTO;
 using PelroRio.Services.Helper;

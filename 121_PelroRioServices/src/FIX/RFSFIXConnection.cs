@@ -8,7 +8,6 @@ using PelroRio.Services.Helper;
 using System.Xml.Serialization; 
 using PelroRio.NDLib.Core.Com;
 using QuickFix.Transport;
-using PelroRio.Services.FXCashOrders; 
 
 
 namespace PelroRio.Services.FIX

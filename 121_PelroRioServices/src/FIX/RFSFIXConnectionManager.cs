@@ -6,7 +6,6 @@ using System.Linq;
 using QuickFix;
 using QuickFix.Fields;
 using QuickFix.FIX44;
-using PelroRio.NDLib.Core.Exts;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.Helper;
 using PelroRio.Services.DTO;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.AppCache;
 using PelroRio.Services.DataContracts;
 using PelroRio.Services.DB;
 using PelroRio.Services.DTO;

@@ -13,7 +13,6 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.DataContracts;
 using PelroRio.Services.DB;
 using PelroRio.Services.FIX;
-using PelroRio.Services.FinTELREREXInternalPriceService;
 using PelroRio.Services.FXCashRates;
 using PelroRio.Services.Helper;
 

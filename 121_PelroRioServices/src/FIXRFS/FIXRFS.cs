@@ -4,7 +4,6 @@ using PelroRio.Services.DTO;
 using System;
 using PelroRio.Services.DataContracts;
 using PelroRio.Services.Helper;
-using PelroRio.Services.API;
 using PelroRio.Services.FIX;
 using QuickFix;
 using System.Threading;

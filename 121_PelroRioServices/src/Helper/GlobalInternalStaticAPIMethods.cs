@@ -3,21 +3,11 @@ using System.Data;
 using System.ServiceModel.Activation;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.MTException;
 using PelroRio.Services.ConfigurableFixMessageGen;
-using PelroRio.Services.Context;
-using PelroRio.Services.DAConveyor;
-using PelroRio.Services.DAModel;
 using PelroRio.Services.PelroRioInterfaceService;
-using PelroRio.Services.FIXOutbound.Processors;
-using PelroRio.Services.FIXRFQReader.Helpers;
-using PelroRio.Services.FIXRFS.ExtendedMethods;
-using PelroRio.Services.FIXRFS.Processors.Interim;
-using PelroRio.Services.ProcessEngine;
 using QuickFix;
 using QuickFix.FIX44;
 using DataColumn = System.Data.DataColumn;
-using PelroRio.Services.FIXRFS.DataBase;
 using DataRow = System.Data.DataRow;
 
 namespace PelroRio.Services.Helper

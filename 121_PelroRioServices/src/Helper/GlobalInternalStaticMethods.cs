@@ -16,22 +16,17 @@ using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.Cryptography;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.GenericExtensions;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.ExtendedClasses;
-using PelroRio.NDLib.Core.ExtendedMethods.XMLDoc_Extension_Methods;
 
 
 using PelroRio.Services.DB;
 using PelroRio.Services.DTO;
 using PelroRio.Services.FIX;
 using PelroRio.Services.DataContracts;
-using PelroRio.Services.FIXRFSExceptionHandler;
 
 
 using PelroRio.Services.ELNRFQService;
 using PelroRio.Services.ELNRFQResponse;
-using PelroRio.Services.FinTELREREXInternalPriceService;
 
 
 //FX cash Methods
