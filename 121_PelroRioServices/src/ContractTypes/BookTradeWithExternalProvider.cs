@@ -1,3 +1,4 @@
+using PelroRio.DataContracts.FXCash.Enums;
 namespace PelroRio.Services.ContractTypes {
     using System.Xml.Serialization;
     

@@ -1,3 +1,4 @@
+using PelroRio.Services.ELNRFQService;
 namespace PelroRio.Services.ContractTypes {
     /// <remarks/>
     [System.SerializableAttribute()]

@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
+using PelroRio.DataContracts.FXCash.Enums;
 
 
 namespace PelroRio.Services.ContractTypes {

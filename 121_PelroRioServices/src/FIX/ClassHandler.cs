@@ -9,6 +9,7 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.DataContracts;
 using PelroRio.Services.Helper;
 using PelroRio.Services.DB;
+using PelroRio.Services.ContractTypes;
 
 namespace PelroRio.Services.FIX
 {

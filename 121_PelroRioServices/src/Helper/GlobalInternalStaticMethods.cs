@@ -20,7 +20,9 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 
 
 using PelroRio.Services.DB;
+using PelroRio.Services.ContractTypes;
 using PelroRio.Services.DTO;
+using PriceProviderDTO = PelroRio.Services.DTO.PriceProviderDTO;
 using PelroRio.Services.FIX;
 using PelroRio.Services.DataContracts;
 
@@ -31,7 +33,6 @@ using PelroRio.Services.ELNRFQResponse;
 
 //FX cash Methods
 using PelroRio.Services.FXCashRates;
-using service_ele = PelroRio.Services.ConfigurableFixMessageGen.FinIQCMAFIXHandler;
 using PelroRio.DataContracts.FXCash;
 
 using System.Xml.Linq;

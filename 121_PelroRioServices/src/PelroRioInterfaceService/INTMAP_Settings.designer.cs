@@ -1,3 +1,4 @@
+using PelroRio.Services.ContractTypes;
 namespace PelroRio.Services.PelroRioInterfaceService {
     using System;
     

@@ -1,3 +1,4 @@
+using PelroRio.NDLib.MQService.DataContracts;
 namespace PelroRio.Services.PelroRioInterfaceService {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

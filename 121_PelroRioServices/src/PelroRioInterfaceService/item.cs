@@ -521,7 +521,7 @@ namespace PelroRio.Services.PelroRioInterfaceService {
         private string ResponseContentField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private PelroRio.Services.PelroRioInterfaceService.FixedLengthFieldMapping[] ResponseContentListField;
+        private PelroRio.Services.ContractTypes.FixedLengthFieldMapping[] ResponseContentListField;
         
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
@@ -586,7 +586,7 @@ namespace PelroRio.Services.PelroRioInterfaceService {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        internal PelroRio.Services.PelroRioInterfaceService.FixedLengthFieldMapping[] ResponseContentList {
+        internal PelroRio.Services.ContractTypes.FixedLengthFieldMapping[] ResponseContentList {
             get {
                 return this.ResponseContentListField;
             }
