@@ -8,7 +8,7 @@ namespace PelroRio.Services.ELNRFQ
     /// <summary>
     /// This class contains all data operations done for Application
     /// </summary>
-    class DB_ELNRFQ
+    partial class DB_ELNRFQ
     {
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 objSqlstr = new StringBuilder();
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // DISTINCT applies to the whole pair of Exchange_Code and Currency_Code; the
                 // parentheses do not limit it to the exchange. An exchange listed with two
@@ -60,7 +60,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] parameters = null;
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 objSQLStr = new System.Text.StringBuilder();
                 parameters = new IDbDataParameter[1];
                 // A null share is sent as an empty string so the parameter always has a value.
@@ -123,7 +123,7 @@ namespace PelroRio.Services.ELNRFQ
             DataTable dtTable = null;
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 objSQLStr = new System.Text.StringBuilder();
                 // There is no filter here, so every row of TRDS_Stock_Data is returned. An empty
                 // table is returned as it is, and null only when the accessor gives null.
@@ -178,7 +178,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 parameters = new IDbDataParameter[3];
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objSQLStr = new System.Text.StringBuilder();
 
                 parameters[0] = objFINIQDBAccess.GetINParameter("@RFQ_Request_ID", strQuote_ID, System.Data.DbType.String);
@@ -246,7 +246,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 objSQLStr = new System.Text.StringBuilder();
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dTable = null;
                 parameters = new IDbDataParameter[1];
                 parameters[0] = objFINIQDBAccess.GetINParameter("@strQuoteID", strQuoteID, System.Data.DbType.String);
@@ -296,7 +296,7 @@ namespace PelroRio.Services.ELNRFQ
             DataTable dtTable = null;
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[2];
                 parameters[0] = objFINIQDBAccess.GetINParameter("@Product", Product, System.Data.DbType.String);
                 // An empty table and a null table are passed back unchanged to the caller.
@@ -343,16 +343,16 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDataParameter[3];
                 // strXMLNote_RFQ must not be null, because ToString is called on it.
                 parameters[0] = objFINIQDBAccess.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), System.Data.DbType.String);
                 // The insert runs inside a transaction. It is committed only when the procedure
                 // reports success; otherwise it is rolled back and false is returned.
-                objFINIQDBAccess.BeginTransaction(OnErrorAction.RaiseEventError);
+                objFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (objFINIQDBAccess.ExecuteStoredProc("usp_Insert_EQOption_RFQ_Details", parameters))
                 {
-                    objFINIQDBAccess.CommitTransaction(OnErrorAction.RaiseEventError, true);
+                    objFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -394,7 +394,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dtTable = null;
                 parameters = new IDbDataParameter[3];
@@ -465,7 +465,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dtTable = null;
                 parameters = new IDbDataParameter[3];
@@ -532,7 +532,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 parameters = new IDbDataParameter[3];
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = objFINIQDBAccess.GetINParameter("@RFQ_Request_ID", strQuote_ID, System.Data.DbType.String);
                 parameters[1] = objFINIQDBAccess.GetINParameter("@timeout", strTimeout, System.Data.DbType.String);
                 dtTable = objFINIQDBAccess.GetDataTableFromStProc("usp_Check_Strike_Response", parameters);
@@ -595,7 +595,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters = new IDbDataParameter[3];
 
@@ -658,7 +658,7 @@ namespace PelroRio.Services.ELNRFQ
             DataTable dtTable = null;
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[3];
                 parameters[0] = objFINIQDBAccess.GetINParameter("@userName", sUserId, System.Data.DbType.String);
                 parameters[1] = objFINIQDBAccess.GetINParameter("@EntityId", sEntityId, System.Data.DbType.String);
@@ -706,7 +706,7 @@ namespace PelroRio.Services.ELNRFQ
             System.Text.StringBuilder objSQLStr = null;
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASEELNRFQ);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[2];
                 objSQLStr = new System.Text.StringBuilder();
                 // This default is what is looked up when strSolveFor matches no branch. No column

@@ -24,7 +24,7 @@ namespace PelroRio.Services.ELNRFQ
                 // Every method in this class gets its accessor from the factory for the CoreTrade
                 // database. Table and procedure names are qualified with the configured database
                 // names where the SQL needs it.
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 dtMarketType = null;
                 dbParams = new IDbDataParameter[3];
                 strQryBuilder = new StringBuilder();
@@ -73,7 +73,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] dbParams = null;
             try
             {
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[5];
 
                 // The parameter names must match the procedure's parameter names exactly. The
@@ -115,7 +115,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strQryBuilder = null;
             try
             {
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dbParams = new IDbDataParameter[4];
                 strQryBuilder = new StringBuilder();
@@ -137,10 +137,10 @@ namespace PelroRio.Services.ELNRFQ
 
                 // The update runs inside a transaction, so the commit or rollback below decides
                 // whether it becomes visible.
-                dbAcc.BeginTransaction(OnErrorAction.ROLLBACK);
+                dbAcc.BeginTransaction(OnErrorAction.RollBack);
                 if (dbAcc.ExecuteSQL(strQryBuilder.ToString(), dbParams))
                 {
-                    dbAcc.CommitTransaction(OnErrorAction.COMMIT, true);
+                    dbAcc.CommitTransaction(OnErrorAction.Commit, true);
                     return true;
                 }
                 else
@@ -171,15 +171,15 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] dbParams = null;
             try
             {
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[3];
                 // A null strXMLNote_RFQ throws NullReferenceException here, before any transaction
                 // is opened.
                 dbParams[0] = dbAcc.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
-                dbAcc.BeginTransaction(OnErrorAction.ROLLBACK);
+                dbAcc.BeginTransaction(OnErrorAction.RollBack);
                 if (dbAcc.ExecuteStoredProc("usp_Insert_Ralvotia_RFQ_Details", dbParams))
                 {
-                    dbAcc.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    dbAcc.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -215,7 +215,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[2];
                 strQryBuilder = new StringBuilder();
                 // The explicit columns are listed before *, so the result holds the
@@ -301,7 +301,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[2];
                 strQryBuilder = new StringBuilder();
                 strQryBuilder.AppendLine("select EP_StrikePercentage,UPPER (PP.PP_CODE)PP_CODE ,* ");
@@ -378,7 +378,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[2];
                 strQryBuilder = new StringBuilder();
                 strQryBuilder.AppendLine("select EP_CouponPercentage,UPPER (PP.PP_CODE)PP_CODE ,* ");
@@ -455,7 +455,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 dbParams = new IDbDataParameter[2];
 
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQryBuilder = new StringBuilder();
                 strQryBuilder.AppendLine("select EP_Upfront,UPPER (PP.PP_CODE)PP_CODE ,* ");
                 strQryBuilder.Append("  from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..ELN_Price_Response_Details With(NOLOCK)");
@@ -529,7 +529,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 dbParams = new IDbDataParameter[2];
 
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQryBuilder = new StringBuilder();
                 strQryBuilder.AppendLine("select EP_StrikePercentage,UPPER (PP.PP_CODE)PP_CODE ,* ");
                 strQryBuilder.Append("  from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..ELN_Price_Response_Details With(NOLOCK)");
@@ -601,7 +601,7 @@ namespace PelroRio.Services.ELNRFQ
                
                 dbParams = new IDbDataParameter[2];
 
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQryBuilder = new StringBuilder();
                 strQryBuilder.AppendLine("select EP_OfferPrice,UPPER (PP.PP_CODE)PP_CODE ,* ");
                 // AppendLine puts a line break between "from" and the database name. SQL Server
@@ -672,7 +672,7 @@ namespace PelroRio.Services.ELNRFQ
             DataTable dtNoteCcy = null;
             try
             {
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strQryBuilder = new StringBuilder();
                 // There is no filter, so every currency in Note_Exchange is returned, including
@@ -716,7 +716,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 dbParams = new IDbDataParameter[12];
 
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The quantity is parsed as a double and then converted to an integer.
                 // Convert.ToInt32 rounds half to even, so "1000.6" becomes 1001 and "2.5" becomes
@@ -766,7 +766,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] dbParams = null;
             try
             {
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[5];
 
                 dtTopProds = dbAcc.GetDataTableFromStProc(PELRORIO_DBN.Instance().CommonDBName + "..Get_Top_Five_Products", dbParams);
@@ -800,7 +800,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] dbParams = null;
             try
             {
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[5];
                 dbParams[0] = dbAcc.GetINParameter("@csvEntity_ID", strEntityId, DbType.String);
                 dbParams[1] = dbAcc.GetINParameter("@csvPP_ID", strPPID, DbType.String);
@@ -832,7 +832,7 @@ namespace PelroRio.Services.ELNRFQ
             DataTable dtTopProds = null;
             try
             {
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The null array is cast so that the call resolves to the IDbDataParameter[]
                 // overload, which means no parameters are sent.
@@ -866,7 +866,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] dbParams = null;
             try
             {
-                dbAcc =PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc =PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[6];
 
                 dbParams[0] = dbAcc.GetINParameter("@OrderQty",orderQuantity, DbType.String);
@@ -904,7 +904,7 @@ namespace PelroRio.Services.ELNRFQ
             IDataParameter[] dbParams;
             try
             {
-                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDataParameter[6];
 
                 dbParams[0] = dbAcc.GetINParameter("@OrderQty", orderQuantity, DbType.String);
@@ -939,7 +939,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 dbParams = new IDbDataParameter[3];
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = dbAccess.GetINParameter("@RFQ_Request_ID", strRFQID, DbType.String);
                 dbParams[1] = dbAccess.GetINParameter("@timeout", strTimeout, DbType.String);
                 dtPriceResp = dbAccess.GetDataTableFromStProc("usp_Check_Price_Response_Multiple_New", dbParams);
@@ -970,7 +970,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 dbParams = new IDbDataParameter[3];
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreTrade);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = dbAccess.GetINParameter("@RFQ_Request_ID", strQuote_ID, DbType.String);
                 dbParams[1] = dbAccess.GetINParameter("@timeout", strTimeout, DbType.String);
                 dtPriceResp = dbAccess.GetDataTableFromStProc("usp_Check_Price_Response_Multiple_New", dbParams);

@@ -28,7 +28,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] fs_dbparams;
             try
             {
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 fs_dbparams = new IDbDataParameter[6];
                 fs_dbparams[0] = fs_db.GetINParameter("@xmlDefaultSettings", o_strXMLNote_DefaultValues.ToString(), DbType.String);
                 fs_dbparams[1] = fs_db.GetINParameter("@Entity_Id", Entity_ID, DbType.String);
@@ -77,7 +77,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 // The array has three slots but only two are filled; the third stays null.
                 dbParams = new IDbDataParameter[3];
-                Fin_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                Fin_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = Fin_DB.GetINParameter("@BCEntityID", BCEntityID, DbType.String);
                 dbParams[1] = Fin_DB.GetINParameter("@Product", Product, DbType.String);
                 datatable = Fin_DB.GetDataTableFromStProc("CheckServerUpDownOnTime", dbParams);
@@ -110,7 +110,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 dbParams = new IDbDataParameter[1];
-                db_FinIQDBAccessor = db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                db_FinIQDBAccessor = db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = db_FinIQDBAccessor.GetINParameter("@RFQID", CommonRFQID, DbType.String);
 
 
@@ -138,7 +138,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 dbParams = new IDbDataParameter[1];
-                db_FinIQDBAccessor = db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                db_FinIQDBAccessor = db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = db_FinIQDBAccessor.GetINParameter("@RFQID", CommonRFQID, DbType.String);
 
 
@@ -170,7 +170,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 dbParams = new IDbDataParameter[1];
-                db_FinIQDBAccessor = db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                db_FinIQDBAccessor = db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = db_FinIQDBAccessor.GetINParameter("@RFQID", CommonRFQID, DbType.String);
 
 
@@ -195,7 +195,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 dbParams = new IDbDataParameter[1];
-                db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = db_FinIQDBAccessor.GetINParameter("@RFQID", CommonRFQID, DbType.String);
 
                 return db_FinIQDBAccessor.GetDataTableFromStProc("usp_Get_EQO_RFQGrid_With_CommonRFQID", dbParams);
@@ -221,7 +221,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] fs_params;
             try
             {
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 fs_params = new IDbDataParameter[2];
                 fs_strQry = new StringBuilder();
                 fs_params[0] = fs_db.GetINParameter("@CustomeriD", CustomerId, DbType.String);
@@ -254,7 +254,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 // This lookup runs against the CIS database, not ELN, so the procedure must exist
                 // there.
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CIS);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 fs_params = new IDbDataParameter[3];
                 fs_strQry = new StringBuilder();
                 fs_params[0] = fs_db.GetINParameter("@Portfolio", Facility_Description, DbType.String);
@@ -289,7 +289,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 Dbparams = new IDbDataParameter[1];
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Dbparams[0] = fs_db.GetINParameter("@RFQID", RFQID, DbType.String);
                 datasubmit = fs_db.GetDataTableFromStProc("USP_Get_ELN_SubmirOrder_Details", Dbparams);
 
@@ -327,7 +327,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 Dbparams = new IDbDataParameter[1];
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Dbparams[0] = fs_db.GetINParameter("@RFQID", RFQID, DbType.String);
                 datasubmit = fs_db.GetDataTableFromStProc("USP_Get_DRAFCN_SubmirOrder_Details", Dbparams);
 
@@ -369,7 +369,7 @@ namespace PelroRio.Services.ELNRFQ
                 // bound as @RFQID.
                 dbParams = new IDbDataParameter[2];
 
-                Fin_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                Fin_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = Fin_DB.GetINParameter("@RFQID", Order_ID, DbType.String);                
                 datatable = Fin_DB.GetDataTableFromStProc("USP_Get_AccDac_SubmitOrder_Details", dbParams);
 
@@ -405,7 +405,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 dbParams = new IDbDataParameter[2];
 
-                Fin_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                Fin_DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = Fin_DB.GetINParameter("@RFQID", Order_ID, DbType.String);                
                 datatable = Fin_DB.GetDataTableFromStProc("USP_Get_EQO_SubmitOrder_Details", dbParams);
 
@@ -440,7 +440,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 Dbparams = new IDbDataParameter[2];
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Dbparams[0] = fs_db.GetINParameter("@RFQID", strRFQID, DbType.String);
                 Dbparams[1] = fs_db.GetINParameter("@ProductType", product, DbType.String);
                 datasubmit = fs_db.GetDataTableFromStProc("usp_ValidateRfqPriceOnOrder", Dbparams);
@@ -482,7 +482,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 ls_RFQData = dtRFQData.ToDataTable<BENRFQDC>();
                 fs_dbparams = new IDataParameter[3];
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Int64 lastRFQId = 0;
 
                 // The setting is read once and cached in a static field, so a later change to
@@ -560,7 +560,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] dbParams = null;
             try
             {
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[10];
                 dbParams[0] = fs_db.GetINParameter("@TradeDate", strTradeDate, DbType.String);
                 dbParams[1] = fs_db.GetINParameter("@CreatedBy", strUserName, DbType.String);
@@ -607,7 +607,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 ls_RFQData = dtRFQData.ToDataTable<PHXRFQDC>();
                 fs_dbparams = new IDataParameter[3];
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Int64 lastRFQId = 0;
 
                 // Same cached mutex setting and batch reservation as the BEN insert; see
@@ -676,7 +676,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] dbParams = null;
             try
             {
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams = new IDbDataParameter[10];
                 // The parameter names match the BEN grid loader, but the argument order of this
                 // method is different, so positional callers must not be shared between the two.
@@ -734,7 +734,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] fs_params;
             try
             {
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 fs_params = new IDbDataParameter[12];
                 fs_strQry = new StringBuilder();
                 fs_params[0] = fs_db.GetINParameter("@RelID", strRelID, DbType.String);
@@ -791,7 +791,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder fs_strQry = null;
             try
             {
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // No parameters are passed to this query, so the allocated array is not used.
                 fs_params = new IDbDataParameter[9];
                 fs_strQry = new StringBuilder();
@@ -829,7 +829,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 dbParams = new IDbDataParameter[5];
                 lockObj = new Object();
-                db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                db_FinIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The lock object is created fresh on each call, so this block never excludes
                 // another caller.
                 lock (lockObj)
@@ -862,7 +862,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder fs_strQry = null;
             try
             {
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 fs_params = new IDbDataParameter[2];
                 fs_strQry = new StringBuilder();
                 // The insert runs only when no row already maps this entity to the resolved login,
@@ -907,7 +907,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder fs_strQry = null;
             try
             {
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 fs_params = new IDbDataParameter[2];
                 fs_strQry = new StringBuilder();
                 // Removes every entity mapping for the member except the entities listed in @E_Id
@@ -944,7 +944,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 // This list is read from the Common database, not ELN.
-                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                fs_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 fs_params = new List<IDbDataParameter>();
                 // Trim throws on a null argument, so every argument must be non-null.
                 fs_params.Add(fs_db.GetINParameter("@EntityId", strEntityID.Trim(), DbType.String));

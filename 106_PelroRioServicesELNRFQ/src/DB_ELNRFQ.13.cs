@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 
 using PelroRio.SVCLib.Core.DB;
 
-using PelroRio.NDLib.Common;
 namespace PelroRio.Services.ELNRFQ
 {
     /// <summary>
@@ -33,7 +32,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 // The count is read from the common database. Every mapping row for the member is
                 // counted, so duplicate rows raise the number.
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[1];
                 sbQuery = new StringBuilder();
 
@@ -71,7 +70,7 @@ namespace PelroRio.Services.ELNRFQ
 
             IDbDataParameter[] parms = new IDbDataParameter[1];
             StringBuilder sbQuery = null;
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 sbQuery = new StringBuilder();
@@ -104,7 +103,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable I_DataTable = null;
             IDbDataParameter[] I_pstrParameters = new IDbDataParameter[2];
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
 
@@ -134,7 +133,7 @@ namespace PelroRio.Services.ELNRFQ
 
         public System.Data.DataTable DB_GetPHXPoolRecordData(string strPoolId)
         {
-            IFINIQDBAccess obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+            IFINIQDBAccess obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Data.DataTable dt = null;
 
             IDbDataParameter[] parms = new IDbDataParameter[3];
@@ -173,7 +172,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] idbParam = null;
             try
             {
-                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO);
+                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 idbParam = new IDbDataParameter[2];
                 sbQuery = new StringBuilder();
                 sbQuery.AppendLine("SELECT BookName ");
@@ -215,7 +214,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[2];
 
                 sbQuery = new StringBuilder();
@@ -252,7 +251,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             IDataParameter[] parms = new IDataParameter[7];
             StringBuilder sbQuery = new StringBuilder();
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // The XML string must not be null, because calling ToString on it throws
@@ -266,10 +265,10 @@ namespace PelroRio.Services.ELNRFQ
 
                 // The insert runs in a transaction. It is committed when the procedure succeeds
                 // and rolled back when the procedure reports failure.
-                accessor.BeginTransaction(OnErrorAction.oeaDC);
+                accessor.BeginTransaction(OnErrorAction.RollBack);
                 if (accessor.ExecuteStoredProc("usp_Insert_PHX_DefaultSettings", parms))
                 {
-                    accessor.CommitTransaction(OnErrorAction.oeaDC, true);
+                    accessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
 
                 }
@@ -304,7 +303,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess adb = null;
             try
             {
-                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbQuery = null;
                 IDbDataParameter[] idbParam = new IDbDataParameter[2];
                 sbQuery = new System.Text.StringBuilder();
@@ -347,7 +346,7 @@ namespace PelroRio.Services.ELNRFQ
         public string Db_GetMaturityDateForEQO(string EntityId, string Deposit_Currency, string Alternate_Currency, string BankLocalCurrency, string Trade_Date, string Settlement_Days, string Expiry_date, string Exchange)
         {
             IDataParameter[] sqlParam = new IDataParameter[9];
-            IFINIQDBAccess adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO);
+            IFINIQDBAccess adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 sqlParam[0] = adb.GetINParameter("@Base_Ccy", Deposit_Currency, DbType.String);
@@ -415,7 +414,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The quantity may arrive with decimals, so it is parsed as a double and then
                 // rounded to a whole number before it is sent as text. Convert.ToInt32(double)
                 // rounds half to even: "1500.75" becomes "1501", "1000.5" becomes "1000" and
@@ -450,7 +449,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 // The order update runs inside a transaction opened on this accessor, so the
                 // procedure's changes are committed or rolled back together.
-                adb.BeginTransaction(OnErrorAction.oeaDC);
+                adb.BeginTransaction(OnErrorAction.RollBack);
                 if (adb.ExecuteStoredProc("usp_Update_Order_Request_Details_YN_With_Margin_Price_Yield_Phx", sqlParam))
                 {
                     bFound = true;
@@ -462,7 +461,7 @@ namespace PelroRio.Services.ELNRFQ
                 // The commit runs whether the procedure reports success or not. A false result is
                 // still committed and only shows up in the returned flag. Only an exception leads
                 // to a rollback.
-                adb.CommitTransaction(OnErrorAction.oeaDC, true);
+                adb.CommitTransaction(OnErrorAction.RollBack, true);
             }
             catch (Exception exDB)
             {
@@ -500,7 +499,7 @@ namespace PelroRio.Services.ELNRFQ
   string strConfirmReason, string strAdvisoryReason, string strPreTradeXml)
         {
             IDataParameter[] sqlParam = new IDataParameter[18];
-            IFINIQDBAccess adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+            IFINIQDBAccess adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Data.DataTable dt = new System.Data.DataTable();
@@ -527,14 +526,14 @@ namespace PelroRio.Services.ELNRFQ
                 sqlParam[17] = adb.GetINParameter("@PreTradeXml", strPreTradeXml, DbType.String);
                 // The redirect update is wrapped in a transaction. It is committed only when the
                 // procedure succeeds and rolled back when it reports failure.
-                adb.BeginTransaction(OnErrorAction.oeaDC);
+                adb.BeginTransaction(OnErrorAction.RollBack);
                 // Unlike order placement, this path sends the quantity unchanged, with no numeric
                 // parsing or rounding, and it has no output message parameter.
                 if (adb.ExecuteStoredProc("usp_Update_Order_Redirect_Details_YN_With_Margin_Price_Yield_Phx", sqlParam))
                 {
                     // This commit passes oeaRaise, where the other transactional methods in this
                     // class pass oeaDC.
-                    adb.CommitTransaction(OnErrorAction.oeaRaise, true);
+                    adb.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -561,7 +560,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable I_DataTable = null;
             StringBuilder I_sSQLString;
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // The type name is concatenated into the SQL text, so it is accepted only if it is
@@ -605,7 +604,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess adb = null;
             try
             {
-                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbQuery = null;
                 IDbDataParameter[] idbParam = new IDbDataParameter[2];
                 sbQuery = new System.Text.StringBuilder();
@@ -643,7 +642,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[1];
 
                 parms[0] = accessor.GetINParameter("@strRFQID", strRFQID, DbType.String);
@@ -672,7 +671,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess adb = null;
             try
             {
-                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+                adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbQuery = null;
                 IDbDataParameter[] idbParam = new IDbDataParameter[2];
                 sbQuery = new System.Text.StringBuilder();
@@ -702,7 +701,7 @@ namespace PelroRio.Services.ELNRFQ
         /// <returns></returns>
         public bool DB_Update_Trade_Proceed_Status(string ER_QuoteRequestId)
         {
-            IFINIQDBAccess adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnPELRORIO_PHOENIX);
+            IFINIQDBAccess adb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sbQuery = new System.Text.StringBuilder();
             try
             {

@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Services.UCP;
 namespace PelroRio.Services.ELNRFQ
 {
     internal partial class DB_ELNRFQ
@@ -36,7 +33,7 @@ namespace PelroRio.Services.ELNRFQ
 
             DataTable dt = new DataTable("SpecialSpread");
 
-            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEST);
+            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             System.Text.StringBuilder sbSQL = new System.Text.StringBuilder();
             try
             {
@@ -190,7 +187,7 @@ namespace PelroRio.Services.ELNRFQ
             DataTable oDT = new DataTable("dummy");
             oDT = new DataTable("MaturityBandByNoMonths");
             short i = 0;
-            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEST);
+            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             System.Text.StringBuilder sbSQL = new System.Text.StringBuilder();
             try
             {
@@ -317,7 +314,7 @@ namespace PelroRio.Services.ELNRFQ
         {
 
             DataTable result = new DataTable("Dummy");
-            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sb_query = new System.Text.StringBuilder();
@@ -342,7 +339,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             string BandCode = null;
             DataTable result = new DataTable("Dummy");
-            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             try
             {
                 System.Text.StringBuilder sb_query = new System.Text.StringBuilder();
@@ -397,7 +394,7 @@ namespace PelroRio.Services.ELNRFQ
         public System.Data.DataTable Db_Get_Avail_Login_For_PP(string strLoginName, string strProductCode)
         {
             IDbDataParameter[] prm = new IDbDataParameter[3];
-            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtResult = new DataTable();
             try
             {
@@ -430,7 +427,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] prm = null;
             try
             {
-                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtResult = new DataTable();
                 sb = new System.Text.StringBuilder();
                 prm = new IDbDataParameter[8];
@@ -478,7 +475,7 @@ namespace PelroRio.Services.ELNRFQ
             string strExchgCode = "";
             string strGroup = "";
 
-            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEST);
+            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -535,7 +532,7 @@ namespace PelroRio.Services.ELNRFQ
             List<System.Data.IDbDataParameter> oPrmLst = null;
             try
             {
-                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSQL = new StringBuilder();
                 sbSQL.Append("SELECT dbo.fn_Get_Config_Value(@settingName,@entityID,@defaultValue)");
                 DataTable dtConfigValue = new DataTable();
@@ -590,7 +587,7 @@ namespace PelroRio.Services.ELNRFQ
                 // expects.
                 dtRFQDataDt = dtRFQData.ToDataTable<SNOWBALLRFQDC>();
                 oLocalPrmsArr = new IDataParameter[3];
-                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oLocalPrmsArr[0] = new System.Data.SqlClient.SqlParameter("@udtRFQData", (object)dtRFQDataDt);
                 // The output buffer is 500 characters, so the comma-separated id list returned by
@@ -599,13 +596,13 @@ namespace PelroRio.Services.ELNRFQ
 
                 // The insert and the id read share one transaction. It is committed only after a
                 // non-null id list has been read back.
-                oDbAccess.BeginTransaction(OnErrorAction.RBrStdErr);
+                oDbAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (oDbAccess.ExecuteStoredProc("usp_Insert_dt_SnowballRFQ", oLocalPrmsArr))
                 {
                     if ((oLocalPrmsArr[1].Value != null))
                     {
                         strRFQIds = Convert.ToString(oLocalPrmsArr[1].Value);
-                        oDbAccess.CommitTransaction(OnErrorAction.RBrStdErr, true);
+                        oDbAccess.CommitTransaction(OnErrorAction.RollBack, true);
                         return strRFQIds;
                     }
                 }
@@ -645,7 +642,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             IDataParameter[] SortedPrmsArr = new IDataParameter[7];
             StringBuilder sbSQL = new StringBuilder();
-            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -660,11 +657,11 @@ namespace PelroRio.Services.ELNRFQ
 
                 // The settings are written inside a transaction. It is committed only when the
                 // procedure reports success and rolled back otherwise.
-                oDbAccess.BeginTransaction(OnErrorAction.RBrStdErr);
+                oDbAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oDbAccess.ExecuteStoredProc("usp_Insert_Snowball_DefaultSettings", SortedPrmsArr))
                 {
-                    oDbAccess.CommitTransaction(OnErrorAction.RBrStdErr, true);
+                    oDbAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -697,7 +694,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder sql;
             try
             {
-                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sql = new StringBuilder();
                 sql.AppendLine(" select ID,Code,LongName,QuotedAgainst,QuotationOrder,DecimalAmount,DecimalRate,YearBasisShortTerm,YearBasisLongTerm,SettlementMode,CategoryGroup,QuoteType,Underlying_Risk_Rating,");
                 sql.Append("Bloomberg_Code,Actual_Ccy,LongName2 from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..AssetDef With(NOLOCK)");
@@ -732,7 +729,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oPrm = new IDbDataParameter[4];
                 oPrm[0] = oDBAccess.GetINParameter("@strLogin", strLogin, DbType.String);
                 oPrm[1] = oDBAccess.GetINParameter("@strEntity", strEntity, DbType.String);
@@ -765,7 +762,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             // Order history is filtered and limited by usp_Get_Ell_Grid_Order_History_Snowball.
             // Row count and mode are passed as strings, and the procedure parses them.
-            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CODE_GEN_ENS);
+            IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Data.IDbDataParameter[] oPrm = new System.Data.IDbDataParameter[10];
             try
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Data;
-using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
 using System.Data.SqlClient;
 using System.Web;
@@ -26,7 +25,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter = new IDbDataParameter[10];
 
                 oArrParameter[0] = pelrorioDBAccssObj.GetINParameter("@TradeDate", strTradeDate, DbType.String);
@@ -73,7 +72,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter = new IDbDataParameter[2];
 
                 oArrParameter[0] = pelrorioDBAccssObj.GetINParameter("@UserGroup", Usergroup, DbType.String);
@@ -114,7 +113,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] oArrParameter = null;
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter = new IDbDataParameter[20];
                 // Going through double first accepts decimal text. Convert.ToInt32(double) rounds
                 // to the nearest integer, with halves going to the even one: "1500.6" gives 1501
@@ -179,7 +178,7 @@ namespace PelroRio.Services.ELNRFQ
             string TranchNumber = "";
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[2];
                 parameters[0] = pelrorioDBAccssObj.GetINParameter("@CreatedBy", LoginID, DbType.String);
                 parameters[1] = pelrorioDBAccssObj.GetOUTParameter("@GenericID", 500, DbType.String);
@@ -226,7 +225,7 @@ namespace PelroRio.Services.ELNRFQ
         public bool DB_Update_UserEmailIDs(GetUserEmailIDsDC objGetUserEmailIDsDC, string Mode)
         {
 
-            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder oStrBldr = new StringBuilder();
 
             try
@@ -266,7 +265,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess pelrorioDBAccssObj;
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CustomerDbName);
 
                 StringBuilder sQry;
                 // "000000" is returned when ExecuteSQL reports failure.
@@ -314,7 +313,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter = new IDbDataParameter[10];
 
                 oArrParameter[0] = pelrorioDBAccssObj.GetINParameter("@TradeDate", strTradeDate, DbType.String);
@@ -360,7 +359,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 oArrParameter = new IDbDataParameter[1];
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter[0] = pelrorioDBAccssObj.GetINParameter("@RFQID", CommonRFQID, DbType.String);
                 return pelrorioDBAccssObj.GetDataTableFromStProc("usp_Get_DRASwap_WOAutocall_RFQGrid_With_CommonRFQID", oArrParameter);
             }
@@ -387,7 +386,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 oArrParameter = new IDataParameter[3];
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Passing a DataTable to SqlParameter sends it as a table-valued parameter. Its
                 // columns must line up with the procedure's table type, which is why the schema
                 // readers exist.
@@ -395,7 +394,7 @@ namespace PelroRio.Services.ELNRFQ
                 oArrParameter[1] = pelrorioDBAccssObj.GetOUTParameter("@CSVRFQIds", 500, DbType.String);
                 // The transaction opens only after the parameters are built. Commit happens only
                 // when the procedure reports success, and a false result rolls back.
-                pelrorioDBAccssObj.BeginTransaction(OnErrorAction.SQLDoNothing);
+                pelrorioDBAccssObj.BeginTransaction(OnErrorAction.DoNothing);
 
                 if (pelrorioDBAccssObj.ExecuteStoredProc("usp_Insert_dt_DRASwap_WOAutocallRFQ", oArrParameter))
                 {
@@ -406,7 +405,7 @@ namespace PelroRio.Services.ELNRFQ
                         // The comma-separated new RFQ ids come back through the output parameter,
                         // which is capped at 500 characters. A large batch can need more room than
                         // that.
-                        pelrorioDBAccssObj.CommitTransaction(OnErrorAction.SQLDoNothing, true);
+                        pelrorioDBAccssObj.CommitTransaction(OnErrorAction.DoNothing, true);
                         return isInsertSucceeded = oArrParameter[1].Value.ToString();
                     }
 
@@ -437,7 +436,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter = new IDataParameter[7];
                 // A null settings string throws NullReferenceException here, before any
                 // transaction is opened.
@@ -450,10 +449,10 @@ namespace PelroRio.Services.ELNRFQ
 
                 // Begun only after every parameter is built, so a failure during parameter
                 // building leaves no open transaction.
-                pelrorioDBAccssObj.BeginTransaction(OnErrorAction.SQLDoNothing);
+                pelrorioDBAccssObj.BeginTransaction(OnErrorAction.DoNothing);
                 if (pelrorioDBAccssObj.ExecuteStoredProc("usp_DRASwap_WOAutocall_DefaultSettings", oArrParameter))
                 {
-                    pelrorioDBAccssObj.CommitTransaction(OnErrorAction.SQLDoNothing, true);
+                    pelrorioDBAccssObj.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 pelrorioDBAccssObj.RollBackTransaction(true);
@@ -484,7 +483,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter = new IDbDataParameter[6];
 
                 oArrParameter[0] = pelrorioDBAccssObj.GetINParameter("@TradeDate", strTradeDate, DbType.String);
@@ -525,7 +524,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter = new IDbDataParameter[9];
 
                 oArrParameter[0] = pelrorioDBAccssObj.GetINParameter("@UserName", strUserName, DbType.String);
@@ -565,7 +564,7 @@ namespace PelroRio.Services.ELNRFQ
         internal DataTable DB_GetUDTSchema_DRASwap_WOAutocall(string I_sUDTName)
         {
             DataTable dtRFQUDT = null;
-            IFINIQDBAccess objDBData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+            IFINIQDBAccess objDBData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder objQuery;
             try
             {
@@ -606,7 +605,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 oArrParameter = new IDbDataParameter[1];
-                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oArrParameter[0] = pelrorioDBAccssObj.GetINParameter("@RFQID", CommonRFQID, DbType.String);
                 return pelrorioDBAccssObj.GetDataTableFromStProc("usp_Get_Snowball_RFQGrid_With_CommonRFQID", oArrParameter);
             }
@@ -625,7 +624,7 @@ namespace PelroRio.Services.ELNRFQ
         {
 
             DataTable dtRFQUDT = null;
-            IFINIQDBAccess objDBData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+            IFINIQDBAccess objDBData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder objQuery;
             try
             {
@@ -659,7 +658,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             IDbDataParameter[] oArrParameter = new IDbDataParameter[3];
             DataTable dtRFQNew = new DataTable();
-            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             long lRFQID = 0;
             try
             {
@@ -710,7 +709,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             IDbDataParameter[] oArrParameter = new IDbDataParameter[3];
             DataTable dtRFQNew = new DataTable();
-            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             long lRFQID = 0;
             try
             {
@@ -752,7 +751,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             IDbDataParameter[] oArrParameter = new IDbDataParameter[3];
             DataTable dtRFQNew = new DataTable();
-            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             long lRFQID = 0;
             try
             {
@@ -795,7 +794,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             IDbDataParameter[] oArrParameter = new IDbDataParameter[3];
             DataTable dtRFQNew = new DataTable();
-            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+            IFINIQDBAccess pelrorioDBAccssObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             long lRFQID = 0;
             try
             {

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 
-using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
 
 
@@ -25,7 +23,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] param = new IDbDataParameter[3];
             DataTable _dataTable = new DataTable();
 
-            IFINIQDBAccess _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+            IFINIQDBAccess _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -83,7 +81,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] param = new IDbDataParameter[3];
             DataTable _dataTable = new DataTable();
 
-            IFINIQDBAccess _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+            IFINIQDBAccess _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -131,7 +129,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess _DBAccessor;
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Four slots for three parameters.
                 IDbDataParameter[] param = new IDbDataParameter[4];
@@ -173,7 +171,7 @@ namespace PelroRio.Services.ELNRFQ
             DateTime _dt = System.DateTime.ParseExact(Trade_Date, "dd-MMM-yyyy", null);
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _sb = new StringBuilder();
                 param = new IDbDataParameter[1];
                 _sb.AppendLine(" SELECT MIN(Cut_off_time) from").AppendLine(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Note_Exchange WHERE ");
@@ -277,7 +275,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 // This reads from the EOD database accessor, not the framework database that the
                 // other methods use.
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkEODPCSIAIBDB);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 _sb.AppendLine(" select ").AppendLine("[dbo].[func_Holiday_Checking_EQC] ");
                 _sb.AppendLine(" ( @Input_Date, @Trade_Date, @Base_Ccy, @Quanto_ccy, @BankLocalCcy, @DateMode,@EnableDynamicWeekendCheck,@Home_LocalCcy ,@EntityId ,@CheckHomeLocalCcyHoliday ,@Tenor_Code  ,@EnableMonthEndConcept ,@ProductID ,@Exchange)");
@@ -335,7 +333,7 @@ namespace PelroRio.Services.ELNRFQ
             string tokenid = "";
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _sb = new StringBuilder();
                 param = new IDbDataParameter[1];
                 _sb.AppendLine(" select TOP 1 TI_ID from").AppendLine(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..tokeninstance WHERE ");
@@ -378,7 +376,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess _DBAccessor;
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
@@ -413,7 +411,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 #region Static Variables
@@ -493,7 +491,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess _DBAccessor;
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
@@ -520,7 +518,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess _DBAccessor;
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
@@ -547,7 +545,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess _DBAccessor;
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
@@ -572,7 +570,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             String hideColumnName = "";
             IDataParameter[] param = new IDataParameter[4];
-            IFINIQDBAccess _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+            IFINIQDBAccess _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -615,7 +613,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess _DBAccessor;
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[6];
 
@@ -659,7 +657,7 @@ namespace PelroRio.Services.ELNRFQ
             DataTable _dataTable=null;
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
 
@@ -687,7 +685,7 @@ namespace PelroRio.Services.ELNRFQ
 
         public bool DB_UpdateSuitabilityFlag(string strRFQID, string Flag, string Reason)
         {
-            IFINIQDBAccess _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+            IFINIQDBAccess _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder _sb = new StringBuilder();
@@ -733,7 +731,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EQC_FwkDataBase);
+                _DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
 
                 param[0] = _DBAccessor.GetINParameter("@RFQID", newRfqID, DbType.String);

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
 using System.Text;
 namespace PelroRio.Services.ELNRFQ
@@ -39,7 +38,7 @@ namespace PelroRio.Services.ELNRFQ
                 // constant, is concatenated into the SQL text.
                 strSQL.AppendLine("select dbo." + strProcedure + "(" + IN_RFQID + ")");
 
-                varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDL);
+                varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 inParam[0] = varDBAccess.GetINParameter("@RFQID", RFQID, DbType.String);
 
@@ -81,7 +80,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             try
             {
-                IFINIQDBAccess varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDL);
+                IFINIQDBAccess varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParams;
                 sqlParams = new IDbDataParameter[1];
                 sqlParams[0] = varDBAccess.GetINParameter("@RFQID", RfqID, DbType.String);
@@ -101,7 +100,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             try
             {
-                IFINIQDBAccess varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDL);
+                IFINIQDBAccess varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParams;
                 sqlParams = new IDbDataParameter[2];
                 sqlParams[0] = varDBAccess.GetINParameter("@NewRFQ_ID", NewRFQID, DbType.String);
@@ -129,7 +128,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDL);
+                varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 inParam = new IDbDataParameter[2];
                 inParam[0] = varDBAccess.GetINParameter(IN_RFQ_ID, RFQID, DbType.String);
@@ -170,7 +169,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             try
             {
-                IFINIQDBAccess varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDL);
+                IFINIQDBAccess varDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParams;
                 sqlParams = new IDbDataParameter[3];
                 sqlParams[0] = varDBAccess.GetINParameter("@RFQ_ID", RFQID, DbType.String);

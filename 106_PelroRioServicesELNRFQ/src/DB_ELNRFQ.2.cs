@@ -4,11 +4,8 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Common.Interfaces;
-using PelroRio.Resources.Util;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.ELNRFQ.DB_Provider;
-using PelroRio.NDLib.Common.Lib.Constants;
 namespace PelroRio.Services.ELNRFQ
 {
     internal partial class DB_ELNRFQ
@@ -25,7 +22,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[6];
 
                 parameterArray[0] = objDBAss.GetINParameter("@SubProductCode", strSubProductCode, DbType.String);
@@ -54,7 +51,7 @@ namespace PelroRio.Services.ELNRFQ
             string strRFQIDs = string.Empty;
             DataTable dt = null;
             IDataParameter[] parameterArray = new IDataParameter[3];
-            IFINIQDBAccess objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+            IFINIQDBAccess objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // This table is used only for its row count below; the procedure receives the
@@ -91,14 +88,14 @@ namespace PelroRio.Services.ELNRFQ
                 parameterArray[2] = objDBAcc.GetOUTParameter("@CSVRFQIds", 500, DbType.String);
                 // The transaction starts only after the RFQ number is fetched, so the generator
                 // call is not part of it.
-                objDBAcc.BeginTransaction(OnErrorAction.ThrowException);
+                objDBAcc.BeginTransaction(OnErrorAction.RollBack);
                 if (objDBAcc.ExecuteStoredProc("usp_Insert_dt_AccDecRFQ", parameterArray))
                 {
                     if (parameterArray[2].Value.ToString() != null)
                     {
                         // The commit happens before the output value is read. The parameter
                         // already holds the value once the procedure has run.
-                        objDBAcc.CommitTransaction(OnErrorAction.ThrowException, true);
+                        objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
                         strRFQIDs = parameterArray[2].Value.ToString();
                         return strRFQIDs;
                     }
@@ -121,7 +118,7 @@ namespace PelroRio.Services.ELNRFQ
         ////EQC_Get_OnlyUserLimit_SP
         public double DB_GetOnlyUserLimit(string sLoginUser, string sCcy, string sPrd)
         {
-            IFINIQDBAccess objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+            IFINIQDBAccess objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             // The value -1 is only seen if nothing below assigns it. A run where the procedure
             // fails returns 0, and otherwise the procedure's @MaxLimit value is returned.
             double maxLimit = -1;
@@ -172,7 +169,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess objDBAss = null;
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[3];               
                 dtAsyncResponse = new DataTable();
                 parameterArray[0] = objDBAss.GetINParameter("@RFQ_Request_ID", strQuote_ID, DbType.String);
@@ -203,7 +200,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess objDBAss = null;
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[3];
                 dtAsyncResponse = new DataTable();
                 parameterArray[0] = objDBAss.GetINParameter("@RFQ_Request_ID", strQuote_ID, DbType.String);
@@ -236,17 +233,17 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDataParameter[3];
 
                 parameterArray[0] = objDBAss.GetINParameter("@sAlloOrder", sAlloOrder, DbType.String);
                 parameterArray[1] = objDBAss.GetINParameter("@LoginID", strLoginID, DbType.String);
                 // The delete runs inside a transaction that is committed only when the procedure
                 // reports success.
-                objDBAss.BeginTransaction(OnErrorAction.ThrowException);
+                objDBAss.BeginTransaction(OnErrorAction.RollBack);
                 if (objDBAss.ExecuteStoredProc("usp_EQ_delete_allocatedOrders_Details", parameterArray))
                 {
-                    objDBAss.CommitTransaction(OnErrorAction.ThrowException, true);
+                    objDBAss.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -281,7 +278,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[5];
                 dtshareDetails = new DataTable();
 
@@ -317,7 +314,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[7];
                 dtshareDetails = new DataTable();
 
@@ -357,7 +354,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[4];
 
                 // The @alloOrPool value tells the procedure whether to read allocations or the
@@ -391,7 +388,7 @@ namespace PelroRio.Services.ELNRFQ
             string strRFQIDs = string.Empty;
             DataTable dt = null;
             IDataParameter[] parameterArray = new IDataParameter[3];
-            IFINIQDBAccess objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+            IFINIQDBAccess objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -417,7 +414,7 @@ namespace PelroRio.Services.ELNRFQ
                 parameterArray[0] = new SqlParameter("@udtRFQData", dt);
                 parameterArray[1] = new SqlParameter("@lastRFQId", latestMaxRFQnumber);
                 parameterArray[2] = objDBAcc.GetOUTParameter("@CSVRFQIds", 500, DbType.String);
-                objDBAcc.BeginTransaction(OnErrorAction.ThrowException);
+                objDBAcc.BeginTransaction(OnErrorAction.RollBack);
 
                 if (objDBAcc.ExecuteStoredProc("usp_Insert_dt_DRAFCNRFQ", parameterArray))
                 {
@@ -426,7 +423,7 @@ namespace PelroRio.Services.ELNRFQ
                     if (parameterArray[2].Value != null)
                     {
                         strRFQIDs = Convert.ToString(parameterArray[2].Value);
-                        objDBAcc.CommitTransaction(OnErrorAction.ThrowException, true);
+                        objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
                         return strRFQIDs;
 
                     }
@@ -464,7 +461,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[6];
               
                // The holiday basis is a per-entity setting with default "EXCHANGE", trimmed and
@@ -532,7 +529,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[3];
 
                 // Reads average order time figures for one product and creator for the chart.
@@ -574,7 +571,7 @@ namespace PelroRio.Services.ELNRFQ
             {
               // This accessor uses the ELNRFQ database, unlike the other methods here, though it
               // is not used to build the token.
-              objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELNRFQ);
+              objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
               // UTC keeps the stamp independent of the server's time zone. The 14-digit
               // "yyyyMMddHHmmss" form is what the receiver must parse.
               DateTime utcTime = DateTime.UtcNow;
@@ -632,7 +629,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameterArray = new IDataParameter[7];
 
@@ -647,10 +644,10 @@ namespace PelroRio.Services.ELNRFQ
 
                 // The insert is committed only when the procedure reports success. Otherwise it is
                 // rolled back and false is returned.
-                objDBAss.BeginTransaction(OnErrorAction.ThrowException);
+                objDBAss.BeginTransaction(OnErrorAction.RollBack);
                 if (objDBAss.ExecuteStoredProc("usp_Insert_ACCDEC_DefaultSettings", parameterArray))
                 {
-                    objDBAss.CommitTransaction(OnErrorAction.ThrowException, true);
+                    objDBAss.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -680,7 +677,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess objDBAss = null;
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[2];
 
                 // Only @Order_ID is bound, and the second array slot stays empty.
@@ -712,7 +709,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[3];
 
                 // Looks up pool order details by pool ID.
@@ -749,7 +746,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[3];
 
                 parameterArray[0] = objDBAss.GetINParameter("@Product", ProductType, DbType.String);
@@ -786,7 +783,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterArray = new IDbDataParameter[3];
 
                 parameterArray[0] = objDBAss.GetINParameter("@Product", ProductType, DbType.String);
@@ -824,7 +821,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder selectStmt;
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 selectStmt = new StringBuilder();
                 // UPPER(PP.PP_CODE) is returned under the name PP_CODE ahead of all joined
                 // columns, so readers get an uppercased provider code.
@@ -870,7 +867,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] parameterArray = null;
             try
             {
-                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAss = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 selectStmt = new StringBuilder();
                 // This matches the strike check but selects EP_Upfront first.
                 selectStmt.AppendLine("select EP_Upfront,UPPER (PP.PP_CODE" + ") " + "PP_CODE ,* ");
@@ -910,7 +907,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] parameterArray = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 selectStatement = new StringBuilder();
                 parameterArray = new IDbDataParameter[2];
 
@@ -944,7 +941,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] parameterArray = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLibrary);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 selectStatement = new StringBuilder();
                 parameterArray = new IDbDataParameter[2];
              

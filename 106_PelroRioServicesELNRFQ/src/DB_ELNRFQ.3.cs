@@ -4,13 +4,12 @@ namespace PelroRio.Services.ELNRFQ
     using System.Data;
     using System.Data.SqlClient;
     using System.Text;
-    using PelroRio.NDLib.Common.Util;
     using PelroRio.SVCLib.Core.DB;
 
     /// <summary>
     /// Database interaction for RFQ requests and responses.
     /// </summary>
-    internal class DB_ELNRFQ
+    internal partial class DB_ELNRFQ
     {
         /// <summary>
         /// Links all quote requests of a solve-all to a single quote ID.
@@ -26,7 +25,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strSQLQuery = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQLQuery = new StringBuilder();
                 parms = new IDbDataParameter[2];
@@ -45,13 +44,13 @@ namespace PelroRio.Services.ELNRFQ
 
                 // The update runs inside a transaction, so the rows are only stamped if the
                 // statement succeeds.
-                objDBAccess.BeginTransaction(OnErrorAction.MarkError);
+                objDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 // A failed statement rolls back and returns false instead of throwing, so callers
                 // must check the result.
                 if (objDBAccess.ExecuteSQL(strSQLQuery.ToString(), parms))
                 {
-                    objDBAccess.CommitTransaction(OnErrorAction.CommitImmediately, true);
+                    objDBAccess.CommitTransaction(OnErrorAction.Commit, true);
                     return true;
                 }
                 else
@@ -89,7 +88,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strSQLQuery = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQLQuery = new StringBuilder();
 
                 // The provider code is upper-cased, so it comes back in one case whatever case was
@@ -138,7 +137,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strSQLQuery = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[2];
                 strSQLQuery = new StringBuilder();
                 // As in the coupon query, only answered rows are kept, and the provider code is
@@ -183,7 +182,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strSQLQuery = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[2];
 
                 strSQLQuery = new StringBuilder();
@@ -229,7 +228,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] parms = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[5];
                 parms[0] = objDBAccess.GetINParameter("@TradeDate", strTradeDate, DbType.String);
                 parms[1] = objDBAccess.GetINParameter("@CreatedBy", strUserName, DbType.String);
@@ -265,7 +264,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess objDBAccess = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[7];
                 parms[0] = objDBAccess.GetINParameter("@From_TradeDate", From_TradeDate, DbType.String);
                 parms[1] = objDBAccess.GetINParameter("@To_TradeDate", To_TradeDate, DbType.String);
@@ -304,17 +303,17 @@ namespace PelroRio.Services.ELNRFQ
             Boolean result = false;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDataParameter[3];
                 // Calling ToString on a null XML string throws, and the exception is rethrown to
                 // the caller.
                 parms[0] = objDBAccess.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
                 // The stored procedure runs in a transaction, which is committed on success and
                 // rolled back when it reports failure.
-                objDBAccess.BeginTransaction(OnErrorAction.MarkError);
+                objDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (objDBAccess.ExecuteStoredProc("usp_Insert_AccumDecum_RFQ_Details", parms))
                 {
-                    objDBAccess.CommitTransaction(OnErrorAction.MarkError, true);
+                    objDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     result=true;
                 }
                 else
@@ -347,7 +346,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess objDBAccess = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbQuery = new StringBuilder();
                  
                 // The counter row is set to the current maximum plus one, and the new maximum is
@@ -399,7 +398,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess objDBAccess = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[6];
                 parms[0] = objDBAccess.GetINParameter("@TradeDate", strTradeDate, DbType.String);
                 parms[1] = objDBAccess.GetINParameter("@CreatedBy", sreUserName, DbType.String);
@@ -436,14 +435,14 @@ namespace PelroRio.Services.ELNRFQ
             Boolean result = false;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDataParameter[3];
                 // Same pattern as the AccumDecum insert, but with the DRAFCN procedure.
                 parms[0] = objDBAccess.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
-                objDBAccess.BeginTransaction(OnErrorAction.MarkError);
+                objDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (objDBAccess.ExecuteStoredProc("usp_Insert_DRAFCN_RFQ_Details", parms))
                 {
-                    objDBAccess.CommitTransaction(OnErrorAction.MarkError, true);
+                    objDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     result=true;
                 }
                 else
@@ -476,14 +475,14 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess objDBAccess = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDataParameter[3];
                 // Same pattern as the AccumDecum insert, but with the ELN procedure.
                 parms[0] = objDBAccess.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
-                objDBAccess.BeginTransaction(OnErrorAction.MarkError);
+                objDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (objDBAccess.ExecuteStoredProc("usp_Insert_ELN_RFQ_Details", parms))
                 {
-                    objDBAccess.CommitTransaction(OnErrorAction.MarkError, true);
+                    objDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     result = true;
                 }
                 else
@@ -516,14 +515,14 @@ namespace PelroRio.Services.ELNRFQ
             Boolean result = false;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDataParameter[3];
                 // Same pattern as the AccumDecum insert, but with the CFA procedure.
                 parms[0] = objDBAccess.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
-                objDBAccess.BeginTransaction(OnErrorAction.MarkError);
+                objDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (objDBAccess.ExecuteStoredProc("usp_Insert_ELN_CFA_RFQ_Details", parms))
                 {
-                    objDBAccess.CommitTransaction(OnErrorAction.MarkError, true);
+                    objDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     result = true;
                 }
                 else
@@ -555,7 +554,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strSQLQuery = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQLQuery = new StringBuilder();
                 // The settlement mode is read from the asset definition row whose Code equals the
                 // share.
@@ -603,7 +602,7 @@ namespace PelroRio.Services.ELNRFQ
             DataTable dtTDS = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[3];
                 parms[0] = objDBAccess.GetINParameter("@Sharename", strShare, DbType.String);
                 dtTDS = objDBAccess.GetDataTableFromStProc("Get_Share_Info", parms);
@@ -646,7 +645,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strBQuery = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 entityId = 0;
                 parms = new IDbDataParameter[3];
                 parmsLogin = new IDbDataParameter[1];
@@ -785,7 +784,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strSQLQuery = null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQLQuery = new StringBuilder();
 
                 // The status and provider name are upper-cased, so they come back in one case
@@ -825,7 +824,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strSQLQuery=null;
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                  strSQLQuery = new StringBuilder();
                 strSQLQuery.Append(" SELECT * ");
                 strSQLQuery.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..VW_Entity_Mapped_To_Login with(NOLOCK)");

@@ -20,7 +20,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 objSB_Query = new StringBuilder();
                 // A missing department flag is treated as "NO", so Host carries no department
                 // suffix unless the caller asks for one. This value is upper-cased but not
@@ -150,7 +150,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder stringBuilder = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 stringBuilder = new StringBuilder();
                 stringBuilder.AppendLine(" Select BookName, BookId");
                 stringBuilder.Append(" from ").Append(PELRORIO_DBN.Instance().DCDDBName).AppendLine("..BookDetails   WITH(NOLOCK)");
@@ -191,7 +191,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strQuery = null;
             try
             {
-                dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strQuery = new StringBuilder();
                 strQuery.Append(" Select BookName");
                 strQuery.Append(" ,Misc4 [EmailId]");
@@ -232,7 +232,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder stringBuilder = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 stringBuilder = new StringBuilder();
                 stringBuilder.AppendLine("Select  ST_Exchange_Name,ST_Template_ID,Scheme_Name,Scheme_Alias,SC.Scheme_Code, Template_Code");
                 // Misc2 is exposed under the name QuantoFlag, and callers read it by that alias.
@@ -269,7 +269,7 @@ namespace PelroRio.Services.ELNRFQ
         //Get RFQ Details based on RFQIDs
         public DataTable DB_Get_RFQDetails(string strProd, string strRFQ)
         {
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dataTable = null;
             IDbDataParameter[] paramArray = null;
 
@@ -313,7 +313,7 @@ namespace PelroRio.Services.ELNRFQ
             double numSE = 0.0;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRICING);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameterValues = new IDbDataParameter[3];
                 parameterValues[0] = accessor.GetINParameter("@EQ_Pair", strPair, DbType.String);
                 parameterValues[1] = accessor.GetOUTParameter("@Bid_Rate", 0, DbType.Double);
@@ -358,7 +358,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 // This method uses the SYSCONFIG accessor, unlike the others, while still reading
                 // from DefinitionDBName.
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SYSCONFIG);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 stringBuilder = new StringBuilder();
                 paramArray = new IDbDataParameter[2];
                 stringBuilder.Append("SELECT QuotedAgainst FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..AssetDef WITH(NOLOCK)");
@@ -412,7 +412,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 isSuccess = false;
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 paramArray = new IDataParameter[4];
                 // Both XML arguments must be non-null, because ToString is called on them. An
                 // empty string is passed through as-is.
@@ -428,7 +428,7 @@ namespace PelroRio.Services.ELNRFQ
                     // The commit happens before the pool e-mail lookup. The allocation is
                     // therefore committed before any mail step runs, and before any exception it
                     // may raise.
-                    accessor.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                    accessor.CommitTransaction(OnErrorAction.RollBack, true);
                     if (strPoolID != "")
                     {
                         // The returned response (No_Records or Execution_Success) is not used
@@ -477,8 +477,8 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                enmDBResponse = Database_Transaction_Response.Execution_Failure;
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                enmDBResponse = Database_Transaction_Response.Db_Error;
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtEmailBody = new DataTable("dtEmailBody");
                 dt_To_CC_List = new DataTable("dtToCCMail");
                 dt_To_CC_List = new DataTable("dtToCCMail");
@@ -505,12 +505,12 @@ namespace PelroRio.Services.ELNRFQ
                         EmailForAvailablePool(strBody, strPlanName, strRMName, strEntity_ID, dt_To_CC_List);
                     }
                  
-                    enmDBResponse = Database_Transaction_Response.Execution_Success;
+                    enmDBResponse = Database_Transaction_Response.Db_Successful;
 
                 }
                 else
                 {
-                    enmDBResponse = Database_Transaction_Response.No_Records;
+                    enmDBResponse = Database_Transaction_Response.Db_No_Data;
                 }
                 return enmDBResponse;
             }
@@ -575,7 +575,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 paramArray = new IDbDataParameter[10];
                 paramArray[0] = accessor.GetINParameter("@TradeDate", strTradeDate, DbType.String);
                 paramArray[1] = accessor.GetINParameter("@CreatedBy", strUserName, DbType.String);
@@ -615,7 +615,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder stringBuilder = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 stringBuilder = new StringBuilder();
                 stringBuilder.Append(" select distinct(Code) from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..AssetDef with(NOLOCK)  ");
                 // The same @I_MarketType value is matched against both TypeAsset and TypeMarket,
@@ -656,7 +656,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder stringBuilder = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 stringBuilder = new StringBuilder();
                 stringBuilder.Append(" select distinct QuotedAgainst from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..AssetDef with(NOLOCK)  ");
                 stringBuilder.AppendLine(" Where TypeAsset=@I_MarketType AND TypeMarket=@I_MarketType ");
@@ -694,7 +694,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder stringBuilder = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 stringBuilder = new StringBuilder();
                 stringBuilder.Append(" select distinct(Code) from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..AssetDef with(NOLOCK)  ");
                 stringBuilder.AppendLine(" Where TypeAsset=@I_MarketType AND TypeMarket=@I_MarketType ");
@@ -728,7 +728,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] paramArray = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 StringBuilder stringBuilder = new StringBuilder();
                 // A missing risk rating reads 'NA'. AssetType is 'Stock' for EQ or ETF, 'Index'
                 // for IDX, and null for any other type. Adv_Flag is returned twice so callers can
@@ -769,7 +769,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] paramArray = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 paramArray = new IDbDataParameter[7];
                 paramArray[0] = accessor.GetINParameter("@Exchange", strExchange, DbType.String);
                 // Numeric inputs are sent as strings, so Tenor 12 becomes "12" and TenorType 'M'
@@ -816,7 +816,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] paramArray = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SPLOGIC);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 paramArray = new IDbDataParameter[11];
                 paramArray[0] = accessor.GetINParameter("@UserName", strUserName, DbType.String);
                 paramArray[1] = accessor.GetINParameter("@TradeDate", strTradeDate, DbType.String);

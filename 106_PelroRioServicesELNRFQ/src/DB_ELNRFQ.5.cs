@@ -23,7 +23,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 idbPrms =new  IDbDataParameter[10];
                 
                 idbPrms[0] = dbTask.GetINParameter("@TradeDate", strTradeDate, DbType.String);
@@ -67,7 +67,7 @@ namespace PelroRio.Services.ELNRFQ
            
             try
             {
-                dbaTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbaTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dboPrmsList = new IDbDataParameter[3];
                
@@ -99,7 +99,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder xSBQry;
             try
             {
-                dbTask_Util = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask_Util = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 xSBQry = new StringBuilder();
                 // The display column joins the name and short name with " - ", for example
@@ -131,7 +131,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbTask_Util = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask_Util = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 idbPrms = new IDbDataParameter[3];
 
                 idbPrms[0] = dbTask_Util.GetINParameter("@Pool_ID", strPoolId, DbType.String);
@@ -161,7 +161,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess dbTask = null;
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 idbPrms = new IDbDataParameter[2];
                 idbPrms[0] = dbTask.GetINParameter("@Order_ID", Order_ID, DbType.String);
@@ -197,7 +197,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 // This reads through the CE accessor, while the coupon, upfront and price variants
                 // use LZ. The ELN tables are still addressed through CommonDBName either way.
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CE);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 xSBQry = new StringBuilder();
 
                 xSBQry.AppendLine(" select  EP_ER_QuoteRequestId,UPPER (PP.PP_CODE)PP_CODE , EP_ER_PP_ID, EP_StrikePercentage, EP_Quote_Request_Rejection_Reason,ep_quote_rejection_reason,EP_NumberOfDaysAccrual ");
@@ -248,7 +248,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 idbPrms = new IDbDataParameter[9];
                 
                 idbPrms[0] = dbTask.GetINParameter("@TradeDate", strTradeDate, DbType.String);
@@ -292,7 +292,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 idbPrms = new IDbDataParameter[6];
                 idbPrms[0] = dbTask.GetINParameter("@TradeDate", strTradeDate, DbType.String);
                 idbPrms[1] = dbTask.GetINParameter("@CreatedBy", strUserName, DbType.String);
@@ -326,7 +326,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess dbaTask = null;
             try
             {
-                dbaTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbaTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dboPrmsList = new IDbDataParameter[3];
 
                 dboPrmsList[0] = dbaTask.GetINParameter("@MarketType", I_MarketType, DbType.String);
@@ -357,7 +357,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 idbPrms = new IDbDataParameter[6];
                 idbPrms[0] = dbTask.GetINParameter("@TradeDate", strTradeDate, DbType.String);
                 idbPrms[1] = dbTask.GetINParameter("@CreatedBy", strUserName, DbType.String);
@@ -391,7 +391,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder xSBQry = null;
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 xSBQry = new StringBuilder();
 
                 xSBQry.AppendLine(" select  EP_ER_QuoteRequestId,UPPER (PP.PP_CODE)PP_CODE , EP_ER_PP_ID, EP_CouponPercentage, EP_Quote_Request_Rejection_Reason,ep_quote_rejection_reason ");
@@ -433,7 +433,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder xSBQry = null;
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 xSBQry = new StringBuilder();
 
                 xSBQry.AppendLine(" select  EP_ER_QuoteRequestId,UPPER (PP.PP_CODE)PP_CODE , EP_ER_PP_ID, EP_Upfront, EP_Quote_Request_Rejection_Reason,ep_quote_rejection_reason,EP_NumberOfDaysAccrual ");
@@ -474,7 +474,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder xSBQry;
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 xSBQry = new StringBuilder();
 
                 xSBQry.AppendLine(" select  EP_ER_QuoteRequestId,UPPER (PP.PP_CODE)PP_CODE , EP_ER_PP_ID, EP_OfferPrice,");
@@ -513,7 +513,7 @@ namespace PelroRio.Services.ELNRFQ
         public DataTable DB_Get_PHX_Order_History(string branch_entity,string strPrdCode, string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode,
              string LoginHostName, string RFQID, string strOrderMode)
         {
-            IFINIQDBAccess dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+            IFINIQDBAccess dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] idbPrms = new IDbDataParameter[10];
             try
             {
@@ -555,7 +555,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 idbPrms = new IDbDataParameter[10];
@@ -599,11 +599,11 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] idbPrms = null;
             IFINIQDBAccess dbTask = null;
             IFINIQDBAccess dbTask_Util = null;
-            dbTask_Util = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+            dbTask_Util = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 idbPrms = new IDbDataParameter[9];
 
                 idbPrms[0] = dbTask.GetINParameter("@TradeDate", strTradeDate, DbType.String);
@@ -642,7 +642,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dboPrmsList = new IDbDataParameter[3];
                 dboPrmsList[0] = dbTask.GetINParameter("@EquityOrIndex", strShareorIndex, DbType.String);
@@ -684,7 +684,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 // Date calculation runs against the FX accessor, not the LZ accessor the grid
                 // loaders use.
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FX);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 USDBasedDatesDCResult = new USDBasedDatesDC[1];
 
@@ -752,7 +752,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder xSBQry = null;
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 xSBQry = new StringBuilder();
                 idbPrms = new IDbDataParameter[2];
                 idbPrms[0] = dbTask.GetINParameter("@rfqID", rfqID, DbType.String);
@@ -782,7 +782,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder xSBQry = null;
             try
             {
-                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LZ);
+                dbTask = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 xSBQry = new StringBuilder();
                 idbPrms = new IDbDataParameter[2];
                 idbPrms[0] = dbTask.GetINParameter("@rfqID", rfqID, DbType.String);

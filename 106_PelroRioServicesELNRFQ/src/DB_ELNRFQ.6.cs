@@ -1,7 +1,5 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.DotNetFrameworK;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.FrameworK;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -20,7 +18,7 @@ namespace PelroRio.Services.ELNRFQ
         public System.Data.DataTable DB_getELNQuoteEmailData(string rfqID, string Entity_ID)
         {
             System.Data.DataTable dtRes = null;
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -51,7 +49,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -79,7 +77,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -108,7 +106,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -145,7 +143,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -174,7 +172,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -199,7 +197,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             string strOutputValue = "";
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -239,7 +237,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -264,7 +262,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -296,7 +294,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -320,7 +318,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -344,7 +342,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -369,7 +367,7 @@ namespace PelroRio.Services.ELNRFQ
         {
             System.Data.DataTable dtRes = null;
 
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 System.Text.StringBuilder sbQuery = new System.Text.StringBuilder();
@@ -401,7 +399,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] parms;
             try
             {
-                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbQuery = new StringBuilder();
                 parms = new IDbDataParameter[2];
                 parms[0] = dataAccessUtilities.GetINParameter("@rfqID", rfqID, DbType.String);
@@ -429,7 +427,7 @@ namespace PelroRio.Services.ELNRFQ
         /// </summary>
         public DataTable getTRDSDocGenEmailDetails4(string rfqID)
         {
-            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+            IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtRes = null;
             StringBuilder sbQuery;
             IDbDataParameter[] parms;
@@ -470,7 +468,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[2];
 
                 strQuery = new StringBuilder();
@@ -526,7 +524,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 #region Async_Barrier_changes
                 
-                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parms = new IDbDataParameter[2];
                 parms[0] = dataAccessUtilities.GetINParameter("@QuoteID", strQuoteID, DbType.String);
@@ -558,7 +556,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] parms = null;
             try
             {
-                IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parms = new IDbDataParameter[11];
                 parms[0] = dataAccessUtilities.GetINParameter("@UserName", strUserName, DbType.String);
@@ -596,7 +594,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 parms = new IDbDataParameter[7];
-                IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder strQuery = new StringBuilder();
                 strQuery.AppendLine("select distinct PP_ID,UPPER( PP_CODE )PP_CODE ");
@@ -626,7 +624,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 parms = new IDbDataParameter[3];
-                IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                IFINIQDBAccess dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parms[0] = dataAccessUtilities.GetINParameter("@Product", ProductType, DbType.String);
                 parms[1] = dataAccessUtilities.GetINParameter("@CreatedBy", strUserName, DbType.String);
@@ -662,7 +660,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbQuery = new StringBuilder();
                 parms = new IDataParameter[3];
@@ -699,13 +697,13 @@ namespace PelroRio.Services.ELNRFQ
                 // The ids come back as one comma-separated string of at most 500 characters, which
                 // limits how many ids a single batch can report.
                 parms[2] = dataAccessUtilities.GetOUTParameter("@CSVRFQIds", 500, System.Data.DbType.String);
-                dataAccessUtilities.BeginTransaction(OnErrorAction.ThrowException);
+                dataAccessUtilities.BeginTransaction(OnErrorAction.RollBack);
 
                 if (dataAccessUtilities.ExecuteStoredProc("usp_Insert_dt_EQORFQ", parms))
                 {
                     // The transaction is committed before the output is read, so the returned ids
                     // belong to rows that are already saved.
-                    dataAccessUtilities.CommitTransaction(OnErrorAction.ThrowException, true);
+                    dataAccessUtilities.CommitTransaction(OnErrorAction.RollBack, true);
                     strOutputValue = parms[2].Value.ToString() ?? "";
                     return strOutputValue;
                 }
@@ -738,7 +736,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 #region Async_Barrier_changes
-                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parms = new IDbDataParameter[3];
                 parms[0] = dataAccessUtilities.GetINParameter("@RFQ_Request_ID", strQuote_ID, DbType.String);
@@ -774,7 +772,7 @@ namespace PelroRio.Services.ELNRFQ
                 #region Async_Barrier_changes
 
                 parms = new IDbDataParameter[1];
-                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strBuilder = new StringBuilder();
 
                 parms[0] = dataAccessUtilities.GetINParameter("@Order_ID", Order_ID, DbType.String);
@@ -809,7 +807,7 @@ namespace PelroRio.Services.ELNRFQ
             StringBuilder strBuilder = null;
             try
             {
-                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEWDB);
+                dataAccessUtilities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 parms = new IDbDataParameter[2];

@@ -10,9 +10,7 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Transactions;
 using System.Security.Cryptography;
-using NDLogUtils;
 using System.Text.RegularExpressions;
-using FIXRFS;
 namespace PelroRio.Services.ELNRFQ
 {
     internal partial class DB_ELNRFQ
@@ -30,7 +28,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oInputParams = new IDbDataParameter[1];
 
@@ -73,7 +71,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 oInputParams = new IDbDataParameter[4];
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSB = new StringBuilder();
                 oInputParams[0] = oDBAccess.GetINParameter("@Pool_ID", strPoolId, System.Data.DbType.String);
                 oInputParams[1] = oDBAccess.GetINParameter("@NewPrice", strNewPrice, DbType.String);
@@ -85,10 +83,10 @@ namespace PelroRio.Services.ELNRFQ
                 oSB.Append(",EOP_NewPrice_At= getDate() WHERE EOP_OrderPoolId = @Pool_ID");
                 // The update runs inside a transaction, so a false result from ExecuteSQL is
                 // rolled back and the method returns false instead of throwing.
-                oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (oDBAccess.ExecuteSQL(oSB.ToString(), oInputParams))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Continue, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 oDBAccess.RollBackTransaction(true);
@@ -126,7 +124,7 @@ namespace PelroRio.Services.ELNRFQ
             {
 
                 oInputParams = new IDbDataParameter[13];
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oInputParams[0] = oDBAccess.GetINParameter("@OrderQty", orderQuantity, DbType.String);
                 oInputParams[1] = oDBAccess.GetINParameter("@ER_QuoteRequestId", ER_QuoteRequestId, DbType.String);
                 oInputParams[2] = oDBAccess.GetINParameter("@OrderType", strType, DbType.String);
@@ -141,13 +139,13 @@ namespace PelroRio.Services.ELNRFQ
                 oInputParams[11] = oDBAccess.GetINParameter("@ER_EmailId", strRMEmailIdforOrderConfirm, DbType.String);
                 oInputParams[12] = oDBAccess.GetINParameter("@User", LoginUser, DbType.String);
 
-                oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 // The stored procedure is shared with the _For_DB overload, which passes five more
                 // parameters, so the procedure must accept both parameter sets.
                 if (oDBAccess.ExecuteStoredProc("usp_Update_Order_Redirect_Details_YN_With_Margin_Price_Yield", oInputParams))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Continue, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 oDBAccess.RollBackTransaction(true);
@@ -182,7 +180,7 @@ namespace PelroRio.Services.ELNRFQ
             {
 
                 oInputParams = new IDbDataParameter[18];
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oInputParams[0] = oDBAccess.GetINParameter("@OrderQty", orderQuantity, DbType.String);
                 oInputParams[1] = oDBAccess.GetINParameter("@ER_QuoteRequestId", ER_QuoteRequestId, DbType.String);
                 oInputParams[2] = oDBAccess.GetINParameter("@OrderType", strType, DbType.String);
@@ -202,14 +200,14 @@ namespace PelroRio.Services.ELNRFQ
                 oInputParams[16] = oDBAccess.GetINParameter("@AdvisoryReason", strAdvisoryReason, DbType.String);
                 oInputParams[17] = oDBAccess.GetINParameter("@PreTradeXml", strPreTradeXml, DbType.String);
 
-                oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 // This is the same procedure as the shorter overload, called here with the fourth
                 // limit price, the order comment, the confirm and advisory reasons and the
                 // pre-trade XML.
                 if (oDBAccess.ExecuteStoredProc("usp_Update_Order_Redirect_Details_YN_With_Margin_Price_Yield", oInputParams))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Continue, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 oDBAccess.RollBackTransaction(true);
@@ -243,7 +241,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 oInputParams = new IDbDataParameter[14];
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oInputParams[0] = oDBAccess.GetINParameter("@RFQID", RFQID, DbType.String);
                 oInputParams[1] = oDBAccess.GetINParameter("@isDatabaseEmailerEnabled", isDatabaseEmailerEnabled, DbType.String);
@@ -285,7 +283,7 @@ namespace PelroRio.Services.ELNRFQ
                 if (I_sUDTName != null && !Regex.IsMatch(I_sUDTName, @"^[A-Za-z0-9_\.\[\]]*$"))
                     throw new ArgumentException("Invalid type name.", "I_sUDTName");
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSB = new StringBuilder();
                 // Declaring a table variable of the type and selecting from it yields no rows,
                 // only the type's column layout.
@@ -322,7 +320,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 oInputParams = new IDbDataParameter[3];
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 long lastRFQNumber = 0;
 
                 // The mutex setting is read from configuration only once and then kept in
@@ -397,14 +395,14 @@ namespace PelroRio.Services.ELNRFQ
 
                 oInputParams = new IDbDataParameter[2];
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oInputParams[0] = oDBAccess.GetINParameter("@sQuoteRequestId", sQuoteRequestId, System.Data.DbType.String);
                 oInputParams[1] = oDBAccess.GetINParameter("@sUser", sUser, System.Data.DbType.String);
-                oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oDBAccess.ExecuteStoredProc("usp_reject_OrderRelease", oInputParams))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Continue, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 oDBAccess.RollBackTransaction(true);
@@ -441,7 +439,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oSB = new StringBuilder();
                 oInputParams = new IDbDataParameter[1];
 
@@ -482,7 +480,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oInputParams = new IDbDataParameter[2];
 
@@ -548,7 +546,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 // This lookup uses the COMMON accessor, while the other methods here use
                 // SERVICESDATA.
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oInputParams = new IDbDataParameter[3];
                 oSB = new StringBuilder();
 
@@ -609,7 +607,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oInputParams = new IDbDataParameter[2];
                 SEDC = new ShareExchangeDC();
 
@@ -666,7 +664,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oInputParams = new IDbDataParameter[5];
 
                 oInputParams[0] = oDBAccess.GetINParameter("@LoginUser", sLoginUser, DbType.String);
@@ -714,7 +712,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oInputParams = new IDbDataParameter[6];
                 tempReturnValue = new UserLimit_DC();
 
@@ -757,7 +755,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] oInputParams = new IDbDataParameter[3];
             DataTable dtResult = null;
 
-            IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+            IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -836,7 +834,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 res = false;
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICESDATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oInputParams = new IDataParameter[17];
 
                 // The quantity is parsed as a double and rounded to a whole number before it is
@@ -864,7 +862,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 oInputParams[16] = oDBAccess.GetINParameter("@OrderComment", sOrderComment, DbType.String);
 
-                oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (oDBAccess.ExecuteStoredProc("usp_Update_Order_Request_Details_YN_With_Margin_Price_Yield", oInputParams))
                 {
                     res = true;
@@ -875,7 +873,7 @@ namespace PelroRio.Services.ELNRFQ
                 }
                 // The commit runs whether or not the procedure succeeded. The result of the
                 // procedure call reaches the caller only through res.
-                oDBAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 
             }
             catch (Exception Ex)

@@ -32,7 +32,7 @@ namespace PelroRio.Services.ELNRFQ
                 objUSDBasedDatesDC = new USDBasedDatesDC[1];
 
 
-                objGlobalAccessManager = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RFQ);
+                objGlobalAccessManager = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
 
 
@@ -121,7 +121,7 @@ namespace PelroRio.Services.ELNRFQ
                 objParams = new IDbDataParameter[8];
                 strSql = new StringBuilder();
 
-                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 // The function lives in the database named by DCDDBName, reached through the
                 // COMMON accessor by a three-part name, so both databases must be on the same
@@ -178,7 +178,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 objDataParameter = new IDataParameter[22];
 
-                gDataBaseAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                gDataBaseAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The quantity is parsed as a double and then rounded to an int, so "1000.6" is
                 // sent as "1001". Values beyond the int range or non-numeric text throw before the
@@ -209,7 +209,7 @@ namespace PelroRio.Services.ELNRFQ
                 // The output message is capped at 100 characters by the declared size.
                 objDataParameter[21] = gDataBaseAccess.GetOUTParameter("@ReturnMsg", 100, DbType.String);
 
-                gDataBaseAccess.BeginTransaction(OnErrorAction.WriteToEventLog);
+                gDataBaseAccess.BeginTransaction(OnErrorAction.DoNothing);
 
                 if (gDataBaseAccess.ExecuteStoredProc("usp_Update_Order_Request_Details_YN_With_Margin_Price_Yield", objDataParameter))
                 {
@@ -218,7 +218,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 // Commit runs even when the procedure returns false, so a partial update is still
                 // kept; only an exception leads to rollback.
-                gDataBaseAccess.CommitTransaction(OnErrorAction.WriteToEventLog, true);
+                gDataBaseAccess.CommitTransaction(OnErrorAction.DoNothing, true);
             }
             catch (Exception objEx)
             {
@@ -257,7 +257,7 @@ namespace PelroRio.Services.ELNRFQ
             IDbDataParameter[] objParams = null;
             try
             {
-                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
                 objParams = new IDbDataParameter[4];
 
@@ -289,7 +289,7 @@ namespace PelroRio.Services.ELNRFQ
                 }
                 // Commit is called even though no transaction was begun in this method, and after
                 // the rollback in the null branch.
-                objDbAccess.CommitTransaction(OnErrorAction.WriteToEventLog, true);
+                objDbAccess.CommitTransaction(OnErrorAction.DoNothing, true);
             }
             catch (Exception ex)
             {
@@ -325,7 +325,7 @@ namespace PelroRio.Services.ELNRFQ
                 objParams = new IDbDataParameter[2];
                 objstrSql = new StringBuilder();
 
-                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strFoundrows = new DataTable();
 
@@ -368,7 +368,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objParams = new IDbDataParameter[4];
 
                 objParams[0] = objDbAccess.GetINParameter("@Data_Type", Data_Type, System.Data.DbType.String);
@@ -405,7 +405,7 @@ namespace PelroRio.Services.ELNRFQ
                 // This empty table is replaced by the procedure result on the next lines and is
                 // never used itself.
                 objDTHistory = new DataTable();
-                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objDTHistory = objDbAccess.GetDataTableFromStProc("usp_Get_EQO_StockBased_Currency", null);
 
                 return objDTHistory;
@@ -432,7 +432,7 @@ namespace PelroRio.Services.ELNRFQ
             System.Data.DataTable objDt = new System.Data.DataTable();
             // The accessor is created outside the try, so a factory failure escapes without the
             // wrapping message.
-            IFINIQDBAccess objGlobalAccessManager = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            IFINIQDBAccess objGlobalAccessManager = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objDataReaderParameters = new IDbDataParameter[6];
             try
             {
@@ -473,7 +473,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 objDtDependentDepositTargetDateDDLTable = new System.Data.DataTable();
                 objStrBuilder = new StringBuilder();
 
@@ -585,7 +585,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 objClientSql = new StringBuilder();
                 objClientSql.Append("    select CustomerName from  ").Append(PELRORIO_DBN.Instance().CustomerDbName).AppendLine("..CustomerDetails WITH(NOLOCK) ");
                 objClientSql.Append(" WHERE customerID = @CustID ");
@@ -613,7 +613,7 @@ namespace PelroRio.Services.ELNRFQ
                 }
                 // Commit is called without any begun transaction in this method, including after
                 // the rollback in the null branch.
-                objDbAccess.CommitTransaction(OnErrorAction.WriteToEventLog, true);
+                objDbAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                 return strReturn;
             }
             catch (Exception objException)
@@ -645,7 +645,7 @@ namespace PelroRio.Services.ELNRFQ
                 // Seven slots are allocated but six parameters are bound; the last stays null.
                 objParams = new IDbDataParameter[7];
 
-                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objBldSqlString = new StringBuilder();
 
                 // o_strXMLNote_DefaultValues must be non-null, since ToString on a null string
@@ -658,10 +658,10 @@ namespace PelroRio.Services.ELNRFQ
                 objParams[5] = objDbAccess.GetINParameter("@Created_By", Created_By, DbType.String);
 
 
-                objDbAccess.BeginTransaction(OnErrorAction.WriteToEventLog);
+                objDbAccess.BeginTransaction(OnErrorAction.DoNothing);
                 if (objDbAccess.ExecuteStoredProc("usp_Insert_ELN_DefaultSettings", objParams))
                 {
-                    objDbAccess.CommitTransaction(OnErrorAction.WriteToEventLog, true);
+                    objDbAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                     blnReturn = true;
                 }
                 else

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Log;
 using System.ServiceModel;
 using System.Data.SqlClient;
 using System.Net.Mail;
@@ -32,7 +31,7 @@ namespace PelroRio.Services.ELNRFQ
                 string[] u = null;
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
 
                 // The user string may carry up to three colon-separated parts, read as user group,
@@ -163,7 +162,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 sql = new StringBuilder();
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = new DataTable();
 
                 // The mode is upper-cased, so "trds1" and "TRDS1" pick the same function. A null
@@ -202,7 +201,7 @@ namespace PelroRio.Services.ELNRFQ
                 else
                 {
                     dbAccess.RollBackTransaction(true);
-                    dbAccess.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                    dbAccess.CommitTransaction(OnErrorAction.RollBack, true);
                 }
 
             }
@@ -237,7 +236,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parms = new IDbDataParameter[4];
                 parms[0] = objIFINIQDBAccess.GetINParameter("@RFQID", strRFQID, DbType.String);
@@ -246,7 +245,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 // The transaction is committed whether the stored procedure reports success or
                 // not. The returned flag only carries the procedure's result.
-                objIFINIQDBAccess.BeginTransaction(OnErrorAction.THROW_EXCEPTION);
+                objIFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 if (objIFINIQDBAccess.ExecuteStoredProc("usp_InsertNewUpfrontDetails", parms))
                 {
@@ -256,7 +255,7 @@ namespace PelroRio.Services.ELNRFQ
                 {
                     blnReturn = false;
                 }
-                objIFINIQDBAccess.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                objIFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 
                 return blnReturn;
             }
@@ -287,7 +286,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 dt = new DataTable();
 
@@ -328,7 +327,7 @@ namespace PelroRio.Services.ELNRFQ
             IFINIQDBAccess objIFINIQDBAccess = null;
             try
             {
-                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
@@ -388,7 +387,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[2];
                 parms[0] = objIFINIQDBAccess.GetINParameter("@RFQ_ID", strRFQID, DbType.String);
@@ -419,7 +418,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                objIFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[1];
                 parms[0] = objIFINIQDBAccess.GetINParameter("@RFQ_ID", strRFQID, DbType.String);
@@ -449,7 +448,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 sb.AppendLine("SELECT CT_TimeZone_Difference FROM " + PELRORIO_DBN.Instance().CommonDBName + "..CBLocalTimeZone WITH (NOLOCK) ");
@@ -500,7 +499,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 parms = new IDbDataParameter[5];
                 parms[0] = dbAccess.GetINParameter("@Expiry_Date", sExpiryDate, DbType.String);
@@ -542,7 +541,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 parms = new IDbDataParameter[3];
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parms[0] = dbAccess.GetINParameter("@RFQ_Request_ID", strQuote_ID, DbType.String);
                 parms[1] = dbAccess.GetINParameter("@timeout", strTimeout, DbType.String);
@@ -578,7 +577,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 parms = new IDbDataParameter[3];
                 parms[0] = dbAccess.GetINParameter("@RFQ_Request_ID", strQuote_ID, DbType.String);
@@ -611,7 +610,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 parms = new IDbDataParameter[3];
                 parms[0] = dbAccess.GetINParameter("@RFQ_Request_ID", strQuote_ID, DbType.String);
@@ -648,7 +647,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 parms = new IDataParameter[7];
                 strSQL = new StringBuilder();
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Calling ToString on the XML argument means a null value throws here, before any
                 // transaction is opened.
@@ -661,10 +660,10 @@ namespace PelroRio.Services.ELNRFQ
 
                 // Unlike the upfront insert, this commits only when the procedure reports success
                 // and rolls back otherwise. A false return therefore leaves nothing saved.
-                dbAccess.BeginTransaction(OnErrorAction.THROW_EXCEPTION);
+                dbAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (dbAccess.ExecuteStoredProc("usp_Insert_DRAFCN_DefaultSettings", parms))
                 {
-                    dbAccess.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                    dbAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -710,7 +709,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 sbOutput = new StringBuilder();
 
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 dtValue = new DataTable();
                 dtValue.Columns.Add(new DataColumn("Code", typeof(string)));

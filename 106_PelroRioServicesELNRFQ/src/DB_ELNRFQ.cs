@@ -1,28 +1,11 @@
-using PelroRio.DataContracts.UCPCTL;
-using PelroRio.DataContracts.FIXRFS;
-using PelroRio.Services.CrossBorderCTL;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.AUTH;
-using PelroRio.SVCLib.Core.AUTH.AT;
-using PelroRio.SVCLib.Core.AUTH.DI;
-using PelroRio.SVCLib.Core.CTL;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.BC;
-using PelroRio.SVCLib.Core.DB.Config;
-using PelroRio.SVCLib.Core.DB.DC;
-using PelroRio.SVCLib.Core.DB.DI;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using PelroRio.NDLib.Common;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common.Com;
-using PelroRio.Services.UCPCTL;
-using PelroRio.Services.UCPRFS;
-using PelroRio.Services.RFS;
 namespace PelroRio.Services.ELNRFQ
 {
     partial class DB_ELNRFQ

@@ -1,10 +1,8 @@
 using System.Data;
 using System.Linq;
-using PelroRio.NDLib.Common.V47;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.ELNRFQ.DB_Provider;
-using PelroRio.Services.UCP;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
 using System;

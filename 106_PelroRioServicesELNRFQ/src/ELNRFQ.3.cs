@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Configuration;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -9,7 +8,6 @@ using System.ServiceModel.Activation;
 using System.Xml.Serialization;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Xml.XPath;
-using PelroRio.SVCLib.Core.Constants;
 namespace PelroRio.Services.ELNRFQ
 {
     #region General

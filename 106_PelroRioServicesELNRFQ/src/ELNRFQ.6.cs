@@ -1,18 +1,12 @@
 using System;
 using System.Collections.Generic;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Config;
 using PelroRio.SVCLib.Core.Com;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Linq;
-using PelroRio.SVCLib.Core.Logger;
-using PelroRio.Services.FIXEQC;
-using PelroRio.Services.DataContracts;
-using PelroRio.Services.FIXRFS;
 using System.Data.SqlTypes;
 using System.Threading;
-using Telerik.Web.UI.Calendar;
 
 namespace PelroRio.Services.ELNRFQ
 {

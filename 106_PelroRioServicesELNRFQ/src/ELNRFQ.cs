@@ -6,16 +6,11 @@ using System.Linq;
 using System.ServiceModel;
 using System.Web.Configuration;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Services.ELNRFQ.DBLibrary;
 using PelroRio.Services.ELNRFQ.DB_Provider;
 using PelroRio.Services.Helper;
 using PelroRio.Services.UploadTermSheets;
-using PelroRio.SVCLib.CommonMethods;
-using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.EmailServices;
 using PelroRio.SVCLib.Core.LSS;
-using NDLib.Common.Message;
 #endregion Using Directives
 
 namespace PelroRio.Services.ELNRFQ
@@ -23,7 +18,7 @@ namespace PelroRio.Services.ELNRFQ
     /// <summary>
     /// This class is having the definition for all the methods mentioned in the Service Contaract interface
     /// </summary>
-    public class ELNRFQ : IELNRFQ
+    public partial class ELNRFQ : IELNRFQ
     {
         #region Members
 

@@ -4,25 +4,14 @@ using System.Linq;
 using PelroRio.NDLib.Core.Com;
 using System.Data.SqlClient;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.UCPLib.Core.UDT;
-using PelroRio.SVCLib.Core.Utilities;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.UCPLib.Core.DataProvider;
 using System.Data;
-using PelroRio.UCPLib.Core.Data;
-using PelroRio.Services.ELNRFQ.FIXFactory;
-using PelroRio.NDLib.Core.MemberData;
 using System.Threading;
 using PelroRio.Services.ELNRFQ.DB_Provider;
-using PelroRio.UCPLib.Core.PelroRioAppLib;
 using PelroRio.SVCLib.Core.LSS;
 using Telerik.Web.UI;
 using System.Web.Script.Serialization;
-using PelroRio.Services.FIXRFS;
-using Valravel.PelroRio.FIX;
 using System.Web;
-using PelroRio.Services.ELNRFQ.DRAFCNClasses;
-using PelroRio.Services.ELNRFQ.AccDacClasses;
 
 
 

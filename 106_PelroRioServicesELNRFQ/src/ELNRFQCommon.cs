@@ -1,10 +1,5 @@
 using System;
-using PelroRio.AGSLib;
-using PelroRio.SVCLib.Core.Datamodel;
-using PelroRio.SVCLib.Core.Service;
-using PelroRio.SVCLib.Core.Helpers;
 using System.Runtime.Serialization;
-using PELRORIO.UCPService;
 
 namespace PelroRio.Services.ELNRFQ
 {

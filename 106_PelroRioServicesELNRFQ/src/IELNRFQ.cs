@@ -5,9 +5,6 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Web.Script.Serialization;
 
-using PelroRio.NDLib.Common;
-using NDLib_BL = PelroRio.NDLib.Common.Business_Logic;
-using NDLib_ENUM = PelroRio.NDLib.Common.Enums;
 using System.ServiceModel.Activation;
 
 using System.Net.Sockets;

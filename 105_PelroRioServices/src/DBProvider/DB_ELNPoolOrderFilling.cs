@@ -22,7 +22,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[8];
 
@@ -35,7 +35,7 @@ namespace PelroRio.Services.DBProvider
                 param[6] = oConn.GetOUTParameter("@LockStatus", 500, DbType.String);
                 param[7] = oConn.GetOUTParameter("@CurrentLockBy", 500, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteStoredProc("..usp_Lock_Maintenance", param))
                 {
@@ -43,7 +43,7 @@ namespace PelroRio.Services.DBProvider
                     // through ToString.
                     sLockStatus = param[6].Value.ToString();
                     sCurrentLockBy = param[7].Value.ToString();
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -71,7 +71,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[6];
 
@@ -103,7 +103,7 @@ namespace PelroRio.Services.DBProvider
                 DataTable dtPoolDetails = new DataTable();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder("");
                 strSQL.Append(" SELECT EOP_PoolOpenClose_YN AS EOP_PoolOpen_YN ,EOP_ManualHedgeYN,EOP_HedgeYN");
@@ -150,7 +150,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.Append(" SELECT SUM(EOPF.EPOF_CashOrderQuantity) as TotalOrderAmount, ");
@@ -218,7 +218,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = oConn.GetINParameter("@RFQ_ID", RFQ_ID, DbType.String);
@@ -243,7 +243,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[5];
                 param[0] = oConn.GetINParameter("@Share1ExecPrice", strShare1ExecPrc, DbType.String);
@@ -253,11 +253,11 @@ namespace PelroRio.Services.DBProvider
                 param[3] = oConn.GetINParameter("@Share2ExecPrice", strShare2ExecPrc, DbType.String);
                 param[4] = oConn.GetINParameter("@Share3ExecPrice", strShare3ExecPrc, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteStoredProc("..usp_PoolManualHedging", param))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -283,7 +283,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = oConn.GetINParameter("@Pool_Id", PoolId, DbType.String);
@@ -308,19 +308,19 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 param[0] = oConn.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
                 param[1] = oConn.GetOUTParameter("@PoolID", 500, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..usp_Insert_ACCDEC_Pool_Details", param))
                 {
 
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     PoolID = param[1].Value.ToString();
                     // Row 0 of the caller's table gets the new id because EmailForOrderPool reads
@@ -467,7 +467,7 @@ namespace PelroRio.Services.DBProvider
                             // stays null when the array is passed to the stored procedure.
                             IDbDataParameter[] param = new IDbDataParameter[7];
                             if (oConn == null)
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             strSQL = new StringBuilder();
                             param[0] = oConn.GetINParameter("@EN_Email_Receivers", to_ids, DbType.String);
                             param[1] = oConn.GetINParameter("@EN_Subject", dtEmailNotify["aboutToExpireSubject"].ToString(), DbType.String);
@@ -479,12 +479,12 @@ namespace PelroRio.Services.DBProvider
                             param[4] = oConn.GetINParameter("@EN_Record_Id", dtEmailNotify["poolID"].ToString(), DbType.String);
                             param[5] = oConn.GetINParameter("@EN_Copy_EmailReceivers", dtEmailNotify["CC_MailID"].ToString(), DbType.String);
 
-                            oConn.BeginTransaction(OnErrorAction.Raise);
+                            oConn.BeginTransaction(OnErrorAction.RollBack);
 
                             if (oConn.ExecuteStoredProc("usp_insertEmail_NotificationsDetails", param))
                             {
                                 bEmailStatus = true;
-                                oConn.CommitTransaction(OnErrorAction.Raise, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
@@ -524,7 +524,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[5];
 
@@ -554,7 +554,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[3];
 
@@ -562,12 +562,12 @@ namespace PelroRio.Services.DBProvider
                 param[1] = oConn.GetINParameter("@Pool_ID", strPoolID, DbType.String);
                 param[2] = oConn.GetINParameter("@User", sLoginId, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteStoredProc("..USP_Update_Order_Pool_OpenClose_Flag", param))
                 {
 
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     // Only opening a pool (flag "Y", any case) sends mail; closing sends none. The
                     // update is committed before mailing, so a mail failure surfaces as a fault
                     // after the flag is saved.
@@ -618,7 +618,7 @@ namespace PelroRio.Services.DBProvider
                 DataTable dtPoolOrders = new DataTable();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder("");
                 strSQL.Append(" SELECT SUM(EOPF.EPOF_CashOrderQuantity) as TotalOrderAmount, ");
@@ -665,21 +665,21 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 param[0] = oConn.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
                 param[1] = oConn.GetINParameter("@PoolID", PoolID, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // The database name is prefixed here and in the other insert and update calls so
                 // the procedure runs in the common database, while the read procedures use the
                 // connection's default.
                 if (oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..usp_Update_ACCDEC_Pool_Details", param))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     EmailForOrderPool(CollectDataAtble, "ACCDECPOOL","Updated");
                     return true;
                 }
@@ -711,7 +711,7 @@ namespace PelroRio.Services.DBProvider
             {
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[6];
                 param[0] = oConn.GetINParameter("@Scheme_Name", scheme_name, DbType.String);
@@ -742,14 +742,14 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder("");
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 param[0] = oConn.GetINParameter("@PoolOrderId", iPoolOrderId.ToString(), DbType.String);
                 param[1] = oConn.GetINParameter("@UserId", sUserId, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..ELN_Pool_Order_Filling WITH(ROWLOCK) ");
                 strSQL.AppendLine("SET EPOF_Active_Deal_YN = 'N' ");
@@ -759,7 +759,7 @@ namespace PelroRio.Services.DBProvider
 
                 if (oConn.ExecuteSQL(strSQL.ToString(), param))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -790,7 +790,7 @@ namespace PelroRio.Services.DBProvider
                 DataTable dtPoolOrders = new DataTable();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 IDbDataParameter[] paramSelect = new IDbDataParameter[1];
                 paramSelect[0] = oConn.GetINParameter("@orderPoolID", orderPoolID, DbType.String);
@@ -837,7 +837,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = oConn.GetINParameter("@RFQ_ID", RFQ_ID, DbType.String);
@@ -862,7 +862,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = oConn.GetINParameter("@RFQ_ID", RFQ_ID, DbType.String);
@@ -888,7 +888,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[5];
 
@@ -917,19 +917,19 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 param[0] = oConn.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
                 param[1] = oConn.GetOUTParameter("@PoolID", 500, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..usp_Insert_Pool_Details", param))
                 {
 
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     // The new id is read after the commit from the 500-character output parameter
                     // and written back into row 0 so the creation mail and reminder carry it.
                     PoolID = param[1].Value.ToString();
@@ -960,14 +960,14 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 param[0] = oConn.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
                 param[1] = oConn.GetINParameter("@PoolID", PoolID, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..usp_Update_Pool_Details", param))
                 {
@@ -975,7 +975,7 @@ namespace PelroRio.Services.DBProvider
                     // and insert methods, so a mail failure throws into the catch and rolls back
                     // the pool update.
                     EmailForOrderPool(CollectDataAtble, "ELNPOOL","Updated");
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1002,19 +1002,19 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 param[0] = oConn.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
                 param[1] = oConn.GetOUTParameter("@PoolID", 500, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..usp_Insert_DRAFCN_Pool_Details", param))
                 {
 
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     PoolID = param[1].Value.ToString();
                     CollectDatatable.Rows[0]["poolID"] = PoolID;
                     EmailForOrderPool(CollectDatatable, "DRAFCNPOOL", "Created");
@@ -1043,18 +1043,18 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 param[0] = oConn.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
                 param[1] = oConn.GetINParameter("@PoolID", PoolID, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..usp_Update_DRFCN_Pool_Details", param))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     EmailForOrderPool(CollectDataAtble, "DRAFCNPOOL", "Updated");
                     return true;
                 }
@@ -1084,7 +1084,7 @@ namespace PelroRio.Services.DBProvider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INHOUSE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Six slots are allocated but only five are filled; the sixth stays null when
                 // passed to the stored procedure.

@@ -4,9 +4,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
     using System.Text;
     using System.Data;
     using PelroRio.SVCLib.Core.DB;
-    using PelroRio.NDLib.Common.EntityDefinitions.Common_Classes;
     using System.ServiceModel;
-    using PelroRio.Services.UCP.V47;
     using PelroRio.SVCLib.Core.Com;
     using PelroRio.NDLib.Core.ExtendedMethods;
     internal class DBELNRFQCommonFunction
@@ -30,7 +28,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 }
                 if (ReferenceEquals(oFINIQDBAccess, null))
                 {
-                    oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                    oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oIDataParameter = new IDbDataParameter[1];
                 oStringBuilder.AppendLine(" Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " ");
@@ -66,7 +64,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 }
                 if (ReferenceEquals(oFINIQDBAccess, null))
                 {
-                    oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                    oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oIDataParameter = new IDbDataParameter[2];
                 oStringBuilder.AppendLine(" Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " ");
@@ -98,7 +96,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             {
                 IDbDataParameter[] oIDataParameter = new IDbDataParameter[1];
                 DataTable oDataTable = new DataTable("LoginDetails");
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDataParameter[] oIDataParameterTemp = new IDataParameter[2];
                 oIDataParameter[0] = oFINIQDBAccess.GetINParameter("@strGUID", strGUID, System.Data.DbType.String);
                 oDataTable = oFINIQDBAccess.GetDataTable("SELECT COALESCE(UserId,'') AS LoginId FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Service_Session " + DB_Com_Methods.WNLC() + " WHERE SessionId = @strGUID", oIDataParameter);
@@ -127,7 +125,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oIDataParameter = new IDbDataParameter[3];
                 oIDataParameter[0] = oDBAccess.GetINParameter("@Entity_Id", Entity_Id.ToString(), DbType.String);
                 oIDataParameter[1] = oDBAccess.GetINParameter("@Application_ID", Application_ID, DbType.String);
@@ -153,7 +151,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             DataTable oDataTable = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oStrBld = new StringBuilder();
                 oStrBld.AppendLine("Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..VW_Entity_Mapped_To_Login " + DB_Com_Methods.WNLC() + " ");
                 oStrBld.AppendLine(" WHERE Member_Id = @LoginId ");
@@ -184,7 +182,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             DataTable oDataTable = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oStrBld = new StringBuilder();
                 oStrBld.AppendLine("Select distinct entity_name, entity_id,'' as member_id from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master " + DB_Com_Methods.WNLC() + " ");
                 oStrBld.AppendLine(" WHERE entity_name not in ('SysAdm','SysAut') ");
@@ -208,7 +206,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             try
             {
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oIDataParameter = new IDbDataParameter[1];
                 oStringBuilder = new StringBuilder();
                 switch (sRole.ToUpper().Trim())
@@ -270,7 +268,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Data.IDbDataParameter[] oParam = new System.Data.IDbDataParameter[1];
                 oParam[0] = new System.Data.SqlClient.SqlParameter("@EntityId", EntityID);
                 return oDBAccess.GetDataTable(" select Data_Value from  " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data with(nolock) where Data_Type = 'EQC_RM_DeptName' AND Misc2='Active' AND entity_id=@EntityId ORDER BY Data_Value ", oParam);
@@ -286,7 +284,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Data.IDataParameter[] oDbParam = new System.Data.IDataParameter[3] {
                     new System.Data.SqlClient.SqlParameter("@udtDeptName", System.Data.SqlDbType.Structured),
                     new System.Data.SqlClient.SqlParameter("@EntityId", System.Data.SqlDbType.VarChar),
@@ -332,7 +330,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             {
                 IDbDataParameter[] oIDataParameter = new IDbDataParameter[3];
                 oStringBuilder = new StringBuilder();
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMDB);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oStringBuilder.AppendLine(" Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " ");
                 oStringBuilder.AppendLine(" WHERE Data_Type = @Data_Type AND entity_id = @entity_id AND MISC3 = @MISC3 Order by Misc1");
                 IDataParameter[] oIDataParameterTemp = new IDataParameter[3];

@@ -1,8 +1,6 @@
 using System;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Common.EntityDefinitions;
-using PelroRio.SVCLib.Common.BusinessEntityCommon.NotificationService;
 
 namespace PelroRio.Services.ELNRFQ.DB_Provider
 {

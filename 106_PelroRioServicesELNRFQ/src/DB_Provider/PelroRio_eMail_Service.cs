@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using System;
@@ -40,16 +39,16 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 // there arrives in the outer catch instead.
                 switch (Check_eMailSetup(EntityId, ref oSMTP_Mail_Server, ref oSMTP_Mail_User, ref oSMTP_Mail_Password, ref oSMTP_Mail_Port, ref oSMTP_Enable_SSL_Bool, oErr))
                 {
-                    case Database_Transaction_Response.Transaction_Completed:
+                    case Database_Transaction_Response.Db_Successful:
                         {
                             break;
                         }
-                    case Database_Transaction_Response.Transaction_Incomplete_Required_Data_Not_Compete:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         {
                             SendeMail = false;
                             return SendeMail;
                         }
-                    case Database_Transaction_Response.Transaction_Failed:
+                    case Database_Transaction_Response.Db_Error:
                         {
                             SendeMail = false;
                             return SendeMail;
@@ -212,16 +211,16 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 bool oSMTP_Enable_SSL_Bool = false;
                 switch (Check_eMailSetup(EntityId, ref oSMTP_Mail_Server, ref oSMTP_Mail_User, ref oSMTP_Mail_Password, ref oSMTP_Mail_Port, ref oSMTP_Enable_SSL_Bool, oErr))
                 {
-                    case Database_Transaction_Response.Transaction_Completed:
+                    case Database_Transaction_Response.Db_Successful:
                         {
                             break;
                         }
-                    case Database_Transaction_Response.Transaction_Incomplete_Required_Data_Not_Compete:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         {
                             SendeMail_imageContent = false;
                             return SendeMail_imageContent;
                         }
-                    case Database_Transaction_Response.Transaction_Failed:
+                    case Database_Transaction_Response.Db_Error:
                         {
                             SendeMail_imageContent = false;
                             return SendeMail_imageContent;
@@ -442,7 +441,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
 
                 if (string.IsNullOrEmpty(oErr.ErrMsg))
                 {
-                    Check_eMailSetup = Database_Transaction_Response.Transaction_Completed;
+                    Check_eMailSetup = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
@@ -450,12 +449,12 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                     // "Incomplete eMail setup.[SMTP Mail Server][SMTP Mail Port] not set." With
                     // only the user missing, it becomes "[SMTP Mail User] not set."
                     oErr.ErrMsg = oErr.ErrMsg + " not set.";
-                    Check_eMailSetup = Database_Transaction_Response.Transaction_Incomplete_Required_Data_Not_Compete;
+                    Check_eMailSetup = Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception exCheckeMailSetup)
             {
-                Check_eMailSetup = Database_Transaction_Response.Transaction_Failed;
+                Check_eMailSetup = Database_Transaction_Response.Db_Error;
                 // The Failed value assigned above is never returned, because the exception leaves
                 // the method first.
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(exCheckeMailSetup);
@@ -483,16 +482,16 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 bool oSMTP_Enable_SSL_Bool = false;
                 switch (Check_eMailSetup(EntityId, ref oSMTP_Mail_Server, ref oSMTP_Mail_User, ref oSMTP_Mail_Password, ref oSMTP_Mail_Port, ref oSMTP_Enable_SSL_Bool, oErr))
                 {
-                    case Database_Transaction_Response.Transaction_Completed:
+                    case Database_Transaction_Response.Db_Successful:
                         {
                             break;
                         }
-                    case Database_Transaction_Response.Transaction_Incomplete_Required_Data_Not_Compete:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         {
                             SendeMail_imageContentOnly = false;
                             return SendeMail_imageContentOnly;
                         }
-                    case Database_Transaction_Response.Transaction_Failed:
+                    case Database_Transaction_Response.Db_Error:
                         {
                             SendeMail_imageContentOnly = false;
                             return SendeMail_imageContentOnly;
@@ -617,16 +616,16 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 bool oSMTP_Enable_SSL_Bool = false;
                 switch (Check_eMailSetup(EntityId, ref oSMTP_Mail_Server, ref oSMTP_Mail_User, ref oSMTP_Mail_Password, ref oSMTP_Mail_Port, ref oSMTP_Enable_SSL_Bool, oErr))
                 {
-                    case Database_Transaction_Response.Transaction_Completed:
+                    case Database_Transaction_Response.Db_Successful:
                         {
                             break;
                         }
-                    case Database_Transaction_Response.Transaction_Incomplete_Required_Data_Not_Compete:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         {
                             SendeMail_fileAttachmentOnly = false;
                             return SendeMail_fileAttachmentOnly;
                         }
-                    case Database_Transaction_Response.Transaction_Failed:
+                    case Database_Transaction_Response.Db_Error:
                         {
                             SendeMail_fileAttachmentOnly = false;
                             return SendeMail_fileAttachmentOnly;
