@@ -29,7 +29,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[4];
                 parms[0] = DB.GetINParameter("@I_LoginId", strLoginId, DbType.String);
                 parms[1] = DB.GetINParameter("@I_BkCentre", Booking_Center, DbType.String);
@@ -75,7 +75,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 strCmd = new StringBuilder();
                 parms = new List<IDbDataParameter>();
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The booking-centre lookup builds the WHERE clause, so it must run before the
                 // query text is assembled.
                 dtBookingCenter = DB_GetBookingCenter(loginId, "NO");
@@ -159,7 +159,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 strCmd = new StringBuilder();
                 parms = new IDbDataParameter[1];
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 parms[0] = DB.GetINParameter("@User", user, DbType.String);
                 strCmd.Append("SELECT DISTINCT CD.DATA_VALUE CentreName ,Misc1 CentreCode FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..LRC_List_Customer_From_Login L ");
                 strCmd.Append("JOIN ").Append(PELRORIO_DBN.Instance().CustomerDbName).AppendLine("..CUSTOMERDETAILS_MISC CDM ON L.CUSTOMERID = CDM.CDM_CUSTOMER_ID");
@@ -196,7 +196,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 strCmd = new StringBuilder();
                 parms = new IDbDataParameter[1];
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms[0] = DB.GetINParameter("@Id", id.ToString(), DbType.UInt16);
                 strCmd.Append("Delete  From ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..CrossBorderUserMapping Where CBUM_ID = @Id");
                 if (DB.ExecuteSQL(strCmd.ToString(), parms)) return true;
@@ -228,11 +228,11 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // One transaction is opened before the loop. Rollback on error is the chosen
                 // action.
-                DB.BeginTransaction(OnErrorAction.ROLLBACK);
+                DB.BeginTransaction(OnErrorAction.RollBack);
 
                 strCmd = new StringBuilder();
                 k = 0;
@@ -282,7 +282,7 @@ namespace PelroRio.Services.ELNRFQ
 
                         // A commit is issued after each statement that succeeds, inside the loop.
                         // Rows already committed stay when a later row fails.
-                        DB.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        DB.CommitTransaction(OnErrorAction.RollBack, true);
 
                     }
                     else
@@ -332,7 +332,7 @@ namespace PelroRio.Services.ELNRFQ
             {
 
                 strCmd = new StringBuilder();
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strCmd.Append("select  distinct u_id from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..login ").AppendLine(DB_Com_Methods.WNLC());
 
                 return DB.GetDataTable(strCmd.ToString());
@@ -360,7 +360,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The array has two slots, but only the first is filled and used by the query.
                 parms = new IDbDataParameter[2];
                 strCmd = new StringBuilder();
@@ -393,7 +393,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] arId = new IDbDataParameter[9];
                 arId[0] = DB.GetINParameter("@Product", sProduct, DbType.String);
                 arId[1] = DB.GetINParameter("@KO", sKOType, DbType.String);
@@ -448,7 +448,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[4];
                 parms[0] = DB.GetINParameter("@PP_Code", strIssuer, DbType.String);
                 parms[1] = DB.GetINParameter("@EntityId", strEntityId, DbType.String);
@@ -480,7 +480,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
                 strCmd = new StringBuilder();
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 strCmd.Append("SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..IssuerProductTradingLimit IP With(NOLOCK) left outer join ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Price_Provider pp With(NOLOCK) on IP.PP_ID =PP.PP_ID  ");
@@ -518,7 +518,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 strCmd = new StringBuilder();
                 parms = new List<IDbDataParameter>();
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (strCBCheck == "Y")
                 {
                     // The union inside A merges hosts of cross-border logins with hosts from the
@@ -627,7 +627,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USER_MGT);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtRec = new DataTable();
                 // Four slots are allocated and three are filled.
                 parms = new IDbDataParameter[4];
@@ -660,7 +660,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Fourteen slots are allocated and twelve are filled.
@@ -706,7 +706,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[11];
                 parms[0] = DB.GetINParameter("@ER_Type", strProduct, DbType.String);
                 parms[1] = DB.GetINParameter("@From_TradeDate", strDate, DbType.String);
@@ -746,7 +746,7 @@ namespace PelroRio.Services.ELNRFQ
 
             try
             {
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parms = new IDbDataParameter[13];
                 parms[0] = DB.GetINParameter("@From_TradeDate", strTradeDate, DbType.String);
                 parms[1] = DB.GetINParameter("@To_TradeDate", strTradeDate, DbType.String);
@@ -783,7 +783,7 @@ namespace PelroRio.Services.ELNRFQ
             try
             {
 
-                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ELN_DB);
+                DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Eleven slots are allocated and eight are filled.
                 parms = new IDbDataParameter[11];
                 parms[0] = DB.GetINParameter("@TradeDate", strTradeDate, DbType.String);

@@ -529,7 +529,7 @@ namespace PelroRio.Services.ELNRFQ
                 try
                 {
                     // Added IF condition to call FIX Service with arguments for FIX TO FIX through Thread
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX"))
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0))
                     {
                         // The lambda captures dtBulk, so the thread reads the same table that is
                         // converted and returned below. For that reason dtBulk is not disposed in
@@ -579,7 +579,7 @@ namespace PelroRio.Services.ELNRFQ
                 try
                 {
                     // Added IF condition to call FIX Service with arguments for FIX TO FIX through Thread
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX"))
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0))
                     {
                         // Same pattern as the other bulk inserts: the thread shares dtBulk with
                         // the return below, and the FIX send is not awaited.
@@ -671,7 +671,7 @@ namespace PelroRio.Services.ELNRFQ
                 try
                 {
                     // Added IF condition to call FIX Service with arguments for FIX TO FIX through Thread
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX"))
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0))
                     {
                         // The product code passed here selects how the FIX service treats these
                         // IDs. It must match what that service expects for this product.
@@ -714,7 +714,7 @@ namespace PelroRio.Services.ELNRFQ
                 try
                 {
                     // Added IF condition to call FIX Service with arguments for FIX TO FIX through Thread
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX"))
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0))
                     {
                         // The product code sent is "EQO", although the method and its messages say
                         // OPT.
@@ -757,7 +757,7 @@ namespace PelroRio.Services.ELNRFQ
                 try
                 {
                     // Added IF condition to call FIX Service with arguments for FIX TO FIX through Thread
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX"))
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0))
                     {
                         // The thread is started without waiting, so the caller gets the inserted
                         // rows back before the FIX send completes.
@@ -799,7 +799,7 @@ namespace PelroRio.Services.ELNRFQ
                 try
                 {
                     // Added IF condition to call FIX Service with arguments for FIX TO FIX through Thread
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX"))
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0))
                     {
                         // The product code sent is "PHNX", not the "PHX" used in the method name.
                         calcThread = new Thread(() => SendRFQIDToFIX(dtBulk, "", "PHNX"));

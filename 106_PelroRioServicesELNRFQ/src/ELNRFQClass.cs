@@ -26,7 +26,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 objDB_ELNRFQ = new DB_ELNRFQ();
-                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX"))
+                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX", 0))
                 {
                     string SkipSpecialGroup
                                                           = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EQC_UserGroupsToSkipSuitability", HomeEntityID, string.Empty).Trim().ToUpper();
@@ -167,7 +167,7 @@ namespace PelroRio.Services.ELNRFQ
 
                 oLogger.WriteMethodBeginDebugSymbol();
                 objDB_ELNRFQ = new DB_ELNRFQ();
-                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX"))
+                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX", 0))
                 {
                     objFIXEQC = new PelroRio.Services.FIXEQC.FIXEQC();
                     objDB_ELNRFQ.DB_NewOrderSingleResponseToAvaloq(RfqID);
@@ -222,7 +222,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 objDB_ELNRFQ = new DB_ELNRFQ();
-                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX"))
+                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX", 0))
                 {
                     PelroRio.Services.FIXEQC.FIXEQC objfix = new PelroRio.Services.FIXEQC.FIXEQC();
                     str1 = objDB_ELNRFQ.DB_PerformReprice(RfqID, noteMasterID, createdBy);
@@ -248,7 +248,7 @@ namespace PelroRio.Services.ELNRFQ
 
                                 try
                                 {
-                                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX"))
+                                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0))
                                     {
                                         // The lambda captures dt, but the finally block below
                                         // disposes dt as soon as this method returns. The columns
@@ -274,7 +274,7 @@ namespace PelroRio.Services.ELNRFQ
                             {
                                 try
                                 {
-                                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX"))
+                                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0))
                                     {
                                         Thread t1 = new Thread(() => SendRFQIDToFIX(null, dt.Rows[0]["PP_ID"].ToString(), dt.Rows[0]["Product"].ToString(), dt.Rows[0]["NewRFQID"].ToString()));
                                         t1.Start();
@@ -335,7 +335,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 objDB_ELNRFQ = new DB_ELNRFQ();
-                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX"))
+                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX", 0))
                 {
                     objFIXEQC = new PelroRio.Services.FIXEQC.FIXEQC();
                     if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EQC_SendAvaloqRequestYN", objDB_ELNRFQ.DB_GetEntityIDFromRFQID(RfqID)))
@@ -378,7 +378,7 @@ namespace PelroRio.Services.ELNRFQ
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 objDB_ELNRFQ = new DB_ELNRFQ();
-                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX"))
+                if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX", 0))
                 {
                     objFIXEQC = new PelroRio.Services.FIXEQC.FIXEQC();
                     // The trade details are written before the send, and the database result is
@@ -470,7 +470,7 @@ namespace PelroRio.Services.ELNRFQ
                         }
                     }
 
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX"))
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX", 0))
                     {
                         objFIXEQC = new PelroRio.Services.FIXEQC.FIXEQC();
                         objDB_ELNRFQ.DB_SendRestateDetailsToAvaloq(RfqID);
@@ -593,7 +593,7 @@ namespace PelroRio.Services.ELNRFQ
                 // request that follows.
                 if(objDB_ELNRFQ.DB_PerformOrderRelease(TokenID, LoginID, ButtonName,ButtonID))
                 {
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX"))
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformSuitabilityUsingFIXTOFIX", 0))
                     {
                         PelroRio.Services.FIXEQC.FIXEQC objFIXEQC = new PelroRio.Services.FIXEQC.FIXEQC();
                         // The order request's outcome is not observed; true means only that it was

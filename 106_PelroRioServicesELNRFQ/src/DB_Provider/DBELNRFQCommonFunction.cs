@@ -292,7 +292,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 };
 
                 System.Data.DataTable oTable = new System.Data.DataTable();
-                oTable = NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<DeptNameDetails>(DeptNameDetails);
+                oTable = NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<DeptNameDetails>(DeptNameDetails);
 
                 oDbParam[0] = new System.Data.SqlClient.SqlParameter("@udtDeptName", oTable);
                 oDbParam[1] = new System.Data.SqlClient.SqlParameter("@EntityId", EntityID);

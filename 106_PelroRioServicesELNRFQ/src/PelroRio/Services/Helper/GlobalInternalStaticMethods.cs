@@ -97,12 +97,12 @@ namespace PelroRio.Services.Helper
             {
                 // ServiceLogPath is passed through GetDirectoryName, so the setting may name a
                 // file and only its folder is used.
-                Logger oLog = new Logger(LoginID, SystemName, "", Path.GetDirectoryName(Util.PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, Util.PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), Util.PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""), AppendUID);
+                Logger oLog = new Logger(LoginID, SystemName, "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""), AppendUID);
                 // Size control is on only for exactly "YES" or "Y". The check is case-sensitive,
                 // so "yes" leaves log growth unbounded. The size limit is in kilobytes and
                 // defaults to 1024.
-                if (Util.PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || Util.PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
-                    oLog.SetLogSizeControlParams(true, Convert.ToInt32(Util.PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
+                    oLog.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
 
                 return oLog;
             }
@@ -110,11 +110,11 @@ namespace PelroRio.Services.Helper
             {
                 // The fallback still reads the INI path and growth settings. A failure here is not
                 // caught and reaches the caller.
-                Logger oLog = new Logger(LoginID, SystemName, "", Path.GetDirectoryName(Util.PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, "DEBUG", "INTERNAL");
+                Logger oLog = new Logger(LoginID, SystemName, "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, "DEBUG", "INTERNAL");
                 // A size value that is not a number throws from Convert.ToInt32 in both branches,
                 // so the fallback cannot recover from a bad size setting.
-                if (Util.PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || Util.PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
-                    oLog.SetLogSizeControlParams(true, Convert.ToInt32(Util.PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
+                    oLog.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
                 return oLog;
             }
         }
