@@ -1,14 +1,8 @@
 using System;
 using PelroRio.DataContract.ScheduleGeneration;
-using PelroRio.Utility;
 using System.ServiceModel;
-using PelroRio.DataContract.Scheduler;
-using PelroRio.DataContract.CorpAction;
 using System.Data.OleDb;
 using PelroRio;
-using PelroRio.NDLib.Common;
-using PelroRio.DataContract.InstrumentManagement;
-using PelroRio.Services.SVCLIB.Core;
 namespace PelroRio.Services.ScheduleGeneration
 {
     /// <summary>

@@ -5,7 +5,6 @@ using PelroRio.DataContract.Equity_VolatilitySurface;
 using System.Data;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.DB_Provider.Equity_VolatilitySurface
 {
@@ -22,7 +21,7 @@ namespace PelroRio.DB_Provider.Equity_VolatilitySurface
         public DataTable DB_GetExchangeName()
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB2);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.AppendLine(" select 'All' as Exchange_Name union ");
@@ -45,7 +44,7 @@ namespace PelroRio.DB_Provider.Equity_VolatilitySurface
         public DataTable DB_GetShareName(string exchange)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB2);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.AppendLine(" select ID,Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH(NOLOCK)");
@@ -72,7 +71,7 @@ namespace PelroRio.DB_Provider.Equity_VolatilitySurface
         public DataTable DB_GetEqiVolGridData(string exchange, string share)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB2);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.AppendLine("select EVS_Ticker as 'Ticker', EVS_Soft_Maturity as 'Soft_Maturity', EVS_Expiry_Days as 'Expiry_Days', Convert(nvarchar,EVS_Strike *100)  AS 'Strike', EVS_Volatility_Bid as 'Volatility_Bid' , EVS_Volatility_Ask,EVS_ID, Convert(nvarchar,(EVS_Volatility_Bid +ISNULL( EVS_Volatility_Ask,0))/2) as 'Volatility_Mid' ");
@@ -101,7 +100,7 @@ namespace PelroRio.DB_Provider.Equity_VolatilitySurface
         public bool DB_Insert_Volatility_Surface(EqVolGridData[] data)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB2);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 for (int i = 0; i < data.Length; i++)
@@ -151,7 +150,7 @@ namespace PelroRio.DB_Provider.Equity_VolatilitySurface
         public bool DB_Check_Volatility_Surface(string id)
         {
             StringBuilder strSql = new StringBuilder();
-            IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB2);
+            IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable masterData = new DataTable();
 
             try
@@ -184,7 +183,7 @@ namespace PelroRio.DB_Provider.Equity_VolatilitySurface
         public void DB_Delete_Volatility_Surface(string[] idArr)
         {
             StringBuilder strSql = new StringBuilder();
-            IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB2);
+            IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
           
             try
             {

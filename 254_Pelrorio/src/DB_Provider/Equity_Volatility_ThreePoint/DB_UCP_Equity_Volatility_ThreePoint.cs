@@ -26,7 +26,7 @@ namespace PelroRio.DB_Provider.Equity_Volatility_ThreePoint
         public DataTable DB_GetEquityVolData()
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.AppendLine(" select ID, AssetSymbol,MaturityDays,SoftMaturity,Strike90pc,StrikeATM,Strike110pc from " + PELRORIO_DBN.Instance().CommonDBName + "..EquityVolatility_ThreePoint ");
@@ -48,7 +48,7 @@ namespace PelroRio.DB_Provider.Equity_Volatility_ThreePoint
 
         internal DataTable DB_ShareData()
         {
-            IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+            IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder SQLData = new StringBuilder();
@@ -67,7 +67,7 @@ namespace PelroRio.DB_Provider.Equity_Volatility_ThreePoint
         public bool DB_InsertEquityVol(DataContract.Equity_Volatility_ThreePoint.EquityVolData EquityVolData)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..EquityVolatility_ThreePoint ");
@@ -99,7 +99,7 @@ namespace PelroRio.DB_Provider.Equity_Volatility_ThreePoint
         public bool DB_DeleteEquityVol(DataTable CheckedData)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
 
@@ -136,7 +136,7 @@ namespace PelroRio.DB_Provider.Equity_Volatility_ThreePoint
 
         internal string DB_GetDealShare(int NoteMasterId)
         {
-            IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+            IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder SQLData = new StringBuilder();

@@ -33,7 +33,7 @@ namespace PelroRio.DB_Provider.Events
             SQL = null;
             SQL = new StringBuilder();
             oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtResult = new DataTable();
             try
             {
@@ -73,7 +73,7 @@ namespace PelroRio.DB_Provider.Events
             Array.Resize<IDbDataParameter>(ref Param, 1);
             oConn = null;
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // Only active messages for the token are returned, oldest first by creation time.
@@ -108,7 +108,7 @@ namespace PelroRio.DB_Provider.Events
                 Array.Resize<IDbDataParameter>(ref Param, 1);
 
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 // Lists the note's active deal customers, plus inactive ones removed by TRANSFER,
@@ -164,7 +164,7 @@ namespace PelroRio.DB_Provider.Events
             SQL = null;
             SQL = new StringBuilder();
             oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] Param = null;

@@ -19,7 +19,7 @@ namespace PelroRio.DB_Provider.ProductVisual
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MainDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine(" select SC.Scheme_Code,TM.Template_id from " + PELRORIO_DBN.Instance().CommonDBName + @"..note_master NM WITH(NOLOCK) " +
                     " join " + PELRORIO_DBN.Instance().CommonDBName + @"..Scheme_Codes SC WITH(NOLOCK) ");

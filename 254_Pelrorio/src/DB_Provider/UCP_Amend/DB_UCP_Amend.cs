@@ -37,7 +37,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
             try
             {
                 DataTable dtResult = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
                 // CommonDBName names the database, and ".." takes its default schema. NOLOCK lets
@@ -85,7 +85,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 //to get the layout cell override value based on template id
                 SQLData = new StringBuilder();
@@ -141,7 +141,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
 
                 SQLData = new StringBuilder();
                 DataTable dtAmendments = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Each serial is labelled as "#" + the serial + " At " + the modification time in
                 // the pattern dd-MMM-yyyy hh:mm:ss tt. For example, serial 3 becomes "#3 At "
@@ -203,7 +203,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // A missing, empty or "NO" value (in any case) keeps the visibility filter. Any
                 // other value shows every active metadata field.
                 SHOW_ALL_FIELDS_ON_UCP_AMEND = SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPShowAllMetadataFieldsOnAmendmentTab", 0, "");
@@ -255,7 +255,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
 
                 SQLData = new StringBuilder();
                 DataTable dtAmendments = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine(" Select ULM_LayoutSequence, UDF.field_display_name,UAA.UAAT_Amend_Serial_No "
                     + ", UAA.UAAT_Field_Name "
@@ -330,7 +330,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
             {
                 SQLData = new StringBuilder();
                 DataTable dtAmendments = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // For example, audit 12 on deal 45 gives "#12 45 At " plus the time, and "#45 ~
                 // customer name ~ 12". A NULL customer name makes the second label NULL.
@@ -377,7 +377,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
             {
                 SQLData = new StringBuilder();
                 DataTable dtAmendments = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // These parameter names must match those of UCP_Get_Deal_AmendData.
                 Param[0] = oConn.GetINParameter("@template_id", oReq.template_id, DbType.String);
@@ -408,7 +408,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
             {
                 SQLData = new StringBuilder();
                 DataTable dtAmendments = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Builds the grid columns in three branches: intersection grid fields not already
                 // used as template-1 headers, customer grid columns prefixed "NDL_", and the
@@ -451,7 +451,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
             {
                 SQLData = new StringBuilder();
                 DataTable dtAmendments = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The counterpart of the deal amend list: only log rows with status 'Unwind' are
                 // shown, and insert-flagged rows are still left out.
@@ -490,7 +490,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
             {
                 SQLData = new StringBuilder();
                 DataTable dtvisibilitycolumns = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine("  SELECT UDM_FieldName FROM " + PELRORIO_DBN.Instance().CommonDBName + "..ucp_Dealmapping WITH (NOLOCK) ");
                 // Only Deal Entry visibility rows of the template are returned, as bare field
@@ -527,7 +527,7 @@ namespace PelroRio.DB_Provider.UCP_Amend
                 {
                     SQLData = new StringBuilder();
                     DataTable dtAmendments = new DataTable();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CooperDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     IDbDataParameter[] Param = new IDbDataParameter[5];
                     Param[0] = oConn.GetINParameter("@template_id", oReqs.template_id, DbType.String);

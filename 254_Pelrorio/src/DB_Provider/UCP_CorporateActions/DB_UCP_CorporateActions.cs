@@ -7,12 +7,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using PelroRio.DataContracts.UCP_CorporateActions;
-using PelroRio.NDLib.Common.Com;
-using PelroRio.NDLib.Common.Com.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.SystemConfiguration;
-using PelroRio.Common;
 using PelroRio.NDLib.Core.ExtendedMethods;
 
 #endregion
@@ -40,7 +36,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             IDbDataParameter[] sqlpara = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref sqlpara, 4 + 1);
                 sqlpara[0] = oConn.GetINParameter("@Record_Date", strRecordDate, DbType.String);
                 sqlpara[1] = oConn.GetINParameter("@Share", strStockCode, DbType.String);
@@ -71,7 +67,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT QM_Queue_Status ");
                 SQLData.Append("FROM ").Append(servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.queuemaster with(nolock) ");
                 SQLData.AppendLine("WHERE");
@@ -104,12 +100,12 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
              DataSet SQLDS = new DataSet();
              string recordDate = "", ValueDate="", asset="",TranCode="";
 
-             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable SQLDT = new DataTable();
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 DataTable dtNote = get_parameters(strNoteMasterId);
@@ -143,7 +139,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                 }
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbCommand cmd;
                 List<IDbDataParameter> parmList = new List<IDbDataParameter>();
 
@@ -175,7 +171,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("select Curve_Code,Asset,Value_Date  from ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.note_Master with(NOLOCK)");
                 SQLData.Append("where note_master_id='").Append(FixSQL(strNoteMasterId)).AppendLine("'");
 
@@ -197,7 +193,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Dt_Get_Terminalstatus = get_parameters(strNoteMasterId);
                 if (Dt_Get_Terminalstatus.Rows.Count > 0)
                 {
@@ -206,7 +202,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                     curCode = Dt_Get_Terminalstatus.Rows[0]["Curve_Code"].ToString();
                 }
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT rh.RH_Misc2 ");
                 SQLData.Append("FROM ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).Append(".dbo.Rule_Output_History RH with(NOLOCK) ,").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.note_Master NM with(NOLOCK)");
                 SQLData.Append(" ,").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).Append(".dbo.TokenInstance TI with(NOLOCK) ,").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.queuemaster QM with(NOLOCK)");
@@ -233,7 +229,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                 try
                 {
                     SQLData = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     if (dtCTM.Rows.Count > 0)
                     {
                         for (int i = 0; i <= dtCTM.Rows.Count - 1; i++)
@@ -583,7 +579,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                                     SQLData.AppendLine(",(SELECT Template_Code FROM  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master WITH(NOLOCK) WHERE Template_id='" + FixSQL(dtCTM.Rows[i]["CTM_Template_ID"].ToString()) + "')");
                                     SQLData.AppendLine(",'Y'");
                                     SQLData.AppendLine(")");
-                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                                     if (!oConn.ExecuteSQL(SQLData.ToString()))
                                     {
                                        return false;
@@ -623,7 +619,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                 try
                 {
                     SQLData = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQLData.AppendLine("SELECT NM.Asset,AD.LongName,NM.Product_Name,NM.Trade_Date,NM.Value_Date,NM.Currency,AD.Misc1 ");
                     SQLData.Append("FROM ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).Append(".dbo.note_master NM with(nolock) join ").Append(this.servername).Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine(".dbo.AssetDef AD with(nolock) on NM.Asset=AD.Code");
                     SQLData.AppendLine(" WHERE convert(varchar,NM.Note_Master_Id) = '" + FixSQL(iNoteMasterId) + "'");
@@ -651,7 +647,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT sum (Convert(float,(convert(FLOAT, isnull(cehd_available_Qty, 0))) + convert(FLOAT, isnull(cehd_pledgedOut_Qty, 0)) + convert(FLOAT, isnull(cehd_Earmark_Qty, 0)) + isnull(CEHD_Pending_receive_Qty, 0) - convert(FLOAT, isnull(CAMQ_Qty, 0)))) AS Quantity");
                 SQLData.Append("FROM ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.EQCash_Holding_Details HS with(NOLOCK) ");
                 SQLData.Append("left outer JOIN ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.Corp_Action_Minus_Qty CQ ON HS.CEHD_Customer_ID = CQ.CAMQ_Customer_Id and HS.CEHD_Stock_Code=CQ.CAMQ_Asset_Code and CAMQ_Misc1='Y'");
@@ -682,7 +678,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 try
@@ -761,7 +757,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 switch (I_strType.Trim().ToUpper())
                 {
                     case "INDEX":
@@ -997,7 +993,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
         /// <returns>Table with the portfolio details</returns>
         public DataTable DB_Get_Facilty(string custId, string sStockCode,int intNoteMasterID)
         { try {
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			IDbDataParameter[] sqlpara = null;
 			DataTable dtFac = new DataTable();
 			SQLData = new StringBuilder();		       
@@ -1023,7 +1019,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlpara = null;
                 DataTable dtAc = new DataTable();
                 SQLData = new StringBuilder();
@@ -1052,7 +1048,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlpara = null;
                 DataTable dtAc = new DataTable();
                 SQLData = new StringBuilder();
@@ -1081,7 +1077,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
 
@@ -1110,7 +1106,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("select * from ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.Entity_System_State with (nolock)");
                 SQLData.AppendLine("where Entity_Id = '" + FixSQL(entityID) + "'");
                 SQLData.AppendLine("AND System_Object = 'TRADE'");
@@ -1146,7 +1142,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("select count(RM_Id)  from ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.Rule_Master with (nolock)");
                 SQLData.AppendLine("where RM_Note_Master_ID='" + FixSQL(strNoteMasterID) + "' and RM_Rule_Level='PAYMENT'");
                 dt = oConn.GetDataTable(SQLData.ToString());
@@ -1179,7 +1175,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //update Rule_Output_History
                 SQLData.AppendLine("UPDATE ROH SET ROH.RH_Active_YN = 'N'");
@@ -1228,7 +1224,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.Append("SELECT " + PELRORIO_DBN.Instance().RatesDBName + ".dbo.UCP_Fun_Get_Spot_Rate ('" + FixSQL(strCcy) + "','" + FixSQL(strSettCcy) + "')");
                 dtSpotRate = oConn.GetDataTable(SQLData.ToString());
                 if (dtSpotRate.Rows.Count > 0)
@@ -1260,7 +1256,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
          
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parmList = new List<IDbDataParameter>();
 
                 parmList.Add(new SqlParameter("@NMId", _NMId));
@@ -1299,7 +1295,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                 if (Get_TypeMarket(sShareCode).Trim().ToUpper().ToString() == "EQ")
                 {
                     SQLData = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQLData.AppendLine("select count(customerid) as Count from  ").Append(this.servername).Append(PELRORIO_DBN.Instance().DCDDBName).AppendLine(".dbo.SSIDefinition with(NOLOCK)");
                     SQLData.AppendLine("WHERE CustomerId = '" + iCustId.ToString() + "'");
                     SQLData.AppendLine("AND Direction = 'Securities'");
@@ -1346,7 +1342,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("update ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.note_master");
                 SQLData.AppendLine("set Rule_Process_Status_Flag='NNYYNNNN'");
                 SQLData.AppendLine("where note_master_id='" + FixSQL(strNoteMasterId) + "'");
@@ -1374,7 +1370,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
         public bool DB_Check_RS_Status_CorpAction(string noteMasterId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             try
             {
@@ -1416,7 +1412,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("UPDATE ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).Append(".dbo.Note_Master with(ROWLOCK)");
                 SQLData.AppendLine("SET exotic_misc1 = 'N'");
                 SQLData.AppendLine("WHERE note_master_id = '" + FixSQL(noteMasterID) + "'");
@@ -1446,7 +1442,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             {
                 IDbDataParameter[] sqlpara = null;
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref sqlpara, 0 + 3);
                 sqlpara[0] = oConn.GetINParameter("@Note_Master_ID", noteMasterId, DbType.String);
                 sqlpara[1] = oConn.GetINParameter("@Customer_ID", custId, DbType.String);
@@ -1476,7 +1472,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Rule Output History
                 SQLData.AppendLine("UPDATE ROH SET ROH.RH_Active_YN = 'N'");
                 SQLData.AppendLine("FROM ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.Rule_Output_History ROH WITH (NOLOCK)");
@@ -1523,7 +1519,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine(" SELECT AmtMethod ");
                 SQLData.Append(" from ").Append(this.servername).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".PelroRioApp.Transaction_Code with(NOLOCK) ");
                 SQLData.AppendLine(" where code =(");
@@ -1558,7 +1554,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine(" SELECT CRBP_Payment_Type ");
                 SQLData.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_CRPACT_Response_By_Product CRBP WITH (NOLOCK) ");
@@ -1593,7 +1589,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT Note_Master_Id AS 'Deal_ID',qm.QM_Name AS 'Queue_Status',");
                 SQLData.AppendLine("NM.Created_By AS 'Maker_ID',nm.Verified_By AS 'Checker_ID'");
                 SQLData.AppendLine(",Created_At AS 'Creation_DateTime'");
@@ -1623,7 +1619,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.Append("select REPLACE(CONVERT(NVARCHAR,CAST(Trade_Date AS DATETIME), 106), ' ', '-') as Trade_Date, REPLACE(CONVERT(NVARCHAR,CAST(Maturity_Date AS DATETIME), 106), ' ', '-') as Maturity_Date");
                 SQLData.Append(" from " + PELRORIO_DBN.Instance().CommonDBName + "..note_Master WITH (NOLOCK) where Note_Master_Id = '" + FixSQL(sNMId) + "'");
@@ -1647,7 +1643,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                  SQLData.AppendLine("select  dbo.Get_TradeWorkflowId_ForTrade( '" + FixSQL(NoteMasterID) + "','" + FixSQL(UserID) + "','" + FixSQL(TokenID) + "')");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dt = oConn.GetDataTable(SQLData.ToString());
             }
@@ -1674,7 +1670,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.Append("select TI.TI_ID,TM.Template_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..note_master NM with (nolock),");
                 SQLData.Append(" " + PELRORIO_DBN.Instance().CommonDBName + "..tokeninstance TI WITH (NOLOCK),");
@@ -1702,7 +1698,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             {
                 IDbDataParameter[] sqlpara = null;
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref sqlpara, 0 + 3);
                 sqlpara[0] = oConn.GetINParameter("@Code", Code, DbType.String);
                 return oConn.GetDataTableFromStProc("Get_EntitlementComputation_QM_Code", sqlpara);
@@ -1723,7 +1719,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("select " + this.servername + PELRORIO_DBN.Instance().CommonDBName + ".dbo.GetLastHoldingDate_CA('" + FixSQL(StockName) + "','" + FixSQL(NoteMasterID) + "') " );
                 return oConn.ExecuteStringScalar(SQLData.ToString(), "");
             }
@@ -1743,7 +1739,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[1];
                 parm[0] = oConn.GetINParameter("@sShareCode", StockName, DbType.String);
                 SQLData.AppendLine("select " + this.servername + PELRORIO_DBN.Instance().CommonDBName + ".dbo.GetTypeMarket_CA(@sShareCode) ");
@@ -1767,7 +1763,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData.AppendLine("select  dbo.GetTokenID_CA( '" + FixSQL(NoteMasterID) + "')");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.ExecuteStringScalar(SQLData.ToString(), "");
             }
             catch (Exception ex)
@@ -1787,7 +1783,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref sqlpara, 2);
                 sqlpara[0] = oConn.GetINParameter("@templateCode", templateCode, DbType.String);
                 sqlpara[1] = oConn.GetINParameter("@noteMasterID", noteMasterID, DbType.String);
@@ -1810,7 +1806,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref sqlpara, 0 + 1);
                 sqlpara[0] = oConn.GetINParameter("@templateCode", templateCode, DbType.String);
 
@@ -1832,7 +1828,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                   
                         parmList.Add(new SqlParameter("@NMID",  _NMId));
                         parmList.Add(new SqlParameter("@DealID", _DealId));
@@ -1872,7 +1868,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("select " + this.servername + PELRORIO_DBN.Instance().CommonDBName + ".dbo.[" + (functionname ?? "").Replace("]", "]]") + "](");
                 for (int i = 0; i <= FunctionParam.Length - 1; i++)
                 {
@@ -1905,7 +1901,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             List<IDbDataParameter> parmList = new List<IDbDataParameter>();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parmList.Add(new SqlParameter("@NMID", _NMId));
                 parmList.Add(new SqlParameter("@Login", Login));
                 parmList.Add(new SqlParameter("@RecordDate", recordDate));
@@ -1937,7 +1933,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref sqlpara, 0 + 1);
                 sqlpara[0] = oConn.GetINParameter("@NotemasterID", notemasterID, DbType.String);
                 return oConn.GetDataTableFromStProc("USP_GetCA_TransMasterDetails", sqlpara);

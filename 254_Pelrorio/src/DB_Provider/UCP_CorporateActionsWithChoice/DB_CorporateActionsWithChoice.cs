@@ -70,7 +70,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strFromDB = "";
                 IDbDataParameter[] dbParam = new IDbDataParameter[3];
                 dbParam[0] = oConn.GetINParameter("@SubType", I_strSubType ?? "", System.Data.DbType.String);
@@ -291,7 +291,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strFromDB = "";
                 IDbDataParameter[] dbParam = new IDbDataParameter[1];
                 dbParam[0] = oConn.GetINParameter("@iNoteMasterId", iNoteMasterId ?? "", System.Data.DbType.String);
@@ -327,7 +327,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             {
                 string strFromDB = "";
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParam = new IDbDataParameter[1];
                 dbParam[0] = oConn.GetINParameter("@strShare", strShare ?? "", System.Data.DbType.String);
                 strSQL.AppendLine("SELECT sum (Convert(float,(convert(FLOAT, isnull(cehd_available_Qty, 0))) + convert(FLOAT, isnull(cehd_pledgedOut_Qty, 0)) + convert(FLOAT, isnull(cehd_Earmark_Qty, 0)) + isnull(CEHD_Pending_receive_Qty, 0) - convert(FLOAT, isnull(CAMQ_Qty, 0)))) AS Quantity");
@@ -366,7 +366,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             {
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParamUser = new IDbDataParameter[1];
                 dbParamUser[0] = oConn.GetINParameter("@templateCode", templateCode ?? "", System.Data.DbType.String);
                 strSQL.AppendLine("select TM_AppUserName from  " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_Code = @templateCode AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -378,7 +378,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
                     Username = "PelroRioApp";
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParam = new IDbDataParameter[2];
                 // The object is named user.template. Existence is checked through sys.columns
                 // first, so a table without a Ratio_Per_Share column, or no such table, yields 1
@@ -423,7 +423,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strFromDB = "";
                 IDbDataParameter[] dbParam = new IDbDataParameter[1];
                 dbParam[0] = oConn.GetINParameter("@strCustId", strCustId ?? "", System.Data.DbType.String);
@@ -460,7 +460,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strFromDB = "";
                 // get_parameters nulls oConn and strSQL in its finally block, so both are
                 // recreated after it returns.
@@ -471,7 +471,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
                     strAsset = dtxp.Rows[0]["Asset"].ToString();
                     strCurveCode = dtxp.Rows[0]["Curve_Code"].ToString();
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // With a value date, the record date is the latest active snapshot on or before
                 // that date. Without one, it is the latest active snapshot overall.
@@ -551,7 +551,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strFromDB = "";
                 IDbDataParameter[] dbParam = new IDbDataParameter[1];
                 dbParam[0] = oConn.GetINParameter("@strNoteMasterId", strNoteMasterId ?? "", System.Data.DbType.String);
@@ -579,7 +579,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strFromDB = "";
                 IDbDataParameter[] dbParam = new IDbDataParameter[1];
                 dbParam[0] = oConn.GetINParameter("@entityID", entityID ?? "", System.Data.DbType.String);
@@ -612,7 +612,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         internal bool DB_Update_Cash_Share_Price(DataContracts.UCP_CorporateActionsWithChoice.DC_UpdateContract UpdateContract)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 string strFromDB = "";
@@ -630,7 +630,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
                 if (!Check_CorpActionWithChoice(UpdateContract.noteMasterId, UpdateContract.CustId,UpdateContract.CorpAction))
                 {
                     strSQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL.Append("Insert into ").Append(strFromDB).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.Customer_CRPACT_Response_By_Product WITH (ROWLOCK) ");
                     strSQL.AppendLine("(CRBP_Client_Response_YN,CRBP_Share_PC,CRBP_Cash_PC,CRBP_Payment_Type,CRBP_Currency,CRBP_Customer_Id,CRBP_Note_Master_ID,CRBP_Corporate_Action");
                     // The corporate-action name is compared upper-cased. Rights offers add the
@@ -701,7 +701,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
                 else
                 {
                     strSQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // The update matches rows by CIF, note and corporate action, while the
                     // existence check matches by customer id, note and corporate action.
                     strSQL.AppendLine("UPDATE ");
@@ -771,7 +771,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParam = new IDbDataParameter[3];
                 dbParam[0] = oConn.GetINParameter("@noteMasterId", noteMasterId ?? "", System.Data.DbType.String);
                 dbParam[1] = oConn.GetINParameter("@custId", custId ?? "", System.Data.DbType.String);
@@ -809,7 +809,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParam = new IDbDataParameter[1];
                 dbParam[0] = oConn.GetINParameter("@strQueueId", strQueueId ?? "", System.Data.DbType.String);
 
@@ -838,7 +838,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParam = new IDbDataParameter[2];
                 dbParam[0] = oConn.GetINParameter("@iNoteMasterID", iNoteMasterID ?? "", System.Data.DbType.String);
                 dbParam[1] = oConn.GetINParameter("@CustomerID", CustomerID ?? "", System.Data.DbType.String);
@@ -867,7 +867,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         /// </summary>
         internal string DB_Get_Template_Code(string strTemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] dbParam = new IDbDataParameter[1];
             try
             {
@@ -895,7 +895,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         /// </summary>
         internal string DB_Get_CA_DefaultChoice()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -921,7 +921,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         /// </summary>
         internal string DB_Get_CA_Template()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -948,7 +948,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         /// </summary>
         internal DataTable DB_CAWithChoice_metadata(string template_code)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] dbParam = new IDbDataParameter[1];
             try
             {
@@ -974,7 +974,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         /// </summary>
         internal string DB_Get_CA_AllowMultipleResponse()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -997,7 +997,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         }
         internal DataTable DB_GetClientResYN(string strTemplate_code)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] dbParam = new IDbDataParameter[1];
             try
             {
@@ -1021,7 +1021,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
 
         internal DataTable DB_GetPaymentTp_CA(string strTemplate_code, string notemaster_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] dbParam = new IDbDataParameter[2];
             try
             {
@@ -1045,7 +1045,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         }
         internal DataTable DB_GetSecurityMethod_CA(string strTemplate_code)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] dbParam = new IDbDataParameter[1];
             try
             {
@@ -1068,7 +1068,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         }
         internal DataTable DB_GetloginRMCustomers(string login, string EntityID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -1097,7 +1097,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         /// </summary>
         internal bool DB_SavedefaultRespones(DataContracts.UCP_CorporateActionsWithChoice.DC_UpdateContract[] updateresponse, string mode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -1133,7 +1133,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         }
         internal DataTable DBGetAllHoldingdetails(string NotemasterID, string security)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -1157,7 +1157,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
         }
         internal DataTable DBGetROHCount(string NotemasterID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();

@@ -23,7 +23,7 @@ namespace PelroRio.DB_Provider.UCP_Documents
                 // strUseDocgenDBForDocumentTracking argument does not reach the procedure.
                 IDbDataParameter[] proParam = new IDbDataParameter[4];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 proParam[0] = oConn.GetINParameter("@customerId", customerId);
                 proParam[1] = oConn.GetINParameter("@noteMasterId", noteMasterId);
@@ -47,7 +47,7 @@ namespace PelroRio.DB_Provider.UCP_Documents
             {
                 IDbDataParameter[] proParam = new IDbDataParameter[4];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Shrinks the array to the two parameters actually bound, so no null entry reaches
                 // the stored procedure call.
                 Array.Resize(ref proParam, 2);
@@ -72,7 +72,7 @@ namespace PelroRio.DB_Provider.UCP_Documents
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] proParam = new IDbDataParameter[7];
 
                 Array.Resize(ref proParam, 7);
@@ -108,7 +108,7 @@ namespace PelroRio.DB_Provider.UCP_Documents
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder SQLData = new StringBuilder();
                 IDbDataParameter[] oDataParam = new IDbDataParameter[1];
 

@@ -22,7 +22,7 @@ namespace PelroRio.DB_Provider.UCP_DynamicHedging
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_02);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt;
 
                 // Filled_Status OPEN is shown as Order or Pending and FULL as Booked or Hedged.
@@ -79,7 +79,7 @@ namespace PelroRio.DB_Provider.UCP_DynamicHedging
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_02);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt;
 
                 SQLData.AppendLine("select 'True' as 'CheckStatus', NORM.RO_Id as 'Right_RO_Id',CASE NORM.Filled_Status WHEN 'OPEN' THEN 'Order' WHEN 'FULL' THEN 'Booked'	END AS  STATUS,NORM.Dealer_Price");

@@ -6,7 +6,6 @@ using System.Text;
 using PelroRio.DataContracts.UCP_Entitlements;
 using PelroRio.DB_Provider.UCP_CorporateActionsWithChoice;
 
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
 
 using PelroRio.SVCLib.Core.DB;
@@ -46,7 +45,7 @@ namespace PelroRio.DB_Provider.UCP_Entitlements
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 String srServerName = "";
 
                 DB_CorporateActionsWithChoice db_CACW = new DB_CorporateActionsWithChoice();
@@ -60,7 +59,7 @@ namespace PelroRio.DB_Provider.UCP_Entitlements
                     strAsset = dtParameters.Rows[0]["Asset"].ToString();
                     strTranCode = dtParameters.Rows[0]["Curve_Code"].ToString();
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 if (strValueDate != "")
@@ -150,7 +149,7 @@ namespace PelroRio.DB_Provider.UCP_Entitlements
             try
             {
                 IDbDataParameter[] objData = new IDbDataParameter[3];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The long id is sent as a double parameter. Ids above 2^53 would lose precision.
                 objData[0] = oConn.GetDoubleParameter("@NoteMasterId", NoteMasterId); 
@@ -180,7 +179,7 @@ namespace PelroRio.DB_Provider.UCP_Entitlements
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>
                 {
@@ -226,7 +225,7 @@ namespace PelroRio.DB_Provider.UCP_Entitlements
             try
             {
                 IDbDataParameter[] objData = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objData[0] = oConn.GetDoubleParameter("@NoteMasterId", NoteMasterId); 
                 objData[1] = oConn.GetINParameter("@TemplateCode", TemplateCode, DbType.String);
                 DataTable dt = oConn.GetDataTableFromStProc("USPGetCustodianEntitledQty", objData);
@@ -259,7 +258,7 @@ namespace PelroRio.DB_Provider.UCP_Entitlements
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("SELECT NM.Asset,AD.LongName,NM.Product_Name,NM.Trade_Date,NM.Value_Date,NM.Currency,AD.Misc1, AD.ISIN_code ISIN ");
                 // Joins the note to its asset definition, which lives in the definition database,

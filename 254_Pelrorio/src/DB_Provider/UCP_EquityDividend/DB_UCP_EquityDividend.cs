@@ -27,7 +27,7 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORK_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
                 // The literal 'All' is unioned in so callers get a select-all entry; the union
@@ -48,7 +48,7 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORK_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select ID,Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef ");
@@ -73,7 +73,7 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORK_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
                 // DividendDaysTillMaturity counts days from now to the ex-dividend date; a date
@@ -113,7 +113,7 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
         public string DB_GetCurrent_SharePrice(string strShare)
         {
             IDbDataParameter[] myParms = new IDbDataParameter[1];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORK_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new System.Text.StringBuilder();
             try
             {
@@ -142,7 +142,7 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORK_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 SQLData.AppendLine("Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Dividend_Rate");
@@ -176,7 +176,7 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORK_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 // All deletes are batched into one command, so they run together; an empty strCode
@@ -213,7 +213,7 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORK_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The builder is not reset inside the loop, so each execute resends every earlier
                 // statement along with the new one.
                 SQLData = new StringBuilder();

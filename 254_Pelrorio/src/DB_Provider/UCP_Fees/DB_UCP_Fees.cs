@@ -26,7 +26,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 SqlConn = null;
-                SqlConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                SqlConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 oParams[0] = SqlConn.GetINParameter("@NoteMasterID", sNoteMasterId, DbType.String);
@@ -46,7 +46,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT FTM.FTM_ID,FTM.FTM_Deal_Direction ,ND.Customer_Name, SC.Scheme_Name, TM.Template_Name, FTM.FTM_Proposed_Fee_Amt ");
                 SQLData.AppendLine(",ISNULL(FTM.FTM_Actual_Fee_Amt,FTM_Proposed_Fee_Amt)AS 'FTM_Actual_Fee_Amt'");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Fee_transaction_master FTM WITH (NOLOCK)");
@@ -82,7 +82,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("Select Token_InsertYN FROM ");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName + ".dbo.Rule_Master_Source WITH (NOLOCK)");
@@ -108,7 +108,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine("SELECT ND.Note_Product_Name ,ND.Customer_Name, replace(convert(varchar, NM.Trade_Date, 106), ' ', '-') [Trade_Date] , replace(convert(varchar, NM.Value_Date, 106), ' ', '-') [Value_Date], ND.Asset_Long_Name");
                 SQLData.AppendLine(",ND.Asset_Code ");
@@ -149,7 +149,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("Select asset FROM ");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName + ".dbo.note_Master WITH (NOLOCK)");
@@ -171,7 +171,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("UPDATE ROH SET ROH.RH_Active_YN = 'N'");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Rule_Output_History ROH WITH (NOLOCK)");
                 SQLData.AppendLine("INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.note_deals ND WITH (NOLOCK)");
@@ -231,7 +231,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (objFessDetails == null || objFessDetails.Length == 0)
                 {
@@ -332,7 +332,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("UPDATE ROH SET ROH.RH_Active_YN = 'N'");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Rule_Output_History ROH WITH (NOLOCK)");
                 SQLData.AppendLine("INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.note_deals ND WITH (NOLOCK)");
@@ -371,7 +371,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("UPDATE ROH SET ROH.RH_Active_YN = 'N'");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Rule_Output_History ROH WITH (NOLOCK)");
                 SQLData.AppendLine("INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.note_deals ND WITH (NOLOCK)");
@@ -413,7 +413,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("UPDATE ROH SET ROH.RH_Active_YN = 'N'");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Rule_Output_History ROH WITH (NOLOCK)");
                 SQLData.AppendLine("INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.note_Master NM WITH (NOLOCK)");
@@ -451,7 +451,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal bool DB_Insert_ROH(DataTable dtFTM, string EntityID, string UserID, string TradeDate, string valueDate)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             string strTemplateName = string.Empty;
             try
             {
@@ -634,7 +634,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
                                     SQLData.AppendLine(",'Y'");
                                     SQLData.AppendLine(")");
                                     #endregion If TPA
-                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                                     if (oConn.ExecuteSQL(SQLData.ToString()))
                                     {
                                         if (dtFTM.Rows[x]["FTM_Currency"].ToString() == dtFTM.Rows[x]["FTM_Settlement_Currency"].ToString())
@@ -696,7 +696,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("UPDATE");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName + ".dbo.note_deals WITH (ROWLOCK) ");
                 SQLData.AppendLine("SET Settlement_Amt = '" + SqlEscape(sTotalAmount.Replace(",", "")) + "'");
@@ -719,7 +719,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal DataTable DB_GetClientBrokerProceeds(string strSrNo, string templateName)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable oDataTable = null;
 
@@ -750,7 +750,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal DataTable DB_GetLastRuleProceed(string strSrNo, string templateName)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable oDataTable = null;
 
@@ -780,7 +780,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal DataTable db_GetTransactionCode(string noteMasterID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable oDataTable = null;
             try
@@ -806,7 +806,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal DataTable DB_Check_RS_Status(string noteMasterId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable oDataTable = null;
             try
@@ -833,7 +833,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal DataTable DB_Check_RS_Status_CorpAction(string noteMasterId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable oDataTable = null;
             try
@@ -868,7 +868,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[4];
                 if (blnSkipZeroCheck)
                 {
@@ -892,7 +892,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal DataTable DB_Get_Currency()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -917,7 +917,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal string db_Get_Exchange_Rate(string strCcyPair)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             string strRefRate = null;
 
             try
@@ -942,7 +942,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("Select RMS.Token_InsertYN FROM ");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName + ".dbo.Rule_Master_Source RMS WITH (NOLOCK)");
@@ -964,7 +964,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal string db_Get_Ccy_Pair_Type(string strCcyPair)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Reference);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -980,7 +980,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal string DB_Get_Proceeds_Val(string _DealId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Reference);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             string proceedeVal = null;
 
             try
@@ -1012,7 +1012,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             {
                 dtRate = new DataTable("DUMMY");
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Reference);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT DecimalAmount FROM  " + PELRORIO_DBN.Instance().DefinitionDBName + ".dbo.AssetDef " + DB_Com_Methods.WNLC());
                 SQLData.AppendLine(" WHERE Code='" + SqlEscape(Asset1) + "'");
                 dtRate = oConn.GetDataTable(SQLData.ToString());
@@ -1044,7 +1044,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Entity_System_State with (nolock)");
                 SQLData.AppendLine("where Entity_Id = '" + SqlEscape(entityID) + "'");
                 SQLData.AppendLine("AND System_Object = 'TRADE'");
@@ -1068,7 +1068,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 oParams[0] = oConn.GetINParameter("@NoteMasterId", sNoteMasterId, DbType.String);
 
@@ -1093,7 +1093,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTableFromStProc("USP_GetFeeType", null);
             }
             catch (Exception ex)
@@ -1108,7 +1108,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 oParams[0] = oConn.GetINParameter("@FeeType", FeeType, DbType.String);
                 return oConn.GetDataTableFromStProc("USP_GetFeeDesciption", oParams);
@@ -1126,7 +1126,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int i = 0; i <= objFessDetails.Length - 1; i++)
                 {
                     IDbDataParameter[] oParams = new IDbDataParameter[19];
@@ -1172,7 +1172,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 oParams[0] = oConn.GetINParameter("@data_type", data_type, DbType.String);
 
@@ -1190,7 +1190,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             var collection = new System.Collections.Generic.List<IDbDataParameter>();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 collection.Add(new SqlParameter("@TemplateCode", TemplateCode));
                 collection.Add(new SqlParameter("@Counterpartyudf", totalcounterpartyfield));
                 collection.Add(new SqlParameter("@Customerudf", totalcustomerudffield));
@@ -1215,7 +1215,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         {
             SQLData = new StringBuilder();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -1233,7 +1233,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         {
             SQLData = new StringBuilder();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
@@ -1252,7 +1252,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTableFromStProc("Get_CcyAmtPrecision", null);
             }
             catch (Exception ex)
@@ -1265,7 +1265,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Simcorp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTableFromStProc("USP_GetAllExchangeRates", null);
             }
             catch (Exception ex)

@@ -6,12 +6,7 @@ using System.Globalization;
 using PelroRio.SVCLib.Core.DB;
 using System.Text;
 using PelroRio.DataContracts;
-using PelroRio.SVCLib.Core.Common.Logging;
-using PelroRio.NDLib.Common.Logging;
-using PelroRio.DataContracts.ExceptionDetails;
 using System.ServiceModel;
-using PelroRio.DataContracts.Scheme;
-using PelroRio.DataContracts.UCP;
 
 
 
@@ -65,7 +60,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.Append("select CONVERT(nvarchar, Trade_Date) as Trade_Date, CONVERT(nvarchar,Maturity_Date) as Maturity_Date from " + PELRORIO_DBN.Instance().CommonDBName + "..note_Master WITH(NOLOCK) where Note_Master_Id = '" + EscapeSql(sNMId) + "'");
                 return oConn.GetDataTable(SQLData.ToString());
@@ -78,11 +73,11 @@ namespace PelroRio.DB_Provider.UCP_Fixing
 
         //------------------ Start Get Pending Grid Data -----------------------
 
-        public DataTable DB_Get_Pending_Grid_Data(UCPCTRL_Saving_DataContract.Input_RequestData oReq, string ShowLookAndFeelScheme)
+        public DataTable DB_Get_Pending_Grid_Data(DataContracts.UCPCTRL_Saving_DataContract.Input_RequestData oReq, string ShowLookAndFeelScheme)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = {
                                                   oConn.GetINParameter("@Fromdate", oReq.FromDate, System.Data.DbType.String),
@@ -114,11 +109,11 @@ namespace PelroRio.DB_Provider.UCP_Fixing
 
         //------------------ Start Get Preview Grid Data -----------------------
 
-        public DataTable DB_Get_Preview_Grid_Data(UCPCTRL_Saving_DataContract.Input_RequestData oReq, string ShowLookAndFeelScheme)
+        public DataTable DB_Get_Preview_Grid_Data(DataContracts.UCPCTRL_Saving_DataContract.Input_RequestData oReq, string ShowLookAndFeelScheme)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = {
                                                   oConn.GetINParameter("@Fromdate", oReq.FromDate, System.Data.DbType.String),
@@ -150,11 +145,11 @@ namespace PelroRio.DB_Provider.UCP_Fixing
 
         //------------------ Start Get Processed Grid Data -----------------------
 
-        public DataTable DB_Get_Processed_Grid_Data(UCPCTRL_Saving_DataContract.Input_RequestData oReq, string ShowLookAndFeelScheme)
+        public DataTable DB_Get_Processed_Grid_Data(DataContracts.UCPCTRL_Saving_DataContract.Input_RequestData oReq, string ShowLookAndFeelScheme)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = {
                                                   oConn.GetINParameter("@Fromdate", oReq.FromDate, System.Data.DbType.String),
@@ -187,13 +182,13 @@ namespace PelroRio.DB_Provider.UCP_Fixing
 
         //------------------ Start Get UDF data -----------------------
 
-        public DataTable DB_Get_UDFdata(UCPCTRL_Saving_DataContract.Input_RequestData oReq, string tablename)
+        public DataTable DB_Get_UDFdata(DataContracts.UCPCTRL_Saving_DataContract.Input_RequestData oReq, string tablename)
         {
             StringBuilder sbr = null;
             try
             {
                 sbr = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbr.AppendLine(" select distinct UA_Field_Name,UM.Field_Display_Name,UM.Field_PelroRio_Type ");
                 sbr.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes UA, ");
                 sbr.AppendLine(PELRORIO_DBN.Instance().CommonDBName + ".PelroRioApp." + QuoteIdentifier(tablename) + " UDF ,");
@@ -236,7 +231,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // An empty chklist returns null rather than an empty table, so callers must test
                 // for null.
                 if (chklist.Count > 0)
@@ -301,7 +296,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (chklist.Count > 0)
                 {
                     // One Index_Value row set per reference in chklist, merged by UNION, which
@@ -340,7 +335,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule WITH(ROWLOCK)");
 
@@ -378,7 +373,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine(" select  Sent_At,Sent_To,note_deal_id from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Deals with (nolock)");
                 SQLData.AppendLine(" where Note_Deal_id in(" + ToIdList(strNoteMasterID) + ")");
@@ -397,7 +392,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Note_Master_ID is bound as Int32, so a non-numeric id fails at the parameter or
                 // the call, not in the procedure.
@@ -439,7 +434,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = {
 
@@ -470,7 +465,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine(" SELECT QM.Qm_Product_Id ");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster QM WITH (NOLOCK) ");
@@ -499,7 +494,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parameters = {
@@ -534,11 +529,11 @@ namespace PelroRio.DB_Provider.UCP_Fixing
 
                 DataTable dt = new DataTable();
                 int i = 0;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The transaction opened here is committed or rolled back only after the batched
                 // UPDATE runs; the early "return false" paths (lookup failed, no rows) leave it
                 // open, so any change to those branches must decide how the transaction ends.
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (DB_Get_Rate_IRS_Schedule(Note_Master_ID, ref dt))
                 {
 
@@ -571,7 +566,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
                         // that decides whether the transaction commits.
                         if (oConn.ExecuteSQL(SQLData.ToString()) == true)
                         {
-                            oConn.CommitTransaction(OnErrorAction.Abort, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -599,7 +594,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
             {
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 // Two SELECTs joined by UNION give at most one row per floating leg: 'Pay' from
                 // the left leg, 'Receive' from the right leg, with a NULL Pay_Receive for fixed
@@ -644,7 +639,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
             try
             {
                 DataTable dt = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Any unwound FX deal linked to this note through Misc_Long4 stops the whole
                 // update and returns false before anything is written.
@@ -777,7 +772,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBWCOMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The KO lookup is attempted only when the template table has a KO column;
                 // otherwise the deal counts as not knocked out.
                 if (oConn.ColumnExists(strTempCode, "KO"))

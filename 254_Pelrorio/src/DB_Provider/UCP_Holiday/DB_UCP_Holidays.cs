@@ -21,7 +21,7 @@ namespace PelroRio.DB_Provider.UCP_Holiday
             try
             {
             IDbDataParameter[] oDataParam = new IDbDataParameter[1];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             SQLData = new StringBuilder();
             SQLData.AppendLine("select ID, HolidayCcy as 'HolidayCurrency',HolidayDate as 'HolidayDate',HolidayName as 'HolidayName',HolidayType as 'HolidayType'  from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar WITH(NOLOCK) ");
             // This is a substring match, so a partial code matches several currencies, and an
@@ -45,7 +45,7 @@ namespace PelroRio.DB_Provider.UCP_Holiday
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQLData = new StringBuilder();
 
                 SQLData.AppendLine(" Select Code, ID from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH (NOLOCK)");
@@ -69,7 +69,7 @@ namespace PelroRio.DB_Provider.UCP_Holiday
             try
             {
                  
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQLData = new StringBuilder();
                 List<IDbDataParameter> oDataParam = new List<IDbDataParameter>();
@@ -126,7 +126,7 @@ namespace PelroRio.DB_Provider.UCP_Holiday
             int i = 0;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQLData = new StringBuilder();
                 IDbDataParameter[] oDataParam = new IDbDataParameter[struct_Holiday.Length];
 

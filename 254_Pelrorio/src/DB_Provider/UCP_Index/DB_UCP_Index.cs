@@ -24,7 +24,7 @@ namespace PelroRio.DB_Provider.UCP_Index
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 Param[0] = new SqlParameter("@noteMasterId", noteMasterId);
 
@@ -47,7 +47,7 @@ namespace PelroRio.DB_Provider.UCP_Index
             DataTable oDT = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (I_objIndexHistory != null)
                 {
                     oDT = I_objIndexHistory.ToDataTable();
@@ -75,7 +75,7 @@ namespace PelroRio.DB_Provider.UCP_Index
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("");
                 SQLData.AppendLine(" DELETE FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Index_History ");
                 SQLData.AppendLine(" WHERE  IH_ID = @I_IH_ID ");
@@ -112,7 +112,7 @@ namespace PelroRio.DB_Provider.UCP_Index
                 // The connection is reused if an earlier call on this instance already created it.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQLData.AppendLine("  select IM_Default_Fixing from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Index_Master WITH(NOLOCK) ");
                 SQLData.AppendLine(" WHERE  IM_ID = @ProdCode");
@@ -138,7 +138,7 @@ namespace PelroRio.DB_Provider.UCP_Index
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQLData.AppendLine("  Update   ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Index_Master WITH(ROWLOCK) ");
                 SQLData.AppendLine(" set IM_Default_Fixing = @fixRate");
@@ -177,7 +177,7 @@ namespace PelroRio.DB_Provider.UCP_Index
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQLData.AppendLine("");
                 if (oReq.Dateflag)
@@ -220,7 +220,7 @@ namespace PelroRio.DB_Provider.UCP_Index
             {
                 if(oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQLData.AppendLine("");
                 SQLData.AppendLine("SELECT ");

@@ -22,7 +22,7 @@ namespace PelroRio.DB_Provider.UCP_NoteMTMPrice
         /// </summary>
         internal DataTable DB_GetMTMPriceDetails(MTM_Price_Input_Data MTM_Input)
         {
-            IFINIQDBAccess provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+            IFINIQDBAccess provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder stringBuilder = null;
 
             IDbDataParameter[] parameterList = new IDbDataParameter[3];
@@ -60,7 +60,7 @@ namespace PelroRio.DB_Provider.UCP_NoteMTMPrice
         /// </summary>
         internal bool DB_UpdateMTMPriceDetails(MTM_Price_Edit_Data MTM_Edit)
         {
-            IFINIQDBAccess provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+            IFINIQDBAccess provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder stringBuilder = null;
 
             IDbDataParameter[] parameterList = new IDbDataParameter[4];
@@ -104,7 +104,7 @@ namespace PelroRio.DB_Provider.UCP_NoteMTMPrice
         /// </summary>
         internal bool DB_Insert_MTMPriceDetails(MTM_Price_Insert_Data[] MTM_Insert)
         {
-            IFINIQDBAccess provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+            IFINIQDBAccess provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder stringBuilder;
 
             IDbDataParameter[] parameterList = new IDbDataParameter[5];
@@ -193,7 +193,7 @@ namespace PelroRio.DB_Provider.UCP_NoteMTMPrice
         /// </summary>
         public bool DB_Check_NMPH_ID(string id, string date)
         {
-            IFINIQDBAccess provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN);
+            IFINIQDBAccess provider = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder stringBuilder = new StringBuilder();

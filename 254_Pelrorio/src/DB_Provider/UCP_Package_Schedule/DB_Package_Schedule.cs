@@ -30,7 +30,7 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
             {
                 SQLData = new StringBuilder();
                 IFINIQDBAccess oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT RS_Schedule_Date AS [Event_Schedule_Date]");
                 SQLData.AppendLine(",RS_Schedule_PreDate AS [Event_SchedulePre_Date]");
                 SQLData.AppendLine(",RM.RM_Description");
@@ -86,12 +86,12 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
             IFINIQDBAccess oConnWork = null;
             // All reads and the stored procedure run through oConnWork; the accessor made in the
             // try block is not used.
-            oConnWork = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+            oConnWork = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The XML is built before the rule lookup, so it is built even when no
                 // package-schedule rules exist.
@@ -199,7 +199,7 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
                 SQLData = new StringBuilder();
                 IFINIQDBAccess oConn = null;
                 IDbDataParameter[] myParms = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("select CT_UCP_CloneOutward ");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomTab WITH (NOLOCK)");
                 SQLData.AppendLine("where ct_template_id = @TemplateId");
@@ -226,7 +226,7 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
 
                 SQLData = new StringBuilder();
                 IFINIQDBAccess oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("update " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule WITH(ROWLOCK) ");
                 SQLData.AppendLine("SET RS_Active_YN = 'N' ");
                 SQLData.AppendLine("where rs_rm_id in (select RM_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master WITH(NOLOCK) where RM_Note_Master_ID ='" + SqlText(notemaster) + "' and RM_Frequency_Source in('" + SqlText(PackegedScheduleCSVName) + "') and left(rm_misc2,1)=1) ");
@@ -264,7 +264,7 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
             {
                 SQLData = new StringBuilder();
                 IFINIQDBAccess oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine("update " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule WITH(ROWLOCK)");
                 SQLData.AppendLine("SET RS_Active_YN = 'N' ");
@@ -285,7 +285,7 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
             try
             {
                 IFINIQDBAccess oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The period start date is reformatted as dd-Mon-yyyy. Example: 5 Mar 2020 becomes
                 // 05-Mar-2020.
@@ -320,7 +320,7 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
             {
                 // The three tables go in as table-valued parameters, so their column layout must
                 // match what the stored procedure expects.
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] spParams = new IDbDataParameter[7];
                 spParams[0] = new SqlParameter("@NoteMasterID", iNoteMasterId.ToString());
                 spParams[1] = new SqlParameter("@UDT_PackageScehdule", dtPackage);
@@ -351,7 +351,7 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
                 SQLData = new StringBuilder();
                 IFINIQDBAccess oConn = null;
                 IDbDataParameter[] myParms = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("select RM_Frequency_Source  ");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_source WITH (NOLOCK)");
                 SQLData.AppendLine("where RM_ACTION_CLASS  = @ActionType");

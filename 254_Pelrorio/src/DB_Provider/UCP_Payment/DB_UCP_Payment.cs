@@ -3,13 +3,8 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using PelroRio.DataContracts.UCP_Payment;
-using PelroRio.NDLib.Core.FileFolder;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Validation;
-using PelroRio.SVCLib.Core.Validation.Generator.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Framework;
-using PelroRio.SVCLib.Core.Validation.Validator;
 
 
 
@@ -48,7 +43,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 DataTable dtResultTable = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] arrParam = new IDbDataParameter[7];
                 arrParam[0] = oConn.GetINParameter("@CustomerID", I_CustomerID.ToString(), DbType.String);
                 arrParam[1] = oConn.GetINParameter("@FromDate", I_strFromDate.ToString(), DbType.String);
@@ -82,7 +77,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 DataTable dtResultTable = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The array holds three slots but only indexes 1 and 2 are filled, so slot 0
                 // reaches the accessor as null.
                 IDbDataParameter[] arrParam = new IDbDataParameter[3];
@@ -111,7 +106,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQLData = new StringBuilder();
                 SQLData.Append("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..tokenstatus WITH (ROWLOCK) ");
                 SQLData.Append("(TS_TID,");
@@ -139,7 +134,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQLData = new StringBuilder();
                 // UNION, not UNION ALL, drops duplicate code and alias pairs, and ORDER BY sorts
                 // the 'All' row by its alias together with the rest.
@@ -164,7 +159,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.Append("select REPLACE(CONVERT(NVARCHAR,CAST(Trade_Date AS DATETIME), 106), ' ', '-') as Trade_Date, REPLACE(CONVERT(NVARCHAR,CAST(Maturity_Date AS DATETIME), 106), ' ', '-') as Maturity_Date");
                 SQLData.Append(" from " + PELRORIO_DBN.Instance().CommonDBName + "..note_Master WITH (NOLOCK) where Note_Master_Id = '" + SqlText(sNMId) + "'");
@@ -191,7 +186,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             IDbDataParameter[] arrParamBase = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParamBase[0] = oConn.GetINParameter("@Action_Login", sEntityID.ToString(), System.Data.DbType.String);
                 arrParamBase[1] = oConn.GetINParameter("@xmlToken", sToken, System.Data.DbType.String);
                 // Output buffer of 100 characters for the identity value.
@@ -221,7 +216,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
         /// </summary>
         public DataTable DB_GetNoteMaster(int iParentId, string sParentChildFilter)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -262,7 +257,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
         /// </summary>
         public DataTable DB_Get_Customer_Name(long _NMId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -286,7 +281,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //Create Where Clause
                 SQLData = new StringBuilder();
@@ -311,7 +306,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
         /// </summary>
         public DataTable DB_Get_Beneficiary(long _NMId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -337,7 +332,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             IDbDataParameter[] arrParam = new IDbDataParameter[7];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = oConn.GetINParameter("@customer_id", CustID.ToString(), DbType.String);
                 // dgt_id is always sent as "0".
                 arrParam[1] = oConn.GetINParameter("@dgt_id", "0", DbType.String);
@@ -359,7 +354,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
         /// </summary>
         public DataTable DB_Get_Entity_Data()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -385,7 +380,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT TPS_Swift_Messege FROM");
                 SQLData.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..SWIFT_Payment_Traffic_Monitor WITH(NOLOCK) ");
                 SQLData.Append("WHERE TPS_TI_ID = '").Append(SqlText(strTokenId)).AppendLine("'");
@@ -427,7 +422,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine("Select CD.CustomerID, CD.CustomerName, SICurrency,SI.AccountNo,SI.Bank, SI.AccountType, SI.Swift_Code From   ");
                 SQLData.Append(PELRORIO_DBN.Instance().CustomerDbName).AppendLine("..CustomerDetails CD WITH(NOLOCK) ");
@@ -461,7 +456,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQLData = new StringBuilder();
                 SQLData.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..SWIFT_Payment_Traffic_Monitor with(rowlock) ");
                 SQLData.AppendLine("(TPS_Entity_ID,TPS_Package_No,TPS_Event,");
@@ -524,7 +519,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("Select TypeAsset  From ");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef CD WITH(NOLOCK) ");
                 SQLData.AppendLine("Where code = '" + SqlText(Code) + "'");
@@ -554,7 +549,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("Update ");
                 SQLData.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..TokenInstance WITH (ROWLOCK) ");
                 SQLData.AppendLine("Set TI_Swift_YN = 'Y' ");
@@ -585,7 +580,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCPCashflow);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Both columns read RH_Value_Date, so the dates shown are the smallest and largest
                 // value dates of the payments.
                 SQLData.AppendLine("select RH_Value_Date AS 'Trade_Date',RH_Value_Date AS 'Maturity_Date' from  ").AppendLine(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Rule_Output_History RH WITH (NOLOCK)");

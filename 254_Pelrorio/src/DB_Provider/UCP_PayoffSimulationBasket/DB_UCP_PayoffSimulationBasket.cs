@@ -49,7 +49,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Prepare the statement
                 IDbDataParameter[] objParam;
                 // The stored procedure takes exactly these three parameters, bound by name rather
@@ -78,7 +78,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Prepare the statement
                 StrSql.Append("select '' as 'OutputSummary',Id,Asset,SimulationDay,Scenario1,Scenario2,Scenario3,Scenario4,Scenario5,Scenario6,Scenario7,Scenario8,Updated_At,Scenario_Summary,Note_Master_Id,Scenario_CurveName from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Simulated_Spot_Paths_Low WITH(NOLOCK)");
                 // The low and high path tables are read with the same columns and filter. Only the
@@ -108,7 +108,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Prepare the statement
                 StrSql.Append("select '' as 'OutputSummary',Id,Asset,SimulationDay,Scenario1,Scenario2,Scenario3,Scenario4,Scenario5,Scenario6,Scenario7,Scenario8,Updated_At,Scenario_Summary,Note_Master_Id,Scenario_CurveName from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Simulated_Spot_Paths_High WITH(NOLOCK)");
                 StrSql.Append("where note_master_id='").Append(SqlText(noteMaster)).AppendLine("'");
@@ -133,7 +133,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         public DataTable DB_GetProductInfoByShareName(string NoteMasterId)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.Append("select nm.Product_name,  tm.template_code ,nm.note_master_id ,tm.What_If_Prefix,tm.Template_name,tm.Template_id from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".. Note_Master NM WITH(NOLOCK) join").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".. Template_Master TM WITH(NOLOCK)  on tm.Template_Id = nm.Template_ID ");
@@ -161,7 +161,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         public DataTable DB_GetNoteMastersForCurrentDate(string noOfShares, string shareName)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.Append("select Note_Master_Id,Asset from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Note_Master with (nolock) where tenor between 252 and 366 and trade_date = CONVERT(date,GETDATE())  ");
@@ -193,7 +193,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         {
             StrSql = new StringBuilder();
             string[] shareList = null;
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (AssetType == "FX")
@@ -248,7 +248,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         public DataTable DB_GetNoteMastersForBackDate(string noOfShares, string shareName, string startDate, string endDate)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.Append("select Note_Master_Id,Asset from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Note_Master with (nolock) where tenor between 252 and 366 ");
@@ -281,7 +281,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StrSql.Append("select '' as 'OutputSummary','' as 'Date',Id,Asset,SimulationDay,Scenario1,Scenario2,Scenario3,Scenario4,Scenario5,Scenario6,Scenario7,Scenario8,Scenario9,Scenario10,Updated_At,Scenario_Summary,TemplateName,dateString from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..BackTesting_Spot_Paths WITH(NOLOCK)");
                 StrSql.Append("where TemplateName='").Append(SqlText(strTemplateName)).AppendLine("'");
@@ -325,7 +325,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // An empty strId builds no statement, so ExecuteSQL receives an empty text.
                 for (int i = 0; i < strId.Length; i++)
                 {
@@ -360,7 +360,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine(" Declare @UserID nvarchar(50)");
                 StrSql.AppendLine(" set @UserID = '" + SqlText(userID) + "'");
                 StrSql.AppendLine(" Declare @privateFlag nvarchar(20)");
@@ -400,7 +400,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine(" Declare @UserID nvarchar(50)");
                 StrSql.AppendLine(" set @UserID = '" + SqlText(userID) + "'");
                 StrSql.AppendLine(" Declare @privateFlag nvarchar(20)");
@@ -452,7 +452,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.Append("select misc5 from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..note_master WITH(NOLOCK)");
                 StrSql.Append("where Note_Master_Id='").Append(SqlText(strNoteMasterId)).AppendLine("'");
                 // Returned unchanged; the caller splits the list.
@@ -481,7 +481,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // true appends the scenario to misc5 and false removes it. Callers pass the
                 // scenario number without its trailing comma.
                 if (blFlag == true)
@@ -540,7 +540,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // A note with no scenarios yields 1, the same result as a note whose highest
                 // number is 1.
                 StrSql.Append("select ISNULL(MAX(Scenario_No),1) Scenario_No from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Simulated_Spot_Paths WITH(NOLOCK) ");
@@ -567,7 +567,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
             {
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.Append("select ISNULL(MAX(Scenario_No),1) from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..BackTesting_Spot_Paths WITH(NOLOCK)");
                 StrSql.Append("Where  Note_Master_Id='").Append(SqlText(strNoteMasterId)).AppendLine("'");
                 return objDBAccessor.ExecuteScalar(StrSql.ToString(), "").ToString();
@@ -590,7 +590,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.Append("select NM_Sn_Code_All from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..note_Master WITH(NOLOCK)");
                 StrSql.Append("Where Note_Master_Id='").Append(SqlText(strNoteMasterId)).AppendLine("'");
                 string strShareList;
@@ -625,7 +625,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (blflag == true)
                 {
                     StrSql.Append("select NM_Sn_Code_All from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..note_Master WITH(NOLOCK)");
@@ -665,7 +665,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         public DataTable DB_GetTenor(string strNoteMasterId)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.Append("select tenor,Trade_Date from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".. Note_Master WITH(NOLOCK)");
@@ -688,7 +688,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         /// </summary>
         public string DB_GetKIKOValues(string strNoteMasterId, bool AbsoluteSpot)
         {
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql = new StringBuilder();
@@ -713,7 +713,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
 
         public string DB_GetTemplateCode(string strTemplateID)
         {
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 DataTable strTemplateMaster = new DataTable();
@@ -739,7 +739,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         {
             string strcsvWhatIf = string.Empty;
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.Append("select What_If_Prefix from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..template_master with(nolock) ");
@@ -772,7 +772,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         {
             List<string> templateCodeList = new List<string>();
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 DataTable strcsvWhatIf = new DataTable();
@@ -799,7 +799,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         {
             string strcsvWhatIfCurrency = string.Empty;
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StrSql.Append("select Currency from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Note_Master with(nolock) ");
@@ -835,7 +835,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine(" BEGIN");
                 StrSql.Append("INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..scenario_Master (SM_ScenarioCode,SM_ScenarioName,SM_ScenarioDescription,SM_Curvename,SM_Vol,SM_Target");
                 // The floats are written as text in quotes, in the current culture's number
@@ -874,7 +874,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 //DB record fetch object
                 StrSql = new StringBuilder();
                 //assign a database handle
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine(" BEGIN");
                 StrSql.AppendLine(" Declare @UserID nvarchar(50)");
                 StrSql.AppendLine(" set @UserID = '" + SqlText(userID) + "'");
@@ -915,7 +915,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
         public DataTable DB_GetScenariosFromSM(string term)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // Partial, case-dependent match on the scenario name, following the column
@@ -941,7 +941,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
             {
                 string strInitialSpot = string.Empty;
                 StrSql = new StringBuilder();
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.Append("select Current_Spot from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".. note_Master WITH(NOLOCK)");
                 StrSql.Append("where note_master_id='").Append(SqlText(noteMaster)).AppendLine("'");
                 // Current_Spot is returned as text. Parsing it into a level is left to the caller.
@@ -966,7 +966,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
             {
                 DataTable strInitialSpot = new DataTable();
                 StrSql = new StringBuilder();
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.Append("select Template_ID from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".. note_Master WITH(NOLOCK)");
                 StrSql.Append("where note_master_id='").Append(SqlText(noteMaster)).AppendLine("'");
                 strInitialSpot = objDBAccessor.GetDataTable(StrSql.ToString());

@@ -24,7 +24,7 @@ namespace PelroRio.DB_Provider.UCP_Rider
             DataTable dt = new DataTable();
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql = new StringBuilder();
                 StrSql.AppendLine("select * from UCP_RiderDetails with(NOLOCK)");
                 StrSql.AppendLine("where URD_Note_Master_Id='" + iNoteMasterID.ToString() + "'");
@@ -57,11 +57,11 @@ namespace PelroRio.DB_Provider.UCP_Rider
             try
             {
                 if (objDBAccessor == null)
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 else
                 {
                     objDBAccessor = null;
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 }
                 oDBParam[0] = new SqlParameter("@NoteMasterID", iNoteMasterId);

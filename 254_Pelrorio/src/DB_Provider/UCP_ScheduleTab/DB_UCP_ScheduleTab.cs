@@ -25,7 +25,7 @@ namespace PelroRio.DB_Provider.UCP_ScheduleTab
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql = new StringBuilder();
 
                 StrSql.AppendLine("SELECT Replace(Convert(VARCHAR(11), CONVERT(DATE, RS_Schedule_Date, 106), 106), ' ', '-') "
@@ -85,7 +85,7 @@ namespace PelroRio.DB_Provider.UCP_ScheduleTab
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql = new StringBuilder();
 
                 StrSql.AppendLine(" select RD_ID, RD_RM_ID, RD_Seq_No, RD_Condition_Text, RD_Result_Text, RD_Start_Date, RD_End_Date, RD_Active_YN, ");
@@ -116,7 +116,7 @@ namespace PelroRio.DB_Provider.UCP_ScheduleTab
             try
             {
 
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 //to get status field data
                 StrSql.AppendLine(" SELECT cast(0 as bit) as Click, RM_Id,UA_Field_Name, RM_Template_ID, RM_Seq_No, RM_Description, RM_Rule_Level, ");

@@ -27,7 +27,7 @@ namespace PelroRio.DB_Provider.UCP_SectorAnalysis
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string CommonDB = "";
                 DataTable GraphData = new DataTable();
                 
@@ -71,7 +71,7 @@ namespace PelroRio.DB_Provider.UCP_SectorAnalysis
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable GraphData = new DataTable();
                 string CommonDB = "";
                 
@@ -117,7 +117,7 @@ namespace PelroRio.DB_Provider.UCP_SectorAnalysis
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable GraphData = new DataTable();
                 string CommonDB = "";
 
@@ -165,7 +165,7 @@ namespace PelroRio.DB_Provider.UCP_SectorAnalysis
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_03);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string CommonDB = "";
                 DataTable GraphData = new DataTable();
                 

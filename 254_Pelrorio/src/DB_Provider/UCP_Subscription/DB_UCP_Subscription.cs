@@ -37,7 +37,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_Get_RM_Group_From_Login(string strEntityID, string UserID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -75,7 +75,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GET_Dealers_Book_Name(string DealerID, string EntityId, string strAllowCrossEntityLRMapping)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -134,13 +134,13 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         /// </summary>
         public bool DB_Update_Subscription(DataTable oUcpSub,string Note_Master_Id)
         {
-            PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             
             SQLData = new StringBuilder();
             try
             {
                 IDbDataParameter[] paramList = new IDbDataParameter[2];
-                var oConString1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+                var oConString1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 paramList[0] = new SqlParameter("@NoteMasterId", Note_Master_Id);
                 // Passing a DataTable as a SqlParameter makes it a table-valued parameter, so its
                 // columns must match the table type the procedure declares.
@@ -166,7 +166,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_Get_Subscription_Parameter_Details(string Note_Master_Id, string Mode,string TemplateId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -229,7 +229,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_Get_Product_Group()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("SELECT '' as PGM_Product_Group_Name, '' as PGM_Product_Group_Rating");
@@ -255,7 +255,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetNoteTemplateDefaultValues(string TemplateId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -285,7 +285,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable Db_Get_Issuer_Master_Details()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select '' as Issuer_ID ,'' as Issuer_Name");
@@ -312,7 +312,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetAssetClass_Details()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select '' as  Data_Type, '' as Data_Value");
@@ -342,7 +342,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetRiskProfile_Details()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 return oConn.GetDataTable(SQLData.ToString());
@@ -362,7 +362,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetCustomerSegment(ReqCustomerSegment oReq)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -402,7 +402,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetRMClass()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine(" Select RCM_Name, RCM_ID  FROM  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..RM_Class_Master WITH(NOLOCK) ");
@@ -426,7 +426,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetRMClassByNoteMasterID(string NoteMasterID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -455,7 +455,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetCustomerSegmentByNoteMasterID(string NoteMasterID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -486,7 +486,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public bool DB_UpdateCustomerSegment(string NoteMasterID, String customerSegment)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // The 20-element array is replaced by the Split result at once; Split sets the
@@ -537,7 +537,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public bool DB_UpdateRMMapping(string NoteMasterID, String RMName)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 string[] ArrRMName = new string[20];
@@ -580,7 +580,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetDefaultSubscriptionParam(long TemplateID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine(" select NTD_Product_Name,NTD_Strategy_Code,NTD_Issuer,NTD_Asset_Class,NTD_Currency,NTD_Guarantor,NTD_PerUnit_Equivalent_Amount,NTD_Open_Date,NTD_Close_Date,");
@@ -618,7 +618,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetProductRisk()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select data_value from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data WITH(NOLOCK)");
@@ -644,7 +644,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GetCustomerTradability()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_PRD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select data_value from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data WITH(NOLOCK)");

@@ -23,7 +23,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT Template_Code,  Template_Sr_No FROM ");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..note_master  NM WITH (NOLOCK) join");
@@ -49,7 +49,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
 
 
                 DataTable dt = new DataTable("Dummy");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oDBParam = new IDbDataParameter[3];
                 {
                     oDBParam[0] = oConn.GetIntParameter("@NM_ID", NoteMasterID);
@@ -78,7 +78,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
             DataTable oDataTable = new DataTable("Dummy");
             SQLData = new StringBuilder();
             DataTable dtRUHDate = new DataTable("Dummy");
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] oParams = new IDbDataParameter[3];
 
@@ -108,7 +108,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
         {
             DataTable oDataTable = new DataTable("Dummy");
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -137,7 +137,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
         {
             DataTable oDataTable = new DataTable("Dummy");
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -165,7 +165,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
         {
             DataTable oDataTable = new DataTable("Dummy");
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -203,7 +203,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
               
               DataTable dtRUH= new DataTable("Dummy");
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] oParams = new IDbDataParameter[6];
 
@@ -252,7 +252,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
         {
             DataTable oDataTable = new DataTable("Dummy");
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2000);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -292,7 +292,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
         {
             DataTable oDataTable = new DataTable("Dummy");
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2000);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -320,17 +320,17 @@ namespace PelroRio.DB_Provider.UCP_Trace
 
             string sErrMsg = "";
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oDBPrm = new IDbDataParameter[10];
@@ -369,7 +369,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
         {
 
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 #region "Get Details from Database"
@@ -404,11 +404,11 @@ namespace PelroRio.DB_Provider.UCP_Trace
             {
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oDBParam[0] = new SqlParameter("@UDT_RuleUDFHistory", dtResponse);
@@ -445,7 +445,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
             {
 
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT product_Name FROM");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Master WITH (NOLOCK)");
                 SQLData.Append(" Where note_master_id='").Append(NMID.Trim().Replace("'", "''")).Append("'");
@@ -473,7 +473,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine("SELECT PS_Fixing_Date,PS_NM_Id,PS_TSM_Code,PS_Status ");
                 SQLData.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Schedule PS WITH (NOLOCK)");
@@ -501,7 +501,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Sql2k);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT NM.Template_ID,NM.Hedging_Type,tm.Template_Name,tm.Template_Code,sc.Scheme_Alias	,sc.Scheme_code	,pc.Product_Name,pc.Product_Id");

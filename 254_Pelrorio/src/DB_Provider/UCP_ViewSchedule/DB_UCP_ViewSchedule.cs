@@ -29,7 +29,7 @@ namespace PelroRio.DB_Provider.UCP_ViewSchedule
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NewBasket);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StrSql = new StringBuilder();
                 StrSql.AppendLine("SELECT RS_Schedule_Date AS [RS_Schedule_Date]");
@@ -99,12 +99,12 @@ namespace PelroRio.DB_Provider.UCP_ViewSchedule
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NewBasket);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else
                 {
                     objDBAccessor = null;
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NewBasket);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sqlparams[0] = new System.Data.SqlClient.SqlParameter("@NoteMasterID", iNoteMasterId);
                 // The DataTable is sent as a table-valued parameter, so its columns must match the
@@ -134,7 +134,7 @@ namespace PelroRio.DB_Provider.UCP_ViewSchedule
             {
                 DataTable dt = new DataTable();
                 StringBuilder StrSql = new StringBuilder();
-                IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NewBasket);
+                IFINIQDBAccess objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine(" select Data_Value,Misc1 from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH (NOLOCK)");
                 // Each returned row pairs an accrual action class with its Misc1 value.
                 StrSql.AppendLine(" where Data_Type = 'Accrual_Action_Class' ");
@@ -154,7 +154,7 @@ namespace PelroRio.DB_Provider.UCP_ViewSchedule
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NewBasket);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StrSql = new StringBuilder();
                 StrSql.AppendLine("select ScheduleProgressYN  ");

@@ -72,13 +72,6 @@ namespace PelroRio.DataContracts.Events
     }
 
     [DataContract]
-    public class GetSwiftMsg
-    {
-        [DataMember(Order = 1)]
-        public string TokenId { get; set; }
-    }
-
-    [DataContract]
     public class GetCustomerCptyName
     {
         [DataMember(Order = 1)]

@@ -1,16 +1,11 @@
 using System;
 using System.Runtime.Serialization;
 using System.Web;
-using PelroRio.Services.ScheduleGeneration.V47;
 using System.ServiceModel;
 using System.Xml.Serialization;
-using System.Web.Http;
 using System.Data.SqlClient;
-using Aspose.Words;
 
 
-using PelroRio.SVCLib.Core.V47;
-using PelroRio.NDLib.Common.V47;
 
 
 

@@ -31,7 +31,7 @@ namespace PelroRio.Service.RuleProcessing
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParam = new IDbDataParameter[]
                 {
                     oConn.GetINParameter("@NM_ID", NoteMasterID,DbType.String),
@@ -63,7 +63,7 @@ namespace PelroRio.Service.RuleProcessing
         public DataTable DB_gettemplate_schedule_names(string template_id)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             IDbDataParameter[] oParam = new IDbDataParameter[1];
             try
@@ -93,7 +93,7 @@ namespace PelroRio.Service.RuleProcessing
         public DataTable DB_getSchemeCodes()
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             try
             {
@@ -119,7 +119,7 @@ namespace PelroRio.Service.RuleProcessing
         public DataTable DB_getTemplateName(string Scheme_Name)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             IDbDataParameter[] oParam = new IDbDataParameter[1];
 
@@ -149,7 +149,7 @@ namespace PelroRio.Service.RuleProcessing
         public DataTable DB_getRules()
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL.AppendLine(" Select Rule_ID, Rule_Desc, Rule_Type, Rule_Target,Rule_Frequency from " + PELRORIO_DBN.Instance().CommonDBName + "..CSRule_EngineMaster WITH(NOLOCK)");
@@ -177,7 +177,7 @@ namespace PelroRio.Service.RuleProcessing
         /// </summary>
         public DataTable DB_fetchRuleExp(String strNoteMasterID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[1];
             try
             {
@@ -202,7 +202,7 @@ namespace PelroRio.Service.RuleProcessing
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParam = new IDbDataParameter[]
                 {
                     oConn.GetINParameter("@NM_ID", NoteMasterID,DbType.String),
@@ -231,7 +231,7 @@ namespace PelroRio.Service.RuleProcessing
         /// </summary>
         public DataTable DB_EVTFIX_Process_Detail(string Fromdate, string Todate, string Issuer, string Ccy, string Scheme, string Template_Id, string Note_Master_ID, string ND_Entity_ID, string DateFilterType)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[10];
             strSQL = new StringBuilder();
             try
@@ -266,7 +266,7 @@ namespace PelroRio.Service.RuleProcessing
 
         public DataTable DB_GetEntityDetails(string appUser)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[1];
             strSQL = new StringBuilder();
             try
@@ -301,7 +301,7 @@ namespace PelroRio.Service.RuleProcessing
         /// </summary>
         internal DC_Rule_Reset_Status DB_ResetEvents(String NoteMasterID, String LoginID, String FromDate, String ToDate, string RuleBatch)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[6];
             try
             {

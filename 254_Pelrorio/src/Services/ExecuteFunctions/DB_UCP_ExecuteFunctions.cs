@@ -3,9 +3,6 @@ using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Model;
-using PelroRio.SVCLib.Core.Log;
-using PelroRio.NDLib.Core.BL;
 using System.Collections.Generic;
 
 
@@ -49,22 +46,22 @@ namespace PelroRio.Services.ExecuteFunctions
                 switch (strDBName)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     default:
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                 }
 
@@ -119,7 +116,7 @@ namespace PelroRio.Services.ExecuteFunctions
             string sUserName;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select TM_AppUserName from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_ID=" + intTemplateID.ToString());
                 SQLData.Append(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -128,7 +125,7 @@ namespace PelroRio.Services.ExecuteFunctions
                 {
                     sUserName = "PelroRioApp";
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 // To check if product table is exit or not
                 if (oConn.IsTableExists(sTemplateCode))
@@ -185,7 +182,7 @@ namespace PelroRio.Services.ExecuteFunctions
                         }
                     }
                     SQLData = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQLData.AppendLine("select IsNULL(MAX(ULM_LayoutSequence),0) from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LayoutMapping WITH (NOLOCK) where ULM_Template_ID= " + intTemplateID.ToString() + " AND ULM_LayoutStyle='" + ExecuteLayoutStyle + "' AND ULM_Application='" + SqlText(Application) + "'");
 
                     sOverRideLayout = oConn.ExecuteScalar(SQLData.ToString(), "0").ToString();
@@ -529,7 +526,7 @@ namespace PelroRio.Services.ExecuteFunctions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 //--Get all the tabs of queue
                 SQLData.AppendLine("select UTC_Tab_ID from UCP_TabControl WITH (NOLOCK) where UTC_Type='Queue'");
@@ -659,7 +656,7 @@ namespace PelroRio.Services.ExecuteFunctions
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("Select * from(");
                 SQLData.AppendLine("select 0 as ID, CONVERT(NVARCHAR(4000), Data_Value) AS CODE,Data_Type AS Type ,Misc1,Misc3 AS CustomSort  from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Common_Data WITH (NOLOCK) ");

@@ -2,11 +2,8 @@ using System;
 using System.Web;
 using System.Runtime.Serialization;
 
-using NetDataLib.NLib.CollectionUtilities;
-using NetDataLib.NLib.BaseUtilities;
 
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.Services.ExecuteFunctions.ProductionMappings;
 namespace PelroRio.Services.ExecuteFunctions
 {
     /// <summary>

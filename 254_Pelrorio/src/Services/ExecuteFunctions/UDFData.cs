@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using SVCLibCom = PelroRio.SVCLib.Core.Com;
-using PelroRio.Services.ExecuteFunctions.ProductionMappings;
 namespace PelroRio.Services.ExecuteFunctions
 {
     /// <summary>

@@ -1,9 +1,6 @@
 namespace PelroRio.Services.UCPCTL
 {
-    using PelroRio.BusinessLogics.UCPCTL;
-    using PelroRio.BusinessServices.UCPCTL;
     using PelroRio.DataContracts.UCPCTL;
-    using PelroRio.NDLib.Common;
     using System;
     using System.Data;
     using System.ServiceModel;

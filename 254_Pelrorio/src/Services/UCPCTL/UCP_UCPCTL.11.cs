@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Web;
-using System.Web.Http;
 using System.IO;
 using System.Web.Script.Serialization;
 using System.Net;
@@ -18,11 +17,6 @@ using PelroRio.Services.UCPCTL.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.NDLib.Core.Logging;
-using PelroRio.Services.UCPCTL.DAL;
-using PelroRio.BusinessLogic.Functionexection;
-using PelroRio.NDLib.Core.BusinessLogic.Functionexection;
-using PelroRio.NDLib.Core.BusinessLogic.DAL_PelroRio_CORE;
 
 namespace PelroRio.Services.UCPCTL
 {

@@ -16,12 +16,6 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Collections.Concurrent;
 using PelroRio.Services.UCPCTL.Common;
 using PelroRio.SVCLib.Core;
-using PelroRioServices.ScheduleGeneration;
-using PelroRio.Services.UCPCTL.WS;
-using PelroRio.Services.BasketEntry.Call_Interface_Wrapper;
-using PelroRio.Services.BasketEntry.Bau;
-using PelroRio.NDLib.Common;
-using SGDataContracts = PelroRioServices.ScheduleGeneration.DataContracts;
 using PelroRio.Service.BasketEntry.DataContracts;
 
 

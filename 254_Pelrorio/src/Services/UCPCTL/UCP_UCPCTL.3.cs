@@ -1,19 +1,15 @@
 //Namespaces
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.UCPCTL;
-using PelroRio.DataContract.ScheduleGeneration;
 using PelroRio.Services.UCPCTL.Common;
 using PelroRio.Services.UCPCTL.DB_Provider;
-using PelroRio.Services.ScheduleGeneration;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Messaging;
 using PelroRio.SVCLib.Core.Timezone;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using Aspose.Words;
 using System.Linq;
 using Newtonsoft.Json;
 namespace PelroRio.Services.UCPCTL

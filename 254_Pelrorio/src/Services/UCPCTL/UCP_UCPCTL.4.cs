@@ -1,7 +1,5 @@
 using PelroRio.DataContracts.UCPCTL;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Extensions;
-using PelroRio.NDLib.Core.Interfaces;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.UCPCTL.Common;
 using PelroRio.Services.UCPCTL.DB_Provider;

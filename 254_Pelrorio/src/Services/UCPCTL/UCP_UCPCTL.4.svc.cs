@@ -5,7 +5,6 @@ using System.Data;
 using System.Xml.XPath;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.Core;
 using PelroRio.DataContracts.UCPCTL;
 using System.Linq;
 using System.Text;

@@ -1,11 +1,8 @@
-using Aspose.Words;
 using System;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Web;
-using Pelrorio.SchedulerGenerator;
-using PelroRio.NDLib.Core.Data;
 using System.Xml;
 using PelroRio.Services.UCPCTL.DB_Provider;
 using Newtonsoft.Json;
@@ -15,9 +12,7 @@ using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.Com;
 using System.ComponentModel.Design;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using Pelrorio.DataContract.UCP_Migration;
 using PelroRio.DataContracts.UCPCTL;
-using ExtendedDataTable = PelroRio.SVCLib.Core.Data.ExtendedDataTable;
 
 
 namespace PelroRio.Services.UCPCTL

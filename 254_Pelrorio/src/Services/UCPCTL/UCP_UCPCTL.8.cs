@@ -23,7 +23,6 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 
 using PelroRio.Services.UCPCTL.Common;
 
-using PelroRio.Services.ScheduleGeneration;
 
 using PelroRio.Service.BasketEntry;
 using PelroRio.Service.BasketEntry.DataContracts;

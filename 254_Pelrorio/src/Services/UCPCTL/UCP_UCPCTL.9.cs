@@ -3,17 +3,9 @@ using System.Data;
 using System.Data.Sql;
 using System.ServiceModel;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.DBProvider;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Common;
 using PelroRio.Services.UCPCTL.Common;
-using PelroRio.NDLib.Common;
-using PelroRio.Services.UCP.V4;
 using PelroRio.DataContracts.UCPCTL;
-using PelroRio.DataContracts.BasketEntry;
-using PelroRio.Services.EntityManagement.V4;
-using PelroRio.DataContracts.EntityManagement;
-using PelroRio.Services.ScheduleGeneration.V4;
 
 namespace PelroRio.Services.UCPCTL
 {

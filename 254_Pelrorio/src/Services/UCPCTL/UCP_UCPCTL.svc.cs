@@ -1,10 +1,7 @@
 #region Using Declaration
 using PelroRio.DataContracts.UCPCTL;
-using PelroRio.NDLib.Math;
-using PelroRio.Services.UCP.ENTITY.UCP;
 using PelroRio.Services.UCPCTL;
 using PelroRio.Services.UCPCTL.Common;
-using PelroRio.Services.UCPCTL.EFCommon;
 using PelroRio.SVCLib.Core.Com;
 using System;
 using System.Collections.Generic;
@@ -18,9 +15,7 @@ using System.Text;
 using System.Web;
 using System.Xml;
 using System.Xml.Linq;
-using NDLibMath = PelroRio.NDLib.Math;
 using DB_Prov = PelroRio.Services.UCP.DB_Provider;
-using UCP_Common = PelroRio.Services.UCP.Common;
 #endregion
 namespace PelroRio.Services.UCPCTL
 {

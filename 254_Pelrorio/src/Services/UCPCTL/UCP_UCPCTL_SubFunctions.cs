@@ -12,7 +12,6 @@ using PelroRio.SVCLib.Core.LSS;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using System.IO;
-using PelroRio.DataContracts.Webapp;
 using PelroRio.Service.BasketEntry.DataContracts;
 using PelroRio.NDLib.Core.ExtendedMethods;
 

@@ -1,6 +1,5 @@
 namespace PelroRio.Services.UCPExecuteFunction
 {
-    using PelroRio.NDLib.Common;
     using System.ServiceModel;
     using System.ServiceModel.Channels;
     using System.Web;

@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.MiscHelpers;
-using PelroRio.SVCLib.Core.BusinessRules;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.DataContracts;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Data.SqlClient;

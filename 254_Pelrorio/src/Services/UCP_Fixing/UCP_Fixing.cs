@@ -7,7 +7,6 @@ using PelroRio.DB_Provider.UCP_Fixing;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.UCP_Fixing;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Interfaces.Services.UCP_Fixing;
 
 namespace PelroRio.Services.UCP_Fixing
 {

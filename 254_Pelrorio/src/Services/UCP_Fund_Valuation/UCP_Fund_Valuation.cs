@@ -3,8 +3,6 @@ using System.Data;
 using PelroRio.DataContract.UCP.DataContract;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.UCP.DB_Provider;
-using PelroRio.SVCLib.Core.Types.ProccessData;
-using PelroRio.SVCLib.Interfaces.Services.UCP_Fund_Valuation;
 
 namespace PelroRio.Services.UCP_Fund_Valuation
 {

@@ -4,7 +4,6 @@ using System.Web.Script.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Channels;
-using System.Web.Http;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.UCP_GL
@@ -28,7 +27,7 @@ namespace PelroRio.Services.UCP_GL
         /// </summary>
         internal DataTable DB_Fill_GL_Grid(string notemasterId, string strDealSource)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Services_dbname);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Params = new IDbDataParameter[1];
 
             try
@@ -63,7 +62,7 @@ namespace PelroRio.Services.UCP_GL
         /// </summary>
         internal DataTable DB_Check_System_OnlineStatus(string entityID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Parameter_dbname);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Params = new IDbDataParameter[1];
 
             try
@@ -107,7 +106,7 @@ namespace PelroRio.Services.UCP_GL
         /// </summary>
         internal string DB_Get_Product_Code(string strTemplateId)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Parameter_dbname);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Params = new IDbDataParameter[1];
             try
             {
@@ -150,7 +149,7 @@ namespace PelroRio.Services.UCP_GL
         /// </summary>
         internal DataTable DB_Fill_Grid_GL_Rule_Master(string ProdCode, string SchemeId)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Parameter_dbname);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Params = new IDbDataParameter[2];
 
             try
@@ -220,7 +219,7 @@ namespace PelroRio.Services.UCP_GL
         /// </summary>
         internal DataTable DB_Get_Rule_Details(string strRuleId, string strSchemeId, string strProdCode, string strEntityID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Parameter_dbname);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Params = new IDbDataParameter[4];
 
             try
@@ -288,7 +287,7 @@ namespace PelroRio.Services.UCP_GL
         /// </summary>
         internal bool DB_Save_GL_Entries(Save_GL_Ooutput_Entries ObjSave_GL_Ooutput_Entries)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Parameter_dbname);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Params = new IDbDataParameter[6];
 
             try
@@ -331,7 +330,7 @@ namespace PelroRio.Services.UCP_GL
         /// </summary>
         internal string DB_Get_Template_Code(string strTemplateID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Parameter_dbname);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Params = new IDbDataParameter[1];
             try
             {
@@ -367,7 +366,7 @@ namespace PelroRio.Services.UCP_GL
         /// </summary>
         internal DataTable DB_Get_GLSONL_Params(string NoteMasterID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Parameter_dbname);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] Params = new IDbDataParameter[1];
 

@@ -1,17 +1,10 @@
 using System;
 using System.Runtime.Serialization;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Logging;
-using PelroRio.SVCLib.Core.Error;
-using PelroRio.SVCLib.Core.Info;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.DB;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.Services.ValidateCore;
-using PelroRio.NDLib.Common.LocContent;
-using PelroRio.Services.BasketEntry;
-using PelroRio.Services.ScheduleGeneration;
 using PelroRio.NDLib.Core;
 using System.Data.SqlClient;
 using Newtonsoft.Json;

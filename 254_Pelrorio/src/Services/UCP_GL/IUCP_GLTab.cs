@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using PelroRio.DataContracts.UCP_GLTab;
 
 namespace PelroRio.Services.UCP_GL
 {

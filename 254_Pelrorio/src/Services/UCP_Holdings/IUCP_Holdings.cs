@@ -1,4 +1,3 @@
-using PelroRio.UCP.DataContract.UCP_Holdings;
 using System.ServiceModel;
 
 

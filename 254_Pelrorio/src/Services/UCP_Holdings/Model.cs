@@ -3,16 +3,9 @@ using System.Linq;
 using System.Text;
 using System.Runtime.Serialization;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Logging;
-using PelroRio.SVCLib.Core.Error;
-using PelroRio.SVCLib.Core.Info;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.Services.ValidateCore;
-using PelroRio.NDLib.Common.LocContent;
 using System.Data;
-using PelroRio.Services.BasketEntry;
-using PelroRio.Services.ScheduleGeneration;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data.SqlClient;
@@ -189,7 +182,7 @@ namespace PelroRio.Services.UCP_Holdings
             DataTable dt_Holdings = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIALLIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine("SELECT CEHD_ID as ParentID, CEHD_ID as Parent2ID,");
                 // Only the row whose CEHD_ID equals Id gets '-', marking it as expanded. Every
                 // other parent row gets '+'.
@@ -327,7 +320,7 @@ namespace PelroRio.Services.UCP_Holdings
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIALLIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (!String.IsNullOrEmpty(facility))
                 {
@@ -377,7 +370,7 @@ namespace PelroRio.Services.UCP_Holdings
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIALLIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine(" Select '' as LongName, '' as Code union");
                 StrSql.AppendLine(" Select LongName, Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH (NOLOCK)");
                 StrSql.AppendLine(" Where TypeAsset = 'EQ' and ActivationFlag = 1 ");
@@ -419,7 +412,7 @@ namespace PelroRio.Services.UCP_Holdings
             {
                 // This reads through the QUOTELIB accessor, while the other queries here use
                 // FINANCIALLIB. The table is still resolved through DefinitionDBName.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QUOTELIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine(" Select '' as SettlementMode union");
                 StrSql.AppendLine(" Select distinct(SettlementMode)  from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH (NOLOCK)");
                 StrSql.AppendLine(" Where  ActivationFlag = 1 and SettlementMode is not null");
@@ -451,7 +444,7 @@ namespace PelroRio.Services.UCP_Holdings
             StrSql = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIALLIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine("SELECT EH.*,CD.CustomerName ");
                 StrSql.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..EQCash_Holding_Details_SnapShot EH "
                     + "with(NOLOCK) join " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD on "
@@ -502,7 +495,7 @@ namespace PelroRio.Services.UCP_Holdings
             StrSql = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIALLIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StrSql.AppendLine("SELECT CEHDC_ID");
                 StrSql.AppendLine(",CD.CustomerName as CustomerName,CEHDC_Customer_ID,CEHDC_Active_YN_Flag");
                 StrSql.AppendLine(",CEHDC_LastUpdated_By,CEHDC_LastUpdated_At");
@@ -556,7 +549,7 @@ namespace PelroRio.Services.UCP_Holdings
             StrSql = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIALLIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] objPrm = new IDbDataParameter[2];
 
                 objPrm[0] = oConn.GetINParameter("@HoldingID", id, DbType.String);
@@ -586,7 +579,7 @@ namespace PelroRio.Services.UCP_Holdings
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIALLIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 objPrm[0] = oConn.GetINParameter("@NMid", noteMasterID, DbType.String);
 

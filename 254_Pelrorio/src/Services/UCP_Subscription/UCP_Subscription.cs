@@ -1,5 +1,4 @@
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Access;
 using System;
 using System.Linq;
 using System.Data;

@@ -8,7 +8,6 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 using System;
 using System.IO;
 using System.ServiceModel;
-using PelroRio.Services.ScheduleGeneration;
 using PelroRio.SVCLib.Core.LSS;
 
 namespace PelroRio.Services.UCP_ViewSchedule

@@ -58,7 +58,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 #region Set the parameter values
@@ -115,7 +115,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine("Select ");
                 // The function is qualified with the common database name so the query resolves
@@ -323,7 +323,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
                         // non-empty result is cached, so currencies with no holidays are queried
                         // again on every call.
                         this.strSQL = new StringBuilder();
-                        this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                        this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         ParamList = new List<IDbDataParameter>();
                         ParamList.Add(oConn.GetINParameter("@Date", dateFrom, DbType.String));
                         ParamList.Add(oConn.GetINParameter("@Enddate", dateTo, DbType.String));
@@ -398,7 +398,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
                 else
                 {
                     this.strSQL = new StringBuilder();
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     ParamList.Add(oConn.GetINParameter("@Currency", I_Currency.ToString(), DbType.String));
                     I_dt = oConn.GetDataTableFromStProc("[GetWeekendFromDB]", ParamList.ToArray());
                     if (I_dt != null)
@@ -450,7 +450,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 #region Set the parameter values
@@ -501,7 +501,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 #region Set the parameter values
                 if (blnIntersectHoliday)
@@ -545,7 +545,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 #region Set the parameter values
                 ParamList.Add(oConn.GetINParameter("@HolidayCurrencyCsv", HolidayCurrencyCsv.Replace(",", "','"), DbType.String));
@@ -577,7 +577,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 #region Set the parameter values
@@ -621,7 +621,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 #region Set the parameter values
@@ -660,7 +660,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(oConn.GetINParameter("@HolidayCurrencyCsv", HolidayCurrencyCsv.Replace(",", "','"), DbType.String));
@@ -693,7 +693,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
                 dateTo = Core_Date.PelroRioDate(datend.AddDays(30)).ToString();
 
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(oConn.GetINParameter("@Date", dateFrom, DbType.String));
@@ -725,7 +725,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OpContext);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] Parameter = new IDbDataParameter[2];
                 Parameter[0] = oConn.GetINObjectParameter("@NoteMasterId", NMID, DbType.Int64);

@@ -5,8 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Security;
-using PelroRio.SVCLib.Core.DataContracts;
 using System.Web;
 
 namespace PelroRio.Services.DB_Provider.UCP_Tabs
@@ -25,7 +23,7 @@ namespace PelroRio.Services.DB_Provider.UCP_Tabs
             try
             {
                 StrSql = new StringBuilder();
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> Params = new List<IDbDataParameter>();
                 // The note id is passed as a string parameter here. The reset-date procedure
                 // passes it as an int.

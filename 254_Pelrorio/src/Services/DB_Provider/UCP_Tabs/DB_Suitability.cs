@@ -5,8 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Security;
-using PelroRio.SVCLib.Core.DataContracts;
 using System.Web;
 using System.Xml.Serialization;
 using System.Linq;
@@ -35,7 +33,7 @@ namespace PelroRio.Services.DB_Provider.UCP_Tabs
             try
             {
                 StrSql = new StringBuilder();
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 // The result lists each customer/deal pair once, ordered by note_deal_id.
                 StrSql.AppendLine(" Select DISTINCT Customer_Id,Customer_Name,note_deal_id ,Active_YNFlag FROM ");
@@ -85,7 +83,7 @@ namespace PelroRio.Services.DB_Provider.UCP_Tabs
             try
             {
                 StrSql = new StringBuilder();
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
 
@@ -137,7 +135,7 @@ namespace PelroRio.Services.DB_Provider.UCP_Tabs
             try
             {
                 StrSql = new StringBuilder();
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 StrSql.AppendLine(" SELECT Deal_Customer_Type, Customer_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_deals with(NOLOCK) ");
                 StrSql.AppendLine(" WHERE Customer_Id=@I_strCustId ");

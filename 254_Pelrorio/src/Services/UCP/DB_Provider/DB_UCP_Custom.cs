@@ -7,7 +7,6 @@ using PelroRio.Services.UCP.DataContract;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core;
 
-using PelroRio.Services.UCP.Exceptions;
 namespace PelroRio.Services.UCP.DB_Provider
 {
     internal class DB_UCP_Custom
@@ -22,7 +21,7 @@ namespace PelroRio.Services.UCP.DB_Provider
         {
             SQLData = new StringBuilder();
             oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("SELECT DISTINCT EMM.Entity_ID,EM.Entity_Name FROM").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Member_Map EMM ");

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.Services.UCP.ENUMs;
 
 namespace PelroRio.Services.UCP.DB_Provider
 {
@@ -28,7 +27,7 @@ namespace PelroRio.Services.UCP.DB_Provider
             {
                 strSQL = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 DataTable dt = new DataTable();
                 strSQL.AppendLine("SELECT ND.Asset_Code AS 'Fund', USA.Asset_Class AS 'Sector', USA.Holdings AS 'Share' ");
@@ -73,7 +72,7 @@ namespace PelroRio.Services.UCP.DB_Provider
             {
                 strSQL = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 DataTable dt = new DataTable();
                     strSQL.AppendLine("SELECT ND.Asset_Code AS 'Fund', ND.No_Of_Shares AS 'Units', ND.Trade_Date AS 'Trade_Date' ");
@@ -129,7 +128,7 @@ namespace PelroRio.Services.UCP.DB_Provider
             {
                 strSQL = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 DataTable dt = new DataTable();
                 strSQL.AppendLine("Select DISTINCT Customer_Id,Customer_Name,note_deal_id ,Active_YNFlag FROM ");

@@ -5,7 +5,6 @@ using System.CodeDom.Compiler;
 using System.Linq;
 using System.ServiceModel.Description;
 using System.Net;
-using PelroRio.Services.UCP.ENUMs;
 
 namespace PelroRio.Services.UCP.Service
 {

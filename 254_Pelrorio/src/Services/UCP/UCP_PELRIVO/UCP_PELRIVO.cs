@@ -1,10 +1,6 @@
 using System;
 //
-using NetDataLib.NLib;
-using NDB = NetDataLib.NLib.Databases;
-using ES = NetDataLib.NLib.CollectionUtilities.CollectionUtility;
 //
-using PelroRio.NDLib.Core.Common;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
 //

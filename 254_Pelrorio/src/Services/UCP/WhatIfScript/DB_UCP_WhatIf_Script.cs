@@ -6,9 +6,6 @@ using System.Text.RegularExpressions;
 
 using PelroRio.SVCLib.Core.DB;
 
-using NetDataLib.NLib;
-using NDB = NetDataLib.NLib.Databases;
-using ES = NetDataLib.NLib.CollectionUtilities.CollectionUtility;
 
 using PelroRio.Services.UCP;
 
@@ -30,7 +27,7 @@ namespace PelroRio.Services.UCP.WhatIfScript
             {
                 SQLData = new StringBuilder();
                 DataTable dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WH2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The inner DISTINCT subquery must yield one TEMPLATE_ID; more than one row makes
                 // the '=' comparison fail at the database.
@@ -66,7 +63,7 @@ namespace PelroRio.Services.UCP.WhatIfScript
                     throw new ArgumentException("Invalid column names.", "ColumnNames");
                 }
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WH2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string TemplCode = DB_Get_Template_Code(NoteMasterID);
 
                 SQLData = new StringBuilder();
@@ -119,7 +116,7 @@ namespace PelroRio.Services.UCP.WhatIfScript
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WH2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.Append("SELECT TEMPLATE_CODE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..TEMPLATE_MASTER WITH(NOLOCK) ");
                 SQLData.Append("WHERE TEMPLATE_ID = ");

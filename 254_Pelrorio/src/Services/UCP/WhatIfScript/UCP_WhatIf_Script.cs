@@ -1,11 +1,7 @@
 using System;
 using System.Data;
 //
-using NetDataLib.NLib;
-using NDB = NetDataLib.NLib.Databases;
-using ES = NetDataLib.NLib.CollectionUtilities.CollectionUtility;
 //
-using PelroRio.NDLib.Core.Common;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
 //

@@ -50,7 +50,7 @@ namespace PelroRio.Services.UCPCTL.Common
         /// </summary>
         public void writeMethodEntry()
         {
-            this.writelog(Core_Log.LogType.Information, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' Start");
+            this.writelog(Core_Log.LogType.Info_Log, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' Start");
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace PelroRio.Services.UCPCTL.Common
         /// </summary>
         public void writeMethodExit()
         {
-            this.writelog(Core_Log.LogType.Information, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' End");
+            this.writelog(Core_Log.LogType.Info_Log, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' End");
         }
 
         internal bool isConfigTrueOrFalse(string configName, long entityId)

@@ -172,7 +172,7 @@ namespace PelroRio.Services.UCPCTL.Common
                     }
                     else
                     {
-                        oFinIQlogger.writelog(Core_Log.LogType.Informative, strmsg);
+                        oFinIQlogger.writelog(Core_Log.LogType.Info_Log, strmsg);
                     }
                 }
             }
@@ -196,7 +196,7 @@ namespace PelroRio.Services.UCPCTL.Common
                     }
                     else
                     {
-                        oFinIQlogger.writelog(Core_Log.LogType.Error, strmsg);
+                        oFinIQlogger.writelog(Core_Log.LogType.Error_log, strmsg);
                     }
                 }
             }
@@ -220,7 +220,7 @@ namespace PelroRio.Services.UCPCTL.Common
                     }
                     else
                     {
-                        oFinIQlogger.writelog(Core_Log.LogType.Debug, strmsg);
+                        oFinIQlogger.writelog(Core_Log.LogType.Debug_Log, strmsg);
                     }
                 }
             }

@@ -8,14 +8,9 @@ using System.Text;
 
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Dynamism;
-using PelroRio.NDLib.Core.Constants;
-using PelroRio.NDLib.API.Types;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common.Constants;
 using System.ServiceModel;
-using PelroRio.NDLib.Common.Access;
 #endregion
 
 namespace PelroRio.Services.UCPCTL.DB_Provider
@@ -42,7 +37,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine(" and udf.Index_Coordinates='Deal Entry'");
                 SQLData.AppendLine(" AND ISNULL(UDF.Active_YN, 'Y')='Y' ");
                 SQLData.AppendLine(" AND ISNULL(TM.ActiveYN_Flag, 'Y')='Y' ");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON).GetDataTable(SQLData.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString());
             }
             catch (Exception eX)
             {
@@ -110,7 +105,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 }
 
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON).GetDataTable(SQLData.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString());
             }
             catch (Exception eX)
             {
@@ -136,7 +131,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 // Only mappings flagged exactly 'Y' are returned; a NULL flag is excluded here.
                 SQLData.AppendLine(" where UCGM_Template_Id=(select template_id from  " + PELRORIO_DBN.Instance().CommonDBName + "..template_master WITH (NOLOCK) where template_code ='" + Template_Code?.Replace("'", "''") + "') and UCGM_Active_YN='Y'");
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON).GetDataTable(SQLData.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString());
             }
             catch (Exception eX)
             {
@@ -159,11 +154,11 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             DataTable dtSubTemplateWise = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
 
@@ -268,7 +263,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("AND SubTemplate_Id = '" + SubTemplate_ID + "'");
 
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON).GetDataTable(SQLData.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString());
 
             }
             catch (Exception eX)
@@ -292,7 +287,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 // conversion error in SQL Server rather than returning an empty table.
                 SQLData.AppendLine("Where template_id =( select template_id from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master WITH (NOLOCK) where Note_Master_Id =  convert(int,'" + sNoteMasterID?.Replace("'", "''") + "')) ");
                 SQLData.AppendLine(" AND ISNULL(TM.ActiveYN_Flag, 'Y')='Y' ");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON).GetDataTable(SQLData.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString());
 
             }
             catch (Exception eX)
@@ -313,7 +308,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT template_id ");
 
@@ -352,7 +347,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 if (oFINIQDBAccess == null)
                 {
-                    oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+                    oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 //Create Database Parameters
@@ -393,7 +388,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 if (oFINIQDBAccess == null)
                 {
-                    oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+                    oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Create Database Parameters
                 IDbDataParameter[] iSPParams = new IDbDataParameter[7];
@@ -446,7 +441,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 sSQLStr.AppendLine(" WHERE SC.Misc2 = " + long.Parse(sProductID, NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture));
                 sSQLStr.Append(" AND ISNULL(TM.ActiveYN_Flag, 'Y')='Y' ");
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON).GetDataTable(sSQLStr.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sSQLStr.ToString());
             }
             catch (Exception oException)
             {
@@ -458,11 +453,11 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             // This assigns the class field, while the local declared below shadows it and is the
             // one actually used.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] param = new IDbDataParameter[4];
             try
             {
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oConn.GetINParameter("@ObjectID", inttokenID, DbType.String);
                 param[1] = oConn.GetINParameter("@OperationType", "Select", DbType.String);
@@ -483,7 +478,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] param = new IDbDataParameter[4];
             try
             {
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = new SqlParameter("@ObjectID", inttokenID);
                 param[1] = new SqlParameter("@OperationType", "Insert");
@@ -517,7 +512,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] param = new IDbDataParameter[4];
             try
             {
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.COMMON);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = new SqlParameter("@ObjectID", inttokenId);
                 param[1] = new SqlParameter("@OperationType", "Delete");

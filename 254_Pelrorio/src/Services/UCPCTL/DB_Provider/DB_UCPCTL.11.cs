@@ -41,7 +41,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         public DataTable DB_GetAllTemplates(string usergroup, string loginId, string entityId, bool StaticList,string Application)
         {
             StringBuilder GetConfiguredUsers = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
              DataTable QueryResult =new DataTable();
             List<IDbDataParameter> objParams = new List<IDbDataParameter>();
             try
@@ -157,7 +157,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         }
         public string ExecuteScalarSQL(string sSql)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 string iTemp = oConn.ExecuteScalar(sSql.ToString(), "0").ToString();
@@ -171,7 +171,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
         public DataTable ExecuteDataTableSQL(string sSql)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 DataTable dtTemp = oConn.GetDataTable(sSql.ToString());
@@ -187,11 +187,11 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             StringBuilder SQLData = new StringBuilder();
             IDbDataParameter[] objParams = new IDbDataParameter[1];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select  dbo.UCP_Get_RM_ID( @RMName)");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objParams[0] = oConn.GetINParameter("@RMName", sRMName ?? string.Empty, DbType.String);
                 DataTable iResult = oConn.GetDataTable(SQLData.ToString(), objParams);
                 
@@ -208,14 +208,14 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             StringBuilder SQLData = new StringBuilder();
             IDbDataParameter[] objParams = new IDbDataParameter[1];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             string sBookId = string.Empty;
             try
             {
                 // The first column of the first row is the book id. When there is none, the result
                 // is an empty string.
                 SQLData.AppendLine("select  * from Get_CustomerBookId( @CustID)");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objParams[0] = oConn.GetINParameter("@CustID", sCustID ?? string.Empty, DbType.String);
                 sBookId = GetFirstValue(SQLData.ToString(), sBookId, objParams);
                 return sBookId;
@@ -227,7 +227,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetScheduleCSVS(string templateID)
         {
             this.SQLData = new StringBuilder();
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> objParams = new List<IDbDataParameter>();
             try
             {
@@ -256,7 +256,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT * ");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master RM WITH (NOLOCK)");
@@ -294,12 +294,12 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 // an earlier call is never reused here.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 objParams[0] = new SqlParameter("@NoteMasterID", iNoteMasterId);
@@ -356,7 +356,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("AND BAFD_Active_YN='Y'");
                 // Ordered by BAFD_Misc1, which is also exposed as Priority.
                 SQLData.AppendLine(" order by BAFD_Misc1 ASC");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtBasketFunctionDetails = oConn.GetDataTable(SQLData.ToString());
                 
             }
@@ -379,7 +379,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT DecimalAmount");
                 SQLData.AppendLine("FROM   [" + PELRORIO_DBN.Instance().DefinitionDBName + "].[DBO].[AssetDef] WITH(NOLOCK)");
                 SQLData.AppendLine("WHERE  Code = @Currency");
@@ -399,7 +399,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT DecimalRate");
                 SQLData.AppendLine("FROM   [" + PELRORIO_DBN.Instance().DefinitionDBName + "].[DBO].[AssetDef] WITH(NOLOCK)");
                 SQLData.AppendLine("WHERE  Code = @Currency");
@@ -417,7 +417,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT Decimalrate");
                 SQLData.AppendLine("FROM   [" + PELRORIO_DBN.Instance().DefinitionDBName + "].[DBO].[CrossDef] WITH (NOLOCK)");
                 SQLData.AppendLine("WHERE Code = @CurrencyPair");
@@ -436,7 +436,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         public string DB_GetNoteMasterIDFromRFQID(string sRFQID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> objParams = new List<IDbDataParameter>();
                        try
             {
@@ -470,7 +470,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         public string DB_GetWorkFlowIDFromName(string sWorkFlowName)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> objParams = new List<IDbDataParameter>();
             try
             {
@@ -500,7 +500,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal string DB_GetTemplateSequence(string templateName)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> objParams = new List<IDbDataParameter>();
             try
             {
@@ -527,7 +527,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
         internal string GetTemplateDetails(Int64 iTemplateId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             SQLData.AppendLine("select allowscheduleFireandForget from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_ID=" + iTemplateId);
             SQLData.Append(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -543,7 +543,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
         internal string GetTemplateChildYN(Int64 iTemplateId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             SQLData.AppendLine("select SaveChild_YN from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_ID=" + iTemplateId);
             SQLData.Append(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -559,7 +559,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal string GetScheduleLogicFlag(Int64 iTemplateId)
         {
             string toReturn = string.Empty;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             // ISNULL covers a NULL column only. When no active row exists, the result is the empty
             // string passed as the default, not 'Old'.
@@ -574,11 +574,11 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT ID,Code,DecimalRate,DecimalAmount ");
                 SQLData.AppendLine("FROM   [" + PELRORIO_DBN.Instance().DefinitionDBName + "].[DBO].[AssetDef] WITH(NOLOCK)");
                 SQLData.AppendLine("WHERE  typeAsset = 'FX'");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTable(SQLData.ToString());
             }
             catch (Exception e)
@@ -599,12 +599,12 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT ID, Code, DecimalRate, DecimalAmount");
                 SQLData.AppendLine("FROM   [" + PELRORIO_DBN.Instance().DefinitionDBName + "].[DBO].[CrossDef] WITH (NOLOCK)");
                 SQLData.AppendLine("WHERE TypeAsset = 'FX'");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTable(SQLData.ToString());
             }
             catch (Exception e)
@@ -621,7 +621,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // For any rule level other than "HOLDING", the SQL text stays empty and
                 // GetDataTable is called with no statement.
@@ -648,7 +648,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT UCGM_Field_Name");
                 SQLData.AppendLine(" ,UCGM_Free_Format_Tag");
                 SQLData.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..UCP_Customer_Grid_Mapping WITH (NOLOCK)");

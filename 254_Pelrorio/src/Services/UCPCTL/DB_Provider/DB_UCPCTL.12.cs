@@ -5,7 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Web;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.SSO;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.LSS;
 
@@ -29,7 +28,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 if (UCPMODE == "FEDCHK" || UCPMODE == "FEDREJ")
                 {
                     SQLData.AppendLine(" SELECT PS_TSM_Id, PS_NM_Id, PS_Fixing_Date, PS_Settlement_Date, PS_Status, PS_Active_YN, PS_Accrual_StartDate, PS_Accrual_EndDate, PS_Message_Format, PS_Created_AT, PS_Created_By, PS_Updated_AT, PS_Updated_By, PS_Remark, PS_Misc1, PS_Misc2, PS_Misc3, PS_TSM_Code, PS_Id, PSL_Color_YN as PS_Color_YN");
@@ -68,7 +67,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 paramList[0] = new SqlParameter("@NoteMasterID", iNoteMasterId.ToString());
                 paramList[1] = new SqlParameter("@UDT_ProductScehdule", dtRuleSchedule);
                 paramList[2] = new SqlParameter("@CreatedBy", sUserName);
@@ -111,7 +110,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 SQLData.AppendLine("SELECT product_Name FROM");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Master WITH (NOLOCK)");
@@ -135,7 +134,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 SQLData.AppendLine("SELECT PS_Fixing_Date,PS_NM_Id,PS_TSM_Code,PS_Status ");
 
@@ -158,7 +157,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_UpdateMiscDataFromMultiUCP(DataTable dt_note_master_csv)
         {
             IDbDataParameter[] paramlist = new IDbDataParameter[1];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
             SQLData = new StringBuilder();
 
             try
@@ -182,7 +181,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         public string DB_GetNoteMasterIDFromRFQID_LGT(string sRFQID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
             DataTable dt_ID = null;
             var iNoteMasterID = "";
             try
@@ -216,7 +215,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 var Dt = new DataTable();
                 var SqlFields = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 paramList[0] = new SqlParameter("@ProductID", ProductID);
                 paramList[1] = new SqlParameter("@EntityID", EntityID);
                 paramList[2] = new SqlParameter("@ProductCode", ProductCode);
@@ -252,7 +251,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
         internal string DB_GetTemplateCodeFromID(string iTemplateId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
             SQLData = new StringBuilder();
 
             SQLData.AppendLine("select Template_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..template_master with(nolock)");
@@ -267,7 +266,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] paramList = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 string[,] dtBulkFieldMapping = new string[dtOrderMigration.Columns.Count, 2];
                 int iCount = 0;
                 for (int iColCount = 0; iColCount < dtOrderMigration.Columns.Count; iColCount++)
@@ -311,7 +310,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 string[,] dtBulkFieldMapping = new string[dtScheduleMigration.Columns.Count, 2];
                 int iCount = 0;
                 for (int iColCount = 0; iColCount < dtScheduleMigration.Columns.Count; iColCount++)
@@ -357,13 +356,13 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 SQLData.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + "..ucp_ordermigration with(nolock)");
                 SQLData.AppendLine(" where LTRIM(rtrim(isnull(Status,''))) not in('')");
                 SQLData.AppendLine(" order by PackageID desc");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 return oConn.GetDataTable(SQLData.ToString());
 
 
@@ -387,12 +386,12 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 SQLData.AppendLine("select *,case when success='Y' then 'Success' else 'Failed' end Status from " + PELRORIO_DBN.Instance().CommonDBName + "..ucp_Schedulemigration with(nolock) where ISNULL(Active_YN_Flag,'Y')='Y'");
                 SQLData.AppendLine(" order by PackageID desc");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 return oConn.GetDataTable(SQLData.ToString());
 
 
@@ -418,11 +417,11 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 SQLData.AppendLine("Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..ucp_ordermigration with(rowlock)" );
                 SQLData.AppendLine(" where ContractID = '" + SqlEscape(ContractID) + "'");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 oConn.ExecuteSQL(SQLData.ToString());
 
             }
@@ -444,7 +443,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             DataTable dt_AddColumn = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 paramList[0] = oConn.GetINParameter("@NoteMasterId", sNoteMasterId, DbType.String);
                 paramList[1] = oConn.GetINParameter("@ButtonID", iButtonID, DbType.String);
@@ -467,7 +466,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 DataTable dtStaticdata = new DataTable();
 
                 IDbDataParameter[] ipList_Package = new IDbDataParameter[5];
@@ -497,7 +496,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData.AppendLine("select ULZM_ID,ULZM_Layout_Mapping_ID,ULZM_Template_Id,ULZM_Zone_Code,ULZM_Zone_Title, ULZM_Start_Index,ULZM_End_Index,ULZM_ActiveYN,ULZM_Zone_Visibility,isnull(ULZM_ExpandedState,'N') as ULZM_ExpandedState " + " from " + " UCP_Layout_Zone_Master with(nolock) " + " where ULZM_Template_Id='" + SqlEscape(templateid) + "'" + " and ULZM_Layout_Mapping_ID='" + SqlEscape(strTempAppID) + "' AND ULZM_ActiveYN='Y' order by ULZM_Start_Index ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 return oConn.GetDataTable(SQLData.ToString());
 
             }
@@ -520,7 +519,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 SQLData.AppendLine("Select ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Template_ApplicationLayout_Mapping  WITH (NOLOCK) ");
                 SQLData.AppendLine("Where Template_Id = '" + SqlEscape(Template_Id) + "' And ");
@@ -544,7 +543,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData.AppendLine("select Nominal_Amount from note_master with(nolock) where Note_Master_Id='" + SqlEscape(notemasterid) + "'");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 return oConn.ExecuteScalar(SQLData.ToString(), "0").ToString();
             }
@@ -565,7 +564,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             DataTable dtButtonsQueue = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
                 IDbDataParameter[] paramList = null;
                 paramList = new IDbDataParameter[2];
@@ -584,7 +583,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         public DataTable DB_GetTemplate_Schedule_SubCodes(int sTemplateID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
 
             try
             {
@@ -610,7 +609,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         public DataTable DB_GetScheduleAndMutationFields(string sTemplateID)
         {
             DataTable dt = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
             IDbDataParameter[] paramList = new IDbDataParameter[1];
             try
             {
@@ -640,7 +639,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData.AppendLine("SELECT CHECKSUM_AGG(CHECKSUM( *)) FROM " + sQuery);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 return oConn.ExecuteScalar(SQLData.ToString()).ToString();
             }
             catch (Exception)

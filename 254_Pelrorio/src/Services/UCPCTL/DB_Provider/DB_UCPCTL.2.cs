@@ -4,7 +4,6 @@ using System.Linq;
 using PelroRio.SVCLib.Core.DB;
 using System.Text;
 using System.Data;
-using PelroRio.SVCLib.Core.Caching;
 using System.Collections;
 using System.Web;
 
@@ -28,7 +27,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select UTC_Tab_ID from UCP_TabControl WITH (NOLOCK) where UTC_Type='Queue'");

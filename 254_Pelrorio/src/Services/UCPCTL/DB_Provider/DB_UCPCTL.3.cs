@@ -26,7 +26,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select TM_AppUserName from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_ID=" + intTemplateID.ToString());
@@ -42,7 +42,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                     Username = "PelroRioApp";
                 }
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 // The template's record table must exist in the UCP database. Otherwise the method
                 // returns null at the end of this branch.
@@ -50,7 +50,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 {
                     SQLData = new StringBuilder();
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQLData.AppendLine("select IsNULL(MAX(ULM_LayoutSequence),0) from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LayoutMapping WITH (NOLOCK) where ULM_Template_ID= " + intTemplateID.ToString() + " AND ULM_LayoutStyle='" + (LayoutCode ?? "").Replace("'", "''") + "' AND ULM_Application='" + (Application ?? "").Replace("'", "''") + "'");
                     LayoutSequence = oConn.ExecuteScalar(SQLData.ToString(), "0").ToString();
 

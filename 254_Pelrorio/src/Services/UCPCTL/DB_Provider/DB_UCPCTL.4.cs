@@ -35,22 +35,22 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 switch (strDBName)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     default:
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                 }
 
@@ -81,7 +81,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select RM_Id,RM_Frequency, RM_Frequency_Source ,Override_StartDate,Override_EndDate, User_Facing_event  ,");
                 SQLData.AppendLine(" case CHARINDEX('.',isnull(rm_misc2,0))  when 0 then RM_Misc2 + '.0' else RM_Misc2 end as RM_Misc2,RM_Description,RM_Action_Class");
@@ -131,12 +131,12 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sqlpm[0] = new SqlParameter("@TemplateId", iTemplateId);
              
@@ -160,7 +160,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 DataTable dtTemplate = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select TM_AppUserName from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_Code='" + SqlLiteral(sTemplateCode) + "'");
                 SQLData.Append(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -196,7 +196,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 #region
                 SQLData.AppendLine("SELECT NM.Template_ID,NM.Hedging_Type,tm.Template_Name,tm.Template_Code,sc.Scheme_Alias	,sc.Scheme_code	,pc.Product_Name,pc.Product_Id");
@@ -229,7 +229,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 #region
@@ -267,13 +267,13 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         /// <returns></returns>
         internal string DB_GetLatestTokenId(string NoteMasterID, string UserID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             DataTable dtTKID = new DataTable();
             try
             {
                 SQLData.AppendLine("select  dbo.Get_LatestTradeTokenID( " + SqlNumber(NoteMasterID) + ",'" + SqlLiteral(UserID) + "','')");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtTKID = oConn.GetDataTable(SQLData.ToString());
             }
             catch (Exception ex)
@@ -312,7 +312,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData.AppendLine("select  dbo.Get_TradeWorkflowId_ForTrade( " + SqlNumber(NoteMasterID) + ",'" + SqlLiteral(UserID) + "','" + SqlLiteral(TokenID) + "')");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtTKID = oConn.GetDataTable(SQLData.ToString());
             }
             catch (Exception ex)
@@ -343,7 +343,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData.AppendLine("select TS_LastModified from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..TokenInstance WITH(NOLOCK) where TI_ID='" + SqlLiteral(TokenId) + "'");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtLastModifiedAt = oConn.GetDataTable(SQLData.ToString());
                 if(dtLastModifiedAt.Rows.Count>0)
                     return dtLastModifiedAt.Rows[0][0].ToString();
@@ -370,7 +370,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData.AppendLine("select  dbo.Get_LatestTokenModifier_TradeToken( " + SqlNumber(NoteMasterID) + ",'" + SqlLiteral(TokenId) + "','" + SqlLiteral(LoginId) + "','" + SqlLiteral(ButtonId) + "')");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtLastModifiedBy = oConn.GetDataTable(SQLData.ToString());
                 if (dtLastModifiedBy.Rows.Count > 0)
                     return dtLastModifiedBy.Rows[0][0].ToString();
@@ -412,7 +412,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 dtButtonDetails = DB_GetQueueButtonDetails(iPushTokenRequest.QueueId, iPushTokenRequest.UserGroup);
 
                 PushTokenResponse iPushTokenResponse = new PushTokenResponse();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 QMID_beforeQMovement = iPushTokenRequest.QueueId;
                 SourceQueue = dtButtonDetails.Rows[0].ItemArray[0].ToString();
                 sTemplateName = dtButtonDetails.Rows[0]["WTM_Title"].ToString();
@@ -557,7 +557,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 dtButtonDetails = DB_GetQueueButtonDetails_Schedule(iPushTokenRequest.QueueId, iPushTokenRequest.UserGroup);
                 PushTokenResponse iPushTokenResponse = new PushTokenResponse();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (dtButtonDetails.Select("Caption ='" + SqlLiteral(iPushTokenRequest.ButtonName.ToString()) + "'").Count() > 0)
                 {
                     DataRow[] routerows = dtButtonDetails.Select(" Caption ='" + SqlLiteral(iPushTokenRequest.ButtonName) + "'");
@@ -638,7 +638,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 PushTokenResponse iPushTokenResponse = new PushTokenResponse();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sButton = "PROCESS";
 
                 Para[0] = oConn.GetINParameter("@TokenID", iPushTokenRequest.TokenId.ToString(), System.Data.DbType.String);
@@ -682,7 +682,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine(" SELECT QM_Name,WB.WB_ID");
                 SQLData.AppendLine(" ,WB.WB_Caption AS Caption");
                 SQLData.AppendLine(" ,WB.WB_execution_object_type As Mode ");
@@ -734,7 +734,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine(" SELECT WB.WB_ID");
                 SQLData.AppendLine(" ,WB.WB_Caption AS Caption");
                 SQLData.AppendLine(" ,WB.WB_execution_object_type As Mode ");

@@ -5,14 +5,10 @@ using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.BO;
-using PelroRio.SVCLib.Core.Fault;
 using Microsoft.VisualBasic;
-using PelroRio.Library.RuleData;
 using PelroRio.Services.UCPCTL.Common;
 using DataSet = System.Data.DataSet;
 using PelroRio.DataContracts.UCPCTL;
-using PelroRio.Common.Utils;
 
 namespace PelroRio.Services.UCPCTL.DB_Provider
 {
@@ -23,7 +19,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             PushTokenResponse objMessage = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oConn.BeginTransaction();
                 objMessage = DB_pushToken(iPushTokenRequest, LogExecution);
                 if (objMessage != null)
@@ -62,7 +58,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
          DataTable DB_GetCustomTabDetails(int intTemplateId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("SELECT CT_TabId,CT_UCP_CloneInward,Tab_Type,CT_Tab_Field_Name,CT_UCP_CloneOutward,CT_MaxRowCount FROM ");
@@ -92,7 +88,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             SQLData = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine(" SELECT CD.CustomerId [PAN],CD.CustomerName [Name]");
                 SQLData.AppendLine(" FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD WITH (NOLOCK)");
                 SQLData.AppendLine(" ," + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails_Misc CDM WITH (NOLOCK)");
@@ -125,7 +121,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
         internal DataTable DB_GetIntersectionFieldMasterDetails(string mode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -151,7 +147,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] arrParams = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParams[0] = new System.Data.SqlClient.SqlParameter("@NoteMasterID", iNoteMasterId.ToString());
                 arrParams[1] = new System.Data.SqlClient.SqlParameter("@UDT_MutationScehdule", dtMutation);
                 arrParams[2] = new System.Data.SqlClient.SqlParameter("@CreatedBy", sUserName);
@@ -186,7 +182,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] arrParams = new IDbDataParameter[4];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParams[0] = new System.Data.SqlClient.SqlParameter("@NoteMasterID", iNoteMasterId.ToString());
                 arrParams[1] = new System.Data.SqlClient.SqlParameter("@UDT_RuleScehdule", dtRuleSchedule);
                 arrParams[2] = new System.Data.SqlClient.SqlParameter("@CreatedBy", sUserName);
@@ -228,7 +224,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetBooks(int iEntityId, int iRMID, string sAllowCrossEntityLRMapping)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("SELECT distinct DD.BookName,BD.BookId  FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD with(NOLOCK) ," + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails BD with(NOLOCK) ");
@@ -264,11 +260,11 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] arrParams = new IDbDataParameter[2];
             try
             {
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 arrParams[0] = new System.Data.SqlClient.SqlParameter("@UDT_EQCUploadData", dtUDTEQCUpload);
                 arrParams[1] = new System.Data.SqlClient.SqlParameter("@CreatedBy", sUserID);
@@ -294,11 +290,11 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] arrParams = new IDbDataParameter[14];
             try
             {
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -333,7 +329,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         public DataTable DB_GetSchemeCodeFromTemplateCode(string sTemplateCode)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtOutput;
             try
             {
@@ -389,7 +385,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         public DataTable DB_GetUDFMETDataDetails(int itemplateId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA with(nolock)");
@@ -415,7 +411,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetRMListFromLogin(int iEntityID, int iCustId, string sUCPEnableLRCMapping, string sUCPAllowCrossEntityLRMapping, string sUserID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (iCustId == 0)
@@ -482,7 +478,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal bool DB_InsertToken(int iNoteMasterId, string sUserID)
         {
             IDbDataParameter[] arrParams = new IDbDataParameter[2];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -528,7 +524,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetSubTemplate(string strTemplateId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("SELECT '' as TOM_Sub_Template_Name,'' as TOM_Sub_Template_Code, '' as TOM_ID,'' as TOM_Template_ID UNION ALL SELECT TOM_Sub_Template_Name,TOM_Sub_Template_Code, TOM_ID, TOM_Template_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Override_Master with(nolock)");
@@ -562,7 +558,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             string Status = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParams[0] = oConn.GetINParameter("@NoteMasterId", iNoteMasterId.ToString(), DbType.String);
                 arrParams[1] = oConn.GetINParameter("@InputTime", TranchOpenTime.ToString("dd-MMM-yyyy HH:mm:ss.fff"), DbType.DateTime2);
                 arrParams[2] = oConn.GetINParameter("@Type", Type, DbType.String);
@@ -593,7 +589,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] arrParams = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TRN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Falls back to the note master id when no deal id is given
                 if (string.IsNullOrEmpty(sNOteDealId))
                 {

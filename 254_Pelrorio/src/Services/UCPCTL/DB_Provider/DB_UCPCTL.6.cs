@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using PelroRio.SVCLib.Core.Utils;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 
@@ -18,7 +17,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             DataTable dtDeal = new DataTable();
             SQLData = new StringBuilder();
             string sShowCancelledLegs = "";
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // Quotes are doubled because both ids are concatenated into SQL text inside single
@@ -359,7 +358,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             DataTable dtGrid = new DataTable();
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             int iCustomerGridRowCount = 0;
             try
             {

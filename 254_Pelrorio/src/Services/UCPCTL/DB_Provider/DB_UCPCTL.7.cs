@@ -11,7 +11,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_Get_Tab_Mapping_Details(string sGroupId, int iTemplateID, string sExeMode, int iQueueId)
         {
             IDbDataParameter[] oParams = new IDbDataParameter[4];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 oParams[0] = oConn.GetINParameter("@GroupName", sGroupId, DbType.String);
@@ -46,7 +46,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             DataTable dtProcess = new DataTable();
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
 
@@ -118,7 +118,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetCustGridProperties(int templateID, string strMode)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_DealMapping with(nolock)");
@@ -144,7 +144,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetPayoffData(int templateID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select Template_ID,File_Image from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Payoff_Files with(nolock)");
@@ -167,7 +167,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal string DB_GetMappedGroup(string strQueueId, string strTemplateId)
         {
             DataTable dttable = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -206,7 +206,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         }
         internal DataTable GETDynamicButtonLinkedFunctions(int TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -216,7 +216,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("AND UFD_Template_ID = @TemplateID ");
                 // The accessor is taken again for the RATES database after the COMMON one, so this
                 // query runs on RATES while still naming the common database's table explicitly.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 List<IDbDataParameter> lst = new List<IDbDataParameter>();
                 lst.Add(oConn.GetINParameter("@TemplateID", TemplateID.ToString(), DbType.String));
                 return oConn.GetDataTable(SQLData.ToString(), lst.ToArray());
@@ -243,7 +243,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             string ParentTableName = string.Empty;
             int i = 0;
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("Select UBB_UDF_Parent,UBB.UBB_UDF_Pointer,TM.Template_Code,UBB.UBB_Field_Type FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks ubb with(nolock) JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM ");
@@ -327,7 +327,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetParentValuesFromROH(int iNoteMasterId, int iCustId, string RuleLevel, string ActionClass, int RSId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("SELECT * FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Output_History WITH(NOLOCK) ");
@@ -380,7 +380,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             string ParentTableName = string.Empty;
             int i = 0;
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("Select UBB_UDF_Parent,UBB.UBB_UDF_Pointer,TM.Template_Code,UBB.UBB_Field_Type,UBB_Aggr_Unit FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks ubb with(nolock) JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM WITH(NOLOCK) ");
@@ -481,7 +481,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetQueueName(long iQueueId, long iNoteMasterId, long iTokenId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster WITH(NOLOCK) ");
@@ -503,7 +503,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetDealNo(long iTokenId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select TI_DealNo,TI_Linked_Trade_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..TokenInstance WITH(NOLOCK) ");
@@ -555,7 +555,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 // The final SQL text is handed back to the caller through the ref parameter before
                 // the query runs, so it is available even if execution fails.
                 returnSQL = SQLData.ToString();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 recordSet = oConn.GetDataTable(SQLData.ToString());
             }
@@ -575,7 +575,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetDynamicNoteDealsValues(long iNoteMasterID, string sNoteDealId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -610,7 +610,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetELNOrderDetails(long iQuoteRequestId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -633,7 +633,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetELNOrderDetailsOrderPool(long iQuoteRequestId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -667,7 +667,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal string DB_GetLayoutStyle(long iTemplateId, string sApplicationType, string LoginId, string sUserGroup, long EntityID, string UCPMODE)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtLayout = null;
             string sLayoutCode = string.Empty;
             try
@@ -745,7 +745,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetTemplateApplicationLayoutMapping(long iTemplateId, string sApplicationType, string LayoutCode)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
 
@@ -773,7 +773,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         }
         internal DataTable DB_GetMutationHistory(int iNoteMasterId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -796,7 +796,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         }
         internal DataTable DB_GetFieldTabMapping(long iTemplateId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {

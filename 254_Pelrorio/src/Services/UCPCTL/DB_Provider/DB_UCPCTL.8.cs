@@ -5,15 +5,9 @@ using System.Linq;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.UCPCTL;
-using static PelroRio.SVCLib.Core.PelroRioLogger;
-using static PelroRio.SVCLib.Core.PelroRioConstants;
 using PelroRio.SVCLib.Core;
-using static PelroRio.Database.Helper.DBHelper;
-using static PelroRio.SVCLib.Core.DB.DBHelper;
-using PelroRio.DataContracts.FinBoxService;
 using Newtonsoft.Json;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.DataContracts.Users;
 
 namespace PelroRio.Services.UCPCTL.DB_Provider
 {
@@ -26,7 +20,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             DataTable dtusername = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select TM_AppUserName from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_Code=@Template_Code");
                 SQLData.AppendLine(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -63,13 +57,13 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal long DB_IsRecipeAmendMode(string[] FieldName, string[] Values, int Template_ID, string Template_Code, long sEntityID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> dblist = new List<IDbDataParameter>();
             DataTable dTable =null;
             DataTable dtusername = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select TM_AppUserName from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_Code=@Template_Code");
                 SQLData.AppendLine(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -116,7 +110,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 dtTable = new DataTable("DUMMY");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAuxiliary);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> dblist = new List<IDbDataParameter>();
                 SQLData = new StringBuilder();
                 SQLData.AppendLine(" SELECT ");
@@ -148,7 +142,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT Replace(Convert(VARCHAR(11), CONVERT(DATE, RS_Schedule_Date, 106), 106), ' ', '-') RS_Schedule_Date ");
                 SQLData.AppendLine(",Replace(Convert(VARCHAR(11), CONVERT(DATE, RS_Schedule_PreDate, 106), 106), ' ', '-')RS_Schedule_PreDate");
@@ -232,7 +226,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("AND Index_CoOrdinates = 'Deal Entry'");
                 SQLData.AppendLine("AND ULM_Active_YN = 'Y' ");
 
-                return (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon).GetDataTable(SQLData.ToString()));
+                return (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString()));
             }
             catch (Exception ex)
             {
@@ -244,7 +238,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> dblist = new List<IDbDataParameter>();
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT Template_Code,Template_Id, HedgingType,isnull(Basket_Size,7) as Basket_Size ");
@@ -276,7 +270,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine(" SELECT [DTI_ALIAS] ");
                 SQLData.AppendLine(" ,DATABASE_NAME,TABLE_NAME ,ALIAS_NAME ,DTI_TAG_VALUE ,DTI_DATA_TYPE ");
@@ -297,7 +291,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> dblist = new List<IDbDataParameter>();
                 SQLData = new StringBuilder();
                 SQLData.AppendLine(" SELECT UCP_Reference_template, TELVODEX_Template_Code ");
@@ -333,7 +327,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 {
                     throw new Exception("Unable to delete the deal data due to insufficient details.");
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select TM_AppUserName from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_Code=@Template_Code");
                 SQLData.AppendLine(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -343,7 +337,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                     Username = "PelroRioApp";
                SQLData = new StringBuilder();
                 SQLData.AppendLine(" delete from   " + PELRORIO_DBN.Instance().CommonDBName + " .").Append(Username).Append("." + Template_Code + "  where sr_no = ( select Template_Sr_No from " + PELRORIO_DBN.Instance().CommonDBName + "  ..Note_Master where Note_Master_Id = @Note_Master_ID) ");
-                oConOrder = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                oConOrder = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oConOrder.BeginTransaction();
                 if (oConOrder.ExecuteSQL(SQLData.ToString(), new IDbDataParameter[] { oConOrder.GetINParameter("@Note_Master_ID", Note_Master_ID, DbType.Int64) })
                     && oConOrder.ExecuteSQL("exec dbo.UCP_Delete_Deal_Data @Note_Master_ID", new IDbDataParameter[] { oConOrder.GetINParameter("@Note_Master_ID", Note_Master_ID, DbType.Int64) }))
@@ -375,7 +369,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IFINIQDBAccess oCon = null;
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommon);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("  IF NOT EXISTS ( ");
                 SQLData.AppendLine("  SELECT TOP 1 UMCS_ID ");

@@ -15,11 +15,9 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
     /// data and templates. Several methods share the SQLData and oConn fields, and some set them to
     /// null when they finish.
     /// </summary>
-    internal class DB_UCPCTL
+    internal partial class DB_UCPCTL
     {
         #region Vars
-        StringBuilder SQLData;
-        IFINIQDBAccess oConn;
         #endregion Vars
         #region [DB_Insert_MGR_Failed_Summary]
         /// <summary>
@@ -33,7 +31,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IFINIQDBAccess oConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 // The header id comes from a subquery rather than from the DTO. If no active
                 // summary matches today's date, the subquery yields NULL and the header column is
@@ -104,7 +102,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IFINIQDBAccess oConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
                 // @UMCS_ID stays NULL when no active summary matches today. Then the existence
@@ -235,7 +233,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC());
                 SQLData.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Template_Master " + DB_Com_Methods.WNLC() + " ON Data_Type = TELVODEX_Template_Code ");
                 SQLData.AppendLine(" WHERE TELVODEX_Template_Code = '" + strSafeTemplateCode + "' ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(SQLData.ToString());
                 SQLData.Length = 0;
                 if (dt != null)
@@ -384,7 +382,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                     return true;
                 }
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine(" Update  " + PELRORIO_DBN.Instance().CommonDBName + " ..Note_Master " + DB_Com_Methods.WRLC());
                 SQLData.AppendLine(" SET  NORM_IF = @FlagValue ");
@@ -410,7 +408,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal bool DB_InsertToken_UPDATE(int iNoteMasterId, string sUserID)
         {
             IDbDataParameter[] arrParam = new IDbDataParameter[2];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -463,7 +461,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IFINIQDBAccess oConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oConn.BeginTransaction(OnErrorAction.ThrowException);
                 if (oConn.ExecuteSP("UCP_Truncate_Deal_Data"))
                 {
@@ -497,7 +495,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IFINIQDBAccess oConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = oConn.GetIntParameter("@NoteMasterId", iNoteMasterId);
                 return oConn.GetDataTableFromStProc("UCP_Payoff_Simulation", arrParam);
             }
@@ -523,7 +521,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Audit_AppTable WITH(NOLOCK)");
                 SQLData.AppendLine(" WHERE  UAAT_NmId=" + iNoteMasterId.ToString() + " and UAAT_VerifiedYN='N'");
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL).GetDataTable(SQLData.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString());
             }
             catch (Exception ex)
             {
@@ -549,7 +547,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine(" where Template_Id ='" + TemplateId.ToString() + "' ");
                 // A NULL ActiveYN_Flag counts as active.
                 SQLData.Append(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
-                dtResult = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL).GetDataTable(SQLData.ToString());
+                dtResult = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString());
                 if (dtResult.Rows.Count > 0)
                 {
                     // Only the first matching row is used.
@@ -578,7 +576,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT Code ");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef  WITH (NOLOCK)");
@@ -619,7 +617,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam[0] = oConn.GetINParameter("@OrderLogRef", sOrderLogRef, DbType.String);
                 arrParam[1] = oConn.GetINParameter("@GroupId", groupId, DbType.String);
                 // ARITHABORT is set on the session before the migration-check procedure runs.
@@ -645,7 +643,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetTemplateAll(string StrUserID, string StrMode,string sGetLogInFvtsTemplate,string sUserGroup)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -702,7 +700,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam = new List<IDbDataParameter>();
                 arrParam.Add(oConn.GetINParameter("@Template_Code", Template_Code, DbType.String));
                 return oConn.GetDataTableFromStProc("USP_GetExcelData", arrParam.ToArray());

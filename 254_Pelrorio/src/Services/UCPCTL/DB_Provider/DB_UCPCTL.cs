@@ -29,7 +29,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             // SQLData and oConn are instance fields that are reset in finally, so calls on one
             // instance must not overlap.
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EntityDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("SELECT DISTINCT EMM.Entity_ID,EM.Entity_Name,EM.Entity_code  FROM").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Member_Map EMM ");
@@ -62,7 +62,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EntityDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("SELECT U_Id FROM");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName).Append("..Login WITH(NOLOCK)");
                 SQLData.Append("Where UPPER(L_ID)=@L_ID");
@@ -95,7 +95,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             DataTable dt = null;
             DataTable dtTempUserGroup = null;
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EntityDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData = new StringBuilder();
@@ -155,7 +155,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                     SQLData.AppendLine("AND Product_Id in ( " + strAssetClass + ")");
                 }
                 SQLData.AppendLine("order by Product_Name");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EntityDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> vTmpPList = new List<IDbDataParameter>();
                 return oConn.GetDataTable(SQLData.ToString(), vTmpPList.ToArray());
             }
@@ -176,7 +176,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             DataTable dt = null;
             SQLData = new StringBuilder();
             DataTable dtTempUserGroup = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN.EntityDB));
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN.CommonDBName));
             try
             {
                 SQLData.Append("SELECT USAM_MappedSchemes, USAM_Type, USAM_Target_Value FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UCP_Static_Access_Matrix ").Append(DB_Com_Methods.WNLC() + " where ");
@@ -269,7 +269,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             DataTable dt = null;
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EntityDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             DataTable dtTempUserGroup = null;
             try
@@ -411,7 +411,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 DataTable dtGetMappedTabsDetails = null;
                 DataTable dtbCode = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EntityDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pmsParams[0] = oConn.GetINParameter("@GroupName", sUserGroup, DbType.String);
                 pmsParams[1] = oConn.GetINParameter("@TemplateId", sTemplateId, DbType.String);
                 // UCPQEN maps to "Deal Entry" and every other mode to "Deal Details". sMode is
@@ -447,7 +447,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                     dtGroupCode.Columns.Add("UCIF_Misc3", typeof(long));
                     string sGetGroupCodesFlag = "";
                     SQLData = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EntityDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                     // sTemplateId and sUserGroup have apostrophes doubled. sMode can only be one
@@ -538,7 +538,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         /// </summary>
         public DataTable DB_get_blottercode(string BCMLevelSpec, string User_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EntityDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             DataTable dtGrpCodes = new DataTable();
             try

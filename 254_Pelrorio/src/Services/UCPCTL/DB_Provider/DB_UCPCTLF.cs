@@ -10,7 +10,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetFunctionDetails(long iTemplateId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // Mode 'Deal' is reported as 'MARKET/CLIENT'; every other mode passes through
@@ -62,7 +62,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetIntersectionMappingDetails(long iTemplateId)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // value and TriggerYN are always returned empty for every row.
@@ -103,7 +103,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
 
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select  UCGM_Display_Name as DisplayName,UCGM_NoteDeal_Clmn as [NoteDealsColumn],UCGM_NoteMaster_Clmn as  [NoteMasterColumn],");
@@ -147,7 +147,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
 
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("select  UCGM_Display_Name as DisplayName,UCGM_NoteDeal_Clmn as [NoteDealsColumn],UCGM_NoteMaster_Clmn as  [NoteMasterColumn],UCGM_ColumnType, ");
@@ -179,7 +179,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 // A fixed row with ID 0 and a blank code gives the dropdown an empty first choice.
@@ -214,7 +214,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 SQLData.AppendLine("SELECT CD.customerID AS ID,CD.CustomerName AS Code,'CUSTOMER' AS Type,COALESCE(CDM.CDM_External_Id_1, '''') AS AH_CIF_No,CD.ExternalId AS AH_Doc_ID FROM ").Append(PELRORIO_DBN.Instance().CustomerDbName).AppendLine("..CustomerDetails_Misc CDM WITH (NOLOCK),").Append(PELRORIO_DBN.Instance().CustomerDbName).AppendLine("..CustomerDetails CD WITH (NOLOCK)");
@@ -249,7 +249,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] dbParameter = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The entity id is sent to the procedure as text.
                 dbParameter[0] = new System.Data.SqlClient.SqlParameter("@EntityID", iEntityId.ToString());
                 return oConn.GetDataTableFromStProc("UCP_Get_UDFFieldDropdownValues_UCPCTL", dbParameter);
@@ -272,7 +272,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] rmLrmParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 entityParam[0] = new System.Data.SqlClient.SqlParameter("@EntityID", iEntityId.ToString());
                 // The entity-wide dropdown values are loaded first. The RM-filtered customer rows
@@ -304,7 +304,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] rmLrmParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 rmLrmParam[0] = new System.Data.SqlClient.SqlParameter("@LoginID", sLoginID);
                 rmLrmParam[1] = new System.Data.SqlClient.SqlParameter("@EntityID", iEntityId.ToString());
                 return oConn.GetDataTableFromStProc("UCP_GetCustomers", rmLrmParam);
@@ -325,7 +325,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             string strUCPEnableRMLRCMapping = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 // The entity config value decides how customers are sourced. An empty value or one
                 // starting with N gives every active Single or Joint customer. A value starting
@@ -434,7 +434,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("Select * from(");
                 SQLData.AppendLine("select 0 as ID, CONVERT(NVARCHAR(4000), Data_Value) AS CODE,Data_Type AS Type ,Misc1,Misc3 AS CustomSort  from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH (NOLOCK) ");
@@ -470,14 +470,6 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData = null;
             }
 
-        }
-        /// <summary>
-        /// Doubling single quotes keeps the value inside its SQL string literal. Null passes
-        /// through as null.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

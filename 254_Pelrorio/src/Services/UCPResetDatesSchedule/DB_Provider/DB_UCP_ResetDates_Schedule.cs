@@ -5,9 +5,7 @@ using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.DataContract.UCPResetDatesSchedule;
-using PelroRio.NDLib.Core.MiscHelpers;
 
 
 namespace PelroRio.Services.UCPResetDatesSchedule.DB_Provider
@@ -25,7 +23,7 @@ namespace PelroRio.Services.UCPResetDatesSchedule.DB_Provider
         internal DataTable DB_GetTranchName(int iNoteMasterID)
         {  
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // The ".." qualifier resolves Note_master in the default schema of the common
@@ -50,7 +48,7 @@ namespace PelroRio.Services.UCPResetDatesSchedule.DB_Provider
         internal DataTable DB_GetTranchData(int iNoteMasterID, int EntityID, int iTemplateID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData = new StringBuilder();
@@ -79,7 +77,7 @@ namespace PelroRio.Services.UCPResetDatesSchedule.DB_Provider
             IDbDataParameter[] InPrams = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 InPrams[0] = new SqlParameter("@NoteMasterID", iNoteMasterId);
                 // The stored procedure takes the note id as a typed int parameter.
                 return oConn.GetDataTableFromStProc("[UCP_Get_ResetDateSchedule]", InPrams);
@@ -99,7 +97,7 @@ namespace PelroRio.Services.UCPResetDatesSchedule.DB_Provider
         internal DataTable DB_GetResetDates(int iNoteMasterID, int EntityID, int iTemplateID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             string strTemplateCode = "";
             try
             {
@@ -147,7 +145,7 @@ namespace PelroRio.Services.UCPResetDatesSchedule.DB_Provider
         internal string DB_GetExchange(string share)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.DBN_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQLData.AppendLine("SELECT Long_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Exchange WITH (NOLOCK)");

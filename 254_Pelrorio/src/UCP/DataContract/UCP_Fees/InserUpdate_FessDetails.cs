@@ -1,7 +1,6 @@
 using System.Web;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using System.Web.Http;
 
 namespace PelroRio.UCP.DataContract.UCP_Fees
 {

@@ -30,7 +30,7 @@ namespace PelroRio.Services.UCP.DB_Provider.UCP_Tabs
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
 
@@ -78,7 +78,7 @@ namespace PelroRio.Services.UCP.DB_Provider.UCP_Tabs
              try
              {
                  oConn = null;
-                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                  ParamList = new List<IDbDataParameter>();
 
                  DataTable dt = null;
@@ -118,7 +118,7 @@ namespace PelroRio.Services.UCP.DB_Provider.UCP_Tabs
 		  DataTable objDataTable = new DataTable("Dummy");
             strSQL = new StringBuilder();
             oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();            
             try
             {
@@ -149,7 +149,7 @@ namespace PelroRio.Services.UCP.DB_Provider.UCP_Tabs
         { 
             strSQL = new StringBuilder();
             oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();         
             try
             {
@@ -176,7 +176,7 @@ namespace PelroRio.Services.UCP.DB_Provider.UCP_Tabs
         { 
             strSQL = new StringBuilder();
             oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
 
        

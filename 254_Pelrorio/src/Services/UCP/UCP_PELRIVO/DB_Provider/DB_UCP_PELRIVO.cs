@@ -21,7 +21,7 @@ namespace PelroRio.Services.UCP.UCP_PELRIVO.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WH2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string FieldName, FieldDataType, FieldDefaultValue;
 
@@ -77,7 +77,7 @@ namespace PelroRio.Services.UCP.UCP_PELRIVO.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WH2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.Append("SELECT TEMPLATE_NAME FROM " + PELRORIO_DBN.Instance().CommonDBName + "..TEMPLATE_MASTER WITH(NOLOCK) ");
                 SQLData.Append("WHERE TEMPLATE_ID = ");
@@ -100,7 +100,7 @@ namespace PelroRio.Services.UCP.UCP_PELRIVO.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WH2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 string RM_ID, RM_Action_Class, RM_Formula;
