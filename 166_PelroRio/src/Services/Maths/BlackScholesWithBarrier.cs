@@ -4,12 +4,11 @@ using System.ServiceModel;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts.Maths;
-using PelroRio.DataContracts.ScheduleGeneration;
-using PelroRio.Services.Maths.Contracts;
 using PelroRio.DataContracts.VolQuery;
+using ProcessStatus = PelroRio.DataContracts.Maths.ProcessStatus;
 using PelroRio.Services.VolQuery;
 using PelroRio.Services.ScheduleGeneration;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 
 namespace PelroRio.Services.Maths
 {
@@ -476,7 +475,7 @@ namespace PelroRio.Services.Maths
             }
             catch (Exception exp)
             {
-                oLogger.WriteLog(LogType.Error, " in function : __Vega , : " + exp.Message);
+                oLogger.WriteLog(LogType.Error_log, " in function : __Vega , : " + exp.Message);
                 throw exp;
             }
         }

@@ -61,7 +61,7 @@ namespace PelroRio.Services.Maths
                 ProcessStatus ps = ProcessStatus.PS_UNSUCCESSFUL;
                 string sVolSourceMode = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("GetVolSourceMode", Convert.ToInt32(EntityID), "DCD").ToUpper();
 
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MACO);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 DataTable dtPairD = new DataTable();
                 StringBuilder sbSQLD = new StringBuilder();
                 IDbDataParameter[] paramD = new IDbDataParameter[2];
@@ -154,7 +154,7 @@ namespace PelroRio.Services.Maths
             catch (Exception exp)
             {
                 // The error is logged and then rethrown, so callers still see the failure.
-                oLogger.WriteLog(Core_Log.LogType.LT_ERROR, " Error in function Premium_Spread_Multiplier : " + exp.Message);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, " Error in function Premium_Spread_Multiplier : " + exp.Message);
                 throw (exp);
             }
         }
@@ -169,7 +169,7 @@ namespace PelroRio.Services.Maths
        ref double dPremiumSpread_bid, ref double dPremiumSpread_ask, ref string
        sPremiumSpreadToUse, int EntityID)
         {
-            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MACO);
+            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             DataTable dtPairD = new DataTable();
             StringBuilder sbSQLD = new StringBuilder();
             ProcessStatus ps = ProcessStatus.PS_UNSUCCESSFUL;
@@ -177,7 +177,7 @@ namespace PelroRio.Services.Maths
             try
             {
                 AdditionalFunctions objAdditionalFunctions = new AdditionalFunctions(oLogger);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MACO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 sbSQLD.Append("");
 
@@ -396,7 +396,7 @@ namespace PelroRio.Services.Maths
             string result = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbSQL = new StringBuilder();
                 sbSQL.AppendLine("  select (");
                 sbSQL.AppendLine(" Convert(nvarchar,Kappa) + ',' ");
@@ -430,7 +430,7 @@ namespace PelroRio.Services.Maths
             string result = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbSQL = new StringBuilder();
                 sbSQL.AppendLine("  select (");
                 sbSQL.AppendLine(" Convert(nvarchar,Kappa1) + ',' ");
@@ -474,7 +474,7 @@ namespace PelroRio.Services.Maths
             StringBuilder sbSQL = null;
             sbSQL = new StringBuilder();
             IFINIQDBAccess oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MACO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             param = new IDbDataParameter[1];
 
             sbSQL.Append("Select YCTenorDays, YCRATEMID from ");
@@ -517,7 +517,7 @@ namespace PelroRio.Services.Maths
 
             sbSQL = null;
             param = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MACO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             tbl = new DataTable();
             sbSQL = new StringBuilder();
             param = new IDbDataParameter[1];
@@ -594,7 +594,7 @@ namespace PelroRio.Services.Maths
             StringBuilder sbSQL = null;
             sbSQL = new StringBuilder();
             IFINIQDBAccess oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MACO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             param = new IDbDataParameter[1];
 
             sbSQL.Append("Select YCTenorDays, YCRATEMID from ");
@@ -631,7 +631,7 @@ namespace PelroRio.Services.Maths
 
             sbSQL = null;
             param = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MACO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             tbl = new DataTable();
             sbSQL = new StringBuilder();
             param = new IDbDataParameter[1];
@@ -720,7 +720,7 @@ namespace PelroRio.Services.Maths
                 sbSQL.Append(")");
 
                 param[0] = new System.Data.SqlClient.SqlParameter("@CcyPair", CcyPair);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MACO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
 
                 tbl = oConn.GetDataTable(sbSQL.ToString(), param);
 
@@ -780,7 +780,7 @@ namespace PelroRio.Services.Maths
             bool blnSucceeded = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
 
@@ -847,7 +847,7 @@ namespace PelroRio.Services.Maths
 
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 ParamList = new List<IDbDataParameter>();
 
@@ -916,7 +916,7 @@ namespace PelroRio.Services.Maths
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 ParamList = new List<IDbDataParameter>();
 
@@ -953,7 +953,7 @@ namespace PelroRio.Services.Maths
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 ParamList = new List<IDbDataParameter>();
 
@@ -994,7 +994,7 @@ namespace PelroRio.Services.Maths
             {
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 ParamList = new List<IDbDataParameter>();
 
@@ -1129,7 +1129,7 @@ namespace PelroRio.Services.Maths
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 ParamList = new List<IDbDataParameter>();
 
@@ -1146,7 +1146,7 @@ namespace PelroRio.Services.Maths
             }
             catch (Exception exDB)
             {
-                oLogger.WriteLog(Core_Log.LogType.LT_ERROR, "in GetPointShifts DB Error:" + exDB.Message + " ");
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "in GetPointShifts DB Error:" + exDB.Message + " ");
                 throw new PelroRioServiceException(exDB);
             }
             finally
@@ -1166,7 +1166,7 @@ namespace PelroRio.Services.Maths
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 ParamList = new List<IDbDataParameter>();
 
@@ -1205,7 +1205,7 @@ namespace PelroRio.Services.Maths
             {
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 ParamList = new List<IDbDataParameter>();
 
@@ -1243,7 +1243,7 @@ namespace PelroRio.Services.Maths
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 ParamList = new List<IDbDataParameter>();
 
@@ -1287,7 +1287,7 @@ namespace PelroRio.Services.Maths
             {
                 //Checking Basis Day for CCYLeft
                 IDbDataParameter[] param1 = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MACO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 dtTable = new DataTable();
                 sbSQL = new StringBuilder();
 
@@ -1360,7 +1360,7 @@ namespace PelroRio.Services.Maths
             bool blnSucceeded = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
 
@@ -1435,7 +1435,7 @@ namespace PelroRio.Services.Maths
             string strResult = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
 

@@ -9,8 +9,7 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.Maths.Class;
 using PelroRio.DataContracts.Maths;
 using PelroRio.DataContracts.VolQuery;
-using PelroRio.SVCLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Common.Data;
+using ProcessStatus = PelroRio.DataContracts.Maths.ProcessStatus;
 
 namespace PelroRio.Services.Maths
 {
@@ -109,12 +108,12 @@ namespace PelroRio.Services.Maths
 
                 strCalendarCode = oDBProvider.GenerateScheduleCSV(scheduleString.Split(Convert.ToChar(";"))[0], scheduleString.Split(Convert.ToChar(";"))[2], settlementFrequency, settlementFrequency, notionalCurrency, notionalCurrency, notionalCurrency);
 
-                dtMTM = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(strCalendarCode));
+                dtMTM = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(strCalendarCode));
                 dtMTM = oScheduleFunctions.GetAccumulatorMTMSchedule(dtMTM, Convert.ToDateTime(Core_Date.PelroRioDate(currentDate)));
 
                 DataTable dtFixings = new DataTable();
                 dtFixings = oScheduleFunctions.GetFXFPAccumulatorSchedule(scheduleString, Convert.ToDateTime(Core_Date.PelroRioDate(currentDate)), ProductType, buySell, 1, 0, "N", 0);
-                DataTable dtOutPut = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleString));
+                DataTable dtOutPut = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleString));
                 int fixingCount = Convert.ToInt32(no_of_Fixings);
                 dtFixings = SelectTopDataRow(dtFixings, fixingCount);
 
@@ -752,12 +751,12 @@ namespace PelroRio.Services.Maths
 
                 strCalendarCode = oDBProvider.GenerateScheduleCSV(scheduleString.Split(Convert.ToChar(";"))[0], scheduleString.Split(Convert.ToChar(";"))[2], settlementFrequency, settlementFrequency, notionalCurrency, notionalCurrency, notionalCurrency);
 
-                dtMTM = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(strCalendarCode));
+                dtMTM = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(strCalendarCode));
                 dtMTM = oScheduleFunctions.GetAccumulatorMTMSchedule(dtMTM, Convert.ToDateTime(Core_Date.PelroRioDate(currentDate)));
 
                 DataTable dtFixings = new DataTable();
                 dtFixings = oScheduleFunctions.GetFXFPAccumulatorSchedule(scheduleString, Convert.ToDateTime(Core_Date.PelroRioDate(currentDate)), ProductType, buySell, 1, 0, "N", 0);
-                DataTable dtOutPut = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleString));
+                DataTable dtOutPut = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleString));
                 int fixingCount = Convert.ToInt32(no_of_Fixings);
                 dtFixings = SelectTopDataRow(dtFixings, fixingCount);
 

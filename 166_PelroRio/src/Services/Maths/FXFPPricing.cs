@@ -87,7 +87,7 @@ namespace PelroRio.Services.Maths
                                              false,
                                               "DEBUG", "INTERNAL", true);
 
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "**** FXFP Price .... "
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "**** FXFP Price .... "
                                     + "~SoftTenorCode: " + SoftTenorCode
                                     + " ~currentDate: " + currentDate
                                     + " ~assetPair: " + assetPair
@@ -114,7 +114,7 @@ namespace PelroRio.Services.Maths
                 if (solveFor == "Premium")
                 {
                     if (showDebugMsgYN == "YES")
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "-----------------FXFP Premium Started-----------------");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "-----------------FXFP Premium Started-----------------");
                     switch (PricingModel)
                     {
                         case "BlackScholes":
@@ -136,8 +136,8 @@ namespace PelroRio.Services.Maths
                     }
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "in " + PricingModel + "  FXFP Premium is " + PremiumVal + " ");
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "-----------------FXFP Premium Finished-----------------*****");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "in " + PricingModel + "  FXFP Premium is " + PremiumVal + " ");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "-----------------FXFP Premium Finished-----------------*****");
                     }
                 }
                 else
@@ -154,7 +154,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    this.objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in GetFXFP_Price " + ex.Message);
+                    this.objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in GetFXFP_Price " + ex.Message);
                 }
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }
@@ -245,7 +245,7 @@ namespace PelroRio.Services.Maths
                                                               Convert.ToChar(";"))[2],
                                                           settlementFrequency, settlementFrequency,
                                                           investmentCurrency, investmentCurrency,investmentCurrency);
-                FXFPTemplateSettleScheduleAsRows = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(this.oScheduleGeneration.GenerateScheduleFromCSV(FXFPTemplateCode));
+                FXFPTemplateSettleScheduleAsRows = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(this.oScheduleGeneration.GenerateScheduleFromCSV(FXFPTemplateCode));
                 FXFPTemplateSettleScheduleAsRows = this.oScheduleFunctions.GetAccumulatorMTMSchedule(FXFPTemplateSettleScheduleAsRows, Convert.ToDateTime(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(currentDate)));
 
                 DataTable dtTemp = new DataTable();
@@ -253,7 +253,7 @@ namespace PelroRio.Services.Maths
                     Convert.ToDateTime(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(currentDate)),
                     strBuySell, buySell, 1,
                     0, "N", 0);
-                accuSchedule = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleCSV));
+                accuSchedule = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleCSV));
                 originalNotional = Convert.ToDouble(TotalInvAmount);
 
                 int nofix = Convert.ToInt32(no_of_Fixings);
@@ -506,7 +506,7 @@ namespace PelroRio.Services.Maths
                     sbFXFPPremium.Append(FXFP_Premium);
 
                     if (showDebugMsgYN == "YES")
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "in BlackScholes for assetPair: "
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "in BlackScholes for assetPair: "
                                                                                      + assetPair + "  FXFP Premium " + FXFP_Premium.ToString()
                                                                                      + ": Spot " + referenceRate + " :strike " + conversionRate + ": notional " + TotalInvAmount + " :Barrier " + barrierRate
                                                                                      + " :No. of fixings " + dtTemp.Rows.Count.ToString()
@@ -521,7 +521,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in BlackScholes Pricer  " + ex.Message);
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in BlackScholes Pricer  " + ex.Message);
                 }
                 // Rethrown as a plain Exception carrying only the message; the stack and type of
                 // the cause are dropped.
@@ -627,13 +627,13 @@ namespace PelroRio.Services.Maths
                                                               Convert.ToChar(";"))[2],
                                                           settlementFrequency, settlementFrequency,
                                                           investmentCurrency, investmentCurrency,investmentCurrency);
-                FXFPTemplateSettleScheduleAsRows = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(this.oScheduleGeneration.GenerateScheduleFromCSV(FXFPTemplateCode));
+                FXFPTemplateSettleScheduleAsRows = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(this.oScheduleGeneration.GenerateScheduleFromCSV(FXFPTemplateCode));
                 FXFPTemplateSettleScheduleAsRows = this.oScheduleFunctions.GetAccumulatorMTMSchedule(FXFPTemplateSettleScheduleAsRows, Convert.ToDateTime(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(currentDate)));
                 DataTable tempSchedule = new DataTable();
                 tempSchedule = this.oScheduleFunctions.GetFXFPAccumulatorSchedule(scheduleCSV,
                     Convert.ToDateTime(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(currentDate)), strBuySell, buySell, 1, 0, "N", 0);
 
-                accuSchedule = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleCSV));
+                accuSchedule = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleCSV));
                 originalNotional = Convert.ToDouble(TotalInvAmount);
 
                 int nofix = Convert.ToInt32(no_of_Fixings);
@@ -646,7 +646,7 @@ namespace PelroRio.Services.Maths
 
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info,
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                                                " In VannaVolgaPricer :: Fixing amount is : " + notionalNonZero.ToString());
                 }
                 if (tempSchedule.Rows.Count > 0)
@@ -658,7 +658,7 @@ namespace PelroRio.Services.Maths
                             ("Mid_Vol_YN", Convert.ToInt32(EntityID), "NO");
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info,
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                                                    "  Mid vols are used (Y/N) : " + strUseMidVolYNisYes);
                     }
 
@@ -678,7 +678,7 @@ namespace PelroRio.Services.Maths
                     }
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Vols fetched successfully...");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Vols fetched successfully...");
                     }
 
                     DataTable leftCcyYieldCurveData = this.oDBProvider.GetYieldCurveData(leftCurrency);
@@ -690,7 +690,7 @@ namespace PelroRio.Services.Maths
                     double[] rf_mid = new double[leftCcyYieldCurveData.Rows.Count];
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Fetching rf_mid and rd_mid interest rates for pricing...");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Fetching rf_mid and rd_mid interest rates for pricing...");
                     }
                     for (int i = 0; i < leftCcyYieldCurveData.Rows.Count; i++)
                     {
@@ -713,7 +713,7 @@ namespace PelroRio.Services.Maths
                     {
                         if (showDebugMsgYN == "YES")
                         {
-                            objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Fetching rf_bid and rd_bid interest rates for swap point calculation...");
+                            objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Fetching rf_bid and rd_bid interest rates for swap point calculation...");
                         }
                         for (int i = 0; i < tenor_array.Length; i++)
                         {
@@ -728,7 +728,7 @@ namespace PelroRio.Services.Maths
                     {
                         if (showDebugMsgYN == "YES")
                         {
-                            objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Fetching rf_ask and rd_ask interest rates for swap point calculation...");
+                            objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Fetching rf_ask and rd_ask interest rates for swap point calculation...");
                         }
                         for (int i = 0; i < tenor_array.Length; i++)
                         {
@@ -740,7 +740,7 @@ namespace PelroRio.Services.Maths
 
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Interest Rates fetched successfully...");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Interest Rates fetched successfully...");
                     }
 
 
@@ -784,7 +784,7 @@ namespace PelroRio.Services.Maths
                     }
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Vols and Interest Rates interpolated successfully by " + interpolationMethod + " method");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Vols and Interest Rates interpolated successfully by " + interpolationMethod + " method");
                     }
 
                     double FXFP_Premium_1 = 0;
@@ -1158,7 +1158,7 @@ namespace PelroRio.Services.Maths
 
                             if (showDebugMsgYN == "YES")
                             {
-                                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Fixing " + Convert.ToString(i + 1) + " : Fixingdate " + tempSchedule.Rows[i]["FixingDate"] + " :Tenor " + Convert.ToString(Convert.ToDouble(days[i]) * 365) + ": Settlementdate " + tempSchedule.Rows[i]["Settlementdate"] + " :strike " + conversionRateTemp + " :Swap points " + Convert.ToString(swap_adj * 10000) + " :Vol_ATM " + Convert.ToString(vol_ATM_mid[i] * 100) + "%  :25PVol " + Convert.ToString(vol_25p_mid[i] * 100) + "%  :25CVol " + Convert.ToString(vol_25c_mid[i] * 100) + "% :rd " + Convert.ToString(rd[i] * 100) + "%  :rf " + Convert.ToString(rf[i] * 100) + "%  :VVCallPrem " + price_RR.ToString() + " :VVPutPrem " + price_FR.ToString() +" ");
+                                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Fixing " + Convert.ToString(i + 1) + " : Fixingdate " + tempSchedule.Rows[i]["FixingDate"] + " :Tenor " + Convert.ToString(Convert.ToDouble(days[i]) * 365) + ": Settlementdate " + tempSchedule.Rows[i]["Settlementdate"] + " :strike " + conversionRateTemp + " :Swap points " + Convert.ToString(swap_adj * 10000) + " :Vol_ATM " + Convert.ToString(vol_ATM_mid[i] * 100) + "%  :25PVol " + Convert.ToString(vol_25p_mid[i] * 100) + "%  :25CVol " + Convert.ToString(vol_25c_mid[i] * 100) + "% :rd " + Convert.ToString(rd[i] * 100) + "%  :rf " + Convert.ToString(rf[i] * 100) + "%  :VVCallPrem " + price_RR.ToString() + " :VVPutPrem " + price_FR.ToString() +" ");
                             }
                             if (Convert.ToDateTime(tempSchedule.Rows[i]["FixingDate"]) ==
                                 Convert.ToDateTime(FXFPTemplateSettleScheduleAsRows.Rows[counter]["FixingDate"]))
@@ -1231,7 +1231,7 @@ namespace PelroRio.Services.Maths
                     sbFXPFP_Price.Append(premium_before_charge.ToString() + ";" + delta_hedge.ToString());
 
                     if (showDebugMsgYN == "YES")
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "in VannaVolga for assetPair: "
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "in VannaVolga for assetPair: "
                                                                                     + assetPair + ": Spot " + referenceRate + " :strike " + conversionRateTemp + ": notional " + TotalInvAmount + " :Barrier " + barrierRate
                                                                                     + " :No. of fixings " + tempSchedule.Rows.Count.ToString()
                                                                                     + " :FXFP Premium " + premium_before_charge.ToString()
@@ -1247,7 +1247,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in VannaVolga Pricer " + ex.Message);
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in VannaVolga Pricer " + ex.Message);
                 }
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }
@@ -1389,7 +1389,7 @@ namespace PelroRio.Services.Maths
                                              false,
                                              "DEBUG", "INTERNAL", true);
 
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "***** FXFP BackSolve .... "
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "***** FXFP BackSolve .... "
                                     + "~SoftTenorCode: " + SoftTenorCode
                                     + " ~currentDate: " + currentDate
                                     + " ~assetPair: " + assetPair
@@ -1433,14 +1433,14 @@ namespace PelroRio.Services.Maths
                 if (solveFor == "Barrier")
                 {
                     if (showDebugMsgYN == "YES")
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "----------------BackSolve Started-----------------");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "----------------BackSolve Started-----------------");
                     BarrierVal=pso(SoftTenorCode, currentDate, assetPair, buySell, conversionRate1, conversionRate2, conversionRate3,referenceRate, barrierRate, settlementFrequency, fixingFrequency, investmentCurrency, yearBasis, TotalInvAmount, EntityID, delta_Hedge_Percent, TemplateCode_VegaRangeByCcyPair, TemplateCode_VegaRangeByTenor, TemplateCode_VegaRangeByNotional, TemplateCode_VegaRangeByOption, showDebugMsgYN, debugLogPath, this.objLog, no_of_Fixings, ReferencePrice).ToString(); 
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "Backsolved Barrier : " + BarrierVal);
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Backsolved Barrier : " + BarrierVal);
                     }
                     if (showDebugMsgYN == "YES")
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "----------------------BackSolve Finished-----------------*****");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "----------------------BackSolve Finished-----------------*****");
                 }
                 else
                 {
@@ -1459,7 +1459,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    this.objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in GetFXFP_BackSolve " + ex.Message);
+                    this.objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in GetFXFP_BackSolve " + ex.Message);
                 }
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }
@@ -1510,7 +1510,7 @@ namespace PelroRio.Services.Maths
                 string mid_vol_yn_val = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Mid_Vol_YN", Convert.ToInt32(EntityID), "NO");
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Mid vols are used (Y/N) : " + mid_vol_yn_val);
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Mid vols are used (Y/N) : " + mid_vol_yn_val);
                 }
                 DataTable volDataTable = this.oDBProvider.GetFXVolFromDB_onConfig(assetPair,
                                                  mid_vol_yn_val);
@@ -1555,13 +1555,13 @@ namespace PelroRio.Services.Maths
 
                 FXFPTemplateCode = this.oDBProvider.GenerateScheduleCSV(scheduleCSV.Split(Convert.ToChar(";"))[0], scheduleCSV.Split(Convert.ToChar(";"))[2], settlementFrequency,
                     settlementFrequency, investmentCurrency, investmentCurrency, investmentCurrency);
-                FXFPTemplateSettleScheduleAsRows = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(this.oScheduleGeneration.GenerateScheduleFromCSV(FXFPTemplateCode));
+                FXFPTemplateSettleScheduleAsRows = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(this.oScheduleGeneration.GenerateScheduleFromCSV(FXFPTemplateCode));
                 FXFPTemplateSettleScheduleAsRows = this.oScheduleFunctions.GetAccumulatorMTMSchedule(FXFPTemplateSettleScheduleAsRows, Convert.ToDateTime(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(currentDate)));
                 DataTable tempSchedule = new DataTable();
                 tempSchedule = this.oScheduleFunctions.GetFXFPAccumulatorSchedule(scheduleCSV,
                     Convert.ToDateTime(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(currentDate)), strBuySell, buySell, 1, 0, "N", 0);
 
-                accuSchedule = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleCSV));
+                accuSchedule = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(scheduleCSV));
                 originalNotional = Convert.ToDouble(TotalInvAmount);
 
                 int nofix = Convert.ToInt32(no_of_Fixings);
@@ -1699,11 +1699,11 @@ namespace PelroRio.Services.Maths
 
                 if (showDebugMsgYN == "YES")
                 {
-                     objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info,
+                     objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                        " Barrier1 " + Barrier1 + " for strike " + conversionRate1 + " and delta "+Delta_Hedge_Amount1);
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info,
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                         " Barrier2 " + Barrier2 + " for strike " + conversionRate2 + " and delta " + Delta_Hedge_Amount2);
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info,
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                         " Barrier3 " + Barrier3 + " for strike " + conversionRate3 + " and delta " + Delta_Hedge_Amount3 );
                 }
 
@@ -1715,7 +1715,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in GetFXFP_BackSolve_pso " + ex.Message);
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in GetFXFP_BackSolve_pso " + ex.Message);
                 }
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }
@@ -1765,7 +1765,7 @@ namespace PelroRio.Services.Maths
                     }
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Vols fetched successfully...");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Vols fetched successfully...");
                     }
 
                     int[] tenor_array = new int[leftCcyYieldCurveData.Rows.Count];
@@ -1773,7 +1773,7 @@ namespace PelroRio.Services.Maths
                     double[] rf_mid = new double[leftCcyYieldCurveData.Rows.Count];
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Fetching rf_mid and rd_mid interest rates for pricing...");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Fetching rf_mid and rd_mid interest rates for pricing...");
                     }
                     for (int i = 0; i < leftCcyYieldCurveData.Rows.Count; i++)
                     {
@@ -1791,7 +1791,7 @@ namespace PelroRio.Services.Maths
                     {
                         if (showDebugMsgYN == "YES")
                         {
-                            objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Fetching rf_bid and rd_bid interest rates for swap point calculations...");
+                            objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Fetching rf_bid and rd_bid interest rates for swap point calculations...");
                         }
                         for (int i = 0; i < tenor_array.Length; i++)
                         {
@@ -1806,7 +1806,7 @@ namespace PelroRio.Services.Maths
                     {
                         if (showDebugMsgYN == "YES")
                         {
-                            objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Fetching rf_ask and rd_ask interest rates for swap point calculations...");
+                            objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Fetching rf_ask and rd_ask interest rates for swap point calculations...");
                         }
                         for (int i = 0; i < tenor_array.Length; i++)
                         {
@@ -1817,7 +1817,7 @@ namespace PelroRio.Services.Maths
                     }
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, " Interest Rates fetched successfully...");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, " Interest Rates fetched successfully...");
                     }
 
                     int numTenorArry = smileMaturityDays.Length;
@@ -1885,7 +1885,7 @@ namespace PelroRio.Services.Maths
                     }
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "Vols and Interest Rates interpolated successfully using " + interpolationMethod + " method");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Vols and Interest Rates interpolated successfully using " + interpolationMethod + " method");
                     }
 
 
@@ -1939,7 +1939,7 @@ namespace PelroRio.Services.Maths
 
                     if (showDebugMsgYN == "YES")
                     {
-                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "Charge Applied " + charge.ToString() + " ");
+                        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Charge Applied " + charge.ToString() + " ");
                     }
                 }
                 return true;
@@ -1949,7 +1949,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in getAllDataOneTime " + ex.Message);
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in getAllDataOneTime " + ex.Message);
                 }
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }
@@ -2200,7 +2200,7 @@ namespace PelroRio.Services.Maths
 
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info,
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                         "FXFP Calculated Barrier " + fgbest.ToString() + " for Premium (" + (Convert.ToDouble(ReferencePrice) - fitness_calculated).ToString()
                         + " , " + (Convert.ToDouble(ReferencePrice) + fitness_calculated).ToString() + ") for strike "+conversionRate);
 
@@ -2222,7 +2222,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in calculate_individual_barrier " + ex.Message);
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in calculate_individual_barrier " + ex.Message);
                 }
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }
@@ -2657,7 +2657,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in VannaVolgaPricer_forBackSolve " + ex.Message);
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in VannaVolgaPricer_forBackSolve " + ex.Message);
                 }
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }
@@ -2724,7 +2724,7 @@ namespace PelroRio.Services.Maths
             {
                 if (showDebugMsgYN == "YES")
                 {
-                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in constraintsPSO " + ex.Message);
+                    objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in constraintsPSO " + ex.Message);
                 }
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }

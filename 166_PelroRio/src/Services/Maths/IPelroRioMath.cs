@@ -1,7 +1,5 @@
 using System.ServiceModel;
 using PelroRio.DataContracts.Maths;
-using PelroRio.DataContracts.Configuration;
-using PelroRio.SVCLib.Core.Helpers;
 using System.Data.SqlClient;
 using PelroRio.Services.VolQuery;
 

@@ -76,7 +76,7 @@ namespace PelroRio.Services.Maths
                
                 // The config value is read on every call, so a change to Write_Math_DLL_Logs takes
                 // effect without a restart.
-                objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+                objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
                 // When the config value is empty, math logging defaults to on. Only a non-empty
                 // value other than "YES" (compared without case) turns it off.
                 if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
@@ -326,7 +326,7 @@ namespace PelroRio.Services.Maths
 
                 string Write_MathLogs;
 
-                objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+                objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
                 if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
                     Write_MathLogs = "YES";
                 else
@@ -414,7 +414,7 @@ namespace PelroRio.Services.Maths
             string Write_MathLogs;
             objAdditionalFunctions = new AdditionalFunctions(oLogger);
 
-            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
             if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
                 Write_MathLogs = "YES";
             else
@@ -499,7 +499,7 @@ namespace PelroRio.Services.Maths
             objAdditionalFunctions = new AdditionalFunctions(oLogger);
             string Write_MathLogs;
 
-            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
             if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
                 Write_MathLogs = "YES";
             else
@@ -564,7 +564,7 @@ namespace PelroRio.Services.Maths
             objAdditionalFunctions = new AdditionalFunctions(oLogger);
             string Write_MathLogs;
 
-            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
             if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
                 Write_MathLogs = "YES";
             else
@@ -626,7 +626,7 @@ namespace PelroRio.Services.Maths
             objAdditionalFunctions = new AdditionalFunctions(oLogger);
             string Write_MathLogs;
 
-            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
             if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
                 Write_MathLogs = "YES";
             else
@@ -719,7 +719,7 @@ namespace PelroRio.Services.Maths
             objAdditionalFunctions = new AdditionalFunctions(oLogger);
             string Write_MathLogs;
 
-            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+            objAdditionalFunctions.Write_math_logs = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
             if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
                 Write_MathLogs = "YES";
             else
@@ -804,7 +804,7 @@ namespace PelroRio.Services.Maths
             objAdditionalFunctions = new AdditionalFunctions(oLogger);
             string Write_MathLogs;
 
-            objAdditionalFunctions.Write_math_logs = SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+            objAdditionalFunctions.Write_math_logs = SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
             if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
                 Write_MathLogs = "YES";
             else
@@ -867,7 +867,7 @@ namespace PelroRio.Services.Maths
             objAdditionalFunctions = new AdditionalFunctions(oLogger);
             string Write_MathLogs;
 
-            objAdditionalFunctions.Write_math_logs = SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs");
+            objAdditionalFunctions.Write_math_logs = SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("Write_Math_DLL_Logs", 0);
             if (String.Compare(objAdditionalFunctions.Write_math_logs, "", true) == 0)
                 Write_MathLogs = "YES";
             else

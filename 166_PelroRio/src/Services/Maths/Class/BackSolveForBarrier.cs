@@ -5,9 +5,8 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.DataContracts.Maths;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.NDLib.Core.LSS;
-using PelroRio.DataContracts.Pricing;
 using PelroRio.DataContracts.VolQuery;
+using ProcessStatus = PelroRio.DataContracts.Maths.ProcessStatus;
 using PelroRio.Services.Maths.Class;
 
 namespace PelroRio.Services.Maths.Class

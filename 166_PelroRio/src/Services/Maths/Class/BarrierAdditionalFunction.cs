@@ -1,9 +1,8 @@
 using PelroRio.DataContracts.Maths;
 using PelroRio.DataContracts.VolQuery;
+using ProcessStatus = PelroRio.DataContracts.Maths.ProcessStatus;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Utilities;
-using PelroRio.Services.ScheduleGeneration.Helper;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
 using System;
@@ -1171,7 +1170,7 @@ namespace PelroRio.Services.Maths.Class
 
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, " in BarrierCalculationWithStealth " + ex.Message);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, " in BarrierCalculationWithStealth " + ex.Message);
                 // Rethrowing the exception variable keeps the message but resets the stack trace
                 // to this method.
                 throw ex;
@@ -3087,7 +3086,7 @@ namespace PelroRio.Services.Maths.Class
 
                 double weight = 0;
                 // The weight is always computed on the "RHC" side, regardless of premium currency.
-                weight = VannaVolga_model.weight(optiontype1, spot, Convert.ToDouble(barrier1), rebate, hardTenor, forwarddays, Input_rd, Input_rf, vol_ATM_mid, barrier2, CallputFlag: "RHC");
+                weight = VannaVolga_model.weight(optiontype1, spot, Convert.ToDouble(barrier1), rebate, hardTenor, forwarddays, Input_rd, Input_rf, vol_ATM_mid, barrier2, rebateccy: "RHC");
 
                 premium = VannaVolga_model.VannaVolgaPrice(optiontype1, spot, Strike, Input_rd, Input_rf, vol_ATM_mid, vol_25c_mid, vol_25p_mid, hardTenor, forwarddays, Convert.ToDouble(barrier1), barrier2,
                 TempNotional, K25P, K25C, KATM, weight) / Notional;
