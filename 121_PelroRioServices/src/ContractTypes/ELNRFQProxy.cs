@@ -1,3 +1,4 @@
+using PelroRio.Services.ELNRFQ;
 namespace PelroRio.Services.ContractTypes
 {
     using System;

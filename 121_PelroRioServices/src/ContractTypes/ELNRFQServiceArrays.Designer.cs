@@ -1,4 +1,4 @@
-using PelroRio.Services.ELNRFQService;
+using PelroRio.Services.ELNRFQ;
 namespace PelroRio.Services.ContractTypes {
     /// <remarks/>
     [System.SerializableAttribute()]

@@ -1,4 +1,4 @@
-using PelroRio.Services.ELNRFQService;
+using PelroRio.Services.ELNRFQ;
 namespace PelroRio.Services.ContractTypes {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]
     [System.SerializableAttribute()]
