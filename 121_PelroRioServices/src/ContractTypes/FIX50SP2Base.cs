@@ -1,3 +1,4 @@
+using PelroRio.Services.ELNRFQ;
 using System;
 
 namespace PelroRio.Services.ContractTypes

@@ -4,7 +4,7 @@ namespace PelroRio.Services.ELNRFQResponse {
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    internal class ELNRFQResponseClient : System.ServiceModel.ClientBase<IELNRFQResponse>, IELNRFQResponse {
+    internal class ELNRFQResponseClient : System.ServiceModel.ClientBase<PelroRio.Services.ELNRFQ.IELNRFQResponse>, PelroRio.Services.ELNRFQ.IELNRFQResponse {
         
         /// <summary>
         /// Uses the one endpoint the configuration file declares for IELNRFQResponse, and fails if

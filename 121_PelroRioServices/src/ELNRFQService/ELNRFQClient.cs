@@ -521,8 +521,8 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.GetTranchNumber(RFQID, LoginID, PoolYN);
         }
         
-        public bool Update_Trade_Proceed_Status(string ER_QuoteRequestId) {
-            return base.Channel.Update_Trade_Proceed_Status(ER_QuoteRequestId);
+        public bool Update_Trade_Proceed_Status(string ER_QuoteRequestId, string Mode, string sUser, long EntityID) {
+            return base.Channel.Update_Trade_Proceed_Status(ER_QuoteRequestId, Mode, sUser, EntityID);
         }
         
         public PelroRio.Services.ELNRFQ.ProductBasedDRA_WOAutocallDC[] Get_RFQDRASwap_WOAutocall_CommonRFQID(string CommonRFQID) {
@@ -977,12 +977,12 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.Get_Share_Details(I_MarketType, I_exchange);
         }
         
-        public PelroRio.Services.ELNRFQ.RFQDC[] Get_RFQ1(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode) {
-            return base.Channel.Get_RFQ1(strTemplateName, strUserName, strTradeDate, strcount, strMode);
+        public PelroRio.Services.ELNRFQ.RFQDC[] Get_RFQ(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode) {
+            return base.Channel.Get_RFQ(strTemplateName, strUserName, strTradeDate, strcount, strMode);
         }
         
-        public PelroRio.Services.ELNRFQ.RFQDC[] Get_RFQ2(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId, string branch_entity) {
-            return base.Channel.Get_RFQ2(strTemplateName, strUserName, strTradeDate, strcount, strMode, strExpandAll, strLoginName, strRFQId, branch_entity);
+        public PelroRio.Services.ELNRFQ.RFQDC[] Get_RFQ(string strTemplateName, string strUserName, string strTradeDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId, string branch_entity) {
+            return base.Channel.Get_RFQ(strTemplateName, strUserName, strTradeDate, strcount, strMode, strExpandAll, strLoginName, strRFQId, branch_entity);
         }
         
         public PelroRio.Services.ELNRFQ.OrderHistoryDC[] Get_Order_History(string prdCode, string strSchemeName, string strUserName, string strTradeDate, string strRowCount, string strMode, string LoginHostName, string RFQID, string branch_entity, string strOrderMode, string UserRole) {
@@ -1069,12 +1069,12 @@ namespace PelroRio.Services.ELNRFQService {
             return base.Channel.CheckHolidays(Trade_Date, Input_Date, Base_Ccy, Quanto_ccy, BankLocalCcy, DateMode, EntityId, Exchange);
         }
         
-        public bool Get_orderPlaced_with_Margin_Price_Yield1(string orderQuantity, string strOrderType, string strLimitPrice1, string strLimitPrice2, string strLimitPrice3, string strLimitPrice4, string ER_QuoteRequestId, string sPoolID, string sRedirectOrderID, string sUser, string sOrderComment, string strMargin, string strClientPrice, string strClientYield, string strBookingBranch, string strRMNameforOrderConfirm, string strRMEmailIdforOrderConfirm) {
-            return base.Channel.Get_orderPlaced_with_Margin_Price_Yield1(orderQuantity, strOrderType, strLimitPrice1, strLimitPrice2, strLimitPrice3, strLimitPrice4, ER_QuoteRequestId, sPoolID, sRedirectOrderID, sUser, sOrderComment, strMargin, strClientPrice, strClientYield, strBookingBranch, strRMNameforOrderConfirm, strRMEmailIdforOrderConfirm);
+        public bool Get_orderPlaced_with_Margin_Price_Yield(string orderQuantity, string strOrderType, string strLimitPrice1, string strLimitPrice2, string strLimitPrice3, string strLimitPrice4, string ER_QuoteRequestId, string sPoolID, string sRedirectOrderID, string sUser, string sOrderComment, string strMargin, string strClientPrice, string strClientYield, string strBookingBranch, string strRMNameforOrderConfirm, string strRMEmailIdforOrderConfirm) {
+            return base.Channel.Get_orderPlaced_with_Margin_Price_Yield(orderQuantity, strOrderType, strLimitPrice1, strLimitPrice2, strLimitPrice3, strLimitPrice4, ER_QuoteRequestId, sPoolID, sRedirectOrderID, sUser, sOrderComment, strMargin, strClientPrice, strClientYield, strBookingBranch, strRMNameforOrderConfirm, strRMEmailIdforOrderConfirm);
         }
         
-        public string Get_orderPlaced_with_Margin_Price_Yield2(string orderQuantity, string strOrderType, string strLimitPrice1, string strLimitPrice2, string strLimitPrice3, string strLimitPrice4, string ER_QuoteRequestId, string sPoolID, string sRedirectOrderID, string sUser, string sOrderComment, string strMargin, string strClientPrice, string strClientYield, string strBookingBranch, string strRMNameforOrderConfirm, string strRMEmailIdforOrderConfirm, string strConfirmReason, string strPreTradeXml, string strAdvisoryReason, string ReturnMsg, string Mode, int EntityID) {
-            return base.Channel.Get_orderPlaced_with_Margin_Price_Yield2(orderQuantity, strOrderType, strLimitPrice1, strLimitPrice2, strLimitPrice3, strLimitPrice4, ER_QuoteRequestId, sPoolID, sRedirectOrderID, sUser, sOrderComment, strMargin, strClientPrice, strClientYield, strBookingBranch, strRMNameforOrderConfirm, strRMEmailIdforOrderConfirm, strConfirmReason, strPreTradeXml, strAdvisoryReason, ReturnMsg, Mode, EntityID);
+        public string Get_orderPlaced_with_Margin_Price_Yield(string orderQuantity, string strOrderType, string strLimitPrice1, string strLimitPrice2, string strLimitPrice3, string strLimitPrice4, string ER_QuoteRequestId, string sPoolID, string sRedirectOrderID, string sUser, string sOrderComment, string strMargin, string strClientPrice, string strClientYield, string strBookingBranch, string strRMNameforOrderConfirm, string strRMEmailIdforOrderConfirm, string strConfirmReason, string strPreTradeXml, string strAdvisoryReason, string ReturnMsg, string Mode, int EntityID) {
+            return base.Channel.Get_orderPlaced_with_Margin_Price_Yield(orderQuantity, strOrderType, strLimitPrice1, strLimitPrice2, strLimitPrice3, strLimitPrice4, ER_QuoteRequestId, sPoolID, sRedirectOrderID, sUser, sOrderComment, strMargin, strClientPrice, strClientYield, strBookingBranch, strRMNameforOrderConfirm, strRMEmailIdforOrderConfirm, strConfirmReason, strPreTradeXml, strAdvisoryReason, ReturnMsg, Mode, EntityID);
         }
         
         public string CheckMaxSettDateChange(string Trade_Date, string SettlementDate, string Quanto_ccy, string Holiday_c) {

@@ -53,7 +53,7 @@ using QuickFix.Store;
 
 namespace PelroRio.Services.Helper
 {
-    internal static class GlobalInternalStaticMethods
+    internal static partial class GlobalInternalStaticMethods
     {   
         internal static bool IsInternalFIXSessionOffForFXC = true;
         internal static bool IsInternalFIXSessionOffForFXD = true;
@@ -671,63 +671,6 @@ namespace PelroRio.Services.Helper
             }
         }
 
-        internal static string SoapMessageLog(object oMessage, Type t)
-        {
-            try
-            {
-
-                XmlSerializer serializer;
-                XmlSerializerNamespaces namespaces;
-                StringBuilder XMLMsg = new StringBuilder();
-                serializer = new XmlSerializer(t);
-                namespaces = new XmlSerializerNamespaces();
-                // An empty prefix and namespace stop the serializer from adding the default xsi
-                // and xsd declarations to the logged XML.
-                namespaces.Add(string.Empty, string.Empty);
-                TextWriter writer11 = new StringWriter(XMLMsg);
-                using (writer11)
-                {
-                    try
-                    {
-                        // A serialization failure is ignored, so whatever was written before the
-                        // failure, possibly nothing, is returned for logging.
-                        serializer.Serialize(writer11, oMessage, namespaces);
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-
-                return (XMLMsg.ToString());
-            }
-            catch (Exception)
-            {
-                return string.Empty;
-            }
-        }
-        internal static string JSONMessageLog(object oMessage, Type type)
-        {
-            try
-            {
-                MemoryStream stream1 = new MemoryStream();
-                var ser = new DataContractJsonSerializer(type);
-                ser.WriteObject(stream1, oMessage);
-                // The stream is rewound after writing so the reader starts at the beginning of the
-                // JSON.
-                stream1.Position = 0;
-                StreamReader sr = new StreamReader(stream1);
-                return (sr.ReadToEnd());
-
-
-            }
-            catch (Exception)
-            {
-                // Logging helpers return an empty string on failure so logging never breaks
-                // message processing.
-                return string.Empty;
-            }
-        }
-
         internal static DataContractForRFS DeserializeJFIXResponse(string JFIXResponse)
         {
             try
@@ -768,39 +711,6 @@ namespace PelroRio.Services.Helper
             catch (Exception) { return null; }
         }
 
-
-        static internal Logger InitializeLogger(string SystemName, string LoginID = "SYSTEM", bool AppendUID = false)
-        {
-            try
-            {
-                // Log path, level and file format come from the LOG section of the INI file; only
-                // the directory part of ServiceLogPath is used.
-                Logger MsgLogger = new Logger(LoginID, SystemName, "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""), AppendUID);
-
-
-                // Log size control is on only for exactly "YES" or "Y"; this comparison is
-                // case-sensitive. The size limit defaults to 1024 KB.
-                if ((PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES") || (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y"))
-                {
-                    MsgLogger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
-                }
-
-                return (MsgLogger);
-            }
-            catch (Exception)
-            {
-                // If the configured logger cannot be built, a DEBUG-level logger with the INTERNAL
-                // format is used instead, so a logger is always returned unless this fallback
-                // throws too.
-                Logger MsgLogger = new Logger(LoginID, SystemName, "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, "DEBUG", "INTERNAL");
-
-                if((PELRORIO_INI_READER.Instance().Read("LOG","ControlLogFileGrowth","NO") == "YES") || (PELRORIO_INI_READER.Instance().Read("LOG","ControlLogFileGrowth","NO") == "Y"))
-                {
-                    MsgLogger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
-                }
-                return (MsgLogger);
-            }
-        }
 
         internal static DataTable ConvertToDataTable<T>(T entity)
         {

@@ -13,7 +13,7 @@ using System.Web;
 
 namespace PelroRio.Services.Helper
 {
-    internal static class GlobalInternalStaticMethods
+    internal static partial class GlobalInternalStaticMethods
     {
 
         /// <summary>
