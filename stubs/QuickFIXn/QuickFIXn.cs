@@ -4,7 +4,11 @@
 // dictionary XML (<fix>: header, trailer, messages, components, fields), and a message read from its
 // tag=value<SOH> text by that dictionary into header, body and trailer, with its repeating groups (each
 // instance starting at the group's delimiter field, nested groups too); with validate the first three
-// fields must be 8, 9, 35 and BodyLength and CheckSum must match.
+// fields must be 8, 9, 35 and BodyLength and CheckSum must match. For 121_PelroRioServices it also holds, one file
+// a class, the FIX engine that 121 calls: typed fields (Fields/), FIX 4.0/4.4/5.0 messages (FIX40/, FIX44/, FIX50/)
+// written as tag=value text with BeginString, BodyLength and CheckSum, SessionSettings read from a QuickFIX settings
+// file, file store and log factories, and a SocketInitiator that connects over TCP to each session's
+// SocketConnectHost:SocketConnectPort, sends Logon and then the messages given to Session.SendToTarget.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,7 +27,12 @@ namespace QuickFix.Fields
 
     public class StringField : IField
     {
-        private readonly string _value;
+        private string _value;
+
+        public StringField(int tag)
+        {
+            Tag = tag;
+        }
 
         public StringField(int tag, string value)
         {
@@ -34,6 +43,8 @@ namespace QuickFix.Fields
         public int Tag { get; }
 
         public string getValue() { return _value; }
+
+        public void setValue(string value) { _value = value; }
 
         public override string ToString() { return _value; }
     }
@@ -85,6 +96,47 @@ namespace QuickFix
         }
 
         public bool IsSetField(int tag) { return _fields.ContainsKey(tag); }
+
+        public bool IsSetField(IField field) { return IsSetField(field.Tag); }
+
+        /// <summary>Fills field with the value of its tag here and returns it.</summary>
+        public StringField GetField(StringField field)
+        {
+            field.setValue(GetString(field.Tag));
+            return field;
+        }
+
+        public CharField GetField(CharField field)
+        {
+            string value = GetString(field.Tag);
+            if (value.Length != 1)
+                throw new QuickFIXException("Field " + field.Tag + " is not a char: " + value);
+            field.setValue(value[0]);
+            return field;
+        }
+
+        public IntField GetField(IntField field)
+        {
+            field.setValue(GetInt(field.Tag));
+            return field;
+        }
+
+        /// <summary>The fields' tag=value&lt;SOH&gt; text, each group after its counter as NoXxx=count and its instances.</summary>
+        internal void AppendTo(StringBuilder sb)
+        {
+            foreach (KeyValuePair<int, IField> field in this)
+            {
+                if (_groups.ContainsKey(field.Key))
+                    continue;
+                sb.Append(field.Key).Append('=').Append(field.Value).Append('\x01');
+            }
+            foreach (int counter in _groupTagOrder)
+            {
+                sb.Append(counter).Append('=').Append(_groups[counter].Count).Append('\x01');
+                foreach (Group group in _groups[counter])
+                    group.AppendTo(sb);
+            }
+        }
 
         public string GetString(int tag)
         {
@@ -143,6 +195,8 @@ namespace QuickFix
 
     public class Group : FieldMap
     {
+        public Group(int field, int delim) : this(field, delim, new[] { delim }) { }
+
         public Group(int field, int delim, int[] fieldOrder) : base(fieldOrder)
         {
             Field = field;
@@ -175,6 +229,24 @@ namespace QuickFix
         public FieldMap Header { get; private set; }
 
         public FieldMap Trailer { get; private set; }
+
+        /// <summary>The message as FIX text: BeginString, BodyLength (bytes from MsgType to before CheckSum), the header's
+        /// other fields, the body, and CheckSum (the byte sum modulo 256, three digits).</summary>
+        public override string ToString()
+        {
+            StringBuilder body = new StringBuilder();
+            if (Header.IsSetField(35))
+                body.Append("35=").Append(Header.GetString(35)).Append('\x01');
+            FieldMap rest = new FieldMap();
+            foreach (KeyValuePair<int, IField> field in Header)
+                if (field.Key != 8 && field.Key != 9 && field.Key != 35)
+                    rest.SetField(field.Value);
+            rest.AppendTo(body);
+            AppendTo(body);
+            string text = "8=" + (Header.IsSetField(8) ? Header.GetString(8) : "") + "\x01" + "9=" + Encoding.UTF8.GetByteCount(body.ToString()) + "\x01" + body;
+            int checkSum = Encoding.UTF8.GetBytes(text).Sum(b => (int)b) % 256;
+            return text + "10=" + checkSum.ToString("000") + "\x01";
+        }
 
         public void FromString(string msgstr, bool validate, DataDictionary.DataDictionary sessionDD, DataDictionary.DataDictionary appDD)
         {
