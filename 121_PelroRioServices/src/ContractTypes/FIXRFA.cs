@@ -1,3 +1,4 @@
+using Telerik.Web.UI;
 namespace PelroRio.Services.ContractTypes {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "16.11.2+f3225964253d565862806752e54a7608191a9035")]

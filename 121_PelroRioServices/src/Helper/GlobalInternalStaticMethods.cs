@@ -41,9 +41,6 @@ using System.Timers;
 using QuickFix;
 using QuickFix.Transport;
 using QuickFix.Fields;
-using QuickFix.FIX42;
-using QuickFix.Logger;
-using QuickFix.Store;
 
 
 
