@@ -577,7 +577,7 @@ namespace PelroRio.Services.ContractTypes {
         
         private string responseContentField;
         
-        private PelroRio.DataContracts.PelroRio_Fixedlength_Services.MessageGeneration.Deals.FixedLengthFieldMapping[] responseContentListField;
+        private FixedLengthFieldMapping[] responseContentListField;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
         public string Deal_No {
@@ -621,7 +621,7 @@ namespace PelroRio.Services.ContractTypes {
         
         [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
         [System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://PelroRio.com/DataContracts/FixedLengthFieldMapping")]
-        public PelroRio.DataContracts.PelroRio_Fixedlength_Services.MessageGeneration.Deals.FixedLengthFieldMapping[] ResponseContentList {
+        public FixedLengthFieldMapping[] ResponseContentList {
             get {
                 return this.responseContentListField;
             }

@@ -297,7 +297,7 @@ namespace PelroRio.Services.EQCWSCallback
                     PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
                 if ((PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES")
                     || (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y"))
-                    oLogger.SetLogSizeControlParams(bControlLogFileGrowth: true, iMaximumSizeAllowedForLogFileInKiloBytes: Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    oLogger.SetLogSizeControlParams(LogGrowthIsControlled: true, FileSizeLimitInKiloBytes: Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
                 return oLogger;
             }
             catch (Exception)
@@ -306,7 +306,7 @@ namespace PelroRio.Services.EQCWSCallback
                     "DEBUG", "INTERNAL");
                 if ((PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES")
                     || (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y"))
-                    oLogger.SetLogSizeControlParams(bControlLogFileGrowth: true, iMaximumSizeAllowedForLogFileInKiloBytes: Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    oLogger.SetLogSizeControlParams(LogGrowthIsControlled: true, FileSizeLimitInKiloBytes: Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
                 return oLogger;
             }
         }
