@@ -7,6 +7,7 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Linq;
 using System.Data.SqlTypes;
 using System.Threading;
+using PelroRio.Services.DataContracts;
 
 namespace PelroRio.Services.ELNRFQ
 {
@@ -617,10 +618,10 @@ namespace PelroRio.Services.ELNRFQ
         /// </summary>
         private void SendRFQIDToFIX(DataTable dtBulk, String strPP_ID, String strProduct, string strRFQID = "")
         {
-            FIXEQC oFIXEQC = null;
+            FIXEQC.FIXEQC oFIXEQC = null;
             try
             {
-                oFIXEQC = new FIXEQC();
+                oFIXEQC = new FIXEQC.FIXEQC();
                 if (dtBulk != null)
                 {
                     List<EQCBulkRFQRequest> lstEQCBulkRFQRequest = new List<EQCBulkRFQRequest>();

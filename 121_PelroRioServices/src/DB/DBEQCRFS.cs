@@ -38,7 +38,7 @@ namespace PelroRio.Services.DB
         internal bool GetRRFQResponseResult(string strRFQID)
         {
             DataTable dtPendingTrades = null;
-            IFINIQDBAccess dbAccessInstance =  PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT); ;
+            IFINIQDBAccess dbAccessInstance =  PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
             try
             {
                 oLogger.LogDebugMessage("GetRRFQResponseResult parameters : strRFQID = " + strRFQID);
@@ -91,7 +91,7 @@ namespace PelroRio.Services.DB
                 // The accessor is created only if no earlier call left one behind. The finally
                 // block always clears it, so the next call creates a fresh one.
                 if (oDBAccess == null)
-                   oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+                   oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ValParam.Add(oDBAccess.GetINParameter("@csvRFQId", RFQIDs, DbType.String));
                 if (ROUTER_Setup == true)
                 {                    
@@ -191,7 +191,7 @@ namespace PelroRio.Services.DB
 
             bool Updated = false;
 
-            IFINIQDBAccess dbAccessInstance = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT); ;
+            IFINIQDBAccess dbAccessInstance = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
          
             try
             {
@@ -370,7 +370,7 @@ namespace PelroRio.Services.DB
             {
                 oLogger.LogDebugMessage("GetNewOrderDetails parameters :  RFQIDs = " + RFQIDs + " ROUTER_Setup = " + ROUTER_Setup.ToString());
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 prms[0] = oDBAccess.GetINParameter("@csvRFQId", RFQIDs, DbType.String);
                 if (ROUTER_Setup == true)
                 {
@@ -407,7 +407,7 @@ namespace PelroRio.Services.DB
                 oLogger.LogDebugMessage("GetNewOrderCancelDetails parameters :  RFQIDs = " + RFQIDs + " ROUTER_Setup = " + ROUTER_Setup.ToString());
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 prms[0] = oDBAccess.GetINParameter("@csvRFQId", RFQIDs, DbType.String);
                 if (ROUTER_Setup == true)
                 {
@@ -438,7 +438,7 @@ namespace PelroRio.Services.DB
         {
             // The accessor is created unconditionally here, replacing any accessor another method
             // left in the shared field.
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> ValParam = new List<IDbDataParameter>();
             try
             {
@@ -467,7 +467,7 @@ namespace PelroRio.Services.DB
         internal string DB_Update_Suitaibility_Response(string data, string msgType)
         {
             // Create database accessor object to create command for stored procedures
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ValParam = new IDbDataParameter[3];
             string rfqid = "";
             try
@@ -513,7 +513,7 @@ namespace PelroRio.Services.DB
         /// </summary>
         internal bool DB_Update_Quote_Request_YN(string RFQ_Id, string strQuoteRequest_YN)
         {
-            IFINIQDBAccess dbAccessInstance =PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            IFINIQDBAccess dbAccessInstance =PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 List<IDbDataParameter> ValParam = new List<IDbDataParameter>()
@@ -542,7 +542,7 @@ namespace PelroRio.Services.DB
         /// </summary>
         internal bool DB_Update_ELN_Order_Requested_YN(string RFQ_Id, string strOrderRequest_YN)
         {
-            IFINIQDBAccess dbAccessInstance = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            IFINIQDBAccess dbAccessInstance = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 List<IDbDataParameter> ValParam = new List<IDbDataParameter>()
@@ -571,7 +571,7 @@ namespace PelroRio.Services.DB
         /// </summary>
         internal bool DB_Update_ELN_Order_Cancel_Request_YNR(string RFQ_Id, string strOrderRequest_YN)
         {
-            IFINIQDBAccess dbAccessInstance = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            IFINIQDBAccess dbAccessInstance = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 List<IDbDataParameter> ValParam = new List<IDbDataParameter>()
@@ -601,7 +601,7 @@ namespace PelroRio.Services.DB
         /// </summary>
         internal bool DB_Insert_FIXExecutionReportStage(MessageQueueStructs messageQueueStructs)
         {
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> ValParam = new List<IDbDataParameter>();
             try
             {
@@ -643,7 +643,7 @@ namespace PelroRio.Services.DB
         /// </summary>
         internal void DB_Delete_FIXEQCExecutionReportStage(String FMQS_ID, bool ProcessedYN)
         {
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> ValParam = new List<IDbDataParameter>();
             try
             {
@@ -674,7 +674,7 @@ namespace PelroRio.Services.DB
         /// </summary>
         internal System.Data.DataTable DB_Fetch_FIXEQCExecutionReportStage()
         {
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Data.DataTable lstMessageQueue = new System.Data.DataTable();
             try
             {                
@@ -704,7 +704,7 @@ namespace PelroRio.Services.DB
         {
             try
             {
-                IFINIQDBAccess dbAccessInstance = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+                IFINIQDBAccess dbAccessInstance = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> ValParam = new List<IDbDataParameter>()
                 {

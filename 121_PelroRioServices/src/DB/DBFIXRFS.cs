@@ -30,8 +30,8 @@ namespace PelroRio.Services.DB
             IDbDataParameter[] sqlPara = new IDbDataParameter[1];
             try
             {
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess dbAcess = dbFactory.GetAccessor(DBN.FXCASH);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess dbAcess = dbFactory.GetAccessor(DBN.CommonDBName);
 
                 // The stored procedure takes no parameters, so null is passed and the unused
                 // sqlPara array is never filled.
@@ -54,8 +54,8 @@ namespace PelroRio.Services.DB
         {
             try
             {
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess dbAcess = dbFactory.GetAccessor(DBN.FXCASH);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess dbAcess = dbFactory.GetAccessor(DBN.CommonDBName);
 
                 return dbAcess.GetDataTableFromStProc("usp_Get_Price_Provider_Details", null);
             }
@@ -74,7 +74,7 @@ namespace PelroRio.Services.DB
         /// </summary>
         internal bool DB_Update_Internal_FIX_Session_SeesionID_And_Status(string ID, string SessionID, string SessionStatus)
         {
-            IFINIQDBAccess dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            IFINIQDBAccess dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] sqlPara = new IDbDataParameter[3];
 
             try
@@ -128,7 +128,7 @@ namespace PelroRio.Services.DB
 
             try
             {
-                oPELRORIO_Acess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+                oPELRORIO_Acess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     // The provider code is sent as @SellSideCodes and the entity as @BuySideIDs,
                     // so the two arguments must not be swapped.
@@ -157,8 +157,8 @@ namespace PelroRio.Services.DB
         {
             try
             {
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess dbAcess = dbFactory.GetAccessor(DBN.FXCASH);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess dbAcess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParam = new IDbDataParameter[1];
 
                 sqlParam[0] = new SqlParameter("@MapID", ID);

@@ -32,7 +32,7 @@ namespace PelroRio.Services.DB
         internal DataTable DB_GetEmailNotiticationDetailsFromNotemasterID(string NoteMaster)
         {
             // The accessor is created on every call and cleared in the finally block.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
 
@@ -70,7 +70,7 @@ namespace PelroRio.Services.DB
                 oLogger.LogInformationMessage("GetResponseDetails Parameters -  NoteMasterID = " + NoteMasterID  + " RFQID = " + RFQID );
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DT);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // These are SQL Server specific parameters built directly rather than through the
                 // accessor, so this call depends on the accessor being backed by SQL Server.
                 sqlprms[0] = new SqlParameter("@NoteMasterID", NoteMasterID);

@@ -41,7 +41,7 @@ namespace PelroRio.Services.DB
         /// <returns></returns>
         internal DataTable DB_Get_FXO_Pending_Price_RFQ_Details_WithRFQId(string RFQID)
         {
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
             List<IDbDataParameter> oSQLParms = new List<IDbDataParameter>();
@@ -77,7 +77,7 @@ namespace PelroRio.Services.DB
         /// <returns></returns>
         internal DataTable DB_Get_FXO_Pending_Price_Order_Details_WithRFQId(string RFQID)
         {
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
             List<IDbDataParameter> oSQLParms = new List<IDbDataParameter>();
@@ -113,7 +113,7 @@ namespace PelroRio.Services.DB
 
         internal DataTable DB_Get_FXO_Pending_Price_Order_ExecAck_Details_WithRFQId(string RFQID)
         {
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
             List<IDbDataParameter> oSQLParms = new List<IDbDataParameter>();
@@ -151,7 +151,7 @@ namespace PelroRio.Services.DB
         internal DataTable DB_Get_QueuetoWriteNamefromPPID(string PP_ID)
         {
 
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
             List<IDbDataParameter> oSQLParms = new List<IDbDataParameter>();
@@ -203,7 +203,7 @@ namespace PelroRio.Services.DB
         internal DataTable DB_Get_QueuetoReadNamefromPPID(string PP_ID)
         {
 
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
             List<IDbDataParameter> oSQLParms = new List<IDbDataParameter>();
@@ -251,7 +251,7 @@ namespace PelroRio.Services.DB
         /// <returns></returns>
         public bool DB_Update_Response_Details(string xmlQuoteDetails, string MsgType)
         {
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
 
             IDbDataParameter[] sqlParm = new IDbDataParameter[5];
@@ -464,7 +464,7 @@ namespace PelroRio.Services.DB
         public DataTable DB_get_QueueDetails_From_PP()
         {
 
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
 
@@ -509,7 +509,7 @@ namespace PelroRio.Services.DB
         /// </summary>
         internal bool DB_Update_Link_Status(string Status, string PP_ID)
         {
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCASH);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> oSQLParms = new List<IDbDataParameter>();
 
             try

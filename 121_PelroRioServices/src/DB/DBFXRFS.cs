@@ -46,7 +46,7 @@ namespace PelroRio.Services.DB
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // From here on the RFQ_ID argument is replaced by an empty string, and that empty
                 // value is what both @RFQ_ID and @O_errOut receive.
@@ -88,7 +88,7 @@ namespace PelroRio.Services.DB
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sqlPara[0] = new SqlParameter("@RFQ_ID", Entity_IDs);
                 sqlPara[1] = new SqlParameter("@PriceProvider_ID", PriceProvider_ID);
@@ -122,7 +122,7 @@ namespace PelroRio.Services.DB
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEF);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sSQL = new StringBuilder();
                 sSQL.Append(" SELECT DecimalRate,PointShift FROM  ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..CrossDef WITH(NOLOCK) ");
@@ -159,7 +159,7 @@ namespace PelroRio.Services.DB
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sqlPara[0] = new SqlParameter("@RFQ_ID", RFQ_ID);
                 sqlPara[1] = new SqlParameter("@PriceProvider_ID", PriceProvider_ID);
@@ -198,7 +198,7 @@ namespace PelroRio.Services.DB
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXCM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sqlPara[0] = new SqlParameter("@RFQ_ID", RFQ_ID);
                 sqlPara[1] = new SqlParameter("@PriceProvider_ID", PriceProvider_ID);
@@ -235,7 +235,7 @@ namespace PelroRio.Services.DB
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 sSQL = new StringBuilder();
                 sSQL.Append(" SELECT FR_DEAL_DIR FROM  ").Append(PELRORIO_DBN.Instance().DCDDBName).AppendLine("..FX_RFQ WITH(NOLOCK) ");

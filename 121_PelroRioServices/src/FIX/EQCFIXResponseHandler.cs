@@ -200,7 +200,7 @@ namespace PelroRio.Services.FIX
                 {
                     if (value.Header.GetString(QuickFix.Fields.Tags.MsgType).Equals("8") || value.Header.GetString(QuickFix.Fields.Tags.MsgType).Equals("9"))
                     {
-                        MessageQueueStructs oMessageQueueStructs = new MessageQueueStructs();
+                        DataContracts.MessageQueueStructs oMessageQueueStructs = new DataContracts.MessageQueueStructs();
 
                         // The staged ID is a fixed 1. The worker later reads the row ID and the
                         // FMQS_ID from the staging table instead.
@@ -395,7 +395,7 @@ namespace PelroRio.Services.FIX
                         // how many more are waiting.
                         if (dtStage.Rows.Count > 0)
                         {
-                            MessageQueueStructs oMessageQueueStructs = new MessageQueueStructs();
+                            DataContracts.MessageQueueStructs oMessageQueueStructs = new DataContracts.MessageQueueStructs();
 
                             oMessageQueueStructs.ID = Convert.ToInt32(dtStage.Rows[0]["ID"]);
                             oMessageQueueStructs.UpdateXML = dtStage.Rows[0]["UpdateXML"].ToString();

@@ -15,6 +15,7 @@ using PelroRio.Services.DB;
 using PelroRio.Services.FIX;
 using PelroRio.Services.FXCashRates;
 using PelroRio.Services.Helper;
+using PelroRio.Services.ContractTypes;
 
 namespace PelroRio.Services.FIXFXRFS
 {

@@ -741,8 +741,8 @@ namespace PelroRio.Services.Helper
             {
                 // The salt and raw key are concatenated in that order to form the key passed to
                 // the decryptor; swapping them changes the key.
-                var secureData = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(CryptoSalt + CryptoRawKey, Cipher));
-                return secureData.Get_Decrypted_Val(PelroRioCyptoContext.MULTITHREAD);
+                var secureData = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(CryptoSalt + CryptoRawKey, Cipher, PelroRioCyptoContext.Other));
+                return secureData.Get_Decrypted_Val(PelroRioCyptoContext.Other);
             }
             catch (Exception ex)
             {
