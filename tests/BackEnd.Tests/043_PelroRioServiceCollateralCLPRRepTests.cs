@@ -55,7 +55,7 @@ namespace BackEnd.Tests
         {
             var (status, body) = Call(operation, parameters);
             Assert.True(status == 200, body);
-            Assert.Matches(@"(?i)EXEC CollateralCLPR_Report @Customer_Grp_ID=G\d+ @Section ?=" + operation + " ", _b.SqlOutput);
+            Assert.Matches(@"(?i)EXEC CollateralCLPR_Report @Customer_Grp_ID=G\d+ @Section=" + operation + " ", _b.SqlOutput);
         }
 
         [Fact]

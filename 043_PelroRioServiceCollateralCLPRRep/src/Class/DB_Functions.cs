@@ -163,7 +163,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 // The liquid flag is passed through as given; an empty or null value reaches the
                 // procedure unchanged.
@@ -214,7 +214,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 // The entity id goes to @EntityID as given; an empty value leaves the entity
@@ -254,7 +254,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -297,7 +297,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -339,7 +339,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -378,7 +378,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -421,7 +421,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", I_strGroupID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -466,7 +466,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", I_strGroupID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -513,7 +513,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -554,7 +554,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -598,7 +598,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -645,7 +645,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -692,7 +692,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -733,7 +733,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -774,7 +774,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
@@ -852,7 +852,7 @@ namespace PelroRio.Service.CollateralCLPRReport.Class
 
                 param = new IDbDataParameter[6];
                 param[0] = objDBAcc.GetINParameter("@Customer_Grp_ID", grpID, DbType.String);
-                param[1] = objDBAcc.GetINParameter("@Section ", Sec, DbType.String);
+                param[1] = objDBAcc.GetINParameter("@Section", Sec, DbType.String);
                 param[2] = objDBAcc.GetINParameter("@loginid", "", DbType.String);
                 param[3] = objDBAcc.GetINParameter("@LiquidYN", "", DbType.String);
                 param[4] = objDBAcc.GetINParameter("@EntityID", "", DbType.String);
