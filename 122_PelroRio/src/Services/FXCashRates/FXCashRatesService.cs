@@ -339,8 +339,8 @@ namespace PelroRio.Services.FXCashRates
                 decimal midPointAdj = 0;
                 decimal rollOverCostRate = 0;
 
-                PairInfo oPairInfo = MarketPairFunctions.GetCurrencyPairDetails(oRollOverCostRequest.StandardCcyPair);
                 Initializations(oRollOverCostRequest);
+                PairInfo oPairInfo = MarketPairFunctions.GetCurrencyPairDetails(oRollOverCostRequest.StandardCcyPair);
 
                 oLogger.WriteMethodBeginDebugSymbol();
                 oRollOverCostResponse = new RollOverCostResponse();
