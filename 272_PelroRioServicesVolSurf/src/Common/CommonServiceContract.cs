@@ -1,11 +1,4 @@
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Finance.FX.BD.DTO;
-using PelroRio.NDLib.Finance.FX.FxCore.DTO;
-using PelroRio.NDLib.Finance.FX.VC.DTO;
-using PelroRio.NDLib.Utilities;
-using PelroRio.NDLib.Utilities.String_Compression;
-using PelroRio.NDLib.VolatilityServices.VC;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
 using System;
@@ -14,7 +7,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using static PelroRio.NDLib.Core.ExtendedMethods.modExtensions;
 namespace PelroRio.Services.VolSurf.Common
 {
     /// <summary>

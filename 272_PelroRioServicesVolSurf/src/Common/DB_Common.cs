@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 using System.Text;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.V47.DB;
-using PelroRio.NDLib.Common.V47;
 
 
 namespace PelroRio.Services.VolSurf.Common
@@ -41,7 +39,7 @@ namespace PelroRio.Services.VolSurf.Common
             try
             {
                 strSQLQuery = new StringBuilder();
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDMasterDBName);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] Params = new IDbDataParameter[1];
 
                 strSQLQuery.Append("SELECT Entity_Name, Entity_Id, Entity_Code, Entity_home_ccy ");
@@ -69,7 +67,7 @@ namespace PelroRio.Services.VolSurf.Common
             try
             {
                 StringBuilder strSQLQuery = new StringBuilder();
-                IFINIQDBAccess objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDMasterDBName);
+                IFINIQDBAccess objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 IDbDataParameter[] Params = new IDbDataParameter[1];
 
                 strSQLQuery.Append("SELECT TenorCode ");
@@ -108,7 +106,7 @@ namespace PelroRio.Services.VolSurf.Common
             try
             {
                 StringBuilder strSQLQuery = new StringBuilder();
-                IFINIQDBAccess objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDMasterDBName);
+                IFINIQDBAccess objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] DBParams = new IDbDataParameter[1];
 
                 strSQLQuery.Append("SELECT Data_Type,Data_Value ");
@@ -141,7 +139,7 @@ namespace PelroRio.Services.VolSurf.Common
             try
             {
                 strSQLQuery = new StringBuilder();
-                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDMasterDBName);
+                objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQLQuery.AppendLine("SELECT L_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + ".. Login L" + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().CommonDBName + "..Users U" + DB_Com_Methods.WNLC());
                 strSQLQuery.AppendLine("WHERE L.U_ID = U.U_ID");
                 strSQLQuery.AppendLine("AND U.Role IN ('Application')");

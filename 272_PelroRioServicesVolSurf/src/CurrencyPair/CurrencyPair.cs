@@ -4,16 +4,9 @@ using System.ServiceModel.Web;
 using System.Data;
 using System.ServiceModel;
 
-using PelroRio.SVCLib.Core.DB.DataAccess;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Common.Core;
-using PelroRio.NDLib.Common.Core.Services.Crypto;
-using PelroRio.SVCLib.Core.Services.Communication.Audit;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.Services.VolSurf.Common;
-using PelroRio.Services.VolSurf.VolSurfRate;
-using PelroRio.Services.VolSurf.ClientTransaction;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;

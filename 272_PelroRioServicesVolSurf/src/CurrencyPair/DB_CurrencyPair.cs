@@ -4,7 +4,6 @@ using System.Text;
 using System.ServiceModel;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Task;
 using PelroRio.NDLib.Core.Com;
 
 
@@ -28,7 +27,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 StringBuilder sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
 
                 sbQuery.AppendLine("SELECT CD.Code AS ChildPair ,PFS.Parent_Pair AS ParentPair  FROM " + PELRORIO_DBN.Instance().DefinitionDBName +
@@ -74,7 +73,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 StringBuilder sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
 
 				sbQuery.AppendLine(" SELECT ");
@@ -116,7 +115,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbQuery.Append(" SELECT AD.[ID] as Ccy_ID, AD.Code Ccy_Code, AD.LongName Ccy_LongName, ");
                 sbQuery.Append(" AD.DecimalAmount Ccy_AmtDecimalPlaces, AD.DecimalRate Ccy_IntRateDecimalPlaces, AD.YearBasisShortTerm Ccy_Basis, ");
@@ -145,7 +144,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbQuery.Append(" Select CD.[ID] as Pair_Id, CD.Code Pair_Code, CD.LongName Pair_Long_Name, ");
                 sbQuery.Append(" CD.PointShift, CD.DecimalRate Rate_Decimal_Places, CD.AssetOrder Asset_Order ");
@@ -174,7 +173,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
 
                 sbQuery.Append(" Select CD.[ID] as Pair_Id, CD.Code Pair_Code, CD.LongName Pair_Long_Name, ");
@@ -205,7 +204,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbQuery.Append(" select ID, Code, Delta_Reference_Ccy, Asset1, Asset2 ");
                 sbQuery.Append(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD ").Append(DB_Com_Methods.WNLC()).Append(" WHERE CD.ActivationFlag = '1' ");
@@ -239,7 +238,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
 
                 sbQuery.Append(" SELECT  PCS_Type ");
@@ -285,7 +284,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
 
                 sbQuery.Append(" SELECT  Child_Pair, Parent_Pair ");
@@ -351,7 +350,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
                 strTemp = PCSF_CCY;
                 if (strTemp.Contains(","))
@@ -402,7 +401,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
 
                 Ccy = objSaveCTRPNL.I_Ccy;
@@ -536,7 +535,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
 
                 }
 
-                accessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                accessor.CommitTransaction(OnErrorAction.RollBack, true);
                 return Result;
 
 
@@ -562,7 +561,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
                 IDbDataParameter[] parameters1 = new IDbDataParameter[3];
 
@@ -602,7 +601,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                     Result = accessor.ExecuteSQL(sbQuery.ToString(), parameters1);
                     if (Result)
                     {
-                        accessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                        accessor.CommitTransaction(OnErrorAction.RollBack, true);
                         intResult = 1;
                         return intResult;
                     }
@@ -639,7 +638,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
 
                 if (accessor.IsTableExists(PELRORIO_DBN.Instance().DefinitionDBName, "PairControlSummary_Favourites"))
@@ -690,7 +689,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 StringBuilder sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[6];
 
                 sbQuery.AppendLine(" Update " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef  with (rowlock)");
@@ -742,7 +741,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
                 sbQuery.AppendLine(" select LS.ObjectType, LS.ObjectCode, LS.ObjectID, LS.LockedAt, LS.LockedBy, LS.LockType, L.Host ");
@@ -776,7 +775,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 StringBuilder sbQuery;
                 RateInterpolationTypeForCcyResponse objResult = new RateInterpolationTypeForCcyResponse();
 
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
                 sbQuery = new StringBuilder();
@@ -849,7 +848,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
             try
             {
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbQuery.AppendLine("SELECT ID,Code,YearBasisLongTerm AS DayBasis,DecimalAmount AS AmtDecimalPlaces,DecimalRate AS RateDecimalPlaces,LongName AS LongName,AlternateIdentifierAlias AS Alias ");
                 sbQuery.AppendLine(",TypeMarket,TypeAsset,ActivationFlag FROM  " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH(NOLOCK) ");
@@ -869,7 +868,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 DataTable dtPointShift = new DataTable();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
                 sbQuery = new StringBuilder();
@@ -904,7 +903,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
 
                 DataTable dtPointShift = new DataTable();
@@ -947,7 +946,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
             try
             {
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
                 sbQuery = new StringBuilder();
@@ -1032,7 +1031,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
                 sbQuery.Append("SELECT * FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..CrossDef WITH(NOLOCK) ");
@@ -1069,7 +1068,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 StringBuilder sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbQuery.AppendLine("  SELECT COUNT(CD.Code) ");
                 sbQuery.AppendLine("  FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef AS CD WITH(NOLOCK) FULL OUTER JOIN " + PELRORIO_DBN.Instance().DefinitionDBName + ".. Pair_family_Spread AS PFS WITH(NOLOCK) ");
@@ -1105,7 +1104,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 if (accessor.IsIdentitySet("Pair_Family_Spread", "PFS_Id"))
                 {
@@ -1142,7 +1141,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                     missingpairsdata = accessor.GetDataTable(sbQuery.ToString());
                     if (0 < missingpairsdata.Rows.Count)
                     {
-                        accessor.BeginTransaction(OnErrorAction.ThrowException);
+                        accessor.BeginTransaction(OnErrorAction.RollBack);
                         foreach (DataRow drpairs in missingpairsdata.Rows)
                         {
                             nextpfsid = DB_Com_Methods.GetNextValue(accessor, "Pair_Family_Spread", "PFS_Id");
@@ -1159,7 +1158,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                                 return Results;
                             }
                         }
-                        accessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                        accessor.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     Results = true;
 
@@ -1186,7 +1185,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbQuery.Append(" SELECT PFS.Child_Pair, PFS.Parent_Pair, PFS.PCS_Type, PFS.Copy_Smile, PFS.Spread_1D, PFS.Spread_1W, ");
                 sbQuery.AppendLine(" PFS.Spread_2W, PFS.Spread_1M, PFS.Spread_2M, PFS.Spread_3M, PFS.Spread_6M, PFS.Spread_9M,");
@@ -1220,7 +1219,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbQuery.Append(" SELECT Child_Pair FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Pair_Family_Spread WITH(NOLOCK) WHERE PCS_Type = 'P' ");
 
@@ -1242,10 +1241,10 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 StringBuilder sbQuery = null;
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 //Begin the new transaction
-                accessor.BeginTransaction(OnErrorAction.ThrowException);
+                accessor.BeginTransaction(OnErrorAction.RollBack);
 
 
                 Results = accessor.IsIdentitySet("Pair_Family_Spread", "PFS_Id");
@@ -1279,7 +1278,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
 
                 if (blnResult)
                 {
-                    accessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                    accessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
 
@@ -1305,7 +1304,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 string[] parentPairs = (Parent_pair ?? "").Split(new string[] { "','" }, StringSplitOptions.None);
                 IDbDataParameter[] parameters = new IDbDataParameter[parentPairs.Length];
@@ -1344,7 +1343,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 string[] pfsIds = (intPSFid ?? "").Split(',');
                 IDbDataParameter[] parameters = new IDbDataParameter[pfsIds.Length];
@@ -1387,7 +1386,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
             {
                 DataTable dtResult = null;
 
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 sbQuery = new StringBuilder();
                 sbQuery.AppendLine("SELECT *  From " + PELRORIO_DBN.Instance().DCDDBName + "..CurrencyDetails  WITH(NOLOCK) ");
@@ -1424,7 +1423,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                 StringBuilder sbQuery = new StringBuilder();
 
                 //Declaring the database object
-                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbQuery.Append(" SELECT Id, Code AS pair FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef WITH(NOLOCK) where 'RateSave' = 'RateSave' and AssetOrder = 'STANDARD' and TypeAsset = 'FX' order by 2 ");
 

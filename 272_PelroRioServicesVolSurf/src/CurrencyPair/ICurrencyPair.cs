@@ -1,13 +1,7 @@
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.TradeBookingClasses;
-using PelroRio.NDLib.Utilities.String_Compression;
-using PelroRio.NDLib.Utilities;
 using System;
-using PelroRio.NDLib.VolatilityServices.VC;
-using PelroRio.NDLib.VolatilityServices;
 
 namespace PelroRio.Services.VolSurf.CurrencyPair
 {

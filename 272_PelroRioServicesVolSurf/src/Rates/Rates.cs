@@ -3,7 +3,6 @@ using System.ServiceModel;
 
 using System.ServiceModel.Activation;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.Services.VolSurf.Rates.DataAccess;
 
 namespace PelroRio.Services.VolSurf.Rates
 {

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Text;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Services.Functional;
 using PelroRio.NDLib.Core.Com;
 
 namespace PelroRio.Services.VolSurf.SpecialDays
@@ -29,7 +28,7 @@ namespace PelroRio.Services.VolSurf.SpecialDays
             try
             {
                 objStrSql = new StringBuilder();
-                objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] objIns = new IDbDataParameter[4];
 
                 // Split currency pair
@@ -136,7 +135,7 @@ namespace PelroRio.Services.VolSurf.SpecialDays
             try
             {
                 sbSql = new StringBuilder();
-                objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] objIns = new IDbDataParameter[3];
 
 
@@ -192,7 +191,7 @@ namespace PelroRio.Services.VolSurf.SpecialDays
             try
             {
                 sbSql = new StringBuilder();
-                objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] objIns = new IDbDataParameter[5];
 
                 // For DCD the save goes to PairHolidayVolatility, while the list query reads DCD
@@ -493,7 +492,7 @@ namespace PelroRio.Services.VolSurf.SpecialDays
             DataTable oData = null;
             try
             {
-                IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DataAccessDB);
+                IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Volsurf_Date_OverrideResponse = new VolsurfDateOverrideResponse();
 
                 // Every recognised request type maps to TRADERS in the response.
@@ -607,7 +606,7 @@ namespace PelroRio.Services.VolSurf.SpecialDays
             try
             {
                 objStrSql = new StringBuilder();
-                objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DataAccessDB);
+                objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] objIns = new IDbDataParameter[2];
 
 
@@ -645,7 +644,7 @@ namespace PelroRio.Services.VolSurf.SpecialDays
         {
             try
             {
-                IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DataAccessDB);
+                IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] objIns = new IDbDataParameter[1];
                 objIns[0] = new SqlParameter("@CcyPair", CcyPair);
                 return objAccessor.GetDataTableFromStProc("USP_Volsurf_Get_WeekendDates", objIns);
@@ -659,7 +658,7 @@ namespace PelroRio.Services.VolSurf.SpecialDays
         {
             try
             {
-                IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DataAccessDB);
+                IFINIQDBAccess objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] objIns = new IDbDataParameter[2];
                 System.Text.StringBuilder objStrSql = new System.Text.StringBuilder();
 

@@ -1,10 +1,7 @@
 using System.Data.SqlClient;
-using PelroRio.Services.VolQuery.Tenor;
-using PelroRio.SVCLib.Core.Services.Functional;
 
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.TNO;
 
 namespace PelroRio.Services.VolSurf.SpecialDays
 {

@@ -18,7 +18,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.V_NEW);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] pa = new IDbDataParameter[35];
                 string ConfigEnableDynamicWeekendCheck = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableDynamicWeekendCheck", Request[i].EntityId);
                 string ConfigEnableMonthEndConcept = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableMonthEndConcept", Request[i].EntityId);
@@ -188,7 +188,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
             try
             {
                 sbSql = new StringBuilder();
-                IFINIQDBAccess db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.V_NEW);
+                IFINIQDBAccess db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] pa = new IDbDataParameter[1];
 
@@ -566,7 +566,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
             try
             {
                 sbSql = new StringBuilder();
-                IFINIQDBAccess db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.L);
+                IFINIQDBAccess db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] pa = new IDbDataParameter[1];
 
                 //To Get the Other Details
@@ -730,7 +730,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
                 DT_Dates.Columns.Add("DepositDays");
                 DT_Dates.Columns.Add("IsDateLookUpUsed");
 
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.V);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = db.GetINParameter("@Deposit_Currency", DepoCcy, DbType.String);
                 parameters[1] = db.GetINParameter("@Alternate_Currency", AltCcy, DbType.String);
@@ -882,7 +882,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
             IDbDataParameter[] pa;
             try
             {
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.V_NEW);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 VolQuerySourceResponse response = new VolQuerySourceResponse();
 
                 // An empty user mode defaults to TRADERS, which is also the value the conventions
@@ -1272,7 +1272,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
             try
             {
                 sbSql = new StringBuilder();
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] pa = new IDbDataParameter[1];
                 sbSql.Append("SELECT TOP 1 Maturity from " + PELRORIO_DBN.Instance().RatesDBName + "..volatilitySurface Where pair = @CurrencyPair  order by Maturity asc");
@@ -1304,7 +1304,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
             try
             {
                 sbSql = new StringBuilder();
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] pa = new IDbDataParameter[1];
                 sbSql.Append("SELECT TOP 1 Maturity from " + PELRORIO_DBN.Instance().RatesDBName + "..volatilitySurface Where pair = @CurrencyPair  order by Maturity desc");

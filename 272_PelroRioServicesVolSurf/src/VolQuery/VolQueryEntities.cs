@@ -1,23 +1,3 @@
-using PelroRio.NDLib.Common.V47;
-using PelroRio.NDLib.Common.V47.Configurations;
-using PelroRio.NDLib.Common.V47.Configurations.DB;
-using PelroRio.NDLib.Common.V47.Constants;
-using PelroRio.NDLib.Common.V47.Dynamic.DTO;
-using PelroRio.NDLib.Common.V47.Flow;
-using PelroRio.NDLib.Common.V47.Handlers;
-using PelroRio.NDLib.Common.V47.HelperClasses;
-using PelroRio.NDLib.Common.V47.I18N;
-using PelroRio.NDLib.Common.V47.Logger;
-using PelroRio.NDLib.Common.V47.ProductSetting;
-using PelroRio.NDLib.Common.V47.Synchronization;
-using PelroRio.NDLib.Common.V47.TaskEntities;
-using PelroRio.Services.VolQuery.V47.BLService.Common;
-using PelroRio.Services.VolQuery.V47.Common;
-using PelroRio.Services.VolQuery.V47.Common.Enum;
-using PelroRio.SVCLib.Core.V47;
-using PelroRio.SVCLib.Core.V47.DateLibrary;
-using PelroRio.SVCLib.Core.V47.ManagedAPI;
-using PelroRio.SVCLib.Core.V47.ManagedAPI.Constants;
 using System;
 using System.Runtime.Serialization;
 

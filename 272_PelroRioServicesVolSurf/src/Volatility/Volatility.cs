@@ -9,8 +9,6 @@ using PelroRio.NDLib.Core;
 using PelroRio.SVCLib.Core.Com;
 
 using PelroRio.NDLib.Core.ExtendedMethods;
-using DataManager;
-using Structures;
 
 
 namespace PelroRio.Services.VolSurf.Volatility
