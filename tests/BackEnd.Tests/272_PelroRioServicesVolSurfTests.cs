@@ -1,8 +1,9 @@
+using System.Net;
 using Xunit;
 
 namespace BackEnd.Tests
 {
-    /// <summary>272_PelroRioServicesVolSurf, as the host hosts it.</summary>
+    /// <summary>272_PelroRioServicesVolSurf, as the host hosts it (REST, every operation a WebGet).</summary>
     [Collection("BackEnd")]
     public class VolSurfServicesTests
     {
@@ -14,14 +15,59 @@ namespace BackEnd.Tests
             _b = b;
         }
 
+        private string Get(string service, string operation)
+        {
+            using (var client = new WebClient())
+            {
+                return client.DownloadString(_b.Address(Part, service) + "/" + operation);
+            }
+        }
+
         [Fact]
         public void HostOpensEveryServiceOfThePart()
         {
-            System.IO.File.WriteAllText("/tmp/y2/host.txt", _b.HostOutput);
             foreach (var service in new[] { "Common", "CurrencyPair", "SpecialDays", "VolQuery" })
             {
                 Assert.Contains(_b.Address(Part, service), _b.HostOutput);
             }
+        }
+
+        // A read job a case: the table the query reads (first after FROM), its rows, and the JSON they become.
+        [Theory]
+        [InlineData("Common", "QuotedDays", "RatesVolTenorCode", "TenorCode", "1W", "[{\"TenorCode\":\"1W\"}]")]
+        [InlineData("Common", "VolAuditTrail", "Login", "L_Id", "alice", "[{\"L_Id\":\"alice\"}]")]
+        [InlineData("CurrencyPair", "GetCurrencyPairOfVolatilitySurface", "CrossDef", "Pair", "EURUSD", "[{\"CurrencyPair\":\"EURUSD\"}]")]
+        [InlineData("CurrencyPair", "GetActiveFXCurrencies", "AssetDef", "Ccy_ID:int,Ccy_Code,Ccy_LongName,Ccy_AmtDecimalPlaces:int,Ccy_IntRateDecimalPlaces:int,Ccy_Basis:int,Ccy_Alias",
+            "3,JPY,Yen,0,2,365,JP", "[{\"Ccy_ID\":3,\"Ccy_Code\":\"JPY\",\"Ccy_LongName\":\"Yen\",\"Ccy_AmtDecimalPlaces\":0,\"Ccy_IntRateDecimalPlaces\":2,\"Ccy_Basis\":365,\"Ccy_Alias\":\"JP\"}]")]
+        [InlineData("CurrencyPair", "GetActiveFXCurrencyPairs", "CrossDef", "Pair_Id:int,Pair_Code,Pair_Long_Name,PointShift:int,Rate_Decimal_Places:int,Asset_Order",
+            "1,EURUSD,Euro Dollar,4,5,STANDARD", "[{\"Pair_Id\":1,\"Pair_Code\":\"EURUSD\",\"Pair_Long_Name\":\"Euro Dollar\",\"PointShift\":4,\"Rate_Decimal_Places\":5,\"Asset_Order\":\"STANDARD\"}]")]
+        [InlineData("CurrencyPair", "GetCurrencyPairs", "CrossDef", "ID:int,Code,Delta_Reference_Ccy,Asset1,Asset2", "1,EURUSD,EUR,EUR,USD",
+            "[{\"Id\":1,\"Code\":\"EURUSD\",\"Asset1\":\"EUR\",\"Asset2\":\"USD\",\"Delta_Reference_Ccy\":\"EUR\"}]")]
+        [InlineData("CurrencyPair", "GetCurrencyDetails", "AssetDef", "ID:int,Code,DayBasis:int,LongName", "3,JPY,365,Yen", "\"Code\":\"JPY\",\"DayBasis\":365,")]
+        [InlineData("CurrencyPair", "GetParentPairOfFamilySpread", "Pair_Family_Spread", "Child_Pair", "EURJPY", "[{\"Child_Pair\":\"EURJPY\"}]")]
+        [InlineData("CurrencyPair", "Fill_CurrencyPair", "CrossDef", "ID:int,pair", "2,USDJPY", "[{\"Id\":2,\"pair\":\"USDJPY\"}]")]
+        public void ReadJobs_AnswerTheRowsAsJson(string service, string operation, string table, string header, string row, string expected)
+        {
+            _b.Rows(table, header, row);
+            Assert.Contains(expected, Get(service, operation));
+        }
+
+        [Fact]
+        public void GetPairFamilySpreadDetails_CarriesTheSpreadsAndIds()
+        {
+            _b.Rows("Pair_Family_Spread", "Child_Pair,Parent_Pair,PCS_Type,Spread_1M:decimal,PFS_Id:int", "EURJPY,EURUSD,C,0.5,9");
+            string body = Get("CurrencyPair", "GetPairFamilySpreadDetails");
+            Assert.Contains("\"PCS_Type\":\"C\"", body);
+            Assert.Contains("\"PFS_Id\":9", body);
+            Assert.Contains("\"Parent_Pair\":\"EURUSD\"", body);
+            Assert.Contains("\"Spread_1M\":0.5", body);
+        }
+
+        [Fact]
+        public void GetMissingPairsCountOfPairFamily_AnswersTheCount()
+        {
+            _b.Rows("CrossDef", "Missing:int", "4");
+            Assert.Equal("4", Get("CurrencyPair", "GetMissingPairsCountOfPairFamily"));
         }
     }
 }
