@@ -435,7 +435,7 @@ namespace PelroRio
                 }
                 else if (Operators.CompareString(Strings.UCase(keyGenerationMethod), "MSDN", false) == 0)
                 {
-                    PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR edProcessor = new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(PelroRio.SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(ServiceUserID, securityWord, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.LSS));
+                    PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR edProcessor = new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(PelroRio.SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(ServiceUserID, securityWord, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other));
                     decryptedValue = PelroRio.NDLib.Core.Com.Core_String.RemoveEscapeCharacter(edProcessor.Get_Decrypted_Val());
                 }
             }

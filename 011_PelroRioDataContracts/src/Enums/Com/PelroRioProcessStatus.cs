@@ -9,10 +9,14 @@ namespace PelroRio.DataContracts.Enums.Com
     public enum PelroRioProcessStatus
     {
         [EnumMember]
+        NONE = 0,
+        [EnumMember]
         Completed = 1,
         [EnumMember]
         Success = 2,
         [EnumMember]
         Failed = 3,
+        [EnumMember]
+        CONTINUE = 4,
     }
 }

@@ -151,8 +151,8 @@ namespace PelroRio.BO.LSS
 				}
 				else if (Operators.CompareString(Strings.UCase(Previous_Key_Generation_Method), "MSDN", false) == 0)
 				{
-					Key = (Core_String.RemoveEscapeCharacter(new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(PelroRio.SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(CryptoKey, originalPassword, SVCLib.Core.Cryptography.PelroRioCyptoContext.CPT_SYSTEM_DECRYPT))
-									.Get_Decrypted_Val(SVCLib.Core.Cryptography.PelroRioCyptoContext.CPT_SYSTEM_DECRYPT)));
+					Key = (Core_String.RemoveEscapeCharacter(new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(PelroRio.SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(CryptoKey, originalPassword, SVCLib.Core.Cryptography.PelroRioCyptoContext.Other))
+									.Get_Decrypted_Val(SVCLib.Core.Cryptography.PelroRioCyptoContext.Other)));
 				}
 
 				functionReturnValue = Key;

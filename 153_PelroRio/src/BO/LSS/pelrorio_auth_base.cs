@@ -134,12 +134,12 @@ namespace PelroRio.BO.LSS
                         // The login audit is written before the session row is inserted. It is not
                         // undone if the insert then fails.
                         if (PelroRio.BO.LSSLIB.LSS_PARAM.Instance().AllowLoginLogoutAuditInLSS)
-                            OOS.AddLoginAudit(Core_Date.PelroRioDateTime(oAResp.ResponseDateTime), oAReq.LSSClientMachineName, oAReq.LSSClientMachineIP, oAResp.LoginUserInfo.PelroRioUserID, oAResp.LoginUserInfo.HomeEntityID, oAReq.ClientMachineOSName, oAReq.LSSApplicationStartupPath);
+                            OOS.AddLoginAudit(Core_Date.PelroRioDateTime(oAResp.ResponseDateTime), oAReq.LSSClientMachineName, oAReq.LSSClientMachineIP, oAResp.LoginUserInfo.PelroRioUserID, oAResp.LoginUserInfo.HomeEntityID, oAReq.ClientMachineOSName, oAReq.LSSApplicationStartupPath, null);
                         string RetMsg = string.Empty;
                         // Success needs both a committed insert and a non-empty RetMsg, because
                         // RetMsg is returned to the caller as the session token. The
                         // non-short-circuit & means RetMsg is tested after the call has filled it.
-                        if (OOS.DB_InsertUpdate_LoginDetails(oAResp.LoginUserInfo.PelroRioUserID, oAResp.LoginUserInfo.PelroRioGroupID, "I", oAReq.LSSClientMachineIP, oAReq.LSSClientPortNumber, Convert.ToString(oAReq.LSSApplicationType), ref RetMsg) == Database_Transaction_Response.Db_Successful & Operators.CompareString(RetMsg, "", false) > 0)
+                        if (OOS.DB_InsertUpdate_LoginDetails(oAResp.LoginUserInfo.PelroRioUserID, oAResp.LoginUserInfo.PelroRioGroupID, "I", oAReq.LSSClientMachineIP, oAReq.LSSClientPortNumber, Convert.ToString(oAReq.LSSApplicationType), ref RetMsg, null) == Database_Transaction_Response.Db_Successful & Operators.CompareString(RetMsg, "", false) > 0)
                         {
                             modLSSCommon.WriteLoginStatistics("User " + oAResp.LoginUserInfo.PelroRioGroupID + "." + oAResp.LoginUserInfo.PelroRioUserID + " Login on " + Core_Date.PelroRioCurrentDateTime() + " From Host " + oAReq.LSSClientMachineName + " and IP Address " + oAReq.LSSClientMachineIP + " and LSS client used is " + Convert.ToString(oAReq.LSSApplicationType), oAResp.LoginUserInfo.PelroRioUserID, true);
                             this.RecordLoginResponse(PelroRioAuthenticationStatus.LoginSucceeded);

@@ -63,7 +63,7 @@ namespace PelroRio.BO.LSSLIB
             return this.IsValidPassword(PasswordChangeRequest);
         }
 
-        internal bool IsValidPassword(PelroRio.BO.LSSLIB.PWDMGMT.ChangeRequest PasswordChangeRequest, ref PelroRio.BO.LSSLIB.PWDMGMT.ChangeResponse PasswordChangeResponse)
+        public bool IsValidPassword(PelroRio.BO.LSSLIB.PWDMGMT.ChangeRequest PasswordChangeRequest, ref PelroRio.BO.LSSLIB.PWDMGMT.ChangeResponse PasswordChangeResponse)
         {
             bool bRetVal;
             try

@@ -17,5 +17,6 @@ namespace PelroRio.BO.LSSLIB
     interface IPelroRioPasswordValidator
     {
         ChangeResponse IsValidPassword(ChangeRequest PasswordChangeRequest);
+        bool IsValidPassword(ChangeRequest PasswordChangeRequest, ref ChangeResponse PasswordChangeResponse);
     }
 }

@@ -51,7 +51,7 @@ namespace PelroRio.BO.LSSLIB
                 }
                 else if (LSS_PARAM.Instance().KeyGenerationMethod == "MSDN")
                 {
-                    strRetVal = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_LoginId), I_Password)).Get_Encrypted_Val();
+                    strRetVal = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_LoginId), I_Password, PelroRioCyptoContext.ApplicationUserPassword)).Get_Encrypted_Val();
                 }
 
                 strSql = "Select U_Id, L_Id from Login Where BINARY_CHECKSUM(L_Id)=BINARY_CHECKSUM(@L_ID) AND BINARY_CHECKSUM(Password_2)=BINARY_CHECKSUM(@Password)";

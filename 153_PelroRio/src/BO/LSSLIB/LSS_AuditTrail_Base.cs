@@ -66,7 +66,7 @@ namespace PelroRio.BO.LSSLIB
         /// Same as the full overload, with an empty ActionRemarks. The caught exception is rethrown
         /// unchanged.
         /// </summary>
-        internal Database_Transaction_Response DB_InsertUpdate_Login_AuditTrail(string I_strTableName, string strIUDType, ref PELRORIO_Login_Info I_udtLoginInfo, string CurrentLoginUserID, string CurrentHostIPAddress, IFINIQDBAccess oDBAccessor = null, DataTable I_recLogin_Old = null)
+        public Database_Transaction_Response DB_InsertUpdate_Login_AuditTrail(string I_strTableName, string strIUDType, ref PELRORIO_Login_Info I_udtLoginInfo, string CurrentLoginUserID, string CurrentHostIPAddress, IFINIQDBAccess oDBAccessor = null, DataTable I_recLogin_Old = null)
         {
             try
             {

@@ -91,5 +91,6 @@ namespace PelroRio.BO.LSSLIB
         /// audited together. The login info is passed by ref.
         /// </summary>
         Database_Transaction_Response DB_InsertUpdate_Login_AuditTrail(string I_strTableName, string strIUDType, ref PELRORIO_Login_Info I_udtLoginInfo, string CurrentLoginUserID, string CurrentHostIPAddress, string ActionRemarks, IFINIQDBAccess oDBAccessor = null, DataTable I_recLogin_Old = null);
+        Database_Transaction_Response DB_InsertUpdate_Login_AuditTrail(string I_strTableName, string strIUDType, ref PELRORIO_Login_Info I_udtLoginInfo, string CurrentLoginUserID, string CurrentHostIPAddress, IFINIQDBAccess oDBAccessor = null, DataTable I_recLogin_Old = null);
     }
 }

@@ -497,7 +497,7 @@ namespace PelroRio.BO.LSSLIB
                 if (lHasTransaction)
                     dba.BeginTransaction(OnErrorAction.DoNothing);
 
-                dba.ExecuteStoredProc(StoreProceduresWithPrefix.PELRORIO_TRANSFER_LOGIN.ToString(), aParams);
+                dba.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..PELRORIO_TRANSFER_LOGIN", aParams);
 
                 if (lHasTransaction)
                     dba.CommitTransaction(OnErrorAction.DoNothing, true);
@@ -506,7 +506,7 @@ namespace PelroRio.BO.LSSLIB
 
                 // The audit text is built only after a successful commit, so a failed procedure
                 // never produces an audit string.
-                functionReturnValue = DB_Com_Methods.AuditSQLFromSP(StoreProceduresWithPrefix.PELRORIO_TRANSFER_LOGIN.ToString(), aParams);
+                functionReturnValue = DB_Com_Methods.AuditSQLFromSP(PELRORIO_DBN.Instance().CommonDBName + "..PELRORIO_TRANSFER_LOGIN", aParams);
                 return functionReturnValue;
             }
             catch (Exception ex)

@@ -184,7 +184,7 @@ namespace PelroRio.BO.LSSLIB
                                 ListOfNonHomeEntityIDsForMapping.Clear();
                                 ListOfNonHomeEntityIDsForMapping = null;
                             }
-                            else if (LSS_PARAM.Instance().EnableMEMToSuperUsers && I_LoginInfo.IsInRole(PelroRioRoles.SuperUser, oDBAccess))
+                            else if (LSS_PARAM.Instance().EnableMEMToSuperUsers && I_LoginInfo.IsInRole(PelroRioRoles.SupAdm, oDBAccess))
                             {
                                 var ListOfNonHomeEntityIDsForMapping = ConfiguredNonHomeNonPelroRioEntityIDList(checked((int)I_LoginInfo.p_EnityID), LSS_PARAM.Instance().CSVOfEntityIDsToBeMappedToSuperUsers, oDBAccess);
                                 if (ListOfNonHomeEntityIDsForMapping is object && ListOfNonHomeEntityIDsForMapping.Count > 0)

@@ -578,7 +578,7 @@ namespace PelroRio.BO.LSSLIB
             sb.Append(" AND [P].[UserID] = @SearchText ");
             parmList.Add(oDBAccess.GetINParameter("@SearchText", SearchText, DbType.String));
             break;
-          case PelroRio.DataContracts.Enums.LSS.FilterOn.All:
+          case PelroRio.DataContracts.Enums.LSS.FilterOn.NoFilter:
             break;
           default:
             // Any filter value other than GroupID, UserID or All is rejected before the query

@@ -44,7 +44,7 @@ namespace PelroRio.BO.LSSLIB
                 // The view choice depends on whether time zone conversion is enabled for the
                 // checker's home entity, not the user's. Both views must expose the same columns
                 // selected above.
-                if (LSS_PARAM.Instance().EnableTimeZone(Convert.ToInt32(loManager.HomeEntityID)) == true)
+                if (LSS_PARAM.Instance().get_EnableTimeZone(Convert.ToInt32(loManager.HomeEntityID)) == true)
                 {
                     sb.Append($" FROM  [{PELRORIO_DBN.Instance().CommonDBName}].[dbo].[vuPendingUserDeletionProposalsWithBDConversion] [P] WITH(NOLOCK)");
                 }
@@ -205,7 +205,7 @@ namespace PelroRio.BO.LSSLIB
                 string tableName = string.Empty;
                 // The time zone choice is made per checker entity, as in the deletion listing. The
                 // chosen name is reused for both the column lookup and the FROM clause.
-                if (LSS_PARAM.Instance().EnableTimeZone(Convert.ToInt32(loManager.HomeEntityID)) == true)
+                if (LSS_PARAM.Instance().get_EnableTimeZone(Convert.ToInt32(loManager.HomeEntityID)) == true)
                 {
                     tableName = "vuPendingUserModificationProposalsWithBDConversion";
                 }

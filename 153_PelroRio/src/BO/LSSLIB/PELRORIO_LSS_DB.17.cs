@@ -323,7 +323,7 @@ namespace PelroRio.BO.LSSLIB
                 }
                 // ExecuteScalar reads only the first row and column. If the user has several
                 // active sessions, one login time is used.
-                object loginDateObject = Accessor.ExecuteScalar(sb.ToString(), idbParamsList.ToArray());
+                object loginDateObject = Accessor.ExecuteScalar(sb.ToString(), idbParamsList.ToArray(), null);
                 if (loginDateObject == null)
                 {
                     HasValidSession = false;

@@ -33,7 +33,7 @@ namespace PelroRio.BO.LSSLIB
                 List<AuthorisePelroRioGroupResponse> UnAuthorisationResponses = new List<AuthorisePelroRioGroupResponse>();
 
                 // Declare the database accessor
-                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)Enum.Parse(typeof(DBN), LSSDBN.Instance().ConnIDFINIQApp.ToString()));
+                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Get Business Date and Time
                 String strBizDate = String.Empty;
@@ -339,7 +339,7 @@ namespace PelroRio.BO.LSSLIB
                     strSelectQuery.Append(" FROM NewUser NU WITH(NOLOCK) WHERE 1 = 1");
                 }
 
-                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)Enum.Parse(typeof(DBN), LSSDBN.Instance().ConnIDFINIQApp.ToString()));
+                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (SearchInField != FilterOn.NoFilter)
                 {
@@ -394,7 +394,7 @@ namespace PelroRio.BO.LSSLIB
                 List<string> lstNLTableColumns = GetLoginTableColumns();
 
                 List<IDbDataParameter> cmdParams = new List<IDbDataParameter>();
-                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)Enum.Parse(typeof(DBN), LSSDBN.Instance().ConnIDFINIQApp.ToString()));
+                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strDynamicColumns = new StringBuilder();
                 if (lstNLTableColumns.Contains("External_ID"))
@@ -547,7 +547,7 @@ namespace PelroRio.BO.LSSLIB
                     }
                 }
                 strSelectQuery.Append(" ORDER BY [NL].[L_Id] ");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)Enum.Parse(typeof(DBN), LSSDBN.Instance().ConnIDFINIQApp.ToString())).GetDataTable(strSelectQuery.ToString(), cmdParams.ToArray());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSelectQuery.ToString(), cmdParams.ToArray());
 
             }
             catch (Exception ex)
@@ -575,7 +575,7 @@ namespace PelroRio.BO.LSSLIB
                 StringBuilder strSelectQuery = new StringBuilder();
                 List<IDbDataParameter> cmdParams = new List<IDbDataParameter>();
 
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)Enum.Parse(typeof(DBN), LSSDBN.Instance().ConnIDFINIQApp.ToString()));
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // sbSelectPart is only an alias of strSelectQuery, so appends to either build the
                 // same query, and setting it to null later leaves the query intact.

@@ -174,7 +174,7 @@ namespace PelroRio.BO.LSSLIB
 				SqlQuery.Append(" ,[ExternalUserID]");
 				SqlQuery.Append(" ,[LoginTime]");
 
-				if (SessionState == PelroRio.DataContracts.Enums.LSS.PelroRioLoginSessionState.Loggedin)
+				if (SessionState == PelroRio.DataContracts.Enums.LSS.PelroRioLoginSessionState.Valid)
 				{
 					SqlQuery.Append(" ,NULL  AS [LogoutTime]");
 				}
@@ -274,7 +274,7 @@ namespace PelroRio.BO.LSSLIB
 				SqlQuery.Append(" AND ([V].[GroupID] LIKE @SearchedGroupFragment ");
 				SqlQuery.Append(" AND [V].[UserID] LIKE @SearchedUserFragment )");
 
-				if (SessionState == PelroRio.DataContracts.Enums.LSS.PelroRioLoginSessionState.Loggedin)
+				if (SessionState == PelroRio.DataContracts.Enums.LSS.PelroRioLoginSessionState.Valid)
 				{
 					SqlQuery.Append(" AND [V].[LogoutTime] IS NULL ");
 				}

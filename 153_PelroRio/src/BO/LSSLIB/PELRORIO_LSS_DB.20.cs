@@ -31,7 +31,7 @@ namespace PelroRio.BO.LSSLIB
                 }
 
                 // Retrofit to new GroupDTO structure
-                GroupDTO = GetGroupInfoDTOFromRow(dtGroup.Rows[0]);
+                GroupDTO = GetGroupInfoDTOFromRow(dtGroup.Rows[0], DataRowVersion.Current);
                 if (GroupDTO == null)
                 {
                     ResponseMessage = "Group DTO creation failed!";
@@ -40,7 +40,7 @@ namespace PelroRio.BO.LSSLIB
                 // The whole group is sent as one GASUR update proposal carrying the proposed flag.
                 // The per-user changes are made by the stored procedure, not here.
                 return CreateMakerProposalForUpdatingGroupAuthorisationStatus(GroupDTO,
-                    MakerUserID, MakerGroupID, MakerRequestIP, MakerIUDType.U.ToString(), MakerIUDSubType.GASUR,
+                    MakerUserID, MakerGroupID, MakerRequestIP, "U", MakerIUDSubType.GASUR,
                     ProposedActiveFlag,
                     ref ResponseMessage);
             }
@@ -276,7 +276,7 @@ namespace PelroRio.BO.LSSLIB
                         DataTable dtGroup = GetGroupInfoByID("E", GroupID);
                         // Rows are converted only after a non-empty check is not yet possible. If
                         // dtGroup is null this line throws, and the catch block rolls back.
-                        var ExistingGroupInfoDTOs = dtGroup.Rows.Cast<DataRow>().Select(dr => GetGroupInfoDTOFromRow(dr)).ToList();
+                        var ExistingGroupInfoDTOs = dtGroup.Rows.Cast<DataRow>().Select(dr => GetGroupInfoDTOFromRow(dr, DataRowVersion.Current)).ToList();
                         if (ExistingGroupInfoDTOs.Count <= 0)
                         {
                             oTrans = accessor.RollBackTransaction();
@@ -328,7 +328,7 @@ namespace PelroRio.BO.LSSLIB
                 // The rollback is attempted only if the transaction actually began and is still
                 // open. A rollback already done in a branch above is not repeated. The exception
                 // is then rethrown to the caller.
-                if (accessor != null && oTrans != null && oTrans.BeginSuccess() && oTrans.State() == PelroRioTransactionState.InProgress)
+                if (accessor != null && oTrans != null && oTrans.BeginSuccess() && oTrans.State() == PelroRioTransactionState.InTransaction)
                 {
                     accessor.RollBackTransaction();
                 }
@@ -485,7 +485,7 @@ namespace PelroRio.BO.LSSLIB
                         sbErrorJson.Append(", Error Message = ").Append(oParam2.Value.ToString());
                     }
 
-                    modLSSCommon.WriteErrorLog(sbErrorJson.ToString(), LoggedInUserID);
+                    modLSSCommon.WriteErrorLog(sbErrorJson.ToString(), LoggedInUserID, string.Empty);
                 }
 
                 return dt;

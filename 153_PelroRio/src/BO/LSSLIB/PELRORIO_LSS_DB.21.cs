@@ -300,10 +300,10 @@ namespace PelroRio.BO.LSSLIB
 
                             switch (DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, LoggedInUserHomeEntityID, "I", oDTGroup.Rows[0], CurrentHostIPAddress, DivisionID, oDBAcc))
                             {
-                                case Core_Const.ProcessStatus.Success:
+                                case PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful:
                                     break;
 
-                                case Core_Const.ProcessStatus.NoDataUpdated:
+                                case PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful:
                                     // A failed audit aborts the whole batch. Groups already
                                     // inserted in this call are rolled back only when this method
                                     // owns the transaction.
@@ -452,9 +452,9 @@ namespace PelroRio.BO.LSSLIB
                         {
                             //Audit Trail Records-----------------------------------
 
-                            Core_Const.ProcessStatus eProcessStatus = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, LoggedInUserHomeEntityID, sIUDType, oDT_ApplicationAccess.Rows[0], CurrentHostIPAddress, Convert.ToInt32(DivisionID), oDBAcc);
+                            PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus eProcessStatus = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, LoggedInUserHomeEntityID, sIUDType, oDT_ApplicationAccess.Rows[0], CurrentHostIPAddress, Convert.ToInt32(DivisionID), oDBAcc);
 
-                            if (eProcessStatus == Core_Const.ProcessStatus.Success)
+                            if (eProcessStatus == PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful)
                             {
                                 // When this method owns the transaction, it commits or rolls back
                                 // inside the loop, once per group.
@@ -626,9 +626,9 @@ namespace PelroRio.BO.LSSLIB
                     if (oDBAcc.ExecuteSQL(objSB.ToString(), oParams.ToArray()))
                     {
                         //Audit Trail Records
-                        Core_Const.ProcessStatus eProcessStatus = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, LoggedInUserHomeEntityID, I_IUDType, oDTGroup.Rows[0], CurrentHostIPAddress, DivisionID, oDBAcc);
+                        PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus eProcessStatus = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, LoggedInUserHomeEntityID, I_IUDType, oDTGroup.Rows[0], CurrentHostIPAddress, DivisionID, oDBAcc);
 
-                        if (eProcessStatus == Core_Const.ProcessStatus.Success)
+                        if (eProcessStatus == PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful)
                         {
                             if (bCommitTansaction == true)
                             {

@@ -78,7 +78,7 @@ internal partial class PELRORIO_LSS_DB
 				{
 					// User level audittrail
 					Core_Const.ProcessStatus RetVal = DB_IUD_MC_ApplicationAccess_AuditTrail(LoggedInUserID, Conversions.ToInteger(LoggedInHomeEntityID), I_IUDType, dtCurRecord.Rows[0], CurrentHostIPAddress, DivisionID, oDBAcc);
-					if (RetVal == Core_Const.ProcessStatus.Success)
+					if (RetVal == Core_Const.ProcessStatus.PS_Successful)
 					{
 						if (blnDBAccStatus)
 						{
@@ -427,7 +427,7 @@ internal partial class PELRORIO_LSS_DB
 				else if (string.Compare(strNetworkType, "MSDN", false) == 0)
 				{
 					// we have added an object PELRORIO_ED_PROCESSOR to cater the needs of the crypto context
-					strEncrptedPass = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_UserId), Strings.Trim(I_NewPwd), PelroRioCyptoContext.WS2008PWDHASH, PelroRioHashParamStoreAction.CreateAction)).Get_Encrypted_Val(PelroRioCyptoContext.WS2008PWDHASH);
+					strEncrptedPass = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_UserId), Strings.Trim(I_NewPwd), PelroRioCyptoContext.ApplicationUserPassword, PelroRioHashParamStoreAction.SaveToStore)).Get_Encrypted_Val(PelroRioCyptoContext.ApplicationUserPassword);
 					// Message Security Computing Hash Value
 					sb.Append(Core_String.RemoveEscapeCharacter(strEncrptedPass).ToString());
 				}

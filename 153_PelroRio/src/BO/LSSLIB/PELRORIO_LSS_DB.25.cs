@@ -130,7 +130,7 @@ namespace PelroRio.BO.LSSLIB
 
                 else if ((KeyGenMethod.ToUpper()) == "MSDN")
                 {
-                    encryptedStr = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Convert.ToString(I_UserId.Trim()), Convert.ToString(I_NewPwd.Trim()), PelroRioCyptoContext.CreateHashContext, PelroRioHashParamStoreAction.ADD)).Get_Encrypted_Val(PelroRioCyptoContext.CreateHashContext);
+                    encryptedStr = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Convert.ToString(I_UserId.Trim()), Convert.ToString(I_NewPwd.Trim()), PelroRioCyptoContext.ApplicationUserPassword, PelroRioHashParamStoreAction.SaveToStore)).Get_Encrypted_Val(PelroRioCyptoContext.ApplicationUserPassword);
                     EncryptedPwd.Append(Core_String.RemoveEscapeCharacter(encryptedStr).ToString());
                 }
 

@@ -326,7 +326,7 @@ namespace PelroRio.BO.LSSLIB {
                 catch (Exception ex) {
                     ProjectData.SetProjectError(ex);
                     Exception ex1 = ex;
-                    ex1.LogException();
+                    modLSSCommon.WriteErrorLog(ex1.ToString());
                     if (oDBAccessor != null)
                         oDBAccessor.RollBackTransaction();
                     throw;

@@ -152,7 +152,7 @@ namespace PelroRio.BO.LSSLIB
                 // and bolTrnStarted keeps every branch below from ending that transaction.
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(CoreConstants.DBType);
+                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                     bolTrnStarted = true;
                 }
@@ -167,7 +167,7 @@ namespace PelroRio.BO.LSSLIB
                         // The audit entry stores the exact SQL text that was run, and it is
                         // written on the same accessor so it commits or rolls back with the
                         // insert.
-                        PELRORIO_Audit_Manager.DB_AddInsertAudit(CoreConstants.DBType, "Group", I_UserInfo.p_U_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbQry.ToString(), "", oDBAccess);
+                        PELRORIO_Audit_Manager.DB_AddInsertAudit(DBN.CommonDBName, "Group", I_UserInfo.p_U_Id, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, LoggedInUserID, LoggedInUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbQry.ToString(), "", oDBAccess);
 
                         if (bolTrnStarted)
                         {
@@ -225,7 +225,7 @@ namespace PelroRio.BO.LSSLIB
                 // read.
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(CoreConstants.DBType);
+                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 sbQuery = new System.Text.StringBuilder();
@@ -285,7 +285,7 @@ namespace PelroRio.BO.LSSLIB
                 if (oDBAccess == null)
                 {
                     bolTrnStarted = true;
-                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(CoreConstants.DBType);
+                    oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The column set is read once and used to decide which optional columns appear in

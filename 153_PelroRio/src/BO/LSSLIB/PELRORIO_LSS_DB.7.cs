@@ -187,7 +187,7 @@ namespace PelroRio.BO.LSSLIB
                         // call is not stored, and Sequence_Id is filled with strOldNewFlag ("1")
                         // instead.
                         strSQL.Append("SELECT ( ISNULL(MAX(Sequence_ID),0) + 1 ) AS 'Cnt' FROM Entity_Member_Map_Log WITH(NOLOCK) WHERE " + "Entity_MemberMap_Id = " + QS(Strings.Trim(I_strEMMId)));
-                        oDBAccess.ExecuteStringScalar(strSQL.ToString());
+                        oDBAccess.ExecuteStringScalar(strSQL.ToString(), "");
                         insertQ = "";
                         var insertQPart1 = "INSERT INTO Entity_member_map_Log (Audit_Id,Entity_MemberMap_Id,EMM_Entity_Id,Member_Id,Member_Type,Misc1,Misc2,Misc3,Misc4,Misc5,IUDType,Audit_Action_By,Audit_Action_At,Audit_Misc1,Audit_Misc2,Audit_Misc3,Audit_Misc4,Audit_Misc5,Audit_Ip,Old_New_Flag,Sequence_Id";
                         insertQPart1 += ")";
@@ -411,7 +411,7 @@ namespace PelroRio.BO.LSSLIB
 
                 strQry.Append(" EC.Entity_Id = ").Append(I_EntityId).Append(" AND UPPER(Setting_Name) = 'EXPORTTOEXCELPATH' ");
                 strQry.Append(" AND EC.Setting_Id = CS.Setting_Id");
-                sPropertyValue = objDbAccessor.ExecuteStringScalar((strQry.ToString()));
+                sPropertyValue = objDbAccessor.ExecuteStringScalar((strQry.ToString()), "");
 
             }
             catch (Exception exp)
@@ -756,7 +756,7 @@ namespace PelroRio.BO.LSSLIB
                         // been written.
                         string SelectQ = "SELECT (ISNULL(MAX(SequenceId),0) + 1) AS 'Cnt' FROM ApplicationAccess_Log WITH(NOLOCK) ";
                         SelectQ = SelectQ + " WHERE L_Id = " + QS(Conversions.ToString(I_dtData.Rows[DBRow]["L_Id"])) ?? "";
-                        strSequenceNo = Conversions.ToString(oDBAccess.ExecuteScalar(SelectQ));
+                        strSequenceNo = Conversions.ToString(oDBAccess.ExecuteScalar(SelectQ, ""));
                         string strOldNewFlag = "O";
                         strQry = new StringBuilder();
                         strQry.Append(" INSERT INTO ApplicationAccess_Log ");

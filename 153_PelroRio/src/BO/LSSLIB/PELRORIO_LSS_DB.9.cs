@@ -557,7 +557,6 @@ namespace PelroRio.BO.LSSLIB
                         objFDB.CommitTransaction(CloseConnection: true);
                         return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                     case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful:
-                    case PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful:
                         objFDB.RollBackTransaction(true);
                         return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
                 }

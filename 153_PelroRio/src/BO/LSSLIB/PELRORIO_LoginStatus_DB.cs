@@ -10,6 +10,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
+using PelroRio.BO.LSSLIB.XSD;
 
 namespace PelroRio.BO.LSSLIB
 {

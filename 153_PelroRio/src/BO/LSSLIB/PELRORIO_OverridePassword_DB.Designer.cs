@@ -229,7 +229,7 @@ namespace PelroRio.BO.LSSLIB
 
             try
             {
-                bool NonAdmBasedPasswordOverride = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue(key: "NonAdmBasedPasswordOverride");
+                bool NonAdmBasedPasswordOverride = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("NonAdmBasedPasswordOverride", 0);
                 if (PelroRio_LoginHandler.IsMultiEntityEnabled())
                 {
                     _ = UserRole;

@@ -61,7 +61,7 @@ namespace PelroRio.BO.LSSLIB
       return IsValidPassword(PasswordChangeRequest);
     }
 
-    internal bool IsValidPassword(ChangeRequest oReq, ref ChangeResponse oResp)
+    public bool IsValidPassword(ChangeRequest oReq, ref ChangeResponse oResp)
     {
       bool result;
 

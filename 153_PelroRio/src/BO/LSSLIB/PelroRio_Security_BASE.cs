@@ -158,7 +158,7 @@ namespace PelroRio.BO.LSSLIB
 				try
 				{
 					result = string.Empty;
-					result = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(LSS_PARAM.Instance().BankName, ENC_LicenseToken, PelroRioCyptoContext.BMAV2SECURITY_WITHFULL_ENCRYPTION)).Get_Decrypted_Val(PelroRioCyptoContext.BMAV2SECURITY_WITHFULL_ENCRYPTION);
+					result = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(LSS_PARAM.Instance().BankName, ENC_LicenseToken, PelroRioCyptoContext.PelroRioLicenseString)).Get_Decrypted_Val(PelroRioCyptoContext.PelroRioLicenseString);
 				}
 				catch (Exception ex)
 				{

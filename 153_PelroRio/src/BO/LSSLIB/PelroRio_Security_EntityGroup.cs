@@ -84,8 +84,8 @@ namespace PelroRio.BO.LSSLIB
             {
                 DecipheredToken = string.Empty;
 
-                var KeyValParams = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(LSS_PARAM.Instance().BankName + ENC_SecurityKey.ToUpper(), ENC_LicenseToken, PelroRioCyptoContext.LICENSE);
-                DecipheredToken = new PELRORIO_ED_PROCESSOR(KeyValParams).Get_Decrypted_Val(PelroRioCyptoContext.LICENSE);
+                var KeyValParams = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(LSS_PARAM.Instance().BankName + ENC_SecurityKey.ToUpper(), ENC_LicenseToken, PelroRioCyptoContext.PelroRioLicenseString);
+                DecipheredToken = new PELRORIO_ED_PROCESSOR(KeyValParams).Get_Decrypted_Val(PelroRioCyptoContext.PelroRioLicenseString);
             }
             catch (Exception ex)
             {

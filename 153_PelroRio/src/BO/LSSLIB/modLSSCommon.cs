@@ -306,7 +306,7 @@ namespace PelroRio.BO.LSSLIB
 
         internal static void WriteCriticalLog(string sMessage)
         {
-            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.CRITICAL, sMessage);
+            GetLogger().WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Critical_log, sMessage);
         }
 
         internal static void WriteInfoLog(string sMessage, string UserID, string AppMode)

@@ -119,5 +119,16 @@ namespace PelroRio.DataContracts.LSS
         /// </summary>
         [DataMember(Name = "AllowMobileDeviceAccessYN")]
         public string AllowMobileDeviceAccessYN { get { return _AllowMobileDeviceAccessYN; } set { _AllowMobileDeviceAccessYN = value; } }
+
+        // Group state and maker/checker details filled by GetFilteredGroupsList.
+        [DataMember] public bool IsEnabled { get; set; }
+        [DataMember] public bool IsDeleted { get; set; }
+        [DataMember] public bool IsAddProposal { get; set; }
+        [DataMember] public bool IsEditProposal { get; set; }
+        [DataMember] public bool IsDeleteProposal { get; set; }
+        [DataMember] public string AddedBy { get; set; }
+        [DataMember] public System.DateTime AddedOn { get; set; }
+        [DataMember] public string VerifiedBy { get; set; }
+        [DataMember] public System.DateTime VerifiedOn { get; set; }
     }
 }

@@ -303,7 +303,7 @@ namespace PelroRio.Services.LSS
 			try
 			{
 				PELRORIO_LSS_DB objLSS = new PELRORIO_LSS_DB();
-				return objLSS.DB_GET_ALL_DISTINCT_GROUP_ROLES().ToList<string>().ToArray();
+				return objLSS.DB_GET_ALL_DISTINCT_GROUP_ROLES().Rows.Cast<System.Data.DataRow>().Select(dr => Conversions.ToString(dr[0])).ToArray();
 			}
 			catch (Exception ex)
 			{
@@ -394,11 +394,11 @@ namespace PelroRio.Services.LSS
 				var data = objLSSDB.DB_Read_All_Group_Info(SessionUserID, SessionUserGroupID, SessionUserRole, SessionUserHomeEntityName, SearchFor, SearchIn, AuthorizationStatus);
 				return data.Rows.Cast<System.Data.DataRow>().Select(dr => dr).Select(dr => new PelroRioGroupInfoDTO
 				{
-					GroupID = Conversions.ToString(dr.GetRecordValue("Group-ID")), 
-					GroupName = Conversions.ToString(dr.GetRecordValue("Group-Name")), 
-					GroupRole = Conversions.ToString(dr.GetRecordValue("Group-Role")), 
-					EntityID = Conversions.ToInteger(dr.GetRecordValue("Group-Entity-ID")), 
-					EntityName = Conversions.ToString(dr.GetRecordValue("Group-Entity-Name")), 
+					p_U_Id = Conversions.ToString(dr.GetRecordValue("Group-ID")), 
+					p_Name = Conversions.ToString(dr.GetRecordValue("Group-Name")), 
+					p_Role = Conversions.ToString(dr.GetRecordValue("Group-Role")), 
+					p_EntityID = Conversions.ToInteger(dr.GetRecordValue("Group-Entity-ID")), 
+					p_EntityName = Conversions.ToString(dr.GetRecordValue("Group-Entity-Name")), 
 					IsEnabled = Conversions.ToBoolean(dr.GetRecordValue("Is-Group-Enabled")), 
 					IsDeleted = Conversions.ToBoolean(dr.GetRecordValue("Is-Group-Deleted")), 
 					IsAddProposal = Conversions.ToBoolean(dr.GetRecordValue("Is-Group-Add-Proposal")), 

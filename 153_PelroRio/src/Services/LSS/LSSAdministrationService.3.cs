@@ -199,7 +199,7 @@ namespace PelroRio.Services.LSS
             try
             {
                 var objLSSDB = new PELRORIO_LSS_DB();
-                List<PelroRioApplicationInfoDTO> dto = objLSSDB.DB_Read_RegistrationInfo(SearchedOn, SearchedFor).ToList();
+                List<PelroRioApplicationInfoDTO> dto = objLSSDB.DB_Read_RegistrationInfo(SearchedOn, SearchedFor).ToList<PelroRioApplicationInfoDTO>();
                 var cipherInfo = new PELRORIO_ENCRYPT_DECRYPT();
                 foreach (PelroRioApplicationInfoDTO pelroRioApplicationInfoDto in dto)
                 {

@@ -131,7 +131,7 @@ namespace PelroRio.Services.LSS
                         List<PelroRioGroupInfoDTO> lstGroups = new List<PelroRioGroupInfoDTO>();
                         // Only the first matching group row is used further down. Any extra rows
                         // returned for the same group ID are ignored.
-                        lstGroups = dtGroup.Rows.Cast<DataRow>().Select(dr => dr).Select(ConvertGroupDataRow).ToList();
+                        lstGroups = dtGroup.Rows.Cast<DataRow>().Select(dr => dr).Select(dr => objLSS.GetGroupInfoDTOFromRow(dr, DataRowVersion.Current)).ToList();
 
                         
 

@@ -21,7 +21,7 @@ namespace PelroRio.Services.LSS
         {
             try
             {
-                var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.Undefined, ResponseMessage = string.Empty };
+                var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.NONE, ResponseMessage = string.Empty };
                 var Authentication = new BO.LSSLIB.PELRORIO_LSS_DB();
                 bool Status = Authentication.PerformCheckerActionOnExistingUserAuthorisationStatusUpdate(Request.AuditInfo.AuditActionBy, Request.Remark + " [" + Request.AuditInfo.ApplicationMode + "]", Request.AuditInfo.AuditUserHomeEntityID, Request.AuditInfo.ClientIP, "R", Request.ProposalID, Request.AuditInfo.ClientMachineName, Request.ProposalTimeStamp, Conversions.ToString(Request.AuditInfo.AuditUserSessionStartedAt), Request.AuditInfo.ApplicationMode, Request.AuditInfo.ApplicationStartupPath, Request.AuditInfo.ClientOperatingSystem, ref oResponse.ResponseMessage);
                 oResponse.Status = (PelroRioProcessStatus)Conversions.ToInteger(Interaction.IIf(Status, PelroRioProcessStatus.Success, PelroRioProcessStatus.Failed));
@@ -168,7 +168,7 @@ namespace PelroRio.Services.LSS
         {
             try
             {
-                var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.Undefined, ResponseMessage = string.Empty };
+                var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.NONE, ResponseMessage = string.Empty };
                 if (ReferenceEquals(PelroRioUserID, null) || PelroRioUserID.Length <= 0)
                 {
                     oResponse.Status = PelroRioProcessStatus.Failed;
@@ -829,7 +829,7 @@ namespace PelroRio.Services.LSS
         {
             try
             {
-                var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.Undefined, ResponseMessage = string.Empty };
+                var oResponse = new PelroRioCommonResponse() { Status = PelroRioProcessStatus.NONE, ResponseMessage = string.Empty };
                 var Authentication = new BO.LSSLIB.PELRORIO_LSS_DB();
                 bool Status = Authentication.PerformCheckerActionOnExistingUserAuthorisationStatusUpdate(Request.AuditInfo.AuditActionBy, Request.Remark + " [" + Request.AuditInfo.ApplicationMode + "]", Request.AuditInfo.AuditUserHomeEntityID, Request.AuditInfo.ClientIP, "A", Request.ProposalID, Request.AuditInfo.ClientMachineName, Request.ProposalTimeStamp, Conversions.ToString(Request.AuditInfo.AuditUserSessionStartedAt), Request.AuditInfo.ApplicationMode, Request.AuditInfo.ApplicationStartupPath, Request.AuditInfo.ClientOperatingSystem, ref oResponse.ResponseMessage);
                 oResponse.Status = (PelroRioProcessStatus)Conversions.ToInteger(Interaction.IIf(Status, PelroRioProcessStatus.Success, PelroRioProcessStatus.Failed));

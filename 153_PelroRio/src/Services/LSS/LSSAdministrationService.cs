@@ -272,6 +272,33 @@ namespace PelroRio.Services.LSS
         }
      
 
+        private PELRORIO_Application_Info GetApplicationInfoBOFromDTO(PelroRioApplicationInfoDTO DTO_AppInfo)
+        {
+            PELRORIO_Application_Info retVal = new PELRORIO_Application_Info
+            {
+                App_Id = DTO_AppInfo.AppId,
+                App_Name = DTO_AppInfo.AppName,
+                App_Path = DTO_AppInfo.AppPath,
+                App_Help = DTO_AppInfo.AppHelp,
+                Registeration_Date = DTO_AppInfo.RegisterationDate,
+                Created_By = DTO_AppInfo.CreatedBy,
+                App_Version = DTO_AppInfo.AppVersion,
+                App_Expiry_Date = DTO_AppInfo.AppExpiryDate,
+                App_Warning_Days = DTO_AppInfo.AppWarningDays,
+                App_Max_Copies = DTO_AppInfo.AppMaxCopies,
+                App_Password = DTO_AppInfo.AppPassword,
+                App_Misc1 = DTO_AppInfo.AppMisc1,
+                App_Misc2 = DTO_AppInfo.AppMisc2,
+                App_No = DTO_AppInfo.AppNo,
+                App_DNET_Version = DTO_AppInfo.AppDNETVersion,
+                Allow_App_Access = DTO_AppInfo.AllowAppAccess,
+                App_Menu_Order = DTO_AppInfo.AppMenuOrder,
+                App_MenuHeader_Caption = DTO_AppInfo.AppMenuHeaderCaption,
+                Allow_App_Menu_Access = DTO_AppInfo.AllowAppMenuAccess
+            };
+            return retVal;
+        }
+
         private PELRORIO_Login_Info GetUserInfoBOFromDTO(PelroRioUserInfoDTO DTO_UserInfo)
         {
             PELRORIO_Login_Info retVal = new PELRORIO_Login_Info

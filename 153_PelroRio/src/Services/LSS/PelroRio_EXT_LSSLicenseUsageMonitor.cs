@@ -480,8 +480,8 @@ namespace PelroRio.Services.LSS
 					// The request is logged before validation, so rejected requests also leave a
 					// trace.
 					modLSSCommon.WriteInfoLog("Request to Update user's login status received!", AuditRequest.AuditActionBy, AuditRequest.ApplicationMode);
-					modLSSCommon.WriteInfoLog("Update request XML :-\r\n" + UpdateRequest.TryGetXML(), AuditRequest.AuditActionBy, AuditRequest.ApplicationMode);
-					modLSSCommon.WriteInfoLog("Audit request XML :-\r\n" + AuditRequest.TryGetXML(), AuditRequest.AuditActionBy, AuditRequest.ApplicationMode);
+					modLSSCommon.WriteInfoLog("Update request XML :-\r\n" + UpdateRequest.TryGetXML<PelroRioUserLoginStatusUpdateRequest>(), AuditRequest.AuditActionBy, AuditRequest.ApplicationMode);
+					modLSSCommon.WriteInfoLog("Audit request XML :-\r\n" + AuditRequest.TryGetXML<PelroRioAuditRequest>(), AuditRequest.AuditActionBy, AuditRequest.ApplicationMode);
 
 					// This replaces the NONE response created above.
 					comResponse = ValidateUpdateRequest(UpdateRequest);

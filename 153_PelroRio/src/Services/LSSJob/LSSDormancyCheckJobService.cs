@@ -54,7 +54,7 @@ namespace PelroRio.Services.LSSJob
                 LSSJobLogConfiguration = new PelroRio.DataContracts.LSSJob.LSSJobLogConfiguration(Request.AuditInfo.AuditUserHomeEntityID, Request.ProductCode, Request.TemplateCode, Request.EventCode);
                 // When the debug flag is set it forces the Debug log level, whatever level is
                 // configured.
-                oLogger = new Logger("", "DORMANTCHKJOB", "", LSSJobLogConfiguration.LogFilePath, true, (LSSJobLogConfiguration.EnableDebugFlag == true ? PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug.ToString() : LSSJobLogConfiguration.LogLevel), LSSJobLogConfiguration.LogFormat);
+                oLogger = new Logger("", "DORMANTCHKJOB", "", LSSJobLogConfiguration.LogFilePath, true, (LSSJobLogConfiguration.EnableDebugFlag == true ? PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log.ToString() : LSSJobLogConfiguration.LogLevel), LSSJobLogConfiguration.LogFormat);
                 oLogger.SetLogSizeControlParams(LSSJobLogConfiguration.ControlLogFileGrowth, LSSJobLogConfiguration.MaximumSizeAllowedForLogFileInKiloBytes);
                 oLogger.LogInformationMessage("******************************");
                 oLogger.LogInformationMessage("Begin LSS dormancy check job");

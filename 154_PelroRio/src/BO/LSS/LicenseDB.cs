@@ -114,7 +114,7 @@ namespace PelroRio.BO.LSS
                         return Database_Transaction_Response.DB_Unsuccessful;
                     }
                     
-                    strLicValue = CryptLibMethods.EncodeStringIf(Core_String.RemoveEscapeCharacter(new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Licensee, strDefLicValue, PelroRioCyptoContext.Licensee_Validation)).Get_Encrypted_Val(PelroRioCyptoContext.Licensee_Validation)));
+                    strLicValue = CryptLibMethods.EncodeStringIf(Core_String.RemoveEscapeCharacter(new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Licensee, strDefLicValue, PelroRioCyptoContext.PelroRioLicenseString)).Get_Encrypted_Val(PelroRioCyptoContext.PelroRioLicenseString)));
 
                 }
 

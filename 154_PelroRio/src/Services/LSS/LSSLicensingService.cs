@@ -44,7 +44,7 @@ namespace PelroRio.Services.LSS
                
                 // Every failure, including those already given a message by the data layer,
                 // reaches the client as PelroRioServiceException rather than as a response.
-                throw new PelroRioServiceException(_Er, true);
+                throw new PelroRioServiceException(_Er, LogDestination.DISKFILE);
             }
 
         }
@@ -59,7 +59,7 @@ namespace PelroRio.Services.LSS
             switch (DTR)
             {
                 case Database_Transaction_Response.Db_No_Data:
-                    objRes.Status = PelroRioProcessStatus.CustomError;
+                    objRes.Status = PelroRioProcessStatus.Failed;
                     break;
                 // DB_UpdateLiceseInformation returns Data_Exists after the new key row is
                 // committed, so this is the success result.
@@ -67,14 +67,12 @@ namespace PelroRio.Services.LSS
                     objRes.Status = PelroRioProcessStatus.Success;
                     break;
                 case Database_Transaction_Response.DB_Unsuccessful:
-                    objRes.Status = PelroRioProcessStatus.CustomError;
+                    objRes.Status = PelroRioProcessStatus.Failed;
                     break;
                 case Database_Transaction_Response.Db_Successful:
                     break;
-                case Database_Transaction_Response.DB_Unsuccessful:
-                    break;
                 default:
-                    objRes.Status = PelroRioProcessStatus.CustomError;
+                    objRes.Status = PelroRioProcessStatus.Failed;
                     break;
             }
             return objRes;

@@ -228,7 +228,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						{
 							// The MSDN path mixes the login id into the encryption, so the same
 							// password gives different values for different logins.
-							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_LoginId, Strings.Trim(I_NewPwd), PelroRioCyptoContext.Password));
+							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_LoginId, Strings.Trim(I_NewPwd), PelroRioCyptoContext.ApplicationUserPassword));
 							LQ_VAL1 = pelrorio_ED_PROCESSOR.Get_Encrypted_Val();
 						}
 					}
@@ -385,7 +385,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						bool flag2 = Operators.CompareString(keyGenerationMethod, "MSDN", false) == 0;
 						if (flag2)
 						{
-							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_LoginId), Strings.Trim(I_NewPwd), PelroRioCyptoContext.Password));
+							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_LoginId), Strings.Trim(I_NewPwd), PelroRioCyptoContext.ApplicationUserPassword));
 							LQ_VAL1 = pelrorio_ED_PROCESSOR.Get_Encrypted_Val();
 						}
 					}
@@ -576,7 +576,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						bool flag2 = Operators.CompareString(Strings.UCase(keyGenerationMethod), "MSDN", false) == 0;
 						if (flag2)
 						{
-							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oReq.LoginID, Strings.Trim(passwordText), PelroRioCyptoContext.Password));
+							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oReq.LoginID, Strings.Trim(passwordText), PelroRioCyptoContext.ApplicationUserPassword));
 							LQ_VAL1 = pelrorio_ED_PROCESSOR.Get_Encrypted_Val();
 						}
 					}
@@ -762,7 +762,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						{
 							// This passes the Create store action, which the change and history
 							// paths do not pass.
-							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_LoginId), Strings.Trim(I_NewPwd), PelroRioCyptoContext.Password, PelroRioHashParamStoreAction.Create));
+							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_LoginId), Strings.Trim(I_NewPwd), PelroRioCyptoContext.ApplicationUserPassword, PelroRioHashParamStoreAction.SaveToStore));
 							LQ_VAL2 = pelrorio_ED_PROCESSOR.Get_Encrypted_Val();
 						}
 					}
