@@ -44,7 +44,7 @@ namespace PelroRio.DB_Provider.Equity_VolatilitySurface
         public DataTable DB_GetShareName(string exchange)
         {
             StrSql = new StringBuilder();
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             try
             {
                 StrSql.AppendLine(" select ID,Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH(NOLOCK)");

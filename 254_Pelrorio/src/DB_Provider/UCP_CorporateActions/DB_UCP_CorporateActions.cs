@@ -757,7 +757,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 switch (I_strType.Trim().ToUpper())
                 {
                     case "INDEX":
@@ -1224,7 +1224,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQLData.Append("SELECT " + PELRORIO_DBN.Instance().RatesDBName + ".dbo.UCP_Fun_Get_Spot_Rate ('" + FixSQL(strCcy) + "','" + FixSQL(strSettCcy) + "')");
                 dtSpotRate = oConn.GetDataTable(SQLData.ToString());
                 if (dtSpotRate.Rows.Count > 0)

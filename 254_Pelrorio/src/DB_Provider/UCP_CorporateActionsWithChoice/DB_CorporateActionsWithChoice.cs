@@ -70,7 +70,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 string strFromDB = "";
                 IDbDataParameter[] dbParam = new IDbDataParameter[3];
                 dbParam[0] = oConn.GetINParameter("@SubType", I_strSubType ?? "", System.Data.DbType.String);

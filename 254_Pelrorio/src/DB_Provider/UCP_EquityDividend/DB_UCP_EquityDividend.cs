@@ -48,7 +48,7 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("select ID,Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef ");

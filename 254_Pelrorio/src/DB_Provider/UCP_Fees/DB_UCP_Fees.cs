@@ -892,7 +892,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal DataTable DB_Get_Currency()
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             try
             {
@@ -964,7 +964,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
         internal string db_Get_Ccy_Pair_Type(string strCcyPair)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             try
             {
@@ -1012,7 +1012,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
             {
                 dtRate = new DataTable("DUMMY");
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQLData.AppendLine("SELECT DecimalAmount FROM  " + PELRORIO_DBN.Instance().DefinitionDBName + ".dbo.AssetDef " + DB_Com_Methods.WNLC());
                 SQLData.AppendLine(" WHERE Code='" + SqlEscape(Asset1) + "'");
                 dtRate = oConn.GetDataTable(SQLData.ToString());

@@ -281,7 +281,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 //Create Where Clause
                 SQLData = new StringBuilder();
@@ -519,7 +519,7 @@ namespace PelroRio.DB_Provider.UCP_Payment
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQLData.AppendLine("Select TypeAsset  From ");
                 SQLData.AppendLine(PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef CD WITH(NOLOCK) ");
                 SQLData.AppendLine("Where code = '" + SqlText(Code) + "'");

@@ -37,7 +37,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_Get_RM_Group_From_Login(string strEntityID, string UserID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -75,7 +75,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
         public DataTable DB_GET_Dealers_Book_Name(string DealerID, string EntityId, string strAllowCrossEntityLRMapping)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {

@@ -370,7 +370,7 @@ namespace PelroRio.Services.UCP_Holdings
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 StrSql.AppendLine(" Select '' as LongName, '' as Code union");
                 StrSql.AppendLine(" Select LongName, Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH (NOLOCK)");
                 StrSql.AppendLine(" Where TypeAsset = 'EQ' and ActivationFlag = 1 ");
@@ -410,9 +410,7 @@ namespace PelroRio.Services.UCP_Holdings
 
             try
             {
-                // This reads through the QUOTELIB accessor, while the other queries here use
-                // FINANCIALLIB. The table is still resolved through DefinitionDBName.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 StrSql.AppendLine(" Select '' as SettlementMode union");
                 StrSql.AppendLine(" Select distinct(SettlementMode)  from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH (NOLOCK)");
                 StrSql.AppendLine(" Where  ActivationFlag = 1 and SettlementMode is not null");
