@@ -36,5 +36,268 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("<GetTemplateCodeResult>FCN_BASKET</GetTemplateCodeResult>", body);
         }
+
+        [Fact]
+        public void UCP_Rider_DB_GetRiderDetails_ReadsTheNotesRiders()
+        {
+            _b.Rows("UCP_RiderDetails", "URD_ID:int,URD_Rider_Code", "1,RIDER_A");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Rider"), "IUCP_Rider", "DB_GetRiderDetails", "<iNoteMasterId>5</iNoteMasterId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">RIDER_A<", body);
+            Assert.Contains("URD_Note_Master_Id='5'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_ScheduleTab_GetRuleMasterData_ReadsTheRules()
+        {
+            _b.Rows("Rule_Master", "RM_Id,RM_Description", "31,Coupon rule");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ScheduleTab"), "IUCP_ScheduleTab", "GetRuleMasterData", "<I_Notemaster_ID>6</I_Notemaster_ID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Coupon rule<", body);
+        }
+
+        [Fact]
+        public void UCP_DynamicHedging_GetDataForLeftGrid_ReadsTheCustomerOrders()
+        {
+            _b.Rows("note_order_rm", "RO_Id,Customer_Name,STATUS", "77,ACME Fund,Order");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_DynamicHedging"), "IUCP_DynamicHedging", "GetDataForLeftGrid", "<iNoteMasterID>8</iNoteMasterID><sOrderStatus>Pending</sOrderStatus>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ACME Fund<", body);
+            Assert.Contains("Filled_Status='OPEN'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fund_Valuation_getCustNameOnly_ReadsTheNotesCustomers()
+        {
+            _b.Rows("note_deals", "Customer_Id,Customer_Name,note_deal_id,Active_YNFlag", "C9,Jane Doe,3,Y");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fund_Valuation"), "IUCP_Fund_Valuation", "getCustNameOnly", "<noteMaster>9</noteMaster>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Jane Doe<", body);
+        }
+
+        [Fact]
+        public void UCP_SectorAnalysis_GetGraphDetailsFundType_ReadsTheSums()
+        {
+            _b.Rows("UCP_Sector_Analysis", "Fund_Type,Value:decimal", "Equity,62.5");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_SectorAnalysis"), "IUCP_SectorAnalysis", "GetGraphDetailsFundType", "<NMId>10</NMId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Equity<", body);
+            Assert.Contains(">62.5<", body);
+        }
+
+        [Fact]
+        public void UCP_Holiday_GetCurrency_ReadsTheFxAssets()
+        {
+            _b.Rows("AssetDef", "Code,ID:bigint", "EUR,14");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Holiday"), "IUCP_Holiday", "GetCurrency", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">EUR<", body);
+            Assert.Contains(">14<", body);
+        }
+
+        [Fact]
+        public void UCP_Holdings_Get_Market_Holding_ReadsTheSettlementModes()
+        {
+            _b.Rows("AssetDef", "SettlementMode", "CREST");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Holdings"), "IUCP_Holdings", "Get_Market_Holding", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">CREST<", body);
+        }
+
+        [Fact]
+        public void UCP_Index_DB_get_DefaultRate_ReadsTheIndexsDefaultFixing()
+        {
+            _b.Rows("Index_Master", "IM_Default_Fixing", "3.75");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "DB_get_DefaultRate", "<IM_ID>21</IM_ID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<DB_get_DefaultRateResult>3.75</DB_get_DefaultRateResult>", body);
+            Assert.Contains("@ProdCode=21", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_EquityDividend_GetCurrent_SharePrice_ReadsTheCurrentFixing()
+        {
+            _b.Rows("Index_Master", "IM_Fixing_Current", "101.25");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_EquityDividend"), "IUCP_EquityDividend", "GetCurrent_SharePrice", "<strShare>VOD LN</strShare>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetCurrent_SharePriceResult>101.25</GetCurrent_SharePriceResult>", body);
+        }
+
+        [Fact]
+        public void UCP_GL_Get_Product_Code_ReadsTheProductClass()
+        {
+            _b.Rows("product_class", "PC_Misc1", "GLPRD");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_GL"), "IUCP_GL", "Get_Product_Code", "<strTemplateId>4</strTemplateId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Get_Product_CodeResult>GLPRD</Get_Product_CodeResult>", body);
+        }
+
+        [Fact]
+        public void UCP_ResetDates_Schedule_GetExchange_ReadsTheLongName()
+        {
+            _b.Rows("Note_Exchange", "Long_Name", "London Stock Exchange");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ResetDates_Schedule"), "IUCP_ResetDates_Schedule", "GetExchange", "<share>LSE</share>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetExchangeResult>London Stock Exchange</GetExchangeResult>", body);
+        }
+
+        [Fact]
+        public void UCP_Package_Schedule_DB_GetIntersectionField_ReadsTheCustomTab()
+        {
+            _b.Rows("UCP_CustomTab", "CT_UCP_CloneOutward", "Y");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "DB_GetIntersectionField", "<strTemplateId>4</strTemplateId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<DB_GetIntersectionFieldResult>Y</DB_GetIntersectionFieldResult>", body);
+        }
+
+        [Fact]
+        public void UCP_Equity_Volatility_ThreePoint_GetDealShare_ReadsTheNotesShares()
+        {
+            _b.Rows("Note_Master", "NM_Sn_Code_All", "VOD LN");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_Volatility_ThreePoint"), "IUCP_Equity_Volatility_ThreePoint", "GetDealShare", "<NoteMasterId>12</NoteMasterId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetDealShareResult>VOD LN</GetDealShareResult>", body);
+            Assert.Contains("Note_Master_Id = '12'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_ViewSchedule_RuleScheduleInsertStatus_ReadsTheProgressFlag()
+        {
+            _b.Rows("Note_Master", "ScheduleProgressYN", "N");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ViewSchedule"), "IUCP_ViewSchedule", "RuleScheduleInsertStatus", "<iNoteMasterId>13</iNoteMasterId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<RuleScheduleInsertStatusResult>N</RuleScheduleInsertStatusResult>", body);
+        }
+
+        [Fact]
+        public void UCP_PELRIVO_GetTemplateName_ReadsTheNotesTemplate()
+        {
+            _b.Rows("TEMPLATE_MASTER", "TEMPLATE_NAME", "Autocall");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PELRIVO"), "IUCP_PELRIVO", "GetTemplateName", "<NoteMasterID>14</NoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetTemplateNameResult>Autocall</GetTemplateNameResult>", body);
+        }
+
+        [Fact]
+        public void UCP_WhatIf_Script_GetWhatIfPrefix_ReadsTheTemplatesPrefix()
+        {
+            _b.Rows("TEMPLATE_MASTER", "WHAT_IF_PREFIX", "WI_AC");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_WhatIf_Script"), "IUCP_WhatIf_Script", "GetWhatIfPrefix", "<NoteMasterID>15</NoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetWhatIfPrefixResult>WI_AC</GetWhatIfPrefixResult>", body);
+        }
+
+        [Fact]
+        public void UCP_Suitability_Get_OnlyCustName_ReadsTheNotesCustomers()
+        {
+            _b.Rows("note_deals", "Customer_Id,Customer_Name,note_deal_id,Active_YNFlag", "C1,John Roe,4,Y");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Suitability"), "IUCP_Suitability", "Get_OnlyCustName", "<I_strNoteMasterID>16</I_strNoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">John Roe<", body);
+        }
+
+        [Fact]
+        public void UCP_Fees_DB_Get_Currency_ReadsTheFxAssets()
+        {
+            _b.Rows("AssetDef", "Code,ID", "USD,2");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fees"), "IUCP_Fees", "DB_Get_Currency", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">USD<", body);
+        }
+
+        [Fact]
+        public void UCP_Fixing_Get_productID_ReadsTheDealsQueueProduct()
+        {
+            _b.Rows("QueueMaster", "Qm_Product_Id", "P42");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "Get_productID", "<dealNo>D-17</dealNo>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Get_productIDResult>P42</Get_productIDResult>", body);
+            Assert.Contains("TI.TI_DealNo = 'D-17'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Payment_GetAsset_ReadsTheAssetsType()
+        {
+            _b.Rows("AssetDef", "TypeAsset", "FX");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Payment"), "IUCP_Payment", "GetAsset", "<Code>EUR</Code>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetAssetResult>FX</GetAssetResult>", body);
+            Assert.Contains("code = 'EUR'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Subscription_DB_Get_Product_Group_ReadsTheActiveGroups()
+        {
+            _b.Rows("Product_Group_Master", "PGM_Product_Group_Name,PGM_Product_Group_Rating", "Structured Notes,R3");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_Get_Product_Group", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Structured Notes<", body);
+            Assert.Contains(">R3<", body);
+        }
+
+        [Fact]
+        public void UCP_CorporateActions_Get_Share_Quantity_ReadsTheHeldQuantity()
+        {
+            _b.Rows("EQCash_Holding_Details", "Quantity:decimal", "1500");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_CorporateActions"), "IUCP_CorporateActions", "Get_Share_Quantity", "<strShare>VOD LN</strShare>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Get_Share_QuantityResult>1500</Get_Share_QuantityResult>", body);
+            Assert.Contains("CEHD_Stock_Code='VOD LN'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_CorporateActionsWithChoice_GetQueueName_ReadsTheQueuesName()
+        {
+            _b.Rows("QueueMaster", "QM_Name", "Election Pending");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_CorporateActionsWithChoice"), "IUCP_CorporateActionsWithChoice", "GetQueueName", "<strQueueId>3</strQueueId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetQueueNameResult>Election Pending</GetQueueNameResult>", body);
+        }
     }
 }
