@@ -299,5 +299,51 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("<GetQueueNameResult>Election Pending</GetQueueNameResult>", body);
         }
+
+        [Fact]
+        public void UCP_Equity_VolatilitySurface_GetExchangeName_ReadsTheExchanges()
+        {
+            _b.Rows("Note_Exchange", "Exchange_Name", "XETRA");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_VolatilitySurface"), "IUCP_Equity_VolatilitySurface", "GetExchangeName", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">XETRA<", body);
+        }
+
+        [Fact]
+        public void UCP_MutationSchedule_GetMutatingFields_ReadsTheTemplatesFields()
+        {
+            _b.Rows("UDF_META_DATA", "Sr_No,Template_ID", "1,7");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_MutationSchedule"), "IUCP_MutationSchedule", "GetMutatingFields", "<iTemplateId>7</iTemplateId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">7<", body);
+            Assert.Contains("UDF_META_DATA", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_ExecuteFunctions_GetCommonDataDropdownValues_ReadsTheCommonData()
+        {
+            _b.Rows("Common_Data", "ID:int,CODE,Type,Misc1", "0,QUARTERLY,FREQ,Q");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ExecuteFunctions"), "IUCP_ExecuteFunctions", "GetCommonDataDropdownValues", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">QUARTERLY<", body);
+        }
+
+        [Fact]
+        public void UCPExecuteFunction_ExecuteFunctionScalar_ReadsTheFunctionsValue()
+        {
+            _b.Rows("fn_NextFixing", "Fixing:decimal", "4.5");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCPExecuteFunction"), "IUCPExecuteFunction", "ExecuteFunctionScalar", "<strFunctionName>fn_NextFixing</strFunctionName><strDBName>PelroRio COMMON</strDBName><strFunctionOutputForm>DATASET</strFunctionOutputForm><strParam>12</strParam>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<ExecuteFunctionScalarResult>4.5</ExecuteFunctionScalarResult>", body);
+            Assert.Contains("dbo.fn_NextFixing(12)", _b.SqlOutput);
+        }
     }
 }
