@@ -146,7 +146,7 @@ namespace BackEnd.Tests
         {
             _b.Rows("product_class", "PC_Misc1", "GLPRD");
 
-            var (status, body) = _b.Soap(_b.Address(Part, "UCP_GL"), "IUCP_GL", "Get_Product_Code", "<strTemplateId>4</strTemplateId>");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_GL"), "IUCP_GLTab", "Get_Product_Code", "<strTemplateId>4</strTemplateId>");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("<Get_Product_CodeResult>GLPRD</Get_Product_CodeResult>", body);
@@ -222,7 +222,7 @@ namespace BackEnd.Tests
         [Fact]
         public void UCP_Suitability_Get_OnlyCustName_ReadsTheNotesCustomers()
         {
-            _b.Rows("note_deals", "Customer_Id,Customer_Name,note_deal_id,Active_YNFlag", "C1,John Roe,4,Y");
+            _b.Rows("note_deals", "Customer_Id,Customer_Name,note_deal_id,Active_YNFlag", "101,John Roe,4,Y");
 
             var (status, body) = _b.Soap(_b.Address(Part, "UCP_Suitability"), "IUCP_Suitability", "Get_OnlyCustName", "<I_strNoteMasterID>16</I_strNoteMasterID>");
 
@@ -268,13 +268,13 @@ namespace BackEnd.Tests
         [Fact]
         public void UCP_Subscription_DB_Get_Product_Group_ReadsTheActiveGroups()
         {
-            _b.Rows("Product_Group_Master", "PGM_Product_Group_Name,PGM_Product_Group_Rating", "Structured Notes,R3");
+            _b.Rows("Product_Group_Master", "PGM_Product_Group_Name,PGM_Product_Group_Rating", "Structured Notes,3");
 
             var (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_Get_Product_Group", "");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains(">Structured Notes<", body);
-            Assert.Contains(">R3<", body);
+            Assert.Contains(">3<", body);
         }
 
         [Fact]
@@ -344,6 +344,28 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("<ExecuteFunctionScalarResult>4.5</ExecuteFunctionScalarResult>", body);
             Assert.Contains("dbo.fn_NextFixing(12)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RuleProcessing_getSchemeDetails_ReadsTheSchemes()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Code:bigint,Scheme_Name", "11,Equity Linked");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "RuleProcessing"), "IRuleProcessing", "getSchemeDetails", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Equity Linked<", body);
+        }
+
+        [Fact]
+        public void UCP_Entitlements_GetShareDetails_ReadsTheNotesShare()
+        {
+            _b.Rows("note_master", "Asset,LongName,Product_Name", "VOD LN,Vodafone Group,Autocall");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Entitlements"), "IUCP_Entitlements", "GetShareDetails", "<NoteMasterId>18</NoteMasterId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Vodafone Group<", body);
         }
     }
 }
