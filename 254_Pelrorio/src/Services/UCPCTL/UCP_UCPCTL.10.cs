@@ -928,7 +928,7 @@ namespace PelroRio.Services.UCPCTL
                                                 {
                                                     try
                                                     {
-                                                        this.dcoDSNFunctionExecution.TryAdd(chkdsn, dtResult.Rows[0][0].ToString());
+                                                        dcoDSNFunctionExecution.TryAdd(chkdsn, dtResult.Rows[0][0].ToString());
                                                         chkdsn = null;
                                                     }
                                                     catch (Exception ex2)
@@ -969,7 +969,7 @@ namespace PelroRio.Services.UCPCTL
                                     {
                                         try
                                         {
-                                            this.dcoDSNFunctionExecution.TryAdd(chkdsn1, sResult);
+                                            dcoDSNFunctionExecution.TryAdd(chkdsn1, sResult);
                                             chkdsn1 = null;
                                         }
                                         catch (Exception ex2)

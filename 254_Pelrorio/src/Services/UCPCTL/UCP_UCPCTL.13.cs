@@ -554,7 +554,7 @@ namespace PelroRio.Services.UCPCTL
                 }
                 if (sHedging_type != "Product" && sHedging_type != "UDF")
                 {
-                    createCustomerGridData(iDataRequest.UCPMODE.ToUpper() != "UCPQEN" ? true : false, dtDealDetails, dtDynamicNoteDealsValues,false,sHedging_type,"UDFMET");
+                    createCustomerGridData(iDataRequest.UCPMODE.ToUpper() != "UCPQEN" ? true : false, dtDealDetails, dtDynamicNoteDealsValues,false,sHedging_type,"UDFMET", null, null);
                 }
                 dtCustomTabFunction = oDB.DB_getBasketEntryFunctionDetails(Convert.ToInt32(iDataRequest.TemplateID));
 
@@ -687,7 +687,7 @@ namespace PelroRio.Services.UCPCTL
                     // The function assembly is built only after the definitions are narrowed to
                     // this mode. A call with an empty field type then runs all of them in Priority
                     // order.
-                    GenerateFunctionAssembly(objLog, iDataRequest.TemplateCode, true);
+                    GenerateFunctionAssembly(objLog, iDataRequest.TemplateCode, true, false);
                     InvokeFunction_Angular("", "", -1, objLog);
                     if (dtCustomTabFunction.Rows.Count > 0)
                     {

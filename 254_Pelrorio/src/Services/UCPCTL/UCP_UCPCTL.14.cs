@@ -381,7 +381,7 @@ namespace PelroRio.Services.UCPCTL
                                         // The grid cell is written even when the value is
                                         // unchanged, so the stored text always takes the format
                                         // returned by getFormatttedCustomerGridValues.
-                                        dtCustCpty.Rows[iCallingRowIndex][drAssignment[i]["Intersection_Field"].ToString()] = getFormatttedCustomerGridValues(strValue, drAssignment[i]["Intersection_Field"].ToString());
+                                        dtCustCpty.Rows[iCallingRowIndex][drAssignment[i]["Intersection_Field"].ToString()] = getFormatttedCustomerGridValues(strValue, drAssignment[i]["Intersection_Field"].ToString(), iCallingRowIndex);
                                     }
                                     // bValueChanged is not reset per mapping, so a skipped row or
                                     // column keeps the flag from the previous mapping.
@@ -425,7 +425,7 @@ namespace PelroRio.Services.UCPCTL
                                                     bValueChanged = true;
                                                 }
                                             }
-                                            dtCustCpty.Rows[j][drAssignment[i]["Intersection_Field"].ToString()] = getFormatttedCustomerGridValues(strValue, drAssignment[i]["Intersection_Field"].ToString());
+                                            dtCustCpty.Rows[j][drAssignment[i]["Intersection_Field"].ToString()] = getFormatttedCustomerGridValues(strValue, drAssignment[i]["Intersection_Field"].ToString(), j);
                                         }
                                         if (bValueChanged)
                                         {
@@ -481,7 +481,7 @@ namespace PelroRio.Services.UCPCTL
                                     if (bValueChanged)
                                     {
                                         InvokeFunction_Angular(CallingFieldType: "UDF", CallingFieldName: sFieldName,
-                                            icallingRowIndex: iCallingRowIndex, logObj: logObj);
+                                            iCallingRowIndex: iCallingRowIndex, objLog: logObj);
                                     }
                                     if (bValueChanged)
                                     {

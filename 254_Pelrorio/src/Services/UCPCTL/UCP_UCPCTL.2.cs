@@ -183,7 +183,7 @@ namespace PelroRio.Services.UCPCTL
                 // This throws when no template matches the code, because Rows[0] is read without a
                 // check.
                 string iTemplateid = oDB.GetTempCodenSchemeAlias("", templateCode).Rows[0]["Template_ID"].ToString();
-                dtScheduleCode = oDBMutation.DB_Get_Mutation_Template_ScheduleCodes(Convert.ToInt32(iTemplateid));
+                dtScheduleCode = oDBMutation.DB_Get_Mutation_Template_ScheduleCodes(Convert.ToInt32(iTemplateid), null);
                 DataTable dtsubcode = oDB.DB_GetTemplate_Schedule_SubCodes(Convert.ToInt32(iTemplateid));
                 // Only schedule codes with a TSM_Misc3 alias can be filled from JSON. Each alias
                 // names a JSON property that holds that schedule's columns.

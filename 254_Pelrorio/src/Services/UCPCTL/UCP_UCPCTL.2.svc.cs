@@ -339,7 +339,7 @@ namespace PelroRio.Services.UCPCTL
                                         double exeTime = DateTime.Now.Subtract(startTime).TotalMilliseconds;
 
 
-                                        myLog.writelog(Core_Log.LogType.TRACE, "Function Execution:" + Environment.NewLine + "FunctionName: " + strFunctionName +
+                                        myLog.writelog(Core_Log.LogType.Debug_Log, "Function Execution:" + Environment.NewLine + "FunctionName: " + strFunctionName +
                                             Environment.NewLine + "Parameters:" + strCSVInput + Environment.NewLine + "Execution Time:" + exeTime.ToString()
                                             + " ms" + Environment.NewLine + " TargetField:" + dr[i]["UFD_Target_Field"].ToString().Trim());
 
@@ -767,7 +767,7 @@ namespace PelroRio.Services.UCPCTL
                             // Otherwise it stays an insert.
                             if (lngNoteMasterId > 0L)
                             {
-                                UCPAppTablesData[] TrnappData = oDB.DB_GetAppTableDetails(Convert.ToInt64(oDB.DB_GetStaticData(lngNoteMasterId).Rows[0]["Template_Sr_No"]),
+                                TrnappData = oDB.DB_GetAppTableDetails(Convert.ToInt64(oDB.DB_GetStaticData(lngNoteMasterId).Rows[0]["Template_Sr_No"]),
                        strTemplateCode, Convert.ToInt16(iTemplateIDFromAppTable), iEntityId);
 
 

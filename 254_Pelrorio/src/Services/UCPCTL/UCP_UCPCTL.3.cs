@@ -1,6 +1,7 @@
 //Namespaces
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.UCPCTL;
+using PelroRio.DataContract.ScheduleGeneration;
 using PelroRio.Services.UCPCTL.Common;
 using PelroRio.Services.UCPCTL.DB_Provider;
 using PelroRio.SVCLib.Core.LSS;

@@ -267,7 +267,7 @@ namespace PelroRio.Services.UCPCTL
                 {
                     if (dtDealEntryExcelMapping.Rows.Count > 0)
                     {
-                        MyLogobj.writelog(Core_Log.LogType.Information, "Free format Tag mapping started.");
+                        MyLogobj.writelog(Core_Log.LogType.Info_Log, "Free format Tag mapping started.");
 
                         foreach (DataRow dr in dtDealEntryExcelMapping.Rows)
                         {

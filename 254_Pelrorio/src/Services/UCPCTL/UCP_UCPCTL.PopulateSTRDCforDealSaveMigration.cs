@@ -409,11 +409,11 @@ namespace PelroRio.Services.UCPCTL
                                         // like "03/04/2024" is read as day or month first
                                         // depending on the server culture.
                                         if (DateTime.TryParse(drData[sColumnname.Trim()].ToString(), out myTime))
-                                            oFieldDetails[iStart].CurrentValue = myTime.PelroRioDateTime();
+                                            oFieldDetails[iStart].CurrentValue = Core_Date.PelroRioDateTime(myTime);
                                         else
                                         {
                                             if (sConfgReplaceBlankDates.ToUpper() == "YES")
-                                                oFieldDetails[iStart].CurrentValue = Convert.ToDateTime(DateTime.Now).PelroRioDateTime();
+                                                oFieldDetails[iStart].CurrentValue = Core_Date.PelroRioDateTime(Convert.ToDateTime(DateTime.Now));
                                         }
                                     }
                                     break;

@@ -7,6 +7,7 @@ using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.Services.UCPCTL.Common;
 using PelroRio.DataContracts.UCPCTL;
+using PelroRio.DataContract.ScheduleGeneration;
 
 
 namespace PelroRio.Services.UCPCTL

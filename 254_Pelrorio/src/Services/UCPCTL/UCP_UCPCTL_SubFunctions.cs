@@ -797,7 +797,7 @@ namespace PelroRio.Services.UCPCTL
                         // dynamic column details, so row i of oCustgrid lines up with row i of
                         // dtCustCpty. For example, 3 grid rows give 3 arrays, each with one entry
                         // per dynamic column row.
-                        CustGridDynamicColumnDetails[] local = modExtensions.ToList<CustGridDynamicColumnDetails>(dtCustomerGridDynamicColumnDetails).ToArray();
+                        CustGridDynamicColumnDetails[] local = dtCustomerGridDynamicColumnDetails.ToList<CustGridDynamicColumnDetails>().ToArray();
                         oCustgrid[i] = local;
                     }
                 }

@@ -640,7 +640,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
                 SQLData.AppendLine("SELECT CHECKSUM_AGG(CHECKSUM( *)) FROM " + sQuery);
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
-                return oConn.ExecuteScalar(SQLData.ToString()).ToString();
+                return oConn.ExecuteScalar(SQLData.ToString(), "").ToString();
             }
             catch (Exception)
             {

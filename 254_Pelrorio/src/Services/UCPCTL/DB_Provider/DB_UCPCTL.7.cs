@@ -296,16 +296,16 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                         lst = new List<IDbDataParameter>();
                         lst.Add(oConn.GetINParameter("@NoteMasterId", iNoteMasterId, DbType.String));
                         dtParent = oConn.GetDataTable(SQLData.ToString(), lst.ToArray());
-                        return Database_Transaction_Response.SUCCESS;
+                        return Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
-                        return Database_Transaction_Response.NODATA;
+                        return Database_Transaction_Response.Db_No_Data;
                     }
                 }
                 else
                 {
-                    return Database_Transaction_Response.NODATA;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
 
 
@@ -451,16 +451,16 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                         // note master id reaches the query as a bound value.
                         SQLData.AppendLine(" where SR_No in (select Template_Sr_No from " + PELRORIO_DBN.Instance().CommonDBName + "..note_master with(nolock) where Note_Master_Id in (" + string.Join(",", noteMasterParams) + "))");
                         dtParentDetails = oConn.GetDataTable(SQLData.ToString(), lst.ToArray());
-                        return Database_Transaction_Response.SUCCESS;
+                        return Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
-                        return Database_Transaction_Response.NODATA;
+                        return Database_Transaction_Response.Db_No_Data;
                     }
                 }
                 else
                 {
-                    return Database_Transaction_Response.NODATA;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
 
             }

@@ -16,7 +16,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         private StringBuilder SQLData;
         private IFINIQDBAccess oConn;
         private String Username;
-        New_Log LogExecution = new New_Log();
+        New_Log LogExecution;
         #endregion
         #region "Methods"
 
