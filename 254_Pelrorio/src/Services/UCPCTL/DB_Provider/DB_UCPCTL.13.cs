@@ -4,6 +4,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
 using PelroRio.DataContracts.UCPCTL;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
@@ -24,13 +26,13 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             string Custom = string.Empty;
 
             DataContracts.UCPCTL.FieldDetails[] lstfieldDetails = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOAppDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
 
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOAppDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQLData = new StringBuilder();
@@ -171,7 +173,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
 
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOAppDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT CA_TabName,CA_MainCaption,CA_Inter_Outward,CA_Inter_Inward,CA_UCP_Clone_XML_Field,CA_MaxCustomRowCount ");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomArray UCA WITH (NOLOCK) WHERE CA_Template_ID ="
@@ -202,7 +204,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
                 DataTable dt = new DataTable("MaxCount");
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOAppDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT isnull(count(*), 0) as MaxCount");
                 SQLData.AppendLine(" FROM Note_Order_RM");
@@ -232,7 +234,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             {
 
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOAppDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine("SELECT *");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..VIEW_EQCProductDetails WITH (NOLOCK) WHERE ER_QuoteRequestId =" + iRFQId);
@@ -254,7 +256,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
         internal DataTable DB_GetUCPToOtherControlIntersectionMapping(int TemplateID,string ApplicationControlType)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             try
             {
@@ -266,7 +268,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 // The accessor is replaced before the query runs, so this query executes on the
                 // CUSTOMER connection. The table is still named through the common database
                 // prefix.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> par = new List<IDbDataParameter>();
                 // The template id is sent as a string parameter, not as an integer.
                 par.Add((oConn.GetINParameter("@TemplateID", TemplateID.ToString(), DbType.String)));
@@ -298,7 +300,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("WHERE   L_Id = '" + (UserID ?? string.Empty).Replace("'", "''") + "'");
                 // The scalar is converted through its string form. A missing row or a non-numeric
                 // value therefore fails in Convert.ToInt32 and is rethrown.
-                return Convert.ToInt32((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON).ExecuteScalar(SQLData.ToString(), "4")).ToString());
+                return Convert.ToInt32((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteScalar(SQLData.ToString(), "4")).ToString());
             }
             catch (Exception ex)
             {
@@ -321,7 +323,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData = new StringBuilder();
 
@@ -439,22 +441,22 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 switch (sDBname)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "PelroRio COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     default:
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                 }
                 SQLData = new StringBuilder();
@@ -498,26 +500,26 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 switch (sDBname)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "PelroRio COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     default:
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                 }
 
@@ -626,7 +628,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Username = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPAppUserName", sEntityID, "");
                 if (Username == "")
                 {
@@ -652,7 +654,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine("Select UBB_UDF_Parent,UBB.UBB_UDF_Pointer,UBB.UBB_Field_Type FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks UBB with(nolock) JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM ");
                 SQLData.AppendLine("ON UBB.UBB_Parent_Template_Id=TM.Template_id");
                 SQLData.AppendLine("where UBB_Parent_Template_Id =" + iParentTemplateId + "  And UBB_BB_Template_Id = " + iChildTemplateId);
@@ -678,7 +680,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // A NULL flag is reported as ten 'N' characters, the same value the update method
                 // below writes.
                 SQLData.AppendLine("SELECT ISNULL(RecepieFlag,'NNNNNNNNNN')AS RecipeFlag");
@@ -706,7 +708,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQLData.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..note_Master WITH(ROWLOCK) ");
@@ -733,7 +735,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // This statement has no WHERE clause, so Price_Updated_YN is set on every row of
@@ -761,7 +763,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal DataTable DB_GetStaticAccessMatrixData(string UserGroup)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> par = new List<IDbDataParameter>();
             try
             {
@@ -813,7 +815,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData.AppendLine(" SELECT UBB_BB_Template_Id ");
                 SQLData.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..ucp_building_blocks ");
                 SQLData.AppendLine(" WHERE UBB_Parent_Template_Id = '" + parentTemplateID + "' ");
@@ -840,7 +842,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // DISTINCT applies to the whole selected row, not only to
@@ -870,7 +872,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             try
             {
                 SQLData = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQNDLIB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQLData.AppendLine(" SELECT TI_ID ");
                 SQLData.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master NM WITH(NOLOCK)");
@@ -980,7 +982,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 // within a positional string of flags.
                 SQLData.AppendLine(" AND SUBSTRING(Field_Visible_YN, 9, 1) = 'Y' ");
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQNDLIB).GetDataTable(SQLData.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQLData.ToString());
             }
             catch (Exception ex)
             {
@@ -991,7 +993,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal long DB_IsMigrationAmendMode(string[] FieldName, string[] Values, int Template_ID, string Template_Code, long sEntityID)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQNDLIB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> lstParam = new List<IDbDataParameter>();
             DataTable dtValue = null;
             try
@@ -1097,6 +1099,78 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData = null;
             }
         }
-    }
+    
 
+        /// <summary>
+        /// Writes the pay-off bytes to a new .txt file and returns its full path.
+        /// </summary>
+        private string WriteByteToImage(int Template_ID, int iEntityId)
+        {
+            string RetValue = string.Empty;
+            try
+            {
+                string strOutPutFilePath = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", iEntityId, "");
+                string strWriteImagePath = strOutPutFilePath + "\\UcpPayOf_" + Convert.ToString(Template_ID) + DateTime.Now.ToString("ddMMMyyyy") + "_" + DateTime.Now.ToString("HHmmssffff") + ".txt";
+                byte[] bImgByte = GetUCPPayOfImage(Template_ID);
+                // CreateNew fails if the file already exists rather than overwriting it.
+                FileStream fs = new FileStream(strWriteImagePath, FileMode.CreateNew, FileAccess.Write);
+                fs.Write(bImgByte, 0, bImgByte.Length);
+                fs.Flush();
+                fs.Close();
+                return fs.Name;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Opens the .docx in a hidden Word instance and saves it as PDF. Word is always quit and
+        /// the .docx always deleted afterwards.
+        /// </summary>
+        private void SaveAsPdf(string DocXFilePath, string PdfFilePath)
+        {
+            dynamic wordApplication = null;
+            dynamic wordDocuments = null;
+            object missing = null;
+            object format = false;
+            try
+            {
+                wordApplication = CreateWordObject();
+                wordDocuments = wordApplication.Documents.Open(ref DocXFilePath);
+                wordApplication.Visible = false;
+                // 17 is the Word save format used here for PDF output.
+                wordApplication.ActiveDocument.SaveAs(PdfFilePath.ToString(), 17);
+                return;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                if (wordApplication != null)
+                {
+                    // false means Word is quit without saving changes to the open document.
+                    wordApplication.Quit(ref format, ref missing, ref missing);
+                    wordApplication = null;
+                }
+                if (wordDocuments != null)
+                {
+                    wordDocuments = null;
+                }
+                File.Delete(DocXFilePath);
+            }
+        }
+
+        /// <summary>
+        /// Doubling "]" keeps a name containing a bracket inside one quoted identifier, e.g. a]b
+        /// becomes [a]]b].
+        /// </summary>
+        private static string QuoteSqlName(string name)
+        {
+            return "[" + name.Trim().Replace("]", "]]") + "]";
+        }
+    }
 }
