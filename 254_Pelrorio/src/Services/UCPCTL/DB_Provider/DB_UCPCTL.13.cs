@@ -1125,6 +1125,27 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             }
         }
 
+        private byte[] GetUCPPayOfImage(int Template_ID)
+        {
+            StringBuilder SQLData = null;
+            byte[] Image;
+            try
+            {
+                SQLData = new StringBuilder();
+                SQLData.AppendLine(" SELECT [File_Image] ");
+                SQLData.AppendLine(" FROM [" + PELRORIO_DBN.Instance().CommonDBName + "]..[UCP_PAYOFF_FILES]");
+                SQLData.AppendLine(" WHERE Template_ID='" + Convert.ToString(Template_ID) + "' ");
+
+                // Cast to byte[] assumes File_Image is binary. Only the first row's value is read.
+                Image = (byte[])PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteScalar(SQLData.ToString(), "");
+                return Image;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
         /// <summary>
         /// Opens the .docx in a hidden Word instance and saves it as PDF. Word is always quit and
         /// the .docx always deleted afterwards.
@@ -1161,6 +1182,24 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                     wordDocuments = null;
                 }
                 File.Delete(DocXFilePath);
+            }
+        }
+
+        /// <summary>
+        /// Late-binds Word through its ProgID, so Word must be installed on the host.
+        /// </summary>
+        private object CreateWordObject()
+        {
+            Type WordType = null;
+            try
+            {
+                WordType = Type.GetTypeFromProgID("Word.Application");
+                object WordObject = Activator.CreateInstance(WordType);
+                return WordObject;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("Error While Creating Word Object : Error :" + ex.ToString());
             }
         }
 
