@@ -17,7 +17,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
     // joined from the other (REST) version of the class, 253_PelroRio's UCPCTLREST DB_UCPCTL.
     internal partial class DB_UCPCTL
     {
-        internal DataContracts.UCPCTL.FieldDetails[] DB_ReadCustomTabDetails(Int64 iTemplateId, string UCPMODE, string sEditModeMappedTOWFBMST, string sUserGroup, Int64 sQueueId)
+        internal DataContracts.UCPCTL.FieldDetails[] DB_ReadCustomTabDetails(Int64 iTemplateId, string UCPMODE, string sEditModeMappedTOWFBMST, string sUserGroup, Int64 sQueueId, string LoginID, string iEntityId, string iSubTemplateId, string LayoutCode)
         {
             SQLData = new StringBuilder();
             Int32 Count = 0;
@@ -36,7 +36,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
 
                 SQLData = new StringBuilder();
-                Custom = "SYSTEM";
+                Custom = string.IsNullOrEmpty(LayoutCode) ? "SYSTEM" : LayoutCode.Replace("'", "''");
 
                 SQLData.AppendLine("SELECT ");
                 SQLData.AppendLine("UDF.Template_ID");
@@ -66,7 +66,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 lstfieldDetails = new DataContracts.UCPCTL.FieldDetails[dt.Rows.Count];
                 if (UCPMODE == "UCPWFL" || UCPMODE == "UCPFED" || UCPMODE == "UCPPRC" || UCPMODE == "UCPORD" || UCPMODE == "UCPNFE" || UCPMODE == "DLSADD" || UCPMODE == "DLSAMD" || UCPMODE == "UCPUNW")
                 {
-                    dtRightfilter = DB_GetEditRightInfo(iTemplateId, sQueueId, sEditModeMappedTOWFBMST, sUserGroup, UCPMODE);
+                    dtRightfilter = DB_GetEditRightInfo(iTemplateId, sQueueId, sEditModeMappedTOWFBMST, sUserGroup, UCPMODE, "", LoginID, iEntityId, iSubTemplateId);
                 }
                 if (dt.Rows.Count > 0)
                 {
@@ -301,6 +301,25 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 // The scalar is converted through its string form. A missing row or a non-numeric
                 // value therefore fails in Convert.ToInt32 and is rethrown.
                 return Convert.ToInt32((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteScalar(SQLData.ToString(), "4")).ToString());
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Returns the code of the entity with this id (Entity_Master).
+        /// </summary>
+        public string GetEntityCodeFromID(int iEntityId)
+        {
+            List<IDbDataParameter> par = new List<IDbDataParameter>();
+            try
+            {
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                par.Add(oConn.GetINParameter("@EntityId", iEntityId.ToString(), DbType.Int32));
+                DataTable dt = oConn.GetDataTable("SELECT Entity_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WITH (NOLOCK) WHERE Entity_Id = @EntityId", par.ToArray());
+                return dt.Rows.Count > 0 ? dt.Rows[0]["Entity_Code"].ToString() : string.Empty;
             }
             catch (Exception ex)
             {
@@ -760,7 +779,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         /// Returns button visibility, read-only state, captions, colours, labels and defaults for
         /// one user group. Flag positions 1 to 4 stand for Draft, Save, Reprice and Simulation.
         /// </summary>
-        internal DataTable DB_GetStaticAccessMatrixData(string UserGroup)
+        internal DataTable DB_GetStaticAccessMatrixData(string UserGroup, string LoginID, string EntityID)
         {
             SQLData = new StringBuilder();
             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
@@ -787,10 +806,14 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine(",CASE USAM_LabelModuleText WHEN '' THEN 'Module' else USAM_LabelModuleText END [USAM_LabelModuleText]");                
                 SQLData.AppendLine(",CASE USAM_LabelAssetText WHEN '' THEN 'Asset Class' else USAM_LabelAssetText END [USAM_LabelAssetText]");
                 SQLData.AppendLine(",CASE USAM_LabelProductText WHEN '' THEN 'Product' else USAM_LabelProductText END [USAM_LabelProductText]");
-                SQLData.AppendLine(",USAM_DefaultModule,USAM_DefaultScheme,USAM_DefaultTemplate");
+                SQLData.AppendLine(",USAM_DefaultModule,USAM_DefaultScheme,USAM_DefaultTemplate,USAM_DefaultHedgingType");
                 SQLData.AppendLine("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UCP_Static_Access_Matrix ");
-                SQLData.AppendLine("WHERE User_Group = @UserGroup");
+                // The login's row comes first, then the user group's, then the entity's.
+                SQLData.AppendLine("WHERE (USAM_Type = 'Login' AND USAM_Target_Value = @LoginID) OR (USAM_Type = 'User Group' AND USAM_Target_Value = @UserGroup) OR (USAM_Type = 'Entity' AND USAM_Target_Value = @EntityID)");
+                SQLData.AppendLine("ORDER BY CASE USAM_Type WHEN 'Login' THEN 1 WHEN 'User Group' THEN 2 ELSE 3 END");
                 par.Add(oConn.GetINParameter("@UserGroup", UserGroup, DbType.String));
+                par.Add(oConn.GetINParameter("@LoginID", LoginID ?? string.Empty, DbType.String));
+                par.Add(oConn.GetINParameter("@EntityID", EntityID ?? string.Empty, DbType.String));
                 return oConn.GetDataTable(SQLData.ToString(), par.ToArray<IDbDataParameter>());
             }
             catch (Exception ex)
@@ -836,7 +859,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
         }
 
-        public DataTable DB_GetChildTemplates(int iTemplateId, string sFieldType, string sROHMode)
+        public DataTable DB_GetChildTemplates(int iTemplateId, string sFieldType, string sROHMode, string sRecipeType, string sDealSavingMode, string sWFButton)
         {
             List<IDbDataParameter> par = new List<IDbDataParameter>();
             try
@@ -852,7 +875,12 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("join " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM WITH (NOLOCK) on TM.Template_id=UBB_BB_Template_Id");
                 SQLData.AppendLine("where  UBB_Parent_Template_Id = '" + iTemplateId + "' AND UBB_Field_Type=@FieldType and UBB_Mode=@ROHMode AND UBB_Active_YN = 'Y' ");
                 par.Add(oConn.GetINParameter("@FieldType", sFieldType ?? string.Empty, DbType.String));
+                // An empty recipe type, deal saving mode or workflow button does not filter.
+                SQLData.AppendLine("AND (@RecipeType = '' OR UBB_Recipe_Type = @RecipeType) AND (@DealSavingMode = '' OR UBB_DealSavingMode = @DealSavingMode) AND (@WFButton = '' OR UBB_WFLButton = @WFButton)");
                 par.Add(oConn.GetINParameter("@ROHMode", sROHMode ?? string.Empty, DbType.String));
+                par.Add(oConn.GetINParameter("@RecipeType", sRecipeType ?? string.Empty, DbType.String));
+                par.Add(oConn.GetINParameter("@DealSavingMode", sDealSavingMode ?? string.Empty, DbType.String));
+                par.Add(oConn.GetINParameter("@WFButton", sWFButton ?? string.Empty, DbType.String));
 
                 return oConn.GetDataTable(SQLData.ToString(), par.ToArray<IDbDataParameter>());
             }
@@ -864,9 +892,10 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
         /// <summary>
         /// Returns the token instance ID of the deal workflow that the note is currently queued in,
-        /// or 0 when none is found. Only the first row is used if several match.
+        /// or 0 when none is found. Only the first row is used if several match; fetchLatest puts
+        /// the latest token first.
         /// </summary>
-        public int DB_TokenIDForDirectWFL(int noteMasterID)
+        public int DB_TokenIDForDirectWFL(int noteMasterID, bool fetchLatest)
         {
             DataTable dtWFL = null;
             try
@@ -886,6 +915,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine(" AND QI_ID_Current = QM_ID ");
                 SQLData.AppendLine(" WHERE 1 = 1 ");
                 SQLData.AppendLine(" AND Note_Master_Id = " + noteMasterID.ToString() + " ");
+                if (fetchLatest) SQLData.AppendLine(" ORDER BY TI_ID DESC ");
 
                 dtWFL = oConn.GetDataTable(SQLData.ToString());
                 if (dtWFL.Rows.Count > 0)
@@ -987,6 +1017,44 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             catch (Exception ex)
             {
                 throw ex;
+            }
+        }
+
+        /// <summary>
+        /// For a template of hedging type UDF, whose deals stand in the template's UDF table: the
+        /// Sr_No of the latest row whose interface link fields hold these values, or 0. As in
+        /// DB_IsMigrationAmendMode, the last field/value pair is not a filter.
+        /// </summary>
+        internal long DB_IsMigrationAmendModeinUDF(string[] FieldName, string[] Values, int Template_ID, string Template_Code, long sEntityID)
+        {
+            SQLData = new StringBuilder();
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            List<IDbDataParameter> lstParam = new List<IDbDataParameter>();
+            try
+            {
+                Username = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPAppUserName", sEntityID, "");
+                if (Username == "")
+                {
+                    Username = "PelroRioApp";
+                }
+                SQLData.AppendLine("SELECT TOP 1 APP.Sr_No FROM " + PELRORIO_DBN.Instance().CommonDBName + ".").Append(Username).Append("." + QuoteSqlName(Template_Code) + " APP WITH(NOLOCK) WHERE ");
+                for (int i = 0; i < FieldName.Length - 1; i++)
+                {
+                    SQLData.AppendLine("APP." + QuoteSqlName(FieldName[i]) + " = @Value" + i.ToString() + " AND ");
+                    lstParam.Add(oConn.GetINParameter("@Value" + i.ToString(), Values[i] ?? string.Empty, DbType.String));
+                }
+                SQLData.AppendLine("  1 = 1 Order by APP.Sr_No DESC ");
+                DataTable dtValue = oConn.GetDataTable(SQLData.ToString(), lstParam.ToArray());
+                return dtValue.Rows.Count > 0 ? Convert.ToInt64(dtValue.Rows[0]["Sr_No"]) : 0;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                oConn = null;
+                SQLData = null;
             }
         }
 
