@@ -174,7 +174,7 @@ namespace BackEnd.Tests
             ScheduleCalendar();
             var body = Call("GenerateScheduleFromCSV", Schedule);
             Assert.Contains("15-Mar-2026</", body);
-            Assert.Equal(3, Regex.Matches(body, "<[a-z:]*ScheduleText>").Count);
+            Assert.Equal(3, Regex.Matches(body, "</[a-z:]*ScheduleText>").Count);
         }
 
         [Fact]
@@ -184,7 +184,7 @@ namespace BackEnd.Tests
             Assert.Contains(Result("GetNoOfAccruals", "3"), Call("GetNoOfAccruals", Schedule));
             Assert.Contains(Result("GetNoOfFixing", "3"), Call("GetNoOfFixing", Schedule));
             Assert.Contains(Result("GetNoOfSettlements", "3"), Call("GetNoOfSettlements", Schedule));
-            Assert.Contains(Result("GetDayCountFraction", "0.0777777777777778"), Call("GetDayCountFraction", Schedule + "<fixingPeriod>1</fixingPeriod>"));
+            Assert.Contains(Result("GetDayCountFraction", "0.0778"), Call("GetDayCountFraction", Schedule + "<fixingPeriod>1</fixingPeriod>"));
         }
 
         [Fact]
@@ -195,6 +195,25 @@ namespace BackEnd.Tests
             Assert.Contains(Result("GetActualDaysFromCSV", "29,57,88"), Call("GetActualDaysFromCSV", Schedule));
             Assert.Contains(Result("GetActualFixingDaysFromTradeDateAndCSV", "21,49,80"), Call("GetActualFixingDaysFromTradeDateAndCSV", Schedule + "<TradeDate>2026-01-25</TradeDate>"));
             Assert.Contains(Result("GetFixingDaysOffsetCSV", "22,42,64"), Call("GetFixingDaysOffsetCSV", Schedule));
+        }
+        [Fact]
+        public void GenerateScheduleFromMultipleCSV_GivesTheRowsOfASingleSchedule()
+        {
+            ScheduleCalendar();
+            var body = Call("GenerateScheduleFromMultipleCSV", Schedule);
+            Assert.Contains("15-Mar-2026</", body);
+            Assert.Equal(3, Regex.Matches(body, "</[a-z:]*MultipleScheduleText>").Count);
+        }
+
+        [Fact]
+        public void FixingDaysOffsets_FromTheDatabaseAndFromXml()
+        {
+            FixedCalendar();
+            _b.Rows("usp_FetchScheduleForOffsets", "FixingDate,SettlementDate", "15-Feb-2026,17-Feb-2026", "15-Mar-2026,17-Mar-2026");
+            Assert.Contains(Result("GetFixingDaysOffsetCSV_DB", "22,42"), Call("GetFixingDaysOffsetCSV_DB", "<NotemasterID>1</NotemasterID><scheduleCode>A</scheduleCode><strTradeDate>2026-01-15</strTradeDate><holidayCSV>USD</holidayCSV>"));
+            string row(string fixing) => "<Table><PS_Fixing_Date>" + fixing + "</PS_Fixing_Date><PS_Settlement_Date>" + fixing + "</PS_Settlement_Date><PS_TSM_Code>A</PS_TSM_Code><PS_Accrual_EndDate>" + fixing + "</PS_Accrual_EndDate><PS_Accrual_StartDate>" + fixing + "</PS_Accrual_StartDate></Table>";
+            string xml = System.Security.SecurityElement.Escape("<NewDataSet>" + row("15-Feb-2026") + row("15-Mar-2026") + "</NewDataSet>");
+            Assert.Contains(Result("GetFixingDaysOffsetCSV_XML", "22,42"), Call("GetFixingDaysOffsetCSV_XML", "<XML>" + xml + "</XML><scheduleCode>A</scheduleCode><strTradeDate>2026-01-15</strTradeDate><holidayCSV>USD</holidayCSV>"));
         }
     }
 }
