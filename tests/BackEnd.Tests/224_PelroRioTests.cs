@@ -174,7 +174,7 @@ namespace BackEnd.Tests
             ScheduleCalendar();
             var body = Call("GenerateScheduleFromCSV", Schedule);
             Assert.Contains("15-Mar-2026</", body);
-            Assert.Equal(3, Regex.Matches(body, "</[a-z:]*ScheduleText>").Count);
+            Assert.Equal(3, Regex.Matches(body, "</[a-z0-9]*:?ScheduleText>").Count);
         }
 
         [Fact]
@@ -202,7 +202,7 @@ namespace BackEnd.Tests
             ScheduleCalendar();
             var body = Call("GenerateScheduleFromMultipleCSV", Schedule);
             Assert.Contains("15-Mar-2026</", body);
-            Assert.Equal(3, Regex.Matches(body, "</[a-z:]*MultipleScheduleText>").Count);
+            Assert.Equal(3, Regex.Matches(body, "</[a-z0-9]*:?MultipleScheduleText>").Count);
         }
 
         [Fact]
