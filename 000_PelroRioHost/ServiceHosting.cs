@@ -91,6 +91,11 @@ namespace PelroRio.Host
             {
                 aspNet.RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed;
             }
+            // Mono's HTTP channel takes one request at a time an endpoint; a dispatcher allowed more sessions
+            // keeps a pool thread blocked on accepting the next channel, and Mono adds pool threads at only 10
+            // a second, so every such thread delays the first requests after the start by a tenth of a second.
+            host.Description.Behaviors.Remove<ServiceThrottlingBehavior>();
+            host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 1 });
             host.Open();
             return host;
         }
