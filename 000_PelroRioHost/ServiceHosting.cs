@@ -113,6 +113,14 @@ namespace PelroRio.Host
             ThreadPool.SetMaxThreads(Math.Max(workers, 2 * need), Math.Max(ports, 2 * need));
             ThreadPool.GetMinThreads(out workers, out ports);
             ThreadPool.SetMinThreads(Math.Max(workers, need), Math.Max(ports, need));
+            // Mono's pool takes the new minimum on only at its next adjustment, which comes with work done: a pool
+            // already in use (as a test runner's is) would otherwise grow by two threads a second, not ten.
+            for (DateTime until = DateTime.UtcNow.AddMilliseconds(500); DateTime.UtcNow < until; )
+            {
+                var done = new ManualResetEventSlim(false);
+                ThreadPool.QueueUserWorkItem(_ => done.Set());
+                done.Wait();
+            }
 
             List<ServiceHost> hosts = new List<ServiceHost>();
             foreach (var service in services)
