@@ -91,6 +91,11 @@ namespace PelroRio.Host
             {
                 aspNet.RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed;
             }
+            // Mono's HTTP channel takes one request at a time an endpoint; a dispatcher allowed more sessions
+            // keeps a pool thread blocked on accepting the next channel, and Mono adds pool threads at only 10
+            // a second, so every such thread delays the first requests after the start by a tenth of a second.
+            host.Description.Behaviors.Remove<ServiceThrottlingBehavior>();
+            host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 1 });
             host.Open();
             return host;
         }
@@ -108,6 +113,14 @@ namespace PelroRio.Host
             ThreadPool.SetMaxThreads(Math.Max(workers, 2 * need), Math.Max(ports, 2 * need));
             ThreadPool.GetMinThreads(out workers, out ports);
             ThreadPool.SetMinThreads(Math.Max(workers, need), Math.Max(ports, need));
+            // Mono's pool takes the new minimum on only at its next adjustment, which comes with work done: a pool
+            // already in use (as a test runner's is) would otherwise grow by two threads a second, not ten.
+            for (DateTime until = DateTime.UtcNow.AddMilliseconds(500); DateTime.UtcNow < until; )
+            {
+                var done = new ManualResetEventSlim(false);
+                ThreadPool.QueueUserWorkItem(_ => done.Set());
+                done.Wait();
+            }
 
             List<ServiceHost> hosts = new List<ServiceHost>();
             foreach (var service in services)
