@@ -1,10 +1,12 @@
 // Replacement for the WinSCP .NET assembly (namespace WinSCP, WinSCPnet.dll), which can't be had here,
-// with the members that 265_PelroRioServicesUploadTermSheets calls. It does the SFTP work with SSH.NET:
+// with the members that 265_PelroRioServicesUploadTermSheets and the profiling services (038, 180's SFTPHelper) call. It does the SFTP work with SSH.NET:
 // Open connects and authenticates (password and/or private key) after checking the server's host key
 // against SshHostKeyFingerprint, as WinSCP does ("ssh-ed25519 255 <SHA-256 base64>" or the MD5 "xx:xx:..."
 // form; several may be given, separated by ';'); PutFiles uploads a local file to a remote path (a path
 // ending in '/' is a folder that keeps the file's name), records a failure instead of throwing, and
-// TransferOperationResult.Check throws the first failure.
+// TransferOperationResult.Check throws the first failure; GetFiles downloads a remote file, or the files
+// matching a mask ('*', '?') in the remote file name, to a local file or folder (a path ending in '/' or
+// '\', or an existing folder), and removes the remote files when asked. PortNumber 0 means port 22.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +29,7 @@ namespace WinSCP
     {
         public Protocol Protocol { get; set; }
         public string HostName { get; set; }
+        public int PortNumber { get; set; }
         public string UserName { get; set; }
         public string Password { get; set; }
         public string SshPrivateKeyPath { get; set; }
@@ -47,6 +50,8 @@ namespace WinSCP
     public sealed class TransferEventArgs
     {
         public string FileName { get; internal set; }
+        public string Destination { get; internal set; }
+        public SessionRemoteException Error { get; internal set; }
     }
 
     public sealed class TransferOperationResult
@@ -91,7 +96,7 @@ namespace WinSCP
             if (sessionOptions.Password != null)
                 methods.Add(new PasswordAuthenticationMethod(sessionOptions.UserName, sessionOptions.Password));
 
-            var client = new SftpClient(new ConnectionInfo(sessionOptions.HostName, sessionOptions.UserName, methods.ToArray()));
+            var client = new SftpClient(new ConnectionInfo(sessionOptions.HostName, sessionOptions.PortNumber == 0 ? 22 : sessionOptions.PortNumber, sessionOptions.UserName, methods.ToArray()));
             client.HostKeyReceived += (sender, e) =>
             {
                 string md5 = string.Join(":", e.FingerPrint.Select(b => b.ToString("x2")));
@@ -125,13 +130,58 @@ namespace WinSCP
                 {
                     _sftp.UploadFile(source, target, true);
                 }
-                result.Transfers.Add(new TransferEventArgs { FileName = localPath });
+                result.Transfers.Add(new TransferEventArgs { FileName = localPath, Destination = target });
                 if (remove)
                     File.Delete(localPath);
             }
             catch (Exception ex)
             {
-                result.AddFailure(new SessionRemoteException("Upload of " + localPath + " to " + target + " failed. " + ex.Message, ex));
+                var failure = new SessionRemoteException("Upload of " + localPath + " to " + target + " failed. " + ex.Message, ex);
+                result.Transfers.Add(new TransferEventArgs { FileName = localPath, Destination = target, Error = failure });
+                result.AddFailure(failure);
+            }
+            return result;
+        }
+
+        public TransferOperationResult GetFiles(string remotePath, string localPath, bool remove = false, TransferOptions options = null)
+        {
+            if (_sftp == null)
+                throw new InvalidOperationException("Session is not opened");
+
+            var result = new TransferOperationResult();
+            int slash = remotePath.LastIndexOf('/');
+            string folder = slash < 0 ? "." : (slash == 0 ? "/" : remotePath.Substring(0, slash));
+            string mask = remotePath.Substring(slash + 1);
+            List<string> sources;
+            if (mask.IndexOfAny(new[] { '*', '?' }) < 0)
+            {
+                sources = new List<string> { remotePath };
+            }
+            else
+            {
+                var pattern = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(mask).Replace(@"\*", ".*").Replace(@"\?", ".") + "$");
+                sources = _sftp.ListDirectory(folder).Where(f => f.IsRegularFile && pattern.IsMatch(f.Name)).Select(f => f.FullName).ToList();
+            }
+            bool toFolder = localPath.EndsWith("/") || localPath.EndsWith("\\") || Directory.Exists(localPath);
+            foreach (string source in sources)
+            {
+                string target = toFolder ? Path.Combine(localPath, source.Substring(source.LastIndexOf('/') + 1)) : localPath;
+                try
+                {
+                    using (var destination = File.Create(target))
+                    {
+                        _sftp.DownloadFile(source, destination);
+                    }
+                    result.Transfers.Add(new TransferEventArgs { FileName = source, Destination = target });
+                    if (remove)
+                        _sftp.DeleteFile(source);
+                }
+                catch (Exception ex)
+                {
+                    var failure = new SessionRemoteException("Download of " + source + " to " + target + " failed. " + ex.Message, ex);
+                    result.Transfers.Add(new TransferEventArgs { FileName = source, Destination = target, Error = failure });
+                    result.AddFailure(failure);
+                }
             }
             return result;
         }

@@ -13,5 +13,7 @@ namespace PelroRio.DataContracts.Enums.Com
         Windows = 1,
         [EnumMember]
         Web = 2,
+        [EnumMember]
+        SOLAR = 3,
     }
 }

@@ -138,7 +138,7 @@ namespace PelroRio.BL.Profiling
         }
 
         /// <summary>
-        /// The user ID and cipher text are paired under the Others context, and the same context
+        /// The user ID and cipher text are paired under the Other context, and the same context
         /// must be used to decrypt.
         /// </summary>
         private static string DecryptSecret(string userID, string secret)
@@ -149,10 +149,10 @@ namespace PelroRio.BL.Profiling
                                                                     PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(
                                                                                                     userID,
                                                                                                     secret,
-                                                                                                    PelroRioCyptoContext.Others
+                                                                                                    PelroRioCyptoContext.Other
                                                                                                     )
                                                                     );
-                return encDecProcessor.Get_Decrypted_Val(PelroRioCyptoContext.Others);
+                return encDecProcessor.Get_Decrypted_Val(PelroRioCyptoContext.Other);
             }
             catch (Exception)
             {

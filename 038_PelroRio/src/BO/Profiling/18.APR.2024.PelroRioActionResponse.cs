@@ -7,13 +7,12 @@ namespace PelroRio.BO.Profiling
     public class PelroRioActionResponse
     {
         /// <summary>
-        /// Status begins as UNDEFINEDSTATUS so a response that was never filled in can be told
-        /// apart from a real outcome.
+        /// Status begins as unsuccessful until the code marks it a success.
         /// </summary>
         internal PelroRioActionResponse()
         {
             ResponseMessage = string.Empty;
-            Status = Core_Const.ProcessStatus.UNDEFINEDSTATUS;
+            Status = Core_Const.ProcessStatus.PS_Unsuccessful;
         }
 
         public string ResponseMessage { get; set; }

@@ -5,12 +5,8 @@ using System.Text;
 using PelroRio.BO.Profiling;
 using PelroRio.DataContracts.Profiling;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Core_Helper;
-using PelroRio.NDLib.Core.Com.Core_Time;
-using PelroRio.SVCLib.Core.Constants;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.DataSecurity;
 
 namespace PelroRio.DB.Profiling
 {
@@ -25,7 +21,7 @@ namespace PelroRio.DB.Profiling
                 // The statement has no WHERE clause, so @BizDate is bound but never used and the
                 // whole staging table is emptied, whatever the message below says about CreatedAt.
                 sqlSb.Append(" DELETE FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..[CES_MDC_STAGING] WITH(ROWLOCK) ");
-                IFINIQDBAccess finIQDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CES_STAGING);
+                IFINIQDBAccess finIQDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>()
                 {
                     finIQDBA.GetDateParameter("@BizDate", bizDate),
@@ -33,7 +29,7 @@ namespace PelroRio.DB.Profiling
                 finIQDBA.ExecuteSQL(sqlSb.ToString(), lstParams.ToArray(), ref counter);
                 return new PelroRioActionResponse()
                 {
-                    Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.SUCCESS,
+                    Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful,
                     ResponseMessage = "Successfully deleted " + counter + " record(s) from staging table where CreatedAt = " + bizDate.ToString("dd-MMM-yyyy HH:mm:ss"),
                 };
             }
@@ -41,7 +37,7 @@ namespace PelroRio.DB.Profiling
             {
                 return new PelroRioActionResponse()
                 {
-                    Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.FAILED,
+                    Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful,
                     ResponseMessage = "Error occurred while deleting old data from staging table! " + ex.ToString(),
                 };
             }
@@ -86,17 +82,17 @@ namespace PelroRio.DB.Profiling
                     { "ProcessingStatus", "ProcessingStatus" },
                 };
 
-                finIQDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CES_STAGING);
+                finIQDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                tx = finIQDBA.BeginTransaction(OnErrorAction.THROW);
+                tx = finIQDBA.BeginTransaction(OnErrorAction.RollBack);
 
                 finIQDBA.BulkCopyFromDataTable(dataTbl, "CES_MDC_STAGING", columnMapping);
 
-                finIQDBA.CommitTransaction(OnErrorAction.THROW, true);
+                finIQDBA.CommitTransaction(OnErrorAction.RollBack, true);
 
                 return new PelroRioActionResponse()
                 {
-                    Status = NDLib.Core.Com.Core_Const.ProcessStatus.SUCCESS,
+                    Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful,
                     ResponseMessage = string.Empty,
                 };
             }
@@ -114,7 +110,7 @@ namespace PelroRio.DB.Profiling
         {
             try
             {
-                IFINIQDBAccess finIQDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CES_STAGING);
+                IFINIQDBAccess finIQDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
 
@@ -140,7 +136,7 @@ namespace PelroRio.DB.Profiling
 
                 PelroRioActionResponse actionResp = new PelroRioActionResponse()
                 {
-                    Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.FAILED,
+                    Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful,
                     ResponseMessage = string.Empty,
                 };
 
@@ -148,12 +144,12 @@ namespace PelroRio.DB.Profiling
                 {
                     // On success the procedure's message is discarded, so the caller logs an empty
                     // message for a successful MDC run.
-                    actionResp.Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.SUCCESS;
+                    actionResp.Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful;
                     actionResp.ResponseMessage = string.Empty;
                 }
                 else
                 {
-                    actionResp.Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.FAILED;
+                    actionResp.Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
                     actionResp.ResponseMessage = Convert.ToString(outParam_ActionMessage.Value);
                 }
 
@@ -172,11 +168,11 @@ namespace PelroRio.DB.Profiling
             {
                 PelroRioActionResponse actionResp = new PelroRioActionResponse()
                 {
-                    Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.FAILED,
+                    Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful,
                     ResponseMessage = string.Empty,
                 };
 
-                IFINIQDBAccess finIQDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CES_STAGING);
+                IFINIQDBAccess finIQDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
 
@@ -201,13 +197,13 @@ namespace PelroRio.DB.Profiling
 
                 if (outParam_ActionResult.Value != null && Convert.ToBoolean(outParam_ActionResult.Value))
                 {
-                    actionResp.Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.SUCCESS;
+                    actionResp.Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful;
                     // Unlike ProcessMDC, the procedure's message is kept on success as well.
                     actionResp.ResponseMessage = Convert.ToString(outParam_ActionMessage.Value);
                 }
                 else
                 {
-                    actionResp.Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.FAILED;
+                    actionResp.Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
                     actionResp.ResponseMessage = Convert.ToString(outParam_ActionMessage.Value);
                 }
 

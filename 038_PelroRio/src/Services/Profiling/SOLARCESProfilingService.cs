@@ -7,19 +7,16 @@ using PelroRio.DataContracts.LSS;
 using PelroRio.DB.Profiling;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Core_Log;
-using PelroRio.NDLib.Core.Com.Core_Time;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.Cryptography;
-using PelroRio.SVCLib.Core.DataSecurity;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.NotificationHandling;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.INTMap;
 using PelroRio.Services.LSS;
+using Core_Const = PelroRio.NDLib.Core.Com.Core_Const;
 
 namespace PelroRio.Services.Profiling
 {
@@ -156,7 +153,7 @@ namespace PelroRio.Services.Profiling
                     return;
                 }
 
-                if (actionResponse.Status != Core_Const.ProcessStatus.SUCCESS)
+                if (actionResponse.Status != Core_Const.ProcessStatus.PS_Successful)
                 {
                     if (logger != null) logger.LogErrorMessage("Failed to save the data in the staging table. Error Msg - " + actionResponse.ResponseMessage);
                     return;
@@ -187,14 +184,13 @@ namespace PelroRio.Services.Profiling
                     return;
                 }
 
-                // Only FAILED and SUCCESS are logged; any other status ends the run silently.
-                if (processActionResponse.Status == Core_Const.ProcessStatus.FAILED)
+                if (processActionResponse.Status == Core_Const.ProcessStatus.PS_Unsuccessful)
                 {
                     if (logger != null) logger.LogErrorMessage("Failed to process the data in the staging table. Error Msg - " + processActionResponse.ResponseMessage);
                     return;
                 }
 
-                if (processActionResponse.Status == Core_Const.ProcessStatus.SUCCESS)
+                if (processActionResponse.Status == Core_Const.ProcessStatus.PS_Successful)
                 {
                     if (logger != null) logger.LogInformationMessage("Processed the staging table data. Processing messages - " + processActionResponse.ResponseMessage);
                 }
@@ -366,11 +362,11 @@ namespace PelroRio.Services.Profiling
                     {
                         if (logger != null) logger.LogErrorMessage("Failed to process the record. Action response is null! ");
                     }
-                    else if (actionResponse.Status == Core_Const.ProcessStatus.FAILED)
+                    else if (actionResponse.Status == Core_Const.ProcessStatus.PS_Unsuccessful)
                     {
                         if (logger != null) logger.LogErrorMessage("Failed to process the record. Error Msg - " + actionResponse.ResponseMessage);
                     }
-                    else if (actionResponse.Status == Core_Const.ProcessStatus.SUCCESS)
+                    else if (actionResponse.Status == Core_Const.ProcessStatus.PS_Successful)
                     {
                         if (logger != null) logger.LogInformationMessage("Processed the record. Processing messages - " + actionResponse.ResponseMessage);
                     }
@@ -398,7 +394,7 @@ namespace PelroRio.Services.Profiling
             {
                 LicensedEntityID = loggedInUserEntityID,
                 LoggedInUserID = loggedInUserID,
-                LSSApplicationType = DataContracts.Enums.Com.PelroRioApplicationType.Solar
+                LSSApplicationType = DataContracts.Enums.Com.PelroRioApplicationType.SOLAR
             });
 
             if (logger != null && licenseInfo != null)
@@ -485,7 +481,7 @@ namespace PelroRio.Services.Profiling
                 // configured logger or the fallback logger was built.
                 if (DebugFlagIsON && ApplLogger != null)
                 {
-                    ApplLogger.SystemDefinedLogLevel = Core_Log.LogType.DEBUG;
+                    ApplLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug_Log;
                 }
             }
 
@@ -514,7 +510,7 @@ namespace PelroRio.Services.Profiling
                 if (logger != null) logger.LogDebugMessage("Before cleaning old staging table data.");
                 PelroRioActionResponse deleteOldDataResponse = ProfilingDataProvider.DeleteStagingDataByDate(bizDate);
                 if (logger != null && deleteOldDataResponse != null)
-                    logger.LogDebugMessage("DeleteStagingDataByDate action response:- " + deleteOldDataResponse.TryGetXML());
+                    logger.LogDebugMessage("DeleteStagingDataByDate action response:- " + deleteOldDataResponse.TryGetXML<PelroRioActionResponse>());
                 if (logger != null) logger.LogDebugMessage("After cleaning old staging table data.");
             }
             catch (Exception ex)

@@ -27,5 +27,20 @@ namespace PelroRio.NDLib.Core.ExtendedMethods
                 return string.Empty;
             }
         }
+
+        /// <summary>
+        /// The object written as JSON (for logging); an empty string when it can't be written.
+        /// </summary>
+        public static string TryGetJSON(this object Data)
+        {
+            try
+            {
+                return new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(Data);
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
+        }
     }
 }
