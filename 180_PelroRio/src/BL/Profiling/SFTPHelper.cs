@@ -246,7 +246,7 @@ namespace PelroRio.BL.Profiling
             {
                 // The user ID is passed along with the cipher to build the decryption input, so
                 // decryption depends on the exact user ID string.
-                PELRORIO_CKeyValuePair<string, string> obj = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, default(PelroRioCyptoContext));
+                PELRORIO_CRYPARAMS_BASE obj = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, default(PelroRioCyptoContext));
                 PELRORIO_ED_PROCESSOR p_instance = new PELRORIO_ED_PROCESSOR(obj);
                 return p_instance.Get_Decrypted_Val(default(PelroRioCyptoContext));
             }

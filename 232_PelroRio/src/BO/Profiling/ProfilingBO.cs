@@ -16,7 +16,7 @@ namespace PelroRio.BO.Profiling
 		internal PelroRioActionResponse()
 		{
 			this.ResponseMessage = string.Empty;
-			this.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail;
+			this.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
 		}
 
 		[DataMember]

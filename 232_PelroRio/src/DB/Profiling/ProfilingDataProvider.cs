@@ -6,9 +6,7 @@ using System.Text;
 
 using PelroRio.BO.Profiling;
 using PelroRio.DataContracts.Profiling;
-using PelroRio.NDLib.Core.Exceptions;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.Common;
 
 namespace PelroRio.DB.Profiling
 {
@@ -33,19 +31,19 @@ namespace PelroRio.DB.Profiling
 				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess;
 				int RowCount = 0;
 
-				DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+				DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				List<System.Data.IDbDataParameter> DBParamList = new List<IDbDataParameter>();
 				DBParamList.Add(DBAccess.GetDateParameter("@BizDate", bizDate));
 				DBAccess.ExecuteSQL(sbSQLCommand.ToString(), DBParamList.ToArray(), ref RowCount);
 
 				// The message shows bizDate to the second, in dd-MMM-yyyy HH:mm:ss form.
-				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success, ResponseMessage = "Successfully deleted " + RowCount + " record(s) from staging table where CreatedAt = " + bizDate.ToString("dd-MMM-yyyy HH:mm:ss") };
+				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful, ResponseMessage = "Successfully deleted " + RowCount + " record(s) from staging table where CreatedAt = " + bizDate.ToString("dd-MMM-yyyy HH:mm:ss") };
 			}
 			catch (Exception e)
 			{
 				// Errors are returned as a Fail response carrying the full exception text, not
 				// thrown.
-				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail, ResponseMessage = "Error occurred while deleting old data from staging table! " + e.ToString() };
+				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful, ResponseMessage = "Error occurred while deleting old data from staging table! " + e.ToString() };
 			}
 		}
 
@@ -66,18 +64,18 @@ namespace PelroRio.DB.Profiling
 				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess;
 				int RowCount = 0;
 
-				DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+				DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				List<System.Data.IDbDataParameter> DBParamList = new List<IDbDataParameter>();
 				DBParamList.Add(DBAccess.GetDateParameter("@BizDate", bizDate));
 				DBAccess.ExecuteSQL(sbSQLCommand.ToString(), DBParamList.ToArray(), ref RowCount);
 
-				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success, ResponseMessage = "Successfully deleted " + RowCount + " record(s) from staging table where CreatedAt = " + bizDate.ToString("dd-MMM-yyyy HH:mm:ss") };
+				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful, ResponseMessage = "Successfully deleted " + RowCount + " record(s) from staging table where CreatedAt = " + bizDate.ToString("dd-MMM-yyyy HH:mm:ss") };
 			}
 			catch (Exception e)
 			{
 				// Errors are returned as a Fail response carrying the full exception text, not
 				// thrown.
-				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail, ResponseMessage = "Error occurred while deleting old data from staging table! " + e.ToString() };
+				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful, ResponseMessage = "Error occurred while deleting old data from staging table! " + e.ToString() };
 			}
 		}
 
@@ -140,7 +138,7 @@ namespace PelroRio.DB.Profiling
 														{"ProcessingStatus","ProcessingStatus"}
 													 };
 
-				DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+				DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
 				// The bulk copy runs inside this transaction, so a failed load leaves no partial
 				// batch in staging.
@@ -151,7 +149,7 @@ namespace PelroRio.DB.Profiling
 
 				DBAccess.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
 
-				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success, ResponseMessage = "" };
+				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful, ResponseMessage = "" };
 			}
 			catch (Exception)
 			{
@@ -212,7 +210,7 @@ namespace PelroRio.DB.Profiling
 														{"ProcessingStatus","ProcessingStatus"}
 													 };
 
-				DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+				DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
 				Tran = DBAccess.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
 
@@ -221,7 +219,7 @@ namespace PelroRio.DB.Profiling
 
 				DBAccess.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
 
-				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success, ResponseMessage = "" };
+				return new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful, ResponseMessage = "" };
 			}
 			catch (Exception)
 			{
@@ -246,7 +244,7 @@ namespace PelroRio.DB.Profiling
 		{
 			try
 			{
-				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				List<System.Data.IDbDataParameter> DBParamList = new List<IDbDataParameter>();
 				DBParamList.Add(DBAccess.GetINParameter("@AuditInfoXML", GetAuditInfoXML(auditInfo), System.Data.DbType.String));
 				DBParamList.Add(DBAccess.GetINParameter("@PelroRioPasswordChangeDate", PasswordChangeDateCipher, System.Data.DbType.String));
@@ -266,18 +264,18 @@ namespace PelroRio.DB.Profiling
 
 				DBAccess.ExecuteStoredProc("SP_CUD_MDC_UserProfiles_In_PelroRio", DBParamList.ToArray());
 
-				PelroRioActionResponse resp = new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail, ResponseMessage = string.Empty };
+				PelroRioActionResponse resp = new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful, ResponseMessage = string.Empty };
 
 				// A null result is reported as Fail with the procedure's message. On success the
 				// message is deliberately left empty.
 				if (ActionResult.Value != null && System.Convert.ToBoolean(ActionResult.Value))
 				{
-					resp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success;
+					resp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful;
 					resp.ResponseMessage = string.Empty;
 				}
 				else
 				{
-					resp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail;
+					resp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
 					resp.ResponseMessage = System.Convert.ToString(ActionResponseMessage.Value);
 				}
 
@@ -302,7 +300,7 @@ namespace PelroRio.DB.Profiling
 				sbGetMDC.Append("SELECT * FROM CES_MDC_STAGING WITH(NOLOCK)");
 
 				return PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory()
-													.GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB)
+													.GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName)
 													.GetDataTable(sbGetMDC.ToString());
 			}
 			catch (Exception)
@@ -319,9 +317,9 @@ namespace PelroRio.DB.Profiling
 		{
 			try
 			{
-				PelroRioActionResponse MDAActionResp = new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail, ResponseMessage = string.Empty };
+				PelroRioActionResponse MDAActionResp = new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful, ResponseMessage = string.Empty };
 
-				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				List<System.Data.IDbDataParameter> DBParamList = new List<IDbDataParameter>();
 				DBParamList.Add(DBAccess.GetINParameter("@AuditInfoXML", GetAuditInfoXML(auditInfo), System.Data.DbType.String));
 				// The long licence count is sent as a double parameter.
@@ -347,12 +345,12 @@ namespace PelroRio.DB.Profiling
 				// on failure.
 				if (ActionResult.Value != null && System.Convert.ToBoolean(ActionResult.Value))
 				{
-					MDAActionResp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success;
+					MDAActionResp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful;
 					MDAActionResp.ResponseMessage = System.Convert.ToString(ActionResponseMessage.Value);
 				}
 				else
 				{
-					MDAActionResp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail;
+					MDAActionResp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
 					MDAActionResp.ResponseMessage = System.Convert.ToString(ActionResponseMessage.Value);
 				}
 
@@ -368,9 +366,9 @@ namespace PelroRio.DB.Profiling
 		{
 			try
 			{
-				PelroRioActionResponse StageActionResponse = new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail, ResponseMessage = string.Empty };
+				PelroRioActionResponse StageActionResponse = new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful, ResponseMessage = string.Empty };
 
-				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				List<System.Data.IDbDataParameter> DBParamList = new List<IDbDataParameter>();
 				DBParamList.Add(DBAccess.GetINParameter("@AuditInfoXML", GetAuditInfoXML(auditInfo), System.Data.DbType.String));
 
@@ -396,12 +394,12 @@ namespace PelroRio.DB.Profiling
 
 				if (ActionResult.Value != null && System.Convert.ToBoolean(ActionResult.Value))
 				{
-					StageActionResponse.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success;
+					StageActionResponse.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful;
 					StageActionResponse.ResponseMessage = (rowCount.HasValue && rowCount.Value > 0 ? "RowCount = [" + rowCount.Value.ToString() + "], Result = " + dtMessage?.TryGetXML() : "");
 				}
 				else
 				{
-					StageActionResponse.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail;
+					StageActionResponse.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
 					StageActionResponse.ResponseMessage = (rowCount.HasValue && rowCount.Value > 0 ? "RowCount = [" + rowCount.Value.ToString() + "], Result = " + dtMessage?.TryGetXML() : "");
 				}
 
@@ -470,7 +468,7 @@ namespace PelroRio.DB.Profiling
 				// throws.
 				POSDataList = new List<POSData>();
 
-				PelroRioActionResponse POSActionResp = new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail, ResponseMessage = "" };
+				PelroRioActionResponse POSActionResp = new PelroRioActionResponse() { Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful, ResponseMessage = "" };
 
 				StringBuilder sb = new StringBuilder();
 
@@ -488,24 +486,24 @@ namespace PelroRio.DB.Profiling
 				sb.Append(" 	AND L.External_ID <> '' ");
 				sb.Append(" 	AND U.[Role] NOT IN ('SysAdm', 'SysAut', 'SysReg') ");
 
-				DataTable PosData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB).GetDataTable(sb.ToString());
+				DataTable PosData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetDataTable(sb.ToString());
 
 				if (PosData != null && PosData.Rows.Count > 0)
 				{
 					for (int i = 0; i < PosData.Rows.Count; i++)
 					{
-						POSData po = new POSData { UserCode = NDLib.Core.ExtendedMethods.modExtensions.GetRecordValue(PosData.Rows[i], "UserCode").ToString(), RoleName = NDLib.Core.ExtendedMethods.modExtensions.GetRecordValue(PosData.Rows[i], "RoleName").ToString() };
+						POSData po = new POSData { UserCode = NDLib.Core.ExtendedMethods.DataExtendedMethods.GetRecordValue(PosData.Rows[i], "UserCode").ToString(), RoleName = NDLib.Core.ExtendedMethods.DataExtendedMethods.GetRecordValue(PosData.Rows[i], "RoleName").ToString() };
 
 						POSDataList.Add(po);
 					}
 
-					POSActionResp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success;
+					POSActionResp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful;
 				}
 				else
 				{
 					// No matching rows is reported as Fail, while POSDataList is still returned as
 					// an empty list, never null.
-					POSActionResp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.Fail;
+					POSActionResp.Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
 					POSActionResp.ResponseMessage = "No data matched the POS selection criteria";
 				}
 
@@ -530,7 +528,7 @@ namespace PelroRio.DB.Profiling
 				sbGetMDA.Append("SELECT * FROM CES_MDA_STAGING WITH(NOLOCK)");
 
 				return PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory()
-													.GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB)
+													.GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName)
 													.GetDataTable(sbGetMDA.ToString());
 			}
 			catch (Exception)
@@ -544,7 +542,7 @@ namespace PelroRio.DB.Profiling
 			try
 			{
 				PelroRio.SVCLib.Core.DB.IFINIQDBAccess DBAccess =
-				PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+				PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
 				// This compares the date part of CreatedAt with the database server's current
 				// date. CreatedAt itself is written from the application server's clock.

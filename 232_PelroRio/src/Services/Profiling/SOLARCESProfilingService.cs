@@ -3,8 +3,9 @@ using PelroRio.BO.Profiling;
 using PelroRio.DataContracts.Enums.Com;
 using PelroRio.DataContracts.LSS;
 using PelroRio.DataContracts.Profiling;
+using Core_Const = PelroRio.NDLib.Core.Com.Core_Const;
+using PelroRioAuditRequest = PelroRio.DataContracts.Profiling.PelroRioAuditRequest;
 using PelroRio.DB.Profiling;
-using PelroRio.DL.Com;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -711,7 +712,7 @@ namespace PelroRio.Services.Profiling
                         oLogger.LogErrorMessage("Failed to save the data in the staging table. Action response is null!");
                     return false;
                 }
-                else if (oActionResponse.Status != Core_Const.ProcessStatus.Success)
+                else if (oActionResponse.Status != Core_Const.ProcessStatus.PS_Successful)
                 {
                     if (oLogger != null)
                         oLogger.LogErrorMessage("Failed to save the data in the staging table. Error Msg - " + oActionResponse.ResponseMessage);
@@ -754,12 +755,12 @@ namespace PelroRio.Services.Profiling
 
                 // Unlike the other steps, a failed pre-processing status is only logged. The
                 // method still returns true, so processing of the MDA data continues.
-                if (oActionResponse.Status != Core_Const.ProcessStatus.Success)
+                if (oActionResponse.Status != Core_Const.ProcessStatus.PS_Successful)
                 {
                     if (oLogger != null)
                         oLogger.LogErrorMessage("Staging table data preprocessing failed. Error - " + oActionResponse.ResponseMessage);
                 }
-                else if (oActionResponse.Status == Core_Const.ProcessStatus.Success)
+                else if (oActionResponse.Status == Core_Const.ProcessStatus.PS_Successful)
                 {
                     if (oLogger != null)
                         oLogger.LogInformationMessage("Staging table data preprocessing successfully completed. " + oActionResponse.ResponseMessage);
@@ -822,12 +823,12 @@ namespace PelroRio.Services.Profiling
                     if (oLogger != null)
                         oLogger.LogErrorMessage("Process failed. Action response is null! ");
                 }
-                else if (oActionResponse.Status == Core_Const.ProcessStatus.Failure)
+                else if (oActionResponse.Status == Core_Const.ProcessStatus.PS_Unsuccessful)
                 {
                     if (oLogger != null)
                         oLogger.LogErrorMessage("Process failed. Last error msg - " + oActionResponse.ResponseMessage);
                 }
-                else if (oActionResponse.Status == Core_Const.ProcessStatus.Success)
+                else if (oActionResponse.Status == Core_Const.ProcessStatus.PS_Successful)
                 {
                     //Log information to we can keep track of whats going on
                     if (oLogger != null)
@@ -1088,7 +1089,7 @@ namespace PelroRio.Services.Profiling
                         oLogger.LogErrorMessage("Failed to save the data in the staging table. Action response is null!");
                     return false;
                 }
-                else if (oActionResponse.Status != Core_Const.ProcessStatus.Success)
+                else if (oActionResponse.Status != Core_Const.ProcessStatus.PS_Successful)
                 {
                     if (oLogger != null)
                         oLogger.LogErrorMessage("Failed to save the data in the staging table. Error Msg - " + oActionResponse.ResponseMessage);
@@ -1138,12 +1139,12 @@ namespace PelroRio.Services.Profiling
                     if (oLogger != null)
                         oLogger.LogErrorMessage("Failed to process the data in the staging table. Action response is null!");
                 }
-                else if (oActionResponse.Status == Core_Const.ProcessStatus.Failure)
+                else if (oActionResponse.Status == Core_Const.ProcessStatus.PS_Unsuccessful)
                 {
                     if (oLogger != null)
                         oLogger.LogErrorMessage("Errors occurred while processing all/a few records in staging table. Last error msg - " + oActionResponse.ResponseMessage);
                 }
-                else if (oActionResponse.Status == Core_Const.ProcessStatus.Success)
+                else if (oActionResponse.Status == Core_Const.ProcessStatus.PS_Successful)
                 {
                     //Log information to we can keep track of whats going on
                     if (oLogger != null)
@@ -1309,7 +1310,7 @@ namespace PelroRio.Services.Profiling
                 // Runs for both the configured and the default logger, so a true flag always ends
                 // with DBG logging regardless of the ini LogLevel.
                 if (DebugFlagIsON && oLogger != null)
-                    oLogger.SystemDefinedLogLevel = Core_Log.LogType.DBG;
+                    oLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug_Log;
             }
         }
 
