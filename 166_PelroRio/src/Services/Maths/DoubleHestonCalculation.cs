@@ -1831,7 +1831,7 @@ namespace PelroRio.Services.Maths
             }
         }
 
-        private bool checkUnsafeCode(string init_Expression, string path_Expression, string payoff_Expression)
+        internal bool checkUnsafeCode(string init_Expression, string path_Expression, string payoff_Expression)
         {
 
             if (init_Expression.Contains("System.IO") || path_Expression.Contains("System.IO") || payoff_Expression.Contains("System.IO"))
