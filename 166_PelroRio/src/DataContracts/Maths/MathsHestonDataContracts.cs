@@ -135,6 +135,7 @@ namespace PelroRio.DataContracts.Maths
 				public string Simulations { get; set; }
 				[MessageBodyMember()]
 				public string InitExpression { get; set; }
+				[MessageBodyMember()]
 				public string PathExpression { get; set; }
 				[MessageBodyMember()]
 				public string PayoffExpression { get; set; }
