@@ -68,11 +68,11 @@ namespace PelroRio.Services.Maths
             {
                 double sum = 0;
                 for (int i = 0; i < nT; i++)
+                {
+                    double[] prices = CallPrices(p, S, Enumerable.Range(0, Deltas.Length).Select(j => K[i, j]).ToArray(), T[i], r[i], q[i], surface[i][2]);
                     for (int j = 0; j < Deltas.Length; j++)
-                    {
-                        double e = CallPrice(p, S, K[i, j], T[i], r[i], q[i], surface[i][2]) - mkt[i, j];
-                        sum += e * e;
-                    }
+                        sum += (prices[j] - mkt[i, j]) * (prices[j] - mkt[i, j]);
+                }
                 return sum;
             };
 
@@ -96,24 +96,27 @@ namespace PelroRio.Services.Maths
         }
 
         /// <summary>
-        /// Call price under double Heston: C = e^(-rT) (F - sqrt(F K)/pi * Int_0^inf Re[e^(-iuk)
-        /// phi(u - i/2)] / (u^2 + 1/4) du), k = ln(K/F), phi the characteristic function of ln(F_T/F);
-        /// Simpson's rule up to where the ATM vol atmVol makes the integrand negligible.
+        /// Call prices under double Heston for the strikes K of one maturity: C = e^(-rT) (F -
+        /// sqrt(F K)/pi * Int_0^inf Re[e^(-iuk) phi(u - i/2)] / (u^2 + 1/4) du), k = ln(K/F), phi the
+        /// characteristic function of ln(F_T/F); Simpson's rule up to where the ATM vol atmVol makes
+        /// the integrand negligible.
         /// </summary>
-        internal static double CallPrice(double[] p, double S, double K, double T, double r, double q, double atmVol)
+        internal static double[] CallPrices(double[] p, double S, double[] K, double T, double r, double q, double atmVol)
         {
             double F = S * Math.Exp((r - q) * T);
-            double k = Math.Log(K / F);
-            int n = 1000;
-            double U = 12 / (atmVol * Math.Sqrt(T)), h = U / n, sum = 0;
+            double[] k = K.Select(x => Math.Log(x / F)).ToArray();
+            double[] sum = new double[K.Length];
+            int n = 400;
+            double U = 10 / (atmVol * Math.Sqrt(T)), h = U / n;
             for (int i = 0; i <= n; i++)
             {
                 double u = i * h;
                 Complex z = new Complex(u, -0.5);
-                double f = (Complex.Exp(new Complex(0, -u * k)) * Phi(p, 0, z, T) * Phi(p, 5, z, T)).Real / (u * u + 0.25);
-                sum += f * (i == 0 || i == n ? 1 : i % 2 == 1 ? 4 : 2);
+                Complex phi = Phi(p, 0, z, T) * Phi(p, 5, z, T) * ((i == 0 || i == n ? 1 : i % 2 == 1 ? 4 : 2) / (u * u + 0.25));
+                for (int j = 0; j < K.Length; j++)
+                    sum[j] += (Complex.Exp(new Complex(0, -u * k[j])) * phi).Real;
             }
-            return Math.Exp(-r * T) * (F - Math.Sqrt(F * K) / Math.PI * sum * h / 3);
+            return K.Select((x, j) => Math.Exp(-r * T) * (F - Math.Sqrt(F * x) / Math.PI * sum[j] * h / 3)).ToArray();
         }
 
         // One Heston factor's part of the characteristic function (parameters p[o..o+4]).
