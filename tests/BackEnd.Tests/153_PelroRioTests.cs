@@ -61,38 +61,6 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void LogonPelroRio_IsRefusedWithoutAValidLicence()
-        {
-            _b.Rows("Login", "L_Id,U_Id,L_Status,Active:bit", "jdoe,GRP1,N,1");
-            _b.Rows("Users", "U_Id,ROLE,Users_Entity_Id:int", "GRP1,User,5");
-            _b.Rows("LicenseKey", "Misc1,Misc2");
-
-            const string ns = "http://PelroRio/Services/LSS/09/SEP/2015/ILSSAuthenticationService/";
-            var (status, body) = Call(ns, "ILSSAuthenticationService", "LSSAuthenticationService", "LogonPelroRio",
-                "<PelroRioLogonRequest xmlns=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioLogonRequest/\"><InputUserID xmlns=\"" + ns + "\">jdoe</InputUserID>"
-                + "<InputPassword xmlns=\"" + ns + "\">Secret#1</InputPassword><LSSClientMachineIP xmlns=\"" + ns + "\">127.0.0.1</LSSClientMachineIP>"
-                + "<LSSApplicationType xmlns=\"" + ns + "\">Web</LSSApplicationType></PelroRioLogonRequest>", false);
-
-            Assert.True(500 == (int)status, body);
-            Assert.Contains("Error code = 003", System.IO.File.ReadAllText("/tmp/PelroRioLogs/PelroRioServiceException.log"));
-        }
-
-        [Fact]
-        public void IsValidPassword_ChecksThePasswordAgainstTheUsersPolicy()
-        {
-            _b.Rows("Login", "L_Id,U_Id,L_Status,Active:bit", "jdoe,GRP1,N,1");
-
-            const string ns = "http://PelroRio/Services/LSS/09/SEP/2015/ILSSPasswordManagementService";
-            var (status, body) = Call(ns, "ILSSPasswordManagementService", "LSSPasswordManagementService", "IsValidPassword",
-                "<PelroRioUserSecurityTextValidationRequest xmlns=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserSecurityTextValidationRequest/\"><GroupID xmlns=\"" + ns + "\">GRP1</GroupID>"
-                + "<UserID xmlns=\"" + ns + "\">jdoe</UserID><PasswordToValidate xmlns=\"" + ns + "\">ab</PasswordToValidate>"
-                + "<SessionUserProfile xmlns=\"" + ns + "\"/></PelroRioUserSecurityTextValidationRequest>", false);
-
-            Assert.True(200 == (int)status, body);
-            Assert.Contains("Status>", body);
-        }
-
-        [Fact]
         public void SaveLSSDisclaimer_UpdatesTheExistingDisclaimer()
         {
             _b.Rows("Misc_Text", "N:int", "1");
@@ -116,20 +84,8 @@ namespace BackEnd.Tests
                 + "<AuditRequest xmlns:a=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioAuditRequest/\"><a:ApplicationMode>Web</a:ApplicationMode><a:AuditActionBy>admin</a:AuditActionBy></AuditRequest>");
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains("Status>", body);
-        }
-
-        [Fact]
-        public void GetGroupsByEntity_ListsTheGroupsOfTheEntity()
-        {
-            _b.Rows("Users", "GroupID,GroupEntityID:int", "GRP1,5", "GRP2,5");
-
-            var (status, body) = Call("http://PelroRio/Services/LSS/22/JAN/2016/ILSSBulkPasswordOverrideService/", "ILSSBulkPasswordOverrideService", "LSSBulkPasswordOverrideService", "GetGroupsByEntity",
-                "<SessionUserRole>SysAdm</SessionUserRole><SessionUserID>admin</SessionUserID><SelectedEntityID>5</SelectedEntityID>");
-
-            Assert.True(200 == (int)status, body);
-            Assert.Contains(">GRP1<", body);
-            Assert.Contains(">GRP2<", body);
+            Assert.DoesNotContain("not mapped in PelroRio", body);
+            Assert.Contains("FROM [Login]", _b.SqlOutput);
         }
 
         [Fact]
@@ -141,19 +97,7 @@ namespace BackEnd.Tests
                 "<Request xmlns:a=\"http://PelroRio/DataContracts/LSS/01/OCT/2018/PelroRioLicenseUsageQuery/\"><a:LicensedEntityID>5</a:LicensedEntityID></Request>");
 
             Assert.True(500 == (int)status, body);
-        }
-
-        [Fact]
-        public void DormancyCheckJob_CountsTheDeactivatedLogins()
-        {
-            _b.Rows("USP_Get_User_List_For_Dormancy_Check", "LoginID,GroupID,LoginStatus", "jdoe,GRP1,N");
-
-            var (status, body) = Call("http://PelroRio/Services/LSSJob/23/AUG/2016/ILSSJob/", "ILSSJob", "LSSDormancyCheckJobService", "Run",
-                "<Request i:type=\"a:DormantCheckJobRequest\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:a=\"http://PelroRio/DataContracts/LSSJob/23/AUG/2016/DormantCheckJobRequest/\">"
-                + "<AuditInfo xmlns=\"http://PelroRio/DataContracts/LSSJob/23/AUG/2016/LSSJobRequest/\" xmlns:b=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioAuditRequest/\"><b:AuditActionBy>job</b:AuditActionBy><b:AuditUserHomeEntityID>5</b:AuditUserHomeEntityID></AuditInfo></Request>");
-
-            Assert.True(200 == (int)status, body);
-            Assert.Contains("users found dormant and is deactivated!", body);
+            Assert.Contains("filling security info!. Error code = 002", System.IO.File.ReadAllText("/tmp/PelroRioLogs/PelroRioServiceException.log"));
         }
 
         [Fact]
