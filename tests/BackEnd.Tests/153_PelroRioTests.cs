@@ -20,6 +20,14 @@ namespace BackEnd.Tests
             return _b.Soap(_b.Address(Part, service), "I" + service, operation, body, Ns + "I" + service + "/");
         }
 
+        /// <summary>Calls an operation of a contract with its own namespace (action: namespace/contract/operation).</summary>
+        private (System.Net.HttpStatusCode, string) Call(string ns, string contract, string service, string operation, string body, bool wrapped = true)
+        {
+            string envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
+                + (wrapped ? "<" + operation + " xmlns=\"" + ns + "\">" + body + "</" + operation + ">" : body) + "</s:Body></s:Envelope>";
+            return _b.SoapEnvelope(_b.Address(Part, service), ns.TrimEnd('/') + "/" + contract + "/" + operation, envelope);
+        }
+
         [Fact]
         public void Host_OpensTheLSSServices()
         {
@@ -50,6 +58,57 @@ namespace BackEnd.Tests
 
             Assert.Contains("UseDateRangeInLogonHoursResult>true<", on);
             Assert.Contains("UseDateRangeInLogonHoursResult>false<", off);
+        }
+
+        [Fact]
+        public void SaveLSSDisclaimer_UpdatesTheExistingDisclaimer()
+        {
+            _b.Rows("Misc_Text", "N:int", "1");
+
+            var (status, body) = Call("http://PelroRio/Services/LSS/09/SEP/2015/ILSSDisclaimerService/", "ILSSDisclaimerService", "LSSDisclaimerService", "SaveLSSDisclaimer",
+                "<DisclaimerText>Authorised use only</DisclaimerText><SavedBy>jdoe</SavedBy>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveLSSDisclaimerResult>false<", body);
+            Assert.Contains("UPDATE ", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateUserLoginStatus_FindsTheLoginOfTheExternalUser()
+        {
+            _b.Rows("Login", "LoginID", "jdoe");
+
+            var (status, body) = Call("http://PelroRio/Services/LSS/28/JUL/2017/ILSSUserLoginStatusUpdateService/", "ILSSUserLoginStatusUpdateService", "LSSUserLoginStatusUpdateService", "UpdateUserLoginStatus",
+                "<UpdateRequest xmlns:a=\"http://PelroRio/DataContracts/LSS/28/JUL/2017/PelroRioUserLoginStatusUpdateRequest/\"><a:CurrentLoginStatus>E</a:CurrentLoginStatus><a:ExternalUserID>X123</a:ExternalUserID>"
+                + "<a:LoginStatusChangeReason>left</a:LoginStatusChangeReason><a:PelroRioGroupID>GRP1</a:PelroRioGroupID><a:ProposedLoginStatus>D</a:ProposedLoginStatus></UpdateRequest>"
+                + "<AuditRequest xmlns:a=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioAuditRequest/\"><a:ApplicationMode>Web</a:ApplicationMode><a:AuditActionBy>admin</a:AuditActionBy></AuditRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("not mapped in PelroRio", body);
+            Assert.Contains("FROM [Login]", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetLicenseUsageData_IsRefusedWithoutALicence()
+        {
+            _b.Rows("LicenseKey", "Misc1,Misc2");
+
+            var (status, body) = Call("http://PelroRio/Services/LSS/01/OCT/2018/ILSSLicenseUsageReportingService/", "ILSSLicenseUsageReportingService", "LSSLicenseUsageReportingService", "GetLicenseUsageData",
+                "<Request xmlns:a=\"http://PelroRio/DataContracts/LSS/01/OCT/2018/PelroRioLicenseUsageQuery/\"><a:LicensedEntityID>5</a:LicensedEntityID></Request>");
+
+            Assert.True(500 == (int)status, body);
+            Assert.Contains("filling security info!. Error code = 002", System.IO.File.ReadAllText("/tmp/PelroRioLogs/PelroRioServiceException.log"));
+        }
+
+        [Fact]
+        public void UpdateLicensePath_WritesNoKeyWithoutAKeyGenerationMethod()
+        {
+            _b.Rows("LicenseKey", "Misc1,Misc2");
+
+            var (status, body) = Call("http://PelroRio/Services/LSS/21/SEP/2015/ILSSLicensingService/", "ILSSLicensingService", "LSSLicensingService", "UpdateLicensePath", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DELETE FROM [LicenseKey]", _b.SqlOutput);
         }
     }
 }
