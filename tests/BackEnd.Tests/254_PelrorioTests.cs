@@ -367,5 +367,76 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains(">Vodafone Group<", body);
         }
+
+        [Fact]
+        public void UCP_Amend_GetAuditSerials_ListsTheSerialsInTheUsersLayout()
+        {
+            _b.Rows("UCP_layout_Override_Mapping", "ULOM_Layout_Code,ULOM_Level,ULOM_Target_Value,ULOM_Mode,ULOM_Application",
+                "OPSVIEW,User Group,OPS,DEAL ENTRY,UCP", "MYVIEW,Login,JDOE,DEAL ENTRY,UCP");
+            _b.Rows("UCP_Audit_AppTable", "SerialNo:int,AmendSerial", "3,#3 At 02-Feb-2026 10:15:00 AM");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Amend"), "IUCP_Amend", "GetAuditSerials",
+                "<i_NoteMasterId>24</i_NoteMasterId><templateID>7</templateID><LoginId> jdoe </LoginId><EntityID>1</EntityID><sUserGroup>OPS</sUserGroup>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">#3 At 02-Feb-2026 10:15:00 AM<", body);
+            Assert.Contains("@NoteMasterID=24 @LayoutStyle=MYVIEW", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Documents_Fill_Grid_DocumentViewer_ReadsTheUsersDocuments()
+        {
+            _b.Rows("USP_UCP_DocumentViewerTab", "Doc_Type,Event,Status,Link,DGTID", "Termsheet,Issue,Sent,ts_23.pdf,88");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Documents"), "IUCP_Documents", "Fill_Grid_DocumentViewer",
+                "<noteMasterId>23</noteMasterId><customerId>C7</customerId><strUseDocgenDBForDocumentTracking>N</strUseDocgenDBForDocumentTracking><UserID>jdoe</UserID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ts_23.pdf<", body);
+            Assert.Contains("@customerId=C7 @noteMasterId=23 @loginId=jdoe", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Events_FillGridEventViewer_ReadsTheCustomersEvents()
+        {
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Events\"";
+            _b.Rows("usp_UCP_EventViewerTab", "Token_Id:int,Event_Type,Status,Event_date:datetime,Payment_Amount", "501,Coupon,Settled,2026-03-15,1250.50");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Events"), "IUCP_Events", "FillGridEventViewer",
+                "<oReq " + dc + "><a:notemasterId>26</a:notemasterId><a:customerId> C9 </a:customerId><a:loginId>jdoe</a:loginId></oReq>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">501<", body);
+            Assert.Contains(">1250.50<", body);
+            Assert.Contains("@customerId=C9 @noteMasterId=26 @loginId=jdoe", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_NoteMTMPrice_GetMTMPriceDetails_ReadsTheNotesPricesInTheRange()
+        {
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.UCP_NoteMTMPrice\"";
+            _b.Rows("Note_MTM_Price_History", "NMPH_ID,NMPH_Note_Master_Id,NMPH_Price_Date:datetime,NMPH_Bid_Price,NMPH_Ask_Price", "9,22,2026-02-27,99.1,99.6");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_NoteMTMPrice"), "IUCP_NoteMTMPrice", "GetMTMPriceDetails",
+                "<MTM_Input " + dc + "><a:NMPH_Note_Master_Id>22</a:NMPH_Note_Master_Id><a:From_Date>2026-01-01</a:From_Date><a:To_Date>2026-03-31</a:To_Date></MTM_Input>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("NMPH_Ask_Price>99.6<", body);
+            Assert.Contains("@NoteMaster=22 @fromdate=2026-01-01 @todate=2026-03-31", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_ProductVisual_GetProductVisual_ReadsTheVisualOfTheNotesTemplate()
+        {
+            _b.Rows("note_master", "Scheme_Code,Template_id", "SC1,7");
+            _b.Rows("Template_Master", "Template_Id,Template_Code,Template_Name,Visual", "7,AC,Autocall,visuals/ac.png");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ProductVisual"), "IUCP_ProductVisual", "GetProductVisual", "<sNoteMasterID> 25 </sNoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">visuals/ac.png<", body);
+            Assert.Contains("Note_Master_Id= '25'", _b.SqlOutput);
+            Assert.Contains("ST_Scheme_Code = 'SC1'", _b.SqlOutput);
+        }
     }
 }
