@@ -55,5 +55,350 @@ namespace BackEnd.Tests
             Assert.Contains("VALUES (42,@BookCode", _b.SqlOutput);
             Assert.Contains("@BookCode=TB1", _b.SqlOutput);
         }
+
+        private (System.Net.HttpStatusCode, string) Soap(string service, string contract, string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, service), contract, operation, body);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_All_GS_Customer_Names_For_Mapping_AnswersTheGroupsAsJson()
+        {
+            _b.Rows("CustomerGroup", "Customer_Group_Name,Customer_Name", "Gold,");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Get_All_GS_Customer_Names_For_Mapping", "{\"lngEntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Customer_Group_Name\":\"Gold\"", body);
+            Assert.Contains("CS_Entity_Id = 5", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerAccount_GetCustomer_SearchesByNameAsJson()
+        {
+            _b.Rows("CustomerDetails", "CustomerID,CustomerName,Customer_Entity_Id", "501,Acme Ltd,6");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerAccount") + "/GetCustomer",
+                "{\"EntityID\":\"6\",\"CustomerName\":\"Acme Ltd\",\"CustomePAN\":-1,\"NotesACNo\":\"\",\"AccountNo\":\"\",\"EditedCols\":false,\"CustomerLRCCheck\":\"N\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"CustomerID\":501", body);
+            Assert.Contains("WHERE CD.CustomerName =@CustomerName", _b.SqlOutput);
+            Assert.Contains("@CustomerName=Acme Ltd", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DealerBookMapping_DB_Get_Entity_List_From_Login_AnswersTheLoginsEntities()
+        {
+            _b.Rows("VW_Entity_Mapped_To_Login", "entity_name,entity_id,Member_Id", "Singapore,3,U1");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_Get_Entity_List_From_Login", "<LoginID>U1</LoginID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("entity_name>Singapore<", body);
+            Assert.Contains("entity_id>3<", body);
+            Assert.Contains("@LoginID=U1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticDataView_Get_StaticDataView_For_DealerDetails_SearchesTheEntitysDealers()
+        {
+            _b.Rows("DealerDetails", "ID,Dealer_Name,Phone_No,Active_YN,Department", "12,Ann Lee,555,Y,FX");
+
+            var (status, body) = Soap("StaticDataView", "IStaticDataView", "Get_StaticDataView_For_DealerDetails", "<Entity>4</Entity><Search>Ann</Search>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Dealer_Name>Ann Lee<", body);
+            Assert.Contains("@lCurrentEntityId=4", _b.SqlOutput);
+            Assert.Contains("@sSearchString=%Ann%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerDormancy_Get_And_Show_Customer_Transaction_Summary_AnswersTheSummary()
+        {
+            _b.Rows("CustomerDetails", "MetalDealYN,CTS_LastTxnDealNo,CTS_CustomerName", "N,D-88,Acme Ltd");
+
+            var (status, body) = Soap("CustomerDormancy", "ICustomerDormancy", "Get_And_Show_Customer_Transaction_Summary", "<strCustomerID>C'1</strCustomerID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CTS_LastTxnDealNo>D-88<", body);
+            Assert.Contains("CTS.CTS_CustomerId = 'C''1'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void BookSetup_Get_Currency_Pair_AnswersTheFxCurrencies()
+        {
+            _b.Rows("Assetdef", "CurrencyMnemonic,CurrencyId", "USD,1", "EUR,2");
+
+            var (status, body) = Soap("BookSetup", "IBookSetUp", "Get_Currency_Pair", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CurrencyMnemonic>EUR<", body);
+            Assert.Contains("CurrencyId>2<", body);
+        }
+
+        [Fact]
+        public void LoginCustomerMap_LoginCustMap_ReadsTheMappingsOfEachCriterion()
+        {
+            _b.Rows("Login_Customer_Map", "LCM_Id,LoginName,CustomerGroup", "9,U7,Gold");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PelroRio_LoginCustomerMap\"";
+
+            var (status, body) = Soap("LoginCustomerMap", "ILoginCustomerMap", "LoginCustMap",
+                "<I_LoginCustomerMap " + dc + "><a:DC_loginCustomerMap><a:CustomerGroup>All</a:CustomerGroup><a:CustomerId>0</a:CustomerId><a:LoginName>U7</a:LoginName></a:DC_loginCustomerMap></I_LoginCustomerMap>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("LCM_Id>9<", body);
+            Assert.Contains("@LoginName=U7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LoginSegmentGroupMap_Get_AllSegments_AnswersEverySegment()
+        {
+            _b.Rows("Customer_Segment", "Customer_Segment_Group,Group_Name,Group_ID", "Retail,Gold,21");
+
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "Get_AllSegments", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Group_Id>21<", body);
+            Assert.Contains("Customer_Segment_Group>Retail<", body);
+        }
+
+        [Fact]
+        public void CommonDataAdmin_DB_GetDataTypes_TrimsTheLeadingBlanks()
+        {
+            _b.Rows("Common_Data", "Data_Type", "\"  Channel Acronym\"");
+
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_GetDataTypes", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Type>Channel Acronym<", body);
+        }
+
+        [Fact]
+        public void CommonDataMapping_Get_CommonData_DataType_AnswersTheDataTypes()
+        {
+            _b.Rows("Common_Data", "Data_Type", "Purpose Code");
+
+            var (status, body) = Soap("CommonDataMappingService", "ICommonDataMappingService", "Get_CommonData_DataType", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Type>Purpose Code<", body);
+        }
+
+        [Fact]
+        public void CommonData_DB_GetDataTypes_AnswersTheUsersDataTypes()
+        {
+            _b.Rows("Login_DataType_Map", "DataType", "Country");
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_GetDataTypes", "<strUser>U3</strUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DataType>Country<", body);
+            Assert.Contains("@strUser=U3", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Compliance_Get_Compliance_Rule_Definition_AnswersTheActiveRules()
+        {
+            _b.Rows("Rule_Definition", "Rule_ID,Rule_Desc,Limit_Ccy,Limit_Amount,Control_Level,Active_YN", "4,Large FX,USD,1000000,Block Trade,Y");
+
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Get_Compliance_Rule_Definition", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rule_ID>4<", body);
+            Assert.Contains("Control_Level>Block Trade<", body);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_GetChannelAcrynm_AnswersTheChannelAcronyms()
+        {
+            _b.Rows("common_data", "Data_Value", "WEB");
+
+            var (status, body) = Soap("ChannelProductMap", "IChannelProductMap", "DB_GetChannelAcrynm", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>WEB<", body);
+            Assert.Contains("data_type= 'Channel Acronym'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LoginChannelProductMap_DB_Get_All_Product_AnswersTheProducts()
+        {
+            _b.Rows("CHANNEL_PRODUCT_REL", "Product", "FXO");
+
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_Get_All_Product", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Product>FXO<", body);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Get_Country_Names_AnswersTheActiveCountries()
+        {
+            _b.Rows("Country_Master", "Country_Name,Country_Code", "India,IN");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Get_Country_Names", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Country_Code>IN<", body);
+            Assert.Contains("Country_Name>India<", body);
+        }
+
+        [Fact]
+        public void MetaDataSetup_Get_Account_MasterDetails_AnswersTheDefinitions()
+        {
+            _b.Rows("Account_Holder_Definition_Master", "CAM_Id,CAM_DB_Field_Name,CAM_Default_Screen_Label", "8,JAH_Name3,Third Holder");
+
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "Get_Account_MasterDetails", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CAM_Id>8<", body);
+            Assert.Contains("CAM_Default_Screen_Label>Third Holder<", body);
+        }
+
+        [Fact]
+        public void RMBranchMap_DB_GetDealerName_ByBookName_AnswersTheBooksRMs()
+        {
+            _b.Rows("RM_Branch_Map", "RM_ID", "12");
+
+            var (status, body) = Soap("FXPelrorioDealerDepartment", "IRMBranchMap", "DB_GetDealerName_ByBookName", "<BookId>B7</BookId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_ID>12<", body);
+            Assert.Contains("@BookId=B7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RM_RMGroupMap_DB_Get_Next_Key_AnswersOneAboveTheHighestKey()
+        {
+            _b.Rows("RM_Group_Details", "nextVal", "41");
+
+            var (status, body) = Soap("RM_RMGroupMapService", "IRM_RMGroupMap", "DB_Get_Next_Key", "<I_strFieldName>RM_Group_Key</I_strFieldName><I_blnWithTabLock>true</I_blnWithTabLock>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Get_Next_KeyResult>42<", body);
+            Assert.Contains("SUBSTRING(RM_Group_Key,2", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_Get_LoginIds_AnswersTheEntitysLogins()
+        {
+            _b.Rows("Login", "L_Id", "TRADER1");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Get_LoginIds", "<I_EntityId>3</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("L_Id>TRADER1<", body);
+            Assert.Contains("@I_EntityId=3", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UserDatatypeMapping_DB_GetUsers_AnswersTheApplicationUsers()
+        {
+            _b.Rows("Login", "Users", "OPS1");
+
+            var (status, body) = Soap("UserDatatypeMappingService", "IUserDataTypeMapping", "DB_GetUsers", "<entityname>2</entityname>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Users>OPS1<", body);
+            Assert.Contains("@strentityname=2", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RMBranchMigration_GetNoOfTradesOfRM_CountsTheRMsTrades()
+        {
+            _b.Rows("DealsMisc", "Count", "7");
+
+            var (status, body) = Soap("RMBranchMigration", "IRMBranchMigration", "GetNoOfTradesOfRM", "<RMName>RM9</RMName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetNoOfTradesOfRMResult>7<", body);
+            Assert.Contains("@Business_Unit=RM9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupIndustryMap_Get_CustGroupDetails_SearchesTheGroups()
+        {
+            _b.Rows("Customer_Segment", "Group_Id,Group_Name", "31,Golden Eagle");
+
+            var (status, body) = Soap("CustomerGroup_Industry_Map", "ICustomerGroup_Industry_Map", "Get_CustGroupDetails", "<CustGrp_Code>Gold</CustGrp_Code>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Group_Name>Golden Eagle<", body);
+            Assert.Contains("@CustGrp_Code=%Gold%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupSetUp_CustomerGroupName_AnswersTheEntitysGroups()
+        {
+            _b.Rows("Customer_Segment", "Group_Name,Misc4", "Platinum,P");
+
+            var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "CustomerGroupName", "<I_EntityId>6</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Group_Name>Platinum<", body);
+            Assert.Contains("@I_EntityId=6", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Get_RM_AnswersTheUnassignedDealers()
+        {
+            _b.Rows("dealerDetails", "DealerId,DealerName", "15,Bo Tan");
+
+            var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Get_RM", "<I_EntityId>2</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DealerName>Bo Tan<", body);
+            Assert.Contains("DealerId>15<", body);
+        }
+
+        [Fact]
+        public void PelroRioMapping_Read_0_Login_RM_Mapping_AnswersTheMappedLogins()
+        {
+            _b.Rows("Login_RM_Map", "LoginID", "U5");
+
+            var (status, body) = Soap("PelroRio_Mapping", "IPelroRio_Mapping", "Read_0_Login_RM_Mapping", "<I_strSelectedUser>U5</I_strSelectedUser><I_EntityId>2</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("LoginID>U5<", body);
+            Assert.Contains("@I_strSelectedUser=U5", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductMapping_Get_CustomerNameAndEntity_AnswersTheCustomersEntity()
+        {
+            _b.Rows("CustomerDetails", "CustomerName,Entity_Id,Entity_Name", "Acme Ltd,3,Singapore");
+
+            var (status, body) = Soap("ProductMapping", "IProductMapping", "Get_CustomerNameAndEntity", "<I_sCustomerId>77</I_sCustomerId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Entity_Name>Singapore<", body);
+            Assert.Contains("CD.CustomerID = '77'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticMenu_Get_Static_Menu_ReadsTheMenuWhenTheTableExists()
+        {
+            _b.Rows("sysobjects", "name", "Static_Menu_Definition");
+            _b.Rows("Static_Menu_Definition", "MenuName,Bitmap", "Dealer Setup,0101");
+
+            var (status, body) = Soap("StaticMenu", "IStaticMenu", "Get_Static_Menu", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("MenuName>Dealer Setup<", body);
+            Assert.Contains("Bitmap>0101<", body);
+        }
+
+        [Fact]
+        public void Dealer_Get_RM_Master_Data_AnswersTheEntitysRMClasses()
+        {
+            _b.Rows("RM_Class_Master", "RCM_ID,RCM_Name", "3,Premier");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Get_RM_Master_Data", "<EntityID>4</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RCM_Name>Premier<", body);
+            Assert.Contains("RCM_Entity_ID = 4", _b.SqlOutput);
+        }
     }
 }
