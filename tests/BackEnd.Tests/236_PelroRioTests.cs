@@ -144,7 +144,7 @@ namespace BackEnd.Tests
             const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PelroRio_LoginCustomerMap\"";
 
             var (status, body) = Soap("LoginCustomerMap", "ILoginCustomerMap", "LoginCustMap",
-                "<I_LoginCustomerMap " + dc + "><a:DC_loginCustomerMap><a:CustomerGroup>All</a:CustomerGroup><a:CustomerId>0</a:CustomerId><a:LoginName>U7</a:LoginName></a:DC_loginCustomerMap></I_LoginCustomerMap>");
+                "<I_LoginCustomerMap " + dc + "><a:DC_loginCustomerMap><a:LoginName>U7</a:LoginName><a:CustomerId>0</a:CustomerId><a:CustomerGroup>All</a:CustomerGroup></a:DC_loginCustomerMap></I_LoginCustomerMap>");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("LCM_Id>9<", body);
