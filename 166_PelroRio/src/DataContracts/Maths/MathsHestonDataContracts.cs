@@ -262,6 +262,7 @@ namespace PelroRio.DataContracts.Maths
 					public string basketSize { get; set; }
 					[MessageBodyMember()]
 					public string solveFor { get; set; }
+					[MessageBodyMember()]
 					public string targetPremium { get; set; }
 					[MessageBodyMember()]
 					public string varName { get; set; }

@@ -106,8 +106,10 @@ namespace PelroRio.Services.Maths
             double F = S * Math.Exp((r - q) * T);
             double[] k = K.Select(x => Math.Log(x / F)).ToArray();
             double[] sum = new double[K.Length];
-            int n = 400;
-            double U = 10 / (atmVol * Math.Sqrt(T)), h = U / n;
+            double U = 10 / (atmVol * Math.Sqrt(T));
+            // A step of at most 0.05 resolves the 1/(u^2 + 1/4) peak at u = 0 (n even for Simpson).
+            int n = Math.Max(400, 2 * (int)Math.Ceiling(U / 0.1));
+            double h = U / n;
             for (int i = 0; i <= n; i++)
             {
                 double u = i * h;
