@@ -90,12 +90,13 @@ namespace BackEnd.Tests
                 + El("NumbersOfGeneration", "8") + El("NumbersOfPopulation", "25") + El("Spot", "1.1") + El("StartValues", "") + El("TenorInDays", "365"));
 
             Assert.True(200 == status, body);
-            double[] p = Value(body, "DoubleHestonCalibratedParams").Split(',').Select(Num).ToArray();
+            string[] stored = Value(body, "DoubleHestonCalibratedParams").Split(',');
+            double[] p = stored.Select(Num).ToArray();
             Assert.Equal(11, p.Length);
             // A flat 10% surface: the two variances add up to 0.01, and the prices are met.
             Assert.InRange(p[3] + p[8], 0.0085, 0.0115);
             Assert.True(p[10] < 1e-6, "objective " + p[10]);
-            Assert.Contains("FX_HestonParams", _b.SqlOutput);
+            Assert.Contains("@CcyPair=EURUSD @Method=DH @Kappa1=" + stored[0], _b.SqlOutput);
         }
     }
 }
