@@ -1,14 +1,16 @@
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Threading;
+using PelroRio.SVCLib.Core.Cryptography;
 using Xunit;
 
 namespace BackEnd.Tests
 {
     /// <summary>
     /// 038_PelroRio (SOLARCESProfilingService) and 232_PelroRio (its other version), as the host hosts them.
-    /// The imports and the export are one-way; no SFTP server answers here, so the WinSCP stub's session
-    /// fails and the tests look at what the jobs did before it: the stand-in's requests and the files written.
+    /// The imports and the export are one-way: the tests look at what the jobs did, the stand-in's requests and
+    /// the files downloaded, archived and uploaded, through the SFTP server that .ci/sftp starts (SftpServer).
     /// </summary>
     [Collection("BackEnd")]
     public class ProfilingServiceTests
@@ -35,9 +37,18 @@ namespace BackEnd.Tests
                 + "<a:EventCode>INIT</a:EventCode><a:ProductCode>SOLAR</a:ProductCode><a:TemplateCode>SOL_SFTP</a:TemplateCode></Request>";
         }
 
-        private void Template(string localFolder, string localFile)
+        /// <summary>
+        /// A template pointing at the tests' SFTP server: the remote file name in its folder, the local
+        /// folder and file, and the archive folder.
+        /// </summary>
+        private static string[] SftpTemplate(string remoteFile, string localFolder, string localFile, string archive)
         {
-            _b.Rows("TELVODEX_Template_master", "FTDP_Field7,FTDP_Field8,FTDP_Debug_YN", localFolder + "," + localFile + ",N");
+            return new[]
+            {
+                "FTDP_Field1,FTDP_Field2,FTDP_Field3,FTDP_Field4,FTDP_Field5,FTDP_Field6,FTDP_Field7,FTDP_Field8,FTDP_Field9,FTDP_Misc4,FTDP_Debug_YN",
+                string.Join(",", SftpServer.Host, SftpServer.User, SftpServer.PasswordCipher(), SftpServer.Port, SftpServer.Folder, remoteFile,
+                    localFolder, localFile, archive, SftpServer.Fingerprint(), "Y")
+            };
         }
 
         [Theory]
@@ -54,41 +65,55 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void ImportMDCData_038_PurgesTheStagingTableBeforeTheDownload()
+        public void ImportMDCData_038_PurgesTheStagingTableThenDownloadsArchivesAndStagesTheFile()
         {
-            Template("/tmp", "MDC_038.csv");
-            int before = Count("CES_MDC_STAGING");
+            string local = Folder("mdc038");
+            Remote("MDC_038.csv", "U1,ROLE 12\nU2,Role7\n");
+            _b.Rows("TELVODEX_Template_master", SftpTemplate("MDC_038.csv", local, "MDC_038.csv", local));
+            int purges = Count("CES_MDC_STAGING"), bulks = Lines("FMTONLY", "CES_MDC_STAGING");
             Call("038_PelroRio", "ImportMDCData", Request("http://PelroRio/DataContracts/Profiling/09/MAR/2022/MDCDataImportRequest/"));
-            Assert.True(Sql("DELETE FROM", "CES_MDC_STAGING", before + 1));
+            Assert.True(Sql("DELETE FROM", "CES_MDC_STAGING", purges + 1));
+            Assert.Equal("U1,ROLE 12\nU2,Role7\n", Archived(local));
+            // The rows go by SqlBulkCopy, whose rows the stand-in does not take: only its request is seen.
+            Assert.True(Sql("FMTONLY", "CES_MDC_STAGING", bulks + 1));
         }
 
         [Fact]
-        public void ImportMDAData_038_ReadsItsTemplateAndPurgesNothing()
+        public void ImportMDAData_038_PurgesNothingAndProcessesEachRecordOfTheDownloadedFile()
         {
-            Template("/tmp", "MDA_038.csv");
+            string local = Folder("mda038");
+            Remote("MDA_038.csv", "U1,S1,ROLE,TRADER\nU2,S1,LICENSEASSIGNED,NO\n");
+            _b.Rows("TELVODEX_Template_master", SftpTemplate("MDA_038.csv", local, "MDA_038.csv", local));
             int purges = Count("CES_MDC_STAGING");
-            int templates = Count("TELVODEX_Template_master");
             Call("038_PelroRio", "ImportMDAData", Request("http://PelroRio/DataContracts/Profiling/10/MAR/2022/MDADataImportRequest/"));
-            Assert.True(Sql("@TELVODEX_Template_Code", "TELVODEX_Template_master", templates + 1));
+            Assert.True(Sql("@UserID=U1 @AttributeName=ROLE @AttributeValue=TRADER", "SP_MDA_UserProfiles_In_PelroRio", 1));
+            Assert.True(Sql("@UserID=U2 @AttributeName=LICENSEASSIGNED @AttributeValue=NO", "SP_MDA_UserProfiles_In_PelroRio", 1));
             Assert.Equal(purges, Count("CES_MDC_STAGING"));
         }
 
         [Fact]
-        public void ImportMDCData_232_PurgesTheMDCStagingTable()
+        public void ImportMDCData_232_PurgesTheMDCStagingTableThenTakesTheFileOffTheServerAndStagesIt()
         {
-            Template("/tmp", "MDC_232.csv");
-            int before = Count("CES_MDC_STAGING");
+            string local = Folder("mdc232");
+            string remote = Remote("MDC_232.csv", "U3,ROLE 5\n");
+            _b.Rows("TELVODEX_Template_master", SftpTemplate("MDC_232.csv", local, "MDC_232.csv", local));
+            int purges = Count("CES_MDC_STAGING"), bulks = Lines("FMTONLY", "CES_MDC_STAGING");
             Call("232_PelroRio", "ImportMDCData", Request("http://PelroRio/DataContracts/Profiling/15/MAR/2022/CESPROFILERequest/"));
-            Assert.True(Sql("DELETE FROM", "CES_MDC_STAGING", before + 1));
+            Assert.True(Sql("DELETE FROM", "CES_MDC_STAGING", purges + 1));
+            Assert.Equal("U3,ROLE 5\n", Archived(local));
+            Assert.False(File.Exists(remote)); // 180's SFTPHelper removes what it downloads
+            Assert.True(Sql("FMTONLY", "CES_MDC_STAGING", bulks + 1));
         }
 
         [Fact]
         public void ImportMDAData_232_RunsOnlyWhenTodaysMDCRecordsAreStaged()
         {
             const string ns = "http://PelroRio/DataContracts/Profiling/15/MAR/2022/CESPROFILERequest/";
-            Template("/tmp", "MDA_232.csv");
+            string local = Folder("mda232");
+            Remote("MDA_232.csv", "U4,S1,ROLE,SALES\n");
+            _b.Rows("TELVODEX_Template_master", SftpTemplate("MDA_232.csv", local, "MDA_232.csv", local));
             int counts = Count("CES_MDC_Staging");
-            int purges = Count("CES_MDA_STAGING");
+            int purges = Count("CES_MDA_STAGING"), bulks = Lines("FMTONLY", "CES_MDA_STAGING");
             _b.Rows("CES_MDC_Staging", "Count:int", "0");
             Call("232_PelroRio", "ImportMDAData", Request(ns));
             Assert.True(Sql("COUNT(1)", "CES_MDC_Staging", counts + 1));
@@ -98,22 +123,48 @@ namespace BackEnd.Tests
             _b.Rows("CES_MDC_Staging", "Count:int", "2");
             Call("232_PelroRio", "ImportMDAData", Request(ns));
             Assert.True(Sql("DELETE FROM", "CES_MDA_STAGING", purges + 1));
+            Assert.Equal("U4,S1,ROLE,SALES\n", Archived(local));
+            Assert.True(Sql("FMTONLY", "CES_MDA_STAGING", bulks + 1));
         }
 
         [Fact]
-        public void ExportPOSData_232_WritesThePaddedPOSFileBeforeTheUpload()
+        public void ExportPOSData_232_UploadsThePaddedPOSFileAndArchivesIt()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "pos232");
-            Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "POS_232.csv");
-            File.Delete(file);
-            Template(folder, "POS_232.csv");
+            string local = Folder("pos232");
+            string remote = Path.Combine(SftpServer.Folder, "POS_232.csv");
+            File.Delete(remote);
+            _b.Rows("TELVODEX_Template_master", SftpTemplate(SftpServer.Folder + "/", local, "POS_232.csv", local));
             _b.Rows("LOGIN", "UserCode,RoleName", "U1,PROFILING", "U22,TRADER");
             Call("232_PelroRio", "ExportPOSData", Request("http://PelroRio/DataContracts/Profiling/15/MAR/2022/CESPROFILERequest/"));
-            for (int i = 0; i < 60 && !File.Exists(file); i++) Thread.Sleep(100);
-            Thread.Sleep(300);
-            // The upload fails here (no SFTP server), so the file stays where it was written, not archived.
-            Assert.Equal(new[] { "U1      ," + "PROFILING".PadRight(40), "U22     ," + "TRADER".PadRight(40) }, File.ReadAllLines(file));
+            string archived = Archived(local);
+            Assert.Equal(new[] { "U1      ," + "PROFILING".PadRight(40), "U22     ," + "TRADER".PadRight(40) }, File.ReadAllLines(remote));
+            Assert.Equal(File.ReadAllText(remote), archived);
+        }
+
+        /// <summary>Puts a file in the SFTP server's folder; its path there.</summary>
+        private static string Remote(string name, string content)
+        {
+            SftpServer.Fingerprint();
+            string path = Path.Combine(SftpServer.Folder, name);
+            File.WriteAllText(path, content);
+            return path;
+        }
+
+        /// <summary>Waits for the one archived file (Archived_...) in the folder; its content.</summary>
+        private static string Archived(string folder)
+        {
+            for (int i = 0; i < 100 && Directory.GetFiles(folder, "Archived_*").Length == 0; i++) Thread.Sleep(100);
+            Thread.Sleep(100);
+            return File.ReadAllText(Assert.Single(Directory.GetFiles(folder, "Archived_*")));
+        }
+
+        /// <summary>An empty folder of the given name in the temp folder.</summary>
+        private static string Folder(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), name);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            return folder;
         }
 
         private int Count(string text)
@@ -131,6 +182,33 @@ namespace BackEnd.Tests
         private int Lines(string text, string table)
         {
             return _b.SqlOutput.Split('\n').Count(l => l.Contains(text) && l.Contains(table));
+        }
+    }
+
+    /// <summary>The tests' SFTP server, started by .ci/sftp: 127.0.0.1:2222, user backendsftp, home /tmp/backend-sftp/files.</summary>
+    internal static class SftpServer
+    {
+        public const string Host = "127.0.0.1", User = "backendsftp", Password = "backendsftp", Folder = "/tmp/backend-sftp/files";
+        public const int Port = 2222;
+
+        /// <summary>The server's host key fingerprint (WinSCP form); fails the test when no server answers.</summary>
+        public static string Fingerprint()
+        {
+            try
+            {
+                using (new TcpClient(Host, Port)) { }
+            }
+            catch (SocketException)
+            {
+                Assert.Fail("No SFTP server on 127.0.0.1:2222: start it with `sudo .ci/sftp` (see README).");
+            }
+            return File.ReadAllText("/tmp/backend-sftp/fingerprint").Trim();
+        }
+
+        /// <summary>The password as the template stores it: encrypted with the user name as key, as SFTPHelper decrypts it.</summary>
+        public static string PasswordCipher()
+        {
+            return new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(User, Password, PelroRioCyptoContext.Other)).Get_Encrypted_Val(PelroRioCyptoContext.Other);
         }
     }
 }
