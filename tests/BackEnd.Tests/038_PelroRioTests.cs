@@ -46,7 +46,7 @@ namespace BackEnd.Tests
             return new[]
             {
                 "FTDP_Field1,FTDP_Field2,FTDP_Field3,FTDP_Field4,FTDP_Field5,FTDP_Field6,FTDP_Field7,FTDP_Field8,FTDP_Field9,FTDP_Misc4,FTDP_Debug_YN",
-                string.Join(",", SftpServer.Host, SftpServer.User, SftpServer.PasswordCipher(), SftpServer.Port, SftpServer.Folder, remoteFile,
+                string.Join(",", SftpServer.Host, SftpServer.User, SftpServer.PasswordCipher(), SftpServer.Port, SftpServer.Folder + "/", remoteFile,
                     localFolder, localFile, archive, SftpServer.Fingerprint(), "Y")
             };
         }
@@ -70,7 +70,7 @@ namespace BackEnd.Tests
             string local = Folder("mdc038");
             Remote("MDC_038.csv", "U1,ROLE 12\nU2,Role7\n");
             _b.Rows("TELVODEX_Template_master", SftpTemplate("MDC_038.csv", local, "MDC_038.csv", local));
-            int purges = Count("CES_MDC_STAGING"), bulks = Lines("FMTONLY", "CES_MDC_STAGING");
+            int purges = Lines("DELETE FROM", "CES_MDC_STAGING"), bulks = Lines("FMTONLY", "CES_MDC_STAGING");
             Call("038_PelroRio", "ImportMDCData", Request("http://PelroRio/DataContracts/Profiling/09/MAR/2022/MDCDataImportRequest/"));
             Assert.True(Sql("DELETE FROM", "CES_MDC_STAGING", purges + 1));
             Assert.Equal("U1,ROLE 12\nU2,Role7\n", Archived(local));
@@ -84,6 +84,7 @@ namespace BackEnd.Tests
             string local = Folder("mda038");
             Remote("MDA_038.csv", "U1,S1,ROLE,TRADER\nU2,S1,LICENSEASSIGNED,NO\n");
             _b.Rows("TELVODEX_Template_master", SftpTemplate("MDA_038.csv", local, "MDA_038.csv", local));
+            _b.Rows("SP_MDA_UserProfiles_In_PelroRio", "ActionResult:bit,ActionResponseMessage", "1,done");
             int purges = Count("CES_MDC_STAGING");
             Call("038_PelroRio", "ImportMDAData", Request("http://PelroRio/DataContracts/Profiling/10/MAR/2022/MDADataImportRequest/"));
             Assert.True(Sql("@UserID=U1 @AttributeName=ROLE @AttributeValue=TRADER", "SP_MDA_UserProfiles_In_PelroRio", 1));
@@ -95,12 +96,13 @@ namespace BackEnd.Tests
         public void ImportMDCData_232_PurgesTheMDCStagingTableThenTakesTheFileOffTheServerAndStagesIt()
         {
             string local = Folder("mdc232");
-            string remote = Remote("MDC_232.csv", "U3,ROLE 5\n");
+            const string line = "U3,ROLE 5,Ann,Lee,Ng,ann@x,EU,OU1\n"; // 232's MDC line: 8 fields
+            string remote = Remote("MDC_232.csv", line);
             _b.Rows("TELVODEX_Template_master", SftpTemplate("MDC_232.csv", local, "MDC_232.csv", local));
-            int purges = Count("CES_MDC_STAGING"), bulks = Lines("FMTONLY", "CES_MDC_STAGING");
+            int purges = Lines("DELETE FROM", "CES_MDC_STAGING"), bulks = Lines("FMTONLY", "CES_MDC_STAGING");
             Call("232_PelroRio", "ImportMDCData", Request("http://PelroRio/DataContracts/Profiling/15/MAR/2022/CESPROFILERequest/"));
             Assert.True(Sql("DELETE FROM", "CES_MDC_STAGING", purges + 1));
-            Assert.Equal("U3,ROLE 5\n", Archived(local));
+            Assert.Equal(line, Archived(local));
             Assert.False(File.Exists(remote)); // 180's SFTPHelper removes what it downloads
             Assert.True(Sql("FMTONLY", "CES_MDC_STAGING", bulks + 1));
         }
@@ -113,12 +115,12 @@ namespace BackEnd.Tests
             Remote("MDA_232.csv", "U4,S1,ROLE,SALES\n");
             _b.Rows("TELVODEX_Template_master", SftpTemplate("MDA_232.csv", local, "MDA_232.csv", local));
             int counts = Count("CES_MDC_Staging");
-            int purges = Count("CES_MDA_STAGING"), bulks = Lines("FMTONLY", "CES_MDA_STAGING");
+            int purges = Lines("DELETE FROM", "CES_MDA_STAGING"), bulks = Lines("FMTONLY", "CES_MDA_STAGING");
             _b.Rows("CES_MDC_Staging", "Count:int", "0");
             Call("232_PelroRio", "ImportMDAData", Request(ns));
             Assert.True(Sql("COUNT(1)", "CES_MDC_Staging", counts + 1));
             Thread.Sleep(500);
-            Assert.Equal(purges, Count("CES_MDA_STAGING"));
+            Assert.Equal(purges, Lines("DELETE FROM", "CES_MDA_STAGING"));
 
             _b.Rows("CES_MDC_Staging", "Count:int", "2");
             Call("232_PelroRio", "ImportMDAData", Request(ns));
@@ -133,7 +135,7 @@ namespace BackEnd.Tests
             string local = Folder("pos232");
             string remote = Path.Combine(SftpServer.Folder, "POS_232.csv");
             File.Delete(remote);
-            _b.Rows("TELVODEX_Template_master", SftpTemplate(SftpServer.Folder + "/", local, "POS_232.csv", local));
+            _b.Rows("TELVODEX_Template_master", SftpTemplate("", local, "POS_232.csv", local));
             _b.Rows("LOGIN", "UserCode,RoleName", "U1,PROFILING", "U22,TRADER");
             Call("232_PelroRio", "ExportPOSData", Request("http://PelroRio/DataContracts/Profiling/15/MAR/2022/CESPROFILERequest/"));
             string archived = Archived(local);
