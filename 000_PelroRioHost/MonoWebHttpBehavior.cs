@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Json;
@@ -7,6 +8,7 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
 using System.ServiceModel.Web;
+using System.Web;
 using System.Xml;
 
 namespace PelroRio.Host
@@ -14,13 +16,20 @@ namespace PelroRio.Host
     /// <summary>
     /// The web behaviour of the REST endpoints. Mono's own formatter fails on a wrapped JSON request with
     /// more than one parameter (and then ends the process), so such requests are read here: each member
-    /// of the JSON object is the parameter of its name.
+    /// of the JSON object is the parameter of its name. A WebGet operation whose UriTemplate names no
+    /// parameter gets them from the query string by name, as a template of .NET's default form would
+    /// ("Operation?p1={p1}&amp;..."); Mono would leave them null.
     /// </summary>
     public class MonoWebHttpBehavior : WebHttpBehavior
     {
         protected override IDispatchMessageFormatter GetRequestDispatchFormatter(OperationDescription operationDescription, ServiceEndpoint endpoint)
         {
             IDispatchMessageFormatter inner = base.GetRequestDispatchFormatter(operationDescription, endpoint);
+            WebGetAttribute get = operationDescription.Behaviors.Find<WebGetAttribute>();
+            if (get != null && !(get.UriTemplate ?? "").Contains("{"))
+            {
+                return new QueryStringRequestFormatter(operationDescription, GetQueryStringConverter(operationDescription), inner);
+            }
             WebInvokeAttribute invoke = operationDescription.Behaviors.Find<WebInvokeAttribute>();
             if (invoke == null || (invoke.UriTemplate ?? "").Contains("{"))
             {
@@ -73,6 +82,38 @@ namespace PelroRio.Host
                     {
                         parameters[part.Index] = serializer.ReadObject(partReader);
                     }
+                }
+            }
+        }
+
+        public Message SerializeReply(MessageVersion messageVersion, object[] parameters, object result)
+        {
+            return _inner.SerializeReply(messageVersion, parameters, result);
+        }
+    }
+
+    internal class QueryStringRequestFormatter : IDispatchMessageFormatter
+    {
+        private readonly OperationDescription _operation;
+        private readonly QueryStringConverter _converter;
+        private readonly IDispatchMessageFormatter _inner;
+
+        internal QueryStringRequestFormatter(OperationDescription operation, QueryStringConverter converter, IDispatchMessageFormatter inner)
+        {
+            _operation = operation;
+            _converter = converter;
+            _inner = inner;
+        }
+
+        public void DeserializeRequest(Message message, object[] parameters)
+        {
+            NameValueCollection query = HttpUtility.ParseQueryString(message.Headers.To.Query);
+            foreach (MessagePartDescription part in _operation.Messages[0].Body.Parts)
+            {
+                string value = query[part.Name];
+                if (value != null && _converter.CanConvert(part.Type))
+                {
+                    parameters[part.Index] = _converter.ConvertStringToValue(value, part.Type);
                 }
             }
         }

@@ -69,5 +69,13 @@ namespace BackEnd.Tests
             _b.Rows("CrossDef", "Missing:int", "4");
             Assert.Equal("4", Get("CurrencyPair", "GetMissingPairsCountOfPairFamily"));
         }
+
+        [Fact]
+        public void GetAssetDefYearBasisShortTerm_TakesTheAssetFromTheQueryString()
+        {
+            _b.Rows("AssetDef", "Code,yearbasisshortterm:int", "JPY,365");
+            Assert.Equal("365", Get("CurrencyPair", "GetAssetDefYearBasisShortTerm?Asset1=JPY"));
+            Assert.Contains("@Asset1=JPY", _b.SqlOutput);
+        }
     }
 }
