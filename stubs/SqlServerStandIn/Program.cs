@@ -10,7 +10,7 @@
 //   - anything else (INSERT, UPDATE, DELETE, SET, BEGIN TRAN ...): a row count of 0.
 // An output parameter takes the value of the column of its name (without @) in the first row of <name>.csv, else
 // it comes back with the value that was sent (NULL for ParameterDirection.Output); a procedure returns 0. Each request is printed on one line: the procedure name (or the SQL text) and its parameters as
-// @name=value, then what it answered.
+// @name=value, then what it answered; a line read from the input is printed back as it is.
 // Usage: mono SqlServerStandIn.exe [port (1433)] [data folder (./data)]
 using System;
 using System.Collections.Generic;
@@ -36,6 +36,8 @@ namespace SqlServerStandIn
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Print("SqlServerStandIn listening on 127.0.0.1:" + port + ", data folder " + DataFolder);
+            // A line read from the input is printed back: a mark that shows a reader it has read all printed before.
+            new Thread(() => { string line; while ((line = Console.In.ReadLine()) != null) Print(line); }) { IsBackground = true }.Start();
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();

@@ -25,6 +25,7 @@ namespace BackEnd.Tests
         private readonly Process _sql;
         private List<ServiceHost> _hosts;
         private readonly StringBuilder _sqlOutput = new StringBuilder();
+        private int _marksSent, _marksSeen;
 
         public string DataFolder { get; }
         public string HostOutput { get; }
@@ -44,22 +45,31 @@ namespace BackEnd.Tests
                 StartInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "SqlServerStandIn.exe") + "\" " + SqlPort + " \"" + DataFolder + "\"")
                 {
                     UseShellExecute = false,
+                    RedirectStandardInput = true,
                     RedirectStandardOutput = true,
                     RedirectStandardError = true
                 }
             };
-            _sql.OutputDataReceived += (s, e) =>
+            // The stand-in's lines are read on a thread of the fixture's own: the pool's threads lag when it is busy.
+            var reader = new Thread(() =>
             {
-                if (e.Data == null) return;
-                lock (_sqlOutput) _sqlOutput.AppendLine(e.Data);
-                if (e.Data.Contains("listening")) ready.Set();
-            };
+                string line;
+                while ((line = _sql.StandardOutput.ReadLine()) != null)
+                {
+                    lock (_sqlOutput)
+                    {
+                        if (line == "#mark") _marksSeen++; else _sqlOutput.AppendLine(line);
+                        Monitor.PulseAll(_sqlOutput);
+                    }
+                    if (line.Contains("listening")) ready.Set();
+                }
+            }) { IsBackground = true };
             _sql.Start();
-            _sql.BeginOutputReadLine();
+            reader.Start();
             _sql.BeginErrorReadLine();
             if (!ready.Wait(TimeSpan.FromSeconds(30)))
             {
-                throw new InvalidOperationException("The SQL Server stand-in did not start: " + SqlOutput);
+                throw new InvalidOperationException("The SQL Server stand-in did not start: " + _sqlOutput);
             }
 
             // Mono's ServiceHost.Open leaves an ambient transaction on the thread that opens it, which the
@@ -71,10 +81,23 @@ namespace BackEnd.Tests
             HostOutput = output.ToString();
         }
 
-        /// <summary>What the stand-in printed so far: a line a request.</summary>
+        /// <summary>
+        /// What the stand-in printed so far: a line a request. The stand-in prints a request before it answers, and
+        /// prints back a mark sent to it after all it printed before: once the mark is read, so are the requests.
+        /// </summary>
         public string SqlOutput
         {
-            get { lock (_sqlOutput) return _sqlOutput.ToString(); }
+            get
+            {
+                lock (_sqlOutput)
+                {
+                    int mark = ++_marksSent;
+                    _sql.StandardInput.WriteLine("#mark");
+                    _sql.StandardInput.Flush();
+                    while (_marksSeen < mark && Monitor.Wait(_sqlOutput, 10000)) { }
+                    return _sqlOutput.ToString();
+                }
+            }
         }
 
         /// <summary>Writes the rows that a procedure or table answers with.</summary>
