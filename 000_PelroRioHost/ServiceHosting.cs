@@ -94,13 +94,6 @@ namespace PelroRio.Host
             // Mono's HTTP channel takes one request at a time an endpoint; a dispatcher allowed more sessions
             // keeps a pool thread blocked on accepting the next channel, and Mono adds pool threads at only 10
             // a second, so every such thread delays the first requests after the start by a tenth of a second.
-            // These bindings have no sessions, so WCF gives each call an instance of its own unless the service
-            // says otherwise; Mono keeps one instance for every call: per call is what the services expect.
-            ServiceBehaviorAttribute instancing = host.Description.Behaviors.Find<ServiceBehaviorAttribute>();
-            if (instancing != null && instancing.InstanceContextMode == InstanceContextMode.PerSession)
-            {
-                instancing.InstanceContextMode = InstanceContextMode.PerCall;
-            }
             host.Description.Behaviors.Remove<ServiceThrottlingBehavior>();
             host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 1 });
             host.Open();
