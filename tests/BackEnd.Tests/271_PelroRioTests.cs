@@ -15,11 +15,11 @@ namespace BackEnd.Tests
             _b = b;
         }
 
-        // The operations take message contracts: the body wrapper is the request class, and AP_User a header.
-        private string Call(string operation, string request, string body)
+        // The operations take message contracts: the body wrapper is the request class, and one member a header.
+        private string Call(string operation, string request, string body, string header = "<AP_User xmlns=\"http://tempuri.org/\">u1</AP_User>")
         {
             var (status, answer) = _b.SoapEnvelope(_b.Address(Part, "VolQuery"), "http://tempuri.org/IVolQuery/" + operation,
-                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header><AP_User xmlns=\"http://tempuri.org/\">u1</AP_User></s:Header><s:Body><"
+                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header>" + header + "</s:Header><s:Body><"
                 + request + " xmlns=\"http://tempuri.org/\">" + body + "</" + request + "></s:Body></s:Envelope>");
             return (int)status == 200 ? answer : "HTTP " + (int)status + ": " + answer;
         }
@@ -39,6 +39,47 @@ namespace BackEnd.Tests
             Assert.True(body.Contains(">true</RequestStatus>"), body);
             Assert.Contains("IR1>1.5<", body);
             Assert.Contains("IR2>1.5<", body);
+        }
+    
+        private const string Arrays = " xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><a:double>";
+
+        [Fact]
+        public void PelroRio_VolQuery_WithNoVolsInTheDatabase_AnswersNoData()
+        {
+            string body = Call("PelroRio_VolQuery", "VolqueryRequest",
+                "<ID_2>0</ID_2><StrikeCount>1</StrikeCount><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
+                + "<inputExpiryDays>30</inputExpiryDays><inputFixing_Days" + Arrays + "30</a:double></inputFixing_Days><inputForward_Days" + Arrays + "32</a:double></inputForward_Days>"
+                + "<inputSDFlag>STRIKE</inputSDFlag><inputSDValue" + Arrays + "1.1</a:double></inputSDValue><inputSpot>1.1</inputSpot>",
+                "<inputVolType xmlns=\"http://tempuri.org/\">SMILE</inputVolType>");
+
+            Assert.True(body.Contains(">true</RequestStatus>"), body);
+            Assert.Contains("NO_DATA_IN_DATABASE</ResponseFlag>", body);
+        }
+
+        [Fact]
+        public void PelroRio_VolQuery_Backsolve_WithNoVols_FindsNoStrike()
+        {
+            string body = Call("PelroRio_VolQuery_Backsolve", "VolqueryBacksolveRequest",
+                "<CPFlag>CALL</CPFlag><CcyBasis1>360</CcyBasis1><CcyBasis2>360</CcyBasis2><CcyPair>EUR - USD</CcyPair><CustomerYield>8</CustomerYield><EntityID>0</EntityID>"
+                + "<Expiry>90</Expiry><FD>0.5</FD><FixingDays" + Arrays + "90</a:double></FixingDays><ForwardDays" + Arrays + "92</a:double></ForwardDays><MMSpread>0.5</MMSpread>"
+                + "<OptionPremBasedOn>PRINCIPAL</OptionPremBasedOn><PremSpread>2</PremSpread><PremSpreadBasedOn>PREMIUM</PremSpreadBasedOn><Q>1</Q><R>2</R><RMMargin>1</RMMargin>"
+                + "<T_fwd>0.25</T_fwd><T_mat>0.25</T_mat><T_set>90</T_set><Vol>10</Vol><VolqueryMethodType>1</VolqueryMethodType><volType_Bid_Mid_Ask>MID</volType_Bid_Mid_Ask>",
+                "<S0 xmlns=\"http://tempuri.org/\">1.25</S0>");
+
+            Assert.True(body.Contains(">true</RequestStatus>"), body);
+            Assert.Contains("<Strike>0</Strike>", body);
+        }
+
+        [Fact]
+        public void PelroRio_VolQuery_VolSurfCheckWrapper_WithNoVols_AnswersNoData()
+        {
+            string body = Call("PelroRio_VolQuery_VolSurfCheckWrapper", "PelroRio_VolQuery_VolSurfCheckWrapperRequest",
+                "<ID_2>0</ID_2><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
+                + "<inputExpiryDays" + Arrays + "30</a:double></inputExpiryDays>",
+                "<inputTSDFlag xmlns=\"http://tempuri.org/\">D</inputTSDFlag>");
+
+            Assert.True(body.Contains(">false</RequestStatus>"), body);
+            Assert.Contains("NO_DATA_IN_DATABASE</ResponseFlag>", body);
         }
     }
 }

@@ -401,11 +401,12 @@ namespace PelroRio.Services.FXCashRates
                 oFXRatesResponse = new FXRatesResponseDTO();
 
                 objUtilityFunctions.AssignInputData(oFXRatesRequest, oFXRatesRequest.NearLegDetails, dictErrorCodeMapping, ref objForwardVariableSet);
+                objForwardVariableSet.SwapPointsTable = objPrimaryFunctions.GetSwapPoints(objForwardVariableSet);
                 // The response carries the spot data only when the spot lookup succeeds. Otherwise
                 // only the status is set.
                 if (objPrimaryFunctions.GetSpotRatesAndFactor(ref objForwardVariableSet))
                 {
-                    objUtilityFunctions.AssignOutputData(objForwardVariableSet, ref oFXRatesResponse);
+                    oFXRatesResponse.NearLegResponse = objUtilityFunctions.AssignOutputData(objForwardVariableSet, ref oFXRatesResponse);
                     oFXRatesResponse.RequestStatus = true;
                 }
                 else
