@@ -47,11 +47,11 @@ namespace BackEnd.Tests
                 + "<d:ValueDate>" + valueDate + "T00:00:00</d:ValueDate></p:PairDateInfo></l:PairDates></a:" + name + ">";
         }
 
-        // EURUSD spot 1.1/1.1002 with swap points 20/25 at 30 days and 40/50 at 60 days (point shift 4), GBPUSD points 10/28 flat.
-        private void MarketRows()
+        // EURUSD (or EURGBP, of legs EURUSD/GBPUSD) spot 1.1/1.1002 with swap points 20/25 at 30 days and 40/50 at 60 days (point shift 4), GBPUSD points 10/28 flat.
+        private void MarketRows(string asset2 = "USD")
         {
             _b.Rows("CrossDef", "PairID:bigint,PairCode,RateDecimalPlaces:decimal,PointShift:decimal,Asset1,Asset2,Left_USD_Pair,Right_USD_Pair,Bid_Calculation_Method,Ask_Calculation_Method,FX_Swap_DecimalRate:decimal",
-                "1,EURUSD,4,4,EUR,USD,EURUSD,GBPUSD,LBDRA,LADRB,4");
+                "1,EUR" + asset2 + ",4,4,EUR," + asset2 + ",EURUSD,GBPUSD,LBDRA,LADRB,4");
             _b.Rows("VW_FXSpotBidAskRate", "BidSpot:decimal,AskSpot:decimal", "1.1,1.1002");
             _b.Rows("RatesSwapPoints", "CurrencyPair,TenorDays:int,BidSwapPoints:decimal,AskSwapPoints:decimal,PointShift:decimal,TenorCode",
                 "EURUSD,30,20,25,4,1M", "EURUSD,60,40,50,4,2M", "GBPUSD,30,10,28,4,1M", "GBPUSD,60,10,28,4,2M");
@@ -79,7 +79,7 @@ namespace BackEnd.Tests
             var (status, body) = Rates("GetSpotRatesAndSpotFactor", "FXC", "EURUSD", Leg("NearLegDetails", "2024-02-17"));
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains(">true</RequestStatus>", body);
+            Assert.Contains("RequestStatus>true<", body);
             Assert.Contains("SpotRate>1.1<", body);
             Assert.Contains("SpotFactor>1<", body);
         }
@@ -87,7 +87,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetRatesForSimulator_TakesTheCrossDatesFromTheDateCalculation()
         {
-            MarketRows();
+            MarketRows("GBP");
             _b.Rows("usp_Date_Calculation_FXCash", "Spot Date:datetime,Adjusted Date:datetime,Expiry Date:datetime", "2024-01-03,2024-02-17,2024-02-15");
             _b.Rows("Product_Class", "Product_ID:bigint", "7");
 
@@ -111,8 +111,8 @@ namespace BackEnd.Tests
             // The stand-in has no CalCusFXRollOverRate function: the answer is blank, which fails.
             Assert.Equal(500, (int)status);
             Assert.Contains("CalCusFXRollOverRate(@CusBuyCcy", _b.SqlOutput);
-            Assert.Contains("@CusBuyCcy=EUR, @CusBuyAmt=100, @CusSellCcy=USD", _b.SqlOutput);
-            Assert.Contains("@SpotRate=1.1002, @DealRate=1.09", _b.SqlOutput);
+            Assert.Contains("@CusBuyCcy=EUR @CusBuyAmt=100 @CusSellCcy=USD", _b.SqlOutput);
+            Assert.Contains("@SpotRate=1.1002 @DealRate=1.09", _b.SqlOutput);
         }
     }
 }

@@ -47,7 +47,7 @@ namespace BackEnd.Tests
         public void PelroRio_VolQuery_WithNoVolsInTheDatabase_AnswersNoData()
         {
             string body = Call("PelroRio_VolQuery", "VolqueryRequest",
-                "<ID_2>0</ID_2><StrikeCount>1</StrikeCount><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
+                "<AP_User>u1</AP_User><ID_2>0</ID_2><StrikeCount>1</StrikeCount><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
                 + "<inputExpiryDays>30</inputExpiryDays><inputFixing_Days" + Arrays + "30</a:double></inputFixing_Days><inputForward_Days" + Arrays + "32</a:double></inputForward_Days>"
                 + "<inputSDFlag>STRIKE</inputSDFlag><inputSDValue" + Arrays + "1.1</a:double></inputSDValue><inputSpot>1.1</inputSpot>",
                 "<inputVolType xmlns=\"http://tempuri.org/\">SMILE</inputVolType>");
@@ -60,7 +60,7 @@ namespace BackEnd.Tests
         public void PelroRio_VolQuery_Backsolve_WithNoVols_FindsNoStrike()
         {
             string body = Call("PelroRio_VolQuery_Backsolve", "VolqueryBacksolveRequest",
-                "<CPFlag>CALL</CPFlag><CcyBasis1>360</CcyBasis1><CcyBasis2>360</CcyBasis2><CcyPair>EUR - USD</CcyPair><CustomerYield>8</CustomerYield><EntityID>0</EntityID>"
+                "<AP_User>u1</AP_User><CPFlag>CALL</CPFlag><CcyBasis1>360</CcyBasis1><CcyBasis2>360</CcyBasis2><CcyPair>EUR - USD</CcyPair><CustomerYield>8</CustomerYield><EntityID>0</EntityID>"
                 + "<Expiry>90</Expiry><FD>0.5</FD><FixingDays" + Arrays + "90</a:double></FixingDays><ForwardDays" + Arrays + "92</a:double></ForwardDays><MMSpread>0.5</MMSpread>"
                 + "<OptionPremBasedOn>PRINCIPAL</OptionPremBasedOn><PremSpread>2</PremSpread><PremSpreadBasedOn>PREMIUM</PremSpreadBasedOn><Q>1</Q><R>2</R><RMMargin>1</RMMargin>"
                 + "<T_fwd>0.25</T_fwd><T_mat>0.25</T_mat><T_set>90</T_set><Vol>10</Vol><VolqueryMethodType>1</VolqueryMethodType><volType_Bid_Mid_Ask>MID</volType_Bid_Mid_Ask>",
@@ -74,7 +74,7 @@ namespace BackEnd.Tests
         public void PelroRio_VolQuery_VolSurfCheckWrapper_WithNoVols_AnswersNoData()
         {
             string body = Call("PelroRio_VolQuery_VolSurfCheckWrapper", "PelroRio_VolQuery_VolSurfCheckWrapperRequest",
-                "<ID_2>0</ID_2><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
+                "<AP_User>u1</AP_User><ID_2>0</ID_2><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
                 + "<inputExpiryDays" + Arrays + "30</a:double></inputExpiryDays>",
                 "<inputTSDFlag xmlns=\"http://tempuri.org/\">D</inputTSDFlag>");
 
