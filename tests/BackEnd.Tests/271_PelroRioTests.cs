@@ -47,13 +47,15 @@ namespace BackEnd.Tests
         public void PelroRio_VolQuery_WithNoVolsInTheDatabase_AnswersNoData()
         {
             string body = Call("PelroRio_VolQuery", "VolqueryRequest",
-                "<AP_User>u1</AP_User><ID_2>0</ID_2><StrikeCount>1</StrikeCount><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
+                "<AP_User>u1</AP_User><ID_2>0</ID_2><ID_3>NO</ID_3><StrikeCount>1</StrikeCount><VolqueryMethodType>1</VolqueryMethodType><inputActivateFlag>YYYYYYYYYYYYYYNN</inputActivateFlag>"
+                + "<inputBidAsk_ATMVol_Spread>DEFAULT</inputBidAsk_ATMVol_Spread><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
                 + "<inputExpiryDays>30</inputExpiryDays><inputFixing_Days" + Arrays + "30</a:double></inputFixing_Days><inputForward_Days" + Arrays + "32</a:double></inputForward_Days>"
-                + "<inputSDFlag>STRIKE</inputSDFlag><inputSDValue" + Arrays + "1.1</a:double></inputSDValue><inputSpot>1.1</inputSpot>",
+                + "<inputIR_Interpolation_Method>LINEAR</inputIR_Interpolation_Method><inputInterpolationMethod>LINEAR</inputInterpolationMethod>"
+                + "<inputSDFlag>STRIKE</inputSDFlag><inputSDValue" + Arrays + "1.1</a:double></inputSDValue><inputSpot>1.1</inputSpot><inputTSDFlag>TRADER</inputTSDFlag>",
                 "<inputVolType xmlns=\"http://tempuri.org/\">SMILE</inputVolType>");
 
             Assert.True(body.Contains(">true</RequestStatus>"), body);
-            Assert.Contains("NO_DATA_IN_DATABASE</ResponseFlag>", body);
+            Assert.True(body.Contains("NO_DATA_IN_DATABASE</ResponseFlag>"), body);
         }
 
         [Fact]
@@ -61,13 +63,13 @@ namespace BackEnd.Tests
         {
             string body = Call("PelroRio_VolQuery_Backsolve", "VolqueryBacksolveRequest",
                 "<AP_User>u1</AP_User><CPFlag>CALL</CPFlag><CcyBasis1>360</CcyBasis1><CcyBasis2>360</CcyBasis2><CcyPair>EUR - USD</CcyPair><CustomerYield>8</CustomerYield><EntityID>0</EntityID>"
-                + "<Expiry>90</Expiry><FD>0.5</FD><FixingDays" + Arrays + "90</a:double></FixingDays><ForwardDays" + Arrays + "92</a:double></ForwardDays><MMSpread>0.5</MMSpread>"
+                + "<Expiry>90</Expiry><FD>0.5</FD><FixingDays" + Arrays + "90</a:double></FixingDays><ForwardDays" + Arrays + "92</a:double></ForwardDays><IRIM>LINEAR</IRIM><MMSpread>0.5</MMSpread>"
                 + "<OptionPremBasedOn>PRINCIPAL</OptionPremBasedOn><PremSpread>2</PremSpread><PremSpreadBasedOn>PREMIUM</PremSpreadBasedOn><Q>1</Q><R>2</R><RMMargin>1</RMMargin>"
-                + "<T_fwd>0.25</T_fwd><T_mat>0.25</T_mat><T_set>90</T_set><Vol>10</Vol><VolqueryMethodType>1</VolqueryMethodType><volType_Bid_Mid_Ask>MID</volType_Bid_Mid_Ask>",
+                + "<T_fwd>0.25</T_fwd><T_mat>0.25</T_mat><T_set>90</T_set><VIM>LINEAR</VIM><Vol>10</Vol><VolqueryMethodType>1</VolqueryMethodType><volType_Bid_Mid_Ask>MID</volType_Bid_Mid_Ask>",
                 "<S0 xmlns=\"http://tempuri.org/\">1.25</S0>");
 
             Assert.True(body.Contains(">true</RequestStatus>"), body);
-            Assert.Contains("<Strike>0</Strike>", body);
+            Assert.True(body.Contains("<Strike>0</Strike>"), body);
         }
 
         [Fact]
@@ -76,10 +78,10 @@ namespace BackEnd.Tests
             string body = Call("PelroRio_VolQuery_VolSurfCheckWrapper", "PelroRio_VolQuery_VolSurfCheckWrapperRequest",
                 "<AP_User>u1</AP_User><ID_2>0</ID_2><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
                 + "<inputExpiryDays" + Arrays + "30</a:double></inputExpiryDays>",
-                "<inputTSDFlag xmlns=\"http://tempuri.org/\">D</inputTSDFlag>");
+                "<inputTSDFlag xmlns=\"http://tempuri.org/\">TRADER</inputTSDFlag>");
 
             Assert.True(body.Contains(">false</RequestStatus>"), body);
-            Assert.Contains("NO_DATA_IN_DATABASE</ResponseFlag>", body);
+            Assert.True(body.Contains("NO_DATA_IN_DATABASE</ResponseFlag>"), body);
         }
     }
 }

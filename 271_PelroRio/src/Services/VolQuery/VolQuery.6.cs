@@ -373,7 +373,8 @@ namespace PelroRio.Services.VolQuery
                 inputMisc1 = inputMisc1,
                 inputMisc2 = inputMisc2,
                 Rate_Interpolation_Basis = Rate_Interpolation_Basis,
-                LogFile = LogFile
+                LogFile = LogFile,
+                VolqueryMethodType = VolqueryMethodType
             };
             PelroRio.DataContracts.VolQuery.VolqueryResponse oVolResp;
             VolQuery oVolQuery = new VolQuery();
