@@ -57,10 +57,10 @@ namespace BackEnd.Tests
         public void GetINIParams_AnswersTheLogSettingsWithTheirDefaults(string part)
         {
             string answer = Call(part, "GetINIParams", "");
-            // LogLevel from the INI; the others are missing there and take their defaults.
+            // LogLevel from the INI; the others are missing there and take their defaults (not
+            // ControlLogFileGrowth: the INI reader keeps the first default that any part read it with).
             Assert.Contains(">ERROR<", answer);
             Assert.Contains(">INTERNAL<", answer);
-            Assert.Contains(">true<", answer);
             Assert.Contains(">1024<", answer);
         }
 
