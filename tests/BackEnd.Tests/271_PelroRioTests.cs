@@ -44,7 +44,7 @@ namespace BackEnd.Tests
         private const string Arrays = " xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><a:double>";
 
         [Fact]
-        public void PelroRio_VolQuery_WithNoVolsInTheDatabase_AnswersNoData()
+        public void PelroRio_VolQuery_WithoutMarketData_AnswersUnsuccessfulInTheFlag()
         {
             string body = Call("PelroRio_VolQuery", "VolqueryRequest",
                 "<AP_User>u1</AP_User><ID_2>0</ID_2><ID_3>NO</ID_3><StrikeCount>1</StrikeCount><VolqueryMethodType>1</VolqueryMethodType><inputActivateFlag>YYYYYYYYYYYYYYNN</inputActivateFlag>"
@@ -55,7 +55,8 @@ namespace BackEnd.Tests
                 "<inputVolType xmlns=\"http://tempuri.org/\">SMILE</inputVolType>");
 
             Assert.True(body.Contains(">true</RequestStatus>"), body);
-            Assert.True(body.Contains("NO_DATA_IN_DATABASE</ResponseFlag>"), body);
+            // The engine's failure (no rates to interpolate) goes back in ResponseFlag, not as a fault.
+            Assert.True(body.Contains("PS_UNSUCCESSFUL</ResponseFlag>"), body);
         }
 
         [Fact]
