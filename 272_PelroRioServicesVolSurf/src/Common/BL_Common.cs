@@ -222,7 +222,7 @@ namespace PelroRio.Services.VolSurf.Common
         /// <summary>
         /// Convert A Deposit Into Yield
         /// </summary>
-        public long DepoToYield_PelroRio(double Depo, double Tenure, double Basis, double Return_Yield)
+        public long DepoToYield_PelroRio(double Depo, double Tenure, double Basis, ref double Return_Yield)
         {
             try
             {
@@ -238,9 +238,8 @@ namespace PelroRio.Services.VolSurf.Common
                 else
                 {
                     // Continuously compounded yield: 100*ln(1+r*t/B)*B/t. Example: Depo 5, Tenure
-                    // 360, Basis 360 gives about 4.879. Return_Yield is passed by value, so the
-                    // caller never sees it; the method returns only 1 on success or 0 for zero
-                    // tenure.
+                    // 360, Basis 360 gives about 4.879. The method returns 1 on success or 0 for
+                    // zero tenure.
                     Return_Yield = 100 * Math.Log(1 + (Depo / 100) * (Tenure / ZeroCheck(Basis))) * Basis / ZeroCheck(Tenure);
                     return 1;
                 }

@@ -40,7 +40,7 @@ namespace PelroRio.Services.VolSurf.Volatility
         bool DeleteVolatilityFavourites(string I_strUserCalculatingVolsLocal, string Login, string strccy, string FavouriteName);
         [OperationContract]
         [WebGet(UriTemplate = "SaveVolatilityFavourites", ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
-        bool SaveVolatilityFavourites(string I_strUserCalculatingVolsLocal, SaveVolatilityFavouritesData[] Volatilityfavouries, string Login, string FavouriteName);
+        bool SaveVolatilityFavourites(string I_strUserCalculatingVolsLocal, SaveVolatilityFavouritesRequest[] Volatilityfavouries, string Login, string FavouriteName);
         [OperationContract]
         [WebGet(UriTemplate = "SaveRatesVolTenorCode", ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
         bool SaveRatesVolTenorCode(VolTenorEditorUpdateRequest[] Request);

@@ -360,7 +360,7 @@ namespace PelroRio.Services.VolSurf.Volatility
         /// Saves the favourite rows under FavouriteName for Login. I_strUserCalculatingVolsLocal is
         /// passed through as it stands.
         /// </summary>
-        public bool SaveVolatilityFavourites(string I_strUserCalculatingVolsLocal, SaveVolatilityFavouritesData[] Volatilityfavouries, String Login, string FavouriteName)
+        public bool SaveVolatilityFavourites(string I_strUserCalculatingVolsLocal, SaveVolatilityFavouritesRequest[] Volatilityfavouries, String Login, string FavouriteName)
         {
 
             try
