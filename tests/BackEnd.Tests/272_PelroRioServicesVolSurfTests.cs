@@ -26,7 +26,7 @@ namespace BackEnd.Tests
         [Fact]
         public void HostOpensEveryServiceOfThePart()
         {
-            foreach (var service in new[] { "Common", "CurrencyPair", "SpecialDays", "VolQuery" })
+            foreach (var service in new[] { "Common", "CurrencyPair", "SpecialDays", "VolQuery", "Volatility", "Rates" })
             {
                 Assert.Contains(_b.Address(Part, service), _b.HostOutput);
             }
@@ -45,6 +45,8 @@ namespace BackEnd.Tests
             "[{\"Id\":1,\"Code\":\"EURUSD\",\"Asset1\":\"EUR\",\"Asset2\":\"USD\",\"Delta_Reference_Ccy\":\"EUR\"}]")]
         [InlineData("CurrencyPair", "GetCurrencyDetails", "AssetDef", "ID:int,Code,DayBasis:int,LongName", "3,JPY,365,Yen", "\"Code\":\"JPY\",\"DayBasis\":365,")]
         [InlineData("CurrencyPair", "GetParentPairOfFamilySpread", "Pair_Family_Spread", "Child_Pair", "EURJPY", "[{\"Child_Pair\":\"EURJPY\"}]")]
+        [InlineData("Volatility", "GetPairAtmDetails", "Pair_Family_Spread", "Child_Pair,Parent_Pair,PCS_Type,SoftMaturity,ATM:decimal", "EURJPY,EURUSD,C,1M,9.5",
+            "[{\"ATM\":9.5,\"Child_Pair\":\"EURJPY\",\"PCS_Type\":\"C\",\"Parent_Pair\":\"EURUSD\",\"SoftMaturity\":\"1M\"}]")]
         [InlineData("CurrencyPair", "Fill_CurrencyPair", "CrossDef", "ID:int,pair", "2,USDJPY", "[{\"Id\":2,\"pair\":\"USDJPY\"}]")]
         public void ReadJobs_AnswerTheRowsAsJson(string service, string operation, string table, string header, string row, string expected)
         {
@@ -76,6 +78,43 @@ namespace BackEnd.Tests
             _b.Rows("AssetDef", "Code,yearbasisshortterm:int", "JPY,365");
             Assert.Equal("365", Get("CurrencyPair", "GetAssetDefYearBasisShortTerm?Asset1=JPY"));
             Assert.Contains("@Asset1=JPY", _b.SqlOutput);
+        }
+    
+        [Fact]
+        public void Volatility_GetMaturityFromVolatilitySurface_ReadsThePairsMaturities()
+        {
+            _b.Rows("VolatilitySurface", "Maturity:int,SoftMaturity", "30,1M", "91,3M");
+            Assert.Equal("[{\"Maturity\":30,\"SoftMaturity\":\"1M\"},{\"Maturity\":91,\"SoftMaturity\":\"3M\"}]",
+                Get("Volatility", "GetMaturityFromVolatilitySurface?strccy=EURUSD"));
+            Assert.Contains("@Pair=EURUSD", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Volatility_DeleteVolatilityFavourites_DeletesTheLoginsFavourite()
+        {
+            Assert.Equal("true", Get("Volatility", "DeleteVolatilityFavourites?Login=alice&strccy=EURUSD&FavouriteName=Mine"));
+            Assert.Contains("@FavouriteName=Mine", _b.SqlOutput);
+        }
+
+        // The money rates (X: days, Y: rate) interpolated at Days; DepoYN=N turns the deposit rate into a yield on the currency's basis.
+        [Theory]
+        [InlineData("GetInterestRate?Ccy=USD&Days=60", "2")]
+        [InlineData("GetInterestRate?Ccy=USD&Days=30&DepoYN=N", "0.99958")]
+        [InlineData("GetInterestRate_New_volquery?Ccy=USD&Days=30", "1")]
+        public void Rates_GetInterestRate_InterpolatesTheMoneyRates(string operation, string expected)
+        {
+            _b.Rows("RatesMoney", "Xaxis:int,Yaxis:decimal", "30,1", "90,3");
+            _b.Rows("AssetDef", "Code,yearbasisshortterm:int", "USD,360");
+            Assert.StartsWith(expected, Get("Rates", operation));
+        }
+
+        [Fact]
+        public void Rates_GetFxRate_AnswersTheLatestSpotOrOneForTheSameCurrency()
+        {
+            _b.Rows("RatesSpotRates", "CurrencySpotRate:decimal", "1.25");
+            Assert.Equal("1.25", Get("Rates", "FxRate?strCCY1=EUR&strCCY2=USD"));
+            Assert.Contains("@Ccy2=USD", _b.SqlOutput);
+            Assert.Equal("1", Get("Rates", "FxRate?strCCY1=USD&strCCY2=USD"));
         }
     }
 }
