@@ -8,6 +8,7 @@
 //   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM;
 //   - no file: one result set with one nvarchar column named Empty and no rows;
 //   - anything else (INSERT, UPDATE, DELETE, SET, BEGIN TRAN ...): a row count of 0.
+//   - SqlBulkCopy: the destination's columns are those of <data>/<table>.csv; the rows it sends are printed (BulkLoad.cs).
 // An output parameter takes the value of the column of its name (without @) in the first row of <name>.csv, else
 // it comes back with the value that was sent (NULL for ParameterDirection.Output); a procedure returns 0. Each request is printed on one line: the procedure name (or the SQL text) and its parameters as
 // @name=value, then what it answered; a line read from the input is printed back as it is.
@@ -97,6 +98,7 @@ namespace SqlServerStandIn
                                 case 0x01: Batch(data, w); break;
                                 case 0x03: Rpc(data, w); break;
                                 case 0x0E: TransactionRequest(data, w); break;
+                                case 0x07: BulkLoad.Load(data, w); break;
                                 case 0x06: w.Done(0xFD, TdsWriter.DoneAttn, 0); break;
                                 default: Program.Print("? packet type " + type); w.Done(0xFD, 0, 0); break;
                             }
@@ -215,7 +217,7 @@ namespace SqlServerStandIn
             r.SkipAllHeaders();
             string sql = r.Ucs2((data.Length - r.Pos) / 2);
             request = "SQL " + sql.Trim();
-            string answer = RunSql(sql, w, 0xFD);
+            string answer = BulkLoad.Answer(sql, w) ?? RunSql(sql, w, 0xFD);
             w.ClearLastMore();
             Program.Print(request + " => " + answer);
         }

@@ -70,12 +70,14 @@ namespace BackEnd.Tests
             string local = Folder("mdc038");
             Remote("MDC_038.csv", "U1,ROLE 12\nU2,Role7\n");
             _b.Rows("TELVODEX_Template_master", SftpTemplate("MDC_038.csv", local, "MDC_038.csv", local));
-            int purges = Lines("DELETE FROM", "CES_MDC_STAGING"), bulks = Lines("FMTONLY", "CES_MDC_STAGING");
+            _b.Rows("CES_MDC_STAGING", "Field1,Field2,InternalGroupID,CreatedAt:datetime,ProcessingStatus"); // its columns
+            int purges = Lines("DELETE FROM", "CES_MDC_STAGING");
             Call("038_PelroRio", "ImportMDCData", Request("http://PelroRio/DataContracts/Profiling/09/MAR/2022/MDCDataImportRequest/"));
             Assert.True(Sql("DELETE FROM", "CES_MDC_STAGING", purges + 1));
             Assert.Equal("U1,ROLE 12\nU2,Role7\n", Archived(local));
-            // The rows go by SqlBulkCopy, whose rows the stand-in does not take: only its request is seen.
-            Assert.True(Sql("FMTONLY", "CES_MDC_STAGING", bulks + 1));
+            // The staged rows (SqlBulkCopy): the group is the role without its prefix.
+            Assert.True(Sql("BULK CES_MDC_STAGING Field1=U1 Field2=ROLE 12 InternalGroupID=12 CreatedAt=", "ProcessingStatus=PENDING", 1));
+            Assert.True(Sql("BULK CES_MDC_STAGING Field1=U2 Field2=Role7 InternalGroupID=7 CreatedAt=", "ProcessingStatus=PENDING", 1));
         }
 
         [Fact]
@@ -99,12 +101,13 @@ namespace BackEnd.Tests
             const string line = "U3,ROLE 5,Ann,Lee,Ng,ann@x,EU,OU1\n"; // 232's MDC line: 8 fields
             string remote = Remote("MDC_232.csv", line);
             _b.Rows("TELVODEX_Template_master", SftpTemplate("MDC_232.csv", local, "MDC_232.csv", local));
-            int purges = Lines("DELETE FROM", "CES_MDC_STAGING"), bulks = Lines("FMTONLY", "CES_MDC_STAGING");
+            _b.Rows("CES_MDC_STAGING", "Id:bigint,UserCode,RoleName,InternalGroupID,UserFirstName,UserLastName1,UserLastName2,Email,Geography,OrganizationalUnit,CreatedAt:datetime,ProcessingStatus");
+            int purges = Lines("DELETE FROM", "CES_MDC_STAGING");
             Call("232_PelroRio", "ImportMDCData", Request("http://PelroRio/DataContracts/Profiling/15/MAR/2022/CESPROFILERequest/"));
             Assert.True(Sql("DELETE FROM", "CES_MDC_STAGING", purges + 1));
             Assert.Equal(line, Archived(local));
             Assert.False(File.Exists(remote)); // 180's SFTPHelper removes what it downloads
-            Assert.True(Sql("FMTONLY", "CES_MDC_STAGING", bulks + 1));
+            Assert.True(Sql("BULK CES_MDC_STAGING Id=1 UserCode=U3 RoleName=ROLE 5 InternalGroupID=5 UserFirstName=Ann UserLastName1=Lee UserLastName2=Ng Email=ann@x Geography=EU OrganizationalUnit=OU1 CreatedAt=", "ProcessingStatus=PENDING", 1));
         }
 
         [Fact]
@@ -115,7 +118,8 @@ namespace BackEnd.Tests
             Remote("MDA_232.csv", "U4,S1,ROLE,SALES\n");
             _b.Rows("TELVODEX_Template_master", SftpTemplate("MDA_232.csv", local, "MDA_232.csv", local));
             int counts = Count("CES_MDC_Staging");
-            int purges = Lines("DELETE FROM", "CES_MDA_STAGING"), bulks = Lines("FMTONLY", "CES_MDA_STAGING");
+            _b.Rows("CES_MDA_STAGING", "Id:bigint,UserCode,SetCode,AttributeName,AttributeValue,CreatedAt:datetime,ProcessingStatus");
+            int purges = Lines("DELETE FROM", "CES_MDA_STAGING");
             _b.Rows("CES_MDC_Staging", "Count:int", "0");
             Call("232_PelroRio", "ImportMDAData", Request(ns));
             Assert.True(Sql("COUNT(1)", "CES_MDC_Staging", counts + 1));
@@ -126,7 +130,7 @@ namespace BackEnd.Tests
             Call("232_PelroRio", "ImportMDAData", Request(ns));
             Assert.True(Sql("DELETE FROM", "CES_MDA_STAGING", purges + 1));
             Assert.Equal("U4,S1,ROLE,SALES\n", Archived(local));
-            Assert.True(Sql("FMTONLY", "CES_MDA_STAGING", bulks + 1));
+            Assert.True(Sql("BULK CES_MDA_STAGING Id=1 UserCode=U4 SetCode=S1 AttributeName=ROLE AttributeValue=SALES CreatedAt=", "ProcessingStatus=PENDING", 1));
         }
 
         [Fact]
