@@ -96,11 +96,11 @@ namespace BackEnd.Tests
             Assert.Contains("@FavouriteName=Mine", _b.SqlOutput);
         }
 
-        // The money rates (X: days, Y: rate) interpolated at Days; DepoYN=N turns the deposit rate into a yield on the currency's basis.
+        // The money rates (X: days, Y: rate) interpolated at Days (held flat past the last); DepoYN=N turns the deposit rate into a yield on the currency's basis.
         [Theory]
         [InlineData("GetInterestRate?Ccy=USD&Days=60", "2")]
         [InlineData("GetInterestRate?Ccy=USD&Days=30&DepoYN=N", "0.99958")]
-        [InlineData("GetInterestRate_New_volquery?Ccy=USD&Days=30", "1")]
+        [InlineData("GetInterestRate_New_volquery?Ccy=USD&Days=120", "3")]
         public void Rates_GetInterestRate_InterpolatesTheMoneyRates(string operation, string expected)
         {
             _b.Rows("RatesMoney", "Xaxis:int,Yaxis:decimal", "30,1", "90,3");

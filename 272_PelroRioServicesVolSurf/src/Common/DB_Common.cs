@@ -546,9 +546,9 @@ namespace PelroRio.Services.VolSurf.Common
                 {
                     pRateReturn = Yvals[0];
                 }
-                else if ((Xvals.GetUpperBound(0) != 0) && (objInterpoNew.xvalue >= Xvals.Length-1))
+                else if ((Xvals.GetUpperBound(0) != 0) && (objInterpoNew.xvalue >= Xvals[Xvals.GetUpperBound(0) - 1]))
                 {
-                    pRateReturn = Yvals[Xvals.GetUpperBound(0)];
+                    pRateReturn = Yvals[Xvals.GetUpperBound(0) - 1];
                 }
                 else
                 {
