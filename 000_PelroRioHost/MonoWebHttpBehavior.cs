@@ -16,9 +16,10 @@ namespace PelroRio.Host
     /// <summary>
     /// The web behaviour of the REST endpoints. Mono's own formatter fails on a wrapped JSON request with
     /// more than one parameter (and then ends the process), so such requests are read here: each member
-    /// of the JSON object is the parameter of its name. A WebGet operation whose UriTemplate names no
-    /// parameter gets them from the query string by name, as a template of .NET's default form would
-    /// ("Operation?p1={p1}&amp;..."); Mono would leave them null.
+    /// of the JSON object is the parameter of its name. A WebGet operation whose UriTemplate is given but
+    /// names no parameter gets them from the query string by name, as a template of .NET's default form
+    /// would ("Operation?p1={p1}&amp;..."); Mono would leave them null (.NET would not open such an operation:
+    /// a GET has no body to carry them). Without a UriTemplate Mono's default one binds them so itself.
     /// </summary>
     public class MonoWebHttpBehavior : WebHttpBehavior
     {
@@ -26,7 +27,7 @@ namespace PelroRio.Host
         {
             IDispatchMessageFormatter inner = base.GetRequestDispatchFormatter(operationDescription, endpoint);
             WebGetAttribute get = operationDescription.Behaviors.Find<WebGetAttribute>();
-            if (get != null && !(get.UriTemplate ?? "").Contains("{"))
+            if (get != null && get.UriTemplate != null && !get.UriTemplate.Contains("{"))
             {
                 return new QueryStringRequestFormatter(operationDescription, GetQueryStringConverter(operationDescription), inner);
             }

@@ -91,6 +91,22 @@ namespace PelroRio.Host
             {
                 aspNet.RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed;
             }
+            // These bindings have no sessions, so WCF gives each call an instance of its own unless the service
+            // says otherwise; Mono keeps one instance for every call: per call is what the services expect.
+            // Mono opens a per-call service only with a public constructor of no arguments unless an instance
+            // provider makes its instances: PerCallInstanceProvider does, with a non-public one too, as WCF does.
+            ServiceBehaviorAttribute instancing = host.Description.Behaviors.Find<ServiceBehaviorAttribute>();
+            if (instancing.InstanceContextMode == InstanceContextMode.PerSession)
+            {
+                instancing.InstanceContextMode = InstanceContextMode.PerCall;
+            }
+            if (instancing.InstanceContextMode == InstanceContextMode.PerCall)
+            {
+                foreach (ServiceEndpoint endpoint in host.Description.Endpoints)
+                {
+                    endpoint.Behaviors.Add(new PerCallInstanceProvider());
+                }
+            }
             // Mono's HTTP channel takes one request at a time an endpoint; a dispatcher allowed more sessions
             // keeps a pool thread blocked on accepting the next channel, and Mono adds pool threads at only 10
             // a second, so every such thread delays the first requests after the start by a tenth of a second.

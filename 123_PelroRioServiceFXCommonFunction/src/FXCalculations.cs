@@ -10,7 +10,6 @@ namespace PelroRio.Service.FXCommonFunction
     /// WCF facade over clsFXCalculations and clsDCIPricing; each method logs its begin and end and
     /// wraps any failure in a PelroRioServiceException.
     /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class FXCalculations : IFXCalculations
     {
         clsFXCalculations oClsFXCal;

@@ -60,6 +60,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PelroRio_VolQuery_Backsolve_WithNoVols_FindsNoStrike()
+        {
+            string body = Call("PelroRio_VolQuery_Backsolve", "VolqueryBacksolveRequest",
+                "<AP_User>u1</AP_User><CPFlag>CALL</CPFlag><CcyBasis1>360</CcyBasis1><CcyBasis2>360</CcyBasis2><CcyPair>EUR - USD</CcyPair><CustomerYield>8</CustomerYield><EntityID>0</EntityID>"
+                + "<Expiry>90</Expiry><FD>0.5</FD><FixingDays" + Arrays + "90</a:double></FixingDays><ForwardDays" + Arrays + "92</a:double></ForwardDays><IRIM>LINEAR</IRIM><MMSpread>0.5</MMSpread>"
+                + "<OptionPremBasedOn>PRINCIPAL</OptionPremBasedOn><PremSpread>2</PremSpread><PremSpreadBasedOn>PREMIUM</PremSpreadBasedOn><Q>1</Q><R>2</R><RMMargin>1</RMMargin>"
+                + "<T_fwd>0.25</T_fwd><T_mat>0.25</T_mat><T_set>90</T_set><VIM>LINEAR</VIM><Vol>10</Vol><VolqueryMethodType>1</VolqueryMethodType><volType_Bid_Mid_Ask>MID</volType_Bid_Mid_Ask>",
+                "<S0 xmlns=\"http://tempuri.org/\">1.25</S0>");
+
+            Assert.True(body.Contains(">true</RequestStatus>"), body);
+            Assert.True(body.Contains("<Strike>0</Strike>"), body);
+        }
+
+        [Fact]
         public void PelroRio_VolQuery_VolSurfCheckWrapper_WithNoVols_AnswersNoData()
         {
             string body = Call("PelroRio_VolQuery_VolSurfCheckWrapper", "PelroRio_VolQuery_VolSurfCheckWrapperRequest",
