@@ -62,6 +62,11 @@ namespace BackEnd.Tests
         [Fact]
         public void PelroRio_VolQuery_Backsolve_WithNoVols_FindsNoStrike()
         {
+            // No login, rates or vols: the tables it reads are emptied of what other tests left there.
+            foreach (string table in new[] { "Login", "AssetDef", "RatesYieldCurve", "CrossDef", "VolatilitySurface", "Common_Data" })
+            {
+                _b.Rows(table, "Empty");
+            }
             string body = Call("PelroRio_VolQuery_Backsolve", "VolqueryBacksolveRequest",
                 "<AP_User>u1</AP_User><CPFlag>CALL</CPFlag><CcyBasis1>360</CcyBasis1><CcyBasis2>360</CcyBasis2><CcyPair>EUR - USD</CcyPair><CustomerYield>8</CustomerYield><EntityID>0</EntityID>"
                 + "<Expiry>90</Expiry><FD>0.5</FD><FixingDays" + Arrays + "90</a:double></FixingDays><ForwardDays" + Arrays + "92</a:double></ForwardDays><IRIM>LINEAR</IRIM><MMSpread>0.5</MMSpread>"
