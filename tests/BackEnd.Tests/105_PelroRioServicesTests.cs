@@ -30,5 +30,102 @@ namespace BackEnd.Tests
             Assert.Contains("orderCount>3<", body);
             Assert.Contains("totalOrderAmount>350000<", body);
         }
+
+        private (int, string) Call(string operation, string body)
+        {
+            var (status, text) = _b.Soap(_b.Address(Part, "ELNPoolOrderFilling"), "IELNPoolOrderFilling", operation, body);
+            return ((int)status, text);
+        }
+
+        // The mail data of a pool; no mail group, so no mail goes out.
+        private const string MailData = "<objSendDataToEmail xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.DataContract\">"
+            + "<a:SendDataToEmailDC><a:OrderType>ELN</a:OrderType><a:PoolName>Pool A</a:PoolName><a:TO_GroupMailID></a:TO_GroupMailID></a:SendDataToEmailDC></objSendDataToEmail>";
+
+        [Fact]
+        public void Check_OrderPool_Status_ReadsThePoolsFlagsInCapitals()
+        {
+            _b.Rows("ELN_Order_Pool", "EOP_PoolOpen_YN,EOP_ManualHedgeYN,EOP_HedgeYN,EOP_Pool_EndDate", "y,n,y,15-Jan-2027 10:00");
+
+            var (status, body) = Call("Check_OrderPool_Status", "<orderPoolID>P9</orderPoolID>");
+
+            Assert.True(200 == status, body);
+            Assert.Contains("poolStatus>Y<", body);
+            Assert.Contains("manualHedgeStatus>N<", body);
+            Assert.Contains("hedgeStatus>Y<", body);
+            Assert.Contains("PoolExpiryDateTime>15-JAN-2027 10:00<", body);
+        }
+
+        [Fact]
+        public void Get_OrderCount_And_Get_OrderTotal_CountAndSumThePoolsFilledOrders()
+        {
+            _b.Rows("ELN_Pool_Order_Filling", "TotalOrderAmount:decimal,TotalOrderCount:int,EPOF_OrderPoolId", "350000,3,P9");
+
+            var (status, count) = Call("Get_OrderCount", "<orderPoolID>P9</orderPoolID>");
+            var (_, total) = Call("Get_OrderTotal", "<orderPoolID>P9</orderPoolID>");
+
+            Assert.True(200 == status, count);
+            Assert.Contains("Get_OrderCountResult>3<", count);
+            Assert.Contains("Get_OrderTotalResult>350000<", total);
+            Assert.Contains("AND Upper(Coalesce(EOPF.EPOF_Active_Deal_YN,'Y')) = 'Y'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SetLockMaintenance_AnswersTheLockTheProcedureGives()
+        {
+            _b.Rows("usp_Lock_Maintenance", "LockStatus,CurrentLockBy", "LOCKED,alice");
+
+            var (status, body) = Call("SetLockMaintenance", "<sObjectType>POOL</sObjectType><sObjectCode>ELN</sObjectCode><sObjectID>P9</sObjectID>"
+                + "<sLockedBy>bob</sLockedBy><sLockedIP>127.0.0.1</sLockedIP><sLockOperation>LOCK</sLockOperation>");
+
+            Assert.True(200 == status, body);
+            Assert.Contains("LockStatus>LOCKED<", body);
+            Assert.Contains("CurrentLockBy>alice<", body);
+        }
+
+        [Fact]
+        public void Get_All_Pool_ListsThePoolsOfTheProcedure()
+        {
+            _b.Rows("usp_Get_AllPrd_Order_Pool_Details", "EOP_OrderPoolId,OrderCount,EOP_Type", "P1,2,ELN", "P2,0,DRA");
+
+            var (status, body) = Call("Get_All_Pool", "<strEopType>ELN</strEopType><strCreatedBy>bob</strCreatedBy><strFilterMode>ALL</strFilterMode>"
+                + "<strFromDate>01-Jan-2027</strFromDate><strToDate>31-Jan-2027</strToDate><strDateMode>T</strDateMode>");
+
+            Assert.True(200 == status, body);
+            Assert.Contains("EOP_OrderPoolId>P1<", body);
+            Assert.Contains("EOP_OrderPoolId>P2<", body);
+            Assert.Contains("OrderCount>2<", body);
+        }
+
+        [Fact]
+        public void Insert_ELN_Order_Pool_AnswersTheNewPoolsId()
+        {
+            _b.Rows("usp_Insert_Pool_Details", "PoolID", "EOP42");
+
+            var (status, body) = Call("Insert_ELN_Order_Pool", "<strXMLNote_RFQ>&lt;RFQ/&gt;</strXMLNote_RFQ>" + MailData);
+
+            Assert.True(200 == status, body);
+            Assert.Contains("Insert_ELN_Order_PoolResult>EOP42<", body);
+            Assert.Contains("usp_Insert_Pool_Details", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Update_Order_Pool_OpenClose_OpensThePool()
+        {
+            var (status, body) = Call("Update_Order_Pool_OpenClose", "<strPoolAction>Y</strPoolAction><strPoolID>EOP42</strPoolID><sLoginId>bob</sLoginId>" + MailData);
+
+            Assert.True(200 == status, body);
+            Assert.Contains("Update_Order_Pool_OpenCloseResult>true<", body);
+            Assert.Contains("USP_Update_Order_Pool_OpenClose_Flag @Flag_YN=Y @Pool_ID=EOP42 @User=bob", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DeactivatePoolOrder_SetsTheOrderInactive()
+        {
+            var (status, body) = Call("DeactivatePoolOrder", "<iPoolOrderId>7</iPoolOrderId><sUserId>bob</sUserId>");
+
+            Assert.True(200 == status, body);
+            Assert.Contains("DeactivatePoolOrderResult>true<", body);
+            Assert.Contains("SET EPOF_Active_Deal_YN = 'N'", _b.SqlOutput);
+        }
     }
 }

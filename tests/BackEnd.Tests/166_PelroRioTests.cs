@@ -37,7 +37,7 @@ namespace BackEnd.Tests
 
         private static string Value(string body, string name)
         {
-            var m = Regex.Match(body, "<" + name + "[^>]*>([^<]*)<");
+            var m = Regex.Match(body, "<" + name + "(?:\\s[^>]*)?>([^<]*)<");
             Assert.True(m.Success, body);
             return m.Groups[1].Value;
         }
@@ -97,6 +97,167 @@ namespace BackEnd.Tests
             Assert.InRange(p[3] + p[8], 0.0085, 0.0115);
             Assert.True(p[10] < 1e-6, "objective " + p[10]);
             Assert.Contains("@CcyPair=EURUSD @Method=DH @Kappa1=" + stored[0], _b.SqlOutput);
+        }
+
+        private static string Arr(string name, params double[] v) => "<" + name + " xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\">"
+            + string.Concat(v.Select(x => "<a:double>" + x.ToString(CultureInfo.InvariantCulture) + "</a:double>")) + "</" + name + ">";
+
+        private static string H(string name, string value) => "<" + name + " xmlns=\"" + Ns + "\">" + value + "</" + name + ">";
+
+        // Standard normal distribution (Abramowitz-Stegun 26.2.17, |error| < 7.5e-8).
+        private static double N(double x)
+        {
+            double t = 1 / (1 + 0.2316419 * Math.Abs(x));
+            double tail = Math.Exp(-x * x / 2) / Math.Sqrt(2 * Math.PI)
+                * t * (0.319381530 + t * (-0.356563782 + t * (1.781477937 + t * (-1.821255978 + t * 1.330274429))));
+            return x >= 0 ? 1 - tail : tail;
+        }
+
+        [Theory]
+        [InlineData("IR_Compounding_YearBasis", "IR_Compounding_YearBasisRequest", 360.0)]
+        [InlineData("IR_Compounding_365Basis", "IR_Compounding_365BasisRequest", 365.0)]
+        public void IR_Compounding_TurnsTheSimpleRateIntoTheContinuousOne(string operation, string request, double annualisedOn)
+        {
+            // 5% simple over 90 days on 360: ln(1 + 90/360 * 5%), annualised on 360 or on 365.
+            var (status, body) = Call(operation, request, H("T_day", "90"), El("IR_Annualized", "5") + El("YearBasis", "360"));
+
+            Assert.True(200 == status, body);
+            Assert.Equal(100 * Math.Log(1.0125) * annualisedOn / 90, Num(Value(body, "Coumponded_IR")), 9);
+        }
+
+        private const string YieldInputs = "<BoardRate>0.02</BoardRate><CcyBasis>360</CcyBasis><MMSpread>0.001</MMSpread><PremiumSpread>0.002</PremiumSpread><RMMargin>0.003</RMMargin><T_Days>90</T_Days>";
+
+        [Fact]
+        public void CalEnhancedYield_GrossesUpTheDepositYieldByThePremium()
+        {
+            var (status, body) = Call("CalEnhancedYield", "CalEnhancedYield_Request", H("Premium", "0.01"), YieldInputs);
+
+            Assert.True(200 == status, body);
+            double yield = (0.02 + 0.012 * 4 + 0.004) / (1 - 0.012);
+            Assert.Equal(yield, Num(Value(body, "EnhancedYield")), 9);
+            Assert.Equal(1 + yield / 4, Num(Value(body, "ScalingFactor")), 9);
+            Assert.Equal(0.012 * (1 + yield / 4), Num(Value(body, "ScaledUpPremium")), 9);
+        }
+
+        [Fact]
+        public void CalEnhancedYieldAndTotalYield_TotalIsBoardRatePlusTheScaledPremiumAnnualised()
+        {
+            var (status, body) = Call("CalEnhancedYieldAndTotalYield", "CalEnhancedYieldAndTotalYieldRequest", H("Premium", "0.01"),
+                YieldInputs + El("UseRMMarginToCalculateScaledUpYield", "N") + El("excludeRMMarginFromInternalCost", "N"));
+
+            Assert.True(200 == status, body);
+            double yield = (0.02 + 0.012 * 4 + 0.004) / (1 - 0.012);
+            Assert.Equal(yield, Num(Value(body, "EnhancedYield")), 9);
+            Assert.Equal(0.02 + 0.012 * (1 + Math.Round(yield, 4) / 4) * 4, Num(Value(body, "TotalYield")), 9);
+        }
+
+        [Fact]
+        public void CalEnhancedYieldAndTotalYield_V2_AddsTheRMMarginAfterTheGrossUpAndTakesTheCostsOff()
+        {
+            var (status, body) = Call("CalEnhancedYieldAndTotalYield_V2", "CalEnhancedYieldAndTotalYield_V2_Request", H("Premium", "0.01"),
+                YieldInputs + El("UseRMMarginToCalculateScaledUpYield", "N") + El("excludeRMMarginFromInternalCost", "N"));
+
+            Assert.True(200 == status, body);
+            double yield = (0.02 + 0.012 * 4 + 0.001) / (1 - 0.012) + 0.003;
+            Assert.Equal(yield, Num(Value(body, "EnhancedYield")), 9);
+            Assert.Equal(yield - (0.003 + 0.002 * 4 + 0.001), Num(Value(body, "TotalYield")), 9);
+        }
+
+        // Call S=K=100, domestic 5% (IR2), foreign 2% (IR1), vol 20%, 1 year: d1 = 0.25.
+        private const string DeltaInputs = "<Spot>100</Spot><Strike>100</Strike><IR2>5</IR2><IR1>2</IR1><Volatility>20</Volatility><OptionDays>365</OptionDays>"
+            + "<DepoYearBasis>365</DepoYearBasis><OptionDaysBasisFactor>365</OptionDaysBasisFactor>";
+
+        [Fact]
+        public void DeltaCalc_IsTheSpotDeltaOfTheCall()
+        {
+            var (status, body) = Call("DeltaCalc", "DeltaCalc_Request", H("CPFlag", "C"), DeltaInputs);
+
+            Assert.True(200 == status, body);
+            Assert.Equal(Math.Exp(-0.02) * N(0.25), Num(Value(body, "Delta")), 6);
+        }
+
+        [Fact]
+        public void DeltaCalculation_IsTheForwardDeltaOfTheCall()
+        {
+            var (status, body) = Call("DeltaCalculation", "DeltaCalc_Request", H("CPFlag", "C"), DeltaInputs);
+
+            Assert.True(200 == status, body);
+            Assert.Equal(N(0.25), Num(Value(body, "Delta")), 6);
+        }
+
+        // Nodes on a line: linear and cubic spline both give the line, flat the node on the left.
+        [Theory]
+        [InlineData("LINEAR", 1.1)]
+        [InlineData("cubic_spline", 1.1)]
+        [InlineData("Flat", 1.0)]
+        public void BoardRateInterpolation_TakesTheMethodAskedFor(string method, double expected)
+        {
+            var (status, body) = Call("BoardRateInterpolation", "BoardRate_InterpolationRequest", H("MethodUsed", method),
+                El("TgtValue", "45") + Arr("X", 30, 60, 90) + Arr("Y", 1.0, 1.2, 1.4) + El("xCount", "3") + El("yCount", "3"));
+
+            Assert.True(200 == status, body);
+            Assert.Equal(expected, Num(Value(body, "BoardRate")), 9);
+        }
+
+        [Fact]
+        public void Perform_Interpolation_InterpolatesLinearly()
+        {
+            var (status, body) = Call("perform_Interpolation", "perform_Interpolation_Request", H("MethodUsed", "LINEAR"),
+                El("TgtValue", "75") + Arr("X", 30, 60, 90) + Arr("Y", 1.0, 1.2, 1.5) + El("Xcount", "3") + El("Ycount", "3"));
+
+            Assert.True(200 == status, body);
+            Assert.Equal(1.35, Num(Value(body, "Result")), 9);
+        }
+
+        // Message body parts go in ordinal order of their names.
+        private static string Els(params string[] nameValue)
+        {
+            var parts = Enumerable.Range(0, nameValue.Length / 2).Select(i => (nameValue[2 * i], nameValue[2 * i + 1]))
+                .OrderBy(p => p.Item1, StringComparer.Ordinal);
+            return string.Concat(parts.Select(p => El(p.Item1, p.Item2)));
+        }
+
+        // An accumulator of quarterly fixings over a year: spot 100, strike 95, rd 5% (IR1), rf 2% (IR2), vol 10%, leverage 2,
+        // knock-out at 105 after the first (guaranteed) fixing.
+        private static string[] Accum(bool ko, params string[] more) => new[] { "AP_User", "u", "ExpiryDay", "1", "ForwardDay", "1", "Guarantee", "1",
+            "IR1", "0.05", "IR2", "0.02", "KOFlag", ko ? "true" : "false", "KOFrequency", "0.25", "Leverage", "2", "Notionalperfixing", "1",
+            "Product", "AQ", "SettlementFrequency", "0.25", "Spot", "100", "Volatility", "0.1" }.Concat(more).ToArray();
+
+        private double AccumPrice(bool ko)
+        {
+            var (status, body) = Call("PelroRio_AccumPricing", "FXAccumPriceRequest", H("OptionType", "AQ"), Els(Accum(ko, "Strike", "95", "UpperBarrier", "105")));
+            Assert.True(200 == status, body);
+            return Num(Value(body, "Price"));
+        }
+
+        [Fact]
+        public void AccumPricing_WithoutKnockOut_IsTheAverageOfCallLessLeveragedPutPerFixing()
+        {
+            double sum = 0;
+            for (double t = 0.25; t <= 1; t += 0.25)
+            {
+                // The drift runs over the forward tenor (1 year) at every fixing, the variance over the fixing's own.
+                double d1 = (Math.Log(100 / 95.0) + 0.03 + 0.005 * t) / (0.1 * Math.Sqrt(t)), d2 = d1 - 0.1 * Math.Sqrt(t);
+                double call = 100 * Math.Exp(-0.02 * t) * N(d1) - 95 * Math.Exp(-0.05 * t) * N(d2);
+                double put = 95 * Math.Exp(-0.05 * t) * N(-d2) - 100 * Math.Exp(-0.02 * t) * N(-d1);
+                sum += call - 2 * put;
+            }
+            Assert.InRange(AccumPrice(false), sum / 400 - 1e-4, sum / 400 + 1e-4);
+        }
+
+        [Fact]
+        public void AccumBackSolves_FindTheStrikeAndTheBarrierOfThePrice()
+        {
+            string price = AccumPrice(true).ToString("R", CultureInfo.InvariantCulture);
+
+            var (status, strike) = Call("PelroRio_FXAccumBackSolvePricingForStrike", "FXAccumBackSolveRequest", H("OptionType", "AQ"),
+                Els(Accum(true, "Strike", "90", "Barrier", "105", "PremiumPercentage", price)));
+            var (_, barrier) = Call("PelroRio_FXAccumBackSolvePricingForBarrier", "FXAccumBackSolveRequest", H("OptionType", "AQ"),
+                Els(Accum(true, "Strike", "95", "Barrier", "110", "PremiumPercentage", price)));
+
+            Assert.True(200 == status, strike);
+            Assert.InRange(Num(Value(strike, "BackSolveStrike")), 94.99, 95.01);
+            Assert.InRange(Num(Value(barrier, "BackSolveBarrier")), 104.99, 105.01);
         }
     }
 }

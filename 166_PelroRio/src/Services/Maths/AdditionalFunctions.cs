@@ -1505,7 +1505,7 @@ namespace PelroRio.Services.Maths
             }
             CPFlag = CPFlag.ToUpper();
 
-            double Delta = B.CND(B.d1_FX(S0, x, IR2, IR1, Vol, ExpiryDays));
+            double Delta = B.CND(B.d1_FX(S0, x, IR2 / 100, IR1 / 100, Vol / 100, ExpiryDays / 365.0));
 
             if (string.Compare(Write_Math_Logs_Opt, "YES", true) == 0)
             {

@@ -1663,7 +1663,7 @@ namespace PelroRio.Services.Maths
 
                     case "UAOC":
                         // The binomial methods get the rates and vol scaled ×100 (percent).
-                        hypot = oBinomial.UAOC_Binomial(Convert.ToDouble(spot), ((rf) * 100), rd, vol_ATM_mid, tenor, Strike, Convert.ToDouble(KObarrier), Convert.ToDouble(yearBasis));
+                        hypot = oBinomial.UAOC_Binomial(Convert.ToDouble(spot), ((rf) * 100), (rd * 100), (vol_ATM_mid * 100), tenor, Strike, Convert.ToDouble(KObarrier), Convert.ToDouble(yearBasis));
                         break;
                     case "UAIC":
                         hypot = oBinomial.UAIC_Binomial(Convert.ToDouble(spot), ((rf) * 100), (rd * 100), (vol_ATM_mid * 100), tenor, Strike, Convert.ToDouble(KIbarrier), Convert.ToDouble(yearBasis));

@@ -2477,7 +2477,7 @@ namespace PelroRio.Services.Maths
                 double Price = 0.0, Delta = 0.0, Gamma = 0.0, Vega = 0.0;
 
                 Result = objFXAccumulatePricing.AccumPricing(objRequest.Spot, objRequest.Strike, objRequest.ExpiryDay,
-                   objRequest.ForwardDay, objRequest.IR1, objRequest.IR1, objRequest.Volatility, objRequest.Notionalperfixing,
+                   objRequest.ForwardDay, objRequest.IR1, objRequest.IR2, objRequest.Volatility, objRequest.Notionalperfixing,
                    objRequest.SettlementFrequency, objRequest.Leverage, objRequest.Guarantee, objRequest.UpperBarrier, objRequest.KOFlag,
                    objRequest.KOFrequency, ref Price, ref Delta, ref Vega, objRequest.Product);
                 objResponse.Price = Price;

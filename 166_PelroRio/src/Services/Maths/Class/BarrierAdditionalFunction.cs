@@ -1995,9 +1995,7 @@ namespace PelroRio.Services.Maths.Class
                 switch (optiontype.ToUpper())
                 {
                     case "UAOC":
-                        // Here rd and the vol are passed without the ×100 scaling the other cases
-                        // use.
-                        premium = objOptionPrice.UAOC_Binomial(Convert.ToDouble(spot), rf * 100.00, rd, vol_ATM_mid, tenor, Strike, Convert.ToDouble(KObarrier), Convert.ToDouble(yearBasis));
+                        premium = objOptionPrice.UAOC_Binomial(Convert.ToDouble(spot), rf * 100.00, rd * 100.00, vol_ATM_mid * 100.00, tenor, Strike, Convert.ToDouble(KObarrier), Convert.ToDouble(yearBasis));
                         break;
                     case "UAIC":
                         premium = objOptionPrice.UAIC_Binomial(Convert.ToDouble(spot), rf * 100.00, rd * 100.00, vol_ATM_mid * 100.00, tenor, Strike, Convert.ToDouble(KIbarrier), Convert.ToDouble(yearBasis));
