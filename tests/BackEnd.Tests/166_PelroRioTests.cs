@@ -259,5 +259,17 @@ namespace BackEnd.Tests
             Assert.InRange(Num(Value(strike, "BackSolveStrike")), 94.99, 95.01);
             Assert.InRange(Num(Value(barrier, "BackSolveBarrier")), 104.99, 105.01);
         }
+
+        [Fact]
+        public void CalPremiumAndEnhancedYield_V1_PricesTheCallInPercentOfSpot()
+        {
+            var (status, body) = Call("CalPremiumAndEnhancedYield", "CalPremiumAndEnhancedYieldRequest", H("S0", "100"),
+                Els("X", "100", "FwdDays", "365", "OptionDays", "365", "DepositDays", "365", "Basis1", "365", "Basis2", "365", "Vol", "20",
+                    "IR1", "2", "IR2", "5", "PremiumSpread", "0", "BoardRate", "1", "MMSpread", "0", "RMMargin", "0", "CPFlag", "C",
+                    "PremSpreadBasedOn", "NOTIONAL", "OptionPremBasedOn", "NOTIONAL", "version", "1", "EntityID", "0", "MethodType", ""));
+
+            Assert.True(200 == status, body);
+            Assert.Equal(100 * Math.Exp(-0.02) * N(0.25) - 100 * Math.Exp(-0.05) * N(0.05), Num(Value(body, "BS_Premium_Perc")), 3);
+        }
     }
 }
