@@ -5,6 +5,7 @@ using System.Security;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core;
+using PelroRio.SVCLib.Core.LSS;
 using PelroRio.DB_Provider.Customer_Group_Mapping;
 using PelroRio.DataContracts.Customer_Group_Mapping;
 
@@ -24,6 +25,23 @@ namespace PelroRio.Services.Customer_Group_Mapping
         public Customer_Group_Mapping()
         {
             this.oDB = new DB_Customer_Group_Mapping();
+        }
+
+        /// <summary>
+        /// The contract passes no entity and no settings, so the provider gets entity 0 and empty
+        /// settings: the RM group tables in its default order, true when they were read.
+        /// </summary>
+        public bool DB_Get_All_RMGroups()
+        {
+            DataSet ds = new DataSet();
+            try
+            {
+                return this.oDB.DB_Get_All_RMGroups(ref ds, 0, new ConfigVariable_Data());
+            }
+            catch (Exception error)
+            {
+                throw error;
+            }
         }
 
         public bool Check_ColumnExist(string DBName, string TableName, string ColumnName)
@@ -55,6 +73,40 @@ namespace PelroRio.Services.Customer_Group_Mapping
             try
             {
                 return this.oDB.DB_Delete_From_CustomerGroup_Maker(oCust, I_CustomerGroup, oCustomer1);
+            }
+            catch (Exception error)
+            {
+                throw error;
+            }
+        }
+
+        /// <summary>
+        /// Fills each settings object with the entity settings this service's provider reads, for
+        /// its CurrentEntityId: switches as "Y"/"N", the display order key as its text.
+        /// </summary>
+        public bool ReadAllConfig(ConfigVariable_Data[] oConfig)
+        {
+            try
+            {
+                PELRORIO_ENTITY_CONFIG oEntityConfig = PELRORIO_ENTITY_CONFIG.Instance();
+                foreach (ConfigVariable_Data c in oConfig)
+                {
+                    long lngEntityId = c.CurrentEntityId;
+                    c.sStoreIDFieldsInLRCMappingTables = oEntityConfig.GetBoolConfigValue("StoreIDFieldsInLRCMappingTables", lngEntityId) ? "Y" : "N";
+                    c.sShowDeactivatedRMsInMappingList = oEntityConfig.GetBoolConfigValue("ShowDeactivatedRMsInMappingList", lngEntityId) ? "Y" : "N";
+                    c.sRMGroupSetupDisplayOrderKey = oEntityConfig.GetConfigValue("RMGroupSetupDisplayOrderKey", lngEntityId);
+                    c.sAutoRefreshLRCForNewCustomer = oEntityConfig.GetBoolConfigValue("AutoRefreshLRCForNewCustomer", lngEntityId) ? "Y" : "N";
+                    c.sAutoCreateCustomerGroupOnAccountCreation = oEntityConfig.GetBoolConfigValue("AutoCreateCustomerGroupOnAccountCreation", lngEntityId) ? "Y" : "N";
+                    c.sCaptureAIOAccountNoInCustomerSetup = oEntityConfig.GetBoolConfigValue("CaptureAIOAccountNoInCustomerSetup", lngEntityId) ? "Y" : "N";
+                    c.sCollateralCaptureDeleteAction = oEntityConfig.GetBoolConfigValue("CollateralCaptureDeleteAction", lngEntityId) ? "Y" : "N";
+                    c.sCollateralEnableAuditTrail = oEntityConfig.GetBoolConfigValue("CollateralEnableAuditTrail", lngEntityId) ? "Y" : "N";
+                    c.sEnableCustomerGroupMakerChecker = oEntityConfig.GetBoolConfigValue("EnableCustomerGroupMakerChecker", lngEntityId) ? "Y" : "N";
+                    c.sEnableCustomerRMMapHistory = oEntityConfig.GetBoolConfigValue("EnableCustomerRMMapHistory", lngEntityId) ? "Y" : "N";
+                    c.sEnableGroupBasedAutoLRMap = oEntityConfig.GetBoolConfigValue("EnableGroupBasedAutoLRMap", lngEntityId) ? "Y" : "N";
+                    c.sEnableGroupBasedMapping = oEntityConfig.GetBoolConfigValue("EnableGroupBasedMapping", lngEntityId) ? "Y" : "N";
+                    c.sUpdateLatestARMCodeInCustomerSetup = oEntityConfig.GetBoolConfigValue("UpdateLatestARMCodeInCustomerSetup", lngEntityId) ? "Y" : "N";
+                }
+                return true;
             }
             catch (Exception error)
             {
