@@ -17,7 +17,7 @@ namespace BackEnd.Tests
         [Fact]
         public void HostOpensTheServicesOfTheParts()
         {
-            foreach (var service in new[] { "BookSetup", "CountrySetupService", "CustomerAccount", "CustomerRMSetup", "PelroRio_Mapping", "StaticDataView", "Treasury_BookSetUp" })
+            foreach (var service in new[] { "BookSetup", "CountrySetupService", "CustomerAccount", "CustomerRMSetup", "PelroRio_Mapping", "StaticDataView", "Treasury_BookSetUp", "Customer_Group_Mapping" })
             {
                 Assert.Contains(_b.Address(Part, service), _b.HostOutput);
             }
@@ -399,6 +399,100 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("RCM_Name>Premier<", body);
             Assert.Contains("RCM_Entity_ID = 4", _b.SqlOutput);
+        }
+
+        private const string Cg = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Customer_Group_Mapping\"";
+
+        private (System.Net.HttpStatusCode, string) GroupMap(string operation, string body)
+        {
+            return Soap("Customer_Group_Mapping", "ICustomerGroupMapping", operation, body);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_isCustomerGroupMassMarket_AnswersMisc3OfTheGroup()
+        {
+            _b.Rows("Customer_Segment", "Group_Name,Misc3", "Retail,1");
+
+            var (status, body) = GroupMap("Get_isCustomerGroupMassMarket", "<CustGrp>Retail</CustGrp>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Get_isCustomerGroupMassMarketResult>1<", body);
+            Assert.Contains("Where Group_Name = @CustGrp @CustGrp=Retail", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_ChildGroups_ExistAndListTheGroupsUnderTheParent()
+        {
+            _b.Rows("Customer_Segment", "Group_Name,Group_Id:bigint,Misc1", "Retail North,12,Retail");
+
+            var (_, exist) = GroupMap("Child_Groups_Exist", "<I_GroupName>Retail</I_GroupName>");
+            var (status, body) = GroupMap("Get_Child_Groups", "<I_GroupName>Retail</I_GroupName>");
+
+            Assert.Contains("Child_Groups_ExistResult>true<", exist);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Group_Name>Retail North<", body);
+            Assert.Contains("Group_Id>12<", body);
+            Assert.Contains("WHERE Misc1 ='Retail'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_IsDuplicate_FindsASelectedCustomerAlreadyInTheGroup()
+        {
+            _b.Rows("CustomerGroup", "CustomerId,CustomerGroup", "501,Retail");
+
+            // The selected list ends with an empty entry, which the check leaves out.
+            var (status, body) = GroupMap("IsDuplicate", "<I_Selected_Cust " + Cg + "><a:CustomerGroupData><a:CustomerId>501</a:CustomerId></a:CustomerGroupData><a:CustomerGroupData/></I_Selected_Cust>"
+                + "<I_Selected_Group>Retail</I_Selected_Group><I_EnableCustomerGroupMakerChecker>N</I_EnableCustomerGroupMakerChecker>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IsDuplicateResult>true<", body);
+            Assert.Contains("WHERE CustomerId='501'", _b.SqlOutput);
+            Assert.DoesNotContain("WHERE CustomerId='0'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_DB_RM_Data_For_CustomerMap_ReadsTheGroupsRMsUnderTheSettings()
+        {
+            _b.Rows("RM_Customer_Group_Map", "RM_Group_Name,Rel_Manager_Name,Customer_GS_Type,Customer_Group_Name", "Team A,Jane,S,Retail");
+
+            var (status, body) = GroupMap("DB_RM_Data_For_CustomerMap", "<i_strCustomerGrpName>Retail</i_strCustomerGrpName><blnAccessType>true</blnAccessType>"
+                + "<oConfig " + Cg + "><a:sEnableGroupBasedMapping>Y</a:sEnableGroupBasedMapping></oConfig>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            Assert.Contains("WHERE Customer_Group_Name='Retail' AND Customer_GS_Type='S'  AND Access_Type='Y'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Delete_From_CustomerGroup_Maker_RecordsTheDeletionForTheChecker()
+        {
+            var (status, body) = GroupMap("Delete_From_CustomerGroup_Maker", "<oCust " + Cg + "><a:CustomerGroupData><a:CustomerId>501</a:CustomerId><a:CustomerName>Acme</a:CustomerName></a:CustomerGroupData><a:CustomerGroupData/></oCust>"
+                + "<I_CustomerGroup>Retail</I_CustomerGroup><oCustomer1 " + Cg + "><a:CustomerGroupData><a:PrimaryPool_YN>Y</a:PrimaryPool_YN></a:CustomerGroupData><a:CustomerGroupData/></oCustomer1>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("INSERT INTO PelroRioDCD..CustomerGroup_Maker", _b.SqlOutput);
+            Assert.Contains("'501',  'Acme' ,  'Retail',  'D'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_DB_Get_All_RMGroups_ReadsTheGroupsAndTheirRMs()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_key", "G1,Team A,");
+
+            var (status, body) = GroupMap("DB_Get_All_RMGroups", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Get_All_RMGroupsResult>true<", body);
+            Assert.Contains("LEFT OUTER JOIN RM_Group_Details RMD", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_ReadAllConfig_ReadsTheSettingsOfEachEntity()
+        {
+            var (status, body) = GroupMap("ReadAllConfig", "<oConfig " + Cg + "><a:ConfigVariable_Data><a:CurrentEntityId>5</a:CurrentEntityId></a:ConfigVariable_Data></oConfig>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ReadAllConfigResult>true<", body);
         }
     }
 }

@@ -25,10 +25,13 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 SQL = new StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key FROM RM_Group_Master RMM  WITH (NOLOCK) WHERE(RM_Entity_Id = " + I_EntityId.ToString() + ") AND ((RM_Parent_Group_Key IS NULL) OR (RTRIM(LTRIM(RM_Parent_Group_Key)) = '')) ORDER BY RMM.RM_Group_Name, RMM.RM_Group_Key, RMM.RM_Parent_Group_Key");
+                // The accessor names each table it reads alike, and a DataSet takes a name once: each is named on adding.
                 DtSet.Tables.Add(oConn.GetDataTable(SQL.ToString()));
+                DtSet.Tables[DtSet.Tables.Count - 1].TableName = "RMGroups" + DtSet.Tables.Count;
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT RMM.RM_Group_Key, RMM.RM_Group_Name, RMM.RM_Parent_Group_key FROM RM_Group_Master RMM  WITH (NOLOCK) WHERE (RM_Entity_Id = " + I_EntityId.ToString() + ") AND ((RM_Parent_Group_Key IS NOT NULL) AND (RTRIM(LTRIM(RM_Parent_Group_Key)) <> '')) ORDER BY RMM.RM_Group_Name, RMM.RM_Group_Key, RMM.RM_Parent_Group_Key");
                 DtSet.Tables.Add(oConn.GetDataTable(SQL.ToString()));
+                DtSet.Tables[DtSet.Tables.Count - 1].TableName = "RMGroups" + DtSet.Tables.Count;
                 SQL = new StringBuilder();
                
                 
@@ -69,6 +72,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     SQL.AppendLine(" Order By RMM.RM_Parent_Group_key, RMM.RM_Group_Key , RMM.RM_Group_Name, RMD.Rel_Manager_Name");
                 }
                 DtSet.Tables.Add(oConn.GetDataTable(SQL.ToString()));
+                DtSet.Tables[DtSet.Tables.Count - 1].TableName = "RMGroups" + DtSet.Tables.Count;
 
                 if (DtSet != null && DtSet.Tables.Count != 0)
                     return true;
