@@ -110,5 +110,255 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("DELETE FROM [LicenseKey]", _b.SqlOutput);
         }
+
+        private const string PwdNs = "http://PelroRio/Services/LSS/09/SEP/2015/ILSSPasswordManagementService";
+        private const string AdmNs = "http://PelroRio/Services/LSS/09/SEP/2015/ILSSAdministrationService/";
+        private const string Audit = "<a:ApplicationMode>Web</a:ApplicationMode><a:AuditActionBy>admin</a:AuditActionBy><a:AuditUserHomeEntityID>1</a:AuditUserHomeEntityID>"
+            + "<a:AuditUserRole>SysAut</a:AuditUserRole><a:AuditUserSessionStartedAt>2026-01-02T00:00:00</a:AuditUserSessionStartedAt><a:ClientIP>127.0.0.1</a:ClientIP>";
+        private const string AuditNs = "http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioAuditRequest/";
+
+        private const string LoginHeader = "Password_2,L_Id,U_Id,L_Status,Active:bit,Delete_Access:bit,Insert_Access:bit,Select_Access:bit,Update_Access:bit,Printer:bit,L_Password_Changed,L_Password_Expiry,Misc1,Misc2,Misc3,Misc4,Host,IP_Address,Login_Entity_Id:int";
+
+        /// <summary>The Login row of jdoe (group GRP1, entity 1) with its stored password, status, password change date and first history value.</summary>
+        private static string LoginRow(string password, string status, string changed, string history)
+        {
+            return Enc(password) + ",jdoe,GRP1," + status + ",1,0,0,1,0,0," + changed + ",," + history + ",,,,host1,127.0.0.1,1";
+        }
+
+        private static void Has(string body, string text)
+        {
+            Assert.True(body.Contains(text), body);
+        }
+
+        private static string Enc(string text)
+        {
+            return new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ENCRYPT_DECRYPT().Encrypt(text);
+        }
+
+        /// <summary>The user jdoe of group GRP1, whose stored password is Kite42x and whose history holds Used9pw.</summary>
+        private void UserRows()
+        {
+            _b.Settings();
+            _b.Rows("NewLogin", "U_Id,L_Id,U_Role", "GRP1,jdoe,EntAdm");
+            _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", Enc("01-Jan-2026"), Enc("Used9pw")));
+        }
+
+        private string ValidatePassword(string password)
+        {
+            var (status, body) = Call(PwdNs, "ILSSPasswordManagementService", "LSSPasswordManagementService", "IsValidPassword",
+                "<w:PelroRioUserSecurityTextValidationRequest xmlns:w=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserSecurityTextValidationRequest/\" xmlns=\"" + PwdNs + "\">"
+                + "<GroupID>GRP1</GroupID><PasswordToValidate>" + password + "</PasswordToValidate>"
+                + "<SessionUserProfile xmlns:p=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserProfile/\"><p:PelroRioUserRole>SysAdm</p:PelroRioUserRole></SessionUserProfile>"
+                + "<UserID>jdoe</UserID></w:PelroRioUserSecurityTextValidationRequest>", false);
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void IsValidPassword_AcceptsAPasswordThatKeepsTheRules()
+        {
+            UserRows();
+
+            Has(ValidatePassword("Kite42x"), "Password is valid");
+            Assert.Contains("FROM NewLogin", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void IsValidPassword_RefusesEachBrokenRule()
+        {
+            UserRows();
+
+            Has(ValidatePassword("Ab1"), "minimum of 6 character length and maximum of 16");
+            Has(ValidatePassword("Abcdefgh12345678x"), "minimum of 6 character length and maximum of 16");
+            Has(ValidatePassword(" Kite42x"), "First character can not be a space.");
+            Has(ValidatePassword("Kgrp1x42"), "UserId is present in the Password.");
+            Has(ValidatePassword("xJDOE42"), "LoginId is present in the Password.");
+            Has(ValidatePassword("Kitexyz"), "Please enter atleast one digit in Password.");
+            Has(ValidatePassword("9876543"), "Please enter atleast one character in password.");
+            Has(ValidatePassword("Used9pw"), "Please try different password ..!");
+        }
+
+        private (System.Net.HttpStatusCode, string) CallChangePassword(string oldPassword, string newPassword, string confirm)
+        {
+            return Call(PwdNs, "ILSSPasswordManagementService", "LSSPasswordManagementService", "ChangePassword",
+                "<w:PelroRioUserSecurityTextChangeRequest xmlns:w=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserSecurityTextChangeRequest/\" xmlns=\"" + PwdNs + "\">"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>"
+                + "<ConfirmNewSecurity>" + confirm + "</ConfirmNewSecurity><NewSecurity>" + newPassword + "</NewSecurity><OldSecurity>" + oldPassword + "</OldSecurity>"
+                + "<SessionUserProfile xmlns:p=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserProfile/\"><p:HomeEntityID>1</p:HomeEntityID><p:PelroRioGroupID>GRP1</p:PelroRioGroupID>"
+                + "<p:PelroRioUserID>jdoe</p:PelroRioUserID><p:PelroRioUserRole>EntAdm</p:PelroRioUserRole></SessionUserProfile>"
+                + "<VoluntaryChange>false</VoluntaryChange></w:PelroRioUserSecurityTextChangeRequest>", false);
+        }
+
+        private string ChangePassword(string oldPassword, string newPassword, string confirm)
+        {
+            var (status, body) = CallChangePassword(oldPassword, newPassword, confirm);
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void ChangePassword_WritesTheNewPassword()
+        {
+            UserRows();
+
+            CallChangePassword("Kite42x", "Rowan73", "Rowan73");
+
+            // The stand-in can't answer the audit's identity query (a SELECT with no table), so the audit fails after the write.
+            Assert.Contains("EXEC PELRORIO_ChangeLoginPassword @LoginID=jdoe @NewPassword=" + Enc("Rowan73") + " ", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ChangePassword_RefusesABadRequestBeforeWriting()
+        {
+            UserRows();
+
+            Has(ChangePassword("Kite42x", "Rowan73", "Rowan74"), "New &amp; Confirm passwords are not matching");
+            Has(ChangePassword("Kite42x", "Kite42x", "Kite42x"), "Old/New Passwords are same!");
+            Has(ChangePassword("Kite42x", "Rowanxy", "Rowanxy"), "Please enter atleast one digit in Password.");
+            Has(ChangePassword("Kite99x", "Rowan73", "Rowan73"), "Invalid Old Password!");
+        }
+
+        [Fact]
+        public void DormancyCheckJob_ChecksEachListedLogin()
+        {
+            _b.Settings();
+            _b.Rows("TELVODEX_Template_master", "FTDP_Field10,FTDP_Debug_YN", "/tmp/PelroRioLogs,N");
+            _b.Rows("USP_Get_User_List_For_Dormancy_Check", "LoginID,GroupID,LoginStatus", "jdoe,GRP1,N");
+            _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "N", Enc("01-Jan-2020"), ""));
+            _b.Rows("SysColumns", "COLUMN_NAME", "L_Id", "U_Id", "L_Status", "L_Password_Changed");
+            int from = _b.SqlOutput.Length;
+
+            var (status, body) = Call("http://PelroRio/Services/LSSJob/23/AUG/2016/ILSSJob/", "ILSSJob", "LSSDormancyCheckJobService", "Run",
+                "<Request i:type=\"d:DormantCheckJobRequest\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:d=\"http://PelroRio/DataContracts/LSSJob/23/AUG/2016/DormantCheckJobRequest/\" xmlns:j=\"http://PelroRio/DataContracts/LSSJob/23/AUG/2016/LSSJobRequest/\">"
+                + "<j:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</j:AuditInfo><j:EventCode>DORM</j:EventCode><j:ProductCode>LSS</j:ProductCode><j:TemplateCode>DORMLOG</j:TemplateCode></Request>");
+
+            Assert.True(200 == (int)status, body);
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            Has(body, "users found dormant and is deactivated!");
+            string sql = _b.SqlOutput.Substring(from);
+            Assert.Contains("EXEC USP_Get_User_List_For_Dormancy_Check", sql);
+            Assert.Contains("SELECT * FROM Login WITH(NOLOCK) WHERE L_ID = @LoginID @LoginID=jdoe", sql);
+        }
+
+        private (System.Net.HttpStatusCode, string) Admin(string operation, string body)
+        {
+            return Call(AdmNs, "ILSSAdministrationService", "LSSAdministrationService", operation, body);
+        }
+
+        private const string CheckerNs = "http://PelroRio/DataContracts/LSS/09/SEP/2015/LSSCommonCheckerRequest/";
+
+        private string Checker(string operation, long proposal)
+        {
+            var (status, body) = Admin(operation, "<Request xmlns:c=\"" + CheckerNs + "\"><c:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</c:AuditInfo>"
+                + "<c:ProposalID>" + proposal + "</c:ProposalID><c:ProposalTimeStamp>AAAAAAAAB9E=</c:ProposalTimeStamp><c:Remark>ok</c:Remark></Request>");
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void MakeProposalForUserDeletion_RecordsTheMakersProposal()
+        {
+            _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", "", ""));
+            _b.Rows("NewLogin", "L_Id");
+
+            var (status, body) = Admin("MakeProposalForUserDeletion", "<Request xmlns:m=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioMakerUserDeletionRequest/\">"
+                + "<m:MakerGroupID>ADM</m:MakerGroupID><m:MakerIP>127.0.0.1</m:MakerIP><m:MakerUserID>admin</m:MakerUserID><m:UserIDToDelete>jdoe</m:UserIDToDelete></Request>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, ">Success<");
+            Assert.Contains("Login_Maker", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UserDeletionProposal_IsRejectedByTheChecker_AndAMissingOneIsNotApproved()
+        {
+            _b.Rows("Login_Maker", "UserID,UserGroupID", "jdoe,GRP1");
+            _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", "", ""));
+
+            Checker("RejectMakerRequestForUserDeletion", 7);
+            Assert.Contains("@APR_Status=R @Checker_Proposal_ID=7", _b.SqlOutput);
+
+            _b.Rows("Login_Maker", "UserID,UserGroupID");
+            Has(Checker("ApproveMakerRequestForUserDeletion", 8), "ApproveMakerRequestForUserDeletionResult>false<");
+        }
+
+        [Fact]
+        public void DeleteUser_DeletesTheLogin()
+        {
+            _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", "", ""));
+
+            var (status, body) = Admin("DeleteUser", "<UserDeletionRequest xmlns:d=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserDeletionRequest/\">"
+                + "<d:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</d:AuditInfo><d:UserIDToDelete>jdoe</d:UserIDToDelete></UserDeletionRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, ">Success<");
+        }
+
+        [Fact]
+        public void CreateNewUser_IsRefusedWithoutALicence()
+        {
+            _b.Rows("LicenseKey", "Misc1,Misc2");
+
+            var (status, body) = Admin("CreateNewUser", "<NewUserInfo/><AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>");
+
+            Assert.True(500 == (int)status, body);
+            Assert.DoesNotContain("PELRORIO_CREATE_LOGIN", _b.SqlOutput);
+        }
+
+        private const string GroupNs = "http://PelroRio/DataContracts/LSS/09/SEP/2015/PELRORIOGroupInfoDTO/";
+
+        private string UpdateGroups(string added)
+        {
+            var (status, body) = Admin("UpdateGroups", added + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>");
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void UpdateGroups_AddsANewGroup()
+        {
+            _b.Rows("NewUser", "N:int", "0");
+
+            string body = UpdateGroups("<GroupsAdded xmlns:g=\"" + GroupNs + "\"><g:PelroRioGroupInfoDTO><g:GroupID>GRP9</g:GroupID><g:Role>EntAdm</g:Role></g:PelroRioGroupInfoDTO></GroupsAdded>");
+
+            Assert.Matches("INSERT INTO\\s+NewUser[^\n]*GRP9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateGroups_RefusesNothingAndAnExistingGroup()
+        {
+            _b.Rows("NewUser", "N:int", "1");
+
+            Has(UpdateGroups(""), "Nothing to update!");
+            Has(UpdateGroups("<GroupsAdded xmlns:g=\"" + GroupNs + "\"><g:PelroRioGroupInfoDTO><g:GroupID>GRP1</g:GroupID></g:PelroRioGroupInfoDTO></GroupsAdded>"), "Following groups already exists (GRP1).");
+        }
+
+        [Fact]
+        public void DeleteGroup_DeletesTheGroup()
+        {
+            _b.Rows("Users", "U_Id,Role", "GRP1,EntAdm");
+
+            var (status, body) = Admin("DeleteGroup", "<GroupDeletionRequest xmlns:d=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioGroupDeletionRequest/\">"
+                + "<d:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</d:AuditInfo><d:GroupInfo xmlns:g=\"" + GroupNs + "\"><g:GroupID>GRP1</g:GroupID></d:GroupInfo></GroupDeletionRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DELETE FROM Users WITH(ROWLOCK) WHERE U_ID = 'GRP1'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void AuthorisationStatusOverride_IsProposed_AndAMissingProposalIsNotApproved()
+        {
+            _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", "", ""));
+            _b.Rows("Login_Maker", "UserID,UserGroupID");
+
+            var (status, body) = Admin("CreateProposalToOverrideAuthorisationStatusOfSelectedUser", "<Request xmlns:u=\"http://PelroRio/DataContracts/LSS/20/JUN/2018/UserAuthorisationStatusChangeRequest/\">"
+                + "<u:GroupID>GRP1</u:GroupID><u:MakerGroupID>ADM</u:MakerGroupID><u:MakerReason>left</u:MakerReason><u:MakerRequestIP>127.0.0.1</u:MakerRequestIP>"
+                + "<u:MakerUserID>admin</u:MakerUserID><u:ProposedActiveStatus>false</u:ProposedActiveStatus><u:UserID>jdoe</u:UserID></Request>");
+            Assert.True(200 == (int)status, body);
+            Has(body, ">Success<");
+            Assert.Matches("USP_Login_Maker[^\n]*<Maker_IUDSubType>UASUR<", _b.SqlOutput);
+
+            Has(Checker("ApproveMakerRequestForExistingUserAuthorisationStatusModification", 9), ">Failed<");
+        }
     }
 }
