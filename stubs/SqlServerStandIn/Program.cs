@@ -5,7 +5,8 @@
 //   - a procedure call (RPC, or `EXEC name ...` in a batch or in sp_executesql) gets the rows of <data>/<name>.csv
 //     (schema and brackets dropped, file name matched case-insensitively); <name>.2.csv, <name>.3.csv ... are
 //     further result sets;
-//   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM;
+//   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM, that its WHERE keeps, and a SELECT
+//     of a function without FROM the rows of <data>/<function>.csv (see SqlSelect.cs);
 //   - no file: one result set with one nvarchar column named Empty and no rows;
 //   - anything else (INSERT, UPDATE, DELETE, SET, BEGIN TRAN ...): a row count of 0.
 // An output parameter takes the value of the column of its name (without @) in the first row of <name>.csv, else
@@ -266,7 +267,7 @@ namespace SqlServerStandIn
                 foreach (Param p in ps.Skip(sqlAt >= 0 ? sqlAt + 2 : 0))
                     line.Append(" " + p.Name + "=" + (p.Value ?? "NULL"));
                 request = line + (unread ?? "");
-                string answer = sql != null ? RunSql(sql, w, 0xFF) : Answer(CleanName(proc), w, 0xFF, true);
+                string answer = sql != null ? RunSql(sql, w, 0xFF, ps) : Answer(CleanName(proc), w, 0xFF, true);
                 Program.Print(request + " => " + answer);
 
                 w.Byte(0x79); w.Int(0); // RETURNSTATUS 0
@@ -328,7 +329,7 @@ namespace SqlServerStandIn
         }
 
         // Answers each statement of a SQL text; returns what it answered, for the printed line.
-        string RunSql(string sql, TdsWriter w, int doneToken)
+        string RunSql(string sql, TdsWriter w, int doneToken, IList<Param> ps = null)
         {
             var answers = new List<string>();
             foreach (string statement in Statements(sql))
@@ -338,6 +339,7 @@ namespace SqlServerStandIn
                 if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase))
                 {
                     m = Regex.Match(statement, @"\bFROM\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                    if (!m.Success) m = SqlSelect.Function(statement);
                     if (!m.Success)
                     {
                         w.Table(CsvTable.Empty());
@@ -347,7 +349,7 @@ namespace SqlServerStandIn
                     }
                 }
                 if (m.Success)
-                    answers.Add(Answer(CleanName(m.Groups["name"].Value), w, doneToken, procedure));
+                    answers.Add(Answer(CleanName(m.Groups["name"].Value), w, doneToken, procedure, procedure ? null : SqlSelect.Where(statement.Substring(m.Index), ps)));
                 else
                 {
                     w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0, 0);
@@ -359,7 +361,7 @@ namespace SqlServerStandIn
 
         // The result sets of <name>.csv, <name>.2.csv ... (or the empty one), each followed by a DONE that says more follows.
         // A procedure's counts go to RecordsAffected, so ExecuteNonQuery of a procedure gives the number of rows of its files.
-        string Answer(string name, TdsWriter w, int doneToken, bool procedure)
+        string Answer(string name, TdsWriter w, int doneToken, bool procedure, Func<CsvTable, CsvTable> where = null)
         {
             var files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             if (Directory.Exists(Program.DataFolder))
@@ -368,7 +370,7 @@ namespace SqlServerStandIn
             var tables = new List<CsvTable>();
             string path;
             for (int i = 1; files.TryGetValue(i == 1 ? name + ".csv" : name + "." + i + ".csv", out path); i++)
-                tables.Add(CsvTable.Load(path));
+                tables.Add(where == null ? CsvTable.Load(path) : where(CsvTable.Load(path)));
             if (tables.Count == 0)
                 tables.Add(CsvTable.Empty());
             foreach (CsvTable t in tables)

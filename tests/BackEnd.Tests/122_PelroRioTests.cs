@@ -101,18 +101,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void GetRolloverRates_AsksForTheCustomerSwapPointsAtTheSpotAsk()
+        public void GetRolloverRates_AddsTheCustomerSwapPointsAtTheSpotAskToTheDealRate()
         {
             MarketRows();
+            _b.Rows("CalCusFXRollOverRate", "Points:decimal", "0.00256");
 
             var (status, body) = Rates("GetRolloverRates", "FXSW", "EURUSD", Leg("NearLegDetails", "2024-01-03") + Leg("FarLegDetails", "2024-02-17")
                 + "<a:RolloverLegDetails><l:DealRate>1.09</l:DealRate><l:CustBuyAmount>100</l:CustBuyAmount><l:PLCcy>USD</l:PLCcy></a:RolloverLegDetails>");
 
-            // The stand-in has no CalCusFXRollOverRate function: the answer is blank, which fails.
-            Assert.Equal(500, (int)status);
-            Assert.Contains("CalCusFXRollOverRate(@CusBuyCcy", _b.SqlOutput);
+            // The function's points, rounded to FX_Swap_DecimalRate (4), go on the deal rate for the far leg.
+            Assert.True(200 == (int)status, body);
             Assert.Contains("@CusBuyCcy=EUR @CusBuyAmt=100 @CusSellCcy=USD", _b.SqlOutput);
             Assert.Contains("@SpotRate=1.1002 @DealRate=1.09", _b.SqlOutput);
+            Assert.Contains("ForwardRate>1.0926<", body);
+            Assert.Contains("SwapPoint>0.0026<", body);
         }
     }
 }

@@ -1,0 +1,142 @@
+// Part of SqlServerStandIn, a plain stand-in for SQL Server (see Program.cs): what it reads of a SELECT's text.
+//   - A SELECT without FROM that calls a function named with its schema or database (SELECT dbo.fn(@a, @b),
+//     SELECT DB..fn(...) AS x) is answered as a procedure call is: with the rows of <data>/<fn>.csv.
+//   - The WHERE of a SELECT keeps the rows that match its conditions col = @param, col = 'text' or col = number
+//     joined by AND (the column may carry its table or alias, in brackets or not). A condition it can't read
+//     (IN, LIKE, <, a function, a sub-query ...) or on a column that the file lacks is left out; an OR leaves all
+//     rows. Text compares as SQL Server's usual collation does (case-insensitive, trailing spaces ignored);
+//     NULL matches nothing; a parameter takes the value that the request carried.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace SqlServerStandIn
+{
+    static class SqlSelect
+    {
+        static readonly Regex Condition = new Regex(
+            @"^\s*((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*))\s*=\s*((?<param>@\w+)|N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?))\s*$",
+            RegexOptions.IgnoreCase);
+
+        // The name of the function that a SELECT without FROM calls (dbo.fn, DB..fn), as a match of group "name".
+        public static Match Function(string statement)
+        {
+            return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))+)\s*\(", RegexOptions.IgnoreCase);
+        }
+
+        // What keeps the rows of a table that the WHERE of the text from FROM on selects; null where there is no WHERE.
+        public static Func<CsvTable, CsvTable> Where(string fromOn, IList<Param> ps)
+        {
+            string masked = Mask(fromOn);
+            Match union = Regex.Match(masked, @"\b(UNION|EXCEPT|INTERSECT)\b", RegexOptions.IgnoreCase);
+            if (union.Success)
+                masked = masked.Substring(0, union.Index);
+            Match where = Regex.Match(masked, @"\bWHERE\b", RegexOptions.IgnoreCase);
+            if (!where.Success)
+                return null;
+            int start = where.Index + where.Length;
+            Match end = Regex.Match(masked.Substring(start), @"\b(ORDER\s+BY|GROUP\s+BY|HAVING|OPTION|FOR)\b", RegexOptions.IgnoreCase);
+            string clause = fromOn.Substring(start, end.Success ? end.Index : masked.Length - start);
+            var conditions = new List<KeyValuePair<string, string>>();
+            if (!Conditions(clause, ps, conditions))
+                return null;
+            return t =>
+            {
+                var kept = new List<string>();
+                foreach (var c in conditions)
+                {
+                    int i = t.Columns.FindIndex(col => col.Name.Equals(c.Key, StringComparison.OrdinalIgnoreCase));
+                    if (i < 0)
+                        continue;
+                    t.Rows = t.Rows.Where(row => Matches(t.Columns[i], row[i], c.Value)).ToList();
+                    kept.Add(c.Key + "=" + (c.Value ?? "NULL"));
+                }
+                if (kept.Count > 0)
+                    t.File += " where " + string.Join(" and ", kept);
+                return t;
+            };
+        }
+
+        // The conditions (column, value) of a clause joined by AND, a clause in brackets read as one; false where it holds an OR.
+        static bool Conditions(string clause, IList<Param> ps, List<KeyValuePair<string, string>> conditions)
+        {
+            string masked = Mask(clause);
+            if (Regex.IsMatch(masked, @"\bOR\b", RegexOptions.IgnoreCase))
+                return false;
+            int from = 0;
+            foreach (Match and in Regex.Matches(masked + " AND ", @"\bAND\b", RegexOptions.IgnoreCase))
+            {
+                string part = clause.Substring(from, Math.Min(and.Index, clause.Length) - from).Trim();
+                from = Math.Min(and.Index + and.Length, clause.Length);
+                string maskedPart = Mask(part);
+                if (part.StartsWith("(") && part.EndsWith(")") && maskedPart.IndexOf(')') == part.Length - 1)
+                {
+                    if (!Conditions(part.Substring(1, part.Length - 2), ps, conditions))
+                        return false;
+                    continue;
+                }
+                Match m = Condition.Match(part);
+                if (!m.Success)
+                    continue;
+                string value;
+                if (m.Groups["param"].Success)
+                {
+                    Param p = ps == null ? null : ps.FirstOrDefault(x => x.Name.Equals(m.Groups["param"].Value, StringComparison.OrdinalIgnoreCase));
+                    if (p == null)
+                        continue;
+                    value = p.Value;
+                }
+                else
+                    value = m.Groups["text"].Success ? m.Groups["text"].Value.Replace("''", "'") : m.Groups["num"].Value;
+                conditions.Add(new KeyValuePair<string, string>(m.Groups["col"].Value.Trim(), value));
+            }
+            return true;
+        }
+
+        static bool Matches(CsvColumn column, object cell, string value)
+        {
+            if (cell == null || value == null)
+                return false;
+            CultureInfo inv = CultureInfo.InvariantCulture;
+            decimal number;
+            DateTime date;
+            switch (column.Type)
+            {
+                case "int": case "bigint": case "decimal": case "float":
+                    return decimal.TryParse(value.Trim(), NumberStyles.Float, inv, out number) && Convert.ToDecimal(cell, inv) == number;
+                case "datetime":
+                    return DateTime.TryParse(value.Trim(), inv, DateTimeStyles.AllowWhiteSpaces, out date) && (DateTime)cell == date;
+                case "bit":
+                    string b = value.Trim().ToLowerInvariant();
+                    return (bool)cell ? b == "1" || b == "true" : b == "0" || b == "false";
+                default:
+                    return string.Equals(((string)cell).TrimEnd(), value.TrimEnd(), StringComparison.OrdinalIgnoreCase);
+            }
+        }
+
+        // The text with what stands in quotes or in brackets (...) blanked out, of the same length: keywords found in it are the text's own.
+        static string Mask(string text)
+        {
+            var sb = new StringBuilder(text.Length);
+            int depth = 0;
+            char quote = '\0';
+            foreach (char c in text)
+            {
+                if (quote != '\0')
+                {
+                    sb.Append(c == quote ? c : '_');
+                    if (c == quote) quote = '\0';
+                    continue;
+                }
+                if (c == '\'' || c == '"' || c == '[') { quote = c == '[' ? ']' : c; sb.Append(c); continue; }
+                if (c == ')' && depth > 0) depth--;
+                sb.Append(depth > 0 ? '_' : c);
+                if (c == '(') depth++;
+            }
+            return sb.ToString();
+        }
+    }
+}
