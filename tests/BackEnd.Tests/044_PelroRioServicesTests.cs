@@ -194,23 +194,23 @@ namespace BackEnd.Tests
             Assert.Equal("31-Dec-2027", Crypto("GetCustomDecryptedStringByKey", "<Key>APP0042</Key><CipherText>" + X(cipher) + "</CipherText>"));
         }
 
-        // Interface map: each channel's operation reads its template row.
+        // Interface map: each channel's operation reads its template row (of its channel; GetTemplateInfo takes the row's channel).
 
         [Theory]
-        [InlineData("GetEmailTemplateInfo", "OutgoingMailServerName>smtp.local<")]
-        [InlineData("GetFTPTemplateInfo", "FTPServerName>smtp.local<")]
-        [InlineData("GetHardDriveTemplateInfo", "HD_ExportFilePath>smtp.local<")]
-        [InlineData("GetMQTemplateInfo", "Put_QManagerName>smtp.local<")]
-        [InlineData("GetSFTPTemplateInfo", "HostKey>ssh-rsa<")]
-        [InlineData("GetBrarariaTemplateInfo", "ServerAddress>smtp.local<")]
-        [InlineData("GetBrarariaSSLTemplateInfo", "SSLProtocol>ssh-rsa<")]
-        [InlineData("GetSonicMQTemplateInfo", "SMQ_URL>smtp.local<")]
-        [InlineData("GetHTTPPostTemplateInfo", "ExportURL>smtp.local<")]
-        [InlineData("GetTemplateInfo", "SFTPTemplateDetailsDTO")]
-        public void INTMAP_Operation_AnswersTheTemplatesRow(string operation, string expected)
+        [InlineData("GetEmailTemplateInfo", "E-MAIL", "OutgoingMailServerName>smtp.local<")]
+        [InlineData("GetFTPTemplateInfo", "FTP", "FTPServerName>smtp.local<")]
+        [InlineData("GetHardDriveTemplateInfo", "HARDDRIVE", "HD_ExportFilePath>smtp.local<")]
+        [InlineData("GetMQTemplateInfo", "MQSERIES", "Put_QManagerName>smtp.local<")]
+        [InlineData("GetSFTPTemplateInfo", "SFTP", "HostKey>ssh-rsa<")]
+        [InlineData("GetBrarariaTemplateInfo", "BRARARIA API", "ServerAddress>smtp.local<")]
+        [InlineData("GetBrarariaSSLTemplateInfo", "BRARARIA SSL API", "SSLProtocol>ssh-rsa<")]
+        [InlineData("GetSonicMQTemplateInfo", "SONICMQ", "SMQ_URL>smtp.local<")]
+        [InlineData("GetHTTPPostTemplateInfo", "HTTP POST", "ExportURL>smtp.local<")]
+        [InlineData("GetTemplateInfo", "sftp ", "SFTPTemplateDetailsDTO")]
+        public void INTMAP_Operation_AnswersTheTemplatesRow(string operation, string channel, string expected)
         {
             _b.Rows("TELVODEX_Template_master", "FTDP_Export_Channel_ID,FTDP_Field1,FTDP_Misc4,FTDP_Sent_To,FTDP_Entity_ID:int",
-                " sftp ,smtp.local,ssh-rsa,ops@bank,45");
+                channel + ",smtp.local,ssh-rsa,ops@bank,45");
             var (status, body) = Call("FinIQINTMAPService", "INTMAP", "IFinIQINTMAPService", operation,
                 "<TemplateCode>CONF</TemplateCode><EntityID>45</EntityID><ProductCode>FXD</ProductCode><EventCode>NEW</EventCode>");
 
@@ -234,7 +234,7 @@ namespace BackEnd.Tests
         public void GetMarketAssetData_ListsTheAssetsOfTheDefinitionTable()
         {
             _b.Settings("EnableSystemTradablePairs,N,445,N");
-            _b.Rows("AssetDef", "Asset_Code,Asset_Id:int,TypeMarket", "USD,11,FX", "JPY,12,FX");
+            _b.Rows("AssetDef", "Asset_Code,Asset_Id:int,TypeMarket", "USD,11,BS", "JPY,12,BS");
             var (status, body) = Call("MarketAssetDataService", "MAD", "IMarketAssetDataService", "GetMarketAssetData",
                 "<Request xmlns:a=\"http://PelroRio/DataContracts/MAD/09/SEP/2015/MarketAssetDataRequest/\"><a:AllowSuspendedAsset>true</a:AllowSuspendedAsset>"
                 + "<a:EntityId>445</a:EntityId><a:IncludeAllOption>true</a:IncludeAllOption><a:MarketAssetType>Asset</a:MarketAssetType></Request>");
