@@ -348,9 +348,7 @@ namespace PelroRio.Services.Market
             try
             {
                 _oDBClass = new Core.Market.Pair();
-                // The arguments are passed in the order i_TypeAsset, i_TypeMarket, as this line
-                // shows. Keep this in mind when changing either signature.
-                return _oDBClass.GetAllPairs(i_TypeAsset, i_TypeMarket, i_ActiveYN);
+                return _oDBClass.GetAllPairs(i_TypeMarket, i_TypeAsset, i_ActiveYN);
             }
             catch (Exception oEx)
             {

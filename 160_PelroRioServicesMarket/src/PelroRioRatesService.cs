@@ -95,7 +95,7 @@ namespace PelroRio.Services.Market
             try
             {
                 oDB_class = new Core.Market.Rates();
-                oDB_class.DBGetFXBidAskRate(I_strCcy1, I_strCcy2, i_calcMode, O_PelroRioRatesInfo);
+                oDB_class.DBGetFXBidAskRate(I_strCcy1, i_calcMode, I_strCcy2, O_PelroRioRatesInfo);
                 return O_PelroRioRatesInfo;
             }
             catch (Exception oErr)

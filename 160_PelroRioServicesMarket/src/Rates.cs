@@ -36,8 +36,6 @@ namespace PelroRio.Services.Market.Core.Market
 
             try
             {
-                // The cache is loaded into a Pair_Info table only, so the Asset_Info lookup here
-                // depends on that table existing in the set.
                 if (Information.IsNothing(Rates.Instance()._dsAsset) == false && Rates.Instance()._dsAsset.Tables["Asset_Info"].Rows.Count > 0)
                 {
                     drAssetInfo = Rates.Instance()._dsAsset.Tables["Asset_Info"].Select("AssetCode = '" + EscapeSql(i_AssetCode) + "'");
@@ -130,7 +128,11 @@ namespace PelroRio.Services.Market.Core.Market
                 }
                 
                 _dsAsset.Tables.Add("Pair_Info");
-                objDBAccess.FillDataSet(_dsAsset, (IDbCommand)(object)strBuilder, "Pair_Info");
+                objDBAccess.FillDataSet(_dsAsset, strBuilder.ToString(), "Pair_Info");
+
+                DataTable dtAsset = new Asset().GetAssetInfo();
+                dtAsset.TableName = "Asset_Info";
+                _dsAsset.Tables.Add(dtAsset);
             }
 
             catch (Exception Ex)
@@ -480,7 +482,7 @@ namespace PelroRio.Services.Market.Core.Market
             {
                 // The bid rate already held in the info object is passed as the stale-check flag
                 // string, so the check runs only if that string reads YES or Y.
-                return this.DBGetFXBidAskRate(I_strCcy1, I_strCcy2, Convert.ToString(O_PelroRioRatesInfo.BidRate), O_PelroRioRatesInfo);
+                return this.DBGetFXBidAskRate(I_strCcy1, I_strCcy2, Convert.ToString(O_PelroRioRatesInfo.BidRate), "", O_PelroRioRatesInfo);
             }
             catch (Exception Ex)
             {
@@ -490,7 +492,7 @@ namespace PelroRio.Services.Market.Core.Market
 
         /// <summary>
         /// This overload takes the calculation mode as the second argument, between the two
-        /// currencies. A call with four strings binds here, not to the stale-check overload.
+        /// currencies.
         /// </summary>
         public Database_Transaction_Response DBGetFXBidAskRate(string I_strCcy1, string i_calcMode, string I_strCcy2, PelroRioRatesInfo O_PelroRioRatesInfo )
         {
