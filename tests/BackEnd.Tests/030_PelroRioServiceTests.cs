@@ -78,5 +78,118 @@ namespace BackEnd.Tests
             Assert.True(status == 200, body);
             Assert.Contains(sql, _b.SqlOutput);
         }
+
+        private const string Be = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Service.BasketEntry.DataContracts\"";
+        private const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Service.DataContracts.BasketEntry\"";
+
+        [Fact]
+        public void BasketArrayEntry_getBasketEntryColumnDetails_TurnsFormulaSeparatorsIntoTildes()
+        {
+            _b.Rows("Basket_Array_Column_Metadata", "ID:int,ColumnName,tildaSepFormulaColumns,Width:int,SortIndex:int", "1,Price,~A+B*C,0,0");
+            var (status, body) = Call("BasketArrayEntry", "getBasketEntryColumnDetails", "<templateId>5</templateId>");
+            Assert.True(status == 200, body);
+            Assert.Contains("tildaSepFormulaColumns>~A~B~C<", body);
+            Assert.Contains("where Template_Id=5", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void BasketArrayEntry_insertBasketEntryDetails_ReplacesTheNotesRowsNumberedInOrder()
+        {
+            var (status, body) = Call("BasketArrayEntry", "insertBasketEntryDetails", "<noteMasterid>62</noteMasterid><basketDetails " + Be + ">"
+                + "<a:BasketEntryDetails><a:A>pear</a:A></a:BasketEntryDetails><a:BasketEntryDetails><a:A>plum</a:A></a:BasketEntryDetails></basketDetails><user>ann</user>");
+            Assert.True(status == 200, body);
+            var sql = _b.SqlOutput;
+            Assert.Contains("DELETE from PelroRioCommon..Basket_Array_Entry  where BAE_NM_ID=62", sql);
+            Assert.Contains("@A=plum", sql);
+            Assert.Contains("@BAE_Sr_No=2", sql);
+        }
+
+        [Fact]
+        public void BasketArrayEntry_updateBasketEntryDetails_UpdatesEachRowById()
+        {
+            var (status, body) = Call("BasketArrayEntry", "updateBasketEntryDetails", "<noteMasterid>62</noteMasterid><basketDetails " + Be + ">"
+                + "<a:BasketEntryDetails><a:Id>17</a:Id><a:A>fig</a:A><a:srno>3</a:srno></a:BasketEntryDetails></basketDetails><user>ann</user>");
+            Assert.True(status == 200, body);
+            var sql = _b.SqlOutput;
+            Assert.Contains("WHERE BAE_ID = @id", sql);
+            Assert.Contains("@id=17", sql);
+            Assert.Contains("@BAE_Sr_No=3", sql);
+        }
+
+        [Fact]
+        public void BasketEntrySetup_DB_Insert_Detail_InsertsOrUpdatesByFlag()
+        {
+            var (status, body) = Call("BasketEntrySetup", "DB_Insert_Detail", "<struct_detail " + Dc + ">"
+                + "<a:DC_BasketArrayEntry><a:BACM_Column_Name>Qty</a:BACM_Column_Name><a:IUFlag>I</a:IUFlag></a:DC_BasketArrayEntry>"
+                + "<a:DC_BasketArrayEntry><a:BACM_ID>9</a:BACM_ID><a:BACM_Column_Name>Px</a:BACM_Column_Name><a:IUFlag>U</a:IUFlag></a:DC_BasketArrayEntry></struct_detail>");
+            Assert.True(status == 200, body);
+            Assert.Contains(">true<", body);
+            var sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioCommon..Basket_Array_Column_Metadata", sql);
+            Assert.Contains("SET BACM_Column_Name='Px'", sql);
+            Assert.Contains("where BACM_ID='9'", sql);
+        }
+
+        [Fact]
+        public void BasketEntrySetup_Functions_Insert_Detail_UpdatesTheFlaggedFunction()
+        {
+            var (status, body) = Call("BasketEntrySetup", "Functions_Insert_Detail", "<struct_detail " + Dc + ">"
+                + "<a:DC_FunctionDefinition><a:BAFD_Function_Name>fn_Px</a:BAFD_Function_Name><a:BAFD_ID>4</a:BAFD_ID><a:IUFlag>U</a:IUFlag></a:DC_FunctionDefinition></struct_detail>");
+            Assert.True(status == 200, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("BAFD_Function_Name='fn_Px'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void BasketEntrySetup_FillDefaultCombo_ReadsTheTypesSource()
+        {
+            _b.Rows("Common_Data", "code,id", "Daily,Daily");
+            var (status, body) = Call("BasketEntrySetup", "FillDefaultCombo", "<Type>Common Data</Type><Commondatavalue>FREQ</Commondatavalue>");
+            Assert.True(status == 200, body);
+            Assert.Contains("Code>Daily<", body);
+            Assert.Contains("Where Data_Type = @Commondatavalue", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void BasketEntrySetup_Get_BA_Function_Definition_Active_FiltersActiveRows()
+        {
+            _b.Rows("Basket_Array_Function_Definition", "BAFD_Function_Name", "fn_Px");
+            var (status, body) = Call("BasketEntrySetup", "Get_BA_Function_Definition_Active", "<templateID>T9</templateID><sActiveYN>false</sActiveYN>");
+            Assert.True(status == 200, body);
+            Assert.Contains("BAFD_Function_Name>fn_Px<", body);
+            Assert.Contains("AND BAFD_Active_YN='Y' @TemplateID=T9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void BasketEntrySetup_Get_FunctionName_ProtoType_ListsTheParameters()
+        {
+            _b.Rows("objects", "Name,datatype", "@Ccy,varchar");
+            var (status, body) = Call("BasketEntrySetup", "Get_FunctionName_ProtoType", "<Fnc_Name>usp_Px</Fnc_Name><DBname>RATES</DBname>");
+            Assert.True(status == 200, body);
+            Assert.Contains("datatype>varchar<", body);
+            Assert.Contains("@FncName=usp_Px", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void BasketEntrySetup_test_Execute_SP_AnswersTheProceduresRowsAsXml()
+        {
+            _b.Rows("usp_LayoutTest", "Val", "42");
+            var (status, body) = Call("BasketEntrySetup", "test_Execute_SP", "<SpName>usp_LayoutTest</SpName><strDBName>RATES</strDBName><param " + Dc + ">"
+                + "<a:ucp_layoudesign_testDTO><a:Param_BDType>String</a:Param_BDType><a:Param_Name>@Ccy</a:Param_Name><a:Param_Value>USD</a:Param_Value></a:ucp_layoudesign_testDTO></param>"
+                + "<SQLmode>SP</SQLmode><retRes>YES</retRes><istablevalue>false</istablevalue>");
+            Assert.True(status == 200, body);
+            Assert.Contains("&lt;Val&gt;42&lt;/Val&gt;", body);
+            Assert.Contains("usp_LayoutTest @Ccy=USD", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void BasketEntrySetup_test_Execute_SP_WithoutResultPassesTheBuiltParameters()
+        {
+            var (status, body) = Call("BasketEntrySetup", "test_Execute_SP", "<SpName>usp_LayoutRun</SpName><strDBName>RATES</strDBName><param " + Dc + ">"
+                + "<a:ucp_layoudesign_testDTO><a:Param_BDType>String</a:Param_BDType><a:Param_Name>@Ccy</a:Param_Name><a:Param_Value>EUR</a:Param_Value></a:ucp_layoudesign_testDTO></param>"
+                + "<SQLmode>SP</SQLmode><retRes>NO</retRes><istablevalue>false</istablevalue>");
+            Assert.True(status == 200, body);
+            Assert.Contains("usp_LayoutRun @Ccy=EUR", _b.SqlOutput);
+        }
     }
 }

@@ -395,10 +395,6 @@ namespace PelroRio.Service.BasketEntrySetup
             {
                 throw ex;
             }
-            finally
-            {
-                ODB = null;
-            }
         }
 
         public string test_Execute_SP(string SpName, string strDBName, ucp_layoudesign_testDTO[] param, string SQLmode, string retRes, bool istablevalue)
@@ -411,10 +407,6 @@ namespace PelroRio.Service.BasketEntrySetup
             catch (Exception ex)
             {
                 throw ex;
-            }
-            finally
-            {
-                ODB = null;
             }
         }
     }

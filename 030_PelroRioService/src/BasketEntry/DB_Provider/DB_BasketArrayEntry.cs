@@ -1147,7 +1147,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                                 XMLData = sw.ToString();
                                 break;
                             case "NO":
-                                if (oConn.ExecuteStoredProc(SpName, param))
+                                if (oConn.ExecuteStoredProc(SpName, SP_Params))
                                 {
                                     XMLData = "<Response>True</Response>";
                                 }
@@ -1157,7 +1157,7 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                                 }
                                 break;
                             default:
-                                if (oConn.ExecuteStoredProc(SpName, param))
+                                if (oConn.ExecuteStoredProc(SpName, SP_Params))
                                 {
                                     XMLData = "<Response>True</Response>";
                                 }
