@@ -163,7 +163,7 @@ namespace BackEnd.Tests
         [Fact]
         public void BasketEntrySetup_Get_FunctionName_ProtoType_ListsTheParameters()
         {
-            _b.Rows("objects", "Name,datatype", "@Ccy,varchar");
+            _b.Rows("objects", "Name,datatype", "usp_Px,varchar"); // one column stands for the joined tables: the WHERE reads Name too
             var (status, body) = Call("BasketEntrySetup", "Get_FunctionName_ProtoType", "<Fnc_Name>usp_Px</Fnc_Name><DBname>RATES</DBname>");
             Assert.True(status == 200, body);
             Assert.Contains("datatype>varchar<", body);

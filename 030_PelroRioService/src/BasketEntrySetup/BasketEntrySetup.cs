@@ -395,6 +395,10 @@ namespace PelroRio.Service.BasketEntrySetup
             {
                 throw ex;
             }
+            finally
+            {
+                ODB = null;
+            }
         }
 
         public string test_Execute_SP(string SpName, string strDBName, ucp_layoudesign_testDTO[] param, string SQLmode, string retRes, bool istablevalue)
@@ -407,6 +411,10 @@ namespace PelroRio.Service.BasketEntrySetup
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                ODB = null;
             }
         }
     }
