@@ -5,7 +5,7 @@
 //   - a procedure call (RPC, or `EXEC name ...` in a batch or in sp_executesql) gets the rows of <data>/<name>.csv
 //     (schema and brackets dropped, file name matched case-insensitively); <name>.2.csv, <name>.3.csv ... are
 //     further result sets;
-//   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM, that its WHERE keeps, and a SELECT
+//   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM, that its WHERE keeps (a SELECT COUNT(*) their number), and a SELECT
 //     of a function without FROM the rows of <data>/<function>.csv (see SqlSelect.cs);
 //   - no file: one result set with one nvarchar column named Empty and no rows;
 //   - anything else (INSERT, UPDATE, DELETE, SET, BEGIN TRAN ...): a row count of 0.
@@ -351,7 +351,7 @@ namespace SqlServerStandIn
                     }
                 }
                 if (m.Success)
-                    answers.Add(Answer(CleanName(m.Groups["name"].Value), w, doneToken, procedure, procedure ? null : SqlSelect.Where(statement.Substring(m.Index), ps)));
+                    answers.Add(Answer(CleanName(m.Groups["name"].Value), w, doneToken, procedure, procedure ? null : SqlSelect.Count(statement, SqlSelect.Where(statement.Substring(m.Index), ps))));
                 else
                 {
                     w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0, 0);
@@ -374,7 +374,7 @@ namespace SqlServerStandIn
             for (int i = 1; files.TryGetValue(i == 1 ? name + ".csv" : name + "." + i + ".csv", out path); i++)
                 tables.Add(where == null ? CsvTable.Load(path) : where(CsvTable.Load(path)));
             if (tables.Count == 0)
-                tables.Add(CsvTable.Empty());
+                tables.Add(where == null ? CsvTable.Empty() : where(CsvTable.Empty()));
             foreach (CsvTable t in tables)
             {
                 w.Table(t);

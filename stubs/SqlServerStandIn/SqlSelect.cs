@@ -6,6 +6,7 @@
 //     (IN, LIKE, <, a function, a sub-query ...) or on a column that the file lacks is left out; an OR leaves all
 //     rows. Text compares as SQL Server's usual collation does (case-insensitive, trailing spaces ignored);
 //     NULL matches nothing; a parameter takes the value that the request carried.
+//   - A SELECT of COUNT(*) or COUNT(1) alone (an alias allowed) gets one row: the number of rows that the WHERE keeps (0 with no file).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +26,23 @@ namespace SqlServerStandIn
         public static Match Function(string statement)
         {
             return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))+)\s*\(", RegexOptions.IgnoreCase);
+        }
+
+        // For a SELECT COUNT(*) (or COUNT(1)), optionally aliased, as its only item: what gives the one row holding the number of
+        // rows that where keeps; otherwise where itself.
+        public static Func<CsvTable, CsvTable> Count(string statement, Func<CsvTable, CsvTable> where)
+        {
+            Match m = Regex.Match(statement, @"^\s*SELECT\s+COUNT\s*\(\s*(\*|1)\s*\)(\s+(AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s+FROM\b", RegexOptions.IgnoreCase);
+            if (!m.Success)
+                return where;
+            return t =>
+            {
+                t = where == null ? t : where(t);
+                var count = new CsvTable { File = "COUNT(*) of " + t.File };
+                count.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = "int" });
+                count.Rows.Add(new object[] { t.Rows.Count });
+                return count;
+            };
         }
 
         // What keeps the rows of a table that the WHERE of the text from FROM on selects; null where there is no WHERE.

@@ -120,13 +120,13 @@ namespace BackEnd.Tests
             int counts = Count("CES_MDC_Staging");
             _b.Rows("CES_MDA_STAGING", "Id:bigint,UserCode,SetCode,AttributeName,AttributeValue,CreatedAt:datetime,ProcessingStatus");
             int purges = Lines("DELETE FROM", "CES_MDA_STAGING");
-            _b.Rows("CES_MDC_Staging", "Count:int", "0");
+            _b.Rows("CES_MDC_Staging", "UserCode");
             Call("232_PelroRio", "ImportMDAData", Request(ns));
             Assert.True(Sql("COUNT(1)", "CES_MDC_Staging", counts + 1));
             Thread.Sleep(500);
             Assert.Equal(purges, Lines("DELETE FROM", "CES_MDA_STAGING"));
 
-            _b.Rows("CES_MDC_Staging", "Count:int", "2");
+            _b.Rows("CES_MDC_Staging", "UserCode", "U1", "U2");
             Call("232_PelroRio", "ImportMDAData", Request(ns));
             Assert.True(Sql("DELETE FROM", "CES_MDA_STAGING", purges + 1));
             Assert.Equal("U4,S1,ROLE,SALES\n", Archived(local));

@@ -124,10 +124,10 @@ namespace BackEnd.Tests
         [Fact]
         public void JobStatusAndJobCodeChecks_AreTrueOnlyForANonZeroCount()
         {
-            _b.Rows("System_Monitor_Master", "Count:int", "1");
+            _b.Rows("System_Monitor_Master", "JobCode,EntityId:int", "EOD_A,34");
             var (_, finished) = Call("GetSystemMonitorJobStatus", "<JobCode>EOD_A</JobCode><EntityID>34</EntityID>");
             var (_, exists) = Call("CheckIfJobCodeExist", "<JobCode> EOD_A </JobCode><EntityID>34</EntityID>");
-            _b.Rows("System_Monitor_Master", "Count:int", "0");
+            _b.Rows("System_Monitor_Master", "JobCode,EntityId:int", "EOD_B,34");
             var (_, notFinished) = Call("GetSystemMonitorJobStatus", "<JobCode>EOD_A</JobCode><EntityID>34</EntityID>");
             var (_, missing) = Call("CheckIfJobCodeExist", "<JobCode>EOD_A</JobCode><EntityID>34</EntityID>");
 
