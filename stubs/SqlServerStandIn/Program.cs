@@ -6,7 +6,7 @@
 //     (schema and brackets dropped, file name matched case-insensitively); <name>.2.csv, <name>.3.csv ... are
 //     further result sets;
 //   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM, that its WHERE keeps (a SELECT COUNT(*) their number), and a SELECT
-//     of a function without FROM the rows of <data>/<function>.csv (see SqlSelect.cs);
+//     of a function without FROM (SELECT fn(...), SELECT dbo.fn(...)) the rows of <data>/<function>.csv (see SqlSelect.cs);
 //   - no file: one result set with one nvarchar column named Empty and no rows;
 //   - anything else (INSERT, UPDATE, DELETE, SET, BEGIN TRAN ...): a row count of 0.
 //   - SqlBulkCopy: the destination's columns are those of <data>/<table>.csv; the rows it sends are printed (BulkLoad.cs).

@@ -1,6 +1,6 @@
 // Part of SqlServerStandIn, a plain stand-in for SQL Server (see Program.cs): what it reads of a SELECT's text.
-//   - A SELECT without FROM that calls a function named with its schema or database (SELECT dbo.fn(@a, @b),
-//     SELECT DB..fn(...) AS x) is answered as a procedure call is: with the rows of <data>/<fn>.csv.
+//   - A SELECT without FROM that calls a function (SELECT dbo.fn(@a, @b), SELECT DB..fn(...) AS x,
+//     SELECT COLUMNPROPERTY(...)) is answered as a procedure call is: with the rows of <data>/<fn>.csv.
 //   - The WHERE of a SELECT keeps the rows that match its conditions col = @param, col = 'text' or col = number
 //     joined by AND (the column may carry its table or alias, in brackets or not). A condition it can't read
 //     (IN, LIKE, <, a function, a sub-query ...) or on a column that the file lacks is left out; an OR leaves all
@@ -22,10 +22,10 @@ namespace SqlServerStandIn
             @"^\s*((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*))\s*=\s*((?<param>@\w+)|N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?))\s*$",
             RegexOptions.IgnoreCase);
 
-        // The name of the function that a SELECT without FROM calls (dbo.fn, DB..fn), as a match of group "name".
+        // The name of the function that a SELECT without FROM calls (fn, dbo.fn, DB..fn), as a match of group "name".
         public static Match Function(string statement)
         {
-            return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))+)\s*\(", RegexOptions.IgnoreCase);
+            return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)\s*\(", RegexOptions.IgnoreCase);
         }
 
         // For a SELECT COUNT(*) (or COUNT(1)), optionally aliased, as its only item: what gives the one row holding the number of

@@ -13,6 +13,8 @@ namespace BackEnd.Tests
         public LSSServicesTests(BackEndFixture b)
         {
             _b = b;
+            // The audits ask SELECT COLUMNPROPERTY(OBJECT_ID(@TableName), @FieldName, 'IsIdentity'): their ID is an identity column.
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
         }
 
         private (System.Net.HttpStatusCode, string) Call(string service, string operation, string body)
@@ -201,9 +203,7 @@ namespace BackEnd.Tests
         {
             UserRows();
 
-            CallChangePassword("Kite42x", "Rowan73", "Rowan73");
-
-            // The stand-in can't answer the audit's identity query (a SELECT with no table), so the audit fails after the write.
+            Has(ChangePassword("Kite42x", "Rowan73", "Rowan73"), "Password changed successfully!");
             Assert.Contains("EXEC PELRORIO_ChangeLoginPassword @LoginID=jdoe @NewPassword=" + Enc("Rowan73") + " ", _b.SqlOutput);
         }
 
@@ -226,6 +226,7 @@ namespace BackEnd.Tests
             _b.Rows("USP_Get_User_List_For_Dormancy_Check", "LoginID,GroupID,LoginStatus", "jdoe,GRP1,N");
             _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "N", Enc("01-Jan-2020"), ""));
             _b.Rows("SysColumns", "COLUMN_NAME", "L_Id", "U_Id", "L_Status", "L_Password_Changed");
+            _b.Rows("Login_Log", "Cnt:int", "0");
             int from = _b.SqlOutput.Length;
 
             var (status, body) = Call("http://PelroRio/Services/LSSJob/23/AUG/2016/ILSSJob/", "ILSSJob", "LSSDormancyCheckJobService", "Run",
@@ -234,7 +235,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             _b.Rows("SysColumns", "COLUMN_NAME");
-            Has(body, "users found dormant and is deactivated!");
+            Has(body, "1 users found dormant and is deactivated!");
             string sql = _b.SqlOutput.Substring(from);
             Assert.Contains("EXEC USP_Get_User_List_For_Dormancy_Check", sql);
             Assert.Contains("SELECT * FROM Login WITH(NOLOCK) WHERE L_ID = @LoginID @LoginID=jdoe", sql);
@@ -275,8 +276,11 @@ namespace BackEnd.Tests
             _b.Rows("Login_Maker", "UserID,UserGroupID", "jdoe,GRP1");
             _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", "", ""));
 
+            // The stand-in reports no row updated by the checker's UPDATE Login_Maker, so both actions end there (false).
             Checker("RejectMakerRequestForUserDeletion", 7);
             Assert.Contains("@APR_Status=R @Checker_Proposal_ID=7", _b.SqlOutput);
+            Checker("ApproveMakerRequestForUserDeletion", 7);
+            Assert.Contains("@APR_Status=A @Checker_Proposal_ID=7", _b.SqlOutput);
 
             _b.Rows("Login_Maker", "UserID,UserGroupID");
             Has(Checker("ApproveMakerRequestForUserDeletion", 8), "ApproveMakerRequestForUserDeletionResult>false<");
@@ -318,7 +322,7 @@ namespace BackEnd.Tests
         [Fact]
         public void UpdateGroups_AddsANewGroup()
         {
-            _b.Rows("NewUser", "N:int", "0");
+            _b.Rows("NewUser", "NU_Id");
 
             string body = UpdateGroups("<GroupsAdded xmlns:g=\"" + GroupNs + "\"><g:PelroRioGroupInfoDTO><g:GroupID>GRP9</g:GroupID><g:Role>EntAdm</g:Role></g:PelroRioGroupInfoDTO></GroupsAdded>");
 
@@ -328,7 +332,7 @@ namespace BackEnd.Tests
         [Fact]
         public void UpdateGroups_RefusesNothingAndAnExistingGroup()
         {
-            _b.Rows("NewUser", "N:int", "1");
+            _b.Rows("NewUser", "NU_Id", "GRP1");
 
             Has(UpdateGroups(""), "Nothing to update!");
             Has(UpdateGroups("<GroupsAdded xmlns:g=\"" + GroupNs + "\"><g:PelroRioGroupInfoDTO><g:GroupID>GRP1</g:GroupID></g:PelroRioGroupInfoDTO></GroupsAdded>"), "Following groups already exists (GRP1).");
@@ -343,6 +347,7 @@ namespace BackEnd.Tests
                 + "<d:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</d:AuditInfo><d:GroupInfo xmlns:g=\"" + GroupNs + "\"><g:GroupID>GRP1</g:GroupID></d:GroupInfo></GroupDeletionRequest>");
 
             Assert.True(200 == (int)status, body);
+            Has(body, ">Success<");
             Assert.Contains("DELETE FROM Users WITH(ROWLOCK) WHERE U_ID = 'GRP1'", _b.SqlOutput);
         }
 
@@ -360,6 +365,93 @@ namespace BackEnd.Tests
             Assert.Matches("USP_Login_Maker[^\n]*<Maker_IUDSubType>UASUR<", _b.SqlOutput);
 
             Has(Checker("ApproveMakerRequestForExistingUserAuthorisationStatusModification", 9), ">Failed<");
+        }
+
+        private const string UserNs = "http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserInfoDTO/";
+
+        [Fact]
+        public void UpdateUsers_UpdatesTheLogin()
+        {
+            UserRows();
+
+            var (status, body) = Admin("UpdateUsers", "<UserInfo xmlns:u=\"" + UserNs + "\"><u:GroupID>GRP1</u:GroupID><u:TableFlag>E</u:TableFlag><u:UserEntityID>1</u:UserEntityID>"
+                + "<u:UserID>jdoe</u:UserID><u:UserPassword>" + Enc("Kite42x") + "</u:UserPassword><u:UserRole>EntAdm</u:UserRole><u:UserStatus>E</u:UserStatus></UserInfo>"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, ">Success<");
+            Assert.Contains("EXEC PELRORIO_UPDATE_LOGIN @LoginTableName=Login @LoginID=jdoe", _b.SqlOutput);
+        }
+
+        private const string GroupRowHeader = "Group,Group Id,Status,Name,Role,Entity Id:int,UserLoginCount:int";
+
+        [Fact]
+        public void AuthorizeGroup_MovesTheNewGroupToUsers()
+        {
+            // The stand-in answers the group query from its first FROM, the login count's sub-query on NewLogin.
+            _b.Rows("NewLogin", GroupRowHeader + ",NU_Id", "N,GRP9,E,Group nine,EntAdm,1,0,GRP9");
+            _b.Rows("Users", "U_Id");
+
+            var (status, body) = Admin("AuthorizeGroup", "<GroupAuthorisationRequest xmlns:g=\"http://PelroRio/DataContracts/LSS/30/JAN/2018/AuthorisePelroRioGroupRequest/\">"
+                + "<g:AuthorisePelroRioGroupRequest><g:GroupHomeEntityID>1</g:GroupHomeEntityID><g:GroupID>GRP9</g:GroupID></g:AuthorisePelroRioGroupRequest></GroupAuthorisationRequest>"
+                + "<AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditInfo>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "RequestProcessed>true<");
+            Assert.Matches("INSERT INTO Users[^\n]*'GRP9'", _b.SqlOutput);
+        }
+
+        private string AuthoriseUser(bool authorise)
+        {
+            var (status, body) = Admin("AuthoriseUser", "<UserAuthorisationRequest xmlns:u=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/AuthorisePelroRioUserRequest/\">"
+                + "<u:AuthorisePelroRioUserRequest><u:AuthoriseFlag>" + (authorise ? "true" : "false") + "</u:AuthoriseFlag><u:GroupID>GRP1</u:GroupID><u:GroupTableFlag>E</u:GroupTableFlag>"
+                + "<u:UserHomeEntityID>1</u:UserHomeEntityID><u:UserID>jdoe</u:UserID><u:UserTableFlag>E</u:UserTableFlag></u:AuthorisePelroRioUserRequest></UserAuthorisationRequest>"
+                + "<AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditInfo>");
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void AuthoriseUser_UnauthorisesTheLogin_AndAuthorisingIsRefusedWithoutALicence()
+        {
+            // The stand-in answers the group query from its first FROM, the login count's sub-query on Login.
+            _b.Rows("Login", LoginHeader + "," + GroupRowHeader, LoginRow("Kite42x", "E", "", "") + ",E,GRP1,E,Group one,EntAdm,1,1");
+            _b.Rows("LicenseKey", "Misc1,Misc2");
+
+            Has(AuthoriseUser(false), "RequestProcessed>true<");
+            Has(AuthoriseUser(true), "RequestProcessed>false<");
+        }
+
+        private string OverridePassword(string token)
+        {
+            var (status, body) = Call(PwdNs, "ILSSPasswordManagementService", "LSSPasswordManagementService", "OverridePassword",
+                "<w:PelroRioUserSecurityTextOverrideRequest xmlns:w=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserSecurityTextOverrideRequest/\" xmlns=\"" + PwdNs + "\">"
+                + "<AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditInfo><ConfirmNewSecurity>Rowan73</ConfirmNewSecurity><GroupID>GRP1</GroupID>"
+                + "<NewSecurity>Rowan73</NewSecurity><SessionSecurityToken>" + token + "</SessionSecurityToken><UserID>jdoe</UserID></w:PelroRioUserSecurityTextOverrideRequest>", false);
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void OverridePassword_WritesTheNewPasswordOnlyForAValidSession()
+        {
+            UserRows();
+            _b.Rows("LoginDetails", "Login_ID,UserSecurityToken,ActiveSession:int", "admin,TOK1,1");
+
+            Has(OverridePassword("TOK2"), "User session is not valid!");
+            Has(OverridePassword("TOK1"), "Password overridden successfully for user 'jdoe'");
+        }
+
+        [Fact]
+        public void RejectMakerRequestForUserCreation_DeletesTheNewLogin()
+        {
+            _b.Rows("NewLogin", LoginHeader, LoginRow("Kite42x", "E", "", ""));
+
+            var (status, body) = Admin("RejectMakerRequestForUserCreation", "<NewUserRejectionRequest xmlns:r=\"http://PelroRio/DataContracts/LSS/23/FEB/2018/PelroRioNewUserRejectionRequest/\">"
+                + "<r:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</r:AuditInfo><r:NewUserIDToBeRejected>jdoe</r:NewUserIDToBeRejected></NewUserRejectionRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, ">Success<");
         }
     }
 }
