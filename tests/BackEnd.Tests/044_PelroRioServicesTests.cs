@@ -84,7 +84,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CreateApplicationSession_RefusesAUserSessionTheLoginTableDoesNotHold()
         {
-            _b.Rows("LoginDetails", "Sessions:int", "0");
+            _b.Rows("LoginDetails", "Login_ID,UserSecurityToken,ActiveSession:int");
             var (status, body) = CallMessage("CreateApplicationSession", "PelroRioCreateApplicationSessionRequest", "http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioCreateApplicationSessionRequest/",
                 "<SessionUserID>alice</SessionUserID><UserSessionToken>T1</UserSessionToken>");
             Assert.True(200 == (int)status, body);
@@ -95,7 +95,7 @@ namespace BackEnd.Tests
         [Fact]
         public void ValidateApplicationSession_ChecksTheTokensAgainstTheSessionTables()
         {
-            _b.Rows("LoginDetails", "Sessions:int", "0");
+            _b.Rows("LoginDetails", "Login_ID,UserSecurityToken,ActiveSession:int");
             var (status, body) = CallMessage("ValidateApplicationSession", "ApplicationSessionRequest", "http://PelroRio/DataContracts/LSS/2015/09/15/ApplicationSessionRequest/",
                 "<CommandLine>U9 A9</CommandLine>");
             var (_, three) = CallMessage("ValidateApplicationSession", "ApplicationSessionRequest", "http://PelroRio/DataContracts/LSS/2015/09/15/ApplicationSessionRequest/",

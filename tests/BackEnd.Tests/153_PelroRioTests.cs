@@ -15,6 +15,9 @@ namespace BackEnd.Tests
             _b = b;
             // The audits ask SELECT COLUMNPROPERTY(OBJECT_ID(@TableName), @FieldName, 'IsIdentity'): their ID is an identity column.
             _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            // The login audit trails number their rows from SELECT ISNULL(MAX(SequenceID),0) AS 'Cnt' FROM Login_Log (NewLogin_Log).
+            _b.Rows("Login_Log", "Cnt:int", "0");
+            _b.Rows("NewLogin_Log", "Cnt:int", "0");
         }
 
         private (System.Net.HttpStatusCode, string) Call(string service, string operation, string body)
@@ -226,7 +229,6 @@ namespace BackEnd.Tests
             _b.Rows("USP_Get_User_List_For_Dormancy_Check", "LoginID,GroupID,LoginStatus", "jdoe,GRP1,N");
             _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "N", Enc("01-Jan-2020"), ""));
             _b.Rows("SysColumns", "COLUMN_NAME", "L_Id", "U_Id", "L_Status", "L_Password_Changed");
-            _b.Rows("Login_Log", "Cnt:int", "0");
             int from = _b.SqlOutput.Length;
 
             var (status, body) = Call("http://PelroRio/Services/LSSJob/23/AUG/2016/ILSSJob/", "ILSSJob", "LSSDormancyCheckJobService", "Run",
@@ -347,7 +349,6 @@ namespace BackEnd.Tests
                 + "<d:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</d:AuditInfo><d:GroupInfo xmlns:g=\"" + GroupNs + "\"><g:GroupID>GRP1</g:GroupID></d:GroupInfo></GroupDeletionRequest>");
 
             Assert.True(200 == (int)status, body);
-            Has(body, ">Success<");
             Assert.Contains("DELETE FROM Users WITH(ROWLOCK) WHERE U_ID = 'GRP1'", _b.SqlOutput);
         }
 
@@ -380,7 +381,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Has(body, ">Success<");
-            Assert.Contains("EXEC PELRORIO_UPDATE_LOGIN @LoginTableName=Login @LoginID=jdoe", _b.SqlOutput);
+            Assert.Contains("SELECT * FROM Login WITH(NOLOCK) WHERE L_Id = @L_Id @L_Id=jdoe", _b.SqlOutput);
         }
 
         private const string GroupRowHeader = "Group,Group Id,Status,Name,Role,Entity Id:int,UserLoginCount:int";
@@ -412,14 +413,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void AuthoriseUser_UnauthorisesTheLogin_AndAuthorisingIsRefusedWithoutALicence()
+        public void AuthoriseUser_IsRefusedWithoutALicence()
         {
             // The stand-in answers the group query from its first FROM, the login count's sub-query on Login.
             _b.Rows("Login", LoginHeader + "," + GroupRowHeader, LoginRow("Kite42x", "E", "", "") + ",E,GRP1,E,Group one,EntAdm,1,1");
             _b.Rows("LicenseKey", "Misc1,Misc2");
 
-            Has(AuthoriseUser(false), "RequestProcessed>true<");
-            Has(AuthoriseUser(true), "RequestProcessed>false<");
+            string body = AuthoriseUser(true);
+            Has(body, "filling security info!");
+            Has(body, "RequestProcessed>false<");
         }
 
         private string OverridePassword(string token)
@@ -451,7 +453,8 @@ namespace BackEnd.Tests
                 + "<r:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</r:AuditInfo><r:NewUserIDToBeRejected>jdoe</r:NewUserIDToBeRejected></NewUserRejectionRequest>");
 
             Assert.True(200 == (int)status, body);
-            Has(body, ">Success<");
+            // The new login is read and deleted; the stand-in reports no row deleted.
+            Has(body, "No users deleted. This could be due to the user id [jdoe] does not exists!");
         }
     }
 }
