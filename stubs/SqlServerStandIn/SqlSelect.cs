@@ -1,11 +1,12 @@
 // Part of SqlServerStandIn, a plain stand-in for SQL Server (see Program.cs): what it reads of a SELECT's text.
-//   - A SELECT without FROM that calls a function named with its schema or database (SELECT dbo.fn(@a, @b),
-//     SELECT DB..fn(...) AS x) is answered as a procedure call is: with the rows of <data>/<fn>.csv.
+//   - A SELECT without FROM that calls a function (SELECT dbo.fn(@a, @b), SELECT DB..fn(...) AS x,
+//     SELECT COLUMNPROPERTY(...)) is answered as a procedure call is: with the rows of <data>/<fn>.csv.
 //   - The WHERE of a SELECT keeps the rows that match its conditions col = @param, col = 'text' or col = number
 //     joined by AND (the column may carry its table or alias, in brackets or not). A condition it can't read
 //     (IN, LIKE, <, a function, a sub-query ...) or on a column that the file lacks is left out; an OR leaves all
 //     rows. Text compares as SQL Server's usual collation does (case-insensitive, trailing spaces ignored);
 //     NULL matches nothing; a parameter takes the value that the request carried.
+//   - A SELECT of COUNT(*) or COUNT(1) alone (an alias allowed) gets one row: the number of rows that the WHERE keeps (0 with no file).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -21,10 +22,27 @@ namespace SqlServerStandIn
             @"^\s*((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*))\s*=\s*((?<param>@\w+)|N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?))\s*$",
             RegexOptions.IgnoreCase);
 
-        // The name of the function that a SELECT without FROM calls (dbo.fn, DB..fn), as a match of group "name".
+        // The name of the function that a SELECT without FROM calls (fn, dbo.fn, DB..fn), as a match of group "name".
         public static Match Function(string statement)
         {
-            return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))+)\s*\(", RegexOptions.IgnoreCase);
+            return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)\s*\(", RegexOptions.IgnoreCase);
+        }
+
+        // For a SELECT COUNT(*) (or COUNT(1)), optionally aliased, as its only item: what gives the one row holding the number of
+        // rows that where keeps; otherwise where itself.
+        public static Func<CsvTable, CsvTable> Count(string statement, Func<CsvTable, CsvTable> where)
+        {
+            Match m = Regex.Match(statement, @"^\s*SELECT\s+COUNT\s*\(\s*(\*|1)\s*\)(\s+(AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s+FROM\b", RegexOptions.IgnoreCase);
+            if (!m.Success)
+                return where;
+            return t =>
+            {
+                t = where == null ? t : where(t);
+                var count = new CsvTable { File = "COUNT(*) of " + t.File };
+                count.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = "int" });
+                count.Rows.Add(new object[] { t.Rows.Count });
+                return count;
+            };
         }
 
         // What keeps the rows of a table that the WHERE of the text from FROM on selects; null where there is no WHERE.
