@@ -48,6 +48,8 @@ namespace BackEnd.Tests
         [InlineData("Volatility", "GetPairAtmDetails", "Pair_Family_Spread", "Child_Pair,Parent_Pair,PCS_Type,SoftMaturity,ATM:decimal", "EURJPY,EURUSD,C,1M,9.5",
             "[{\"ATM\":9.5,\"Child_Pair\":\"EURJPY\",\"PCS_Type\":\"C\",\"Parent_Pair\":\"EURUSD\",\"SoftMaturity\":\"1M\"}]")]
         [InlineData("CurrencyPair", "Fill_CurrencyPair", "CrossDef", "ID:int,pair", "2,USDJPY", "[{\"Id\":2,\"pair\":\"USDJPY\"}]")]
+        [InlineData("SpecialDays", "VolsurfGetWeekendDates?CcyPair=EURUSD", "USP_Volsurf_Get_WeekendDates", "Expiary_Date,Holiday_Type", "2026-12-26,W",
+            "[{\"Expiary_Date\":\"2026-12-26\",\"Holiday_Type\":\"W\"}]")]
         public void ReadJobs_AnswerTheRowsAsJson(string service, string operation, string table, string header, string row, string expected)
         {
             _b.Rows(table, header, row);
@@ -81,6 +83,43 @@ namespace BackEnd.Tests
         }
     
         [Fact]
+        public void PairFamily_PCSTypeOfAChildAndTheSmileChildrenOfAParent()
+        {
+            _b.Rows("Pair_Family_Spread", "Child_Pair,Parent_Pair,PCS_Type", "EURJPY,EURUSD,C", "EURCHF,EURUSD,P", "GBPUSD,EURUSD,C", "AUDJPY,AUDUSD,C");
+            Assert.Equal("\"P\"", Get("CurrencyPair", "GetPCSType?Currency=EURCHF"));
+            Assert.Equal("\"EURJPY,GBPUSD\"", Get("CurrencyPair", "GetChildPairFromPairFamilySpread?Currency=EURUSD"));
+        }
+
+        // The standard order of a pair tried both ways, else XXX.
+        [Theory]
+        [InlineData("Asset1=USD&Asset2=EUR", "{\"c1\":\"EUR\",\"c2\":\"USD\",\"strPair\":\"EUR - USD\"}")]
+        [InlineData("Asset1=EUR&Asset2=GBP", "{\"c1\":\"XXX\",\"c2\":\"XXX\",\"strPair\":\"XXX - XXX\"}")]
+        public void GetGoodOrderPair_TriesBothOrders(string query, string expected)
+        {
+            _b.Rows("CrossDef", "Asset1,Asset2,AssetOrder", "EUR,USD,STANDARD", "USD,EUR,REVERSE");
+            Assert.Equal(expected, Get("CurrencyPair", "GetGoodOrderPair?" + query));
+        }
+
+        [Fact]
+        public void GetRateInterpolationBasisForCurrency_DefaultsToDepo()
+        {
+            _b.Rows("AssetDef", "Code,RateInterpolationBasis", "EUR,SWAP", "JPY,");
+            Assert.Equal("{\"Ccy1\":\"SWAP\",\"Ccy2\":\"DEPO\"}", Get("CurrencyPair", "GetRateInterpolationBasisForCurrency?I_strCcy1=EUR&I_strCcy2=JPY"));
+        }
+
+        // A value of the matching row, or 0 without one.
+        [Theory]
+        [InlineData("GetDecimalRateFromCrossDef?Asset1=USD&Asset2=JPY", "3")]
+        [InlineData("GetDecimalRateFromCrossDef?Asset1=EUR&Asset2=GBP", "0")]
+        [InlineData("CurrencyDaysInYear?I_strCCY=JPY", "\"365\"")]
+        public void ScalarReads_AnswerTheValueOrZero(string operation, string expected)
+        {
+            _b.Rows("CrossDef", "Asset1,Asset2,DecimalRate:int", "EUR,USD,5", "USD,JPY,3");
+            _b.Rows("CurrencyDetails", "CurrencyMnemonic,CurrencyDaysInYear:int", "JPY,365");
+            Assert.Equal(expected, Get("CurrencyPair", operation));
+        }
+
+        [Fact]
         public void Volatility_GetMaturityFromVolatilitySurface_ReadsThePairsMaturities()
         {
             _b.Rows("VolatilitySurface", "Maturity:int,SoftMaturity", "30,1M", "91,3M");
@@ -100,12 +139,26 @@ namespace BackEnd.Tests
         [Theory]
         [InlineData("GetInterestRate?Ccy=USD&Days=60", "2")]
         [InlineData("GetInterestRate?Ccy=USD&Days=30&DepoYN=N", "0.99958")]
+        [InlineData("GetInterestRate?Ccy=USD&Days=10", "1")]
+        [InlineData("GetInterestRate?Ccy=USD&Days=120", "3")]
+        [InlineData("GetInterestRate_New_volquery?Ccy=USD&Days=60", "2")]
         [InlineData("GetInterestRate_New_volquery?Ccy=USD&Days=120", "3")]
         public void Rates_GetInterestRate_InterpolatesTheMoneyRates(string operation, string expected)
         {
             _b.Rows("RatesMoney", "Xaxis:int,Yaxis:decimal", "30,1", "90,3");
             _b.Rows("AssetDef", "Code,yearbasisshortterm:int", "USD,360");
             Assert.StartsWith(expected, Get("Rates", operation));
+        }
+
+        // With swap interpolation the EUR forward points (shifted by the pair's point shift) at 60 days, over the spot,
+        // and the USD rate at 60 days give the implied EUR rate: 100*360/60*((1+0.007/1.25)*(1+2.3*60/100/360)-1).
+        [Fact]
+        public void Rates_GetInterestRateNew_ImpliesTheRateFromTheSwapPoints()
+        {
+            _b.Rows("RatesYieldCurve", "YCCurrency,YCMasterCurveYN,Xaxis:int,Yaxis:decimal", "EUR,Y,30,40", "EUR,Y,90,100", "USD,Y,30,2", "USD,Y,90,2.6");
+            _b.Rows("CrossDef", "PointShift:int,Asset1,Asset2,AssetOrder", "4,EUR,USD,STANDARD");
+            _b.Rows("AssetDef", "Code,yearbasisshortterm:int", "USD,360", "EUR,360");
+            Assert.StartsWith("5.672", Get("Rates", "GetInterestRate_New_volquery?Ccy=EUR&Days=60&SingleRateYN=N&BidMidAskBMA=M&blnApplySwapInterpolation=true&blnUSDOnLSet=true&dblSpotRate=1.25"));
         }
 
         [Fact]

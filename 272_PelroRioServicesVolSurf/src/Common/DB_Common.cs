@@ -554,9 +554,7 @@ namespace PelroRio.Services.VolSurf.Common
                 {
                     if (objInterpoNew.IMethod == "S")
                     {
-                        // N is passed as icnt - 1. SLI_eval_New searches intervals only up to that
-                        // bound.
-                        pRateReturn = SLI_eval_New(icnt - 1, Xvals, Yvals, objInterpoNew.xvalue, USDTenor, USDSpot, objInterpoNew.blnApplySwapInterpolation, objInterpoNew.blnUSDOnLSet, objInterpoNew.intDepoCcyBasis, objInterpoNew.intaltCcyBasis, objInterpoNew.dblSpotRate, objInterpoNew.strCcy1);
+                        pRateReturn = SLI_eval_New(icnt, Xvals, Yvals, objInterpoNew.xvalue, USDTenor, USDSpot, objInterpoNew.blnApplySwapInterpolation, objInterpoNew.blnUSDOnLSet, objInterpoNew.intDepoCcyBasis, objInterpoNew.intaltCcyBasis, objInterpoNew.dblSpotRate, objInterpoNew.strCcy1);
                         pRateReturn = Convert.ToDouble(string.Format(Convert.ToString(pRateReturn), Total_Rows));
                     }
                     else if (objInterpoNew.IMethod == "C")
