@@ -1433,8 +1433,8 @@ namespace PelroRio.Service.FXCommonFunction
 
                     oCalEnhancedRateRespV2 = objMaths.CalEnhancedYieldAndTotalYield_V2(oCalEnhancedRateReqV2);
 
-                    objResp.EnhancedYield = oCalEnhancedRateRespV2.EnhancedYield.ToString();
-                    objResp.TotalYield = oCalEnhancedRateRespV2.TotalYield.ToString();
+                    dEnhancedYield = oCalEnhancedRateRespV2.EnhancedYield;
+                    dTotalYield = oCalEnhancedRateRespV2.TotalYield;
                 }
                 else
                 {
@@ -1451,8 +1451,8 @@ namespace PelroRio.Service.FXCommonFunction
 
                     oCalEnhancedRateResp = objMaths.CalEnhancedYieldAndTotalYield(oCalEnhancedRateReq);
 
-                    objResp.EnhancedYield = oCalEnhancedRateResp.EnhancedYield.ToString();
-                    objResp.TotalYield = oCalEnhancedRateResp.TotalYield.ToString();
+                    dEnhancedYield = oCalEnhancedRateResp.EnhancedYield;
+                    dTotalYield = oCalEnhancedRateResp.TotalYield;
                 }
 
                 dEnhancedYield = dEnhancedYield * 100;

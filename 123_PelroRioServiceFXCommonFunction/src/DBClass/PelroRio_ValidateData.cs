@@ -349,9 +349,9 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     parms[22] = oConn.GetINParameter("@bEnableTradeRestrictionValidationForAIPB", "N", DbType.String);
 
                 if (oConfig.CaptureExceptionByDocumentType)
-                    parms[23] = oConn.GetINParameter("@bCaptureExceptionByDocumentType ", "Y", DbType.String);
+                    parms[23] = oConn.GetINParameter("@bCaptureExceptionByDocumentType", "Y", DbType.String);
                 else
-                    parms[23] = oConn.GetINParameter("@bCaptureExceptionByDocumentType ", "N", DbType.String);
+                    parms[23] = oConn.GetINParameter("@bCaptureExceptionByDocumentType", "N", DbType.String);
 
                 parms[24] = oConn.GetINParameter("@LoginUserID", ObjReq.LoginUserID, DbType.String);
                 parms[25] = oConn.GetINParameter("@LoginUserGroup", ObjReq.LoginUserGroup, DbType.String);
@@ -3058,11 +3058,11 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 }
                 if (oConfig.CaptureExceptionByDocumentType)
                 {
-                    parms[23] = oConn.GetINParameter("@bCaptureExceptionByDocumentType ", "Y", DbType.String);
+                    parms[23] = oConn.GetINParameter("@bCaptureExceptionByDocumentType", "Y", DbType.String);
                 }
                 else
                 {
-                    parms[23] = oConn.GetINParameter("@bCaptureExceptionByDocumentType ", "N", DbType.String);
+                    parms[23] = oConn.GetINParameter("@bCaptureExceptionByDocumentType", "N", DbType.String);
                 }
                 parms[24] = oConn.GetINParameter("@Mode", ObjReq.Mode, DbType.String);
                 oConn.FillDataTableFromStProc(ref dtRule, "Usp_get_exceptionsrules_Notional", parms);
