@@ -1139,11 +1139,11 @@ namespace PelroRio.Service.FXCommonFunction
             {
                 if (oConfig.DCDMOD_UseMathClassRoundingFunction)
                 {
-                    return System.Convert.ToDouble(System.Math.Round(System.Convert.ToDouble(System.Convert.ToInt32(dValue)), dDecimal, MidpointRounding.ToEven));
+                    return System.Convert.ToDouble(System.Math.Round(System.Convert.ToDouble(dValue), dDecimal, MidpointRounding.ToEven));
                 }
                 else
                 {
-                    return Convert.ToDouble(string.Format(Convert.ToInt32(dValue).ToString(), dDecimal));
+                    return Convert.ToDouble(string.Format(Convert.ToDouble(dValue).ToString(), dDecimal));
                 }
 
             }

@@ -232,13 +232,14 @@ namespace BackEnd.Tests
         [Fact]
         public void EnhancedYieldAndTotalYieldUsingPremium_GrossesUpThePremiumOverTheDaysInPercent()
         {
-            _b.Settings("CustomerYieldRoundingDecimals,4,1234,4", "DCDDEN_InternalCostRoundingDecimalsForDisplay,4,1234,4");
+            _b.Settings("CustomerYieldRoundingDecimals,4,1234,4", "DCDMOD_UseMathClassRoundingFunction,Y,1234,N");
             string body = Call("FXCalculations", "IFXCalculations", "EnhancedYieldAndTotalYieldUsingPremium", "<objReq xmlns:a=\"" + Dc + "\"><a:premium>0.01</a:premium>"
                 + "<a:BoardRate>0.02</a:BoardRate><a:T_days>90</a:T_days><a:CcyBasis>360</a:CcyBasis><a:ExcludeRMMarginFromInternalCost>N</a:ExcludeRMMarginFromInternalCost>"
                 + "<a:EntityID>1234</a:EntityID></objReq>");
             // (2% + 1% x 360/90) / (1 - 1%); the total adds the premium scaled up by the 4-decimal yield.
             double enhanced = (0.02 + 0.04) / 0.99;
-            Assert.Equal(enhanced * 100, Num(body, "EnhancedYield"), 9);
+            Assert.Equal(enhanced * 100, Num(body, "CustomerYieldNonRounded"), 9);
+            Assert.Equal(6.0606, Num(body, "EnhancedYield"));   // rounded normally (the default) to the 4 decimals set
             Assert.Equal((0.02 + 0.01 * (1 + Math.Round(enhanced, 4) * 0.25) * 4) * 100, Num(body, "TotalYield"), 9);
         }
     }
