@@ -1139,11 +1139,11 @@ namespace PelroRio.Service.FXCommonFunction
             {
                 if (oConfig.DCDMOD_UseMathClassRoundingFunction)
                 {
-                    return System.Convert.ToDouble(System.Math.Round(System.Convert.ToDouble(System.Convert.ToInt32(dValue)), dDecimal, MidpointRounding.ToEven));
+                    return System.Convert.ToDouble(System.Math.Round(System.Convert.ToDouble(dValue), dDecimal, MidpointRounding.ToEven));
                 }
                 else
                 {
-                    return Convert.ToDouble(string.Format(Convert.ToInt32(dValue).ToString(), dDecimal));
+                    return Convert.ToDouble(string.Format(Convert.ToDouble(dValue).ToString(), dDecimal));
                 }
 
             }
@@ -1433,8 +1433,8 @@ namespace PelroRio.Service.FXCommonFunction
 
                     oCalEnhancedRateRespV2 = objMaths.CalEnhancedYieldAndTotalYield_V2(oCalEnhancedRateReqV2);
 
-                    objResp.EnhancedYield = oCalEnhancedRateRespV2.EnhancedYield.ToString();
-                    objResp.TotalYield = oCalEnhancedRateRespV2.TotalYield.ToString();
+                    dEnhancedYield = oCalEnhancedRateRespV2.EnhancedYield;
+                    dTotalYield = oCalEnhancedRateRespV2.TotalYield;
                 }
                 else
                 {
@@ -1451,8 +1451,8 @@ namespace PelroRio.Service.FXCommonFunction
 
                     oCalEnhancedRateResp = objMaths.CalEnhancedYieldAndTotalYield(oCalEnhancedRateReq);
 
-                    objResp.EnhancedYield = oCalEnhancedRateResp.EnhancedYield.ToString();
-                    objResp.TotalYield = oCalEnhancedRateResp.TotalYield.ToString();
+                    dEnhancedYield = oCalEnhancedRateResp.EnhancedYield;
+                    dTotalYield = oCalEnhancedRateResp.TotalYield;
                 }
 
                 dEnhancedYield = dEnhancedYield * 100;
