@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.ServiceModel.Description;
@@ -121,6 +122,7 @@ namespace PelroRio.Host
         /// </summary>
         public static List<ServiceHost> OpenAll(string folder, Uri baseAddress, TextWriter output)
         {
+            AddFacadesToCompilerPath();
             var services = PartAssemblies(folder).SelectMany(part => ServiceTypes(part).Select(type => new { Part = part.GetName().Name, Type = type })).ToList();
             // Mono's HTTP listeners keep pool threads waiting for requests, a few a host; with fewer threads
             // at hand than that, a request waits until the pool has grown, which takes minutes.
@@ -153,6 +155,29 @@ namespace PelroRio.Host
                 }
             }
             return hosts;
+        }
+
+        /// <summary>
+        /// Parts that compile C# at run time (CodeDom) name the facade assemblies (System.Linq.dll,
+        /// System.Collections.dll, ...) by file name, which .NET finds in its framework folder. Mono keeps them
+        /// in the framework folder's Facades, where its compiler (mcs) does not look: it looks in the current
+        /// folder, the framework folder and the /lib folders, which Mono's CodeDom takes from the domain's
+        /// private path. So on Mono the Facades folder is added to that path.
+        /// </summary>
+        private static void AddFacadesToCompilerPath()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                return;
+            }
+            string facades = Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "Facades");
+            string path = AppDomain.CurrentDomain.SetupInformation.PrivateBinPath;
+            if (Directory.Exists(facades) && string.IsNullOrEmpty(path))
+            {
+#pragma warning disable 618 // AppendPrivatePath is obsolete, but the only way to set the running domain's path.
+                AppDomain.CurrentDomain.AppendPrivatePath(facades);
+#pragma warning restore 618
+            }
         }
 
         private static IEnumerable<Type> Contracts(Type serviceType)

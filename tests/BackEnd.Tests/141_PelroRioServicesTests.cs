@@ -45,5 +45,15 @@ namespace BackEnd.Tests
             Assert.Contains("<JSONModifierResult></JSONModifierResult>", body);
             Assert.Equal(500, Call("JSONModifier", "<inputJSON>{\"a\":1}</inputJSON><dataJSON>nope</dataJSON><modJSONTemplate>{}</modJSONTemplate>").Status);
         }
+
+        [Fact]
+        public void JSONExpandoPelriVoExecutor_RunsTheCompiledScriptOnTheInput_AndFailsOnAScriptThatDoesNotCompile()
+        {
+            var (status, body) = Call("JSONExpandoPelriVoExecutor", "<inputJSON>{\"a\":{\"b\":\"7\",\"c\":[1,2]}}</inputJSON>"
+                + "<inputPelriVo>return (string)JSON.a.b + \":\" + JSON.a.c.Count + \":\" + new[] { (int)JSON.a.c[0], (int)JSON.a.c[1] }.Sum();</inputPelriVo>");
+            Assert.True(status == 200, body);
+            Assert.Contains("<JSONExpandoPelriVoExecutorResult>7:2:3</JSONExpandoPelriVoExecutorResult>", body);
+            Assert.Equal(500, Call("JSONExpandoPelriVoExecutor", "<inputJSON>{}</inputJSON><inputPelriVo>return nope;</inputPelriVo>").Status);
+        }
     }
 }

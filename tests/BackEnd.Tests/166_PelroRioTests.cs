@@ -62,6 +62,42 @@ namespace BackEnd.Tests
             Assert.InRange(Num(result[1]), 0.637 - 0.03, 0.637 + 0.03);
         }
 
+        // The double Heston script's parameters: Kappa1,Theta1,Sigma1,Vo1,Rho1,Kappa2,Theta2,Sigma2,Vo2,Rho2. A calibration
+        // flag outside Y/YES/N/NO/"" prices with the stored parameters as they are.
+        [Fact]
+        public void DoubleHestonPricingForGMC_WithOneFactorFlatAndTheOtherTinyGivesTheBlackScholesPriceAndDelta()
+        {
+            _b.Rows("FX_HestonParams", "Params", "\"1,0.04,0.0001,0.04,0,1,1E-08,0.0001,1E-08,0\"");
+            var (status, body) = Call("PelroRio_DoubleHestonPricingForGMC", "DoubleHestonPricingRequest", "<Seeded xmlns=\"" + Ns + "\">Y</Seeded>",
+                El("AP_User", "u") + El("AssetList", "EURUSD") + El("CalibrateY_N", "X") + El("ConnectionTest", "false") + El("Correlation", "0")
+                + El("CurrencyStr", "") + El("DividendYield", "0") + El("GreekListcsv", "DELTA") + El("InitExpression", "double dayBasis = 365; double K = 100;")
+                + El("InitialSpot", "100") + El("Method", "DH") + El("NumberOfUnderlyings", "1") + El("PathExpression", "")
+                + El("PayoffExpression", Payoff) + El("Rate", "0.05") + El("Simulations", "20000") + El("StartDay", "1")
+                + El("TotalTenor", "365") + El("Volatility", "0.2"));
+
+            Assert.True(200 == status, body);
+            string[] result = Value(body, "DoubleHestonPrice").Split('~');
+            Assert.InRange(Num(result[0]), 10.45 - 0.35, 10.45 + 0.35);
+            // The delta is the price change for a 1% move of the spot: 0.6368 at 100.
+            Assert.InRange(Num(result[1]), 0.637 - 0.03, 0.637 + 0.03);
+        }
+
+        [Fact]
+        public void DoubleHestonPricingForGMCWrapper_PricesWithTheSecondFactorsVariance()
+        {
+            // Now the second factor carries the 20% vol and the first is tiny: Black-Scholes' price again, without greeks.
+            _b.Rows("FX_HestonParams", "Params", "\"1,1E-08,0.0001,1E-08,0,1,0.04,0.0001,0.04,0\"");
+            var (status, body) = Call("PelroRio_DoubleHestonPricingForGMCWrapper", "PelroRio_DoubleHestonPricingForGMCWrapper", "",
+                El("Seeded", "Y") + El("CalibrateY_N", "X") + El("AP_User", "u") + El("ConnectionTest", "False") + El("InitialSpot", "100")
+                + El("StartDay", "1") + El("Rate", "0.05") + El("DividendYield", "0") + El("Volatility", "0.2") + El("TotalTenor", "365")
+                + El("NumberOfUnderlyings", "1") + El("Correlation", "0") + El("Simulations", "20000")
+                + El("InitExpression", "double dayBasis = 365; double K = 100;") + El("PathExpression", "") + El("PayoffExpression", Payoff)
+                + El("CurrencyStr", "") + El("GreekListcsv", "") + El("AssetList", "EURUSD") + El("Method", "DH"));
+
+            Assert.True(200 == status, body);
+            Assert.InRange(Num(Value(body, "PelroRio_DoubleHestonPricingForGMCWrapperResult")), 10.45 - 0.35, 10.45 + 0.35);
+        }
+
         [Fact]
         public void BackSolveUsingHeston_FindsTheStrikeOfTheTargetPremium()
         {

@@ -1746,7 +1746,7 @@ namespace PelroRio.Services.Maths
                 }
                 if (!boolUnsafeCodePresent)
                 {
-                    if (res.Errors.Count > 0)
+                    if (res.Errors.HasErrors)
                     {
                         foreach (CompilerError err in res.Errors)
                         {
