@@ -271,5 +271,33 @@ namespace BackEnd.Tests
             Assert.True(200 == status, body);
             Assert.Equal(100 * Math.Exp(-0.02) * N(0.25) - 100 * Math.Exp(-0.05) * N(0.05), Num(Value(body, "BS_Premium_Perc")), 3);
         }
+
+        private static string A(double x) => "<a:double xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\">" + x.ToString(CultureInfo.InvariantCulture) + "</a:double>";
+
+        // A barrier deal on EUR - USD priced on the binomial tree: spot = strike = 100, one year, the caller's vol 10% (MarketValue NO).
+        private string Barrier(string type, double ko, double ki)
+        {
+            var (status, body) = Call("PelroRio_BarrierPricing", "BarrierRequest", H("inputVolType", "SMILE"),
+                Els("AP_User", "u", "BarrierSytle", "AMERICAN", "CurrentDate", "13-Dec-2026", "ID_2", "0", "InvestmentCurrency", "EUR", "InputVol", "10", "KIbarrier", ki.ToString(CultureInfo.InvariantCulture),
+                    "KObarrier", ko.ToString(CultureInfo.InvariantCulture), "MarketValue", "NO", "Notional", "100", "PricingModel", "StrikeCount", "1",
+                    "bankBuySellFlag", "BUY", "inputCPFlag", type.EndsWith("P") ? "P" : "C", "inputCcy1Basis", "365", "inputCcy2Basis", "365",
+                    "inputCcyPair", "EUR - USD", "inputExpiryDays", "365", "inputSpot", "100", "optiontype", type, "premiumccy", "EUR", "SoftTenorCode", "1Y",
+                    "inputFixing_Days", A(365), "inputForward_Days", A(365), "inputSDValue", A(100)));
+            Assert.True(200 == status, body);
+            return body;
+        }
+
+        private double BarrierPremium(string type, double ko, double ki) => Num(Value(Barrier(type, ko, ki), "OptionPremiumAmount"));
+
+        // No rates come from the market (0), so the vanilla is 100 (2 N(0.05) - 1) = 3.9878 on a notional of 100.
+        private static readonly double Vanilla = 100 * (2 * N(0.05) - 1);
+
+        [Fact]
+        public void BarrierPricing_Binomial_FarBarrierIsTheVanillaAndOutPlusInIsTheVanilla()
+        {
+            Assert.InRange(BarrierPremium("UAOC", 1000, 0), Vanilla - 0.01, Vanilla + 0.01);
+            Assert.InRange(BarrierPremium("UAOC", 110, 0) + BarrierPremium("UAIC", 0, 110), Vanilla - 0.01, Vanilla + 0.01);
+            Assert.InRange(BarrierPremium("DAOP", 90, 0) + BarrierPremium("DAIP", 0, 90), Vanilla - 0.01, Vanilla + 0.01);
+        }
     }
 }

@@ -5,8 +5,9 @@ namespace PelroRio.Services.Maths
     /// <summary>
     /// Barrier options on a Cox-Ross-Rubinstein binomial tree, the barriers watched at every step
     /// (American barrier style), exercise at expiry. Every pricer takes the spot, the foreign rate
-    /// rf and the domestic rate rd and the vol in percent (4 means 0.04), the tenor in days and the
-    /// year basis in days. The drift is rd - rf and values are discounted at rd. Names: U/D = up/down,
+    /// rf and the domestic rate rd and the vol in percent (4 means 0.04) and the tenor in years, as
+    /// the caller's Black-Scholes pricers take it (the year basis is not needed). The drift is
+    /// rd - rf and values are discounted at rd. Names: U/D = up/down,
     /// AO/AI = out/in, DKO/DKI = double knock-out/in, KIKO = alive once the knock-in barrier is
     /// touched unless the knock-out barrier is touched (RKIKO: the same with the barriers on the
     /// other sides of spot), C/P = call/put.
@@ -68,7 +69,7 @@ namespace PelroRio.Services.Maths
         private double Price(bool call, double spot, double rf, double rd, double vol, double tenor, double strike, double yearBasis,
                              double koUp, double koDown, double kiUp, double kiDown)
         {
-            double T = tenor / yearBasis;
+            double T = tenor;
             double r = rd / 100.0, q = rf / 100.0, sigma = vol / 100.0;
             int N = Steps;
             double dt = T / N;

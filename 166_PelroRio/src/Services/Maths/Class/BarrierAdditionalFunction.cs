@@ -793,7 +793,7 @@ namespace PelroRio.Services.Maths.Class
                     // Binomial pricing returns the premium only. Gamma, vega and delta stay zero.
                     if (Pricing_Model.ToUpper() == "BINOMIAL")
                     {
-                        status = BinomialOptionPricing(optiontype, OptionType, spot, IR1, IR2, Output_ATM_vol, Final_Number_of_SpotDays,
+                        status = BinomialOptionPricing(optiontype, OptionType, spot, IR1, IR2, Output_ATM_vol / 100.00, Final_Number_of_SpotDays,
                              Final_Number_of_Days, BAF_strike, KObarrier, KIbarrier, yearBasis, BAF_barrier, BAF_barrer1, ref BAF_Premium);
 
                         if (status == ProcessStatus.PS_UNSUCCESSFUL)
