@@ -279,7 +279,7 @@ namespace BackEnd.Tests
         {
             var (status, body) = Call("PelroRio_BarrierPricing", "BarrierRequest", H("inputVolType", "SMILE"),
                 Els("AP_User", "u", "BarrierSytle", "AMERICAN", "CurrentDate", "13-Dec-2026", "ID_2", "0", "InvestmentCurrency", "EUR", "InputVol", "10", "KIbarrier", ki.ToString(CultureInfo.InvariantCulture),
-                    "KObarrier", ko.ToString(CultureInfo.InvariantCulture), "MarketValue", "NO", "Notional", "100", "PricingModel", "StrikeCount", "1",
+                    "KObarrier", ko.ToString(CultureInfo.InvariantCulture), "MarketValue", "NO", "Notional", "100", "PricingModel", "BINOMIAL", "StrikeCount", "1",
                     "bankBuySellFlag", "BUY", "inputCPFlag", type.EndsWith("P") ? "P" : "C", "inputCcy1Basis", "365", "inputCcy2Basis", "365",
                     "inputCcyPair", "EUR - USD", "inputExpiryDays", "365", "inputSpot", "100", "optiontype", type, "premiumccy", "EUR", "SoftTenorCode", "1Y",
                     "inputFixing_Days", A(365), "inputForward_Days", A(365), "inputSDValue", A(100)));
