@@ -494,5 +494,99 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("ReadAllConfigResult>true<", body);
         }
+    
+
+        // The operations of CustomerAccount without WebInvoke take one bare parameter, in XML.
+        private string CustomerAccount(string operation, string parameter, string value)
+        {
+            var (status, body) = _b.SoapEnvelope(_b.Address(Part, "CustomerAccount") + "/" + operation, "",
+                "<" + parameter + " xmlns=\"http://tempuri.org/\">" + value + "</" + parameter + ">");
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void CustomerAccount_CHECK_DUPLICATE_ELIACCNO_IsFalseForANumberAlreadyTaken()
+        {
+            _b.Rows("CustomerDetails_Misc", "CDM_AIO_Account_No", "ELI-1");
+
+            Assert.Contains(">false<", CustomerAccount("CHECK_DUPLICATE_ELIACCNO", "eliaccno", "ELI-1"));
+            Assert.Contains(">true<", CustomerAccount("CHECK_DUPLICATE_ELIACCNO", "eliaccno", "ELI-2"));
+        }
+
+        [Fact]
+        public void CustomerAccount_CheckSingleCustomerByCIFNo_FindsOnlyActiveCustomers()
+        {
+            _b.Rows("CustomerDetails", "CustomerID:int,CDM_External_Id_1,CustomerActivationFlag,CustomerType", "1,CIF9,0,SINGLE", "2,CIF7,1,SINGLE");
+
+            Assert.Contains(">true<", CustomerAccount("CheckSingleCustomerByCIFNo", "CIFNo", "CIF9"));
+            Assert.Contains(">false<", CustomerAccount("CheckSingleCustomerByCIFNo", "CIFNo", "CIF7"));
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Check_Login_Mapped_To_RMGroup_IsTrueForALoginWithAMapping()
+        {
+            _b.Rows("Login_RM_Map", "LoginID,RM_Group_Key", "LM7,G1");
+
+            var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Check_Login_Mapped_To_RMGroup", "<strL_Id>LM7</strL_Id>");
+            var (_, other) = Soap("LoginRMMap", "ILoginRMMap", "DB_Check_Login_Mapped_To_RMGroup", "<strL_Id>LM8</strL_Id>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Check_Login_Mapped_To_RMGroupResult>true<", body);
+            Assert.Contains("DB_Check_Login_Mapped_To_RMGroupResult>false<", other);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Check_RMGroup_Mapped_To_Login_MatchesOnTheRMIdAndTheParentGroupUnderTheSetting()
+        {
+            _b.Rows("Login_RM_Map", "LoginID,RM_Group_Key", "LM9,G2");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginRMMap\"";
+
+            var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Check_RMGroup_Mapped_To_Login",
+                "<I_strLoginID>LM9</I_strLoginID><I_strRMGroupKey>G2</I_strRMGroupKey><I_udtLoginRMMap " + dc + "><a:RM_ID>R44</a:RM_ID><a:RM_Parent_Group_key>Parent Grp</a:RM_Parent_Group_key></I_udtLoginRMMap>"
+                + "<StoreIDFieldsInLRCMappingTables>YES</StoreIDFieldsInLRCMappingTables><blnBulkInsert>false</blnBulkInsert>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Check_RMGroup_Mapped_To_LoginResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND ISNULL(LRM.RM_ID, '') = @RM_ID", sql);
+            Assert.Contains("AND RGM.RM_Group_Name =@RM_Parent_Group_key", sql);
+            Assert.Contains("@RM_ID=R44", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Bulk_Insert_From_LR_Mapping_Screen_InsertsTheGroupsRMsWithTheirIdsUnderTheSetting()
+        {
+            _b.Settings("StoreIDFieldsInLRCMappingTables,Y,7,N");
+
+            var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Bulk_Insert_From_LR_Mapping_Screen",
+                "<I_strRMGrpKey>G5</I_strRMGrpKey><I_strParentGrpKey>P5</I_strParentGrpKey><I_strLoginId>LB1</I_strLoginId><I_EntityId>7</I_EntityId>");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Bulk_Insert_From_LR_Mapping_ScreenResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("RM_Parent_Group_Key,RM_ID)SELECT @I_strLoginId as LoginID,RGD.Rel_Manager_Name", sql);
+            Assert.Contains("GROUP BY RGD.Rel_Manager_Name, RGD.RM_Group_key, R2.RM_Group_Name,RGD.RM_ID", sql);
+            Assert.Contains("@I_strLoginId=LB1", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Customer_Group_Amend_Delete_AuditsAndDeletesTheCustomersGroupRows()
+        {
+            _b.Rows("CustomerGroup", "CustomerId:bigint,CustomerName,CustomerGroup", "601,Amend Co,Retail", "602,Other Co,Retail");
+            _b.Rows("RM_Customer_Group_Map", "Customer_Name,Customer_Group_Name", "Other Co,Retail");
+
+            var (status, body) = GroupMap("Customer_Group_Amend_Delete", "<I_lngCustomerID>601</I_lngCustomerID><I_strCustomerName>Amend Co</I_strCustomerName><I_strCustomerGroup>Retail</I_strCustomerGroup>"
+                + "<strAppUser>OPS</strAppUser><strIPAddress>127.0.0.1</strIPAddress><oConfig " + Cg + "><a:sUpdateLatestARMCodeInCustomerSetup>N</a:sUpdateLatestARMCodeInCustomerSetup></oConfig>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Group_Amend_DeleteResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CustomerGroup_Log (CustomerId,CustomerName,CustomerGroup", sql);
+            Assert.Contains("DELETE FROM " , sql);
+            Assert.Contains("..CustomerGroup  WHERE CustomerGroup IN(", sql);
+            Assert.DoesNotContain("..RM_Customer_Group_Map  WHERE Customer_Group_Name IN", sql);
+        }
     }
 }
