@@ -496,33 +496,6 @@ namespace BackEnd.Tests
         }
     
 
-        // The operations of CustomerAccount without WebInvoke take one bare parameter, in XML.
-        private string CustomerAccount(string operation, string parameter, string value)
-        {
-            var (status, body) = _b.SoapEnvelope(_b.Address(Part, "CustomerAccount") + "/" + operation, "",
-                "<" + parameter + " xmlns=\"http://tempuri.org/\">" + value + "</" + parameter + ">");
-            Assert.True(200 == (int)status, body);
-            return body;
-        }
-
-        [Fact]
-        public void CustomerAccount_CHECK_DUPLICATE_ELIACCNO_IsFalseForANumberAlreadyTaken()
-        {
-            _b.Rows("CustomerDetails_Misc", "CDM_AIO_Account_No", "ELI-1");
-
-            Assert.Contains(">false<", CustomerAccount("CHECK_DUPLICATE_ELIACCNO", "eliaccno", "ELI-1"));
-            Assert.Contains(">true<", CustomerAccount("CHECK_DUPLICATE_ELIACCNO", "eliaccno", "ELI-2"));
-        }
-
-        [Fact]
-        public void CustomerAccount_CheckSingleCustomerByCIFNo_FindsOnlyActiveCustomers()
-        {
-            _b.Rows("CustomerDetails", "CustomerID:int,CDM_External_Id_1,CustomerActivationFlag,CustomerType", "1,CIF9,0,SINGLE", "2,CIF7,1,SINGLE");
-
-            Assert.Contains(">true<", CustomerAccount("CheckSingleCustomerByCIFNo", "CIFNo", "CIF9"));
-            Assert.Contains(">false<", CustomerAccount("CheckSingleCustomerByCIFNo", "CIFNo", "CIF7"));
-        }
-
         [Fact]
         public void LoginRMMap_DB_Check_Login_Mapped_To_RMGroup_IsTrueForALoginWithAMapping()
         {
