@@ -438,5 +438,18 @@ namespace BackEnd.Tests
             Assert.Contains("Note_Master_Id= '25'", _b.SqlOutput);
             Assert.Contains("ST_Scheme_Code = 'SC1'", _b.SqlOutput);
         }
+
+        [Fact]
+        public void UCP_CorporateActions_Check_CountOfRule_JoinsThePaymentRuleCountAndTheNotesStatus()
+        {
+            _b.Rows("Rule_Master", "Cnt:int,RM_Note_Master_ID,RM_Rule_Level", "5,61,FEES", "2,61,PAYMENT");
+            _b.Rows("note_Master", "Rule_Process_Status_Flag,Note_Master_Id", "X,60", "P,61");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_CorporateActions"), "IUCP_CorporateActions", "Check_CountOfRule", "<strNoteMasterID>61</strNoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("strCount>2<", body);
+            Assert.Contains("strStatusFlag>P<", body);
+        }
     }
 }

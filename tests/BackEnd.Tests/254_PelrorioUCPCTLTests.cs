@@ -45,5 +45,45 @@ namespace BackEnd.Tests
                 "<noteMasterID>62</noteMasterID><fetchLatest>false</fetchLatest>");
             Assert.Contains("TokenIDForDirectWFLResult>0<", body);
         }
+
+        [Fact]
+        public void CheckAmendStatus_JoinsTheStatusAndTheBlockingUser()
+        {
+            _b.Rows("UCP_CheckAmendStatus", "Status,BlockingUser", "Locked,jdoe");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "CheckAmendStatus",
+                "<iNoteMasterId>61</iNoteMasterId><Type>AMEND</Type><TokenId>9</TokenId><TranchOpenTime>2026-12-01T10:00:00</TranchOpenTime><iQueueID>3</iQueueID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CheckAmendStatusResult>Lockedjdoe<", body);
+        }
+
+        [Fact]
+        public void Check_DCDDealSaveYN_IsTrueOnlyForY()
+        {
+            const string args = "<ProductID>1</ProductID><EntityID>7</EntityID><ProductCode>DCD</ProductCode><TemplateID>12</TemplateID><TemplateCode>DCD_T</TemplateCode><NoteMaster>61</NoteMaster>";
+            _b.Rows("SaveRecordinDCDDealsYN", "SaveYN", "Y");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "Check_DCDDealSaveYN", args);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Check_DCDDealSaveYNResult>true<", body);
+
+            _b.Rows("SaveRecordinDCDDealsYN", "SaveYN", "N");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "Check_DCDDealSaveYN", args);
+            Assert.Contains("Check_DCDDealSaveYNResult>false<", body);
+        }
+
+        [Fact]
+        public void DB_Insert_Lock_Status_IsTrueOnlyWhenTheProcedureGivesARow()
+        {
+            _b.Rows("UCP_check_and_unlock_lock_status", "ObjectID,LoginId", "9,jdoe");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "DB_Insert_Lock_Status",
+                "<inttokenID>9</inttokenID><sUserId>jdoe</sUserId><sHostName>pc1</sHostName>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Lock_StatusResult>true<", body);
+            Assert.Contains("@OperationType=Insert", _b.SqlOutput);
+
+            _b.Rows("UCP_check_and_unlock_lock_status", "ObjectID,LoginId");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "DB_Insert_Lock_Status",
+                "<inttokenID>9</inttokenID><sUserId>jdoe</sUserId><sHostName>pc1</sHostName>");
+            Assert.Contains("DB_Insert_Lock_StatusResult>false<", body);
+        }
     }
 }
