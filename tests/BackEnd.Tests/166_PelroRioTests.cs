@@ -335,5 +335,28 @@ namespace BackEnd.Tests
             Assert.InRange(BarrierPremium("UAOC", 110, 0) + BarrierPremium("UAIC", 0, 110), Vanilla - 0.01, Vanilla + 0.01);
             Assert.InRange(BarrierPremium("DAOP", 90, 0) + BarrierPremium("DAIP", 0, 90), Vanilla - 0.01, Vanilla + 0.01);
         }
+
+        // A forward-plus on EUR - USD: three monthly fixings, spot 100, strike 95, notional 3 (1 a fixing), rates 0 (flat 0% curves).
+        [Fact]
+        public void FXFPPricing_BlackScholes_FarBarrierIsTheForwardLessTheStrike()
+        {
+            _b.Rows("Return_OPS_Schedule_CSV", "S", "15-Jan-2027;15-Apr-2027;15-Apr-2027;;;MONTHLY;0;MONTHLY;0;USD;USD;USD;0;0;NNNNNNNNNNN;ACT/360");
+            _b.Rows("GetHolidayFromDB", "HolidayDate:datetime", "2020-01-01");
+            _b.Rows("GetWeekendFromDB", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,0,0");
+            _b.Rows("GetAllHolidaysBetweenGivenDatesv2", "HolidayDate:datetime");
+            _b.Rows("GetFixedHolidayDetails", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,0,0");
+            _b.Rows("RatesVolatilitySmile", "Pair,Maturity:int,25 Delta Put:decimal,ATM Vol:decimal,25 Delta Call:decimal", "EUR - USD,30,10,10,10", "EUR - USD,365,10,10,10");
+            _b.Rows("RatesYieldCurve", "YCCurrency,YCTenorDays:int,YCRATEMID:decimal", "EUR,1,0", "EUR,3650,0");
+            var (status, body) = Call("PelroRio_FXFPPricing", "FXFPRequest", H("SoftTenorCode", "4M"),
+                Els("AP_User", "u", "ConnectionTest", "false", "EntityID", "0", "PricingModel", "BlackScholes", "ReferencePrice", "100", "TemplateCode_VegaRangeByCcyPair", "",
+                    "TemplateCode_VegaRangeByNotional", "", "TemplateCode_VegaRangeByOption", "", "TemplateCode_VegaRangeByTenor", "", "TotalInvAmount", "3",
+                    "assetPair", "EUR - USD", "barrierRate", "1", "buySell", "Buy", "conversionRate", "95", "currentDate", "13-Dec-2026", "debugLogPath", "",
+                    "fixingFrequency", "MONTHLY", "investmentCurrency", "USD", "no_of_Fixings", "3", "referenceRate", "100", "settlementFrequency", "MONTHLY",
+                    "showDebugMsgYN", "N", "solveFor", "Premium", "yearBasis", "365"));
+
+            Assert.True(200 == status, body);
+            // A knock-out call less a knock-out put whose barrier is never near: the forward (S - K) on each fixing's notional.
+            Assert.InRange(Num(Value(body, "FXFP_Value")), 3 * 5 - 0.01, 3 * 5 + 0.01);
+        }
     }
 }
