@@ -392,6 +392,7 @@ namespace BackEnd.Tests
             // The stand-in answers the group query from its first FROM, the login count's sub-query on NewLogin.
             _b.Rows("NewLogin", GroupRowHeader + ",NU_Id", "N,GRP9,E,Group nine,EntAdm,1,0,GRP9");
             _b.Rows("Users", "U_Id");
+            _b.Rows("Users_Log", "AuditId:int", "0");
 
             var (status, body) = Admin("AuthorizeGroup", "<GroupAuthorisationRequest xmlns:g=\"http://PelroRio/DataContracts/LSS/30/JAN/2018/AuthorisePelroRioGroupRequest/\">"
                 + "<g:AuthorisePelroRioGroupRequest><g:GroupHomeEntityID>1</g:GroupHomeEntityID><g:GroupID>GRP9</g:GroupID></g:AuthorisePelroRioGroupRequest></GroupAuthorisationRequest>"
