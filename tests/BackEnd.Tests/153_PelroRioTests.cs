@@ -414,11 +414,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void AuthoriseUser_IsRefusedWithoutALicence()
+        public void AuthoriseUser_DeactivatesButIsRefusedActivationWithoutALicence()
         {
             // The stand-in answers the group query from its first FROM, the login count's sub-query on Login.
-            _b.Rows("Login", LoginHeader + "," + GroupRowHeader, LoginRow("Kite42x", "E", "", "") + ",E,GRP1,E,Group one,EntAdm,1,1");
+            // The maker's reason ends "(...) (by X)", which the deactivation rewrites (an empty reason fails the split).
+            _b.Rows("Login", LoginHeader + ",L_Status_Reason," + GroupRowHeader, LoginRow("Kite42x", "E", "", "") + ",Deactivation requested (idle) (by maker1),E,GRP1,E,Group one,EntAdm,1,1");
             _b.Rows("LicenseKey", "Misc1,Misc2");
+
+            Has(AuthoriseUser(false), "RequestProcessed>true<");
+            Assert.Matches("UPDATE Login WITH\\(ROWLOCK\\) SET [^\n]*@Active=0", _b.SqlOutput);
 
             string body = AuthoriseUser(true);
             Has(body, "filling security info!");
