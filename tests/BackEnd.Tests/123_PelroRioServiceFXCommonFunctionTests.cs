@@ -242,5 +242,52 @@ namespace BackEnd.Tests
             Assert.Equal(6.0606, Num(body, "EnhancedYield"));   // rounded normally (the default) to the 4 decimals set
             Assert.Equal((0.02 + 0.01 * (1 + Math.Round(enhanced, 4) * 0.25) * 4) * 100, Num(body, "TotalYield"), 9);
         }
+
+        [Fact]
+        public void ExceptionRulesValidationForNotional_CallsTheNotionalProcedureWithoutDealerRulesAndReadsTheHardBlock()
+        {
+            _b.Rows("Usp_get_exceptionsrules_Notional", "ExceptionType,Remarks,IsHardBlock", "Block,Notional above limit,Y");
+            string body = Call("FXValidateData", "IFXValidateData", "ExceptionRulesValidationForNotional", "<ObjReq xmlns:a=\"" + Dc + ".DataContract\">"
+                + "<a:DepoCcy>EUR</a:DepoCcy><a:EntityId>1233</a:EntityId><a:ProductID>1</a:ProductID><a:Mode>M</a:Mode></ObjReq>");
+            Assert.Equal("Block", Val(body, "ExceptionType"));
+            Assert.Equal("true", Val(body, "IsHardBlock"));
+            Assert.Matches("Usp_get_exceptionsrules_Notional.*@IncludeRouteToDealerRules=N", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void YieldCalculations_ReadsTheRatesAndAnswersTheFixedYield()
+        {
+            string body = Call("FXCalculations", "IFXCalculations", "YieldCalculations", "<objReq xmlns:a=\"" + Dc + ".DataContract\"><a:DCIPricingRequestBody>"
+                + "<a:DepoCcy>EUR</a:DepoCcy><a:AltCcy>USD</a:AltCcy></a:DCIPricingRequestBody></objReq>");
+            Assert.Equal(7.7, Num(body, "CustomerYield"));
+            Assert.Equal("true", Val(body, "ResponseStatus"));
+        }
+
+        [Fact]
+        public void OPTPremiumCalculation_AddsTheSpreadForReceivesAndConvertsADepoPremiumBySpotOverStrike()
+        {
+            string body = Call("FXCalculations", "IFXCalculations", "OPTPremiumCalculation", "<objReq xmlns:a=\"" + Dc + "\">"
+                + "<a:PercentageToPipsConversionFactor>2</a:PercentageToPipsConversionFactor><a:dSpread>100</a:dSpread><a:sAltCcy>USD</a:sAltCcy>"
+                + "<a:sCptyPremium>1,000</a:sCptyPremium><a:sDepoCcy>EUR</a:sDepoCcy><a:sPayReceiveDirection>Receives</a:sPayReceiveDirection><a:sPremCcy>EUR</a:sPremCcy>"
+                + "<a:sSolveFor>PREMIUM</a:sSolveFor><a:sSpotRate>1.1</a:sSpotRate><a:sStrikeRate>1.25</a:sStrikeRate></objReq>");
+            Assert.Equal(1100, Num(body, "sCustPremium"));
+            Assert.Equal(1000 * 1.1 / 1.25, Num(body, "sCptyPremInOtherCcy"), 9);
+            Assert.Equal(1100 * 1.1 / 1.25, Num(body, "sCustPremInOtherCcy"), 9);
+            Assert.Equal(100 * 1.1 / 1.25, Num(body, "sSpreadInOtherCcy"), 9);
+            Assert.Equal(10000, Num(body, "sSpreadInPips"), 9);
+            Assert.Equal(110000, Num(body, "sCustPremiumInPips"), 9);
+        }
+
+        [Fact]
+        public void ForwardRateCalculations_AMetalDealAgainstUSDGrowsTheSpotByTheCommodityRateOnTheAltBasis()
+        {
+            _b.Settings("CLIDEN_CalculateForwardRateUsingCommodityOfferRate,Y,1235,N");
+            _b.Rows("RatesYieldCurve", "Period:int,Rate:decimal", "30,0.02", "180,0.02");
+            string body = Call("FXCalculations", "IFXCalculations", "ForwardRateCalculations", "<objFwd xmlns:a=\"" + Dc + ".DataContract\">"
+                + "<a:Spotrate>1800</a:Spotrate><a:IR1>2</a:IR1><a:IR2>5</a:IR2><a:ForwardDays>90</a:ForwardDays><a:DepoYearBasis>360</a:DepoYearBasis><a:AltYearBasis>365</a:AltYearBasis>"
+                + "<a:DecimalRate>4</a:DecimalRate><a:PointShift>4</a:PointShift><a:CPFlag>CALL</a:CPFlag><a:DepoCcy>XAU</a:DepoCcy><a:AltCcy>USD</a:AltCcy><a:Mode>M</a:Mode>"
+                + "<a:RateInterpolationMethod>LINEAR</a:RateInterpolationMethod><a:EntityID>1235</a:EntityID><a:ProductID>1</a:ProductID><a:Is_Metal_Deal>true</a:Is_Metal_Deal></objFwd>");
+            Assert.Equal(1800 * (1 + 0.02 * 90 / 365.0), Num(body, "ForwardRateCalculationsResult"), 9);
+        }
     }
 }
