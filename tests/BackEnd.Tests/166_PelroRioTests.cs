@@ -51,10 +51,10 @@ namespace BackEnd.Tests
             _b.Rows("FX_HestonParams", "Params", "\"1,0.04,0.0001,0.04,0\"");
             var (status, body) = Call("PelroRio_HestonPricingForGMC", "HestonPricingRequest", "<Seeded xmlns=\"" + Ns + "\">Y</Seeded>",
                 El("AP_User", "u") + El("AssetList", "EURUSD") + El("ConnectionTest", "false") + El("Correlation", "0") + El("CurrencyStr", "")
-                + El("DividendYield", "0") + El("GreekListcsv", "DELTA") + El("InitExpression", "double dayBasis = 365; double K = 100;")
+                + El("DividendYield", "0") + El("GreekListcsv", "DELTA") + El("InitExpression", "double dayBasis = 73; double K = 100;")
                 + El("InitialSpot", "100") + El("Method", "DE") + El("NumberOfUnderlyings", "1") + El("PathExpression", "")
                 + El("PayoffExpression", Payoff) + El("Rate", "0.05") + El("Simulations", "20000") + El("StartDay", "1")
-                + El("TotalTenor", "365") + El("Volatility", "0.2"));
+                + El("TotalTenor", "73") + El("Volatility", "0.2"));
 
             Assert.True(200 == status, body);
             string[] result = Value(body, "HestonPrice").Split('~');
@@ -70,10 +70,10 @@ namespace BackEnd.Tests
             _b.Rows("FX_HestonParams", "Params", "\"1,0.04,0.0001,0.04,0,1,1E-08,0.0001,1E-08,0\"");
             var (status, body) = Call("PelroRio_DoubleHestonPricingForGMC", "DoubleHestonPricingRequest", "<Seeded xmlns=\"" + Ns + "\">Y</Seeded>",
                 El("AP_User", "u") + El("AssetList", "EURUSD") + El("CalibrateY_N", "X") + El("ConnectionTest", "false") + El("Correlation", "0")
-                + El("CurrencyStr", "") + El("DividendYield", "0") + El("GreekListcsv", "DELTA") + El("InitExpression", "double dayBasis = 365; double K = 100;")
+                + El("CurrencyStr", "") + El("DividendYield", "0") + El("GreekListcsv", "DELTA") + El("InitExpression", "double dayBasis = 73; double K = 100;")
                 + El("InitialSpot", "100") + El("Method", "DH") + El("NumberOfUnderlyings", "1") + El("PathExpression", "")
                 + El("PayoffExpression", Payoff) + El("Rate", "0.05") + El("Simulations", "20000") + El("StartDay", "1")
-                + El("TotalTenor", "365") + El("Volatility", "0.2"));
+                + El("TotalTenor", "73") + El("Volatility", "0.2"));
 
             Assert.True(200 == status, body);
             string[] result = Value(body, "DoubleHestonPrice").Split('~');
@@ -89,9 +89,9 @@ namespace BackEnd.Tests
             _b.Rows("FX_HestonParams", "Params", "\"1,1E-08,0.0001,1E-08,0,1,0.04,0.0001,0.04,0\"");
             var (status, body) = Call("PelroRio_DoubleHestonPricingForGMCWrapper", "PelroRio_DoubleHestonPricingForGMCWrapper", "",
                 El("Seeded", "Y") + El("CalibrateY_N", "X") + El("AP_User", "u") + El("ConnectionTest", "False") + El("InitialSpot", "100")
-                + El("StartDay", "1") + El("Rate", "0.05") + El("DividendYield", "0") + El("Volatility", "0.2") + El("TotalTenor", "365")
+                + El("StartDay", "1") + El("Rate", "0.05") + El("DividendYield", "0") + El("Volatility", "0.2") + El("TotalTenor", "73")
                 + El("NumberOfUnderlyings", "1") + El("Correlation", "0") + El("Simulations", "20000")
-                + El("InitExpression", "double dayBasis = 365; double K = 100;") + El("PathExpression", "") + El("PayoffExpression", Payoff)
+                + El("InitExpression", "double dayBasis = 73; double K = 100;") + El("PathExpression", "") + El("PayoffExpression", Payoff)
                 + El("CurrencyStr", "") + El("GreekListcsv", "") + El("AssetList", "EURUSD") + El("Method", "DH"));
 
             Assert.True(200 == status, body);
@@ -104,9 +104,9 @@ namespace BackEnd.Tests
             _b.Rows("FX_HestonParams", "Params", "\"1,0.04,0.0001,0.04,0\"");
             // Black-Scholes call at K=105 (as above): 8.0214.
             var (status, body) = Call("PelroRio_BackSolveUsingHeston", "BackSolveHestonPricingRequest",
-                "<initExpression xmlns=\"" + Ns + "\">double dayBasis = 365; double K = 100;</initExpression>",
+                "<initExpression xmlns=\"" + Ns + "\">double dayBasis = 73; double K = 100;</initExpression>",
                 El("AP_User", "u") + El("Method", "DE") + El("assetList", "EURUSD") + El("basketSize", "1") + El("correlationString", "0")
-                + El("divYieldString", "0") + El("flatVolYN", "Y") + El("hardTenor", "365") + El("iterations", "10") + El("numsim", "20000") + El("pathExpression", "") + El("payoffExpression", Payoff)
+                + El("divYieldString", "0") + El("flatVolYN", "Y") + El("hardTenor", "73") + El("iterations", "10") + El("numsim", "20000") + El("pathExpression", "") + El("payoffExpression", Payoff)
                 + El("riskFreeRateString", "0.05") + El("solveFor", "STRIKE") + El("solveForRoot", "100") + El("spotList", "100")
                 + El("targetPremium", "8.0214") + El("varName", "K") + El("volatility", "0.2"));
 
