@@ -32,7 +32,8 @@ namespace BackEnd.Tests
             }
         }
 
-        // A read job a case: the table the query reads (first after FROM), its rows, and the JSON they become.
+        // The read family (a query's rows mapped onto the response), a job a case: the table the query reads (first after FROM),
+        // a row its WHERE keeps with the values the query string passes, and the JSON they become.
         [Theory]
         [InlineData("Common", "QuotedDays", "RatesVolTenorCode", "TenorCode", "1W", "[{\"TenorCode\":\"1W\"}]")]
         [InlineData("Common", "VolAuditTrail", "Login", "L_Id", "alice", "[{\"L_Id\":\"alice\"}]")]
@@ -50,6 +51,17 @@ namespace BackEnd.Tests
         [InlineData("CurrencyPair", "Fill_CurrencyPair", "CrossDef", "ID:int,pair", "2,USDJPY", "[{\"Id\":2,\"pair\":\"USDJPY\"}]")]
         [InlineData("SpecialDays", "VolsurfGetWeekendDates?CcyPair=EURUSD", "USP_Volsurf_Get_WeekendDates", "Expiary_Date,Holiday_Type", "2026-12-26,W",
             "[{\"Expiary_Date\":\"2026-12-26\",\"Holiday_Type\":\"W\"}]")]
+        [InlineData("Common", "VolEditorDetails?strDataType=VolEditor", "Common_Data", "Data_Type,Data_Value", "VolEditor,Smile", "\"Data_Value\":\"Smile\"")]
+        [InlineData("CurrencyPair", "GetActiveFXCurrencyDataByPair?CcyPair=EURUSD", "CrossDef", "Code,Pair_Id:int,Pair_Code", "EURUSD,1,EURUSD", "\"Pair_Code\":\"EURUSD\"")]
+        [InlineData("CurrencyPair", "GetPointShiftOfCurrencyPair?strAsset1=USD&strAsset2=JPY", "CrossDef", "Asset1,Asset2,PointShift:decimal", "USD,JPY,2", "[{\"PointShift\":2}]")]
+        [InlineData("SpecialDays", "VolsurfGetSpecialDayMiscValue?CcyPair=EURUSD&Holidaydate=2026-12-24", "Special_Dates_Trader", "Holiday_pair,dailyvolatilitypercentage,DailyVolatility,Misc2",
+            "EURUSD,50,4.5,X", "\"DailyVolatility\":\"4.5\"")]
+        [InlineData("Volatility", "GetVolatilityFavourites?Login=alice&strCcyPair=EURUSD&FavouriteName=Mine", "Volatility_Favourites", "Login,CcyPair,FavouriteName,CallPut",
+            "alice,EURUSD,Mine,Call", "\"CallPut\":\"Call\"")]
+        [InlineData("Volatility", "GetLoginFavoritesDetails?ccy=EURUSD&LoginID=alice", "Login_Favourites", "LF_LoginID,LF_MISC1,LF_Login_Fav_Details", "alice,EURUSD,fav1",
+            "\"LF_Login_Fav_Details\":\"fav1\"")]
+        [InlineData("Volatility", "GetBidAskMidPremiumSpreadVolatitySurface", "VolatilitySurface", "Pair,SoftMaturity,Premium_Spread_PC_Bid:decimal", "EURUSD,1M,0.25", "\"PremiumSpreadPCBid\":0.25")]
+        [InlineData("Volatility", "GetRatesVolTenorDetails", "RatesVolTenorCode", "tenorcode,tenordays,id,SrNo", "1W,7,1,1", "\"tenordays\":\"7\"")]
         public void ReadJobs_AnswerTheRowsAsJson(string service, string operation, string table, string header, string row, string expected)
         {
             _b.Rows(table, header, row);
@@ -168,6 +180,43 @@ namespace BackEnd.Tests
             Assert.Equal("1.25", Get("Rates", "FxRate?strCCY1=EUR&strCCY2=USD"));
             Assert.Contains("@Ccy2=USD", _b.SqlOutput);
             Assert.Equal("1", Get("Rates", "FxRate?strCCY1=USD&strCCY2=USD"));
+        }
+
+        // A dealer's favourite names: filtered by name and by the pairs (the list passed as one quoted list) when both are given, else all of them.
+        [Fact]
+        public void GetFavouriteNameOfLoginMappedPairs_FiltersByNameOnlyWithNameAndPairs()
+        {
+            _b.Rows("PairControlSummary_Favourites", "PCSF_DealerLoginName,PCSF_Name,PCSFName", "bob,Mine,Mine", "bob,Other,Other");
+            Assert.Equal("[{\"PCSFName\":\"Mine\"}]", Get("CurrencyPair", "GetFavouriteNameOfLoginMappedPairs?DealerName=bob&PCSFName=Mine&PCSF_CCY=EURUSD,USDJPY"));
+            Assert.Contains("@arrCCY=EURUSD','USDJPY", _b.SqlOutput);
+            Assert.Equal("[{\"PCSFName\":\"Mine\"},{\"PCSFName\":\"Other\"}]", Get("CurrencyPair", "GetFavouriteNameOfLoginMappedPairs?DealerName=bob&PCSFName=&PCSF_CCY="));
+        }
+
+        // The parent pairs ('-separated) and the ids to delete (comma-separated) go one parameter an item.
+        [Fact]
+        public void PairFamilySpread_ListsGoOneParameterAnItem()
+        {
+            _b.Rows("Pair_Family_Spread", "Child_Pair,PFS_Id:int", "EURJPY,9");
+            Assert.Equal("[{\"Child_Pair\":\"EURJPY\",\"PFS_Id\":9}]", Get("CurrencyPair", "GetChildPairOfFamilySpread?Parent_pair=EURUSD%27,%27AUDUSD"));
+            Assert.Contains("@Parent_Pair1=AUDUSD", _b.SqlOutput);
+            Assert.Equal("true", Get("CurrencyPair", "DeletePairFamilySpread?intPSFid=3,%205"));
+            Assert.Contains("@PFS_Id1=5", _b.SqlOutput);
+        }
+
+        // With an identity PFS_Id one INSERT..SELECT adds the missing pairs; without, each missing pair is inserted under the next id.
+        [Fact]
+        public void SaveMissingPairsOfPairFamily_InsertsTheMissingPairs()
+        {
+            _b.Rows("CrossDef", "Code", "EURJPY", "GBPJPY");
+            _b.Rows("Pair_Family_Spread", "PFS_Id:int", "7");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            Assert.Equal("true", Get("CurrencyPair", "SaveMissingPairsOfPairFamily"));
+            Assert.Contains("Pair_Family_Spread (Child_Pair)", _b.SqlOutput);
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            Assert.Equal("true", Get("CurrencyPair", "SaveMissingPairsOfPairFamily"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("values(8,@Child_Pair)", sql);
+            Assert.Contains("@Child_Pair=GBPJPY", sql);
         }
     }
 }
