@@ -8,7 +8,9 @@
 //   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM, that its WHERE keeps (a SELECT COUNT(*) their number), and a SELECT
 //     of a function without FROM (SELECT fn(...), SELECT dbo.fn(...)) the rows of <data>/<function>.csv (see SqlSelect.cs);
 //   - no file: one result set with one nvarchar column named Empty and no rows;
-//   - anything else (INSERT, UPDATE, DELETE, SET, BEGIN TRAN ...): a row count of 0.
+//   - an UPDATE or DELETE: the number of rows of <data>/<table>.csv that its WHERE keeps (as a SELECT's), as rows affected;
+//     nothing is changed;
+//   - anything else (INSERT, SET, BEGIN TRAN ...): a row count of 0.
 //   - SqlBulkCopy: the destination's columns are those of <data>/<table>.csv; the rows it sends are printed (BulkLoad.cs).
 // An output parameter takes the value of the column of its name (without @) in the first row of <name>.csv, else
 // it comes back with the value that was sent (NULL for ParameterDirection.Output); a procedure returns 0. Each request is printed on one line: the procedure name (or the SQL text) and its parameters as
@@ -352,6 +354,14 @@ namespace SqlServerStandIn
                 }
                 if (m.Success)
                     answers.Add(Answer(CleanName(m.Groups["name"].Value), w, doneToken, procedure, procedure ? null : SqlSelect.Count(statement, SqlSelect.Where(statement.Substring(m.Index), ps))));
+                else if ((m = Regex.Match(statement, @"^\s*(UPDATE|DELETE(\s+FROM)?)\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase)).Success)
+                {
+                    CsvTable t = FirstTable(CleanName(m.Groups["name"].Value));
+                    Func<CsvTable, CsvTable> where = SqlSelect.Where(statement.Substring(m.Index), ps);
+                    int count = t == null ? 0 : (where == null ? t : where(t)).Rows.Count;
+                    w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, count, 0);
+                    answers.Add(count + " rows affected");
+                }
                 else
                 {
                     w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0, 0);

@@ -74,7 +74,7 @@ namespace BackEnd.Tests
                 "<DisclaimerText>Authorised use only</DisclaimerText><SavedBy>jdoe</SavedBy>");
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains("SaveLSSDisclaimerResult>false<", body);
+            Assert.Contains("SaveLSSDisclaimerResult>true<", body);
             Assert.Contains("UPDATE ", _b.SqlOutput);
         }
 
@@ -458,8 +458,7 @@ namespace BackEnd.Tests
                 + "<r:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</r:AuditInfo><r:NewUserIDToBeRejected>jdoe</r:NewUserIDToBeRejected></NewUserRejectionRequest>");
 
             Assert.True(200 == (int)status, body);
-            // The new login is read and deleted; the stand-in reports no row deleted.
-            Has(body, "No users deleted. This could be due to the user id [jdoe] does not exists!");
+            Has(body, "User id [jdoe] deleted successfully from the system.");
         }
     }
 }
