@@ -632,10 +632,7 @@ namespace PelroRio.Services.Market
 			{
 				
 				_oDBClass = new Asset();
-				// The arguments go to GetAllAsset with the asset type first and the market type
-				// second, the reverse of this method's own parameter order. Keep that order if
-				// either signature changes.
-				result = _oDBClass.GetAllAsset(i_TypeAsset, i_TypeMarket, i_ActiveYN);
+				result = _oDBClass.GetAllAsset(i_TypeMarket, i_TypeAsset, i_ActiveYN);
 			}
 			catch(Exception ex)
 			{

@@ -441,5 +441,161 @@ namespace BackEnd.Tests
             Assert.Contains("GetAssetIDResult>14<", Call("PelroRioAssetService", "/IPelroRioAssetService", "http://marketservices.example/Asset/PelroRioAssetService",
                 "GetAssetID", "<AssetCode>EUR</AssetCode>"));
         }
+
+        // ---- The overloads with the holiday flag and month-end direction, and the day counts.
+
+        [Fact]
+        public void DirectionCheckOverloads_LeaveTheMonthOnlyWhenNotPreceding()
+        {
+            // Thu 29-Apr-2027: spot Mon 03-May leaves April, so direction P goes back to Fri 30-Apr; F keeps 03-May.
+            Assert.Contains("OutputDate>2027-04-30T00:00:00<", Dates("CalculateTodayToSpotDateWithHolidayandDirectionCheck",
+                EurUsd + "<TodaysDate>2027-04-29T00:00:00</TodaysDate><o_PelroRioDatesInfo/><CheckHolidayYN>Y</CheckHolidayYN><MonthEndDirection>P</MonthEndDirection>"));
+            Assert.Contains("OutputDate>2027-05-03T00:00:00<", Dates("CalculateTomorrowToSpotDateWithHolidayandDirectionCheck",
+                EurUsd + "<TomorrowsDate>2027-04-30T00:00:00</TomorrowsDate><o_PelroRioDatesInfo/><CheckHolidayYN>Y</CheckHolidayYN><MonthEndDirection>F</MonthEndDirection>"));
+        }
+
+        [Fact]
+        public void DirectionCheckOverloads_StepBackOverWeekendsOnlyWithFlagN()
+        {
+            // Mon 08-Mar is a USD holiday: with flag N it counts as a working day.
+            Assert.Contains("OutputDate>2027-03-08T00:00:00<", Dates("CalculateTodayToYesterdayDateWithHolidayAndDirectionCheck",
+                EurUsd + "<TodaysDate>2027-03-09T00:00:00</TodaysDate><o_PelroRioDatesInfo/><CheckHolidayYN>N</CheckHolidayYN><MonthEndDirection>F</MonthEndDirection>"));
+            Assert.Contains("OutputDate>2027-03-08T00:00:00<", Dates("CalculateMaturitytoFixingDateWithHolidayandDirectionCheck",
+                EurUsd + "<MaturityDate>2027-03-10T00:00:00</MaturityDate><o_PelroRioDatesInfo/><CheckHolidayYN>N</CheckHolidayYN><MonthEndDirection>F</MonthEndDirection>"));
+            Assert.Contains("OutputDate>2027-03-08T00:00:00<", Dates("CalculateDayBeforeYesterdayDateWithHolidayandDirectionCheck",
+                EurUsd + "<YesterdayDate>2027-03-09T00:00:00</YesterdayDate><o_PelroRioDatesInfo/><CheckHolidayYN>N</CheckHolidayYN><MonthEndDirection>F</MonthEndDirection>"));
+        }
+
+        [Fact]
+        public void FixingFwdAndFixingMatDays_CountCalendarDaysBetweenTheirDates()
+        {
+            Assert.Contains("PelroRioGetFixingDaysResult>5<", Dates("PelroRioGetFixingDays", "<TransactionDate>2027-03-04T00:00:00</TransactionDate><FixingDate>2027-03-09T00:00:00</FixingDate>"));
+            Assert.Contains("PelroRioGetFwdDaysResult>29<", Dates("PelroRioGetFwdDays", "<ValueDate>2027-02-01T00:00:00</ValueDate><MaturityDate>2027-03-02T00:00:00</MaturityDate>"));
+            Assert.Contains("PelroRioGetFixingMatDaysResult>2<", Dates("PelroRioGetFixingMatDays", "<FixingDate>2027-03-08T00:00:00</FixingDate><MaturityDate>2027-03-10T00:00:00</MaturityDate>"));
+        }
+
+        // ---- PelroRioHolidayService
+
+        [Fact]
+        public void CheckCurrencyHoliday_NamesTheCurrencysHoliday()
+        {
+            var usd = Call("PelroRioHolidayService", "IPelroRioHolidayService", "http://tempuri.org/", "CheckCurrencyHoliday",
+                "<Ccy1>USD</Ccy1><CurrentDate>2027-03-08T00:00:00</CurrentDate><o_PelroRioHolidayInfo/>");
+            Assert.Contains("HolidayYN>Y<", usd);
+            Assert.Contains("HolidayName>Test Day<", usd);
+            Assert.Contains("HolidayYN>N<", Call("PelroRioHolidayService", "IPelroRioHolidayService", "http://tempuri.org/", "CheckCurrencyHoliday",
+                "<Ccy1>EUR</Ccy1><CurrentDate>2027-03-08T00:00:00</CurrentDate><o_PelroRioHolidayInfo/>"));
+        }
+
+        [Fact]
+        public void HolidayCheckHoliday_LooksThroughTheCurrenciesInGroupsOfFive()
+        {
+            var body = Call("PelroRioHolidayService", "IPelroRioHolidayService", "http://tempuri.org/", "CheckHoliday",
+                "<InputDate>2027-03-08T00:00:00</InputDate><HolidayCcysCSV>AUD,CHF,EUR,GBP,JPY,USD</HolidayCcysCSV>");
+            Assert.Contains("HolidayYN>Y<", body);
+            Assert.Contains("HolidayCcy>USD<", body);
+        }
+
+        [Fact]
+        public void GetHolidayCcyPairsAndRefresh_ReadTheWholeCalendar()
+        {
+            // RefreshCachedHolidays goes through GetHolidayCcyPairs: one path.
+            Assert.Contains("GetHolidayCcyPairsResult>Db_Successful<", Call("PelroRioHolidayService", "IPelroRioHolidayService", "http://tempuri.org/", "GetHolidayCcyPairs", ""));
+            Call("PelroRioHolidayService", "IPelroRioHolidayService", "http://tempuri.org/", "RefreshCachedHolidays", "");
+            Assert.Contains("Select HolidayCcy,HolidayDate,HolidayName from", _b.SqlOutput);
+        }
+
+        // ---- Rates: the stale check, the selected asset's rate and the curves.
+
+        [Fact]
+        public void GetMTMFXBidAskRateDetails_ChecksTheFeedAndFailsWithoutAnFxSpotRow()
+        {
+            const string Body = EurUsd + "<EnableRateFeedDownTimeCheck>Y</EnableRateFeedDownTimeCheck><ActionIfRateStale/><i_calcMode>MTM</i_calcMode><o_PelroRioRatesInfo/>";
+            _b.Rows("RateFeed_Master", "RF_CODE,STALE_YN,RF_Downtime_Reason", "FXSPOT,Y,Feed down");
+            var body = Call("PelroRioRatesService", "IPelroRioRatesService", "http://tempuri.org/", "GetMTMFXBidAskRateDetails", Body);
+            Assert.Contains("IsFXRateStaleYN>Y<", body);
+            Assert.Contains("BidRate>1.1012<", body);
+            Assert.Contains("RatesSpotBidAsk_MTM", _b.SqlOutput);
+
+            _b.Rows("RateFeed_Master", "RF_CODE,STALE_YN,RF_Downtime_Reason");
+            var (status, _) = _b.Soap(_b.Address(Part, "PelroRioRatesService"), "IPelroRioRatesService", "GetMTMFXBidAskRateDetails", Body, "http://tempuri.org/");
+            Assert.Equal(500, (int)status);
+        }
+
+        [Fact]
+        public void GetBidAskRateForSeclectedAsset_ReadsTheSpotQuotesAndRejectsABlankBid()
+        {
+            const string Body = EurUsd + "<i_calcMode/><I_TypeAsset>SPOT</I_TypeAsset><o_PelroRioRatesInfo/>";
+            _b.Rows("CrossDef", "Code,AssetOrder,TypeAsset,ActivationFlag:int,SpotBidQuote,SpotAskQuote", "EUR - USD,STANDARD,SPOT,1,1.1011,1.1017");
+            var body = Call("PelroRioRatesService", "IPelroRioRatesService", "http://tempuri.org/", "GetBidAskRateForSeclectedAsset", Body);
+            Assert.Contains("BidSpot>1.1011<", body);
+            Assert.Contains("AskSpot>1.1017<", body);
+            Assert.Contains("CM.TypeAsset = 'SPOT'", _b.SqlOutput);
+
+            _b.Rows("CrossDef", "Code,AssetOrder,TypeAsset,ActivationFlag:int,SpotBidQuote,SpotAskQuote", "EUR - USD,STANDARD,SPOT,1,,1.1017");
+            var (status, _) = _b.Soap(_b.Address(Part, "PelroRioRatesService"), "IPelroRioRatesService", "GetBidAskRateForSeclectedAsset", Body, "http://tempuri.org/");
+            Assert.Equal(500, (int)status);
+        }
+
+        [Fact]
+        public void Interpolation_ReadsTheYieldCurvesChosenSideAndClampsOutsideIt()
+        {
+            _b.Rows("RatesYieldCurve", "Xaxis:int,Yaxis:decimal", "30,4", "90,5");
+            string Ask(int days) => Call("PelroRioRatesService", "IPelroRioRatesService", "http://tempuri.org/", "Interpolation",
+                "<xvalue>" + days + "</xvalue><IType>MR</IType><strCcy1>EUR</strCcy1><strCcy2/><IMethod/><SingleRateYN>N</SingleRateYN><BidMidAskBMA>B</BidMidAskBMA>"
+                + "<RateSetName/><RateSetType/><UseRateSet>N</UseRateSet><I_vntEntity_Id>0</I_vntEntity_Id><EnableMultiEntity>N</EnableMultiEntity><calcMode/>");
+            Assert.Contains("InterpolationResult>4.5<", Ask(60));
+            Assert.Contains("A.YCRateBid as Yaxis", _b.SqlOutput);
+            Assert.Contains("InterpolationResult>4<", Ask(10));
+        }
+
+        // ---- Pair and Asset lookups
+
+        [Fact]
+        public void PairGetters_ReadTheirColumnOfThePairsRow()
+        {
+            // One family: GetPairCode, GetLongName, GetRateDecimalPlaces, GetPointShift, GetAssetCrossFlag, GetAssetOrder, GetMin/MaxExoticPointsAllowed, GetQuoteType, GetLeft/RightUSDPair, GetBid/AskCalculationMethod, GetActiveYN, GetTypeAsset.
+            string Pair(string op, string code) => Call("PelroRioPairService", "/IPelroRioPairService", PairNs, op, op == "GetTypeAsset" ? "<i_AssetCode>" + code + "</i_AssetCode>" : "<PairCode>" + code + "</PairCode>");
+            Assert.Contains("GetBidCalculationMethodResult>LB<", Pair("GetBidCalculationMethod", "USD - JPY"));
+            Assert.Contains("GetActiveYNResult>true<", Pair("GetActiveYN", "USD - JPY"));
+            Assert.Contains("GetTypeAssetResult>SPOT<", Pair("GetTypeAsset", "USD - JPY"));
+            Assert.Contains("GetRateDecimalPlacesResult>0<", Pair("GetRateDecimalPlaces", "GBP - USD"));
+        }
+
+        [Fact]
+        public void PairInitialize_ReadsTheCrossDefinitions()
+        {
+            Call("PelroRioPairService", "/IPelroRioPairService", PairNs, "initialize", "");
+            Assert.Contains("FX_Spot_Factor SpotFactor, ActivationFlag", _b.SqlOutput);
+        }
+
+        private const string AssetNs = "http://marketservices.example/Asset/PelroRioAssetService";
+        private const string AssetHeader = "AssetId:int,AssetCode,LongName,QuotedAgainst,DecimalAmount:int,DecimalRate:int,YearBasisShortTerm,YearBasisLongTerm,SettlementCutOff,"
+            + "SettlementMode,AlternateIdentifierAlias,TypeMarket,TypeAsset,CategoryRisk,ActivationFlag:int,LotSize:decimal,Unit:decimal,RateInterpolationBasis,Misc1";
+
+        private string Asset(string operation, string body) => Call("PelroRioAssetService", "/IPelroRioAssetService", AssetNs, operation, body);
+
+        [Fact]
+        public void AssetGetters_ReadTheirColumnWithTheirConversion()
+        {
+            // One family: GetLongName, GetAlternateAlias, GetQuotedAgainst, GetShort/LongTermBasis, GetAmt/IntRateDecimalPlaces, GetSettlementCutOff, GetTypeAsset, GetTypeMarket, GetActivationFlag, GetLotSize, GetUnit, GetCategoryRisk, GetAssetCategory.
+            _b.Rows("AssetDef", AssetHeader, "14,EUR,Euro,USD,2,4,360.6,365,15:00,CLS,EURO,FX,SPOT,LOW,1,1000,1,,G10");
+            Assert.Contains("GetShortTermBasisResult>361<", Asset("GetShortTermBasis", "<AssetCode>EUR</AssetCode>"));
+            Assert.Contains("GetActivationFlagResult>true<", Asset("GetActivationFlag", "<AssetCode>EUR</AssetCode>"));
+            Assert.Contains("GetAssetCategoryResult>G10<", Asset("GetAssetCategory", "<AssetCode>EUR</AssetCode>"));
+            Assert.Contains("GetLotSizeResult>0<", Asset("GetLotSize", "<AssetCode>XAU</AssetCode>"));
+        }
+
+        [Fact]
+        public void GetAssetInfoAndGetAllAssets_FillTheWholeRecord()
+        {
+            _b.Rows("AssetDef", AssetHeader, "15,GBP,Sterling,USD,2,4,365,365,15:00,CLS,CABLE,FX,FWD,LOW,1,1000,1,,G10", "14,EUR,Euro,USD,2,4,360,365,15:00,CLS,EURO,FX,SPOT,LOW,1,1000,1,,G10");
+            var info = Asset("GetAssetInfo", "<AssetCode>EUR</AssetCode>");
+            Assert.Contains("ExchangeName>CLS<", info);
+            Assert.Contains("ShortTermBasis>360<", info);
+            var all = Asset("GetAllAssets", "<TypeMarket>FX</TypeMarket><TypeAsset>SPOT</TypeAsset><ActiveYN>true</ActiveYN>");
+            Assert.Contains("AssetCode>EUR<", all);
+            Assert.Contains("AlternateAlias>EURO<", all);
+        }
     }
 }
