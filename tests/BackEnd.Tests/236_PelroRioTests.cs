@@ -90,6 +90,7 @@ namespace BackEnd.Tests
         [Fact]
         public void DealerBookMapping_DB_Get_Entity_List_From_Login_AnswersTheLoginsEntities()
         {
+            // One for the family of reads that bind their arguments and answer the rows (Get_Book_List, Get_Dealer_List, Get_SearchBook_List, DB_Get_MappedBooks, ...).
             _b.Rows("VW_Entity_Mapped_To_Login", "entity_name,entity_id,Member_Id", "Singapore,3,U1");
 
             var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_Get_Entity_List_From_Login", "<LoginID>U1</LoginID>");
@@ -542,6 +543,277 @@ namespace BackEnd.Tests
             Assert.Contains("RM_Parent_Group_Key,RM_ID)SELECT @I_strLoginId as LoginID,RGD.Rel_Manager_Name", sql);
             Assert.Contains("GROUP BY RGD.Rel_Manager_Name, RGD.RM_Group_key, R2.RM_Group_Name,RGD.RM_ID", sql);
             Assert.Contains("@I_strLoginId=LB1", sql);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_FunAddDays_AddsTheLastTenorAndRollsAWeekendToMonday()
+        {
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "FunAddDays", "<dtStartDate>2024-01-01</dtStartDate><dtinc1>1D</dtinc1><dtinc2>1M</dtinc2><dtinc3>5D</dtinc3>");
+            var (_, invalid) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "FunAddDays", "<dtStartDate>no date</dtStartDate><dtinc1>1D</dtinc1><dtinc2>1M</dtinc2><dtinc3>5D</dtinc3>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("FunAddDaysResult>2024-01-08T00:00:00<", body);
+            Assert.Contains("FunAddDaysResult>0001-01-01T00:00:00<", invalid);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DateAddW_AndFunAddWorkingDays_AddWholeWeeksFromTheWeekdayBefore()
+        {
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DateAddW", "<TheDate>2024-01-06</TheDate><Interval>10</Interval>");
+            var (_, same) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "FunAddWorkingDays", "<dtStartDate>2024-01-06</dtStartDate><d>0</d>");
+            var (_, invalid) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "FunAddWorkingDays", "<dtStartDate>no date</dtStartDate><d>3</d>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DateAddWResult>2024-01-19T00:00:00<", body);
+            Assert.Contains("FunAddWorkingDaysResult>2024-01-06T00:00:00<", same);
+            Assert.Contains("FunAddWorkingDaysResult>0001-01-01T00:00:00<", invalid);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_ValidateMaturity_TakesDigitsWithMonthsOrWeeksOnly()
+        {
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "ValidateMaturity", "<MaturityValue>3M 2W</MaturityValue>");
+            var (_, days) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "ValidateMaturity", "<MaturityValue>3D</MaturityValue>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ValidateMaturityResult>true<", body);
+            Assert.Contains("ValidateMaturityResult>false<", days);
+        }
+
+        private const string Cd = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.Common_Data\"";
+
+        [Fact]
+        public void CommonDataAdmin_GetInsertSQL_WritesTheDeleteAndInsertScriptWithEscapedValues()
+        {
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "GetInsertSQL",
+                "<I_UdtCommonData " + Cd + "><a:Data_Type>Country</a:Data_Type><a:Data_Value>Cote d'Ivoire</a:Data_Value><a:Misc1>CI</a:Misc1><a:entity_id>3</a:entity_id></I_UdtCommonData>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DELETE\tFROM Common_Data\tWHERE Data_Type = 'Country'  AND Data_Value = 'Cote d''Ivoire'", body);
+            Assert.Contains("('Country','Cote d''Ivoire','CI','','','3',''", body);
+            Assert.Contains("PRINT 'Common data Country - Cote d''Ivoire inserted successfully.'", body);
+        }
+
+        [Fact]
+        public void CommonDataAdmin_DB_GetModewiseDataTypes_BindsEachListedTypeAndFiltersTheUnverifiedForTheChecker()
+        {
+            _b.Rows("Common_Data", "Data_Type", "Country");
+
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_GetModewiseDataTypes", "<I_strDataType>'Country', Currency</I_strDataType><ActionMode>checker</ActionMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Type>Country<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("where Data_Type in (@strData_Type0,@strData_Type1)", sql);
+            Assert.Contains("@strData_Type0=Country", sql);
+            Assert.Contains("@strData_Type1=Currency", sql);
+            Assert.Contains("AND ActiveYN='N'", sql);
+        }
+
+        [Fact]
+        public void CommonDataAdmin_DB_InsertData_UpdatesTheRowOfTheIdInTheModeUnderTheUsersEntity()
+        {
+            _b.Rows("Common_Data", "CommonData_ID:int", "5");
+
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_InsertData", "<mode>U:5</mode><I_strData_Type>Country</I_strData_Type><I_strData_Value>India</I_strData_Value>"
+                + "<I_LongName>IN</I_LongName><I_Misc2/><I_Misc3/><I_Misc4/><str_Ip_address>127.0.0.1</str_Ip_address><strUser>OPS:3</strUser>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPDATE Common_Data SET Data_Value = @I_strData_Value", sql);
+            Assert.Contains("WHERE Data_Type = @strData_Type AND CommonData_ID = @I_strData_ID", sql);
+            Assert.Contains("@I_strData_ID=5", sql);
+            Assert.Contains("@entityID=3", sql);
+            Assert.Contains("@updatedby=OPS", sql);
+        }
+
+        [Fact]
+        public void Compliance_IsDuplicateRecords_Compliance_Rule_Details_FindsAnActiveDetailOfTheSameTerms()
+        {
+            _b.Rows("Rule_Definition_Detail", "RDD_ID:bigint", "3");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Compliance\"";
+
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "IsDuplicateRecords_Compliance_Rule_Details",
+                "<objRuleDetails " + dc + "><a:Rule_Definition_Detail><a:CCY_Pair>USD'INR</a:CCY_Pair><a:Purpose_Code>P1</a:Purpose_Code><a:RDD_Rule_ID>4</a:RDD_Rule_ID></a:Rule_Definition_Detail></objRuleDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IsDuplicateRecords_Compliance_Rule_DetailsResult>true<", body);
+            Assert.Contains("CCY_Pair = 'USD''INR'", _b.SqlOutput);
+            Assert.Contains("AND RDD_Rule_ID = '4'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Compliance_ISExist_FX_Regulatory_Limit_History_IsTrueWhenTheLimitHasHistory()
+        {
+            _b.Rows("FX_REGULATORY_LIMIT_HISTORY_VIEW", "RECORD_COUNT:int", "2");
+
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "ISExist_FX_Regulatory_Limit_History", "<RuleID>7</RuleID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ISExist_FX_Regulatory_Limit_HistoryResult>true<", body);
+            Assert.Contains("WHERE LIMIT_ID = '7'", _b.SqlOutput);
+        }
+
+        private const string Sg = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginSegmentGroupMap\"";
+
+        [Fact]
+        public void LoginSegmentGroupMap_MapUnmap_TheMakerRequestsAMappingAndTheCheckerDeletesAnUnmapping()
+        {
+            string item = "<objloginSegmentGroupMap " + Sg + "><a:LoginSegmentGroupMapDC><a:Customer_Segment_Group>Gold</a:Customer_Segment_Group><a:LSG_Entity_ID>3</a:LSG_Entity_ID>"
+                + "<a:LSG_Group_Id>21</a:LSG_Group_Id><a:LSG_LoginID>U'9</a:LSG_LoginID><a:created_At>2024-01-05</a:created_At><a:created_by>MK1</a:created_by></a:LoginSegmentGroupMapDC></objloginSegmentGroupMap>";
+
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "MapUnmap", "<Mode>MAP</Mode>" + item + "<strMode>maker</strMode>");
+            var (_, unmap) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "MapUnmap", "<Mode>UNMAP</Mode>" + item + "<strMode>CHECKER</strMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("MapUnmapResult>true<", body);
+            Assert.Contains("MapUnmapResult>true<", unmap);
+            string sql = _b.SqlOutput;
+            Assert.Contains("'U''9' , 21 , 3 , 'Gold' ,'MK1' , '2024-01-05' , NULL , NULL", sql);
+            Assert.Contains("DELETE FROM Login_Segment_Group_Map WITH(ROWLOCK)", sql);
+            Assert.Contains("AND (deleted_YN = 'Y' or deleted_YN is null)", sql);
+        }
+
+        [Fact]
+        public void LoginSegmentGroupMap_getCreatedBy_AnswersTheMakerOfTheUsersGroupMapping()
+        {
+            _b.Rows("Login_Segment_Group_Map", "created_by", "MK1");
+
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "getCreatedBy", "<UserId>U'1</UserId><LoginId>L1</LoginId><GroupName>Gold</GroupName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("getCreatedByResult>MK1<", body);
+            Assert.Contains("where LSG_LoginID = 'U''1' And Customer_Segment_Group = 'Gold'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Check_ColumnExist_LooksTheColumnUpInTheTablesColumns()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "Misc4");
+
+            var (status, body) = GroupMap("Check_ColumnExist", "<DBName>dcd</DBName><TableName>Common_Data</TableName><ColumnName>Misc4</ColumnName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Check_ColumnExistResult>true<", body);
+            Assert.Contains("@ColumnName=Misc4", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CommonDataMapping_Is_Mapping_Exist_IsTrueForAMappedPair()
+        {
+            _b.Rows("Common_Data_Map", "Data_Value_Left,Data_Value_Map", "11,12");
+
+            var (status, body) = Soap("CommonDataMappingService", "ICommonDataMappingService", "Is_Mapping_Exist", "<MainCommonDataID>11</MainCommonDataID><MappedCommonDataID>12</MappedCommonDataID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Is_Mapping_ExistResult>true<", body);
+            Assert.Contains("@MappedCommonDataID=12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RMBranchMigration_MigrateRMBranchCustomer_RunsEveryStepOfTheMigrationAndCommits()
+        {
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.RMBranchMigration\"";
+
+            var (status, body) = Soap("RMBranchMigration", "IRMBranchMigration", "MigrateRMBranchCustomer",
+                "<_RMCustomerInfo " + dc + "><a:BookName>North Book</a:BookName><a:EntityId>3</a:EntityId><a:OldRMGroupKey>G1</a:OldRMGroupKey>"
+                + "<a:RMGroupName>Team B</a:RMGroupName><a:RMIdMigrated>22</a:RMIdMigrated><a:RMIdToBeMigrated>11</a:RMIdToBeMigrated><a:RMMigrated>New RM</a:RMMigrated><a:RMToBeMigrated>Old RM</a:RMToBeMigrated></_RMCustomerInfo>"
+                + "<oDC_InsertNewRMGroup " + dc + "><a:DC_InsertNewRMGroup><a:RM_Group_Key>G2</a:RM_Group_Key><a:Rel_Manager_Name>New RM</a:Rel_Manager_Name></a:DC_InsertNewRMGroup></oDC_InsertNewRMGroup>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("MigrateRMBranchCustomerResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DealerDetails SET BookName=@NewBookName where DealerName=@RMName", sql);
+            Assert.Contains("RM_Customer_Group_Map  SET RM_Group_Name =@RMGroupName", sql);
+            Assert.Contains("Deals  SET RM_Id =@NewRMID where RM_Id=@RMID", sql);
+            Assert.Contains("RM_Group_Details where rm_Group_Key =@RM_Group_Key", sql);
+            Assert.Contains("RM_Group_Details (RM_Key", sql);
+            Assert.Contains("@Rel_Manager_Name=New RM", sql);
+        }
+
+        [Fact]
+        public void RMBranchMap_DB_InsertDealerBookMapping_ReplacesTheDealersBooksInTheEntity()
+        {
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.RMBranchMap\"";
+
+            var (status, body) = Soap("FXPelrorioDealerDepartment", "IRMBranchMap", "DB_InsertDealerBookMapping",
+                "<iDealerID>15</iDealerID><I_Details " + dc + "><a:DetailSave><a:CreatedAt>2024-01-05T00:00:00</a:CreatedAt><a:Createdby>MK1</a:Createdby><a:Id>B7</a:Id></a:DetailSave></I_Details>"
+                + "<blnIsMultiEntityEnabled>true</blnIsMultiEntityEnabled><iEntityID>3</iEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM RM_Branch_Map WHERE RM_ID = @iDealerID", sql);
+            Assert.Contains("AND Entity_ID = @iEntityID", sql);
+            Assert.Contains("Values(@iDealerID,@Book_ID,@iEntityID,@Created_By,@Created_AT)", sql);
+            Assert.Contains("@Book_ID=B7", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_Suspend_Active_deals_UnsuspendsForFlagZeroAndSuspendsOtherwise()
+        {
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "Suspend_Active_deals", "<CustomerID>501</CustomerID><Activeflag>0</Activeflag><LoginId>OPS</LoginId>");
+            var (_, suspend) = Soap("CustomerProfile", "ICustomerProfile", "Suspend_Active_deals", "<CustomerID>502</CustomerID><Activeflag>1</Activeflag><LoginId>OPS</LoginId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Suspend_Active_dealsResult>true<", body);
+            Assert.Contains("Suspend_Active_dealsResult>true<", suspend);
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_PUSH_NEXT_Suspend_UnSuspend_Operation", sql);
+            Assert.Contains("@OperationType=unsuspend", sql);
+            Assert.Contains("@OperationType=suspend", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Insert_customer_into_CustomerGroup_Maker_RecordsEachSelectedCustomerByItsMaker()
+        {
+            // The selected lists end with an empty entry, which the insert leaves out.
+            var (status, body) = GroupMap("Insert_customer_into_CustomerGroup_Maker", "<I_ArrSelCustomer " + Cg + "><a:CustomerGroupData><a:Created_By>MK1</a:Created_By><a:CustomerId>501</a:CustomerId><a:CustomerName>Acme</a:CustomerName></a:CustomerGroupData><a:CustomerGroupData/></I_ArrSelCustomer>"
+                + "<I_ArrSelCust2 " + Cg + "><a:CustomerGroupData><a:PrimaryPool_YN>Y</a:PrimaryPool_YN></a:CustomerGroupData><a:CustomerGroupData/></I_ArrSelCust2><I_CustomerGroup>Retail's</I_CustomerGroup>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_customer_into_CustomerGroup_MakerResult>true<", body);
+            Assert.Contains(" '501',  'Acme' ,  'Retail''s',  'I','',  'MK1',  'Y' ", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UserDatatypeMapping_DB_UserDatatypeMapUnmap_ClearsTheLoginsTypesAndInsertsTheGivenMapping()
+        {
+            var (status, body) = Soap("UserDatatypeMappingService", "IUserDataTypeMapping", "DB_UserDatatypeMapUnmap", "<sMappingSQL>SELECT 'U1','Country','OPS'</sMappingSQL><LoginId> U1 </LoginId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UserDatatypeMapUnmapResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("login_DataType_Map WHERE LoginId in ( @strLoginId )", sql);
+            Assert.Contains("@strLoginId=U1", sql);
+            Assert.Contains("SELECT 'U1','Country','OPS'", sql);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_IsRecordDuplicate_AnswersOneForAStoredSettingOfTheLogin()
+        {
+            _b.Rows("PersonalSettings", "PSId:int", "4");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginDefaultSettings\"";
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_IsRecordDuplicate", "<I_PSView " + dc + "><a:LoginName>U3</a:LoginName><a:ObjectName>FXBlotter</a:ObjectName></I_PSView><I_lngEntityId>0</I_lngEntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_IsRecordDuplicateResult>1<", body);
+            Assert.Contains("WHERE ObjectName = @ObjectName  AND LoginName = @LoginName", _b.SqlOutput);
+            Assert.Contains("@ObjectName=FXBlotter", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MetaDataSetup_DB_Insert_Update_ClearsTheChosenColumnOfTheEntitysLocalRowForABlankValue()
+        {
+            _b.Rows("Customer_Definition_Local", "CDM_Id:int,Id:int", "8,14");
+
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Insert_Update", "<I_Value> </I_Value><I_CDM_Id>8</I_CDM_Id><I_Col>1</I_Col><I_Entity_Id>3</I_Entity_Id><CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress><UserID>OPS</UserID>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where CDL_CDM_Id =@I_CDM_Id And CDL_Entity_Id=@I_Entity_Id", sql);
+            Assert.Contains("CDL_Screen_label=NULL", sql);
+            Assert.Contains("Where CDL_Id=14", sql);
         }
 
         [Fact]

@@ -164,7 +164,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     SQL.AppendLine(" '" + Core_String.gFixSQLString(I_ArrSelCustomer[i].CustomerName) + "' ,");
                     SQL.AppendLine(" '" + Core_String.gFixSQLString(I_CustomerGroup) + "',");
                     SQL.AppendLine(" 'I','" + I_ArrSelCustomer[i].Created_At.ToString() + "',");
-                    SQL.AppendLine(" '" + I_ArrSelCustomer[i].Created_At.ToString() + "',");
+                    SQL.AppendLine(" '" + Core_String.gFixSQLString(I_ArrSelCustomer[i].Created_By) + "',");
                     SQL.AppendLine(" '" + Core_String.gFixSQLString(I_ArrSelCust2[i].PrimaryPool_YN) + "' ");
                     SQL.AppendLine(" ) ");
                 }

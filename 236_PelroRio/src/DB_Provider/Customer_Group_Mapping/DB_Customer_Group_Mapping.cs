@@ -115,7 +115,9 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
 
                 SQL.AppendLine(" ORDER BY LoginID");
 
+                // The accessor names each table it reads alike, and a DataSet takes a name once: each is named on adding.
                 DtSet.Tables.Add(oConn.GetDataTable(SQL.ToString(), new IDbDataParameter[] { new SqlParameter("@LoginID", (object)I_strSelectedUser ?? string.Empty) }));
+                DtSet.Tables[DtSet.Tables.Count - 1].TableName = "LoginRMMapping" + DtSet.Tables.Count;
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name ");
@@ -180,6 +182,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 SQL.AppendLine(" ORDER BY LoginID");
 
                 DtSet.Tables.Add(oConn.GetDataTable(SQL.ToString(), new IDbDataParameter[] { new SqlParameter("@LoginID", (object)I_strSelectedUser ?? string.Empty) }));
+                DtSet.Tables[DtSet.Tables.Count - 1].TableName = "LoginRMMapping" + DtSet.Tables.Count;
                
                 SQL = new StringBuilder();
              
@@ -215,6 +218,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 SQL.AppendLine(" ORDER BY LoginID, LRM.RM_Parent_Group_Key");
 
                 DtSet.Tables.Add(oConn.GetDataTable(SQL.ToString(), new IDbDataParameter[] { new SqlParameter("@LoginID", (object)I_strSelectedUser ?? string.Empty) }));
+                DtSet.Tables[DtSet.Tables.Count - 1].TableName = "LoginRMMapping" + DtSet.Tables.Count;
                
                 SQL = new StringBuilder();
                 
