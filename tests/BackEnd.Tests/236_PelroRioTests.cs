@@ -817,6 +817,25 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CountrySetup_DB_Insert_Update_Country_Details_UpdatesByCodeOrDeactivates()
+        {
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.Country_Setup\"";
+            string country = "<I_UdtCountryMaster " + dc + "><a:Country_Code>SG</a:Country_Code><a:Country_ID>91</a:Country_ID><a:Country_Name>Singapore</a:Country_Name></I_UdtCountryMaster>";
+
+            var (status, body) = Soap("CountrySetupService", "ICountrySetup", "DB_Insert_Update_Country_Details", "<I_udtOption>UPDATE</I_udtOption>" + country + "<strActive/><CaptureCountryIdInCountrySetup>Y</CaptureCountryIdInCountrySetup>");
+            var (_, deactivate) = Soap("CountrySetupService", "ICountrySetup", "DB_Insert_Update_Country_Details", "<I_udtOption>DELETE</I_udtOption>" + country + "<strActive>N</strActive><CaptureCountryIdInCountrySetup>N</CaptureCountryIdInCountrySetup>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_Country_DetailsResult>true<", body);
+            Assert.Contains("DB_Insert_Update_Country_DetailsResult>true<", deactivate);
+            string sql = _b.SqlOutput;
+            Assert.Contains(",Country_ID=@strCountry_ID   WHERE Country_Code=@strCountry_Code", sql);
+            Assert.Contains("@strCountry_ID=91", sql);
+            Assert.Contains("UPDATE Country_Master SET Active_YN_Flag=@strActive WHERE Country_Code=@strCountry_Code", sql);
+            Assert.Contains("@strActive=N", sql);
+        }
+
+        [Fact]
         public void CustomerGroupMapping_Customer_Group_Amend_Delete_AuditsAndDeletesTheCustomersGroupRows()
         {
             _b.Rows("CustomerGroup", "CustomerId:bigint,CustomerName,CustomerGroup", "601,Amend Co,Retail", "602,Other Co,Retail");
