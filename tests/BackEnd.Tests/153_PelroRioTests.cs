@@ -461,5 +461,204 @@ namespace BackEnd.Tests
             // The new login is read and deleted; the stand-in reports no row deleted.
             Has(body, "No users deleted. This could be due to the user id [jdoe] does not exists!");
         }
+            // Family: the configuration service's setting getters (LSS_PARAM over the entity settings: BankName, Login_Attempts, Use..., Allow..., ...).
+        [Fact]
+        public void SettingGetters_ReadTheEntitySettings()
+        {
+            _b.Settings("Licensee,Acme bank,0,", "Login_Attempts,2,0,");
+
+            Has(Call("LSSConfigurationService", "BankName", "").Item2, "BankNameResult>ACME BANK<");
+            Has(Call("LSSConfigurationService", "Login_Attempts", "").Item2, "Login_AttemptsResult>3<");
+        }
+
+        // Family: the configuration service's INI readers (ServerName, LogPath, LogFileFormat, MaximumSizeAllowedForLogFileInKiloBytes).
+        [Fact]
+        public void IniGetters_ReadTheBackEndIni()
+        {
+            Has(Call("LSSConfigurationService", "ServerName", "").Item2, "ServerNameResult>127.0.0.1,14330<");
+            Has(Call("LSSConfigurationService", "LogPath", "").Item2, "LogPathResult>/tmp/PelroRioLogs/PelroRio.log<");
+            Has(Call("LSSConfigurationService", "MaximumSizeAllowedForLogFileInKiloBytes", "").Item2, "KiloBytesResult>1024<");
+        }
+
+        [Fact]
+        public void CaptureLaunchedApplicationInfo_RefusesEmptyNames()
+        {
+            Has(Admin("CaptureLaunchedApplicationInfo", "<RegisteredApplicationID> </RegisteredApplicationID><ProcessName>p</ProcessName>").Item2, "Registered application id should be non-empty!");
+            Has(Admin("CaptureLaunchedApplicationInfo", "<RegisteredApplicationID>APP1</RegisteredApplicationID><ProcessName></ProcessName>").Item2, "Process name should be non-empty!");
+        }
+
+        [Fact]
+        public void ValidateUserSessionSecurityToken_NamesTheSessionState()
+        {
+            // The stand-in answers the scalar Login_Time with its first column.
+            _b.Rows("LoginDetails", "Login_Time:datetime,Login_Id,ActiveSession:int,UserSecurityToken", "2026-01-02,jdoe,1,TOK1");
+
+            Has(Admin("ValidateUserSessionSecurityToken", "<PelroRioUserID></PelroRioUserID><PelroRioUserSessionID>TOK1</PelroRioUserSessionID>").Item2, "User id should be a non-empty string!");
+            Has(Admin("ValidateUserSessionSecurityToken", "<PelroRioUserID>jdoe</PelroRioUserID><PelroRioUserSessionID></PelroRioUserSessionID>").Item2, "session identifier should be a non-empty string!");
+            Has(Admin("ValidateUserSessionSecurityToken", "<PelroRioUserID>jdoe</PelroRioUserID><PelroRioUserSessionID>TOK2</PelroRioUserSessionID>").Item2, "Session terminated!");
+            Has(Admin("ValidateUserSessionSecurityToken", "<PelroRioUserID>jdoe</PelroRioUserID><PelroRioUserSessionID>TOK1</PelroRioUserSessionID>").Item2, ">Success<");
+        }
+
+        [Fact]
+        public void QLists_QuoteTheRolesOfTheGroupKinds()
+        {
+            Has(Admin("QListOfSystemGroupRole", "").Item2, "QListOfSystemGroupRoleResult>'SysAdm','SysAut','SysReg','SupAdm','SupAut'<");
+            Has(Admin("QListOfGroupAdministrationRoles", "").Item2, "QListOfGroupAdministrationRolesResult>'GrpAdm','GrpAut'<");
+        }
+
+        [Fact]
+        public void IsAARUser_FindsTheAARLogins()
+        {
+            Has(Admin("IsAARUser", "<UserID>aut</UserID>").Item2, "IsAARUserResult>true<");
+            Has(Admin("IsAARUser", "<UserID>jdoe</UserID>").Item2, "IsAARUserResult>false<");
+        }
+
+        [Fact]
+        public void HasPasswordOverrideAuthority_HoldsForAnyRoleWithoutMultiEntity()
+        {
+            var (status, body) = Call(PwdNs, "ILSSPasswordManagementService", "LSSPasswordManagementService", "HasPasswordOverrideAuthority", "<SessionUserRole>SysAut</SessionUserRole>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "HasPasswordOverrideAuthorityResult>true<");
+        }
+
+        [Fact]
+        public void GetLicenseScheme_IsDefaultWithoutASetting()
+        {
+            _b.Settings("LicensingScheme,ENTITYWISE,7,");
+            const string ns = "http://PelroRio/Services/LSS/01/OCT/2018/ILSSLicenseUsageReportingService/";
+
+            Has(Call(ns, "ILSSLicenseUsageReportingService", "LSSLicenseUsageReportingService", "GetLicenseScheme", "<EntityID>7</EntityID>").Item2, "GetLicenseSchemeResult>ENTITYWISE<");
+            Has(Call(ns, "ILSSLicenseUsageReportingService", "LSSLicenseUsageReportingService", "GetLicenseScheme", "<EntityID>8</EntityID>").Item2, "GetLicenseSchemeResult>DEFAULT<");
+        }
+
+        [Fact]
+        public void ForceCloseUserSessions_ClosesTheQuotedLogins()
+        {
+            var (status, body) = Admin("ForceCloseUserSessions", "<UserIDs xmlns:r=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><r:string>jdoe</r:string><r:string>o'neil</r:string></UserIDs>"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("WHERE Login_Id IN (N'jdoe',N'o''neil')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetUserInfo_ReadsTheLogin_ElseTheNewLogin()
+        {
+            _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", "", ""));
+            _b.Rows("NewLogin", LoginHeader);
+            Has(Admin("GetUserInfo", "<UserID>jdoe</UserID>").Item2, "GroupID>GRP1<");
+
+            _b.Rows("Login", LoginHeader);
+            _b.Rows("NewLogin", LoginHeader, LoginRow("Kite42x", "N", "", "").Replace("GRP1", "GRP2"));
+            Has(Admin("GetUserInfo", "<UserID>jdoe</UserID>").Item2, "GroupID>GRP2<");
+        }
+
+        [Fact]
+        public void IsUserLoggedOn_GivesTheSessionsIP()
+        {
+            _b.Rows("LoginDetails", "Login_Id,Login_Time:datetime,Misc1", "jdoe,2026-01-02,10.1.2.3");
+
+            string body = Admin("IsUserLoggedOn", "<UserID>jdoe</UserID>").Item2;
+
+            Has(body, "IsLoggedOn>true<");
+            Has(body, ">10.1.2.3<");
+        }
+
+        // Family: group-level role lists by entity (GetAllGroupLevelAdministratorsByEntity, GetAllGroupLevelAuthorizersByEntity).
+        [Fact]
+        public void GetAllGroupLevelAdministratorsByEntity_AsksForTheEntitysGroupAdministrators()
+        {
+            // The stand-in answers no SELECT that opens with a bracket: what it was asked is asserted.
+            var (status, body) = Admin("GetAllGroupLevelAdministratorsByEntity", "<EntityID>5</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("WHERE Users_Entity_ID = 5 AND ROLE = 'GrpAdm'", _b.SqlOutput);
+        }
+
+        // Family: department lists read into code/value pairs (GetAllRMDepartments, GetAllRMDepartmentsByGroup, GetAllRMDepartments_WithEntityID).
+        [Fact]
+        public void GetAllRMDepartmentsByGroup_PairsCodesAndNames()
+        {
+            _b.Rows("USP_get_DeptORBookForLogin", "DepartmentCode,DepartmentName", "D1,Equities");
+
+            string body = Admin("GetAllRMDepartmentsByGroup", "<GroupID>GRP1</GroupID>").Item2;
+
+            Has(body, ">D1<");
+            Has(body, ">Equities<");
+        }
+
+        [Fact]
+        public void DeleteNewUser_FindsNoNewLogin()
+        {
+            _b.Rows("NewLogin", LoginHeader);
+
+            var (status, body) = Admin("DeleteNewUser", "<UserDeletionRequest xmlns:d=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserDeletionRequest/\">"
+                + "<d:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</d:AuditInfo><d:UserIDToDelete>jdoe</d:UserIDToDelete></UserDeletionRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "User data not found!");
+        }
+
+        // Family: rows read into data contracts by their column names (GetCreateddetails, Get_LockedUsers, Get_ReActiveLogins, GetGroupDivisionInfoForAppAccess, ...).
+        [Fact]
+        public void GetCreateddetails_ListsWhoCreatedTheLogin()
+        {
+            _b.Rows("NewLogin_Log", "L_Id,U_Id,IUDType,AuditActionBy,AuditActionAt", "jdoe,GRP1,I,maker1,2026-01-02");
+
+            string body = Admin("GetCreateddetails", "<LoginId>jdoe</LoginId><Uid>GRP1</Uid>").Item2;
+
+            Has(body, ">maker1<");
+        }
+            [Fact]
+        public void GetDepartmentList_FallsBackToTreasuryWithoutDepartments()
+        {
+            _b.Rows("Common_Data", "Data_Type,Department");
+            Has(Admin("GetDepartmentList", "").Item2, ">Non Treasury<");
+
+            _b.Rows("Common_Data", "Data_Type,Department", "LSS_GROUP_DEPARTMENTS,Sales");
+            string body = Admin("GetDepartmentList", "").Item2;
+            Has(body, ">Sales<");
+            Assert.DoesNotContain("Treasury", body);
+        }
+
+        [Fact]
+        public void GetUserLoginSessionState_IsTerminatedWithoutAnActiveSession()
+        {
+            _b.Rows("LoginDetails", "Login_Time:datetime,Login_Id,ActiveSession:int", "2026-01-02,jdoe,0");
+
+            Has(Admin("GetUserLoginSessionState", "<PelroRioUserID>jdoe</PelroRioUserID>").Item2, "GetUserLoginSessionStateResult>Terminated<");
+        }
+
+        [Fact]
+        public void ProcessApplicationAccess_RefusesTheNonMakerCheckerWay()
+        {
+            var (status, body) = Admin("ProcessApplicationAccess", "<Request xmlns:p=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioApplicationAccessProcessingRequest/\"><p:MakerCheckerEnabled>false</p:MakerCheckerEnabled></Request>"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "Non maker-checker way of granting/revoking application access is not supported");
+        }
+
+        [Fact]
+        public void GetCurrentStatus_User_TakesTheFirstRow_ElseAnEmptyStatus()
+        {
+            _b.Rows("login", "L_Id,U_Id,L_Status,Active:bit,UserRole", "jdoe,GRP1,E,1,EntAdm");
+
+            Has(Admin("GetCurrentStatus_User", "<U_Id>GRP1</U_Id><LoginId>jdoe</LoginId>").Item2, "UserRole>EntAdm<");
+            Has(Admin("GetCurrentStatus_User", "<U_Id>GRP2</U_Id><LoginId>jdoe</LoginId>").Item2, "Active>false<");
+        }
+            [Fact]
+        public void SaveRegistrationData_RefusesADuplicateApplicationID()
+        {
+            _b.Rows("Registeration", "App_Id", "APP1");
+
+            var (status, body) = Admin("SaveRegistrationData", "<RegistrationDataToBeAdded xmlns:r=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioApplicationInfoDTO/\">"
+                + "<r:PelroRioApplicationInfoDTO><r:AppId>APP1</r:AppId><r:AppName>One</r:AppName></r:PelroRioApplicationInfoDTO></RegistrationDataToBeAdded>"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "Registration failed for [APP1] due to duplicate application id(s)!");
+        }
     }
 }
