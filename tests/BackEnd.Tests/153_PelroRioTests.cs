@@ -660,5 +660,19 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Has(body, "Registration failed for [APP1] due to duplicate application id(s)!");
         }
+            [Fact]
+        public void GetRegistrationDataByApplicationID_ReadsTheApplication_OrNone()
+        {
+            _b.Rows("Registeration", "Allow_App_Access:bit,App_DNETVersion,App_Expiry_Date,App_Help,App_Id,App_Max_Copies:int,App_Menu_Order:int,App_Misc1,App_Misc2,App_Name,App_No:int,"
+                + "App_Password,App_Path,App_Version,App_Warning_Days:int,Created_By,Registeration_Date:datetime,App_MenuHeader_Caption,Allow_App_Menu_Access",
+                "1,4.8,x,dnc_lss,APP1,1,1,m1,m2,One,1,p,/apps/one.exe,1.0,5,admin,2026-01-02,Main,true");
+
+            string body = Admin("GetRegistrationDataByApplicationID", "<ApplicationID>APP1</ApplicationID>").Item2;
+            Has(body, "AppName>One<");
+            Has(body, "NeedsManualClosing>true<");
+            body = Admin("GetRegistrationDataByApplicationID", "<ApplicationID>APP2</ApplicationID>").Item2;
+            Has(body, "i:nil=\"true\"");
+            Assert.DoesNotContain("AppName", body);
+        }
     }
 }
