@@ -358,5 +358,96 @@ namespace BackEnd.Tests
             // A knock-out call less a knock-out put whose barrier is never near: the forward (S - K) on each fixing's notional.
             Assert.InRange(Num(Value(body, "FXFP_Value")), 3 * 5 - 0.01, 3 * 5 + 0.01);
         }
+
+        [Fact]
+        public void CalPremiumAndEnhancedYield_tr_TruncatesThePremiumAndYieldsOnTheTruncatedOne()
+        {
+            _b.Settings();
+            var (status, body) = Call("CalPremiumAndEnhancedYield_tr", "CalPremiumAndEnhancedYield_Truncate_Request", H("S0", "100"),
+                Els("X", "100", "FwdDays", "365", "OptionDays", "365", "DepositDays", "365", "Basis1", "365", "Basis2", "365", "Vol", "20",
+                    "IR1", "2", "IR2", "5", "PremiumSpread", "0", "BoardRate", "1", "MMSpread", "0", "RMMargin", "0", "CPFlag", "C",
+                    "PremSpreadBasedOn", "NOTIONAL", "OptionPremBasedOn", "NOTIONAL", "useNotionalTiers", "N", "notionalTiersForPremSpreadIn", "",
+                    "premSpreadMultiplier", "1", "version", "1", "config", "1", "digits", "2"));
+
+            Assert.True(200 == status, body);
+            double perc = Num(Value(body, "BS_Premium_Perc")), tr = Num(Value(body, "BS_Premium_Perc_tr"));
+            Assert.Equal(100 * Math.Exp(-0.02) * N(0.25) - 100 * Math.Exp(-0.05) * N(0.05), perc, 3);
+            Assert.Equal(Math.Truncate(perc * 100) / 100, tr, 9);
+            // config on: the yield grosses up the truncated premium (board rate 1%, no spreads).
+            Assert.Equal(100 * (0.01 + tr / 100) / (1 - tr / 100), Num(Value(body, "CustomerYield")), 9);
+        }
+
+        // A call S=100, K=105, rd 5%, rf 0, vol 20%, 1 year costs 8.0214% of the spot.
+        [Fact]
+        public void Backsolve_Strike_Using_Iterations_V3_FindsTheStrikeOfThePremiumAtTheGivenVol()
+        {
+            _b.Settings();
+            var (status, body) = Call("Backsolve_Strike_Using_Iterations", "Backsolve_Strike_Using_Iterations_Request", H("S0", "100"),
+                Els("AP_User", "u", "Adjspot", A(0), "CPFlag", "CALL", "CcyBasis1", "365", "CcyBasis2", "365", "CcyPair", "EURUSD", "CustomerYield", "0",
+                    "EntityID", "0", "Expiry", "365", "FD", "0", "FixingDays", A(365), "ForwardDays", A(365), "IRIM", "", "MMSpread", "0",
+                    "OptionPremBasedOn", "PRINCIPAL", "Premium", "8.0214", "PremSpread", "0", "PremSpreadBasedOn", "NOTIONAL", "Q", "0", "R", "5",
+                    "RMMargin", "0", "TSDFlag", "N", "T_fwd", "1", "T_mat", "1", "T_set", "1", "Todtospot", A(0), "USDNotional", "0", "VIM", "",
+                    "Version", "3", "Vol", "20", "VolqueryMethodType", "1", "adjustedSpread", "0", "dailyBasisFactor", "1", "notional", "0",
+                    "volMultiplier", "1", "volType_Bid_Mid_Ask", "MID"));
+
+            Assert.True(200 == status, body);
+            Assert.InRange(Num(Value(body, "Strike")), 104.99, 105.01);
+            Assert.Equal(20, Num(Value(body, "Volatility")));
+        }
+
+        [Fact]
+        public void BacksolveForStrikeUsingIterations_TakesThePremiumFromTheCustomerYield()
+        {
+            _b.Settings();
+            // Premium on notional, option on principal: the premium is the yield over the tenor (1 year) less the costs (none).
+            var (status, body) = Call("BacksolveForStrikeUsingIterations", "BacksolveForStrikeUsingIterations", "",
+                El("Spot", "100") + El("CPFlag", "CALL") + El("IR1", "0") + El("IR2", "5") + El("Volatility", "20") + El("SettlementDays", "1")
+                + El("MaturityDays", "1") + El("ForwardDay", "1") + El("BoardRate", "0") + El("RM_Margin", "0") + El("MM_Spread", "0") + El("Prem_Spread", "0")
+                + El("CustomerYield", "8.0214") + El("PremSpreadBasedOn", "NOTIONAL") + El("OptionPremBasedOn", "PRINCIPAL") + El("volType_Bid_Mid_Ask", "MID")
+                + El("CcyPair", "EURUSD") + El("TSDFlag", "N") + El("ExpiryDays", "365") + El("Ccy_Basis1", "365") + El("Ccy_Basis2", "365") + El("VIM", "")
+                + El("IRIM", "") + El("AP_User", "u") + El("To_Do_Spot", "0") + El("EntityID", "0") + El("Notional", "0") + El("USD_Notional", "0")
+                + El("AdjustedSpread", "0") + El("VolqueryMethodType", "1"));
+
+            Assert.True(200 == status, body);
+            Assert.InRange(Num(Value(body, "BacksolveForStrikeUsingIterationsResult")), 104.99, 105.01);
+        }
+
+        private void FlatSurface()
+        {
+            _b.Settings();
+            _b.Rows("VolatilitySurface", "RCount:int,Pair,Maturity:int,SoftMaturity,s10DC:decimal,s25DC:decimal,ATM:decimal,s25DP:decimal,s10DP:decimal",
+                "3,EURUSD,30,1M,0,0,10,0,0", "3,EURUSD,91,3M,0,0,10,0,0", "3,EURUSD,365,1Y,0,0,10,0,0");
+            _b.Rows("RatesYieldCurve", "YCTenorDays:int,YCRATEMID:decimal", "1,2", "3650,2");
+        }
+
+        [Fact]
+        public void HestonDECalibration_CalibratesInsideTheBoundsAndStoresTheParameters()
+        {
+            FlatSurface();
+            var (status, body) = Call("PelroRio_HestonDECalibration", "HestonDECalibritionRequest", H("CcyPair", "EURUSD"),
+                Els("AP_User", "u", "Abscissa2use", "0", "CallsAndPuts", "false", "ConnectionTest", "false", "CrossOverRatio", "0.8", "DayBasis", "365",
+                    "MutationFactor", "0.5", "NumbersOfGenerations", "3", "NumbersOfPopulations", "6", "Spot", "1.1", "StartValues", "1,0.01,0.1,0.01,0"));
+
+            Assert.True(200 == status, body);
+            string[] stored = Value(body, "DECalibratedParams").Split(',');
+            // Kappa, Theta, Sigma, V0, Rho, each inside the search's bounds, then the objective's value.
+            double[] p = stored.Select(Num).ToArray(), lo = { 0.001, 0.001, 0.001, 0.001, -0.999 }, hi = { 20, 2, 2, 2, 0.999 };
+            Assert.Equal(6, p.Length);
+            Assert.All(Enumerable.Range(0, 5), i => Assert.InRange(p[i], lo[i], hi[i]));
+            Assert.Contains("@CcyPair=EURUSD @Method=DE @Kappa=" + stored[0], _b.SqlOutput);
+        }
+
+        [Fact]
+        public void HestonCuiCalibration_StoresTheParametersItReturns()
+        {
+            FlatSurface();
+            var (status, body) = Call("PelroRio_HestonCuiCalibration", "HestonCuiCalibritionRequest", H("CcyPair", "EURUSD"),
+                Els("AP_User", "u", "Abscissa2use", "0", "ConnectionTest", "false", "DayBasis", "365", "Spot", "1.1", "StartValues", "1,0.01,0.1,0.01,-0.1"));
+
+            Assert.True(200 == status, body);
+            string[] stored = Value(body, "CuiCalibratedParams").Split(',');
+            Assert.Equal(6, stored.Length);
+            Assert.Contains("@CcyPair=EURUSD @Method=Cui @Kappa=" + stored[0], _b.SqlOutput);
+        }
     }
 }

@@ -1320,11 +1320,8 @@ namespace PelroRio.Services.Maths
                     string Notional,
                    string USD_Notional, string AdjustedSpread, string VolqueryMethodType)
         {
-            // The backsolve helper is built before LoggerInitialise runs, so it holds the logger
-            // from the previous call, not the one created for this user.
-            objBacksolveFunctions = new BacksolveFunctions(oLogger);
-
             oLogger = LoggerInitialise(AP_User, "Pelrorio_Math_BacksolveForStrikeUsingIterations");
+            objBacksolveFunctions = new BacksolveFunctions(oLogger);
                 double S0, r, q, Vol, T_set, T_mat, T_fwd, BoardRate1, RMMargin, MMSpread, PremSpread, CustomerYield1, ExpiryDays1, Ccy_Basis1_1, Ccy_Basis2_1;
                 double[] Adjspot = new double[100];
                 Adjspot[0] = 0;
