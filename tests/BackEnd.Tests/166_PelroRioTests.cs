@@ -449,5 +449,29 @@ namespace BackEnd.Tests
             Assert.Equal(6, stored.Length);
             Assert.Contains("@CcyPair=EURUSD @Method=Cui @Kappa=" + stored[0], _b.SqlOutput);
         }
+
+        [Fact]
+        public void Wrapper_BSBarrierCalculation_PricesTheRowOnBlackScholes()
+        {
+            _b.Settings();
+            _b.Rows("ASSETDEF", "Code,YearBasisShortTerm:int", "EUR,365", "USD,365");
+            // The far up-and-out call of the barrier test above, on Black-Scholes.
+            var (status, body) = Call("Wrapper_BSBarrierCalculation", "Wrapper_BSBarrierCalculation", "",
+                El("fixingDay", "365") + El("bankBuySell", "BUY") + El("Barrier", "0") + El("KIBarrier", "0") + El("KOBbarrier", "1000")
+                + El("UpperBarier", "0") + El("LowerBarrier", "0") + El("BarrierSytle", "AMERICAN") + El("CurrencyPair", "EUR - USD")
+                + El("Call_PutFlag", "C") + El("Input_Strike", "100") + El("InputSpot", "100") + El("InputInvestmentCurrency", "EUR")
+                + El("InputNotional", "100") + El("InputOptionType", "UAOC") + El("InputPremiumCurrency", "EUR")
+                + El("Input_PricingModel", "BS") + El("EntityID", "0") + El("totalCount", "1") + El("InputBF25", "0") + El("InputRR25", "0")
+                + El("InputVol", "10") + El("MarketValue", "NO"));
+
+            Assert.True(200 == status, body);
+            string result = Value(body, "Wrapper_BSBarrierCalculationResult");
+            string[] row = result.TrimEnd('|').Split(';');
+            Assert.EndsWith("|", result);
+            Assert.Equal(10, row.Length);
+            // The vol as given, and the premium in percent: the vanilla, give or take the stealth charge.
+            Assert.Equal(10, Num(row[2]));
+            Assert.InRange(Num(row[3]), Vanilla - 0.01, Vanilla + 0.01);
+        }
     }
 }
