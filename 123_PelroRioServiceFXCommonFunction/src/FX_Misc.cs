@@ -534,40 +534,40 @@ namespace PelroRio.Service.FXCommonFunction
                 dT.CIF_No = ODC_PartyNameRequest.CIF_No;
                 dT.Booking_Center = ODC_PartyNameRequest.Booking_Center;
 
-                if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "1")
+                if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "1")
                 {
 
                     dT.Party_Name = "Jhon Doe";
                 }
-                else if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "2")
+                else if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "2")
                 {
                     dT.Party_Name = "Mary Doe";
                 }
-                else if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "3")
+                else if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "3")
                 {
                     dT.Party_Name = "Jane Doe";
                 }
-                else if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "4")
+                else if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "4")
                 {
                     dT.Party_Name = "Pat Sample";
                 }
-                else if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "5")
+                else if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "5")
                 {
                     dT.Party_Name = "Lee Example";
                 }
-                else if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "6")
+                else if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "6")
                 {
                     dT.Party_Name = "Kim Example";
                 }
-                else if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "7")
+                else if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "7")
                 {
                     dT.Party_Name = "Max Example";
                 }
-                else if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "8")
+                else if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "8")
                 {
                     dT.Party_Name = "Dana Testperson";
                 }
-                else if (dT.Party_ID.TakeWhile(char.IsDigit).ToArray().ToString() == "9")
+                else if (new string(dT.Party_ID.TakeWhile(char.IsDigit).ToArray()) == "9")
                 {
                     dT.Party_Name = "Robin Testperson";
                 }

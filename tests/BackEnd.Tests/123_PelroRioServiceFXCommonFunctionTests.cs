@@ -289,5 +289,353 @@ namespace BackEnd.Tests
                 + "<a:RateInterpolationMethod>LINEAR</a:RateInterpolationMethod><a:EntityID>1235</a:EntityID><a:ProductID>1</a:ProductID><a:Is_Metal_Deal>true</a:Is_Metal_Deal></objFwd>");
             Assert.Equal(1800 * (1 + 0.02 * 90 / 365.0), Num(body, "ForwardRateCalculationsResult"), 9);
         }
+            private string Misc(string op, string body)
+        {
+            return Call("FX_Misc", "IFX_Misc", op, body);
+        }
+
+        private string Save(string op, string body)
+        {
+            return Call("DCDSaveData", "IDCDSaveData", op, body);
+        }
+
+        [Fact]
+        public void Get_PriceProviderList_AnswersTheProcedureRowsAsContracts()
+        {
+            // Family: FX_Misc/DCDSaveData lookups that hand their arguments to one procedure and return its rows as contracts
+            // (Get_PriceProviderList, Get_LegDetails, GetExecutionDetails, Get_PackagePricer_master/Settings/Legs/DefaultSettings, DB_Get_Leg_Details).
+            _b.Rows("USP_Get_Price_Provider_Ccy_Map", "PCM_PP_ID,PP_CODE", "7,LPX", "8,LPY");
+            string body = Misc("Get_PriceProviderList", "<Entity_ID>1</Entity_ID><Product_ID>2</Product_ID><strLP_ID>7</strLP_ID><Ccy>EUR</Ccy>");
+            Assert.Matches("PCM_PP_ID>7<.*PP_CODE>LPX<.*PCM_PP_ID>8<.*PP_CODE>LPY<", body);
+            Assert.Matches("USP_Get_Price_Provider_Ccy_Map.*@Currency_Code=EUR", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_QueueName_AnswersTheFirstColumnOfTheSelectedRow()
+        {
+            // Family: lookups that SELECT one value by a key and answer it as a string (Get_QueueName, Get_ProductGroup, Get_SchemeName,
+            // Get_MurexCounterPartyRef, Get_Strategy_Code, GetAccountTypeForCustomer, GetPartyIDfromDealsfx, GetMetalNonMetal, GetPP_ID,
+            // Get_PointShift, GetDealerID, getBookingCenter, GetCustomerCIFbyCustID, checkSabreTradeID, GetClientType, GetEntityID, GetConfigValue).
+            _b.Rows("QueueMaster", "QM_Name,QM_ID:int", "Pending,3", "Alive,4");
+            Assert.Equal("Alive", Val(Misc("Get_QueueName", "<sQueueId>4</sQueueId>"), "Get_QueueNameResult"));
+        }
+
+        [Fact]
+        public void Get_Customer_Details_WithCAI_IDReadsTheReferenceFromTheCAIRowOtherwiseFromTheCustomerRow()
+        {
+            _b.Rows("CustomerDetails_Misc", "CDM_Region,Customer_Entity_Id,CDM_Risk_Profile,LongName,MXCPRef,ClientType,CDM_Customer_ID", "SG,1,High,Acme Ltd,MX1,MARGIN,C1");
+            string body = Misc("Get_Customer_Details", "<customerId>C1</customerId><CAI_ID>9</CAI_ID><strUseCAI_ID>Y</strUseCAI_ID>");
+            Assert.Equal("Acme Ltd", Val(body, "LongName"));
+            Assert.Equal("MARGIN", Val(body, "ClientType"));
+            Assert.Matches("CAI\\.CAI_MurexCounterPartyRef.*CAI\\.CAI_ID = @CAI_ID.*@CAI_ID=9", _b.SqlOutput);
+            Misc("Get_Customer_Details", "<customerId>C1</customerId><CAI_ID>9</CAI_ID><strUseCAI_ID>N</strUseCAI_ID>");
+            Assert.Matches("CDM\\.CDM_MurexCounterPartyRef", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetPartyID_AnswersNineAlivePartiesNumberedFromOne()
+        {
+            string body = Misc("GetPartyID", "<ODC_PartyIDRequest/>");
+            Assert.Equal(9, Regex.Matches(body, "PartyStatus>Alive<").Count);
+            Assert.Matches("Key>3<.*Party_ID>3456<", body);
+        }
+
+        [Fact]
+        public void GetPartyName_EchoesTheRequestAndNamesThePartyByItsLeadingDigits()
+        {
+            string body = Misc("GetPartyName", "<ODC_PartyNameRequest xmlns:a=\"" + Dc + "\"><a:Booking_Center>SG</a:Booking_Center><a:CIF_No>CIF1</a:CIF_No>"
+                + "<a:Entity_ID>1</a:Entity_ID><a:Key>3</a:Key><a:Login_ID>u1</a:Login_ID><a:Party_ID>3</a:Party_ID></ODC_PartyNameRequest>");
+            Assert.Equal("CIF1", Val(body, "CIF_No"));
+            Assert.Equal("Jane Doe", Val(body, "Party_Name"));
+        }
+
+        [Fact]
+        public void GetRFQDetails_LocksTheRFQForALoginAndReadsTheWorkflowProcedureForWFL()
+        {
+            _b.Rows("usp_Get_RFQ_Details_FromRFQ", "RFQ_ID,Note_Master_Id", "55,12");
+            _b.Rows("usp_Get_DI_RFQ_LockStatus", "X", "1");
+            string body = Misc("GetRFQDetails", "<sNoteMasterId>12</sNoteMasterId><sOpenDealEntry>WFL</sOpenDealEntry><LoginID>u1</LoginID><Mode>M</Mode><RFQLockTime>5</RFQLockTime>");
+            Assert.Equal("55", Val(body, "RFQ_ID"));
+            Assert.Matches("usp_Get_DI_RFQ_LockStatus.*@LockedBy=u1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetNoteM_WritesTheNoteMasterRowsAsXmlWithTheirSchema()
+        {
+            // Family: note lookups that answer their rows as DataTable XML with schema (getnoteM, getnoteD, Get_Note_Deals, Get_Note_Deals_Data, GetNote_Deals_Data).
+            _b.Rows("note_master", "Note_Master_Id:int,NM_Status", "12,Open");
+            string body = Save("getnoteM", "<notemasterid>12</notemasterid>");
+            Assert.Contains("xs:schema", System.Net.WebUtility.HtmlDecode(body));
+            Assert.Contains("<NM_Status>Open</NM_Status>", System.Net.WebUtility.HtmlDecode(body));
+        }
+
+        [Fact]
+        public void CheckCustomerEntityForDecisionMaker_TheDealersCentreDecidesFirstThenTheEntitysBookingCentre()
+        {
+            _b.Rows("DealerDetails", "CustomerEntityCheck,Dealername", "N,d1");
+            _b.Rows("entity_master", "BCCheck,entity_id:int", "Y,5", "N,6");
+            Assert.Equal("true", Val(Save("checkCustomerEntityForDecisionMaker", "<customerID>C</customerID><DealerName>d1</DealerName><entityID>5</entityID>"), "checkCustomerEntityForDecisionMakerResult"));
+            Assert.Equal("false", Val(Save("checkCustomerEntityForDecisionMaker", "<customerID>C</customerID><DealerName>d1</DealerName><entityID>6</entityID>"), "checkCustomerEntityForDecisionMakerResult"));
+            _b.Rows("DealerDetails", "CustomerEntityCheck,Dealername", "Y,d1");
+            Assert.Equal("true", Val(Save("checkCustomerEntityForDecisionMaker", "<customerID>C</customerID><DealerName>d1</DealerName><entityID>6</entityID>"), "checkCustomerEntityForDecisionMakerResult"));
+        }
+
+        [Fact]
+        public void CheckTradeID_StampsTheSabreIdOnANoteItFindsAndSaysNotPresentOtherwise()
+        {
+            _b.Rows("Note_master", "PelroRioTradeNo", "T100");
+            Assert.Equal("T100", Val(Save("checkTradeID", "<FiniqtradeNo>T100</FiniqtradeNo><SaberID>S9</SaberID>"), "checkTradeIDResult"));
+            Assert.Matches("SET Misc_long1 = @SabreID.*@SabreID=S9", _b.SqlOutput);
+            Assert.Equal("NOT PRESENT", Val(Save("checkTradeID", "<FiniqtradeNo>T101</FiniqtradeNo><SaberID>S9</SaberID>"), "checkTradeIDResult"));
+        }
+
+        [Fact]
+        public void GetPriceButtonProperty_IsTrueOnlyWhenTheFunctionAnswersTrue()
+        {
+            _b.Rows("enableRePriceButton", "ButtonDetail", "True");
+            Assert.Equal("true", Val(Save("GetPriceButtonProperty", "<sNoteMasterId>12</sNoteMasterId>"), "GetPriceButtonPropertyResult"));
+            _b.Rows("enableRePriceButton", "ButtonDetail", "False");
+            Assert.Equal("false", Val(Save("GetPriceButtonProperty", "<sNoteMasterId>12</sNoteMasterId>"), "GetPriceButtonPropertyResult"));
+        }
+            private string Holiday(string[] order)
+        {
+            // The values by name, sent in the order given.
+            var v = new System.Collections.Generic.Dictionary<string, string> { { "ProductId", "1" }, { "EntityId", "1236" }, { "DealEntry_Mode", "M" },
+                { "DateMode", "SETTLEMENTDATE" }, { "DepoCcy", "USD" }, { "AltCcy", "SGD" }, { "LocalCcy", "SGD" }, { "GlobalCcy", "USD" }, { "SelectedDate", "2024-03-04" },
+                { "EnableDynamicWeekendCheck", "false" }, { "CurrencyBasedWeekendHolidayCheck", "false" }, { "NoDays", "0" } };
+            var sb = new System.Text.StringBuilder("<ObjReq xmlns:a=\"" + Dc + ".DataContract\">");
+            foreach (string k in order)
+                sb.Append("<a:" + k + ">" + v[k] + "</a:" + k + ">");
+            return Call("FXValidateData", "IFXValidateData", "CheckHolidayOnSelectedDate", sb.Append("</ObjReq>").ToString());
+        }
+
+        [Fact]
+        public void CheckHolidayOnSelectedDate_ReadsTheDateModeAndChecksTheOtherLegsCalendarWhenOneLegIsTheGlobalCcy()
+        {
+            _b.Rows("NetQEN_HolidaySettings", "DateMode,GCY_IN_Deal_Pair_HOL,DCY_HOL,ACY_HOL,LCY_HOL,HCY_HOL,USD_HOL,GCY_HOL,LCY_WEEKEND_HOL", "SETTLEMENTDATE,N,Y,Y,N,N,N,N,N");
+            _b.Rows("HolidayCalendar", "HolidayCcy,HolidayDate:datetime", "SGD,2024-03-04");
+            // The request type has no [DataContract], so its members come in alphabetical order.
+            string body = Holiday(new[] { "AltCcy", "CurrencyBasedWeekendHolidayCheck", "DateMode", "DealEntry_Mode", "DepoCcy", "EnableDynamicWeekendCheck", "EntityId", "GlobalCcy", "LocalCcy", "NoDays", "ProductId", "SelectedDate" });
+            Assert.Equal("true", Val(body, "IsHoliday"));
+            Assert.Matches("@sCurrency=SGD\\b", _b.SqlOutput);
+        }
+            private string Validate(string op, string body)
+        {
+            return Call("FXValidateData", "IFXValidateData", op, body);
+        }
+
+        private string InTheMoney(string goodOrder, string strike)
+        {
+            return Validate("ValidateInTheMoneyStrike", "<ObjValidatePara xmlns:a=\"" + Dc + ".DataContract\"><a:EntityId>1</a:EntityId><a:IsGoodOrderYN>" + goodOrder
+                + "</a:IsGoodOrderYN><a:Mode>M</a:Mode><a:ProductCode>OPT</a:ProductCode><a:ProductID>1</a:ProductID><a:SpotRate>1.3</a:SpotRate><a:StrikeRate>" + strike
+                + "</a:StrikeRate></ObjValidatePara>");
+        }
+
+        [Fact]
+        public void ValidateInTheMoneyStrike_AGoodOrderPairWantsTheStrikeAtOrAboveSpotOthersAtOrBelow()
+        {
+            Assert.Contains("please strike above spot rate", InTheMoney("Y", "1.29"));
+            Assert.Equal("true", Val(InTheMoney("Y", "1.3"), "ValidateInTheMoneyStrike"));
+            Assert.Contains("please enter strike below spot rate", InTheMoney("N", "1.31"));
+            Assert.Equal("true", Val(InTheMoney("N", "1.29"), "ValidateInTheMoneyStrike"));
+        }
+
+        private string RatioLimit(string yield)
+        {
+            return Validate("Validate_SpreadYield_RatioLimit", "<ObjValidatePara xmlns:a=\"" + Dc + ".DataContract\"><a:BoardRate>3</a:BoardRate><a:CustomerYield>" + yield
+                + "</a:CustomerYield><a:EntityId>1237</a:EntityId><a:InternalCost>5</a:InternalCost><a:IsPPDeal>false</a:IsPPDeal><a:MMSpread>-0.5</a:MMSpread>"
+                + "<a:MinSpreadPct>0</a:MinSpreadPct><a:Mode>M</a:Mode><a:Principal_Protection_Cost>0</a:Principal_Protection_Cost><a:ProductCode>DCD</a:ProductCode>"
+                + "<a:ProductID>1</a:ProductID><a:RMMargin>0</a:RMMargin></ObjValidatePara>");
+        }
+
+        [Fact]
+        public void Validate_SpreadYield_RatioLimit_TheCustomerYieldMustReachTheHigherOfTheRMAndFrontDeskFloors()
+        {
+            // BRD: board 3 less |-0.5| plus the FD minimum 1 = 3.5, above the RM floor 2 x 5% = 0.1.
+            _b.Settings("SpreadYield_Ratio_Based_On,BRD,1237,", "RM_Spread_Ratio_Max,2,1237,", "Spread_FD_Min,1,1237,");
+            Assert.Equal("Invalid Spread Yield ratio, Customer should get at least 3.5 % Yield", Val(RatioLimit("3.4"), "ErrorMessage"));
+            Assert.Equal("true", Val(RatioLimit("3.5"), "Validate_RatioLimit"));
+        }
+
+        [Fact]
+        public void DB_Get_Spot_Ask_And_Mid_Rate_ReadTheirOwnOutputs()
+        {
+            // Family: rates read from a procedure's OUTPUT parameters (DB_Get_Spot_Bid_Rate above, DB_Get_Spot_Ask_Rate, DB_Get_Spot_Mid_Rate).
+            _b.Rows("Get_Bid_Ask_Rate", "Bid_Rate,Ask_Rate", "1.1012,1.1015");
+            _b.Rows("Get_Mid_Rate", "Mid_Rate", "1.10135");
+            string pair = "<I_StandardPair>EUR - USD</I_StandardPair><I_ProductCode>DCD</I_ProductCode><I_Mode>M</I_Mode>";
+            Assert.Equal(1.1015, Num(Call("FXRate", "IFXRate", "DB_Get_Spot_Ask_Rate", pair), "DB_Get_Spot_Ask_RateResult"));
+            Assert.Equal(1.10135, Num(Call("FXRate", "IFXRate", "DB_Get_Spot_Mid_Rate", pair), "DB_Get_Spot_Mid_RateResult"));
+        }
+
+        private string Sys(string op, string body)
+        {
+            return Call("FXSysSetupFunction", "IFXSysSetupFunction", op, body);
+        }
+
+        [Fact]
+        public void GetStrategy_AnFXBarrierPutListsThePutBarrierTypes()
+        {
+            _b.Rows("product_Class", "Product_Code,Product_id", "FXBARRIER,4");
+            _b.Rows("Exotic_Types", "Exotic_ShortName,Exotic_ReportCode,Exotic_LongName,ProductId", "DKOP,R1,Down knock-out put,4");
+            string body = Sys("GetStrategy", "<CallPut>put</CallPut><productId>4</productId>");
+            Assert.Equal("DKOP", Val(body, "Exotic_ShortName"));
+            Assert.Matches("Exotic_ShortName IN \\('UAIP', 'DKIP', 'UAOP', 'DAOP', 'DKOP', 'DAIP'  \\)\\s+AND ProductId = @ProductId", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetProductInfo_AnswersTheProductRowsAsContracts()
+        {
+            // Family: FXSysSetupFunction/FXValidateData lookups that SELECT rows (or fill them from one procedure) and return them as contracts
+            // (DB_GetProductInfo, GetAllProductInfo, DB_GetProductsForTab, DB_GetPricerLayoutConfigurationDetails, DB_Get_Entity_Member_Map_Data,
+            // DB_Get_Entity_Tradable_Settlement_Days, GetPriceProviderDetailsMltprc, GetNotionalType/FixingSettlFreq/LeverageFactor/FinalStrike/TargetTypeDataMltprc,
+            // GetProductDetails, GetTradeIdeaBtnAccessToLoginUserGroup, DB_GetAllOptionStripProducts, and AssetInfo's DB_Get_Currency_Details,
+            // DB_Get_CurrencyPair_Details, DB_Get_Tradable_Pair_Details, Get_CcyPair_Object_Additional_Information).
+            _b.Rows("Product_Class", "Product_Id:int,Product_Code,Product_Name", "3,FXOPTION,FX Option");
+            string body = Sys("DB_GetProductInfo", "<iEntityID>1</iEntityID><ProductCode>FXOPTION</ProductCode><Mode>M</Mode>");
+            Assert.Equal("FX Option", Val(body, "Product_Name"));
+        }
+
+        [Fact]
+        public void MLTPRC_GetSummary_SendsTheRequestToTheSummaryFunctionAndAnswersItsText()
+        {
+            // Family: text built by a database function from the request (MLTPRC_GetSummary, GetLegSummary).
+            _b.Rows("MLTPRC_GetSummaryGeneric", "S", "Buy EUR call 1M");
+            string body = Sys("MLTPRC_GetSummary", "<oDC_ReqSummary xmlns:a=\"" + Dc + ".DataContract\"><a:BSdirection>Buy</a:BSdirection><a:CallPut>Call</a:CallPut>"
+                + "<a:ProductCode>FXO</a:ProductCode><a:ccypair>EURUSD</a:ccypair></oDC_ReqSummary>");
+            Assert.Equal("Buy EUR call 1M", Val(body, "MLTPRC_GetSummaryResult"));
+            Assert.Matches("MLTPRC_GetSummaryGeneric.*@ccypair=EURUSD", _b.SqlOutput);
+        }
+            [Fact]
+        public void SaveRemark_SendsTheRemarkAsAParameterOfTheUpdate()
+        {
+            // Family: DCDSaveData writes that run one UPDATE/INSERT or procedure with the arguments and answer whether it ran (SaveRemark,
+            // UpdateNoteMasterForUwind, UnLockNoteMasterIDForDI, DB_Update_DCDRFQ_STATUS, SaveBrarariaTrade_ImportTracking,
+            // UpdateBrarariaTrade_ImportTracking, Save_RouteToDealerRFQ, DB_Save_TradeRecommendation, UpdatePackagePricerDefaultSettings).
+            Assert.Equal("true", Val(Save("SaveRemark", "<remark>call back</remark><NMID>12</NMID>"), "SaveRemarkResult"));
+            Assert.Matches("SET Remarks = @remark.*@remark=call back", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SaveDCDRFQ_NumbersThePriceLogFromTheRFQCounterAndSavesItsXmlUnderThatNumber()
+        {
+            _b.Rows("Latest_DCD_RFQ_Number", "DealNumber:bigint,ProductType", "41,DCDRFQ");
+            _b.Rows("usp_RFQ_XML", "X", "1");
+            Assert.Equal("41", Val(Save("SaveDCDRFQ", "<RFQXML>&lt;RFQ/&gt;</RFQXML><productcode>DCD</productcode><mode>M</mode><productid>1</productid>"), "SaveDCDRFQResult"));
+            Assert.Matches("usp_RFQ_XML.*@RFQID=41", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckDuplicateDeal_IsADuplicateWithTheProceduresMessageOnlyWhenItsFlagStartsWithY()
+        {
+            _b.Rows("usp_CheckLPDuplicateOrderOnTrade", "isDuplicate,message", "Y,Same order booked");
+            string body = Save("PELRORIO_CLSFUN_CheckDuplicateDeal", "<EntityID>1</EntityID><LoginID>u1</LoginID><DCD_RFQ_ID>55</DCD_RFQ_ID>");
+            Assert.Equal("true", Val(body, "isDuplicateDeal"));
+            Assert.Equal("Same order booked", Val(body, "ReturnMessage"));
+            _b.Rows("usp_CheckLPDuplicateOrderOnTrade", "isDuplicate,message", "N,Same order booked");
+            Assert.Equal("false", Val(Save("PELRORIO_CLSFUN_CheckDuplicateDeal", "<EntityID>1</EntityID><LoginID>u1</LoginID><DCD_RFQ_ID>55</DCD_RFQ_ID>"), "isDuplicateDeal"));
+        }
+
+        [Fact]
+        public void Cancel_Trade_MarksTheDealsLegsDeletedAndMovesItsTokensOrAnswersEmptyWithoutADeal()
+        {
+            _b.Rows("DealsFX", "Misc_Long4,Misc_Long1,Misc_Long2", "D77,X1,X2");
+            Assert.Equal("D77", Val(Save("Cancel_Trade", "<ExternalTradeRef>X1</ExternalTradeRef><product>FXO</product>"), "Cancel_TradeResult"));
+            Assert.Contains("set Exercise_Type='D'", _b.SqlOutput);
+            Assert.Contains("QM_Name ='Cancelled Trade'", _b.SqlOutput);
+            _b.Rows("DealsFX", "Misc_Long4,Misc_Long1,Misc_Long2");
+            Assert.Equal("", Val(Save("Cancel_Trade", "<ExternalTradeRef>X1</ExternalTradeRef><product>FXO</product>"), "Cancel_TradeResult"));
+        }
+            [Fact]
+        public void ValueDays_VDComesFromTheTradableSettlementDaysOtherMembersFromTheMemberMap()
+        {
+            _b.Rows("USP_GET_VALUE_DAY_FROM_ENTITY_TRADABLE_SETTLEMENT_DAYS", "Member_ID", "T+2");
+            _b.Rows("USP_Get_Entity_Member_Map", "Member_ID", "1W");
+            string q = "<iEntityID>1</iEntityID><iProductId>1</iProductId><ProductCode>DCD</ProductCode><Mode>M</Mode><CcyPair>EUR - USD</CcyPair><MemberType>";
+            Assert.Equal("T+2", Val(Sys("DB_Get_Value_Days_From_Entity_Tradable_Settlement_Days", q + "VD</MemberType>"), "Member_ID"));
+            Assert.Equal("1W", Val(Sys("DB_Get_Value_Days_From_Entity_Tradable_Settlement_Days", q + "TN</MemberType>"), "Member_ID"));
+            Assert.Matches("USP_Get_Entity_Member_Map.*@MemberType=TN", _b.SqlOutput);
+        }
+            private string MinMaxSpread(string spread)
+        {
+            return Validate("MinMaxSpecialSpreadValidation", "<ObjReq xmlns:a=\"" + Dc + ".DataContract\"><a:DepoCcy>EUR</a:DepoCcy><a:EntityID>1238</a:EntityID>"
+                + "<a:MarginAmtInDepoCcy>100</a:MarginAmtInDepoCcy><a:MaxSpecialSpreadAmt>0</a:MaxSpecialSpreadAmt><a:MaxSpecialSpreadPct>2</a:MaxSpecialSpreadPct>"
+                + "<a:MinSpecialSpreadAmt>0</a:MinSpecialSpreadAmt><a:MinSpecialSpreadPct>0.5</a:MinSpecialSpreadPct><a:Mode>M</a:Mode><a:ProductCode>DCD</a:ProductCode>"
+                + "<a:ProductId>1</a:ProductId><a:Spread>" + spread + "</a:Spread></ObjReq>");
+        }
+
+        [Fact]
+        public void MinMaxSpecialSpreadValidation_ANonPositiveSpreadIsAHardBlockOneBelowTheMinOnlyFails()
+        {
+            _b.Settings("ValidateSpreadsInDCDQuickEntry,Y,1238,N", "EnableAdvancedSpreadRulesFeature,Y,1238,N");
+            string zero = MinMaxSpread("0");
+            Assert.Equal("true", Val(zero, "IsHardBlock"));
+            Assert.Equal("Upfront should be between 0.5% to 2%.", Val(zero, "ValidationMsg"));
+            string low = MinMaxSpread("0.3");
+            Assert.Equal("false", Val(low, "Result"));
+            Assert.Equal("false", Val(low, "IsHardBlock"));
+            Assert.Equal("true", Val(MinMaxSpread("1"), "Result"));
+        }
+            [Fact]
+        public void ValidateSystemState_AnOfflinePairRowSetsTheMessageAndPromptsWithItWhenNoPromptIsSet()
+        {
+            _b.Rows("Entity_System_State", "Current_Value,Key_Value,Action_Type,Action_Prompt,Key_Field,Updated_By,Updated_At,Entity_Id", "OFFLINE,EUR - USD,W,,PAIR,ops,2024-01-02,1239");
+            string body = Validate("ValidateSystemState", "<ObjReq xmlns:a=\"" + Dc + ".DataContract\"><a:AltCcy>USD</a:AltCcy><a:AppMode>APP</a:AppMode><a:DepoCcy>EUR</a:DepoCcy>"
+                + "<a:EntityID>1239</a:EntityID><a:Mode>M</a:Mode><a:Pair>EUR - USD</a:Pair><a:ProductCode>DCD</a:ProductCode><a:ProductId>1</a:ProductId></ObjReq>");
+            Assert.Equal("false", Val(body, "Status"));
+            Assert.Equal("EUR ; Pair EUR - USD is offline.", Val(body, "Msg"));
+            Assert.Equal("EUR ; Pair EUR - USD is offline.", Val(body, "Action_Prompt"));
+            Assert.Equal("W", Val(body, "Action_Type"));
+        }
+
+        [Fact]
+        public void ValidatePairOnlineOffline_AnNFlagTakesThePairOffline()
+        {
+            _b.Rows("Pair_Online_Status", "Online_YN_Flag,Product_D,Entity_Id", "N,1,1239");
+            string body = Validate("ValidatePairOnlineOffline", "<ObjReq xmlns:a=\"" + Dc + ".DataContract\"><a:AltCcy>USD</a:AltCcy><a:DepoCcy>EUR</a:DepoCcy>"
+                + "<a:EntityID>1239</a:EntityID><a:Mode>M</a:Mode><a:ProductCode>DCD</a:ProductCode><a:ProductId>1</a:ProductId></ObjReq>");
+            Assert.Equal("false", Val(body, "Status"));
+            Assert.Equal("Currency pair EUR - USD is offline.", Val(body, "Msg"));
+        }
+            [Fact]
+        public void Write_Deals_UnderlyingText_PadsRoundingsToTwoDigitsAndEmptyBasesToThreeZeros()
+        {
+            string v = "<AltAmountRounding>2</AltAmountRounding><AltCcy>USD</AltCcy><AltInterestRateRounding>4</AltInterestRateRounding><AltLongTermBasis>365</AltLongTermBasis>"
+                + "<AltShortTermBasis></AltShortTermBasis><CallPutFlag>Call</CallPutFlag><CurrencyPair>EUR - USD</CurrencyPair><DepoAmountRounding>12</DepoAmountRounding>"
+                + "<DepoCcy>EUR</DepoCcy><DepoInterestRateRounding></DepoInterestRateRounding><DepoLongTermBasis>360</DepoLongTermBasis><DepoShortTermBasis>360</DepoShortTermBasis>"
+                + "<FXRateRounding>4</FXRateRounding><RoundingPointShift>4</RoundingPointShift>";
+            string body = Call("AssetInfo", "IAssetInfo", "Write_Deals_UnderlyingText", "<ObjReq xmlns:a=\"" + Dc + ".DataContract\">" + Regex.Replace(v, "<(/?)(\\w+)>", "<$1a:$2>") + "</ObjReq>");
+            Assert.Equal("C EUR - USD 04 04 EUR 00 12 360 360 USD 04 02 000 365", Val(body, "Write_Deals_UnderlyingTextResult"));
+        }
+            [Fact]
+        public void DB_Get_CustomerBookAndGroup_ReadsTheCustomerRowAndLooksTheBookIdUpByItsName()
+        {
+            _b.Rows("CustomerDetails", "CustomerName,BookName,BranchNo,CustomerID", "Acme,O'Neil Book,B7,C5");
+            _b.Rows("BookDetails", "ID1,BookName", "88,O'Neil Book");
+            string body = Validate("DB_Get_CustomerBookAndGroup", "<CustomerId>C5</CustomerId>");
+            Assert.Equal("Acme", Val(body, "CustomerName"));
+            Assert.Equal("B7", Val(body, "CustomerGroupName"));
+            Assert.Equal("88", Val(body, "CustomerBooKId"));
+            Assert.Contains("WHERE BookName = 'O''Neil Book'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DB_ValidateHegdePairOnlineOffline_AnswersTheHedgeFlagOfEitherQuoteOfThePairOrN()
+        {
+            _b.Rows("Pair_Online_Status", "Delta_Hedge_YN,Module_Name", "Y,DCD");
+            Assert.Equal("Y", Val(Validate("DB_ValidateHegdePairOnlineOffline", "<sDepoCcy>EUR</sDepoCcy><sAltCcy>USD</sAltCcy>"), "DB_ValidateHegdePairOnlineOfflineResult"));
+            Assert.Matches("@sAltCcy=EUR - USD @sDepoCcy=USD - EUR", _b.SqlOutput);
+            _b.Rows("Pair_Online_Status", "Delta_Hedge_YN,Module_Name");
+            Assert.Equal("N", Val(Validate("DB_ValidateHegdePairOnlineOffline", "<sDepoCcy>EUR</sDepoCcy><sAltCcy>USD</sAltCcy>"), "DB_ValidateHegdePairOnlineOfflineResult"));
+        }
+
+        [Fact]
+        public void DB_Get_Customer_Txn_Summary_IsTrueForACustomerWithoutDeals()
+        {
+            _b.Rows("usp_Get_Customer_Txn_Summary", "First Deal Number:int", "1001");
+            Assert.Equal("false", Val(Validate("DB_Get_Customer_Txn_Summary", "<CustomerId>C5</CustomerId>"), "DB_Get_Customer_Txn_SummaryResult"));
+            _b.Rows("usp_Get_Customer_Txn_Summary", "First Deal Number:int");
+            Assert.Equal("true", Val(Validate("DB_Get_Customer_Txn_Summary", "<CustomerId>C5</CustomerId>"), "DB_Get_Customer_Txn_SummaryResult"));
+        }
     }
 }
