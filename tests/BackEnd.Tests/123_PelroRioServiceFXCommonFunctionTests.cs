@@ -315,7 +315,8 @@ namespace BackEnd.Tests
         {
             // Family: lookups that SELECT one value by a key and answer it as a string (Get_QueueName, Get_ProductGroup, Get_SchemeName,
             // Get_MurexCounterPartyRef, Get_Strategy_Code, GetAccountTypeForCustomer, GetPartyIDfromDealsfx, GetMetalNonMetal, GetPP_ID,
-            // Get_PointShift, GetDealerID, getBookingCenter, GetCustomerCIFbyCustID, checkSabreTradeID, GetClientType, GetEntityID, GetConfigValue).
+            // Get_PointShift, GetDealerID, getBookingCenter, GetCustomerCIFbyCustID, checkSabreTradeID, GetClientType, GetEntityID, Get_RateSetName,
+            // DB_Gettemplatecode, GetNDFFlagForSelectedCcyPair).
             _b.Rows("QueueMaster", "QM_Name,QM_ID:int", "Pending,3", "Alive,4");
             Assert.Equal("Alive", Val(Misc("Get_QueueName", "<sQueueId>4</sQueueId>"), "Get_QueueNameResult"));
         }
@@ -490,7 +491,9 @@ namespace BackEnd.Tests
             // (DB_GetProductInfo, GetAllProductInfo, DB_GetProductsForTab, DB_GetPricerLayoutConfigurationDetails, DB_Get_Entity_Member_Map_Data,
             // DB_Get_Entity_Tradable_Settlement_Days, GetPriceProviderDetailsMltprc, GetNotionalType/FixingSettlFreq/LeverageFactor/FinalStrike/TargetTypeDataMltprc,
             // GetProductDetails, GetTradeIdeaBtnAccessToLoginUserGroup, DB_GetAllOptionStripProducts, and AssetInfo's DB_Get_Currency_Details,
-            // DB_Get_CurrencyPair_Details, DB_Get_Tradable_Pair_Details, Get_CcyPair_Object_Additional_Information).
+            // DB_Get_CurrencyPair_Details, DB_Get_Tradable_Pair_Details, Get_CcyPair_Object_Additional_Information; FX_Misc's Get_Customer_Details_PCI,
+            // GetPersonalSettings, GetBookRMDetails, GetMandatoryFieldsForBulkUpload, Get_NonSettlementDates_For_LP, GetDealDetailsfromDealno;
+            // DCDSaveData's Get_Note_Data, DB_Get_Customer_Details; FXValidateData's DB_GetSchemeAndTemplateIdForProduct).
             _b.Rows("Product_Class", "Product_Id:int,Product_Code,Product_Name", "3,FXOPTION,FX Option");
             string body = Sys("DB_GetProductInfo", "<iEntityID>1</iEntityID><ProductCode>FXOPTION</ProductCode><Mode>M</Mode>");
             Assert.Equal("FX Option", Val(body, "Product_Name"));
@@ -499,7 +502,7 @@ namespace BackEnd.Tests
         [Fact]
         public void MLTPRC_GetSummary_SendsTheRequestToTheSummaryFunctionAndAnswersItsText()
         {
-            // Family: text built by a database function from the request (MLTPRC_GetSummary, GetLegSummary).
+            // Family: a value answered by a database function of the request (MLTPRC_GetSummary, GetLegSummary, Get_Portfolio_Details, GetCurrentSpotRate).
             _b.Rows("MLTPRC_GetSummaryGeneric", "S", "Buy EUR call 1M");
             string body = Sys("MLTPRC_GetSummary", "<oDC_ReqSummary xmlns:a=\"" + Dc + ".DataContract\"><a:BSdirection>Buy</a:BSdirection><a:CallPut>Call</a:CallPut>"
                 + "<a:ProductCode>FXO</a:ProductCode><a:ccypair>EURUSD</a:ccypair></oDC_ReqSummary>");
@@ -636,6 +639,64 @@ namespace BackEnd.Tests
             Assert.Equal("false", Val(Validate("DB_Get_Customer_Txn_Summary", "<CustomerId>C5</CustomerId>"), "DB_Get_Customer_Txn_SummaryResult"));
             _b.Rows("usp_Get_Customer_Txn_Summary", "First Deal Number:int");
             Assert.Equal("true", Val(Validate("DB_Get_Customer_Txn_Summary", "<CustomerId>C5</CustomerId>"), "DB_Get_Customer_Txn_SummaryResult"));
+        }
+            [Fact]
+        public void GetConfigValue_ReadsTheSettingForEntityZero()
+        {
+            _b.Settings("F123_BookingMode,AUTO,0,MANUAL");
+            Assert.Equal("AUTO", Val(Save("GetConfigValue", "<ConfigName>F123_BookingMode</ConfigName>"), "GetConfigValueResult"));
+        }
+            [Fact]
+        public void SpecialSpreadValidation_MapsTheRuleRowAndPassesTheAlternateCurrencySetting()
+        {
+            _b.Settings("RuleCurrencyAppliesToAlternateCurrency,Y,1240,N");
+            _b.Rows("USP_Get_SpecialSpread", "Max_Deal_Notional,Max_Spread_Amount,Max_Spread_Percentage,Min_Deal_Notional,Min_Spread_Amount,Min_Spread_Percentage,SalesSpread,Spread_Type,Remarks",
+                "5000000,20000,2,10000,100,0.5,0.25,PCT,Staff rule");
+            string body = Validate("SpecialSpreadValidation", "<ObjReq xmlns:a=\"" + Dc + ".DataContract\"><a:DepoCcy>EUR</a:DepoCcy><a:EntityId>1240</a:EntityId>"
+                + "<a:Mode>M</a:Mode><a:ProductID>1</a:ProductID></ObjReq>");
+            Assert.Equal("1", Val(body, "Status"));
+            Assert.Equal("2", Val(body, "MaxSpreadPct"));
+            Assert.Equal("Staff rule", Val(body, "sRemarks"));
+            Assert.Matches("USP_Get_SpecialSpread.*@RuleCurrencyAppliesToAlternateCurrency=Y", _b.SqlOutput);
+        }
+            [Fact]
+        public void Get_Note_Master_Data_AnswersTheMasterAndItsDealsAsTwoXmlTables()
+        {
+            _b.Rows("note_master", "Note_Master_Id:int,NM_Status", "12,Open");
+            _b.Rows("note_Deals", "Note_Master_Id:int,ND_Deal_No", "12,D900");
+            string body = System.Net.WebUtility.HtmlDecode(Save("Get_Note_Master_Data", "<Note_masterId>12</Note_masterId>"));
+            Assert.Matches(new Regex("note_deals>.*xs:schema.*<ND_Deal_No>D900</ND_Deal_No>.*</(\\w+:)?note_deals>", RegexOptions.Singleline), body);
+            Assert.Matches(new Regex("note_master>.*xs:schema.*<NM_Status>Open</NM_Status>.*</(\\w+:)?note_master>", RegexOptions.Singleline), body);
+        }
+            [Fact]
+        public void GetKYCTokenID_AnswersTheProceduresTokenOrZero()
+        {
+            _b.Rows("uspCSCSaveDealDetails", "TokenID:int", "4711");
+            string req = "<oReq xmlns:a=\"" + Dc + "\"><a:CSCSaveDetailsXML>&lt;D/&gt;</a:CSCSaveDetailsXML></oReq>";
+            Assert.Equal("4711", Val(Save("GetKYCTokenID", req), "KYCTokenID"));
+            _b.Rows("uspCSCSaveDealDetails", "TokenID:int");
+            Assert.Equal("0", Val(Save("GetKYCTokenID", req), "KYCTokenID"));
+        }
+
+        [Fact]
+        public void BrarariaKnockOut_KnocksOutTheLiveLegsOfTheNoteFoundByTheSabreIdAndMovesItsTokens()
+        {
+            _b.Rows("Note_master", "PelroRioTradeNo,NM_STP_TradeID3", "T200,SB1");
+            string body = Save("BrarariaKnockOut", "<ExternalTradeRef>SB1</ExternalTradeRef>");
+            Assert.Equal("true", Val(body, "Response"));
+            Assert.Equal("T200", Val(body, "dealno"));
+            Assert.Matches("set Exercise_Type='N'.*@FiniqtradeNo=T200", _b.SqlOutput);
+            Assert.Contains("'KI-KO Processed'", _b.SqlOutput);
+            Assert.Equal("false", Val(Save("BrarariaKnockOut", "<ExternalTradeRef>SB2</ExternalTradeRef>"), "Response"));
+        }
+            [Fact]
+        public void DB_Get_OptionCut_ListsTheActiveExerciseCutsWhenSeveralAreAllowedElseTheEntitysDefault()
+        {
+            _b.Settings("AllowMultipleOptionCut,Y,1241,N", "OPTIONCUTLOCATION,TOKYO,1242,");
+            _b.Rows("Option_Cut", "OptionCut,Event_Type,Active_YN_Flag", "NY 10AM,EXERCISE,Y");
+            string q = "<iProductId>1</iProductId><ProductCode>FXO</ProductCode><Mode>M</Mode><Pair>EUR - USD</Pair><CustomerID>C1</CustomerID>";
+            Assert.Equal("NY 10AM", Val(Sys("DB_Get_OptionCut", "<iEntityID>1241</iEntityID>" + q), "OptionCut"));
+            Assert.Equal("TOKYO", Val(Sys("DB_Get_OptionCut", "<iEntityID>1242</iEntityID>" + q), "OptionCut"));
         }
     }
 }
