@@ -698,5 +698,23 @@ namespace BackEnd.Tests
             Assert.Equal("NY 10AM", Val(Sys("DB_Get_OptionCut", "<iEntityID>1241</iEntityID>" + q), "OptionCut"));
             Assert.Equal("TOKYO", Val(Sys("DB_Get_OptionCut", "<iEntityID>1242</iEntityID>" + q), "OptionCut"));
         }
+            [Fact]
+        public void DB_Get_DefaultOptionCut_TakesThePairsSettlementDayCutOrFallsBackToTheEntitysLocation()
+        {
+            _b.Settings("OPTIONCUTLOCATION,TOKYO,1243,");
+            _b.Rows("Entity_Tradable_Settlement_Days", "ETSD_Option_cut,ETSD_Entity_ID:int", "NY 10AM,1243");
+            string q = "<ProductId>1</ProductId><PricerMode>M</PricerMode><CcyPair>EUR - USD</CcyPair><Internal_Product_Class>FXO</Internal_Product_Class>";
+            Assert.Equal("NY 10AM", Val(Sys("DB_Get_DefaultOptionCut", "<EntityId>1243</EntityId>" + q), "DB_Get_DefaultOptionCutResult"));
+            _b.Rows("Entity_Tradable_Settlement_Days", "ETSD_Option_cut,ETSD_Entity_ID:int", " ,1243");
+            Assert.Equal("TOKYO", Val(Sys("DB_Get_DefaultOptionCut", "<EntityId>1243</EntityId>" + q), "DB_Get_DefaultOptionCutResult"));
+        }
+
+        [Fact]
+        public void Get_Id_AnswersZeroWhenNoRowMatches()
+        {
+            _b.Rows("BookDetails", "ID1,BookName", "88,Main");
+            Assert.Equal("88", Val(Sys("Get_Id", "<sTableName>BookDetails</sTableName><sFieldName>BookId</sFieldName><sWhereClause> WHERE BookName = 'Main'</sWhereClause>"), "Get_IdResult"));
+            Assert.Equal("0", Val(Sys("Get_Id", "<sTableName>BookDetails</sTableName><sFieldName>BookId</sFieldName><sWhereClause> WHERE BookName = 'Other'</sWhereClause>"), "Get_IdResult"));
+        }
     }
 }
