@@ -92,5 +92,83 @@ namespace BackEnd.Tests
             Assert.Contains("<Check_ValidityResult>true</Check_ValidityResult>", body);
             Assert.Contains("@I_LoginId=rm1", _b.SqlOutput);
         }
+
+        // Family: the operations that pass their argument to one procedure and return its rows (Get_*_CommonRFQID, *_Submit_Order_Details, *PoolRecordData, GetUDTSchema*, ...).
+        [Fact]
+        public void Get_RFQ_CommonRFQID_ReturnsTheProceduresRows()
+        {
+            _b.Rows("usp_Get_ELN_RFQGrid_With_CommonRFQID", "ER_Nominal_Amount,EP_OfferPrice", "1000000,98.5");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/Get_RFQ_CommonRFQID", "\"C12\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("98.5</EP_OfferPrice>", body);
+            Assert.Contains("usp_Get_ELN_RFQGrid_With_CommonRFQID @RFQID=C12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetBookingCenter_SplitsTheUserAndWidensForR()
+        {
+            _b.Rows("User_Group_Booking_Center_Mapping", "BookingCenterName,BookingCenterCode,Entity_id", "Singapore,SG,7");
+
+            string body = new System.Net.WebClient().DownloadString(_b.Address(Part, "ELNRFQ") + "/GetBookingCenter?user=GRP:1001:R&CBCheck=N");
+
+            Assert.Contains("\"BookingCenterCode\":\"SG\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@user=GRP @LID=1001", sql);
+            Assert.Contains("UNION ( select Data_Value", sql);
+        }
+
+        [Fact]
+        public void GetShareQuoteCcy_ReadsTheActiveSharesQuoteCurrency()
+        {
+            _b.Rows("AssetDef", "QuotedAgainst,Code,ActivationFlag:int", "HKD,0005.HK,1", "CNY,0700.HK,0");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/GetShareQuoteCcy", "\"0005.HK\"");
+            var (_, none) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/GetShareQuoteCcy", "\"0700.HK\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">HKD</string>", body);
+            Assert.DoesNotContain("CNY", none);
+        }
+
+        [Fact]
+        public void Get_Notional_By_Ccy_JPYHasItsOwnList()
+        {
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/Get_Notional_By_Ccy", "\"JPY\"");
+            var (_, other) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/Get_Notional_By_Ccy", "\"EUR\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">40M</Notional>", body);
+            Assert.Contains(">200M</Notional>", body);
+            Assert.Contains(">250K</Notional>", other);
+            Assert.Contains(">10M</Notional>", other);
+        }
+
+        [Fact]
+        public void CheckForPriceResponseDetails_PriceOrRejected()
+        {
+            _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_OfferPrice,EP_Quote_Ack_Status,EP_Quote_Rejection_Reason",
+                "Q61,99.25,,", "Q62,99.5,,No appetite");
+
+            var (status, priced) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/CheckForPriceResponseDetails", "\"Q61\"");
+            var (_, rejected) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/CheckForPriceResponseDetails", "\"Q62\"");
+
+            Assert.True(200 == (int)status, priced);
+            Assert.Contains(">99.25</string>", priced);
+            Assert.Contains(">Rejected</string>", rejected);
+        }
+
+        [Fact]
+        public void getUID_ReturnsTheLoginsAsDataSetXml()
+        {
+            _b.Rows("login", "u_id", "U17");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "ELNRFQCommonFunctions"), "IELNRFQCommonFunctions", "getUID", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;u_id&gt;U17&lt;/u_id&gt;", body);
+        }
+
     }
 }
