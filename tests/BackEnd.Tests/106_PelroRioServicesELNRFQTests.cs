@@ -169,6 +169,5 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("&lt;u_id&gt;U17&lt;/u_id&gt;", body);
         }
-
     }
 }
