@@ -169,5 +169,17 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("&lt;u_id&gt;U17&lt;/u_id&gt;", body);
         }
+
+        [Fact]
+        public void GetTDSSData_RenamesTheOneYearChangeColumn()
+        {
+            _b.Rows("Get_Share_Info", "Code,1yearchngperc", "0005.HK,12.5");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/GetTDSSData", "\"0005.HK\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("12.5</yearchngperc>", body);
+            Assert.Contains("Get_Share_Info @Sharename=0005.HK", _b.SqlOutput);
+        }
     }
 }
