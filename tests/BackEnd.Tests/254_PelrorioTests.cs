@@ -451,5 +451,67 @@ namespace BackEnd.Tests
             Assert.Contains("strCount>2<", body);
             Assert.Contains("strStatusFlag>P<", body);
         }
+    
+
+        [Fact]
+        public void UCP_Fees_CheckResidency_ReadsTheCustomersResidencyFunction()
+        {
+            // Family: a scalar database function's value handed back (CheckResidency, GetGSTPercent).
+            _b.Rows("CheckCustResidency", "Res", "Y");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fees"), "IUCP_Fees", "CheckResidency", "<CustomerID>C42</CustomerID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<CheckResidencyResult>Y</CheckResidencyResult>", body);
+            Assert.Contains("@CustomerID=C42", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fees_DB_Get_CcyAmtPrecision_ReadsTheProceduresRows()
+        {
+            // Family: a stored procedure's rows mapped onto a data contract (DB_Get_CcyAmtPrecision, DB_GetAllExchangeRates ...).
+            _b.Rows("Get_CcyAmtPrecision", "Code,DecimalAmount", "JPY,0");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fees"), "IUCP_Fees", "DB_Get_CcyAmtPrecision", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">JPY<", body);
+            Assert.Contains("DecimalAmount>0<", body);
+        }
+
+        [Fact]
+        public void UCP_Fixing_DB_GetKO_IsTrueOnlyForKO2InTheTemplatesTable()
+        {
+            const string args = "<strNoteMasterID>61</strNoteMasterID><strTempCode>FCN_T</strTempCode>";
+            _b.Rows("SysColumns", "COLUMN_NAME", "KO");
+            _b.Rows("FCN_T", "KO", "2");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "DB_GetKO", args);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<DB_GetKOResult>true</DB_GetKOResult>", body);
+            Assert.Contains("note_master_id = '61'", _b.SqlOutput);
+
+            _b.Rows("FCN_T", "KO", "1");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "DB_GetKO", args);
+            Assert.Contains("<DB_GetKOResult>false</DB_GetKOResult>", body);
+
+            _b.Rows("FCN_T", "KO", "2");
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "DB_GetKO", args);
+            Assert.Contains("<DB_GetKOResult>false</DB_GetKOResult>", body);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_GetShareNameList_ReadsTheSharesAndEmptyForNull()
+        {
+            _b.Rows("note_Master", "NM_Sn_Code_All,Note_Master_Id", "VOD LN;BP LN,19");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetShareNameList", "<strNoteMasterId>19</strNoteMasterId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetShareNameListResult>VOD LN;BP LN</GetShareNameListResult>", body);
+
+            _b.Rows("note_Master", "NM_Sn_Code_All,Note_Master_Id", ",19");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetShareNameList", "<strNoteMasterId>19</strNoteMasterId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetShareNameListResult/>", body.Replace("<GetShareNameListResult></GetShareNameListResult>", "<GetShareNameListResult/>"));
+        }
     }
 }

@@ -85,5 +85,70 @@ namespace BackEnd.Tests
                 "<inttokenID>9</inttokenID><sUserId>jdoe</sUserId><sHostName>pc1</sHostName>");
             Assert.Contains("DB_Insert_Lock_StatusResult>false<", body);
         }
+    
+
+        [Fact]
+        public void DB_Delete_Lock_Status_SendsADeleteAndIsTrueOnARow()
+        {
+            _b.Rows("UCP_check_and_unlock_lock_status", "ObjectID,LoginId", "9,jdoe");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "DB_Delete_Lock_Status",
+                "<inttokenID>9</inttokenID><userID>jdoe</userID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Delete_Lock_StatusResult>true<", body);
+            Assert.Contains("@OperationType=Delete", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetCurrencyRounding_AmountDecimalPlaces_ReadsTheCurrencysDecimalsAndZeroForAnUnknownOne()
+        {
+            // Family: the GetCurrency*Rounding_* operations (AssetDef/CrossDef first value, "0" when none).
+            _b.Rows("AssetDef", "DecimalAmount:int,Code", "2,EUR", "0,JPY");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetCurrencyRounding_AmountDecimalPlaces", "<Currency>EUR</Currency>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetCurrencyRounding_AmountDecimalPlacesResult>2<", body);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetCurrencyRounding_AmountDecimalPlaces", "<Currency>XXX</Currency>");
+            Assert.Contains("GetCurrencyRounding_AmountDecimalPlacesResult>0<", body);
+        }
+
+        [Fact]
+        public void GetNoteMasterIDFromRFQID_ReadsTheElectronicOrdersNoteAndEmptyWithoutOne()
+        {
+            _b.Rows("note_master", "Note_Master_Id:int,EQC_Order_Type", "61,Manual Order", "62,Electronic Order");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetNoteMasterIDFromRFQID", "<sRFQID>RFQ-5</sRFQID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetNoteMasterIDFromRFQIDResult>62<", body);
+            Assert.Contains("@RFQID=RFQ-5", _b.SqlOutput);
+
+            _b.Rows("note_master", "Note_Master_Id:int,EQC_Order_Type", "61,Manual Order");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetNoteMasterIDFromRFQID", "<sRFQID>RFQ-6</sRFQID>");
+            Assert.Contains("<GetNoteMasterIDFromRFQIDResult/>", body.Replace("<GetNoteMasterIDFromRFQIDResult></GetNoteMasterIDFromRFQIDResult>", "<GetNoteMasterIDFromRFQIDResult/>"));
+        }
+
+        [Fact]
+        public void getRMIDfromRMName_ReadsTheFunctionsValueAndNullWithoutARow()
+        {
+            _b.Rows("UCP_Get_RM_ID", "RMID", "RM17");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "getRMIDfromRMName", "<sRMName>Jane Roe</sRMName>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("getRMIDfromRMNameResult>RM17<", body);
+            Assert.Contains("@RMName=Jane Roe", _b.SqlOutput);
+
+            _b.Rows("UCP_Get_RM_ID", "RMID");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "getRMIDfromRMName", "<sRMName>Nobody</sRMName>");
+            Assert.Contains("nil=\"true\"", body);
+        }
+    
+
+        [Fact]
+        public void GetCustomerCountFromROH_WritesTheHoldingCustomersAsXml()
+        {
+            _b.Rows("Rule_Output_History", "CustId,RH_Schedule_ID:int", "C7,3");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetCustomerCountFromROH",
+                "<iNoteMasterId>61</iNoteMasterId><sRuleLevel>HOLDING</sRuleLevel><sActionClass>COUPON</sActionClass>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;CustId&gt;C7&lt;/CustId&gt;", body);
+            Assert.Contains("@RuleLevel=HOLDING @ActionClass=COUPON", _b.SqlOutput);
+        }
     }
 }
