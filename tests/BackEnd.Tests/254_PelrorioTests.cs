@@ -513,5 +513,19 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("<GetShareNameListResult/>", body.Replace("<GetShareNameListResult></GetShareNameListResult>", "<GetShareNameListResult/>"));
         }
+    
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_GetTemplateIDFromNMID_GivesTheTemplateOnlyForOneNoteRow()
+        {
+            _b.Rows("note_Master", "Template_ID:int,note_master_id", "7,61", "9,63", "10,63");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetTemplateIDFromNMID", "<strNoteMasterId>61</strNoteMasterId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetTemplateIDFromNMIDResult>7</GetTemplateIDFromNMIDResult>", body);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetTemplateIDFromNMID", "<strNoteMasterId>63</strNoteMasterId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("nil=\"true\"", body);
+        }
     }
 }
