@@ -20,6 +20,9 @@ namespace PelroRio.Host
     /// names no parameter gets them from the query string by name, as a template of .NET's default form
     /// would ("Operation?p1={p1}&amp;..."); Mono would leave them null (.NET would not open such an operation:
     /// a GET has no body to carry them). Without a UriTemplate Mono's default one binds them so itself.
+    /// An operation with no web attribute and more than one parameter is a POST whose wrapped JSON body
+    /// carries them, as a webHttp endpoint whose default body style is Wrapped takes it (with Bare, .NET
+    /// would not open the service).
     /// </summary>
     public class MonoWebHttpBehavior : WebHttpBehavior
     {
@@ -32,6 +35,10 @@ namespace PelroRio.Host
                 return new QueryStringRequestFormatter(operationDescription, GetQueryStringConverter(operationDescription), inner);
             }
             WebInvokeAttribute invoke = operationDescription.Behaviors.Find<WebInvokeAttribute>();
+            if (get == null && invoke == null && operationDescription.Messages[0].Body.Parts.Count > 1)
+            {
+                return new WrappedJsonRequestFormatter(operationDescription, inner);
+            }
             if (invoke == null || (invoke.UriTemplate ?? "").Contains("{"))
             {
                 return inner;

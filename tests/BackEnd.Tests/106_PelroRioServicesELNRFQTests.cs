@@ -107,6 +107,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CheckMaxSettDateChange_TakesItsArgumentsFromTheWrappedBodyAndAnswersTheFunctionsFlag()
+        {
+            // An operation with no web attribute and several parameters: a POST with a wrapped JSON body.
+            _b.Rows("Fun_CheckMaxSettDateChange", "Result", "N");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/CheckMaxSettDateChange",
+                "{\"Trade_Date\":\"02-Jan-2026\",\"SettlementDate\":\"09-Jan-2026\",\"Quanto_ccy\":\"USD\",\"Holiday_c\":\"HKD\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">N<", body);
+            Assert.Contains("@Trade_Date=02-Jan-2026 @SettlementDate=09-Jan-2026 @Quanto_ccy=USD @Holiday_c=HKD", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetBookingCenter_SplitsTheUserAndWidensForR()
         {
             _b.Rows("User_Group_Booking_Center_Mapping", "BookingCenterName,BookingCenterCode,Entity_id", "Singapore,SG,7");
