@@ -127,5 +127,77 @@ namespace BackEnd.Tests
             Assert.Contains("DeactivatePoolOrderResult>true<", body);
             Assert.Contains("SET EPOF_Active_Deal_YN = 'N'", _b.SqlOutput);
         }
+            [Fact]
+        public void ReadOperations_ListTheRowsOfTheirProcedures()
+        {
+            // Family: the read operations pass their arguments to one procedure through GetDataTableFromStProc and list its rows.
+            const string dates = "<strFromDate>01-Jan-2027</strFromDate><strToDate>31-Jan-2027</strToDate>";
+            var cases = new[]
+            {
+                ("Get_ACCDCC_Pool_RFQ_Details", "USP_Get_ACCDCC_Pool_RFQ_Details", "ER_QuoteRequestId", "<RFQ_ID>R1</RFQ_ID>"),
+                ("Get_DRAFCN_Pool_RFQ_Details", "USP_Get_DRAFCN_Pool_RFQ_Details", "DRAType", "<RFQ_ID>R1</RFQ_ID>"),
+                ("Get_ELN_Pool_RFQ_Details", "USP_Get_ELN_Pool_RFQ_Details", "Share", "<RFQ_ID>R1</RFQ_ID>"),
+                ("Get_Pool_OrderFilledDetails", "USP_Get_ELN_Order_Pool_Filling_From_Pool_ID", "EPOF_OrderId", "<PoolId>P9</PoolId>"),
+                ("Get_ELN_Pool", "usp_Get_ELN_Order_Pool_Details", "EOP_OrderPoolName",
+                    "<strEopType>ELN</strEopType><strCreatedBy>bob</strCreatedBy><strFilterMode>ALL</strFilterMode>" + dates),
+                ("Get_OrderPoolData_ACCDEC", "usp_Get_ACCDEC_Order_Pool_Details", "EOP_OrderPoolName", "<strEOPType>ACC</strEOPType><strCreatedBy>bob</strCreatedBy>" + dates),
+                ("Get_OrderPoolData_DRAFCN", "usp_Get_DRAFCN_Order_Pool_Details", "EOP_OrderPoolName", "<strEopType>DRA</strEopType><strCreatedBy>bob</strCreatedBy>" + dates),
+                ("Fill_ELNORDER_LOG_Redirected", "usp_Get_EQ_order_Details_Redirected", "EOP_OrderPoolId",
+                    "<scheme_name>S</scheme_name><From_TradeDate>01-Jan-2027</From_TradeDate><To_TradeDate>31-Jan-2027</To_TradeDate>"
+                    + "<username>bob</username><RMName>rm</RMName><strMode>ALL</strMode>"),
+            };
+            foreach (var (operation, proc, column, args) in cases)
+            {
+                _b.Rows(proc, column, operation + "-1", operation + "-2");
+
+                var (status, body) = Call(operation, args);
+
+                Assert.True(200 == status, operation + ": " + body);
+                Assert.Contains(column + ">" + operation + "-1<", body);
+                Assert.Contains(column + ">" + operation + "-2<", body);
+            }
+            Assert.Contains("usp_Get_DRAFCN_Order_Pool_Details @EOP_Description=DRA @CreatedBy=bob @PoolType= @FromDate=01-Jan-2027 @TODate=31-Jan-2027", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Insert_ACCDEC_And_DRAFCN_Order_Pool_AnswerTheNewPoolsIdOfTheirProcedures()
+        {
+            // Family (with Insert_ELN_Order_Pool): the pool inserts answer their procedure's @PoolID and build the mail in their pool's layout.
+            _b.Rows("usp_Insert_ACCDEC_Pool_Details", "PoolID", "ACC7");
+            _b.Rows("usp_Insert_DRAFCN_Pool_Details", "PoolID", "DRA8");
+
+            var (status, acc) = Call("Insert_ACCDEC_Order_Pool", "<strXMLNote_RFQ>&lt;RFQ/&gt;</strXMLNote_RFQ>" + MailData);
+            var (_, dra) = Call("Insert_DRAFCN_Order_Pool", "<strXMLNote_RFQ>&lt;RFQ/&gt;</strXMLNote_RFQ>" + MailData);
+
+            Assert.True(200 == status, acc);
+            Assert.Contains("Insert_ACCDEC_Order_PoolResult>ACC7<", acc);
+            Assert.Contains("Insert_DRAFCN_Order_PoolResult>DRA8<", dra);
+        }
+
+        [Fact]
+        public void UpdatePools_RunTheirProcedureForThePool()
+        {
+            // Family: the ELN, ACC/DEC and DRA/FCN pool updates pass the RFQ XML and pool id to their procedure, then mail the pool's group.
+            foreach (var (operation, proc) in new[] { ("Update_ELN_Order_Pool", "usp_Update_Pool_Details"),
+                ("Update_ACCDEC_Pool", "usp_Update_ACCDEC_Pool_Details"), ("Update_DRAFCN_Pool", "usp_Update_DRFCN_Pool_Details") })
+            {
+                var (status, body) = Call(operation, "<strXMLNote_RFQ>&lt;RFQ/&gt;</strXMLNote_RFQ><PoolID>EOP42</PoolID>" + MailData);
+
+                Assert.True(200 == status, operation + ": " + body);
+                Assert.Contains(operation + "Result>true<", body);
+                Assert.Contains(proc + " @xmlRFQDetails=<RFQ/> @PoolID=EOP42", _b.SqlOutput);
+            }
+        }
+
+        [Fact]
+        public void ManualHedge_ELN_Order_Pool_PassesTheSharesPricesToTheHedgingProcedure()
+        {
+            var (status, body) = Call("ManualHedge_ELN_Order_Pool", "<strShare1ExecPrc>101.5</strShare1ExecPrc><strShare2ExecPrc>99</strShare2ExecPrc>"
+                + "<strShare3ExecPrc></strShare3ExecPrc><PoolID>EOP42</PoolID><sHedgeBy>bob</sHedgeBy>");
+
+            Assert.True(200 == status, body);
+            Assert.Contains("ManualHedge_ELN_Order_PoolResult>true<", body);
+            Assert.Contains("usp_PoolManualHedging @Share1ExecPrice=101.5 @PoolID=EOP42 @HedgeBy=bob @Share2ExecPrice=99 @Share3ExecPrice=", _b.SqlOutput);
+        }
     }
 }
