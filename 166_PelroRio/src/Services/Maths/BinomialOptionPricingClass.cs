@@ -17,45 +17,45 @@ namespace PelroRio.Services.Maths
         public int Steps = 1000;
 
         public double UAOC_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double barrier, double yearBasis)
-        { return Price(true, spot, rf, rd, vol, tenor, strike, yearBasis, barrier, 0, 0, 0); }
+        { return Price(true, spot, rf, rd, vol, tenor, strike, barrier, 0, 0, 0); }
         public double UAIC_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double barrier, double yearBasis)
-        { return Price(true, spot, rf, rd, vol, tenor, strike, yearBasis, 0, 0, barrier, 0); }
+        { return Price(true, spot, rf, rd, vol, tenor, strike, 0, 0, barrier, 0); }
         public double DAOC_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double barrier, double yearBasis)
-        { return Price(true, spot, rf, rd, vol, tenor, strike, yearBasis, 0, barrier, 0, 0); }
+        { return Price(true, spot, rf, rd, vol, tenor, strike, 0, barrier, 0, 0); }
         public double DAIC_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double barrier, double yearBasis)
-        { return Price(true, spot, rf, rd, vol, tenor, strike, yearBasis, 0, 0, 0, barrier); }
+        { return Price(true, spot, rf, rd, vol, tenor, strike, 0, 0, 0, barrier); }
         public double UAOP_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double barrier, double yearBasis)
-        { return Price(false, spot, rf, rd, vol, tenor, strike, yearBasis, barrier, 0, 0, 0); }
+        { return Price(false, spot, rf, rd, vol, tenor, strike, barrier, 0, 0, 0); }
         public double UAIP_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double barrier, double yearBasis)
-        { return Price(false, spot, rf, rd, vol, tenor, strike, yearBasis, 0, 0, barrier, 0); }
+        { return Price(false, spot, rf, rd, vol, tenor, strike, 0, 0, barrier, 0); }
         public double DAOP_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double barrier, double yearBasis)
-        { return Price(false, spot, rf, rd, vol, tenor, strike, yearBasis, 0, barrier, 0, 0); }
+        { return Price(false, spot, rf, rd, vol, tenor, strike, 0, barrier, 0, 0); }
         public double DAIP_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double barrier, double yearBasis)
-        { return Price(false, spot, rf, rd, vol, tenor, strike, yearBasis, 0, 0, 0, barrier); }
+        { return Price(false, spot, rf, rd, vol, tenor, strike, 0, 0, 0, barrier); }
 
         // Double knock: the two barriers are the upper and the lower one, in either order.
         public double DKOC_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
-        { return Price(true, spot, rf, rd, vol, tenor, strike, yearBasis, Math.Max(KObarrier, KIbarrier), Math.Min(KObarrier, KIbarrier), 0, 0); }
+        { return Price(true, spot, rf, rd, vol, tenor, strike, Math.Max(KObarrier, KIbarrier), Math.Min(KObarrier, KIbarrier), 0, 0); }
         public double DKIC_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
-        { return Price(true, spot, rf, rd, vol, tenor, strike, yearBasis, 0, 0, Math.Max(KObarrier, KIbarrier), Math.Min(KObarrier, KIbarrier)); }
+        { return Price(true, spot, rf, rd, vol, tenor, strike, 0, 0, Math.Max(KObarrier, KIbarrier), Math.Min(KObarrier, KIbarrier)); }
         public double DKOP_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
-        { return Price(false, spot, rf, rd, vol, tenor, strike, yearBasis, Math.Max(KObarrier, KIbarrier), Math.Min(KObarrier, KIbarrier), 0, 0); }
+        { return Price(false, spot, rf, rd, vol, tenor, strike, Math.Max(KObarrier, KIbarrier), Math.Min(KObarrier, KIbarrier), 0, 0); }
         public double DKIP_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
-        { return Price(false, spot, rf, rd, vol, tenor, strike, yearBasis, 0, 0, Math.Max(KObarrier, KIbarrier), Math.Min(KObarrier, KIbarrier)); }
+        { return Price(false, spot, rf, rd, vol, tenor, strike, 0, 0, Math.Max(KObarrier, KIbarrier), Math.Min(KObarrier, KIbarrier)); }
 
         public double KIKOC_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
-        { return KIKO(true, spot, rf, rd, vol, tenor, strike, KObarrier, KIbarrier, yearBasis); }
+        { return KIKO(true, spot, rf, rd, vol, tenor, strike, KObarrier, KIbarrier); }
         public double RKIKOC_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
-        { return KIKO(true, spot, rf, rd, vol, tenor, strike, KObarrier, KIbarrier, yearBasis); }
+        { return KIKO(true, spot, rf, rd, vol, tenor, strike, KObarrier, KIbarrier); }
         public double KIKOP_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
-        { return KIKO(false, spot, rf, rd, vol, tenor, strike, KObarrier, KIbarrier, yearBasis); }
+        { return KIKO(false, spot, rf, rd, vol, tenor, strike, KObarrier, KIbarrier); }
         public double RKIKOP_Binomial(double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
-        { return KIKO(false, spot, rf, rd, vol, tenor, strike, KObarrier, KIbarrier, yearBasis); }
+        { return KIKO(false, spot, rf, rd, vol, tenor, strike, KObarrier, KIbarrier); }
 
         // A barrier above spot watches the up side, one below the down side.
-        private double KIKO(bool call, double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier, double yearBasis)
+        private double KIKO(bool call, double spot, double rf, double rd, double vol, double tenor, double strike, double KObarrier, double KIbarrier)
         {
-            return Price(call, spot, rf, rd, vol, tenor, strike, yearBasis,
+            return Price(call, spot, rf, rd, vol, tenor, strike,
                 KObarrier > spot ? KObarrier : 0, KObarrier < spot ? KObarrier : 0,
                 KIbarrier > spot ? KIbarrier : 0, KIbarrier < spot ? KIbarrier : 0);
         }
@@ -66,7 +66,7 @@ namespace PelroRio.Services.Maths
         /// back together: the knocked-in option (knock-out barriers only) and the not yet knocked-in
         /// one, which takes the knocked-in value at the nodes beyond a knock-in barrier.
         /// </summary>
-        private double Price(bool call, double spot, double rf, double rd, double vol, double tenor, double strike, double yearBasis,
+        private double Price(bool call, double spot, double rf, double rd, double vol, double tenor, double strike,
                              double koUp, double koDown, double kiUp, double kiDown)
         {
             double T = tenor;
