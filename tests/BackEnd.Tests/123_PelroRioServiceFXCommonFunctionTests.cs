@@ -514,7 +514,8 @@ namespace BackEnd.Tests
         {
             // Family: DCDSaveData writes that run one UPDATE/INSERT or procedure with the arguments and answer whether it ran (SaveRemark,
             // UpdateNoteMasterForUwind, UnLockNoteMasterIDForDI, DB_Update_DCDRFQ_STATUS, SaveBrarariaTrade_ImportTracking,
-            // UpdateBrarariaTrade_ImportTracking, Save_RouteToDealerRFQ, DB_Save_TradeRecommendation, UpdatePackagePricerDefaultSettings).
+            // UpdateBrarariaTrade_ImportTracking, Save_RouteToDealerRFQ, DB_Save_TradeRecommendation, UpdatePackagePricerDefaultSettings,
+            // RollOver_Update_ParentDeal, SaveFXDAdditionalFields, SaveRequiredInfoForTradeBooking).
             Assert.Equal("true", Val(Save("SaveRemark", "<remark>call back</remark><NMID>12</NMID>"), "SaveRemarkResult"));
             Assert.Matches("SET Remarks = @remark.*@remark=call back", _b.SqlOutput);
         }
@@ -715,6 +716,184 @@ namespace BackEnd.Tests
             _b.Rows("BookDetails", "ID1,BookName", "88,Main");
             Assert.Equal("88", Val(Sys("Get_Id", "<sTableName>BookDetails</sTableName><sFieldName>BookId</sFieldName><sWhereClause> WHERE BookName = 'Main'</sWhereClause>"), "Get_IdResult"));
             Assert.Equal("0", Val(Sys("Get_Id", "<sTableName>BookDetails</sTableName><sFieldName>BookId</sFieldName><sWhereClause> WHERE BookName = 'Other'</sWhereClause>"), "Get_IdResult"));
+        }
+            [Fact]
+        public void Exercise_Trade_ExercisesTheCallLegForMisc_Long1AndThePutLegForMisc_Long2OrAnswersFalseWithoutADeal()
+        {
+            // The first SELECT's OR keeps every row: its first column is read as the count, the second as the deal.
+            _b.Rows("DealsFX", "N:int,Misc_Long4,Misc_Long1,Misc_Long2,Deal_Type,Product_Id", "1,D31,XE1,XE2,CALL,3");
+            string call = Save("Exercise_Trade", "<ExternalTradeRef>XE1</ExternalTradeRef><Event>OptionExercise</Event><product>FXO</product><dir>B</dir>");
+            Assert.Equal("true", Val(call, "Response"));
+            Assert.Equal("D31", Val(call, "dealno"));
+            Assert.Matches("where Misc_long1 = @ExternalTradeRef and UPPER\\(Deal_Type\\) = 'CALL'.*@ExternalTradeRef=XE1", _b.SqlOutput);
+            Assert.Equal("true", Val(Save("Exercise_Trade", "<ExternalTradeRef>XE2</ExternalTradeRef><Event>OptionExercise</Event><product>FXO</product><dir>B</dir>"), "Response"));
+            Assert.Matches("where Misc_long2 = @ExternalTradeRef and UPPER\\(Deal_Type\\) = 'PUT'.*@ExternalTradeRef=XE2", _b.SqlOutput);
+            _b.Rows("DealsFX", "N:int,Misc_Long4,Misc_Long1,Misc_Long2,Deal_Type,Product_Id");
+            Assert.Equal("false", Val(Save("Exercise_Trade", "<ExternalTradeRef>XE1</ExternalTradeRef><Event>OptionExercise</Event><product>FXO</product><dir>B</dir>"), "Response"));
+        }
+
+        [Fact]
+        public void Set_ComplianceDetails_InsertsAnRFQsNDDCRowOrUpdatesADealsRowToDDC()
+        {
+            _b.Rows("Compliance_Update", "RFQ_ID,Deal_No", "R0,DL7");
+            _b.Rows("DCD_RFQ", "Quoted_At,Entered_At,RFQ_ID", "2024-01-02 10:00:00,2024-01-02 10:05:00,R41");
+            string q = "<LoginID>cu1</LoginID><EntityID>1</EntityID>";
+            Assert.Equal("true", Val(Save("Set_ComplianceDetails", "<ComplianceUpdFor>RouteToDealer</ComplianceUpdFor><RFQIDorDEALNO>R41</RFQIDorDEALNO>" + q), "Set_ComplianceDetailsResult"));
+            Assert.Matches("values \\(@RFQId,'NDDC',@EntityID,@OrderReceived.*@RFQId=R41", _b.SqlOutput);
+            Assert.Equal("true", Val(Save("Set_ComplianceDetails", "<ComplianceUpdFor>Deal</ComplianceUpdFor><RFQIDorDEALNO>DL7</RFQIDorDEALNO>" + q), "Set_ComplianceDetailsResult"));
+            Assert.Matches("SET Dealer_profile = 'DDC'.*WHERE Deal_No =@Deal_No.*@Deal_No=DL7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Save_PriceLog_WithNoteMastrID_NumbersANewRFQAndPointsItsParentAtIt()
+        {
+            _b.Rows("Get_Latest_DCDRFQID", "LastRFQId", "7701");
+            _b.Rows("usp_RFQ_XML_Multi", "X", "1");
+            string xml = System.Net.WebUtility.HtmlEncode("<R><L><UnlockRFQ>N</UnlockRFQ><NoteMaster_ID>12</NoteMaster_ID><Login_Id>u1</Login_Id>"
+                + "<ParentRFQNumber>7700</ParentRFQNumber><DIfromTradeIdea>N</DIfromTradeIdea></L></R>");
+            Assert.Equal("7701", Val(Save("Save_PriceLog_WithNoteMastrID", "<strXML>" + xml + "</strXML><RDFQID>0</RDFQID>"), "Save_PriceLog_WithNoteMastrIDResult"));
+            Assert.Matches("SET ParentRFQNumber =@ParentRFQNumber where RFQ_Id=7701", _b.SqlOutput);
+            Assert.Matches("SET RFQ_Misc2=7701 where RFQ_Id=@ParentRFQNumber.*@ParentRFQNumber=7700", _b.SqlOutput);
+        }
+
+        private string PackagePricer(string op, string legs, string pqrId)
+        {
+            return Save(op, "<XMLSettings>&lt;S/&gt;</XMLSettings>" + legs + "<PQR_ID>" + pqrId + "</PQR_ID><legCount>2</legCount><PQR_Caption>My Pack</PQR_Caption>"
+                + "<CreatedAt>2024-01-02T00:00:00</CreatedAt><CreatedBy>u1</CreatedBy>");
+        }
+
+        [Fact]
+        public void Save_PackagePricer_AnswersTheOutputIdOrMinusOneWhenItIsEmpty()
+        {
+            _b.Rows("usp_Save_Package_Pricer_XML", "OUTPUT_PQR_ID:bigint", "321");
+            string body = PackagePricer("Save_PackagePricer", "<XMLPackageLegs>&lt;L/&gt;</XMLPackageLegs>", "0");
+            Assert.Equal("321", Val(body, "PQR_ID"));
+            Assert.Equal("true", Val(body, "retVal"));
+            _b.Rows("usp_Save_Package_Pricer_XML", "OUTPUT_PQR_ID");
+            Assert.Equal("-1", Val(PackagePricer("Save_PackagePricer", "<XMLPackageLegs>&lt;L/&gt;</XMLPackageLegs>", "0"), "PQR_ID"));
+        }
+
+        [Fact]
+        public void Save_PackagePricer_UDT_RefusesANewPackageWhoseCaptionExists()
+        {
+            _b.Rows("Option_Package_Master", "PQR_Caption", "MY PACK");
+            string body = PackagePricer("Save_PackagePricer_UDT", "<oPackageLegs/>", "0");
+            Assert.Equal("-1", Val(body, "PQR_ID"));
+            Assert.Equal("Package already exists", Val(body, "ErrorMsg"));
+        }
+
+        [Fact]
+        public void UpdateExerciseType_Unwinde_MovesTheTradeTokensToTheCloseOutQueueThatTheTypeNames()
+        {
+            string q = "<oldDealNoteMaster>NM61</oldDealNoteMaster><newDealTradeNumber>T62</newDealTradeNumber><strExerciseType>";
+            Assert.Equal("true", Val(Save("UpdateExerciseType_Unwinde", q + "A</strExerciseType>"), "UpdateExerciseType_UnwindeResult"));
+            Assert.Matches("QM_Name = 'Alive for Close-out Trade'.*@NoteMaster=NM61", _b.SqlOutput);
+            Assert.Equal("true", Val(Save("UpdateExerciseType_Unwinde", q + "O</strExerciseType>"), "UpdateExerciseType_UnwindeResult"));
+            Assert.Matches("QM_Name = 'Close-out Trade'.*DF.Exercise_Type = 'O'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DB_Save_Deals_V2_AnAmendmentLinksTheParentRFQAndHandsTheOldDealToThePostTradeAction()
+        {
+            _b.Rows("LatestDealNumber", "DealNumber:int,ProductType", "42,DCD");
+            _b.Rows("sysobjects", "name,xtype", "DealsFx_Misc,U");
+            _b.Rows("usp_FXO_MultiLeg_Deals_XML", "DealsFXNo:int,Deal_RFQNO:int", "501,9001");
+            _b.Rows("DealPostTradeAction", "OutVal:int", "1");
+            string xml = System.Net.WebUtility.HtmlEncode("<Deals><Deal><PostTradeActionReason>AMEND</PostTradeActionReason><Parent_Deal_Num>D1</Parent_Deal_Num>"
+                + "<DI_YN>R</DI_YN><ParentRFQID>931</ParentRFQID><RFQ_No>932</RFQ_No><External_Ref_No>E1</External_Ref_No><Pricing_Ref2>P2</Pricing_Ref2></Deal></Deals>");
+            string body = Save("DB_Save_Deals_V2", "<sDealsXSD>" + xml + "</sDealsXSD><sDealsFXXSD>&lt;F/&gt;</sDealsFXXSD><LegCount>1</LegCount>"
+                + "<AutoGenOptionExportDetailsYN>N</AutoGenOptionExportDetailsYN><SaveAdditionalFields>N</SaveAdditionalFields><OptionExportCustomerPremiumValue>N</OptionExportCustomerPremiumValue>"
+                + "<EntityID>1</EntityID><UserID>u1</UserID><sReferenceNoPrefix>R</sReferenceNoPrefix><iNoteMasterId>12</iNoteMasterId><ISDeal>true</ISDeal><strRemarks>amend</strRemarks>");
+            Assert.Equal("true", Val(body, "retVal"));
+            Assert.Equal("9001", Val(body, "DealNo"));
+            Assert.Equal("501", Val(body, "FXDealNo"));
+            Assert.Matches("SET PelroRioTradeNo =9001.*@DCDRFQId=931", _b.SqlOutput);
+            Assert.Matches("DealPostTradeAction.*@OldDealNO=D1.*@NewDealNo=42", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DB_GetPriceProviderDetails_TheFlagsAddTheEntityAndUserGroupFiltersOrLoadAllExternalProviders()
+        {
+            _b.Rows("Price_Provider", "PP_Id,PP_Code,PP_Name", "7,LPX,Bank X");
+            string q = "<iEntityID>1</iEntityID><ProductId>2</ProductId><Mode>M</Mode><UserGroup>G9</UserGroup><objReq xmlns:a=\"" + Dc + ".DataContract\">"
+                + "<a:DisplayPriceProvidersMappedToSubProducts>false</a:DisplayPriceProvidersMappedToSubProducts><a:EnableEntityProductPriceProviderMap>true</a:EnableEntityProductPriceProviderMap>"
+                + "<a:ExoticLongName></a:ExoticLongName><a:AllowUserGroupLPProductMapping>true</a:AllowUserGroupLPProductMapping><a:LoadAllLPForManualPricing>";
+            Assert.Equal("Bank X", Val(Sys("DB_GetPriceProviderDetails", q + "false</a:LoadAllLPForManualPricing></objReq>"), "PP_Name"));
+            Assert.Matches("AND PPPM.PP_Entity_ID = @EntityId.*User_Group  LIKE '%' \\+ @UserGroup \\+ '%'.*@UserGroup=G9", _b.SqlOutput);
+            Sys("DB_GetPriceProviderDetails", q + "true</a:LoadAllLPForManualPricing></objReq>");
+            Assert.Matches("PP.PP_Type = 'EXTERNAL'", _b.SqlOutput);
+        }
+
+        private double SpotRate(string standard, string callPut, string metal)
+        {
+            return Num(Call("FXRate", "IFXRate", "DB_Get_Spot_rate", "<objSpot xmlns:a=\"" + Dc + ".DataContract\"><a:Depoccy>EUR</a:Depoccy><a:AltCcy>GBP</a:AltCcy>"
+                + "<a:ISStandardPair>" + standard + "</a:ISStandardPair><a:ProductCode>DCD</a:ProductCode><a:Mode>M</a:Mode><a:CallPutFlag>" + callPut + "</a:CallPutFlag>"
+                + "<a:IsMetal>" + metal + "</a:IsMetal><a:RateType>SPOT</a:RateType><a:EntityID>1250</a:EntityID><a:ProductId>1</a:ProductId></objSpot>"), "DB_Get_Spot_rateResult");
+        }
+
+        [Fact]
+        public void DB_Get_Spot_rate_TwoWayQuotingTakesTheBidForACallTheAskForAPutAndZeroForAMetal()
+        {
+            _b.Settings("UseSpotTwoWayQuote,Y,1250,N", "CLIDEN_UseMidSpotRateForMetal,Y,1250,N");
+            _b.Rows("Get_Bid_Ask_Rate", "Bid_Rate,Ask_Rate", "0.8512,0.8519");
+            Assert.Equal(0.8512, SpotRate("Y", "call", "N"));
+            Assert.Equal(0.8519, SpotRate("N", "PUT", "N"));
+            Assert.Matches("Get_Bid_Ask_Rate.*GBP - EUR", _b.SqlOutput);   // not the standard pair: the other way round
+            Assert.Equal(0, SpotRate("Y", "CALL", "Y"));
+        }
+
+        [Fact]
+        public void Get_OtherRates_InterpolatesTheBoardRateAndTheSpreadsOverTheTenor()
+        {
+            _b.Rows("RateSet_RatesMoney", "Period:int,Rate:decimal", "30,2", "90,4");
+            _b.Rows("RateSet_SalesSpread", "Period:int,Rate:decimal", "30,0.1", "90,0.3");
+            _b.Rows("RateSet_OptionSpread", "Period:int,Rate:decimal", "30,1", "90,1");
+            string body = Call("FXRate", "IFXRate", "Get_OtherRates", "<ObjRate xmlns:a=\"" + Dc + ".DataContract\"><a:CurrencyPair>EUR - USD</a:CurrencyPair>"
+                + "<a:RateSetName>MAIN</a:RateSetName><a:RateInterpolationMethod>LINEAR</a:RateInterpolationMethod><a:ProductCode>DCD</a:ProductCode><a:Mode>M</a:Mode>"
+                + "<a:DepoAmt>1000000</a:DepoAmt><a:ProductId>1</a:ProductId><a:EntityID>1251</a:EntityID><a:CustomerID>0</a:CustomerID><a:Days>60</a:Days></ObjRate>");
+            Assert.Equal(3, Num(body, "BoardRate"), 9);
+            Assert.Equal(3, Num(body, "MMSpread"), 9);
+            Assert.Equal(0.2, Num(body, "SalesSpread"), 9);
+            Assert.Equal(1, Num(body, "OptionSpread"), 9);
+        }
+
+        [Fact]
+        public void GetOtherRates_WithoutNotionalTiersAnswersZeroRates()
+        {
+            string body = Call("FXCalculations", "IFXCalculations", "GetOtherRates", "<objReq xmlns:a=\"" + Dc + "\"><a:DepoCcy>EUR</a:DepoCcy><a:AltCcy>USD</a:AltCcy>"
+                + "<a:DepositDays>30</a:DepositDays><a:ExpiryDays>28</a:ExpiryDays><a:RateSetName>MAIN</a:RateSetName><a:EntityId>1252</a:EntityId></objReq>");
+            Assert.Equal("0", Val(body, "BoardRate"));
+            Assert.Equal("0", Val(body, "MMSpread"));
+            Assert.Equal("0", Val(body, "OptionSpread"));
+        }
+
+        [Fact]
+        public void GetQuoteValidityPeriodDCD_LooksTheNotionalBandUpAndFiltersByEntityWhenMultiEntityIsOn()
+        {
+            _b.Rows("BandNotional", "ProductCcy,BN_Entity_ID,DenominationCcy,LowerBound:decimal,UpperBound:decimal,BandCode", "EUR,1253,EUR,0,5000000,NB53");
+            _b.Rows("Quote_Validity_Time", "ValidityTime:int,ManualPriority:int,SystemPriority:int", "45,1,1");
+            // The request type has no [DataContract], so its members come in (ordinal) alphabetical order.
+            string body = Validate("GetQuoteValidityPeriodDCD", "<ObjReq xmlns:a=\"" + Dc + ".DataContract\"><a:AltCcy>USD</a:AltCcy><a:CalculatedYield></a:CalculatedYield>"
+                + "<a:DepoCcy>EUR</a:DepoCcy><a:EnableMultiEntity>NY</a:EnableMultiEntity><a:EnteredDelta></a:EnteredDelta><a:EntityId>1253</a:EntityId>"
+                + "<a:Notional>1000000</a:Notional><a:Tenor></a:Tenor><a:sProductCode>DCD</a:sProductCode></ObjReq>");
+            Assert.Equal("45", Val(body, "ValidityPeriod"));
+            Assert.Matches("QVT_Entity_Id = @QVT_Entity_Id.*@sNotionalBand=NB53", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetSpecialSpreadDCD_StaffBased_ReadsTheAdvancedRuleAndFiltersByTheStaffFlag()
+        {
+            _b.Rows("SpecialSpread", "SalesSpread:decimal,ManualPriority:int,SystemPriority:int,Max_Spread_Percentage:decimal,Min_Spread_Percentage:decimal,Max_Deal_Notional:decimal,Remarks,"
+                + "Min_Deal_Notional:decimal,Max_Spread_Amount:decimal,Min_Spread_Amount:decimal", "0.3,1,1,2,0.5,5000000,Staff rule 54,1000,9000,10");
+            string body = Validate("GetSpecialSpreadDCD_StaffBased", "<oCapturedData xmlns:a=\"" + Dc + ".DataContract\"><a:AltCcy>USD</a:AltCcy><a:DepoCcy>EUR</a:DepoCcy>"
+                + "<a:Entity_Id>1254</a:Entity_Id><a:Notional>1000000</a:Notional><a:ProductCode>DCD</a:ProductCode><a:Tenor>30</a:Tenor>"
+                + "<a:cfg_EnableAdvancedSpreadRulesFeature>true</a:cfg_EnableAdvancedSpreadRulesFeature><a:cfg_UseSpecialSpreadForBankStaff>true</a:cfg_UseSpecialSpreadForBankStaff>"
+                + "<a:strStaffYN>Y</a:strStaffYN></oCapturedData>");
+            Assert.Equal(0.3, Num(body, "SalesSpread"));
+            Assert.Equal(2, Num(body, "MaxSpreadPct"));
+            Assert.Equal(9000, Num(body, "MaxSpreadAmt"));
+            Assert.Equal("Staff rule 54", Val(body, "sRemarks"));
+            Assert.Matches("BANK_STAFF_YN IN \\('Default', 'Ignore', @StaffYN\\).*@StaffYN=Y", _b.SqlOutput);
         }
     }
 }
