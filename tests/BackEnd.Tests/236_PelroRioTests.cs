@@ -852,5 +852,183 @@ namespace BackEnd.Tests
             Assert.Contains("..CustomerGroup  WHERE CustomerGroup IN(", sql);
             Assert.DoesNotContain("..RM_Customer_Group_Map  WHERE Customer_Group_Name IN", sql);
         }
+
+        private const string RmSetupMap = "{\"RM_Group_Name\":\"Team A\",\"RM_Manager_Name\":\"Ann\",\"Customer_Group_Name\":\"Retail\",\"Customer_ID\":\"501\",\"Customer_Name\":\"Acme\",\"RM_GS_Type\":\"S\",\"Customer_GS_Type\":\"S\",\"Access_Type\":\"Y\",\"Created_By\":\"MK1\"}";
+
+        [Fact]
+        public void CustomerRMSetup_Insert_CustomerRM_Map_InsertsAnUnmappedCustomerAndClearsTheGroupForNoCustomers()
+        {
+            // The last entry of the list is not inserted; the RM group's other mapping does not make the customer a duplicate.
+            _b.Rows("RM_Customer_Group_Map", "RCM_Id:int,RM_Group_Name,Customer_Group_Name,CustomerID,Access_Type,MainRM_YN", "9,Team B,Retail,501,Y,Y");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            const string input = "\"oInput\":{\"UserID\":\"MK1\",\"IPAddress\":\"127.0.0.1\",\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\"},\"I_EntityId\":5}";
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Insert_CustomerRM_Map", "{\"IA_CustomerMap\":[" + RmSetupMap + ",{}]," + input);
+            var (_, cleared) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Insert_CustomerRM_Map", "{\"IA_CustomerMap\":[]," + input);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Insert_CustomerRM_MapResult\":true", body);
+            Assert.Contains("\"Insert_CustomerRM_MapResult\":true", cleared);
+            string sql = _b.SqlOutput;
+            Assert.Contains("RM_Customer_Group_Map( RM_Group_Name, Rel_Manager_Name, RM_GS_Type,Customer_GS_Type,Customer_Group_Name", sql);
+            Assert.Contains("VALUES ('Team A','Ann','S','S','Retail' ,'Acme' ,'Y','','','MK1',getDate())", sql);
+            Assert.Contains("..RM_Customer_Group_Map WHERE RM_Group_Name='Team A'AND LTRIM(RTRIM(Rel_Manager_Name)) ='Ann'", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_Map_UnMapped_Customers_From_Group_For_Mapping_MarksTheRMsMappedCustomersOfTheGroup()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Name,MAPPED_YN,Customer_GS_Type", "Acme,Y,G");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Get_Map_UnMapped_Customers_From_Group_For_Mapping",
+                "{\"oInput\":{\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\",\"Customer_Group_Name\":\"Retail's\",\"EntityID\":5},\"strOrderByColumnName\":\"\",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"MAPPED_YN\":\"Y\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CASE WHEN CD.CustomerID IN(SELECT DISTINCT CGR.CustomerID FROM", sql);
+            Assert.Contains("AND LTRIM(RTRIM(Rel_Manager_Name))='Ann'", sql);
+            Assert.Contains("AND CUstomerGroup='Retail''s' AND CD.Customer_Entity_Id = 5", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_CustomerGroups_For_Mapping_ReadsTheGroupCustomersNotMappedToTheRM()
+        {
+            // Bare: the body is the input itself.
+            _b.Rows("CustomerGroup", "CustomerGroup,CustomerName,CustomerId:bigint", "Retail,Acme,501");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Get_CustomerGroups_For_Mapping", "{\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\",\"EntityID\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"CustomerName\":\"Acme\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Customer_Entity_Id = 5", sql);
+            Assert.Contains("where RM_Group_Name = 'Team A'", sql);
+            Assert.Contains("AND LTRIM(RTRIM(Rel_Manager_Name)) = 'Ann'", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_RM_Names_From_RMGroup_ang_valdanix_AnswersTheGroupsRMsAtItsTemplatePath()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Rel_Manager_Name,RM_Group_Name", "Ann,Team A", "Bob,Team B");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Insert_CustomerRM_Map_valdanix_ang", "{\"I_strRMName\":\"Team A\",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Rel_Manager_Name\":\"Ann\"", body);
+            Assert.DoesNotContain("Bob", body);
+        }
+
+        [Fact]
+        public void CountrySetup_DB_Insert_Update_Country_Details_InsertsUnderTheGivenIdWhenTheIdIsNoIdentity()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.Country_Setup\"";
+
+            var (status, body) = Soap("CountrySetupService", "ICountrySetup", "DB_Insert_Update_Country_Details", "<I_udtOption>INSERT</I_udtOption><I_UdtCountryMaster " + dc + "><a:Country_Code>MY</a:Country_Code>"
+                + "<a:Country_ID>92</a:Country_ID><a:Country_Name>Malaysia</a:Country_Name></I_UdtCountryMaster><strActive>Y</strActive><CaptureCountryIdInCountrySetup>Y</CaptureCountryIdInCountrySetup>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_Country_DetailsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO Country_Master (", sql);
+            Assert.Contains("Country_Id,", sql);
+            Assert.Contains("92,", sql);
+            Assert.Contains("@strCountry_Code=MY", sql);
+        }
+
+        [Fact]
+        public void DealerBookMapping_DB_MapUnmappedBookToDealer_MovesTheDealerAndLogsItBeforeAndAfter()
+        {
+            _b.Rows("SysColumns", "name", "Other");
+            _b.Rows("DealerDetails_Log", "Cnt:int", "4");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_MapUnmappedBookToDealer", "<EntityMode>Y</EntityMode><strUnBookName>North</strUnBookName><strDealerID>15</strDealerID>"
+                + "<strDealerName>Ann</strDealerName><strUserName>OPS</strUserName><ip_address>127.0.0.1</ip_address><strEntityID>3</strEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_MapUnmappedBookToDealerResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..DealerDetails  set BookName = @strUnBookName", sql);
+            Assert.Contains("@strUnBookName=North", sql);
+            Assert.Contains("..DealerDetails_Log (DealerId,DealerName", sql);
+            Assert.Contains("@strOldNewFlag=O", sql);
+            Assert.Contains("@strOldNewFlag=N", sql);
+            Assert.Contains("@O_strSequenceId=5", sql);
+        }
+
+        private const string Cr = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Compliance\"";
+
+        [Fact]
+        public void Compliance_Save_Compliance_Rule_Definition_UpdatesARuleWithAnIdAndInsertsOneWithout()
+        {
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Save_Compliance_Rule_Definition", "<objRuleDefinition " + Cr + ">"
+                + "<a:Rule_Definition><a:Limit_Ccy>USD</a:Limit_Ccy><a:Rule_Desc>Cap's</a:Rule_Desc><a:Rule_ID>7</a:Rule_ID><a:Updated_By>OPS</a:Updated_By></a:Rule_Definition>"
+                + "<a:Rule_Definition><a:Active_YN>N</a:Active_YN><a:Created_By>MK1</a:Created_By><a:Limit_Ccy>EUR</a:Limit_Ccy><a:Rule_Desc>New</a:Rule_Desc></a:Rule_Definition></objRuleDefinition>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Save_Compliance_Rule_DefinitionResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Rule_desc = 'Cap''s'", sql);
+            Assert.Contains("where Rule_Id = '7';", sql);
+            Assert.Contains("(Rule_desc,Limit_Ccy,Limit_Amount", sql);
+            Assert.Contains("'New',", sql);
+        }
+
+        [Fact]
+        public void Compliance_Save_Compliance_Rule_Details_UpdatesADetailWithAnIdAndInsertsOneWithout()
+        {
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Save_Compliance_Rule_Details", "<objRuleDetails " + Cr + ">"
+                + "<a:Rule_Definition_Detail><a:CCY_Pair>USDINR</a:CCY_Pair><a:RDD_ID>3</a:RDD_ID><a:RDD_Rule_ID>7</a:RDD_Rule_ID></a:Rule_Definition_Detail>"
+                + "<a:Rule_Definition_Detail><a:CCY_Pair>EURINR</a:CCY_Pair><a:Purpose_Code>P'2</a:Purpose_Code><a:RDD_Rule_ID>7</a:RDD_Rule_ID></a:Rule_Definition_Detail></objRuleDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Save_Compliance_Rule_DetailsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CCY_Pair = 'USDINR'", sql);
+            Assert.Contains("where RDD_ID = '3';", sql);
+            Assert.Contains("(RDD_Rule_ID,Purpose_Code,CCY_Pair,Underlying_YN", sql);
+            Assert.Contains("'P''2',", sql);
+        }
+
+        [Fact]
+        public void Compliance_Deletes_DeactivateTheRuleWithItsDetailsAndMappingsOrOneDetailOrOneMapping()
+        {
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Delete_Compliance_Rule_Definition", "<RuleID>7</RuleID>");
+            var (_, detail) = Soap("Compliance_Rule", "ICompliance_Rule", "Delete_Compliance_Rule_Details", "<RuleID>3</RuleID>");
+            var (_, map) = Soap("Compliance_Rule", "ICompliance_Rule", "Delete_ComplianceRuleCustMapDtls", "<Rule_CustID>12</Rule_CustID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Delete_Compliance_Rule_DefinitionResult>true<", body);
+            Assert.Contains("Delete_Compliance_Rule_DetailsResult>true<", detail);
+            Assert.Contains("Delete_ComplianceRuleCustMapDtlsResult>true<", map);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Update Rule_Definition WITH (ROWLOCK) Set Active_YN='N'  Where Rule_ID = '7';", sql);
+            Assert.Contains("Update Rule_Customer_map WITH (ROWLOCK) Set RCM_Active_YN='N' Where RCM_Rule_ID = '7';", sql);
+            Assert.Contains("Where RDD_ID = '3'", sql);
+            Assert.Contains("Where RCM_ID = '12'", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_Group_Customer_SearchesTheGroupByNameOrByAIOAccount()
+        {
+            _b.Rows("CustomerGroup", "CustomerGroup,CustomerName,CustomerId:bigint,AIO_Account_No", "Retail,Acme,501,1201", "Gold,Other,502,1202");
+            string config = "<oConfig " + Cg + "><a:sCaptureAIOAccountNoInCustomerSetup>N</a:sCaptureAIOAccountNoInCustomerSetup></oConfig>";
+
+            var (status, body) = GroupMap("Get_Group_Customer", "<I_optFilter>optCustomerName</I_optFilter><I_GroupName>Retail</I_GroupName><I_strSearchString>Ac</I_strSearchString><I_EntityID>3</I_EntityID>" + config);
+            var (_, account) = GroupMap("Get_Group_Customer", "<I_optFilter>optAIOAcNo</I_optFilter><I_GroupName>Retail</I_GroupName><I_strSearchString>12%</I_strSearchString><I_EntityID>3</I_EntityID>" + config);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CustomerName>Acme<", body);
+            Assert.DoesNotContain("Other", body);
+            Assert.Contains("AIO_Account_No>1201<", account);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CustomerName LIKE '%' + @I_strSearchString + '%'", sql);
+            Assert.Contains("AND CDM.CDM_AIO_Account_NO LIKE @I_strSearchString", sql);
+            Assert.Contains("@I_GroupName=Retail", sql);
+        }
+
+
     }
 }
