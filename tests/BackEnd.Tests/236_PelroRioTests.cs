@@ -1029,6 +1029,109 @@ namespace BackEnd.Tests
             Assert.Contains("@I_GroupName=Retail", sql);
         }
 
+        [Fact]
+        public void LoginChannelProductMap_DB_InsertLoginChannelProduct_DeletesTheStoredLinkAndInsertsItWithABlankPriority()
+        {
+            _b.Rows("Login_ChannelProduct_Map", "LoginID,Channel_name,Product_name,Product_Acrynm,CPRCode:bigint,U_ID", "U1,WEB,FX,SPOT,5,G1");
+
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_InsertLoginChannelProduct", "<struser>U1</struser><strchannel>WEB</strchannel><strproduct>FX</strproduct>"
+                + "<strSubproduct>SPOT</strSubproduct><strCPRCode>5</strCPRCode><strUId>G1</strUId><GS_Type>S</GS_Type>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertLoginChannelProductResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM ", sql);
+            Assert.Contains("LoginID in (Select L_ID From ", sql);
+            Assert.Contains("Values (@struser, @strchannel, @strproduct,@strSubproduct,@strPriority,@strCPRCode,@strUId,@L_Id_GS_Type)", sql);
+            Assert.Contains("@L_Id_GS_Type=S", sql);
+        }
+
+        [Fact]
+        public void LoginChannelProductMap_DB_UpdateLoginChannelProduct_SetsTheLoginsPriorityInATransaction()
+        {
+            // One for the family of writes that bind their arguments to one statement (DB_UpdateUserGroupChannelProduct, DB_DeleteLoginChannelProduct, DB_DeleteUserGroupChannelProduct).
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_UpdateLoginChannelProduct", "<struser>U1</struser><strchannel>WEB</strchannel><strproduct>FX</strproduct><strSubproduct>SPOT</strSubproduct><strPriority>2</strPriority>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UpdateLoginChannelProductResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE LOGINID=@struser AND CHANNEL_NAME=@strchannel AND PRODUCT_NAME=@strproduct", sql);
+            Assert.Contains("@strPriority=2", sql);
+            Assert.Contains("COMMIT TRANSACTION", sql);
+        }
+
+        [Fact]
+        public void LoginChannelProductMap_DB_Get_IsExist_Channel_Product_Map_IsTrueForALinkedLoginOnly()
+        {
+            _b.Rows("LOGIN_CHANNELPRODUCT_MAP", "LOGINID,CHANNEL_NAME,PRODUCT_NAME", "U1,WEB,FX");
+
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_Get_IsExist_Channel_Product_Map", "<loginId>U1</loginId><strChannel>WEB</strChannel><strProduct>FX</strProduct>");
+            var (_, other) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_Get_IsExist_Channel_Product_Map", "<loginId>U2</loginId><strChannel>WEB</strChannel><strProduct>FX</strProduct>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Get_IsExist_Channel_Product_MapResult>true<", body);
+            Assert.Contains("DB_Get_IsExist_Channel_Product_MapResult>false<", other);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Delete_UserGroup_Dealer_RM_DeletesTheMappingsOfTheGroupsLoginsInTheEntity()
+        {
+            var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Delete_UserGroup_Dealer_RM", "<UsrGrp>G7</UsrGrp><I_EntityId>3</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Delete_UserGroup_Dealer_RMResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..login_rm_map", sql);
+            Assert.Contains("Where  U.u_id= L.u_id and L.u_id = @UsrGrp AND Users_entity_id=@I_EntityId)", sql);
+            Assert.Contains("@UsrGrp=G7", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Set_Customer_ApprovedRejected_ApprovesWithThePendingValuesOrSendsBackToPending()
+        {
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Set_Customer_ApprovedRejected", "<sStatus>Approved</sStatus><AH_Id>44</AH_Id><Remarks>ok</Remarks><LoginUser>CK1</LoginUser>");
+            var (_, rejected) = Soap("CustomerProfile", "ICustomerProfile", "DB_Set_Customer_ApprovedRejected", "<sStatus>rejected</sStatus><AH_Id>45</AH_Id><Remarks>no</Remarks><LoginUser>CK1</LoginUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Set_Customer_ApprovedRejectedResult>true<", body);
+            Assert.Contains("DB_Set_Customer_ApprovedRejectedResult>true<", rejected);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AH_Verified_YN_FLag = 0", sql);
+            Assert.Contains(",AH_Professional_Investor_YN = AH_Professional_Investor_YN_Pending", sql);
+            Assert.Contains("@sStatus=Approved", sql);
+            Assert.Contains("AH_Sub_Status = 'PENDING' , AH_Misc_9 = @Remarks WHERE AH_Id = @AH_Id", sql);
+            Assert.Contains("@AH_Id=45", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Set_Gender_SetsTheGenderOfTheCIF()
+        {
+            // One for the family of writes that bind their arguments to one UPDATE (DB_Set_Customer_Deactivated).
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Set_Gender", "<Str_AH_CIF_No>CIF9</Str_AH_CIF_No><Str_AH_Gender>F</Str_AH_Gender>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Set_GenderResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPDATE Account_Holder SET AH_Gender = @Str_AH_Gender", sql);
+            Assert.Contains("@Str_AH_CIF_No=CIF9", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_Get_Active_Holding_Checking_IsTrueForAnActiveDealOrNote()
+        {
+            _b.Rows("Deals", "CustomerID", "501");
+            _b.Rows("note_deals", "Customer_Id", "502");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "Get_Active_Holding_Checking", "<CustomerID>501</CustomerID>");
+            var (_, note) = Soap("CustomerProfile", "ICustomerProfile", "Get_Active_Holding_Checking", "<CustomerID>502</CustomerID>");
+            var (_, none) = Soap("CustomerProfile", "ICustomerProfile", "Get_Active_Holding_Checking", "<CustomerID>503</CustomerID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Get_Active_Holding_CheckingResult>true<", body);
+            Assert.Contains("Get_Active_Holding_CheckingResult>true<", note);
+            Assert.Contains("Get_Active_Holding_CheckingResult>false<", none);
+        }
+
 
     }
 }
