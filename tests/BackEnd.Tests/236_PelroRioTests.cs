@@ -993,6 +993,24 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Compliance_Save_Compliance_Rule_Customer_Map_UpdatesAStoredMappingAndInsertsANewOne()
+        {
+            _b.Rows("Rule_Customer_Map", "RCM_ID:bigint", "12");
+
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Save_Compliance_Rule_Customer_Map", "<objRule_Customer_Map " + Cr + ">"
+                + "<a:Rule_Customer_Map><a:Created_By>MK1</a:Created_By><a:RCM_Account_Type>SAV</a:RCM_Account_Type><a:RCM_CustGroup_ID>4</a:RCM_CustGroup_ID><a:RCM_ID>12</a:RCM_ID><a:RCM_Rule_ID>7</a:RCM_Rule_ID></a:Rule_Customer_Map>"
+                + "<a:Rule_Customer_Map><a:Created_By>MK1</a:Created_By><a:RCM_Account_Type>CUR</a:RCM_Account_Type><a:RCM_ID>0</a:RCM_ID><a:RCM_Rule_ID>8</a:RCM_Rule_ID></a:Rule_Customer_Map></objRule_Customer_Map>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Save_Compliance_Rule_Customer_MapResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("RCM_CustGroup_ID = '4'", sql);
+            Assert.Contains("where RCM_ID = '12'", sql);
+            Assert.Contains("'8',", sql);
+            Assert.Contains(" NULL , ", sql);
+        }
+
+        [Fact]
         public void Compliance_Deletes_DeactivateTheRuleWithItsDetailsAndMappingsOrOneDetailOrOneMapping()
         {
             var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Delete_Compliance_Rule_Definition", "<RuleID>7</RuleID>");
@@ -1074,6 +1092,25 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void LoginRMMap_DB_Insert_Update_LoginRM_Map_InsertsANewMappingOfTheLoginWithoutTheLastEntry()
+        {
+            _b.Rows("Login_RM_Map", "LRM_Id:int,LoginID,Rel_Manager_Name,RM_Group_Key", "3,LM1,Bob,G9");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginRMMap\"";
+
+            var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Insert_Update_LoginRM_Map", "<I_strInsertAuditTrail>N</I_strInsertAuditTrail><I_strLoginId>LM1</I_strLoginId><I_EntityId>3</I_EntityId>"
+                + "<strIPAddress>127.0.0.1</strIPAddress><strAPUser>OPS</strAPUser><I_udtLoginRMMap " + dc + "><a:RM_Map><a:RM_Group_Key>G1</a:RM_Group_Key><a:RM_Manager_Name>Ann</a:RM_Manager_Name>"
+                + "<a:RM_Parent_Group_key>P1</a:RM_Parent_Group_key></a:RM_Map><a:RM_Map><a:RM_Manager_Name>Last</a:RM_Manager_Name></a:RM_Map></I_udtLoginRMMap>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_LoginRM_MapResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Login_RM_Map With(ROWLOCK) (LoginId,RM_Group_Key,RM_Parent_Group_Key,Rel_Manager_Name) VALUES ( @I_strLoginId ,@RM_Group_Key ,@RM_Parent_Group_key,@RM_Manager_Name )", sql);
+            Assert.Contains("@RM_Manager_Name=Ann", sql);
+            Assert.DoesNotContain("@RM_Manager_Name=Last", sql);
+        }
+
+        [Fact]
         public void LoginRMMap_DB_Delete_UserGroup_Dealer_RM_DeletesTheMappingsOfTheGroupsLoginsInTheEntity()
         {
             var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Delete_UserGroup_Dealer_RM", "<UsrGrp>G7</UsrGrp><I_EntityId>3</I_EntityId>");
@@ -1132,6 +1169,112 @@ namespace BackEnd.Tests
             Assert.Contains("Get_Active_Holding_CheckingResult>false<", none);
         }
 
+        [Fact]
+        public void DealerBookMapping_DB_MappedBookfromDealer_ClearsTheDealersBookAndLogsItBeforeAndAfter()
+        {
+            _b.Rows("SysColumns", "name", "Other");
+            _b.Rows("DealerDetails_Log", "Cnt:int", "8");
 
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_MappedBookfromDealer", "<EntityMode>Y</EntityMode><strUnBookName>North</strUnBookName><strDealerID>16</strDealerID>"
+                + "<strDealerName>Ann</strDealerName><strUserName>OPS</strUserName><ip_address>127.0.0.1</ip_address><strEntityID>3</strEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_MappedBookfromDealerResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" ..DealerDetails  set BookName=''", sql);
+            Assert.Contains("WHERE DealerId=@strDealerID And DealerActivationFlag = 0", sql);
+            Assert.Contains("@strDealerID=16", sql);
+            Assert.Contains("@O_strSequenceId=9", sql);
+        }
+
+        private const string Db = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.DealerBookMapping\"";
+
+        [Fact]
+        public void DealerBookMapping_DB_MapUnmappedDealerToBook_MovesEachDealerOfTheListToTheBook()
+        {
+            _b.Rows("SysColumns", "name", "Other");
+            _b.Rows("DealerDetails_Log", "Cnt:int", "2");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_MapUnmappedDealerToBook", "<EntityMode>Y</EntityMode><strEntityID>3</strEntityID><BookName>South</BookName><strUserName>OPS</strUserName>"
+                + "<ip_address>127.0.0.1</ip_address><I_MapUnmappedDealerToBookDetail " + Db + "><a:MapUnmappedDealerToBookDetail><a:UDealerID>21</a:UDealerID><a:UDealerName>Cy</a:UDealerName></a:MapUnmappedDealerToBookDetail></I_MapUnmappedDealerToBookDetail>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_MapUnmappedDealerToBookResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..DealerDetails WITH(ROWLOCK) set BookName=@BookName", sql);
+            Assert.Contains("WHERE DealerId=@dtTableUDealer1 And DealerActivationFlag = 0 AND DealerName=@dtTableUDealer", sql);
+            Assert.Contains("@dtTableUDealer1=21", sql);
+            Assert.Contains("@dtTableUDealer=Cy", sql);
+            Assert.Contains("@O_strSequenceId=3", sql);
+        }
+
+        [Fact]
+        public void DealerBookMapping_DB_UnmapDealersfromBook_ClearsTheBookOfEachDealerOfTheList()
+        {
+            _b.Rows("SysColumns", "name", "Other");
+            _b.Rows("DealerDetails_Log", "Cnt:int", "6");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_UnmapDealersfromBook", "<EntityMode>Y</EntityMode><strUserName>OPS</strUserName><strBookName>South</strBookName><strEntityID>3</strEntityID>"
+                + "<ip_address>127.0.0.1</ip_address><I_UnmapDealersfromBookDetail " + Db + "><a:UnmapDealersfromBookDetail><a:UDealerID>22</a:UDealerID><a:UDealerName>Di</a:UDealerName></a:UnmapDealersfromBookDetail></I_UnmapDealersfromBookDetail>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UnmapDealersfromBookResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..DealerDetails WITH(ROWLOCK) set BookName=''", sql);
+            Assert.Contains("WHERE DealerId=@dtTableMappedDealer1 And DealerActivationFlag = 0 AND DealerName=@dtTableMappedDealer", sql);
+            Assert.Contains("@dtTableMappedDealer1=22", sql);
+            Assert.Contains("@dtTableMappedDealer=Di", sql);
+            Assert.Contains("@O_strSequenceId=7", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Delete_Group_Customers_AuditsDeletesAndSetsTheLatestGroupAsTheARMCode()
+        {
+            // The selected list ends with an empty entry, which the delete leaves out.
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            _b.Rows("CustomerGroup_Log", "Cnt:int,CustomerGroup", "4,Wealth");
+            string customer = "<a:CustomerGroupData><a:CustomerGroup>Retail</a:CustomerGroup><a:CustomerId>601</a:CustomerId><a:CustomerName>Amend Co</a:CustomerName></a:CustomerGroupData>";
+
+            var (status, body) = GroupMap("Delete_Group_Customers", "<I_EntityId>3</I_EntityId><I_GroupName>Retail</I_GroupName><I_Customers " + Cg + ">" + customer + "<a:CustomerGroupData/></I_Customers>"
+                + "<blnRemoveMap>false</blnRemoveMap><blnSetLatest>true</blnSetLatest><I_CustomerGroup " + Cg + ">" + customer + "</I_CustomerGroup><strUser>OPS</strUser><IPAddress>127.0.0.1</IPAddress>"
+                + "<objconfit " + Cg + "><a:sUpdateLatestARMCodeInCustomerSetup>Y</a:sUpdateLatestARMCodeInCustomerSetup></objconfit>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Delete_Group_CustomersResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..CustomerGroup WHERE CustomerGroup='Retail' AND CustomerID = '601'", sql);
+            Assert.Contains("SET BranchNo = 'Wealth'  WHERE CustomerID = 601", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_Mapped_Customers_From_Customer_Group_ReadsTheRMsActiveCustomersOfTheGroup()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type,RM_Group_Name", "Retail,Acme,S,S,Team A", "Retail,Other,S,S,Team B");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Read_Mapped_Customers_From_Customer_Group",
+                "{\"oInput\":{\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\",\"Customer_Group_Name\":\"Retail\",\"EntityID\":5},\"strOrderByColumnName\":\"\",\"I_Entity_Id\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Customer_Name\":\"Acme\"", body);
+            Assert.DoesNotContain("Other", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CGR.Customer_Name = CD.CustomerName", sql);
+            Assert.Contains("AND Customer_Entity_Id=5", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_CustomerNames_For_Mapping_ReadsTheEntitysUngroupedCustomers()
+        {
+            _b.Rows("CustomerDetails", "CustomerId:bigint,CustomerName,Customer_Entity_Id:int", "501,Acme,5", "502,Other,6");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Get_CustomerNames_For_Mapping", "{\"oInput\":{\"RM_Group_Name\":\"Team N\",\"Rel_Manager_Name\":\"Ann\",\"EntityID\":5}}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"CustomerName\":\"Acme\"", body);
+            Assert.DoesNotContain("Other", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CS_Entity_Id= 5", sql);
+            Assert.Contains("where RM_Group_Name = 'Team N'", sql);
+        }
     }
 }

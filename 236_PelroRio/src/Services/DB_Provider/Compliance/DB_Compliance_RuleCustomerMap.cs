@@ -104,7 +104,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
         {
             try
             {
-                SQL = new StringBuilder();
+                StringBuilder SQL = new StringBuilder();
                 if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine(" select * from Rule_Customer_Map WITH (NOLOCK) ");
                 SQL.AppendLine(" Where RCM_ID = '" + EscapeSql(MapRuleid) + "'");
