@@ -852,5 +852,429 @@ namespace BackEnd.Tests
             Assert.Contains("..CustomerGroup  WHERE CustomerGroup IN(", sql);
             Assert.DoesNotContain("..RM_Customer_Group_Map  WHERE Customer_Group_Name IN", sql);
         }
+
+        private const string RmSetupMap = "{\"RM_Group_Name\":\"Team A\",\"RM_Manager_Name\":\"Ann\",\"Customer_Group_Name\":\"Retail\",\"Customer_ID\":\"501\",\"Customer_Name\":\"Acme\",\"RM_GS_Type\":\"S\",\"Customer_GS_Type\":\"S\",\"Access_Type\":\"Y\",\"Created_By\":\"MK1\"}";
+
+        [Fact]
+        public void CustomerRMSetup_Insert_CustomerRM_Map_InsertsAnUnmappedCustomerAndClearsTheGroupForNoCustomers()
+        {
+            // The last entry of the list is not inserted; the RM group's other mapping does not make the customer a duplicate.
+            _b.Rows("RM_Customer_Group_Map", "RCM_Id:int,RM_Group_Name,Customer_Group_Name,CustomerID,Access_Type,MainRM_YN", "9,Team B,Retail,501,Y,Y");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            const string input = "\"oInput\":{\"UserID\":\"MK1\",\"IPAddress\":\"127.0.0.1\",\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\"},\"I_EntityId\":5}";
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Insert_CustomerRM_Map", "{\"IA_CustomerMap\":[" + RmSetupMap + ",{}]," + input);
+            var (_, cleared) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Insert_CustomerRM_Map", "{\"IA_CustomerMap\":[]," + input);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Insert_CustomerRM_MapResult\":true", body);
+            Assert.Contains("\"Insert_CustomerRM_MapResult\":true", cleared);
+            string sql = _b.SqlOutput;
+            Assert.Contains("RM_Customer_Group_Map( RM_Group_Name, Rel_Manager_Name, RM_GS_Type,Customer_GS_Type,Customer_Group_Name", sql);
+            Assert.Contains("VALUES ('Team A','Ann','S','S','Retail' ,'Acme' ,'Y','','','MK1',getDate())", sql);
+            Assert.Contains("..RM_Customer_Group_Map WHERE RM_Group_Name='Team A'AND LTRIM(RTRIM(Rel_Manager_Name)) ='Ann'", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_Map_UnMapped_Customers_From_Group_For_Mapping_MarksTheRMsMappedCustomersOfTheGroup()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Name,MAPPED_YN,Customer_GS_Type", "Acme,Y,G");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Get_Map_UnMapped_Customers_From_Group_For_Mapping",
+                "{\"oInput\":{\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\",\"Customer_Group_Name\":\"Retail's\",\"EntityID\":5},\"strOrderByColumnName\":\"\",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"MAPPED_YN\":\"Y\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CASE WHEN CD.CustomerID IN(SELECT DISTINCT CGR.CustomerID FROM", sql);
+            Assert.Contains("AND LTRIM(RTRIM(Rel_Manager_Name))='Ann'", sql);
+            Assert.Contains("AND CUstomerGroup='Retail''s' AND CD.Customer_Entity_Id = 5", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_CustomerGroups_For_Mapping_ReadsTheGroupCustomersNotMappedToTheRM()
+        {
+            // Bare: the body is the input itself.
+            _b.Rows("CustomerGroup", "CustomerGroup,CustomerName,CustomerId:bigint", "Retail,Acme,501");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Get_CustomerGroups_For_Mapping", "{\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\",\"EntityID\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"CustomerName\":\"Acme\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Customer_Entity_Id = 5", sql);
+            Assert.Contains("where RM_Group_Name = 'Team A'", sql);
+            Assert.Contains("AND LTRIM(RTRIM(Rel_Manager_Name)) = 'Ann'", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_RM_Names_From_RMGroup_ang_valdanix_AnswersTheGroupsRMsAtItsTemplatePath()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Rel_Manager_Name,RM_Group_Name", "Ann,Team A", "Bob,Team B");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Insert_CustomerRM_Map_valdanix_ang", "{\"I_strRMName\":\"Team A\",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Rel_Manager_Name\":\"Ann\"", body);
+            Assert.DoesNotContain("Bob", body);
+        }
+
+        [Fact]
+        public void CountrySetup_DB_Insert_Update_Country_Details_InsertsUnderTheGivenIdWhenTheIdIsNoIdentity()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.Country_Setup\"";
+
+            var (status, body) = Soap("CountrySetupService", "ICountrySetup", "DB_Insert_Update_Country_Details", "<I_udtOption>INSERT</I_udtOption><I_UdtCountryMaster " + dc + "><a:Country_Code>MY</a:Country_Code>"
+                + "<a:Country_ID>92</a:Country_ID><a:Country_Name>Malaysia</a:Country_Name></I_UdtCountryMaster><strActive>Y</strActive><CaptureCountryIdInCountrySetup>Y</CaptureCountryIdInCountrySetup>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_Country_DetailsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO Country_Master (", sql);
+            Assert.Contains("Country_Id,", sql);
+            Assert.Contains("92,", sql);
+            Assert.Contains("@strCountry_Code=MY", sql);
+        }
+
+        [Fact]
+        public void DealerBookMapping_DB_MapUnmappedBookToDealer_MovesTheDealerAndLogsItBeforeAndAfter()
+        {
+            _b.Rows("SysColumns", "name", "Other");
+            _b.Rows("DealerDetails_Log", "Cnt:int", "4");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_MapUnmappedBookToDealer", "<EntityMode>Y</EntityMode><strUnBookName>North</strUnBookName><strDealerID>15</strDealerID>"
+                + "<strDealerName>Ann</strDealerName><strUserName>OPS</strUserName><ip_address>127.0.0.1</ip_address><strEntityID>3</strEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_MapUnmappedBookToDealerResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..DealerDetails  set BookName = @strUnBookName", sql);
+            Assert.Contains("@strUnBookName=North", sql);
+            Assert.Contains("..DealerDetails_Log (DealerId,DealerName", sql);
+            Assert.Contains("@strOldNewFlag=O", sql);
+            Assert.Contains("@strOldNewFlag=N", sql);
+            Assert.Contains("@O_strSequenceId=5", sql);
+        }
+
+        private const string Cr = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Compliance\"";
+
+        [Fact]
+        public void Compliance_Save_Compliance_Rule_Definition_UpdatesARuleWithAnIdAndInsertsOneWithout()
+        {
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Save_Compliance_Rule_Definition", "<objRuleDefinition " + Cr + ">"
+                + "<a:Rule_Definition><a:Limit_Ccy>USD</a:Limit_Ccy><a:Rule_Desc>Cap's</a:Rule_Desc><a:Rule_ID>7</a:Rule_ID><a:Updated_By>OPS</a:Updated_By></a:Rule_Definition>"
+                + "<a:Rule_Definition><a:Active_YN>N</a:Active_YN><a:Created_By>MK1</a:Created_By><a:Limit_Ccy>EUR</a:Limit_Ccy><a:Rule_Desc>New</a:Rule_Desc></a:Rule_Definition></objRuleDefinition>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Save_Compliance_Rule_DefinitionResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Rule_desc = 'Cap''s'", sql);
+            Assert.Contains("where Rule_Id = '7';", sql);
+            Assert.Contains("(Rule_desc,Limit_Ccy,Limit_Amount", sql);
+            Assert.Contains("'New',", sql);
+        }
+
+        [Fact]
+        public void Compliance_Save_Compliance_Rule_Details_UpdatesADetailWithAnIdAndInsertsOneWithout()
+        {
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Save_Compliance_Rule_Details", "<objRuleDetails " + Cr + ">"
+                + "<a:Rule_Definition_Detail><a:CCY_Pair>USDINR</a:CCY_Pair><a:RDD_ID>3</a:RDD_ID><a:RDD_Rule_ID>7</a:RDD_Rule_ID></a:Rule_Definition_Detail>"
+                + "<a:Rule_Definition_Detail><a:CCY_Pair>EURINR</a:CCY_Pair><a:Purpose_Code>P'2</a:Purpose_Code><a:RDD_Rule_ID>7</a:RDD_Rule_ID></a:Rule_Definition_Detail></objRuleDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Save_Compliance_Rule_DetailsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CCY_Pair = 'USDINR'", sql);
+            Assert.Contains("where RDD_ID = '3';", sql);
+            Assert.Contains("(RDD_Rule_ID,Purpose_Code,CCY_Pair,Underlying_YN", sql);
+            Assert.Contains("'P''2',", sql);
+        }
+
+        [Fact]
+        public void Compliance_Save_Compliance_Rule_Customer_Map_UpdatesAStoredMappingAndInsertsANewOne()
+        {
+            _b.Rows("Rule_Customer_Map", "RCM_ID:bigint", "12");
+
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Save_Compliance_Rule_Customer_Map", "<objRule_Customer_Map " + Cr + ">"
+                + "<a:Rule_Customer_Map><a:Created_By>MK1</a:Created_By><a:RCM_Account_Type>SAV</a:RCM_Account_Type><a:RCM_CustGroup_ID>4</a:RCM_CustGroup_ID><a:RCM_ID>12</a:RCM_ID><a:RCM_Rule_ID>7</a:RCM_Rule_ID></a:Rule_Customer_Map>"
+                + "<a:Rule_Customer_Map><a:Created_By>MK1</a:Created_By><a:RCM_Account_Type>CUR</a:RCM_Account_Type><a:RCM_ID>0</a:RCM_ID><a:RCM_Rule_ID>8</a:RCM_Rule_ID></a:Rule_Customer_Map></objRule_Customer_Map>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Save_Compliance_Rule_Customer_MapResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("RCM_CustGroup_ID = '4'", sql);
+            Assert.Contains("where RCM_ID = '12'", sql);
+            Assert.Contains("'8',", sql);
+            Assert.Contains(" NULL , ", sql);
+        }
+
+        [Fact]
+        public void Compliance_Deletes_DeactivateTheRuleWithItsDetailsAndMappingsOrOneDetailOrOneMapping()
+        {
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Delete_Compliance_Rule_Definition", "<RuleID>7</RuleID>");
+            var (_, detail) = Soap("Compliance_Rule", "ICompliance_Rule", "Delete_Compliance_Rule_Details", "<RuleID>3</RuleID>");
+            var (_, map) = Soap("Compliance_Rule", "ICompliance_Rule", "Delete_ComplianceRuleCustMapDtls", "<Rule_CustID>12</Rule_CustID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Delete_Compliance_Rule_DefinitionResult>true<", body);
+            Assert.Contains("Delete_Compliance_Rule_DetailsResult>true<", detail);
+            Assert.Contains("Delete_ComplianceRuleCustMapDtlsResult>true<", map);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Update Rule_Definition WITH (ROWLOCK) Set Active_YN='N'  Where Rule_ID = '7';", sql);
+            Assert.Contains("Update Rule_Customer_map WITH (ROWLOCK) Set RCM_Active_YN='N' Where RCM_Rule_ID = '7';", sql);
+            Assert.Contains("Where RDD_ID = '3'", sql);
+            Assert.Contains("Where RCM_ID = '12'", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_Group_Customer_SearchesTheGroupByNameOrByAIOAccount()
+        {
+            _b.Rows("CustomerGroup", "CustomerGroup,CustomerName,CustomerId:bigint,AIO_Account_No", "Retail,Acme,501,1201", "Gold,Other,502,1202");
+            string config = "<oConfig " + Cg + "><a:sCaptureAIOAccountNoInCustomerSetup>N</a:sCaptureAIOAccountNoInCustomerSetup></oConfig>";
+
+            var (status, body) = GroupMap("Get_Group_Customer", "<I_optFilter>optCustomerName</I_optFilter><I_GroupName>Retail</I_GroupName><I_strSearchString>Ac</I_strSearchString><I_EntityID>3</I_EntityID>" + config);
+            var (_, account) = GroupMap("Get_Group_Customer", "<I_optFilter>optAIOAcNo</I_optFilter><I_GroupName>Retail</I_GroupName><I_strSearchString>12%</I_strSearchString><I_EntityID>3</I_EntityID>" + config);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CustomerName>Acme<", body);
+            Assert.DoesNotContain("Other", body);
+            Assert.Contains("AIO_Account_No>1201<", account);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CustomerName LIKE '%' + @I_strSearchString + '%'", sql);
+            Assert.Contains("AND CDM.CDM_AIO_Account_NO LIKE @I_strSearchString", sql);
+            Assert.Contains("@I_GroupName=Retail", sql);
+        }
+
+        [Fact]
+        public void LoginChannelProductMap_DB_InsertLoginChannelProduct_DeletesTheStoredLinkAndInsertsItWithABlankPriority()
+        {
+            _b.Rows("Login_ChannelProduct_Map", "LoginID,Channel_name,Product_name,Product_Acrynm,CPRCode:bigint,U_ID", "U1,WEB,FX,SPOT,5,G1");
+
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_InsertLoginChannelProduct", "<struser>U1</struser><strchannel>WEB</strchannel><strproduct>FX</strproduct>"
+                + "<strSubproduct>SPOT</strSubproduct><strCPRCode>5</strCPRCode><strUId>G1</strUId><GS_Type>S</GS_Type>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertLoginChannelProductResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM ", sql);
+            Assert.Contains("LoginID in (Select L_ID From ", sql);
+            Assert.Contains("Values (@struser, @strchannel, @strproduct,@strSubproduct,@strPriority,@strCPRCode,@strUId,@L_Id_GS_Type)", sql);
+            Assert.Contains("@L_Id_GS_Type=S", sql);
+        }
+
+        [Fact]
+        public void LoginChannelProductMap_DB_UpdateLoginChannelProduct_SetsTheLoginsPriorityInATransaction()
+        {
+            // One for the family of writes that bind their arguments to one statement (DB_UpdateUserGroupChannelProduct, DB_DeleteLoginChannelProduct, DB_DeleteUserGroupChannelProduct).
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_UpdateLoginChannelProduct", "<struser>U1</struser><strchannel>WEB</strchannel><strproduct>FX</strproduct><strSubproduct>SPOT</strSubproduct><strPriority>2</strPriority>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UpdateLoginChannelProductResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE LOGINID=@struser AND CHANNEL_NAME=@strchannel AND PRODUCT_NAME=@strproduct", sql);
+            Assert.Contains("@strPriority=2", sql);
+            Assert.Contains("COMMIT TRANSACTION", sql);
+        }
+
+        [Fact]
+        public void LoginChannelProductMap_DB_Get_IsExist_Channel_Product_Map_IsTrueForALinkedLoginOnly()
+        {
+            _b.Rows("LOGIN_CHANNELPRODUCT_MAP", "LOGINID,CHANNEL_NAME,PRODUCT_NAME", "U1,WEB,FX");
+
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_Get_IsExist_Channel_Product_Map", "<loginId>U1</loginId><strChannel>WEB</strChannel><strProduct>FX</strProduct>");
+            var (_, other) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_Get_IsExist_Channel_Product_Map", "<loginId>U2</loginId><strChannel>WEB</strChannel><strProduct>FX</strProduct>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Get_IsExist_Channel_Product_MapResult>true<", body);
+            Assert.Contains("DB_Get_IsExist_Channel_Product_MapResult>false<", other);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Insert_Update_LoginRM_Map_InsertsANewMappingOfTheLoginWithoutTheLastEntry()
+        {
+            _b.Rows("Login_RM_Map", "LRM_Id:int,LoginID,Rel_Manager_Name,RM_Group_Key", "3,LM1,Bob,G9");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginRMMap\"";
+
+            var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Insert_Update_LoginRM_Map", "<I_strInsertAuditTrail>N</I_strInsertAuditTrail><I_strLoginId>LM1</I_strLoginId><I_EntityId>3</I_EntityId>"
+                + "<strIPAddress>127.0.0.1</strIPAddress><strAPUser>OPS</strAPUser><I_udtLoginRMMap " + dc + "><a:RM_Map><a:RM_Group_Key>G1</a:RM_Group_Key><a:RM_Manager_Name>Ann</a:RM_Manager_Name>"
+                + "<a:RM_Parent_Group_key>P1</a:RM_Parent_Group_key></a:RM_Map><a:RM_Map><a:RM_Manager_Name>Last</a:RM_Manager_Name></a:RM_Map></I_udtLoginRMMap>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_LoginRM_MapResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Login_RM_Map With(ROWLOCK) (LoginId,RM_Group_Key,RM_Parent_Group_Key,Rel_Manager_Name) VALUES ( @I_strLoginId ,@RM_Group_Key ,@RM_Parent_Group_key,@RM_Manager_Name )", sql);
+            Assert.Contains("@RM_Manager_Name=Ann", sql);
+            Assert.DoesNotContain("@RM_Manager_Name=Last", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Delete_UserGroup_Dealer_RM_DeletesTheMappingsOfTheGroupsLoginsInTheEntity()
+        {
+            var (status, body) = Soap("LoginRMMap", "ILoginRMMap", "DB_Delete_UserGroup_Dealer_RM", "<UsrGrp>G7</UsrGrp><I_EntityId>3</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Delete_UserGroup_Dealer_RMResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..login_rm_map", sql);
+            Assert.Contains("Where  U.u_id= L.u_id and L.u_id = @UsrGrp AND Users_entity_id=@I_EntityId)", sql);
+            Assert.Contains("@UsrGrp=G7", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Set_Customer_ApprovedRejected_ApprovesWithThePendingValuesOrSendsBackToPending()
+        {
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Set_Customer_ApprovedRejected", "<sStatus>Approved</sStatus><AH_Id>44</AH_Id><Remarks>ok</Remarks><LoginUser>CK1</LoginUser>");
+            var (_, rejected) = Soap("CustomerProfile", "ICustomerProfile", "DB_Set_Customer_ApprovedRejected", "<sStatus>rejected</sStatus><AH_Id>45</AH_Id><Remarks>no</Remarks><LoginUser>CK1</LoginUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Set_Customer_ApprovedRejectedResult>true<", body);
+            Assert.Contains("DB_Set_Customer_ApprovedRejectedResult>true<", rejected);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AH_Verified_YN_FLag = 0", sql);
+            Assert.Contains(",AH_Professional_Investor_YN = AH_Professional_Investor_YN_Pending", sql);
+            Assert.Contains("@sStatus=Approved", sql);
+            Assert.Contains("AH_Sub_Status = 'PENDING' , AH_Misc_9 = @Remarks WHERE AH_Id = @AH_Id", sql);
+            Assert.Contains("@AH_Id=45", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Set_Gender_SetsTheGenderOfTheCIF()
+        {
+            // One for the family of writes that bind their arguments to one UPDATE (DB_Set_Customer_Deactivated).
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Set_Gender", "<Str_AH_CIF_No>CIF9</Str_AH_CIF_No><Str_AH_Gender>F</Str_AH_Gender>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Set_GenderResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPDATE Account_Holder SET AH_Gender = @Str_AH_Gender", sql);
+            Assert.Contains("@Str_AH_CIF_No=CIF9", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_Get_Active_Holding_Checking_IsTrueForAnActiveDealOrNote()
+        {
+            _b.Rows("Deals", "CustomerID", "501");
+            _b.Rows("note_deals", "Customer_Id", "502");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "Get_Active_Holding_Checking", "<CustomerID>501</CustomerID>");
+            var (_, note) = Soap("CustomerProfile", "ICustomerProfile", "Get_Active_Holding_Checking", "<CustomerID>502</CustomerID>");
+            var (_, none) = Soap("CustomerProfile", "ICustomerProfile", "Get_Active_Holding_Checking", "<CustomerID>503</CustomerID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Get_Active_Holding_CheckingResult>true<", body);
+            Assert.Contains("Get_Active_Holding_CheckingResult>true<", note);
+            Assert.Contains("Get_Active_Holding_CheckingResult>false<", none);
+        }
+
+        [Fact]
+        public void DealerBookMapping_DB_MappedBookfromDealer_ClearsTheDealersBookAndLogsItBeforeAndAfter()
+        {
+            _b.Rows("SysColumns", "name", "Other");
+            _b.Rows("DealerDetails_Log", "Cnt:int", "8");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_MappedBookfromDealer", "<EntityMode>Y</EntityMode><strUnBookName>North</strUnBookName><strDealerID>16</strDealerID>"
+                + "<strDealerName>Ann</strDealerName><strUserName>OPS</strUserName><ip_address>127.0.0.1</ip_address><strEntityID>3</strEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_MappedBookfromDealerResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" ..DealerDetails  set BookName=''", sql);
+            Assert.Contains("WHERE DealerId=@strDealerID And DealerActivationFlag = 0", sql);
+            Assert.Contains("@strDealerID=16", sql);
+            Assert.Contains("@O_strSequenceId=9", sql);
+        }
+
+        private const string Db = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.DealerBookMapping\"";
+
+        [Fact]
+        public void DealerBookMapping_DB_MapUnmappedDealerToBook_MovesEachDealerOfTheListToTheBook()
+        {
+            _b.Rows("SysColumns", "name", "Other");
+            _b.Rows("DealerDetails_Log", "Cnt:int", "2");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_MapUnmappedDealerToBook", "<EntityMode>Y</EntityMode><strEntityID>3</strEntityID><BookName>South</BookName><strUserName>OPS</strUserName>"
+                + "<ip_address>127.0.0.1</ip_address><I_MapUnmappedDealerToBookDetail " + Db + "><a:MapUnmappedDealerToBookDetail><a:UDealerID>21</a:UDealerID><a:UDealerName>Cy</a:UDealerName></a:MapUnmappedDealerToBookDetail></I_MapUnmappedDealerToBookDetail>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_MapUnmappedDealerToBookResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..DealerDetails WITH(ROWLOCK) set BookName=@BookName", sql);
+            Assert.Contains("WHERE DealerId=@dtTableUDealer1 And DealerActivationFlag = 0 AND DealerName=@dtTableUDealer", sql);
+            Assert.Contains("@dtTableUDealer1=21", sql);
+            Assert.Contains("@dtTableUDealer=Cy", sql);
+            Assert.Contains("@O_strSequenceId=3", sql);
+        }
+
+        [Fact]
+        public void DealerBookMapping_DB_UnmapDealersfromBook_ClearsTheBookOfEachDealerOfTheList()
+        {
+            _b.Rows("SysColumns", "name", "Other");
+            _b.Rows("DealerDetails_Log", "Cnt:int", "6");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_UnmapDealersfromBook", "<EntityMode>Y</EntityMode><strUserName>OPS</strUserName><strBookName>South</strBookName><strEntityID>3</strEntityID>"
+                + "<ip_address>127.0.0.1</ip_address><I_UnmapDealersfromBookDetail " + Db + "><a:UnmapDealersfromBookDetail><a:UDealerID>22</a:UDealerID><a:UDealerName>Di</a:UDealerName></a:UnmapDealersfromBookDetail></I_UnmapDealersfromBookDetail>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UnmapDealersfromBookResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..DealerDetails WITH(ROWLOCK) set BookName=''", sql);
+            Assert.Contains("WHERE DealerId=@dtTableMappedDealer1 And DealerActivationFlag = 0 AND DealerName=@dtTableMappedDealer", sql);
+            Assert.Contains("@dtTableMappedDealer1=22", sql);
+            Assert.Contains("@dtTableMappedDealer=Di", sql);
+            Assert.Contains("@O_strSequenceId=7", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Delete_Group_Customers_AuditsDeletesAndSetsTheLatestGroupAsTheARMCode()
+        {
+            // The selected list ends with an empty entry, which the delete leaves out.
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            _b.Rows("CustomerGroup_Log", "Cnt:int,CustomerGroup", "4,Wealth");
+            string customer = "<a:CustomerGroupData><a:CustomerGroup>Retail</a:CustomerGroup><a:CustomerId>601</a:CustomerId><a:CustomerName>Amend Co</a:CustomerName></a:CustomerGroupData>";
+
+            var (status, body) = GroupMap("Delete_Group_Customers", "<I_EntityId>3</I_EntityId><I_GroupName>Retail</I_GroupName><I_Customers " + Cg + ">" + customer + "<a:CustomerGroupData/></I_Customers>"
+                + "<blnRemoveMap>false</blnRemoveMap><blnSetLatest>true</blnSetLatest><I_CustomerGroup " + Cg + ">" + customer + "</I_CustomerGroup><strUser>OPS</strUser><IPAddress>127.0.0.1</IPAddress>"
+                + "<objconfit " + Cg + "><a:sUpdateLatestARMCodeInCustomerSetup>Y</a:sUpdateLatestARMCodeInCustomerSetup></objconfit>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Delete_Group_CustomersResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..CustomerGroup WHERE CustomerGroup='Retail' AND CustomerID = '601'", sql);
+            Assert.Contains("SET BranchNo = 'Wealth'  WHERE CustomerID = 601", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_Mapped_Customers_From_Customer_Group_ReadsTheRMsActiveCustomersOfTheGroup()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type,RM_Group_Name", "Retail,Acme,S,S,Team A", "Retail,Other,S,S,Team B");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Read_Mapped_Customers_From_Customer_Group",
+                "{\"oInput\":{\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\",\"Customer_Group_Name\":\"Retail\",\"EntityID\":5},\"strOrderByColumnName\":\"\",\"I_Entity_Id\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Customer_Name\":\"Acme\"", body);
+            Assert.DoesNotContain("Other", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CGR.Customer_Name = CD.CustomerName", sql);
+            Assert.Contains("AND Customer_Entity_Id=5", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_CustomerNames_For_Mapping_ReadsTheEntitysUngroupedCustomers()
+        {
+            _b.Rows("CustomerDetails", "CustomerId:bigint,CustomerName,Customer_Entity_Id:int", "501,Acme,5", "502,Other,6");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/Get_CustomerNames_For_Mapping", "{\"oInput\":{\"RM_Group_Name\":\"Team N\",\"Rel_Manager_Name\":\"Ann\",\"EntityID\":5}}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"CustomerName\":\"Acme\"", body);
+            Assert.DoesNotContain("Other", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CS_Entity_Id= 5", sql);
+            Assert.Contains("where RM_Group_Name = 'Team N'", sql);
+        }
     }
 }
