@@ -1,0 +1,272 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// 121_PelroRioServices (built in 106's project), as the host hosts it: its FIX services send over
+    /// stubs/QuickFIXn to a FIX acceptor on 127.0.0.1 that these tests run, and which keeps what it got.
+    /// </summary>
+    [Collection("BackEnd")]
+    public class PelroRioServicesFIXTests
+    {
+        private const string Part = "106_PelroRioServicesELNRFQ";
+        private const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.DataContracts\"";
+        private const int AcceptorPort = 19121;
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "x121-fix");
+        private static readonly StringBuilder Received = new StringBuilder();
+        private static TcpListener _acceptor;
+        private readonly BackEndFixture _b;
+
+        public PelroRioServicesFIXTests(BackEndFixture b)
+        {
+            _b = b;
+            lock (Received)
+            {
+                if (_acceptor != null) return;
+                Directory.CreateDirectory(Folder);
+                string config = Path.Combine(Folder, "lp.cfg");
+                File.WriteAllLines(config, new[] { "[DEFAULT]", "ConnectionType=initiator", "SocketConnectHost=127.0.0.1", "SocketConnectPort=" + AcceptorPort,
+                    "FileStorePath=" + Folder, "FileLogPath=" + Folder, "[SESSION]", "BeginString=FIX.4.4", "SenderCompID=PELRORIO", "TargetCompID=LP121" });
+                _acceptor = new TcpListener(IPAddress.Loopback, AcceptorPort);
+                _acceptor.Start();
+                new Thread(Accept) { IsBackground = true }.Start();
+                // The sessions are read once a process, when the first FIX service opens them: the FIX heartbeat job.
+                _b.Rows("usp_Get_Internal_FIX_Session_details", "ID,PP_ID,Asset,Sender,Target,DeliverTo,PriceOrder,PayOff,Config,Entity,Mode",
+                    "1,PPEQ,EQ,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
+                    "2,PPSIM,EQ,PELRORIO,LP121,,BOTH,,,7,SIM",
+                    "3,PPFXD,FXD,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
+                    "4,PPEM,EQC,PELRORIO,LP121,,BOTH,," + config + ",7,EM");
+                _b.Settings();
+                Call("FIXRFS", "IFIXRFS", "InitializeFIXConnection", "");
+            }
+        }
+
+        private static void Accept()
+        {
+            while (true)
+            {
+                TcpClient client = _acceptor.AcceptTcpClient();
+                new Thread(() =>
+                {
+                    var buffer = new byte[8192];
+                    int read;
+                    try
+                    {
+                        while ((read = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                            lock (Received) Received.Append(Encoding.UTF8.GetString(buffer, 0, read).Replace('\x01', '|'));
+                    }
+                    catch (IOException) { }
+                }) { IsBackground = true }.Start();
+            }
+        }
+
+        /// <summary>The FIX message the acceptor got that holds the text, waiting for it a while; null if none came.</summary>
+        private static string Sent(string text)
+        {
+            for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 15000; Thread.Sleep(100))
+            {
+                lock (Received)
+                {
+                    string all = Received.ToString();
+                    int at = all.IndexOf(text, StringComparison.Ordinal);
+                    if (at >= 0)
+                    {
+                        int start = all.LastIndexOf("8=FIX", at, StringComparison.Ordinal);
+                        int end = all.IndexOf("|10=", at, StringComparison.Ordinal);
+                        return all.Substring(start, (end < 0 ? all.Length : end) - start);
+                    }
+                }
+            }
+            return null;
+        }
+
+        private string WaitSql(string text)
+        {
+            string sql = _b.SqlOutput;
+            for (var watch = Stopwatch.StartNew(); !sql.Contains(text) && watch.ElapsedMilliseconds < 15000; sql = _b.SqlOutput) Thread.Sleep(200);
+            return sql;
+        }
+
+        private (HttpStatusCode Status, string Body) Call(string service, string contract, string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, service), contract, operation, body);
+        }
+
+        [Fact]
+        public void InitializeFIXConnection_LogsOnToTheMappedAcceptor()
+        {
+            Assert.NotNull(Sent("35=A|"));
+            Assert.Contains("49=PELRORIO|", Sent("35=A|"));
+            Assert.Contains("56=LP121|", Sent("35=A|"));
+            Assert.Contains("usp_Get_Internal_FIX_Session_details", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void EQCRFQRequest_FIXToFIXSession_SendsTheRFQAsQuoteRequest()
+        {
+            _b.Settings("EQC_ROUTER_Setup,Y,0,Y");
+            _b.Rows("usp_Get_All_Pending_RFQ_To_XML_fixtofix", "ER_QuoteRequestId,ER_PP_ID,ER_Entity_ID,ER_Type", "E121A,PPEQ,7,ELN");
+
+            var (status, body) = Call("FIXEQC", "IFIXEQC", "EQCRFQRequest2", "<RFQID>E121A</RFQID><product>eln</product>");
+
+            Assert.True(200 == (int)status, body);
+            string sent = Sent("131=E121A|");
+            Assert.NotNull(sent);
+            Assert.Contains("35=R|", sent);
+            Assert.Contains("\"ER_Type\":\"ELN\"", sent);
+            Assert.Contains("usp_Get_All_Pending_RFQ_To_XML_fixtofix @csvRFQId=E121A", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void EQCRFQRequest_Bulk_SimulatorSessionWaitsForTheSimulatedPrice()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_ELN_RFQ_Data_fixtofix", "ER_QuoteRequestId,ER_PP_ID,ER_Entity_ID,ER_Type", "E121B,PPSIM,7,ELN");
+            _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_Quote_Response_at:datetime", "E121B,2026-03-02");
+
+            var (status, body) = Call("FIXEQC", "IFIXEQC", "EQCRFQRequest1",
+                "<BulkRFQRequest " + Dc + "><a:EQCBulkRFQRequest><a:PPIDS>PPSIM</a:PPIDS><a:Product>ELN</a:Product><a:RFQIDS>E121B</a:RFQIDS></a:EQCBulkRFQRequest></BulkRFQRequest><product>eln</product>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ELN_Price_Response_Details", WaitSql("EP_ER_QuoteRequestId"));
+            Assert.Null(Sent("131=E121B|"));
+        }
+
+        [Fact]
+        public void EQCOrderRequest_SendsTheOrderAndQueuesTheSellSideEmail()
+        {
+            _b.Settings("EQC_EnableSellSideOrderNotification,Y,0,Y");
+            _b.Rows("usp_Get_Pending_Order_Details_With_LP_ID_FixtoFix", "ER_QuoteRequestId,ER_PP_ID,ER_Entity_ID,ER_Type", "E121C,PPEQ,7,ELN");
+
+            var (status, body) = Call("FIXEQC", "IFIXEQC", "EQCOrderRequest", "<RFQIDs>E121C</RFQIDs>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("35=D|", Sent("131=E121C|"));
+            Assert.Contains("usp_Send_Order_Notification_Email @RFQID=E121C @isDatabaseEmailerEnabled=0 @ExternalOrderStatus=Order Placed", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void EQCOrderCancelRequest_UnmappedProvider_SendsNothing_MappedSendsTheCancel()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_EQ_Pending_Order_Cancel_Details_With_LP_ID_FixToFix", "ER_QuoteRequestId,ER_PP_ID,ER_Entity_ID,ER_Type", "E121D,PPNONE,7,ELN");
+            Call("FIXEQC", "IFIXEQC", "EQCOrderCancelRequest", "<RFQIDs>E121D</RFQIDs>");
+            _b.Rows("usp_Get_EQ_Pending_Order_Cancel_Details_With_LP_ID_FixToFix", "ER_QuoteRequestId,ER_PP_ID,ER_Entity_ID,ER_Type", "E121E,PPEQ,7,ELN");
+
+            var (status, body) = Call("FIXEQC", "IFIXEQC", "EQCOrderCancelRequest", "<RFQIDs>E121E</RFQIDs>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("35=F|", Sent("131=E121E|"));
+            Assert.Null(Sent("131=E121D|"));
+        }
+
+        [Fact]
+        public void SendSuitabilityRequestToLP_AndSendOrderAckToLP_SendThePendingRequest_NoneFails()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_EQC_Pending_Suitability_Request_Details_WithRFQId", "DownStream_PP_ID,ER_Entity_ID", "PPEQ,7");
+
+            var (_, suitability) = Call("FIXEQC", "IFIXEQC", "SendSuitabilityRequestToLP", "<RFQID>E121F</RFQID><userID>u1</userID>");
+            var (_, ack) = Call("FIXEQC", "IFIXEQC", "SendOrderAckToLP", "<RFQID>E121G</RFQID>");
+            _b.Rows("usp_Get_EQC_Pending_Suitability_Request_Details_WithRFQId", "DownStream_PP_ID,ER_Entity_ID");
+            var (_, none) = Call("FIXEQC", "IFIXEQC", "SendSuitabilityRequestToLP", "<RFQID>E121H</RFQID><userID>u1</userID>");
+
+            Assert.Contains("<SendSuitabilityRequestToLPResult>true</SendSuitabilityRequestToLPResult>", suitability);
+            Assert.Contains("35=AJ|", Sent("131=E121F|"));
+            Assert.Contains("<SendOrderAckToLPResult>true</SendOrderAckToLPResult>", ack);
+            Assert.Contains("35=8|", Sent("131=E121G|"));
+            Assert.Contains("<SendSuitabilityRequestToLPResult>false</SendSuitabilityRequestToLPResult>", none);
+        }
+
+        [Fact]
+        public void FXDRFSRequest_SendsTheRowsOfTheSessionsProvider_NoRowsFails()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_FXO_Pending_Price_RFQ_Details_WithRFQId", "FR_RFQ_ID,FPRD_GFPRD_ID,FR_Entity_ID,FR_Product_Type", "D121A,PPFXD,7,FXOPT", "D121A,PPOTHER,7,FXOPT");
+
+            var (_, body) = Call("FIXFXD", "IFIXFXD", "FXDRFSRequest", "<RFQID>D121A</RFQID><userID>u1</userID>");
+            _b.Rows("usp_Get_FXO_Pending_Price_RFQ_Details_WithRFQId", "FR_RFQ_ID,FPRD_GFPRD_ID,FR_Entity_ID,FR_Product_Type");
+            var (_, none) = Call("FIXFXD", "IFIXFXD", "FXDRFSRequest", "<RFQID>D121B</RFQID><userID>u1</userID>");
+
+            Assert.Contains("<FXDRFSRequestResult>true</FXDRFSRequestResult>", body);
+            string sent = Sent("131=D121A|");
+            Assert.Contains("35=R|", sent);
+            Assert.DoesNotContain("PPOTHER", sent);
+            Assert.Contains("<FXDRFSRequestResult>false</FXDRFSRequestResult>", none);
+        }
+
+        [Fact]
+        public void FXDOrderRequest_SendsTheOrder_NoPendingOrderSucceedsWithNothingToSend()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_FXO_Pending_Price_Order_Details_WithRFQId", "FR_RFQ_ID,FPRD_GFPRD_ID,FR_Entity_ID,FR_Product_Type", "D121C,PPFXD,7,FXOPT");
+
+            var (_, body) = Call("FIXFXD", "IFIXFXD", "FXDOrderRequest", "<OrderID>D121C</OrderID><userID>u1</userID>");
+            _b.Rows("usp_Get_FXO_Pending_Price_Order_Details_WithRFQId", "FR_RFQ_ID,FPRD_GFPRD_ID,FR_Entity_ID,FR_Product_Type");
+            var (_, none) = Call("FIXFXD", "IFIXFXD", "FXDOrderRequest", "<OrderID>D121D</OrderID><userID>u1</userID>");
+
+            Assert.Contains("ResultFlag>true</", body);
+            Assert.Contains("35=D|", Sent("131=D121C|"));
+            Assert.Contains("Order Details not found for DCDRFQID : D121D", none);
+            Assert.Contains("ResultFlag>true</", none);
+        }
+
+        [Fact]
+        public void SendOrderExecAckToLP_SendsTheExecutionAcknowledgement()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_FXO_Pending_Price_Order_ExecAck_Details_WithRFQId", "FR_RFQ_ID,FPRD_GFPRD_ID,FR_Entity_ID,FR_Product_Type", "D121E,PPFXD,7,FXOPT");
+
+            var (_, body) = Call("FIXFXD", "IFIXFXD", "SendOrderExecAckToLP", "<OrderID>D121E</OrderID><userID>u1</userID>");
+
+            Assert.Contains("<SendOrderExecAckToLPResult>true</SendOrderExecAckToLPResult>", body);
+            Assert.Contains("35=BN|", Sent("131=D121E|"));
+        }
+
+        [Fact]
+        public void RFQRequest_AndOrderRequest_EmailSession_SendAndRecordTheFlags()
+        {
+            var (status, body) = Call("FIXRFS", "IFIXRFS", "RFQRequest", "<RFQRequestDetails " + Dc + "><a:AssetClass>EQC</a:AssetClass><a:EntityID>7</a:EntityID>"
+                + "<a:Payoff>ELN</a:Payoff><a:PriceProviderDetails><a:PriceProviderDetails><a:PPCode>EM1</a:PPCode><a:PPID>PPEM</a:PPID><a:PPXML>&lt;q/&gt;</a:PPXML>"
+                + "<a:RFQID>R121A</a:RFQID><a:SubtemplateCode>ELN</a:SubtemplateCode></a:PriceProviderDetails></a:PriceProviderDetails></RFQRequestDetails>");
+            Call("FIXRFS", "IFIXRFS", "OrderRequest", "<OrderRequestDetails " + Dc + "><a:AssetClass>EQC</a:AssetClass><a:EntityID>7</a:EntityID><a:OrderDetails>&lt;o/&gt;</a:OrderDetails>"
+                + "<a:PPID>PPEM</a:PPID><a:Payoff>eln</a:Payoff><a:RFQID>R121B</a:RFQID><a:SubTemplateCode>ELN</a:SubTemplateCode></OrderRequestDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("35=R|", Sent("131=R121A|"));
+            Assert.Contains("35=D|", Sent("131=R121B|"));
+            string sql = WaitSql("@RFQ_Request_ID=R121B");
+            string lines = string.Join("\n", sql.Split('\n').Where(l => l.Contains("R121")));
+            Assert.True(sql.Contains("usp_Update_ELN_RFQ_Quote_Request_YN @RFQ_Request_ID=R121A @QuoteRequest_YN=N"), lines);
+            Assert.True(sql.Contains("usp_Update_ELN_Order_Requested_YN @RFQ_Request_ID=R121B @Order_Requested_YN=Y"), lines);
+        }
+
+        [Fact]
+        public void SendResponse_AndSendEmailNotification_EmailSession_SendTheQuoteAndTheEmail()
+        {
+            _b.Rows("usp_Get_AppTable_RFQ_ResponseDetails_SellSide", "PayOff,AssetClass,EntityID,PP_ID,PP_CODE,QuoteXML,ResponseType,RFQID,SubTemplateCode,TemplateID,UserID,QuoteID,ExtOrderID",
+                "ELN,EQC,7,PPEM,EM1,<quote/>,QUOTE,R121C,ELN,T1,u1,Q9,");
+            _b.Rows("usp_Get_Email_Notitication_Details_SellSide", "PayOff,AssetClass,EntityID,PP_ID,PP_CODE,RFQID,SubTemplateCode,TemplateID,UserID",
+                "ELN,EQC,7,PPEM,EM1,R121D,ELN,T1,u1");
+
+            Call("FIXResponseAndNotification", "IFIXResponseAndNotification", "SendResponse", "<NoteMasterID>N1</NoteMasterID><RFQID>R121C</RFQID><UserID>u1</UserID>");
+            Call("FIXResponseAndNotification", "IFIXResponseAndNotification", "SendEmailNotification",
+                "<EmailNotificationDetails " + Dc + "><a:EmailSubject>Order placed</a:EmailSubject><a:NoteMasterID>N2</a:NoteMasterID></EmailNotificationDetails>");
+
+            string quote = Sent("131=R121C|");
+            Assert.Contains("35=S|", quote);
+            Assert.Contains("117=Q9|", quote);
+            string email = Sent("164=R121D|");
+            Assert.Contains("35=C|", email);
+            Assert.Contains("147=Order placed|", email);
+        }
+    }
+}
