@@ -43,7 +43,8 @@ namespace BackEnd.Tests
                     "1,PPEQ,EQ,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
                     "2,PPSIM,EQ,PELRORIO,LP121,,BOTH,,,7,SIM",
                     "3,PPFXD,FXD,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
-                    "4,PPEM,EQC,PELRORIO,LP121,,BOTH,," + config + ",7,EM");
+                    "4,PPEM,EQC,PELRORIO,LP121,,BOTH,," + config + ",7,EM",
+                    "5,PPFXC,FXC,PELRORIO,LP121,,BOTH,," + config + ",7,FF");
                 _b.Settings();
                 Call("FIXRFS", "IFIXRFS", "InitializeFIXConnection", "");
             }
@@ -245,8 +246,8 @@ namespace BackEnd.Tests
             Assert.Contains("35=D|", Sent("131=R121B|"));
             string sql = WaitSql("@RFQ_Request_ID=R121B");
             string lines = string.Join("\n", sql.Split('\n').Where(l => l.Contains("R121")));
-            Assert.True(sql.Contains("usp_Update_ELN_RFQ_Quote_Request_YN @RFQ_Request_ID=R121A @QuoteRequest_YN=N"), lines);
-            Assert.True(sql.Contains("usp_Update_ELN_Order_Requested_YN @RFQ_Request_ID=R121B @Order_Requested_YN=Y"), lines);
+            Assert.True(sql.Contains("usp_Update_ELN_RFQ_Quote_Request_YN  @RFQ_Request_ID=R121A @QuoteRequest_YN=N"), lines);
+            Assert.True(sql.Contains("usp_Update_ELN_Order_Requested_YN  @RFQ_Request_ID=R121B @Order_Requested_YN=Y"), lines);
         }
 
         [Fact]
@@ -267,6 +268,53 @@ namespace BackEnd.Tests
             string email = Sent("164=R121D|");
             Assert.Contains("35=C|", email);
             Assert.Contains("147=Order placed|", email);
+        }
+
+        private const string FXRow = "FR_RFQ_ID,RFQ_ID,FR_Entity_ID:bigint,FR_Deal_Product,FR_Future_Settlement_Date1";
+
+        private string FXRequest(string rfq)
+        {
+            return "<a:External_Quote_ID>X1</a:External_Quote_ID><a:Price_Provider_ID>PPFXC</a:Price_Provider_ID><a:RFQ_ID>" + rfq + "</a:RFQ_ID><a:RFQ_Request_ID>" + rfq + "Q</a:RFQ_Request_ID>";
+        }
+
+        [Fact]
+        public void FXRFSRequest_FIXToFIXProvider_SendsTheRFQWithItsSettlementDate()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_FX_Pending_Price_RFQ_Details_WithLP_ID_RFS", FXRow, "C121A,C121A,7,FXC,02-Mar-2026");
+
+            var (status, body) = Call("FIXFXRFS", "IFIXFXRFS", "FXRFSRequest", "<RequestFromClient " + Dc + ">" + FXRequest("C121A") + "</RequestFromClient>");
+
+            Assert.True(200 == (int)status, body);
+            string sent = Sent("131=C121A|");
+            Assert.Contains("35=R|", sent);
+            Assert.Contains("\"FR_Future_Settlement_Date1\":\"2026-03-02\"", sent);
+        }
+
+        [Fact]
+        public void FXOrderRequest_FIXToFIXProvider_SendsTheOrderAndMarksItRequested()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_FX_Pending_Price_Order_Details_WithLP_ID_RFS", FXRow, "C121B,C121B,7,FXC,02-Mar-2026");
+
+            var (status, body) = Call("FIXFXRFS", "IFIXFXRFS", "FXOrderRequest", "<PriceProviderOrderBooking " + Dc + ">" + FXRequest("C121B") + "</PriceProviderOrderBooking>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("35=D|", Sent("131=C121B|"));
+            Assert.Contains("usp_Update_PriceRequestedAt_Order_Details_WithLP @RFQ_ID=C121B @PriceProvider_ID=PPFXC @ExternalQuoteID=X1", WaitSql("usp_Update_PriceRequestedAt_Order_Details_WithLP"));
+        }
+
+        [Fact]
+        public void FXQuoteCancelRequest_ReadsTheOrder_NoEntityGivenSendsNoCancel()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_FX_Pending_Price_Order_Details_WithLP_ID_RFS", FXRow, "C121C,C121C,7,FXC,02-Mar-2026");
+
+            var (status, body) = Call("FIXFXRFS", "IFIXFXRFS", "FXQuoteCancelRequest", "<PriceProviderQuoteCancel " + Dc + ">" + FXRequest("C121C") + "</PriceProviderQuoteCancel>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("usp_Get_FX_Pending_Price_Order_Details_WithLP_ID_RFS @RFQ_ID=C121C @PriceProvider_ID=PPFXC @ExternalQuoteID=X1", _b.SqlOutput);
+            Assert.Null(Sent("131=C121C|"));
         }
     }
 }
