@@ -233,6 +233,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SendQuoteCancelToLP_SendsEachCancelOnItsOwn()
+        {
+            _b.Settings();
+            const string item = "<a:DC_FXO_QuoteCancel_Data><a:FPRD_GFPRD_ID>PPFXD</a:FPRD_GFPRD_ID><a:FR_Entity_ID>7</a:FR_Entity_ID><a:FR_Product_Type>FXOPT</a:FR_Product_Type><a:FR_RFQ_ID>{0}</a:FR_RFQ_ID></a:DC_FXO_QuoteCancel_Data>";
+
+            var (_, body) = Call("FIXFXD", "IFIXFXD", "SendQuoteCancelToLP", "<DC_FXO_QuoteCancel_Data xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.FIXFXD\">"
+                + string.Format(item, "D121F") + string.Format(item, "D121G") + "</DC_FXO_QuoteCancel_Data><userID>u1</userID>");
+
+            Assert.Contains("<SendQuoteCancelToLPResult>true</SendQuoteCancelToLPResult>", body);
+            string first = Sent("131=D121F|");
+            Assert.Contains("35=Z|", first);
+            Assert.DoesNotContain("D121G", first);
+            Assert.Contains("35=Z|", Sent("131=D121G|"));
+        }
+
+        [Fact]
         public void RFQRequest_AndOrderRequest_EmailSession_SendAndRecordTheFlags()
         {
             var (status, body) = Call("FIXRFS", "IFIXRFS", "RFQRequest", "<RFQRequestDetails " + Dc + "><a:AssetClass>EQC</a:AssetClass><a:EntityID>7</a:EntityID>"
