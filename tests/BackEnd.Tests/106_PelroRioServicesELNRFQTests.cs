@@ -195,5 +195,163 @@ namespace BackEnd.Tests
             Assert.Contains("12.5</yearchngperc>", body);
             Assert.Contains("Get_Share_Info @Sharename=0005.HK", _b.SqlOutput);
         }
+    
+
+        private (System.Net.HttpStatusCode, string) Post(string op, string json)
+        {
+            return _b.PostJson(_b.Address(Part, "ELNRFQ") + "/" + op, json);
+        }
+
+        [Fact]
+        public void CheckForRalvotiaPriceResponseDetails_ReadsTheSolvedColumnOrRejected()
+        {
+            _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_StrikePercentage,EP_OfferPrice", "Q71,85.5,99", "Q72,,99");
+
+            var (status, solved) = Post("CheckForRalvotiaPriceResponseDetails", "{\"strRFQID\":\"Q71\",\"strSolveFor\":\"StrikePercentage\"}");
+            var (_, rejected) = Post("CheckForRalvotiaPriceResponseDetails", "{\"strRFQID\":\"Q72\",\"strSolveFor\":\"StrikePercentage\"}");
+
+            Assert.True(200 == (int)status, solved);
+            Assert.Contains(">85.5</string>", solved);
+            Assert.Contains(">Rejected</string>", rejected);
+            Assert.Contains("EP_StrikePercentage,", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckForAsyncPriceResponsewithMail_NormalisesTimeoutAndRejected()
+        {
+            _b.Rows("usp_Check_Price_Response", "Response", "TIMEOUT");
+            var (status, timeout) = Post("CheckForAsyncPriceResponsewithMail", "{\"strRFQID\":\"Q73\",\"strTimeout\":\"30\"}");
+            _b.Rows("usp_Check_Price_Response", "Response", "rejected ");
+            var (_, rejected) = Post("CheckForAsyncPriceResponsewithMail", "{\"strRFQID\":\"Q74\",\"strTimeout\":\"30\"}");
+
+            Assert.True(200 == (int)status, timeout);
+            Assert.Contains(">Timeout</string>", timeout);
+            Assert.Contains(">Rejected</string>", rejected);
+            Assert.Contains("usp_Check_Price_Response @RFQ_Request_ID=Q74 @timeout=30", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Update_Trade_Proceed_Status_SendsToFIXOnlyForDealerOrSkippedUserGroups()
+        {
+            _b.Settings("EQC_SendAvaloqRequestYN,NO,7,NO", "PerformEQCUsingFIXTOFIX,Y,7,N", "EQC_SendAvaloqRequestYN,YES,8,NO",
+                "PerformEQCUsingFIXTOFIX,Y,8,N", "EQC_UserGroupsToSkipSuitability,\"G2,G1\",8,");
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "8,Singapore,SG,bob,H,Dealer,g1");
+
+            var (status, body) = Post("Update_Trade_Proceed_Status", "{\"ER_QuoteRequestId\":\"R81\",\"Mode\":\"Dealer\",\"sUser\":\"bob\",\"EntityID\":7}");
+            Post("Update_Trade_Proceed_Status", "{\"ER_QuoteRequestId\":\"R82\",\"Mode\":\"User\",\"sUser\":\"bob\",\"EntityID\":7}");
+            Post("Update_Trade_Proceed_Status", "{\"ER_QuoteRequestId\":\"R83\",\"Mode\":\"User\",\"sUser\":\"bob\",\"EntityID\":8}");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Usp_Update_Trade_Proceed_Status @ER_QuoteRequestId=R82", sql);
+            Assert.Contains("Pending_Order_Details_With_LP_ID_FixtoFix @csvRFQId=R81", sql, System.StringComparison.OrdinalIgnoreCase);
+            Assert.DoesNotContain("@csvRFQId=R82", sql);
+            Assert.Contains("@csvRFQId=R83", sql);
+        }
+
+        [Fact]
+        public void Get_RMList_FollowLRCJoinsTheLoginsRMsElseFiltersTheCustomersEntity()
+        {
+            _b.Rows("LRC_List_RM_From_Login", "Rel_Manager_Name,Host,Customer_Entity_Id,DealerActivationFlag:int", "RM1,Desk1,7,0", "RM2,Desk2,8,0");
+
+            var (status, body) = Post("Get_RMList", "{\"strEntityId\":\"7\",\"strLoginName\":\"rm9\",\"FollowLRC_YN\":\"N\",\"strDeptNameYN\":\"\",\"CB_EntityID\":\"\"}");
+            Post("Get_RMList", "{\"strEntityId\":\"7\",\"strLoginName\":\"rm9\",\"FollowLRC_YN\":\" y \",\"strDeptNameYN\":\"Y\",\"CB_EntityID\":\"NO\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Desk1</Host>", body);
+            Assert.DoesNotContain("Desk2", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND L.Login_Entity_Id =  @strEntityId", sql);
+            Assert.Contains("' (' + L2.DeptName + ')'", sql);
+        }
+
+        [Fact]
+        public void Get_RFQ_Details_Chart_PicksTheRankingByProduct()
+        {
+            _b.Rows("Get_Best_PriceProvider_Ranking_DRAFCN", "MaxStrikePercentage,MinStrike", "97,80");
+
+            var (status, body) = Post("Get_RFQ_Details_Chart", "{\"ProductType\":\"DRA/FCN\",\"strUserName\":\"u7\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">97</MaxStrikePercentage>", body);
+            Assert.Contains("Get_Best_PriceProvider_Ranking_DRAFCN @CreatedBy=u7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetBusinessTradeDate_PastTheCutOffRollsOverTheWeekend()
+        {
+            _b.Rows("Note_Exchange", "Cut_off_time", "00:00:00");
+            _b.Rows("func_Holiday_Checking_EQC", "Result:datetime", "2026-03-09");
+
+            var (status, body) = Post("GetBusinessTradeDate", "{\"exchange\":\"HKEX\",\"Trade_Date\":\"06-Mar-2026\",\"Input_Date\":\"06-Mar-2026\",\"GapTime\":0,"
+                + "\"Base_Ccy\":\"USD\",\"Quanto_ccy\":\"HKD\",\"BankLocalCcy\":\"SGD\",\"DateMode\":\"F\",\"EnableDynamicWeekendCheck\":\"N\",\"Home_LocalCcy\":\"SGD\","
+                + "\"EntityId\":\"7\",\"CheckHomeLocalCcyHoliday\":\"N\",\"Tenor_Code\":\"\",\"EnableMonthEndConcept\":\"N\"}");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Exchange=HKEX", sql);
+            Assert.Contains("@Input_Date=09-Mar-2026 @Trade_Date=06-Mar-2026", sql);
+            Assert.Contains("@Input_Date=10-Mar-2026 @Trade_Date=06-Mar-2026", sql);
+        }
+
+        [Fact]
+        public void GetUserLimit_ReadsTheLimitOutput()
+        {
+            _b.Rows("usp_Get_User_Limit", "MaxLimit:decimal", "2500000");
+
+            var (status, body) = Post("GetUserLimit", "{\"sLoginUser\":\"u7\",\"sCcy\":\"USD\",\"sPrd\":\"ELN\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">2500000</double>", body);
+            Assert.Contains("usp_Get_User_Limit @LoginUser=u7 @Ccy=USD @Product=ELN", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_NotionalLimitCheck_PutsTheNotionalIntoTheBandQuery()
+        {
+            _b.Rows("BandNotional", "BandCode,DenominationCcy,BN_Entity_Id,Product_Code", "B1,USD,7,ELN", "B2,EUR,7,ELN");
+
+            var (status, body) = Post("Get_NotionalLimitCheck", "{\"userNotional\":1500000,\"entityID\":\"7\",\"productCode\":\"ELN\",\"noteCcy\":\"USD\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("(1500000 BETWEEN LowerBound AND UpperBound)", _b.SqlOutput);
+        }
+
+        // Family: the operations that run one SELECT with their arguments as parameters and return its rows (GetOrderPlacingEligibilityForOldRFQs*, Get_PerDayTRadingLimit, Fun_* table functions ...).
+        [Fact]
+        public void GetOrderPlacingEligibilityForOldRFQs_ReturnsTheQuotesRow()
+        {
+            _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_Active_YN,EP_Trade_Proceed_YN", "Q75,Y,N", "Q76,N,N");
+
+            var (status, body) = Post("GetOrderPlacingEligibilityForOldRFQs", "\"Q75\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Y</EP_Active_YN>", body);
+            Assert.DoesNotContain(">N</EP_Active_YN>", body);
+        }
+
+        [Fact]
+        public void getELNQuoteEmailData_PassesTheRecordedClickToTheFunction()
+        {
+            _b.Rows("usp_updateOrderEmailClick", "CurrentDateTime", "02-Mar-2026 10:15");
+            _b.Rows("getELNOrderEmailDetails", "RFQID,Product", "R85,ELN");
+
+            var (status, body) = Post("getELNQuoteEmailData", "{\"rfqID\":\"R85\",\"Entity_ID\":\"7\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ELN</Product>", body);
+            Assert.Contains("@rfqID=R85 @OrderEmailClick=02-Mar-2026 10:15 @Entity_ID=7", _b.SqlOutput);
+        }
+
+        // Family: the Insert_*_DefaultSettings operations, one procedure in a transaction.
+        [Fact]
+        public void Insert_ELN_DefaultSettings_CallsTheProcedure()
+        {
+            var (status, body) = Post("Insert_ELN_DefaultSettings", "{\"o_strXMLNote_DefaultValues\":\"<D/>\",\"Entity_ID\":\"7\",\"Login_Id\":\"u7\",\"Application_ID\":\"1\",\"Setting_Type\":\"S\",\"Created_By\":\"u7\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true</boolean>", body);
+            Assert.Contains("usp_Insert_ELN_DefaultSettings @xmlDefaultSettings=<D/> @Entity_Id=7", _b.SqlOutput);
+        }
     }
 }
