@@ -343,7 +343,7 @@ namespace BackEnd.Tests
             Assert.Contains("@rfqID=R85 @OrderEmailClick=02-Mar-2026 10:15 @Entity_ID=7", _b.SqlOutput);
         }
 
-        // Family: the Insert_*_DefaultSettings operations, one procedure in a transaction.
+        // Family: the Insert_*_DefaultSettings and Insert_Into*_RFQ (XML) operations, one procedure in a transaction.
         [Fact]
         public void Insert_ELN_DefaultSettings_CallsTheProcedure()
         {
