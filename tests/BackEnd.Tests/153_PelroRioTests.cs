@@ -673,5 +673,266 @@ namespace BackEnd.Tests
             Has(body, "i:nil=\"true\"");
             Assert.DoesNotContain("AppName", body);
         }
+
+        private const string MakerHeader = "UserID,UserGroupID,ProposedBy,ProposedLoginStatus,CurrentLoginStatus,ProposedActiveStatus:bit,CurrentActiveStatus:bit,AutoCreateRM:bit,Checker_Proposal_ID:int,APR_Status,Maker_IUDType"
+            + ",IP_Address,Host,External_ID,Primary_Email_Address,Secondary_Email_Address,Primary_Phone_Number,Secondary_Phone_Number,L_LogonHoursBitmap,L_Login_ADDomain,DeptName,Region,MFARequired";
+        private const string MakerRow = "jdoe,GRP1,maker1,D,E,0,1,0,7,P,U,127.0.0.1,host1,X77,j@x.com,k@x.com,1,2,FFFF,DOM,Sales,EU,false";
+
+        [Fact]
+        public void CheckerRejections_RecordTheDecisionOnThePendingProposal_AndMissAnother()
+        {
+            _b.Rows("Login_Maker", MakerHeader, MakerRow);
+
+            Has(Checker("RejectMakerRequestForLoginStatusModification", 7), "RejectMakerRequestForLoginStatusModificationResult>true<");
+            Has(Checker("RejectMakerRequestForUserDetailsModification", 7), "RejectMakerRequestForUserDetailsModificationResult>true<");
+            Has(Checker("RejectMakerRequestForExistingUserAuthorisationStatusModification", 7), ">Success<");
+            Assert.Contains("@APR_Status=R @Checker_Proposal_ID=7", _b.SqlOutput);
+
+            Has(Checker("ApproveMakerRequestForLoginStatusModification", 8), "ApproveMakerRequestForLoginStatusModificationResult>false<");
+            Has(Checker("ApproveMakerRequestForUserDetailsModification", 8), "ApproveMakerRequestForUserDetailsModificationResult>false<");
+        }
+
+        [Fact]
+        public void ApproveMakerRequestForLoginStatusModification_OverridesTheLoginStatus()
+        {
+            UserRows();
+            _b.Rows("Login_Maker", MakerHeader, MakerRow);
+            int from = _b.SqlOutput.Length;
+
+            Has(Checker("ApproveMakerRequestForLoginStatusModification", 7), "ApproveMakerRequestForLoginStatusModificationResult>true<");
+            Assert.Contains("@APR_Status=A @Checker_Proposal_ID=7", _b.SqlOutput.Substring(from));
+        }
+
+        [Fact]
+        public void PendingLoginStatusProposals_ListTheSysAdmMakersProposals()
+        {
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "1,Main,M,aut,H,SysAut,ADM");
+            _b.Rows("vuPendingUserStatusChangeProposals", "UserID,UserGroupID,ProposedBy,MakerRole,Maker_IUDSubType,ProposalID:bigint",
+                "jdoe,GRP1,maker1,SysAdm,MLSUR,7", "ann,GRP1,maker2,EntAdm,MLSUR,8");
+
+            string body = Admin("GetPendingMakerRequestsForLoginStatusModification", "<SessionUserID>aut</SessionUserID><SessionUserRole>SysAut</SessionUserRole>").Item2;
+            Has(body, ">maker1<");
+            Assert.DoesNotContain("maker2", body);
+
+            body = Admin("GetFilteredPendingMakerRequestsForLoginStatusModification", "<Request xmlns:m=\"http://PelroRio/DataContracts/LSS/14/JUN/2018/MakerProposalRetrievalRequest/\">"
+                + "<m:SearchFor>ann</m:SearchFor><m:SearchIn>UserID</m:SearchIn><m:SessionUserID>aut</m:SessionUserID><m:SessionUserRole>SysAut</m:SessionUserRole></Request>").Item2;
+            Assert.DoesNotContain("maker", body);
+        }
+
+        [Fact]
+        public void GetStatusMaintenanceInfoOfUser_ReadsTheStatusOfAFoundUser_ElseABlankOne()
+        {
+            _b.Rows("Login", "UserID,L_ID", "jdoe,jdoe");
+            _b.Rows("vu_LOGIN_STATUS", "UserID,LoginID,CurrentStatus,CurrentStatusDescription,GroupID", "jdoe,jdoe,D,Deactivated,GRP1");
+
+            Has(Admin("GetStatusMaintenanceInfoOfUser", "<SessionUserId>admin</SessionUserId><SessionUserRole>SysAdm</SessionUserRole><SearchedUserId>jdoe</SearchedUserId>").Item2, "CurrentStatusDescription>Deactivated<");
+            Assert.DoesNotContain("Deactivated", Admin("GetStatusMaintenanceInfoOfUser", "<SessionUserId>admin</SessionUserId><SessionUserRole>SysAdm</SessionUserRole><SearchedUserId>ann</SearchedUserId>").Item2);
+        }
+
+        [Fact]
+        public void UserAgreement_IsAcceptedForAUserWithAMiscRow_AndReadBack()
+        {
+            _b.Rows("Login_Misc", "UserAgreementAcceptance:bit,L_ID", "1,jdoe");
+            const string jdoe = "<LoggedInUserID>jdoe</LoggedInUserID><LoggedInUserGroupID>GRP1</LoggedInUserGroupID><LoggedInUserRole>EntAdm</LoggedInUserRole><LoggedInUserHomeEntityID>1</LoggedInUserHomeEntityID>";
+
+            Has(Admin("AcceptUserAgreement", jdoe).Item2, "AcceptUserAgreementResult>true<");
+            Has(Admin("AcceptUserAgreement", jdoe.Replace("jdoe", "ann")).Item2, "AcceptUserAgreementResult>false<");
+            Has(Admin("HasAcceptedUserAgreement", jdoe).Item2, "HasAcceptedUserAgreementResult>true<");
+            Has(Admin("HasAcceptedUserAgreement", jdoe.Replace("jdoe", "ann")).Item2, "HasAcceptedUserAgreementResult>false<");
+        }
+
+        private string RoleConflicts(string user, string external)
+        {
+            var (status, body) = Admin("CheckExternalUserRoleConflicts", "<Request xmlns:r=\"http://PelroRio/DataContracts/LSS/06/FEB/2018/ExternalUserRoleConflictCheckRequest/\">"
+                + "<r:ExternalUserID>" + external + "</r:ExternalUserID><r:PelroRioEntityID>1</r:PelroRioEntityID><r:PelroRioGroupID>GRP1</r:PelroRioGroupID><r:PelroRioGroupRole>EntAdm</r:PelroRioGroupRole>"
+                + "<r:PelroRioUserID>" + user + "</r:PelroRioUserID></Request>");
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void CheckExternalUserRoleConflicts_AsksTheProcedureOnlyForAMappedExternalID()
+        {
+            _b.Rows("PELRORIO_CheckExternalUserIDAlreadyMappped", "ErrorCode:int,ResponseMessage,ConflictingMappingFound:bit", "3,Mapped to GRP2,1");
+
+            Has(RoleConflicts("", "X1"), "PelroRio user id should not be empty!");
+            Has(RoleConflicts("jdoe", ""), "MappingConflicts>false<");
+            string body = RoleConflicts("jdoe", "X1");
+            Has(body, "MappingConflicts>true<");
+            Has(body, "Mapped to GRP2");
+            Assert.Matches("PELRORIO_CheckExternalUserIDAlreadyMappped[^\n]*<ExternalUserID>X1<", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetLoginStatusMasterList_ReadsTheStatusCodes()
+        {
+            _b.Rows("StatusMaster", "Code,Description", "D,Deactivated");
+
+            Has(Admin("GetLoginStatusMasterList", "").Item2, "Description>Deactivated<");
+        }
+
+        private string ValidateLoginID(string login)
+        {
+            return Admin("ValidateLoginIDExist", "<LoginID>" + login + "</LoginID><EmailID>j@x.com</EmailID><IPAddress>127.0.0.1</IPAddress><PasswordHistoryCount>3</PasswordHistoryCount>"
+                + "<LSS_Password_NotificationMethod>EMAIL</LSS_Password_NotificationMethod><UsePasswordHistory>N</UsePasswordHistory><EnableMultiEntity>N</EnableMultiEntity><GlobalServerDateTime>2026-01-02</GlobalServerDateTime>").Item2;
+        }
+
+        [Fact]
+        public void ValidateLoginIDExist_RefusesPendingDisabledAndUnknownLogins()
+        {
+            _b.Rows("NewLogin", "L_Id,U_Id,Primary_Email_Address", "ann,GRP1,j@x.com");
+            _b.Rows("Login", "Login_Entity_Id:int,U_Id,Primary_Email_Address,L_Status,Active:bit,Lockrequest_YN,L_ID", "1,GRP1,j@x.com,D,1,N,jdoe", "1,GRP1,j@x.com,E,0,N,bob");
+
+            Has(ValidateLoginID("ann"), "User ann is not authorised,please contact authoriser !!");
+            Has(ValidateLoginID("jdoe"), "User jdoe is disabled, please contact your administrator !!");
+            Has(ValidateLoginID("bob"), "User bob is Deactivated, please contact your authoriser !!");
+            Has(ValidateLoginID("eve"), "Invalid user name or email id");
+        }
+
+        [Fact]
+        public void Change_PasswordOverride_AutoGenerate_WritesAGeneratedPassword()
+        {
+            UserRows();
+
+            string body = Admin("Change_PasswordOverride_AutoGenerate", "<I_UserId>jdoe</I_UserId><I_PasswordHistoryCount>3</I_PasswordHistoryCount><I_UsePasswordHistory>N</I_UsePasswordHistory>"
+                + "<I_EnableMultiEntity>N</I_EnableMultiEntity><I_GroupID>GRP1</I_GroupID><I_GlobalServerDateTime>2026-01-02</I_GlobalServerDateTime><I_IPAddress>127.0.0.1</I_IPAddress>"
+                + "<I_isNewLogin>N</I_isNewLogin><I_AutoGenPasswd>true</I_AutoGenPasswd><I_PasswdLength>10</I_PasswdLength><I_LSS_Password_NotificationMethod>EMAIL</I_LSS_Password_NotificationMethod>"
+                + "<I_Loggedin_LID>admin</I_Loggedin_LID><I_ChangePass_YN>YES</I_ChangePass_YN>").Item2;
+
+            Assert.Matches("I_NewPwd>[^<]+</", body);
+            Assert.Contains("Update Login set Password_1=@EncryptedData", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LockedLogin_IsAuthorised_AndItsLockRequestCleared()
+        {
+            _b.Rows("Login", LoginHeader + ",Password_1", LoginRow("Kite42x", "E", "", "") + ",p1");
+            const string args = "<strLoginIDToAuthorise>jdoe</strLoginIDToAuthorise><strIP>127.0.0.1</strIP><sLoginID>admin</sLoginID>";
+
+            Has(Admin("Authorise_Locked_Login", args).Item2, "Authorise_Locked_LoginResult>true<");
+            Assert.Contains("Set L_Status='D'", _b.SqlOutput);
+            Has(Admin("Update_LockRequest_YN", args).Item2, "Update_LockRequest_YNResult>true<");
+            Assert.Contains("set LockRequest_YN=NULL", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DeleteNewGroup_DeletesThePendingGroup_ElseFails()
+        {
+            _b.Rows("NewUser", "NU_Id,Role", "GRP9,EntAdm");
+            string Delete(string group) => Admin("DeleteNewGroup", "<GroupDeletionRequest xmlns:d=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioGroupDeletionRequest/\">"
+                + "<d:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</d:AuditInfo><d:GroupInfo xmlns:g=\"" + GroupNs + "\"><g:GroupID>" + group + "</g:GroupID></d:GroupInfo></GroupDeletionRequest>").Item2;
+
+            Has(Delete("GRP9"), ">Success<");
+            Assert.Contains("DELETE FROM NewUser WITH(ROWLOCK) WHERE NU_ID = 'GRP9'", _b.SqlOutput);
+            Has(Delete("GRP8"), "Group deletion failed!");
+        }
+
+        private const string AppNs = "http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioApplicationInfoDTO/";
+
+        [Fact]
+        public void DeleteRegistrationData_KeepsApplicationsMappedToUsers()
+        {
+            _b.Settings("RestrictDeletionOfApplicationsMappedToUser,Y,0,");
+            _b.Rows("ApplicationAccess", "App_Id,Application_Access:bit", "APP1,1");
+
+            var (status, body) = Admin("DeleteRegistrationData", "<RegistrationDataToBeDeleted xmlns:r=\"" + AppNs + "\">"
+                + "<r:PelroRioApplicationInfoDTO><r:AppId>APP1</r:AppId><r:AppName>One</r:AppName></r:PelroRioApplicationInfoDTO>"
+                + "<r:PelroRioApplicationInfoDTO><r:AppId>APP2</r:AppId><r:AppName>Two</r:AppName></r:PelroRioApplicationInfoDTO></RegistrationDataToBeDeleted>"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "[One] deletion failed. Reason:- Mapped to one or more users!");
+            Has(body, "1 of 2 record(s) deleted successfully.");
+        }
+
+        [Fact]
+        public void GetFilteredRegistrationData_SearchesTheNames_AndDecryptsThePassword()
+        {
+            _b.Rows("Registeration", "AppId,AppName,AppPassword,AppExpiryDate", "APP1,One," + Enc("pw9") + ",x");
+
+            string body = Admin("GetFilteredRegistrationData", "<SearchedOn>AppName</SearchedOn><SearchedFor>O'k</SearchedFor>").Item2;
+
+            Has(body, "AppPassword>pw9<");
+            Assert.Contains("App_Name LIKE '%O''k%'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UnAuthorizeGroup_GivesTheProceduresAnswerPerGroup()
+        {
+            _b.Rows("PelroRio_UnAuthorize_Group", "ActionResponseMessage,ActionErrorCode:int", "Group has users,12");
+
+            string body = Admin("UnAuthorizeGroup", "<GroupAuthorisationRequest xmlns:g=\"http://PelroRio/DataContracts/LSS/30/JAN/2018/AuthorisePelroRioGroupRequest/\">"
+                + "<g:AuthorisePelroRioGroupRequest><g:GroupHomeEntityID>1</g:GroupHomeEntityID><g:GroupID>GRP9</g:GroupID></g:AuthorisePelroRioGroupRequest></GroupAuthorisationRequest>"
+                + "<AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditInfo>").Item2;
+
+            Has(body, "Group has users. (Error Code = 12)");
+            Has(body, "RequestProcessed>false<");
+            Assert.Matches("PelroRio_UnAuthorize_Group[^\n]*GRP9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetApplications_ListsTheRegisteredApplicationsWithoutMakerChecker()
+        {
+            _b.Rows("registeration", "ApplicationID,ApplicationName", "APP1,One");
+
+            string body = Admin("GetApplications", "<Request xmlns:q=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioApplicationQueryRequest/\"><q:MakerCheckerEnabled>false</q:MakerCheckerEnabled>"
+                + "<q:SessionUserHomeEntityID>1</q:SessionUserHomeEntityID><q:SessionUserID>admin</q:SessionUserID><q:SessionUserRole>SysAdm</q:SessionUserRole></Request>").Item2;
+
+            Has(body, "ApplicationName>One<");
+        }
+
+        [Fact]
+        public void WriteStatistics_AppendsTheLineToTheLoginLog()
+        {
+            string line = "stat " + System.Guid.NewGuid();
+
+            Assert.True(200 == (int)Admin("WriteStatistics", "<SessionUserID>jdoe</SessionUserID><LogMessage>" + line + "</LogMessage><AppendToFile>true</AppendToFile>").Item1);
+
+            Assert.Contains(System.IO.Directory.GetFiles("/tmp/PelroRioLogs"), f => System.IO.File.ReadAllText(f).Contains(line));
+        }
+
+        [Fact]
+        public void ValidateOverrideActionCredentials_AllowsAKnownUser_AndRefusesAnUnknownOne()
+        {
+            _b.Rows("NewLogin", "U_Id,L_Id,U_Role,Entity_ID:bigint,Entity_Name", "GRP1,jdoe,EntAdm,1,Main");
+            string Validate(string user) => Call(PwdNs, "ILSSPasswordManagementService", "LSSPasswordManagementService", "ValidateOverrideActionCredentials",
+                "<Request xmlns:v=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioValidateOverrideCredentialsRequest/\"><v:InputUserID>" + user + "</v:InputUserID>"
+                + "<v:SessionUserEntityID>1</v:SessionUserEntityID><v:SessionUserID>admin</v:SessionUserID><v:SessionUserRole>SysAdm</v:SessionUserRole></Request>").Item2;
+
+            string body = Validate("jdoe");
+            Has(body, "OverrideAllowed>true<");
+            Has(body, "UserGroupID>GRP1<");
+            Has(Validate("ann"), "Failed to retrieve group/entity information of user [ann]");
+        }
+
+        [Fact]
+        public void LogoutPelroRio_RecordsTheLogout()
+        {
+            const string ns = "http://PelroRio/Services/LSS/09/SEP/2015/ILSSAuthenticationService/";
+            var (status, body) = Call(ns, "ILSSAuthenticationService", "LSSAuthenticationService", "LogoutPelroRio",
+                "<w:PelroRioLogoutRequest xmlns:w=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioLogoutRequest/\" xmlns=\"" + ns + "\">"
+                + "<AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditInfo><LoginSessionStartedDateTime>2026-01-02</LoginSessionStartedDateTime>"
+                + "<UserGroupID>GRP1</UserGroupID><UserHomeEntityID>1</UserHomeEntityID><UserID>jdoe</UserID><UserSessionToken>TOK1</UserSessionToken></w:PelroRioLogoutRequest>", false);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches("LoggedOut[^>]*>true<", body);
+        }
+
+        [Fact]
+        public void CreateChangeRequestForUserInfo_ProposesTheEdit_UnlessTheExternalIDConflicts()
+        {
+            UserRows();
+            _b.Rows("Login_Maker", "UserID,UserGroupID");
+            string Propose() => Admin("CreateChangeRequestForUserInfo", "<UserInfo xmlns:u=\"" + UserNs + "\"><u:ExternalUserID>X1</u:ExternalUserID><u:GroupID>GRP1</u:GroupID><u:TableFlag>E</u:TableFlag>"
+                + "<u:UserEntityID>1</u:UserEntityID><u:UserID>jdoe</u:UserID><u:UserRole>EntAdm</u:UserRole><u:UserStatus>E</u:UserStatus></UserInfo>"
+                + "<MakerUserID>admin</MakerUserID><MakerGroupID>ADM</MakerGroupID><MakerIP>127.0.0.1</MakerIP><ApplicationType>Web</ApplicationType>").Item2;
+
+            Has(Propose(), ">Success<");
+            Assert.Matches("USP_Login_Maker[^\n]*<Maker_IUDSubType>EDITUSER<", _b.SqlOutput);
+
+            _b.Settings("RestrictConflictingRolesOfExternalUserInLSS,Y,0,");
+            _b.Rows("PELRORIO_CheckExternalUserIDAlreadyMappped", "ErrorCode:int,ResponseMessage,ConflictingMappingFound:bit", "3,Mapped to GRP2,1");
+            Has(Propose(), "Operation failed! Mapped to GRP2");
+        }
     }
 }
