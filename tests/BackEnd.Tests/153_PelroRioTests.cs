@@ -719,6 +719,7 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("maker", body);
         }
 
+        // Family: status maintenance rows read from vu_LOGIN_STATUS into DTOs (GetStatusMaintenanceInfoOfUser's second read, GetStatusMaintenanceInfoOfUsersByGroup).
         [Fact]
         public void GetStatusMaintenanceInfoOfUser_ReadsTheStatusOfAFoundUser_ElseABlankOne()
         {
@@ -933,6 +934,17 @@ namespace BackEnd.Tests
             _b.Settings("RestrictConflictingRolesOfExternalUserInLSS,Y,0,");
             _b.Rows("PELRORIO_CheckExternalUserIDAlreadyMappped", "ErrorCode:int,ResponseMessage,ConflictingMappingFound:bit", "3,Mapped to GRP2,1");
             Has(Propose(), "Operation failed! Mapped to GRP2");
+        }
+
+        [Fact]
+        public void ActiveInactive_TogglesAnExistingLoginsActiveFlag()
+        {
+            _b.Rows("NewLogin", LoginHeader);
+            _b.Rows("Login", LoginHeader + ",Password_1", LoginRow("Kite42x", "E", "", "") + ",p1");
+
+            Has(Admin("ActiveInactive", "<UserID>jdoe</UserID><GroupID>GRP1</GroupID><LoginID>admin</LoginID><EntityId>1</EntityId><ServerDate>2026-01-02</ServerDate>"
+                + "<g_SS_IP>127.0.0.1</g_SS_IP><IP>127.0.0.1</IP>").Item2, "ActiveInactiveResult>true<");
+            Assert.Contains("update login set active=active^1 where l_id=@UserID; @UserID=jdoe", _b.SqlOutput);
         }
     }
 }
