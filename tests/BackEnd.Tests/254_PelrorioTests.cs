@@ -527,5 +527,143 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("nil=\"true\"", body);
         }
+
+        [Fact]
+        public void UCP_Fees_DB_Insert_Update_Fee_Details_RoundsTheFeesWritesTheHistoryAndTheLinkedField()
+        {
+            // Also covers DB_Insert_ROH, which this operation calls with the notes active fee rows.
+            const string fees = "<objFessDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.UCP.DataContract.UCP_Fees\"><a:InserUpdate_FessDetails>"
+                + "<a:FTM_Actual_Fee_Amt>1234</a:FTM_Actual_Fee_Amt><a:FTM_Default_Rounding>2</a:FTM_Default_Rounding><a:FTM_Proposed_Fee_Amt>1,234.5</a:FTM_Proposed_Fee_Amt>"
+                + "<a:FTM_Fee_Amt>1234.567</a:FTM_Fee_Amt><a:Sett_Currency>USD</a:Sett_Currency><a:Exchange_Rate>1</a:Exchange_Rate><a:FTM_Remark>ok</a:FTM_Remark><a:FTM_Id>501</a:FTM_Id>"
+                + "</a:InserUpdate_FessDetails></objFessDetails>";
+            _b.Rows("Fee_Transaction_Master", "FTM_Id,FTM_Note_MAster_Id,FTM_Note_Deal_ID,FTM_Template_Sr_No,FTM_RS_ID,FTM_Currency,FTM_Actual_Fee_Amt,FTM_Proposed_Fee_Amt,FTM_SubTransaction_Code,FTM_Misc2,FTM_Transaction_Code,FTM_Fee_Template_ID,FTM_Settlement_Currency,FTM_Account_NO,FTM_GL_Amount_Code,FTM_Docgen_Remark,FTM_Remark,FTM_Fee_Amt,FTM_Dynamic_Fee_YN,FTM_Rule_Description,FTM_DRCR_Flag,FTM_Template_ID,FTM_Intersection_Field,FTM_Linked_UDF_Field",
+                "501,61,D1,9,77,USD,1234.57,1234.57,UPFRONT,,FEE,31,,AC1,GL1,,ok,1234.567,N,,,5,,FEE_UDF");
+            _b.Rows("Template_Master", "Template_Code,Template_id:int", "FCN_T,5");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fees"), "IUCP_Fees", "DB_Insert_Update_Fee_Details",
+                "<strNoteMasterId>61</strNoteMasterId><strDealId></strDealId>" + fees + "<EntityID>1</EntityID><UserID>jdoe</UserID><TradeDate>01-Dec-2026</TradeDate><valueDate>03-Dec-2026</valueDate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_Fee_DetailsResult>true<", body);
+            Assert.Contains("FTM_Actual_Fee_Amt = ROUND(1234,2)", _b.SqlOutput);
+            Assert.Contains(",FTM_Proposed_Fee_Amt = '1234.5'", _b.SqlOutput);
+            Assert.Contains("'C:USD:1234.57'", _b.SqlOutput);
+            Assert.Contains("SET FEE_UDF =  CASE  WHEN FEE_UDF ='0' THEN '0' WHEN FEE_UDF is not NULL THEN 1234.57 ELSE NULL END", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Fees"), "IUCP_Fees", "DB_Insert_Update_Fee_Details",
+                "<strNoteMasterId>61</strNoteMasterId><strDealId></strDealId><objFessDetails/><EntityID>1</EntityID><UserID>jdoe</UserID><TradeDate/><valueDate/>");
+            Assert.Contains("DB_Insert_Update_Fee_DetailsResult>false<", body);
+        }
+
+        [Fact]
+        public void UCP_Amend_DB_GetAuditDetails_ReadsTheSerialsChangesInTheQueuesLayout()
+        {
+            _b.Rows("UCP_layout_Override_Mapping", "ULOM_Layout_Code,ULOM_Level,ULOM_Target_Value,ULOM_Mode,ULOM_Application",
+                "MYVIEW,Login,JDOE,DEAL ENTRY,UCP", "QVIEW,Queue,3,DEAL DETAILS,UCP");
+            _b.Rows("UCP_Audit_AppTable", "UAAT_Amend_Serial_No:int,field_display_name,UAAT_Field_Name,UAAT_Old_Value,UAAT_New_Value", "2,Strike,Strike,100,105");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Amend"), "IUCP_Amend", "DB_GetAuditDetails",
+                "<oReq xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_Amend\"><a:NoteMasterID>24</a:NoteMasterID><a:serialNo>2</a:serialNo>"
+                + "<a:templateID>7</a:templateID><a:LoginId>jdoe</a:LoginId><a:EntityID>1</a:EntityID><a:sUserGroup>OPS</a:sUserGroup></oReq>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">105<", body);
+            Assert.Contains("@NoteMasterID=24 @LayoutStyle=QVIEW @serialNo=2", _b.SqlOutput);
+            Assert.Contains("and UAAT_Amend_Serial_No = convert(int,@serialNo)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Index_DB_get_Date_ReadsTheRangeOnlyWithoutTheDateFlag()
+        {
+            _b.Rows("Index_History", "IH_ID,IH_Fixing_Date:datetime,IH_Fixing_Value,FIXING_DATE", "4,2026-12-01,101.5,01-Dec-2026");
+            const string req = "<oReq xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_Index\"><a:Dateflag>{0}</a:Dateflag><a:lstIndex>21</a:lstIndex>"
+                + "<a:dtpindexfromdate>2026-11-01T00:00:00</a:dtpindexfromdate><a:dtpindextodate>2026-12-31T00:00:00</a:dtpindextodate></oReq>";
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "DB_get_Date", string.Format(req, "false"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">101.5<", body);
+            Assert.Contains("WHERE IH_IM_ID = @lstIndex and IH_Fixing_Date between @dtpindexfromdate and @dtpindextodate", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "DB_get_Date", string.Format(req, "true"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("WHERE IH_IM_ID = @lstIndex ORDER BY 'FIXING_DATE' asc", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Holiday_Insert_HolidaysDetail_UpdatesUAndInsertsIRows()
+        {
+            const string h = "<a:HolidaysList><a:ID>{0}</a:ID><a:HolidayCcy>EUR</a:HolidayCcy><a:HolidayDate>{1}</a:HolidayDate><a:HolidayName>{2}</a:HolidayName><a:HolidayType>Bank</a:HolidayType><a:IUFlag>{3}</a:IUFlag></a:HolidaysList>";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Holiday"), "IUCP_Holiday", "Insert_HolidaysDetail",
+                "<struct_holiday xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_Holiday\">"
+                + string.Format(h, "12", "01-Jan-2027", "New Year", "U") + string.Format(h, "", "25-Dec-2027", "Christmas", "I") + "</struct_holiday>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_HolidaysDetailResult>true<", body);
+            Assert.Contains("where ID=@ID0", _b.SqlOutput);
+            Assert.Contains("(select max(id)+1 from", _b.SqlOutput);
+            Assert.Contains("@HolidayName0=New Year @HolidayType0=Bank @ID0=12 @HolidayCcy1=EUR @HolidayDate1=25-Dec-2027 @HolidayName1=Christmas", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_EquityDividend_Insert_Note_Dividend_UpdatesAKnownRateAndInsertsANewOne()
+        {
+            // EqiDivGridData has no [DataContract]: its members go in alphabetical order.
+            const string req = "<strEQ xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_EquityDividend\"><a:EqiDivGridData>"
+                + "<a:Code>VOD LN</a:Code><a:NDR_Dividend_Amt>0.45</a:NDR_Dividend_Amt><a:NDR_Ex_Dividend_Date>2026-03-15T00:00:00</a:NDR_Ex_Dividend_Date><a:ndr_id>8</a:ndr_id>"
+                + "</a:EqiDivGridData></strEQ>";
+            _b.Rows("Note_Dividend_Rate", "NDR_ID,NDR_Dividend_Amt", "8,0.40");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_EquityDividend"), "IUCP_EquityDividend", "Insert_Note_Dividend", req);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_Note_DividendResult>true<", body);
+            Assert.Contains("SET NDR_Dividend_Amt='0.45'", _b.SqlOutput);
+            Assert.Contains(",NDR_Ex_Dividend_Date='03/15/2026'", _b.SqlOutput);
+
+            _b.Rows("Note_Dividend_Rate", "NDR_ID,NDR_Dividend_Amt");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_EquityDividend"), "IUCP_EquityDividend", "Insert_Note_Dividend", req);
+            Assert.Contains("Insert_Note_DividendResult>true<", body);
+            Assert.Contains("(select max(NDR_ID)+1 from", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fixing_DB_Update_DealRate_DealsFX_StopsOnAnUnwindAndElseAdjustsAndKnocksOut()
+        {
+            _b.Rows("DealsFX", "Deal_No,Unwinded_At:datetime", "FX1,2026-12-01");
+            _b.Rows("FCN_FX", "Adjusted_strike", "1.2345");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "DB_Update_DealRate_DealsFX", "<strNoteMasterID>64</strNoteMasterID><strTempCode>FCN_FX</strTempCode>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Update_DealRate_DealsFXResult>false<", body);
+            Assert.DoesNotContain("DF.exercise_type='N'", _b.SqlOutput);
+
+            _b.Rows("DealsFX", "Deal_No,Unwinded_At:datetime");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "DB_Update_DealRate_DealsFX", "<strNoteMasterID>64</strNoteMasterID><strTempCode>FCN_FX</strTempCode>");
+            Assert.Contains("DB_Update_DealRate_DealsFXResult>true<", body);
+            Assert.Contains("ccy2_amt=convert(numeric(38,2),convert(float,ccy1_amt) * convert(float,deal_rate))", _b.SqlOutput);
+            Assert.Contains("DF.exercise_type='N'", _b.SqlOutput);
+
+            _b.Rows("FCN_FX", "Adjusted_strike", "0");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "DB_Update_DealRate_DealsFX", "<strNoteMasterID>64</strNoteMasterID><strTempCode>FCN_FX</strTempCode>");
+            Assert.Contains("DB_Update_DealRate_DealsFXResult>false<", body);
+        }
+
+        [Fact]
+        public void UCP_CorporateActionsWithChoice_Update_Cash_Share_Price_UpdatesAKnownResponseAndInsertsANewOne()
+        {
+            const string req = "<UpdateContract xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_CorporateActionsWithChoice\">"
+                + "<a:CIF>CIF7</a:CIF><a:strUserID>jdoe</a:strUserID><a:noteMasterId>61</a:noteMasterId><a:CorpAction>{0}</a:CorpAction><a:CustId>C7</a:CustId><a:Response>Y</a:Response>"
+                + "<a:Share>40</a:Share><a:payIn>CASH</a:payIn><a:Ccy>SGD</a:Ccy><a:responseQuan>300</a:responseQuan></UpdateContract>";
+            _b.Rows("Customer_CRPACT_Response_By_Product", "CRBP_Note_Master_ID,CRBP_Customer_ID,CRBP_Corporate_Action", "61,C7,CASH_DIVIDEND");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_CorporateActionsWithChoice"), "IUCP_CorporateActionsWithChoice", "Update_Cash_Share_Price", string.Format(req, "CASH_DIVIDEND"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Update_Cash_Share_PriceResult>true<", body);
+            Assert.Contains(",CRBP_Cash_PC=NULL", _b.SqlOutput);
+            Assert.Contains(",CRBP_TaxPerc= NULL", _b.SqlOutput);
+            Assert.Contains("CRBP_CIF = 'CIF7'", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_CorporateActionsWithChoice"), "IUCP_CorporateActionsWithChoice", "Update_Cash_Share_Price", string.Format(req, "RIGHTS_OFFER"));
+            Assert.Contains("Update_Cash_Share_PriceResult>true<", body);
+            Assert.Contains(",CRBP_Customer_Expected_Quantity", _b.SqlOutput);
+            Assert.Contains(",'RIGHTS_OFFER'", _b.SqlOutput);
+        }
     }
 }

@@ -150,5 +150,92 @@ namespace BackEnd.Tests
             Assert.Contains("&lt;CustId&gt;C7&lt;/CustId&gt;", body);
             Assert.Contains("@RuleLevel=HOLDING @ActionClass=COUPON", _b.SqlOutput);
         }
+
+        [Fact]
+        public void GetUCPLayoutStyle_TakesTheUserGroupsLayoutBeforeTheEntitys()
+        {
+            _b.Rows("UCP_layout_Override_Mapping", "ULOM_Layout_Code,ULOM_Level,ULOM_Target_Value", "ENTVIEW,Entity,7", "GRPVIEW,User Group,Dealers");
+            const string args = "<iTemplateId>12</iTemplateId><sApplicationType>UCP</sApplicationType><LoginId>jdoe</LoginId><sUserGroup>{0}</sUserGroup><EntityID>7</EntityID><UCPMODE>UCPQEN</UCPMODE>";
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetUCPLayoutStyle", string.Format(args, "Dealers"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetUCPLayoutStyleResult>GRPVIEW<", body);
+            Assert.Contains("AND ULOM_Mode in('DEAL ENTRY','BOTH')", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetUCPLayoutStyle", string.Format(args, "Ops"));
+            Assert.Contains("GetUCPLayoutStyleResult>ENTVIEW<", body);
+        }
+
+        [Fact]
+        public void Insert_MGR_Summaries_AddOnlyThePositiveCountersAndFailedBeforeSuccessful()
+        {
+            const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL\"";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "Insert_MGR_control_Summary",
+                "<UMCSDTO " + Dc + "><a:UMCS_ID>0</a:UMCS_ID><a:UMCS_Report_Type>MGR</a:UMCS_Report_Type><a:UMCS_Reporting_Date>2026-12-13T00:00:00</a:UMCS_Reporting_Date>"
+                + "<a:UMCS_Reporting_Frequency>DAILY</a:UMCS_Reporting_Frequency><a:UMCS_Total_Records>5</a:UMCS_Total_Records><a:UMCS_Processed_Records>4</a:UMCS_Processed_Records>"
+                + "<a:UMCS_Failed_Records>0</a:UMCS_Failed_Records><a:UMCS_Successful_Records>4</a:UMCS_Successful_Records><a:UMCS_Ineligible_Records>0</a:UMCS_Ineligible_Records>"
+                + "<a:UMCS_Active_YN>89</a:UMCS_Active_YN><a:UMCS_Created_by>jdoe</a:UMCS_Created_by></UMCSDTO>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_MGR_control_SummaryResult>true<", body);
+            Assert.Contains("UMCS_Processed_Records = UMCS_Processed_Records + 4", _b.SqlOutput);
+            Assert.DoesNotContain("UMCS_Failed_Records = UMCS_Failed_Records +", _b.SqlOutput);
+            Assert.Contains("@UMCS_Active_YN=Y", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "Insert_MGR_Control_Summary_breakdown",
+                "<UMCSBDTO " + Dc + "><a:UMCSB_Field_Type>CCY</a:UMCSB_Field_Type><a:UMCSB_Total_Value>5</a:UMCSB_Total_Value><a:UMCSB_Failed_Value>2</a:UMCSB_Failed_Value>"
+                + "<a:UMCSB_Successful_Value>3</a:UMCSB_Successful_Value><a:UMCSB_Active_YN>89</a:UMCSB_Active_YN><a:UMCSB_Created_At>2026-12-13T00:00:00</a:UMCSB_Created_At><a:UMCSB_Created_by>jdoe</a:UMCSB_Created_by></UMCSBDTO>"
+                + "<UMCS_Created_by>jdoe</UMCS_Created_by><UMCS_Report_Type>MGR</UMCS_Report_Type><UMCS_Reporting_Frequency>DAILY</UMCS_Reporting_Frequency>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(",UMCSB_Failed_Value = UMCSB_Failed_Value + @UMCSB_Failed_Value", _b.SqlOutput);
+            Assert.DoesNotContain("UMCSB_Successful_Value = UMCSB_Successful_Value +", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "Insert_MGR_Failed_Summary",
+                "<UMFCDTO " + Dc + "><a:UMFC_Key1>DEAL-9</a:UMFC_Key1><a:UMFC_Active_YN>89</a:UMFC_Active_YN><a:UMFC_Created_by>jdoe</a:UMFC_Created_by></UMFCDTO><UMCS_Created_by>jdoe</UMCS_Created_by>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_MGR_Failed_SummaryResult>true<", body);
+            Assert.Contains("@UMFC_Key1=DEAL-9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void IsMigrationAmendMode_FiltersOnAllButTheLastFieldAndMapsThePaymentMode()
+        {
+            _b.Rows("MIG_T", "Note_Master_ID:bigint", "88");
+            const string Arr = "xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "IsMigrationAmendMode",
+                "<FieldName " + Arr + "><a:string>PaymentMode</a:string><a:string>ISIN</a:string><a:string>LastField</a:string></FieldName>"
+                + "<Values " + Arr + "><a:string> cpfsa </a:string><a:string>XS1</a:string><a:string>Z</a:string></Values>"
+                + "<Template_ID>12</Template_ID><Template_Code>MIG_T</Template_Code><sEntityID>1</sEntityID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IsMigrationAmendModeResult>88<", body);
+            Assert.Contains("APP.Investment_Type = '2' AND", _b.SqlOutput);
+            Assert.Contains("@Value1=XS1", _b.SqlOutput);
+            Assert.DoesNotContain("[LastField]", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetDealDetails_PagesTheRequestedOrdersOfARoId()
+        {
+            _b.Rows("Note_Master", "Template_ID:int,Customer_Name,Template_Code", "7,ACME Fund,FCN_T");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetDealDetails",
+                "<NoteMasterId>61</NoteMasterId><NoteDealId>R15</NoteDealId><strPageNo>3</strPageNo>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ACME Fund<", body);
+            Assert.Contains("Note_Order_RM NORM", _b.SqlOutput);
+            Assert.Contains("OFFSET 10 * (3 - 1) ROWS", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetEditRightsInfo_JoinsTheQueueAndGroupTabsAndTheLoginsRights()
+        {
+            _b.Rows("UCP_TabControl", "UTC_Tab_ID", "4", "5");
+            _b.Rows("UCP_Edit_Rights", "ER_ID:int,ER_Type,ER_UDF_Field", "9,Login,Strike", "10,Queue,Barrier");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetEditRightsInfo",
+                "<iTemplateId>12</iTemplateId><iQueueId>3</iQueueId><sEditGroups>Desk</sEditGroups><sUserGroupName>Dealers</sUserGroupName><g_strMode>UCPQEN</g_strMode><Type></Type><LoginID>jdoe</LoginID><iEntityId>7</iEntityId><iSubTemplateId>0</iSubTemplateId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ER_UDF_Field>", body);
+            Assert.Contains("LIKE '%~jdoe~%'", _b.SqlOutput);
+            Assert.Contains("ER_Group_ID IN (4,5) AND ER_Active_YN='Y'", _b.SqlOutput);
+            Assert.Contains("LIKE '%~3~%'", _b.SqlOutput);
+        }
     }
 }
