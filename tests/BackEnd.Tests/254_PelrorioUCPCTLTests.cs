@@ -237,5 +237,22 @@ namespace BackEnd.Tests
             Assert.Contains("ER_Group_ID IN (4,5) AND ER_Active_YN='Y'", _b.SqlOutput);
             Assert.Contains("LIKE '%~3~%'", _b.SqlOutput);
         }
+
+        [Fact]
+        public void ConvertJSONToXML_FlattensTheDealUnderItsTemplateWithoutFixingsOrUnderlyings()
+        {
+            _b.Rows("Scheme_Codes", "Template_ID:int,Template_Code", "5,FCN_T");
+            _b.Rows("Template_Schedule_Master", "TSM_ScheduleCode,TSM_Misc3");
+            _b.Rows("Template_Schedule_SubCodes", "TSS_ParentCode,TSS_Subcode_Type,TSS_UDF_FieldName");
+            const string json = "{\"TemplateCode\":\"FCN_T\",\"isin\":\"XS1\",\"underlying\":{\"underlyings\":[\"VOD LN\"]},\"fixings\":{\"f\":\"1\"}}";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "ConvertJSONToXML",
+                "<inputJSONStr>" + System.Security.SecurityElement.Escape(json) + "</inputJSONStr><templateCode></templateCode><loginId>jdoe</loginId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;DUMMY&gt;&lt;Template_Code&gt;FCN_T&lt;/Template_Code&gt;", body);
+            Assert.Contains("&lt;isin&gt;XS1&lt;/isin&gt;", body);
+            Assert.Contains("CustomTab1", body);
+            Assert.DoesNotContain("fixings", body);
+            Assert.Contains("@Template_Code=FCN_T", _b.SqlOutput);
+        }
     }
 }
