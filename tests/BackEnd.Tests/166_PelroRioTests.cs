@@ -340,11 +340,7 @@ namespace BackEnd.Tests
         [Fact]
         public void FXFPPricing_BlackScholes_FarBarrierIsTheForwardLessTheStrike()
         {
-            _b.Rows("Return_OPS_Schedule_CSV", "S", "15-Jan-2027;15-Apr-2027;15-Apr-2027;;;MONTHLY;0;MONTHLY;0;USD;USD;USD;0;0;NNNNNNNNNNN;ACT/360");
-            _b.Rows("GetHolidayFromDB", "HolidayDate:datetime", "2020-01-01");
-            _b.Rows("GetWeekendFromDB", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,0,0");
-            _b.Rows("GetAllHolidaysBetweenGivenDatesv2", "HolidayDate:datetime");
-            _b.Rows("GetFixedHolidayDetails", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,0,0");
+            FXFPSchedule();
             _b.Rows("RatesVolatilitySmile", "Pair,Maturity:int,25 Delta Put:decimal,ATM Vol:decimal,25 Delta Call:decimal", "EUR - USD,30,10,10,10", "EUR - USD,365,10,10,10");
             _b.Rows("RatesYieldCurve", "YCCurrency,YCTenorDays:int,YCRATEMID:decimal", "EUR,1,0", "EUR,3650,0");
             var (status, body) = Call("PelroRio_FXFPPricing", "FXFPRequest", H("SoftTenorCode", "4M"),
@@ -357,6 +353,52 @@ namespace BackEnd.Tests
             Assert.True(200 == status, body);
             // A knock-out call less a knock-out put whose barrier is never near: the forward (S - K) on each fixing's notional.
             Assert.InRange(Num(Value(body, "FXFP_Value")), 3 * 5 - 0.01, 3 * 5 + 0.01);
+        }
+
+        private void FXFPSchedule()
+        {
+            _b.Rows("Return_OPS_Schedule_CSV", "S", "15-Jan-2027;15-Apr-2027;15-Apr-2027;;;MONTHLY;0;MONTHLY;0;USD;USD;USD;0;0;NNNNNNNNNNN;ACT/360");
+            _b.Rows("GetHolidayFromDB", "HolidayDate:datetime", "2020-01-01");
+            _b.Rows("GetWeekendFromDB", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,0,0");
+            _b.Rows("GetAllHolidaysBetweenGivenDatesv2", "HolidayDate:datetime");
+            _b.Rows("GetFixedHolidayDetails", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,0,0");
+        }
+
+        // The same forward-plus (strike 95) on 300, 100 a fixing: on flat 10% smiles and 0% curves its far-barrier premium is
+        // 3 * 5 * 100 / 100 = 15; the backsolve finds the up barrier that brings it to 10, and the Vanna-Volga pricer agrees.
+        private string FXFP(string operation, string request, params string[] more)
+        {
+            FXFPSchedule();
+            _b.Settings();
+            _b.Rows("RatesVolatilitySmile", "Pair,Maturity:int,25 Delta Put:decimal,ATM Vol:decimal,25 Delta Call:decimal", "EUR - USD,30,10,10,10", "EUR - USD,365,10,10,10");
+            _b.Rows("RatesYieldCurve", "YCCurrency,tenor:int,YCRateMid:decimal,YCRateAsk:decimal,YCRateBid:decimal", "EUR,1,0,0,0", "EUR,3650,0,0,0", "USD,1,0,0,0", "USD,3650,0,0,0");
+            _b.Rows("AssetDef", "Code,YearBasisShortTerm:int", "EUR,365", "USD,365");
+            _b.Rows("CrossDef", "Code,PointShift:int", "EUR - USD,4");
+            var (status, body) = Call(operation, request, H("SoftTenorCode", "4M"),
+                Els(new[] { "AP_User", "u", "ConnectionTest", "false", "EntityID", "0", "PricingModel", "VannaVolga", "ReferencePrice", "10", "TemplateCode_VegaRangeByCcyPair", "",
+                    "TemplateCode_VegaRangeByNotional", "", "TemplateCode_VegaRangeByOption", "", "TemplateCode_VegaRangeByTenor", "", "TotalInvAmount", "300",
+                    "assetPair", "EUR - USD", "buySell", "Buy", "currentDate", "13-Dec-2026", "debugLogPath", "",
+                    "fixingFrequency", "MONTHLY", "investmentCurrency", "USD", "no_of_Fixings", "3", "referenceRate", "100", "settlementFrequency", "MONTHLY",
+                    "showDebugMsgYN", "N", "yearBasis", "365" }.Concat(more).ToArray()));
+            Assert.True(200 == status, body);
+            return body;
+        }
+
+        [Fact]
+        public void FXFPBackSolvePricing_FindsTheBarrierOfTheReferencePrice()
+        {
+            string[] result = Value(FXFP("PelroRio_FXFPBackSolvePricing", "FXFPBackSolveRequest", "barrierRate", "0", "conversionRate1", "95",
+                "conversionRate2", "", "conversionRate3", "", "solveFor", "Barrier"), "FXFPBackSolve_Value").Split(';');
+
+            Assert.Equal(6, result.Length);
+            double barrier = Num(result[0]);
+            string[] price = Value(FXFP("PelroRio_FXFPPricing", "FXFPRequest", "barrierRate", barrier.ToString("R", CultureInfo.InvariantCulture),
+                "conversionRate", "95", "solveFor", "Premium"), "FXFP_Value").Split(';');
+            string both = string.Join(";", result) + " / " + string.Join(";", price);
+            Assert.True(barrier > 100, both);
+            Assert.InRange(Num(price[0]), 9.9, 10.1);
+            Assert.Equal(new[] { "0", "0" }, new[] { result[1], result[2] });
+            Assert.Equal(result[3], price[1]);
         }
 
         [Fact]
