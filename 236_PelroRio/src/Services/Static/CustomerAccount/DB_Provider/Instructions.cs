@@ -2218,13 +2218,9 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 IDbDataParameter[] stParams = new IDbDataParameter[3];
 
-                // SQL is created once outside the loop and appended to on every pass. The parent
-                // update replaces it for the next pass.
-                SQL = new StringBuilder();
-                // The loop stops at Length - 1, so the last element of the array is not processed.
-                // An array of one element does nothing and returns false.
-                for (int i = 0; i < SSIDetailsResponse.Length - 1;i++)
+                for (int i = 0; i < SSIDetailsResponse.Length;i++)
                 {
+                    SQL = new StringBuilder();
                     //1.If the IUOption =0 then Insert(I)Query
                     //2.Else Update(U)Query
                     if (IUOption == InsertUpdateOptions.INSERT)
@@ -2256,9 +2252,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         SQL.AppendLine(",SI_Direction_Type ");
                         SQL.AppendLine(" )");
 
-                        // The new id is stored in element 0, while the parameter below reads
-                        // element i's InstructionID.
-                        SSIDetailsResponse[0].InstructionID = DB_Com_Methods.GetNextValue(oConn, "SSIDefinition", "InstructionID");
+                        SSIDetailsResponse[i].InstructionID = DB_Com_Methods.GetNextValue(oConn, "SSIDefinition", "InstructionID");
 
                         SQL.AppendLine("VALUES(@InstructionID ");
                         SQL.AppendLine(" ,@CustomerId ");
@@ -2332,7 +2326,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         if (CustomerDetails.AccountName) { SQL.AppendLine(" ,@AccountName"); stParams[36] = oConn.GetINParameter("@AccountName", SSIDetailsResponse[i].AccountName, System.Data.DbType.String); }
                         if (CustomerDetails.Facility_Description) { SQL.AppendLine(" ,@Facility_Description"); stParams[37] = oConn.GetINParameter("@Facility_Description", SSIDetailsResponse[i].Facility_Description, System.Data.DbType.String); }
                         if (CustomerDetails.Facility_Type) { SQL.AppendLine(" ,@Facility_Type"); stParams[38] = oConn.GetINParameter("@Facility_Type", SSIDetailsResponse[i].Facility_Type, System.Data.DbType.String); }
-                        if (CustomerDetails.Facility_link_No) { SQL.AppendLine(" ,@Facility_link_No"); stParams[39] = oConn.GetINParameter("@Facility_link_No", SSIDetailsResponse[0].Facility_link_No, System.Data.DbType.String); }
+                        if (CustomerDetails.Facility_link_No) { SQL.AppendLine(" ,@Facility_link_No"); stParams[39] = oConn.GetINParameter("@Facility_link_No", SSIDetailsResponse[i].Facility_link_No, System.Data.DbType.String); }
                         SQL.AppendLine(",@SI_Direction_Type ");
                         // SI_Direction_Type is filled from SIRule. The parameter name ends with a
                         // space.
@@ -2353,7 +2347,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         SQL.AppendLine(" , Bank=@Bank,City =@City, StartDate=@StartDate, EndDate=@EndDate, SIRule=@SIRule,");
                         SQL.AppendLine(" AccountType= @AccountType, LedgerBalance=@LedgerBalance,AvailableBalance=@AvailableBalance, WarningFlag=@WarningFlag, ActivationFlag=@ActivationFlag, AC_Tenor=@AC_Tenor, Swift_Code=@Swift_Code");
 
-                        Array.Resize(ref stParams, 36);
+                        Array.Resize(ref stParams, 37);
 
                         stParams[1] = oConn.GetINParameter("@SICurrency", SSIDetailsResponse[i].SICurrency, System.Data.DbType.String);
                         stParams[2] = oConn.GetINParameter("@Product", SSIDetailsResponse[i].Product, System.Data.DbType.String);
@@ -2394,7 +2388,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         if (CustomerDetails.AccountName) { SQL.AppendLine(" ,AccountName=@AccountName"); stParams[32] = oConn.GetINParameter("@AccountName", SSIDetailsResponse[i].AccountName, System.Data.DbType.String); }
                         if (CustomerDetails.Facility_Description) { SQL.AppendLine(" ,Facility_Description=@Facility_Description"); stParams[33] = oConn.GetINParameter("@Facility_Description", SSIDetailsResponse[i].Facility_Description, System.Data.DbType.String); }
                         if (CustomerDetails.Facility_Type) { SQL.AppendLine(" ,Facility_Type=@Facility_Type"); stParams[34] = oConn.GetINParameter("@Facility_Type", SSIDetailsResponse[i].Facility_Type, System.Data.DbType.String); }
-                        if (CustomerDetails.Facility_link_No) { SQL.AppendLine(" ,Facility_link_No=@Facility_link_No"); stParams[35] = oConn.GetINParameter("@Facility_link_No", SSIDetailsResponse[0].Facility_link_No, System.Data.DbType.String); }
+                        if (CustomerDetails.Facility_link_No) { SQL.AppendLine(" ,Facility_link_No=@Facility_link_No"); stParams[35] = oConn.GetINParameter("@Facility_link_No", SSIDetailsResponse[i].Facility_link_No, System.Data.DbType.String); }
                         SQL.AppendLine(",@SI_Direction_Type ");
                         stParams[36] = oConn.GetINParameter("@SI_Direction_Type ", SSIDetailsResponse[i].SIRule, System.Data.DbType.String);
 
@@ -2405,9 +2399,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     // Each element gets its own transaction, so an element that fails does not
                     // undo earlier ones.
                     oConn.BeginTransaction(OnErrorAction.RollBack);            // TO Avoid XXL locking problem
-                    // The audit always logs SSIDetailsResponse[0], whichever element is being
-                    // written.
-                    if (DB_Insert_Update_SSI_AuditTrail(SSIDetailsResponse, strIUDType, UserID, GlobalServerDate, IPAddress, CustomerDetails, oConn) == true)                            // To Insert/Update audit Trail
+                    if (DB_Insert_Update_SSI_AuditTrail(new[] { SSIDetailsResponse[i] }, strIUDType, UserID, GlobalServerDate, IPAddress, CustomerDetails, oConn) == true)                            // To Insert/Update audit Trail
                     {
                         if (oConn.ExecuteSQL(SQL.ToString(), stParams))
                         {
