@@ -29,9 +29,11 @@ namespace BackEnd.Tests
 
         public string DataFolder { get; }
         public string HostOutput { get; }
+        internal static BackEndFixture Current { get; private set; }
 
         public BackEndFixture()
         {
+            Current = this;
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             DataFolder = Path.Combine(Path.GetTempPath(), "BackEndTests-" + Guid.NewGuid().ToString("N"));
@@ -111,6 +113,15 @@ namespace BackEnd.Tests
             File.WriteAllLines(Path.Combine(DataFolder, name + ".csv"), lines);
         }
 
+        /// <summary>Drops the rows that a test wrote, keeping the fixture's own, so that the next test starts from none.</summary>
+        public void ClearRows()
+        {
+            foreach (string file in Directory.GetFiles(DataFolder, "*.csv").Where(f => !Path.GetFileName(f).Equals("PelroRioLoginTable.csv", StringComparison.OrdinalIgnoreCase)))
+            {
+                File.Delete(file);
+            }
+        }
+
         /// <summary>
         /// Writes the entity settings (rows of VU_PELRORIO_CONFIGS: name,value,entity,default) and has the
         /// services read them again, since they are read once a process.
@@ -180,7 +191,17 @@ namespace BackEnd.Tests
     }
 
     [CollectionDefinition("BackEnd")]
+    [ClearRowsAfterTest]
     public class BackEndCollection : ICollectionFixture<BackEndFixture>
     {
+    }
+
+    /// <summary>After each test of the collection, the rows it wrote go (a test class's constructor writes its own again).</summary>
+    public sealed class ClearRowsAfterTestAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        public override void After(System.Reflection.MethodInfo methodUnderTest)
+        {
+            if (BackEndFixture.Current != null) BackEndFixture.Current.ClearRows();
+        }
     }
 }
