@@ -1,0 +1,249 @@
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>254_Pelrorio: corporate actions, holdings, schedules, tokens and scenarios, as the host hosts them.</summary>
+    [Collection("BackEnd")]
+    public class PelrorioServicesTests
+    {
+        private const string Part = "254_Pelrorio";
+        private const string Dc = "http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.";
+        private readonly BackEndFixture _b;
+
+        public PelrorioServicesTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (System.Net.HttpStatusCode, string) Call(string service, string contract, string op, string args)
+        {
+            return _b.Soap(_b.Address(Part, service), contract, op, args);
+        }
+
+        [Fact]
+        public void CorporateActions_Get_CorpAction_Details_TakesTheLatestSnapshotDateAndTheTotalPosition()
+        {
+            _b.Rows("note_Master", "Curve_Code,Asset,Value_Date:datetime,note_master_id", "CDIV,VOD LN,2024-03-15,61");
+            _b.Rows("EQCash_Holding_Details_Snapshot", "CEHDS_Record_Date:datetime,CEHDS_CEHD_Active_YN_Flag", "2024-03-10,Y");
+            _b.Rows("usp_Get_Corporate_Actions_Data", "CustomerID,CustomerName", "C1,ACME Fund");
+            _b.Rows("usp_Get_Corporate_Actions_Data.2", "Total:decimal", "1500");
+
+            var (status, body) = Call("UCP_CorporateActions", "IUCP_CorporateActions", "Get_CorpAction_Details", "<strNoteMasterId>61</strNoteMasterId><custID>C1</custID><templateCode>CDIV_T</templateCode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ACME Fund<", body);
+            Assert.Contains("TotalPosition>1500<", body);
+            Assert.Contains("@strRecordDate=10-Mar-2024", _b.SqlOutput);
+            Assert.Contains("@strValueDate=15-Mar-2024", _b.SqlOutput);
+            Assert.Contains("@strTranCode=CDIV", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CorporateActions_Rule_Reset_TradeGSTCorpAction_ResetsTheGstAndPnlRulesOfTheNote()
+        {
+            // Family: a reset written as UPDATE statements (Rule_Reset_TradeGSTCorpAction, Recompute_CorpAction).
+            var (status, body) = Call("UCP_CorporateActions", "IUCP_CorporateActions", "Rule_Reset_TradeGSTCorpAction", "<iNMID>61</iNMID><sRuleLevel>CA</sRuleLevel>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Rule_Reset_TradeGSTCorpActionResult>true</Rule_Reset_TradeGSTCorpActionResult>", body);
+            Assert.Contains("ROH.RH_Rule_Level ='CA'", _b.SqlOutput);
+            Assert.Contains("NM.Note_Master_Id = '61'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CorporateActions_UpdateCorpFlags_PassesTheNoteLoginDateAndAsset()
+        {
+            // Family: a procedure run for its effect, true once it ran (UpdateCorpFlags, Update_Corp_Action_Minus_Qty).
+            var (status, body) = Call("UCP_CorporateActions", "IUCP_CorporateActions", "UpdateCorpFlags", "<_NMId>61</_NMId><Login>u1</Login><recordDate>10-Mar-2024</recordDate><asset>VOD LN</asset>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<UpdateCorpFlagsResult>true</UpdateCorpFlagsResult>", body);
+            Assert.Contains("USP_UpdateFlags_CA", _b.SqlOutput);
+            Assert.Contains("@asset=VOD LN", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CorporateActions_GetLatestQueueId_corpAct_ReadsTheWorkflowFunction()
+        {
+            _b.Rows("Get_TradeWorkflowId_ForTrade", "Q:int", "55");
+
+            var (status, body) = Call("UCP_CorporateActions", "IUCP_CorporateActions", "GetLatestQueueId_corpAct", "<NoteMasterID>61</NoteMasterID><UserID>u1</UserID><TokenID>9</TokenID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetLatestQueueId_corpActResult>55</GetLatestQueueId_corpActResult>", body);
+            Assert.Contains("Get_TradeWorkflowId_ForTrade( '61','u1','9')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CorporateActionsWithChoice_Get_CorpActionWithChoiceDetails_SendsTheSnapshotDateBeforeTheValueDate()
+        {
+            _b.Rows("note_Master", "Curve_Code,Asset,Value_Date:datetime,note_master_id", "CDIV,VOD LN,2024-03-15,62");
+            _b.Rows("EQCash_Holding_Details_Snapshot", "CEHDS_Record_Date:datetime,CEHDS_CEHD_Active_YN_Flag", "2024-03-12,Y");
+            _b.Rows("usp_Get_CorporateActionsWithChoice_Details", "CTM_ID,CustomerName", "7,ACME Fund");
+
+            var (status, body) = Call("UCP_CorporateActionsWithChoice", "IUCP_CorporateActionsWithChoice", "Get_CorpActionWithChoiceDetails",
+                "<strNoteMasterId>62</strNoteMasterId><strCode>VOD LN</strCode><blnRecompute>true</blnRecompute><templateCode>T</templateCode><strQueueName>Q</strQueueName><StrCustomerID>C1</StrCustomerID><StrLoginID>u1</StrLoginID><StrMode>E</StrMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ACME Fund<", body);
+            Assert.Contains("CEHDS_Record_Date <= @ValueDate", _b.SqlOutput);
+            Assert.Contains("@strRecordDate=12-Mar-2024", _b.SqlOutput);
+            Assert.Contains("@blnRecompute=True", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CorporateActionsWithChoice_Get_CA_DefaultChoice_ReadsItsCommonDataValue()
+        {
+            // Family: one common_data value by its type (Get_CA_DefaultChoice, Get_CA_TemplateCashdiv, Get_CA_AllowMultipleResponse).
+            _b.Rows("common_data", "Data_Value,Data_type", "DIV_T,CA_CashDividend", "CASH,CA_DefaultChoice");
+
+            var (status, body) = Call("UCP_CorporateActionsWithChoice", "IUCP_CorporateActionsWithChoice", "Get_CA_DefaultChoice", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Get_CA_DefaultChoiceResult>CASH</Get_CA_DefaultChoiceResult>", body);
+        }
+
+        [Fact]
+        public void CorporateActionsWithChoice_GetAllHoldingdetails_ReadsTheHoldingProcedure()
+        {
+            // Family: a procedure's rows mapped onto a contract (GetAllHoldingdetails, Get_Holding_History_Details_Cash).
+            _b.Rows("USP_GetAllHoldingQtyCARes", "quantity,CustomerID", "1200,C1");
+
+            var (status, body) = Call("UCP_CorporateActionsWithChoice", "IUCP_CorporateActionsWithChoice", "GetAllHoldingdetails", "<NotemasterID>62</NotemasterID><stockcode>VOD LN</stockcode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("quantity>1200<", body);
+            Assert.Contains("@Security=VOD LN", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CorporateActionsWithChoice_Get_CAWithChoice_MetadataC_ReadsTheTemplatesColumns()
+        {
+            // Family: a query's rows mapped onto a contract (Get_CAWithChoice_MetadataC, GetScenariosFromSM).
+            _b.Rows("CorporateActionsWithChoice_Metadata", "column_Name,Column_Display_Name,Template_Code", "CTM_Qty,Quantity,DIV_T", "CTM_Px,Price,OTHER");
+
+            var (status, body) = Call("UCP_CorporateActionsWithChoice", "IUCP_CorporateActionsWithChoice", "Get_CAWithChoice_MetadataC", "<template>DIV_T</template>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Quantity<", body);
+            Assert.DoesNotContain(">Price<", body);
+        }
+
+        [Fact]
+        public void Holdings_Get_Holdings_AddsTheFacilityRowsOnlyForAParentAndFiltersByWhatIsGiven()
+        {
+            _b.Rows("EQCash_Holding_Details", "CEHD_Stock_Code,CEHD_Customer_ID", "VOD LN,C1");
+
+            var (status, body) = Call("UCP_Holdings", "IUCP_Holdings", "Get_Holdings",
+                "<Id>5</Id><isChild>false</isChild><chkactive>false</chkactive><sharename>VOD LN</sharename><custId>0</custId><strMarket></strMarket><blnAllowZeroHolding>false</blnAllowZeroHolding>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CEHD_Customer_ID>C1<", body);
+            Assert.Contains("EQCash_Holding_Details_ByFacility", _b.SqlOutput);
+            Assert.Contains("CEHDF_CEHD_ID='5'", _b.SqlOutput);
+            Assert.Contains("and CEHD_Stock_Code='VOD LN'", _b.SqlOutput);
+            Assert.DoesNotContain("and CEHD_Customer_ID=", _b.SqlOutput);
+
+            (status, body) = Call("UCP_Holdings", "IUCP_Holdings", "Get_Holdings",
+                "<Id>6</Id><isChild>true</isChild><chkactive>true</chkactive><sharename></sharename><custId>C2</custId><strMarket>XLON</strMarket><blnAllowZeroHolding>true</blnAllowZeroHolding>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("and CEHD_Customer_ID='C2'", _b.SqlOutput);
+            Assert.Contains("and SettlementMode='XLON'", _b.SqlOutput);
+            Assert.DoesNotContain("CEHDF_CEHD_ID='6'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Holdings_Get_Holdings_SnapShot_FiltersByActiveShareCustomerAndDate()
+        {
+            _b.Rows("EQCash_Holding_Details_SnapShot", "CEHDS_ID,CEHDS_CEHD_Stock_Code", "3,BP LN");
+
+            var (status, body) = Call("UCP_Holdings", "IUCP_Holdings", "Get_Holdings_SnapShot",
+                "<chkactive>false</chkactive><shareName>BP LN</shareName><custID>C3</custID><strRecordDate>10-Mar-2024</strRecordDate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CEHDS_ID>3<", body);
+            Assert.Contains("and CEHDS_CEHD_Active_YN_Flag='Y'", _b.SqlOutput);
+            Assert.Contains("and CEHDS_CEHD_Customer_ID='C3'", _b.SqlOutput);
+            Assert.Contains("and CEHDS_Record_Date='10-Mar-2024'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Holdings_Get_Holdings_Cash_KeepsAllCustomersForZero()
+        {
+            _b.Rows("EQCash_Holding_Details_Cash", "CEHDC_ID,CEHDC_Currency", "4,EUR");
+
+            var (status, body) = Call("UCP_Holdings", "IUCP_Holdings", "Get_Holdings_Cash", "<chkactive>true</chkactive><custId>0</custId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CEHDC_Currency>EUR<", body);
+            Assert.DoesNotContain("and CEHDC_Customer_ID=", _b.SqlOutput);
+            Assert.DoesNotContain("and CEHDC_Active_YN_Flag='Y'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Holdings_Holding_History_Details_ReadsByFacilityOnlyWhenOneIsGiven()
+        {
+            _b.Rows("Get_Holding_History_ByFacility", "CEHDH_ID,CEHDH_Description", "1,by facility");
+            _b.Rows("Get_Holding_History", "CEHDH_ID,CEHDH_Description", "2,by holding");
+
+            var (status, body) = Call("UCP_Holdings", "IUCP_Holdings", "Holding_History_Details", "<id>9</id><holdQty>1</holdQty><custId>C1</custId><facility>CUST</facility><stockCode>VOD LN</stockCode>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">by facility<", body);
+            Assert.Contains("@StockCode=VOD LN", _b.SqlOutput);
+
+            (status, body) = Call("UCP_Holdings", "IUCP_Holdings", "Holding_History_Details", "<id>9</id><holdQty>1</holdQty><custId>C1</custId><facility></facility><stockCode>VOD LN</stockCode>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">by holding<", body);
+            Assert.Contains("@HoldingID=9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Holdings_Get_Shares_Holding_FiltersTheEquitiesByMarket()
+        {
+            _b.Rows("AssetDef", "LongName,Code,SettlementMode", "Vodafone,VOD LN,XLON");
+
+            var (status, body) = Call("UCP_Holdings", "IUCP_Holdings", "Get_Shares_Holding", "<strMarket>XLON</strMarket>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Vodafone<", body);
+            Assert.Contains("and SettlementMode='XLON'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PayoffSimulationBasket_GetMaxScenarioNo_ReadsTheNotesHighestScenario()
+        {
+            // Family: one scalar of the spot paths by note (GetMaxScenarioNo, GetMaxScenarioNoBackTest).
+            _b.Rows("Simulated_Spot_Paths", "Scenario_No:int,Note_Master_Id", "3,61", "8,62");
+
+            var (status, body) = Call("UCP_PayoffSimulationBasket", "IUCP_PayoffSimulationBasket", "GetMaxScenarioNo", "<strNoteMasterId>62</strNoteMasterId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetMaxScenarioNoResult>8</GetMaxScenarioNoResult>", body);
+        }
+
+        [Fact]
+        public void PayoffSimulationBasket_DeleteScenarion_DeletesOnlyTheUsersPathsOfAPrivateWhatIf()
+        {
+            // Family: spot path statements behind the private what-if flag (DeleteScenarion, InsertNewScenarioCurveName, GetScenarion_Data).
+            var (status, body) = Call("UCP_PayoffSimulationBasket", "IUCP_PayoffSimulationBasket", "DeleteScenarion", "<strNo>2</strNo><strNoteMasterId>61</strNoteMasterId><userID>O'Neil</userID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<DeleteScenarionResult>true</DeleteScenarionResult>", body);
+            Assert.Contains("set @UserID = 'O''Neil'", _b.SqlOutput);
+            Assert.Contains("Where Scenario_No='2'", _b.SqlOutput);
+            Assert.Contains("AND (Updated_By = @UserID OR isnull(@UserID, '') = '')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PayoffSimulationBasket_InsertScenarioParameters_WritesTheScenarioMasterRow()
+        {
+            string args = "<oScenarioParameters xmlns:a=\"" + Dc + "UCP_PayoffSimulationBasket\"><a:SM_ScenarioCode>S1</a:SM_ScenarioCode><a:SM_ScenarioName>Rally</a:SM_ScenarioName>"
+                + "<a:SM_ScenarioDescription>Up 10</a:SM_ScenarioDescription><a:SM_Curvename>Bull</a:SM_Curvename><a:SM_Vol>0.25</a:SM_Vol><a:SM_Target>1.5</a:SM_Target></oScenarioParameters>";
+
+            var (status, body) = Call("UCP_PayoffSimulationBasket", "IUCP_PayoffSimulationBasket", "InsertScenarioParameters", args);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<InsertScenarioParametersResult>true</InsertScenarioParametersResult>", body);
+            Assert.Contains("VALUES ('S1','Rally','Up 10','Bull','0.25','1.5')", _b.SqlOutput);
+        }
+    }
+}
