@@ -106,7 +106,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CorporateActionsWithChoice_GetAllHoldingdetails_ReadsTheHoldingProcedure()
         {
-            // Family: a procedure's rows mapped onto a contract (GetAllHoldingdetails, Get_Holding_History_Details_Cash).
+            // Family: a procedure's rows mapped onto a contract (GetAllHoldingdetails, Get_Holding_History_Details_Cash, GetResetDatesSchedule).
             _b.Rows("USP_GetAllHoldingQtyCARes", "quantity,CustomerID", "1200,C1");
 
             var (status, body) = Call("UCP_CorporateActionsWithChoice", "IUCP_CorporateActionsWithChoice", "GetAllHoldingdetails", "<NotemasterID>62</NotemasterID><stockcode>VOD LN</stockcode>");
@@ -244,6 +244,136 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("<InsertScenarioParametersResult>true</InsertScenarioParametersResult>", body);
             Assert.Contains("VALUES ('S1','Rally','Up 10','Bull','0.25','1.5')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCPCTL_InsertToken_RunsTheProductAndDealTokenProceduresThenActivatesTheDeals()
+        {
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "InsertToken", "<iNoteMasterID>61</iNoteMasterID><sUserID>u1</sUserID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<InsertTokenResult>true</InsertTokenResult>", body);
+            Assert.Contains("USP_TokenInsertion_UCP_Product", _b.SqlOutput);
+            Assert.Contains("USP_TokenInsertion_UCP_DEALS", _b.SqlOutput);
+            Assert.Contains("set Active_YNFlag='Y'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCPCTL_GetLatestTokenId_ReadsTheTokenFunctionForTheNote()
+        {
+            // Family: a workflow function's value for a note (GetLatestTokenId, GetLatestQueueId).
+            _b.Rows("Get_LatestTradeTokenID", "T:int", "314");
+
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "GetLatestTokenId", "<NoteMasterID>61</NoteMasterID><UserID>u1</UserID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetLatestTokenIdResult>314</GetLatestTokenIdResult>", body);
+            Assert.Contains("Get_LatestTradeTokenID( 61,'u1','')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCPCTL_GetScheduleCSVS_GivesTheFrequencySourcesOrNull()
+        {
+            _b.Rows("Rule_Master_Source", "RM_Frequency_Source", "COUPON_CSV");
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "GetScheduleCSVS", "<sTemplateID>7</sTemplateID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">COUPON_CSV<", body);
+
+            _b.Rows("Rule_Master_Source", "RM_Frequency_Source");
+            (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "GetScheduleCSVS", "<sTemplateID>7</sTemplateID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("nil=\"true\"", body);
+        }
+
+        [Fact]
+        public void UCPCTL_GetScheduleLogicFlag_ReadsTheTemplatesScheduleLogic()
+        {
+            _b.Rows("Template_Master", "ScheduleLogic,Template_ID:int", "Old,6", "New,7");
+
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "GetScheduleLogicFlag", "<iTemplateId>7</iTemplateId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<GetScheduleLogicFlagResult>New</GetScheduleLogicFlagResult>", body);
+        }
+
+        [Fact]
+        public void UCPCTL_GetProductSchedulefromDB_ReadsTheUnverifiedLogInTheCheckerModes()
+        {
+            _b.Rows("Product_Schedule", "PS_TSM_Code,PS_NM_Id:int", "LIVE,61");
+            _b.Rows("Product_Schedule_Log", "PS_TSM_Code,PS_NM_Id:int", "PENDING,61");
+
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "GetProductSchedulefromDB", "<note_master_id>61</note_master_id><UCPMODE>FEDCHK</UCPMODE>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">PENDING<", body);
+            Assert.Contains("PSL_VerifiedYN = 'N'", _b.SqlOutput);
+
+            (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "GetProductSchedulefromDB", "<note_master_id>61</note_master_id><UCPMODE>EDIT</UCPMODE>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">LIVE<", body);
+        }
+
+        [Fact]
+        public void ResetDates_GetResetDates_ReadsTheTemplatesOwnTableForTheNote()
+        {
+            _b.Rows("Template_Master", "Template_Code,template_id:int", "FCN_RD,7");
+            _b.Rows("FCN_RD", "TrdDate:datetime,EffDate:datetime", "2024-03-01,2024-03-05");
+
+            var (status, body) = Call("UCP_ResetDates_Schedule", "IUCP_ResetDates_Schedule", "GetResetDates", "<iNoteMasterID>61</iNoteMasterID><EntityID>1</EntityID><iTemplateID>7</iTemplateID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("EffDate>2024-03-05T00:00:00<", body);
+            Assert.Contains(".FCN_RD WITH (NOLOCK)", _b.SqlOutput);
+            Assert.Contains("NM.Note_Master_Id= 61", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ViewSchedule_GetSchedule_FiltersTheRulesByTheTab()
+        {
+            _b.Rows("Rule_Schedule", "RM_Description,RS_Active_YN", "Coupon 1,Y");
+
+            var (status, body) = Call("UCP_ViewSchedule", "IUCP_ViewSchedule", "GetSchedule", "<iNoteMasterId>61</iNoteMasterId><ScheduleTab>VIEWSCHEDULE</ScheduleTab>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Coupon 1<", body);
+            Assert.Contains("AND RM.User_Facing_event='Y'", _b.SqlOutput);
+
+            (status, body) = Call("UCP_ViewSchedule", "IUCP_ViewSchedule", "GetSchedule", "<iNoteMasterId>62</iNoteMasterId><ScheduleTab>PACKAGESCHEDULE</ScheduleTab>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("AND RM_Action_Class='Package Schedule'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ScheduleTab_GetScheduleData_KeepsOnlyUserFacingEventsWhenAsked()
+        {
+            _b.Rows("Rule_Schedule", "RM_Description,rs_active_yn", "Fixing 1,Y");
+
+            var (status, body) = Call("UCP_ScheduleTab", "IUCP_ScheduleTab", "GetScheduleData", "<I_strNoteMasterID>63</I_strNoteMasterID><rulescheduleYN>true</rulescheduleYN>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Fixing 1<", body);
+            Assert.Contains("AND RM.User_Facing_event='Y'", _b.SqlOutput);
+            Assert.Contains("@NoteMasterId=63", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Payment_Insert_TokenInstance_GivesTheNewTokenInstanceId()
+        {
+            _b.Rows("UCP_Insert_TokenInstance", "IdentityTI_ID", "9001");
+
+            var (status, body) = Call("UCP_Payment", "IUCP_Payment", "Insert_TokenInstance", "<sToken>&lt;Token/&gt;</sToken><sEntityID>1</sEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Insert_TokenInstanceResult>9001</Insert_TokenInstanceResult>", body);
+            Assert.Contains("@xmlToken=<Token/>", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Payment_Insert_TokenStatus_WritesTheTokenStatusRow()
+        {
+            var (status, body) = Call("UCP_Payment", "IUCP_Payment", "Insert_TokenStatus", "<QM_ID>12</QM_ID><TI_ID>9001</TI_ID><Mode>AUTO</Mode><User_ID>u1</User_ID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Insert_TokenStatusResult>true</Insert_TokenStatusResult>", body);
+            Assert.Contains("VALUES ('9001' ,'12',Getdate(),Getdate(),'u1' ,'AUTO')", _b.SqlOutput);
         }
     }
 }
