@@ -53,7 +53,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CorporateActions_UpdateCorpFlags_PassesTheNoteLoginDateAndAsset()
         {
-            // Family: a procedure run for its effect, true once it ran (UpdateCorpFlags, Update_Corp_Action_Minus_Qty).
+            // Family: a procedure run for its effect, true once it ran (UpdateCorpFlags, Update_Corp_Action_Minus_Qty, UCPCTL's PushTokenInterface).
             var (status, body) = Call("UCP_CorporateActions", "IUCP_CorporateActions", "UpdateCorpFlags", "<_NMId>61</_NMId><Login>u1</Login><recordDate>10-Mar-2024</recordDate><asset>VOD LN</asset>");
 
             Assert.True(200 == (int)status, body);
@@ -223,7 +223,7 @@ namespace BackEnd.Tests
         [Fact]
         public void PayoffSimulationBasket_DeleteScenarion_DeletesOnlyTheUsersPathsOfAPrivateWhatIf()
         {
-            // Family: spot path statements behind the private what-if flag (DeleteScenarion, InsertNewScenarioCurveName, GetScenarion_Data).
+            // Family: spot path statements behind the private what-if flag (DeleteScenarion, InsertNewScenarioCurveName).
             var (status, body) = Call("UCP_PayoffSimulationBasket", "IUCP_PayoffSimulationBasket", "DeleteScenarion", "<strNo>2</strNo><strNoteMasterId>61</strNoteMasterId><userID>O'Neil</userID>");
 
             Assert.True(200 == (int)status, body);
@@ -374,6 +374,44 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("<Insert_TokenStatusResult>true</Insert_TokenStatusResult>", body);
             Assert.Contains("VALUES ('9001' ,'12',Getdate(),Getdate(),'u1' ,'AUTO')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCPCTL_PushToken_Schedule_TellsWhereTheProductWentOrWhyItFailed()
+        {
+            string args = "<iPushTokenRequest xmlns:a=\"" + Dc + "UCPCTL\"><a:UserID>u1</a:UserID><a:NoteDealId>D1</a:NoteDealId><a:NoteMasterID>61</a:NoteMasterID><a:TokenId>9</a:TokenId>"
+                + "<a:QueueId>5</a:QueueId><a:Remark>ok</a:Remark><a:UserGroup>G</a:UserGroup><a:GroupID>1</a:GroupID><a:ButtonName>Release</a:ButtonName><a:ButtonID>0</a:ButtonID>"
+                + "<a:SPName></a:SPName><a:TemplateId>7</a:TemplateId></iPushTokenRequest>";
+            _b.Rows("workflow_buttons", "WB_ID,Caption,WB_Process_SP_Name", "4,Release,USP_X");
+            _b.Rows("Get_TradeWorkflowId_ForTrade", "Q:int", "12");
+            _b.Rows("QueueMaster", "QM_ID:int,QM_Name", "12,Checker");
+            _b.Rows("USP_PUSH_NEXT_Wrapper_WFL", "return_queue_name", "Checker");
+
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "PushToken_Schedule", args);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Message>Product sent to - Checker.<", body);
+            Assert.Contains("QueueId>12<", body);
+            Assert.Contains("@button_name=PROCESS", _b.SqlOutput);
+            Assert.Contains("@button_id=4", _b.SqlOutput);
+
+            _b.Rows("USP_PUSH_NEXT_Wrapper_WFL", "return_queue_name", "mcfailedLimit breach");
+            (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "PushToken_Schedule", args);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Message>Limit breach<", body);
+        }
+
+        [Fact]
+        public void UCPCTL_GetProductSchedulefromDB_for_wiki_ReadsTheUserFacingScheduleOfTheNote()
+        {
+            // The same query also serves UCP_Trace's GetProductSchedulefromDB_for_wiki.
+            _b.Rows("Product_Schedule", "PS_TSM_Code,PS_NM_Id:int,PS_Status", "CPN1,61,Pending", "CPN9,62,Done");
+
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "GetProductSchedulefromDB_for_wiki", "<note_master_id>61</note_master_id>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">CPN1<", body);
+            Assert.DoesNotContain(">CPN9<", body);
+            Assert.Contains("ISNULL(tsm.TSM_User_Facing_event,'N')='Y'", _b.SqlOutput);
         }
     }
 }
