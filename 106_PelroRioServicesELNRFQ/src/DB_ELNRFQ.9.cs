@@ -752,11 +752,11 @@ namespace PelroRio.Services.ELNRFQ
                         {
                             dt = new DataTable();
                             dt.Columns.Add(new DataColumn("Code", typeof(string)));
-                            dt.Columns.Add(new DataColumn("Last60DayHistVolatility_Curr", typeof(string)));
-                            dt.Columns.Add(new DataColumn("Last1YearHigh_value", typeof(string)));
-                            dt.Columns.Add(new DataColumn("Last1YearLow_Value", typeof(string)));
+                            dt.Columns.Add(new DataColumn("Last60DayHistVolatility_Curr", typeof(double)));
+                            dt.Columns.Add(new DataColumn("Last1YearHigh_value", typeof(double)));
+                            dt.Columns.Add(new DataColumn("Last1YearLow_Value", typeof(double)));
 
-                            dt.Rows.Add(strShare, "", "", "");
+                            dt.Rows.Add(strShare, null, null, null);
                         }
 
                     }
@@ -764,11 +764,11 @@ namespace PelroRio.Services.ELNRFQ
                     {
                         dt = new DataTable();
                         dt.Columns.Add(new DataColumn("Code", typeof(string)));
-                        dt.Columns.Add(new DataColumn("Last60DayHistVolatility_Curr", typeof(string)));
-                        dt.Columns.Add(new DataColumn("Last1YearHigh_value", typeof(string)));
-                        dt.Columns.Add(new DataColumn("Last1YearLow_Value", typeof(string)));
+                        dt.Columns.Add(new DataColumn("Last60DayHistVolatility_Curr", typeof(double)));
+                        dt.Columns.Add(new DataColumn("Last1YearHigh_value", typeof(double)));
+                        dt.Columns.Add(new DataColumn("Last1YearLow_Value", typeof(double)));
 
-                        dt.Rows.Add(strShare, "", "", "");
+                        dt.Rows.Add(strShare, null, null, null);
                     }
 
                     // Rows are merged into dtValue by column name. That table declares the three

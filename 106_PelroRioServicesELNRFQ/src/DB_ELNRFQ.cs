@@ -197,7 +197,7 @@ namespace PelroRio.Services.ELNRFQ
                 strCmd = new StringBuilder();
                 parms = new IDbDataParameter[1];
                 DB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                parms[0] = DB.GetINParameter("@Id", id.ToString(), DbType.UInt16);
+                parms[0] = DB.GetINParameter("@Id", id.ToString(), DbType.Int32);
                 strCmd.Append("Delete  From ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..CrossBorderUserMapping Where CBUM_ID = @Id");
                 if (DB.ExecuteSQL(strCmd.ToString(), parms)) return true;
                 return false;
