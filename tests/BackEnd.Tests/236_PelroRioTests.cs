@@ -1276,5 +1276,324 @@ namespace BackEnd.Tests
             Assert.Contains("AND CS_Entity_Id= 5", sql);
             Assert.Contains("where RM_Group_Name = 'Team N'", sql);
         }
+            private (System.Net.HttpStatusCode, string) RmSetup(string operation, string json)
+        {
+            return _b.PostJson(_b.Address(Part, "CustomerRMSetup") + "/" + operation, json);
+        }
+
+        private const string RmInput = "\"oInput\":{\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"Ann\",\"Customer_Group_Name\":\"Retail\",\"Customer_Name\":\"Acme\",\"EntityID\":5,\"UserID\":\"MK1\",\"IPAddress\":\"127.0.0.1\"}";
+
+        [Fact]
+        public void CustomerRMSetup_Get_Identity_AnswersWhetherTheColumnIsAnIdentity()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+
+            var (status, body) = RmSetup("Get_Identity", "{\"Tablename\":\"RM_Customer_Group_Map_Log\",\"ColumnName\":\"Audit_Id\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_RM_ListsTheEntitysActiveDealersOutsideAnyRMGroup()
+        {
+            _b.Rows("DealerDetails", "DealerId,DealerName,Dealer_Entity_Id:int", "15,Bo Tan,5", "16,Cy Lim,6");
+
+            var (status, body) = RmSetup("Get_RM", "5");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DealerName>Bo Tan<", body);
+            Assert.DoesNotContain("Cy Lim", body);
+            Assert.Contains("And DealerName NOT IN (Select Distinct Rel_Manager_name FROM RM_Group_Details", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_All_RMGroups_ReadsTheRootChildAndManagerListsInTheSettingsOrder()
+        {
+            // Over REST only the bool comes back, not the ref lists.
+            _b.Settings("RMGroupSetupDisplayOrderKey,rm group,5,");
+
+            var (status, body) = RmSetup("Get_All_RMGroups", "{\"oRMoutput1\":null,\"oRMoutput2\":null,\"oRMoutput3\":null,\"I_EntityId\":5}");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("ORDER BY RMM.RM_Group_Name, RMM.RM_Group_Key, RMM.RM_Parent_Group_Key", sql);
+            Assert.Contains(", 0 AS RM_ID", sql);
+            Assert.Contains("Order By RMM.RM_Group_Name,RMD.Rel_Manager_Name", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_ParentRMGroup_Of_RMGroup_AnswersTheParentAndAChildOfTheGroup()
+        {
+            _b.Rows("RM_Group_Master", "Parent,Child", "Team P,Team C");
+
+            var (status, body) = RmSetup("Get_ParentRMGroup_Of_RMGroup", "{\"strGroup\":\"Team A\",\"I_Entity_Id\":\"5\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ParentGroup>Team P<", body);
+            Assert.Contains("ChildGroup>Team C<", body);
+            Assert.Contains("WHERE RGP.RM_Group_Name = 'Team A' AND RGC.RM_Entity_Id = '5'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_Mapped_CustomerGroups_And_Single_Customers_AddsTheParentGroupsMappingsUnderGroupBasedMapping()
+        {
+            _b.Settings("EnableGroupBasedMapping,Y,5,");
+            _b.Rows("RM_Group_Master", "Parent,Child", "Team P,");
+            _b.Rows("RM_Customer_Group_Map", "Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type", "Retail,Acme,S,G");
+
+            var (status, body) = RmSetup("Read_Mapped_CustomerGroups", "{" + RmInput + ",\"strOrderByColumnName\":\"\",\"I_Entity_Id\":5}");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Customer_Name\":\"Acme\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND (LTRIM(RTRIM(Rel_Manager_Name))='Ann' OR Rel_Manager_Name = '') AND RM_GS_Type ='S'", sql);
+            Assert.Contains(" UNION SELECT DISTINCT Customer_Group_Name,CD.CustomerName As Customer_Name,RM_GS_Type,Customer_GS_Type  FROM", sql);
+            Assert.Contains("WHERE RM_Group_Name='Team P' AND (LTRIM(RTRIM(Rel_Manager_Name))='Ann'", sql);
+            Assert.Contains("Order by Customer_Group_Name", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_Mapped_Customer_Names_ReadsTheManagersCustomersAndIgnoresAnUnsafeOrder()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type,CustomerID", "Retail,Acme,S,S,501");
+
+            var (status, body) = RmSetup("Read_Mapped_Customer_Names",
+                "{\"oInput\":{\"RM_Group_Name\":\"\",\"Rel_Manager_Name\":\"Ann\",\"Customer_Group_Name\":\"\",\"EntityID\":5},\"strOrderByColumnName\":\"1;DROP TABLE X\",\"I_Entity_Id\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Name>Acme<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("FROM RM_Customer_Group_Map CGR WITH(NOLOCK)", sql);
+            Assert.Contains("WHERE LTRIM(RTRIM(Rel_Manager_Name))='Ann' AND Access_Type='Y'  AND CGR.Customer_Name = CD.CustomerName", sql);
+            Assert.Contains("AND Customer_Entity_Id=5 Order by Customer_Group_Name,Customer_Name", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Bulk_Insert_CustomerGroup_RM_Mapping_ReplacesTheGroupsMappingsFromTheTemporaryTable()
+        {
+            var (status, body) = RmSetup("Bulk_Insert_CustomerGroup_RM_Mapping", "{\"I_strCustGroupName\":[\"Retail\"]," + RmInput + ",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..RM_Customer_Group_Map WHERE Customer_Group_Name='Retail' AND RM_Group_Name ='Team A' AND LTRIM(RTRIM(Rel_Manager_Name))='Ann' AND Customer_Name IN( SELECT Customer_Name FROM #Temp_RCMap", sql);
+            Assert.Contains("SELECT CustomerGroup , Customer_Name, RM_GS_Type,Customer_GS_Type,Access_Type,Valid_From,Valid_To,Created_By,Created_At,RM_Group_Name,Rel_Manager_Name FROM #Temp_RCMap", sql);
+            Assert.Contains("DROP TABLE #Temp_RCMap", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_DB_Update_DeleteSelected_Customer_AuditsEachSelectedMappingAndDeletesThem()
+        {
+            _b.Rows("RM_Customer_Group_Map", "RCM_Id,RM_Group_Name,Rel_Manager_Name,Customer_Group_Name,Customer_Name,EntityID:bigint", "9,Team A,Ann,Retail,Acme,5");
+            _b.Rows("RM_Customer_Group_Map_Log", "Cnt:int", "3");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("SysColumns", "COLUMN_NAME");
+
+            var (status, body) = RmSetup("DB_Update_DeleteSelected_Customer", "{" + RmInput + ",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES ('9','Team A','Ann','','','Retail','Acme','','','','','','D','MK1',", sql);
+            Assert.Contains("..RM_Customer_Group_Map  WHERE RM_Group_Name ='Team A'  and Customer_Group_Name = 'Retail' and LTRIM(RTRIM(Rel_Manager_Name)) = 'Ann' and Customer_Name = 'Acme'", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Update_Customer_RM_Map_AuditsAndDeletesEachMappingButTheLast()
+        {
+            _b.Rows("RM_Customer_Group_Map_Log", "Cnt:int", "");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("SysColumns", "COLUMN_NAME");
+
+            var (status, body) = RmSetup("Update_Customer_RM_Map", "{\"IA_CustomerMap\":[" + RmSetupMap + ",{\"RM_Group_Name\":\"Last\"}],\"IPAdress\":\"127.0.0.1\",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(",'D','MK1',", sql);
+            Assert.Contains("WHERE RM_Group_Name = 'Team A' AND   LTRIM(RTRIM(Rel_Manager_Name)) = 'Ann' AND  Customer_Group_Name = 'Retail' AND  Customer_Name = 'Acme'", sql.Replace("\r", "").Replace("\n", " "));
+            Assert.DoesNotContain("RM_Group_Name = 'Last'", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_All_Customer_RM_Map_Data_ReadsTheManagersMappingsOfActiveCustomers()
+        {
+            _b.Rows("RM_Customer_Group_Map", "RM_Group_Name,Rel_Manager_Name,Customer_Name", "Team A,Ann,Acme");
+
+            var (status, body) = RmSetup("Read_All_Customer_RM_Map_Data", "{\"RM_Group_Name\":\"Team A\",\"RM_Manager_Name\":\"Ann\",\"EntityID\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Name>Acme<", body);
+            string sql = _b.SqlOutput.Replace("\r", "").Replace("\n", " ");
+            Assert.Contains("AND RM_Group_Name='Team A'", sql);
+            Assert.Contains("AND LTRIM(RTRIM(Rel_Manager_Name)) ='Ann'", sql);
+            Assert.Contains("AND RCM.Customer_Name IN   (  SELECT CustomerName", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_Mapped_Customer_RM_Groups_ReadsTheGroupsOfTheEntity()
+        {
+            _b.Rows("RM_Customer_Group_Map", "RM_Group_Name", "Team A");
+
+            var (status, body) = RmSetup("Get_Mapped_Customer_RM_Groups", "5");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            Assert.Contains("WHERE RM_Entity_Id = 5)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_FindRM_Names_From_RMGroup_SearchesTheNameAnywhereInTheGroupsActiveRMs()
+        {
+            // One for the family of reads that bind their arguments and answer the rows (Find_RMGroups, Read_Mapped_RM_Names).
+            _b.Rows("RM_Group_Master", "RM_Id:int,Rel_manager_name", "44,Ann Lee");
+
+            var (status, body) = RmSetup("FindRM_Names_From_RMGroup", "{\"I_strRMGroupName\":\"Team A\",\"I_EntityId\":\"5\",\"searchRMName\":\"Ann\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_manager_name>Ann Lee<", body);
+            Assert.Contains("@searchRMName=%Ann%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Find_Mapped_CustomerGroups_And_Single_Customers_UnitesTheManagersGroupsAndSingles()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type", "Retail,,S,G");
+
+            var (status, body) = RmSetup("Find_Mapped_CustomerGroups_And_Single_Customers",
+                "{\"strSearchMCustomerGorup\":\"Ret\",\"I_strRelManagerName\":\"Ann\",\"I_strGroupName\":\"Team A\",\"I_EntityId\":5,\"strOrderByColumnName\":\"\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Group_Name>Retail<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE RM_Group_Name=@I_strGroupName AND Rel_Manager_Name=@I_strRelManagerName AND Access_Type='Y' AND Customer_GS_Type='S'", sql);
+            Assert.Contains("Order by Customer_Group_Name", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Find_Mapped_Customers_From_Customer_Group_SearchesTheManagersCustomersOfTheGroup()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Name,Customer_Group_Name,RM_GS_Type,Customer_GS_Type", "Acme,Retail,S,S");
+
+            var (status, body) = RmSetup("Find_Mapped_Customers_From_Customer_Group",
+                "{\"strSearchCustomer\":\"Ac\",\"I_strRelManagerName\":\"Ann\",\"I_strRMGroupName\":\"Team A\",\"I_strCustomerGroupName\":\"Retail\",\"I_EntityId\":5,\"strOrderByColumnName\":\"\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Name>Acme<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND Access_Type='Y' AND Customer_Group_Name='Retail'", sql);
+            Assert.Contains("AND CD.CustomerName LIKE @strSearchCustomer", sql);
+            Assert.Contains("@strSearchCustomer=%Ac%", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Find_Unmapped_Customer_From_CUSGRP_KeepsTheCustomersOfTheAskedMappedFlag()
+        {
+            _b.Rows("CustomerGroup", "Customer_Name,MAPPED_YN", "Acme,N");
+
+            var (status, body) = RmSetup("Find_Unmapped_Customer_From_CUSGRP",
+                "{\"strSearchUCustomer\":\"Ac\",\"I_strRelManagerName\":\"Ann\",\"I_strRMGroupName\":\"Team A\",\"I_strCustomerGroupName\":\"Retail\",\"I_EntityId\":5,\"strOrderByColumnName\":\"\",\"strMappedYN\":\"N\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Name>Acme<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CASE WHEN CD.CustomerID IN(SELECT DISTINCT CD.CustomerID FROM", sql);
+            Assert.Contains(" )A Where A.MAPPED_YN=@strMappedYN ORDER BY Customer_Name ASC", sql);
+            Assert.Contains("@strMappedYN=N", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Find_UCustomerGroups_For_Mapping_LeavesOutTheGroupsMappedToTheRM()
+        {
+            _b.Rows("CustomerGroup", "CustomerGroup", "Retail");
+
+            var (status, body) = RmSetup("Find_UCustomerGroups_For_Mapping", "{\"strUCustomergroup\":\"Ret\",\"I_strRMGroup\":\"Team A\",\"I_strRMName\":\"Ann\",\"I_lngEntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Retail", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CD.CustomerName = CG.CustomerName", sql);
+            Assert.Contains("AND Rel_Manager_Name = @I_strRMName", sql);
+            Assert.Contains("@strUCustomergroup=%Ret%", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_RM_Names_FOR_Mapping_MatchesTheDealersByIdUnderTheSetting()
+        {
+            _b.Settings("StoreIDFieldsInLRCMappingTables,Y,5,");
+            _b.Rows("RM_Group_Details", "Rel_Manager_Name,RM_ID:bigint", "Ann,44");
+
+            var (status, body) = RmSetup("Read_RM_Names_FOR_Mapping", "5");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_Manager_Name>Ann<", body);
+            Assert.Contains("RD.RM_Id = DD.DealerId", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_All_Mapping_Info_For_Selected_RM_Customer_SplitsTheListsAndAddsTheIdsUnderTheSetting()
+        {
+            _b.Settings("StoreIDFieldsInLRCMappingTables,Y,5,");
+            _b.Rows("RM_Customer_Group_Map", "RM_Group_Name,Rel_Manager_Name,Customer_Name", "Team A,Ann,Acme");
+
+            var (status, body) = RmSetup("Read_All_Mapping_Info_For_Selected_RM_Customer", "{\"sRel_Manager_Names\":\"Ann,Bob\",\"sCustomer_Names\":\"Acme\",\"I_lngEntityId\":5}");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Name>Acme<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(",RM_ID,CustomerID", sql);
+            Assert.Contains(".dbo.split(@Rel_Manager_Name,',')", sql);
+            Assert.Contains("@Rel_Manager_Name=Ann,Bob", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_RMGroups_For_Selected_RM_LeavesOutTheRMsAlreadyMappedToTheCustomerByName()
+        {
+            _b.Rows("RM_GROUP_DETAILS", "RM_Key,RM_Group_Key,Rel_Manager_Name,RM_Group_Name", "7,G1,Ann,Team A");
+
+            var (status, body) = RmSetup("Get_RMGroups_For_Selected_RM", "{\"I_DealerName\":\"Ann\",\"I_strCustomerName\":\"Acme\",\"I_lngEntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Team A", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND Rel_Manager_Name NOT IN", sql);
+            Assert.Contains("ORDER BY Rel_Manager_Name DESC", sql);
+            Assert.Contains("@Customer_Name=Acme", sql);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_LRCAMD_Read_Mapped_Customer_Names_ReadsEveryManagersCustomersWhenNoManagerIsGiven()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Name,CustomerId", "Acme,501");
+
+            var (status, body) = RmSetup("LRCAMD_Read_Mapped_Customer_Names", "{\"oInput\":{\"Rel_Manager_Name\":\"\",\"EntityID\":5},\"strOrderByColumnName\":\"\",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Name>Acme<", body);
+            Assert.Contains(" WHERE 1=1  AND CGR.Customer_Name = CD.CustomerName  AND CD.CustomerActivationFlag=0 AND DisabledFlag=0 AND Customer_Entity_Id=5 Order by Customer_Group_Name,Customer_Name", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Get_Map_UnMapped_Customers_From_Group_For_Mapping_CSP_MarksTheGroupsMappedToTheRMGroupOrItsParent()
+        {
+            _b.Settings("EnableGroupBasedMapping,Y,5,");
+            _b.Rows("RM_Group_Master", "Parent,Child", "Team P,");
+            _b.Rows("RM_Customer_Group_Map", "Customer_Name,MAPPED_YN,Customer_GS_Type", "Acme,Y,G");
+
+            var (status, body) = RmSetup("Get_Map_UnMapped_Customers_From_Group_For_Mapping_CSP", "{" + RmInput + ",\"strOrderByColumnName\":\"\",\"I_EntityId\":5}");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"MAPPED_YN\":\"Y\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND (Rel_Manager_Name = 'Ann' OR COALESCE(Rel_Manager_Name,'') = '')  AND RM_Group_Name = 'Team A') THEN 'Y'", sql);
+            Assert.Contains("AND RM_Group_Name = 'Team P') THEN 'Y'ELSE 'N' END AS MAPPED_YN", sql);
+        }
     }
 }
