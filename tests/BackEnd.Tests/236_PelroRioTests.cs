@@ -1595,5 +1595,422 @@ namespace BackEnd.Tests
             Assert.Contains("AND (Rel_Manager_Name = 'Ann' OR COALESCE(Rel_Manager_Name,'') = '')  AND RM_Group_Name = 'Team A') THEN 'Y'", sql);
             Assert.Contains("AND RM_Group_Name = 'Team P') THEN 'Y'ELSE 'N' END AS MAPPED_YN", sql);
         }
+            private (System.Net.HttpStatusCode, string) LoginRm(string operation, string body)
+        {
+            return Soap("LoginRMMap", "ILoginRMMap", operation, body);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Read_Group_Mapped_logins_SearchesTheActiveLoginsOfTheGroup()
+        {
+            // One for the family of login reads that bind their arguments and answer the rows (DB_Read_All_Users, DB_Read_All_UserGroups).
+            _b.Rows("Login", "Users,Host", "LM1,h1");
+
+            var (status, body) = LoginRm("DB_Read_Group_Mapped_logins", "<L_Id>G1</L_Id><I_EntityId>3</I_EntityId><strSearch>LM</strSearch>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Users>LM1<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND L.U_Id = @L_Id", sql);
+            Assert.Contains("@strSearch=%LM%", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Get_RMGroups_0_ReadsTheRootGroupsWithTheirTargetsInTheGivenOrder()
+        {
+            // One for the root and child group reads (Get_RMGroups_1).
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_key", "G1,Team A,");
+
+            var (status, body) = LoginRm("Get_RMGroups_0", "<I_EntityId>3</I_EntityId><I_blnGetTargetDetails>true</I_blnGetTargetDetails><I_sRMName></I_sRMName><RMGroupSetupDisplayOrderKey>RM GROUP</RMGroupSetupDisplayOrderKey>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(",ISNULL(RMM.RGM_Target_Profit_Frequency,'') RGM_Target_Profit_Frequency", sql);
+            Assert.Contains("WHERE(RM_Entity_Id = 3) AND ((RM_Parent_Group_Key IS NULL) OR (RTRIM(LTRIM(RM_Parent_Group_Key)) = '')) ORDER BY RMM.RM_Group_Name", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Get_RMGroups_2_KeepsTheActiveDealersUnlessTheSettingShowsTheDeactivated()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_key,Rel_Manager_Name", "G1,Team A,,Ann");
+
+            var (status, body) = LoginRm("Get_RMGroups_2", "<I_EntityId>3</I_EntityId><I_blnGetTargetDetails>false</I_blnGetTargetDetails><I_sRMName></I_sRMName><RMGroupSetupDisplayOrderKey></RMGroupSetupDisplayOrderKey>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(", 0 AS RM_ID", sql);
+            Assert.Contains(" AND Rel_Manager_Name IN ( SELECT DealerName", sql);
+            Assert.Contains("Where DealerActivationFlag = 0 AND Dealer_Entity_Id =3 ) WHERE RM_Entity_Id=3 Order By RMM.RM_Parent_Group_key", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Get_0_RMGroups_Of_Selected_RM_AddsTheParentsOfTheRMsChildGroups()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_key", "G1,Team A,");
+
+            var (status, body) = LoginRm("Get_0_RMGroups_Of_Selected_RM", "<I_SRMName>Ann</I_SRMName><I_EntityId>3</I_EntityId><I_blnGetTargetDetails>false</I_blnGetTargetDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" UNION SELECT RMMP.RM_Group_Key, RMMP.RM_Group_Name, RMMP.RM_Parent_Group_key ", sql);
+            Assert.Contains(" AND RMMC.RM_Group_Key IN (SELECT RM_Group_Key FROM", sql);
+            Assert.Contains("@I_SRMName=Ann", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Get_0_RMGroups_Of_Selected_RM_Group_And_Get_1_RMGroups_Of_Selected_RM_FilterByGroupOrRMName()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_key", "G1,Team A,");
+
+            var (status, body) = LoginRm("Get_0_RMGroups_Of_Selected_RM_Group", "<I_SRMName>Tea</I_SRMName><I_EntityId>3</I_EntityId><I_blnGetTargetDetails>false</I_blnGetTargetDetails>");
+            var (_, child) = LoginRm("Get_1_RMGroups_Of_Selected_RM", "<I_SRMName>Ann</I_SRMName><I_EntityId>3</I_EntityId><I_blnGetTargetDetails>false</I_blnGetTargetDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            Assert.Contains("RM_Group_Name>Team A<", child);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND ISNULL(RM_Parent_Group_Key,'') = ''  AND RMM.RM_Group_Name LIKE '%' + @I_SRMName + '%'", sql);
+            Assert.Contains("(RTRIM(LTRIM(RM_Parent_Group_Key)) <> '')) AND RMM.RM_Group_Key IN (SELECT RM_Group_Key FROM", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Get_2_RMGroups_Of_Selected_RM_ReadsTheGroupsWithTheirRMsAndNoIds()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_key,Rel_Manager_Name", "G1,Team A,,Ann");
+
+            var (status, body) = LoginRm("Get_2_RMGroups_Of_Selected_RM", "<I_SRMName>Ann</I_SRMName><I_EntityId>3</I_EntityId><I_blnGetTargetDetails>false</I_blnGetTargetDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AS Rel_Manager_Name , 0 AS RM_ID From", sql);
+            Assert.Contains("ON RMM.RM_Group_Key = RMD.RM_Group_Key WHERE RM_Entity_Id=3", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Read_1_Login_RM_Mapping_UnitesTheLoginsRootGroupsAndTheParentsOfItsChildGroups()
+        {
+            _b.Rows("Login_RM_Map", "LoginID,RM_Group_Key,RM_Group_Name", "LM1,G1,Team A");
+
+            var (status, body) = LoginRm("Read_1_Login_RM_Mapping", "<I_strSelectedUser>LM1</I_strSelectedUser><I_EntityId>3</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" WHERE (RM.RM_Group_Name = LRM.RM_Parent_Group_Key)  AND (RM.RM_Entity_Id IN (3)) ", sql);
+            Assert.Contains(" AND DD.DealerName = LRM.Rel_Manager_Name  AND DD.Dealer_Entity_Id IN(3) AND DD.DealerActivationFlag = 0", sql);
+            Assert.Contains("@I_strSelectedUser=LM1", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Read_2_Login_RM_Mapping_AddsTheGroupBasedMappingsUnderTheSetting()
+        {
+            _b.Settings("EnableGroupBasedMapping,Y,3,", "ShowDeactivatedRMsInMappingList,Y,3,");
+            _b.Rows("Login_RM_Map", "LoginID,RM_Group_Key,RM_Group_Name,RM_Parent_Group_Key", "LM1,G2,Team B,G1");
+
+            var (status, body) = LoginRm("Read_2_Login_RM_Mapping", "<I_strSelectedUser>LM1</I_strSelectedUser><I_EntityId>3</I_EntityId>");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team B<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" UNION  SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name, LRM.RM_Parent_Group_Key ", sql);
+            Assert.Contains(" ORDER BY LoginID, LRM.RM_Parent_Group_Key", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Read_3_Login_RM_Mapping_ReadsTheMappingsOfTheMappedEntities()
+        {
+            _b.Rows("Login_RM_Map", "LoginID,RM_Group_Key,Rel_Manager_Name", "LM1,G1,Ann");
+
+            var (status, body) = LoginRm("Read_3_Login_RM_Mapping", "<I_strSelectedUser>LM1</I_strSelectedUser><I_HomeEntityId>3</I_HomeEntityId><I_MappedEntityId>3,4</I_MappedEntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_Manager_Name>Ann<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND RM.RM_Entity_Id IN (SELECT VALUE FROM", sql);
+            Assert.Contains("..parmstolist (@I_MappedEntityId, ','))", sql);
+            Assert.Contains("@I_MappedEntityId=3,4", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Delete_Login_Dealer_RM_AuditsAndDeletesTheLoginsMappingOfTheRMInTheGroupOrItsParent()
+        {
+            _b.Rows("Login_RM_Map", "LRM_ID:int,LoginID,Rel_Manager_Name,RM_Group_Key,RM_Parent_Group_key", "12,LM1,Ann,G1,P1");
+            _b.Rows("Login_RM_Map_Log", "Cnt:int", "4");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+
+            var (status, body) = LoginRm("DB_Delete_Login_Dealer_RM", "<I_EntityId>3</I_EntityId><I_strTableName>Login_RM_Map</I_strTableName><I_strFieldName>LoginID</I_strFieldName><I_strLoginORDealerName>LM1</I_strLoginORDealerName>"
+                + "<I_strRMName>Ann</I_strRMName><I_strGroupKeyName>G1</I_strGroupKeyName><I_strParentGroup>P1</I_strParentGroup><I_strAPUser>OPS</I_strAPUser><I_strIPAddress>127.0.0.1</I_strIPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Delete_Login_Dealer_RMResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Login_RM_Map_Log WITH(ROWLOCK) (LRM_Id, LoginID", sql);
+            Assert.Contains("@Sequence_Id=5", sql);
+            Assert.Contains(" WHERE LoginID=@I_strLoginORDealerName1 AND LTRIM(RTRIM(Rel_Manager_Name)) =@I_strRMName1  AND (RM_Group_Key=@I_strGroupKeyName1  OR RM_Parent_Group_Key=@I_strParentGroup1 )", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Remove_Multiple_RMs_Login_Mapping_DeletesEachMappingButTheLast()
+        {
+            _b.Rows("Login_RM_Map", "LRM_ID:int,LoginID,Rel_Manager_Name,RM_Group_Key,RM_Parent_Group_key");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginRMMap\"";
+
+            var (status, body) = LoginRm("Remove_Multiple_RMs_Login_Mapping", "<I_udtRMMap " + dc + "><a:RM_Map><a:LoginID>LM1</a:LoginID><a:RM_Group_Key>G1</a:RM_Group_Key><a:RM_Manager_Name>Ann</a:RM_Manager_Name>"
+                + "<a:RM_Parent_Group_key></a:RM_Parent_Group_key></a:RM_Map><a:RM_Map><a:LoginID>LAST</a:LoginID></a:RM_Map></I_udtRMMap><i_EntityID>3</i_EntityID><strUser>OPS</strUser><strIp_Address>127.0.0.1</strIp_Address>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Remove_Multiple_RMs_Login_MappingResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" WHERE LoginID=@I_strLoginORDealerName1 AND LTRIM(RTRIM(Rel_Manager_Name)) =@I_strRMName1  AND (RM_Group_Key=@I_strGroupKeyName1 )", sql);
+            Assert.Contains("@I_strLoginORDealerName1=LM1", sql);
+            Assert.DoesNotContain("=LAST", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Read_All_Login_Maping_RMName_UnitesTheGroupsRMsAndItsGroupMappedDealers()
+        {
+            _b.Rows("Login_RM_Map", "LoginID,RM_Group_Key,Rel_Manager_Name", "LM1,G1,Ann");
+
+            var (status, body) = LoginRm("Read_All_Login_Maping_RMName", "<strShowDeactivatedRMsInMappingList>N</strShowDeactivatedRMsInMappingList><strGroupName>Team A</strGroupName><I_strSelectedUser>LM1</I_strSelectedUser>"
+                + "<I_HomeEntityId>3</I_HomeEntityId><I_MappedEntityId>3</I_MappedEntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_Manager_Name>Ann<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" SELECT DISTINCT LoginID,LRM.RM_Group_Key,DealerName as Rel_Manager_Name,", sql);
+            Assert.Contains(" AND DD.DealerActivationFlag=0 AND LoginID= @I_strSelectedUser  AND LRM.RM_GS_Type='G' ", sql);
+            Assert.Contains("@strGroupName=Team A", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Read_All_Login_UnMaping_RMName_LeavesOutTheRMsMappedToTheLogin()
+        {
+            _b.Rows("RM_Group_Master", "RM_Entity_Id:int,Rel_Manager_Name,RM_Group_Name,RM_Group_Key", "3,Bob,Team A,G1");
+
+            var (status, body) = LoginRm("Read_All_Login_UnMaping_RMName", "<strShowDeactivatedRMsInMappingList>Y</strShowDeactivatedRMsInMappingList><strGroupName>Team A</strGroupName><I_strSelectedUser>LM1</I_strSelectedUser><I_EntityId>3</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_Manager_Name>Bob<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND Rel_Manager_Name NOT IN ( select DISTINCT Rel_Manager_Name From", sql);
+            Assert.Contains("@I_strSelectedUser=LM1", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Get_Login_Mapped_Records_ReadsTheLoginsMappings()
+        {
+            // One for the reads that bind one argument and answer the rows (Read_Logins_For_RM).
+            _b.Rows("Login_RM_Map", "LoginID,RM_Group_Key,Rel_Manager_Name", "LM1,G1,Ann", "LM2,G1,Bob");
+
+            var (status, body) = LoginRm("Get_Login_Mapped_Records", "<I_strSelectedUser>LM1</I_strSelectedUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_Manager_Name>Ann<", body);
+            Assert.DoesNotContain("Bob", body);
+        }
+
+        [Fact]
+        public void LoginRMMap_Get_RMGroupsName_ReadsTheGroupOfTheKeyWithItsActiveRMs()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Name,RM_Group_Key,RM_Parent_Group_Key", "Team A,G1,");
+
+            var (status, body) = LoginRm("Get_RMGroupsName", "<grpKey>G1</grpKey><strShowDeactivatedRMsInMappingList>NO</strShowDeactivatedRMsInMappingList><I_EntityId>3</I_EntityId><flag>true</flag>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE RMM.RM_Group_Key = @grpKey AND RM_Entity_Id=@I_EntityId AND Rel_Manager_Name IN", sql);
+            Assert.Contains("@grpKey=G1", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Read_RMs_For_Login_MatchesTheDealersByNameAndTheEntityUnderTheSettings()
+        {
+            _b.Settings("EnableCrossEntityStaticSetup,Y,3,");
+            _b.Rows("Login_RM_Map", "Rel_Manager_Name,DealerId", "Ann,44");
+
+            var (status, body) = LoginRm("Read_RMs_For_Login", "<I_strLoginName>LM1</I_strLoginName><lCurrentEntityId>3</lCurrentEntityId>");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_Manager_Name>Ann<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND DealerName=Rel_Manager_Name ", sql);
+            Assert.Contains(" AND Dealer_Entity_Id= @Dealer_Entity_Id ", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Read_All_Mapping_Info_For_Selected_Login_RM_SplitsTheRMAndLoginLists()
+        {
+            _b.Rows("Login_RM_Map", "RM_Group_Key,RM_Manager_Name,LoginID", "G1,Ann,LM1");
+
+            var (status, body) = LoginRm("Read_All_Mapping_Info_For_Selected_Login_RM", "<strRel_Manager_Names>Ann,Bob</strRel_Manager_Names><strLoginID>LM1</strLoginID><lCurrentEntityId>3</lCurrentEntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Manager_Name>Ann<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(".dbo.split(@Rel_Manager_Name,',') )", sql);
+            Assert.Contains("@Rel_Manager_Name=Ann,Bob", sql);
+        }
+
+        [Fact]
+        public void LoginRMMap_Read_RM_Details_FOR_Mapping_LeavesOutTheRMsOfTheLoginByName()
+        {
+            _b.Rows("RM_Group_Details", "Rel_Manager_Name,RM_Group_Name,RM_Group_Key,DealerId", "Ann,Team A,G1,44");
+
+            var (status, body) = LoginRm("Read_RM_Details_FOR_Mapping", "<I_strRMName>Ann</I_strRMName><I_strLoginName>LM1</I_strLoginName><l_EntityId>3</l_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_Manager_Name>Ann<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND DD.DealerName = RD.Rel_Manager_Name", sql);
+            Assert.Contains(" AND Rel_Manager_Name NOT IN", sql);
+        }
+            private const string Cp = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.CustomerProfile\"";
+        private const string Ah = "<I_udt_AH " + Cp + "><a:AH_Data><a:AH_CIF_No>CIF9</a:AH_CIF_No><a:AH_ID>44</a:AH_ID><a:AH_Name>Acme</a:AH_Name><a:AH_Type_1>Corporate</a:AH_Type_1>"
+            + "<a:AH_Verified_YN_FLag>1</a:AH_Verified_YN_FLag></a:AH_Data></I_udt_AH><udtAccountHolderMandatoryFields " + Cp + "><a:AH_Customer_Type><a:Visibility>false</a:Visibility></a:AH_Customer_Type></udtAccountHolderMandatoryFields>";
+
+        [Fact]
+        public void CustomerProfile_DB_DeActivate_AH_And_DB_Verify_AH_SendTheHolderToTheProcedureAsADeactivationOrAVerification()
+        {
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_DeActivate_AH", Ah + "<I_intActivation_Flag>1</I_intActivation_Flag><I_strAutoExportAccountHolders>N</I_strAutoExportAccountHolders>"
+                + "<I_EntityId>3</I_EntityId><UserID>CK1</UserID><IPAddress>127.0.0.1</IPAddress>");
+            string deactivated = _b.SqlOutput;
+            var (_, verified) = Soap("CustomerProfile", "ICustomerProfile", "DB_Verify_AH", Ah + "<I_EntityId>3</I_EntityId><UserID>CK1</UserID><IPAddress>127.0.0.1</IPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_DeActivate_AHResult>true<", body);
+            Assert.Contains("DB_Verify_AHResult>true<", verified);
+            Assert.Contains("usp_Account_Holder", deactivated);
+            Assert.Contains("@AH_ID=44", deactivated);
+            Assert.Contains("@DeactivateActionYN=Y @VerifyActionYN=N @I_intActivation_Flag=1", deactivated);
+            Assert.Contains("@DeactivateActionYN=N @VerifyActionYN=Y", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Get_Customer_Data_From_IPQ_AsksForTheScoreUnderTheEntitysRegion()
+        {
+            // With no score or details rows nothing is answered.
+            _b.Rows("Entity_Master", "Entity_Code", "SG");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Get_Customer_Data_From_IPQ", "<CIFNo>CIF9</CIFNo><sp_Get_Customer_Details_From_IPQ>sp_IPQ_Details</sp_Get_Customer_Details_From_IPQ>"
+                + "<LinkServerName></LinkServerName><LinkDatabaseName></LinkDatabaseName><EntityId>3</EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("DC_Get_AH_Details>", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("sp_PelroRio_getIPQ_Score @CIF=CIF9 @REGION=SG", sql);
+            Assert.Contains("sp_IPQ_Details @CIF=CIF9 @REGION=SG", sql);
+        }
+            [Fact]
+        public void CustomerProfile_DB_Get_ScheduleCode_AnswersTheEntitysScheduleCodes()
+        {
+            // One for the family of reads that bind their arguments to one SELECT and answer the rows (DB_Get_CommonDataValues, DB_Get_Allocation_code,
+            // DB_Get_Common_Data(_Education_level, _Map), DB_Read_Document_Types, Get_Relationship_Pkg_Code, Get_Customer_Segment_Indicator, DB_Get_State_Details,
+            // Get_AH_Names, DB_Get_ParentCompanyName, DB_Get_Counterparty_Codes, DB_GeT_salutation_Data, DB_Get_Account_Names(ALL), DB_Get_Credit_Officer,
+            // DB_Get_Industry_Code, DB_Get_Country_Details, DB_Get_UDF_TemplateData, DB_Get_UDF_SchemeCode, DB_Get_Account_Holder_Definition_Details, Get_ResidentYN,
+            // DB_Get_Customer_Id_Doc_Type, Get_Category, Get_Constitution_Master, Get_SBU_Code_Details, Get_Suspension_Remark, Get_relPackageCode).
+            _b.Rows("Schedule_Codes_Master", "code,SCM_Schedule_Code,Entity_ID:int", "S1-Retail,S1,3", "S2-Other,S2,4");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Get_ScheduleCode", "<I_lngEntityId>3</I_lngEntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("code>S1-Retail<", body);
+            Assert.DoesNotContain("S2-Other", body);
+        }
+
+        [Fact]
+        public void CustomerProfile_Get_AH_Details_FindsTheHolderByIdElseByDocumentWithinTheEntity()
+        {
+            _b.Rows("Account_Holder", "AH_ID:bigint,AH_Doc_Type,AH_Doc_ID,AH_Name", "44,NRIC,S123,Acme");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "Get_AH_Details", "<I_strAHId></I_strAHId><I_strDocType>NRIC</I_strDocType><I_strDocId>S123</I_strDocId><I_lngEntityId>3</I_lngEntityId><I_strWhereClause>AH_Activation_Flag = 0</I_strWhereClause>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("AH_Name>Acme<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND AH_Doc_Type = @I_strDocType AND AH_Doc_Id=@I_strDocId ", sql);
+            Assert.Contains(" AND AH_Activation_Flag = 0 ", sql);
+            Assert.Contains(" AND AH_Entity_Id= @I_lngEntityId ", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_IsValueExist_LooksTheUpperCasedValueUpInTheField()
+        {
+            _b.Rows("Account_Holder", "AH_CIF_No", "CIF9");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "IsValueExist", "<I_DBName>CommonDBName</I_DBName><I_strTableName>Account_Holder</I_strTableName><I_strFieldName>AH_CIF_No</I_strFieldName><I_strFieldValue> cif9 </I_strFieldValue><I_strWhereCond></I_strWhereCond>");
+            var (_, other) = Soap("CustomerProfile", "ICustomerProfile", "IsValueExist", "<I_DBName>CommonDBName</I_DBName><I_strTableName>Account_Holder</I_strTableName><I_strFieldName>AH_CIF_No</I_strFieldName><I_strFieldValue>CIF8</I_strFieldValue><I_strWhereCond></I_strWhereCond>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IsValueExistResult>true<", body);
+            Assert.Contains("IsValueExistResult>false<", other);
+            Assert.Contains("SELECT AH_CIF_No FROM Account_Holder WHERE AH_CIF_No = @I_strFieldValue", _b.SqlOutput);
+        }
+            [Fact]
+        public void CustomerGroupMapping_Get_Group_Customer_Mass_Market_SearchesTheMassMarketGroupWithTheAIOAccounts()
+        {
+            _b.Rows("CustomerGroup_MassMarket", "AIO_Account_No,CustomerName,CustomerId:bigint,CustomerGroup", "1201,Acme,501,Retail", "1202,Other,502,Gold");
+
+            var (status, body) = GroupMap("Get_Group_Customer_Mass_Market", "<I_optFilter>optCustomerName</I_optFilter><I_GroupName>Retail</I_GroupName><I_strSearchString>Ac</I_strSearchString><I_EntityID>3</I_EntityID>"
+                + "<oConfig " + Cg + "><a:sCaptureAIOAccountNoInCustomerSetup>Y</a:sCaptureAIOAccountNoInCustomerSetup></oConfig>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CustomerName>Acme<", body);
+            Assert.DoesNotContain("Other", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("FROM CustomerGroup_MassMarket CG WITH (NOLOCK),", sql);
+            Assert.Contains(" AND CG.CustomerName LIKE '%' + @I_strSearchString + '%'", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_Group_Customer_New_Mass_Market_SearchesByDocumentIdInTheChosenGroupTable()
+        {
+            _b.Rows("CustomerGroup_MassMarket", "CustomerName,CustomerId:bigint,CustomerGroup", "Acme,501,Retail");
+
+            var (status, body) = GroupMap("Get_Group_Customer_New_Mass_Market", "<I_optFilter>optDocId</I_optFilter><I_GroupName>Retail</I_GroupName><I_strSearchString>S12%</I_strSearchString><I_EntityID>3</I_EntityID>"
+                + "<oConfig " + Cg + "><a:sCaptureAIOAccountNoInCustomerSetup>N</a:sCaptureAIOAccountNoInCustomerSetup></oConfig><IsMass_Market>true</IsMass_Market>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CustomerName>Acme<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND CD.CustomerId = CG.CustomerID ", sql);
+            Assert.Contains(" AND CD.ExternalId LIKE @I_strSearchString", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_Group_Customer_New_RMIdandTLTId_SearchesTheGroupsHoldersByRMId()
+        {
+            // One for the RM and TLT id searches (Get_Group_Customer_RMIdandTLTId, Get_Group_Customer_Mass_Market_RMIdandTLTId, Get_Group_Customer_New_Mass_Market_RMIdandTLTId).
+            _b.Rows("CustomerGroup", "BCFX_ID:bigint,TLT_ID,RM_ID,Allocation_Code,Name", "501,T9,R44,A1,Acme");
+
+            var (status, body) = GroupMap("Get_Group_Customer_New_RMIdandTLTId", "<I_optFilter>optRMId</I_optFilter><I_GroupName>Retail's</I_GroupName><I_strSearchString>R4</I_strSearchString><I_EntityID>3</I_EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("BCFX_ID>501<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CG.CustomerGroup='Retail''s'", sql);
+            Assert.Contains(" AND CDM.CDM_External_Id_1 LIKE '%R4%'", sql);
+        }
+            [Fact]
+        public void CustomerGroupMapping_Get_Group_Customer_New_SearchesTheGroupsActiveCustomersById()
+        {
+            _b.Rows("CustomerGroup", "AIO_Account_No,CustomerName,CustomerId:bigint,CustomerGroup", "1201,Acme,501,Retail");
+
+            var (status, body) = GroupMap("Get_Group_Customer_New", "<I_optFilter>optCustomerPAN</I_optFilter><I_GroupName>Retail</I_GroupName><I_strSearchString>01</I_strSearchString><I_EntityID>3</I_EntityID>"
+                + "<oConfig " + Cg + "><a:sCaptureAIOAccountNoInCustomerSetup>Y</a:sCaptureAIOAccountNoInCustomerSetup></oConfig>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CustomerName>Acme<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" CDM.CDM_AIO_Account_NO [AIO A/C No],", sql);
+            Assert.Contains(" AND CD.CustomerActivationFlag = 0 ", sql);
+            Assert.Contains(" AND CG.CustomerID LIKE '%' + @I_strSearchString", sql);
+        }
     }
 }
