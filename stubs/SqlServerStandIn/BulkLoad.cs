@@ -90,8 +90,8 @@ namespace SqlServerStandIn
             w.Done(0xFD, TdsWriter.DoneCount, rows);
         }
 
-        // TYPE_INFO of a column after its type byte: the types that the stand-in's columns have, and their kin.
-        static void SkipTypeInfo(TdsReader r)
+        // TYPE_INFO of a column (of a bulk load or a table-valued parameter): the types that the stand-in's columns have, and their kin.
+        internal static void SkipTypeInfo(TdsReader r)
         {
             byte type = r.Byte();
             switch (type)
@@ -101,7 +101,7 @@ namespace SqlServerStandIn
                 case 0xA7: case 0xAF: case 0xE7: case 0xEF: r.Pos += 7; break;
                 case 0xA5: case 0xAD: r.Pos += 2; break;
                 case 0x30: case 0x32: case 0x34: case 0x38: case 0x3D: case 0x3E: case 0x7F: case 0x28: break;
-                default: throw new NotSupportedException("bulk load of column type 0x" + type.ToString("X2"));
+                default: throw new NotSupportedException("column type 0x" + type.ToString("X2"));
             }
         }
 

@@ -14,7 +14,7 @@
 //   - SqlBulkCopy: the destination's columns are those of <data>/<table>.csv; the rows it sends are printed (BulkLoad.cs).
 // An output parameter takes the value of the column of its name (without @) in the first row of <name>.csv, else
 // it comes back with the value that was sent (NULL for ParameterDirection.Output); a procedure returns 0. Each request is printed on one line: the procedure name (or the SQL text) and its parameters as
-// @name=value, then what it answered; a line read from the input is printed back as it is.
+// @name=value (a table-valued parameter as @name=[TVP schema.Type: (value, ...); (...)], its rows; see Tds.cs), then what it answered; a line read from the input is printed back as it is.
 // Usage: mono SqlServerStandIn.exe [port (1433)] [data folder (./data)]
 using System;
 using System.Collections.Generic;

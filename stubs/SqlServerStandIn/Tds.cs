@@ -1,8 +1,10 @@
 // Part of SqlServerStandIn, a plain stand-in for SQL Server (see Program.cs): reading requests and writing
 // answers in TDS 7.4, the little of it that System.Data.SqlClient uses.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace SqlServerStandIn
@@ -97,9 +99,52 @@ namespace SqlServerStandIn
                     if (len == 0) return null;
                     Pos += len;
                     return "(sql_variant)";
+                case 0xF3: return Tvp();                                              // TVP (table-valued parameter)
                 default:
                     throw new NotSupportedException("parameter type 0x" + type.ToString("X2"));
             }
+        }
+
+        // A table-valued parameter: its type's name (database, schema, type), its columns (user type, flags, TYPE_INFO,
+        // name, which SqlClient leaves empty; 0xFFFF for a null table), ordering tokens (0x10, 0x11), 0x00, then its rows
+        // (0x01 and a value for each column but those sent as default, 0x0200) up to 0x00. Its text is
+        // [TVP schema.Type: (value, ...); (...)], a value with its column's name before it if one was sent.
+        string Tvp()
+        {
+            string type = string.Join(".", new[] { BVarchar(), BVarchar(), BVarchar() }.Where(s => s.Length > 0));
+            int count = UShort();
+            var names = new List<string>();
+            var types = new List<byte[]>();
+            for (int i = 0; count != 0xFFFF && i < count; i++)
+            {
+                Int();
+                bool byDefault = (UShort() & 0x0200) != 0;
+                int start = Pos;
+                BulkLoad.SkipTypeInfo(this);
+                var typeInfo = new byte[Pos - start];
+                Array.Copy(Data, start, typeInfo, 0, typeInfo.Length);
+                string name = BVarchar();
+                if (byDefault) continue;
+                names.Add(name);
+                types.Add(typeInfo);
+            }
+            for (byte token = Byte(); token != 0; token = Byte())
+                Pos += UShort() * (token == 0x10 ? 3 : 2);
+            var rows = new List<string>();
+            while (Byte() == 0x01)
+            {
+                var row = new List<string>();
+                for (int i = 0; i < types.Count; i++)
+                {
+                    // As in a bulk load (BulkLoad.cs): the column's TYPE_INFO is written over the bytes just read, before the value.
+                    Pos -= types[i].Length;
+                    Array.Copy(types[i], 0, Data, Pos, types[i].Length);
+                    string v = Value() ?? "NULL";
+                    row.Add(names[i].Length > 0 ? names[i] + "=" + v : v);
+                }
+                rows.Add("(" + string.Join(", ", row) + ")");
+            }
+            return count == 0xFFFF ? null : "[TVP" + (type.Length > 0 ? " " + type : "") + ": " + string.Join("; ", rows) + "]";
         }
 
         string FixedValue(byte type, int len)

@@ -353,5 +353,22 @@ namespace BackEnd.Tests
             Assert.Contains(">true</boolean>", body);
             Assert.Contains("usp_Insert_ELN_DefaultSettings @xmlDefaultSettings=<D/> @Entity_Id=7", _b.SqlOutput);
         }
+
+        [Fact]
+        public void Insert_Dt_ELN_RFQ_SendsTheRowsAsATableAndReturnsTheIds()
+        {
+            _b.Rows("usp_Insert_dt_ELNRFQ", "CSVRFQIds", "R201");
+            const string dates = "\"ER_SettlmentDate\":\"\\/Date(1767312000000)\\/\",\"ER_ExpiryDate\":\"\\/Date(1798934400000)\\/\",\"ER_MaturityDate\":\"\\/Date(1799107200000)\\/\","
+                + "\"ER_TradeDate\":\"\\/Date(1767225600000)\\/\",\"ER_TransactionTime\":\"\\/Date(1767225600000)\\/\"";
+
+            var (status, body) = Post("Insert_Dt_ELN_RFQ", "[{\"ER_PP_ID\":\"PP1\",\"ER_Type\":\"ELN\"," + dates + "},{\"ER_PP_ID\":\"PP2\",\"ER_Type\":\"ELN\"," + dates + "}]");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">R201</string>", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Insert_dt_ELNRFQ @udtRFQData=[TVP: (PP1, ELN, 2026-01-02T00:00:00, 2027-01-03T00:00:00, 2027-01-05T00:00:00, NULL", sql);
+            Assert.Contains("); (PP2, ELN, 2026-01-02T00:00:00", sql);
+            Assert.Contains("] @lastRFQId=0 @CSVRFQIds=NULL", sql);
+        }
     }
 }
