@@ -370,5 +370,22 @@ namespace BackEnd.Tests
             Assert.Contains("); (PP2, ELN, 2026-01-02T00:00:00", sql);
             Assert.Contains("] @lastRFQId=0 @CSVRFQIds=NULL", sql);
         }
+
+        [Fact]
+        public void Insert_Dt_EQO_RFQ_SendsTheRowsAsATableInATransactionAndReturnsTheIds()
+        {
+            _b.Rows("usp_Insert_dt_EQORFQ", "CSVRFQIds", "R301");
+            const string dates = "\"ER_SettlmentDate\":\"\\/Date(1767312000000)\\/\",\"ER_ExpiryDate\":\"\\/Date(1798934400000)\\/\",\"ER_MaturityDate\":\"\\/Date(1799107200000)\\/\","
+                + "\"ER_TradeDate\":\"\\/Date(1767225600000)\\/\",\"ER_TransactionTime\":\"\\/Date(1767225600000)\\/\",\"EP_MaturityDate\":\"\\/Date(1799107200000)\\/\",\"EP_Quote_Request_At\":\"\\/Date(1767225600000)\\/\"";
+
+            var (status, body) = Post("Insert_Dt_EQO_RFQ", "[{\"ER_PP_ID\":7,\"ER_Type\":\"EQO\"," + dates + "},{\"ER_PP_ID\":8,\"ER_Type\":\"EQO\"," + dates + "}]");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">R301</string>", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Insert_dt_EQORFQ @udtRFQData=[TVP: (7, EQO, 2026-01-02T00:00:00, 2027-01-03T00:00:00, 2027-01-05T00:00:00, NULL", sql);
+            Assert.Contains("); (8, EQO, 2026-01-02T00:00:00", sql);
+            Assert.Contains("] @lastRFQId=0 @CSVRFQIds=NULL", sql);
+        }
     }
 }

@@ -413,5 +413,104 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(">CPN9<", body);
             Assert.Contains("ISNULL(tsm.TSM_User_Facing_event,'N')='Y'", _b.SqlOutput);
         }
+
+        // The elements "Name=value;..." of a data contract, prefixed a:.
+        private static string Els(string fields)
+        {
+            return string.Concat(System.Array.ConvertAll(fields.Split(';'), f => "<a:" + f.Split('=')[0] + ">" + f.Split('=')[1] + "</a:" + f.Split('=')[0] + ">"));
+        }
+
+        private const string Mutation = "<a:MutatingSchedule>UML_NM_ID=65;UML_Mutution_Date=2024-04-01T00:00:00;UML_UDF_Field=Strike;Field_Display_Name=Strike;UML_New_value=101.5;UML_PS_ID=3;UML_Color_YN=Y;UML_PS_TSM_Code=FIX1</a:MutatingSchedule>";
+        private const string Product = "<a:ProductScheduleDetails>PS_TSM_Id=4;PS_NM_Id=65;PS_Fixing_Date=2024-04-01T00:00:00;PS_Settlement_Date=2024-04-03T00:00:00;PS_Status=P;PS_Active_YN=Y;"
+            + "PS_Accrual_StartDate=2024-01-01T00:00:00;PS_Accrual_EndDate=2024-04-01T00:00:00;PS_Message_Format=M;PS_Created_AT=2024-01-01T00:00:00;PS_Created_By=u1;PS_Updated_AT=2024-01-01T00:00:00;"
+            + "PS_Updated_By=u1;PS_Remark=R;PS_Misc1=a;PS_Misc2=b;PS_Misc3=c;PS_TSM_Code=FIX1;PS_Id=3;PS_Color_YN=N</a:ProductScheduleDetails>";
+
+        // "<a:Type>fields</a:Type>" with its fields written out as elements.
+        private static string Item(string item)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(item, "^(<a:\\w+>)(.*)(</a:\\w+>)$");
+            return m.Groups[1].Value + Els(m.Groups[2].Value) + m.Groups[3].Value;
+        }
+
+        [Fact]
+        public void CorporateActions_Insert_Update_Corp_Action_SendsTheRowsAsATableAndAnswersTheProceduresMessage()
+        {
+            _b.Rows("USP_InsertUpdateCorpAction", "returnoutput", "No holding for C2");
+            string rows = "<a:CorporateAction_Details><a:CTM_Chk>Y</a:CTM_Chk><a:CTM_ID>11</a:CTM_ID><a:CustomerID>C1</a:CustomerID></a:CorporateAction_Details>"
+                + "<a:CorporateAction_Details><a:CTM_Chk>Y</a:CTM_Chk><a:CTM_ID>12</a:CTM_ID><a:CustomerID>C2</a:CustomerID></a:CorporateAction_Details>";
+
+            var (status, body) = Call("UCP_CorporateActions", "IUCP_CorporateActions", "Insert_Update_Corp_Action", "<dtCorp xmlns:a=\"" + Dc + "UCP_CorporateActions\">" + rows + "</dtCorp>"
+                + "<_NMId>61</_NMId><_DealId>D1</_DealId><templateCode>CDIV_T</templateCode><EntityID>1</EntityID><UserID>u1</UserID><NewlegCTMID></NewlegCTMID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Remark>No holding for C2<", body);
+            Assert.Contains("status>false<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@UDT_SaveCANewleg=[TVP: (Y, 11, NULL, C1, NULL", sql);
+            Assert.Contains("); (Y, 12, NULL, C2, NULL", sql);
+            Assert.Contains("@returnoutput=NULL", sql);
+        }
+
+        [Fact]
+        public void UCPCTL_InsertRuleSchedule_SendsTheSynchronizedRulesAsATable()
+        {
+            _b.Rows("Rule_Schedule", "RM_Misc2,User_Facing_event");
+            string rule = "<a:RuleScheduleDetails>RS_Id=5;RS_RM_ID=9;RS_Schedule_Date=2024-06-28T00:00:00;RS_Schedule_PreDate=2024-06-26T00:00:00;RM_Description=Coupon 1;RS_Active_YN=Y;Sr_No=1;RM_Frequency=3M;"
+                + "RM_Misc2=1;RS_Message_Format=M;RS_Exclude_YN=N;RS_Status=P;RS_Schedule_start_date=2024-03-28T00:00:00;RS_Accrual_StartDate=2024-03-28T00:00:00;RS_Accrual_EndDate=2024-06-28T00:00:00;"
+                + "RM_Action_Class=Coupon;RM_Seq_No=1;RM_RMDSRC_ID=2;User_Facing_event=Y;AccrualDays=92</a:RuleScheduleDetails>";
+
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "InsertRuleSchedule", "<iNoteMasterId>64</iNoteMasterId><oRuleSchedule xmlns:a=\"" + Dc + "UCPCTL\">" + Item(rule) + "</oRuleSchedule>"
+                + "<sUserName>u1</sUserName><sInsertUpdateMode>I</sInsertUpdateMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<InsertRuleScheduleResult>true</InsertRuleScheduleResult>", body);
+            Assert.Contains("UCP_InsertRuleSchedule @NoteMasterID=64 @UDT_RuleScehdule=[TVP: (5, 9, 2024-06-28T00:00:00, 2024-06-26T00:00:00, Coupon 1, Y, 1, 3M, 1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCPCTL_InsertProdSchedule_SendsTheScheduleAndMutationsAsTablesThenMarksTheAmendment()
+        {
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "InsertProdSchedule", "<iNoteMasterId>65</iNoteMasterId><oProdSchedule xmlns:a=\"" + Dc + "UCPCTL\">" + Item(Product) + "</oProdSchedule>"
+                + "<sUserName>u1</sUserName><sInsertUpdateMode>U</sInsertUpdateMode><sGenerateAmendedTradeConfo>Y</sGenerateAmendedTradeConfo>"
+                + "<oMutation xmlns:a=\"" + Dc + "UCPCTL\">" + Item(Mutation) + "</oMutation><isScheduleChanged>Y</isScheduleChanged><isMutationChanged>N</isMutationChanged>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<InsertProdScheduleResult>true</InsertProdScheduleResult>", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@UDT_ProductScehdule=[TVP: (4, 65, 2024-04-01T00:00:00, 2024-04-03T00:00:00, P, Y", sql);
+            Assert.Contains("@UDTMutation=[TVP: (65, 2024-04-01T00:00:00, Strike, Strike, 101.5, 3, Y, FIX1)] @ScheduleChangedFlag=Y @MutationChangedFlag=N", sql);
+            Assert.Contains("set ScheduleAmend_YN='Y'", sql);
+        }
+
+        [Fact]
+        public void PackageSchedule_InsertPackageSchedule_SendsThePackageRowsAsATable()
+        {
+            string row = "<a:PackageSchedule>UPS_RM_ID=9;UPS_Period=1;UPS_Period_Start_Date=2024-01-01T00:00:00;UPS_Period_End_Date=2024-04-01T00:00:00;UPS_Settlement_Date=2024-04-03T00:00:00;UPS_No_business_Days=2</a:PackageSchedule>";
+
+            var (status, body) = Call("UCP_Package_Schedule", "IUCP_Package_Schedule", "InsertPackageSchedule", "<iNoteMasterId>67</iNoteMasterId><oPackageSchedule xmlns:a=\"" + Dc + "Package_Schedule\">" + Item(row)
+                + "</oPackageSchedule><sUserName>u1</sUserName><InsertUpdateMode>I</InsertUpdateMode><schedule_logic>New</schedule_logic>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<InsertPackageScheduleResult>true</InsertPackageScheduleResult>", body);
+            Assert.Contains("UCP_InsertPackageSchedule @NoteMasterID=67 @UDT_PackageScehdule=[TVP: (9, 1, 2024-01-01T00:00:00, 2024-04-01T00:00:00, 2024-04-03T00:00:00, 2)]", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCPCTL_SaveSchedule_OfTheNewLogicSavesTheGivenProductScheduleAndMutations()
+        {
+            _b.Rows("Template_Master", "ScheduleLogic,Template_ID:int", "New,8");
+
+            var (status, body) = Call("UCP_UCPCTL", "IUCP_UCPCTL", "SaveSchedule", "<oMutatingSchedule xmlns:a=\"" + Dc + "UCPCTL\">" + Item(Mutation) + "</oMutatingSchedule>"
+                + "<iNoteMasterId>66</iNoteMasterId><iTemplateID>8</iTemplateID><iEntityId>1</iEntityId><sUCPMode>EDIT</sUCPMode><sIUMode>U</sIUMode><sUserID>u1</sUserID>"
+                + "<oProductSchedule xmlns:a=\"" + Dc + "UCPCTL\">" + Item(Product) + "</oProductSchedule><isScheduleChanged>Y</isScheduleChanged><isMutationChanged>Y</isMutationChanged>");
+
+            Assert.True((int)status < 300, body);
+            string sql = "";
+            for (int i = 0; i < 50 && !sql.Contains("UCP_SaveRulesAndSchedule @NoteMasterID=66"); i++, System.Threading.Thread.Sleep(200)) sql = _b.SqlOutput;
+            Assert.Contains("UCP_SaveRulesAndSchedule @NoteMasterID=66", sql);
+            Assert.Contains("@ProductSchedule=[TVP: (4, 65, 2024-04-01T00:00:00", sql);
+            Assert.Contains("@MutatingSchedule=[TVP: (65, 2024-04-01T00:00:00, Strike, Strike, 101.5, 3, Y, FIX1)]", sql);
+            Assert.Contains("@EntryMode=EDIT", sql);
+        }
     }
 }
