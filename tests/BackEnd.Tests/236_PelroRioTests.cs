@@ -1493,7 +1493,8 @@ namespace BackEnd.Tests
         [Fact]
         public void CustomerRMSetup_Find_Unmapped_Customer_From_CUSGRP_KeepsTheCustomersOfTheAskedMappedFlag()
         {
-            _b.Rows("CustomerGroup", "Customer_Name,MAPPED_YN", "Acme,N");
+            // The stand-in answers from the first table named after a FROM: the sub-select's.
+            _b.Rows("RM_Customer_Group_Map", "Customer_Name,MAPPED_YN", "Acme,N");
 
             var (status, body) = RmSetup("Find_Unmapped_Customer_From_CUSGRP",
                 "{\"strSearchUCustomer\":\"Ac\",\"I_strRelManagerName\":\"Ann\",\"I_strRMGroupName\":\"Team A\",\"I_strCustomerGroupName\":\"Retail\",\"I_EntityId\":5,\"strOrderByColumnName\":\"\",\"strMappedYN\":\"N\"}");

@@ -487,8 +487,8 @@ namespace BackEnd.Tests
         {
             string row = "<a:PackageSchedule>UPS_RM_ID=9;UPS_Period=1;UPS_Period_Start_Date=2024-01-01T00:00:00;UPS_Period_End_Date=2024-04-01T00:00:00;UPS_Settlement_Date=2024-04-03T00:00:00;UPS_No_business_Days=2</a:PackageSchedule>";
 
-            var (status, body) = Call("UCP_Package_Schedule", "IUCP_Package_Schedule", "InsertPackageSchedule", "<iNoteMasterId>67</iNoteMasterId><oPackageSchedule xmlns:a=\"" + Dc + "Package_Schedule\">" + Item(row)
-                + "</oPackageSchedule><sUserName>u1</sUserName><InsertUpdateMode>I</InsertUpdateMode><schedule_logic>New</schedule_logic>");
+            var (status, body) = Call("UCP_Package_Schedule", "IUCP_Package_Schedule", "InsertPackageSchedule", "<iNoteMasterId>67</iNoteMasterId><oMutation xmlns:a=\"" + Dc + "Package_Schedule\">" + Item(row)
+                + "</oMutation><sUserName>u1</sUserName><InsertUpdateMode>I</InsertUpdateMode><schedule_logic>New</schedule_logic>");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("<InsertPackageScheduleResult>true</InsertPackageScheduleResult>", body);
