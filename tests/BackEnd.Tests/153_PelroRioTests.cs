@@ -693,6 +693,26 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ApproveMakerRequestForUserDetailsModification_WritesTheProposedDetails_WithoutTheOptionalColumns()
+        {
+            UserRows();
+            // No DeptName, Region or MFARequired column (a schema without them); no external ID ("").
+            _b.Rows("Login_Maker", "UserID,UserGroupID,AutoCreateRM:bit,Checker_Proposal_ID:int,APR_Status,Maker_IUDType,IP_Address,Host,External_ID,Primary_Email_Address",
+                "jdoe,GRP1,0,7,P,U,127.0.0.1,host1,\"\",new@x.com");
+            _b.Rows("SysColumns", "COLUMN_NAME", "L_Id", "U_Id", "L_Status", "Login_Entity_Id");
+            // L_Id first: the login check reads the first column of "Select L_ID FROM Login ...".
+            _b.Rows("Login", "L_Id,U_Id,L_Status,Active:bit,Login_Entity_Id:int", "jdoe,GRP1,E,1,1");
+            int from = _b.SqlOutput.Length;
+
+            string body = Checker("ApproveMakerRequestForUserDetailsModification", 7);
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            Has(body, "ApproveMakerRequestForUserDetailsModificationResult>true<");
+            string sql = _b.SqlOutput.Substring(from);
+            Assert.Contains("@APR_Status=A @Checker_Proposal_ID=7", sql);
+            Assert.Matches("PELRORIO_UPDATE_LOGIN @LoginTableName=Login @LoginID=jdoe [^\n]*@PrimaryEmail=new@x.com", sql);
+        }
+
+        [Fact]
         public void ApproveMakerRequestForLoginStatusModification_OverridesTheLoginStatus()
         {
             UserRows();
@@ -770,6 +790,18 @@ namespace BackEnd.Tests
             _b.Rows("StatusMaster", "Code,Description", "D,Deactivated");
 
             Has(Admin("GetLoginStatusMasterList", "").Item2, "Description>Deactivated<");
+        }
+
+        [Fact]
+        public void SaveLoginStatusMasterList_UpdatesEachStatus()
+        {
+            _b.Rows("sysobjects", "name", "StatusMaster_Log");
+            _b.Rows("StatusMaster_Log", "Cnt:int", "1");
+
+            Has(Admin("SaveLoginStatusMasterList", "<ModifiedData xmlns:s=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioLoginStatusDTO/\">"
+                + "<s:PelroRioLoginStatusDTO><s:Code>D</s:Code><s:Description>Gone</s:Description></s:PelroRioLoginStatusDTO></ModifiedData>"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>").Item2, "SaveLoginStatusMasterListResult>true<");
+            Assert.Contains("UPDATE StatusMaster  SET  Status_Description ='Gone' WHERE  Status_Code ='D'", _b.SqlOutput);
         }
 
         private string ValidateLoginID(string login)

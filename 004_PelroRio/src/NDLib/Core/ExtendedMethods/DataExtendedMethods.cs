@@ -12,11 +12,12 @@ namespace PelroRio.NDLib.Core.ExtendedMethods
     public static class DataExtendedMethods
     {
         /// <summary>
-        /// The value of the named column of the row; DBNull when the row has no such column.
+        /// The value of the named column of the row; an empty string when the row has no such column
+        /// (callers read optional columns through Conversions.ToString).
         /// </summary>
         public static object GetRecordValue(this DataRow Row, string ColumnName)
         {
-            return Row.Table.Columns.Contains(ColumnName) ? Row[ColumnName] : DBNull.Value;
+            return Row.Table.Columns.Contains(ColumnName) ? Row[ColumnName] : string.Empty;
         }
 
         /// <summary>
@@ -96,7 +97,8 @@ namespace PelroRio.NDLib.Core.ExtendedMethods
         }
 
         /// <summary>
-        /// A table with a column for each public property of T and a row for each item.
+        /// A table with a column for each public property of T and a row for each item;
+        /// the rows are Unchanged (AcceptChanges), so a caller can mark them as it needs.
         /// </summary>
         public static DataTable ToDataTable<T>(this IEnumerable<T> Items)
         {
@@ -115,6 +117,7 @@ namespace PelroRio.NDLib.Core.ExtendedMethods
                 }
                 table.Rows.Add(row);
             }
+            table.AcceptChanges();
             return table;
         }
 
