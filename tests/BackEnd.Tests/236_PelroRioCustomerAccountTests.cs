@@ -119,5 +119,176 @@ namespace BackEnd.Tests
             Assert.Contains(">true<", body);
             Assert.Contains("COLUMNPROPERTY( OBJECT_ID(@TableName),@FieldName,'IsIdentity') @TableName=RM_Group_Master @FieldName=RM_Group_Key", _b.SqlOutput);
         }
+
+        [Fact]
+        public void GetColumns_FlagsTheOptionalCustomerColumnsTheTableHas()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "Customer_Residency_YN", "Verification_Status");
+
+            var (status, body) = Post("CustomerAccount", "GetColumns", "{}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Customer_Residency_YN>true<", body);
+            Assert.Contains("<Customer_Tax_Status>false<", body);
+            Assert.Contains("@TableName=CustomerDetails", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void getNextvalue_AnswersOnePastTheLargestValueOfTheNamedColumn()
+        {
+            _b.Rows("Online_CIF_Tracking", "MAXVAL:int", "41");
+
+            var (status, body) = Post("CustomerAccount", "getNextvalue", "{\"tableName\":\" Online_CIF_Tracking \",\"ColumnName\":\"Track_Id\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">42<", body);
+            Assert.Contains("MAX(Track_Id)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DB_UpdateFacilityTypeAndFacilityLinkNo_UpdatesTheFirstInstruction()
+        {
+            _b.Rows("SSIDefinition", "instructionid:int", "7");
+
+            var (status, body) = Post("CustomerAccount", "DB_UpdateFacilityTypeAndFacilityLinkNo",
+                "[{\"FacilityType\":\"FT\",\"FacilityLinkNo\":\"L1\",\"FacilityDesc\":\"Cash\",\"InsructionID\":\"7\"}]");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("@FacilityType=FT @FacilityLinkNo=L1 @FacilityDesc=Cash @InsructionID=7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DB_GetPortfolioBalance_AnswersWhetherAHoldingIsOpen()
+        {
+            // The stand-in answers a count(*) with the number of csv rows.
+            _b.Rows("EQCash_Holding_Details_Cash", "CEHDC_Account_No", "AC-1");
+            Assert.Contains(">true<", Post("CustomerAccount", "DB_GetPortfolioBalance", "\"7\"").Item2);
+            Assert.Contains("@strInstructionId=7", _b.SqlOutput);
+
+            _b.Rows("EQCash_Holding_Details_Cash", "CEHDC_Account_No");
+            Assert.Contains(">false<", Post("CustomerAccount", "DB_GetPortfolioBalance", "\"7\"").Item2);
+        }
+
+        private const string Ssi = "[{\"InstructionID\":7,\"CustomerId\":501,\"SICurrency\":\"USD\",\"SIRule\":\"R\",\"ActivationFlag\":\"1\",\"Verified_YN\":\"N\",\"StartDate\":\"\\/Date(1767225600000)\\/\",\"EndDate\":\"\\/Date(1767225600000)\\/\"}]";
+        private const string SsiTail = ",\"UserID\":\"U1\",\"GlobalServerDate\":\"02-Jan-2026\",\"IPAddress\":\"1.2.3.4\",\"CustomerDetails\":{}";
+
+        [Fact]
+        public void SsiStatusWrites_AuditAndChangeTheInstruction()
+        {
+            // Delete_CustomerSSI deletes, Activate_SSI(false) deactivates, Verify_SSI verifies: each after its audit row.
+            _b.Rows("SSIDefinition", "InstructionID:int", "7");
+
+            var (status, body) = Post("CustomerAccount", "Delete_CustomerSSI", "{\"SSIDefn\":" + Ssi + SsiTail + "}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("DELETE FROM", _b.SqlOutput);
+
+            (status, body) = Post("CustomerAccount", "Activate_SSI", "{\"BlnActivate\":false,\"SSIInput\":" + Ssi + SsiTail + "}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("SET ActivationFlag = 0", _b.SqlOutput);
+
+            (status, body) = Post("CustomerAccount", "Verify_SSI", "{\"BlnActivate\":true,\"SSIInput\":" + Ssi + SsiTail + "}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("@InstructionID=7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Insert_Update_CustomerSSI_WritesTheInstructionUnderANewId()
+        {
+            // Insert_Update_CustomerSSI_ELI takes the same path with its ELI columns.
+            _b.Rows("SSIDefinition", "InstructionID:int", "41");
+            string json = "{\"IUOption\":0,\"SSIDefn\":" + Ssi + ",\"ParentSSId\":0" + SsiTail + ",\"EntityID\":3}";
+
+            var (status, body) = Post("CustomerAccount", "Insert_Update_CustomerSSI", json.Replace("SSIDefn", "objInstructionCommonData"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("@InstructionID=42", _b.SqlOutput);
+
+            (status, body) = Post("CustomerAccount", "Insert_Update_CustomerSSI_ELI", json);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+        }
+
+        private const string Cust = "{\"CustomerID\":501,\"CustomerName\":\"ACME\",\"Customer_Entity_Id\":3,\"CustomerActivationFlag\":\"0\",\"CustomerType\":\"INDIVIDUAL\",\"InsertMode\":\"M\",\"Edited_By\":\"U1\",\"Deactivated_By\":\"U1\",\"ExternalKey\":\"PP\",\"ExternalId\":\"X1\",\"ContactPerson\":\"\"}";
+
+        [Fact]
+        public void DeleteCustomer_AuditsAndSetsTheActivationFlag()
+        {
+            _b.Rows("CustomerDetails", "CustomerID:int", "501");
+
+            var (status, body) = Post("CustomerAccount", "DeleteCustomer", "{\"customManager\":" + Cust
+                + ",\"EditedFields\":false,\"blnVerifiedDeactivatedFields\":false,\"LoginID\":\"U1\",\"GlobalServerDate\":\"02-Jan-2026\",\"IPAddress\":\"1.2.3.4\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("Deactivated_At=NULL", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Verify_Customer_UpdatesTheCustomerRow()
+        {
+            _b.Settings("SaveAdditionalCustomerDetails,N,3,N");
+            _b.Rows("CustomerDetails", "CustomerID:int", "501");
+
+            var (status, body) = Post("CustomerAccount", "Verify_Customer", "{\"CustManager\":" + Cust
+                + ",\"EditedFields\":false,\"VerifiedDeactivatedFields\":false,\"LoginID\":\"U1\",\"GlobalServerDate\":\"02-Jan-2026\",\"IPAddress\":\"1.2.3.4\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("Verified_At=NULL", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Update_CustomerInfo_UpdatesTheCustomerInEachDatabase()
+        {
+            _b.Rows("CustomerDetails", "CustomerId:int", "501");
+
+            var (status, body) = Post("CustomerAccount", "Update_CustomerInfo", Cust);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("@custid=501 @custname=ACME", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertCustomers_WritesUnderTheNextIdAndAnswersTheRow()
+        {
+            _b.Rows("CustomerDetails", "MAXVAL:int,CustomerID:int,CustomerName", "41,42,ACME");
+
+            var (status, body) = Post("CustomerAccount", "InsertCustomers", Cust);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ACME", body);
+            Assert.Contains("@lngNextID=42", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertCustomer_TakesTheNextNumberAndWritesTheCustomer()
+        {
+            _b.Rows("LatestDealNumber", "DealNumber:bigint", "42");
+
+            var (status, body) = Post("CustomerAccount", "InsertCustomer", "{\"CustManager\":" + Cust
+                + ",\"BlnAllowNotesACNo\":true,\"AllowCCYAcNo\":false,\"EditedFields\":false,\"BlnAutoRCMapping\":false,\"blnVerifiedDeactivatedFields\":false,\"GlobalServerDate\":\"02-Jan-2026\",\"LoginID\":\"U1\",\"IPAddress\":\"1.2.3.4\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<CustomerID>42<", body);
+            Assert.Contains("N000042I", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateCustomer_UpdatesTheCustomer()
+        {
+            _b.Rows("CustomerDetails", "CustomerID:int", "501");
+
+            var (status, body) = Post("CustomerAccount", "UpdateCustomer", "{\"CustomManager\":" + Cust
+                + ",\"BlnAllowNotesACNo\":false,\"AllowCCYAcNo\":false,\"EditedFields\":false,\"BlnReMapRM\":false,\"BlnARMChanged\":false,\"blnVerifiedDeactivatedFields\":false,\"I_blnUpdateDealsOnCustomerNameChange\":false,\"GlobalServerDate\":\"02-Jan-2026\",\"LoginID\":\"U1\",\"blnCustomerNameChanged\":false,\"IPAddress\":\"1.2.3.4\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("@CustomerName=ACME", _b.SqlOutput);
+        }
     }
 }
