@@ -292,7 +292,6 @@ namespace BackEnd.Tests
         public void DeleteUser_DeletesTheLogin()
         {
             _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", "", ""));
-            _b.Rows("ApplicationAccess", "Empty");
 
             var (status, body) = Admin("DeleteUser", "<UserDeletionRequest xmlns:d=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserDeletionRequest/\">"
                 + "<d:AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</d:AuditInfo><d:UserIDToDelete>jdoe</d:UserIDToDelete></UserDeletionRequest>");

@@ -62,7 +62,6 @@ namespace BackEnd.Tests
         [Fact]
         public void PelroRio_VolQuery_Backsolve_WithNoVols_FindsNoStrike()
         {
-            EmptyTheTablesItReads();
             string body = Call("PelroRio_VolQuery_Backsolve", "VolqueryBacksolveRequest",
                 "<AP_User>u1</AP_User><CPFlag>CALL</CPFlag><CcyBasis1>360</CcyBasis1><CcyBasis2>360</CcyBasis2><CcyPair>EUR - USD</CcyPair><CustomerYield>8</CustomerYield><EntityID>0</EntityID>"
                 + "<Expiry>90</Expiry><FD>0.5</FD><FixingDays" + Arrays + "90</a:double></FixingDays><ForwardDays" + Arrays + "92</a:double></ForwardDays><IRIM>LINEAR</IRIM><MMSpread>0.5</MMSpread>"
@@ -77,7 +76,6 @@ namespace BackEnd.Tests
         [Fact]
         public void PelroRio_VolQuery_VolSurfCheckWrapper_WithNoVols_AnswersNoData()
         {
-            EmptyTheTablesItReads();
             string body = Call("PelroRio_VolQuery_VolSurfCheckWrapper", "PelroRio_VolQuery_VolSurfCheckWrapperRequest",
                 "<AP_User>u1</AP_User><ID_2>0</ID_2><VolqueryMethodType>1</VolqueryMethodType><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
                 + "<inputExpiryDays" + Arrays + "30</a:double></inputExpiryDays>",
@@ -85,15 +83,6 @@ namespace BackEnd.Tests
 
             Assert.True(body.Contains(">false</RequestStatus>"), body);
             Assert.True(body.Contains("NO_DATA_IN_DATABASE</ResponseFlag>"), body);
-        }
-
-        // No login, rates or vols: the tables the vol query reads are emptied of what other tests left there.
-        private void EmptyTheTablesItReads()
-        {
-            foreach (string table in new[] { "Login", "AssetDef", "RatesYieldCurve", "CrossDef", "VolatilitySurface", "Common_Data" })
-            {
-                _b.Rows(table, "Empty");
-            }
         }
     }
 }
