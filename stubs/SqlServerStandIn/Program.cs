@@ -12,7 +12,7 @@
 //     nothing is changed;
 //   - anything else (INSERT, SET, BEGIN TRAN ...): a row count of 0.
 //   - SqlBulkCopy: the destination's columns are those of <data>/<table>.csv; the rows it sends are printed (BulkLoad.cs).
-// An output parameter takes the value of the column of its name (without @) in the first row of <name>.csv, else
+// An output parameter takes the value of the column of its name (without @) in the first row of <name>.csv, in its type, else
 // it comes back with the value that was sent (NULL for ParameterDirection.Output); a procedure returns 0. Each request is printed on one line: the procedure name (or the SQL text) and its parameters as
 // @name=value (a table-valued parameter as @name=[TVP schema.Type: (value, ...); (...)], its rows; see Tds.cs), then what it answered; a line read from the input is printed back as it is.
 // Usage: mono SqlServerStandIn.exe [port (1433)] [data folder (./data)]
@@ -292,12 +292,9 @@ namespace SqlServerStandIn
                         w.Bytes(ps[i].Raw);
                         continue;
                     }
-                    // An output parameter named like a column of the procedure's file takes that column's value in its first row, as nvarchar.
-                    object value = outputs.Rows[0][column];
-                    w.Byte(0xE7); w.UShort(8000); w.Bytes(TdsWriter.Collation);
-                    if (value == null) { w.UShort(0xFFFF); continue; }
-                    byte[] text = Encoding.Unicode.GetBytes(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
-                    w.UShort(text.Length); w.Bytes(text);
+                    // An output parameter named like a column of the procedure's file takes that column's value in its first row, in the column's type.
+                    w.TypeInfo(outputs.Columns[column]);
+                    w.Value(outputs.Columns[column], outputs.Rows[0][column]);
                 }
                 w.Done(0xFE, more ? TdsWriter.DoneMore : 0, 0);
             }

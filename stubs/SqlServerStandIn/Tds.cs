@@ -291,16 +291,7 @@ namespace SqlServerStandIn
             {
                 Int(0);        // user type
                 UShort(0x09);  // nullable, updatable unknown
-                switch (c.Type)
-                {
-                    case "int": Byte(0x26); Byte(4); break;
-                    case "bigint": Byte(0x26); Byte(8); break;
-                    case "bit": Byte(0x68); Byte(1); break;
-                    case "float": Byte(0x6D); Byte(8); break;
-                    case "datetime": Byte(0x6F); Byte(8); break;
-                    case "decimal": Byte(0x6A); Byte(17); Byte(38); Byte(c.Scale); break;
-                    default: Byte(0xE7); UShort(c.Max ? 0xFFFF : 8000); Bytes(Collation); break;
-                }
+                TypeInfo(c);
                 BVarchar(c.Name);
             }
             foreach (object[] row in t.Rows)
@@ -311,7 +302,21 @@ namespace SqlServerStandIn
             }
         }
 
-        void Value(CsvColumn c, object v)
+        public void TypeInfo(CsvColumn c)
+        {
+            switch (c.Type)
+            {
+                case "int": Byte(0x26); Byte(4); break;
+                case "bigint": Byte(0x26); Byte(8); break;
+                case "bit": Byte(0x68); Byte(1); break;
+                case "float": Byte(0x6D); Byte(8); break;
+                case "datetime": Byte(0x6F); Byte(8); break;
+                case "decimal": Byte(0x6A); Byte(17); Byte(38); Byte(c.Scale); break;
+                default: Byte(0xE7); UShort(c.Max ? 0xFFFF : 8000); Bytes(Collation); break;
+            }
+        }
+
+        public void Value(CsvColumn c, object v)
         {
             if (v == null)
             {

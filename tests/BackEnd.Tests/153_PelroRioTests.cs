@@ -891,14 +891,14 @@ namespace BackEnd.Tests
         [Fact]
         public void UnAuthorizeGroup_GivesTheProceduresAnswerPerGroup()
         {
-            _b.Rows("PelroRio_UnAuthorize_Group", "ActionResponseMessage,ActionErrorCode:int", "Group has users,12");
+            _b.Rows("PelroRio_UnAuthorize_Group", "ActionResponseMessage,ActionErrorCode:int,ActionResult:bit", "Group unauthorised,0,1");
 
             string body = Admin("UnAuthorizeGroup", "<GroupAuthorisationRequest xmlns:g=\"http://PelroRio/DataContracts/LSS/30/JAN/2018/AuthorisePelroRioGroupRequest/\">"
                 + "<g:AuthorisePelroRioGroupRequest><g:GroupHomeEntityID>1</g:GroupHomeEntityID><g:GroupID>GRP9</g:GroupID></g:AuthorisePelroRioGroupRequest></GroupAuthorisationRequest>"
                 + "<AuditInfo xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditInfo>").Item2;
 
-            Has(body, "Group has users. (Error Code = 12)");
-            Has(body, "RequestProcessed>false<");
+            Has(body, "Group unauthorised. (Error Code = 0)");
+            Has(body, "RequestProcessed>true<");
             Assert.Matches("PelroRio_UnAuthorize_Group[^\n]*GRP9", _b.SqlOutput);
         }
 
