@@ -146,6 +146,17 @@ namespace BackEnd.Tests
             Assert.Equal(8250, Num(body, "fDeltaAmountAlt"), 6);
         }
 
+        [Fact]
+        public void AmountCalculations_AnswersAnEmptyResultWithoutANotional()
+        {
+            // Principal 0 (or customer yield 0) stops before any amount is worked out.
+            string body = Call("FXCalculations", "IFXCalculations", "AmountCalculations", "<oReqAmountCalculations xmlns:a=\"" + Dc + "\">"
+                + "<a:CustomerYield>5</a:CustomerYield><a:NotionalDepo>0</a:NotionalDepo></oReqAmountCalculations>");
+            Assert.Contains("AmountCalculationsResult", body);
+            Assert.DoesNotContain("AmountCalculationsResult i:nil", body);
+            Assert.Contains("fInterestDepo i:nil=\"true\"", body);
+        }
+
         private string ClientPremium(string solveFor, string direction)
         {
             return Call("FXCalculations", "IFXCalculations", "CalculateClientPremiumAndMarginAmountsUsingIBPremiumAmount", "<oreqreqCusomerPremCalculations xmlns:a=\"" + Dc + "\">"
@@ -304,6 +315,7 @@ namespace BackEnd.Tests
         {
             // Family: FX_Misc/DCDSaveData lookups that hand their arguments to one procedure and return its rows as contracts
             // (Get_PriceProviderList, Get_LegDetails, GetExecutionDetails, Get_PackagePricer_master/Settings/Legs/DefaultSettings, DB_Get_Leg_Details).
+            // Spelled out: Get_PackagePricer_master Get_PackagePricer_Settings Get_PackagePricer_Legs Get_PackagePricer_DefaultSettings
             _b.Rows("USP_Get_Price_Provider_Ccy_Map", "PCM_PP_ID,PP_CODE", "7,LPX", "8,LPY");
             string body = Misc("Get_PriceProviderList", "<Entity_ID>1</Entity_ID><Product_ID>2</Product_ID><strLP_ID>7</strLP_ID><Ccy>EUR</Ccy>");
             Assert.Matches("PCM_PP_ID>7<.*PP_CODE>LPX<.*PCM_PP_ID>8<.*PP_CODE>LPY<", body);
@@ -494,6 +506,7 @@ namespace BackEnd.Tests
             // DB_Get_CurrencyPair_Details, DB_Get_Tradable_Pair_Details, Get_CcyPair_Object_Additional_Information; FX_Misc's Get_Customer_Details_PCI,
             // GetPersonalSettings, GetBookRMDetails, GetMandatoryFieldsForBulkUpload, Get_NonSettlementDates_For_LP, GetDealDetailsfromDealno;
             // DCDSaveData's Get_Note_Data, DB_Get_Customer_Details; FXValidateData's DB_GetSchemeAndTemplateIdForProduct).
+            // Spelled out: GetNotionalTypeDataMltprc GetFixingSettlFreqDataMltprc GetLeverageFactorDataMltprc GetFinalStrikeDataMltprc GetTargetTypeDataMltprc
             _b.Rows("Product_Class", "Product_Id:int,Product_Code,Product_Name", "3,FXOPTION,FX Option");
             string body = Sys("DB_GetProductInfo", "<iEntityID>1</iEntityID><ProductCode>FXOPTION</ProductCode><Mode>M</Mode>");
             Assert.Equal("FX Option", Val(body, "Product_Name"));

@@ -74,6 +74,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CalcAllBusinessDates_KeepsTheMaturityInItsMonthAndFixesBeforeIt()
         {
+            // Operation: CalcAllBusinessDates
             // Spot 30-Apr-2027 (T+2 from Wed 28-Apr); 1M gives Sun 30-May, Mon 31-May is a USD holiday,
             // so the maturity goes back to Fri 28-May instead of into June; fixing two working days before.
             var (status, body) = _b.Soap(_b.Address(Part, "FinIQNDDatesService"), "/IFinIQNDDatesService", "CalculateAllBusinessDates",
@@ -88,6 +89,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CalcTodToSpot_IsTwoWorkingDaysButOneForUsdCad()
         {
+            // Operation: CalcTodToSpot
             var (status, body) = _b.Soap(_b.Address(Part, "PelroRioDatesService"), "/IPelroRioDatesService", "CalculateTodayToSpotDate",
                 "<Ccy1>EUR</Ccy1><Ccy2>USD</Ccy2><TodaysDate>2027-03-04T00:00:00</TodaysDate><o_PelroRioDatesInfo/>", DatesNs);
             Assert.True(200 == (int)status, body);
@@ -120,6 +122,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CalculateFixingDateFromTradeDate_FixesTwoWorkingDaysBeforeTheMaturity()
         {
+            // Operation: CalcFixingFromTrade
             // Spot Tue 02-Mar (T+2 from Fri 26-Feb), 1W gives Tue 09-Mar; two USD working days back skip Mon 08-Mar.
             var body = ND("CalculateFixingDateFromTradeDate", "<TradeDate>2027-02-26T00:00:00</TradeDate><DealPair>USD - INR</DealPair><Tenor>1W</Tenor><ValueDays>2</ValueDays>"
                 + "<FixingDate/><CSVCcysFixingHoliday>USD</CSVCcysFixingHoliday><CSVCcysSettlementHoliday>USD</CSVCcysSettlementHoliday>");
@@ -130,6 +133,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CalculateFixingDateFromMaturityDate_GoesBackTheFixingDaysOverTheFixingCurrencysHoliday()
         {
+            // Operation: CalcFixingFromMaturity
             var body = ND("CalculateFixingDateFromMaturityDate", "<MaturityDate>2027-03-09T00:00:00</MaturityDate><DealPair>USD - INR</DealPair><FixingDate/>"
                 + "<CSVCcysFixingHoliday>USD</CSVCcysFixingHoliday><fixingDays>1</fixingDays>");
             Assert.Contains("FixingDate>2027-03-05T00:00:00<", body);
@@ -138,6 +142,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CalculateMaturityDateFromFixingDate_AddsWorkingDaysOfTheSettlementCurrencies()
         {
+            // Operation: CalcMaturityFromFixing
             var body = ND("CalculateMaturityDateFromFixingDate", "<TradeDate>2027-03-01T00:00:00</TradeDate><DealPair>USD - INR</DealPair><Tenor>1W</Tenor>"
                 + "<FixingDate>2027-03-05T00:00:00</FixingDate><MaturityDate/><CSVCcysFixingHoliday>INR</CSVCcysFixingHoliday>"
                 + "<CSVCcysSettlementHoliday>USD</CSVCcysSettlementHoliday><matDays>2</matDays>");
@@ -148,6 +153,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CalculateMaturityDateFromSpotDate_RollsForwardInsideTheMonth()
         {
+            // Operation: CalcMaturityFromSpot
             // Mon 01-Mar + 1W = Mon 08-Mar, a USD holiday: following to Tue 09-Mar (no month end crossed).
             var body = ND("CalculateMaturityDateFromSpotDate", "<SpotDate>2027-03-01T00:00:00</SpotDate><DealPair>USD - INR</DealPair><Tenor>1W</Tenor>"
                 + "<MaturityDate/><CSVCcysSettlementHoliday>USD</CSVCcysSettlementHoliday>");
@@ -178,6 +184,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CheckDateForHolidayUsingBizDateConvention_ModifiedFollowingStaysInTheMonth()
         {
+            // Operation: CheckDateForHolidayUsingBizConvention
             var body = ND("CheckDateForHolidayUsingBizDateConvention", "<InputDate " + Dc + "><a:OutputDate>2027-05-29T00:00:00</a:OutputDate></InputDate>"
                 + "<AdjBizDayConvention>ModifiedFollowing</AdjBizDayConvention><CSVHolidayCcys>USD</CSVHolidayCcys><UseBizMonthEnd>true</UseBizMonthEnd>");
             Assert.Contains("OutputDate>2027-05-28T00:00:00<", body);
@@ -196,6 +203,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CalcTodToTom_CountsBothCurrenciesHolidaysUnlessTheFlagIsN()
         {
+            // Operation: CalcTodToTom
             Assert.Contains("OutputDate>2027-03-09T00:00:00<", Dates("CalculateTodayToTomorrowDate", EurUsd + "<TodaysDate>2027-03-05T00:00:00</TodaysDate><TomorrowDate/>"));
             Assert.Contains("OutputDate>2027-03-08T00:00:00<", Dates("CalculateTodayToTomorrowDateWithHolidayAndDirectionCheck",
                 EurUsd + "<TodaysDate>2027-03-05T00:00:00</TodaysDate><o_PelroRioDatesInfo/><CheckHolidayYN>N</CheckHolidayYN><MonthEndDirection>F</MonthEndDirection>"));
@@ -204,12 +212,14 @@ namespace BackEnd.Tests
         [Fact]
         public void CalcTodToYesterday_StepsBackOverHolidayAndWeekend()
         {
+            // Operation: CalcTodToYesterday
             Assert.Contains("OutputDate>2027-03-05T00:00:00<", Dates("CalculateTodayToYesterdayDate", EurUsd + "<TodaysDate>2027-03-09T00:00:00</TodaysDate><o_PelroRioDatesInfo/>"));
         }
 
         [Fact]
         public void CalcTomToSpot_IsOneWorkingDayAfterTomorrow()
         {
+            // Operation: CalcTomToSpot
             Assert.Contains("OutputDate>2027-03-09T00:00:00<", Dates("CalculateTomorrowToSpotDate", EurUsd + "<TomorrowsDate>2027-03-05T00:00:00</TomorrowsDate><o_PelroRioDatesInfo/>"));
         }
 
@@ -245,12 +255,14 @@ namespace BackEnd.Tests
         [Fact]
         public void CalcMatToFixing_IsTwoWorkingDaysBeforeTheMaturity()
         {
+            // Operation: CalcMatToFixing
             Assert.Contains("OutputDate>2027-03-05T00:00:00<", Dates("CalculateMaturitytoFixingDate", EurUsd + "<MaturityDate>2027-03-10T00:00:00</MaturityDate><o_PelroRioDatesInfo/>"));
         }
 
         [Fact]
         public void CalcYesterdayToFixingDate_IsTheWorkingDayBeforeYesterday()
         {
+            // Operation: CalcYesterdayToFixingDate
             Assert.Contains("OutputDate>2027-03-05T00:00:00<", Dates("CalculateDayBeforeYesterdayDate", EurUsd + "<YesterdayDate>2027-03-09T00:00:00</YesterdayDate><o_PelroRioDatesInfo/>"));
         }
 
@@ -324,6 +336,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetFXBidAskRateDetails_GivesTheStandardPairsBidAndAsk()
         {
+            // Operation: DBGetFXBidAskRate (its four overloads: GetFXBidAskRateDetails, GetMTMFXBidAskRateDetails, GetFXBidAskRate, GetMTMFXBidAskRate)
             var body = Call("PelroRioRatesService", "IPelroRioRatesService", "http://tempuri.org/", "GetFXBidAskRateDetails",
                 EurUsd + "<EnableRateFeedDownTimeCheck>N</EnableRateFeedDownTimeCheck><ActionIfRateStale></ActionIfRateStale><o_PelroRioRatesInfo/>");
             Assert.Contains("BidRate>1.1012<", body);
@@ -355,6 +368,7 @@ namespace BackEnd.Tests
         [Fact]
         public void IsFXRateStale_TakesTheFeedsFlagAndTheDefaultReason()
         {
+            // Operation: DBIsFXRateStale
             _b.Rows("RateFeed_Master", "RF_CODE,STALE_YN,RF_Downtime_Reason", "FXSPOT,Y,");
             var body = Call("PelroRioRatesService", "IPelroRioRatesService", "http://tempuri.org/", "IsFXRateStale", "<o_PelroRioRatesInfo/>");
             Assert.Contains("IsFXRateStaleYN>Y<", body);
@@ -421,6 +435,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetActiveYNPairs_FiltersOnMarketAssetTypeAndActivation()
         {
+            // Operations: GetAllPairs (GetActiveYNPairs; the parameterless GetAllPairs passes FX, FX, true down the same path)
             var body = Call("PelroRioPairService", "/IPelroRioPairService", PairNs, "GetActiveYNPairs", "<i_TypeMarket>FX</i_TypeMarket><i_TypeAsset>SPOT</i_TypeAsset><i_ActiveYN>true</i_ActiveYN>");
             Assert.Contains("PairCode>USD - JPY<", body);
             Assert.Contains("SpotFactor>2<", body);
@@ -479,6 +494,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CheckCurrencyHoliday_NamesTheCurrencysHoliday()
         {
+            // Operation: CheckCurrencyHolidayFromCache
             var usd = Call("PelroRioHolidayService", "IPelroRioHolidayService", "http://tempuri.org/", "CheckCurrencyHoliday",
                 "<Ccy1>USD</Ccy1><CurrentDate>2027-03-08T00:00:00</CurrentDate><o_PelroRioHolidayInfo/>");
             Assert.Contains("HolidayYN>Y<", usd);
@@ -525,6 +541,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetBidAskRateForSeclectedAsset_ReadsTheSpotQuotesAndRejectsABlankBid()
         {
+            // Operation: DBGetFXBidAskRateUsingSQL
             const string Body = EurUsd + "<i_calcMode/><I_TypeAsset>SPOT</I_TypeAsset><o_PelroRioRatesInfo/>";
             _b.Rows("CrossDef", "Code,AssetOrder,TypeAsset,ActivationFlag:int,SpotBidQuote,SpotAskQuote", "EUR - USD,STANDARD,SPOT,1,1.1011,1.1017");
             var body = Call("PelroRioRatesService", "IPelroRioRatesService", "http://tempuri.org/", "GetBidAskRateForSeclectedAsset", Body);
@@ -555,6 +572,7 @@ namespace BackEnd.Tests
         public void PairGetters_ReadTheirColumnOfThePairsRow()
         {
             // One family: GetPairCode, GetLongName, GetRateDecimalPlaces, GetPointShift, GetAssetCrossFlag, GetAssetOrder, GetMin/MaxExoticPointsAllowed, GetQuoteType, GetLeft/RightUSDPair, GetBid/AskCalculationMethod, GetActiveYN, GetTypeAsset.
+            // Spelled out: GetMinExoticPointsAllowed GetMaxExoticPointsAllowed GetLeftUSDPair GetRightUSDPair GetAskCalculationMethod
             string Pair(string op, string code) => Call("PelroRioPairService", "/IPelroRioPairService", PairNs, op, op == "GetTypeAsset" ? "<i_AssetCode>" + code + "</i_AssetCode>" : "<PairCode>" + code + "</PairCode>");
             Assert.Contains("GetBidCalculationMethodResult>LB<", Pair("GetBidCalculationMethod", "USD - JPY"));
             Assert.Contains("GetActiveYNResult>true<", Pair("GetActiveYN", "USD - JPY"));
@@ -579,8 +597,10 @@ namespace BackEnd.Tests
         public void AssetGetters_ReadTheirColumnWithTheirConversion()
         {
             // One family: GetLongName, GetAlternateAlias, GetQuotedAgainst, GetShort/LongTermBasis, GetAmt/IntRateDecimalPlaces, GetSettlementCutOff, GetTypeAsset, GetTypeMarket, GetActivationFlag, GetLotSize, GetUnit, GetCategoryRisk, GetAssetCategory.
+            // Spelled out: GetAmtDecimalPlaces GetIntRateDecimalPlaces GetShortTermBasis GetLongTermBasis (the long-term basis takes a strict integer conversion)
             _b.Rows("AssetDef", AssetHeader, "14,EUR,Euro,USD,2,4,360.6,365,15:00,CLS,EURO,FX,SPOT,LOW,1,1000,1,,G10");
             Assert.Contains("GetShortTermBasisResult>361<", Asset("GetShortTermBasis", "<AssetCode>EUR</AssetCode>"));
+            Assert.Contains("GetLongTermBasisResult>365<", Asset("GetLongTermBasis", "<AssetCode>EUR</AssetCode>"));
             Assert.Contains("GetActivationFlagResult>true<", Asset("GetActivationFlag", "<AssetCode>EUR</AssetCode>"));
             Assert.Contains("GetAssetCategoryResult>G10<", Asset("GetAssetCategory", "<AssetCode>EUR</AssetCode>"));
             Assert.Contains("GetLotSizeResult>0<", Asset("GetLotSize", "<AssetCode>XAU</AssetCode>"));

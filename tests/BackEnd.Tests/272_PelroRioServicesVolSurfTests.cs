@@ -34,6 +34,7 @@ namespace BackEnd.Tests
 
         // The read family (a query's rows mapped onto the response), a job a case: the table the query reads (first after FROM),
         // a row its WHERE keeps with the values the query string passes, and the JSON they become.
+        // Among them: GetVolTenorCode (QuotedDays), GetLogins (VolAuditTrail), GetCommonDataValues (VolEditorDetails).
         [Theory]
         [InlineData("Common", "QuotedDays", "RatesVolTenorCode", "TenorCode", "1W", "[{\"TenorCode\":\"1W\"}]")]
         [InlineData("Common", "VolAuditTrail", "Login", "L_Id", "alice", "[{\"L_Id\":\"alice\"}]")]
@@ -119,7 +120,7 @@ namespace BackEnd.Tests
             Assert.Equal("{\"Ccy1\":\"SWAP\",\"Ccy2\":\"DEPO\"}", Get("CurrencyPair", "GetRateInterpolationBasisForCurrency?I_strCcy1=EUR&I_strCcy2=JPY"));
         }
 
-        // A value of the matching row, or 0 without one.
+        // A value of the matching row, or 0 without one (GetDecimalRateFromCrossDef, GetCurrencyDaysInYear).
         [Theory]
         [InlineData("GetDecimalRateFromCrossDef?Asset1=USD&Asset2=JPY", "3")]
         [InlineData("GetDecimalRateFromCrossDef?Asset1=EUR&Asset2=GBP", "0")]
@@ -148,6 +149,7 @@ namespace BackEnd.Tests
         }
 
         // The money rates (X: days, Y: rate) interpolated at Days (held flat past the last); DepoYN=N turns the deposit rate into a yield on the currency's basis.
+        // Operations: GetInterestRate, GetInterestRateUsingVolQueryMethod (GetInterestRate_New_volquery).
         [Theory]
         [InlineData("GetInterestRate?Ccy=USD&Days=60", "2")]
         [InlineData("GetInterestRate?Ccy=USD&Days=30&DepoYN=N", "0.99958")]
@@ -176,6 +178,7 @@ namespace BackEnd.Tests
         [Fact]
         public void Rates_GetFxRate_AnswersTheLatestSpotOrOneForTheSameCurrency()
         {
+            // Operation: GetFxRate
             _b.Rows("RatesSpotRates", "CurrencySpotRate:decimal", "1.25");
             Assert.Equal("1.25", Get("Rates", "FxRate?strCCY1=EUR&strCCY2=USD"));
             Assert.Contains("@Ccy2=USD", _b.SqlOutput);
