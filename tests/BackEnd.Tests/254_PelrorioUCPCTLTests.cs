@@ -101,7 +101,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetCurrencyRounding_AmountDecimalPlaces_ReadsTheCurrencysDecimalsAndZeroForAnUnknownOne()
         {
-            // Family: the GetCurrency*Rounding_* operations (AssetDef/CrossDef first value, "0" when none).
+            // Family: the GetCurrency*Rounding_* operations (AssetDef/CrossDef first value, "0" when none): GetCurrencyRounding_AmountDecimalPlaces GetCurrencyRounding_RateDecimalPlaces GetCurrencyPairRounding_RateDecimalPlaces
             _b.Rows("AssetDef", "DecimalAmount:int,Code", "2,EUR", "0,JPY");
             var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetCurrencyRounding_AmountDecimalPlaces", "<Currency>EUR</Currency>");
             Assert.True(200 == (int)status, body);
@@ -253,6 +253,131 @@ namespace BackEnd.Tests
             Assert.Contains("CustomTab1", body);
             Assert.DoesNotContain("fixings", body);
             Assert.Contains("@Template_Code=FCN_T", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetEntity_ReadsTheLoginsEntities()
+        {
+            // Family "rows read into a contract array" (own SQL or procedure, rows -> ToList -> array): GetEntity GetScheme GetTemplate GetTemplateAll GetMappedTabsDetails GetFunctionDetails GetIntersectionMappingDetails GetCustomerGridDynamicColumnDetails GetCustomerGridColumnDetails GetCustomerNames GetUDFFieldDropdownValues GetUCPCustomers GetUDFFieldDropdownValuesForUNWIND GetUDFFieldDropdownValues_V1 GetInterSectionStaticData GetFunctionNameProtoType GetBooks GetRMListFromLogin GetCustGridDetails GetSubTemplate GetMutationHistory GetFieldTabMapping GetCustomTabCount GetCustomTabDetails GetBasketArrayFunctionDetails GetStaticData GetStaticDetailsFromTemplate GetSchemeCodeFromTemplateCode GetChildTemplates GetRecipeMapping getPayoffData GetUCPToOtherControlIntersectionMapping GetTemplateapplicationLayoutMapping GetQueueButtonDetails GetUCPWFLDynamicButtons GetUCPZoneDetails GetAllTemplates GetSchemeAndTemplateIdForProduct DB_Check_Lock_Status GetStaticData_dropdown GetSuccessfullOrderMigrations GetSuccessfullScheduleMigrations GetInterfaceLinkFieldName GetAppTableDetails ReadCustomTabDetails ReadFieldDetails Get_CommonData_For_ControlSummaryBreakdown GetTemplatenameData
+            _b.Rows("Entity_Member_Map", "Entity_ID:int,Entity_Name,Entity_code", "7,Main Entity,ME");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetEntity", "<StrUserID>jdoe</StrUserID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Entity_Name>Main Entity<", body);
+            Assert.Contains("Entity_ID>7<", body);
+            Assert.Contains("@Member_ID=jdoe", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetAmendedUnverifiedRecords_WritesTheUnverifiedRowsAsXmlAndNullWithoutThem()
+        {
+            // Family "rows written as XML, null without rows": GetAmendedUnverifiedRecords GetSimulationData GetAppTableDatainXMLFormat GetDynamicNoteDealsValues GetELNOrderDetails GetELNOrderDetailsPool GetParentValuesFromROH
+            _b.Rows("UCP_Audit_AppTable", "UAAT_Field,UAAT_NmId:int,UAAT_VerifiedYN", "Strike,61,N");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetAmendedUnverifiedRecords", "<iNoteMasterId>61</iNoteMasterId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;UAAT_Field&gt;Strike&lt;/UAAT_Field&gt;", body);
+            Assert.Contains("UAAT_NmId=61 and UAAT_VerifiedYN='N'", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetAmendedUnverifiedRecords", "<iNoteMasterId>62</iNoteMasterId>");
+            Assert.Contains("nil=\"true\"", body);
+        }
+
+        [Fact]
+        public void GetUserGroup_ReadsTheUpperCasedLoginsGroup()
+        {
+            // Family "one value read, a default without a row": GetUserGroup GetMappedGroup GetMaxCountForLegCount GetRecipeFlag GetRecipeMappingForOrderMode GetLastModifiedAt GetLastModifiedBy GetDealEntryControlSequence GetTemplateSequence GetWorkFlowID GetTotalNominalAmount GetCustomerGridRowCount getBookIDfromBookName GetNMIDforRecipeAmendMode ExecuteScalarSQL
+            _b.Rows("Login", "U_Id,L_ID", "Dealers,JDOE");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetUserGroup", "<sLogin> jdoe </sLogin>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetUserGroupResult>Dealers<", body);
+            Assert.Contains("@L_ID=JDOE", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateRecipeFlagAfterChildCreation_ResetsTheNotesRecipeFlag()
+        {
+            // Family "one UPDATE, true when it runs": UpdateRecipeFlagAfterChildCreation UpdatePricingFlag
+            _b.Rows("note_Master", "Note_Master_Id:int", "61");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "UpdateRecipeFlagAfterChildCreation", "<iNoteMasterId>61</iNoteMasterId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateRecipeFlagAfterChildCreationResult>true<", body);
+            Assert.Contains("SET RecepieFlag='NNNNNNNNNN'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void VerifyWorkflowButtonPreCheck_PassesOnlyWhenTheProcedureGivesARow()
+        {
+            _b.Rows("UCP_GetWorkflowButtonPreCheckData", "Result", "OK");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "VerifyWorkflowButtonPreCheck", "<NoteMasterId>61</NoteMasterId><iButtonID>5</iButtonID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("VerifyWorkflowButtonPreCheckResult>true<", body);
+            Assert.Contains("@ButtonID=5", _b.SqlOutput);
+
+            _b.Rows("UCP_GetWorkflowButtonPreCheckData", "Result");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "VerifyWorkflowButtonPreCheck", "<NoteMasterId>61</NoteMasterId><iButtonID>5</iButtonID>");
+            Assert.Contains("VerifyWorkflowButtonPreCheckResult>false<", body);
+        }
+
+        [Fact]
+        public void FixedAnswerOperations_GiveFalseNullOrNoRows()
+        {
+            // TruncateDealData NullFunction ReadConfigs FunctionExecution
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "TruncateDealData", "");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("TruncateDealDataResult>false<", body);
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "NullFunction", "");
+            Assert.Contains("nil=\"true\"", body);
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "ReadConfigs", "<iEntityId>7</iEntityId>");
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("ConfigDataMember", body);
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "FunctionExecution", "");
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("DSNFunctionExecution>", body);
+        }
+
+        [Fact]
+        public void ExecuteFunction_WritesTheTableFunctionsRowsAsXml()
+        {
+            _b.Rows("fn_Legs", "Leg:int,Ccy", "1,EUR");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "ExecuteFunction",
+                "<strFunctionName>fn_Legs</strFunctionName><strDBName>PELRORIO COMMON</strDBName><strFunctionOutputForm>dataset</strFunctionOutputForm><strParam>61</strParam>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;Ccy&gt;EUR&lt;/Ccy&gt;", body);
+            Assert.Contains("select * FROM dbo.fn_Legs(61)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCPExecuteFunction_ExecuteFunction_WritesTheFunctionsRowsAsXml()
+        {
+            _b.Rows("fn_Rate", "Rate:decimal", "1.25");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCPExecuteFunction"), "IUCPExecuteFunction", "ExecuteFunction",
+                "<strFunctionName>fn_Rate</strFunctionName><strDBName>RATES</strDBName><strFunctionOutputForm>DATASET</strFunctionOutputForm><strParam>'EUR'</strParam>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;Rate&gt;1.25&lt;/Rate&gt;", body);
+            Assert.Contains("dbo.fn_Rate('EUR')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ExecuteStoredProc_BindsTheValuesToTheCatalogsParametersAndWritesTheRows()
+        {
+            // The stand-in keeps the catalog rows whose name is the procedure's, so the one parameter row carries that name.
+            _b.Rows("objects", "Name,is_output:bit,datatype", "UCP_Run,false,varchar");
+            _b.Rows("UCP_Run", "Outcome", "Done");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "ExecuteStoredProc",
+                "<sFunctionName>UCP_Run</sFunctionName><sDBname>DCD</sDBname><sParameters>'O''Brien'</sParameters>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;Outcome&gt;Done&lt;/Outcome&gt;", body);
+            Assert.Contains("UCP_Run=OBrien", _b.SqlOutput.Replace("@UCP_Run", "UCP_Run"));
+        }
+
+        [Fact]
+        public void UCPExecuteFunction_ExecuteStoredProc_ReturnsTheOutputParametersValue()
+        {
+            _b.Rows("objects", "Name,is_output:bit,datatype", "UCP_NextRef,true,nvarchar");
+            _b.Rows("UCP_NextRef", "UCP_NextRef", "REF-42");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCPExecuteFunction"), "IUCPExecuteFunction", "ExecuteStoredProc",
+                "<sFunctionName>UCP_NextRef</sFunctionName><sDBname>PelroRio COMMON</sDBname><sParameters>''</sParameters>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("REF-42", body);
         }
     }
 }
