@@ -379,5 +379,46 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("REF-42", body);
         }
+
+        [Fact]
+        public void InsertMutationSchedule_SendsTheMutationsAsATable()
+        {
+            _b.Rows("UCP_InsertMutatingSchedule", "Result");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "InsertMutationSchedule",
+                "<iNoteMasterId>61</iNoteMasterId><oMutation xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL\"><a:MutatingSchedule>"
+                + "<a:UML_NM_ID>61</a:UML_NM_ID><a:UML_Mutution_Date>2026-12-15T00:00:00</a:UML_Mutution_Date><a:UML_UDF_Field>Strike</a:UML_UDF_Field><a:Field_Display_Name>Strike</a:Field_Display_Name>"
+                + "<a:UML_New_value>101.5</a:UML_New_value><a:UML_PS_ID>3</a:UML_PS_ID><a:UML_Color_YN>N</a:UML_Color_YN><a:UML_PS_TSM_Code>CPN</a:UML_PS_TSM_Code></a:MutatingSchedule></oMutation><sUserName>jdoe</sUserName>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertMutationScheduleResult>true<", body);
+            Assert.Contains("@UDT_MutationScehdule=[TVP: (61, 2026-12-15T00:00:00, Strike, Strike, 101.5, 3, N, CPN", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetRevisedRuleMasterDetailsWrapper_FiltersTheRulesByScheduleKind()
+        {
+            // Runs GetRevisedRuleMasterDetails with the app table rows turned into a table: GetRevisedRuleMasterDetailsWrapper GetRevisedRuleMasterDetails
+            _b.Rows("Rule_Master_source", "RM_Id,RM_Description,RM_Action_Class,RM_Misc2", "3,Coupon 1,Coupon,1.0");
+            const string args = "<iTemplateId>12</iTemplateId><sActionType>{0}</sActionType><dtAppTableData/><IsUserFacing>true</IsUserFacing><oEditedSchedule/><IsPackagedSchedule>{1}</IsPackagedSchedule>"
+                + "<sSchedulePackagedCSV></sSchedulePackagedCSV><iEntityId>7</iEntityId><sUCPMode>UCPQEN</sUCPMode><iNoteMasterId>61</iNoteMasterId><sUserID>jdoe</sUserID>";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetRevisedRuleMasterDetailsWrapper", string.Format(args, "", "false"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Description>Coupon 1<", body);
+            Assert.Contains("AND rm_rule_level<>'CORPACTION'", _b.SqlOutput);
+            Assert.Contains("And (LEFT(User_Facing_Event,1))='Y'", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetRevisedRuleMasterDetailsWrapper", string.Format(args, "Coupon", "true"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("AND RM_Action_Class='Coupon'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetTemplateRelatedMappingMergedDataContract_JoinsTheTemplatesMappingsInOneAnswer()
+        {
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetTemplateRelatedMappingMergedDataContract", "<iTemplateID>12</iTemplateID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("oFunctionData", body);
+            Assert.Contains("ScheduleAndMutationFields", body);
+            Assert.Contains("'MARKET/CLIENT'", _b.SqlOutput);
+        }
     }
 }
