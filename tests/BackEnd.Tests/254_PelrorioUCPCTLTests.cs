@@ -420,5 +420,19 @@ namespace BackEnd.Tests
             Assert.Contains("ScheduleAndMutationFields", body);
             Assert.Contains("'MARKET/CLIENT'", _b.SqlOutput);
         }
+
+        [Fact]
+        public void SaveScheduleMigration_DeactivatesTheOldRowsAndBulkLoadsTheSheetWithASuccessColumn()
+        {
+            _b.Rows("UCP_ScheduleMigration", "Deal,Success");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "SaveScheduleMigration",
+                "<sXMLExcel>" + System.Security.SecurityElement.Escape("<NewDataSet><Sheet><Deal>D1</Deal></Sheet></NewDataSet>") + "</sXMLExcel>");
+            Assert.True((int)status < 300, body);
+            for (int i = 0; i < 50 && !_b.SqlOutput.Contains("UCP_InsertSchedule_Bulk"); i++)
+                System.Threading.Thread.Sleep(200);
+            Assert.Contains("set Active_YN_Flag='N'", _b.SqlOutput);
+            Assert.Contains("insert bulk UCP_ScheduleMigration", _b.SqlOutput);
+            Assert.Contains("UCP_InsertSchedule_Bulk", _b.SqlOutput);
+        }
     }
 }
