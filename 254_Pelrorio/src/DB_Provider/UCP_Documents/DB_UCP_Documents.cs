@@ -134,7 +134,7 @@ namespace PelroRio.DB_Provider.UCP_Documents
                         SQLData.AppendLine("select CustomerID, CustomerName, 'Y' as Active_YNFlag, 'Customer' as Deal_Customer_Type FROM ");
                         SQLData.AppendLine(PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails WITH (NOLOCK)");
                         SQLData.AppendLine("WHERE CustomerID in (select distinct(RH_Misc2) from");
-                        SQLData.AppendLine(PELRORIO_DBN.Instance().CustomerDbName + "..Rule_Output_History WITH (NOLOCK)");
+                        SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Rule_Output_History WITH (NOLOCK)");
                         SQLData.AppendLine("where RH_Target_Field  = @noteMasterId AND convert(FLOAT, replace(RH_Formula,'NA','')) <> 0)");
                     }
 
