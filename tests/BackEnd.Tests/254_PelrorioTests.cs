@@ -52,6 +52,7 @@ namespace BackEnd.Tests
         [Fact]
         public void UCP_ScheduleTab_GetRuleMasterData_ReadsTheRules()
         {
+            // Family "schedule tab reads": GetRuleMasterData GetRuleDetailsData
             _b.Rows("Rule_Master", "RM_Id,RM_Description", "31,Coupon rule");
 
             var (status, body) = _b.Soap(_b.Address(Part, "UCP_ScheduleTab"), "IUCP_ScheduleTab", "GetRuleMasterData", "<I_Notemaster_ID>6</I_Notemaster_ID>");
@@ -166,6 +167,7 @@ namespace BackEnd.Tests
         [Fact]
         public void UCP_Package_Schedule_DB_GetIntersectionField_ReadsTheCustomTab()
         {
+            // Family "package schedule single values": DB_GetIntersectionField GetFrequency_Source
             _b.Rows("UCP_CustomTab", "CT_UCP_CloneOutward", "Y");
 
             var (status, body) = _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "DB_GetIntersectionField", "<strTemplateId>4</strTemplateId>");
@@ -664,6 +666,550 @@ namespace BackEnd.Tests
             Assert.Contains("Update_Cash_Share_PriceResult>true<", body);
             Assert.Contains(",CRBP_Customer_Expected_Quantity", _b.SqlOutput);
             Assert.Contains(",'RIGHTS_OFFER'", _b.SqlOutput);
+        }
+
+        private const string Arr = "xmlns:c=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:x=\"http://www.w3.org/2001/XMLSchema\"";
+
+        private static string List(string name, params string[] items)
+        {
+            var xml = "<" + name + " " + Arr + ">";
+            foreach (var item in items) xml += "<c:anyType i:type=\"x:string\">" + item + "</c:anyType>";
+            return xml + "</" + name + ">";
+        }
+
+        [Fact]
+        public void UCP_Fixing_Get_Pending_Grid_Data_SendsTheFiltersToTheEventFixingProcedure()
+        {
+            // Family "event fixing grid procedures": Get_Pending_Grid_Data Get_Preview_Grid_Data Get_Processed_Grid_Data
+            _b.Rows("USP_EVTFIX_Pending", "Scheme,Template,Template_Sr_No:bigint,Template_Id:bigint", "SC1,FCN,3,7");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "Get_Pending_Grid_Data",
+                "<oReq xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTRL_Saving_DataContract\"><a:Note_Master_Id>31</a:Note_Master_Id></oReq><ShowLookAndFeelScheme>RED</ShowLookAndFeelScheme>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">FCN<", body);
+            Assert.Contains("@Note_Master_ID=31", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fixing_Get_Lock_Deal_Details_ReadsTheListedDeals()
+        {
+            // Family "fixing SELECTs": Get_Lock_Deal_Details Get_Trade_Maturity_Date_Fixing Get_UDFdata
+            _b.Rows("Note_Deals", "Sent_At:datetime,Sent_To,note_deal_id", "2026-12-01,ops@bank,5");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "Get_Lock_Deal_Details", "<NoteMasterID> 5, 6</NoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ops@bank<", body);
+            Assert.Contains("where Note_Deal_id in(5,6)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fixing_UpdateStatus_SetsOrClearsTheSchedulesStatus()
+        {
+            _b.Rows("Rule_Schedule", "RS_Id:int,RS_Status", "3,", "4,");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "UpdateStatus", "<strRSId>3,4</strRSId><strMode>PROCESS</strMode>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateStatusResult>true<", body);
+            Assert.Contains("SET RS_Status='P'", _b.SqlOutput);
+            Assert.Contains("WHERE RS_Id IN(3,4)", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "UpdateStatus", "<strRSId>3</strRSId><strMode>CANCEL</strMode>");
+            Assert.Contains("SET RS_Status=''", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fixing_PelroRio_Update_DCF_For_Rule_RunsTheIRSProcedureOnlyForRED()
+        {
+            // Family "DCF / rate procedures run for their success": PelroRio_Update_DCF_For_Rule USP_Update_DCF_For_Rule_ACCRUAL DB_USP_IRS_Interpolate_Rate_For_Stub_Period
+            const string args = "<Note_Master_ID>33</Note_Master_ID><strfixingdate>01-Dec-2026</strfixingdate><StrEvents>COUPON</StrEvents><ShowLookAndFeelScheme>{0}</ShowLookAndFeelScheme>";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "PelroRio_Update_DCF_For_Rule", string.Format(args, "BLUE"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("PelroRio_Update_DCF_For_RuleResult>true<", body);
+            Assert.Contains("USP_Update_DCF_For_Rule @NoteMasterID=33", _b.SqlOutput);
+            Assert.DoesNotContain("IRSQEN", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "PelroRio_Update_DCF_For_Rule", string.Format(args, "RED"));
+            Assert.Contains("PelroRio_Update_DCF_For_RuleResult>true<", body);
+            Assert.Contains("USP_Update_DCF_For_Rule_IRSQEN @NoteMasterID=33", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fixing_Get_Pivotedata_UnionsOneRowPerCheckedFieldWithDatesDefaultingToToday()
+        {
+            _b.Rows("FCN_T", "Field_name,value,Sr_No,display_name", "Strike,100,3,Strike");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "Get_Pivotedata",
+                "<tablename>FCN_T</tablename><temp_ID>7</temp_ID><srno>3</srno>" + List("chklist", "Strike", "Fix_Date")
+                + List("List_name", "Strike", "Fixing date") + List("List_dataType", "NUMBER", "DATE"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Strike<", body);
+            Assert.Contains("isnull([Strike],'0')) as value ,Sr_No ,'Strike' as display_name", _b.SqlOutput);
+            Assert.Contains("UNION", _b.SqlOutput);
+            Assert.Contains("isnull([Fix_Date],getdate())) as value ,Sr_No ,'Fixing date' as display_name", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fixing_Get_reference_UnionsTheIndexValueOfEachCheckedIndex()
+        {
+            _b.Rows("Index_Value", "IndexValue", "3.125");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "Get_reference",
+                "<note_ID>34</note_ID><strdate>01-Dec-2026</strdate>" + List("chklist", "EURIBOR3M", "SOFR"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">3.125<", body);
+            Assert.Contains(".dbo.Index_Value('34','01-Dec-2026','EURIBOR3M')", _b.SqlOutput);
+            Assert.Contains(".dbo.Index_Value('34','01-Dec-2026','SOFR')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Holdings_Get_AssetCodeNoteMaster_ReadsTheNotesAsset()
+        {
+            _b.Rows("note_Master", "asset", "VOD LN");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Holdings"), "IUCP_Holdings", "Get_AssetCodeNoteMaster", "<noteMasterID>35</noteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">VOD LN<", body);
+            Assert.Contains("@NMid=35", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Holiday_GetHolidayRecords_And_Delete_HolidaysDetail()
+        {
+            _b.Rows("HolidayCalendar", "ID,HolidayCurrency,HolidayDate,HolidayName,HolidayType", "12,EUR,01-Jan-2027,New Year,Bank");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Holiday"), "IUCP_Holiday", "GetHolidayRecords", "<strCurremcy>EUR</strCurremcy>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">New Year<", body);
+            Assert.Contains("@Currency=EUR", _b.SqlOutput);
+
+            const string h = "<a:HolidaysList><a:ID>{0}</a:ID></a:HolidaysList>";
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Holiday"), "IUCP_Holiday", "Delete_HolidaysDetail",
+                "<struct_Holiday xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_Holiday\">" + string.Format(h, "12") + string.Format(h, "13") + "</struct_Holiday>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Delete_HolidaysDetailResult>true<", body);
+            Assert.Contains("Where id = @ID1", _b.SqlOutput);
+            Assert.Contains("@ID0=12 @ID1=13", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Index_DB_GetIndex_ReadsTheNotesIndices()
+        {
+            // Family "index reads": DB_GetIndex DB_get_DateHistory
+            _b.Rows("UCP_GetIndex_Details", "IM_Index_Code,IM_Default_Fixing", "EURIBOR3M,3.1");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "DB_GetIndex", "<noteMasterId>36</noteMasterId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">EURIBOR3M<", body);
+            Assert.Contains("@noteMasterId=36", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Index_DB_Update_DefaultRate_WritesTheIndexsDefaultFixing()
+        {
+            // Family "index writes by SQL": DB_Update_DefaultRate DB_Delete_Index_History_Details
+            _b.Rows("Index_Master", "IM_ID,IM_Default_Fixing", "21,3.75");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "DB_Update_DefaultRate", "<IM_ID>21</IM_ID><fixRate>3.9</fixRate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Update_DefaultRateResult>true<", body);
+            Assert.Contains("set IM_Default_Fixing = @fixRate", _b.SqlOutput);
+            Assert.Contains("@fixRate=3.9 @IM_ID=21", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Index_DB_Save_Index_History_Details_SendsTheRowsAsOneTableOrFalseForNone()
+        {
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "DB_Save_Index_History_Details",
+                "<I_objIndexHistory xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_Index\"><a:DC_UCP_IndexHistory><a:ID>1</a:ID><a:IM_ID>21</a:IM_ID><a:FixingDate>01-Dec-2026</a:FixingDate></a:DC_UCP_IndexHistory></I_objIndexHistory><UserID>jdoe</UserID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Save_Index_History_DetailsResult>true<", body);
+            Assert.Contains("UCP_Save_Index_History", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "DB_Save_Index_History_Details", "<UserID>jdoe</UserID>");
+            Assert.Contains("DB_Save_Index_History_DetailsResult>false<", body);
+        }
+
+        [Fact]
+        public void UCP_NoteMTMPrice_InsertMTMPriceDetails_UpdatesTheDaysRowElseInserts()
+        {
+            const string req = "<MTM_Insert xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.UCP_NoteMTMPrice\"><a:MTM_Price_Insert_Data><a:NMPH_Note_Master_Id>22</a:NMPH_Note_Master_Id>"
+                + "<a:Bid_Price>99.2</a:Bid_Price><a:Ask_Price>99.7</a:Ask_Price><a:Updated_By>jdoe</a:Updated_By><a:NMPH_Price_Date>2026-02-27</a:NMPH_Price_Date></a:MTM_Price_Insert_Data></MTM_Insert>";
+            _b.Rows("Note_MTM_Price_History", "NMPH_ID,NMPH_Note_Master_Id", "9,22");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_NoteMTMPrice"), "IUCP_NoteMTMPrice", "InsertMTMPriceDetails", req);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertMTMPriceDetailsResult>true<", body);
+            Assert.Contains("where NMPH_Note_Master_Id =@NMID AND CONVERT(DATE,NMPH_Price_Date)=CONVERT(DATE,@Price_Date)", _b.SqlOutput);
+
+            _b.Rows("Note_MTM_Price_History", "NMPH_ID,NMPH_Note_Master_Id");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_NoteMTMPrice"), "IUCP_NoteMTMPrice", "InsertMTMPriceDetails", req);
+            Assert.Contains("InsertMTMPriceDetailsResult>", body);
+            Assert.Contains("@NMID,GETDATE() ) @Bid_price=99.2 @Ask_price=99.7 @dealer=jdoe @Price_Date=2026-02-27 @NMID=22", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_NoteMTMPrice_UpdateMTMPriceDetails_WritesBidAndAskOfTheRow()
+        {
+            _b.Rows("Note_MTM_Price_History", "nmph_id,NMPH_Bid_Price", "9,99.1");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_NoteMTMPrice"), "IUCP_NoteMTMPrice", "UpdateMTMPriceDetails",
+                "<MTM_Edit xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.UCP_NoteMTMPrice\"><a:NMPH_ID>9</a:NMPH_ID><a:Bid_Price>99.3</a:Bid_Price><a:Ask_Price>99.8</a:Ask_Price><a:Updated_By>jdoe</a:Updated_By></MTM_Edit>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateMTMPriceDetailsResult>true<", body);
+            Assert.Contains("@Bid_price=99.3 @Ask_price=99.8 @dealer=jdoe @nmphid=9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fund_Valuation_getGridFundValuation_ReadsTheSectorsAndNullForNone()
+        {
+            // Family "fund valuation reads": getGridFundValuation getFundValuationGraphDetails
+            _b.Rows("note_deals", "Fund,Sector,Share,Percentage,Ccy,Investment,Allocation", "UT1,Tech,VOD LN,25,EUR,200000,50000");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fund_Valuation"), "IUCP_Fund_Valuation", "getGridFundValuation", "<custId>C9</custId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">UT1<", body);
+            Assert.Contains("@custId=C9", _b.SqlOutput);
+
+            _b.Rows("note_deals", "Fund,Sector");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Fund_Valuation"), "IUCP_Fund_Valuation", "getGridFundValuation", "<custId>C9</custId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("i:nil=\"true\"", body);
+        }
+
+        [Fact]
+        public void UCP_ResetDates_Schedule_GetTranchName_ReadsTheNoteAndNullForNone()
+        {
+            // Family "tranche reads": GetTranchName GetTranchData
+            _b.Rows("Note_master", "Tranche_Name,ProductCode", "Tranche A,AC1");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ResetDates_Schedule"), "IUCP_ResetDates_Schedule", "GetTranchName", "<iNoteMasterID>37</iNoteMasterID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Tranche A<", body);
+            Assert.Contains("where note_master_id =37", _b.SqlOutput);
+
+            _b.Rows("Note_master", "Tranche_Name,ProductCode");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_ResetDates_Schedule"), "IUCP_ResetDates_Schedule", "GetTranchName", "<iNoteMasterID>37</iNoteMasterID>");
+            Assert.Contains("i:nil=\"true\"", body);
+        }
+
+        [Fact]
+        public void UCP_Package_Schedule_GetSavedPackagedSchedule_ReadsTheNotesPackageRules()
+        {
+            // Family "package schedule reads": GetSavedPackagedSchedule GetExtendedPackageScheduleData
+            _b.Rows("Rule_Schedule", "RM_Description,Rule_Id,RS_ID", "Coupon,4,12");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "GetSavedPackagedSchedule", "<noteMasterId>40</noteMasterId><PackegedScheduleCSVName>PKG_CPN</PackegedScheduleCSVName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Coupon<", body);
+            Assert.Contains("AND RM_Note_Master_ID='40'", _b.SqlOutput);
+            Assert.Contains("RM_Frequency_Source in('PKG_CPN')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Package_Schedule_DB_Addschedule_And_DB_Deleteschedule_DeactivateThenReactivateTheEnd()
+        {
+            _b.Rows("Rule_Schedule", "RS_Id,RS_Active_YN", "12,Y");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "DB_Addschedule",
+                "<notemaster>40</notemaster><PackegedScheduleCSVName>PKG_CPN</PackegedScheduleCSVName><stratdate>01-Jan-2027</stratdate><enddate>31-Mar-2027</enddate><fixdate>29-Mar-2027</fixdate>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_AddscheduleResult>true<", body);
+            Assert.Contains("between dateadd(dd,1,'01-Jan-2027') and dateadd(dd,-1,'31-Mar-2027')", _b.SqlOutput);
+            Assert.Contains("SET RS_Schedule_PreDate = '29-Mar-2027' , RS_Active_YN = 'Y'", _b.SqlOutput);
+            Assert.Contains("and RS_Schedule_Date = '31-Mar-2027'", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "DB_Deleteschedule", "<strRsId>12</strRsId>");
+            Assert.Contains("DB_DeletescheduleResult>true<", body);
+            Assert.Contains("where RS_Id = '12'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Package_Schedule_DB_UpdateSettlementDatePackagedSchedule_SendsTheRulesAndTheScheduleXml()
+        {
+            _b.Rows("Rule_Master", "RM_ID,RM_Template_ID,RM_Seq_No", "5,7,1", "9,7,2");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "DB_UpdateSettlementDatePackagedSchedule",
+                "<PackageSchedule xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Package_Schedule\"><a:UpdatePackageSchedule><a:Rule_Id>5</a:Rule_Id><a:Rule_Description>Coupon</a:Rule_Description><a:Period>1</a:Period>"
+                + "<a:Period_Start_Date>2027-01-01T00:00:00</a:Period_Start_Date><a:Period_End_Date>2027-03-31T00:00:00</a:Period_End_Date><a:Settlement_Date>2027-04-02T00:00:00</a:Settlement_Date><a:No_of_Bussiness_Days>63</a:No_of_Bussiness_Days></a:UpdatePackageSchedule></PackageSchedule>"
+                + "<sNoteMasterID>40</sNoteMasterID><PackegedScheduleCSVName>PKG_CPN</PackegedScheduleCSVName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UpdateSettlementDatePackagedScheduleResult>true<", body);
+            Assert.Contains("@RuleId=5,9", _b.SqlOutput);
+            Assert.Contains("<ROOT><PS RuleID=\"5\" RuleDescription=\"Coupon\" PSD=", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_GetRecords_ReadsTheWhatIfPaths()
+        {
+            // Family "what-if path procedure": GetRecords
+            _b.Rows("USP_GetRecords_Whatif", "OutputSummary,Id,Asset,SimulationDay", ",1,VOD LN,5");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetRecords", "<strNoteMasterId>41</strNoteMasterId><sScenarioNo>2</sScenarioNo><UserID>jdoe</UserID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">VOD LN<", body);
+            Assert.Contains("@NoteMasterID=41 @ScenarioNumber=2 @UserID=jdoe", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_GetNoteMastersForBackDate_ReadsTheNotesOfTheShare()
+        {
+            // Family "payoff row reads": GetNoteMastersForBackDate GetNoteMastersForCurrentDate GetRecords_Low GetRecords_High GetProductInfoByShareName GetWhatIfCSVFromTemplateCode
+            _b.Rows("Note_Master", "Note_Master_Id,Asset", "42,VOD LN");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetNoteMastersForBackDate",
+                "<noOfShares>1</noOfShares><shareName>VOD</shareName><startDate>01-Jan-2026</startDate><endDate>31-Dec-2026</endDate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">VOD LN<", body);
+            Assert.Contains("and trade_date BETWEEN '01-Jan-2026'  AND '31-Dec-2026'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_GetWhatIfCurrency_ReadsTheNotesCurrency()
+        {
+            // Family "payoff single values": GetWhatIfCurrency UsedForDocgen GetAbsKO GetScenarion_Data GetKIKOValues
+            _b.Rows("Note_Master", "Currency", "EUR");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetWhatIfCurrency", "<sNoteMasterID>43</sNoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetWhatIfCurrencyResult>EUR<", body);
+            Assert.Contains("where Note_Master_ID ='43'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_GetNoteMastersForCurrentDate_PayoffWhatIf_MatchesFxOnTheCodeElseEachShare()
+        {
+            const string args = "<noOfShares>2</noOfShares><shareName>VOD LN,BP LN</shareName><tradeDate>01-Dec-2026</tradeDate><tenor>365</tenor><AssetType>{0}</AssetType>";
+            _b.Rows("Note_Master", "Note_Master_Id,Asset", "44,VOD LN,BP LN");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetNoteMastersForCurrentDate_PayoffWhatIf", string.Format(args, "EQ"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">44<", body);
+            Assert.Contains("AND asset like '%VOD LN%' AND asset like '%BP LN%'AND tenor = 365", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetNoteMastersForCurrentDate_PayoffWhatIf", string.Format(args, "FX"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("AND NM_SN_Code_All like '%VOD LN,BP LN%'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_GetRecordsBacktesting_FiltersOnTheAssetUnlessABasket()
+        {
+            const string req = "<objRecord xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_PayoffSimulationBasket\"><a:strTemplateName>FCN</a:strTemplateName><a:strShareName>{0}</a:strShareName><a:strDate>01-Dec-2026</a:strDate></objRecord>";
+            _b.Rows("BackTesting_Spot_Paths", "OutputSummary,Date,Id,Asset", ",,1,VOD LN");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetRecordsBacktesting", string.Format(req, "VOD LN"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">VOD LN<", body);
+            Assert.Contains("and Asset='VOD LN'", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetRecordsBacktesting", string.Format(req, "VOD LN;BP LN"));
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("and Asset='VOD LN;BP LN'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_InsertFreehandCurve_Scenario_WritesTheNextScenarioColumn()
+        {
+            _b.Rows("Simulated_Spot_Paths", "Id,Scenario3", "7,", "8,");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "InsertFreehandCurve_Scenario",
+                "<objFreeHandCurve xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_PayoffSimulationBasket\" " + Arr + "><a:strScenarioCount>2</a:strScenarioCount>"
+                + "<a:arrStrike><c:string>101.5</c:string><c:string>99</c:string></a:arrStrike><a:strId><c:string>7</c:string><c:string>8</c:string></a:strId></objFreeHandCurve>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertFreehandCurve_ScenarioResult>true<", body);
+            Assert.Contains("Set Scenario3 ='101.5'", _b.SqlOutput);
+            Assert.Contains("Set Scenario3 ='99'", _b.SqlOutput);
+            Assert.Contains("Where Id ='8'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_InsertForDocgen_AppendsOrRemovesTheScenario()
+        {
+            _b.Rows("Note_Master", "Note_Master_Id,misc5", "45,1,");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "InsertForDocgen", "<strScenarionNo>3</strScenarionNo><strNoteMasterID>45</strNoteMasterID><bFlag>true</bFlag>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertForDocgenResult>true<", body);
+            Assert.Contains("Set misc5= Misc5 +'3' + ','", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "InsertForDocgen", "<strScenarionNo>3</strScenarionNo><strNoteMasterID>45</strNoteMasterID><bFlag>false</bFlag>");
+            Assert.Contains("Set misc5  = REPLACE(misc5,'3,', '')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PayoffSimulationBasket_GetShareNameListBackTest_ReadsTheNoteOrTheScenariosAsset()
+        {
+            const string req = "<objShareName xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_PayoffSimulationBasket\"><a:strScenarionNo>2</a:strScenarionNo><a:strNoteMasterID>46</a:strNoteMasterID><a:strShareList></a:strShareList><a:blflag>{0}</a:blflag></objShareName>";
+            _b.Rows("note_Master", "NM_Sn_Code_All", "VOD LN;BP LN");
+            _b.Rows("BackTesting_Spot_Paths", "Asset", "RIO LN");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetShareNameListBackTest", string.Format(req, "true"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetShareNameListBackTestResult>VOD LN;BP LN<", body);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_PayoffSimulationBasket"), "IUCP_PayoffSimulationBasket", "GetShareNameListBackTest", string.Format(req, "false"));
+            Assert.Contains("GetShareNameListBackTestResult>RIO LN<", body);
+            Assert.Contains("and Scenario_No='2'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Rider_SaveRiderDetails_SendsTheRowsAsATableToTheProcedure()
+        {
+            // Family "table-valued saves through a procedure": SaveRiderDetails DB_SaveViewSchedule UpdateRUHRecord DB_Update_Subscription
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Rider"), "IUCP_Rider", "SaveRiderDetails",
+                "<oRiderDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_Rider\"/><iNoteMasterId>47</iNoteMasterId><sUserId>jdoe</sUserId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveRiderDetailsResult>true<", body);
+            Assert.Contains("UCP_InsertriderDetails", _b.SqlOutput);
+            Assert.Contains("@NoteMasterID=47", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Subscription_DB_GetRMClassByNoteMasterID_ReadsTheNotesRMClasses()
+        {
+            // Family "subscription lookups": DB_GetRMClassByNoteMasterID DB_Get_RM_Group_From_Login DB_GetAssetClass_Details Db_Get_Issuer_Master_Details DB_GetRMClass DB_GetCustomerSegmentByNoteMasterID GetDefaultSubscriptionParam GetProductRisk GetCustomerTradability
+            _b.Rows("RM_Class_Master", "RCM_Name,RCM_ID", "Private Banking,3");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_GetRMClassByNoteMasterID", "<noteMasterID>48</noteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Private Banking<", body);
+            Assert.Contains("@NoteMasterID=48", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Subscription_DB_GET_Dealers_Book_Name_BindsEachDealerAndTheEntityOnlyWithoutCrossMapping()
+        {
+            _b.Rows("DealerDetails", "BookName,BookId", "EQ_BOOK,11");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_GET_Dealers_Book_Name", "<DealerID>D1,D2</DealerID><EntityId>1</EntityId><strAllowCrossEntityLRMapping>N</strAllowCrossEntityLRMapping>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">EQ_BOOK<", body);
+            Assert.Contains("DealerName in( @DealerID0,@DealerID1)", _b.SqlOutput);
+            Assert.Contains("AND  Dealer_Entity_Id= @EntityId", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_GET_Dealers_Book_Name", "<DealerID>D3</DealerID><EntityId>1</EntityId><strAllowCrossEntityLRMapping>Y</strAllowCrossEntityLRMapping>");
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("@DealerID0=D3 @EntityId", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Subscription_DB_Get_Subscription_Parameter_Details_ReadsTemplateDefaultsForQueueModesElseTheNote()
+        {
+            _b.Rows("Note_Template_Default", "Minimum_Investment_Amount", "10000");
+            _b.Rows("Note_Master", "Minimum_Investment_Amount", "25000");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_Get_Subscription_Parameter_Details", "<Note_Master_Id>49</Note_Master_Id><TemplateId>7</TemplateId><Mode>UCPQEN</Mode>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">10000<", body);
+            Assert.Contains("@TemplateId=7", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_Get_Subscription_Parameter_Details", "<Note_Master_Id>49</Note_Master_Id><TemplateId>7</TemplateId><Mode>UCPVIEW</Mode>");
+            Assert.Contains(">25000<", body);
+            Assert.Contains("@Note_Master_Id=49", _b.SqlOutput);
+
+            _b.Rows("Note_Master", "Minimum_Investment_Amount");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_Get_Subscription_Parameter_Details", "<Note_Master_Id>49</Note_Master_Id><TemplateId>7</TemplateId><Mode>UCPVIEW</Mode>");
+            Assert.Contains("i:nil=\"true\"", body);
+        }
+
+        [Fact]
+        public void UCP_Subscription_DB_GetCustomerSegment_ReadsTheUsersCounterpartiesOnlyInModeR()
+        {
+            const string req = "<oReq xmlns:a=\"http://schemas.datacontract.org/2004/07/Pelrorio.DataContract.UCP_Subscription\"><a:appUser> jdoe </a:appUser><a:g_strLRCMode>{0}</a:g_strLRCMode></oReq>";
+            _b.Rows("Counterparty_Master", "CM_ID,CM_Code,CM_Name,CM_Behaviour,CM_Active_YN", "4,RETAIL,Retail,N,Y");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_GetCustomerSegment", string.Format(req, "C"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Retail<", body);
+            Assert.DoesNotContain("@appUser", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_GetCustomerSegment", string.Format(req, " r "));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Where LCM_Login_ID = @appUser", _b.SqlOutput);
+            Assert.Contains("@appUser=jdoe", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Subscription_DB_UpdateRMMapping_And_DB_UpdateCustomerSegment_ReplaceTheNotesMappings()
+        {
+            _b.Rows("Product_RMClass_Mapping", "PRM_Note_Master_ID,PRM_Active_YN", "50,Y");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_UpdateRMMapping", "<NoteMasterID>50</NoteMasterID><RMName>Private~Retail</RMName>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UpdateRMMappingResult>true<", body);
+            Assert.Contains("Set PRM_Active_YN='N'  where PRM_Note_Master_ID='50'", _b.SqlOutput);
+            Assert.Contains("where RCM_Name='Private'),'Y')", _b.SqlOutput);
+            Assert.Contains("where RCM_Name='Retail'),'Y')", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Subscription"), "IUCP_Subscription", "DB_UpdateCustomerSegment", "<NoteMasterID>50</NoteMasterID><RMName>Retail</RMName>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Set PTM_Active_YN='N'  where PTM_Note_Master_ID='50'", _b.SqlOutput);
+            Assert.Contains("where CM_Name='Retail'),'Y')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Trace_Get_Trade_Maturity_Date_Trace_ReadsTheDatesAndNullForNone()
+        {
+            // Family "trace reads, null when empty": Get_Trade_Maturity_Date_Trace Get_Template_By_NmID Get_RUHDates Get_MetaDataDetails Get_HeaderText Get_RUH_History_Data GetTemplateapplicationLayoutMapping GetStaticData
+            _b.Rows("UCP_get_Trade_Maturity_For_Trace", "Trade_Date,Maturity_Date", "01-Dec-2026,01-Dec-2029");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Trace"), "IUCP_Trace", "Get_Trade_Maturity_Date_Trace", "<NoteMasterID>51</NoteMasterID><TemplateSrNo>3</TemplateSrNo><TemplateId>7</TemplateId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">01-Dec-2029<", body);
+            Assert.Contains("@NM_ID=51 @TemplateId=7 @TemplateSrNo=3", _b.SqlOutput);
+
+            _b.Rows("UCP_get_Trade_Maturity_For_Trace", "Trade_Date,Maturity_Date");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Trace"), "IUCP_Trace", "Get_Trade_Maturity_Date_Trace", "<NoteMasterID>51</NoteMasterID><TemplateSrNo>3</TemplateSrNo><TemplateId>7</TemplateId>");
+            Assert.Contains("i:nil=\"true\"", body);
+        }
+
+        [Fact]
+        public void UCP_Trace_Get_UDFData_GivesTheUsersTemplateRowAsXmlWithItsSchema()
+        {
+            _b.Rows("FCN_T", "Sr_No,Strike", "3,100");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Trace"), "IUCP_Trace", "Get_UDFData", "<sTemplateCode>FCN_T</sTemplateCode><iTemplateSrNo>3</iTemplateSrNo><UserName>PelroRioApp</UserName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("xs:schema", body);
+            Assert.Contains("&lt;Strike&gt;100&lt;/Strike&gt;", body);
+            Assert.Contains(".[PelroRioApp].[FCN_T]", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Trace_Get_RUH_Data_ReadsTheTraceProcedureAndNullForNone()
+        {
+            _b.Rows("UCP_GetTraceData", "RUH_Schedule_Date,RUH_Target_Field", "15-Mar-2027,Coupon_Rate");
+            const string args = "<iNoteMasterID>52</iNoteMasterID><iTemplateID>7</iTemplateID><itemplateSrNo>3</itemplateSrNo><sFromDate>01-Jan-2027</sFromDate><sToDate>31-Dec-2027</sToDate><isReducedRecords>true</isReducedRecords>";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Trace"), "IUCP_Trace", "Get_RUH_Data", args);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Coupon_Rate<", body);
+            Assert.Contains("@NM_ID=52 @TemplateId=7 @TemplateSrNo=3", _b.SqlOutput);
+            Assert.Contains("@isReducedRecords=True", _b.SqlOutput);
+
+            _b.Rows("UCP_GetTraceData", "RUH_Schedule_Date,RUH_Target_Field");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_Trace"), "IUCP_Trace", "Get_RUH_Data", args);
+            Assert.Contains("i:nil=\"true\"", body);
+        }
+
+        [Fact]
+        public void UCP_Trace_Get_LayoutSequence_AsksForTheVerifiedSystemFixingLayout()
+        {
+            _b.Rows("UCP_getLayoutDesign", "Field_Name", "Strike");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Trace"), "IUCP_Trace", "Get_LayoutSequence", "<templateID>7</templateID><sVerifyYN>N</sVerifyYN><sApplicationType>UCP</sApplicationType><layoutStyle>QVIEW</layoutStyle>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Strike<", body);
+            Assert.Contains("@TemplateID=7 @ApplicationType=EVTFIX @LayoutStyle=SYSTEM @Verified=Y", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_ViewSchedule_CommonDataActionClass_ReadsTheActionClasses()
+        {
+            // Family "view schedule reads": CommonDataActionClass GetSchedule
+            _b.Rows("Common_Data", "Data_Value,Misc1", "Coupon,CPN");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ViewSchedule"), "IUCP_ViewSchedule", "CommonDataActionClass", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Coupon<", body);
+            Assert.Contains(">CPN<", body);
+        }
+
+        [Fact]
+        public void UCP_ViewSchedule_DateDiff_CountsTheBusinessDaysOfTheCurrency()
+        {
+            _b.Rows("GetAllHolidaysBetweenGivenDates", "HolidayDate:datetime");
+            _b.Rows("GetFixedHolidayDetails", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,1,1");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ViewSchedule"), "IUCP_ViewSchedule", "DateDiff", "<startDate>2026-12-10</startDate><enddate>2026-12-15</enddate><currency>EUR</currency>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DateDiffResult>3<", body);
+            Assert.Contains("@HolidayCurrencyCsv=EUR", _b.SqlOutput);
         }
     }
 }

@@ -330,7 +330,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 for (int i = 0; i < strId.Length; i++)
                 {
                     StrSql.Append("UPDATE ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Simulated_Spot_Paths WITH (ROWLOCK) ");
-                    StrSql.Append("Set Scenario" + (SqlNumber(strScenarioCount) + 1).ToString()).Append(" ='").Append(SqlText(arrStrike[i])).AppendLine("'");
+                    StrSql.Append("Set Scenario" + (Convert.ToInt32(SqlNumber(strScenarioCount)) + 1).ToString()).Append(" ='").Append(SqlText(arrStrike[i])).AppendLine("'");
                     StrSql.Append("Where Id ='").Append(SqlText(strId[i])).AppendLine("'");
                 }
                 if (objDBAccessor.ExecuteSQL(StrSql.ToString()))

@@ -586,7 +586,7 @@ namespace PelroRio.Services.UCP_Holdings
                 StrSql.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..note_Master WITH (NOLOCK)");
                 StrSql.AppendLine("WHERE Note_Master_Id = @NMid");
 
-                return dt;
+                return oConn.GetDataTable(StrSql.ToString(), objPrm);
             }
             catch (Exception ex)
             {
