@@ -23,6 +23,7 @@ namespace BackEnd.Tests
         public void DB_Get_Cust_Type_TrimsAndUpperCasesTheDocTypeAndAnswersTheRows()
         {
             // Family: CustomerAccount lookups that run one SELECT and return its rows (DB_Get_LOV_Mapping, Get_Issuer_Names, Read_Product_Name, ...).
+            // Same path: Get_KYC_LinkRule Get_ProductCode Get_SchemeCode_Mapped Get_EntityTaxMapping_Data Get_Tax_Underlinded_Type_Data DB_Read_SI_Details_ELI FetchFacility FetchFacilityDetails Check_Customer_Activation GetAssetDeatils GetPortfolioDeatils GetAssetDetails_ELI Read_RM_Mapped_BookName GetFieldLength Get_CommonDatacollateralValue Get_DealerName Get_RiskProfile DB_Get_Limit_Details Read_User_Name DB_Get_Customer_Group_Details DB_Get_Diff_Address DB_Get_PelroRio_Mapping Get_AhClassificationFields Read_Language_For_Entity Read_Customer_Issuer_Data
             _b.Rows("Identity_Document_Types", "Misc1", "INDIVIDUAL");
 
             var (status, body) = Post("CustomerAccount", "DB_Get_Cust_Type", "{\"I_DocType\":\" pp \",\"strEntityId\":\"3\"}");
@@ -289,6 +290,96 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains(">true<", body);
             Assert.Contains("@CustomerName=ACME", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ContactPersonInfo_ReplacesTheCustomersContactsAndDeletesThem()
+        {
+            var (status, body) = Post("CustomerAccount", "InsertContactPersonInfo", "{\"CustomerID\":\"501\",\"ProfileContactFields\":[{\"Name\":\"Ann\"},{\"Name\":\"Bob\"}]}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE CustomerId=@CustomerID", sql);
+            Assert.Contains("@Name=Bob", sql);
+
+            Assert.Contains(">false<", Post("CustomerAccount", "InsertContactPersonInfo", "{\"CustomerID\":\"501\",\"ProfileContactFields\":null}").Item2);
+            Assert.Contains(">true<", Post("CustomerAccount", "DeleteContactPersonInfo", "\"501\"").Item2);
+        }
+
+        private (System.Net.HttpStatusCode, string) Soap(string service, string contract, string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, service), contract, operation, body);
+        }
+
+        [Fact]
+        public void MetaDataSetup_Delete_Account_Master_Details_DeletesEachIdOfTheListAndFaultsOnABadOne()
+        {
+            // Family: comma-list deletes (Delete_Account_Master_Details Delete_Customer_Definition_Master_Details).
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "Delete_Account_Master_Details", "<ID>3,7</ID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@ID=3", sql);
+            Assert.Contains("@ID=7", sql);
+
+            (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "Delete_Customer_Definition_Master_Details", "<IDS>3,x</IDS>");
+            Assert.Equal(500, (int)status);
+        }
+
+        [Fact]
+        public void MetaDataSetup_InsertUpdate_Customer_Definition_Master_UpdatesAnExistingId()
+        {
+            // InsertUpdate_Account_Holder_Definition_Master takes the same path on the account holder table.
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "InsertUpdate_Customer_Definition_Master",
+                "<oCustomer_Definition_Master_Parameters><a:Customer_Definition_Master_Parameters xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.MetaDataSetup\"><a:ID>5</a:ID><a:Field_Name>JAH_Name3</a:Field_Name></a:Customer_Definition_Master_Parameters></oCustomer_Definition_Master_Parameters>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Contains("where CDM_Id=@ID", _b.SqlOutput);
+            Assert.Contains("@ID=5", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticDataView_Get_StaticDataView_For_BookDetails_SearchesTheEntitysBooks()
+        {
+            // Family: StaticDataView searches of one table (Get_StaticDataView_For_BookDetails Get_StaticDataView_ForCustomerGroup).
+            _b.Rows("BookDetails", "ID:bigint,Dept_Name", "5,Treasury");
+
+            var (status, body) = Soap("StaticDataView", "IStaticDataView", "Get_StaticDataView_For_BookDetails", "<EntityID>4</EntityID><Search>Tre</Search>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Dept_Name>Treasury<", body);
+            Assert.Contains("@sSearchString=%Tre%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticDataView_SsiSearches_KeepOrDropInterbankCustomers()
+        {
+            _b.Rows("SSIDefinition", "SSI_Id:bigint,Customer_Name", "7,ACME");
+
+            var (status, body) = Soap("StaticDataView", "IStaticDataView", "Get_StaticDataView_ForCustomerSSI", "<ssearchString></ssearchString><applyCounterpartyFilter>true</applyCounterpartyFilter><EnityID>4</EnityID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Name>ACME<", body);
+            Assert.Contains("<> 'INTERBANK'", _b.SqlOutput);
+
+            (status, body) = Soap("StaticDataView", "IStaticDataView", "Get_StaticDataView_ForCounterPartySSI", "<ssearchString>AC</ssearchString><EnityID>4</EnityID>");
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Customer_Entity_Id=4", sql);
+            Assert.Contains("= 'INTERBANK'", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Get_Common_Data_Map_AnswersTheValuesMappedToTheGivenOne()
+        {
+            // Family: CustomerProfile reads of one SELECT (DB_Get_Common_Data_Map DB_Get_Common_Data_Education_level DB_Get_Profile_Optional_field_Details Get_Industry_RMOfficer_Name DB_Get_Account_NamesALL).
+            _b.Rows("Common_Data", "Data_Value,Misc1,Misc2", "Platinum,P,");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Get_Common_Data_Map", "<I_strWhereCond>Gold</I_strWhereCond>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>Platinum<", body);
+            Assert.Contains("@I_strWhereCond=Gold", _b.SqlOutput);
         }
     }
 }
