@@ -381,5 +381,70 @@ namespace BackEnd.Tests
             Assert.Contains("Data_Value>Platinum<", body);
             Assert.Contains("@I_strWhereCond=Gold", _b.SqlOutput);
         }
+
+        [Fact]
+        public void OptionalFilterReads_AddTheirFilterOnlyForAValue()
+        {
+            // DB_Read_Customer_Types filters on the upper-cased account type; ReadBookName on the entity unless it is blank.
+            _b.Rows("Entity_Member_Map", "Entity_Membermap_Id:bigint,Member_Id,Misc1", "4,CORPORATE,corp");
+            var (status, body) = Post("CustomerAccount", "DB_Read_Customer_Types", "{\"I_intEntityId\":\"3\",\"I_blnCloseConn\":true,\"i_strACType\":\"corp\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">CORPORATE<", body);
+            Assert.Contains("upper(CT.Misc1)= @i_strACType", _b.SqlOutput);
+            Assert.Contains("@i_strACType=CORP", _b.SqlOutput);
+
+            (status, body) = Post("CustomerAccount", "ReadBookName", "\"\"");
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("AND Book_Entity_Id", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_TaxTypeData_ReadsTheFullTaxRowsAndTheDateFilterOnlyWhenMultiPeriodIsOn()
+        {
+            _b.Rows("Entity_Tax_Master", "Tax_Type", "VAT");
+            var (status, body) = Post("CustomerAccount", "Get_TaxTypeData", "{\"EntityID\":\"3\",\"CustomerCreationDate\":\"01-Jan-2026\",\"EnableMultiPeriodTaxSetupAtAccountLevel\":\" n \",\"DCDMOD_EnableMultiPeriodTaxSetup\":\"Y\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">VAT<", body);
+            Assert.DoesNotContain("Tax_FreeSlab_Amt", _b.SqlOutput);
+
+            (status, body) = Post("CustomerAccount", "Get_TaxTypeData", "{\"EntityID\":\"3\",\"CustomerCreationDate\":\"01-Jan-2026\",\"EnableMultiPeriodTaxSetupAtAccountLevel\":\"Y\",\"DCDMOD_EnableMultiPeriodTaxSetup\":\"y\"}");
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Tax_FreeSlab_Amt", sql);
+            Assert.Contains("@CustomerCreationDate=01-Jan-2026", sql);
+        }
+
+        [Fact]
+        public void OnlineCifTracking_WritesTheRequestAndTheResponseLessItsCode()
+        {
+            // DB_Insert_SIBS_Online_CIF_Tracking_Response takes the response's path.
+            var (status, body) = Post("CustomerAccount", "DB_Insert_Online_CIF_Tracking", "{\"strValuesString\":\"'0200','B1',\",\"I_strCIF_Req_Response\":\"REQ\",\"I_strID_Type\":\"PP\",\"I_strID_No\":\"X1\",\"g_EntityId\":\"3\",\"UserName\":\"U1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("'0200','B1',", sql);
+            Assert.Contains("'PP', 'X1')", sql);
+
+            (status, body) = Post("CustomerAccount", "DB_Insert_Online_CIF_Tracking_Response", "{\"strValuesString\":\"\",\"I_strResponse_String\":\"00 it's\",\"I_strSysTrcAudNo\":\"T1\",\"I_strRetrivalRefNo\":\"R1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("'T1','R1','I', 'it''s')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MetaDataSetup_DB_Get_Customer_Definition_Master_Data_FiltersOnTheUpperCasedCriteriaOnlyWhenGiven()
+        {
+            // DB_Get_Account_Holder_Definition_MasterData takes the same path on the account holder table.
+            _b.Rows("Customer_Definition_Master", "Id:bigint,FieldName", "8,JAH_Name3 ( Third )");
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Get_Customer_Definition_Master_Data", "<I_strCriteria></I_strCriteria><objrecnt/>");
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("like @I_strCriteria", _b.SqlOutput);
+
+            (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Get_Customer_Definition_Master_Data", "<I_strCriteria>jah</I_strCriteria><objrecnt/>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Id>8<", body);
+            Assert.Contains("like @I_strCriteria", _b.SqlOutput);
+            Assert.Contains("@I_strCriteria=%JAH%", _b.SqlOutput);
+        }
     }
 }
