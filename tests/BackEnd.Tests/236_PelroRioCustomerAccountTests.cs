@@ -23,6 +23,7 @@ namespace BackEnd.Tests
         public void DB_Get_Cust_Type_TrimsAndUpperCasesTheDocTypeAndAnswersTheRows()
         {
             // Family: CustomerAccount lookups that run one SELECT and return its rows (DB_Get_LOV_Mapping, Get_Issuer_Names, Read_Product_Name, ...).
+            // Same path: Get_KYC_LinkRule Get_ProductCode Get_SchemeCode_Mapped Get_EntityTaxMapping_Data Get_Tax_Underlinded_Type_Data DB_Read_SI_Details_ELI FetchFacility FetchFacilityDetails Check_Customer_Activation GetAssetDeatils GetPortfolioDeatils GetAssetDetails_ELI Read_RM_Mapped_BookName GetFieldLength Get_CommonDatacollateralValue Get_DealerName Get_RiskProfile DB_Get_Limit_Details Read_User_Name DB_Get_Customer_Group_Details DB_Get_Diff_Address DB_Get_PelroRio_Mapping Get_AhClassificationFields Read_Language_For_Entity Read_Customer_Issuer_Data
             _b.Rows("Identity_Document_Types", "Misc1", "INDIVIDUAL");
 
             var (status, body) = Post("CustomerAccount", "DB_Get_Cust_Type", "{\"I_DocType\":\" pp \",\"strEntityId\":\"3\"}");
@@ -289,6 +290,161 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains(">true<", body);
             Assert.Contains("@CustomerName=ACME", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ContactPersonInfo_ReplacesTheCustomersContactsAndDeletesThem()
+        {
+            var (status, body) = Post("CustomerAccount", "InsertContactPersonInfo", "{\"CustomerID\":\"501\",\"ProfileContactFields\":[{\"Name\":\"Ann\"},{\"Name\":\"Bob\"}]}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE CustomerId=@CustomerID", sql);
+            Assert.Contains("@Name=Bob", sql);
+
+            Assert.Contains(">false<", Post("CustomerAccount", "InsertContactPersonInfo", "{\"CustomerID\":\"501\",\"ProfileContactFields\":null}").Item2);
+            Assert.Contains(">true<", Post("CustomerAccount", "DeleteContactPersonInfo", "\"501\"").Item2);
+        }
+
+        private (System.Net.HttpStatusCode, string) Soap(string service, string contract, string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, service), contract, operation, body);
+        }
+
+        [Fact]
+        public void MetaDataSetup_Delete_Account_Master_Details_DeletesEachIdOfTheListAndFaultsOnABadOne()
+        {
+            // Family: comma-list deletes (Delete_Account_Master_Details Delete_Customer_Definition_Master_Details).
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "Delete_Account_Master_Details", "<ID>3,7</ID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@ID=3", sql);
+            Assert.Contains("@ID=7", sql);
+
+            (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "Delete_Customer_Definition_Master_Details", "<IDS>3,x</IDS>");
+            Assert.Equal(500, (int)status);
+        }
+
+        [Fact]
+        public void MetaDataSetup_InsertUpdate_Customer_Definition_Master_UpdatesAnExistingId()
+        {
+            // InsertUpdate_Account_Holder_Definition_Master takes the same path on the account holder table.
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "InsertUpdate_Customer_Definition_Master",
+                "<oCustomer_Definition_Master_Parameters><a:Customer_Definition_Master_Parameters xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.MetaDataSetup\"><a:ID>5</a:ID><a:Field_Name>JAH_Name3</a:Field_Name></a:Customer_Definition_Master_Parameters></oCustomer_Definition_Master_Parameters>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Contains("where CDM_Id=@ID", _b.SqlOutput);
+            Assert.Contains("@ID=5", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticDataView_Get_StaticDataView_For_BookDetails_SearchesTheEntitysBooks()
+        {
+            // Family: StaticDataView searches of one table (Get_StaticDataView_For_BookDetails Get_StaticDataView_ForCustomerGroup).
+            _b.Rows("BookDetails", "ID:bigint,Dept_Name", "5,Treasury");
+
+            var (status, body) = Soap("StaticDataView", "IStaticDataView", "Get_StaticDataView_For_BookDetails", "<EntityID>4</EntityID><Search>Tre</Search>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Dept_Name>Treasury<", body);
+            Assert.Contains("@sSearchString=%Tre%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticDataView_SsiSearches_KeepOrDropInterbankCustomers()
+        {
+            _b.Rows("SSIDefinition", "SSI_Id:bigint,Customer_Name", "7,ACME");
+
+            var (status, body) = Soap("StaticDataView", "IStaticDataView", "Get_StaticDataView_ForCustomerSSI", "<ssearchString></ssearchString><applyCounterpartyFilter>true</applyCounterpartyFilter><EnityID>4</EnityID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Customer_Name>ACME<", body);
+            Assert.Contains("<> 'INTERBANK'", _b.SqlOutput);
+
+            (status, body) = Soap("StaticDataView", "IStaticDataView", "Get_StaticDataView_ForCounterPartySSI", "<ssearchString>AC</ssearchString><EnityID>4</EnityID>");
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Customer_Entity_Id=4", sql);
+            Assert.Contains("= 'INTERBANK'", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Get_Common_Data_Map_AnswersTheValuesMappedToTheGivenOne()
+        {
+            // Family: CustomerProfile reads of one SELECT (DB_Get_Common_Data_Map DB_Get_Common_Data_Education_level DB_Get_Profile_Optional_field_Details Get_Industry_RMOfficer_Name DB_Get_Account_NamesALL).
+            _b.Rows("Common_Data", "Data_Value,Misc1,Misc2", "Platinum,P,");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Get_Common_Data_Map", "<I_strWhereCond>Gold</I_strWhereCond>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>Platinum<", body);
+            Assert.Contains("@I_strWhereCond=Gold", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void OptionalFilterReads_AddTheirFilterOnlyForAValue()
+        {
+            // DB_Read_Customer_Types filters on the upper-cased account type; ReadBookName on the entity unless it is blank.
+            _b.Rows("Entity_Member_Map", "Entity_Membermap_Id:bigint,Member_Id,Misc1", "4,CORPORATE,corp");
+            var (status, body) = Post("CustomerAccount", "DB_Read_Customer_Types", "{\"I_intEntityId\":\"3\",\"I_blnCloseConn\":true,\"i_strACType\":\"corp\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">CORPORATE<", body);
+            Assert.Contains("upper(CT.Misc1)= @i_strACType", _b.SqlOutput);
+            Assert.Contains("@i_strACType=CORP", _b.SqlOutput);
+
+            (status, body) = Post("CustomerAccount", "ReadBookName", "\"\"");
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("AND Book_Entity_Id", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_TaxTypeData_ReadsTheFullTaxRowsAndTheDateFilterOnlyWhenMultiPeriodIsOn()
+        {
+            _b.Rows("Entity_Tax_Master", "Tax_Type", "VAT");
+            var (status, body) = Post("CustomerAccount", "Get_TaxTypeData", "{\"EntityID\":\"3\",\"CustomerCreationDate\":\"01-Jan-2026\",\"EnableMultiPeriodTaxSetupAtAccountLevel\":\" n \",\"DCDMOD_EnableMultiPeriodTaxSetup\":\"Y\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">VAT<", body);
+            Assert.DoesNotContain("Tax_FreeSlab_Amt", _b.SqlOutput);
+
+            (status, body) = Post("CustomerAccount", "Get_TaxTypeData", "{\"EntityID\":\"3\",\"CustomerCreationDate\":\"01-Jan-2026\",\"EnableMultiPeriodTaxSetupAtAccountLevel\":\"Y\",\"DCDMOD_EnableMultiPeriodTaxSetup\":\"y\"}");
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Tax_FreeSlab_Amt", sql);
+            Assert.Contains("@CustomerCreationDate=01-Jan-2026", sql);
+        }
+
+        [Fact]
+        public void OnlineCifTracking_WritesTheRequestAndTheResponseLessItsCode()
+        {
+            // DB_Insert_SIBS_Online_CIF_Tracking_Response takes the response's path.
+            var (status, body) = Post("CustomerAccount", "DB_Insert_Online_CIF_Tracking", "{\"strValuesString\":\"'0200','B1',\",\"I_strCIF_Req_Response\":\"REQ\",\"I_strID_Type\":\"PP\",\"I_strID_No\":\"X1\",\"g_EntityId\":\"3\",\"UserName\":\"U1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("'0200','B1',", sql);
+            Assert.Contains("'PP', 'X1')", sql);
+
+            (status, body) = Post("CustomerAccount", "DB_Insert_Online_CIF_Tracking_Response", "{\"strValuesString\":\"\",\"I_strResponse_String\":\"00 it's\",\"I_strSysTrcAudNo\":\"T1\",\"I_strRetrivalRefNo\":\"R1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("'T1','R1','I', 'it''s')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MetaDataSetup_DB_Get_Customer_Definition_Master_Data_FiltersOnTheUpperCasedCriteriaOnlyWhenGiven()
+        {
+            // DB_Get_Account_Holder_Definition_MasterData takes the same path on the account holder table.
+            _b.Rows("Customer_Definition_Master", "Id:bigint,FieldName", "8,JAH_Name3 ( Third )");
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Get_Customer_Definition_Master_Data", "<I_strCriteria></I_strCriteria><objrecnt/>");
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("like @I_strCriteria", _b.SqlOutput);
+
+            (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Get_Customer_Definition_Master_Data", "<I_strCriteria>jah</I_strCriteria><objrecnt/>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Id>8<", body);
+            Assert.Contains("like @I_strCriteria", _b.SqlOutput);
+            Assert.Contains("@I_strCriteria=%JAH%", _b.SqlOutput);
         }
     }
 }
