@@ -677,6 +677,7 @@ namespace BackEnd.Tests
         [Fact]
         public void LoginSegmentGroupMap_getCreatedBy_AnswersTheMakerOfTheUsersGroupMapping()
         {
+            // One for the scalar reads of the maker (getSIUpdatedBy).
             _b.Rows("Login_Segment_Group_Map", "created_by", "MK1");
 
             var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "getCreatedBy", "<UserId>U'1</UserId><LoginId>L1</LoginId><GroupName>Gold</GroupName>");
@@ -2012,6 +2013,701 @@ namespace BackEnd.Tests
             Assert.Contains(" CDM.CDM_AIO_Account_NO [AIO A/C No],", sql);
             Assert.Contains(" AND CD.CustomerActivationFlag = 0 ", sql);
             Assert.Contains(" AND CG.CustomerID LIKE '%' + @I_strSearchString", sql);
+        }
+
+        private const string Cdm = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.DataContract.CommonDataMapping\"";
+
+        [Fact]
+        public void CommonDataMapping_Insert_DataType_And_Delete_DataType_WriteEachPairAndAreFalseForNoPairs()
+        {
+            var (status, body) = Soap("CommonDataMappingService", "ICommonDataMappingService", "Insert_DataType", "<oCommonData_IDS " + Cdm + ">"
+                + "<a:CommonData_IDS><a:MainCommonData_ID>11</a:MainCommonData_ID><a:Mapped_CommonData_ID>12</a:Mapped_CommonData_ID></a:CommonData_IDS>"
+                + "<a:CommonData_IDS><a:MainCommonData_ID>11</a:MainCommonData_ID><a:Mapped_CommonData_ID>13</a:Mapped_CommonData_ID></a:CommonData_IDS></oCommonData_IDS>");
+            var (_, deleted) = Soap("CommonDataMappingService", "ICommonDataMappingService", "Delete_DataType", "<oCommonData_IDS " + Cdm + "><a:CommonData_IDS><a:MainCommonData_ID>11</a:MainCommonData_ID><a:Mapped_CommonData_ID>12</a:Mapped_CommonData_ID></a:CommonData_IDS></oCommonData_IDS>");
+            var (_, none) = Soap("CommonDataMappingService", "ICommonDataMappingService", "Delete_DataType", "<oCommonData_IDS " + Cdm + "/>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_DataTypeResult>true<", body);
+            Assert.Contains("Delete_DataTypeResult>true<", deleted);
+            Assert.Contains("Delete_DataTypeResult>false<", none);
+            string sql = _b.SqlOutput;
+            Assert.Contains("(@CommonDataID,@MappedCommonDataID)", sql);
+            Assert.Contains("@MappedCommonDataID=13", sql);
+            Assert.Contains("..Common_Data_Map where Data_Value_Left = @CommonDataID and Data_Value_Map = @MappedCommonDataID", sql);
+        }
+
+        [Fact]
+        public void CommonDataMapping_Get_Mapped_CommonDataIDs_ReadsTheValuesMappedToTheMainId()
+        {
+            // One for the family of reads that bind one argument and answer the rows (Get_CommonData_DataValue).
+            _b.Rows("Common_Data", "Data_Value,CommonData_ID,Misc1", "India,12,IN");
+
+            var (status, body) = Soap("CommonDataMappingService", "ICommonDataMappingService", "Get_Mapped_CommonDataIDs", "<MainCommondataID>11</MainCommondataID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("India", body);
+            Assert.Contains("Common_Data_Map where Data_Value_Left = @MainCommondataID)", _b.SqlOutput);
+            Assert.Contains("@MainCommondataID=11", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Read_Group_Customer_AddsTheNameFilterOnlyForAGivenName()
+        {
+            // One for the family of reads that bind their arguments and answer the rows (Get_All_Customer, Get_Cust_Info_From_CustomerGroup, Get_Customer_Groups_For_Customer).
+            _b.Rows("CustomerGroup", "CustomerName,CustomerId:bigint,CustomerGroup", "Acme,501,Retail", "Other,502,Gold");
+
+            var (status, body) = GroupMap("Read_Group_Customer", "<I_GroupName>Retail</I_GroupName><CustName>Acme</CustName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CustomerName>Acme<", body);
+            Assert.DoesNotContain("Other", body);
+            Assert.Contains(" WHERE CustomerGroup=@GroupName", _b.SqlOutput);
+            Assert.Contains(" AND CustomerName=@CustName", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_Parent_Groups_Info_SearchesTheEntitysTopGroupsByAWrappedName()
+        {
+            _b.Rows("Customer_Segment", "Group_Name,CS_Entity_Id:int", "Retail,3");
+
+            var (status, body) = GroupMap("Get_Parent_Groups_Info", "<I_strGroupNameSearchText>Ret</I_strGroupNameSearchText><I_EntityId>3</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Group_Name>Retail<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND CS_Entity_Id='3'", sql);
+            Assert.Contains("@GroupName=%Ret%", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_AIO_Account_No_AnswersTheAccountAndTheLongName()
+        {
+            _b.Rows("CustomerDetails_Misc", "LongName,CDM_AIO_Account_No,CDM_Customer_ID:int", "Acme Long Ltd,AIO-9,501");
+
+            var (status, body) = GroupMap("Get_AIO_Account_No", "<CustomerID>501</CustomerID><CustLongName></CustLongName><oConfig " + Cg + "><a:CaptureAIOAccountNoInCustomerSetup>Y</a:CaptureAIOAccountNoInCustomerSetup></oConfig>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Get_AIO_Account_NoResult>AIO-9<", body);
+            Assert.Contains("CustLongName>Acme Long Ltd<", body);
+            Assert.Contains(",CDM.CDM_AIO_Account_No", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_IsDuplicateCheckCustomerGroupMapping_IsTrueForACustomerInTheGroupOnly()
+        {
+            _b.Rows("CustomerGroup", "CustomerId,CustomerGroup", "501,Retail");
+
+            var (status, body) = GroupMap("IsDuplicateCheckCustomerGroupMapping", "<CustomerID>501</CustomerID><I_Selected_Group>Retail</I_Selected_Group>");
+            var (_, other) = GroupMap("IsDuplicateCheckCustomerGroupMapping", "<CustomerID>501</CustomerID><I_Selected_Group>Gold</I_Selected_Group>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IsDuplicateCheckCustomerGroupMappingResult>true<", body);
+            Assert.Contains("IsDuplicateCheckCustomerGroupMappingResult>false<", other);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_Search_Result_New_SearchesTheChosenFieldWrappedUnlessTheTextHasAWildcard()
+        {
+            _b.Rows("CustomerDetails", "AIO_Account_No,CustomerName,CustomerId:bigint", "1201,Acme,501");
+
+            var (status, body) = GroupMap("Get_Search_Result_New", "<I_strSearchText>12%</I_strSearchText><I_Entity_ID>3</I_Entity_ID><I_CustomerSearchFilter>AIOAccountNo</I_CustomerSearchFilter>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CustomerName>Acme<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CDM.CDM_AIO_Account_No [AIO_Account_No] ,", sql);
+            Assert.Contains(" AND CDM.CDM_AIO_Account_No LIKE @I_strSearchText", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_Get_Search_Result_UnMapRMandTLT_IXVITO_LeavesOutTheGroupsCustomersWhenUnmapped()
+        {
+            _b.Rows("CustomerDetails", "BCFX_ID:bigint,TLT_ID,RM_ID,Name,CustomerId:bigint,CustomerName", "501,T9,R44,Acme,501,Acme");
+
+            var (status, body) = GroupMap("Get_Search_Result_UnMapRMandTLT_IXVITO", "<I_strSearchText>T9</I_strSearchText><I_Entity_ID>3</I_Entity_ID><I_CustomerSearchFilter>TLTId</I_CustomerSearchFilter><Cust_Group_Name>Retail</Cust_Group_Name><Unmapp>true</Unmapp>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("TLT_ID>T9<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" WHERE CDM.CDM_TLT_Id LIKE @SearchText", sql);
+            Assert.Contains("@SearchText=%T9%", sql);
+            Assert.Contains("AND CG.CustomerGroup=@Cust_Group_Name) ", sql);
+            Assert.Contains(" AND Customer_Entity_Id ='3'", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_DB_Insert_Customer_Into_Customer_Group_InsertsTheCustomersButTheLastUnderGroupBasedMapping()
+        {
+            var (status, body) = GroupMap("DB_Insert_Customer_Into_Customer_Group", "<I_strCustomerGroupName>Retail</I_strCustomerGroupName><I_strSetLatest>N</I_strSetLatest><O_strErrMsg></O_strErrMsg>"
+                + "<I_CustomerGroup " + Cg + "><a:CustomerGroupData><a:CustomerId>501</a:CustomerId><a:CustomerName>Acme</a:CustomerName></a:CustomerGroupData>"
+                + "<a:CustomerGroupData><a:CustomerId>502</a:CustomerId><a:CustomerName>Other</a:CustomerName></a:CustomerGroupData></I_CustomerGroup>"
+                + "<I_EntityId>3</I_EntityId><strAPUser>MK1</strAPUser><strIPAddress>127.0.0.1</strIPAddress><oConfig " + Cg + "><a:sEnableGroupBasedMapping>Y</a:sEnableGroupBasedMapping></oConfig>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES(501  ,'Acme'  ,'Retail',''", sql);
+            Assert.DoesNotContain("VALUES(502", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMapping_DB_Insert_Customer_Into_Customer_Group_Mass_Market_InsertsTheGroupsCustomersUnderGroupBasedAutoMapping()
+        {
+            var (status, body) = GroupMap("DB_Insert_Customer_Into_Customer_Group_Mass_Market", "<I_strCustomerGroupName>Retail</I_strCustomerGroupName><I_strSetLatest>N</I_strSetLatest><O_strErrMsg></O_strErrMsg>"
+                + "<I_CustomerGroup " + Cg + "><a:CustomerGroupData><a:CustomerId>501</a:CustomerId><a:CustomerName>Acme</a:CustomerName></a:CustomerGroupData>"
+                + "<a:CustomerGroupData><a:CustomerId>502</a:CustomerId><a:CustomerName>Other</a:CustomerName></a:CustomerGroupData></I_CustomerGroup>"
+                + "<I_EntityId>3</I_EntityId><strAPUser>MK1</strAPUser><strIPAddress>127.0.0.1</strIPAddress><oConfig " + Cg + "><a:sEnableGroupBasedAutoLRMap>Y</a:sEnableGroupBasedAutoLRMap></oConfig>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CustomerGroup_MassMarket", _b.SqlOutput);
+            Assert.Contains("501", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerRMSetup_Read_RM_Names_From_RMGroup_AnswersTheGroupsRMs()
+        {
+            // Read_RM_Names_From_RMGroup_ang_valdanix answers the same rows at Insert_CustomerRM_Map_valdanix_ang; Read_Mapped_CustomerGroups_And_Single_Customers is at Read_Mapped_CustomerGroups.
+            _b.Rows("RM_Customer_Group_Map", "Rel_Manager_Name,RM_Group_Name", "Ann,Team A", "Bob,Team B");
+
+            var (status, body) = RmSetup("Read_RM_Names_From_RMGroup", "{\"I_strRMName\":\"Team A\",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Ann", body);
+            Assert.DoesNotContain("Bob", body);
+        }
+
+        [Fact]
+        public void DealerBookMapping_DB_SearchUBook_List_SearchesTheEntitysBooksNotMappedToTheDealer()
+        {
+            // One for the family of reads that bind their arguments and answer the rows (DB_GetUnmmapedDealerForBook, DB_MappedDealerForBook, DB_SearchUDealer_List, DB_UnMappedBooks, Get_SearchDealer_List).
+            _b.Rows("BookDetails", "BookName,BookID:int,BookActivationFlag:int", "FX Spot,4,0");
+
+            var (status, body) = Soap("DealerBookMapping", "IDealerBookMapping", "DB_SearchUBook_List", "<strEntityID>3</strEntityID><strfindUbook>Spot</strfindUbook><DealerId>D1</DealerId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("FX Spot", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@strfindUbook=%Spot%", sql);
+            Assert.Contains("WHERE DealerId=@DealerId  and Dealer_Entity_Id =@strEntityID1", sql);
+        }
+
+        private const string Cda = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.Common_Data\"";
+
+        [Fact]
+        public void CommonDataAdmin_DB_Read_Searched_DataType_Details_CommonData_FindsTheTypesHoldingTheText()
+        {
+            // One for the family of reads that bind one argument and answer the rows (DB_Read_Searched_DataType_CommonData).
+            _b.Rows("Common_Data", "Data_Type,Data_Value,CommonData_ID:int", "Country,India,5");
+
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_Read_Searched_DataType_Details_CommonData", "<I_strDataType>Count</I_strDataType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>India<", body);
+            Assert.Contains("WHERE CHARINDEX(@strData_Type, Data_Type)>0", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CommonDataAdmin_DB_GetAllData_FiltersByTheTypeOnlyWhenOneIsGiven()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value,CommonData_ID:int", "Country,India,5");
+
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_GetAllData", "<I_strDataType>Count</I_strDataType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>India<", body);
+            Assert.Contains(" WHERE Data_Type LIKE @I_strDataType", _b.SqlOutput);
+            Assert.Contains("@I_strDataType=%Count%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CommonDataAdmin_DB_DeleteData_And_DB_VerifyData_AuditAndDeleteOrVerifyEachValue()
+        {
+            _b.Rows("Common_Data", "Data_Type,CommonData_ID:int", "Country,5");
+            string item = "<a:CommonDataContract><a:CommonData_ID>5</a:CommonData_ID><a:Data_Type>Country</a:Data_Type><a:Data_Value>India</a:Data_Value><a:VerifiedAt>2026-01-02</a:VerifiedAt><a:VerifiedBy>CK1</a:VerifiedBy></a:CommonDataContract>";
+
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_DeleteData", "<I_UdtCommonData " + Cda + ">" + item + "</I_UdtCommonData><str_Ip_address>127.0.0.1</str_Ip_address><strUser>OPS</strUser>");
+            var (_, verified) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_VerifyData", "<I_UdtCommonData " + Cda + ">" + item + "</I_UdtCommonData>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_DeleteDataResult>true<", body);
+            Assert.Contains("DB_VerifyDataResult>true<", verified);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Common_Data WHERE Data_Type = @strData_Type AND CommonData_ID = @CommonData_ID", sql);
+            Assert.Contains("SET Verified_By =@I_VerfiedBy,Verified_At = @I_VerifiedAt,ActiveYN ='Y'", sql);
+            Assert.Contains("@I_VerfiedBy=CK1", sql);
+        }
+
+        [Fact]
+        public void CommonDataAdmin_DB_InsertModewiseData_InsertsAnUnverifiedValueUnderTheUsersEntityAndAuditsIt()
+        {
+            _b.Rows("Common_Data", "CommonData_ID:int,Data_Type,Data_Value", "5,Country,India");
+
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_InsertModewiseData", "<I_strData_Type>Country</I_strData_Type><I_strData_Value>India</I_strData_Value>"
+                + "<I_LongName>IN</I_LongName><I_Misc2/><I_Misc3/><I_Misc4/><str_Ip_address>127.0.0.1</str_Ip_address><strUser>OPS:3</strUser><ChangeTime>2026-01-02</ChangeTime><ActionMode>I</ActionMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertModewiseDataResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" ,@ChangeTime , 'N' ", sql);
+            Assert.Contains("@entityID=3", sql);
+            Assert.Contains("@strUser=OPS", sql);
+        }
+
+        [Fact]
+        public void Compliance_Get_Compliance_Rule_Definition_Log_FiltersByTheCreationDatesWhenBothAreGiven()
+        {
+            // One for the audit log reads (Get_Compliance_Rule_Details_Log, Get_ComplianceRuleMapDetails_Log).
+            _b.Rows("Rule_Definition_log", "RD_Audit_ID:int,Rule_ID:int,Rule_Desc", "9,7,Cap");
+
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Get_Compliance_Rule_Definition_Log", "<strFrom>01-Jan-2026</strFrom><strTo>31-Jan-2026</strTo>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rule_Desc>Cap<", body);
+            Assert.Contains("BETWEEN '01-Jan-2026' AND '31-Jan-2026'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Compliance_Get_Compliance_CustGroupData_ReadsTheEntitysGroups()
+        {
+            // One for the family of reads that answer the rows (Get_Ccy_Pair, Get_Purpose_Code, Get_Currency, Get_UDF_Template, UDF_Template_fields, Get_Compliance_Rule_Details,
+            // Get_ComplianceRuleMapDetails, Get_ComplianceRuleID, Get_Compliance_AccountData, Get_Compliance_AccountDataAtt2, Get_Compliance_ProfileData).
+            _b.Rows("Customer_segment", "Label,Field_Name,Group_id:int,CS_Entity_Id:int", "Retail,RT,4,3", "Gold,GD,5,4");
+
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "Get_Compliance_CustGroupData", "<EntityID>3</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Retail", body);
+            Assert.DoesNotContain("Gold", body);
+        }
+
+        [Fact]
+        public void Compliance_IsDuplicateRecords_Definition_And_CustMap_FindAStoredRuleOrMappingOfTheSameTerms()
+        {
+            _b.Rows("Rule_Definition", "Rule_desc,Limit_Ccy", "Cap,USD");
+
+            var (status, body) = Soap("Compliance_Rule", "ICompliance_Rule", "IsDuplicateRecords_Compliance_Rule_Definition", "<objRuleDefinition " + Cr + "><a:Rule_Definition><a:Limit_Ccy>USD</a:Limit_Ccy><a:Rule_Desc>Cap</a:Rule_Desc></a:Rule_Definition></objRuleDefinition>");
+            var (_, map) = Soap("Compliance_Rule", "ICompliance_Rule", "IsDuplicateRecords_ComplianceRuleCustMap", "<objRule_Customer_Map " + Cr + "><a:Rule_Customer_Map><a:RCM_Account_Type>SAV</a:RCM_Account_Type><a:RCM_Rule_ID>7</a:RCM_Rule_ID></a:Rule_Customer_Map></objRule_Customer_Map>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IsDuplicateRecords_Compliance_Rule_DefinitionResult>true<", body);
+            Assert.Contains("IsDuplicateRecords_ComplianceRuleCustMapResult>false<", map);
+            Assert.Contains(" AND Limit_Ccy = 'USD'", _b.SqlOutput);
+            Assert.Contains(" AND RCM_Account_Type = 'SAV'", _b.SqlOutput);
+        }
+
+        private const string Cim = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.CustomerGroup_Industry_Map\"";
+
+        [Fact]
+        public void CustomerGroupIndustryMap_Get_IndustryDetails_LeavesOutTheGroupsIndustriesAndSearchesByTheCriterion()
+        {
+            // One for the industry searches (Get_MappedIndustryDetails).
+            _b.Rows("Industry_Description", "IndustryId:int,Code,Description_ENG,EntityID:int", "1,MFG,Manufacturing,3");
+
+            var (status, body) = Soap("CustomerGroup_Industry_Map", "ICustomerGroup_Industry_Map", "Get_IndustryDetails", "<I_strEntityID>3</I_strEntityID><Group_id>31</Group_id><strCustgrp>Man</strCustgrp><strFndCrt>Name</strFndCrt>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Manufacturing", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE Group_ID = @Group_id And Active_YN <> 'N') ", sql);
+            Assert.Contains(" AND Description_ENG LIKE @strCustgrp ", sql);
+            Assert.Contains("@strCustgrp=%Man%", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupIndustryMap_Insert_And_Delete_CustGroup_Industry_Map_InsertsAMappingAndDeactivatesAStoredOne()
+        {
+            _b.Rows("CustomerGroup_Industry_Map", "IndustryID:int,IndustryCode,CustomerGroup,Group_id", "1,MFG,Golden Eagle,31");
+
+            var (status, body) = Soap("CustomerGroup_Industry_Map", "ICustomerGroup_Industry_Map", "Insert_CustGroup_Industry_Map", "<saveIndustry " + Cim + "><a:saveIndustry><a:CreatedAt>2026-01-02</a:CreatedAt><a:CreatedBy>MK1</a:CreatedBy>"
+                + "<a:CustGroup_ID>31</a:CustGroup_ID><a:CustGroup_Name>Golden Eagle</a:CustGroup_Name><a:IndustryId>2</a:IndustryId><a:Industry_Code>AGR</a:Industry_Code></a:saveIndustry></saveIndustry>");
+            var (_, deleted) = Soap("CustomerGroup_Industry_Map", "ICustomerGroup_Industry_Map", "Delete_CustGroup_Industry_Map", "<deleteIndustry " + Cim + "><a:deleteIndustry><a:CustGroup_ID>31</a:CustGroup_ID><a:CustGroup_Name>Golden Eagle</a:CustGroup_Name>"
+                + "<a:VerifiedAt>2026-01-02</a:VerifiedAt><a:VerifiedBy>CK1</a:VerifiedBy><a:mapIndustry_Code>MFG</a:mapIndustry_Code><a:mapIndustry_ID>1</a:mapIndustry_ID></a:deleteIndustry></deleteIndustry>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_CustGroup_Industry_MapResult>true<", body);
+            Assert.Contains("Delete_CustGroup_Industry_MapResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES(@IndustryId,@Industry_Code,@CustGroup_ID,@CustGroup_Name,@CreatedAt,@CreatedBy,'Y' )", sql);
+            Assert.Contains(" Set Active_YN ='N' ,Verified_At = @VerifiedAt , Verified_By =@VerifiedBy ", sql);
+        }
+        [Fact]
+        public void LoginChannelProductMap_DB_Get_Channel_Product_Map_ReadsTheLoginsProductsOfTheChannel()
+        {
+            // One for the family of reads that bind their arguments and answer the rows (DB_Get_Channel_Product, DB_GetGroup_Channel_Product_Map,
+            // DB_Read_Group_Mapped_ChannelProduct, DB_User_Group_Mapped_ChannelProduct, DB_Getproduct).
+            _b.Rows("Login_ChannelProduct_Map", "Product_Name,LOGINID,CHANNEL_NAME", "FX Spot,U1,WEB", "FX Fwd,U2,WEB");
+
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_Get_Channel_Product_Map", "<strLoginId>U1</strLoginId><strChannel>WEB</strChannel>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("FX Spot", body);
+            Assert.DoesNotContain("FX Fwd", body);
+        }
+
+        [Fact]
+        public void LoginChannelProductMap_DB_Get_Product_SubProuct_BindsEachListedProductAndChannel()
+        {
+            // One for the reads of listed products (DB_Get_GroupBased_Product_SubProuct, DB_Get_Product_SubProuctDetails, DB_Get_GroupBased_Product_SubProuctDetails).
+            _b.Rows("CHANNEL_PRODUCT_REL", "Product_Acrynm,Product,Sub_Product,Code", "FXS,FX,Spot,1");
+
+            var (status, body) = Soap("LoginChannelProductMap", "ILoginChannelProductMap", "DB_Get_Product_SubProuct", "<strProducts>FX','MM</strProducts><strChannels>WEB</strChannels><LoginID>U1</LoginID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("FXS", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE Product in (@strProductItem0,@strProductItem1) AND Channel_Acrynm In (@strChannelItem0)", sql);
+            Assert.Contains("@strProductItem1=MM", sql);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_Set_Data_GroupsAndOrdersTenorsByUnitForATenorControl()
+        {
+            _b.Rows("Tenor_Master", "Tenor", "1M");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Set_Data", "<I_TableName>Tenor_Master</I_TableName><I_FieldName>Tenor</I_FieldName><dbName>CommonDBName</dbName><I_Condition>Member_Type = 'T'</I_Condition>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SELECT Tenor FROM Tenor_Master", sql);
+            Assert.Contains(" GROUP BY Tenor", sql);
+            Assert.Contains("(CASE RIGHT(Tenor,1) WHEN 'D' THEN 1 WHEN 'W' THEN 2 WHEN 'M' THEN 3 WHEN 'Y' THEN 4 END)", sql);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_Get_Cpty_ByLogin_ReadsTheLoginsCounterparties()
+        {
+            // One for the family of reads that bind their arguments and answer the rows (DB_Get_Login_ByCpty, DB_GetAllActive_Counterparty, DB_Set_RM_Name,
+            // DB_Set_Branch_Name, DB_Set_Customer_Name, DB_Set_Customer_Data, DB_Get_ProductAcrynm).
+            _b.Rows("Login_Counterparty_Map", "LCM_Login_ID,LCM_Counterparty_ID:int,CM_Name", "U1,4,Acme", "U2,5,Other");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Get_Cpty_ByLogin", "<I_Login>U1</I_Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Acme", body);
+            Assert.DoesNotContain("Other", body);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_Get_LoginIds_Bulk_KeepsTheEnabledLoginsUnderTheSetting()
+        {
+            _b.Settings("ShowAuthorizedLoginsInDefaultSetting,Y,3,");
+            _b.Rows("Login", "L_Id,Login_Entity_Id:int", "U1,3");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Get_LoginIds_Bulk", "<I_EntityID>3</I_EntityID>");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("U1", body);
+            Assert.Contains(" AND L.L_Status IN ('E','N')  ORDER BY L_Id", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_Get_DefPersonalSett_Details_AddsTheCustomerIdUnderTheSetting()
+        {
+            // One for the personal settings reads of listed logins (DB_Set_PersonalSettings).
+            _b.Rows("PersonalSettings", "ID:int,LoginName,ObjectName", "7,U1,FX");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Get_DefPersonalSett_Details", "<strLoginNamesSel>U1,U2</strLoginNamesSel><StoreIDFieldsInLRCMappingTables>Y</StoreIDFieldsInLRCMappingTables>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("LoginName>U1<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(",CustomerId", sql);
+            Assert.Contains("parmstolist (@LoginName, ','))", sql);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_Delete_LoginCptyMap_DeletesByLoginOrByCounterparty()
+        {
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Delete_LoginCptyMap", "<I_Login>U1</I_Login><strOptYN>Y</strOptYN>");
+            var (_, byCpty) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Delete_LoginCptyMap", "<I_Login>4</I_Login><strOptYN>n</strOptYN>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Delete_LoginCptyMapResult>true<", body);
+            Assert.Contains("DB_Delete_LoginCptyMapResult>true<", byCpty);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM Login_Counterparty_Map WHERE LCM_Login_ID = @I_Login", sql);
+            Assert.Contains("DELETE FROM Login_Counterparty_Map WHERE LCM_Counterparty_ID = @I_Login", sql);
+        }
+
+        [Fact]
+        public void LoginSegmentGroupMap_Get_MappedSegmentGroups_Verify_And_Deletion_FilterTheCheckersPendingMappings()
+        {
+            // One for the segment group reads (Get_MappedSegmentGroups, Get_UnMappedSegmentGroups, Get_StaffIndicators).
+            _b.Rows("Customer_Segment", "Group_id:int,Group_Name,Customer_Segment_Group,CS_Entity_ID:int", "21,Gold,G1,3");
+
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "Get_MappedSegmentGroups_Verify", "<strLogin_ID>U1</strLogin_ID><strEntity_ID>3</strEntity_ID><UserId>U1</UserId><strMode>CHECKER</strMode>");
+            var (_, deletion) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "Get_MappedSegmentGroups_Deletion", "<strLogin_ID>U1</strLogin_ID><strEntity_ID>3</strEntity_ID><UserId>U1</UserId><strMode>CHECKER</strMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Group_Name>Gold<", body);
+            Assert.Contains("Group_Name>Gold<", deletion);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND verified_by is NULL  and (deleted_YN <> 'Y' or deleted_YN is null)", sql);
+            Assert.Contains(" AND deleted_YN = 'Y' ", sql);
+        }
+
+        [Fact]
+        public void LoginSegmentGroupMap_Get_LoginIDs_KeepsTheUnverifiedForTheCheckersVerificationAndTheVerifiedForTheMaker()
+        {
+            _b.Rows("Login_Staff_Indicator_Map", "LSI_Id:int,LSI_LoginID,Staff_Indicator_Value", "9,U1,S");
+
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "Get_LoginIDs", "<strMode>Checker</strMode><LoginID>U1</LoginID><MapUnmap>Verification</MapUnmap>");
+            var (_, maker) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "Get_LoginIDs", "<strMode>Maker</strMode><LoginID>U1</LoginID><MapUnmap>Mapped</MapUnmap>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Staff_Indicator_Value>S<", body);
+            Assert.Contains("Staff_Indicator_Value>S<", maker);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND (verified_YN ='N' ) ", sql);
+            Assert.Contains(" AND verified_YN ='Y' ", sql);
+        }
+
+        [Fact]
+        public void LoginSegmentGroupMap_Get_ALLUsersFor_Checker_ReadsTheEntitysLoginsWithPendingMappings()
+        {
+            // One for the checker's login reads (Get_ALLUsersFor_Checker_DeletionTab).
+            _b.Rows("LOGIN", "Users,Host", "U1,H1");
+
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "Get_ALLUsersFor_Checker", "<UserEntityId>3</UserEntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("U1", body);
+            Assert.Contains("AND Login_Entity_Id =3 ", _b.SqlOutput);
+        }
+        [Fact]
+        public void RMBranchMap_DB_GetAllActiveDealers_KeepsTheEntitysActiveDealers()
+        {
+            // One for the family of reads that bind their arguments and answer the rows (DB_GetAllActiveBooks, DB_GetBookId).
+            _b.Rows("DealerDetails", "DealerId:int,DealerName,DealerActivationFlag,Dealer_Entity_Id", "15,Ann,0,3", "16,Bob,0,4");
+
+            var (status, body) = Soap("FXPelrorioDealerDepartment", "IRMBranchMap", "DB_GetAllActiveDealers", "<I_EntityId>3</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Ann", body);
+            Assert.DoesNotContain("Bob", body);
+        }
+
+        [Fact]
+        public void RMBranchMap_DB_InsertBookDealerMapping_ReplacesTheBooksDealersWithoutTheEntityOutsideMultiEntity()
+        {
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.RMBranchMap\"";
+
+            var (status, body) = Soap("FXPelrorioDealerDepartment", "IRMBranchMap", "DB_InsertBookDealerMapping",
+                "<Book_ID>7</Book_ID><I_Details " + dc + "><a:DetailSave><a:CreatedAt>2024-01-05T00:00:00</a:CreatedAt><a:Createdby>MK1</a:Createdby><a:Id>15</a:Id></a:DetailSave></I_Details>"
+                + "<blnIsMultiEntityEnabled>false</blnIsMultiEntityEnabled><iEntityID>3</iEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertBookDealerMappingResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM RM_Branch_Map WHERE Book_ID = @Book_ID", sql);
+            Assert.Contains(" Values(@Book_ID,@RM_ID,@Created_By,@Created_AT)", sql);
+            Assert.Contains("@RM_ID=15", sql);
+        }
+
+        [Fact]
+        public void RMBranchMap_DB_DeleteDealerBookMapping_And_DB_DeleteBookDealerMapping_DeleteTheMappingsInTheEntity()
+        {
+            var (status, body) = Soap("FXPelrorioDealerDepartment", "IRMBranchMap", "DB_DeleteDealerBookMapping", "<iDealerID>15</iDealerID><blnIsMultiEntityEnabled>true</blnIsMultiEntityEnabled><iEntityID>3</iEntityID>");
+            var (_, book) = Soap("FXPelrorioDealerDepartment", "IRMBranchMap", "DB_DeleteBookDealerMapping", "<iBookId>7</iBookId><blnIsMultiEntityEnabled>true</blnIsMultiEntityEnabled><iEntityID>3</iEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_DeleteDealerBookMappingResult>true<", body);
+            Assert.Contains("DB_DeleteBookDealerMappingResult>true<", book);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM RM_Branch_Map WHERE RM_ID =@iDealerID", sql);
+            Assert.Contains("DELETE FROM RM_Branch_Map WHERE Book_ID =@iBookId", sql);
+        }
+
+        [Fact]
+        public void RMBranchMigration_GetNoCustomerTaggedToRM_CountsTheRMsMappings()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Rel_Manager_Name,Customer_Name", "RM9,Acme", "RM9,Other", "RM8,Third");
+
+            var (status, body) = Soap("RMBranchMigration", "IRMBranchMigration", "GetNoCustomerTaggedToRM", "<RMName>RM9</RMName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetNoCustomerTaggedToRMResult>2<", body);
+        }
+
+        [Fact]
+        public void RMBranchMigration_GetRMCustomerGroup_ReadsTheGroupsOfTheRMByNameAndId()
+        {
+            // One for the reads of the RM's groups (GetCurrentRMGroupForRM).
+            _b.Rows("RM_group_master", "RMGroupName,RMID,RMGroupKey,CustomerGroupName", "Team A,R9,4,Retail");
+
+            var (status, body) = Soap("RMBranchMigration", "IRMBranchMigration", "GetRMCustomerGroup", "<RMName>Ann</RMName><RMID>R9</RMID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Team A", body);
+            Assert.Contains("WHERE Rgd.Rel_Manager_Name = @RMName and RGD.RM_ID =@RMID", _b.SqlOutput);
+            Assert.Contains("@RMID=R9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RM_RMGroupMap_DB_GetRMGrps_ReadsTheGroupsWithTheirActiveRMsInTheGroupOrder()
+        {
+            // One for the dealer reads too (DB_GetAllActiveDealers).
+            _b.Rows("RM_Group_Master", "RM_Group_Key:int,RM_Group_Name,RM_Parent_Group_key:int,RM_Key:int,Rel_Manager_Name", "4,Team A,0,9,Ann");
+
+            var (status, body) = Soap("RM_RMGroupMapService", "IRM_RMGroupMap", "DB_GetRMGrps", "<I_EntityId>3</I_EntityId><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables><ShowDeactivatedRMsInMappingList>N</ShowDeactivatedRMsInMappingList><RMGroupSetupDisplayOrderKey>RM GROUP</RMGroupSetupDisplayOrderKey>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Team A", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(", 0 AS RM_ID", sql);
+            Assert.Contains(" AND Rel_Manager_Name IN", sql);
+            Assert.Contains(" Order By RMM.RM_Group_Name,RMD.Rel_Manager_Name,", sql);
+        }
+
+        [Fact]
+        public void RM_RMGroupMap_DB_InsertRM_RMGroupMapping_And_DB_InsertRMGrp_RMMapping_ReplaceTheRowsWithTheGivenMapping()
+        {
+            var (status, body) = Soap("RM_RMGroupMapService", "IRM_RMGroupMap", "DB_InsertRM_RMGroupMapping", "<iDealerID>15</iDealerID><sMappingSQL>SELECT 9,4,'Ann','Y','N',15,'Y'</sMappingSQL>");
+            var (_, group) = Soap("RM_RMGroupMapService", "IRM_RMGroupMap", "DB_InsertRMGrp_RMMapping", "<GrpID>4</GrpID><sMappingSQL></sMappingSQL>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertRM_RMGroupMappingResult>true<", body);
+            Assert.Contains("DB_InsertRMGrp_RMMappingResult>true<", group);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM RM_Group_Details WHERE RM_ID = @iDealerID", sql);
+            Assert.Contains("SELECT 9,4,'Ann','Y','N',15,'Y'", sql);
+            Assert.Contains("DELETE FROM RM_Group_Details WHERE RM_Group_Key = @GrpID", sql);
+        }
+
+        [Fact]
+        public void UserDatatypeMapping_DB_Getaccessibledatatypes_ReadsTheTypesOfTheListedLogins()
+        {
+            // One for the group form (DB_Getaccessibledatatypes_UserGroup).
+            _b.Rows("Login_DataType_Map", "DataType,LoginId", "Country,U1");
+
+            var (status, body) = Soap("UserDatatypeMappingService", "IUserDataTypeMapping", "DB_Getaccessibledatatypes", "<strUser>'U1','U2'</strUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Country", body);
+            Assert.Contains("Where LoginId in ('U1','U2')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UserDatatypeMapping_DB_UserDatatypeMapUnmap_UserGroup_ClearsTheGroupsTypesAndInsertsTheGivenMapping()
+        {
+            var (status, body) = Soap("UserDatatypeMappingService", "IUserDataTypeMapping", "DB_UserDatatypeMapUnmap_UserGroup", "<sMappingSQL>SELECT 'U1','Country','OPS','G1','G'</sMappingSQL><U_Id>G1</U_Id>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UserDatatypeMapUnmap_UserGroupResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("login_DataType_Map WHERE U_Id =@U_Id", sql);
+            Assert.Contains("(LoginId,DataType,Audit_Action_By,U_ID,GSType)", sql);
+        }
+
+        [Fact]
+        public void Treasury_Read_TradingBook_Details_ReadsTheEntitysBooks()
+        {
+            _b.Rows("Trading_Book_Details", "Id:int,Code,Name,TBD_Book_Entity_Id", "41,TB1,Treasury One,3", "42,TB2,Other,4");
+
+            var (status, body) = Soap("Treasury_BookSetUp", "ITreasury_BookSetUp", "Read_TradingBook_Details", "<EntityId>3</EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Treasury One", body);
+            Assert.DoesNotContain("Other", body);
+        }
+
+        [Fact]
+        public void Treasury_Find_Duplicate_Book_ReadsTheBookNamesUnderTheGivenCondition()
+        {
+            _b.Rows("Trading_Book_Details", "TBD_Book_Name", "Treasury One");
+
+            var (status, body) = Soap("Treasury_BookSetUp", "ITreasury_BookSetUp", "Find_Duplicate_Book", "<I_blnWhere>TBD_Book_Name = 'Treasury One'</I_blnWhere>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Treasury One", body);
+            Assert.Contains(" WHERE TBD_Book_Name = 'Treasury One'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LoginRMMap_DB_Get_Identity_AnswersWhetherTheColumnIsAnIdentity()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+
+            var (status, body) = LoginRm("DB_Get_Identity", "<I_strDBName>DefinitionDBName</I_strDBName><I_strTableName>Login_RM_Map</I_strTableName><I_strColName>LRM_ID</I_strColName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Get_IdentityResult>true<", body);
+        }
+        private const string Si = "<a:LoginStaffIndicatorMapDC><a:LSI_Entity_ID>3</a:LSI_Entity_ID><a:LSI_Group_Id>11</a:LSI_Group_Id><a:LSI_LoginID>U'1</a:LSI_LoginID><a:Staff_Indicator_Value>S</a:Staff_Indicator_Value>"
+            + "<a:created_At>2024-01-05</a:created_At><a:created_by>MK1</a:created_by><a:updated_by>MK2</a:updated_by><a:verified_At>2024-01-06</a:verified_At><a:verified_by>CK1</a:verified_by></a:LoginStaffIndicatorMapDC>";
+
+        [Fact]
+        public void LoginSegmentGroupMap_MapUnmap_StfInd_TheMakerInsertsEveryIndicatorMarkingTheChosenForTheChecker()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value,Misc1,CommonData_ID:int", "StaffIndicators,M,,11", "StaffIndicators,S,,12");
+            _b.Rows("Login_Staff_Indicator_Map", "LSI_Id:int,LSI_LoginID,LSI_Group_Id:int,Staff_Indicator_Value", "1,U2,11,M");
+
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "MapUnmap_StfInd", "<Mode>MAP</Mode><objStaffIndicatorMap " + Sg + ">" + Si + "</objStaffIndicatorMap><strMode>Maker</strMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("MapUnmap_StfIndResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO Login_Staff_Indicator_Map WITH(ROWLOCK)", sql);
+            Assert.Contains(" 'U''1'", sql);
+            Assert.Contains(",'S'", sql);
+            Assert.Contains(", 'N'", sql);
+        }
+
+        [Fact]
+        public void LoginSegmentGroupMap_Unmap_StfInd_Request_TheMakerRequestsAndTheCheckerMarksTheUnmapping()
+        {
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "Unmap_StfInd_Request", "<objStaffIndicatorMap " + Sg + ">" + Si + "</objStaffIndicatorMap><strMode> maker </strMode>");
+            var (_, checker) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "Unmap_StfInd_Request", "<objStaffIndicatorMap " + Sg + ">" + Si + "</objStaffIndicatorMap><strMode>CHECKER</strMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Unmap_StfInd_RequestResult>true<", body);
+            Assert.Contains("Unmap_StfInd_RequestResult>true<", checker);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" SET deleted_YN = 'N',updated_by='MK2'", sql);
+            Assert.Contains("SET deleted_YN = 'Y',verified_YN = 'N' ", sql);
+        }
+
+        [Fact]
+        public void LoginSegmentGroupMap_RejectSIMapping_And_DB_RejectVerify_ClearTheRequestOrDeleteTheUnverifiedMapping()
+        {
+            // One for the checker's rejections (RejectSIUnMapping, RejectUnmap).
+            var (status, body) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "RejectSIMapping", "<objStaffIndicatorMap " + Sg + ">" + Si + "</objStaffIndicatorMap>");
+            var (_, verify) = Soap("LoginSegmentGroupMap", "ILoginSegmentGroupMap", "DB_RejectVerify", "<objloginSegmentGroupMap " + Sg + "><a:LoginSegmentGroupMapDC><a:LSG_Entity_ID>3</a:LSG_Entity_ID><a:LSG_Group_Id>21</a:LSG_Group_Id>"
+                + "<a:LSG_LoginID>U1</a:LSG_LoginID></a:LoginSegmentGroupMapDC></objloginSegmentGroupMap><strMode>CHECKER</strMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RejectSIMappingResult>true<", body);
+            Assert.Contains("DB_RejectVerifyResult>true<", verify);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET verified_by = 'CK1',verified_At = '2024-01-06',verified_YN=null ", sql);
+            Assert.Contains(" AND Staff_Indicator_Value ='S'", sql);
+            Assert.Contains("AND LSG_Group_Id = 21", sql);
+        }
+        [Fact]
+        public void LoginDefaultSettings_Get_PersonalSettings_Column_Names_IsTrueWhenTheSettingsHoldTheEntityColumn()
+        {
+            _b.Rows("sysobjects", "name", "PersonalSettings");
+            _b.Rows("SysColumns", "COLUMN_NAME", "PS_Entity_ID");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "Get_PersonalSettings_Column_Names", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Get_PersonalSettings_Column_NamesResult>true<", body);
+            Assert.Contains("@ColumnName=PS_Entity_ID", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_IsRecordDuplicate_Bulk_AnswersOneForAStoredSettingOfTheLogin()
+        {
+            _b.Rows("PersonalSettings", "PSId:int", "4");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginDefaultSettings\"";
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_IsRecordDuplicate_Bulk", "<I_PSView " + dc + "><a:LoginName>U3</a:LoginName><a:ObjectName>FXBlotter</a:ObjectName></I_PSView>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_IsRecordDuplicate_BulkResult>1<", body);
+            Assert.Contains(" ObjectName LIKE @ObjectName", _b.SqlOutput);
+            Assert.Contains("@LoginName=U3", _b.SqlOutput);
         }
     }
 }
