@@ -2363,7 +2363,7 @@ namespace BackEnd.Tests
         {
             _b.Rows("Tenor_Master", "Tenor", "1M");
 
-            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Set_Data", "<I_TableName>Tenor_Master</I_TableName><I_FieldName>Tenor</I_FieldName><dbName>CommonDBName</dbName><I_Condition>Member_Type = 'T'</I_Condition>");
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Set_Data", "<I_TableName>Tenor_Master</I_TableName><I_FieldName>Tenor</I_FieldName><dbName>CommonDBName</dbName><I_Condition>Member_Type='T'</I_Condition>");
 
             Assert.True(200 == (int)status, body);
             string sql = _b.SqlOutput;
@@ -2708,6 +2708,39 @@ namespace BackEnd.Tests
             Assert.Contains("DB_IsRecordDuplicate_BulkResult>1<", body);
             Assert.Contains(" ObjectName LIKE @ObjectName", _b.SqlOutput);
             Assert.Contains("@LoginName=U3", _b.SqlOutput);
+        }
+        [Fact]
+        public void LoginDefaultSettings_DB_Insert_LoginCptyMap_ReplacesTheLoginsCounterpartiesUnderTheNextIds()
+        {
+            _b.Rows("Login_Counterparty_Map", "LCM_ID:int,LCM_Login_ID", "5,U1");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginDefaultSettings\"";
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Insert_LoginCptyMap", "<IA_LoginCpty " + dc + "><a:Login_Counterparty_Map><a:LCM_Counterparty_ID>4</a:LCM_Counterparty_ID><a:LCM_ID>0</a:LCM_ID>"
+                + "<a:LCM_Login>U1</a:LCM_Login></a:Login_Counterparty_Map></IA_LoginCpty><strOptYN>Y</strOptYN><I_User>OPS</I_User>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_LoginCptyMapResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" DELETE FROM Login_Counterparty_Map WHERE LCM_Login_ID= @I_Login", sql);
+            Assert.Contains(" VALUES (6,", sql);
+            Assert.Contains("@LCM_Counterparty_ID=4", sql);
+        }
+        [Fact]
+        public void LoginDefaultSettings_DB_Delete_PersonalSettings_And_Bulk_AuditAndDeleteTheLoginsSetting()
+        {
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginDefaultSettings\"";
+            string view = "<a:LoginName>U3</a:LoginName><a:ObjectName>FXBlotter</a:ObjectName><a:PSId>4</a:PSId>";
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Delete_PersonalSettings", "<IUD_PSData " + dc + ">" + view + "</IUD_PSData><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables><I_PelroRioUser>OPS</I_PelroRioUser>");
+            var (_, bulk) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Delete_PersonalSettings_Bulk", "<I_LoginName>U3</I_LoginName><I_ObjectName>FXBlotter</I_ObjectName><I_PSBULKData " + dc + ">" + view + "</I_PSBULKData><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables><I_PelroRioUser>OPS</I_PelroRioUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Delete_PersonalSettingsResult>1<", body);
+            Assert.Contains("DB_Delete_PersonalSettings_BulkResult>1<", bulk);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PersonalSettings_Log(", sql);
+            Assert.Contains("DELETE FROM PersonalSettings WHERE PSID = @PSId AND LoginName = @LoginName", sql);
+            Assert.Contains(" WHERE LoginName = @LoginName  AND ObjectName = @ObjectName", sql);
         }
     }
 }
