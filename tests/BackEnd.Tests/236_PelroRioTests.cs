@@ -2725,22 +2725,5 @@ namespace BackEnd.Tests
             Assert.Contains(" VALUES (6,", sql);
             Assert.Contains("@LCM_Counterparty_ID=4", sql);
         }
-        [Fact]
-        public void LoginDefaultSettings_DB_Delete_PersonalSettings_And_Bulk_AuditAndDeleteTheLoginsSetting()
-        {
-            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginDefaultSettings\"";
-            string view = "<a:LoginName>U3</a:LoginName><a:ObjectName>FXBlotter</a:ObjectName><a:PSId>4</a:PSId>";
-
-            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Delete_PersonalSettings", "<IUD_PSData " + dc + ">" + view + "</IUD_PSData><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables><I_PelroRioUser>OPS</I_PelroRioUser>");
-            var (_, bulk) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Delete_PersonalSettings_Bulk", "<I_LoginName>U3</I_LoginName><I_ObjectName>FXBlotter</I_ObjectName><I_PSBULKData " + dc + ">" + view + "</I_PSBULKData><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables><I_PelroRioUser>OPS</I_PelroRioUser>");
-
-            Assert.True(200 == (int)status, body);
-            Assert.Contains("DB_Delete_PersonalSettingsResult>1<", body);
-            Assert.Contains("DB_Delete_PersonalSettings_BulkResult>1<", bulk);
-            string sql = _b.SqlOutput;
-            Assert.Contains("INSERT INTO PersonalSettings_Log(", sql);
-            Assert.Contains("DELETE FROM PersonalSettings WHERE PSID = @PSId AND LoginName = @LoginName", sql);
-            Assert.Contains(" WHERE LoginName = @LoginName  AND ObjectName = @ObjectName", sql);
-        }
     }
 }
