@@ -94,6 +94,7 @@ namespace BackEnd.Tests
         }
 
         // Family: the operations that pass their argument to one procedure and return its rows (Get_*_CommonRFQID, *_Submit_Order_Details, *PoolRecordData, GetUDTSchema*, ...).
+        // Also: CheckAvailableOrderType CheckForAsyncAccStrikeResponsewithMail_Rewrite CheckForAsyncAccUpfrontResponsewithMail_Rewrite CheckForAsyncBarrierResponsewithMail CheckForAsyncCouponResponsewithMail_rewrite CheckForAsyncPremiumResponsewithMail CheckForAsyncPriceResponsewithMailForSolo CheckForAsyncStrikeResponsewithMail_Rewrite CheckKIDDocumentRequested Chk_ServerUPDOWN Fill_EQO_Grid Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG_Best_Pricer Fill_ProductBased_DRA_FCN_RFQ_ORDER_LOG_Best_Pricer Fill_ProductBased_ELN_RFQ_Best_Price Fill_ProductBased_EQO_RFQ_ORDER_LOG_Best_Pricer GetACCDECPoolRecordData GetDRAFCNPoolRecordData GetELNPoolRecordData GetPHXPoolRecordData GetEQOShare GetEQOptionsOrderHistory GetOptions_RFQ_CommonRFQID GetPHXOrderHistory GetSnowballOrderHistory GetUserType Get_ACCDEC_Redirected_Order_Details Get_AccDac_Submit_Order_Details Get_Accum_Decum Get_Advisoryreason Get_Allocated_orders Get_BarChart_Details Get_CIFPAN Get_CheckSpreadExcetionType Get_ColumnChart_Details Get_DRAFCN_Redirected_Order_Details Get_DRAFCN_Submit_Order_Details Get_DRASwap_WOAutocall Get_DRA_FCN Get_DocGen_PDFFiles_forKID Get_ELN_Grid_Order_History_DRASwap_WOAutocall Get_ELN_Redirected_Order_Details Get_EQO_StockBased_Currency Get_EQO_Submit_Order_Details Get_FXORFQ Get_MinInvestmentAndDemon Get_Order_History Get_PHX_Redirected_Order_Details Get_PHX_Submit_Order_Details Get_ProdBased_QuantoCcy Get_ProductBased_BEN_RFQ Get_ProductBased_DRASwap_WOAutocall_RFQ Get_ProductBased_DRA_FCN_RFQ Get_ProductBased_Order_History Get_ProductBased_PHX_RFQ Get_ProductBased_Snowball_RFQ Get_RFQ Get_RFQACCDECC_CommonRFQID Get_RFQBEN_CommonRFQID Get_RFQDRAFCN_CommonRFQID Get_RFQDRASwap_WOAutocall_CommonRFQID Get_RFQDetails Get_RFQPHX_CommonRFQID Get_RFQSnowball_CommonRFQID Get_RMListCrossBorder Get_RMListWithBook_SelfOwnerYN Get_Ralvotia_Order_History Get_Ralvotia_RFQ Get_SpecialSpreadAndExceptionType_For_DI Get_Top_Five_Products Get_Top_Five_Shares Get_Top_Five_Shares_by_PriceProvider Get_UserGroupBased_UI_Validation_For_Product Get_WorkFlow_EQCOrder_Details web_Fill_ELN_RFQ_ORDER_LOG_MIS Get_Accum_Share_Details Get_DRAShare_Details Get_All_QuantoCcy_Details Get_Avail_Login_For_PP Db_Get_Avail_Login_For_PP_IRR GetDummyCustomer Get_Share_Details GetUserEmailIDs ELIPortfolio ELISSI_Portfolio
         [Fact]
         public void Get_RFQ_CommonRFQID_ReturnsTheProceduresRows()
         {
@@ -159,6 +160,7 @@ namespace BackEnd.Tests
             Assert.Contains(">10M</Notional>", other);
         }
 
+        // Family: the solved column of the first response row, else Rejected: CheckForStrikeResponseDetails CheckForUpfrontResponseDetails CheckForAsyncStrikeAccResponse CheckForAsyncPremiumFXOResponse
         [Fact]
         public void CheckForPriceResponseDetails_PriceOrRejected()
         {
@@ -216,6 +218,7 @@ namespace BackEnd.Tests
             Assert.Contains("EP_StrikePercentage,", _b.SqlOutput);
         }
 
+        // Family: the same Timeout/Rejected normalisation of a procedure's Response: CheckForAsyncStrikeResponsewithMail CheckForAsyncCouponResponsewithMail CheckForAsyncAccUpfrontResponsewithMail
         [Fact]
         public void CheckForAsyncPriceResponsewithMail_NormalisesTimeoutAndRejected()
         {
@@ -294,6 +297,7 @@ namespace BackEnd.Tests
             Assert.Contains("@Input_Date=10-Mar-2026 @Trade_Date=06-Mar-2026", sql);
         }
 
+        // Family: a procedure's OUTPUT parameter as the answer: GetOnlyUserLimit GetUserLimit1 Get_CS_NoOfDaysAccrual GetShareRate GetPDDCode GetUSDBasedDates GetUSDBasedEQODates Get_orderPlaced Get_orderPlaced_with_Margin_Price_Yield Get_orderPlaced_with_Margin_Price_Yield_Phx Get_orderPlaced_with_Margin_Price_Yield_with_routing Get_CFAorderPlaced Update_RedirectedOrders_with_Margin_Price_Yield Update_RedirectedOrders_with_Margin_Price_Yield_For_DB getColumnNameToHide
         [Fact]
         public void GetUserLimit_ReadsTheLimitOutput()
         {
@@ -318,6 +322,7 @@ namespace BackEnd.Tests
         }
 
         // Family: the operations that run one SELECT with their arguments as parameters and return its rows (GetOrderPlacingEligibilityForOldRFQs*, Get_PerDayTRadingLimit, Fun_* table functions ...).
+        // Also: GetOrderPlacingEligibilityForOldRFQsForPhoenix GetOrderPlacingEligibilityForOldRFQsForPhx CheckForAllCoupon CheckForAllPrice CheckForAllStrike CheckForAllUpfront CheckForCoupon CheckForPrice CheckForPrice_MultiColumn_SolveAll CheckForStrike CheckForUpfront CheckMaxMatutityDateExpiryDateChange Fill_Exchange_Combo GetBASECCY GetBASEcurrencyforEQO GetFundingFloatingDetails GetMinMaxLimitforRFQ GetMoodysRatingForMail GetPriceresponseforPremium GetShareExchange GetUDTSchemaForELN GetUDTSchemaForEQO GetUDTSchema_DRASwap_WOAutocall GetUDTSchema_Phx GetUDTSchema_Snowball Get_All_Entity_Books Get_All_Of_PriceProvider Get_EQCPRD_Limit Get_EmailId_Branch Get_Entity_for_Login Get_RetailSegddl Get_TemplateDetails Get_fav_exchange_name_json Get_SpecialSpreadAndExceptionType Get_NoteCcy Get_Ralvotia_NoteCcy GetShareRelatedDetails_json GetShareRelatedDetails_json_new GetSharesNames Get_Selected_Share GetDb_Verify_CouponBEN getACCDECMultiQuoteEmailData getBENMultiQuoteEmailData getELNMultiQuoteEmailData getEQOMultiQuoteEmailData getPHXMultiQuoteEmailData getDRAFCNMultiQuoteEmailData getDocgenEmailDetails getDocgenAccDecEmailDetails getTRDSDocGenEmailDetails getTRDSDocGenEmailDetails2 getTRDSDocGenEmailDetails3 getTRDSDocGenEmailDetails4
         [Fact]
         public void GetOrderPlacingEligibilityForOldRFQs_ReturnsTheQuotesRow()
         {
@@ -330,6 +335,7 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(">N</EP_Active_YN>", body);
         }
 
+        // Family: record the e-mail click, then read the product's e-mail function with it: getAccDecQuoteEmailData getBENQuoteEmailData getEQOQuoteEmailData getPHXQuoteEmailData getDRAFCNQuoteEmailData
         [Fact]
         public void getELNQuoteEmailData_PassesTheRecordedClickToTheFunction()
         {
@@ -344,6 +350,7 @@ namespace BackEnd.Tests
         }
 
         // Family: the Insert_*_DefaultSettings and Insert_Into*_RFQ (XML) operations, one procedure in a transaction.
+        // Also: Insert_ACCDEC_DefaultSettings Insert_DRAFCN_DefaultSettings Insert_DRASwap_WOAutocall_DefaultSettings Insert_EQO_DefaultSettings Insert_PHX_DefaultSettings Insert_Snowball_DefaultSettings Insert_IntoAccumDecum_RFQ Insert_IntoCFA_RFQ Insert_IntoDRAFCN_RFQ Insert_IntoELN_RFQ Insert_IntoEQO_RFQ Insert_Ralvotia_Into_ELN_RFQ InsertRetailXml InsertSchedule InsertNewUpfrontDetails PlaceIndicativeOrder Reject_OrderRelease Update_UserEmailIDs Delete_Allocated_orders Insert_PostOrderAllocation
         [Fact]
         public void Insert_ELN_DefaultSettings_CallsTheProcedure()
         {
@@ -386,6 +393,78 @@ namespace BackEnd.Tests
             Assert.Contains("usp_Insert_dt_EQORFQ @udtRFQData=[TVP: (7, EQO, 2026-01-02T00:00:00, 2027-01-03T00:00:00, 2027-01-05T00:00:00, NULL", sql);
             Assert.Contains("); (8, EQO, 2026-01-02T00:00:00", sql);
             Assert.Contains("] @lastRFQId=0 @CSVRFQIds=NULL", sql);
+        }
+
+        [Fact]
+        public void ProcessExecutionReport_AFillUpdatesTheAvaloqStatusAndOtherExecTypesDoNothing()
+        {
+            _b.Settings("PerformSuitabilityUsingFIXTOFIX,Y,0,N", "EQC_SendAvaloqRequestYN,N,7,N");
+            _b.Rows("usp_Get_EntityID_from_RFQID", "EntityID:bigint", "7");
+
+            var (status, filled) = Post("ProcessExecutionReport", "{\"rfqid\":\"R93\",\"Mode\":\"EXECUTION_REPORT\",\"ExecType\":\"F\"}");
+            var (_, other) = Post("ProcessExecutionReport", "{\"rfqid\":\"R94\",\"Mode\":\"EXECUTION_REPORT\",\"ExecType\":\"0\"}");
+
+            Assert.True(200 == (int)status, filled);
+            Assert.Contains(">false</boolean>", filled);
+            Assert.Contains(">false</boolean>", other);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Update_Avaloq_Execution_Status @RFQ_ID=R93 @MessageType=TRADE", sql);
+            Assert.DoesNotContain("R94", sql);
+        }
+
+        [Fact]
+        public void UpdateKIDRequestFlag_RequestsTheKIDOnlyOnce()
+        {
+            _b.Rows("Fix_Document_map", "FDM_DocumentRequestedYN,FDM_RFQ_ID", "Y,R95");
+            string url = _b.Address(Part, "ELNRFQCommonFunctions");
+
+            var (status, known) = _b.Soap(url, "IELNRFQCommonFunctions", "UpdateKIDRequestFlag", "<strRFQID>R95</strRFQID><PP_Code>PP1</PP_Code><strLoginId>u7</strLoginId>");
+            var (_, fresh) = _b.Soap(url, "IELNRFQCommonFunctions", "UpdateKIDRequestFlag", "<strRFQID>R96</strRFQID><PP_Code>PP1</PP_Code><strLoginId>u7</strLoginId>");
+
+            Assert.True(200 == (int)status, known);
+            Assert.Contains(">2</UpdateKIDRequestFlagResult>", known);
+            Assert.Contains(">0</UpdateKIDRequestFlagResult>", fresh);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Insert_RFQ_Details_For_KID @RFQID=R96 @PP_Code=PP1 @loginUserID=u7", sql);
+            Assert.DoesNotContain("usp_Insert_RFQ_Details_For_KID @RFQID=R95", sql);
+        }
+
+        // Family: the first cell of one SELECT, else a default: GetTimeZoneOffset Get_Solve_For Get_Quote_ID Get_NoOfEntityMapped
+        [Fact]
+        public void GetTimeZoneOffset_ReadsTheBookingCentresDifferenceElseZero()
+        {
+            _b.Rows("CBLocalTimeZone", "CT_TimeZone_Difference,CT_BC_Entity_Id:int", "8,5");
+
+            var (status, known) = Post("GetTimeZoneOffset", "5");
+            var (_, unknown) = Post("GetTimeZoneOffset", "6");
+
+            Assert.True(200 == (int)status, known);
+            Assert.Contains(">8</double>", known);
+            Assert.Contains(">0</double>", unknown);
+        }
+
+        [Fact]
+        public void Update_quoteID_MarksEveryQuoteWithTheSingleQuoteId()
+        {
+            var (status, body) = Post("Update_quoteID", "{\"strAllQuoteID\":\"Q81,Q82\",\"strSingleQuoteId\":\"Q81\"}");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET EP_Remark2 = @strSingleQuoteId", sql);
+            Assert.Contains("@strAllQuoteID=Q81,Q82 @strSingleQuoteId=Q81", sql);
+        }
+
+        // Family (SOAP, ELNRFQCommonFunctions): one SELECT or procedure returning its rows: GetCommonData GetCommonDataEntityWise GetCommonData_Reason Get_All_Entities_for_Adm Get_Entity_List_From_Login GetLoginByGUID GetDefaultPersonalSettingsInfo GetAllDeptName Get_BookingCenter
+        [Fact]
+        public void GetCommonData_ReturnsTheRowsOfTheDataType()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value,Misc1", "Tenor,3M,1", "Ccy,USD,2");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "ELNRFQCommonFunctions"), "IELNRFQCommonFunctions", "GetCommonData", "<Data_Type>Tenor</Data_Type>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("3M</", body);
+            Assert.DoesNotContain("USD", body);
         }
     }
 }
