@@ -466,5 +466,53 @@ namespace BackEnd.Tests
             Assert.Contains("3M</", body);
             Assert.DoesNotContain("USD", body);
         }
+
+        [Fact]
+        public void PerformOrderRelease_OnlyAPlacedOrderGoesToFIX()
+        {
+            _b.Settings("PerformSuitabilityUsingFIXTOFIX,Y,0,N");
+            _b.Rows("USP_PUSH_NEXT_WITH_FourEye_Check_Release_Order", "return_queue_name", "Order Placed");
+            var (status, placed) = Post("PerformOrderRelease", "{\"RFQID\":\"R97\",\"TokenID\":\"T1\",\"LoginID\":\"u7\",\"ButtonName\":\"Release\",\"ButtonID\":\"B1\"}");
+            _b.Rows("USP_PUSH_NEXT_WITH_FourEye_Check_Release_Order", "return_queue_name", "Checker Queue");
+            var (_, pending) = Post("PerformOrderRelease", "{\"RFQID\":\"R98\",\"TokenID\":\"T2\",\"LoginID\":\"u7\",\"ButtonName\":\"Release\",\"ButtonID\":\"B1\"}");
+
+            Assert.True(200 == (int)status, placed);
+            Assert.Contains(">true</boolean>", placed);
+            Assert.Contains(">false</boolean>", pending);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@tokenid=T1 @login_ID=u7 @button_name=Release @button_id=B1 @Remark=Order Release via WCF service", sql);
+            Assert.Contains("@csvRFQId=R97", sql, System.StringComparison.OrdinalIgnoreCase);
+            Assert.DoesNotContain("@csvRFQId=R98", sql, System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void InsertIntoEmailNotification_QueuesTheMailWithTheNotesToken()
+        {
+            _b.Rows("tokeninstance", "TI_ID,TI_Linked_Trade_ID", "T55,N77");
+
+            var (status, body) = Post("InsertIntoEmailNotification", "{\"rfqid\":\"R99\",\"notemasterID\":\"N77\",\"EmailSubject\":\"Order Placed\",\"EmailType\":\"ELN\",\"LoginID\":\"u7\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true</boolean>", body);
+            Assert.Contains("usp_Insert_Email_Notifications @ENS_Action_Name=Order Placed @ENS_Deal_Ref=N77 @ENS_DealType=ELN @ENS_Action_Done_by=u7 @ENS_Email_Status=due @ENS_Active_YN=Y @tokenid=T55", _b.SqlOutput);
+        }
+
+        // Family: one given INSERT/UPDATE with the arguments as parameters, in a transaction: InsertRetailOC Update_Ralvotia_Price_ELN_RFQ (Update_quoteID above)
+        [Fact]
+        public void InsertRetailOC_AndUpdate_Ralvotia_Price_ELN_RFQ_RunTheirSqlWithTheArguments()
+        {
+            _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_OfferPrice", "Q91,98");
+
+            var (status, inserted) = Post("InsertRetailOC", "{\"strRelID\":\"REL1\",\"strCustomerName\":\"Ann\",\"strRMName\":\"rm1\",\"strPWID\":\"PW1\",\"strSegment\":\"S\",\"strTSO\":\"T\","
+                + "\"strDebiting\":\"D1\",\"strISA\":\"I\",\"strStraussSXA\":\"X\",\"strPhone\":\"123\",\"strNotAI\":\"N\"}");
+            var (_, updated) = Post("Update_Ralvotia_Price_ELN_RFQ", "{\"RFQ_No\":\"Q91\",\"Price\":\"99.5\",\"User\":\"u7\"}");
+
+            Assert.True(200 == (int)status, inserted);
+            Assert.Contains(">true</boolean>", updated);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@RelID=REL1 @CustomerName=Ann @RMName=rm1 @PWID=PW1", sql);
+            Assert.Contains("set EP_OfferPrice= @strOffer_Price", sql);
+            Assert.Contains("@strOffer_Price=99.5 @user=u7 @RFQ_ID=Q91", sql);
+        }
     }
 }
