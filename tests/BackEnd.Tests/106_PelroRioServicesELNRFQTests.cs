@@ -94,7 +94,7 @@ namespace BackEnd.Tests
         }
 
         // Family: the operations that pass their argument to one procedure and return its rows (Get_*_CommonRFQID, *_Submit_Order_Details, *PoolRecordData, GetUDTSchema*, ...).
-        // Also: CheckAvailableOrderType CheckForAsyncAccStrikeResponsewithMail_Rewrite CheckForAsyncAccUpfrontResponsewithMail_Rewrite CheckForAsyncBarrierResponsewithMail CheckForAsyncCouponResponsewithMail_rewrite CheckForAsyncPremiumResponsewithMail CheckForAsyncPriceResponsewithMailForSolo CheckForAsyncStrikeResponsewithMail_Rewrite CheckKIDDocumentRequested Chk_ServerUPDOWN Fill_EQO_Grid Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG_Best_Pricer Fill_ProductBased_DRA_FCN_RFQ_ORDER_LOG_Best_Pricer Fill_ProductBased_ELN_RFQ_Best_Price Fill_ProductBased_EQO_RFQ_ORDER_LOG_Best_Pricer GetACCDECPoolRecordData GetDRAFCNPoolRecordData GetELNPoolRecordData GetPHXPoolRecordData GetEQOShare GetEQOptionsOrderHistory GetOptions_RFQ_CommonRFQID GetPHXOrderHistory GetSnowballOrderHistory GetUserType Get_ACCDEC_Redirected_Order_Details Get_AccDac_Submit_Order_Details Get_Accum_Decum Get_Advisoryreason Get_Allocated_orders Get_BarChart_Details Get_CIFPAN Get_CheckSpreadExcetionType Get_ColumnChart_Details Get_DRAFCN_Redirected_Order_Details Get_DRAFCN_Submit_Order_Details Get_DRASwap_WOAutocall Get_DRA_FCN Get_DocGen_PDFFiles_forKID Get_ELN_Grid_Order_History_DRASwap_WOAutocall Get_ELN_Redirected_Order_Details Get_EQO_StockBased_Currency Get_EQO_Submit_Order_Details Get_FXORFQ Get_MinInvestmentAndDemon Get_Order_History Get_PHX_Redirected_Order_Details Get_PHX_Submit_Order_Details Get_ProdBased_QuantoCcy Get_ProductBased_BEN_RFQ Get_ProductBased_DRASwap_WOAutocall_RFQ Get_ProductBased_DRA_FCN_RFQ Get_ProductBased_Order_History Get_ProductBased_PHX_RFQ Get_ProductBased_Snowball_RFQ Get_RFQ Get_RFQACCDECC_CommonRFQID Get_RFQBEN_CommonRFQID Get_RFQDRAFCN_CommonRFQID Get_RFQDRASwap_WOAutocall_CommonRFQID Get_RFQDetails Get_RFQPHX_CommonRFQID Get_RFQSnowball_CommonRFQID Get_RMListCrossBorder Get_RMListWithBook_SelfOwnerYN Get_Ralvotia_Order_History Get_Ralvotia_RFQ Get_SpecialSpreadAndExceptionType_For_DI Get_Top_Five_Products Get_Top_Five_Shares Get_Top_Five_Shares_by_PriceProvider Get_UserGroupBased_UI_Validation_For_Product Get_WorkFlow_EQCOrder_Details web_Fill_ELN_RFQ_ORDER_LOG_MIS Get_Accum_Share_Details Get_DRAShare_Details Get_All_QuantoCcy_Details Get_Avail_Login_For_PP Db_Get_Avail_Login_For_PP_IRR GetDummyCustomer Get_Share_Details GetUserEmailIDs ELIPortfolio ELISSI_Portfolio
+        // Also: CheckAvailableOrderType CheckForAsyncAccStrikeResponsewithMail_Rewrite CheckForAsyncAccUpfrontResponsewithMail_Rewrite CheckForAsyncBarrierResponsewithMail CheckForAsyncCouponResponsewithMail_rewrite CheckForAsyncPremiumResponsewithMail CheckForAsyncPriceResponsewithMailForSolo CheckForAsyncStrikeResponsewithMail_Rewrite CheckKIDDocumentRequested Chk_ServerUPDOWN Fill_EQO_Grid Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG_Best_Pricer Fill_ProductBased_DRA_FCN_RFQ_ORDER_LOG_Best_Pricer Fill_ProductBased_ELN_RFQ_Best_Price Fill_ProductBased_EQO_RFQ_ORDER_LOG_Best_Pricer GetACCDECPoolRecordData GetDRAFCNPoolRecordData GetELNPoolRecordData GetPHXPoolRecordData GetEQOShare GetEQOptionsOrderHistory GetOptions_RFQ_CommonRFQID GetPHXOrderHistory GetSnowballOrderHistory GetUserType Get_ACCDEC_Redirected_Order_Details Get_AccDac_Submit_Order_Details Get_Accum_Decum Get_Advisoryreason Get_Allocated_orders Get_BarChart_Details Get_CIFPAN Get_CheckSpreadExcetionType Get_ColumnChart_Details Get_DRAFCN_Redirected_Order_Details Get_DRAFCN_Submit_Order_Details Get_DRASwap_WOAutocall Get_DRA_FCN Get_DocGen_PDFFiles_forKID Get_ELN_Grid_Order_History_DRASwap_WOAutocall Get_ELN_Redirected_Order_Details Get_EQO_StockBased_Currency Get_EQO_Submit_Order_Details Get_FXORFQ Get_MinInvestmentAndDemon Get_Order_History Get_PHX_Redirected_Order_Details Get_PHX_Submit_Order_Details Get_ProdBased_QuantoCcy Get_ProductBased_BEN_RFQ Get_ProductBased_DRASwap_WOAutocall_RFQ Get_ProductBased_DRA_FCN_RFQ Get_ProductBased_Order_History Get_ProductBased_PHX_RFQ Get_ProductBased_Snowball_RFQ Get_RFQ Get_RFQACCDECC_CommonRFQID Get_RFQBEN_CommonRFQID Get_RFQDRAFCN_CommonRFQID Get_RFQDRASwap_WOAutocall_CommonRFQID Get_RFQDetails Get_RFQPHX_CommonRFQID Get_RFQSnowball_CommonRFQID Get_RMListCrossBorder Get_RMListWithBook_SelfOwnerYN Get_Ralvotia_Order_History Get_Ralvotia_RFQ Get_SpecialSpreadAndExceptionType_For_DI Get_Top_Five_Products Get_Top_Five_Shares Get_Top_Five_Shares_by_PriceProvider Get_UserGroupBased_UI_Validation_For_Product Get_WorkFlow_EQCOrder_Details web_Fill_ELN_RFQ_ORDER_LOG_MIS Get_Accum_Share_Details Get_DRAShare_Details Get_All_QuantoCcy_Details Get_Avail_Login_For_PP Db_Get_Avail_Login_For_PP_IRR GetDummyCustomer Get_Share_Details GetUserEmailIDs ELIPortfolio ELISSI_Portfolio Get_ELN_Submit_Order_Details Chk_Server_Response Get_UnderlyingRiskRatingShare Get_orderperformance_Details_Chart Get_orderAverageTime_Details_Chart
         [Fact]
         public void Get_RFQ_CommonRFQID_ReturnsTheProceduresRows()
         {
@@ -350,7 +350,7 @@ namespace BackEnd.Tests
         }
 
         // Family: the Insert_*_DefaultSettings and Insert_Into*_RFQ (XML) operations, one procedure in a transaction.
-        // Also: Insert_ACCDEC_DefaultSettings Insert_DRAFCN_DefaultSettings Insert_DRASwap_WOAutocall_DefaultSettings Insert_EQO_DefaultSettings Insert_PHX_DefaultSettings Insert_Snowball_DefaultSettings Insert_IntoAccumDecum_RFQ Insert_IntoCFA_RFQ Insert_IntoDRAFCN_RFQ Insert_IntoELN_RFQ Insert_IntoEQO_RFQ Insert_Ralvotia_Into_ELN_RFQ InsertRetailXml InsertSchedule InsertNewUpfrontDetails PlaceIndicativeOrder Reject_OrderRelease Update_UserEmailIDs Delete_Allocated_orders Insert_PostOrderAllocation
+        // Also: Insert_ACCDEC_DefaultSettings Insert_DRAFCN_DefaultSettings Insert_DRASwap_WOAutocall_DefaultSettings Insert_EQO_DefaultSettings Insert_PHX_DefaultSettings Insert_Snowball_DefaultSettings Insert_IntoAccumDecum_RFQ Insert_IntoCFA_RFQ Insert_IntoDRAFCN_RFQ Insert_IntoELN_RFQ Insert_IntoEQO_RFQ Insert_Ralvotia_Into_ELN_RFQ InsertRetailXml InsertSchedule InsertNewUpfrontDetails PlaceIndicativeOrder Reject_OrderRelease Update_UserEmailIDs Delete_Allocated_orders Insert_PostOrderAllocation Update_Validated_SuitabilityFlag
         [Fact]
         public void Insert_ELN_DefaultSettings_CallsTheProcedure()
         {
@@ -361,6 +361,7 @@ namespace BackEnd.Tests
             Assert.Contains("usp_Insert_ELN_DefaultSettings @xmlDefaultSettings=<D/> @Entity_Id=7", _b.SqlOutput);
         }
 
+        // Family: the rows sent as one table to the product's insert procedure, its RFQ ids returned: Insert_Dt_AccDec_RFQ Insert_Dt_BEN_RFQ Insert_Dt_DRAFCN_RFQ Insert_Dt_PHX_RFQ Insert_Dt_Snowball_RFQ Insert_Dt_DRASwap_WOAutocall_RFQ saveDeptName
         [Fact]
         public void Insert_Dt_ELN_RFQ_SendsTheRowsAsATableAndReturnsTheIds()
         {
@@ -395,6 +396,7 @@ namespace BackEnd.Tests
             Assert.Contains("] @lastRFQId=0 @CSVRFQIds=NULL", sql);
         }
 
+        // Runs SendTradeDetailsToAvaloq for a fill.
         [Fact]
         public void ProcessExecutionReport_AFillUpdatesTheAvaloqStatusAndOtherExecTypesDoNothing()
         {
@@ -429,7 +431,7 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("usp_Insert_RFQ_Details_For_KID @RFQID=R95", sql);
         }
 
-        // Family: the first cell of one SELECT, else a default: GetTimeZoneOffset Get_Solve_For Get_Quote_ID Get_NoOfEntityMapped
+        // Family: the first cell of one SELECT, else a default: GetTimeZoneOffset Get_Solve_For Get_Quote_ID Get_NoOfEntityMapped GetYearBasisShortTermValues
         [Fact]
         public void GetTimeZoneOffset_ReadsTheBookingCentresDifferenceElseZero()
         {
@@ -513,6 +515,23 @@ namespace BackEnd.Tests
             Assert.Contains("@RelID=REL1 @CustomerName=Ann @RMName=rm1 @PWID=PW1", sql);
             Assert.Contains("set EP_OfferPrice= @strOffer_Price", sql);
             Assert.Contains("@strOffer_Price=99.5 @user=u7 @RFQ_ID=Q91", sql);
+        }
+
+        // Family: the bulk inserts, a table plus the price providers, answering one row per RFQ: Insert_Dt_AccDec_Bulk_RFQ Insert_Dt_BEN_Bulk_RFQ Insert_Dt_DRAFCN_Bulk_RFQ Insert_Dt_OPT_Bulk_RFQ Insert_Dt_PHX_Bulk_RFQ
+        [Fact]
+        public void Insert_Dt_ELN_Bulk_RFQ_SendsTheTableAndTheProvidersAndReturnsTheRFQs()
+        {
+            _b.Rows("usp_Insert_dt_ELNRFQ_Bulk_Insertion", "ER_QuoteRequestId,PP_Code,PP_ID", "R401,PPA,1", "R402,PPB,2");
+            const string dates = "\"ER_SettlmentDate\":\"\\/Date(1767312000000)\\/\",\"ER_ExpiryDate\":\"\\/Date(1798934400000)\\/\",\"ER_MaturityDate\":\"\\/Date(1799107200000)\\/\","
+                + "\"ER_TradeDate\":\"\\/Date(1767225600000)\\/\",\"ER_TransactionTime\":\"\\/Date(1767225600000)\\/\"";
+
+            var (status, body) = Post("Insert_Dt_ELN_Bulk_RFQ", "{\"dtRFQDataDC\":[{\"ER_PP_ID\":\"PP1\",\"ER_Type\":\"ELN\"," + dates + "}],\"strAllPPID\":\"1|2\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">R402</ER_QuoteRequestId>", body);
+            Assert.Contains(">PPA</PP_Code>", body);
+            Assert.Contains("usp_Insert_dt_ELNRFQ_Bulk_Insertion @udtRFQData=[TVP: (PP1, ELN, 2026-01-02T00:00:00", _b.SqlOutput);
+            Assert.Contains("@lastRFQId=0 @strAllPPID=1|2", _b.SqlOutput);
         }
     }
 }
