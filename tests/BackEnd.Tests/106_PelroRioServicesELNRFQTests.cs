@@ -396,7 +396,7 @@ namespace BackEnd.Tests
             Assert.Contains("] @lastRFQId=0 @CSVRFQIds=NULL", sql);
         }
 
-        // Runs SendTradeDetailsToAvaloq for a fill.
+        // Runs SendTradeDetailsToAvaloq for a fill. Family (status update, LP ack only under EQC_SendAvaloqRequestYN): SendTradeDetailsToAvaloq NewOrderSingleResponseToAvaloq SendRepricePerformedMsgToAvaloq
         [Fact]
         public void ProcessExecutionReport_AFillUpdatesTheAvaloqStatusAndOtherExecTypesDoNothing()
         {
