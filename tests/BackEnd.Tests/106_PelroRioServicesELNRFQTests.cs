@@ -94,6 +94,7 @@ namespace BackEnd.Tests
         }
 
         // Family: the operations that pass their argument to one procedure and return its rows (Get_*_CommonRFQID, *_Submit_Order_Details, *PoolRecordData, GetUDTSchema*, ...).
+        // Also: CheckAvailableOrderType CheckForAsyncAccStrikeResponsewithMail_Rewrite CheckForAsyncAccUpfrontResponsewithMail_Rewrite CheckForAsyncBarrierResponsewithMail CheckForAsyncCouponResponsewithMail_rewrite CheckForAsyncPremiumResponsewithMail CheckForAsyncPriceResponsewithMailForSolo CheckForAsyncStrikeResponsewithMail_Rewrite CheckKIDDocumentRequested Chk_ServerUPDOWN Fill_EQO_Grid Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG_Best_Pricer Fill_ProductBased_DRA_FCN_RFQ_ORDER_LOG_Best_Pricer Fill_ProductBased_ELN_RFQ_Best_Price Fill_ProductBased_EQO_RFQ_ORDER_LOG_Best_Pricer GetACCDECPoolRecordData GetDRAFCNPoolRecordData GetELNPoolRecordData GetPHXPoolRecordData GetEQOShare GetEQOptionsOrderHistory GetOptions_RFQ_CommonRFQID GetPHXOrderHistory GetSnowballOrderHistory GetUserType Get_ACCDEC_Redirected_Order_Details Get_AccDac_Submit_Order_Details Get_Accum_Decum Get_Advisoryreason Get_Allocated_orders Get_BarChart_Details Get_CIFPAN Get_CheckSpreadExcetionType Get_ColumnChart_Details Get_DRAFCN_Redirected_Order_Details Get_DRAFCN_Submit_Order_Details Get_DRASwap_WOAutocall Get_DRA_FCN Get_DocGen_PDFFiles_forKID Get_ELN_Grid_Order_History_DRASwap_WOAutocall Get_ELN_Redirected_Order_Details Get_EQO_StockBased_Currency Get_EQO_Submit_Order_Details Get_FXORFQ Get_MinInvestmentAndDemon Get_Order_History Get_PHX_Redirected_Order_Details Get_PHX_Submit_Order_Details Get_ProdBased_QuantoCcy Get_ProductBased_BEN_RFQ Get_ProductBased_DRASwap_WOAutocall_RFQ Get_ProductBased_DRA_FCN_RFQ Get_ProductBased_Order_History Get_ProductBased_PHX_RFQ Get_ProductBased_Snowball_RFQ Get_RFQ Get_RFQACCDECC_CommonRFQID Get_RFQBEN_CommonRFQID Get_RFQDRAFCN_CommonRFQID Get_RFQDRASwap_WOAutocall_CommonRFQID Get_RFQDetails Get_RFQPHX_CommonRFQID Get_RFQSnowball_CommonRFQID Get_RMListCrossBorder Get_RMListWithBook_SelfOwnerYN Get_Ralvotia_Order_History Get_Ralvotia_RFQ Get_SpecialSpreadAndExceptionType_For_DI Get_Top_Five_Products Get_Top_Five_Shares Get_Top_Five_Shares_by_PriceProvider Get_UserGroupBased_UI_Validation_For_Product Get_WorkFlow_EQCOrder_Details web_Fill_ELN_RFQ_ORDER_LOG_MIS Get_Accum_Share_Details Get_DRAShare_Details Get_All_QuantoCcy_Details Get_Avail_Login_For_PP Db_Get_Avail_Login_For_PP_IRR GetDummyCustomer Get_Share_Details GetUserEmailIDs ELIPortfolio ELISSI_Portfolio Get_ELN_Submit_Order_Details Chk_Server_Response Get_UnderlyingRiskRatingShare Get_orderperformance_Details_Chart Get_orderAverageTime_Details_Chart
         [Fact]
         public void Get_RFQ_CommonRFQID_ReturnsTheProceduresRows()
         {
@@ -159,6 +160,7 @@ namespace BackEnd.Tests
             Assert.Contains(">10M</Notional>", other);
         }
 
+        // Family: the solved column of the first response row, else Rejected: CheckForStrikeResponseDetails CheckForUpfrontResponseDetails CheckForAsyncStrikeAccResponse CheckForAsyncPremiumFXOResponse
         [Fact]
         public void CheckForPriceResponseDetails_PriceOrRejected()
         {
@@ -216,6 +218,7 @@ namespace BackEnd.Tests
             Assert.Contains("EP_StrikePercentage,", _b.SqlOutput);
         }
 
+        // Family: the same Timeout/Rejected normalisation of a procedure's Response: CheckForAsyncStrikeResponsewithMail CheckForAsyncCouponResponsewithMail CheckForAsyncAccUpfrontResponsewithMail
         [Fact]
         public void CheckForAsyncPriceResponsewithMail_NormalisesTimeoutAndRejected()
         {
@@ -294,6 +297,7 @@ namespace BackEnd.Tests
             Assert.Contains("@Input_Date=10-Mar-2026 @Trade_Date=06-Mar-2026", sql);
         }
 
+        // Family: a procedure's OUTPUT parameter as the answer: GetOnlyUserLimit GetUserLimit1 Get_CS_NoOfDaysAccrual GetShareRate GetPDDCode GetUSDBasedDates GetUSDBasedEQODates Get_orderPlaced Get_orderPlaced_with_Margin_Price_Yield Get_orderPlaced_with_Margin_Price_Yield_Phx Get_orderPlaced_with_Margin_Price_Yield_with_routing Get_CFAorderPlaced Update_RedirectedOrders_with_Margin_Price_Yield Update_RedirectedOrders_with_Margin_Price_Yield_For_DB getColumnNameToHide
         [Fact]
         public void GetUserLimit_ReadsTheLimitOutput()
         {
@@ -318,6 +322,7 @@ namespace BackEnd.Tests
         }
 
         // Family: the operations that run one SELECT with their arguments as parameters and return its rows (GetOrderPlacingEligibilityForOldRFQs*, Get_PerDayTRadingLimit, Fun_* table functions ...).
+        // Also: GetOrderPlacingEligibilityForOldRFQsForPhoenix GetOrderPlacingEligibilityForOldRFQsForPhx CheckForAllCoupon CheckForAllPrice CheckForAllStrike CheckForAllUpfront CheckForCoupon CheckForPrice CheckForPrice_MultiColumn_SolveAll CheckForStrike CheckForUpfront CheckMaxMatutityDateExpiryDateChange Fill_Exchange_Combo GetBASECCY GetBASEcurrencyforEQO GetFundingFloatingDetails GetMinMaxLimitforRFQ GetMoodysRatingForMail GetPriceresponseforPremium GetShareExchange GetUDTSchemaForELN GetUDTSchemaForEQO GetUDTSchema_DRASwap_WOAutocall GetUDTSchema_Phx GetUDTSchema_Snowball Get_All_Entity_Books Get_All_Of_PriceProvider Get_EQCPRD_Limit Get_EmailId_Branch Get_Entity_for_Login Get_RetailSegddl Get_TemplateDetails Get_fav_exchange_name_json Get_SpecialSpreadAndExceptionType Get_NoteCcy Get_Ralvotia_NoteCcy GetShareRelatedDetails_json GetShareRelatedDetails_json_new GetSharesNames Get_Selected_Share GetDb_Verify_CouponBEN getACCDECMultiQuoteEmailData getBENMultiQuoteEmailData getELNMultiQuoteEmailData getEQOMultiQuoteEmailData getPHXMultiQuoteEmailData getDRAFCNMultiQuoteEmailData getDocgenEmailDetails getDocgenAccDecEmailDetails getTRDSDocGenEmailDetails getTRDSDocGenEmailDetails2 getTRDSDocGenEmailDetails3 getTRDSDocGenEmailDetails4
         [Fact]
         public void GetOrderPlacingEligibilityForOldRFQs_ReturnsTheQuotesRow()
         {
@@ -330,6 +335,7 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(">N</EP_Active_YN>", body);
         }
 
+        // Family: record the e-mail click, then read the product's e-mail function with it: getAccDecQuoteEmailData getBENQuoteEmailData getEQOQuoteEmailData getPHXQuoteEmailData getDRAFCNQuoteEmailData
         [Fact]
         public void getELNQuoteEmailData_PassesTheRecordedClickToTheFunction()
         {
@@ -344,6 +350,7 @@ namespace BackEnd.Tests
         }
 
         // Family: the Insert_*_DefaultSettings and Insert_Into*_RFQ (XML) operations, one procedure in a transaction.
+        // Also: Insert_ACCDEC_DefaultSettings Insert_DRAFCN_DefaultSettings Insert_DRASwap_WOAutocall_DefaultSettings Insert_EQO_DefaultSettings Insert_PHX_DefaultSettings Insert_Snowball_DefaultSettings Insert_IntoAccumDecum_RFQ Insert_IntoCFA_RFQ Insert_IntoDRAFCN_RFQ Insert_IntoELN_RFQ Insert_IntoEQO_RFQ Insert_Ralvotia_Into_ELN_RFQ InsertRetailXml InsertSchedule InsertNewUpfrontDetails PlaceIndicativeOrder Reject_OrderRelease Update_UserEmailIDs Delete_Allocated_orders Insert_PostOrderAllocation Update_Validated_SuitabilityFlag
         [Fact]
         public void Insert_ELN_DefaultSettings_CallsTheProcedure()
         {
@@ -354,6 +361,7 @@ namespace BackEnd.Tests
             Assert.Contains("usp_Insert_ELN_DefaultSettings @xmlDefaultSettings=<D/> @Entity_Id=7", _b.SqlOutput);
         }
 
+        // Family: the rows sent as one table to the product's insert procedure, its RFQ ids returned: Insert_Dt_AccDec_RFQ Insert_Dt_BEN_RFQ Insert_Dt_DRAFCN_RFQ Insert_Dt_PHX_RFQ Insert_Dt_Snowball_RFQ Insert_Dt_DRASwap_WOAutocall_RFQ saveDeptName
         [Fact]
         public void Insert_Dt_ELN_RFQ_SendsTheRowsAsATableAndReturnsTheIds()
         {
@@ -386,6 +394,144 @@ namespace BackEnd.Tests
             Assert.Contains("usp_Insert_dt_EQORFQ @udtRFQData=[TVP: (7, EQO, 2026-01-02T00:00:00, 2027-01-03T00:00:00, 2027-01-05T00:00:00, NULL", sql);
             Assert.Contains("); (8, EQO, 2026-01-02T00:00:00", sql);
             Assert.Contains("] @lastRFQId=0 @CSVRFQIds=NULL", sql);
+        }
+
+        // Runs SendTradeDetailsToAvaloq for a fill. Family (status update, LP ack only under EQC_SendAvaloqRequestYN): SendTradeDetailsToAvaloq NewOrderSingleResponseToAvaloq SendRepricePerformedMsgToAvaloq
+        [Fact]
+        public void ProcessExecutionReport_AFillUpdatesTheAvaloqStatusAndOtherExecTypesDoNothing()
+        {
+            _b.Settings("PerformSuitabilityUsingFIXTOFIX,Y,0,N", "EQC_SendAvaloqRequestYN,N,7,N");
+            _b.Rows("usp_Get_EntityID_from_RFQID", "EntityID:bigint", "7");
+
+            var (status, filled) = Post("ProcessExecutionReport", "{\"rfqid\":\"R93\",\"Mode\":\"EXECUTION_REPORT\",\"ExecType\":\"F\"}");
+            var (_, other) = Post("ProcessExecutionReport", "{\"rfqid\":\"R94\",\"Mode\":\"EXECUTION_REPORT\",\"ExecType\":\"0\"}");
+
+            Assert.True(200 == (int)status, filled);
+            Assert.Contains(">false</boolean>", filled);
+            Assert.Contains(">false</boolean>", other);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Update_Avaloq_Execution_Status @RFQ_ID=R93 @MessageType=TRADE", sql);
+            Assert.DoesNotContain("R94", sql);
+        }
+
+        [Fact]
+        public void UpdateKIDRequestFlag_RequestsTheKIDOnlyOnce()
+        {
+            _b.Rows("Fix_Document_map", "FDM_DocumentRequestedYN,FDM_RFQ_ID", "Y,R95");
+            string url = _b.Address(Part, "ELNRFQCommonFunctions");
+
+            var (status, known) = _b.Soap(url, "IELNRFQCommonFunctions", "UpdateKIDRequestFlag", "<strRFQID>R95</strRFQID><PP_Code>PP1</PP_Code><strLoginId>u7</strLoginId>");
+            var (_, fresh) = _b.Soap(url, "IELNRFQCommonFunctions", "UpdateKIDRequestFlag", "<strRFQID>R96</strRFQID><PP_Code>PP1</PP_Code><strLoginId>u7</strLoginId>");
+
+            Assert.True(200 == (int)status, known);
+            Assert.Contains(">2</UpdateKIDRequestFlagResult>", known);
+            Assert.Contains(">0</UpdateKIDRequestFlagResult>", fresh);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Insert_RFQ_Details_For_KID @RFQID=R96 @PP_Code=PP1 @loginUserID=u7", sql);
+            Assert.DoesNotContain("usp_Insert_RFQ_Details_For_KID @RFQID=R95", sql);
+        }
+
+        // Family: the first cell of one SELECT, else a default: GetTimeZoneOffset Get_Solve_For Get_Quote_ID Get_NoOfEntityMapped GetYearBasisShortTermValues
+        [Fact]
+        public void GetTimeZoneOffset_ReadsTheBookingCentresDifferenceElseZero()
+        {
+            _b.Rows("CBLocalTimeZone", "CT_TimeZone_Difference,CT_BC_Entity_Id:int", "8,5");
+
+            var (status, known) = Post("GetTimeZoneOffset", "5");
+            var (_, unknown) = Post("GetTimeZoneOffset", "6");
+
+            Assert.True(200 == (int)status, known);
+            Assert.Contains(">8</double>", known);
+            Assert.Contains(">0</double>", unknown);
+        }
+
+        [Fact]
+        public void Update_quoteID_MarksEveryQuoteWithTheSingleQuoteId()
+        {
+            var (status, body) = Post("Update_quoteID", "{\"strAllQuoteID\":\"Q81,Q82\",\"strSingleQuoteId\":\"Q81\"}");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET EP_Remark2 = @strSingleQuoteId", sql);
+            Assert.Contains("@strAllQuoteID=Q81,Q82 @strSingleQuoteId=Q81", sql);
+        }
+
+        // Family (SOAP, ELNRFQCommonFunctions): one SELECT or procedure returning its rows: GetCommonData GetCommonDataEntityWise GetCommonData_Reason Get_All_Entities_for_Adm Get_Entity_List_From_Login GetLoginByGUID GetDefaultPersonalSettingsInfo GetAllDeptName Get_BookingCenter
+        [Fact]
+        public void GetCommonData_ReturnsTheRowsOfTheDataType()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value,Misc1", "Tenor,3M,1", "Ccy,USD,2");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "ELNRFQCommonFunctions"), "IELNRFQCommonFunctions", "GetCommonData", "<Data_Type>Tenor</Data_Type>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("3M</", body);
+            Assert.DoesNotContain("USD", body);
+        }
+
+        [Fact]
+        public void PerformOrderRelease_OnlyAPlacedOrderGoesToFIX()
+        {
+            _b.Settings("PerformSuitabilityUsingFIXTOFIX,Y,0,N");
+            _b.Rows("USP_PUSH_NEXT_WITH_FourEye_Check_Release_Order", "return_queue_name", "Order Placed");
+            var (status, placed) = Post("PerformOrderRelease", "{\"RFQID\":\"R97\",\"TokenID\":\"T1\",\"LoginID\":\"u7\",\"ButtonName\":\"Release\",\"ButtonID\":\"B1\"}");
+            _b.Rows("USP_PUSH_NEXT_WITH_FourEye_Check_Release_Order", "return_queue_name", "Checker Queue");
+            var (_, pending) = Post("PerformOrderRelease", "{\"RFQID\":\"R98\",\"TokenID\":\"T2\",\"LoginID\":\"u7\",\"ButtonName\":\"Release\",\"ButtonID\":\"B1\"}");
+
+            Assert.True(200 == (int)status, placed);
+            Assert.Contains(">true</boolean>", placed);
+            Assert.Contains(">false</boolean>", pending);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@tokenid=T1 @login_ID=u7 @button_name=Release @button_id=B1 @Remark=Order Release via WCF service", sql);
+            Assert.Contains("@csvRFQId=R97", sql, System.StringComparison.OrdinalIgnoreCase);
+            Assert.DoesNotContain("@csvRFQId=R98", sql, System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void InsertIntoEmailNotification_QueuesTheMailWithTheNotesToken()
+        {
+            _b.Rows("tokeninstance", "TI_ID,TI_Linked_Trade_ID", "T55,N77");
+
+            var (status, body) = Post("InsertIntoEmailNotification", "{\"rfqid\":\"R99\",\"notemasterID\":\"N77\",\"EmailSubject\":\"Order Placed\",\"EmailType\":\"ELN\",\"LoginID\":\"u7\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true</boolean>", body);
+            Assert.Contains("usp_Insert_Email_Notifications @ENS_Action_Name=Order Placed @ENS_Deal_Ref=N77 @ENS_DealType=ELN @ENS_Action_Done_by=u7 @ENS_Email_Status=due @ENS_Active_YN=Y @tokenid=T55", _b.SqlOutput);
+        }
+
+        // Family: one given INSERT/UPDATE with the arguments as parameters, in a transaction: InsertRetailOC Update_Ralvotia_Price_ELN_RFQ (Update_quoteID above)
+        [Fact]
+        public void InsertRetailOC_AndUpdate_Ralvotia_Price_ELN_RFQ_RunTheirSqlWithTheArguments()
+        {
+            _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_OfferPrice", "Q91,98");
+
+            var (status, inserted) = Post("InsertRetailOC", "{\"strRelID\":\"REL1\",\"strCustomerName\":\"Ann\",\"strRMName\":\"rm1\",\"strPWID\":\"PW1\",\"strSegment\":\"S\",\"strTSO\":\"T\","
+                + "\"strDebiting\":\"D1\",\"strISA\":\"I\",\"strStraussSXA\":\"X\",\"strPhone\":\"123\",\"strNotAI\":\"N\"}");
+            var (_, updated) = Post("Update_Ralvotia_Price_ELN_RFQ", "{\"RFQ_No\":\"Q91\",\"Price\":\"99.5\",\"User\":\"u7\"}");
+
+            Assert.True(200 == (int)status, inserted);
+            Assert.Contains(">true</boolean>", updated);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@RelID=REL1 @CustomerName=Ann @RMName=rm1 @PWID=PW1", sql);
+            Assert.Contains("set EP_OfferPrice= @strOffer_Price", sql);
+            Assert.Contains("@strOffer_Price=99.5 @user=u7 @RFQ_ID=Q91", sql);
+        }
+
+        // Family: the bulk inserts, a table plus the price providers, answering one row per RFQ: Insert_Dt_AccDec_Bulk_RFQ Insert_Dt_BEN_Bulk_RFQ Insert_Dt_DRAFCN_Bulk_RFQ Insert_Dt_OPT_Bulk_RFQ Insert_Dt_PHX_Bulk_RFQ
+        [Fact]
+        public void Insert_Dt_ELN_Bulk_RFQ_SendsTheTableAndTheProvidersAndReturnsTheRFQs()
+        {
+            _b.Rows("usp_Insert_dt_ELNRFQ_Bulk_Insertion", "ER_QuoteRequestId,PP_Code,PP_ID", "R401,PPA,1", "R402,PPB,2");
+            const string dates = "\"ER_SettlmentDate\":\"\\/Date(1767312000000)\\/\",\"ER_ExpiryDate\":\"\\/Date(1798934400000)\\/\",\"ER_MaturityDate\":\"\\/Date(1799107200000)\\/\","
+                + "\"ER_TradeDate\":\"\\/Date(1767225600000)\\/\",\"ER_TransactionTime\":\"\\/Date(1767225600000)\\/\"";
+
+            var (status, body) = Post("Insert_Dt_ELN_Bulk_RFQ", "{\"dtRFQDataDC\":[{\"ER_PP_ID\":\"PP1\",\"ER_Type\":\"ELN\"," + dates + "}],\"strAllPPID\":\"1|2\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">R402</ER_QuoteRequestId>", body);
+            Assert.Contains(">PPA</PP_Code>", body);
+            Assert.Contains("usp_Insert_dt_ELNRFQ_Bulk_Insertion @udtRFQData=[TVP: (PP1, ELN, 2026-01-02T00:00:00", _b.SqlOutput);
+            Assert.Contains("@lastRFQId=0 @strAllPPID=1|2", _b.SqlOutput);
         }
     }
 }
