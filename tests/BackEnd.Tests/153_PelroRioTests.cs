@@ -977,5 +977,171 @@ namespace BackEnd.Tests
                 + "<g_SS_IP>127.0.0.1</g_SS_IP><IP>127.0.0.1</IP>").Item2, "ActiveInactiveResult>true<");
             Assert.Contains("update login set active=active^1 where l_id=@UserID; @UserID=jdoe", _b.SqlOutput);
         }
-    }
+    
+        [Fact]
+        public void LoginAttemptedWarningMessage_CountsTheFailedAttemptsSinceTheLastLogin()
+        {
+            _b.Rows("Login_Violation", "LoginAttempts:int,LastLoginViolationOn:datetime", "3,2026-01-02 10:00");
+            const string profile = "<AuthenticatedUserProfile xmlns:p=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserProfile/\"><p:PelroRioGroupID>GRP1</p:PelroRioGroupID>"
+                + "<p:PelroRioUserID>jdoe</p:PelroRioUserID><p:PreviousLoginTime>2026-01-01T14:05:00</p:PreviousLoginTime></AuthenticatedUserProfile>";
+
+            string body = Admin("LoginAttemptedWarningMessage", profile).Item2;
+            Has(body, "There have been 3 unsuccessful login attempt(s) since you last logged in at 02:05:00 PM on 01-Jan-2026. Last unsuccessful login attempt occurred on 02-Jan-2026");
+            Has(body, "UnsuccessfulLoginAttemptOccurred>true<");
+            Assert.Contains("WHERE LV_L_Id = 'jdoe' AND LV_U_ID = 'GRP1'", _b.SqlOutput);
+
+            _b.Rows("Login_Violation", "LoginAttempts:int,LastLoginViolationOn:datetime", "0,2026-01-02");
+            Has(Admin("LoginAttemptedWarningMessage", profile).Item2, "There have been no unsuccessful login attempt(s)");
+        }
+
+        [Fact]
+        public void CheckUserEmailID_ReadsTheNewOrTheExistingLogin_AndNeedsAnAddress()
+        {
+            _b.Rows("NewLogin", "L_Id,U_Id,Primary_Email_Address", "ann,GRP1,a@x.com");
+            _b.Rows("Login", "L_Id,U_Id,Primary_Email_Address", "jdoe,GRP1,", "bob,GRP1,b@x.com");
+            string Check(string user, string type) => Admin("checkUserEmailID", "<I_StrUserID>" + user + "</I_StrUserID><I_StrUserType>" + type + "</I_StrUserType>").Item2;
+
+            Has(Check("ann", "new"), "checkUserEmailIDResult>true<");
+            Has(Check("ann", "OLD"), "checkUserEmailIDResult>false<");
+            Has(Check("bob", "OLD"), "checkUserEmailIDResult>true<");
+            Has(Check("jdoe", "OLD"), "checkUserEmailIDResult>false<");
+        }
+
+        [Fact]
+        public void GetUserLoginSessionStateBySecurityToken_GivesTheActiveSessionsToken_ElseEmpty()
+        {
+            _b.Rows("LoginDetails", "UserSecurityToken,User_Name,Login_Id,ActiveSession:int", "TOK1,GRP1,jdoe,1");
+
+            Has(Admin("GetUserLoginSessionStateBySecurityToken", "<LoginID>jdoe</LoginID><UserGroup>GRP1</UserGroup>").Item2, "GetUserLoginSessionStateBySecurityTokenResult>TOK1<");
+            Assert.DoesNotContain("TOK1", Admin("GetUserLoginSessionStateBySecurityToken", "<LoginID>ann</LoginID><UserGroup>GRP1</UserGroup>").Item2);
+        }
+
+        // Family: column look-ups of the Registeration and Login tables (GetColumnExistDataForRegistrationTable, CheckColumnExistInRegistrationTable, GetLoginTableColumnList, ExternalIDColumnExists).
+        [Fact]
+        public void RegistrationColumns_AreFoundInTheTablesColumns()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "App_DNETVersion", "App_Menu_Order");
+
+            string body = Admin("GetColumnExistDataForRegistrationTable", "").Item2;
+            Has(body, "AppDNETVersionColumnExists>true<");
+            Has(body, "AppMenuOrderColumnExists>true<");
+            Has(body, "AllowAppAccessColumnExists>false<");
+            int from = _b.SqlOutput.Length;
+            Has(Admin("CheckColumnExistInRegistrationTable", "<RegTableColumnName></RegTableColumnName>").Item2, "CheckColumnExistInRegistrationTableResult>false<");
+            Assert.Equal("", _b.SqlOutput.Substring(from).Trim());
+        }
+
+        [Fact]
+        public void EXPORTTOEXCELPATH_ReadsTheEntitysSetting()
+        {
+            _b.Rows("Entity_Config", "Config_Value", "/tmp/xl");
+
+            Has(Admin("EXPORTTOEXCELPATH", "<EntityID>5</EntityID>").Item2, "EXPORTTOEXCELPATHResult>/tmp/xl<");
+            Assert.Contains("EC.Entity_Id = 5 AND UPPER(Setting_Name) = 'EXPORTTOEXCELPATH'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetGroupID_V2_FindsTheLoginAmongTheRolesTheSysAdmMayPick()
+        {
+            _b.Rows("LOGIN", "L_Id,U_Id", "jdoe,GRP1");
+            _b.Rows("NewLogin", "L_Id,U_Id");
+
+            string body = Admin("GetGroupID_V2", "<Searched_LoginID>jdoe</Searched_LoginID><LoggedInUsersEntityID>1</LoggedInUsersEntityID><LoggedInUserRole>SysAdm</LoggedInUserRole><LoggedInUserID>admin</LoggedInUserID>").Item2;
+            Has(body, ">GRP1<");
+            Assert.Contains("U.[Role] IN ('SysAdm','SysAut','EntAdm','EntAut','SysReg','SupAdm','SupAut')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetLogConfigurations_TakesThePathAndDebugFlagFromTheTemplate()
+        {
+            _b.Rows("TELVODEX_Template_master", "FTDP_Field10,FTDP_Debug_YN", "/tmp/PelroRioLogs/job,Y");
+
+            var (status, body) = Call("http://PelroRio/Services/LSSJob/23/AUG/2016/ILSSJob/", "ILSSJob", "LSSDormancyCheckJobService", "GetLogConfigurations",
+                "<EntityID>1</EntityID><ProductCode>LSS</ProductCode><TemplateCode>DORMLOG</TemplateCode><EventCode>DORM</EventCode>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "/tmp/PelroRioLogs/job");
+            Assert.Matches("EnableDebugFlag>true<", body);
+        }
+
+        [Fact]
+        public void CreateStatusOverrideProposal_RecordsTheMakersProposal()
+        {
+            UserRows();
+            _b.Rows("Login_Maker", "UserID,UserGroupID");
+
+            var (status, body) = Admin("CreateStatusOverrideProposal", "<UserID>jdoe</UserID><GroupID>GRP1</GroupID><Status>D</Status><Reason>left</Reason>"
+                + "<MakerUserID>admin</MakerUserID><MakerGroupID>ADM</MakerGroupID><MakerRequestIP>127.0.0.1</MakerRequestIP>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, ">Success<");
+            Assert.Contains("Login_Maker", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CreateProposalToOverrideAuthorisationStatusOfAllUsersInSelectedGroup_ProposesForAFoundGroup()
+        {
+            // The stand-in answers the group query from its first FROM, the login count's sub-query on Login.
+            _b.Rows("Login", GroupRowHeader);
+            _b.Rows("Login_Maker", "UserID,UserGroupID");
+            string Propose() => Admin("CreateProposalToOverrideAuthorisationStatusOfAllUsersInSelectedGroup", "<Request xmlns:g=\"http://PelroRio/DataContracts/LSS/20/JUN/2018/GroupAuthorisationStatusChangeRequest/\">"
+                + "<g:GroupID>GRP1</g:GroupID><g:MakerGroupID>ADM</g:MakerGroupID><g:MakerReason>left</g:MakerReason><g:MakerRequestIP>127.0.0.1</g:MakerRequestIP>"
+                + "<g:MakerUserID>admin</g:MakerUserID><g:ProposedActiveStatus>false</g:ProposedActiveStatus></Request>").Item2;
+
+            Has(Propose(), "Group data not found!");
+            _b.Rows("Login", GroupRowHeader, "E,GRP1,E,Group one,EntAdm,1,2");
+            Propose();
+            Assert.Contains("GASUR", _b.SqlOutput);
+        }
+
+        // Family: counts and existence checks by one query (GetUserCountInGroup, IsUserExists, IsGroupExists).
+        [Fact]
+        public void GetUserCountInGroup_CountsTheLoginsOfTheGroup()
+        {
+            _b.Rows("LOGIN", "L_ID,U_Id", "jdoe,GRP1", "ann,GRP1");
+
+            var (status, body) = Admin("GetUserCountInGroup", "<GroupID>GRP1</GroupID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("WHERE U_Id = @GroupID", _b.SqlOutput);
+        }
+
+        // Family: proposal lists read from the pending-proposal views (GetPendingMakerRequestsForUserDeletion, GetFilteredPendingMakerRequestsForUserDeletion, GetPendingMakerRequestsForEditedUserDetails, GetFilteredPendingMakerRequestsForEditedUserDetails, GetFilteredPendingMakerRequestsForUserActiveStatusChange).
+        [Fact]
+        public void GetPendingMakerRequestsForUserDeletion_ListsTheDeletionProposals()
+        {
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "1,Main,M,aut,H,SysAut,ADM");
+            _b.Rows("vuPendingUserDeletionProposals", "UserID,UserGroupID,ProposedBy,MakerRole,Maker_IUDSubType,ProposalID:bigint", "jdoe,GRP1,maker1,SysAdm,DELUSER,7");
+            _b.Rows("vuPendingUserDeletionProposalsWithBDConversion", "UserID,UserGroupID,ProposedBy,MakerRole,Maker_IUDSubType,ProposalID:bigint", "jdoe,GRP1,maker1,SysAdm,DELUSER,7");
+
+            var (status, body) = Admin("GetPendingMakerRequestsForUserDeletion", "<SessionUserID>aut</SessionUserID><SessionUserRole>SysAut</SessionUserRole>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("vuPendingUserDeletionProposals", _b.SqlOutput);
+        }
+
+        // Family: group/entity pairs of the groups the session user may manage (GetAuthorisedGroupListBy, GetAuthorisedGroupListForGrantRevokeApplicationAccessBy).
+        [Fact]
+        public void GetAuthorisedGroupListBy_PairsGroupsWithTheirEntities()
+        {
+            _b.Rows("Users", "GroupID,EntityID:int", "GRP1,3");
+
+            string body = Admin("GetAuthorisedGroupListBy", "<SessionUserID>admin</SessionUserID><SessionUserHomeEntityName>Main</SessionUserHomeEntityName><SessionUserRole>SysAdm</SessionUserRole>").Item2;
+
+            Has(body, "GroupID>GRP1<");
+            Has(body, "EntityID>3<");
+        }
+
+        [Fact]
+        public void Get_Users_LoginLogout_Details_ReadsTheSessionTimes_AndBlanksNulls()
+        {
+            _b.Rows("LoginDetails", "Login_ID,Login_Time,Misc2,Misc3", "jdoe,02-Jan-2026 09:00,01-Jan-2026 08:00,");
+
+            string body = Admin("Get_Users_LoginLogout_Details", "<I_strLoginId>jdoe</I_strLoginId>").Item2;
+
+            Has(body, "IO_strLoginTime>02-Jan-2026 09:00<");
+            Has(body, "IO_strPrvLoginTime>01-Jan-2026 08:00<");
+            Assert.Contains("WHERE Login_ID = 'jdoe'", _b.SqlOutput);
+        }
+}
 }
