@@ -1143,5 +1143,29 @@ namespace BackEnd.Tests
             Has(body, "IO_strPrvLoginTime>01-Jan-2026 08:00<");
             Assert.Contains("WHERE Login_ID = 'jdoe'", _b.SqlOutput);
         }
+
+        [Fact]
+        public void GetEntityListAfterExclusions_LeavesOutTheQuotedNames()
+        {
+            _b.Rows("entity_master", "EntityID:int,EntityName", "2,Other");
+
+            string body = Admin("GetEntityListAfterExclusions", "<ExcludeEntityNames xmlns:r=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><r:string>Main</r:string><r:string></r:string><r:string>O'k</r:string></ExcludeEntityNames>").Item2;
+
+            Has(body, "EntityName>Other<");
+            Assert.Contains("WHERE entity_name not in ('Main','O''k')", _b.SqlOutput);
+        }
+
+        // Family: applications granted through the application access (GetApplicationsGrantedToGroup, GetApplicationsGrantedToUser).
+        [Fact]
+        public void GetApplicationsGrantedToGroup_FiltersOnTheFileExtensions()
+        {
+            _b.Rows("Registeration", "App_Id");
+
+            var (status, body) = Admin("GetApplicationsGrantedToGroup", "<GroupID>GRP1</GroupID><LoggedInUserEntityID>1</LoggedInUserEntityID>"
+                + "<FileExtensionsFilter xmlns:r=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><r:string>exe</r:string><r:string>.xlsm</r:string><r:string>%dll</r:string><r:string></r:string></FileExtensionsFilter>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches("SELECT '%.exe' AS \\[FileExtension\\] UNION ALL\\s+SELECT '%.xlsm' AS \\[FileExtension\\] UNION ALL\\s+SELECT '%.dll' AS \\[FileExtension\\]\\s+\\)", _b.SqlOutput);
+        }
 }
 }
