@@ -1167,5 +1167,19 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Matches("SELECT '%.exe' AS \\[FileExtension\\] UNION ALL\\s+SELECT '%.xlsm' AS \\[FileExtension\\] UNION ALL\\s+SELECT '%.dll' AS \\[FileExtension\\]\\s+\\)", _b.SqlOutput);
         }
+
+        [Fact]
+        public void senOTP_For_TwoStepAuth_KeepsAStillValidOTP_ElseWritesANewOne()
+        {
+            _b.Rows("LoginDetails", "Login_ID,Login_Time,Logout_Time", "jdoe,02-Jan-2026 09:00,");
+            _b.Rows("LoginTwoStepAuthentication", "L_ID,LoginTime,OTPGeneratedAt,OneTimePassword", "jdoe,02-Jan-2026 09:00,01-Jan-2026 10:00,123456");
+            string Send(string validity) => Admin("senOTP_For_TwoStepAuth", "<Uid>GRP1</Uid><EntityId>1</EntityId><LoginId>jdoe</LoginId><IPAddress>127.0.0.1</IPAddress>"
+                + "<TwoFactorAuthenticationMethod>EMAIL</TwoFactorAuthenticationMethod><TwoFactorOTPValidityPeriod>" + validity + "</TwoFactorOTPValidityPeriod>").Item2;
+
+            Has(Send("999999999"), "OneTimePassword>123456<");
+            string body = Send("60");
+            Assert.DoesNotContain("123456", body);
+            Assert.Contains("SET LoginTime = @Login_Time", _b.SqlOutput);
+        }
 }
 }
