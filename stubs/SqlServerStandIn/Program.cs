@@ -7,6 +7,7 @@
 //     further result sets;
 //   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM, that its WHERE keeps (a SELECT COUNT(*) their number), and a SELECT
 //     of a function without FROM (SELECT fn(...), SELECT dbo.fn(...)) the rows of <data>/<function>.csv (see SqlSelect.cs);
+//   - DECLARE @t [AS] TableType followed by a SELECT FROM @t: the rows of <data>/<TableType>.csv (its header gives the type's columns);
 //   - no file: one result set with one nvarchar column named Empty and no rows;
 //   - an UPDATE or DELETE: the number of rows of <data>/<table>.csv that its WHERE keeps (as a SELECT's), as rows affected;
 //     nothing is changed;
@@ -333,8 +334,11 @@ namespace SqlServerStandIn
         string RunSql(string sql, TdsWriter w, int doneToken, IList<Param> ps = null)
         {
             var answers = new List<string>();
-            foreach (string statement in Statements(sql))
+            foreach (string text in Statements(sql))
             {
+                // DECLARE @t [AS] TableType followed by a SELECT FROM @t: the variable stands for the type, so <TableType>.csv gives its columns.
+                Match declare = Regex.Match(text, @"^\s*DECLARE\s+(?<var>@\w+)\s+(AS\s+)?(?<type>[\w.\[\]]+)\s+(?<rest>SELECT\b.*\bFROM\s+\k<var>\b.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                string statement = declare.Success ? Regex.Replace(declare.Groups["rest"].Value, declare.Groups["var"].Value + @"\b", declare.Groups["type"].Value) : text;
                 Match m = Regex.Match(statement, @"^\s*(EXEC|EXECUTE)\s+(@\w+\s*=\s*)?(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
                 bool procedure = m.Success;
                 if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase))

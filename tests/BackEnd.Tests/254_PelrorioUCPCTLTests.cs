@@ -370,6 +370,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ExecuteStoredProc_WithAnOutputParameterAnswersTheLastValueOnceTheProcedureRan()
+        {
+            _b.Rows("objects", "Name,is_output:bit,datatype", "UCP_SetRef,true,nvarchar");
+            _b.Rows("UCP_SetRef", "Outcome", "Done");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "ExecuteStoredProc",
+                "<sFunctionName>UCP_SetRef</sFunctionName><sDBname>DCD</sDBname><sParameters>REF-7</sParameters>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("REF-7", body);
+            Assert.DoesNotContain("Done", body);
+        }
+
+        [Fact]
         public void UCPExecuteFunction_ExecuteStoredProc_ReturnsTheOutputParametersValue()
         {
             _b.Rows("objects", "Name,is_output:bit,datatype", "UCP_NextRef,true,nvarchar");

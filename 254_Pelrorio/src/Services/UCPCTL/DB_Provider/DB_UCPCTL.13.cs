@@ -506,7 +506,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal string DB_ExecuteStoredProc(string sFunctionName, string sDBname, string sParameters)
         {
             DataTable dt;
-            DataTable Finaldt = new DataTable();
+            DataTable Finaldt = new DataTable("DUMMY");
             String[] ToSplit = null;
             String soutputValue;
             string DataType, strXML;
@@ -563,7 +563,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                     for (i = 0; i <= ToSplit.Length - 1; i++)
                     {
                         strDirection = dt.Rows[i]["Name"].ToString();
-                        if (dt.Rows[i]["is_output"].ToString() == "true")
+                        if (dt.Rows[i]["is_output"].ToString().ToUpper() == "TRUE")
                         {
                             // blnExecute is overwritten on each pass, so after the loop it
                             // reflects only the last parameter processed.
