@@ -10,13 +10,13 @@ namespace SqlServerStandIn
     class CsvColumn
     {
         public string Name;
-        public string Type;   // nvarchar, int, bigint, decimal, float, datetime, bit
+        public string Type;   // nvarchar, int, bigint, decimal, float, datetime, bit, varbinary
         public int Scale;     // decimal: the largest number of decimals in the column
         public bool Max;      // nvarchar: a value longer than 4000 characters makes it nvarchar(max)
     }
 
     // One result set: the first line of a csv file holds the column names, each with an optional type
-    // suffix (Amount:decimal, Id:int, Date:datetime, Flag:bit; none = nvarchar). An empty cell is NULL,
+    // suffix (Amount:decimal, Id:int, Date:datetime, Flag:bit, Data:varbinary in hex; none = nvarchar). An empty cell is NULL,
     // a quoted empty cell ("") is an empty string.
     class CsvTable
     {
@@ -33,6 +33,7 @@ namespace SqlServerStandIn
             { "float", "float" }, { "double", "float" }, { "real", "float" },
             { "datetime", "datetime" }, { "date", "datetime" }, { "datetime2", "datetime" }, { "smalldatetime", "datetime" },
             { "bit", "bit" }, { "bool", "bit" }, { "boolean", "bit" },
+            { "varbinary", "varbinary" }, { "binary", "varbinary" }, { "image", "varbinary" },
         };
 
         // A table of one nvarchar column and no rows: the answer when there is no csv file.
@@ -98,6 +99,11 @@ namespace SqlServerStandIn
                     if (b == "1" || b == "true" || b == "yes" || b == "y") return true;
                     if (b == "0" || b == "false" || b == "no" || b == "n") return false;
                     throw new FormatException("expected 1, 0, true or false");
+                case "varbinary":
+                    string hex = s.Trim().StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? s.Trim().Substring(2) : s.Trim();
+                    var bytes = new byte[hex.Length / 2];
+                    for (int i = 0; i < bytes.Length; i++) bytes[i] = byte.Parse(hex.Substring(2 * i, 2), NumberStyles.HexNumber, inv);
+                    return bytes;
                 case "decimal":
                     decimal d = decimal.Parse(s.Trim(), NumberStyles.Float, inv);
                     int scale = (decimal.GetBits(d)[3] >> 16) & 0xFF;

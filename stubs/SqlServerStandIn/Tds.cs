@@ -312,6 +312,7 @@ namespace SqlServerStandIn
                 case "float": Byte(0x6D); Byte(8); break;
                 case "datetime": Byte(0x6F); Byte(8); break;
                 case "decimal": Byte(0x6A); Byte(17); Byte(38); Byte(c.Scale); break;
+                case "varbinary": Byte(0xA5); UShort(8000); break;
                 default: Byte(0xE7); UShort(c.Max ? 0xFFFF : 8000); Bytes(Collation); break;
             }
         }
@@ -320,7 +321,8 @@ namespace SqlServerStandIn
         {
             if (v == null)
             {
-                if (c.Type != "nvarchar") Byte(0);
+                if (c.Type == "varbinary") UShort(0xFFFF);
+                else if (c.Type != "nvarchar") Byte(0);
                 else if (c.Max) Long(-1);
                 else UShort(0xFFFF);
                 return;
@@ -349,6 +351,7 @@ namespace SqlServerStandIn
                     Int(bits[0]); Int(bits[1]); Int(bits[2]); Int(0);
                     break;
                 }
+                case "varbinary": UShort(((byte[])v).Length); Bytes((byte[])v); break;
                 default:
                 {
                     byte[] b = Encoding.Unicode.GetBytes((string)v);
