@@ -248,6 +248,7 @@ namespace BackEnd.Tests
         [Fact]
         public void MetaDataSetup_Get_Account_MasterDetails_AnswersTheDefinitions()
         {
+            // One for the family of master-definition reads that answer every row (Get_Customer_MasterDetails_ForMetaData).
             _b.Rows("Account_Holder_Definition_Master", "CAM_Id,CAM_DB_Field_Name,CAM_Default_Screen_Label", "8,JAH_Name3,Third Holder");
 
             var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "Get_Account_MasterDetails", "");
@@ -2724,6 +2725,241 @@ namespace BackEnd.Tests
             Assert.Contains(" DELETE FROM Login_Counterparty_Map WHERE LCM_Login_ID= @I_Login", sql);
             Assert.Contains(" VALUES (6,", sql);
             Assert.Contains("@LCM_Counterparty_ID=4", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Insert_Edit_AH_InsertsTheHolderThroughTheProcedureAndReadsItsNewId()
+        {
+            _b.Rows("Account_Holder", "Cnt:bigint", "41");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Insert_Edit_AH", Ah + "<I_strInsertUpdateMode>I</I_strInsertUpdateMode><I_strLicensee></I_strLicensee>"
+                + "<LoginID>MK1</LoginID><Global_Server_Date>2026-12-13</Global_Server_Date><IPAddress>127.0.0.1</IPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Response>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Account_Holder", sql);
+            Assert.Contains("@IUDType=I", sql);
+            Assert.Contains("@UseTransaction=N @DeactivateActionYN=N @VerifyActionYN=N", sql);
+            Assert.Contains("SELECT COALESCE(MAX(AH_Id),0) AS 'Cnt'", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Insert_UpdateUdf_And_Get_UdfSerialNo_UseTheHolderForAProfileAndTheCustomerOtherwise()
+        {
+            _b.Rows("CustomerDetails_Misc", "SerialNo,CDM_Customer_Id", "SN-7,501");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Insert_UpdateUdf", "<UdfDetails " + Cp + "><a:AH_ID>44</a:AH_ID><a:SerialNo>SN-1</a:SerialNo>"
+                + "<a:SetupType>profile</a:SetupType><a:TemplateID>T2</a:TemplateID><a:UDFType>2</a:UDFType></UdfDetails>");
+            var (_, serial) = Soap("CustomerProfile", "ICustomerProfile", "Get_UdfSerialNo", "<UdfDetails " + Cp + "><a:AH_ID>501</a:AH_ID>"
+                + "<a:SetupType>Customer</a:SetupType><a:UDFType>1</a:UDFType></UdfDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_UpdateUdfResult>true<", body);
+            Assert.Contains("SerialNo>SN-7<", serial);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Account_Holder WITH(ROWLOCK) Set UDFTemplateID2 =@TemplateID,UDFSerialNo2 =@SerialNo Where AH_ID=@AH_ID", sql);
+            Assert.Contains("SELECT UDFSerialNo1 [SerialNo] FROM", sql);
+            Assert.Contains("..CustomerDetails_Misc WITH(ROWLOCK)  Where CDM_Customer_Id=@AH_ID", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_DB_Get_Account_Holder_By_Id_FiltersTheEntitysHoldersByTheMode()
+        {
+            // The sector description's sub-query holds the first FROM, so the stand-in answers from its table.
+            _b.Rows("Common_Data", "AH_ID:bigint,AH_Name,AH_CIF_No", "44,Acme,CIF9");
+            int start = _b.SqlOutput.Length;
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Get_Account_Holder_By_Id", "<I_Mode>AH_Id</I_Mode><I_AH_Doc_Type_Id> S1 </I_AH_Doc_Type_Id><I_AH_Id>44</I_AH_Id><I_CIFNo></I_CIFNo><I_EntityId>3</I_EntityId>");
+            string byId = _b.SqlOutput.Substring(start);
+            var (_, byDoc) = Soap("CustomerProfile", "ICustomerProfile", "DB_Get_Account_Holder_By_Id", "<I_Mode>AH_Doc_Type_Id</I_Mode><I_AH_Doc_Type_Id> S1 </I_AH_Doc_Type_Id><I_AH_Id>0</I_AH_Id><I_CIFNo>CIF9</I_CIFNo><I_EntityId>3</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("AH_Name>Acme<", body);
+            Assert.Contains("AH_Name>Acme<", byDoc);
+            Assert.Contains(" AND AH.AH_Id= @I_AH_Id", byId);
+            Assert.DoesNotContain("Ah_Doc_Id = @I_AH_Doc_Type_Id", byId);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" AND  AH.Ah_Doc_Id = @I_AH_Doc_Type_Id ", sql);
+            Assert.Contains("@I_AH_Doc_Type_Id=S1 ", sql);
+        }
+
+        [Fact]
+        public void CustomerProfile_Get_AH_CAH_Details_ReadsTheHoldersCustomersByIdAndTheEntityOnlyWhenGiven()
+        {
+            _b.Rows("Account_Holder", "CAH_Customer_Id:bigint,CAH_Account_Holder_Id:bigint,AH_ID:bigint,AH_Name", "501,44,44,Acme");
+            int start = _b.SqlOutput.Length;
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "Get_AH_CAH_Details", "<I_strAHId>44</I_strAHId><I_strDocType>NRIC</I_strDocType><I_strDocId>S123</I_strDocId><I_lngEntityId>0</I_lngEntityId><I_strWhereClause></I_strWhereClause>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("AH_Name>Acme<", body);
+            string sql = _b.SqlOutput.Substring(start);
+            Assert.Contains("ON AH.AH_ID =CAH.CAH_Account_Holder_ID  WHERE 1=1", sql);
+            Assert.Contains(" And AH_Id = @I_strAHId", sql);
+            Assert.DoesNotContain("AH_Doc_Id=@I_strDocId", sql);
+            Assert.DoesNotContain("AH_Entity_Id= @I_lngEntityId", sql);
+        }
+
+        private const string Md = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.MetaDataSetup\"";
+
+        [Fact]
+        public void MetaDataSetup_DB_Get_No_Of_Entity_ReadsTheMappedEntitiesOrEveryEntityForSysadm()
+        {
+            _b.Rows("entity_master", "ENTITY_ID:bigint,ENTITY_NAME", "3,Singapore");
+            string counts = "<objcolcount " + Md + "><a:intCOLUMN_COUNT>0</a:intCOLUMN_COUNT></objcolcount><objentityid " + Md + "/>";
+
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Get_No_Of_Entity", "<strEntityName>OPS</strEntityName><strCSV_MappedEntities>3</strCSV_MappedEntities>" + counts);
+            string mapped = _b.SqlOutput;
+            var (_, all) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Get_No_Of_Entity", "<strEntityName> sysadm</strEntityName><strCSV_MappedEntities>3</strCSV_MappedEntities>" + counts);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("entity_name>Singapore<", body);
+            Assert.Contains("entity_id>3<", all);
+            Assert.Contains(" And Entity_Id in (@strCSV_MappedEntities) order by Entity_name", mapped);
+            Assert.DoesNotContain("Entity_Id in (@strCSV_MappedEntities)", _b.SqlOutput.Substring(mapped.Length));
+        }
+
+        [Fact]
+        public void MetaDataSetup_DB_Get_Customer_Definition_Local_Data_ReadsTheMappedEntitiesDefinitionsOfTheUpperCasedField()
+        {
+            _b.Rows("Entity_Master", "CAM_ID,Screen_Label,Field_Length", "8,Reference,12");
+
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Get_Customer_Definition_Local_Data", "<strEntityName>OPS</strEntityName><strCSV_MappedEntities>3</strCSV_MappedEntities><I_strCriteria> acc </I_strCriteria>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Screen_Label>Reference<", body);
+            Assert.Contains("CAM_ID>8<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" Where  EM.Entity_Id  in (@strCSV_MappedEntities) ", sql);
+            Assert.Contains("And upper(CDM.CDM_DB_Field_Name) like @I_strCriteria ", sql);
+            Assert.Contains("@I_strCriteria=%ACC%", sql);
+        }
+
+        [Fact]
+        public void MetaDataSetup_DB_Insert_Update_Customer_Definition_InsertsTheChosenColumnUnderTheNextIdWhenTheEntityHasNoRow()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Account_Holder_Definition_Details", "MAXVAL:int,CAD_CAM_ID:int,CAD_Entity_Id:int", "20,9,9");
+
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Insert_Update_Customer_Definition", "<I_Value> dd-MM </I_Value><I_Int_masterid>8</I_Int_masterid><I_Col>3</I_Col><I_Entity_Id>3</I_Entity_Id><CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress><UserID>OPS</UserID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_Customer_DefinitionResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Account_Holder_Definition_Details with (ROWLOCK)", sql);
+            Assert.Contains("CAD_Format,", sql);
+            Assert.Contains("21,", sql);
+            Assert.Contains("@I_Value=dd-MM ", sql);
+        }
+
+        [Fact]
+        public void MetaDataSetup_DB_Insert_Update_New_And_Customer_Definition_New_SetEveryColumnOfTheStoredRowAndNullTheBlanks()
+        {
+            _b.Rows("Customer_Definition_Local", "CDM_Id:int,Id:int,CDL_CDM_Id:int,CDL_Entity_Id:int", "8,14,8,3");
+            _b.Rows("Account_Holder_Definition_Details", "CAD_Id:int,CAD_CAM_ID:int,CAD_Entity_Id:int", "21,8,3");
+            string details = "<oAccount_Details_Parameters " + Md + "><a:Account_Details_Parameters><a:I_CDM_Id>8</a:I_CDM_Id><a:CDL_Screen_Label>Ref</a:CDL_Screen_Label>"
+                + "<a:CDL_Field_Length_On_Screen>12</a:CDL_Field_Length_On_Screen><a:CDL_Format></a:CDL_Format><a:Misk4></a:Misk4><a:CDL_Bitmap>1</a:CDL_Bitmap><a:Misk5>M5</a:Misk5>"
+                + "</a:Account_Details_Parameters></oAccount_Details_Parameters><I_Entity_Id>3</I_Entity_Id><CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress><UserID>OPS</UserID>";
+
+            var (status, body) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Insert_Update_New", details);
+            string customer = _b.SqlOutput;
+            var (_, holder) = Soap("MetaDSetup", "IMeta_Data_setup", "DB_Insert_Update_Customer_Definition_New", details);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_NewResult>true<", body);
+            Assert.Contains("DB_Insert_Update_Customer_Definition_NewResult>true<", holder);
+            Assert.Contains("CDL_Screen_label=@CDL_Screen_Label", customer);
+            Assert.Contains(",CDL_Format=NULL", customer);
+            Assert.Contains(",CDL_Misc4=NULL", customer);
+            Assert.Contains("Where CDL_Id=14", customer);
+            Assert.Contains("Customer_Definition_Local_Log", customer);
+            string sql = _b.SqlOutput;
+            Assert.Contains(",CAD_Misc5=@CAD_Misc5", sql);
+            Assert.Contains(",CAD_Format=NULL", sql);
+            Assert.Contains("Where CAD_Id=21", sql);
+        }
+
+        [Fact]
+        public void StaticDataView_Get_StaticDataView_ForCustomerDetail_SearchesTheEntitysCustomersByNameOrAIOAccountUnderTheSetting()
+        {
+            _b.Settings("CaptureAIOAccountNoInCustomerSetup,Y,4,");
+            _b.Rows("CustomerDetails", "PAN:bigint,CustomerName,Customer_Entity_Id:int", "501,Acme Ltd,4");
+
+            var (status, body) = Soap("StaticDataView", "IStaticDataView", "Get_StaticDataView_ForCustomerDetail", "<EntityId>4</EntityId><sSearchString>Acme</sSearchString>");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("PAN>501<", body);
+            Assert.Contains("CustomerName>Acme Ltd<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(" WHERE Customer_Entity_Id= @EntityId AND CD.CustomerID = CDM.CDM_Customer_ID ", sql);
+            Assert.Contains(" OR COALESCE(CDM_AIO_Account_No,'') LIKE @sSearchString ", sql);
+            Assert.Contains("@sSearchString=%Acme%", sql);
+        }
+
+        private const string Ps = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.LoginDefaultSettings\"";
+
+        [Fact]
+        public void LoginDefaultSettings_DB_InsertUpdate_Settings_InsertsTheSettingUnderTheNextIdAndLogsIt()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("PersonalSettings", "MAXVAL:int", "6");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_InsertUpdate_Settings", "<I_Option>optInsert</I_Option><I_PSView " + Ps + "><a:LoginName>U3</a:LoginName>"
+                + "<a:ObjectName>FXBlotter</a:ObjectName><a:TextSetting1>USD</a:TextSetting1></I_PSView><StoreIDFieldsInLRCMappingTables>Y</StoreIDFieldsInLRCMappingTables>"
+                + "<LoginDefaultSettingLoadLRCData>N</LoginDefaultSettingLoadLRCData><I_PelroRioUser>OPS</I_PelroRioUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertUpdate_SettingsResult>1<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PersonalSettings(", sql);
+            Assert.Contains(",CustomerId", sql);
+            Assert.Contains("7,", sql);
+            Assert.Contains("INSERT INTO PersonalSettings_Log(", sql);
+            Assert.Contains("@strIUDType=I @strOldNewFlag=N @I_PelroRioUser=OPS", sql);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_InsertUpdate_Settings_Bulk_UpdatesTheLoginsObjectAndLogsTheOldAndNewRows()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("PersonalSettings_Log", "Cnt:int", "2");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_InsertUpdate_Settings_Bulk", "<I_Option>optUpdate</I_Option><I_PSView " + Ps + "><a:LoginName>U3</a:LoginName>"
+                + "<a:ObjectName>FXBlotter</a:ObjectName><a:TextSetting1>USD</a:TextSetting1></I_PSView><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables><I_PelroRioUser>OPS</I_PelroRioUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertUpdate_Settings_BulkResult>1<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPDATE PersonalSettings", sql);
+            Assert.Contains(" WHERE ObjectName= @ObjectName AND LoginName= @LoginName ", sql);
+            Assert.Contains("@strIUDType=U @strOldNewFlag=O", sql);
+            Assert.Contains("@strIUDType=U @strOldNewFlag=N", sql);
+            Assert.Contains("@strSequenceId=3", sql);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_Delete_PersonalSettings_And_Bulk_LogTheDeletionAndDeleteTheSetting()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("PersonalSettings_Log", "Cnt:int", "2");
+            string view = "<a:LoginName>U3</a:LoginName><a:ObjectName>FXBlotter</a:ObjectName><a:PSId>7</a:PSId>";
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Delete_PersonalSettings", "<IUD_PSData " + Ps + ">" + view + "</IUD_PSData>"
+                + "<StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables><I_PelroRioUser>OPS</I_PelroRioUser>");
+            var (_, bulk) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Delete_PersonalSettings_Bulk", "<I_LoginName>U3</I_LoginName><I_ObjectName>FXBlotter</I_ObjectName>"
+                + "<I_PSBULKData " + Ps + ">" + view + "</I_PSBULKData><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables><I_PelroRioUser>OPS</I_PelroRioUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Delete_PersonalSettingsResult>1<", body);
+            Assert.Contains("DB_Delete_PersonalSettings_BulkResult>1<", bulk);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@strIUDType=D @strOldNewFlag=O @I_PelroRioUser=OPS", sql);
+            Assert.Contains("@strSequenceId=3", sql);
+            Assert.Contains("DELETE FROM PersonalSettings WHERE PSID = @PSId AND LoginName = @LoginName", sql);
+            Assert.Contains("..PersonalSettings", sql);
+            Assert.Contains(" WHERE LoginName = @LoginName  AND ObjectName = @ObjectName ", sql);
         }
     }
 }
