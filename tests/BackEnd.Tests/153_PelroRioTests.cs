@@ -459,7 +459,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Has(body, "User id [jdoe] deleted successfully from the system.");
         }
-            // Family: the configuration service's setting getters (LSS_PARAM over the entity settings: BankName, Login_Attempts, Use..., Allow..., ...).
+            // Family: the configuration service's setting getters, LSS_PARAM over the entity settings (BankName, Login_Attempts, DefaultLoginGroup, DefaultLoginID, ServerDateTimeRegion, LSS_Use_Generic_Password_Message, LSS_GENERIC_PASSWORD_MESSAGE, DonotCountLoginAttemptsForAARUsers, KeyGenerationMethod, EnableLSSLogonHours, SuppressSessionCheckWhileLogin, LSSImplementsGroupLevelAdministration, IgnoreLicenseCheckForAdminLevelUsers, FinIQLSSAuthenticationMethod, DistinguishedName, AllowLoginLogoutAuditInLSS, LoginDormantPeriodInDays, UseADSAuthentication, PreviousKeyGenerationMethod, ActiveDirectoryServiceIdPasswordFilePath, ActiveDirectoryServiceUserID, AllowApplicationAccessToAdminLevelUsers, AllowEntityDefinitionAccessToEntAdm, AllowEntityDefinitionAccessToSupAdm, AllowEscForAARPassword, AllowSecurityReportGenerationForSystemAdminInLSS, AllowSecurityReportGenerationForSuperAdminInLSS, AllowSecurityReportGenerationForEntityAdminInLSS, PasswordOverrideMode, TemplateDocumentProtectionAccessLevel, ShowLoginAttemptsInformationInLSS, Use_LSS_Disclaimer, UseMakerCheckerInApplicationAccess, UseMakerCheckerForOverridingLoginStatus, UseMakerCheckerForUserDeletion, EnableLSSAutoLogout, MasterExePath, EXEDateMismatchAllowed, LSSFileSyncMethod, SyncSourceFolderFilesToClient, CopyAllExecutables, LSS_Sync_Regd_Files_WAANA, AutoCloseOnExit, ExeTypeCalledByLSS, LoginTimeOutPeriodInMinutes, AccessControlFlagForEntMstByLSS, ChkSpecialCharacterInPassword, PasswordValidationMethod, ShowPasswordChangeInformationInLSS, PasswordChangeInformationFileName, AllowAdminToForceLogoutRemoteLSSUserSession, ClearPreviousSessionDetails, RestrictMultipleApplicationInstancesFromLSS, LSSApplicationAccessView, FTPFileSyncINTMAPSettings, LSSAdminBroadcastPortNumber, UseMCLogicWhileReactivatingDormantUser, MarkMandatoryInputFieldsInLSS, MaxGroupIDLength, UsePasswordInEncryptionKey, ForceExternalIDSameAsLoginIDInLSS, MinLoginLength, MaxLoginLength, CaptureIPByLoginHostNameInLSS, CaptureADDomainNameByLogin, AllowUserDeletionDuringLoginSession, EnableTestRunInLSS, DisableUserUnAuthorisationInLSS, AuthoriseUsingRightClick, ExportToExcelPath, EXCEL_LAUNCH_SAVE_OPTION, LSSApplicationPasswordPolicy, MaximumPasswordLength, LSSApplicationAccessBasedOn, SourceOfDepartmentDataForLSSGroups, DynamicDepartmentSelectionEnabledFor, LSSAllowsExternalUserProfileBrowsing, EnableSelfSyncExternalProfileInLSS, UseMakerCheckerForEditingUserDetails, AutoCreateRMForLoginFromLSS, CaptureDepartmentOfUserInLSS, EnableEditingApplicationIDInRegistration, EnableDomainSelectionInLSSLoginScreen, DisableHardDeleteOfUserGroupsInLSS, DisableHardDeleteOfUsersInLSS, EnableBulkSoftDeleteOfUsersInLSS, UseMakerCheckerForNewUserCreation, LSSAllowsToAuthoriseUserGroup, UseMakerCheckerForAuthUnAuthExistingUsers).
         [Fact]
         public void SettingGetters_ReadTheEntitySettings()
         {
@@ -469,7 +469,7 @@ namespace BackEnd.Tests
             Has(Call("LSSConfigurationService", "Login_Attempts", "").Item2, "Login_AttemptsResult>3<");
         }
 
-        // Family: the configuration service's INI readers (ServerName, LogPath, LogFileFormat, MaximumSizeAllowedForLogFileInKiloBytes).
+        // Family: the configuration service's INI readers (ServerName, LogPath, LogFileFormat, LogLevel, ControlLogFileGrowth, MaximumSizeAllowedForLogFileInKiloBytes).
         [Fact]
         public void IniGetters_ReadTheBackEndIni()
         {
@@ -1180,6 +1180,195 @@ namespace BackEnd.Tests
             string body = Send("60");
             Assert.DoesNotContain("123456", body);
             Assert.Contains("SET LoginTime = @Login_Time", _b.SqlOutput);
+        }
+        [Fact]
+        public void MinimumPasswordLength_TakesANumericSetting_Else6()
+        {
+            _b.Settings("MinPasswordLength,8,0,");
+            Has(Call("LSSConfigurationService", "MinimumPasswordLength", "<UserRole>Application</UserRole><UserHomeEntityID>1</UserHomeEntityID>").Item2, "MinimumPasswordLengthResult>8<");
+
+            _b.Settings("MinPasswordLength,x,0,");
+            Has(Call("LSSConfigurationService", "MinimumPasswordLength", "<UserRole>Application</UserRole><UserHomeEntityID>1</UserHomeEntityID>").Item2, "MinimumPasswordLengthResult>6<");
+        }
+
+        // Family: fixed answers of the configuration service (IsMultiEntityEnabled, C_GRP_GROUPROLE, C_SYS_GROUPROLE, C_DORMANCY_EXCEEDED_MESSAGE, C_MC_DORMANCY_ACTIVATION_MESSAGE, C_MAKER_ENABLE_BY_ADMIN_MESSAGE, C_ENABLE_BY_ADMIN_MESSAGE, C_MAKER_DISABLE_BY_ADMIN_MESSAGE, C_DISABLE_BY_ADMIN_MESSAGE, C_NA_MESSAGE).
+        [Fact]
+        public void FixedGetters_AnswerTheirTexts()
+        {
+            Has(Call("LSSConfigurationService", "IsMultiEntityEnabled", "").Item2, "IsMultiEntityEnabledResult>True<");
+            Has(Call("LSSConfigurationService", "C_DORMANCY_EXCEEDED_MESSAGE", "").Item2, "MESSAGEResult>DORMANT PERIOD EXCEEDED<");
+        }
+
+        [Fact]
+        public void GetLSSDisclaimer_DecodesTheStoredBytes()
+        {
+            _b.Rows("Misc_Text", "Inserted_By,Inserted_At,Updated_BY,Updated_At,value:varbinary,Purpose", "admin,2026-01-02 10:00,,,0x486920746865726521,Disclaimer");
+
+            var (status, body) = Call("http://PelroRio/Services/LSS/09/SEP/2015/ILSSDisclaimerService/", "ILSSDisclaimerService", "LSSDisclaimerService", "GetLSSDisclaimer", "");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "Disclaimer>Hi there!<");
+            Has(body, "CreatedBy>admin<");
+        }
+
+        private string Bulk(string operation, string body)
+        {
+            var (status, answer) = Call("http://PelroRio/Services/LSS/22/JAN/2016/ILSSBulkPasswordOverrideService/", "ILSSBulkPasswordOverrideService", "LSSBulkPasswordOverrideService", operation, body);
+            Assert.True(200 == (int)status, answer);
+            return answer;
+        }
+
+        private const string BulkArgs = "<SessionUserID>admin</SessionUserID><SessionUserRole>SysAdm</SessionUserRole><SelectedEntityID>3</SelectedEntityID>";
+
+        [Fact]
+        public void GetAuthorisedUserList_ListsTheApplicationLogins_OfTheGroupUnlessAll()
+        {
+            _b.Rows("Login", "Group,UserID,Login Name,Role,U_Id", "GRP1,jdoe,John,Application,GRP1");
+
+            Has(Bulk("GetAuthorisedUserList", BulkArgs + "<SelectedGroupID>GRP1</SelectedGroupID>"), "UserID>jdoe<");
+            Assert.Contains("AND L.U_id = @Group  ORDER BY L.U_Id,L.L_Id", _b.SqlOutput);
+            Assert.Contains("@Group=GRP1", _b.SqlOutput);
+            int from = _b.SqlOutput.Length;
+            Has(Bulk("GetAuthorisedUserList", BulkArgs + "<SelectedGroupID>ALL</SelectedGroupID>"), "UserID>jdoe<");
+            Assert.DoesNotContain("@Group", _b.SqlOutput.Substring(from));
+        }
+
+        [Fact]
+        public void GetUnAuthorisedUserList_ListsTheLoginsWithoutPasswords_OfTheEntity()
+        {
+            _b.Rows("NewLogin", "Group,UserID,UserName,Role,U_Id,NL_Entity_Id:int", "GRP1,ann,Ann,Application,GRP1,3");
+            int from = _b.SqlOutput.Length;
+
+            Has(Bulk("GetUnAuthorisedUserList", BulkArgs + "<SelectedGroupID>ALL</SelectedGroupID>"), "UserName>Ann<");
+            string sql = _b.SqlOutput.Substring(from);
+            Assert.Contains("AND (NL.Password_1 = '' AND NL.Password_2 = '')", sql);
+            Assert.Contains("AND NL.NL_Entity_Id = @NL_Entity_Id", sql);
+            Assert.DoesNotContain("@U_Id", sql);
+        }
+
+        [Fact]
+        public void GetAllUsersInGroup_ReadsTheGroupsLogins_ForTheAuthorisationAsked()
+        {
+            _b.Settings();
+            _b.Rows("NewLogin", "TableFlag,UserID,U_Id,UserActive:int", "N,ann,GRP1,0", "N,eve,GRP2,0");
+
+            string body = Admin("GetAllUsersInGroup", "<GroupID>GRP1</GroupID><AuthorizationStatus>Authorised</AuthorizationStatus>").Item2;
+
+            Has(body, "UserID>ann<");
+            Assert.DoesNotContain("eve", body);
+            Assert.Contains("WHERE TBL.[UserActive] = 1 ORDER BY [UserId]", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetFilteredGroupsList_SearchesTheGroupIDs_AndReadsTheGroupRows()
+        {
+            // The reader takes columns named Group-ID, Group-Name, ... (the query names them [Group Id], [Name], ...): the stand-in serves the csv's names.
+            _b.Settings();
+            _b.Rows("Login", "Group-ID,Group-Name,Group-Role,Group-Entity-ID:int,Group-Entity-Name,Is-Group-Enabled:bit,Is-Group-Deleted:bit,Is-Group-Add-Proposal:bit,"
+                + "Is-Group-Edit-Proposal:bit,Is-Group-Delete-Proposal:bit,Added-By,Added-On:datetime,Verified-By,Verified-On:datetime",
+                "GRP1,Group one,EntAdm,1,Main,1,0,0,0,0,maker1,2026-01-02,aut1,2026-01-03");
+
+            string body = Admin("GetFilteredGroupsList", "<SessionUserID>admin</SessionUserID><SessionUserGroupID>ADM</SessionUserGroupID><SessionUserRole>SysAdm</SessionUserRole>"
+                + "<SessionUserHomeEntityName>Main</SessionUserHomeEntityName><SearchIn>GroupID</SearchIn><SearchFor>GR'P</SearchFor><AuthorizationStatus>All</AuthorizationStatus>").Item2;
+
+            Has(body, "AddedBy>maker1<");
+            Assert.Matches("FROM Users U WITH\\(NOLOCK\\) WHERE\\s+\\( U.U_Id LIKE '%GR''P%' \\)\\s+UNION", _b.SqlOutput);
+        }
+
+        private string NewGroupsForChecker(string field)
+        {
+            return Admin("GetFilteredBrandNewGroupsForChecker", "<SessionUserID>aut</SessionUserID><SessionUserRole>SysAut</SessionUserRole><SessionUserHomeEntityID>1</SessionUserHomeEntityID>"
+                + "<SearchInField>" + field + "</SearchInField><SearchFor>GRP9</SearchFor>").Item2;
+        }
+
+        [Fact]
+        public void GetFilteredBrandNewGroupsForChecker_FindsTheGroupByID_AndRefusesAUserFilter()
+        {
+            _b.Settings();
+            _b.Rows("NewLogin", GroupRowHeader, "N,GRP9,E,Group nine,EntAdm,1,0");
+
+            Has(NewGroupsForChecker("GroupID"), ">Group nine<");
+            Assert.Contains("WHERE 1 = 1 AND ( NU.NU_Id = @SearchText)  ORDER BY [NU_Id]", _b.SqlOutput);
+            Assert.DoesNotContain("Group nine", NewGroupsForChecker("UserID"));
+        }
+
+        [Fact]
+        public void GetFilteredBrandNewUsersForChecker_GivesAnApplicationUserOnlyItsOwnLogin()
+        {
+            _b.Rows("NewLogin", "TableFlag,UserID,GroupID", "N,ann,GRP1");
+
+            string body = Admin("GetFilteredBrandNewUsersForChecker", "<Request xmlns:m=\"http://PelroRio/DataContracts/LSS/14/JUN/2018/MakerProposalRetrievalRequest/\">"
+                + "<m:SearchFor>an%</m:SearchFor><m:SearchIn>UserID</m:SearchIn><m:SessionUserID>ann</m:SessionUserID><m:SessionUserRole>Application</m:SessionUserRole></Request>").Item2;
+
+            Has(body, "UserID>ann<");
+            Assert.Contains("WHERE 1 = 1 AND [NL].[L_ID] = @LoggedInUserID AND ([NL].[L_ID] LIKE @SearchedText) ORDER BY [NL].[L_Id]", _b.SqlOutput);
+            Assert.Contains("@SearchedText=an%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RegisteredApplicationPaths_AreListed_OnlyExesToCloseOnExit()
+        {
+            _b.Rows("Registeration", "App_Path", "/apps/one.exe", "/apps/two.xlsm");
+            int from = _b.SqlOutput.Length;
+
+            Has(Admin("GetListOfExecutablePaths", "").Item2, ">/apps/two.xlsm<");
+            Assert.DoesNotContain("Like '%.exe'", _b.SqlOutput.Substring(from));
+            Has(Admin("GetRegisteredApplicationPathsLSSShouldCloseOnExit", "").Item2, ">/apps/one.exe<");
+            Assert.Contains("OR (UPPER(App_Misc2) IN ('YES','')) AND App_Path Like '%.exe'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetRegisteredFilesWithAppAccessNotAllowed_FiltersOnTheAccessColumnWhereItExists()
+        {
+            _b.Rows("Registeration", "AppId,AppName,App_Path", "APP1,One,/tmp/none.exe");
+            int from = _b.SqlOutput.Length;
+
+            Has(Admin("GetRegisteredFilesWithAppAccessNotAllowed", "").Item2, "AppName>One<");
+            Assert.DoesNotContain("Allow_App_Access = 0", _b.SqlOutput.Substring(from));
+            _b.Rows("SysColumns", "COLUMN_NAME", "Allow_App_Access");
+            Has(Admin("GetRegisteredFilesWithAppAccessNotAllowed", "").Item2, "AppName>One<");
+            Assert.Contains("WHERE 1 <> 1  OR Allow_App_Access = 0", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetRegistrationDataFor_SelectsTheFields_OfTheApplication_WithTheConfiguredExtensions()
+        {
+            _b.Settings("LSS_File_Ext_WAANA_To_Sync,xlsm,0,");
+            _b.Rows("Registeration", "AppId,AppName", "APP1,One");
+
+            string body = Admin("GetRegistrationDataFor", "<ApplicationID>APP1</ApplicationID><SelectOnlyConfiguredExtensions>true</SelectOnlyConfiguredExtensions>"
+                + "<FieldNames xmlns:r=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><r:string>App_Id AS AppId</r:string><r:string>App_Name AS AppName</r:string></FieldNames>").Item2;
+
+            Has(body, "AppName>One<");
+            Assert.Matches("SELECT App_Id AS AppId,App_Name AS AppName FROM \\w*\\.\\.Registeration R[^\n]*INNER JOIN\\s+\\(\\s*SELECT '%xlsm' AS EXT\\s*\\) T ON R.\\[App_Path\\] LIKE T.EXT WHERE 1 = 1 AND R.\\[App_Id\\] = 'APP1'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetSELAEntityListForUser_ListsTheEntitiesTheUserIsMappedTo()
+        {
+            _b.Rows("Entity_Master", "EntityID:bigint,EntityCode,EntityName,ActiveYN", "3,M,Main,Y");
+
+            Has(Admin("GetSELAEntityListForUser", "<UserID>o'neil</UserID>").Item2, "EntityName>Main<");
+            Assert.Contains("WHERE Member_Type = 'SELA' AND Member_Id = 'o''neil')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetUserSessionDetails_SearchesTheSysAdmsSessions_StillOpen()
+        {
+            _b.Settings();
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "1,Main,M,admin,H,SysAdm,ADM");
+            _b.Rows("vuUserSessionInfo", "GroupId,UserId,SessionIP,UserRole", "GRP1,jdoe,10.1.2.3,EntAdm");
+            int from = _b.SqlOutput.Length;
+
+            // The contract names the second parameter SessionUserHomeEntityName; the service reads it as the session user's role.
+            string body = Admin("GetUserSessionDetails", "<SessionUserID>admin</SessionUserID><SessionUserHomeEntityName>SysAdm</SessionUserHomeEntityName><SearchedOn>GroupName</SearchedOn>"
+                + "<SearchedFor>GRP</SearchedFor><SessionState>Valid</SessionState>").Item2;
+
+            Has(body, "SessionIP>10.1.2.3<");
+            string sql = _b.SqlOutput.Substring(from);
+            Assert.Contains("AND [V].[UserRole] IN ('SysAdm', 'SysAut', 'SysReg', 'EntAdm', 'EntAut', 'SupAdm', 'SupAut')", sql);
+            Assert.Contains("AND [V].[LogoutTime] IS NULL", sql);
+            Assert.Contains("@SearchedGroupFragment=%GRP% @SearchedUserFragment=%%", sql);
         }
 }
 }
