@@ -449,12 +449,12 @@ namespace PelroRio.BO.LSSLIB
 				SqlQuery.Append(" FROM Users U ").Append(PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC());
 				if (PelroRio.SVCLib.Core.LSS.PelroRio_LoginHandler.IsMultiEntityEnabled())
 				{
-					if (modLSSCommon.CheckExistsInCSV("SysAdm,SysAut", in_EntityName))
+					if (modLSSCommon.CheckExistsInCSV("SysAdm,SysAut", LoggedInUserRole))
 					{
 						SqlQuery.Append(" WHERE  U.U_Id IN('Adm','Aut','Reg') ");
 						SqlQuery.Append(" OR U.Role IN('SysAdm','SysAut','SysReg','EntAdm','EntAut','SupAdm','SupAut')");
 					}
-					else if (modLSSCommon.CheckExistsInCSV("SupAut,SupAdm", in_EntityName))
+					else if (modLSSCommon.CheckExistsInCSV("SupAut,SupAdm", LoggedInUserRole))
 					{
 						SqlQuery.Append(" WHERE U.[Role] = 'Application'");
 
