@@ -258,7 +258,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetEntity_ReadsTheLoginsEntities()
         {
-            // Family "rows read into a contract array" (own SQL or procedure, rows -> ToList -> array): GetEntity GetScheme GetTemplate GetTemplateAll GetMappedTabsDetails GetFunctionDetails GetIntersectionMappingDetails GetCustomerGridDynamicColumnDetails GetCustomerGridColumnDetails GetCustomerNames GetUDFFieldDropdownValues GetUCPCustomers GetUDFFieldDropdownValuesForUNWIND GetUDFFieldDropdownValues_V1 GetInterSectionStaticData GetFunctionNameProtoType GetBooks GetRMListFromLogin GetCustGridDetails GetSubTemplate GetMutationHistory GetFieldTabMapping GetCustomTabCount GetCustomTabDetails GetBasketArrayFunctionDetails GetStaticData GetStaticDetailsFromTemplate GetSchemeCodeFromTemplateCode GetChildTemplates GetRecipeMapping getPayoffData GetUCPToOtherControlIntersectionMapping GetTemplateapplicationLayoutMapping GetQueueButtonDetails GetUCPWFLDynamicButtons GetUCPZoneDetails GetAllTemplates GetSchemeAndTemplateIdForProduct DB_Check_Lock_Status GetStaticData_dropdown GetSuccessfullOrderMigrations GetSuccessfullScheduleMigrations GetInterfaceLinkFieldName GetAppTableDetails ReadCustomTabDetails ReadFieldDetails Get_CommonData_For_ControlSummaryBreakdown GetTemplatenameData
+            // Family "rows read into a contract array" (own SQL or procedure, rows -> ToList -> array): GetEntity GetScheme GetTemplate GetTemplateAll GetMappedTabsDetails GetFunctionDetails GetIntersectionMappingDetails GetCustomerGridDynamicColumnDetails GetCustomerGridColumnDetails GetCustomerNames GetUDFFieldDropdownValues GetUCPCustomers GetUDFFieldDropdownValuesForUNWIND GetUDFFieldDropdownValues_V1 GetInterSectionStaticData GetFunctionNameProtoType GetBooks GetRMListFromLogin GetCustGridDetails GetSubTemplate GetMutationHistory GetFieldTabMapping GetCustomTabCount GetCustomTabDetails GetBasketArrayFunctionDetails GetStaticData GetStaticDetailsFromTemplate GetSchemeCodeFromTemplateCode GetChildTemplates GetRecipeMapping getPayoffData GetUCPToOtherControlIntersectionMapping GetTemplateapplicationLayoutMapping GetQueueButtonDetails GetUCPWFLDynamicButtons GetUCPZoneDetails GetAllTemplates GetSchemeAndTemplateIdForProduct DB_Check_Lock_Status GetStaticData_dropdown GetSuccessfullOrderMigrations GetSuccessfullScheduleMigrations GetInterfaceLinkFieldName GetAppTableDetails ReadCustomTabDetails ReadFieldDetails Get_CommonData_For_ControlSummaryBreakdown GetTemplatenameData GetUCPConditionData
             _b.Rows("Entity_Member_Map", "Entity_ID:int,Entity_Name,Entity_code", "7,Main Entity,ME");
             var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetEntity", "<StrUserID>jdoe</StrUserID>");
             Assert.True(200 == (int)status, body);
@@ -445,6 +445,93 @@ namespace BackEnd.Tests
             Assert.Contains("set Active_YN_Flag='N'", _b.SqlOutput);
             Assert.Contains("insert bulk UCP_ScheduleMigration", _b.SqlOutput);
             Assert.Contains("UCP_InsertSchedule_Bulk", _b.SqlOutput);
+        }
+            private const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTL\"";
+
+        private static string AppField(string name, string value) =>
+            "<a:UCPAppTablesData><a:Template_ID>12</a:Template_ID><a:Template_Code>FCN_T</a:Template_Code><a:Field_Name>" + name + "</a:Field_Name><a:Field_Value>" + value
+            + "</a:Field_Value><a:Field_Old_Value/><a:Field_Data_Type/><a:Field_Display_Name/><a:Reference/><a:UDF_Format/></a:UCPAppTablesData>";
+
+        private static string ScheduleArgs(string fields) =>
+            "<iTemplateId>12</iTemplateId><sActionType></sActionType><dtAppTableData " + Dc + ">" + fields + "</dtAppTableData><IsUserFacing>false</IsUserFacing><oEditedSchedule/>"
+            + "<IsPackagedSchedule>false</IsPackagedSchedule><sSchedulePackagedCSV></sSchedulePackagedCSV><iEntityId>7</iEntityId><sUCPMode>UCPQEN</sUCPMode><iNoteMasterId>61</iNoteMasterId><sUserID>jdoe</sUserID>";
+
+        [Fact]
+        public void GetRuleScheduleWrapper_GivesATradeRuleOneRowFromItsOverrideDates()
+        {
+            // Runs GetRuleSchedule with the app table rows turned into a table: GetRuleScheduleWrapper GetRuleSchedule
+            _b.Rows("Rule_Master_source", "RM_Id,RM_Frequency,Override_StartDate,Override_EndDate,RM_Misc2,RM_Description,RM_Action_Class,RM_Seq_No,RM_Message_Format",
+                "3,Trade,StartDt,EndDt,1.0,Upfront Fee,Payment,1,FEE-MSG");
+            _b.Rows("AssetDef", "ID:int,Code,DecimalRate:int,DecimalAmount:int", "1,EUR,4,2");
+            _b.Rows("CrossDef", "ID:int,Code,DecimalRate:int,DecimalAmount:int");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetRuleScheduleWrapper",
+                ScheduleArgs(AppField("StartDt", "2026-12-15") + AppField("EndDt", "2027-06-15")));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RS_Schedule_Date>2026-12-15T00:00:00<", body);
+            Assert.Contains("RS_Schedule_PreDate>2027-06-15T00:00:00<", body);
+            Assert.Contains("RS_Message_Format>FEE-MSG<", body);
+            Assert.Contains("RS_RM_ID>3<", body);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetRuleScheduleWrapper", ScheduleArgs(AppField("EndDt", "2027-06-15")));
+            Assert.Equal(500, (int)status);
+        }
+
+        [Fact]
+        public void GetProductScheduleWrapper_GivesATradeScheduleOneRowAndFailsWithoutItsStartField()
+        {
+            // Runs GetProductSchedule with the app table rows turned into a table: GetProductScheduleWrapper GetProductSchedule
+            _b.Rows("UCP_FetchTemplateScheduleData_CSharpRuleEngine", "TSM_Id:int,TSM_ScheduleCode,TSM_Frequency,TSM_Override_StartDate,TSM_Override_EndDate",
+                "5,CPN,Trade,StartDt,EndDt");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetProductScheduleWrapper",
+                ScheduleArgs(AppField("StartDt", "2026-12-15") + AppField("EndDt", "2027-06-15")));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("PS_Fixing_Date>2026-12-15T00:00:00<", body);
+            Assert.Contains("PS_Settlement_Date>2027-06-15T00:00:00<", body);
+            Assert.Contains("PS_TSM_Code>CPN<", body);
+            Assert.Contains("PS_NM_Id>61<", body);
+            Assert.Contains("@TemplateId=12", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetProductScheduleWrapper", ScheduleArgs(AppField("EndDt", "2027-06-15")));
+            Assert.Equal(500, (int)status);
+        }
+
+        private static string PushRequest(string sp) =>
+            "<iPushTokenRequest " + Dc + "><a:UserID>jdoe</a:UserID><a:NoteDealId></a:NoteDealId><a:NoteMasterID>61</a:NoteMasterID><a:TokenId>9</a:TokenId><a:QueueId>3</a:QueueId>"
+            + "<a:Remark>ok</a:Remark><a:UserGroup>Dealers</a:UserGroup><a:GroupID>1</a:GroupID><a:ButtonName>Verify</a:ButtonName><a:ButtonID>4</a:ButtonID><a:SPName>" + sp + "</a:SPName><a:TemplateId>12</a:TemplateId></iPushTokenRequest>";
+
+        private void PushRows(string returnQueue)
+        {
+            _b.Rows("workflow_buttons", "QM_Name,WB_ID,Caption,WB_Process_SP_Name,WTM_Title", "Maker,4,Verify,,FCN Flow");
+            _b.Rows("USP_PUSH_NEXT_Wrapper_WFL", "return_queue_name", returnQueue);
+            _b.Rows("Get_TradeWorkflowId_ForTrade", "Id:int", "5");
+            _b.Rows("TokenInstance", "TI_DealNo,TI_Linked_Trade_Id", "D-61,G1");
+        }
+
+        [Fact]
+        public void PushToken_MovesTheTokenByItsButtonAndTellsTheQueueOrTheCheckersRefusal()
+        {
+            PushRows("Checker");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "PushToken", PushRequest(""));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Message>Product sent to - Checker.<", body);
+            Assert.Contains("QueueName>Checker<", body);
+            Assert.Contains("QueueId>5<", body);
+            Assert.Contains("@button_name=PROCESS @button_id=4", _b.SqlOutput);
+
+            PushRows("mcfailedSame maker cannot check");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "PushToken", PushRequest(""));
+            Assert.Contains("Message>Same maker cannot check<", body);
+        }
+
+        [Fact]
+        public void WFLButtonSPAction_PushesTheTokenThenRunsTheButtonsProcedureOnTheNote()
+        {
+            PushRows("Checker");
+            _b.Rows("UCP_WFL_Validate", "Result");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "WFLButtonSPAction", PushRequest("UCP_WFL_Validate"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Message>Product sent to - Checker.<", body);
+            Assert.Contains("@DealId=61 @Action_Login=jdoe", _b.SqlOutput);
         }
     }
 }
