@@ -446,5 +446,263 @@ namespace BackEnd.Tests
             Assert.Contains("like @I_strCriteria", _b.SqlOutput);
             Assert.Contains("@I_strCriteria=%JAH%", _b.SqlOutput);
         }
+    
+
+        [Fact]
+        public void Get_Mapped_BookGroup_AND_BookNames_AnswersTheEntitysMappedBooks()
+        {
+            // Family: CustomerAccount reads of one SELECT returning its rows: Get_Mapped_BookGroup_AND_BookNames DB_Get_AH_ID_BY_AH_Doc_ID DB_Get_AH_ID_Details Get_RM_Group_RMNames Get_Customer_Definition_Locale Get_Issuer_Details DB_Get_ContactDetails fillelicustomeraccount
+            _b.Rows("Book_Group_Details", "Book_Group_Name,BookName", "Metals,Gold Book");
+
+            var (status, body) = Post("CustomerAccount", "Get_Mapped_BookGroup_AND_BookNames", "3");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Gold Book<", body);
+            Assert.Contains("AND BG_Entity_Id=@EntityID", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckSSIAndKYCForAccountVerification_CountsWhatTheFlagNames()
+        {
+            _b.Rows("SSiDefinition", "Cnt:int", "2");
+            var (status, body) = Post("CustomerAccount", "CheckSSIAndKYCForAccountVerification", "{\"Flag\":\" ssi \",\"CustomerID\":\"501\",\"EntityId\":\"3\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Cnt>2<", body);
+            Assert.Contains("ActivationFlag = 1", _b.SqlOutput);
+
+            _b.Rows("customer_Product_KYC", "Cnt:int", "0");
+            (status, body) = Post("CustomerAccount", "CheckSSIAndKYCForAccountVerification", "{\"Flag\":\"KYC\",\"CustomerID\":\"501\",\"EntityId\":\"3\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<Cnt>0<", body);
+            Assert.Contains("AND WORSE_YN = 'Y'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DB_Get_PelroRio_AH_NameDetails_LooksTheHolderUpAcrossOrWithinTheEntity()
+        {
+            _b.Rows("Account_Holder", "AH_Id,AH_Name,AH_Verified_YN_Flag", "77,Mr ACME,Y");
+            var (status, body) = Post("CustomerAccount", "DB_Get_PelroRio_AH_NameDetails", "{\"strUseUniqueCINAcrossEntities\":\"yes\",\"I_docType\":\" PP \",\"I_docId\":\"X1\",\"Entity_Id\":\"3\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Mr ACME<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where Identity_Doc_Id = @docType", sql);
+            Assert.Contains("@docType=PP", sql);
+
+            (status, body) = Post("CustomerAccount", "DB_Get_PelroRio_AH_NameDetails", "{\"strUseUniqueCINAcrossEntities\":\"NO\",\"I_docType\":\"1\",\"I_docId\":\"X1\",\"Entity_Id\":\"3\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("And AH_Entity_Id = @Entity_Id", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_AhAdditionalFields_ReadsTheCustomersOptionalFieldsOrTheAccountHolders()
+        {
+            _b.Rows("CUSTOMER_OPTIONAL_FIELDS", "AH_Tax_ID,AH_ID", "T1,501");
+            _b.Rows("Account_Holder", "AH_Tax_ID,AH_ID", "T2,77");
+
+            var (status, body) = Post("CustomerAccount", "Get_AhAdditionalFields", "{\"I_CustomerID\":\"501\",\"AH_ID\":\"\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">T1<", body);
+            Assert.Contains("@I_CustomerID=501", _b.SqlOutput);
+
+            (status, body) = Post("CustomerAccount", "Get_AhAdditionalFields", "{\"I_CustomerID\":\"\",\"AH_ID\":\"77\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">T2<", body);
+            Assert.Contains("WHERE AH.AH_ID = @I_CustomerID", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_RM_Group_RMNames_LRC_ReadsGroupBasedOrLoginMappedRMs()
+        {
+            _b.Settings("EnableGroupBasedMapping,Y,3,N");
+            _b.Rows("LRC_List_RM_From_Login_Group_Based", "DealerName,DealerId:bigint", "Ravi,4");
+            var (status, body) = Post("CustomerAccount", "Get_RM_Group_RMNames_LRC", "{\"Entity_Id\":3,\"strLoginID\":\"U1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Ravi<", body);
+            Assert.Contains("@strLoginID=U1", _b.SqlOutput);
+
+            _b.Settings("EnableGroupBasedMapping,N,3,N");
+            _b.Rows("DealerDetails", "DealerName,DealerId:bigint", "Mona,5");
+            (status, body) = Post("CustomerAccount", "Get_RM_Group_RMNames_LRC", "{\"Entity_Id\":3,\"strLoginID\":\"U1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Mona<", body);
+            Assert.Contains("Login_RM_Map", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Read_CustomerID_Name_AddsTheGivenConditionAndDropsConsolCustomers()
+        {
+            _b.Rows("CustomerDetails", "CustomerID:bigint,CustomerName", "501,ACME", "502,Other");
+
+            var (status, body) = Post("CustomerAccount", "Read_CustomerID_Name", "{\"LoginID\":\"U1\",\"EntityID\":\"3\",\"WhereCondition\":\"CustomerID=501\",\"ConsolCondition\":\"yes\",\"LoadAllCustomers\":\"Y\",\"CustomerLRCCheck\":\"N\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ACME<", body);
+            Assert.DoesNotContain(">Other<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SELECT CustomerID,CustomerName,PrintName,CustomerType FROM", sql);
+            Assert.Contains("AND CustomerType <> 'CONSOL'", sql);
+        }
+
+        [Fact]
+        public void Get_ACType_By_Visibility_Bitmap_ReadsTheOldLookupOrTheEntitysTypesLessRestrictedOnes()
+        {
+            _b.Settings("ACCodeSource,OLD,3,NEW", "AllowSpecialProcessingForMetalsInDCD,N,3,N");
+            _b.Rows("AttAcc_Lookup", "LookupID:bigint,AC_Type_Code", "9,CASH");
+            var (status, body) = Post("CustomerAccount", "Get_ACType_By_Visibility_Bitmap", "{\"VisibilityPattern\":\"1%\",\"EntityID\":3,\"RestrictionCode\":\"\",\"IsMultiEntityEnabled\":true}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">CASH<", body);
+            Assert.Contains("@VisibilityPattern=1%", _b.SqlOutput);
+
+            _b.Settings("ACCodeSource,NEW,3,NEW", "AllowSpecialProcessingForMetalsInDCD,N,3,N");
+            _b.Rows("ACTypeDefinition", "AC_Type_Code", "GOLD");
+            (status, body) = Post("CustomerAccount", "Get_ACType_By_Visibility_Bitmap", "{\"VisibilityPattern\":\"1%\",\"EntityID\":3,\"RestrictionCode\":\"R1\",\"IsMultiEntityEnabled\":true}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">GOLD<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Entity_ID = @EntityID  AND", sql);
+            Assert.Contains("AND PRM_Entity_ID = @EntityID", sql);
+            Assert.Contains("@RestrictionCode=R1", sql);
+        }
+
+        [Fact]
+        public void Read_SI_Details_FiltersOnTheGivenVerificationAndDirection()
+        {
+            _b.Rows("SSIDefinition", "InstructionID:bigint,SICurrency", "7,USD");
+
+            var (status, body) = Post("CustomerAccount", "Read_SI_Details", "{\"CustomerID\":\"501\",\"VerifiedYN\":\"n\",\"Currency\":\"ALL\",\"Product\":\"\",\"Direction\":\" cash credit \",\"CustomerDetails\":{\"Verified_YN\":true},\"EntityID\":3}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<InstructionID>7<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("OR ISNULL(Verified_YN, '') = ''", sql);
+            Assert.Contains("AND Direction='Pay'", sql);
+            Assert.DoesNotContain("SICurrency=@Currency", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupMappings_MapTheCustomerToEachFoundGroupOrAnswerFalse()
+        {
+            _b.Rows("CustomerGroup_Industry_Map", "CustomerGroup", "G1", "G2");
+            var (status, body) = Post("CustomerAccount", "CustomerGroupMappingBasedOnAllocationCode", "{\"CustomerID\":\"501\",\"CustName\":\"ACME\",\"AlocCode\":\"1234567\",\"GlobalServerDate\":\"\\/Date(1767225600000)\\/\",\"Created_By\":\"U1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@CustomerGroup=G1", sql);
+            Assert.Contains("@CustomerGroup=G2", sql);
+
+            _b.Rows("Customer_Segment", "Group_Name");
+            (status, body) = Post("CustomerAccount", "CustomerMapToMassMarketCustomerGroup", "{\"CustomerID\":\"501\",\"CustName\":\"ACME\",\"GlobalServerDate\":\"\\/Date(1767225600000)\\/\",\"Created_By\":\"U1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">false<", body);
+        }
+
+        [Fact]
+        public void DB_Insert_Update_Issuer_Details_SCA_Aggrement_UpdatesKnownIssuersInsertsNewOnesAndDropsTheRest()
+        {
+            // DB_Insert_Update_Issuer_Details_SCAAgg does no work and answers false.
+            _b.Rows("Customer_Issuer_Map", "Issuer_Id", "I1");
+            string json = "{\"I_oCustomer\":{\"CustomerID\":501,\"AccountNote\":\"AN\",\"oIssuer\":[{\"Issuer_Id\":\"I1\",\"Agreement_Date\":\"01-Jan-2026\",\"Active_YN\":\"Y\"},{\"Issuer_Id\":\"I2\",\"Entity_ID\":\"3\"}]},\"oCIssuer\":null}";
+
+            var (status, body) = Post("CustomerAccount", "DB_Insert_Update_Issuer_Details_SCA_Aggrement", json);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET Agreement_Date ='01-Jan-2026',SCA_Agreement_Date = NULL,SCA_Active_YN = NULL,Active_YN='Y',AccountNote='AN'", sql);
+            Assert.Contains("VALUES ('501','AN','I2',NULL,NULL,NULL,NULL,'3')", sql);
+            Assert.Contains("Issuer_Id NOT IN('I1','I2')", sql);
+            Assert.Contains(">false<", Post("CustomerAccount", "DB_Insert_Update_Issuer_Details_SCAAgg", json).Item2);
+        }
+
+        [Fact]
+        public void InsertUpdate_Customer_Optional_Fields_ReplacesTheCustomersRow()
+        {
+            var (status, body) = Post("CustomerAccount", "InsertUpdate_Customer_Optional_Fields", "{\"AdditionalFields\":[{\"AH_ID\":\"501\",\"AH_Doc_Type\":\"PP\",\"AH_Doc_ID\":\"X1\",\"AH_Registration_Date\":\"\\/Date(1767225600000)\\/\",\"AH_Tax_ID\":\"T1\"}],\"IUType\":\"I\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CUSTOMER_OPTIONAL_FIELDS WHERE CustomerId=@CustomerId", sql);
+            Assert.Contains("@CustomerId=501 @AH_Doc_Type=PP @AH_Doc_ID=X1", sql);
+        }
+
+        private const string RelCust = "{\"CustomerID\":501,\"Customer_Entity_Id\":3,\"BookName\":\"B1\",\"CustomerType\":\"INDIVIDUAL\",\"CustomerStatus\":\"\",\"ExternalKey\":\"PP\",\"ExternalId\":\"X1\",\"SMS1\":\"S\",\"CreditRating1\":\"1\",\"SMS2\":\"\",\"CreditRating2\":\"\",\"JAH_ID_Type3\":\"\",\"JAH_ID_No3\":\"\",\"JAH_ID_Type4\":\"\",\"JAH_ID_No4\":\"\",\"JAH_ID_Type5\":\"\",\"JAH_ID_No5\":\"\""
+            + ",\"External_Id_1\":\"X1\",\"External_Id_2\":\"Y2\",\"External_Id_3\":\"\",\"External_Id_4\":\"\",\"External_Id_5\":\"\",\"External_Id_6\":\"\",\"External_Id_7\":\"\",\"External_Id_8\":\"\"}";
+        private const string RelHeader = "CustomerId,ExternalKey,ExternalId,SMS1,CreditRating1,SMS2,CreditRating2,JAH_ID_Type3,JAH_ID_No3,JAH_ID_Type4,JAH_ID_No4,JAH_ID_Type5,JAH_ID_No5,CustomerStatus,BookName";
+
+        private void RelSettings()
+        {
+            _b.Settings("UseUniqueCINAcrossEntities,N,3,N", "FilterWithinEntityBasedOn,N,3,N", "CheckCustTypeInAccountNameValidation,N,3,N");
+        }
+
+        [Fact]
+        public void IsRelationShipExist_FindsAnotherCustomerHoldingTheFirstIdButNotTheCustomerItself()
+        {
+            RelSettings();
+            _b.Rows("Customerdetails", RelHeader, "777,PP,X1,,,,,,,,,,,,B1");
+            var (status, body) = Post("CustomerAccount", "IsRelationShipExist", "{\"BlnNewAC\":true,\"CustManager\":" + RelCust + "}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<RelStatus>true<", body);
+            Assert.Contains("@CINs='PPX1','S1'", _b.SqlOutput);
+
+            _b.Rows("Customerdetails", RelHeader, "501,PP,X1,,,,,,,,,,,,B1");
+            Assert.Contains("<RelStatus>false<", Post("CustomerAccount", "IsRelationShipExist", "{\"BlnNewAC\":true,\"CustManager\":" + RelCust + "}").Item2);
+        }
+
+        [Fact]
+        public void IC_Based_Account_RelationShip_Exist_NeedsEveryIdPairOnOneRow()
+        {
+            RelSettings();
+            _b.Rows("Customerdetails", RelHeader, "777,pp,x1,S,1,,,,,,,,,,");
+            var (status, body) = Post("CustomerAccount", "IC_Based_Account_RelationShip_Exist", RelCust);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<RelStatus>true<", body);
+
+            _b.Rows("Customerdetails", RelHeader, "777,PP,X1,,,,,,,,,,,,");
+            Assert.Contains("<RelStatus>false<", Post("CustomerAccount", "IC_Based_Account_RelationShip_Exist", RelCust).Item2);
+        }
+
+        [Fact]
+        public void OCIS_Based_Account_Relationship_Exist_MatchesTheExternalIdsOfOneRow()
+        {
+            RelSettings();
+            const string header = "CDM_Customer_Id,CDM_External_ID_1,CDM_External_ID_2,CDM_External_ID_3,CDM_External_ID_4,CDM_External_ID_5";
+            _b.Rows("Customerdetails_Misc", header, "777,X1,Y2,,,");
+            var (status, body) = Post("CustomerAccount", "OCIS_Based_Account_Relationship_Exist", RelCust);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<RelStatus>true<", body);
+            Assert.Contains("@CINs=X1,Y2", _b.SqlOutput);
+
+            _b.Rows("Customerdetails_Misc", header, "777,X1,Z9,,,");
+            Assert.Contains("<RelStatus>false<", Post("CustomerAccount", "OCIS_Based_Account_Relationship_Exist", RelCust).Item2);
+        }
+
+        [Fact]
+        public void sendReceiveRequestString_SendsTheRequestWithItsLengthAndAnswersTheReplyLessItsCode()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            _b.Settings("ServerIPAddress,127.0.0.1,3,", "ServerPortNumber," + port + ",3,", "OnlineCIFSystem,ISO,3,");
+            var received = new byte[100];
+            var server = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    stream.Read(received, 0, received.Length);
+                    byte[] reply = System.Text.Encoding.ASCII.GetBytes("00 ACCEPTED");
+                    stream.Write(reply, 0, reply.Length);
+                }
+            });
+
+            var (status, body) = Post("CustomerAccount", "sendReceiveRequestString", "[{\"strRequestString\":\"" + new string('R', 60) + "\",\"I_EntiyID\":\"3\",\"strHexaLen\":\"A\"}]");
+            server.Wait(5000);
+            listener.Stop();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<strResponseString>ACCEPTED<", body);
+            Assert.Equal((byte)'A', received[51]);
+        }
     }
 }
