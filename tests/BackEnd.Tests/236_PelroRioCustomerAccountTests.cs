@@ -451,7 +451,7 @@ namespace BackEnd.Tests
         [Fact]
         public void Get_Mapped_BookGroup_AND_BookNames_AnswersTheEntitysMappedBooks()
         {
-            // Family: CustomerAccount reads of one SELECT returning its rows: Get_Mapped_BookGroup_AND_BookNames DB_Get_AH_ID_BY_AH_Doc_ID DB_Get_AH_ID_Details Get_RM_Group_RMNames Get_Customer_Definition_Locale Get_Issuer_Details DB_Get_ContactDetails fillelicustomeraccount
+            // Family: CustomerAccount reads of one SELECT returning its rows: Get_Mapped_BookGroup_AND_BookNames DB_Get_AH_ID_BY_AH_Doc_ID DB_Get_AH_ID_Details Get_RM_Group_RMNames Get_Customer_Definition_Locale Get_Issuer_Details DB_Get_ContactDetails
             _b.Rows("Book_Group_Details", "Book_Group_Name,BookName", "Metals,Gold Book");
 
             var (status, body) = Post("CustomerAccount", "Get_Mapped_BookGroup_AND_BookNames", "3");
