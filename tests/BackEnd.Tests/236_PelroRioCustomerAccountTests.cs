@@ -62,6 +62,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void fillelicustomeraccount_ChecksThenReadsTheCustomersOfTheAccount()
+        {
+            _b.Rows("CustomerDetails", "CustomerID:bigint,CustomerName", "501,Ann Lee");
+
+            var (status, body) = Post("CustomerAccount", "fillelicustomeraccount", "\"ELI-1\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Ann Lee", body);
+            Assert.Matches("(?s)CDM_AIO_Account_No = @eliaccno.*@eliaccno=ELI-1.*CDM_AIO_Account_No = @eliaccno.*@eliaccno=ELI-1", _b.SqlOutput);
+        }
+
+        [Fact]
         public void DB_Read_ALL_Acc_Nos_FiltersOnlyOnTheGivenCurrencyAndType()
         {
             _b.Rows("SSI_Info", "AccNo", "ACC-7", "ACC-8");

@@ -477,7 +477,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 {
                     // A matching account may have several CustomerDetails_Misc rows, and each one
                     // gives a row. No match gives an empty table, not null.
-                    return oConn.GetDataTable(SQL.ToString(), dbPara);
+                    return oConn.GetDataTable(SQL.ToString(), new[] { oConn.GetINParameter("@eliaccno", eliaccno.ToString(), DbType.String) });
                 }
                 else
                     return null;
