@@ -44,7 +44,8 @@ namespace BackEnd.Tests
                     "2,PPSIM,EQ,PELRORIO,LP121,,BOTH,,,7,SIM",
                     "3,PPFXD,FXD,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
                     "4,PPEM,EQC,PELRORIO,LP121,,BOTH,," + config + ",7,EM",
-                    "5,PPFXC,FXC,PELRORIO,LP121,,BOTH,," + config + ",7,FF");
+                    "5,PPFXC,FXC,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
+                    "6,PPFXI,FXC,PELRORIO,LP121,,BOTH,,,7,INT");
                 _b.Settings();
                 Call("FIXRFS", "IFIXRFS", "InitializeFIXConnection", "");
             }
@@ -331,6 +332,38 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("usp_Get_FX_Pending_Price_Order_Details_WithLP_ID_RFS @RFQ_ID=C121C @PriceProvider_ID=PPFXC @ExternalQuoteID=X1", _b.SqlOutput);
             Assert.Null(Sent("131=C121C|"));
+        }
+
+        // EURUSD spot bid as given, swap points 20/25 at 30 days and 40/50 at 60 days (point shift 4): what 122's rates library prices from.
+        private void FXMarket(string bid)
+        {
+            _b.Rows("CrossDef", "PairID:bigint,PairCode,RateDecimalPlaces:decimal,PointShift:decimal,Asset1,Asset2,Left_USD_Pair,Right_USD_Pair,Bid_Calculation_Method,Ask_Calculation_Method,FX_Swap_DecimalRate:decimal",
+                "1,EURUSD,4,4,EUR,USD,EURUSD,GBPUSD,LBDRA,LADRB,4");
+            _b.Rows("VW_FXSpotBidAskRate", "BidSpot:decimal,AskSpot:decimal", bid + "," + bid + "2");
+            _b.Rows("RatesSwapPoints", "CurrencyPair,TenorDays:int,BidSwapPoints:decimal,AskSwapPoints:decimal,PointShift:decimal,TenorCode", "EURUSD,30,20,25,4,1M", "EURUSD,60,40,50,4,2M");
+        }
+
+        [Fact]
+        public void PublishSpotRate_AndPublishSwapPoints_RepriceTheInternallyPricedRFQ()
+        {
+            _b.Settings();
+            FXMarket("1.1");
+            _b.Rows("usp_Get_FX_Pending_Price_RFQ_Details_WithLP_ID_RFS", "FR_RFQ_ID,FR_Entity_ID:bigint,FR_Deal_Product,FR_Deal_Pair,FR_Ccy1,FR_Quoted_Ccy,FR_Deal_Dir,FR_Login_ID,"
+                + "FX_opt_Soft_Tenor,FR_Trade_Date,FR_Spot_Date,FR_Value_Date,FR_Fixing_Date,FR_Future_Settlement_Date1,FR_QuoteExpiryTime",
+                "I121A,7,FXC,EURUSD,EUR,USD,BUY,u1,1M,2024-01-01,2024-01-03,2024-02-17,2024-02-15,2024-02-17,120");
+            // The INT session's RFQ is kept for the rebroadcasts, priced by the rates library and stored.
+            Call("FIXFXRFS", "IFIXFXRFS", "FXRFSRequest", "<RequestFromClient " + Dc + "><a:Direction>BUY</a:Direction><a:External_Quote_ID>X1</a:External_Quote_ID>"
+                + "<a:Price_Provider_ID>PPFXI</a:Price_Provider_ID><a:RFQ_ID>I121A</a:RFQ_ID><a:RFQ_Request_ID>I121AQ</a:RFQ_Request_ID></RequestFromClient>");
+            Assert.Contains("usp_FX_Internal_Price_Response_Details_RFS @RFQ_ID=I121A @Quote_Request_ID=I121A", WaitSql("@NearSpotRate=1.1"));
+
+            FXMarket("1.2");
+            var (status, body) = Call("FIXFXRFS", "IFIXFXRFS", "PublishSpotRate", "<RSpotRate " + Dc + "><a:Pair>EURUSD</a:Pair></RSpotRate>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("@NearSpotRate=1.2", WaitSql("@NearSpotRate=1.2"));
+
+            FXMarket("1.3");
+            Call("FIXFXRFS", "IFIXFXRFS", "PublishSwapPoints", "<RSwapPoints " + Dc + "><a:Currency>EUR</a:Currency></RSwapPoints>");
+            Assert.Contains("@NearSpotRate=1.3", WaitSql("@NearSpotRate=1.3"));
         }
     }
 }
