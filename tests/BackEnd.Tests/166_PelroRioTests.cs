@@ -515,5 +515,38 @@ namespace BackEnd.Tests
             Assert.Equal(10, Num(row[2]));
             Assert.InRange(Num(row[3]), Vanilla - 0.01, Vanilla + 0.01);
         }
+
+        // FX collars on EUR - USD, spot 100, the FXFP schedule above, notional in EUR and premium in USD (kept as priced).
+        private string Collar(string operation, string strikes, string product, string solveFor, string upfront = null, bool assetDef = true)
+        {
+            FXFPSchedule();
+            _b.Settings();
+            _b.Rows("RatesVolatilitySmile", "Pair,Maturity:int,25 Delta Put:decimal,ATM Vol:decimal,25 Delta Call:decimal", "EUR - USD,30,10,10,10", "EUR - USD,365,10,10,10");
+            _b.Rows("RatesYieldCurve", "YCCurrency,tenor:int,YCRateMid:decimal,YCRateAsk:decimal,YCRateBid:decimal", "EUR,1,0,0,0", "EUR,3650,0,0,0", "USD,1,0,0,0", "USD,3650,0,0,0");
+            if (assetDef) _b.Rows("AssetDef", "Code,YearBasisShortTerm:int", "EUR,365", "USD,365");
+            _b.Rows("CrossDef", "Code,PointShift:int", "EUR - USD,4");
+            string ns = "http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Maths";
+            string[] fields = { "EntityID", "0", "NotionalPerFix", "100", "ProductType", product, "SoftTenorCode", "4M", "assetPair", "EUR - USD", "buySell", "Buy",
+                "currentDate", "13-Dec-2026", "fixingFrequency", "MONTHLY", "no_of_Fixings", "3", "notionalCurrency", "EUR", "premiumCurrency", "USD",
+                "settlementFrequency", "MONTHLY", "solveFor", solveFor, "spot", "100", "yearBasis", "365" };
+            string param = "objFXCollarRequest";
+            var (status, body) = _b.Soap(_b.Address(Part, "PelroRioMath"), "IPelroRioMath", operation,
+                "<" + param + " xmlns:a=\"" + ns + "\">" + Els(fields.Concat(strikes.Split(',')).Concat(upfront == null ? new string[0] : new[] { "Upfront", upfront }).ToArray()).Replace("<", "<a:").Replace("<a:/", "</a:") + "</" + param + ">");
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        // With no vol surface the vol query answers 0 for both legs: the legs are worth their intrinsic value (rates 0).
+        // Long collar: the 102 put less the 110 call, 2 a fixing; the short collar is the call less the put, -2.
+        [Fact]
+        public void FXCollarPricing_LongIsThePutLessTheCallAndShortTheOpposite()
+        {
+            string[] longCollar = Value(Collar("PelroRio_FXCollarPricing", "lowerStrike,102,upperStrike,110", "Collar (Long)", "").Replace("d4p1:", ""), "FXCollarPremium").Split(';');
+            string[] shortCollar = Value(Collar("PelroRio_FXCollarPricing", "lowerStrike,102,upperStrike,110", "Collar (Short)", "").Replace("d4p1:", ""), "FXCollarPremium").Split(';');
+
+            Assert.Equal(2, Num(longCollar[0]), 9);
+            Assert.Equal(-2, Num(shortCollar[0]), 9);
+            Assert.Contains("@settlementCcy=USD|EUR|USD", _b.SqlOutput);
+        }
     }
 }
