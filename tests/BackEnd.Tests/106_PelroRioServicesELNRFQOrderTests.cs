@@ -1,3 +1,7 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -268,6 +272,108 @@ namespace BackEnd.Tests
             Assert.Contains(">rm1@bank.test</string>", body);
             Assert.DoesNotContain("@bank.test", none);
             Assert.Contains("USP_GET_EMAILOF_LOGIN_USER @strLoginName=rm2", _b.SqlOutput);
+        }
+
+        // The Avaloq jobs send over 121's FIX services, whose sessions are read once a process: they use the session and
+        // acceptor that 121's tests set up (PPEQ), whose file log keeps each message sent.
+        private const string FixLog = "/tmp/x121-fix/FIX.4.4-PELRORIO-LP121.messages.log";
+        private static readonly string Run = (DateTime.UtcNow.Ticks / 10000000 % 100000000).ToString();
+
+        /// <summary>The logged outgoing FIX message that holds the text, waiting for it a while; null if none came.</summary>
+        private static string FixSent(string text, int waitMs = 15000)
+        {
+            for (var watch = Stopwatch.StartNew(); ; Thread.Sleep(100))
+            {
+                try
+                {
+                    using (var reader = new StreamReader(new FileStream(FixLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        for (string line; (line = reader.ReadLine()) != null;)
+                            if (line.Contains(" : OUT ") && line.Contains(text)) return line;
+                }
+                catch (IOException) { }
+                if (watch.ElapsedMilliseconds >= waitMs) return null;
+            }
+        }
+
+        [Fact]
+        public void SendAvaLoqRequest_StoresTheRequestAndSendsItsSuitabilityCheck_SkippedGroupsOnlyStoreIt()
+        {
+            new PelroRioServicesFIXTests(_b);
+            _b.Settings("PerformSuitabilityUsingFIXTOFIX,Y,0,N", "EQC_UserGroupsToSkipSuitability,staff,7,", "EQC_SendSuitabilityRequestYN,Y,7,N");
+            _b.Rows("usp_Get_EQC_Pending_Suitability_Request_Details_WithRFQId", "DownStream_PP_ID,ER_Entity_ID", "PPEQ,7");
+            string skip = "AS" + Run, send = "AV" + Run;
+
+            var (_, skipped) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/SendAvaLoqRequest", "{\"RfqID\":\"" + skip + "\",\"NoteMasterID\":\"N1\",\"HomeEntityID\":7,\"UserID\":\"u1\",\"GroupID\":\"Staff\"}");
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/SendAvaLoqRequest", "{\"RfqID\":\"" + send + "\",\"NoteMasterID\":\"N2\",\"HomeEntityID\":7,\"UserID\":\"u2\",\"GroupID\":\"rm\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true</boolean>", body);
+            Assert.Contains(">true</boolean>", skipped);
+            Assert.Contains("35=AJ|", FixSent("131=" + send + "|"));
+            Assert.Null(FixSent("131=" + skip + "|", 0));
+            Assert.Contains("usp_Insert_Suitability_Request @RfqID=" + skip + " @NoteMasterID=N1 @UserID=u1", _b.SqlOutput);
+            Assert.Contains("usp_Insert_Suitability_Request @RfqID=" + send + " @NoteMasterID=N2 @UserID=u2", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PerformReprice_AcknowledgesTheStillValidQuoteAndRequestsTheNewRFQsPrice()
+        {
+            new PelroRioServicesFIXTests(_b);
+            string old = "RP" + Run, repriced = (100000000 + long.Parse(Run) % 900000000).ToString();
+            _b.Settings("PerformSuitabilityUsingFIXTOFIX,Y,0,N", "EQC_SendAvaloqRequestYN,Y,7,N", "PerformEQCUsingFIXTOFIX,Y,0,N");
+            _b.Rows("fn_Get_Config_Value", "Value", "NO");
+            _b.Rows("usp_Insert_RFQ_For_Reprice", "RepricedRFQID:int", repriced);
+            _b.Rows("usp_GET_New_RFQID_Details", "OldQuoteValidity,PP_ID,Product,NewRFQID", "QuoteValid,PPEQ,ELN," + repriced);
+            _b.Rows("usp_Get_EntityID_from_RFQID", "EntityID:bigint", "7");
+            _b.Rows("usp_Get_EQC_Pending_Suitability_Request_Details_WithRFQId", "DownStream_PP_ID,ER_Entity_ID", "PPEQ,7");
+            foreach (string proc in new[] { "usp_Get_ELN_RFQ_Data_fixtofix", "usp_Get_All_Pending_RFQ_To_XML_fixtofix" })
+                _b.Rows(proc, "ER_QuoteRequestId,ER_PP_ID,ER_Entity_ID,ER_Type", repriced + ",PPEQ,7,ELN");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/PerformReprice", "{\"RfqID\":\"" + old + "\",\"noteMasterID\":\"N7\",\"createdBy\":\"rm7\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true</boolean>", body);
+            Assert.Contains("35=8|", FixSent("131=" + old + "|"));
+            Assert.Contains("35=R|", FixSent("131=" + repriced + "|"));
+            Assert.Contains("usp_Insert_RFQ_For_Reprice @RFQID=" + old + " @NoteMasterID=N7", _b.SqlOutput);
+            Assert.Contains("@NewRFQ_ID=" + repriced + " @OldRFQ_ID=" + old, _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SendRestateDetailsToAvaloq_UploadsTheTermSheetAcknowledgesAndMovesTheQueue_AMismatchOnlyMovesIt()
+        {
+            new PelroRioServicesFIXTests(_b);
+            string rfq = "RS" + Run, mismatched = "RM" + Run, file = Path.GetTempFileName(), remote = Path.Combine(SftpServer.Folder, "TS_" + rfq);
+            File.WriteAllText(file, "term sheet " + rfq);
+            _b.Settings("Perform_Avaloq_Termsheet_Upload,Y,7,N", "EQC_AllowedPayoffsForAvaloqTermsheetSFTP,RC,7,", "PerformSuitabilityUsingFIXTOFIX,Y,0,N", "EQC_SendAvaloqRequestYN,Y,7,N");
+            _b.Rows("CheckScheduleMismatch_Wrapper", "Result", "MATCH");
+            _b.Rows("usp_Get_EntityID_from_RFQID", "EntityID:bigint", "7");
+            _b.Rows("USP_Perform_SFTP_YN", "PerformSFTP:bit", "1");
+            _b.Rows("usp_Get_Payoff_From_RFQID", "Payoff", "rc");
+            _b.Rows("usp_Get_Avaloq_SFTP_FileLocation", "FileLocation", file);
+            _b.Rows("usp_Get_Avaloq_SFTP_FileName", "Filename", "TS_" + rfq);
+            _b.Rows("Common_Data", "Data_Type,Data_Value", "EQC_Avaloq_SFTP_HostName," + SftpServer.Host, "EQC_Avaloq_SFTP_Username," + SftpServer.User,
+                "EQC_Avaloq_SFTP_Password," + SftpServer.Password, "EQC_Avaloq_SFTP_SshPrivateKeyPath,\"\"", "EQC_Avaloq_SFTP_PrivateKeyPassphrase,\"\"",
+                "EQC_Avaloq_SFTP_SshHostKeyFingerprint," + SftpServer.Fingerprint());
+            _b.Rows("Config_Settings", "Setting_Name,Default_Value", "Set_Avaloq_SFTP_Password,YES");
+            _b.Rows("usp_Get_EQC_Pending_Suitability_Request_Details_WithRFQId", "DownStream_PP_ID,ER_Entity_ID", "PPEQ,7");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/SendRestateDetailsToAvaloq", "\"" + rfq + "\"");
+            _b.Rows("CheckScheduleMismatch_Wrapper", "Result", "MISMATCH");
+            var (_, mismatch) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/SendRestateDetailsToAvaloq", "\"" + mismatched + "\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true</boolean>", body);
+            Assert.Equal("term sheet " + rfq, File.ReadAllText(remote));
+            Assert.Contains("35=8|", FixSent("131=" + rfq + "|"));
+            Assert.Contains(">false</boolean>", mismatch);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Update_Avaloq_Execution_Status @RFQ_ID=" + rfq + " @MessageType=RESTATE", sql);
+            Assert.Contains("USP_PUSH_NEXT_Wrapper_RestateMessage @RFQID=" + rfq, sql);
+            Assert.Contains("USP_PUSH_NEXT_Wrapper_RestateMessage @RFQID=" + mismatched, sql);
+            Assert.DoesNotContain("@RFQ_ID=" + mismatched + " @MessageType", sql);
+            File.Delete(file);
+            File.Delete(remote);
         }
     }
 }
