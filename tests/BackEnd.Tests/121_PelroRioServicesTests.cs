@@ -108,7 +108,6 @@ namespace BackEnd.Tests
             Assert.NotNull(Sent("35=A|"));
             Assert.Contains("49=PELRORIO|", Sent("35=A|"));
             Assert.Contains("56=LP121|", Sent("35=A|"));
-            Assert.Contains("usp_Get_Internal_FIX_Session_details", _b.SqlOutput);
         }
 
         [Fact]

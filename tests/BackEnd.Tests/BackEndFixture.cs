@@ -113,9 +113,10 @@ namespace BackEnd.Tests
             File.WriteAllLines(Path.Combine(DataFolder, name + ".csv"), lines);
         }
 
-        /// <summary>Drops the rows that a test wrote, keeping the fixture's own, so that the next test starts from none.</summary>
+        /// <summary>Drops the rows that a test wrote, keeping the fixture's own, and what the stand-in printed, so that the next test starts from none.</summary>
         public void ClearRows()
         {
+            lock (_sqlOutput) _sqlOutput.Clear();
             foreach (string file in Directory.GetFiles(DataFolder, "*.csv").Where(f => !Path.GetFileName(f).Equals("PelroRioLoginTable.csv", StringComparison.OrdinalIgnoreCase)))
             {
                 File.Delete(file);
@@ -196,7 +197,7 @@ namespace BackEnd.Tests
     {
     }
 
-    /// <summary>After each test of the collection, the rows it wrote go (a test class's constructor writes its own again).</summary>
+    /// <summary>After each test of the collection, the rows it wrote and the requests it made go (a test class's constructor writes its own again).</summary>
     public sealed class ClearRowsAfterTestAttribute : Xunit.Sdk.BeforeAfterTestAttribute
     {
         public override void After(System.Reflection.MethodInfo methodUnderTest)
