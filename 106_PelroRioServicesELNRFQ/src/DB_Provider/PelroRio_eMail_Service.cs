@@ -309,7 +309,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                         oImageDetailsDT = oImageDetails.ToDataTable<MailImageDetailsDC>();
                         foreach (DataRow oImageRow in oImageDetailsDT.Rows)
                         {
-                            object imgID = oImageRow["imageID"];
+                            dynamic imgID = oImageRow["imageID"];
                             dynamic imgattachment = new Attachment(oImageRow["imagePath"].ToString());
                             // ContentId is what the HTML body refers to through "cid:" references.
                             // A body whose reference does not match an imageID shows a broken
@@ -557,7 +557,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                     oImageDetailsDT = oImageDetails.ToDataTable<MailImageDetailsDC>();
                     foreach (DataRow oImageRow in oImageDetailsDT.Rows)
                     {
-                        object imgID = oImageRow["imageID"];
+                        dynamic imgID = oImageRow["imageID"];
                         dynamic imgattachment = new Attachment(oImageRow["imagePath"].ToString());
                         imgattachment.ContentId = imgID;
                         imgattachment.ContentDisposition.Inline = true;
