@@ -517,7 +517,7 @@ namespace BackEnd.Tests
         }
 
         // FX collars on EUR - USD, spot 100, the FXFP schedule above, notional in EUR and premium in USD (kept as priced).
-        private string Collar(string operation, string strikes, string product, string solveFor, string upfront = null, bool assetDef = true)
+        private string Collar(string operation, string strikes, string product, string solveFor, string upfront = null, bool assetDef = true, bool vols = false)
         {
             FXFPSchedule();
             _b.Settings();
@@ -525,6 +525,18 @@ namespace BackEnd.Tests
             _b.Rows("RatesYieldCurve", "YCCurrency,tenor:int,YCRateMid:decimal,YCRateAsk:decimal,YCRateBid:decimal", "EUR,1,0,0,0", "EUR,3650,0,0,0", "USD,1,0,0,0", "USD,3650,0,0,0");
             if (assetDef) _b.Rows("AssetDef", "Code,YearBasisShortTerm:int", "EUR,365", "USD,365");
             _b.Rows("CrossDef", "Code,PointShift:int", "EUR - USD,4");
+            if (vols)
+            {
+                // The vol query's rows and settings of 271's test: a flat 10 ATM surface, and 0% rates.
+                _b.Settings("GetVolSourceMode,TRADER,0,", "IRMethodToUseForInterpolation,LINEAR,0,", "VolTypeToUseForInterpolation,LINEAR,0,");
+                _b.Rows("ASSETDEF", "Code,DECIMALRATE:decimal,RATEINTERPOLATIONBASIS,USDBASIS:decimal,YearBasisShortTerm:int", "EUR,2,DEPO,360,365", "USD,2,DEPO,360,365");
+                _b.Rows("RatesYieldCurve", "YCCURRENCY,QUOTED_USD_IR_DAYS:int,BID_USD_IR:decimal,ASK_USD_IR:decimal,MID_USD_IR:decimal,YCTenorDays:int,YCRATEMID:decimal",
+                    "USD,30,0,0,0,30,0", "USD,365,0,0,0,365,0");
+                _b.Rows("CrossDef", "Interpolation_Method,Code,Delta_Reference_Ccy,Source_Smile_Input_Term,Source_Delta_Type_Term,Source_ATM_Type_Term,PointShift:int",
+                    "LINEAR,EUR - USD,EUR,Non Prem Adj,Spot Delta,ATM Fwd,4");
+                _b.Rows("VolatilitySurface", "RCount:int,Pair,Maturity:decimal,SoftMaturity,s10dC:decimal,s25dC:decimal,ATM:decimal,s25dP:decimal,s10dP:decimal,Misc1,Premium_Spread_PC_Bid:decimal,Premium_Spread_PC_Ask:decimal,Premium_Spread_To_Use,cmpResult:int",
+                    "3,EUR - USD,30,1M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,91,3M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,365,1Y,0,0,10,0,0,,0,0,0,0");
+            }
             string ns = "http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Maths";
             string[] fields = { "EntityID", "0", "NotionalPerFix", "100", "ProductType", product, "SoftTenorCode", "4M", "assetPair", "EUR - USD", "buySell", "Buy",
                 "currentDate", "13-Dec-2026", "fixingFrequency", "MONTHLY", "no_of_Fixings", "3", "notionalCurrency", "EUR", "premiumCurrency", "USD",
@@ -547,6 +559,33 @@ namespace BackEnd.Tests
             Assert.Equal(2, Num(longCollar[0]), 9);
             Assert.Equal(-2, Num(shortCollar[0]), 9);
             Assert.Contains("@settlementCcy=USD|EUR|USD", _b.SqlOutput);
+        }
+
+        // Black-Scholes with no rates, vol 10%, spot 100, tenor in years.
+        private static double BsPut(double k, double t) => k * N(-(Math.Log(100 / k) - 0.005 * t) / (0.1 * Math.Sqrt(t))) - 100 * N(-(Math.Log(100 / k) + 0.005 * t) / (0.1 * Math.Sqrt(t)));
+        private static double BsCollar(double t) => BsPut(102, t) - (BsPut(110, t) + 100 - 110);
+
+        private string CollarPrice(string lower) =>
+            Value(Collar("PelroRio_FXCollarPricing", "lowerStrike," + lower + ",upperStrike,110", "Collar (Long)", "", vols: true).Replace("d4p1:", ""), "FXCollarPremium").Split(';')[0];
+
+        // On a flat 10% vol the long collar is the average of its fixings' put less call: above the no-vol test's 2, and
+        // between the values at one month and four months (the three monthly fixings lie between).
+        [Fact]
+        public void FXCollarPricing_WithAFlatVol_IsTheBlackScholesPutLessCallOfTheFixings()
+        {
+            double premium = Num(CollarPrice("102"));
+            Assert.InRange(premium, BsCollar(30 / 365.0), BsCollar(125 / 365.0));
+            Assert.True(premium > 2.1, premium.ToString());
+        }
+
+        // The backsolve finds the lower strike whose collar (upper strike 110) prices to the upfront, on a 0.1 grid below spot.
+        [Fact]
+        public void FXCollarBackSolve_FindsTheLowerStrikeOfTheUpfront()
+        {
+            string upfront = CollarPrice("97");
+            string[] result = Value(Collar("PelroRio_FXCollarBackSolve", "UpperorLowerStrike,110", "Collar (Long)", "Lower Strike", upfront, vols: true).Replace("d4p1:", ""), "FXCollarBackSolve").Split(';');
+
+            Assert.InRange(Num(result[0]), 96.95, 97.05);
         }
     }
 }
