@@ -568,14 +568,13 @@ namespace BackEnd.Tests
         private string CollarPrice(string lower) =>
             Value(Collar("PelroRio_FXCollarPricing", "lowerStrike," + lower + ",upperStrike,110", "Collar (Long)", "", vols: true).Replace("d4p1:", ""), "FXCollarPremium").Split(';')[0];
 
-        // On a flat 10% vol the long collar is the average of its fixings' put less call: above the no-vol test's 2, and
-        // between the values at one month and four months (the three monthly fixings lie between).
+        // On a flat 10% vol the long collar is the average of its fixings' put less call (fixings 15 Feb, 15 Mar and
+        // 15 Apr 2027: 64, 92 and 123 days from 13 Dec 2026), 3.1067 against the no-vol test's 2.
         [Fact]
         public void FXCollarPricing_WithAFlatVol_IsTheBlackScholesPutLessCallOfTheFixings()
         {
             double premium = Num(CollarPrice("102"));
-            Assert.InRange(premium, BsCollar(30 / 365.0), BsCollar(125 / 365.0));
-            Assert.True(premium > 2.1, premium.ToString());
+            Assert.Equal((BsCollar(64 / 365.0) + BsCollar(92 / 365.0) + BsCollar(123 / 365.0)) / 3, premium, 9);
         }
 
         // The backsolve finds the lower strike whose collar (upper strike 110) prices to the upfront, on a 0.1 grid below spot.
