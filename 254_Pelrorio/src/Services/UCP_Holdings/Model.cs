@@ -585,8 +585,9 @@ namespace PelroRio.Services.UCP_Holdings
                 StrSql.AppendLine("Select asset FROM ");
                 StrSql.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..note_Master WITH (NOLOCK)");
                 StrSql.AppendLine("WHERE Note_Master_Id = @NMid");
+                dt = oConn.GetDataTable(StrSql.ToString(), objPrm);
 
-                return oConn.GetDataTable(StrSql.ToString(), objPrm);
+                return dt;
             }
             catch (Exception ex)
             {
