@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -275,25 +273,8 @@ namespace BackEnd.Tests
         }
 
         // The Avaloq jobs send over 121's FIX services, whose sessions are read once a process: they use the session and
-        // acceptor that 121's tests set up (PPEQ), whose file log keeps each message sent.
-        private const string FixLog = "/tmp/x121-fix/FIX.4.4-PELRORIO-LP121.messages.log";
+        // acceptor that 121's tests set up (PPEQ), and what that acceptor received.
         private static readonly string Run = (DateTime.UtcNow.Ticks / 10000000 % 100000000).ToString();
-
-        /// <summary>The logged outgoing FIX message that holds the text, waiting for it a while; null if none came.</summary>
-        private static string FixSent(string text, int waitMs = 15000)
-        {
-            for (var watch = Stopwatch.StartNew(); ; Thread.Sleep(100))
-            {
-                try
-                {
-                    using (var reader = new StreamReader(new FileStream(FixLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                        for (string line; (line = reader.ReadLine()) != null;)
-                            if (line.Contains(" : OUT ") && line.Contains(text)) return line;
-                }
-                catch (IOException) { }
-                if (watch.ElapsedMilliseconds >= waitMs) return null;
-            }
-        }
 
         [Fact]
         public void SendAvaLoqRequest_StoresTheRequestAndSendsItsSuitabilityCheck_SkippedGroupsOnlyStoreIt()
@@ -309,8 +290,8 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains(">true</boolean>", body);
             Assert.Contains(">true</boolean>", skipped);
-            Assert.Contains("35=AJ|", FixSent("131=" + send + "|"));
-            Assert.Null(FixSent("131=" + skip + "|", 0));
+            Assert.Contains("35=AJ|", PelroRioServicesFIXTests.Sent("131=" + send + "|"));
+            Assert.Null(PelroRioServicesFIXTests.Sent("131=" + skip + "|", 0));
             Assert.Contains("usp_Insert_Suitability_Request @RfqID=" + skip + " @NoteMasterID=N1 @UserID=u1", _b.SqlOutput);
             Assert.Contains("usp_Insert_Suitability_Request @RfqID=" + send + " @NoteMasterID=N2 @UserID=u2", _b.SqlOutput);
         }
@@ -333,8 +314,8 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Assert.Contains(">true</boolean>", body);
-            Assert.Contains("35=8|", FixSent("131=" + old + "|"));
-            Assert.Contains("35=R|", FixSent("131=" + repriced + "|"));
+            Assert.Contains("35=8|", PelroRioServicesFIXTests.Sent("131=" + old + "|"));
+            Assert.Contains("35=R|", PelroRioServicesFIXTests.Sent("131=" + repriced + "|"));
             Assert.Contains("usp_Insert_RFQ_For_Reprice @RFQID=" + old + " @NoteMasterID=N7", _b.SqlOutput);
             Assert.Contains("@NewRFQ_ID=" + repriced + " @OldRFQ_ID=" + old, _b.SqlOutput);
         }
@@ -365,7 +346,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains(">true</boolean>", body);
             Assert.Equal("term sheet " + rfq, File.ReadAllText(remote));
-            Assert.Contains("35=8|", FixSent("131=" + rfq + "|"));
+            Assert.Contains("35=8|", PelroRioServicesFIXTests.Sent("131=" + rfq + "|"));
             Assert.Contains(">false</boolean>", mismatch);
             string sql = _b.SqlOutput;
             Assert.Contains("usp_Update_Avaloq_Execution_Status @RFQ_ID=" + rfq + " @MessageType=RESTATE", sql);

@@ -71,9 +71,9 @@ namespace BackEnd.Tests
         }
 
         /// <summary>The FIX message the acceptor got that holds the text, waiting for it a while; null if none came.</summary>
-        private static string Sent(string text)
+        internal static string Sent(string text, int waitMs = 15000)
         {
-            for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 15000; Thread.Sleep(100))
+            for (var watch = Stopwatch.StartNew(); ; Thread.Sleep(100))
             {
                 lock (Received)
                 {
@@ -86,8 +86,8 @@ namespace BackEnd.Tests
                         return all.Substring(start, (end < 0 ? all.Length : end) - start);
                     }
                 }
+                if (watch.ElapsedMilliseconds >= waitMs) return null;
             }
-            return null;
         }
 
         private string WaitSql(string text)
