@@ -517,7 +517,7 @@ namespace BackEnd.Tests
         }
 
         // FX collars on EUR - USD, spot 100, the FXFP schedule above, notional in EUR and premium in USD (kept as priced).
-        private string Collar(string operation, string strikes, string product, string solveFor, string upfront = null, bool assetDef = true, bool vols = false)
+        private string Collar(string operation, string strikes, string product, string solveFor, string upfront = null, bool assetDef = true, bool vols = false, string smile = "0,0,10,0,0")
         {
             FXFPSchedule();
             _b.Settings();
@@ -527,7 +527,7 @@ namespace BackEnd.Tests
             _b.Rows("CrossDef", "Code,PointShift:int", "EUR - USD,4");
             if (vols)
             {
-                // The vol query's rows and settings of 271's test: a flat 10 ATM surface, and 0% rates.
+                // The vol query's rows and settings of 271's test: a 10 ATM surface, its wings (10D and 25D call, ATM, 25D and 10D put, the wings over ATM) given by smile, flat by default; and 0% rates.
                 _b.Settings("GetVolSourceMode,TRADER,0,", "IRMethodToUseForInterpolation,LINEAR,0,", "VolTypeToUseForInterpolation,LINEAR,0,");
                 _b.Rows("ASSETDEF", "Code,DECIMALRATE:decimal,RATEINTERPOLATIONBASIS,USDBASIS:decimal,YearBasisShortTerm:int", "EUR,2,DEPO,360,365", "USD,2,DEPO,360,365");
                 _b.Rows("RatesYieldCurve", "YCCURRENCY,QUOTED_USD_IR_DAYS:int,BID_USD_IR:decimal,ASK_USD_IR:decimal,MID_USD_IR:decimal,YCTenorDays:int,YCRATEMID:decimal",
@@ -535,7 +535,7 @@ namespace BackEnd.Tests
                 _b.Rows("CrossDef", "Interpolation_Method,Code,Delta_Reference_Ccy,Source_Smile_Input_Term,Source_Delta_Type_Term,Source_ATM_Type_Term,PointShift:int",
                     "LINEAR,EUR - USD,EUR,Non Prem Adj,Spot Delta,ATM Fwd,4");
                 _b.Rows("VolatilitySurface", "RCount:int,Pair,Maturity:decimal,SoftMaturity,s10dC:decimal,s25dC:decimal,ATM:decimal,s25dP:decimal,s10dP:decimal,Misc1,Premium_Spread_PC_Bid:decimal,Premium_Spread_PC_Ask:decimal,Premium_Spread_To_Use,cmpResult:int",
-                    "3,EUR - USD,30,1M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,91,3M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,365,1Y,0,0,10,0,0,,0,0,0,0");
+                    "3,EUR - USD,30,1M," + smile + ",,0,0,0,0", "3,EUR - USD,91,3M," + smile + ",,0,0,0,0", "3,EUR - USD,365,1Y," + smile + ",,0,0,0,0");
             }
             string ns = "http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Maths";
             string[] fields = { "EntityID", "0", "NotionalPerFix", "100", "ProductType", product, "SoftTenorCode", "4M", "assetPair", "EUR - USD", "buySell", "Buy",
@@ -565,8 +565,10 @@ namespace BackEnd.Tests
         private static double BsPut(double k, double t) => k * N(-(Math.Log(100 / k) - 0.005 * t) / (0.1 * Math.Sqrt(t))) - 100 * N(-(Math.Log(100 / k) + 0.005 * t) / (0.1 * Math.Sqrt(t)));
         private static double BsCollar(double t) => BsPut(102, t) - (BsPut(110, t) + 100 - 110);
 
-        private string CollarPrice(string lower) =>
-            Value(Collar("PelroRio_FXCollarPricing", "lowerStrike," + lower + ",upperStrike,110", "Collar (Long)", "", vols: true).Replace("d4p1:", ""), "FXCollarPremium").Split(';')[0];
+        private const string Smile = "3,1.5,10,1.5,3";
+
+        private string CollarPrice(string lower, string upper = "110", string product = "Collar (Long)", string smile = "0,0,10,0,0") =>
+            Value(Collar("PelroRio_FXCollarPricing", "lowerStrike," + lower + ",upperStrike," + upper, product, "", vols: true, smile: smile).Replace("d4p1:", ""), "FXCollarPremium").Split(';')[0];
 
         // On a flat 10% vol the long collar is the average of its fixings' put less call (fixings 15 Feb, 15 Mar and
         // 15 Apr 2027: 64, 92 and 123 days from 13 Dec 2026), 3.1067 against the no-vol test's 2.
@@ -585,6 +587,20 @@ namespace BackEnd.Tests
             string[] result = Value(Collar("PelroRio_FXCollarBackSolve", "UpperorLowerStrike,110", "Collar (Long)", "Lower Strike", upfront, vols: true).Replace("d4p1:", ""), "FXCollarBackSolve").Split(';');
 
             Assert.InRange(Num(result[0]), 96.95, 97.05);
+        }
+
+        // The upper strike likewise (lower strike 97), on a 0.1 grid above spot, for the long collar (put less call)
+        // and the short one (call less put). On a smile (the 25-delta vols 1.5 above ATM, the 10-delta 3), so that the
+        // put at the known strike and the call at each candidate must each take their own strike's vol.
+        [Theory]
+        [InlineData("Collar (Long)")]
+        [InlineData("Collar (Short)")]
+        public void FXCollarBackSolve_FindsTheUpperStrikeOfTheUpfront(string product)
+        {
+            string upfront = CollarPrice("97", "104", product, Smile);
+            string[] result = Value(Collar("PelroRio_FXCollarBackSolve", "UpperorLowerStrike,97", product, "Upper Strike", upfront, vols: true, smile: Smile).Replace("d4p1:", ""), "FXCollarBackSolve").Split(';');
+
+            Assert.InRange(Num(result[0]), 103.95, 104.05);
         }
     }
 }

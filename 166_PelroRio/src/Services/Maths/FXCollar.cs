@@ -488,14 +488,14 @@ namespace PelroRio.Services.Maths
                                         Putoutput_mid_vol_pc_1 = CheckVolVolquerydata.Output_Mid_Vol_PC;
                                         for (int idx = 0; idx < dtFixings.Rows.Count; idx++)
                                         {
-                                            volStrike1[idx] = Putoutput_mid_vol_pc_1[idx][0] / 100;
+                                            volStrike2[idx] = Putoutput_mid_vol_pc_1[idx][0] / 100;
                                         }
                                         for (int idx = 0; idx < dtFixings.Rows.Count; idx++)
                                         {
                                             days[idx] = days[idx] / 365;
                                         }
 
-                                        CollarPremiumValue = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                        CollarPremiumValue = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
                                         abc[i] = Math.Abs(Convert.ToDouble(Upfront) - CollarPremiumValue);
 
                                     }
@@ -510,27 +510,23 @@ namespace PelroRio.Services.Maths
                                             optpos = i;
                                         }
                                     }
-                                    // Here the index is shifted by one before rebuilding the
-                                    // strike. For example, optpos 25 becomes 26 and gives 100 +
-                                    // 2.6 = 102.6.
-                                    optpos = optpos + 1;
                                     dblStrikePut1 = Convert.ToDouble(spot) + ((optpos) * 1.0 / 10.0);
 
-                                    CollarPremiumORUStrikeUp = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot) * (1.01), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
-                                    CollarPremiumORUStrikeDown = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot) * (0.99), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                    CollarPremiumORUStrikeUp = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot) * (1.01), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                    CollarPremiumORUStrikeDown = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot) * (0.99), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
                                     gamaPart1 = ((CollarPremiumORUStrikeUp - CollarPremiumORUStrikeDown) * 100) / (2.00 * dblH * Convert.ToDouble(spot));
                                     for (int idx = 0; idx < dtFixings.Rows.Count; idx++)
                                     {
                                         volStrike1_H[idx] = volStrike1[idx] + dblH;
                                         volStrike2_H[idx] = volStrike2[idx] + dblH;
                                     }
-                                    CollarPremiumORUStrikeUp = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1_H, volStrike2_H, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                    CollarPremiumORUStrikeUp = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1_H, volStrike2_H, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
                                     for (int idx = 0; idx < dtFixings.Rows.Count; idx++)
                                     {
                                         volStrike1_H[idx] = volStrike1[idx] - dblH;
                                         volStrike2_H[idx] = volStrike2[idx] - dblH;
                                     }
-                                    CollarPremiumORUStrikeDown = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1_H, volStrike2_H, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                    CollarPremiumORUStrikeDown = getPremium(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1_H, volStrike2_H, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
                                     vegaPart1 = (CollarPremiumORUStrikeUp - CollarPremiumORUStrikeDown) / (2.00 * dblH);
                                     return (Convert.ToString(dblStrikePut1 / dblFwdToSpotRatio)) + ";" + (Convert.ToString(gamaPart1)) + ";" + (Convert.ToString(vegaPart1));
 
@@ -630,13 +626,13 @@ namespace PelroRio.Services.Maths
                                         Putoutput_mid_vol_pc_1 = CheckVolVolquerydata.Output_Mid_Vol_PC;
                                         for (int idx = 0; idx < dtFixings.Rows.Count; idx++)
                                         {
-                                            volStrike1[idx] = Putoutput_mid_vol_pc_1[idx][0] / 100;
+                                            volStrike2[idx] = Putoutput_mid_vol_pc_1[idx][0] / 100;
                                         }
                                         for (int idx = 0; idx < dtFixings.Rows.Count; idx++)
                                         {
                                             days[idx] = days[idx] / 365;
                                         }
-                                        CollarPremiumValue = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                        CollarPremiumValue = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
                                         abc[i] = Math.Abs(Convert.ToDouble(Upfront) - CollarPremiumValue);
 
                                     }
@@ -651,25 +647,23 @@ namespace PelroRio.Services.Maths
                                             optpos = i;
                                         }
                                     }
-                                    // Unlike the long upper-strike branch, the index is not
-                                    // shifted here.
                                     dblStrikePut1 = Convert.ToDouble(spot) + ((optpos) * 1.0 / 10.0);
 
-                                    CollarPremiumORUStrikeUp = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot) * (1.01), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
-                                    CollarPremiumORUStrikeDown = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot) * (0.99), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                    CollarPremiumORUStrikeUp = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot) * (1.01), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                    CollarPremiumORUStrikeDown = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot) * (0.99), ebandvolStrike1, ebandvolStrike2, volStrike1, volStrike2, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
                                     gamaPart1 = ((CollarPremiumORUStrikeUp - CollarPremiumORUStrikeDown) * 100) / (2.00 * dblH * Convert.ToDouble(spot));
                                     for (int idx = 0; idx < dtFixings.Rows.Count; idx++)
                                     {
                                         volStrike1_H[idx] = volStrike1[idx] + dblH;
                                         volStrike2_H[idx] = volStrike2[idx] + dblH;
                                     }
-                                    CollarPremiumORUStrikeUp = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1_H, volStrike2_H, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                    CollarPremiumORUStrikeUp = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1_H, volStrike2_H, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
                                     for (int idx = 0; idx < dtFixings.Rows.Count; idx++)
                                     {
                                         volStrike1_H[idx] = volStrike1[idx] - dblH;
                                         volStrike2_H[idx] = volStrike2[idx] - dblH;
                                     }
-                                    CollarPremiumORUStrikeDown = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(dblStrikePut1), Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1_H, volStrike2_H, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
+                                    CollarPremiumORUStrikeDown = getPremium1(assetPair, notionalCurrency, premiumCurrency, Convert.ToDouble(LowerOrUpperStrike), Convert.ToDouble(dblStrikePut1), Convert.ToDouble(spot), ebandvolStrike1, ebandvolStrike2, volStrike1_H, volStrike2_H, days, Convert.ToDouble(NotionalPerFix), NoOfNotionals, dtFixings.Rows.Count);
                                     vegaPart1 = (CollarPremiumORUStrikeUp - CollarPremiumORUStrikeDown) / (2.00 * dblH);
                                     return (Convert.ToString(dblStrikePut1 / dblFwdToSpotRatio)) + ";" + (Convert.ToString(gamaPart1)) + ";" + (Convert.ToString(vegaPart1));
 
