@@ -111,5 +111,35 @@ namespace BackEnd.Tests
             Assert.Matches("<Output_ATM_Vol_PC[^>]*><d4p1:double>10</d4p1:double>", body);
             Assert.Matches("<Output_Mid_Vol_PC[^>]*><d4p1:double>10</d4p1:double>", body);
         }
+
+        // The pair's LINEAR time axis interpolates total variance (vol squared times days) linearly in days, and the
+        // period vol is the root of variance over days: ATM 10 at 30 days and 12 at 91 days give at 45 days
+        // sqrt((100 * 30 + (144 * 91 - 100 * 30) * 15 / 61) / 45) = 11.0399, not the 10.4918 of a line in vol.
+        [Fact]
+        public void PelroRio_VolQuery_BetweenTwoTenors_InterpolatesTheTotalVarianceByDays()
+        {
+            _b.Rows("ASSETDEF", "Code,DECIMALRATE:decimal,RATEINTERPOLATIONBASIS,USDBASIS:decimal,YearBasisShortTerm:int", "EUR,2,DEPO,360,360", "USD,2,DEPO,360,360");
+            _b.Rows("RatesYieldCurve", "YCCURRENCY,QUOTED_USD_IR_DAYS:int,BID_USD_IR:decimal,ASK_USD_IR:decimal,MID_USD_IR:decimal,YCTenorDays:int,YCRATEMID:decimal",
+                "USD,30,2,2,2,30,2", "USD,365,2,2,2,365,2");
+            _b.Rows("CrossDef", "Interpolation_Method,Code,Delta_Reference_Ccy,Source_Smile_Input_Term,Source_Delta_Type_Term,Source_ATM_Type_Term",
+                "LINEAR,EUR - USD,EUR,Non Prem Adj,Spot Delta,ATM Fwd");
+            _b.Rows("VolatilitySurface", "RCount:int,Pair,Maturity:decimal,SoftMaturity,s10dC:decimal,s25dC:decimal,ATM:decimal,s25dP:decimal,s10dP:decimal,Misc1,Premium_Spread_PC_Bid:decimal,Premium_Spread_PC_Ask:decimal,Premium_Spread_To_Use,cmpResult:int",
+                "3,EUR - USD,30,1M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,91,3M,0,0,12,0,0,,0,0,0,0", "3,EUR - USD,365,1Y,0,0,12,0,0,,0,0,0,0");
+
+            string body = Call("PelroRio_VolQuery", "VolqueryRequest",
+                "<AP_User>u1</AP_User><ID_2>0</ID_2><ID_3>NO</ID_3><StrikeCount>1</StrikeCount><VolqueryMethodType>1</VolqueryMethodType><inputActivateFlag>YYYYYYYYYYYYYYNN</inputActivateFlag>"
+                + "<inputBidAsk_ATMVol_Spread>DEFAULT</inputBidAsk_ATMVol_Spread><inputCPFlag>C</inputCPFlag><inputCcyPair>EUR - USD</inputCcyPair>"
+                + "<inputExpiryDays>45</inputExpiryDays><inputFixing_Days" + Arrays + "45</a:double></inputFixing_Days><inputForward_Days" + Arrays + "47</a:double></inputForward_Days>"
+                + "<inputIR1" + Arrays + "0</a:double><a:double>0</a:double></inputIR1><inputIR2" + Arrays + "0</a:double><a:double>0</a:double></inputIR2>"
+                + "<inputIR_Interpolation_Method>LINEAR</inputIR_Interpolation_Method><inputInterpolationMethod>LINEAR</inputInterpolationMethod>"
+                + "<inputSDFlag>STRIKE</inputSDFlag><inputSDValue" + Arrays + "1.1</a:double></inputSDValue><inputSpot>1.1</inputSpot><inputTSDFlag>TRADER</inputTSDFlag>",
+                "<inputVolType xmlns=\"http://tempuri.org/\">SMILE</inputVolType>");
+
+            Assert.True(body.Contains("PS_SUCCESSFUL</ResponseFlag>"), body.Substring(0, 300));
+            double expected = System.Math.Sqrt((100 * 30 + (144 * 91 - 100 * 30) * 15 / 61.0) / 45);
+            var m = System.Text.RegularExpressions.Regex.Match(body, "<Output_ATM_Vol_PC[^>]*><d4p1:double>([^<]*)<");
+            Assert.True(m.Success, body);
+            Assert.Equal(expected, double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), 9);
+        }
     }
 }
