@@ -142,6 +142,27 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void EQCRFQRequest_Bulk_FIXToFIXSession_SendsTheFirstRowOfEachEntryOnly()
+        {
+            // The bulk form is the one 106's ELN RFQ calls: unlike the RFQID form, it sends only row 0 of each entry's rows.
+            _b.Settings();
+            _b.Rows("usp_Get_ELN_RFQ_Data_fixtofix", "ER_QuoteRequestId,ER_PP_ID,ER_Entity_ID,ER_Type", "E121I,PPEQ,7,KOELN", "E121J,PPEQ,7,KOELN");
+
+            var (status, body) = Call("FIXEQC", "IFIXEQC", "EQCRFQRequest1",
+                "<BulkRFQRequest " + Dc + "><a:EQCBulkRFQRequest><a:PPIDS>PPEQ</a:PPIDS><a:Product>ELN</a:Product><a:RFQIDS>E121I</a:RFQIDS></a:EQCBulkRFQRequest></BulkRFQRequest><product>eln</product>");
+
+            Assert.True(200 == (int)status, body);
+            string sent = Sent("131=E121I|");
+            Assert.NotNull(sent);
+            Assert.Contains("35=R|", sent);
+            Assert.Contains("349=PPEQ|", sent);
+            Assert.Contains("351=KOELN|", sent);
+            Assert.Contains("\"ER_Entity_ID\":\"7\"", sent);
+            Assert.Contains("usp_Get_ELN_RFQ_Data_fixtofix @csvRFQId=E121I", _b.SqlOutput);
+            Assert.Null(Sent("131=E121J|", 2000));
+        }
+
+        [Fact]
         public void EQCOrderRequest_SendsTheOrderAndQueuesTheSellSideEmail()
         {
             _b.Settings("EQC_EnableSellSideOrderNotification,Y,0,Y");
