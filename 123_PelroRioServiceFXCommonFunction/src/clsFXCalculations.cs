@@ -464,9 +464,8 @@ namespace PelroRio.Service.FXCommonFunction
             }
         }
         /// <summary>
-        /// Builds every display amount for a dual-currency deposit. It uses the oConfig already
-        /// loaded by an earlier call on this instance and does not load its own. Any exception
-        /// returns null instead of rethrowing.
+        /// Builds every display amount for a dual-currency deposit, with the config of the
+        /// request's entity. Any exception returns null instead of rethrowing.
         /// </summary>
         public DC_ResAmountCalculations DB_AmountCalculations(DC_ReqAmountCalculations oReqAmountCalculations)
         {
@@ -539,6 +538,7 @@ namespace PelroRio.Service.FXCommonFunction
             try
             {
                 objResp_Load = new DC_ResAmountCalculations();
+                oConfig = new PelroRio.Service.FXCommonFunction.DBClass.PelroRio_Config(Convert.ToInt32(oReqAmountCalculations.EntityId), "", 0);
 
                 //Check for Principal=0 or Customer Premium=0
                 if (oReqAmountCalculations.NotionalDepo == 0 || oReqAmountCalculations.CustomerYield == 0)
