@@ -692,11 +692,11 @@ namespace PelroRio.Service.FXCommonFunction
                 // helper.
                 if (oReqAmountCalculations.PremiumBasedOn.ToString().ToUpper() == "PRINCIPAL + INTEREST")
                 {
-                    getPremiumBasedOnPrincipalAndInterest(oReqAmountCalculations, dPrincipleIntDepo, dInterestRateDepo_Rounded, dInterestRateDepo_Rounded_AfterTax, dPrincipleIntAlt, dRepayment3, dRepayment1_AfterTax_NonRounded, dRepayment1_AfterTax_Rounded, dRepayment1_BeforeTax_NonRounded, dInterestRateDepo, dpremiumReceivable, oRespTaxAmount.dTaxAmount, dInterestRateDepo_NonRounded_AfterTax);
+                    getPremiumBasedOnPrincipalAndInterest(oReqAmountCalculations, ref dPrincipleIntDepo, dInterestRateDepo_Rounded, dInterestRateDepo_Rounded_AfterTax, ref dPrincipleIntAlt, ref dRepayment3, ref dRepayment1_AfterTax_NonRounded, ref dRepayment1_AfterTax_Rounded, ref dRepayment1_BeforeTax_NonRounded, dInterestRateDepo, ref dpremiumReceivable, oRespTaxAmount.dTaxAmount, dInterestRateDepo_NonRounded_AfterTax);
                 }
                 else if (oReqAmountCalculations.PremiumBasedOn.ToString().ToUpper() == "PRINCIPAL")
                 {
-                    getPremiumBasedOnPrincipalOnly(oReqAmountCalculations, dPrincipleIntDepo, dPrincipleIntAlt, dRepayment3, dRepayment1_AfterTax_NonRounded, dRepayment1_AfterTax_Rounded, dRepayment1_BeforeTax_NonRounded, dpremiumReceivable);
+                    getPremiumBasedOnPrincipalOnly(oReqAmountCalculations, ref dPrincipleIntDepo, ref dPrincipleIntAlt, ref dRepayment3, ref dRepayment1_AfterTax_NonRounded, ref dRepayment1_AfterTax_Rounded, ref dRepayment1_BeforeTax_NonRounded, ref dpremiumReceivable);
                 }
 
                 dRepayment2_AfterTax_NonRounded = DB_CalculateAmounts_AltCcy(dRepayment1_AfterTax_Rounded, oReqAmountCalculations.CPFlag, oReqAmountCalculations.StrikeRate, oReqAmountCalculations.SpotFactor, "", oReqAmountCalculations.DecimalAmount2, oReqAmountCalculations.NotionalPremCcyAssetOrder);
@@ -770,11 +770,11 @@ namespace PelroRio.Service.FXCommonFunction
 
                 if (oReqAmountCalculations.PremiumBasedOn.ToString().ToUpper() == "PRINCIPAL + INTEREST")
                 {
-                    getPremiumBasedOnPrincipalAndInterest(oReqAmountCalculations, dPrincipleIntDepo, dInterestRateDepo_Rounded, dInterestRateDepo_Rounded_AfterTax, dPrincipleIntAlt, dRepayment3, dRepayment1_AfterTax_NonRounded, dRepayment1_AfterTax_Rounded, dRepayment1_BeforeTax_NonRounded, dInterestRateDepo, dpremiumReceivable, oRespTaxAmount.dTaxAmount, dInterestRateDepo_NonRounded_AfterTax);
+                    getPremiumBasedOnPrincipalAndInterest(oReqAmountCalculations, ref dPrincipleIntDepo, dInterestRateDepo_Rounded, dInterestRateDepo_Rounded_AfterTax, ref dPrincipleIntAlt, ref dRepayment3, ref dRepayment1_AfterTax_NonRounded, ref dRepayment1_AfterTax_Rounded, ref dRepayment1_BeforeTax_NonRounded, dInterestRateDepo, ref dpremiumReceivable, oRespTaxAmount.dTaxAmount, dInterestRateDepo_NonRounded_AfterTax);
                 }
                 else if (oReqAmountCalculations.PremiumBasedOn.ToUpper() == "PRINCIPAL")
                 {
-                    getPremiumBasedOnPrincipalOnly(oReqAmountCalculations, dPrincipleIntDepo, dPrincipleIntAlt, dRepayment3, dRepayment1_AfterTax_NonRounded, dRepayment1_AfterTax_Rounded, dRepayment1_BeforeTax_NonRounded, dpremiumReceivable);
+                    getPremiumBasedOnPrincipalOnly(oReqAmountCalculations, ref dPrincipleIntDepo, ref dPrincipleIntAlt, ref dRepayment3, ref dRepayment1_AfterTax_NonRounded, ref dRepayment1_AfterTax_Rounded, ref dRepayment1_BeforeTax_NonRounded, ref dpremiumReceivable);
                 }
 
                 objResp_Load.MinimumRepayment = string.Format(System.Math.Abs(System.Convert.ToDouble(objResp_Load.MinimumRepayment)).ToString(), oReqAmountCalculations.DecimalAmount1);
@@ -1290,7 +1290,7 @@ namespace PelroRio.Service.FXCommonFunction
         }
 
         //Get Premium Based On Principal And Interest
-        private void getPremiumBasedOnPrincipalAndInterest(DC_ReqAmountCalculations oReqAmountCalculations, double dPrincipleIntDepo, double dInterestRateDepo_Rounded, double dInterestRateDepo_Rounded_AfterTax, double dPrincipleIntAlt, double dRepayment3, double dRepayment1_AfterTax_NonRounded, double dRepayment1_AfterTax_Rounded, double dRepayment1_BeforeTax_NonRounded, double dInterestRateDepo_NonRounded, double dPremiumReceivable, double dTaxAmount, double dInterestRateDepo_NonRounded_AfterTax)
+        private void getPremiumBasedOnPrincipalAndInterest(DC_ReqAmountCalculations oReqAmountCalculations, ref double dPrincipleIntDepo, double dInterestRateDepo_Rounded, double dInterestRateDepo_Rounded_AfterTax, ref double dPrincipleIntAlt, ref double dRepayment3, ref double dRepayment1_AfterTax_NonRounded, ref double dRepayment1_AfterTax_Rounded, ref double dRepayment1_BeforeTax_NonRounded, double dInterestRateDepo_NonRounded, ref double dPremiumReceivable, double dTaxAmount, double dInterestRateDepo_NonRounded_AfterTax)
         {
             try
             {
@@ -1334,7 +1334,7 @@ namespace PelroRio.Service.FXCommonFunction
 
         }
         //Get Premium Based On Principal.
-        private void getPremiumBasedOnPrincipalOnly(DC_ReqAmountCalculations oReqAmountCalculations, double dPrincipleIntDepo, double dPrincipleIntAlt, double dRepayment3, double dRepayment1_AfterTax_NonRounded, double dRepayment1_AfterTax_Rounded, double dRepayment1_BeforeTax_NonRounded, double dPremiumReceivable)
+        private void getPremiumBasedOnPrincipalOnly(DC_ReqAmountCalculations oReqAmountCalculations, ref double dPrincipleIntDepo, ref double dPrincipleIntAlt, ref double dRepayment3, ref double dRepayment1_AfterTax_NonRounded, ref double dRepayment1_AfterTax_Rounded, ref double dRepayment1_BeforeTax_NonRounded, ref double dPremiumReceivable)
         {
             try
             {
