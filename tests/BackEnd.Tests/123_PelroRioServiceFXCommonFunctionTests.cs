@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -155,6 +156,49 @@ namespace BackEnd.Tests
             Assert.Contains("AmountCalculationsResult", body);
             Assert.DoesNotContain("AmountCalculationsResult i:nil", body);
             Assert.Contains("fInterestDepo i:nil=\"true\"", body);
+        }
+
+        // EUR 100,000 at 4% for 90 days on 360, a CALL at strike 1.2 (spot 1.1); board 3% + MM 0.5%; margin 0.2%; premium on principal + interest.
+        private string AmountCalculations(string delta)
+        {
+            return Call("FXCalculations", "IFXCalculations", "AmountCalculations", "<oReqAmountCalculations xmlns:a=\"" + Dc + "\">"
+                + "<a:BoardRate>3</a:BoardRate><a:CPFlag>CALL</a:CPFlag><a:CPFlag_2></a:CPFlag_2><a:CustomerYield>4</a:CustomerYield>"
+                + "<a:DecimalAmount1>2</a:DecimalAmount1><a:DecimalAmount2>2</a:DecimalAmount2><a:Delta>" + delta + "</a:Delta><a:DepoYearBasis>360</a:DepoYearBasis>"
+                + "<a:DepositDays>90</a:DepositDays><a:EntityId>1255</a:EntityId><a:LCYType></a:LCYType><a:MMSpread>0.5</a:MMSpread><a:Margin>0.2</a:Margin>"
+                + "<a:MaturityDate>2024-04-09</a:MaturityDate><a:NotionalDepo>100000</a:NotionalDepo><a:NotionalPremCcyAssetOrder></a:NotionalPremCcyAssetOrder>"
+                + "<a:OptionPremiumAnnUnrounded>2</a:OptionPremiumAnnUnrounded><a:PRS_CustomerYield>5</a:PRS_CustomerYield><a:PremiumBasedOn>Principal + Interest</a:PremiumBasedOn>"
+                + "<a:RCYType></a:RCYType><a:SpotFactor>1</a:SpotFactor><a:SpotRate>1.1</a:SpotRate><a:StrikeRate>1.2</a:StrikeRate><a:ValueDate>2024-01-10</a:ValueDate>"
+                + "<a:sProductCode>DCD</a:sProductCode></oReqAmountCalculations>");
+        }
+
+        [Fact]
+        public void AmountCalculations_WorksOutTheDepositAmountsWithTheEntitysConfig()
+        {
+            // Only the premium decimals are set (the method needs them as numbers); no rounding method, tax or net revenue.
+            _b.Settings("PremiumRoundingDecimals,2,1255,", "CustomerYieldRoundingDecimals,2,1255,");
+            string body = AmountCalculations("50");
+            Assert.Equal(1000, Num(body, "fInterestDepo"), 6);         // 100,000 x 4% x 90/360
+            Assert.Equal(1200, Num(body, "fInterestAlt"), 6);          // DCD: at the strike
+            Assert.Equal(875, Num(body, "fOrderIntAmt"), 6);           // at board + MM, 3.5%
+            Assert.Equal(-50, Num(body, "fMarginDepo"), 6);            // the margin is taken off
+            Assert.Equal(125, Num(body, "fPremiumPayable"), 6);        // interest over ordinary interest
+            Assert.Equal(250, Num(body, "fSpotSpreadAmtDepo"), 6);     // interest at the PRS yield (1,250) over 1,000
+            Assert.Equal(101000, Num(body, "fPrincipalIntDepo"), 6);
+            Assert.Equal(121200, Num(body, "fRepayment2_AfterTax_Rounded"), 6);
+            Assert.Equal(500, Num(body, "fPremiumReceivable"), 6);     // 90/360 x 2% x 100,000
+            Assert.Equal(50500, Num(body, "fDeltaAmountDepo"), 6);     // 50% of principal + interest
+        }
+
+        [Fact]
+        public void AmountCalculations_HighPrecisionDeltaRoundsTheDeltaToTheConfiguredDecimalsNotTheDepositCurrencys()
+        {
+            string[] rounding = { "PremiumRoundingDecimals,2,1255,", "CustomerYieldRoundingDecimals,2,1255,", "OtherAmountRoundingMethod,R,1255,",
+                "DCDMOD_UseMathClassRoundingFunction,Y,1255,", "DCDDEN_DeltaAmountPrecisionValue,0,1255," };
+            // 33.3333% of principal + interest (101,000) = 33,666.6333.
+            _b.Settings(rounding.Concat(new[] { "DCDDEN_CaptureHighPrecisionDeltaAmount,Y,1255," }).ToArray());
+            Assert.Equal(33667, Num(AmountCalculations("33.3333"), "fDeltaAmountDepo"), 6);
+            _b.Settings(rounding);
+            Assert.Equal(33666.63, Num(AmountCalculations("33.3333"), "fDeltaAmountDepo"), 6);
         }
 
         private string ClientPremium(string solveFor, string direction)
