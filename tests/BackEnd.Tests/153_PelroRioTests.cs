@@ -1370,5 +1370,127 @@ namespace BackEnd.Tests
             Assert.Contains("AND [V].[LogoutTime] IS NULL", sql);
             Assert.Contains("@SearchedGroupFragment=%GRP% @SearchedUserFragment=%%", sql);
         }
+
+
+        [Fact]
+        public void UnLockAllApplicationsForUser_AnswersTrueWithoutADatabaseCall()
+        {
+            int from = _b.SqlOutput.Length;
+
+            var (status, body) = Admin("UnLockAllApplicationsForUser", "<UserID>jdoe</UserID>");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "UnLockAllApplicationsForUserResult>true<");
+            Assert.Equal("", _b.SqlOutput.Substring(from));
+        }
+
+        private const string LicNs = "http://PelroRio/Services/LSS/01/OCT/2018/ILSSLicenseUsageReportingService/";
+
+        private (System.Net.HttpStatusCode, string) Licence(string operation, string body)
+        {
+            return Call(LicNs, "ILSSLicenseUsageReportingService", "LSSLicenseUsageReportingService", operation, body);
+        }
+
+        // Family: the licence reports GetLicenseType, GetConcurrentLicenseUsageMonitorData and GetLicenseUsageByAllUsers
+        // each read the entity's licence type first (PelroRio_Security): without a licence key each is refused before its report is read.
+        [Fact]
+        public void LicenceReports_AreRefusedWithoutALicence()
+        {
+            _b.Settings();
+            _b.Rows("LicenseKey", "Misc1,Misc2");
+            int from = _b.SqlOutput.Length;
+
+            Assert.Equal(500, (int)Licence("GetLicenseType", "<EntityID>5</EntityID>").Item1);
+            Assert.Equal(500, (int)Licence("GetConcurrentLicenseUsageMonitorData", "<Request xmlns:a=\"http://PelroRio/DataContracts/LSS/01/OCT/2018/PelroRioConcurrentLicenseUsageQuery/\">"
+                + "<a:LicensedEntityID>5</a:LicensedEntityID><a:UsageFromDate>2026-01-01T00:00:00</a:UsageFromDate><a:UsageToDate>2026-01-31T00:00:00</a:UsageToDate></Request>").Item1);
+            Assert.Equal(500, (int)Licence("GetLicenseUsageByAllUsers", "<Request xmlns:a=\"http://PelroRio/DataContracts/LSS/01/OCT/2018/PelroRioLicenseUsageQuery/\"><a:LicensedEntityID>5</a:LicensedEntityID></Request>").Item1);
+
+            string sql = _b.SqlOutput.Substring(from);
+            Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(sql, "FROM LicenseKey WITH\\(NOLOCK\\) WHERE Misc1='PelroRio' @Misc1=5 ").Count);
+            Assert.DoesNotContain("ConcurrentLicenseUsageMonitor", sql);
+            Assert.DoesNotContain("FROM [Login] [L]", sql);
+        }
+
+        private const string AuthNs = "http://PelroRio/Services/LSS/09/SEP/2015/ILSSAuthenticationService/";
+
+        private (System.Net.HttpStatusCode, string) Logon(string password)
+        {
+            return Call(AuthNs, "ILSSAuthenticationService", "LSSAuthenticationService", "LogonPelroRio",
+                "<w:PelroRioLogonRequest xmlns:w=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioLogonRequest/\" xmlns=\"" + AuthNs + "\"><InputUserID>jdoe</InputUserID>"
+                + "<InputPassword>" + password + "</InputPassword><LSSClientMachineIP>127.0.0.1</LSSClientMachineIP><LSSClientPortNumber>1</LSSClientPortNumber><LSSClientMachineName>host1</LSSClientMachineName>"
+                + "<ClientMachineOSName>Linux</ClientMachineOSName><LSSApplicationStartupPath>/tmp</LSSApplicationStartupPath><LSSApplicationType>Web</LSSApplicationType></w:PelroRioLogonRequest>", false);
+        }
+
+        [Fact]
+        public void LogonPelroRio_ChecksTheLicenceBeforeThePassword_AndRollsBackItsTransactionWithoutOne()
+        {
+            // The internal method (PELRORIO, the default) reads the licence of the user's home entity before the password.
+            _b.Settings();
+            _b.Rows("LicenseKey", "Misc1,Misc2");
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "7,Main,M,jdoe,H,Application,GRP1");
+            _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", Enc("01-Jan-2026"), ""));
+            int from = _b.SqlOutput.Length;
+
+            var (status, body) = Logon("Kite42x");
+
+            Assert.True(500 == (int)status, body);
+            string sql = _b.SqlOutput.Substring(from);
+            Assert.Matches("BEGIN TRANSACTION\\s+EXEC PELRORIO_GET_LOGIN_INFO @prmLoginID=jdoe [^\n]*\\s+SQL SELECT Misc2, Misc1 FROM LicenseKey [^\n]*@Misc1=7 [^\n]*\\s+ROLLBACK TRANSACTION", sql);
+            Assert.DoesNotContain("COMMIT TRANSACTION", sql);
+        }
+
+        private (System.Net.HttpStatusCode, string) AuthenticateExternal(string user, string domain)
+        {
+            return Call(AuthNs, "ILSSAuthenticationService", "LSSAuthenticationService", "AuthenticateExternalCredentials",
+                "<w:PelroRioExternalCredentialsAuthenticationRequest xmlns:w=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioExternalCredentialsAuthenticationRequest/\" xmlns=\"" + AuthNs + "\">"
+                + "<UserID>" + user + "</UserID><UserPassword>pw</UserPassword><UserDomainName>" + domain + "</UserDomainName><LSSApplicationType>Web</LSSApplicationType>"
+                + "<LSSClientMachineIP>127.0.0.1</LSSClientMachineIP><LSSClientMachineName>host1</LSSClientMachineName><AuthenticationRequestedAt>2026-01-02T00:00:00</AuthenticationRequestedAt></w:PelroRioExternalCredentialsAuthenticationRequest>", false);
+        }
+
+        /// <summary>The web client authenticates by its Windows user, looked up in Login (SSO_WINPRINCIPAL_WITH_NO_AD_QUERY: no directory asked).</summary>
+        private void WindowsUserRows()
+        {
+            _b.Settings("PelroRioWebClientAuthenticationMethod,SSO_WINPRINCIPAL_WITH_NO_AD_QUERY,0,");
+            _b.Rows("Login", "LoginID,GroupID,External_Id,L_Login_ADDomain,Active:bit", "jdoe,GRP1,X123,CORP,1", "ann,GRP2,X456,CORP,1");
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "1,Main,M,jdoe,H,Application,GRP1");
+        }
+
+        [Fact]
+        public void AuthenticateExternalCredentials_MapsTheWindowsUserToItsLogins()
+        {
+            WindowsUserRows();
+
+            var (status, body) = AuthenticateExternal("X123", "CORP");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "Authenticated xmlns=\"" + AuthNs + "\">true<");
+            Has(body, "LoginID>jdoe<");
+            Assert.DoesNotContain("LoginID>ann<", body);
+            Has(body, "HomeEntityName>Main<");
+            Assert.Contains("AND L_Login_ADDomain = @ADDomain AND L_STATUS IN ('E','N') AND Active = 1 @ExternalID=X123 @ADDomain=CORP", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void AuthenticateExternalCredentials_RefusesAWindowsUserNotMappedInTheDomain()
+        {
+            WindowsUserRows();
+
+            var (status, body) = AuthenticateExternal("X123", "ELSE");
+
+            Assert.True(500 == (int)status, body);
+            Assert.DoesNotContain("PELRORIO_GET_LOGIN_INFO", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LogonPelroRio_ByAnExternalMethod_RefusesAUserNotAuthenticatedFirst()
+        {
+            WindowsUserRows();
+
+            var (status, body) = Logon("Kite42x");
+
+            Assert.True(200 == (int)status, body);
+            Has(body, "Status xmlns=\"" + AuthNs + "\">InvalidLoginID<");
+            Has(body, "StatusMessage xmlns=\"" + AuthNs + "\">External user not authenticated!<");
+        }
 }
 }
