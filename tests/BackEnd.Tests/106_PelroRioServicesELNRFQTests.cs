@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -532,6 +537,278 @@ namespace BackEnd.Tests
             Assert.Contains(">PPA</PP_Code>", body);
             Assert.Contains("usp_Insert_dt_ELNRFQ_Bulk_Insertion @udtRFQData=[TVP: (PP1, ELN, 2026-01-02T00:00:00", _b.SqlOutput);
             Assert.Contains("@lastRFQId=0 @strAllPPID=1|2", _b.SqlOutput);
+        }
+
+        private static readonly string Run = (DateTime.UtcNow.Ticks / 10000000 % 100000000).ToString();
+
+        /// <summary>
+        /// A new file with the given text, in a folder of its own in the fixture's data folder (the mail jobs leave the files
+        /// they attached open).
+        /// </summary>
+        private string MailFile(string name, string text)
+        {
+            string path = Path.Combine(_b.DataFolder, "mail", Guid.NewGuid().ToString("N"), name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        // Family: the dealer desk's mail of an HTML-encoded body, answered or one-way: Notify_ToDealerDeskGroupEmailID Notify_ToDealerDeskGroupEmailID_OneWay
+        [Theory]
+        [InlineData("Notify_ToDealerDeskGroupEmailID")]
+        [InlineData("Notify_ToDealerDeskGroupEmailID_OneWay")]
+        public void Notify_ToDealerDeskGroupEmailID_MailsTheDecodedHtmlToEachRecipient(string op)
+        {
+            _b.Settings(SmtpServer.Settings("7"));
+            string subject = op + " " + Run;
+
+            var (status, body) = Post(op, "{\"I_EntityId\":\"7\",\"I_LoginId\":\"rm1\",\"sToEmailId\":\"desk1@bank.test, desk2@bank.test;\","
+                + "\"NotifyMessage\":\"&lt;b&gt;Order Q61 placed&lt;/b&gt;\",\"sNotifySubject\":\"" + subject + "\"}");
+
+            Assert.True((int)status < 300, body);
+            Assert.True(op.EndsWith("OneWay") || body.Contains(">SUCCESSFUL</oErrorResponse>"), body);
+            string mail = SmtpServer.Mail(subject);
+            Assert.Contains("X-MailFrom: desk@bank.test", mail);
+            Assert.Contains("X-RcptTo: desk1@bank.test, desk2@bank.test", mail);
+            Assert.Contains("Content-Type: text/html", mail);
+            Assert.Contains("\n<b>Order Q61 placed</b>", mail);
+        }
+
+        [Fact]
+        public void Notify_ToDealerDeskGroupEmailID_IncompleteSetup_AnswersTheMissingSettingsAndSendsNothing()
+        {
+            _b.Settings("SMTP_Mail_User,desk@bank.test,7,", "SMTP_Mail_Password,secret,7,");
+            string subject = "Incomplete " + Run;
+
+            var (status, body) = Post("Notify_ToDealerDeskGroupEmailID", "{\"I_EntityId\":\"7\",\"I_LoginId\":\"rm1\",\"sToEmailId\":\"desk1@bank.test\","
+                + "\"NotifyMessage\":\"Hi\",\"sNotifySubject\":\"" + subject + "\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<ErrMsg>Incomplete eMail setup.[SMTP Mail Server][SMTP Mail Port] not set.</ErrMsg><oErrorResponse>UNSUCCESSFUL<", body);
+            Assert.Null(SmtpServer.Sent(subject));
+        }
+
+        // Family: the mail with the files of FilePath attached and the images inline, answered or one-way: Notify_ToDealerDeskGroupEmailID_imageContent Notify_ToDealerDeskGroupEmailID_imageContent_oneWay
+        [Theory]
+        [InlineData("Notify_ToDealerDeskGroupEmailID_imageContent")]
+        [InlineData("Notify_ToDealerDeskGroupEmailID_imageContent_oneWay")]
+        public void Notify_ToDealerDeskGroupEmailID_imageContent_AttachesTheFilesAndTheImagesUnderTheirIds(string op)
+        {
+            _b.Settings(SmtpServer.Settings("7"));
+            string subject = op + " " + Run, sheet = MailFile("sheet.txt", "TERMSHEET"), logo = MailFile("logo.png", "PNG1");
+
+            var (status, body) = Post(op, "{\"I_EntityId\":\"7\",\"I_LoginId\":\"rm1\",\"sToEmailId\":\"desk3@bank.test\",\"NotifyMessage\":\"<p><img src='cid:logo7'/></p>\","
+                + "\"sNotifySubject\":\"" + subject + "\",\"FilePath\":\"" + sheet + "\",\"oImageDetails\":[{\"imageID\":\"logo7\",\"imagePath\":\"" + logo + "\"}]}");
+
+            Assert.True((int)status < 300, body);
+            Assert.True(op.EndsWith("oneWay") || body.Contains(">SUCCESSFUL</oErrorResponse>"), body);
+            string mail = SmtpServer.Mail(subject);
+            Assert.Contains("X-RcptTo: desk3@bank.test", mail);
+            Assert.Contains("\n<p><img src='cid:logo7'/></p>", mail);
+            Assert.Contains("content-disposition: attachment; filename=sheet.txt", mail, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("TERMSHEET")), mail);
+            Assert.Contains("content-ID: <logo7>", mail, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("content-disposition: inline; filename=logo.png", mail, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void Notify_ToDealerDeskGroupEmailID_imageContentOnly_SendsEachImageInlineUnderItsId()
+        {
+            // The image's id is bound to the attachment's ContentId as the string it is.
+            _b.Settings(SmtpServer.Settings("7"));
+            string subject = "Images only " + Run, logo = MailFile("logo.png", "PNG1"), chart = MailFile("chart.png", "PNG2");
+
+            var (status, body) = Post("Notify_ToDealerDeskGroupEmailID_imageContentOnly", "{\"I_EntityId\":\"7\",\"I_LoginId\":\"rm1\",\"sToEmailId\":\"desk4@bank.test\","
+                + "\"NotifyMessage\":\"<img src='cid:logo'/><img src='cid:chart'/>\",\"sNotifySubject\":\"" + subject + "\",\"oImageDetails\":["
+                + "{\"imageID\":\"logo\",\"imagePath\":\"" + logo + "\"},{\"imageID\":\"chart\",\"imagePath\":\"" + chart + "\"}]}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">SUCCESSFUL</oErrorResponse>", body);
+            string mail = SmtpServer.Mail(subject);
+            Assert.Contains("content-ID: <logo>", mail, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("content-ID: <chart>", mail, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("content-disposition: inline; filename=chart.png", mail, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("\n<img src='cid:logo'/><img src='cid:chart'/>", mail);
+        }
+
+        [Fact]
+        public void Notify_ToDealerDeskGroupEmailID_fileAttachmentOnly_AttachesEachFileOfTheList()
+        {
+            _b.Settings(SmtpServer.Settings("7"));
+            string subject = "Files only " + Run, a = MailFile("a.txt", "FIRST"), c = MailFile("c.txt", "SECOND");
+
+            // Empty pieces of the list (a doubled or trailing semicolon) are skipped.
+            var (status, body) = Post("Notify_ToDealerDeskGroupEmailID_fileAttachmentOnly", "{\"I_EntityId\":\"7\",\"I_LoginId\":\"rm1\",\"sToEmailId\":\"desk5@bank.test\","
+                + "\"NotifyMessage\":\"<p>Files</p>\",\"sNotifySubject\":\"" + subject + "\",\"FilePath\":\"" + a + ";;" + c + ";\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">SUCCESSFUL</oErrorResponse>", body);
+            string mail = SmtpServer.Mail(subject);
+            Assert.Contains("content-disposition: attachment; filename=a.txt", mail, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("content-disposition: attachment; filename=c.txt", mail, StringComparison.OrdinalIgnoreCase);
+            Assert.Equal(2, mail.Split('\n').Count(l => l.StartsWith("content-disposition: attachment", StringComparison.OrdinalIgnoreCase)));
+            Assert.Contains("\n<p>Files</p>", mail);
+        }
+
+        [Fact]
+        public void Notify_ToDealerDeskGroupEmailID_fileAttachmentOnly_MissingFile_AnswersThatNoMailCouldBeSent()
+        {
+            // This sender reports its failures instead of throwing them.
+            _b.Settings(SmtpServer.Settings("7"));
+            string subject = "Missing file " + Run;
+
+            var (status, body) = Post("Notify_ToDealerDeskGroupEmailID_fileAttachmentOnly", "{\"I_EntityId\":\"7\",\"I_LoginId\":\"rm1\",\"sToEmailId\":\"desk5@bank.test\","
+                + "\"NotifyMessage\":\"<p>Files</p>\",\"sNotifySubject\":\"" + subject + "\",\"FilePath\":\"" + Path.Combine(_b.DataFolder, "none.txt") + "\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<ErrMsg>Exception: Cannot send mail. Check email setup.</ErrMsg><oErrorResponse>UNSUCCESSFUL<", body);
+            Assert.Null(SmtpServer.Sent(subject));
+        }
+
+        [Fact]
+        public void Notify_OTP_MailsTheOneTimePasswordToTheLoginsPrimaryAddress()
+        {
+            _b.Settings(SmtpServer.Settings("7"));
+            string to = "otp" + Run + "@bank.test";
+            _b.Rows("Login", "L_Id,Primary_Email_Address,Secondary_Email_Address,Primary_Phone_Number,Secondary_Phone_Number", "otp1," + to + ",other@bank.test,111,222");
+
+            var (status, body) = Post("Notify_OTP", "{\"I_EntityId\":\"7\",\"I_LoginId\":\"otp1\",\"I_LSS_OTP_NotificationMethod\":\"MAILOTP\",\"strOTP\":\"480213\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">SUCCESSFUL</oErrorResponse>", body);
+            string mail = SmtpServer.Mail("X-RcptTo: " + to);
+            Assert.Contains("Subject: Your EQ Connect Account", mail);
+            Assert.Contains("your EQ connect one time password is 480213.", mail);
+            Assert.Contains("@I_LoginId=otp1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Notify_OTP_LoginWithoutContact_AnswersNotFoundAndSendsNothing()
+        {
+            _b.Settings(SmtpServer.Settings("7"));
+            _b.Rows("Login", "L_Id,Primary_Email_Address,Secondary_Email_Address,Primary_Phone_Number,Secondary_Phone_Number");
+
+            var (status, body) = Post("Notify_OTP", "{\"I_EntityId\":\"7\",\"I_LoginId\":\"otp2\",\"I_LSS_OTP_NotificationMethod\":\"MAILOTP\",\"strOTP\":\"1" + Run + "\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<ErrMsg>EmailId Or Phone Number Not Found!</ErrMsg>", body);
+            Assert.Null(SmtpServer.Sent("password is 1" + Run + "."));
+        }
+
+        [Fact]
+        public void Notify_Password_MailsTheNewPasswordUnderTheEntitysProjectName()
+        {
+            _b.Settings(SmtpServer.Settings("7").Concat(new[] { "LSS_NotifyPassword_ProjectName,Pelro" + Run + ",7," }).ToArray());
+            _b.Rows("Login", "L_Id,Primary_Email_Address,Secondary_Email_Address,Primary_Phone_Number,Secondary_Phone_Number", "pw1,pw1@bank.test,,111,");
+
+            var (status, body) = Post("Notify_Password", "{\"I_GroupID\":\"G1\",\"I_EntityId\":\"7\",\"I_LoginId\":\"pw1\",\"I_LSS_Password_NotificationMethod\":\"SMSMAIL\",\"I_NewPwd\":\"N3w!pwd\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">SUCCESSFUL</oErrorResponse>", body);
+            string mail = SmtpServer.Mail("Subject: Your Pelro" + Run + " Account");
+            Assert.Contains("X-RcptTo: pw1@bank.test", mail);
+            Assert.Contains("your Pelro" + Run + " login password is N3w!pwd.", mail);
+        }
+
+        [Fact]
+        public void Notify_Password_NoNotificationMethod_AnswersThatTheMethodIsInvalid()
+        {
+            _b.Settings(SmtpServer.Settings("7").Concat(new[] { "LSS_NotifyPassword_ProjectName,None" + Run + ",7," }).ToArray());
+            _b.Rows("Login", "L_Id,Primary_Email_Address,Secondary_Email_Address,Primary_Phone_Number,Secondary_Phone_Number", "pw2,pw2@bank.test,,111,");
+
+            var (status, body) = Post("Notify_Password", "{\"I_GroupID\":\"G1\",\"I_EntityId\":\"7\",\"I_LoginId\":\"pw2\",\"I_LSS_Password_NotificationMethod\":\"NONE\",\"I_NewPwd\":\"x\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<ErrMsg>Contact administrator. Invalid notification method</ErrMsg><oErrorResponse>UNSUCCESSFUL<", body);
+            Assert.Null(SmtpServer.Sent("Subject: Your None" + Run + " Account"));
+        }
+
+        [Fact]
+        public void SendQuoteRedirectionMail_MailsTheBuyersRedirectionMailOfThePoolPendingOrder()
+        {
+            _b.Settings(SmtpServer.Settings("7"));
+            string subject = "Redirected " + Run;
+            _b.Rows("usp_Send_Order_Notification_Email_Redirection", "BuyerEmailID,BuyerHTML,BuyerEmailSubject", "buyer@bank.test,&lt;i&gt;Q62 redirected&lt;/i&gt;," + subject);
+
+            var (status, body) = Post("SendQuoteRedirectionMail", "{\"strEntityID\":\"7\",\"LoginUser\":\"rm1\",\"ER_QuoteRequestId\":\"Q62\",\"strRMEmailIdforOrderConfirm\":\"rm1@bank.test\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true</boolean>", body);
+            Assert.Contains("usp_Send_Order_Notification_Email_Redirection @RFQID=Q62 @isDatabaseEmailerEnabled=0 @ExternalOrderStatus=Pool Pending", _b.SqlOutput);
+            string mail = SmtpServer.Mail(subject);
+            Assert.Contains("X-RcptTo: buyer@bank.test", mail);
+            Assert.Contains("\n<i>Q62 redirected</i>", mail);
+        }
+
+        [Fact]
+        public void Update_RedirectedOrders_with_Margin_Price_Yield_For_DB_Phx_UpdatesTheOrderThenMailsTheBuyer()
+        {
+            _b.Settings(SmtpServer.Settings("7"));
+            string subject = "Phx redirected " + Run;
+            _b.Rows("usp_Send_Order_Notification_Email_Redirection", "BuyerEmailID,BuyerHTML,BuyerEmailSubject", "buyer@bank.test,Q63 updated," + subject);
+
+            var (status, body) = Post("Update_RedirectedOrders_with_Margin_Price_Yield_For_DB_Phx", "{\"strEntityID\":\"7\",\"orderQuantity\":\"250000\",\"strType\":\"Limit\","
+                + "\"strLimitPrice1\":\"98.5\",\"strLimitPrice2\":\"\",\"strLimitPrice3\":\"\",\"strLimitPrice4\":\"\",\"ER_QuoteRequestId\":\"Q63\",\"LoginUser\":\"rm1\",\"strMargin\":\"0.5\","
+                + "\"strClientPrice\":\"99\",\"strClientYield\":\"4.1\",\"strBookingBranch\":\"SG\",\"strRMNameforOrderConfirm\":\"Ann\",\"strRMEmailIdforOrderConfirm\":\"ann@bank.test\","
+                + "\"strOrderComment\":\"c\",\"strConfirmReason\":\"r\",\"strAdvisoryReason\":\"a\",\"strPreTradeXml\":\"<x/>\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true</boolean>", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Update_Order_Redirect_Details_YN_With_Margin_Price_Yield_Phx @OrderQty=250000 @ER_QuoteRequestId=Q63 @OrderType=Limit @ER_LimitPrice1=98.5", sql);
+            Assert.Contains("@EP_RM_Margin=0.5 @EP_Client_Price=99 @EP_Client_Yield=4.1 @EP_Deal_Booking_Branch=SG @ER_RMName=Ann @ER_EmailId=ann@bank.test", sql);
+            Assert.Contains("usp_Send_Order_Notification_Email_Redirection @RFQID=Q63 @isDatabaseEmailerEnabled=0 @ExternalOrderStatus=Pool Pending", sql);
+            Assert.Contains("X-RcptTo: buyer@bank.test", SmtpServer.Mail(subject));
+        }
+    }
+
+    /// <summary>The tests' SMTP server, started by .ci/smtp: 127.0.0.1:2525, each mail a file in /tmp/backend-smtp/mail/new.</summary>
+    internal static class SmtpServer
+    {
+        public const string Folder = "/tmp/backend-smtp/mail/new";
+
+        /// <summary>
+        /// The entity's mail settings (rows of VU_PELRORIO_CONFIGS) for this server, sending as desk@bank.test without SSL;
+        /// fails the test when no server answers.
+        /// </summary>
+        public static string[] Settings(string entity)
+        {
+            try
+            {
+                using (new TcpClient("127.0.0.1", 2525)) { }
+            }
+            catch (SocketException)
+            {
+                Assert.Fail("No SMTP server on 127.0.0.1:2525: start it with `sudo .ci/smtp` (see README).");
+            }
+            return new[] { "SMTP_Mail_Server,127.0.0.1", "SMTP_Mail_User,desk@bank.test", "SMTP_Mail_Password,secret", "SMTP_Mail_Port,2525", "SMTP_Enable_SSL,N" }
+                .Select(row => row + "," + entity + ",").ToArray();
+        }
+
+        /// <summary>The file of the mail received that holds the text (in a line of it), or null.</summary>
+        public static string Sent(string text)
+        {
+            return Directory.Exists(Folder) ? Directory.GetFiles(Folder)
+                .FirstOrDefault(file => File.ReadAllLines(file).Any(l => l.Contains(text))) : null;
+        }
+
+        /// <summary>
+        /// The mail received that holds the text, waiting up to 30 s for it (one-way jobs answer before they send); its
+        /// file goes.
+        /// </summary>
+        public static string Mail(string text)
+        {
+            for (DateTime until = DateTime.UtcNow.AddSeconds(30); ; Thread.Sleep(200))
+            {
+                string file = Sent(text);
+                if (file != null)
+                {
+                    string mail = File.ReadAllText(file);
+                    File.Delete(file);
+                    return mail;
+                }
+                Assert.True(DateTime.UtcNow < until, "No mail holding \"" + text + "\" came to the SMTP server.");
+            }
         }
     }
 }
