@@ -273,6 +273,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetUserDorminantIDsData_AllFlags_TheUnauthorizedLoginsGiveTheirNameAndGroupInTheUnionsColumns()
+        {
+            Login("GetUserDorminantIDsData", Lgn("UserDorminantRequest", "<a:AllFlags>true</a:AllFlags>"));
+
+            // The union's columns are named by its first member: LoginID, LoginName (host), Group (U_ID), UserRole.
+            string sql = _b.SqlOutput.Substring(_b.SqlOutput.LastIndexOf("'New User' AS UserStatus"));
+            Assert.Contains("SELECT L.L_ID,  L.host,  L.U_ID,  U.Role,  LM.Created_at,'' AS LastLoginDate,  @UserID AS CurrLoginName,  '' AS CurrPeriod,  'Unauthorized' [Status] FROM", sql);
+            Assert.Contains("SELECT L.L_ID,  L.host,  L.U_ID,  U.Role,  LM.Created_at,'' AS LastLoginDate,  @UserID AS CurrLoginName,  '' AS CurrPeriod , 'Unauthorized' [Status] FROM", sql);
+            Assert.DoesNotContain("L.U_ID,  L.host", sql);
+        }
+
+        [Fact]
         public void GetDormantList_AnswersTheLoginsIdleForTheGivenDays()
         {
             _b.Rows("login", "LoginID,LoginName,GroupID,UserRole,LastLoginDate:datetime,InactiveDays:int", "jdoe,John Doe,TRADERS,Dealer,2026-01-01 09:00:00,45");

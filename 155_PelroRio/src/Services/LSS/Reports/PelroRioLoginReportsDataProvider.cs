@@ -463,8 +463,8 @@ namespace PelroRio.Services.LSS.Reports
                     // query from newLogin and newUser table
 
                     sb.Append(" SELECT L.L_ID, ");
-                    sb.Append(" L.U_ID, ");
                     sb.Append(" L.host, ");
+                    sb.Append(" L.U_ID, ");
                     sb.Append(" U.Role, ");
                     sb.Append(" LM.Created_at,'' AS LastLoginDate,  @UserID AS CurrLoginName,  '' AS CurrPeriod, ");
                     sb.Append(" 'Unauthorized' [Status]");
@@ -487,8 +487,8 @@ namespace PelroRio.Services.LSS.Reports
                     sb.Append(" Union");
 
                     sb.Append(" SELECT L.L_ID, ");
-                    sb.Append(" L.U_ID, ");
                     sb.Append(" L.host, ");
+                    sb.Append(" L.U_ID, ");
                     sb.Append(" U.Role, ");
                     sb.Append(" LM.Created_at,'' AS LastLoginDate,  @UserID AS CurrLoginName,  '' AS CurrPeriod ,");
                     sb.Append(" 'Unauthorized' [Status]");
