@@ -56,6 +56,25 @@ namespace BackEnd.Tests
             Assert.Contains("@BookCode=TB1", _b.SqlOutput);
         }
 
+        [Fact]
+        public void Treasury_Insert_Update_Treasury_BookDetails_AnUpdateLogsItsNewImageAsAnUpdate()
+        {
+            _b.Rows("sysobjects", "name,xtype", "Trading_Book_Details_Log,U");
+            _b.Rows("Trading_Book_Details_Log", "Cnt:int", "4");
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.TreasuryDept.DataContract\"";
+
+            var (status, body) = _b.Soap(_b.Address(Part, "Treasury_BookSetUp"), "ITreasury_BookSetUp", "Insert_Update_Treasury_BookDetails",
+                "<IUDType>Update</IUDType><I_udtBookDetails " + dc + "><a:BookId>41</a:BookId><a:BookCode>TB1</a:BookCode><a:BookName>Treasury One</a:BookName>"
+                + "<a:BookEntityId>3</a:BookEntityId><a:Deactivated>false</a:Deactivated></I_udtBookDetails><IP_Address>127.0.0.1</IP_Address><LoginId>ADMIN</LoginId>");
+
+            Assert.True(200 == (int)status, body);
+            // The old image (sequence 5) and the new image of the one update both carry IUDType U.
+            Assert.Contains("'U' As IUDType, @LoginID As AuditActionBy", _b.SqlOutput);
+            Assert.Contains("'O' As Old_New_Flag, '5' As SequenceId", _b.SqlOutput);
+            Assert.Contains("VALUES (@BookId ,@BookCode ,@BookName ,@BookEntityId ,0,@Misc1 ,@Misc2 ,@Misc3 ,@Misc4 ,@Misc5 ,'U',@LoginID,", _b.SqlOutput);
+            Assert.Contains("'N','5',@AuditIp)", _b.SqlOutput);
+        }
+
         private (System.Net.HttpStatusCode, string) Soap(string service, string contract, string operation, string body)
         {
             return _b.Soap(_b.Address(Part, service), contract, operation, body);

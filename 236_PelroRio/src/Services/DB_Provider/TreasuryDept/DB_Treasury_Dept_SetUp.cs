@@ -304,7 +304,7 @@ namespace PelroRio.Services.DB_Provider.TreasuryDept
                             {
                                 strSingleSQL += "0,";
                             }
-                            strSingleSQL = strSingleSQL + "@Misc1 ,@Misc2 ,@Misc3 ,@Misc4 ,@Misc5 ,'I',@LoginID,'" + I_dbConn.GetServerDateTime().ToString() + "','','','','','','N','" + strSequenceerid + "',@AuditIp";
+                            strSingleSQL = strSingleSQL + "@Misc1 ,@Misc2 ,@Misc3 ,@Misc4 ,@Misc5 ,'U',@LoginID,'" + I_dbConn.GetServerDateTime().ToString() + "','','','','','','N','" + strSequenceerid + "',@AuditIp";
                             strSingleSQL += ")";
                         }
                     }
