@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -38,11 +39,13 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void JSONModifier_AnswersEmptyForGoodInput_AndFailsOnInputThatIsNoJson()
+        public void JSONModifier_AnswersTheModifiedInput_AndFailsOnInputThatIsNoJson()
         {
-            var (ok, body) = Call("JSONModifier", "<inputJSON>{\"a\":1}</inputJSON><dataJSON>{\"b\":2}</dataJSON><modJSONTemplate>{\"a\":\"DELETE\"}</modJSONTemplate>");
+            var (ok, body) = Call("JSONModifier", "<inputJSON>{\"a\":1,\"c\":3}</inputJSON><dataJSON>{\"b\":{\"v\":\"7\"}}</dataJSON>"
+                + "<modJSONTemplate>{\"a\":\"DELETE\",\"d.e\":\"U|b.v|int\"}</modJSONTemplate>");
             Assert.Equal(200, ok);
-            Assert.Contains("<JSONModifierResult></JSONModifierResult>", body);
+            var result = Regex.Replace(body.Substring(body.IndexOf("<JSONModifierResult>")), @"\s", "");
+            Assert.True(result.StartsWith("<JSONModifierResult>{\"c\":3,\"d\":{\"e\":7}}</JSONModifierResult>"), body);
             Assert.Equal(500, Call("JSONModifier", "<inputJSON>{\"a\":1}</inputJSON><dataJSON>nope</dataJSON><modJSONTemplate>{}</modJSONTemplate>").Status);
         }
 

@@ -92,8 +92,8 @@ namespace PelroRio.Services.JSONTransformer
         }
 
         /// <summary>
-        /// ModifyJson runs for its side effects only; the method always returns the empty string
-        /// set on the first line, whatever the modification did.
+        /// Applies the modification template to the input with values from the data JSON and
+        /// returns the modified input.
         /// </summary>
         public string JSONModifier(string inputJSON, string dataJSON, string modJSONTemplate)
         {
@@ -103,7 +103,7 @@ namespace PelroRio.Services.JSONTransformer
                 oLogger.WriteMethodBeginDebugSymbol();
                 JsonTransformerRecursive localCallerObj = new JsonTransformerRecursive(inputJSON, dataJSON, modJSONTemplate, oLogger);
                 JObject joInputObj = JObject.Parse(inputJSON);
-                localCallerObj.ModifyJson();
+                strUpdatedJson = localCallerObj.ModifyJson();
                 return strUpdatedJson;
             }
             catch (Exception ex)
