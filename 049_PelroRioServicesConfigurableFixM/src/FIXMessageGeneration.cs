@@ -147,7 +147,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                 }
 
                 if (!string.IsNullOrEmpty(oRequest.AppTableNames) && !string.IsNullOrWhiteSpace(oRequest.AppTableNames)
-                    && string.IsNullOrEmpty(oRequest.NoteMasterID) && string.IsNullOrWhiteSpace(oRequest.TransactionNumber))
+                    && string.IsNullOrEmpty(oRequest.NoteMasterID) && string.IsNullOrWhiteSpace(oRequest.NoteMasterID))
                 {
                     throw new Exception("NoteMasterID is missing in request.");
                 }

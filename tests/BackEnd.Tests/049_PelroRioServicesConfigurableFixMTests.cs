@@ -49,6 +49,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GenerateMessage_Text_RefusesAppTablesWithoutANoteMasterId_EvenWithATransactionNumber()
+        {
+            var (status, body) = _b.PostJson(_b.Address(Part, "MessageGeneration") + "/GenerateMessage",
+                "{\"oRequest\":{\"LoginEntityId\":1,\"LoginUser\":\"u1\",\"ResponseFormat\":\"TEXT\",\"TransactionNumber\":\"T9\",\"AppTableNames\":\"App1\",\"MessageForParsing\":\"" + Layout + "\"}}");
+            Assert.True((int)status == 200, body);
+            Assert.Contains("\"Code\":\"9999\"", body);
+            Assert.Contains("NoteMasterID is missing in request.", body);
+        }
+
+        [Fact]
         public void GenerateMessage_RefusesAnUnknownResponseFormat()
         {
             var (_, body) = Generate("CSV", "");
