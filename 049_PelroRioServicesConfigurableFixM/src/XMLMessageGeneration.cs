@@ -650,7 +650,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
 							{
 								int oldGroupcount = 0;
 								//START: Fetching previous total counter of the tag
-								object value = FetchDataFromTable(ref DsFIXMsgDetails, tableName, "T" + tag_key.ToString(), i - 2);
+								object value = FetchDataFromTable(ref DsFIXMsgDetails, tableName, "T" + tag_key.ToString(), globalGrpCnt + i - 2);
 								if (value != null)
 								{
 									oldGroupcount = Int32.Parse(value.ToString());

@@ -38,6 +38,28 @@ namespace BackEnd.Tests
             Assert.Contains(@"<Order><Symbol>IBM<\/Symbol>\n<Party><Id>P1<\/Id>\n<\/Party>\n<Party><Id>P2<\/Id>\n<\/Party>\n<\/Order>", body);
         }
 
+        // Three levels of groups: each A has one B with one C; the second A's C must follow the first's, not replace it.
+        [Fact]
+        public void GenerateMessage_Xml_KeepsEachInstanceOfAGroupNestedInANestedGroup()
+        {
+            const string dictionary = "<fix major='4' minor='4'><header><field name='BeginString' required='Y'/><field name='BodyLength' required='Y'/><field name='MsgType' required='Y'/></header>"
+                + "<trailer><field name='CheckSum' required='Y'/></trailer><messages><message name='NewOrderSingle' msgtype='D' msgcat='app'><field name='Symbol' required='Y'/>"
+                + "<group name='NoAs' required='N'><field name='AId' required='N'/><group name='NoBs' required='N'><field name='BId' required='N'/>"
+                + "<group name='NoCs' required='N'><field name='CId' required='N'/></group></group></group></message></messages><components/>"
+                + "<fields><field number='8' name='BeginString' type='STRING'/><field number='9' name='BodyLength' type='LENGTH'/><field number='35' name='MsgType' type='STRING'/>"
+                + "<field number='10' name='CheckSum' type='STRING'/><field number='55' name='Symbol' type='STRING'/><field number='1000' name='NoAs' type='NUMINGROUP'/>"
+                + "<field number='1001' name='AId' type='STRING'/><field number='1010' name='NoBs' type='NUMINGROUP'/><field number='1011' name='BId' type='STRING'/>"
+                + "<field number='1020' name='NoCs' type='NUMINGROUP'/><field number='1021' name='CId' type='STRING'/></fields></fix>";
+            const string layout = "<O required='Y' name='O'><A required='Y' name='A' repeatYN='Y' RootTag='FIX' TagName='T1000'>"
+                + "<B required='Y' name='B' repeatYN='Y' RootTag='FIXT1000' TagName='T1010'><C required='Y' name='C' repeatYN='Y' RootTag='FIXT1000T1010' TagName='T1020'>"
+                + "<I required='Y' name='Id' ValueType='GRID' TagType='FIX' RootTag='FIXT1000T1010T1020' TagName='T1021'/></C></B></A></O>";
+            var (status, body) = _b.PostJson(_b.Address(Part, "MessageGeneration") + "/GenerateMessage",
+                "{\"oRequest\":{\"LoginEntityId\":1,\"LoginUser\":\"u1\",\"ResponseFormat\":\"XML\",\"FIXSessionId\":\"S3\",\"MessageForParsing\":\"" + layout
+                + "\",\"FIXMessage\":\"8=FIX.4.4|9=93|35=D|55=IBM|1000=2|1001=a1|1010=1|1011=b1|1020=1|1021=x|1001=a2|1010=1|1011=b2|1020=1|1021=y|10=168|\",\"FIXDataDictionary\":\"" + dictionary + "\"}}");
+            Assert.True((int)status == 200, body);
+            Assert.True(body.Contains(@"<O><A><B><C><Id>x<\/Id>\n<\/C>\n<\/B>\n<\/A>\n<A><B><C><Id>y<\/Id>\n<\/C>\n<\/B>\n<\/A>\n<\/O>"), body);
+        }
+
         [Fact]
         public void GenerateMessage_Xml_RefusesAFixMessageWithAWrongCheckSumOrBodyLength()
         {
