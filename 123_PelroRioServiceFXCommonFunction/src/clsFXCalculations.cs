@@ -617,6 +617,7 @@ namespace PelroRio.Service.FXCommonFunction
                         // values that count as multi-leg, and the match is case-sensitive.
                         if ((oReqAmountCalculations.oTaxDetails.MultiLeg != "YES") && (oReqAmountCalculations.oTaxDetails.MultiLeg != "Y"))
                         {
+                            oReqTaxAmount.EntityID = Convert.ToInt32(oReqAmountCalculations.EntityId);
                             oReqTaxAmount.sDepoCcy = oReqAmountCalculations.DepoCcy;
                             oReqTaxAmount.sTaxOn = oReqAmountCalculations.TaxOn.ToString();
                             oReqTaxAmount.dNotional = oReqAmountCalculations.NotionalDepo;

@@ -159,7 +159,7 @@ namespace BackEnd.Tests
         }
 
         // EUR 100,000 at 4% for 90 days on 360, a CALL at strike 1.2 (spot 1.1); board 3% + MM 0.5%; margin 0.2%; premium on principal + interest.
-        private string AmountCalculations(string delta)
+        private string AmountCalculations(string delta, string tax = "")
         {
             return Call("FXCalculations", "IFXCalculations", "AmountCalculations", "<oReqAmountCalculations xmlns:a=\"" + Dc + "\">"
                 + "<a:BoardRate>3</a:BoardRate><a:CPFlag>CALL</a:CPFlag><a:CPFlag_2></a:CPFlag_2><a:CustomerYield>4</a:CustomerYield>"
@@ -168,7 +168,7 @@ namespace BackEnd.Tests
                 + "<a:MaturityDate>2024-04-09</a:MaturityDate><a:NotionalDepo>100000</a:NotionalDepo><a:NotionalPremCcyAssetOrder></a:NotionalPremCcyAssetOrder>"
                 + "<a:OptionPremiumAnnUnrounded>2</a:OptionPremiumAnnUnrounded><a:PRS_CustomerYield>5</a:PRS_CustomerYield><a:PremiumBasedOn>Principal + Interest</a:PremiumBasedOn>"
                 + "<a:RCYType></a:RCYType><a:SpotFactor>1</a:SpotFactor><a:SpotRate>1.1</a:SpotRate><a:StrikeRate>1.2</a:StrikeRate><a:ValueDate>2024-01-10</a:ValueDate>"
-                + "<a:sProductCode>DCD</a:sProductCode></oReqAmountCalculations>");
+                + tax + "<a:sProductCode>DCD</a:sProductCode></oReqAmountCalculations>");
         }
 
         [Fact]
@@ -199,6 +199,16 @@ namespace BackEnd.Tests
             Assert.Equal(33667, Num(AmountCalculations("33.3333"), "fDeltaAmountDepo"), 6);
             _b.Settings(rounding);
             Assert.Equal(33666.63, Num(AmountCalculations("33.3333"), "fDeltaAmountDepo"), 6);
+        }
+
+        [Fact]
+        public void AmountCalculations_WithTaxDefinitionOnTheRestStillReadsTheRequestsEntityConfig()
+        {
+            // The tax step loads its config for the request's entity too; entity 0 has no premium decimals (the answer was nil).
+            _b.Settings("PremiumRoundingDecimals,2,1255,", "CustomerYieldRoundingDecimals,2,1255,", "AllowTaxDefinition,Y,1255,");
+            string body = AmountCalculations("50", "<a:oTaxDetails><a:MultiLeg>N</a:MultiLeg></a:oTaxDetails>");
+            Assert.Equal(1000, Num(body, "fInterestAfterTaxDepoAmt"), 6);
+            Assert.Equal(125, Num(body, "fPremiumPayable"), 6);
         }
 
         private string ClientPremium(string solveFor, string direction)
