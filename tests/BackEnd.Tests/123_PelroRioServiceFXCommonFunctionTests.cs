@@ -936,6 +936,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Get_OtherRates_TieredBoardRateTakesTheAmountsTierAndInterpolatesBetweenTheTenorsAroundTheDays()
+        {
+            _b.Settings("UseTierBasedBoardRate,Y,1256,N");
+            _b.Rows("BoardRateNotional", "Entity_ID:int,Currency_Code,Lower_Bound:int,Tenor_Days:int,Depo_Rate:decimal,ResidentYN",
+                "1256,EUR,0,30,1,N", "1256,EUR,0,90,1,N", "1256,EUR,100000,30,2,N", "1256,EUR,100000,90,4,N");
+            // 100,000 is the tier of that bound; 60 days lies between the 30 and 90-day rates of the tier (linear): 2 + 0.5 x 2.
+            string body = Call("FXRate", "IFXRate", "Get_OtherRates", "<ObjRate xmlns:a=\"" + Dc + ".DataContract\"><a:CurrencyPair>EUR - USD</a:CurrencyPair>"
+                + "<a:RateSetName>MAIN</a:RateSetName><a:RateInterpolationMethod>LINEAR</a:RateInterpolationMethod><a:ProductCode>DCD</a:ProductCode><a:Mode>M</a:Mode>"
+                + "<a:DepoAmt>100000</a:DepoAmt><a:ProductId>1</a:ProductId><a:EntityID>1256</a:EntityID><a:CustomerID>0</a:CustomerID><a:Days>60</a:Days></ObjRate>");
+            Assert.Equal(3, Num(body, "BoardRate"), 9);
+        }
+
+        [Fact]
         public void GetOtherRates_WithoutNotionalTiersAnswersZeroRates()
         {
             string body = Call("FXCalculations", "IFXCalculations", "GetOtherRates", "<objReq xmlns:a=\"" + Dc + "\"><a:DepoCcy>EUR</a:DepoCcy><a:AltCcy>USD</a:AltCcy>"

@@ -1259,7 +1259,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             dvFilter.RowFilter = "Lower_Bound = " + ObjReq.DepoAmt;
                             if (dvFilter.Count > 0)
                             {
-                                dblValidLowerBoundTier = Convert.ToDouble(dvFilter.Table.Rows[0]["Lower_Bound"].ToString());
+                                dblValidLowerBoundTier = Convert.ToDouble(dvFilter[0]["Lower_Bound"].ToString());
                             }
                             else
                             {
@@ -1267,7 +1267,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                                 dvFilter.RowFilter = "Lower_Bound < " + ObjReq.DepoAmt;
                                 if (dvFilter.Count > 0)
                                 {
-                                    dblValidLowerBoundTier = Convert.ToDouble(dvFilter.Table.Rows[dvFilter.Count - 1]["Lower_Bound"].ToString());
+                                    dblValidLowerBoundTier = Convert.ToDouble(dvFilter[dvFilter.Count - 1]["Lower_Bound"].ToString());
                                 }
                                 else
                                 {
@@ -1275,7 +1275,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                                     dvFilter.RowFilter = "Lower_Bound > " + ObjReq.DepoAmt;
                                     if (dvFilter.Count > 0)
                                     {
-                                        dblValidLowerBoundTier = Convert.ToDouble(dvFilter.Table.Rows[0]["Lower_Bound"].ToString());
+                                        dblValidLowerBoundTier = Convert.ToDouble(dvFilter[0]["Lower_Bound"].ToString());
                                     }
                                 }
                             }
@@ -1380,7 +1380,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                                 dvFilter1.RowFilter = "Tenor_Days < " + ObjReq.DepoDays;
                                 if (dvFilter1.Count > 0)
                                 {
-                                    lngDepoDays_Previous = Convert.ToDouble(dvFilter1.Table.Rows[dvFilter1.Count - 1]["Tenor_Days"].ToString());
+                                    lngDepoDays_Previous = Convert.ToDouble(dvFilter1[dvFilter1.Count - 1]["Tenor_Days"].ToString());
                                 }
                                 else
                                 {
@@ -1391,7 +1391,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                                 dvFilter1.RowFilter = "Tenor_Days > " + ObjReq.DepoDays;
                                 if (dvFilter1.Count > 0)
                                 {
-                                    lngDepoDays_Next = Convert.ToDouble(dvFilter1.Table.Rows[0]["Tenor_Days"].ToString());
+                                    lngDepoDays_Next = Convert.ToDouble(dvFilter1[0]["Tenor_Days"].ToString());
                                 }
                                 else
                                 {
