@@ -949,6 +949,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Get_OtherRates_CubicSplineTieredBoardRateInterpolatesThroughTheMathsCubicSpline()
+        {
+            _b.Settings("UseTierBasedBoardRate,Y,1257,N", "TieredBoardRateInterpolation,CUBICSPLINE,1257,");
+            // Rates on one line, so the natural spline through them is that line: 60 days gives 3 (it answered 0).
+            _b.Rows("BoardRateNotional", "Entity_ID:int,Currency_Code,Lower_Bound:int,Tenor_Days:int,Depo_Rate:decimal,ResidentYN",
+                "1257,EUR,0,30,2,N", "1257,EUR,0,90,4,N", "1257,EUR,0,150,6,N");
+            string body = Call("FXRate", "IFXRate", "Get_OtherRates", "<ObjRate xmlns:a=\"" + Dc + ".DataContract\"><a:CurrencyPair>EUR - USD</a:CurrencyPair>"
+                + "<a:RateSetName>MAIN</a:RateSetName><a:RateInterpolationMethod>LINEAR</a:RateInterpolationMethod><a:ProductCode>DCD</a:ProductCode><a:Mode>M</a:Mode>"
+                + "<a:DepoAmt>0</a:DepoAmt><a:ProductId>1</a:ProductId><a:EntityID>1257</a:EntityID><a:CustomerID>0</a:CustomerID><a:Days>60</a:Days></ObjRate>");
+            Assert.Equal(3, Num(body, "BoardRate"), 9);
+        }
+
+        [Fact]
         public void GetOtherRates_WithoutNotionalTiersAnswersZeroRates()
         {
             string body = Call("FXCalculations", "IFXCalculations", "GetOtherRates", "<objReq xmlns:a=\"" + Dc + "\"><a:DepoCcy>EUR</a:DepoCcy><a:AltCcy>USD</a:AltCcy>"

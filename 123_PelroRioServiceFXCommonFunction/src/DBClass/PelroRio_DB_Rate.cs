@@ -1536,7 +1536,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             strDepoRate = strDepoRate + ", " + dblDepoRate[intCount].ToString();
                         }
                         strDepoRate = strDepoRate.Substring(1, strDepoRate.Length - 2);
-                        return objFXCalc.GetInterpolatedResult(dbl_arr_Tenor_Days, dblDepoRate, Convert.ToDouble(DepoDays), TieredBoardRateInterpolation);
+                        return objFXCalc.GetInterpolatedResult(dbl_arr_Tenor_Days, dblDepoRate, Convert.ToDouble(DepoDays), "CUBIC_SPLINE");
                     }
                     else
                     {
