@@ -159,7 +159,7 @@ namespace BackEnd.Tests
         }
 
         // EUR 100,000 at 4% for 90 days on 360, a CALL at strike 1.2 (spot 1.1); board 3% + MM 0.5%; margin 0.2%; premium on principal + interest.
-        private string AmountCalculations(string delta)
+        private string AmountCalculations(string delta, string tax = "")
         {
             return Call("FXCalculations", "IFXCalculations", "AmountCalculations", "<oReqAmountCalculations xmlns:a=\"" + Dc + "\">"
                 + "<a:BoardRate>3</a:BoardRate><a:CPFlag>CALL</a:CPFlag><a:CPFlag_2></a:CPFlag_2><a:CustomerYield>4</a:CustomerYield>"
@@ -168,7 +168,7 @@ namespace BackEnd.Tests
                 + "<a:MaturityDate>2024-04-09</a:MaturityDate><a:NotionalDepo>100000</a:NotionalDepo><a:NotionalPremCcyAssetOrder></a:NotionalPremCcyAssetOrder>"
                 + "<a:OptionPremiumAnnUnrounded>2</a:OptionPremiumAnnUnrounded><a:PRS_CustomerYield>5</a:PRS_CustomerYield><a:PremiumBasedOn>Principal + Interest</a:PremiumBasedOn>"
                 + "<a:RCYType></a:RCYType><a:SpotFactor>1</a:SpotFactor><a:SpotRate>1.1</a:SpotRate><a:StrikeRate>1.2</a:StrikeRate><a:ValueDate>2024-01-10</a:ValueDate>"
-                + "<a:sProductCode>DCD</a:sProductCode></oReqAmountCalculations>");
+                + tax + "<a:sProductCode>DCD</a:sProductCode></oReqAmountCalculations>");
         }
 
         [Fact]
@@ -199,6 +199,16 @@ namespace BackEnd.Tests
             Assert.Equal(33667, Num(AmountCalculations("33.3333"), "fDeltaAmountDepo"), 6);
             _b.Settings(rounding);
             Assert.Equal(33666.63, Num(AmountCalculations("33.3333"), "fDeltaAmountDepo"), 6);
+        }
+
+        [Fact]
+        public void AmountCalculations_WithTaxDefinitionOnTheRestStillReadsTheRequestsEntityConfig()
+        {
+            // The tax step loads its config for the request's entity too; entity 0 has no premium decimals (the answer was nil).
+            _b.Settings("PremiumRoundingDecimals,2,1255,", "CustomerYieldRoundingDecimals,2,1255,", "AllowTaxDefinition,Y,1255,");
+            string body = AmountCalculations("50", "<a:oTaxDetails><a:MultiLeg>N</a:MultiLeg></a:oTaxDetails>");
+            Assert.Equal(1000, Num(body, "fInterestAfterTaxDepoAmt"), 6);
+            Assert.Equal(125, Num(body, "fPremiumPayable"), 6);
         }
 
         private string ClientPremium(string solveFor, string direction)
@@ -923,6 +933,32 @@ namespace BackEnd.Tests
             Assert.Equal(3, Num(body, "MMSpread"), 9);
             Assert.Equal(0.2, Num(body, "SalesSpread"), 9);
             Assert.Equal(1, Num(body, "OptionSpread"), 9);
+        }
+
+        [Fact]
+        public void Get_OtherRates_TieredBoardRateTakesTheAmountsTierAndInterpolatesBetweenTheTenorsAroundTheDays()
+        {
+            _b.Settings("UseTierBasedBoardRate,Y,1256,N");
+            _b.Rows("BoardRateNotional", "Entity_ID:int,Currency_Code,Lower_Bound:int,Tenor_Days:int,Depo_Rate:decimal,ResidentYN",
+                "1256,EUR,0,30,1,N", "1256,EUR,0,90,1,N", "1256,EUR,100000,30,2,N", "1256,EUR,100000,90,4,N");
+            // 100,000 is the tier of that bound; 60 days lies between the 30 and 90-day rates of the tier (linear): 2 + 0.5 x 2.
+            string body = Call("FXRate", "IFXRate", "Get_OtherRates", "<ObjRate xmlns:a=\"" + Dc + ".DataContract\"><a:CurrencyPair>EUR - USD</a:CurrencyPair>"
+                + "<a:RateSetName>MAIN</a:RateSetName><a:RateInterpolationMethod>LINEAR</a:RateInterpolationMethod><a:ProductCode>DCD</a:ProductCode><a:Mode>M</a:Mode>"
+                + "<a:DepoAmt>100000</a:DepoAmt><a:ProductId>1</a:ProductId><a:EntityID>1256</a:EntityID><a:CustomerID>0</a:CustomerID><a:Days>60</a:Days></ObjRate>");
+            Assert.Equal(3, Num(body, "BoardRate"), 9);
+        }
+
+        [Fact]
+        public void Get_OtherRates_CubicSplineTieredBoardRateInterpolatesThroughTheMathsCubicSpline()
+        {
+            _b.Settings("UseTierBasedBoardRate,Y,1257,N", "TieredBoardRateInterpolation,CUBICSPLINE,1257,");
+            // Rates on one line, so the natural spline through them is that line: 60 days gives 3 (it answered 0).
+            _b.Rows("BoardRateNotional", "Entity_ID:int,Currency_Code,Lower_Bound:int,Tenor_Days:int,Depo_Rate:decimal,ResidentYN",
+                "1257,EUR,0,30,2,N", "1257,EUR,0,90,4,N", "1257,EUR,0,150,6,N");
+            string body = Call("FXRate", "IFXRate", "Get_OtherRates", "<ObjRate xmlns:a=\"" + Dc + ".DataContract\"><a:CurrencyPair>EUR - USD</a:CurrencyPair>"
+                + "<a:RateSetName>MAIN</a:RateSetName><a:RateInterpolationMethod>LINEAR</a:RateInterpolationMethod><a:ProductCode>DCD</a:ProductCode><a:Mode>M</a:Mode>"
+                + "<a:DepoAmt>0</a:DepoAmt><a:ProductId>1</a:ProductId><a:EntityID>1257</a:EntityID><a:CustomerID>0</a:CustomerID><a:Days>60</a:Days></ObjRate>");
+            Assert.Equal(3, Num(body, "BoardRate"), 9);
         }
 
         [Fact]
