@@ -2373,7 +2373,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                             else if (Convert.ToDateTime(Request.RollOver_ValueDate).Date > Spot_Date)
                             {
                                 response.RollOver_ValueDays = 0;
-                                Count = 0;
+                                Count = 1;
                                 Value_Date = Trade_Date;
                                 // The walk moves forward from trade + 1 until it reaches or passes
                                 // the rollover date. T+1DATE rules apply until the count reaches

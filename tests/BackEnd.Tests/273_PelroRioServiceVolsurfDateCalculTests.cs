@@ -182,6 +182,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void RollOver_CountsTheGoodDaysFromTheTradeDateToALaterValueDate()
+        {
+            // Mon 14-Dec, Wed 16-Dec (spot, past the JPY holiday), Thu 17-Dec: the third good day after the trade date.
+            var (status, body) = Call("getDatesThroughTenor", Request("Request", "USD - JPY", "2W")
+                .Replace("<a:IsRollOverMode>0<", "<a:IsRollOverMode>1<").Replace("<a:RollOver_ValueDate></a:RollOver_ValueDate>", "<a:RollOver_ValueDate>17-Dec-2026</a:RollOver_ValueDate>")
+                + "<OptionCut></OptionCut>");
+            Assert.True(200 == status, body);
+            Assert.Contains("Value_Date>12/17/2026 00:00:00<", body);
+            Assert.Contains("RollOver_ValueDays>3<", body);
+        }
+
+        [Fact]
         public void DateLookUp_TakesTheDatesFromTheLookupTable()
         {
             _b.Rows("Date_Lookup", "DateLookUpCount:int,Deposit_Date,Spot_Date,Fixing_Date,Maturity_Date", "1,2026-12-17,2026-12-17,2027-01-05,2027-01-07");
