@@ -153,6 +153,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetDCFForUCP_DividesEachYearsPartByThatYearsLength()
+        {
+            // 01-Jul-2027 to 01-Jul-2028: 183 days of 2027's 365, then 183 days of leap 2028's 366.
+            string Dcf(string convention) => Call("GetDCFForUCP", "<strFromDate>2027-07-01</strFromDate><strToDate>2028-07-01</strToDate><strConvention>" + convention
+                + "</strConvention><strFixingFreq>MONTHLY</strFixingFreq><strFixingFreqUserDef>0</strFixingFreqUserDef><settlementDate></settlementDate><strEndDate></strEndDate>");
+            Assert.Contains(Result("GetDCFForUCP", "1.0014"), Dcf("ACT/ACT"));
+            // 30/ACT: 179 thirty-day-basis days over 365, then 181 over 366.
+            Assert.Contains(Result("GetDCFForUCP", "0.9849"), Dcf("30/ACT"));
+        }
+
+        [Fact]
         public void SmallJobs_ResetAndSettlementsAndFixingsCount()
         {
             Assert.Contains(Result("resetStaticDictionaries", "true"), Call("resetStaticDictionaries", "<ccy>USD</ccy>"));

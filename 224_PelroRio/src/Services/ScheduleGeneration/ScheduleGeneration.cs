@@ -3716,7 +3716,7 @@ namespace PelroRio.Services.ScheduleGeneration
                     }
                     else
                     {
-                        DCF = tsYearDayDifference.Days / Convert.ToDouble(tsYear.Days + 1) + (tsYearDayDifference2.Days + 1) / Convert.ToDouble(tsYear.Days + 1) + (dtToDateNew.Year - dtFromDateNew.Year - 1);
+                        DCF = tsYearDayDifference.Days / Convert.ToDouble(tsYear.Days + 1) + (tsYearDayDifference2.Days + 1) / Convert.ToDouble((Convert.ToDateTime(strFinalDate) - Convert.ToDateTime(calYearstrt)).Days + 1) + (dtToDateNew.Year - dtFromDateNew.Year - 1);
                     }
                 }
                 else if (strConventionType.Replace(" ", "").ToUpper() == "ACT/ACT(ICMA)")
@@ -3782,7 +3782,7 @@ namespace PelroRio.Services.ScheduleGeneration
                             (360 * (dtToDateNew.Year - Convert.ToDateTime(calYearstrt).Year +
                                     (dtToDateNew.Year - dtFromDateNew.Year - 1)) +
                                     30 * (dtToDateNew.Month - Convert.ToDateTime(calYearstrt).Month) + DD2) /
-                            Convert.ToDouble(tsYear.Days + 1);
+                            Convert.ToDouble((Convert.ToDateTime(strFinalDate) - Convert.ToDateTime(calYearstrt)).Days + 1);
                     }
                 }
                 else
