@@ -164,6 +164,14 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetDCFForUCP_30EIsdaCountsAMonthEndStartAsThe30th()
+        {
+            // 28-Feb-2027 is February's last day, so it counts as the 30th: six 30-day months to 31-Aug (also the 30th) are 0.5.
+            Assert.Contains(Result("GetDCFForUCP", "0.5"), Call("GetDCFForUCP", "<strFromDate>2027-02-28</strFromDate><strToDate>2027-08-31</strToDate><strConvention>30E/360(ISDA)</strConvention>"
+                + "<strFixingFreq>MONTHLY</strFixingFreq><strFixingFreqUserDef>0</strFixingFreqUserDef><settlementDate></settlementDate><strEndDate></strEndDate>"));
+        }
+
+        [Fact]
         public void SmallJobs_ResetAndSettlementsAndFixingsCount()
         {
             Assert.Contains(Result("resetStaticDictionaries", "true"), Call("resetStaticDictionaries", "<ccy>USD</ccy>"));

@@ -3737,8 +3737,8 @@ namespace PelroRio.Services.ScheduleGeneration
                 }
                 else if (strConventionType.Replace(" ", "").ToUpper() == "30E/360(ISDA)")
                 {
-                    double dt1 = new DateTime(dtFromDateNew.Year, dtFromDateNew.Month + 1, 1).ToOADate();
-                    double dt2 = new DateTime(dtToDateNew.Year, dtToDateNew.Month + 1, 1).ToOADate();
+                    double dt1 = new DateTime(dtFromDateNew.Year, dtFromDateNew.Month, 1).AddMonths(1).AddDays(-1).ToOADate();
+                    double dt2 = new DateTime(dtToDateNew.Year, dtToDateNew.Month, 1).AddMonths(1).AddDays(-1).ToOADate();
 
                     DD1 = dtFromDateNew == DateTime.FromOADate(dt1) ? 30 : dtFromDateNew.Day;
                     DD2 = dtToDateNew.Day == 31 ? 30 : dtToDateNew.Day;
