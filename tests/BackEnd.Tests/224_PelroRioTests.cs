@@ -115,6 +115,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetMaturityDateUsingBusinessDaysNew_AsksForTheIntersectedHolidaysFromTheStartToTheMaturity()
+        {
+            // 07-Dec-2026 + 3M = 07-Mar-2027: the window runs from 30 days before the start to 30 days after the maturity.
+            FixedCalendar();
+            _b.Rows("GetIntersectedHolidayFromDB", "HolidayDate:datetime", "2026-12-09");
+            Call("GetMaturityDateUsingBusinessDaysNew", "<startDate>2026-12-07</startDate><SoftTenorCode>3M</SoftTenorCode><holidayCurrencyCsv>USD,EUR</holidayCurrencyCsv><IntersectionHolidayYN>Y</IntersectionHolidayYN>");
+            Assert.Contains("@Date=07-Nov-2026", _b.SqlOutput);
+            Assert.Contains("@Enddate=06-Apr-2027", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetMaturityDateForTenorBasedOnConventionsNew_FollowsOffAWeekend()
         {
             Calendar("2026-12-09", "0,0,0,0,0,1,1");

@@ -367,7 +367,7 @@ namespace PelroRio.Services.ScheduleGeneration
 
                 if (IntersectionHolidayYN.ToUpper().StartsWith("Y"))
                 {
-                    if (Convert.ToDateTime(startDate) > dtMaturityDate)
+                    if (Convert.ToDateTime(startDate) < dtMaturityDate)
                     {
                         dataTableGetAllHolidays = oDBProvider.GetAllHolidaysBetweenGivenDates(Convert.ToDateTime(startDate), dtMaturityDate, holidayCurrencyCsv, true);
                     }
