@@ -115,6 +115,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetMaturityDateUsingBusinessDaysNew_AsksForTheIntersectedHolidaysFromTheStartToTheMaturity()
+        {
+            // 07-Dec-2026 + 3M = 07-Mar-2027: the window runs from 30 days before the start to 30 days after the maturity.
+            FixedCalendar();
+            _b.Rows("GetIntersectedHolidayFromDB", "HolidayDate:datetime", "2026-12-09");
+            Call("GetMaturityDateUsingBusinessDaysNew", "<startDate>2026-12-07</startDate><SoftTenorCode>3M</SoftTenorCode><holidayCurrencyCsv>USD,EUR</holidayCurrencyCsv><IntersectionHolidayYN>Y</IntersectionHolidayYN>");
+            Assert.Contains("@Date=07-Nov-2026", _b.SqlOutput);
+            Assert.Contains("@Enddate=06-Apr-2027", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetMaturityDateForTenorBasedOnConventionsNew_FollowsOffAWeekend()
         {
             Calendar("2026-12-09", "0,0,0,0,0,1,1");
@@ -150,6 +161,25 @@ namespace BackEnd.Tests
         public void GetDCFForUCP_DividesTheDaysByTheConventionYear()
         {
             Assert.Contains(Result("GetDCFForUCP", "0.25"), Call("GetDCFForUCP", "<strFromDate>2026-01-15</strFromDate><strToDate>2026-04-15</strToDate><strConvention>ACT/360</strConvention><strFixingFreq>MONTHLY</strFixingFreq><strFixingFreqUserDef>0</strFixingFreqUserDef><settlementDate></settlementDate><strEndDate></strEndDate>"));
+        }
+
+        [Fact]
+        public void GetDCFForUCP_DividesEachYearsPartByThatYearsLength()
+        {
+            // 01-Jul-2027 to 01-Jul-2028: 183 days of 2027's 365, then 183 days of leap 2028's 366.
+            string Dcf(string convention) => Call("GetDCFForUCP", "<strFromDate>2027-07-01</strFromDate><strToDate>2028-07-01</strToDate><strConvention>" + convention
+                + "</strConvention><strFixingFreq>MONTHLY</strFixingFreq><strFixingFreqUserDef>0</strFixingFreqUserDef><settlementDate></settlementDate><strEndDate></strEndDate>");
+            Assert.Contains(Result("GetDCFForUCP", "1.0014"), Dcf("ACT/ACT"));
+            // 30/ACT: 179 thirty-day-basis days over 365, then 181 over 366.
+            Assert.Contains(Result("GetDCFForUCP", "0.9849"), Dcf("30/ACT"));
+        }
+
+        [Fact]
+        public void GetDCFForUCP_30EIsdaCountsAMonthEndStartAsThe30th()
+        {
+            // 28-Feb-2027 is February's last day, so it counts as the 30th: six 30-day months to 31-Aug (also the 30th) are 0.5.
+            Assert.Contains(Result("GetDCFForUCP", "0.5"), Call("GetDCFForUCP", "<strFromDate>2027-02-28</strFromDate><strToDate>2027-08-31</strToDate><strConvention>30E/360(ISDA)</strConvention>"
+                + "<strFixingFreq>MONTHLY</strFixingFreq><strFixingFreqUserDef>0</strFixingFreqUserDef><settlementDate></settlementDate><strEndDate></strEndDate>"));
         }
 
         [Fact]

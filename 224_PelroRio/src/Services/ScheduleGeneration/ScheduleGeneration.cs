@@ -367,7 +367,7 @@ namespace PelroRio.Services.ScheduleGeneration
 
                 if (IntersectionHolidayYN.ToUpper().StartsWith("Y"))
                 {
-                    if (Convert.ToDateTime(startDate) > dtMaturityDate)
+                    if (Convert.ToDateTime(startDate) < dtMaturityDate)
                     {
                         dataTableGetAllHolidays = oDBProvider.GetAllHolidaysBetweenGivenDates(Convert.ToDateTime(startDate), dtMaturityDate, holidayCurrencyCsv, true);
                     }
@@ -3716,7 +3716,7 @@ namespace PelroRio.Services.ScheduleGeneration
                     }
                     else
                     {
-                        DCF = tsYearDayDifference.Days / Convert.ToDouble(tsYear.Days + 1) + (tsYearDayDifference2.Days + 1) / Convert.ToDouble(tsYear.Days + 1) + (dtToDateNew.Year - dtFromDateNew.Year - 1);
+                        DCF = tsYearDayDifference.Days / Convert.ToDouble(tsYear.Days + 1) + (tsYearDayDifference2.Days + 1) / Convert.ToDouble((Convert.ToDateTime(strFinalDate) - Convert.ToDateTime(calYearstrt)).Days + 1) + (dtToDateNew.Year - dtFromDateNew.Year - 1);
                     }
                 }
                 else if (strConventionType.Replace(" ", "").ToUpper() == "ACT/ACT(ICMA)")
@@ -3737,8 +3737,8 @@ namespace PelroRio.Services.ScheduleGeneration
                 }
                 else if (strConventionType.Replace(" ", "").ToUpper() == "30E/360(ISDA)")
                 {
-                    double dt1 = new DateTime(dtFromDateNew.Year, dtFromDateNew.Month + 1, 1).ToOADate();
-                    double dt2 = new DateTime(dtToDateNew.Year, dtToDateNew.Month + 1, 1).ToOADate();
+                    double dt1 = new DateTime(dtFromDateNew.Year, dtFromDateNew.Month, 1).AddMonths(1).AddDays(-1).ToOADate();
+                    double dt2 = new DateTime(dtToDateNew.Year, dtToDateNew.Month, 1).AddMonths(1).AddDays(-1).ToOADate();
 
                     DD1 = dtFromDateNew == DateTime.FromOADate(dt1) ? 30 : dtFromDateNew.Day;
                     DD2 = dtToDateNew.Day == 31 ? 30 : dtToDateNew.Day;
@@ -3782,7 +3782,7 @@ namespace PelroRio.Services.ScheduleGeneration
                             (360 * (dtToDateNew.Year - Convert.ToDateTime(calYearstrt).Year +
                                     (dtToDateNew.Year - dtFromDateNew.Year - 1)) +
                                     30 * (dtToDateNew.Month - Convert.ToDateTime(calYearstrt).Month) + DD2) /
-                            Convert.ToDouble(tsYear.Days + 1);
+                            Convert.ToDouble((Convert.ToDateTime(strFinalDate) - Convert.ToDateTime(calYearstrt)).Days + 1);
                     }
                 }
                 else
