@@ -164,6 +164,8 @@ namespace BackEnd.Tests
             request.Method = "POST";
             request.ContentType = contentType;
             request.Timeout = 180000;
+            // A fresh connection a call: a kept-alive one that the listener has just closed is reset under the next call.
+            request.KeepAlive = false;
             if (soapAction != null) request.Headers.Add("SOAPAction", soapAction);
             byte[] bytes = Encoding.UTF8.GetBytes(body);
             using (var stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
