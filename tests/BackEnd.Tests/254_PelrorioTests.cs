@@ -371,6 +371,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void UCP_Entitlements_RefreshEntitlementDetails_SendsTheCustomerAndTheLoginEachUnderItsOwnName()
+        {
+            _b.Rows("EQCash_Holding_Details_Snapshot", "CEHDS_Record_Date:datetime,CEHDS_CEHD_Active_YN_Flag", "2024-03-12,Y");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Entitlements"), "IUCP_Entitlements", "RefreshEntitlementDetails",
+                "<strNoteMasterId>19</strNoteMasterId><strCode>CDIV</strCode><blnRecompute>false</blnRecompute><templateCode>T</templateCode><strQueueName>Q</strQueueName><LoginId>jdoe</LoginId><StrCustomerID>C7</StrCustomerID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("@CustomerID=C7 @LoginId=jdoe", _b.SqlOutput);
+        }
+
+        [Fact]
         public void UCP_Amend_GetAuditSerials_ListsTheSerialsInTheUsersLayout()
         {
             _b.Rows("UCP_layout_Override_Mapping", "ULOM_Layout_Code,ULOM_Level,ULOM_Target_Value,ULOM_Mode,ULOM_Application",

@@ -122,7 +122,7 @@ namespace PelroRio.DB_Provider.UCP_Entitlements
                 // current server. The empty value is also passed to the procedure.
                 objData[9] = oConn.GetINParameter("@srServerName", srServerName, DbType.String);
                 objData[10] = oConn.GetINParameter("@CustomerID", StrCustomerID, DbType.String);
-                objData[11] = oConn.GetINParameter("@LoginId", StrCustomerID, DbType.String);
+                objData[11] = oConn.GetINParameter("@LoginId", LoginId, DbType.String);
 
                 // The return value is whatever ExecuteStoredProc reports for the call.
                 return oConn.ExecuteStoredProc("USPRefreshEntitlementDetails", objData);
