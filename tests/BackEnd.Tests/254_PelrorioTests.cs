@@ -570,6 +570,24 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void UCP_Fees_DB_Insert_Update_Fee_Details_TheFeesHistoryFallsBackToTheValueDateForItsValueDate()
+        {
+            const string fees = "<objFessDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.UCP.DataContract.UCP_Fees\"><a:InserUpdate_FessDetails>"
+                + "<a:FTM_Actual_Fee_Amt>50</a:FTM_Actual_Fee_Amt><a:FTM_Default_Rounding>2</a:FTM_Default_Rounding><a:FTM_Proposed_Fee_Amt>50</a:FTM_Proposed_Fee_Amt><a:FTM_Id>502</a:FTM_Id>"
+                + "</a:InserUpdate_FessDetails></objFessDetails>";
+            _b.Rows("Fee_Transaction_Master", "FTM_Id,FTM_Note_MAster_Id,FTM_Note_Deal_ID,FTM_Template_Sr_No,FTM_RS_ID,FTM_Currency,FTM_Actual_Fee_Amt,FTM_Proposed_Fee_Amt,FTM_SubTransaction_Code,FTM_Misc2,FTM_Transaction_Code,FTM_Fee_Template_ID,FTM_Settlement_Currency,FTM_Account_NO,FTM_GL_Amount_Code,FTM_Docgen_Remark,FTM_Remark,FTM_Fee_Amt,FTM_Dynamic_Fee_YN,FTM_Rule_Description,FTM_DRCR_Flag,FTM_Template_ID,FTM_Intersection_Field,FTM_Linked_UDF_Field",
+                "502,62,D2,9,78,EUR,50,50,UPFRONT,,FEE,31,,AC2,GL1,,,50,N,,,5,,");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fees"), "IUCP_Fees", "DB_Insert_Update_Fee_Details",
+                "<strNoteMasterId>62</strNoteMasterId><strDealId></strDealId>" + fees + "<EntityID>1</EntityID><UserID>jdoe</UserID><TradeDate>01-Dec-2026</TradeDate><valueDate>03-Dec-2026</valueDate>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(".dbo.Rule_Schedule WITH(NOLOCK) where RS_Id='78'),'03-Dec-2026')", sql);
+            Assert.Contains(".dbo.Rule_Schedule WITH(NOLOCK) where RS_Id='78'),'01-Dec-2026')", sql);
+        }
+
+        [Fact]
         public void UCP_Amend_DB_GetAuditDetails_ReadsTheSerialsChangesInTheQueuesLayout()
         {
             _b.Rows("UCP_layout_Override_Mapping", "ULOM_Layout_Code,ULOM_Level,ULOM_Target_Value,ULOM_Mode,ULOM_Application",
