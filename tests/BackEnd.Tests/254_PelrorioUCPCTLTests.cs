@@ -256,6 +256,56 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void InvokeRestJSON_PostsTheJsonWithItsTokenAndAnswersTheReplyText()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/rest/");
+            listener.Start();
+            string received = null, token = null;
+            var server = System.Threading.Tasks.Task.Run(() =>
+            {
+                var context = listener.GetContext();
+                using (var reader = new System.IO.StreamReader(context.Request.InputStream)) received = reader.ReadToEnd();
+                token = context.Request.Headers["Token"];
+                byte[] reply = System.Text.Encoding.UTF8.GetBytes("{\"Status\":\"Booked\"}");
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            });
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "InvokeRestJSON",
+                "<restjsonUrl>http://127.0.0.1:" + port + "/rest/deal</restjsonUrl><jsonObjString>{\"isin\":\"XS1\",\"qty\":5}</jsonObjString><token>T-9</token>");
+            server.Wait(10000);
+            listener.Close();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InvokeRestJSONResult>{\"Status\":\"Booked\"}<", body);
+            Assert.Equal("T-9", token);
+            Assert.Equal("XS1", (string)Newtonsoft.Json.Linq.JObject.Parse(received)["isin"]);
+            Assert.Equal(5, (int)Newtonsoft.Json.Linq.JObject.Parse(received)["qty"]);
+        }
+
+        [Fact]
+        public void InvokeRestJSON_FailsOnInvalidJsonBeforeSendingAnything()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "InvokeRestJSON",
+                "<restjsonUrl>http://127.0.0.1:" + port + "/rest/deal</restjsonUrl><jsonObjString>{\"isin\":</jsonObjString><token></token>");
+            bool connected = listener.Pending();
+            listener.Stop();
+
+            Assert.Equal(500, (int)status);
+            Assert.Contains("Fault", body);
+            Assert.False(connected);
+        }
+
+        [Fact]
         public void GetEntity_ReadsTheLoginsEntities()
         {
             // Family "rows read into a contract array" (own SQL or procedure, rows -> ToList -> array): GetEntity GetScheme GetTemplate GetTemplateAll GetMappedTabsDetails GetFunctionDetails GetIntersectionMappingDetails GetCustomerGridDynamicColumnDetails GetCustomerGridColumnDetails GetCustomerNames GetUDFFieldDropdownValues GetUCPCustomers GetUDFFieldDropdownValuesForUNWIND GetUDFFieldDropdownValues_V1 GetInterSectionStaticData GetFunctionNameProtoType GetBooks GetRMListFromLogin GetCustGridDetails GetSubTemplate GetMutationHistory GetFieldTabMapping GetCustomTabCount GetCustomTabDetails GetBasketArrayFunctionDetails GetStaticData GetStaticDetailsFromTemplate GetSchemeCodeFromTemplateCode GetChildTemplates GetRecipeMapping getPayoffData GetUCPToOtherControlIntersectionMapping GetTemplateapplicationLayoutMapping GetQueueButtonDetails GetUCPWFLDynamicButtons GetUCPZoneDetails GetAllTemplates GetSchemeAndTemplateIdForProduct DB_Check_Lock_Status GetStaticData_dropdown GetSuccessfullOrderMigrations GetSuccessfullScheduleMigrations GetInterfaceLinkFieldName GetAppTableDetails ReadCustomTabDetails ReadFieldDetails Get_CommonData_For_ControlSummaryBreakdown GetTemplatenameData GetUCPConditionData
