@@ -107,7 +107,7 @@ namespace QuickFix.Transport
         /// <summary>The length of the first whole message in text (up to and with its 10=nnn&lt;SOH&gt;), or 0.</summary>
         private static int MessageEnd(string text)
         {
-            int checkSum = text.StartsWith("10=") ? 0 : text.IndexOf("\x0110=", StringComparison.Ordinal);
+            int checkSum = text.StartsWith("10=") ? 0 : text.IndexOf("\u000110=", StringComparison.Ordinal);
             if (checkSum < 0)
                 return 0;
             int soh = text.IndexOf('\x01', checkSum + 1);
