@@ -20,9 +20,11 @@ namespace BackEnd.Tests
         private const string Part = "106_PelroRioServicesELNRFQ";
         private const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.DataContracts\"";
         private const int AcceptorPort = 19121;
+        private const int AnsweringPort = 19122;
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), "x121-fix");
         private static readonly StringBuilder Received = new StringBuilder();
         private static TcpListener _acceptor;
+        private static TcpClient _answered;
         private readonly BackEndFixture _b;
 
         public PelroRioServicesFIXTests(BackEndFixture b)
@@ -38,6 +40,13 @@ namespace BackEnd.Tests
                 _acceptor = new TcpListener(IPAddress.Loopback, AcceptorPort);
                 _acceptor.Start();
                 new Thread(Accept) { IsBackground = true }.Start();
+                // A second acceptor, for session 7 alone, answers the Logon, so that session logs on (and out when it drops).
+                string answering = Path.Combine(Folder, "lp7.cfg");
+                File.WriteAllLines(answering, new[] { "[DEFAULT]", "ConnectionType=initiator", "SocketConnectHost=127.0.0.1", "SocketConnectPort=" + AnsweringPort,
+                    "FileStorePath=" + Folder, "FileLogPath=" + Folder, "[SESSION]", "BeginString=FIX.4.4", "SenderCompID=PRLOGOUT", "TargetCompID=LPOUT" });
+                var listener = new TcpListener(IPAddress.Loopback, AnsweringPort);
+                listener.Start();
+                new Thread(() => AcceptAnswering(listener)) { IsBackground = true }.Start();
                 // The sessions are read once a process, when the first FIX service opens them: the FIX heartbeat job.
                 _b.Rows("usp_Get_Internal_FIX_Session_details", "ID,PP_ID,Asset,Sender,Target,DeliverTo,PriceOrder,PayOff,Config,Entity,Mode",
                     "1,PPEQ,EQ,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
@@ -45,7 +54,8 @@ namespace BackEnd.Tests
                     "3,PPFXD,FXD,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
                     "4,PPEM,EQC,PELRORIO,LP121,,BOTH,," + config + ",7,EM",
                     "5,PPFXC,FXC,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
-                    "6,PPFXI,FXC,PELRORIO,LP121,,BOTH,,,7,INT");
+                    "6,PPFXI,FXC,PELRORIO,LP121,,BOTH,,,7,INT",
+                    "7,PPLO,EQC,PRLOGOUT,LPOUT,,BOTH,," + answering + ",7,EM");
                 _b.Settings();
                 Call("FIXRFS", "IFIXRFS", "InitializeFIXConnection", "");
             }
@@ -68,6 +78,43 @@ namespace BackEnd.Tests
                     catch (IOException) { }
                 }) { IsBackground = true }.Start();
             }
+        }
+
+        private static void AcceptAnswering(TcpListener listener)
+        {
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                lock (Received) _answered = client;
+                new Thread(() =>
+                {
+                    var buffer = new byte[8192];
+                    int read;
+                    try
+                    {
+                        while ((read = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            string text = Encoding.UTF8.GetString(buffer, 0, read);
+                            lock (Received) Received.Append(text.Replace('\x01', '|'));
+                            if (text.Contains("\u000135=A\u0001"))
+                            {
+                                byte[] logon = Fix("35=A|49=LPOUT|56=PRLOGOUT|34=1|98=0|108=30|");
+                                client.GetStream().Write(logon, 0, logon.Length);
+                            }
+                        }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+            }
+        }
+
+        /// <summary>The FIX message of the fields given ('|' between them, from 35 on) with BeginString, BodyLength and CheckSum.</summary>
+        private static byte[] Fix(string fields)
+        {
+            string body = fields.Replace('|', '\x01');
+            string message = "8=FIX.4.4\x01" + "9=" + Encoding.UTF8.GetByteCount(body) + "\x01" + body;
+            int sum = Encoding.UTF8.GetBytes(message).Sum(b => (int)b) % 256;
+            return Encoding.UTF8.GetBytes(message + "10=" + sum.ToString("000") + "\x01");
         }
 
         /// <summary>The FIX message the acceptor got that holds the text, waiting for it a while; null if none came.</summary>
@@ -285,6 +332,24 @@ namespace BackEnd.Tests
             string lines = string.Join("\n", sql.Split('\n').Where(l => l.Contains("R121")));
             Assert.True(sql.Contains("usp_Update_ELN_RFQ_Quote_Request_YN  @RFQ_Request_ID=R121A @QuoteRequest_YN=N"), lines);
             Assert.True(sql.Contains("usp_Update_ELN_Order_Requested_YN  @RFQ_Request_ID=R121B @Order_Requested_YN=Y"), lines);
+        }
+
+        [Fact]
+        public void RFQRequest_EmailSession_AfterTheProviderLoggedOut_ReconnectsAndSends()
+        {
+            string body = "<RFQRequestDetails " + Dc + "><a:AssetClass>EQC</a:AssetClass><a:EntityID>7</a:EntityID><a:Payoff>ELN</a:Payoff><a:PriceProviderDetails>"
+                + "<a:PriceProviderDetails><a:PPCode>LO1</a:PPCode><a:PPID>PPLO</a:PPID><a:PPXML>&lt;q/&gt;</a:PPXML><a:RFQID>R121L</a:RFQID><a:SubtemplateCode>ELN</a:SubtemplateCode>"
+                + "</a:PriceProviderDetails></a:PriceProviderDetails></RFQRequestDetails>";
+            Assert.NotNull(Sent("49=PRLOGOUT|"));
+            Thread.Sleep(1000);
+            // The provider drops the logged-on session: its entry must be emptied, so the next send opens a new one.
+            lock (Received) _answered.Close();
+            Assert.Contains("usp_Update_Internal_FIX_SeesionID_And_Status @ID=7 ", WaitSql("@SessionStatus=DOWN"));
+
+            Call("FIXRFS", "IFIXRFS", "RFQRequest", body);
+
+            Assert.Contains("35=R|", Sent("131=R121L|") ?? "");
+            Assert.Contains("usp_Update_ELN_RFQ_Quote_Request_YN  @RFQ_Request_ID=R121L @QuoteRequest_YN=N", WaitSql("@RFQ_Request_ID=R121L"));
         }
 
         [Fact]

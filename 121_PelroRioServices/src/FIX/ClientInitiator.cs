@@ -96,9 +96,8 @@ namespace PelroRio.Services.FIX
         {
             try
             {
-                // Same lookup as OnLogon. Unlike the log text below, the dictionary entry is set
-                // to the current SessionID, not null. Only the database row has its session id
-                // cleared.
+                // Same lookup as OnLogon. The dictionary entry is set to null, so the next send
+                // opens the session again, and the database row has its session id cleared.
                 GlobalInternalStaticMethods.FIXSessionDictionary = GlobalInternalStaticMethods.getInternalFIXSessionDetailsDictionary(oLogger);
                 IEnumerable<SessionDetailsDTO> loginKeys = GlobalInternalStaticMethods.FIXSessionDictionary.Keys.Where(x => x.SenderComPID.ToUpper().Contains(value.SenderCompID.ToUpper())
                  && x.TargetComPID.ToUpper().Contains(value.TargetCompID.ToUpper())
@@ -109,7 +108,7 @@ namespace PelroRio.Services.FIX
                 }
                 else
                 {
-                    GlobalInternalStaticMethods.FIXSessionDictionary.TryUpdate(loginKeys.FirstOrDefault(), value, GlobalInternalStaticMethods.FIXSessionDictionary[loginKeys.FirstOrDefault()]);
+                    GlobalInternalStaticMethods.FIXSessionDictionary.TryUpdate(loginKeys.FirstOrDefault(), null, GlobalInternalStaticMethods.FIXSessionDictionary[loginKeys.FirstOrDefault()]);
                     oLogger.LogDebugMessage("SessionID is updated to null in FIXSessionDictionary for given disconnected Session SenderCompID: " + value.SenderCompID + " TargetCompID : " + value.TargetCompID);
                     DBFIXRFS oDBSeesion = new DBFIXRFS(oLogger);
                     // The stored session id is cleared to an empty string and the status set to
