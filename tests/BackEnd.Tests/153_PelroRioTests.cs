@@ -803,6 +803,20 @@ namespace BackEnd.Tests
             Assert.Contains("UPDATE StatusMaster  SET  Status_Description ='Gone' WHERE  Status_Code ='D'", _b.SqlOutput);
         }
 
+        [Fact]
+        public void SaveLoginStatusMasterList_AuditsTheUpdateUnderTheStatusCode()
+        {
+            _b.Rows("sysobjects", "name", "StatusMaster_Log");
+            _b.Rows("StatusMaster_Log", "Cnt:int", "1");
+            int from = _b.SqlOutput.Length;
+
+            Has(Admin("SaveLoginStatusMasterList", "<ModifiedData xmlns:s=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioLoginStatusDTO/\">"
+                + "<s:PelroRioLoginStatusDTO><s:Code>X</s:Code><s:Description>Gone</s:Description></s:PelroRioLoginStatusDTO></ModifiedData>"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>").Item2, "SaveLoginStatusMasterListResult>true<");
+            // The service's rows have the columns Code and Description: the audit's key is the code.
+            Assert.Contains("'StatusMaster', 'X',", _b.SqlOutput.Substring(from));
+        }
+
         private string ValidateLoginID(string login)
         {
             return Admin("ValidateLoginIDExist", "<LoginID>" + login + "</LoginID><EmailID>j@x.com</EmailID><IPAddress>127.0.0.1</IPAddress><PasswordHistoryCount>3</PasswordHistoryCount>"

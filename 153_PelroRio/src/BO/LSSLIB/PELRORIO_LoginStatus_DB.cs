@@ -404,7 +404,7 @@ namespace PelroRio.BO.LSSLIB
                 Function_Response = oDBAccessor.ExecuteSQL(sbSQL.ToString());
                 if (Function_Response == true)
                 {
-                    PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "StatusMaster", DB_Com_Methods.Get_Record_Value(dR, "Status_Code"), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionBy, AuditUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccessor);
+                    PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "StatusMaster", DB_Com_Methods.Get_Record_Value(dR, "Code"), CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, AuditActionBy, AuditUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, sbSQL.ToString(), "", oDBAccessor);
                 }
 
                 return rpcAudit == Database_Transaction_Response.Db_Successful;
