@@ -449,6 +449,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void OverridePassword_OfANewLogin_AuditsTheNewLoginProcedure()
+        {
+            _b.Settings();
+            _b.Rows("NewLogin", LoginHeader + ",U_Role", LoginRow("Kite42x", "E", "", "") + ",EntAdm");
+            _b.Rows("Login", LoginHeader);
+            _b.Rows("LoginDetails", "Login_ID,UserSecurityToken,ActiveSession:int", "admin,TOK1,1");
+            int from = _b.SqlOutput.Length;
+
+            Has(OverridePassword("TOK1"), "Password overridden successfully for user 'jdoe'");
+            string sql = _b.SqlOutput.Substring(from);
+            Assert.Contains("EXEC PELRORIO_OverrideNewLoginPassword @LoginID=jdoe", sql);
+            // The audit names the procedure that ran.
+            Assert.Contains("'PELRORIO_OverrideNewLoginPassword @LoginID=jdoe", sql);
+        }
+
+        [Fact]
         public void RejectMakerRequestForUserCreation_DeletesTheNewLogin()
         {
             _b.Rows("NewLogin", LoginHeader, LoginRow("Kite42x", "E", "", ""));

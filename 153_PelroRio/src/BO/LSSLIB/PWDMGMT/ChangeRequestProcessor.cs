@@ -828,9 +828,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 							throw new Exception("Failed to override password. PELRORIO_OverrideNewLoginPassword encountered problems!", null);
 						}
 						DB_OP_TABLE = "NewLogin";
-						// The audit SQL text is built under the Login procedure name, although the
-						// NewLogin procedure was run.
-						audit_SQL = DB_Com_Methods.AuditSQLFromSP("PELRORIO_OverrideLoginPassword", param3);
+						audit_SQL = DB_Com_Methods.AuditSQLFromSP("PELRORIO_OverrideNewLoginPassword", param3);
 					}
 					// DB_OP_TABLE selects which log table's sequence the audit uses.
 					Database_Transaction_Response returnValue = this.DB_InsertUpdate_PasswordOverride_AuditTrail(DB_OP_TABLE, "U", I_LoginId, Conversions.ToLong(I_EntityID), AuditActionBy, AuditIP, dtLogin_Old, iFINIQDBAccess);
