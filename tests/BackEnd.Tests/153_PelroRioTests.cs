@@ -449,6 +449,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void OverridePassword_OfANewLogin_AuditsTheNewLoginProcedure()
+        {
+            _b.Settings();
+            _b.Rows("NewLogin", LoginHeader + ",U_Role", LoginRow("Kite42x", "E", "", "") + ",EntAdm");
+            _b.Rows("Login", LoginHeader);
+            _b.Rows("LoginDetails", "Login_ID,UserSecurityToken,ActiveSession:int", "admin,TOK1,1");
+            int from = _b.SqlOutput.Length;
+
+            Has(OverridePassword("TOK1"), "Password overridden successfully for user 'jdoe'");
+            string sql = _b.SqlOutput.Substring(from);
+            Assert.Contains("EXEC PELRORIO_OverrideNewLoginPassword @LoginID=jdoe", sql);
+            // The audit names the procedure that ran.
+            Assert.Contains("'PELRORIO_OverrideNewLoginPassword @LoginID=jdoe", sql);
+        }
+
+        [Fact]
         public void RejectMakerRequestForUserCreation_DeletesTheNewLogin()
         {
             _b.Rows("NewLogin", LoginHeader, LoginRow("Kite42x", "E", "", ""));
@@ -801,6 +817,20 @@ namespace BackEnd.Tests
                 + "<s:PelroRioLoginStatusDTO><s:Code>D</s:Code><s:Description>Gone</s:Description></s:PelroRioLoginStatusDTO></ModifiedData>"
                 + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>").Item2, "SaveLoginStatusMasterListResult>true<");
             Assert.Contains("UPDATE StatusMaster  SET  Status_Description ='Gone' WHERE  Status_Code ='D'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SaveLoginStatusMasterList_AuditsTheUpdateUnderTheStatusCode()
+        {
+            _b.Rows("sysobjects", "name", "StatusMaster_Log");
+            _b.Rows("StatusMaster_Log", "Cnt:int", "1");
+            int from = _b.SqlOutput.Length;
+
+            Has(Admin("SaveLoginStatusMasterList", "<ModifiedData xmlns:s=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioLoginStatusDTO/\">"
+                + "<s:PelroRioLoginStatusDTO><s:Code>X</s:Code><s:Description>Gone</s:Description></s:PelroRioLoginStatusDTO></ModifiedData>"
+                + "<AuditRequest xmlns:a=\"" + AuditNs + "\">" + Audit + "</AuditRequest>").Item2, "SaveLoginStatusMasterListResult>true<");
+            // The service's rows have the columns Code and Description: the audit's key is the code.
+            Assert.Contains("'StatusMaster', 'X',", _b.SqlOutput.Substring(from));
         }
 
         private string ValidateLoginID(string login)
