@@ -386,6 +386,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PelroRioMapping_Get_RMGroups_2_OrdersByTheGivenDisplayOrderKey()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_key,Rel_Manager_Name", "G1,Team A,,Ann");
+
+            var (status, body) = Soap("PelroRio_Mapping", "IPelroRio_Mapping", "Get_RMGroups_2", "<I_EntityId>3</I_EntityId><I_blnGetTargetDetails>false</I_blnGetTargetDetails><I_sRMName></I_sRMName><RMGroupSetupDisplayOrderKey>RM GROUP</RMGroupSetupDisplayOrderKey>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            Assert.Contains("WHERE RM_Entity_Id=3 Order By RMM.RM_Group_Name,RMD.Rel_Manager_Name", _b.SqlOutput);
+        }
+
+        [Fact]
         public void ProductMapping_Get_CustomerNameAndEntity_AnswersTheCustomersEntity()
         {
             _b.Rows("CustomerDetails", "CustomerName,Entity_Id,Entity_Name", "Acme Ltd,3,Singapore");

@@ -96,9 +96,9 @@ namespace PelroRio.Services.PelroRio_Mapping
             try
             {
                 DataTable DT_Grid = null;
-                // The two trailing empty strings are passed through to DB_Get_RMGroups_2 as fixed
+                // The two empty strings are passed through to DB_Get_RMGroups_2 as fixed
                 // arguments; this service never lets a caller set them.
-                DT_Grid = ODB.DB_Get_RMGroups_2(I_EntityId, I_blnGetTargetDetails, I_sRMName, RMGroupSetupDisplayOrderKey, "", "");
+                DT_Grid = ODB.DB_Get_RMGroups_2(I_EntityId, I_blnGetTargetDetails, I_sRMName, "", "", RMGroupSetupDisplayOrderKey);
                 if (DT_Grid.Rows.Count > 0)
                 {
                     return DT_Grid.ToList<DC_Get_RMGroups_2>().ToArray();
