@@ -113,9 +113,9 @@ namespace PelroRio.Services.ELNRFQ
                 oPrm[6] = oDbAccess.GetINParameter("@strCustomerCode", strCusCod, DbType.String);
                 oPrm[7] = oDbAccess.GetINParameter("@strDealerCode", strDealer, DbType.String);
                 oPrm[8] = oDbAccess.GetINParameter("@strBookCode", strBook, DbType.String);
-                // This binds the stock itself, not its currency, to @strCcy. The
-                // dealer-intervention variant below binds sStockCcy to the same name instead.
-                oPrm[9] = oDbAccess.GetINParameter("@strCcy", strEquity, DbType.String);
+                // The stock's currency is matched against DepositCurrency, as in the
+                // dealer-intervention variant below.
+                oPrm[9] = oDbAccess.GetINParameter("@strCcy", strEquityPrice, DbType.String);
                 // The pair text is built as stock, space, hyphen, space, currency. For example,
                 // "ABC" and "USD" give "ABC - USD", and CurrencyPair values must use that same
                 // spacing to match.

@@ -210,6 +210,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Get_SpecialSpreadAndExceptionType_MatchesTheDepositCurrencyWithTheStocksCurrency()
+        {
+            _b.Rows("BandMaturity", "Product_code,BM_Entity_ID,DenominationMat,LowerBound:float,UpperBound:float,BandCode", "ELN,7,M,0,12,MB1");
+            _b.Rows("SpecialSpread", "SalesSpread:float,ManualPriority:int,SystemPriority:int,Max_Spread_Percentage:float,Min_Spread_Percentage:float,Max_Deal_Notional:float,Remarks,Min_Deal_Notional:float,Max_Spread_Amount:float,Min_Spread_Amount:float,ExceptionType",
+                "0.4,5,1,3,0,900000,r,1000,50,5,E1");
+
+            var (status, body) = Post("Get_SpecialSpreadAndExceptionType",
+                "{\"deal\":{\"sStock\":\"0005.HK\",\"sStockCcy\":\"HKD\",\"ProductCode\":\"ELN\",\"ExchangeName\":\"HKEX\",\"TenorInMonths\":6,\"Notional\":100000},\"I_vntEntity_Id\":\"7\",\"strUserUpfrontbps\":1.5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("@strCcy=HKD @Pair=0005.HK - HKD", _b.SqlOutput);
+        }
+
+        [Fact]
         public void CheckForRalvotiaPriceResponseDetails_ReadsTheSolvedColumnOrRejected()
         {
             _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_StrikePercentage,EP_OfferPrice", "Q71,85.5,99", "Q72,,99");
