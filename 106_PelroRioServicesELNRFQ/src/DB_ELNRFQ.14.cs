@@ -140,15 +140,15 @@ namespace PelroRio.Services.ELNRFQ
                     // with blank values turned into "0", is appended at the end of the same table.
                     // The returned table therefore holds every matched rule plus that copy as its
                     // last row.
-                    dtRow["SalesSpread"] = Convert.ToDouble((((dt.Rows[0]["SalesSpread"].ToString() == "") || dtRow["SalesSpread"] == System.DBNull.Value) ? "0" : dt.Rows[0]["SalesSpread"].ToString()));
-                    dtRow["Min_Spread_Percentage"] = Convert.ToDouble((((dt.Rows[0]["Min_Spread_Percentage"].ToString() == "") || dtRow["Min_Spread_Percentage"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Min_Spread_Percentage"].ToString()));
-                    dtRow["Max_Spread_Percentage"] = Convert.ToDouble((((dt.Rows[0]["Max_Spread_Percentage"].ToString() == "") || dtRow["Max_Spread_Percentage"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Max_Spread_Percentage"].ToString()));
-                    dtRow["Max_Deal_Notional"] = Convert.ToDouble((((dt.Rows[0]["Max_Deal_Notional"].ToString() == "") || dtRow["Max_Deal_Notional"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Max_Deal_Notional"].ToString()));
-                    dtRow["Min_Deal_Notional"] = Convert.ToDouble((((dt.Rows[0]["Min_Deal_Notional"].ToString() == "") || dtRow["Min_Deal_Notional"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Min_Deal_Notional"].ToString()));
-                    dtRow["Min_Spread_Amount"] = Convert.ToDouble((((dt.Rows[0]["Min_Spread_Amount"].ToString() == "") || dtRow["Min_Spread_Amount"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Min_Spread_Amount"].ToString()));
-                    dtRow["Max_Spread_Amount"] = Convert.ToDouble((((dt.Rows[0]["Max_Spread_Amount"].ToString() == "") || dtRow["Max_Spread_Amount"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Max_Spread_Amount"].ToString()));
-                    dtRow["ExceptionType"] = Convert.ToString((((dt.Rows[0]["ExceptionType"].ToString() == "") || dtRow["ExceptionType"] == System.DBNull.Value) ? "0" : dt.Rows[0]["ExceptionType"].ToString()));
-                    dtRow["Remarks"] = Convert.ToString((((dt.Rows[0]["Remarks"].ToString() == "") || dtRow["Remarks"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Remarks"].ToString()));
+                    dtRow["SalesSpread"] = Convert.ToDouble((((dt.Rows[0]["SalesSpread"].ToString() == "") || dt.Rows[0]["SalesSpread"] == System.DBNull.Value) ? "0" : dt.Rows[0]["SalesSpread"].ToString()));
+                    dtRow["Min_Spread_Percentage"] = Convert.ToDouble((((dt.Rows[0]["Min_Spread_Percentage"].ToString() == "") || dt.Rows[0]["Min_Spread_Percentage"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Min_Spread_Percentage"].ToString()));
+                    dtRow["Max_Spread_Percentage"] = Convert.ToDouble((((dt.Rows[0]["Max_Spread_Percentage"].ToString() == "") || dt.Rows[0]["Max_Spread_Percentage"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Max_Spread_Percentage"].ToString()));
+                    dtRow["Max_Deal_Notional"] = Convert.ToDouble((((dt.Rows[0]["Max_Deal_Notional"].ToString() == "") || dt.Rows[0]["Max_Deal_Notional"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Max_Deal_Notional"].ToString()));
+                    dtRow["Min_Deal_Notional"] = Convert.ToDouble((((dt.Rows[0]["Min_Deal_Notional"].ToString() == "") || dt.Rows[0]["Min_Deal_Notional"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Min_Deal_Notional"].ToString()));
+                    dtRow["Min_Spread_Amount"] = Convert.ToDouble((((dt.Rows[0]["Min_Spread_Amount"].ToString() == "") || dt.Rows[0]["Min_Spread_Amount"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Min_Spread_Amount"].ToString()));
+                    dtRow["Max_Spread_Amount"] = Convert.ToDouble((((dt.Rows[0]["Max_Spread_Amount"].ToString() == "") || dt.Rows[0]["Max_Spread_Amount"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Max_Spread_Amount"].ToString()));
+                    dtRow["ExceptionType"] = Convert.ToString((((dt.Rows[0]["ExceptionType"].ToString() == "") || dt.Rows[0]["ExceptionType"] == System.DBNull.Value) ? "0" : dt.Rows[0]["ExceptionType"].ToString()));
+                    dtRow["Remarks"] = Convert.ToString((((dt.Rows[0]["Remarks"].ToString() == "") || dt.Rows[0]["Remarks"] == System.DBNull.Value) ? "0" : dt.Rows[0]["Remarks"].ToString()));
                     dt.Rows.Add(dtRow);
                     return dt;
                 }

@@ -224,6 +224,24 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Get_SpecialSpreadAndExceptionType_AppendsTheWinningRuleWithBlanksAsZero()
+        {
+            _b.Rows("BandMaturity", "Product_code,BM_Entity_ID,DenominationMat,LowerBound:float,UpperBound:float,BandCode", "ELN,7,M,0,12,MB1");
+            _b.Rows("SpecialSpread", "SalesSpread:float,ManualPriority:int,SystemPriority:int,Max_Spread_Percentage:float,Min_Spread_Percentage:float,Max_Deal_Notional:float,Remarks,Min_Deal_Notional:float,Max_Spread_Amount:float,Min_Spread_Amount:float,ExceptionType",
+                "0.4,5,1,3,0,900000,r,1000,50,,E1");
+
+            var (status, body) = Post("Get_SpecialSpreadAndExceptionType",
+                "{\"deal\":{\"sStock\":\"0005.HK\",\"sStockCcy\":\"HKD\",\"ProductCode\":\"ELN\",\"TenorInMonths\":6},\"I_vntEntity_Id\":\"7\",\"strUserUpfrontbps\":1.5}");
+
+            Assert.True(200 == (int)status, body);
+            string last = body.Substring(body.LastIndexOf("<SpecialSpreadAndExceptionTypeDC>"));
+            Assert.Contains("<ExceptionType>E1</ExceptionType>", last);
+            Assert.Contains("<Max_Deal_Notional>900000</Max_Deal_Notional>", last);
+            Assert.Contains("<Min_Spread_Amount>0</Min_Spread_Amount>", last);
+            Assert.Contains("<SalesSpread>0.4</SalesSpread>", last);
+        }
+
+        [Fact]
         public void CheckForRalvotiaPriceResponseDetails_ReadsTheSolvedColumnOrRejected()
         {
             _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_StrikePercentage,EP_OfferPrice", "Q71,85.5,99", "Q72,,99");
