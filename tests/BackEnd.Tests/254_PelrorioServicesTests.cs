@@ -234,6 +234,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PayoffSimulationBasket_GetScenarion_Data_ReadsOnlyTheUsersCurveOfAPrivateWhatIf()
+        {
+            _b.Rows("Simulated_Spot_Paths", "Scenario_CurveName,Scenario_No:int,Note_Master_Id,Updated_By", "Bull,2,61,jdoe");
+
+            var (status, body) = Call("UCP_PayoffSimulationBasket", "IUCP_PayoffSimulationBasket", "GetScenarion_Data", "<strNoteMasterId>61</strNoteMasterId><sScenarioNo>2</sScenarioNo><userID>jdoe</userID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("set @UserID = 'jdoe'", _b.SqlOutput);
+            Assert.Contains("and Note_Master_Id='61' AND (Updated_By = @UserID OR isnull(@UserID, '') = '')", _b.SqlOutput);
+        }
+
+        [Fact]
         public void PayoffSimulationBasket_InsertScenarioParameters_WritesTheScenarioMasterRow()
         {
             string args = "<oScenarioParameters xmlns:a=\"" + Dc + "UCP_PayoffSimulationBasket\"><a:SM_ScenarioCode>S1</a:SM_ScenarioCode><a:SM_ScenarioName>Rally</a:SM_ScenarioName>"

@@ -378,6 +378,7 @@ namespace PelroRio.DB_Provider.UCP_PayoffSimulationBasket
                 StrSql.Append("select top 1[Scenario_CurveName] from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Simulated_Spot_Paths WITH(NOLOCK)");
                 StrSql.Append("Where Scenario_No='").Append(SqlText(sScenarioNo)).AppendLine("'");
                 StrSql.Append("and Note_Master_Id='").Append(SqlText(strNoteMasterId)).AppendLine("'");
+                StrSql.AppendLine("AND (Updated_By = @UserID OR isnull(@UserID, '') = '')");
                 // Returns the first matching curve name as text. ExecuteScalar returning null
                 // would make ToString throw.
                 return objDBAccessor.ExecuteScalar(StrSql.ToString(), "").ToString();
