@@ -723,13 +723,25 @@ namespace BackEnd.Tests
         [Fact]
         public void UCP_Fixing_Get_Lock_Deal_Details_ReadsTheListedDeals()
         {
-            // Family "fixing SELECTs": Get_Lock_Deal_Details Get_Trade_Maturity_Date_Fixing Get_UDFdata
+            // Family "fixing SELECTs": Get_Lock_Deal_Details Get_Trade_Maturity_Date_Fixing
             _b.Rows("Note_Deals", "Sent_At:datetime,Sent_To,note_deal_id", "2026-12-01,ops@bank,5");
             var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "Get_Lock_Deal_Details", "<NoteMasterID> 5, 6</NoteMasterID>");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains(">ops@bank<", body);
             Assert.Contains("where Note_Deal_id in(5,6)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Fixing_Get_UDFdata_NamesEachFieldAndItsDisplayNameAsThePivotDataDoes()
+        {
+            _b.Rows("UDF_Attributes", "Field_Name,Display_Name,Field_PelroRio_Type", "Coupon,Coupon rate,NUMBER");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fixing"), "IUCP_Fixing", "Get_UDFdata",
+                "<oReq xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPCTRL_Saving_DataContract\"><a:Note_Master_Id>31</a:Note_Master_Id></oReq><tablename>FCN</tablename>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Coupon rate<", body);
+            Assert.Contains("select distinct UA_Field_Name as Field_Name,UM.Field_Display_Name as Display_Name,UM.Field_PelroRio_Type", _b.SqlOutput);
         }
 
         [Fact]

@@ -189,7 +189,7 @@ namespace PelroRio.DB_Provider.UCP_Fixing
             {
                 sbr = new StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                sbr.AppendLine(" select distinct UA_Field_Name,UM.Field_Display_Name,UM.Field_PelroRio_Type ");
+                sbr.AppendLine(" select distinct UA_Field_Name as Field_Name,UM.Field_Display_Name as Display_Name,UM.Field_PelroRio_Type ");
                 sbr.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes UA, ");
                 sbr.AppendLine(PELRORIO_DBN.Instance().CommonDBName + ".PelroRioApp." + QuoteIdentifier(tablename) + " UDF ,");
                 sbr.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Note_Master NM WITH (NOLOCK) , ");
