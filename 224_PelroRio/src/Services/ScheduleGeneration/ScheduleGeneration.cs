@@ -3679,6 +3679,7 @@ namespace PelroRio.Services.ScheduleGeneration
 
                 TimeSpan ts = dtToDateNew - dtFromDateNew;
                 TimeSpan tsYear = Convert.ToDateTime(calYearEnd) - Convert.ToDateTime(calYear);
+                TimeSpan tsYear2 = Convert.ToDateTime(strFinalDate) - Convert.ToDateTime(calYearstrt);
                 TimeSpan tsYearDayDifference = Convert.ToDateTime(calYearEnd) - dtFromDateNew;
                 TimeSpan tsYearDayDifference2 = dtToDateNew - Convert.ToDateTime(calYearstrt);
                 TimeSpan tsDP = ts;
@@ -3716,7 +3717,7 @@ namespace PelroRio.Services.ScheduleGeneration
                     }
                     else
                     {
-                        DCF = tsYearDayDifference.Days / Convert.ToDouble(tsYear.Days + 1) + (tsYearDayDifference2.Days + 1) / Convert.ToDouble((Convert.ToDateTime(strFinalDate) - Convert.ToDateTime(calYearstrt)).Days + 1) + (dtToDateNew.Year - dtFromDateNew.Year - 1);
+                        DCF = tsYearDayDifference.Days / Convert.ToDouble(tsYear.Days + 1) + (tsYearDayDifference2.Days + 1) / Convert.ToDouble(tsYear2.Days + 1) + (dtToDateNew.Year - dtFromDateNew.Year - 1);
                     }
                 }
                 else if (strConventionType.Replace(" ", "").ToUpper() == "ACT/ACT(ICMA)")
@@ -3782,7 +3783,7 @@ namespace PelroRio.Services.ScheduleGeneration
                             (360 * (dtToDateNew.Year - Convert.ToDateTime(calYearstrt).Year +
                                     (dtToDateNew.Year - dtFromDateNew.Year - 1)) +
                                     30 * (dtToDateNew.Month - Convert.ToDateTime(calYearstrt).Month) + DD2) /
-                            Convert.ToDouble((Convert.ToDateTime(strFinalDate) - Convert.ToDateTime(calYearstrt)).Days + 1);
+                            Convert.ToDouble(tsYear2.Days + 1);
                     }
                 }
                 else
