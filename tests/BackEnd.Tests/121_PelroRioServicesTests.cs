@@ -39,14 +39,14 @@ namespace BackEnd.Tests
                     "FileStorePath=" + Folder, "FileLogPath=" + Folder, "[SESSION]", "BeginString=FIX.4.4", "SenderCompID=PELRORIO", "TargetCompID=LP121" });
                 _acceptor = new TcpListener(IPAddress.Loopback, AcceptorPort);
                 _acceptor.Start();
-                new Thread(Accept) { IsBackground = true }.Start();
+                new Thread(() => Accept(_acceptor, false)) { IsBackground = true }.Start();
                 // A second acceptor, for session 7 alone, answers the Logon, so that session logs on (and out when it drops).
                 string answering = Path.Combine(Folder, "lp7.cfg");
                 File.WriteAllLines(answering, new[] { "[DEFAULT]", "ConnectionType=initiator", "SocketConnectHost=127.0.0.1", "SocketConnectPort=" + AnsweringPort,
                     "FileStorePath=" + Folder, "FileLogPath=" + Folder, "[SESSION]", "BeginString=FIX.4.4", "SenderCompID=PRLOGOUT", "TargetCompID=LPOUT" });
                 var listener = new TcpListener(IPAddress.Loopback, AnsweringPort);
                 listener.Start();
-                new Thread(() => AcceptAnswering(listener)) { IsBackground = true }.Start();
+                new Thread(() => Accept(listener, true)) { IsBackground = true }.Start();
                 // The sessions are read once a process, when the first FIX service opens them: the FIX heartbeat job.
                 _b.Rows("usp_Get_Internal_FIX_Session_details", "ID,PP_ID,Asset,Sender,Target,DeliverTo,PriceOrder,PayOff,Config,Entity,Mode",
                     "1,PPEQ,EQ,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
@@ -61,31 +61,13 @@ namespace BackEnd.Tests
             }
         }
 
-        private static void Accept()
-        {
-            while (true)
-            {
-                TcpClient client = _acceptor.AcceptTcpClient();
-                new Thread(() =>
-                {
-                    var buffer = new byte[8192];
-                    int read;
-                    try
-                    {
-                        while ((read = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
-                            lock (Received) Received.Append(Encoding.UTF8.GetString(buffer, 0, read).Replace('\x01', '|'));
-                    }
-                    catch (IOException) { }
-                }) { IsBackground = true }.Start();
-            }
-        }
-
-        private static void AcceptAnswering(TcpListener listener)
+        /// <summary>Takes the sessions' connections and keeps what they send; the answering acceptor also answers a Logon.</summary>
+        private static void Accept(TcpListener listener, bool answerLogon)
         {
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
-                lock (Received) _answered = client;
+                if (answerLogon) lock (Received) _answered = client;
                 new Thread(() =>
                 {
                     var buffer = new byte[8192];
@@ -96,7 +78,7 @@ namespace BackEnd.Tests
                         {
                             string text = Encoding.UTF8.GetString(buffer, 0, read);
                             lock (Received) Received.Append(text.Replace('\x01', '|'));
-                            if (text.Contains("\u000135=A\u0001"))
+                            if (answerLogon && text.Contains("\u000135=A\u0001"))
                             {
                                 byte[] logon = Fix("35=A|49=LPOUT|56=PRLOGOUT|34=1|98=0|108=30|");
                                 client.GetStream().Write(logon, 0, logon.Length);
@@ -135,13 +117,6 @@ namespace BackEnd.Tests
                 }
                 if (watch.ElapsedMilliseconds >= waitMs) return null;
             }
-        }
-
-        private string WaitSql(string text)
-        {
-            string sql = _b.SqlOutput;
-            for (var watch = Stopwatch.StartNew(); !sql.Contains(text) && watch.ElapsedMilliseconds < 15000; sql = _b.SqlOutput) Thread.Sleep(200);
-            return sql;
         }
 
         private (HttpStatusCode Status, string Body) Call(string service, string contract, string operation, string body)
@@ -184,7 +159,7 @@ namespace BackEnd.Tests
                 "<BulkRFQRequest " + Dc + "><a:EQCBulkRFQRequest><a:PPIDS>PPSIM</a:PPIDS><a:Product>ELN</a:Product><a:RFQIDS>E121B</a:RFQIDS></a:EQCBulkRFQRequest></BulkRFQRequest><product>eln</product>");
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains("ELN_Price_Response_Details", WaitSql("EP_ER_QuoteRequestId"));
+            Assert.Contains("ELN_Price_Response_Details", _b.WaitSql("EP_ER_QuoteRequestId"));
             Assert.Null(Sent("131=E121B|"));
         }
 
@@ -328,7 +303,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("35=R|", Sent("131=R121A|"));
             Assert.Contains("35=D|", Sent("131=R121B|"));
-            string sql = WaitSql("@RFQ_Request_ID=R121B");
+            string sql = _b.WaitSql("@RFQ_Request_ID=R121B");
             string lines = string.Join("\n", sql.Split('\n').Where(l => l.Contains("R121")));
             Assert.True(sql.Contains("usp_Update_ELN_RFQ_Quote_Request_YN  @RFQ_Request_ID=R121A @QuoteRequest_YN=N"), lines);
             Assert.True(sql.Contains("usp_Update_ELN_Order_Requested_YN  @RFQ_Request_ID=R121B @Order_Requested_YN=Y"), lines);
@@ -344,12 +319,12 @@ namespace BackEnd.Tests
             Thread.Sleep(1000);
             // The provider drops the logged-on session: its entry must be emptied, so the next send opens a new one.
             lock (Received) _answered.Close();
-            Assert.Contains("usp_Update_Internal_FIX_SeesionID_And_Status @ID=7 ", WaitSql("@SessionStatus=DOWN"));
+            Assert.Contains("usp_Update_Internal_FIX_SeesionID_And_Status @ID=7 ", _b.WaitSql("@SessionStatus=DOWN"));
 
             Call("FIXRFS", "IFIXRFS", "RFQRequest", body);
 
             Assert.Contains("35=R|", Sent("131=R121L|") ?? "");
-            Assert.Contains("usp_Update_ELN_RFQ_Quote_Request_YN  @RFQ_Request_ID=R121L @QuoteRequest_YN=N", WaitSql("@RFQ_Request_ID=R121L"));
+            Assert.Contains("usp_Update_ELN_RFQ_Quote_Request_YN  @RFQ_Request_ID=R121L @QuoteRequest_YN=N", _b.WaitSql("@RFQ_Request_ID=R121L"));
         }
 
         [Fact]
@@ -403,7 +378,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("35=D|", Sent("131=C121B|"));
-            Assert.Contains("usp_Update_PriceRequestedAt_Order_Details_WithLP @RFQ_ID=C121B @PriceProvider_ID=PPFXC @ExternalQuoteID=X1", WaitSql("usp_Update_PriceRequestedAt_Order_Details_WithLP"));
+            Assert.Contains("usp_Update_PriceRequestedAt_Order_Details_WithLP @RFQ_ID=C121B @PriceProvider_ID=PPFXC @ExternalQuoteID=X1", _b.WaitSql("usp_Update_PriceRequestedAt_Order_Details_WithLP"));
         }
 
         [Fact]
@@ -439,16 +414,16 @@ namespace BackEnd.Tests
             // The INT session's RFQ is kept for the rebroadcasts, priced by the rates library and stored.
             Call("FIXFXRFS", "IFIXFXRFS", "FXRFSRequest", "<RequestFromClient " + Dc + "><a:Direction>BUY</a:Direction><a:External_Quote_ID>X1</a:External_Quote_ID>"
                 + "<a:Price_Provider_ID>PPFXI</a:Price_Provider_ID><a:RFQ_ID>I121A</a:RFQ_ID><a:RFQ_Request_ID>I121AQ</a:RFQ_Request_ID></RequestFromClient>");
-            Assert.Contains("usp_FX_Internal_Price_Response_Details_RFS @RFQ_ID=I121A @Quote_Request_ID=I121A", WaitSql("@NearSpotRate=1.1"));
+            Assert.Contains("usp_FX_Internal_Price_Response_Details_RFS @RFQ_ID=I121A @Quote_Request_ID=I121A", _b.WaitSql("@NearSpotRate=1.1"));
 
             FXMarket("1.2");
             var (status, body) = Call("FIXFXRFS", "IFIXFXRFS", "PublishSpotRate", "<RSpotRate " + Dc + "><a:Pair>EURUSD</a:Pair></RSpotRate>");
             Assert.True(200 == (int)status, body);
-            Assert.Contains("@NearSpotRate=1.2", WaitSql("@NearSpotRate=1.2"));
+            Assert.Contains("@NearSpotRate=1.2", _b.WaitSql("@NearSpotRate=1.2"));
 
             FXMarket("1.3");
             Call("FIXFXRFS", "IFIXFXRFS", "PublishSwapPoints", "<RSwapPoints " + Dc + "><a:Currency>EUR</a:Currency></RSwapPoints>");
-            Assert.Contains("@NearSpotRate=1.3", WaitSql("@NearSpotRate=1.3"));
+            Assert.Contains("@NearSpotRate=1.3", _b.WaitSql("@NearSpotRate=1.3"));
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -33,13 +31,6 @@ namespace BackEnd.Tests
         }
 
         /// <summary>What the stand-in printed once it holds the text (the one-way op runs after the reply), or in 15 s.</summary>
-        private string SqlOnce(string text)
-        {
-            string sql = _b.SqlOutput;
-            for (var watch = Stopwatch.StartNew(); !sql.Contains(text) && watch.ElapsedMilliseconds < 15000; sql = _b.SqlOutput) Thread.Sleep(200);
-            return sql;
-        }
-
         [Fact]
         public void SendMessageToServer_RFQResponse_LooksUpTheLoginsToNotifyOfTheDeal()
         {
@@ -47,7 +38,7 @@ namespace BackEnd.Tests
 
             Send("WorkflowCallbackService", "RFQRESPONSE|RFQ4711|Priced|ELN|dealer9");
 
-            Assert.Contains("EXEC USP_GetAttentionMarkerLogins_New @DealNO=RFQ4711 => 1 rows", SqlOnce("@DealNO=RFQ4711"));
+            Assert.Contains("EXEC USP_GetAttentionMarkerLogins_New @DealNO=RFQ4711 => 1 rows", _b.WaitSql("@DealNO=RFQ4711"));
         }
 
         [Fact]
@@ -57,7 +48,7 @@ namespace BackEnd.Tests
 
             Send("WSCallbackNotification", "MASTERSUBSCRIBENOTIFICATION|wsnote1~SESSION42");
 
-            string sql = SqlOnce("@prmLoginID=wsnote1");
+            string sql = _b.WaitSql("@prmLoginID=wsnote1");
             Assert.Contains("EXEC PELRORIO_GET_LOGIN_INFO @prmLoginID=wsnote1 => 1 rows", sql);
             Assert.DoesNotContain("SESSION42", sql);
         }

@@ -102,6 +102,14 @@ namespace BackEnd.Tests
             }
         }
 
+        /// <summary>What the stand-in printed, once it holds the text or 15 s have passed (for work done after the call answers).</summary>
+        public string WaitSql(string text)
+        {
+            string sql = SqlOutput;
+            for (var watch = Stopwatch.StartNew(); !sql.Contains(text) && watch.ElapsedMilliseconds < 15000; sql = SqlOutput) Thread.Sleep(200);
+            return sql;
+        }
+
         /// <summary>Writes the rows that a procedure or table answers with.</summary>
         public void Rows(string name, params string[] lines)
         {
