@@ -48,7 +48,7 @@ namespace PelroRio.Services.Customer
                     theRecord.SearchedFor = Conversions.ToString(row.GetRecordValue("Searched By"));
                     theRecord.ID = 0;
 
-                    if (SearchRequest.PickerParameters.CA_Filter == EN_Customer_Or_Account_Filter.EN_Account_Search)
+                    if (SearchRequest.PickerParameters.CA_Filter == EN_Customer_Or_Account_Filter.Account)
                     {
                         long id;
                         long.TryParse(Conversions.ToString(row.GetRecordValue("PAN")), out id);
@@ -59,7 +59,7 @@ namespace PelroRio.Services.Customer
                         theRecord.DocType = Conversions.ToString(row.GetRecordValue("Doc Type"));
                         theRecord.Type = Conversions.ToString(row.GetRecordValue("Type"));
                     }
-                    else if (SearchRequest.PickerParameters.CA_Filter == EN_Customer_Or_Account_Filter.EN_Customer_Search)
+                    else if (SearchRequest.PickerParameters.CA_Filter == EN_Customer_Or_Account_Filter.AccountHolder)
                     {
                         long id;
                         long.TryParse(Conversions.ToString(row.GetRecordValue("AH Id")), out id);

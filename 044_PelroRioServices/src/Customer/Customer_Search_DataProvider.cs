@@ -55,7 +55,7 @@ namespace PelroRio.Services.Customer
             {
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     bClean = true;
                 }
                 // Config values are trimmed and upper-cased before the prefix test, so "yes", " Y"
@@ -93,7 +93,7 @@ namespace PelroRio.Services.Customer
             {
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     bClean = true;
                 }
                 return (oDBAccessor.IsTableExists(PELRORIO_DBN.Instance().CustomerDbName, "CustomerDetails_Misc") && oDBAccessor.ColumnExists(PELRORIO_DBN.Instance().CustomerDbName, "CustomerDetails_Misc", "Limit_Status_Indicator"));
@@ -155,7 +155,7 @@ namespace PelroRio.Services.Customer
                 // "N" is written only for the X filter values. Any other filter value sends an
                 // empty string.
                 row["Deactivated"] = (Deactivated == EN_ActivationFilter.X_Deactivations_N_Not_Approved ? "N" : "");
-                row["Unverified_For_DisableFlag"] = (Unverified == EN_Unverified_Filter.X_Customers_N_Not_Approved ? "N" : "");
+                row["Unverified_For_DisableFlag"] = (Unverified == EN_Unverified_Filter.All ? "N" : "");
                 row["AccountHolderIDFilter"] = (CPP.AccountHolderIDFilter == null ? string.Empty : CPP.AccountHolderIDFilter);
                 // The parent company IDs travel to the procedure as one quoted comma-separated
                 // string, not as separate parameters.
@@ -245,9 +245,9 @@ namespace PelroRio.Services.Customer
                     break;
 
                 case EN_Account_Type.InterBank:
-                case EN_Account_Type.Error:
+                case EN_Account_Type.CounterpartyOrError:
                     functionReturnValue += " AND ( Upper(CD.customerType) IN ('INTERBANK','COUNTERPARTY'  ";
-                    if (I_Account_Type == EN_Account_Type.Error)
+                    if (I_Account_Type == EN_Account_Type.CounterpartyOrError)
                     {
                         functionReturnValue += " , 'ERROR' ";
                     }
@@ -264,7 +264,7 @@ namespace PelroRio.Services.Customer
                     functionReturnValue = (functionReturnValue.Trim() == "" ? "" : functionReturnValue += " AND ") + " LTRIM(RTRIM(Upper(CD.customerType))) IN ('INTERBANK') ";
                     break;
 
-                case EN_Account_Type.ERROR:
+                case EN_Account_Type.Error:
                     if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableErrorACTypeInCustomerPicker", (long)I_Entity_Id, "").Trim().ToUpper().StartsWith("Y"))
                     {
                         functionReturnValue += " AND Upper(CD.customerType) = 'ERROR'  ";
@@ -333,9 +333,9 @@ namespace PelroRio.Services.Customer
 
             if (bUseCustomerDetailsMiscTable == true)
             {
-                if ((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main).ColumnExists("CustomerDetails_Misc", "Credit_AC_No")))
+                if ((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName).ColumnExists("CustomerDetails_Misc", "Credit_AC_No")))
                 {
-                    if ((I_Account_Type == EN_Account_Type.Bank_Group || I_Account_Type == EN_Account_Type.ParentBank))
+                    if ((I_Account_Type == EN_Account_Type.Bank_Group || I_Account_Type == EN_Account_Type.Parent_Bank))
                     {
                         functionReturnValue += " ,CDM.Credit_AC_NO ";
                     }
@@ -345,7 +345,7 @@ namespace PelroRio.Services.Customer
 
             if (bUseCustomerDetailsMiscTable == true)
             {
-                if ((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main).ColumnExists("CustomerDetails_Misc", "CDM_AIO_Account_No")) && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureAIOAccountNoInCustomerSetup", (long)I_Entity_Id, "").ToUpper().Trim().StartsWith("Y")) 
+                if ((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName).ColumnExists("CustomerDetails_Misc", "CDM_AIO_Account_No")) && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureAIOAccountNoInCustomerSetup", (long)I_Entity_Id, "").ToUpper().Trim().StartsWith("Y")) 
                 {
                     functionReturnValue += " ,CDM.CDM_AIO_Account_No ";
                 }
@@ -368,7 +368,7 @@ namespace PelroRio.Services.Customer
         /// RM, entity and product filters. Parameters are appended to the caller's list, so their
         /// names must not clash with ones the caller has already added.
         /// </summary>
-        private static string Get_LRCSQL(string strSELECTClause, string strSearchString, int I_Entity_Id, string I_Login_Id, EN_Account_Type I_Account_Type, IList<IDbDataParameter> Parameters, IFINIQDBAccess oDBAccess, string I_RM_Id = "", bool isCol_EitherToSign_Exist = false, bool ShowCounterpartyCode = false, bool bUseCustomerDetailsMiscTable = false, bool bUseLimitStatusIndicatorForCustomer = false, EN_ActivationFilter I_Deactivated = EN_ActivationFilter.V_Only_Verified_z_Not_Deactivated, EN_Unverified_Filter I_Unverified_For_DisableFlag = EN_Unverified_Filter.X_Customers_N_Not_Approved, string _Product_Filter = "")
+        private static string Get_LRCSQL(string strSELECTClause, string strSearchString, int I_Entity_Id, string I_Login_Id, EN_Account_Type I_Account_Type, IList<IDbDataParameter> Parameters, IFINIQDBAccess oDBAccess, string I_RM_Id = "", bool isCol_EitherToSign_Exist = false, bool ShowCounterpartyCode = false, bool bUseCustomerDetailsMiscTable = false, bool bUseLimitStatusIndicatorForCustomer = false, EN_ActivationFilter I_Deactivated = EN_ActivationFilter.Exclude, EN_Unverified_Filter I_Unverified_For_DisableFlag = EN_Unverified_Filter.All, string _Product_Filter = "")
         {
             string functionReturnValue = "";
             functionReturnValue = strSELECTClause + " ," + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map RMC " + DB_Com_Methods.WNLC();
@@ -409,11 +409,11 @@ namespace PelroRio.Services.Customer
             EN_ActivationFilter switchExpr = I_Deactivated;
             switch (switchExpr)
             {
-                case EN_ActivationFilter.V_Only_Verified_z_Not_Deactivated:
+                case EN_ActivationFilter.Exclude:
                 case EN_ActivationFilter.X_Deactivations_N_Not_Approved:
                     functionReturnValue += " AND CD.CustomerActivationFlag = '0' ";
                     break;
-                case EN_ActivationFilter.D_Deactivated:
+                case EN_ActivationFilter.Only:
                     functionReturnValue += " AND CD.CustomerActivationFlag = '1' ";
                     break;
             }
@@ -421,10 +421,10 @@ namespace PelroRio.Services.Customer
             EN_Unverified_Filter switchExpr1 = I_Unverified_For_DisableFlag;
             switch (switchExpr1)
             {
-                case EN_Unverified_Filter.L_Zero_Includes_Verified:
+                case EN_Unverified_Filter.Exclude:
                     functionReturnValue += " AND CD.DisabledFlag = 0 ";
                     break;
-                case EN_Unverified_Filter.U_One_Unverified:
+                case EN_Unverified_Filter.Only:
                     functionReturnValue += " AND CD.DisabledFlag = 1 ";
                     break;
             }
@@ -448,9 +448,9 @@ namespace PelroRio.Services.Customer
 
                     break;
                 case EN_Account_Type.InterBank:
-                case EN_Account_Type.Error:
+                case EN_Account_Type.CounterpartyOrError:
                     functionReturnValue += " AND ( Upper(CD.customerType) IN ('INTERBANK','COUNTERPARTY'  ";
-                    if (I_Account_Type == EN_Account_Type.Error)
+                    if (I_Account_Type == EN_Account_Type.CounterpartyOrError)
                     {
                         functionReturnValue += " , 'ERROR' ";
                     }
@@ -529,9 +529,9 @@ namespace PelroRio.Services.Customer
 
             if (bUseCustomerDetailsMiscTable == true)
             {
-                if ((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main).ColumnExists("CustomerDetails_Misc", "Credit_AC_No")))
+                if ((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName).ColumnExists("CustomerDetails_Misc", "Credit_AC_No")))
                 {
-                    if ((I_Account_Type == EN_Account_Type.Bank_Group || I_Account_Type == EN_Account_Type.ParentBank))
+                    if ((I_Account_Type == EN_Account_Type.Bank_Group || I_Account_Type == EN_Account_Type.Parent_Bank))
                     {
                         functionReturnValue += " ,CDM.Credit_AC_NO ";
                     }
@@ -541,7 +541,7 @@ namespace PelroRio.Services.Customer
 
             if (bUseCustomerDetailsMiscTable == true)
             {
-                if ((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main).ColumnExists("CustomerDetails_Misc", "CDM_AIO_Account_No")) && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureAIOAccountNoInCustomerSetup", (long)I_Entity_Id, "").ToUpper().Trim().StartsWith("Y"))
+                if ((PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName).ColumnExists("CustomerDetails_Misc", "CDM_AIO_Account_No")) && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureAIOAccountNoInCustomerSetup", (long)I_Entity_Id, "").ToUpper().Trim().StartsWith("Y"))
                 {
                     functionReturnValue += " ,CDM.CDM_AIO_Account_No ";
                 }
@@ -573,7 +573,7 @@ namespace PelroRio.Services.Customer
                 {
                     RMName = "";
                 }
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LRC);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 CaptureDynamicAlertReasonForAccount = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureDynamicAlertReasonForAccount", Convert.ToInt64(EntityID), "").Trim().ToUpper();
                 if (CaptureDynamicAlertReasonForAccount.StartsWith("Y"))
@@ -623,7 +623,7 @@ namespace PelroRio.Services.Customer
                 {
                     LoginID = "";
                 }
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LRC);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 CaptureDynamicAlertReasonForAccount = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureDynamicAlertReasonForAccount", Convert.ToInt64(EntityID), "").Trim().ToUpper();
                 if (CaptureDynamicAlertReasonForAccount.StartsWith("Y"))
@@ -773,13 +773,13 @@ namespace PelroRio.Services.Customer
                 Pagination.MaxRecordNumber = Pagination.PageSize * PageNumber;
                 Pagination.MinRecordNumber = Pagination.MaxRecordNumber - Pagination.PageSize;
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 // With group-based mapping on, the All, Customer and LC-mass-market filters are
                 // served entirely by stored procedures and return early. Other filters fall
                 // through to the SQL built below.
                 if ((PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", (long)Math.Round(Conversion.Val(CustPickerAttrib.Entity_Id)), "").ToUpper().Trim().StartsWith("Y")))
                 {
-                    if (CustPickerAttrib.Customer_Filter == EN_Customer_Filter.A_All || CustPickerAttrib.Customer_Filter == EN_Customer_Filter.C_Customer || CustPickerAttrib.Customer_Filter == EN_Customer_Filter.X_ALL_LC_MASSMARKET)
+                    if (CustPickerAttrib.Customer_Filter == EN_Customer_Filter.ENTITY_LRC || CustPickerAttrib.Customer_Filter == EN_Customer_Filter.ENTITY_LRC_SELECTED_RM || CustPickerAttrib.Customer_Filter == EN_Customer_Filter.LRC_AND_MASSMARKET)
                     {
                         DataTable dt = null;
                         string strSearchText = string.Empty;
@@ -846,7 +846,7 @@ namespace PelroRio.Services.Customer
 
                 switch (CustPickerAttrib.CA_Filter)
                 {
-                    case EN_Customer_Or_Account_Filter.C_Customer_Or_Account_Filter:
+                    case EN_Customer_Or_Account_Filter.Account:
                         // These search types and filters need the Account_Holder and
                         // Customer_Account_Holder tables. CallDB controls both adding those tables
                         // to FROM and adding their join conditions further down.
@@ -924,7 +924,7 @@ namespace PelroRio.Services.Customer
 
                         if ((bUseCustomerDetailsMiscTable != false && oDBAccessor.ColumnExists("CustomerDetails_Misc", "Credit_AC_No")))
                         {
-                            if ((CustPickerAttrib.Account_Type == EN_Account_Type.Bank_Group || CustPickerAttrib.Account_Type == EN_Account_Type.ParentBank))
+                            if ((CustPickerAttrib.Account_Type == EN_Account_Type.Bank_Group || CustPickerAttrib.Account_Type == EN_Account_Type.Parent_Bank))
                             {
                                 SELECT_PAGING += ", CDM.Credit_AC_NO AS [Credit Account No]  ";
                             }
@@ -970,7 +970,7 @@ namespace PelroRio.Services.Customer
                             SELECT_PAGING += " , " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails_Misc CDM " + DB_Com_Methods.WNLC();
                         }
 
-                        if (CustPickerAttrib.Customer_Filter == EN_Customer_Filter.C_Customer )
+                        if (CustPickerAttrib.Customer_Filter == EN_Customer_Filter.ENTITY_LRC_SELECTED_RM )
                         {
                             // CusGrp1 and CusGrp are two aliases of CustomerGroup. This lets one
                             // customer's primary-pool row be matched against the group row linked
@@ -1198,14 +1198,14 @@ namespace PelroRio.Services.Customer
                         }
 
                         StringBuilder BankingFilter = new StringBuilder();
-                        if (CustPickerAttrib.Banking_Type_Filter == EN_Banking_Type_Filter.IN_Includes_Book_Group)
+                        if (CustPickerAttrib.Banking_Type_Filter == EN_Banking_Type_Filter.Private)
                         {
                             BankingFilter.Append(" BookName IN(Select BGD.BookName ");
                             BankingFilter.Append(" FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Book_Group_Master BGM ").Append(DB_Com_Methods.WNLC()).Append(", ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Book_Group_Details BGD ").Append(DB_Com_Methods.WNLC());
                             BankingFilter.Append(" WHERE BGD.Book_Group_Key = BGM.Book_Group_Key  ");
                             BankingFilter.Append(" AND Book_Group_Name = '").Append(string.Empty).Append("')");
                         }
-                        else if (CustPickerAttrib.Banking_Type_Filter == EN_Banking_Type_Filter.NI_Excludes_Book_Group)
+                        else if (CustPickerAttrib.Banking_Type_Filter == EN_Banking_Type_Filter.NonPrivate)
                         {
                             BankingFilter.Append(" BookName NOT IN(Select BGD.BookName ");
                             BankingFilter.Append(" FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Book_Group_Master BGM ").Append(DB_Com_Methods.WNLC()).Append(", ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Book_Group_Details BGD ").Append(DB_Com_Methods.WNLC());
@@ -1235,7 +1235,7 @@ namespace PelroRio.Services.Customer
 
                         switch (CustPickerAttrib.Customer_Filter)
                         {
-                            case EN_Customer_Filter.X_ALL_LC_MASSMARKET:
+                            case EN_Customer_Filter.LRC_AND_MASSMARKET:
                                 query = Get_LRCSQL(SELECT_PAGING, strFilter, (int)Math.Round((double)CustPickerAttrib.Entity_Id), CustPickerAttrib.Login_Id, CustPickerAttrib.Account_Type, Params, oDBAccessor, "", isCol_EitherToSign_Exist, UseCounterparty, bUseCustomerDetailsMiscTable, CustPickerAttrib.UseLimitStatusIndicatorForCustomer, CustPickerAttrib.Deactivated, CustPickerAttrib.Unverified, CustPickerAttrib.Produt_Filter);
                                 // Both halves are built from the same SELECT_PAGING, so their
                                 // column lists line up. UNION also removes rows that appear in
@@ -1243,14 +1243,14 @@ namespace PelroRio.Services.Customer
                                 query = query + " " + "UNION" + " ";
                                 query = query + Get_MassMarketSQL(SELECT_PAGING, strFilter, (int)Math.Round((double)CustPickerAttrib.Entity_Id), CustPickerAttrib.Account_Type, CustPickerAttrib.Login_Id, isCol_EitherToSign_Exist, UseCounterparty, bUseCustomerDetailsMiscTable, CustPickerAttrib.UseLimitStatusIndicatorForCustomer, CustPickerAttrib.Produt_Filter);
                                 break;
-                            case EN_Customer_Filter.M_MassMarket:
+                            case EN_Customer_Filter.ONLY_MASSMARKET:
                                 query = Get_MassMarketSQL(SELECT_PAGING, strFilter, (int)Math.Round((double)CustPickerAttrib.Entity_Id), CustPickerAttrib.Account_Type, CustPickerAttrib.Login_Id, isCol_EitherToSign_Exist, UseCounterparty, bUseCustomerDetailsMiscTable, CustPickerAttrib.UseLimitStatusIndicatorForCustomer, CustPickerAttrib.Produt_Filter);
                                 break;
-                            case EN_Customer_Filter.A_All:
+                            case EN_Customer_Filter.ENTITY_LRC:
                                 query = Get_LRCSQL(SELECT_PAGING, strFilter, (int)Math.Round((double)CustPickerAttrib.Entity_Id), CustPickerAttrib.Login_Id, CustPickerAttrib.Account_Type, Params, oDBAccessor, "", isCol_EitherToSign_Exist, UseCounterparty, bUseCustomerDetailsMiscTable, CustPickerAttrib.UseLimitStatusIndicatorForCustomer, CustPickerAttrib.Deactivated, CustPickerAttrib.Unverified, CustPickerAttrib.Produt_Filter);
                                 break;
-                            case EN_Customer_Filter.C_Customer:
-                                if (CustPickerAttrib.ShowCustomerHavingAtleastOnePool == true && (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main).ColumnExists("Customer_Segment", "Collateral_CalculationYN")))
+                            case EN_Customer_Filter.ENTITY_LRC_SELECTED_RM:
+                                if (CustPickerAttrib.ShowCustomerHavingAtleastOnePool == true && (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName).ColumnExists("Customer_Segment", "Collateral_CalculationYN")))
                                 {
                                     // Each block adds " AND " only when strFilter already has
                                     // text, so the first condition never starts with AND.
@@ -1261,7 +1261,7 @@ namespace PelroRio.Services.Customer
                                     strFilter += " AND CusGrp.CustomerGroup = CusSeg.Group_Name";
                                     strFilter += " and CusSeg.Group_Name = RMC.Customer_Group_Name";                                    
                                 }
-                                if (CustPickerAttrib.ShowOnlyCollateralPoolCustomers == true && (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main).ColumnExists("Customer_Segment", "Collateral_CalculationYN")))
+                                if (CustPickerAttrib.ShowOnlyCollateralPoolCustomers == true && (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName).ColumnExists("Customer_Segment", "Collateral_CalculationYN")))
                                 {
                                     strFilter = (Strings.Trim(strFilter) == "" ? "" : strFilter + " AND ");
                                     strFilter += " CD.CustomerID = CusGrp.CustomerId ";
@@ -1319,10 +1319,10 @@ namespace PelroRio.Services.Customer
                                 }
                                 switch (CustPickerAttrib.Deactivated)
                                 {
-                                    case EN_ActivationFilter.D_Deactivated:
+                                    case EN_ActivationFilter.Only:
                                         filter = (Strings.Trim(filter) == "" ? "" : filter + " AND ") + " CD.CustomerActivationFlag = '1' ";
                                         break;
-                                    case EN_ActivationFilter.V_Only_Verified_z_Not_Deactivated:
+                                    case EN_ActivationFilter.Exclude:
                                     case EN_ActivationFilter.X_Deactivations_N_Not_Approved:
                                         filter = (Strings.Trim(filter) == "" ? "" : filter + " AND ") + " CD.CustomerActivationFlag = '0' ";
                                         break;
@@ -1330,10 +1330,10 @@ namespace PelroRio.Services.Customer
 
                                 switch (CustPickerAttrib.Unverified)
                                 {
-                                    case EN_Unverified_Filter.U_One_Unverified:
+                                    case EN_Unverified_Filter.Only:
                                         filter = (Strings.Trim(filter) == "" ? "" : filter + " AND ") + " DisabledFlag = 1 ";
                                         break;
-                                    case EN_Unverified_Filter.L_Zero_Includes_Verified:
+                                    case EN_Unverified_Filter.Exclude:
                                         filter = (Strings.Trim(filter) == "" ? "" : filter + " AND ") + " DisabledFlag = 0 ";
                                         break;
                                 }
@@ -1363,14 +1363,14 @@ namespace PelroRio.Services.Customer
 
                                         break;
                                     case EN_Account_Type.InterBank:
-                                    case EN_Account_Type.Error:
+                                    case EN_Account_Type.CounterpartyOrError:
                                         filter = (Strings.Trim(filter) == "" ? " " : filter + " AND ");
                                         if (bUseCustomerDetailsMiscTable != false)
                                         {
                                             filter += " CD.CustomerID = CDM.CDM_Customer_ID AND ";
                                         }
                                         filter += "( Upper(CD.customerType) IN ('INTERBANK', 'COUNTERPARTY'  ";
-                                        if (CustPickerAttrib.Account_Type == EN_Account_Type.Error)
+                                        if (CustPickerAttrib.Account_Type == EN_Account_Type.CounterpartyOrError)
                                         {
                                             filter += " , 'ERROR' ";
                                         }
@@ -1405,7 +1405,7 @@ namespace PelroRio.Services.Customer
                                             filter += " AND CD.CustomerID = CDM.CDM_Customer_ID ";
                                         }
                                         break;
-                                    case EN_Account_Type.ParentBank:
+                                    case EN_Account_Type.Parent_Bank:
                                         filter = (Strings.Trim(filter) == "" ? "" : filter + " AND ");
                                         // The listed forms are the only parent bank spellings
                                         // accepted in this branch.
@@ -1415,7 +1415,7 @@ namespace PelroRio.Services.Customer
                                             filter += " AND CD.CustomerID = CDM.CDM_Customer_ID ";
                                         }
                                         break;
-                                    case EN_Account_Type.ERROR:
+                                    case EN_Account_Type.Error:
                                         filter = (Strings.Trim(filter) == "" ? "" : filter + " AND ");
                                         if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableErrorACTypeInCustomerPicker", (long)CustPickerAttrib.Entity_Id, "").Trim().ToUpper().StartsWith("Y"))
                                         {
@@ -1479,7 +1479,7 @@ namespace PelroRio.Services.Customer
                             query = query + " WHERE  RSLT.RecordNumber > " + Convert.ToString(Pagination.MinRecordNumber) + " AND RSLT.RecordNumber <= " + Convert.ToString(Pagination.MaxRecordNumber);
                         }
                         break;
-                    case EN_Customer_Or_Account_Filter.A_Customer_Only:
+                    case EN_Customer_Or_Account_Filter.AccountHolder:
                         {
                             // "WHERE 1 = 1" lets every later condition start with " AND ".
                             filterSQL = " WHERE 1 = 1 ";
@@ -1536,10 +1536,10 @@ namespace PelroRio.Services.Customer
                                 }
                                 switch (CustPickerAttrib.Deactivated)
                                 {
-                                    case EN_ActivationFilter.D_Deactivated:
+                                    case EN_ActivationFilter.Only:
                                         filterSQL += " AND AH.AH_Activation_Flag = 1 ";
                                         break;
-                                    case EN_ActivationFilter.V_Only_Verified_z_Not_Deactivated:
+                                    case EN_ActivationFilter.Exclude:
                                     case EN_ActivationFilter.X_Deactivations_N_Not_Approved:
                                         filterSQL += " AND AH.AH_Activation_Flag = 0 ";
                                         break;
@@ -1547,10 +1547,10 @@ namespace PelroRio.Services.Customer
 
                                 switch (CustPickerAttrib.Unverified)
                                 {
-                                    case EN_Unverified_Filter.U_One_Unverified:
+                                    case EN_Unverified_Filter.Only:
                                         filterSQL += " AND AH.AH_Verified_YN_FLag = 1 ";
                                         break;
-                                    case EN_Unverified_Filter.L_Zero_Includes_Verified:
+                                    case EN_Unverified_Filter.Exclude:
                                         filterSQL += " AND AH.AH_Verified_YN_FLag = 0 ";
                                         break;
                                 }
@@ -1559,7 +1559,7 @@ namespace PelroRio.Services.Customer
                                     case EN_Customer_Type.Individual:
                                         filterSQL += " AND AH.AH_Type_1 = 'Individual' ";
                                         break;
-                                    case EN_Customer_Type.Non_Individual:
+                                    case EN_Customer_Type.NonIndividual:
                                         filterSQL += " AND AH.AH_Type_1 = 'Non-Individual' ";
                                         break;
                                 }
@@ -1624,10 +1624,10 @@ namespace PelroRio.Services.Customer
                                 }
                                 switch (CustPickerAttrib.Deactivated)
                                 {
-                                    case EN_ActivationFilter.D_Deactivated:
+                                    case EN_ActivationFilter.Only:
                                         filterSQL += " AND AH.AH_Activation_Flag = 1 ";
                                         break;
-                                    case EN_ActivationFilter.V_Only_Verified_z_Not_Deactivated:
+                                    case EN_ActivationFilter.Exclude:
                                     case EN_ActivationFilter.X_Deactivations_N_Not_Approved:
                                         filterSQL += " AND AH.AH_Activation_Flag = 0 ";
                                         break;
@@ -1635,10 +1635,10 @@ namespace PelroRio.Services.Customer
 
                                 switch (CustPickerAttrib.Unverified)
                                 {
-                                    case EN_Unverified_Filter.U_One_Unverified:
+                                    case EN_Unverified_Filter.Only:
                                         filterSQL += " AND AH.AH_Verified_YN_FLag = 1 ";
                                         break;
-                                    case EN_Unverified_Filter.L_Zero_Includes_Verified:
+                                    case EN_Unverified_Filter.Exclude:
                                         filterSQL += " AND AH.AH_Verified_YN_FLag = 0 ";
                                         break;
                                 }
@@ -1647,7 +1647,7 @@ namespace PelroRio.Services.Customer
                                     case EN_Customer_Type.Individual:
                                         filterSQL += "  AND AH.AH_Type_1 = 'Individual' ";
                                         break;
-                                    case EN_Customer_Type.Non_Individual:
+                                    case EN_Customer_Type.NonIndividual:
                                         filterSQL += "  AND AH.AH_Type_1 = 'Non-Individual' ";
                                         break;
                                 }
@@ -1714,7 +1714,7 @@ namespace PelroRio.Services.Customer
                 sSQL.Append(" WHERE Data_Type = @CommonDataType ");
 
                 List<IDbDataParameter> Params = new List<IDbDataParameter>();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Params.Add(oDBAccessor.GetINParameter("@CommonDataType", DataType, DbType.String));
                 functionReturnValue = oDBAccessor.GetDataTable(sSQL.ToString(), Params.ToArray());
                 DisplayMember = "Misc1";
@@ -1817,11 +1817,11 @@ namespace PelroRio.Services.Customer
 
             switch (C_Or_A_Filter)
             {
-                case EN_Customer_Or_Account_Filter.A_Customer_Only:
+                case EN_Customer_Or_Account_Filter.AccountHolder:
                     functionReturnValue.Add(prefix + " Name");
                     functionReturnValue.Add("CIN");
                     break;
-                case EN_Customer_Or_Account_Filter.C_Customer_Or_Account_Filter:
+                case EN_Customer_Or_Account_Filter.Account:
                     functionReturnValue.Add(prefix + " Name");
                     functionReturnValue.Add("CIN");
                     functionReturnValue.Add(prefix + " PAN");
@@ -1879,10 +1879,10 @@ namespace PelroRio.Services.Customer
                         // The Common_Data type is chosen by account type and filter: _AC for the
                         // customer-or-account filter and _AH otherwise. Customer and All use the
                         // Cust set, and every other type uses the CPTY set.
-                        FilterType = Conversions.ToString(C_Or_A_Filter == EN_Customer_Or_Account_Filter.C_Customer_Or_Account_Filter ? "Find_Cust_Filter_Type_AC" : "Find_Cust_Filter_Type_AH");
+                        FilterType = Conversions.ToString(C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "Find_Cust_Filter_Type_AC" : "Find_Cust_Filter_Type_AH");
                         break;
                     default:
-                        FilterType = Conversions.ToString(C_Or_A_Filter == EN_Customer_Or_Account_Filter.C_Customer_Or_Account_Filter ? "Find_CPTY_Filter_Type_AC" : "Find_CPTY_Filter_Type_AH");
+                        FilterType = Conversions.ToString(C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "Find_CPTY_Filter_Type_AC" : "Find_CPTY_Filter_Type_AH");
                         break;
                 }
 
@@ -1950,13 +1950,13 @@ namespace PelroRio.Services.Customer
                 {
                     case EN_Account_Type.Customer:
                     case EN_Account_Type.All:
-                        cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.C_Customer_Or_Account_Filter ? "SRCHRSLT_CUST_COL_NAMES_AC" : "SRCHRSLT_CUST_COL_NAMES_AH");
+                        cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "SRCHRSLT_CUST_COL_NAMES_AC" : "SRCHRSLT_CUST_COL_NAMES_AH");
                         break;
                     case EN_Account_Type.InterBank:
-                        cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.C_Customer_Or_Account_Filter ? "SRCHRSLT_CPTY_COL_NAMES_AC" : "SRCHRSLT_CPTY_COL_NAMES_AC");
+                        cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "SRCHRSLT_CPTY_COL_NAMES_AC" : "SRCHRSLT_CPTY_COL_NAMES_AC");
                         break;
                     default:
-                        cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.C_Customer_Or_Account_Filter ? "SRCHRSLT_CUST_COL_NAMES_AC" : "SRCHRSLT_CUST_COL_NAMES_AH");
+                        cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "SRCHRSLT_CUST_COL_NAMES_AC" : "SRCHRSLT_CUST_COL_NAMES_AH");
                         break;
                 }
                 cvpr.Filter = cdFilter as CVPFilterArgs;

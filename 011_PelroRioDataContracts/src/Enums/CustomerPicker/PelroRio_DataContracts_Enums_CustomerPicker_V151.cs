@@ -55,6 +55,12 @@ namespace PelroRio.DataContracts.Enums.CustomerPicker
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         CounterpartyOrError = 9,
+
+        /// <summary>
+        /// Interbank accounts alone (the customer search's booking branch pick).
+        /// </summary>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Booking_Branch = 10,
     }
 
     /// <summary>
@@ -78,6 +84,13 @@ namespace PelroRio.DataContracts.Enums.CustomerPicker
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         None = 3,
+
+        /// <summary>
+        /// Leaves deactivated customers out as Exclude does, and marks the customer search's
+        /// group-based procedure parameters Deactivated = "N".
+        /// </summary>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        X_Deactivations_N_Not_Approved = 4,
     }
 
     [System.Runtime.Serialization.DataContractAttribute(Namespace = "http://PelroRio/DataContracts/Enums/CustomerPicker/15/SEP/2015/EN_Banking_Type_Filter/")]
