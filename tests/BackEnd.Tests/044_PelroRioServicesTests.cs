@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -39,7 +40,7 @@ namespace BackEnd.Tests
         [Fact]
         public void HostOpensEveryServiceOfThePart()
         {
-            foreach (var service in new[] { "CVPDataService", "LibraryMethodsService", "PelroRioConfigurationProviderService", "PelroRioCryptographicService", "FinIQINTMAPService", "MarketAssetDataService", "PelroRioTimeZoneService" })
+            foreach (var service in new[] { "CVPDataService", "LibraryMethodsService", "PelroRioConfigurationProviderService", "PelroRioCryptographicService", "FinIQINTMAPService", "MarketAssetDataService", "PelroRioTimeZoneService", "CustomerSearchService" })
             {
                 Assert.Contains(_b.Address(Part, service), _b.HostOutput);
             }
@@ -243,6 +244,166 @@ namespace BackEnd.Tests
             Assert.Matches("Code>11<.*Value>USD<.*Code>12<.*Value>JPY<", body);
             Assert.Contains("StatusFlag>true<", body);
             Assert.Matches("AssetDef CD .*UNION SELECT 'ALL' Asset_Code", _b.SqlOutput);
+        }
+
+        // Customer search
+
+        // The picker's fields (CustomerPickerParams, Serializable: every field, in this order): what a test sets ("Entity_Id=448"), else these.
+        private const string PickerDefaults = "AccountHolderIDFilter=,Account_Type=Customer,AutoPickIfSearchCriteriaMatchesSingleCustomer=true,Banking_Type_Filter=None,CA_Filter=Account,"
+            + "CounterPartyFilter=,Customer_Filter=NONE,Customer_ID=,Customer_Name=,Customer_Type=None,Deactivated=Exclude,Entity_Id=0,ExcludeCustomerInterfaceDefaultCustGroup=false,"
+            + "IncludeChildCustomers=true,Login_Id=,ParentCompanyIDFilter=,Produt_Filter=,RM_Name=,SSICheck=false,SearchedCustomerNameFragment=,ShowCounterpartyCode=false,"
+            + "ShowCustomerHavingAtleastOnePool=false,ShowOnlyCollateralPoolCustomers=false,ShowOnlyPrimaryPool=false,Unverified=All,UseCounterPartyFilter=false,UseLimitStatusIndicatorForCustomer=false";
+
+        // GetSearchResult (a message contract): the query's members (<Name>...</Name>) and the picker's fields.
+        private (HttpStatusCode Status, string Body) Search(string query, params string[] picker)
+        {
+            string ns = Ns("Customer", "ICustomerSearchService");
+            string fields = string.Concat(PickerDefaults.Split(',').Select(f => f.Split('=')).Select(f =>
+                "<a:_" + f[0] + ">" + (picker.FirstOrDefault(p => p.StartsWith(f[0] + "=")) ?? "=" + f[1]).Split(new[] { '=' }, 2).Last() + "</a:_" + f[0] + ">"));
+            return _b.SoapEnvelope(_b.Address(Part, "CustomerSearchService"), ns + "ICustomerSearchService/GetSearchResult",
+                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><CustomerSearchRequest xmlns=\"http://PelroRio/DataContracts/CustomerPicker/15/SEP/2015/CustomerSearchRequest/\" xmlns:c=\""
+                + ns + "\" xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.CustomerPicker\"><c:SearchQuery>" + Regex.Replace(query, "<(/?)(\\w+)>", "<$1a:$2>")
+                + "</c:SearchQuery><c:PickerParameters>" + fields + "</c:PickerParameters></CustomerSearchRequest></s:Body></s:Envelope>");
+        }
+
+        private static string Query(string field, string text, bool exact = false) =>
+            "<PageNumber>1</PageNumber><SearchForExactMatch>" + (exact ? "true" : "false") + "</SearchForExactMatch><SearchedFieldName>" + field + "</SearchedFieldName><SearchedText>" + X(text) + "</SearchedText>";
+
+        private (HttpStatusCode Status, string Body) CallSearch(string operation, string body) => Call("CustomerSearchService", "Customer", "ICustomerSearchService", operation, body);
+
+        [Fact]
+        public void CustomerSearch_GetSearchResult_ListsTheEntitysActiveAccountsWhoseNameHoldsTheText()
+        {
+            _b.Settings("DataPageSize,20,448,5");
+            _b.Rows("CustomerDetails", "TotalCount:int,PAN,Name,Type,Searched By,Customer_Entity_Id:int,CustomerActivationFlag",
+                "2,1001,Abbot Ltd,Corporate,Abbot Ltd,448,0", "2,1002,Cabot Ltd,Corporate,Cabot Ltd,448,1", "2,1003,Abel SA,Bank,Abel SA,449,0");
+            var (status, body) = Search(Query("Customer Name", "ab"), "Entity_Id=448");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches("ID>1001<.*Name>Abbot Ltd<.*SearchedFor>Abbot Ltd<", body);
+            Assert.DoesNotContain("Cabot", body);
+            Assert.DoesNotContain("Abel", body);
+            Assert.Matches("TotalMatches[^>]*>2<", body);
+            Assert.Matches("PageSize[^>]*>20<", body);
+            Assert.Contains("CD.CustomerName LIKE @SearchText", _b.SqlOutput);
+            Assert.Contains("@SearchText=%ab%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerSearch_CaptureAdditionalCustomerDetails_NeedsTheMiscTableAndTheEntitysYes()
+        {
+            _b.Settings("SaveAdditionalCustomerDetails, yes,449,N");
+            _b.Rows("sysobjects", "name,xtype", "CustomerDetails_Misc,U");
+            var (status, yes) = CallSearch("CaptureAdditionalCustomerDetails", "<EntityID>449</EntityID>");
+            var (_, no) = CallSearch("CaptureAdditionalCustomerDetails", "<EntityID>450</EntityID>");
+
+            Assert.True(200 == (int)status, yes);
+            Assert.Contains("CaptureAdditionalCustomerDetailsResult>true<", yes);
+            Assert.Contains("CaptureAdditionalCustomerDetailsResult>false<", no);
+        }
+
+        [Fact]
+        public void CustomerSearch_SearchFieldList_NamesTheCounterpartyFieldsAndDefaultsToTheAIOAccount()
+        {
+            _b.Settings("CaptureAIOAccountNoInCustomerSetup,Y,451,N");
+            var (status, body) = CallSearch("SearchFieldList", "<Request xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.CustomerPicker\">"
+                + "<a:AccountType>InterBank</a:AccountType><a:C_Or_A_Filter>Account</a:C_Or_A_Filter><a:EntityID>451</a:EntityID></Request>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches("DefaultSearchFieldIndex>3<.*>Counterparty Name<.*>CIN<.*>Counterparty PAN<.*>AIO Account Number<", body);
+        }
+
+        [Fact]
+        public void CustomerSearch_SearchFieldList_FromCommonDataWhenTheEntitySaysDynamic()
+        {
+            _b.Settings("CustomerPickerSearchCriteriaSource,DYNAMIC,452,N");
+            _b.Rows("Common_Data", "Data_Type,Data_Value,Misc1", "Find_CPTY_Filter_Type_AH,1,Holder Name", "Find_Cust_Filter_Type_AH,2,Other");
+            var (status, body) = CallSearch("SearchFieldList", "<Request xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.CustomerPicker\">"
+                + "<a:AccountType>InterBank</a:AccountType><a:C_Or_A_Filter>AccountHolder</a:C_Or_A_Filter><a:EntityID>452</a:EntityID></Request>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches("SearchFields[^>]*><[^>]*>Holder Name</[^>]*></[^>]*SearchFields>", body);
+        }
+
+        [Fact]
+        public void CustomerSearch_CustomColumnNameList_PairsTheCounterpartyColumnsOfItsFilter()
+        {
+            _b.Rows("PELRORIO_CVP_DATA", "prmDM,prmVM,Picker_Name,Picker_Id:int", "Picker_Name,Picker_Id,Doc Id,7");
+            var (status, body) = CallSearch("CustomColumnNameList", "<Request xmlns:a=\"http://PelroRio/DataContracts/CustomerPicker/12/JUL/2016/SearchResultFieldNamesRequest/\">"
+                + "<a:AccountType>InterBank</a:AccountType><a:C_Or_A_Filter>AccountHolder</a:C_Or_A_Filter><a:EntityID>453</a:EntityID></Request>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches("Code>7<.*Value>Doc Id<", body);
+            Assert.Contains("@prmFILTER= Data_Type = 'SRCHRSLT_CPTY_COL_NAMES_AH'", _b.SqlOutput);
+        }
+
+        [Theory]
+        [InlineData("Only", "Only", "CD.CustomerActivationFlag = '1'", "DisabledFlag = 1")]
+        [InlineData("Exclude", "Exclude", "CD.CustomerActivationFlag = '0'", "DisabledFlag = 0")]
+        [InlineData("X_Deactivations_N_Not_Approved", "All", "CD.CustomerActivationFlag = '0'", null)]
+        public void CustomerSearch_TheActivationAndVerificationFiltersNarrowTheAccounts(string deactivated, string unverified, string activation, string verification)
+        {
+            var (status, body) = Search(Query("Customer PAN", "10"), "Deactivated=" + deactivated, "Unverified=" + unverified);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(activation, _b.SqlOutput);
+            Assert.Equal(verification != null, _b.SqlOutput.Contains(verification ?? "DisabledFlag ="));
+        }
+
+        [Fact]
+        public void CustomerSearch_AccountHolders_OfTheEntityAndCustomerType()
+        {
+            _b.Rows("Account_Holder", "TotalCount:int,AH Id,Name,CIF No,AH_Entity_Id:int",
+                "1,71,Ann Lee,C71,454", "1,73,Lee Ho,C73,455");
+            var (status, body) = Search(Query("Customer PAN", "7"), "CA_Filter=AccountHolder", "Customer_Type=Individual", "Entity_Id=454");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches("CIFNo>C71<.*ID>71<.*Name>Ann Lee<", body);
+            Assert.DoesNotContain("C73", body);
+            Assert.Matches("AH.AH_ID LIKE @SearchText.*AH.AH_Type_1 = 'Individual'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerSearch_ExactMatchEscapesTheWildcardsElseATypedPercentStays()
+        {
+            Search(Query("Customer Name", "A_B%[", true));
+            Search(Query("Customer Name", "Ab%"));
+            Assert.Contains("@SearchText=A[_]B[%][[]", _b.SqlOutput);
+            Assert.Contains("@SearchText=Ab%", _b.SqlOutput);
+            Assert.DoesNotContain("@SearchText=%Ab%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerSearch_CustomerFilters_JoinTheLoginsRMCustomersAndTheMassMarket()
+        {
+            Search(Query("Customer Name", "a"), "Customer_Filter=LRC_AND_MASSMARKET", "Login_Id=bob", "Entity_Id=456");
+            Assert.Matches("RM_Customer_Group_Map RMC .*WHERE LoginID=@LoginID.* UNION .*cs.misc3=1.*cs.cs_entity_id=456.*@LoginID=bob", _b.SqlOutput);
+            Search(Query("Customer Name", "a"), "Customer_Filter=ENTITY_LRC_SELECTED_RM", "RM_Name=RM1");
+            Assert.Contains("Rel_Manager_Name = @Rel_Manager_Name", _b.SqlOutput);
+            Assert.Contains("@Rel_Manager_Name=RM1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerSearch_GroupBasedMapping_AsksTheLoginsOrTheRMsProcedure()
+        {
+            _b.Settings("EnableGroupBasedMapping,Y,457,N");
+            _b.Rows("usp_Get_GroupBased_LC_Customers", "PAN,Name,CDM_External_Id_1", "1201,O'Brien,CIF9");
+            var (status, body) = Search(Query("Customer Name", "O'B"), "Customer_Filter=ENTITY_LRC", "Deactivated=X_Deactivations_N_Not_Approved", "Entity_Id=457", "Login_Id=bob",
+                "ParentCompanyIDFilter=<string xmlns=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\">P1</string><string xmlns=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\">P2</string>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches("CIFNo>CIF9<.*ID>1201<.*Name>O'Brien<.*SearchedFor>O'Brien<", body);
+            Assert.Contains("usp_Get_GroupBased_LC_Customers @LoginID=bob", _b.SqlOutput);
+            Assert.Matches("<Deactivated>N</Deactivated>.*<ParentCompanyIDFilter>'P1','P2'</ParentCompanyIDFilter>.*<FilterString> Name LIKE '%O''B%'</FilterString>", _b.SqlOutput);
+            Search(Query("Customer Name", "x"), "Customer_Filter=ENTITY_LRC_SELECTED_RM", "Entity_Id=457", "RM_Name=RM1");
+            Assert.Contains("usp_Get_GroupBased_RC_Customers @RM_Name=RM1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerSearch_PageSize_AboveFiftyIsTenBelowFiveIsFive()
+        {
+            _b.Settings("DataPageSize,80,458,5", "DataPageSize,3,459,5");
+            Assert.Matches("PageSize[^>]*>10<", Search(Query("Customer Name", "a"), "Entity_Id=458").Body);
+            Assert.Matches("PageSize[^>]*>5<", Search(Query("Customer Name", "a"), "Entity_Id=459").Body);
         }
 
         // Time zone

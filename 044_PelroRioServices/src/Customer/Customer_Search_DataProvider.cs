@@ -152,7 +152,7 @@ namespace PelroRio.Services.Customer
                 paramTable.Columns.Add("IncludeChildCustomers",typeof(bool));
                 row = paramTable.NewRow();
 
-                // "N" is written only for the X filter values. Any other filter value sends an
+                // "N" is written only for X_Deactivations_N_Not_Approved and for All. Any other filter value sends an
                 // empty string.
                 row["Deactivated"] = (Deactivated == EN_ActivationFilter.X_Deactivations_N_Not_Approved ? "N" : "");
                 row["Unverified_For_DisableFlag"] = (Unverified == EN_Unverified_Filter.All ? "N" : "");
@@ -1953,7 +1953,7 @@ namespace PelroRio.Services.Customer
                         cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "SRCHRSLT_CUST_COL_NAMES_AC" : "SRCHRSLT_CUST_COL_NAMES_AH");
                         break;
                     case EN_Account_Type.InterBank:
-                        cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "SRCHRSLT_CPTY_COL_NAMES_AC" : "SRCHRSLT_CPTY_COL_NAMES_AC");
+                        cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "SRCHRSLT_CPTY_COL_NAMES_AC" : "SRCHRSLT_CPTY_COL_NAMES_AH");
                         break;
                     default:
                         cdFilter.CommonDataType = Conversions.ToString(Request.C_Or_A_Filter == EN_Customer_Or_Account_Filter.Account ? "SRCHRSLT_CUST_COL_NAMES_AC" : "SRCHRSLT_CUST_COL_NAMES_AH");
