@@ -14,7 +14,7 @@ using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using HttpGetAttribute = System.Web.Http.HttpGetAttribute;
 using HttpPostAttribute = System.Web.Http.HttpPostAttribute;
-using RouteAttribute = System.Web.Mvc.RouteAttribute;
+using RouteAttribute = System.Web.Http.RouteAttribute;
 
 namespace ADEInterfaceAPI.Controllers
 {
