@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Microsoft.CSharp;
-using PelroRio.Services.Maths.V47;
 using System.Collections.Concurrent;
-using PelroRio.NDLib.Common.V47;
 using System.Text;
 using System.CodeDom.Compiler;
 
 
 public partial class MonteCarloThreadingClass
 {
-    private string _finalResult;
-    public static double[] randomNums;
 
-    public bool compilerLog = false;
 
     #region Monte Carlo Vega
     public string getVegaGenericThread(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string volatility,

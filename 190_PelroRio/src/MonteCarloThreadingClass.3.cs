@@ -1,4 +1,3 @@
-using PelroRio.Services.Common.V47.Interfaces.TimeSeriesData;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;
@@ -6,16 +5,11 @@ using System.Diagnostics.Eventing;
 using System.Diagnostics.Eventing.Reader;
 using System.Linq;
 using System.Threading;
-using Utility_Library;
-using static PelroRio.Services.Maths.Dates;
 using static System.Runtime.CompilerServices.RuntimeHelpers;
 
 public partial class MonteCarloThreadingClass
 {
-	private string _finalResult;
 
-	public static double[] randomNums;
-	public bool compilerLog = false;
 
     #region VOLGA
 

@@ -6,9 +6,6 @@ using Microsoft.CSharp;
 
 public partial class MonteCarloThreadingClass
 {
-    private string _finalResult;
-    private PelroRio.NDLib.Core.Com.Logger oLog;
-    public static double[] randomNums;
 
     private CompilerResults generateDLLOptimized(
     string noOfUnderlyings,

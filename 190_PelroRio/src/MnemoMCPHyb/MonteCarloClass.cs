@@ -4,14 +4,10 @@ using System.CodeDom.Compiler;
 using System.IO;
 using System.Text;
 
-namespace MnemoMCPHyb
-{
     public partial class MonteCarloThreadingClass     //creates instance of montecarlo class which is further compiled
     {
         #region global variables
 
-        string _finalResult;
-        public bool compilerLog = false;
 
         #endregion
 
@@ -438,4 +434,3 @@ namespace MnemoMCPHyb
 
         #endregion
     }
-}

@@ -10,10 +10,8 @@ using System.IO;
 public partial class MonteCarloThreadingClass
 {
     // variable to hold the result 
-    private string _finalResult;
 
     // compiler log flag from SVM setup flag
-    public Boolean compilerLog=false;
 
     // generator function
     private CompilerResults generateDLLForDupire(string noOfUnderlyings, string simulations, string init_Expression, string path_Expression, string payoff_Expression,int colSize,int rowSize,string FX_EQ_Flag="EQ")

@@ -9,9 +9,6 @@ using Microsoft.CSharp;
 
 public partial class MonteCarloThreadingClass
 {
-    private string _finalResult = "";
-    public static double[] randomNums;
-    public bool compilerLog = false; // Type should be true or false always take as parameters
 
     private System.CodeDom.Compiler.CompilerResults generateDLLForDupireUsingExternalData(string noOfUnderlyings, string simulations, string init_Expression, string path_Expression, string payoff_Expression, int colSize,int rowSize,string externalData)
     {

@@ -5,14 +5,11 @@ using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.Text.RegularExpressions;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Sys;
-using PelroRio.NDLib.Core.Dt;
 
 
 public partial class MonteCarloThreadingClass
 {
     private string _logfilePath;
-    private string _finalResult;
     private Logger oLog;
     public static double[] randomNums;
 

@@ -9,15 +9,8 @@ using System.IO;
 using System.Numerics;
 using PelroRio.NDLib.Core.Com;
 
-namespace PremiumCalculations
-{
     public partial class MonteCarloThreadingClass
     {
-        public bool compilerLog = false;
-        private string _userID;
-        private string _finalResult;
-        Logger oLog;
-        public static double[] randomNums;
         public string BackSolveUsingNewtonRaphson(string initExpression, string pathExpression, string payoffExpression,
                                              string correlationString, string riskFreeRateString,
                                              string divYieldString, string spotList, string volatility,
@@ -892,4 +885,3 @@ namespace PremiumCalculations
         }
 
     }
-}

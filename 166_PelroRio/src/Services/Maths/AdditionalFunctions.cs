@@ -11,7 +11,7 @@ namespace PelroRio.Services.Maths
     /// as percentages and are divided by 100 inside each method. Results are returned through ref
     /// or response fields, and every method returns 0.
     /// </summary>
-    class AdditionalFunctions
+    public class AdditionalFunctions
     {
         private Logger oLogger;
         private BlackscholesFunctions objBlackscholesFunctions;

@@ -6,11 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 
-namespace PremiumCalculations.Services
-{
     public partial class MonteCarloThreadingClass
     { 
-        private string _finalResult;
         private CompilerResults generateDLLVersion4(string noOfUnderlyings, string simulations, string init_Expression, string path_Expression, string payoff_Expression)
         {
             try
@@ -625,4 +622,3 @@ namespace PremiumCalculations.Services
             }
         }
     }
-}

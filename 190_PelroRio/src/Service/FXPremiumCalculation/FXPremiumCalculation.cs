@@ -6,23 +6,12 @@ using System.Data.OleDb;
 using System.Data.SqlTypes;
 using System.Data;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common.CommonNDLType;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.Services.Common.DataTransferObject.Services.PremiumCalculation;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
-using PelroRio.Service.ScheduleGeneration;
 using System.Text.RegularExpressions;
-using PelroRio.Service.BeltaBexLtoCS_GMC_Pricing.PelroRioPricingModels;
-using PelroRio.Service.Maths;
-using PelroRio.Service.BeltaBexLtoCS_GMC_Pricing.PelroRioPricingModels.BonusAccumulationConsumersJsonInitialization;
-using PelroRio.Service.BeltaBexLtoCS_GMC_Pricing;
-using PelroRio.Service.BeltaBexLtoCS_GMC_Pricing.PelroRioPricingModels.BonusAccumulation;
-using PelroRio.Service.VolSurf;
-using PelroRio.Service.VolQuery;
 using Microsoft.VisualBasic;
 using System.Numerics;
-using PelroRio.Service.Market;
 
 namespace PelroRio.Service.FXPremiumCalculation
 {
@@ -40,7 +29,7 @@ namespace PelroRio.Service.FXPremiumCalculation
         public string PremiumCalculationFXAssets(string ProductType, string OptionType, string ScriptYN, string ModelType, string CurrencyPair, string NotionalCurrency, string PremiumCurrency, string DepositAmount, string CurrentDate, string Spot, string Strike, string Tenor, string KIBarrier, string KOBarrier, string KIBarrierStyle, string KOBarrierStyle, string NoOfFixing, string FixingFrequency, string SettlementFixing, string GuaranteedPeriod, string Leverage, string KIType, string BuySell, string EntityID)
         {
             string TradePremium = "";
-            IFINIQDBAccess objDBSiteConnectionDataBase = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(GlobalConstants.ACCESSOR_TYPE);
+            IFINIQDBAccess objDBSiteConnectionDataBase = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             System.Data.DataTable dt = new System.Data.DataTable();
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             double BaseCurr = 0;

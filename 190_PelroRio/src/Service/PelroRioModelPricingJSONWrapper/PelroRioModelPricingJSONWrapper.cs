@@ -7,9 +7,6 @@ using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
-using PelroRio.Service.Maths;
-using PelroRio.Service.VolSurf;
-using PelroRio.Service.VolQuery;
 using System.Numerics;
 
 namespace PelroRio.Service.PelroRioModelPricingJSONWrapper

@@ -31,7 +31,7 @@ namespace PelroRio.Service.PremiumCalculations
             IFINIQDBAccess oDBAccess;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 DataTable dt = new DataTable();
                 StringBuilder sbQuery = new StringBuilder();
                 sbQuery.Append("SELECT CASE ASSETORDER WHEN 'REVERSE' THEN RIGHT(");
@@ -80,7 +80,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 string result = string.Empty;
@@ -131,7 +131,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT DISTINCT Code, NDR_Dividend_Amt, ");
@@ -184,7 +184,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] InParameters = new IDbDataParameter[4];
 
                 // The start date must be computed before tradeDate is overwritten with its
@@ -227,7 +227,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT DISTINCT ECM_Trading_Days AS Trading_Days,ECM_Correlation_PC as Correlation FROM " + PELRORIO_DBN.Instance().CommonDBName + "..EQ_Correlation_Matrix " + DB_Com_Methods.WNLC());
@@ -269,7 +269,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("select *from " + PELRORIO_DBN.Instance().RatesDBName + "..RateSet_RatesMoney where CurrencyMnemonic=@DepositCurrency order by MoneyMaturity");
@@ -340,7 +340,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("Select CD.Source_Smile_Input_Term , CD.Source_Delta_Type_Term , CD.Source_ATM_Type_Term, CD.Delta_Reference_Ccy , VS.Interpolation_Method");
@@ -380,7 +380,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 DataTable dt = new DataTable();
@@ -420,7 +420,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] InParameters = new IDbDataParameter[5];
                 strAssetName = "FIX_" + strAssetName;
 
@@ -453,7 +453,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] InParameters = new IDbDataParameter[5];
                 strAssetName = "FIX_" + strAssetName;
 
@@ -488,7 +488,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 DataTable dt = new DataTable();
@@ -521,7 +521,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 DataTable dt = new DataTable();
@@ -553,7 +553,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 DataTable dt = new DataTable();
@@ -585,7 +585,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] InParameters = new IDbDataParameter[5];
                 strAssetName = "FIX_" + strAssetName;
                 InParameters[0] = oConn.GetINParameter("@AssetName", strAssetName, DbType.String);
@@ -616,7 +616,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] InParameters = new IDbDataParameter[5];
                 strAssetName = "Low_FIX_" + strAssetName;
 
@@ -653,7 +653,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] InParameters = new IDbDataParameter[5];
                 strAssetName = "High_FIX_" + strAssetName;
 
@@ -691,7 +691,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT Maturity, s10dP+ATM AS '10 Delta Put' ,s25dP+ATM AS '25 Delta Put',ATM AS 'ATM Vol',s25dC+ATM AS '25 Delta Call',s10dC+ATM AS '10 Delta Call' FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RatesVolatilitySmile");
@@ -723,7 +723,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 ParamList = new List<IDbDataParameter>();
 
 
@@ -755,7 +755,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 StringBuilder sbQuery = new StringBuilder();
 

@@ -21,7 +21,7 @@ namespace PelroRio.Service.PremiumCalculations
             StringBuilder sqlString;
             try
             {
-                DBAccConnSp = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_M);
+                DBAccConnSp = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 SpotRateTable = new DataTable();
                 sqlString = new StringBuilder();
                 IDbDataParameter[] spotParams = { DBAccConnSp.GetINParameter("@CurrencyPair", CcyPair, DbType.String) };
@@ -314,7 +314,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 // The delete only runs if any row for the asset exists. It removes this note's
@@ -450,7 +450,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine(" Declare @privateFlag nvarchar(10)");
@@ -557,7 +557,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 string val = string.Empty;
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine("select " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Get_Vol_from_indexhistory(");
                 strSQL.AppendLine("@CurrentDate,");
@@ -598,7 +598,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DEF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.Append("SELECT DISTINCT(QuotedAgainst) FROM  " + PELRORIO_DBN.Instance().DefinitionDBName +
@@ -626,7 +626,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.Append("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName +

@@ -28,7 +28,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + ".FINIQAPP." + QuoteTableName(templateCode) + " " + WNLC());
@@ -62,7 +62,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 if (queryType == "DISTINCT")
@@ -102,7 +102,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 ParamList = new List<IDbDataParameter>();
                 switch (queryType.ToUpper())
                 {
@@ -151,7 +151,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 switch (queryPart.ToUpper())
@@ -179,7 +179,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
             catch (Exception ex)
             {
-                objLog.WriteLog(LogType.ErrorLog, "in GetMatrixParameters DB Error:" + ex.Message + " ");
+                objLog.WriteLog(LogType.Error_log, "in GetMatrixParameters DB Error:" + ex.Message + " ");
                 throw ex;
             }
             finally
@@ -201,7 +201,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT PointShift FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef");
@@ -212,7 +212,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
             catch (Exception ex)
             {
-                objLog.WriteLog(LogType.ErrorLog, "in GetPointShifts DB Error:" + ex.Message + " ");
+                objLog.WriteLog(LogType.Error_log, "in GetPointShifts DB Error:" + ex.Message + " ");
                 throw new PelroRioServiceException(ex);
             }
         }
@@ -227,7 +227,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strSQL.AppendLine(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..publish_details ");
                 strSQL.AppendLine(" WHERE Published_At  = '" + Core_Date.PelroRioCurrentDate() + "' AND ");
@@ -237,7 +237,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
             catch (Exception ex)
             {
-                objLog.WriteLog(LogType.ErrorLog, "in DeletePublishMatrix DB Error:" + ex.Message + " ");
+                objLog.WriteLog(LogType.Error_log, "in DeletePublishMatrix DB Error:" + ex.Message + " ");
                 throw ex;
             }
         }
@@ -250,7 +250,7 @@ namespace PelroRio.Service.PremiumCalculations
         public string GetWhatIfPrefix(string templateCode)
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -281,7 +281,7 @@ namespace PelroRio.Service.PremiumCalculations
         public DataTable GetSelectiveTemplateData(string templateCode, string notemasterID, string fieldNames)
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
 
             try
@@ -314,7 +314,7 @@ namespace PelroRio.Service.PremiumCalculations
         public DataTable GetDataFromNoteDeals(string noteDealID)
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -344,7 +344,7 @@ namespace PelroRio.Service.PremiumCalculations
         public string GetTemplateCodeFromTemplateID(string templateID)
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -373,7 +373,7 @@ namespace PelroRio.Service.PremiumCalculations
         public DataTable GetShareDeliveryAndTenorFromNoteMaster(string notemasterID)
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -413,7 +413,7 @@ namespace PelroRio.Service.PremiumCalculations
         public string GenerateInitForAutocall(string strikePerc, string couponValue, string dayBasis, string strikeList, string KIPerc, string KOPerc, string couponFrequency, string KOFlag, string KIFlag, string accruedCoupon, string paymentType)
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -474,7 +474,7 @@ namespace PelroRio.Service.PremiumCalculations
         public string GenerateInitForELI_DD(string strikePerc, string highCouponValue, string lowCouponValue, string dayBasis, string KIPerc, string KOPerc, string couponFreqInDays, string KIfreqInDays, string KOfreqInDays, string KIPresent, string spotList, string guaranteeDays)
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -526,7 +526,7 @@ namespace PelroRio.Service.PremiumCalculations
         public string GetTenorFromFrequency(string couponFrequency)
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -556,7 +556,7 @@ namespace PelroRio.Service.PremiumCalculations
         public string GeneratePathForELI_DD()
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -583,7 +583,7 @@ namespace PelroRio.Service.PremiumCalculations
         public string GeneratePayoffForELI_DD()
         {
             StringBuilder strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             ParamList = new List<IDbDataParameter>();
             try
             {
@@ -621,7 +621,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL.AppendLine("@bookName)");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@customerID", customerID, DbType.String));
@@ -657,7 +657,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL.AppendLine("AND Active_YNFlag = 'Y' AND CONVERT(DATE,Maturity_Date) > CONVERT(DATE,GETDATE())");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@customerId", customerId, DbType.String));
@@ -694,7 +694,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL.AppendLine(")");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@noteMasterID", noteMasterID, DbType.String));
@@ -722,7 +722,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL.AppendLine("@templateCode)");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@templateCode", templateCode, DbType.String));
@@ -750,7 +750,7 @@ namespace PelroRio.Service.PremiumCalculations
                 StringBuilder strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append("SELECT DISTINCT Code, ");
                 strSQL.Append("\tNDR_Dividend_Amt, ");
@@ -764,7 +764,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL.Append(" AND NDR_Ex_Dividend_Date >= Convert(DateTime, '" + Core_Date.PelroRioDateTime(tradeDate) + "')");
                 strSQL.Append(" AND NDR_Dividend_Amt IS NOT NULL AND NDR_Ex_Dividend_Date is NOT NULL");
                 strSQL.Append(" ORDER BY Code DESC ");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN).GetDataTable(strSQL.ToString(), new IDbDataParameter[] { oConn.GetINParameter("@asset", strAsset_EQ, DbType.String) });
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL.ToString(), new IDbDataParameter[] { oConn.GetINParameter("@asset", strAsset_EQ, DbType.String) });
             }
             catch (Exception ex)
             {
@@ -784,7 +784,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
 
                 StringBuilder strSQL = new StringBuilder();
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("\tSELECT DISTINCT(FM_Code) As [FrequencyCode]");
                 strSQL.AppendLine("\t\t,FM_Frequency_Tenor As [Tenor]");
@@ -796,9 +796,9 @@ namespace PelroRio.Service.PremiumCalculations
 
                 if (FrequencyTenorData != null)
                 {
-                    return (FrequencyTenorData.Rows.Count > 0) ? Database_Transaction_Response.Data_Exist : Database_Transaction_Response.Data_Not_Exist;
+                    return (FrequencyTenorData.Rows.Count > 0) ? Database_Transaction_Response.Data_Exists : Database_Transaction_Response.Db_No_Data;
                 }
-                return Database_Transaction_Response.DB_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             catch (Exception ex)
             {
@@ -823,7 +823,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL.AppendLine("WHERE Sr_No in (SELECT Template_Sr_No FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master WHERE Note_Master_Id = @noteMasterId)");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@noteMasterId", noteMasterId, DbType.String));
@@ -852,7 +852,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HoldingsDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT kappa,theta,rho,sigma,v0 FROM " + PELRORIO_DBN.Instance().RatesDBName + "..HestonParameters_D3 with (nolock) ");

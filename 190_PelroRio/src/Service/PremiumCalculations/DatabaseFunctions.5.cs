@@ -51,7 +51,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // UPDATE for HestonParameters_D3  
                 strSQL.AppendLine(" IF EXISTS (SELECT * FROM " + PELRORIO_DBN.Instance().RatesDBName + "..HestonParameters_D3 with (nolock) WHERE assetPair='" + EscapeSqlLiteral(assetPair) + "')");
@@ -89,7 +89,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 // Converts stored smile offsets into absolute vols by adding ATM to each wing. For
@@ -121,7 +121,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REALTIME);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 // An empty table executes nothing and still returns "true".
@@ -162,7 +162,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
             catch (Exception ex)
             {
-                objLog.WriteLog(Core_Log.LogType.ERROR, "in UpdatePublish DB Error:" + ex.Message + " ");
+                objLog.WriteLog(Core_Log.LogType.Error_log, "in UpdatePublish DB Error:" + ex.Message + " ");
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -190,7 +190,7 @@ namespace PelroRio.Service.PremiumCalculations
                 PelroRio.Service.PremiumCalculations.ServiceFunctions.MathFunctions mathsFn = new PelroRio.Service.PremiumCalculations.ServiceFunctions.MathFunctions();
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REALTIME);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable oDBTable = new DataTable();
                 oDBTable.TableName = "Rates";
@@ -271,7 +271,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT YCTenorDays as tenor, YCRateMid, YCRateAsk, YCRateBid FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().RatesDBName + "..ratesyieldcurve with (nolock)");
@@ -300,7 +300,7 @@ namespace PelroRio.Service.PremiumCalculations
                 DataTable dtTent = GetVolPillarsFromCommonData();
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RISK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
@@ -326,7 +326,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 // The SELECT list ends with a comma directly before FROM, so SQL Server rejects
                 // this statement whenever it runs.
@@ -356,7 +356,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 strSQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 IDbDataParameter[] param = new IDbDataParameter[7];
@@ -397,7 +397,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 strSQL.AppendLine("select " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Get_Days_From_Soft_Tenor ('" + EscapeSqlLiteral(date) + "','" + EscapeSqlLiteral(softTenor) + "')");
                 return oConn.ExecuteStringScalar(strSQL.ToString(), "''").ToString();
@@ -413,7 +413,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 IDbDataParameter[] param = new IDbDataParameter[7];
@@ -452,7 +452,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 strSQL.AppendLine("select " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Get_Spot_From_IndexHistory ('" + EscapeSqlLiteral(tradeDate.Trim()) + "','" + EscapeSqlLiteral(shareName.Trim()) + "','" + EscapeSqlLiteral(ccy.Trim()) + "')");
                 return oConn.ExecuteStringScalar(strSQL.ToString(), "''").ToString();
@@ -477,7 +477,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 string[] splittedKeys = assetList.Split(',');
                 for (int j = 0; j < splittedKeys.Length; j++)
@@ -546,7 +546,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine("select Coalesce(Data_Value,'') as Data_Value, Misc1 as PillarNo from " + PELRORIO_DBN.Instance().CommonDBName + "..common_data " + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC());
@@ -579,7 +579,7 @@ namespace PelroRio.Service.PremiumCalculations
                 DataTable dtTent = GetVolPillarsFromCommonData();
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine(@" select MaturityDays, (Vol_Pillar1/100) as Vol_Pillar1,
@@ -624,7 +624,7 @@ namespace PelroRio.Service.PremiumCalculations
 
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 // When common_data returns no pillars, only "ORDER BY 1 , 2" is sent, which is not
@@ -662,7 +662,7 @@ namespace PelroRio.Service.PremiumCalculations
                 DataTable dtTent = GetVolPillarsFromCommonData();
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RISK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
@@ -685,7 +685,7 @@ namespace PelroRio.Service.PremiumCalculations
                 DataTable dtTent = GetVolPillarsFromCommonData();
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine("select * from " + PELRORIO_DBN.Instance().RatesDBName + "..RatesYieldCurve " + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC()
@@ -709,7 +709,7 @@ namespace PelroRio.Service.PremiumCalculations
                 DataTable dtTent = GetVolPillarsFromCommonData();
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 // A missing short-term year basis defaults to 365. An unknown currency code
@@ -730,7 +730,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRICING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("SELECT ")
                   .Append(PELRORIO_DBN.Instance().CommonDBName)

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Cur;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
@@ -32,7 +31,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.Append("SELECT ").Append(PELRORIO_DBN.Instance().CommonDBName).
@@ -69,7 +68,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
 
@@ -127,7 +126,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 // This returns "Kappa,Theta,Sigma,V0,Rho" as one string: five values, without the
@@ -158,7 +157,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT IH_Fixing_Value  from " + PELRORIO_DBN.Instance().CommonDBName + "..Index_History" + DB_Com_Methods.WNLC());
@@ -212,7 +211,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                 string[] initSpotArray = initialSpots.Split(',');
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
 
@@ -313,7 +312,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                 string[] initSpotArray = initialSpots.Split(',');
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 // If the private what-if flag is 'N' or missing, @UserID is cleared, so the delete
@@ -390,7 +389,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[4];
 
                 // A tenor of zero is raised to one day before it goes to the stored procedure.
@@ -444,7 +443,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
 
@@ -466,7 +465,7 @@ namespace PelroRio.Service.PremiumCalculations
         }
         public void IrDataFetch(string CcyPair, List<double> TenorInDays, ref string OutPut_IR1, ref string OutPut_IR2)
         {
-            var additionalFunction = new AdditionalFunction();
+            var additionalFunction = new PelroRio.Services.Maths.AdditionalFunctions(null);
             // These two arrays are only touched when a curve comes back empty. The curve points
             // themselves are kept in SIR.
             double[] tenoryear = new double[100];
@@ -474,7 +473,7 @@ namespace PelroRio.Service.PremiumCalculations
             StringBuilder strSQL = null;
             strSQL = new StringBuilder();
             IFINIQDBAccess conn = null;
-            conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Ratesdatahouse);
+            conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             param = new IDbDataParameter[1];
 
             //For first Currency
@@ -522,7 +521,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             //for second currency
 
-            conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Ratesdatahouse);
+            conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             tbl = new DataTable();
             strSQL = new StringBuilder();
             param = new IDbDataParameter[1];
@@ -614,7 +613,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL.Append(")");
 
                 param[0] = new SqlParameter("@CcyPair", CcyPair);
-                IFINIQDBAccess conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Ratesdatahouse);
+                IFINIQDBAccess conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 tbl = conn.GetDataTable(strSQL.ToString(), param);
 
 
@@ -681,7 +680,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL.Append(")");
 
                 param[0] = new SqlParameter("@AssetList", shareName);
-                IFINIQDBAccess conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSQLDataHouse);
+                IFINIQDBAccess conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = conn.GetDataTable(strSQL.ToString(), param);
 
 

@@ -37,7 +37,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSqlCmd.Append(")");
                 param[0] = new SqlParameter("@noteMasterID", noteMasterID);
 
-                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                 if (tbl != null || tbl.Rows.Count !=0)
@@ -74,7 +74,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                     param[0] = new SqlParameter("@noteMasterID", noteMasterID);
                     param[1] = new SqlParameter("@settlementDate", settlmentDate);
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);                   
                 }
                 return tbl;
@@ -110,7 +110,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSqlCmd.Append(")");
                 param[0] = new SqlParameter("@shareName", shareName[0]);
 
-                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                 if (tbl != null || tbl.Rows.Count != 0)
@@ -172,7 +172,7 @@ namespace PelroRio.Service.PremiumCalculations
                     sbSqlCmd.Append(") ");
                     sbSqlCmd.Append(" and SA_date >= @date1");
                     sbSqlCmd.Append(" and SA_date <= @date2");
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
                 }
                 return tbl;
@@ -210,7 +210,7 @@ namespace PelroRio.Service.PremiumCalculations
                 param[1] = new SqlParameter("@date1", date1 ?? string.Empty);
                 param[2] = new SqlParameter("@date2", date2 ?? string.Empty);
 
-                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                 if (tbl != null || tbl.Rows.Count != 0)
@@ -241,7 +241,7 @@ namespace PelroRio.Service.PremiumCalculations
                     // null.
                     sbSqlCmd.Append(" where SA_Long_Name in (@benchmark) ");
                     param[0] = new SqlParameter("@benchmark", benchmark);
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
                 }
                 return tbl;
@@ -275,7 +275,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSqlCmd.Append(")");
                 param[0] = new SqlParameter("@templateID", templateID);
 
-                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                 if (tbl != null || tbl.Rows.Count != 0)
@@ -307,7 +307,7 @@ namespace PelroRio.Service.PremiumCalculations
                     sbSqlCmd.Append(")");
 
                     param[0] = new SqlParameter("@templateID", templateID);
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
                 }
                 return tbl;
@@ -340,7 +340,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSqlCmd.Append("@templateID");
                 param[0] = new SqlParameter("@templateID", templateID);
 
-                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                 if (tbl != null || tbl.Rows.Count != 0)
@@ -403,7 +403,7 @@ namespace PelroRio.Service.PremiumCalculations
                             param[i + 1] = new SqlParameter("@column" + i, columns[i] ?? string.Empty);
                         }
                     }
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
                 }
                 return tbl;
@@ -442,7 +442,7 @@ namespace PelroRio.Service.PremiumCalculations
                 param[1] = new SqlParameter("@facilityCode", facilityCode);
 
 
-                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                 if (tbl != null || tbl.Rows.Count != 0)
@@ -481,7 +481,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                     param[0] = new SqlParameter("@customerID", customerID);
                     param[1] = new SqlParameter("@facilityCode", facilityCode);
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
                 }
                 return tbl;
@@ -511,7 +511,7 @@ namespace PelroRio.Service.PremiumCalculations
                 param[0] = new SqlParameter("@note_master_ID", note_master_ID);
 
                 IFINIQDBAccess oConn_CommonDB;
-                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
                 if(tbl != null && tbl.Rows.Count > 0)
                 {
@@ -533,7 +533,7 @@ namespace PelroRio.Service.PremiumCalculations
         /// </summary>
         public DataTable retrieveDates(string date1, string date2)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable _tbl = new DataTable();
             StringBuilder sbSqlCmd = null;
             sbSqlCmd = new StringBuilder();
@@ -582,7 +582,7 @@ namespace PelroRio.Service.PremiumCalculations
                     sbSqlCmd.Append(" group by SA_Date order by SA_Date ASC");
                     param[0] = new SqlParameter("@date1", date1 ?? string.Empty);
                     param[1] = new SqlParameter("@date2", date2 ?? string.Empty);
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // This query runs on the shared oConn accessor, not on the local one created
                     // just above.
                     dt = oConn.GetDataTable(sbSqlCmd.ToString(), param);
@@ -620,7 +620,7 @@ namespace PelroRio.Service.PremiumCalculations
                 // surrounding spaces on either side do not prevent a match.
                 param[0] = new SqlParameter("@stockCode", stockCode[0].Trim());
 
-                oConn_DefinitionDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn_DefinitionDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 tbl = oConn_DefinitionDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                 if (tbl == null && tbl.Rows.Count == 0)
@@ -684,7 +684,7 @@ namespace PelroRio.Service.PremiumCalculations
                             param[i] = new SqlParameter(stkCode[i], stockCode[i].Trim());
                         }
                     }
-                    oConn_DefinitionDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    oConn_DefinitionDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     tbl = oConn_DefinitionDB.GetDataTable(sbSqlCmd.ToString(), param);
                 }
                 return tbl;
@@ -714,7 +714,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSqlCmd.Append(")");
                 param[0] = new SqlParameter("@secName", secName[0].Trim());
 
-                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                 if (tbl == null && tbl.Rows.Count == 0)
@@ -756,7 +756,7 @@ namespace PelroRio.Service.PremiumCalculations
                     // GROUP BY returns each distinct (long name, ISIN) pair once, however many
                     // dated rows exist for it.
                     sbSqlCmd.Append(" TRIM(SA_Long_Name) IN (" + String.Join(",", stkCode) + ") OR TRIM(SA_ISIN) IN (" + String.Join(",", stkCode) + ") GROUP BY SA_Long_Name, SA_ISIN");
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
                 }
                 return tbl;
@@ -793,7 +793,7 @@ namespace PelroRio.Service.PremiumCalculations
                     sbSqlCmd.Append(")");
                     param[0] = new SqlParameter("@tempsecName", tempsecName.Trim());
 
-                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
 
                     if (tbl == null && tbl.Rows.Count == 0)

@@ -42,7 +42,7 @@ namespace PelroRio.Service.PremiumCalculations
                     sbSQL.Append(")");
                     param[0] = new SqlParameter("@tempsecName", securityname.Trim());
 
-                    IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                    IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     tbl = data.GetDataTable(sbSQL.ToString(), param);
                     sbSQL.Clear();
@@ -103,7 +103,7 @@ namespace PelroRio.Service.PremiumCalculations
                 param[0] = new SqlParameter("@secName", secName.Trim());
 
 
-                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 tbl = data.GetDataTable(sbSQL.ToString(), param);
 
@@ -147,7 +147,7 @@ namespace PelroRio.Service.PremiumCalculations
                     param[0] = new SqlParameter("@secName", secName.Trim());
 
 
-                    data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                    data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     tbl = data.GetDataTable(sbSQL.ToString(), param);
                 }
@@ -186,7 +186,7 @@ namespace PelroRio.Service.PremiumCalculations
                 param[0] = new SqlParameter("@shareName", shareName[0].Trim());
 
 
-                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 tbl = data.GetDataTable(sbSQL.ToString(), param);
 
@@ -264,7 +264,7 @@ namespace PelroRio.Service.PremiumCalculations
                     }
 
 
-                    data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                    data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     tbl = data.GetDataTable(sbSQL.ToString(), param);
                 }
@@ -299,7 +299,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSQL.Append(")");
                 param[0] = new SqlParameter("@SecISIN", SecISIN[0].Trim());
 
-                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 tbl = data.GetDataTable(sbSQL.ToString(), param);
 
@@ -369,7 +369,7 @@ namespace PelroRio.Service.PremiumCalculations
                     }
 
 
-                    data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                    data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     tbl = data.GetDataTable(sbSQL.ToString(), param);
                 }
@@ -404,7 +404,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSQL.Append(")");
                 param[0] = new SqlParameter("@AssetList", shareName);
 
-                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 tbl = data.GetDataTable(sbSQL.ToString(), param);
 
@@ -475,7 +475,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSQL.Append(")");
                 param[0] = new SqlParameter("@AssetList", shareName);
 
-                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 tbl = data.GetDataTable(sbSQL.ToString(), param);
 
@@ -546,7 +546,7 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSQL.Append(")");
                 param[0] = new SqlParameter("@AssetList", shareName);
 
-                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 tbl = data.GetDataTable(sbSQL.ToString(), param);
 
@@ -607,7 +607,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             try
             {
-                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbSQL = new StringBuilder();
                 sbSQL.AppendLine("  select A.TypeAsset, A.Code");
                 // Only assets that also appear in the holdings snapshot are returned, because of
@@ -636,7 +636,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder sbSql = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
@@ -698,7 +698,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder sbSql = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
@@ -752,7 +752,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder sbSql = new StringBuilder();
 
@@ -789,7 +789,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder sbSql = new StringBuilder();
 
@@ -815,7 +815,7 @@ namespace PelroRio.Service.PremiumCalculations
         public DataTable DB_GetTemplateCodeAndWhatifPrefixbyNMid(string NoteMasterId)
         {
             // The accessor is created before the try, so a factory failure escapes unwrapped.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             StringBuilder sbSql = new StringBuilder();
 
@@ -866,7 +866,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             // The stored procedure is called with no parameters. The field is reset in finally
             // whether the call succeeds or fails.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADOBASE);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 return oConn.GetDataTableFromStProc("Concentration_by_underlying_WhatIf", null);

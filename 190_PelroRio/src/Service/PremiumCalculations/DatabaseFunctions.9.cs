@@ -15,13 +15,13 @@ namespace PelroRio.Service.PremiumCalculations
 		#region What_If_Parameter_Changes
 		public bool UpdateConcentration_by_underlying_WhatIf(DataTable savingData, string userName)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			IDbDataParameter[] parms = null;
 
 			try
 			{
 				parms = new IDbDataParameter[2];
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				// The table goes in as a table-valued parameter, so its columns must match the
 				// user-defined table type the procedure expects.
 				parms[0] = new SqlParameter("@udt_Data", savingData);
@@ -47,7 +47,7 @@ namespace PelroRio.Service.PremiumCalculations
 		{
 			try
 			{
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 
 				// The name is spliced into the batch as a type name, so every character other than
@@ -80,7 +80,7 @@ namespace PelroRio.Service.PremiumCalculations
 		{
 			try
 			{
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 
 				strSQL.Append("select What_If_Prefix from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..template_master with(nolock) ");
@@ -106,7 +106,7 @@ namespace PelroRio.Service.PremiumCalculations
 		{
 			try
 			{
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 
 				strSQL.Append("select Template_Code from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..template_master WITH(NOLOCK)");
@@ -127,13 +127,13 @@ namespace PelroRio.Service.PremiumCalculations
 		}
 		public bool UpdateWhatIfAutomaticScenario(string noteMasterID, DataTable dtWhatIfAutomaticScenario)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			IDbDataParameter[] parms = null;
 
 			try
 			{
 				parms = new IDbDataParameter[2];
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				// The scenario table goes in as a table-valued parameter keyed by the note master
 				// ID.
 				parms[0] = new SqlParameter("@udt_Data", dtWhatIfAutomaticScenario);
@@ -155,13 +155,13 @@ namespace PelroRio.Service.PremiumCalculations
 
 		public DataTable DB_WhatIfAutomaticScenario(string NoteMasterID)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			IDbDataParameter[] parms = null;
 
 			try
 			{
 				parms = new IDbDataParameter[1];
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parms[0] = oConn.GetINParameter("@noteMasterID", NoteMasterID, DbType.String);
 				return oConn.GetDataTableFromStProc("Get_WhatIfAutomaticScenarioOutcomes", parms);
 			}
@@ -183,7 +183,7 @@ namespace PelroRio.Service.PremiumCalculations
 			{
 				strSQL = new StringBuilder();
 
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				IDbDataParameter[] parms = new IDbDataParameter[3];
 				parms[0] = oConn.GetINParameter("@NoteMasterID", noteMaster, DbType.String);
 				parms[1] = oConn.GetINParameter("@ScenarioNumber", sScenarioNo, DbType.String);
@@ -208,7 +208,7 @@ namespace PelroRio.Service.PremiumCalculations
 			try
 			{
 				strSQL = new StringBuilder();
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QMT);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				IDbDataParameter[] parms = new IDbDataParameter[6];
 
 				// Fixing series are looked up under the asset name with a "FIX_" prefix.

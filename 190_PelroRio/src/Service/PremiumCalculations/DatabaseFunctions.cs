@@ -1,7 +1,5 @@
 using PelroRio.Services.Maths;
-using PelroRio.Services.PremiumCalculations;
 using PelroRio.Services.WhatIf.Common;
-using PelroRio.Services.WhatIf.Definitions;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,10 +15,7 @@ using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 using System.Data.SqlClient;
-using PelroRio.SVCLib.Core.Data;
 using PelroRio.Service.PremiumCalculations;
-using PelroRio.Services.WhatIf.CommunicationDataModel;
-using PelroRio.Services.WhatIf.CommunicationDataModel.Curves;
 
 
 
@@ -49,9 +44,9 @@ namespace PelroRio.Service.PremiumCalculations
 
         #region Constructor
 
-        private WhatIf.Common.MyLog logobj;
+        private MyLog logobj;
 
-        private WhatIf.Common.New_Log LogExecution;
+        private New_Log LogExecution;
 
         private string globalUserId;
 
@@ -87,12 +82,12 @@ namespace PelroRio.Service.PremiumCalculations
         /// </summary>
         public void IRDataFetchInDouble(string CcyPair, double TenorInDays, ref double OutPut_IR1, ref double OutPut_IR2)
         {
-            var additionalFunction = new AdditionalFunction();
+            var additionalFunction = new PelroRio.Services.Maths.AdditionalFunctions(null);
             double[] DaysToMatIR1 = new double[100];
             double[] DaysToMatIR2 = new double[100];
             StringBuilder strSQL = null;
             strSQL = new StringBuilder();
-            var oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_DB);
+            var oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
             param = new IDbDataParameter[1];
             strSQL.Append("Select YCTenorDays, YCRATEMID from ");
@@ -147,7 +142,7 @@ namespace PelroRio.Service.PremiumCalculations
             param = null;
 
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             tbl = new DataTable();
             strSQL = new StringBuilder();
 
@@ -232,7 +227,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT CcyPair FROM " + PELRORIO_DBN.Instance().CommonDBName + "..FX_HestonParams with (nolock) " + "WHERE CcyPair=@CcyPair AND Method = @Method ");
@@ -259,7 +254,7 @@ namespace PelroRio.Service.PremiumCalculations
             Boolean ReturnVal = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT AssetList FROM " + PELRORIO_DBN.Instance().CommonDBName + "..EQ_Params with (nolock) " + "WHERE AssetList=@AssetList AND Method = @Method ");
@@ -284,7 +279,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 // Runs as one batch. An existing row is updated. After that update the NOT EXISTS
@@ -343,7 +338,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine(" IF EXISTS (SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..EQ_Params with (nolock) WHERE AssetList =@assetList AND Method = @Method)");
@@ -395,7 +390,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine(" IF EXISTS (SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..FX_HestonParams with (nolock) WHERE CcyPair =@CcyPair AND Method = @Method)");
@@ -430,7 +425,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine(" IF EXISTS (SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..EQ_Params with (nolock) WHERE AssetList =@AssetList AND Method = @Method)");
@@ -463,7 +458,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine("  select (");
@@ -483,7 +478,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine("  select (");
@@ -509,7 +504,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine("  select (");
@@ -539,7 +534,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine("  select (");
@@ -573,7 +568,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine(" select (");
@@ -602,7 +597,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 ParamList = new List<IDbDataParameter>();
                 strSQL.AppendLine(" select (");
@@ -633,7 +628,7 @@ namespace PelroRio.Service.PremiumCalculations
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT DISTINCT Code, NDR_Dividend_Amt, ");

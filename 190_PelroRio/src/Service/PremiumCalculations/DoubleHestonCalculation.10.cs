@@ -167,7 +167,6 @@ namespace PelroRio.Service.PremiumCalculations
         }
 
         private static readonly Random rand = new Random();
-        public static double Mat = 1d;
         public static int TradingDayBasis = 360;
         public static bool DeltaExtrapolation = true;
         public static int check = 0;

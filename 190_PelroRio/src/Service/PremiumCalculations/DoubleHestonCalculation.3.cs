@@ -1,5 +1,4 @@
 using PelroRio.DataContract.PremiumCalculations;
-using PelroRio.Service.Common;
 using PelroRio.Services.VolQuery;
 using PelroRio.Services.VolSurf;
 using System;
@@ -11,19 +10,9 @@ namespace PelroRio.Service.PremiumCalculations
     /// Prices paths under a two-factor Heston model, where each factor has its own variance process
     /// and its own correlation with the log price.
     /// </summary>
-    public class DoubleHestonCalculation
+    public partial class DoubleHestonCalculation
     {
         //global variables     
-        public static readonly object sync = new object();
-        /// <summary>
-        /// This must equal the number of comma-separated values read from the database. Calculation
-        /// reads exactly this many, and DHQuadExpSim reads indices 0 to 9.
-        /// </summary>
-        public static int parasize = 10;
-        public static string optionType = "CALL";
-
-        //random function
-        public static readonly System.Random U = new Random();
         /// <summary>
         /// The full simulated horizon in years. Each row of the path matrix is one step of Mat / T,
         /// so T = 252 gives dt = 2.0 / 252, about 0.00794.

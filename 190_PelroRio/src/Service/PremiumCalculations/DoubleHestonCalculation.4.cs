@@ -10,10 +10,6 @@ namespace PelroRio.Service.PremiumCalculations
 {
     public partial class DoubleHestonCalculation
     {
-        private PelroRio.NDLib.Core.Com.Logger olog;
-        private string _finalResult;
-        private bool compilerLog = false;
-        public static int check = 0;
         public string getDoubleHestonPricingForGMC(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string totalTenor, string noOfUnderlyings, string correlation,
             string simulations, string init_Expression, string path_Expression, string payoff_Expression, string greekListcsv, string AssetList, string Method, string assetClass)
         {

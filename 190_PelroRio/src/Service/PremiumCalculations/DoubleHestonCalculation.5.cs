@@ -1,12 +1,8 @@
 using System;
-using PelroRio.Service.Market;
 using System.ServiceModel;
-using PelroRio.Service.Maths;
 using System.Threading;
 using SyDB = System.Data.SqlClient;
-using PelroRio.Service.ScheduleGeneration;
 using System.Linq;
-using PelroRio.Service.VolSurf;
 using System.Text.RegularExpressions;
 using System.CodeDom.Compiler;
 
@@ -14,8 +10,6 @@ namespace PelroRio.Service.PremiumCalculations
 {
     public partial class DoubleHestonCalculation
     {
-        private string _finalResult;
-        public static int check;
         public string SolveForUsingDoubleHeston1(string initExpression, string pathExpression, string payoffExpression,
                string CalibrateY_N, string correlationString, string riskFreeRateString, string divYieldString,
                string spotList, string volatility, string totalTenor, string basketSize,

@@ -6,8 +6,6 @@ namespace PelroRio.Service.PremiumCalculations
 {
     public partial class DoubleHestonCalculation
     {
-        private PelroRio.NDLib.Core.Com.Logger olog ;
-        private string _finalResult;
         
         System.CodeDom.Compiler.CompilerResults generateDoubleHestonGMCdllEQ(
             string noOfUnderlyings, string simulations, string init_Expression, string path_Expression, string payoff_Expression)
@@ -346,7 +344,6 @@ namespace PelroRio.Service.PremiumCalculations
         }
 
 
-        public static double[][] Tenor_Strikes;
 
 
 

@@ -5,9 +5,6 @@ using System.Linq;
 namespace PelroRio.Service.PremiumCalculations
 {
     public partial class DoubleHestonCalculation {
-        public static double[][] AntitheticZero = null;
-        public static double[][] AntitheticOne = null;
-        public static double[][] AntitheticTwo = null;
         #region Volsurf Fitting
         /// <summary>
         /// Solves L·U·x = b in place of a combined LU matrix: forward substitution assumes a unit

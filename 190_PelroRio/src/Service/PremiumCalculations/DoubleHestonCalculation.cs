@@ -1,9 +1,4 @@
-using PelroRio.NDLib.Core.Mat.NDFirstDegree;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Cmp;
-using PelroRio.NDLib.Core.Res;
-using PelroRio.NDLib.Core.Prb;
-using PelroRio.NDLib.Core.Dst;
 
 
 namespace PelroRio.Service.PremiumCalculations

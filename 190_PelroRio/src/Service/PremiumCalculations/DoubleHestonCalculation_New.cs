@@ -10,8 +10,6 @@ namespace PelroRio.Service.PremiumCalculations
 {
     public partial class DoubleHestonCalculation
     {
-        private Logger olog;
-        private string _finalResult;
 
         #region Cholesky Decomposition
 

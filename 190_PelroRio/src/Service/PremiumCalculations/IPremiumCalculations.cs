@@ -59,9 +59,12 @@ namespace PelroRio.Service.PremiumCalculations
             string templateDataCSV,
             string scenarioDetails,string UserName
             );
+#if MISSING_IN_CODE
         [OperationContract]
         [WebInvoke(Method = "POST", BodyStyle = WebMessageBodyStyle.Wrapped, RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, UriTemplate = "GetTemplateIDFromNMID")]
         string GetTemplateIDFromNMID(string NoteMasterID);
+#endif
+#if MISSING_IN_CODE
         /// <summary>
         /// All of these inputs, including NoOfTestCases and StartDate, are strings inside the JSON
         /// body. A numeric JSON value for them may fail to deserialize.
@@ -73,6 +76,8 @@ namespace PelroRio.Service.PremiumCalculations
             string NoOfTestCases,
             string StartDate,
             string EntityID, string AssetClass);
+#endif
+#if MISSING_IN_CODE
         /// <summary>
         /// The REST path is "GetMaximumNumberOfTestCases", not the method name. JSON clients post
         /// there, while SOAP clients use GetNumberOfTestCasesAndStartDate. Keep both the same if
@@ -82,6 +87,8 @@ namespace PelroRio.Service.PremiumCalculations
         [WebInvoke(Method = "POST", BodyStyle = WebMessageBodyStyle.Wrapped, RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, UriTemplate = "GetMaximumNumberOfTestCases")]
         string GetNumberOfTestCasesAndStartDate(string NoteMasterID,
             string TemplateID, string NumberOfTestcases, string StartDate);
+#endif
+#if MISSING_IN_CODE
         /// <summary>
         /// The returned data contract is serialized to JSON by member name. Renaming its members
         /// breaks web clients just as renaming parameters does.
@@ -89,6 +96,7 @@ namespace PelroRio.Service.PremiumCalculations
         [OperationContract]
         [WebInvoke(Method = "POST", BodyStyle = WebMessageBodyStyle.Wrapped, RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, UriTemplate = "GetProductInfo")]
         DC_ProductInfo_WhatIf_GMC_BackTest GetProductInfo(string NoteMasterID, string TemplateID);
+#endif
         #endregion
         #region WhatIfModify
         [OperationContract]
@@ -202,6 +210,7 @@ namespace PelroRio.Service.PremiumCalculations
                                  string IsKIPresent, string KIType, string GuaranteedDurationinMonths, string KIFrequency, string LowCoupon, string HighCoupon, string CouponFreqInMonths,
                                    string interBankPrice, string EntityID);
 
+#if MISSING_IN_CODE
         /// <summary>
         /// This takes the parameter set of GetPremiumAndGreeksUsingGMC plus the back-solve
         /// parameters, but in a different order and without EntityID near the end. Check the
@@ -211,6 +220,7 @@ namespace PelroRio.Service.PremiumCalculations
         string GMC2by2Wrapper(string calculationType, string volType, string solveFor, string initialSpot, string strikeList, string volList, string rateList, string
             correlationList, string tenor, string init_Expressions, string path_Expression, string payoff_Expression, string output_Expression, string numSimulation, string startDay, string templateName,
             string currency, string shareList, string dayBasis, string greekSelect, string getMarketDataFromDB, string dividendYieldList, string basketSize, string seededYN, string targetPremium, string varName, string flatVolYN, string solveForRoot, string EntityID, string maxIterations);
+#endif
 
 
         [OperationContract]
@@ -226,11 +236,13 @@ namespace PelroRio.Service.PremiumCalculations
             string riskFreeRateString, string divYieldString, string spotList, string volatility, string hardTenor, string basketSize, string solveFor, string targetPremium, string Numsims, string varName,string flatVolYN, string assetList, string solveForRoot, string maxIterations);
 
         #region Dupire Vol Model Method
+#if MISSING_IN_CODE
         [OperationContract]
         string GetPremiumAndGreeksUsingGMCDupire(string initExpression, string pathExpression, string payoffExpression,
          string correlationString, string riskFreeRateString, string divYieldString, string spotList
          , string hardTenor, string basketSize, string Numsims,
          string assetList, string currency, string dayBasis, string greekSelect, string getMarketDataFromDBYN, string EntityID, string seededYN, string startDay, string templateName);
+#endif
 
         /// <summary>
         /// Unlike BackSolve, there are no volatility or flatVolYN inputs here; volatility is not
@@ -241,6 +253,7 @@ namespace PelroRio.Service.PremiumCalculations
                         string riskFreeRateString, string divYieldString, string spotList, string hardTenor, string basketSize, string solveFor,
                         string targetPremium, string Numsims, string varName, string assetList, string solveForRoot, string maxIterations);
 
+#if MISSING_IN_CODE
         /// <summary>
         /// externalData is a flat string whose shape is given by rows and cols. The three must
         /// agree, so rows times cols should match the number of values the caller supplies.
@@ -250,36 +263,48 @@ namespace PelroRio.Service.PremiumCalculations
                       string riskFreeRateString, string divYieldString, string spotList, string hardTenor, string basketSize, string solveFor,
                       string targetPremium, string Numsims, string varName, string assetList, string solveForRoot, string maxIterations,
                       string externalData,string rows,string cols);
+#endif
 
+#if MISSING_IN_CODE
         [OperationContract]
         string GetPremiumAndGreeksUsingGMCDupireFX(string initExpression, string pathExpression, string payoffExpression,
           string correlationString, string riskFreeRateString, string divYieldString, string spotList
           , string hardTenor, string basketSize, string Numsims,
           string assetList, string currency, string dayBasis, string greekSelect, string getMarketDataFromDBYN, string EntityID, string seededYN, string startDay, string templateName);
+#endif
         #endregion 
 
+#if MISSING_IN_CODE
         [OperationContract]
         string getInterpolatedIRforGivenCcy(string ccy, string tenor);
+#endif
 
         #region premiumMinTweek
+#if MISSING_IN_CODE
         /// <summary>
         /// This is the only operation that returns market data as a structured contract rather than
         /// a delimited string.
         /// </summary>
         [OperationContract]
         MarketDataValues GetMarketDataValues(string expiryDays, string strike, string assetList,string currency,string IRType);
+#endif
         #endregion
 
         #region HestonTestNewCode
+#if MISSING_IN_CODE
         [OperationContract]
         string HestonDE(string NG,string NP,string CR,string F,string StartValues, string AssetList,string S,string rf,string q,string ObjFun,string dayBasis, string FX_Equity);
+#endif
 
+#if MISSING_IN_CODE
         [OperationContract]
         string HestonMonteCarloPremium(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string volatility,
           string totalTenor, string noOfUnderlyings, string correlation, string simulations, string init_Expression,
           string path_Expression, string payoff_Expression, string currencyStr, string greekListcsv, string AssetList,
               string FX_Equity, string Method);
+#endif
 
+#if MISSING_IN_CODE
         /// <summary>
         /// numsim and iterations come after the solve arguments, unlike BackSolve, which takes
         /// Numsims before varName.
@@ -288,8 +313,10 @@ namespace PelroRio.Service.PremiumCalculations
         string BackSolveHeston(string initExpression, string pathExpression, string payoffExpression,
             string correlationString, string riskFreeRateString, string divYieldString, string spotList, string volatility, string hardTenor, string basketSize, string solveFor, string targetPremium,
             string varName,string flatVolYN, string assetList, string solveForRoot, string iterations, string numsim,string FX_Equity,string Method);
+#endif
 
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Here EntityID is absent and AP_User and ConnectionTest appear among the pricing inputs.
         /// Keep their positions fixed for clients that build calls in order.
@@ -300,7 +327,9 @@ namespace PelroRio.Service.PremiumCalculations
            string correlationString, string riskFreeRateString, string divYieldString, string spotList,
            string volatility, string totalTenor, string basketSize,  string solveFor,
            string targetPremium, string varName, string assetList, string solveForRoot, string iterations,string numsim, string Method);
+#endif
 
+#if MISSING_IN_CODE
         /// <summary>
         /// FX_Equity defaults to "Equity" and scenarioCSV to empty only for in-process callers of
         /// this interface. Remote callers get the value their own proxy sends, which may be null.
@@ -309,9 +338,11 @@ namespace PelroRio.Service.PremiumCalculations
         string HestonMonteCarloPremiumCube(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string volatility,
             string totalTenor, string noOfUnderlyings, string correlation, string simulations, string init_Expression,
             string path_Expression, string payoff_Expression, string currencyStr, string greekListcsv,string AssetList,string Method, string FX_Equity="Equity", string scenarioCSV="");
+#endif
         #endregion
 
 
+#if MISSING_IN_CODE
         /// <summary>
         /// This operation has over forty positional string inputs. Inserting a parameter anywhere
         /// but the end shifts every later field for SOAP clients generated from an older contract.
@@ -362,7 +393,9 @@ namespace PelroRio.Service.PremiumCalculations
             string InputVol,
             string RiskReversal_25,
             string ButterFly_25, string MarketValue);
+#endif
 
+#if MISSING_IN_CODE
         [OperationContract]
         string EquityPremiumCalculationMethod(string Spot,
             string DepositDays, string AssetList,
@@ -374,6 +407,7 @@ namespace PelroRio.Service.PremiumCalculations
            string simulations, string init_Expression,
            string path_Expression, string payoff_Expression,
             string greekListcsv, string Method);
+#endif
         #region Preminum Tw end
         [OperationContract]
         string BacksolveForStrikeUsingIterations(string Spot,
@@ -391,6 +425,7 @@ namespace PelroRio.Service.PremiumCalculations
 
         
         #region Live Pricing
+#if MISSING_IN_CODE
         /// <summary>
         /// This returns a raw double array. Callers depend on the position of each element, so
         /// adding, removing or reordering elements breaks them without any contract change.
@@ -401,7 +436,9 @@ namespace PelroRio.Service.PremiumCalculations
             string entityID, 
             string CcyPair,
             string User);
+#endif
 
+#if MISSING_IN_CODE
         [OperationContract]
         string AccumBackSolve(
             string Spot,
@@ -424,6 +461,8 @@ namespace PelroRio.Service.PremiumCalculations
             string BankBuySell,
             string SolveFor,
             string Product);
+#endif
+#if MISSING_IN_CODE
         [OperationContract]
         string DigitalBackSolvePricing(
             string Spot,
@@ -443,6 +482,7 @@ namespace PelroRio.Service.PremiumCalculations
             string Notional,
             string MinCouponPerc,
             string MaxCouponPerc,string Strike,string Barrier,string SolveFor);
+#endif
 
         [OperationContract]
         string FXCollarPricing
@@ -465,6 +505,7 @@ namespace PelroRio.Service.PremiumCalculations
             string no_of_Fixings, 
             string spot
             );
+#if MISSING_IN_CODE
         [OperationContract]
         string FX_AccumPricing(string Spot,
             string Strike,
@@ -484,12 +525,15 @@ namespace PelroRio.Service.PremiumCalculations
             string EntityID, 
             string BankBuySell,
             string Product);
+#endif
+#if MISSING_IN_CODE
         /// <summary>
         /// Like GetVol, the meaning of this array is purely positional. Keep the element order
         /// stable.
         /// </summary>
         [OperationContract]
         double[] IRCalculation(string ForwwadDays, string entityID, string CcyPair, string User);
+#endif
 
        [OperationContract]
         string FXBackSolveCollarPricing
@@ -512,12 +556,17 @@ namespace PelroRio.Service.PremiumCalculations
                string spot,
                string UpFront);
 
+#if MISSING_IN_CODE
         [OperationContract]
         string GetATMVol(string ForwwadDay, string entityID, string CcyPair, string User);
+#endif
 
+#if MISSING_IN_CODE
         [OperationContract]
         string GetStrikeVol(string ForwwadDay, string entityID,
             string CcyPair, string User, string CallPut, string BankBuySell, string Strike, string Spot);
+#endif
+#if MISSING_IN_CODE
         /// <summary>
         /// This takes the same inputs as GetStrikeVol but returns a double rather than a string.
         /// WCF needs the distinct name because operation names in one contract must be unique.
@@ -525,6 +574,7 @@ namespace PelroRio.Service.PremiumCalculations
         [OperationContract]
         double Double_GetStrikeVol(string ForwwadDay, string entityID,
             string CcyPair, string User, string CallPut, string BankBuySell, string Strike, string Spot);
+#endif
 
         /// <summary>
         /// IR1, IR2, Vol and Expiry are passed as strings. BSCall takes the same parameters in the
@@ -559,9 +609,12 @@ namespace PelroRio.Service.PremiumCalculations
         [WebInvoke(Method = "POST", BodyStyle = WebMessageBodyStyle.Wrapped, RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, UriTemplate = "GetSpotsFromNMID")]
         DC_SpotsForNMID[] GetSpotsFromNMID(string noteMasterID,string dateFrom, string dateTo);
         #endregion
+#if MISSING_IN_CODE
         [OperationContract]
         string Calculate_Concentration_by_underlyingWhatIf(string sigma, string days, string userID);
+#endif
 
+#if MISSING_IN_CODE
         [OperationContract]
         string GMCPricingbyHestonLM
          (
@@ -586,8 +639,11 @@ namespace PelroRio.Service.PremiumCalculations
              string payoff_Expression,
              string greekListcsv
              );
+#endif
+#if MISSING_IN_CODE
         [OperationContract]
         string GetScheduleCSV(string NoteMasterID,string TemplateID);
+#endif
         #region SBT
         [OperationContract]
         string GenerateWhatIfAutomaticScenario(string noteMasterId,

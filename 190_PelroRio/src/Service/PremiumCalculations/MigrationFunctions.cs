@@ -5,7 +5,6 @@ using System.Data;
 using System.Threading;
 using System.IO;
 using System.Xml;
-using PelroRio.NDLib.TypeSwitch;
 using PelroRio.NDLib.Core.Com;
 namespace PelroRio.Service.PremiumCalculations
 {

@@ -16,7 +16,7 @@ namespace PelroRio.Service.PremiumCalculations
         {
             int i, j, k;
             string strResult = "";
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess elem = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Data);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess elem = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             DataTable dt = new DataTable();
             StringBuilder SB = new StringBuilder();
             StringBuilder SB2 = new StringBuilder();

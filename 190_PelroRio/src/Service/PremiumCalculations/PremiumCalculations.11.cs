@@ -73,10 +73,10 @@ namespace PelroRio.Service.PremiumCalculations
             var strLeftAsset = oAssetFunctions.GetLeftAsset(assetPair);
             var strRightAsset = oAssetFunctions.GetRightAsset(assetPair);
 
-            double hardTen;
+            double hardTen = 0;
             // hardTen is the tenor in days. Curves and vol surfaces are keyed by integer day
             // maturities, and the spline calls interpolate at this value.
-            getHardTenor(currentDate, SoftTenorCode, out hardTen);
+            getHardTenor(currentDate, SoftTenorCode, ref hardTen);
 
             var strDefaultVolMode = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DefaultVolMode", Convert.ToInt32(EntityID));
 
@@ -217,7 +217,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                     // SetOptionDetails maps the option type to a short code and to the ordered
                     // low/up barriers that all the pricing calls below use.
-                    type = SetOptionDetails(optiontype, Convert.ToDouble(strike), Convert.ToDouble(KIbarrier), Convert.ToDouble(KObarrier), out _lowBarrier, out _upBarrier);
+                    type = SetOptionDetails(optiontype, Convert.ToDouble(strike), Convert.ToDouble(KIbarrier), Convert.ToDouble(KObarrier), ref _lowBarrier, ref _upBarrier);
 
                     // An empty model name, or any vanna-volga spelling, is normalised to
                     // "VANNAVOLGA". Any other value except BLACKSCHOLES/BS leaves PremTemp at 0.
@@ -374,7 +374,7 @@ namespace PelroRio.Service.PremiumCalculations
                                 _delta = Math.Exp(-1.0*(IR1*hardTen/Convert.ToDouble(yearBasis)))* ((PremiumLeft-PremiumRight)/(0.0001*2*Convert.ToDouble(spot)));
                                 oVV.VV_Vanna_Volga_Prob(type, Convert.ToDouble(spot) - 0.0001 * Convert.ToDouble(spot), Convert.ToDouble(strike), IR1, IR2, VolLeft,
                                   VolPremium, VolRight, hardTen, Convert.ToDouble(_lowBarrier), Convert.ToDouble(_upBarrier),
-                                 Convert.ToDouble(Notional), Strike_Delta_25_Favorable_Put, Strike_Delta_25_Put, Strike_ATM,out prob0,out prob1,out prob2, "LHC");
+                                 Convert.ToDouble(Notional), Strike_Delta_25_Favorable_Put, Strike_Delta_25_Put, Strike_ATM,ref prob0,ref prob1,ref prob2, "LHC");
                                 _gamma = oVV.GammaCalculation(Convert.ToDouble(spot), type, Convert.ToDouble(strike), IR1,
                                      IR2, VolLeft, hardTen, _lowBarrier, _upBarrier);
                                 _vega = oVV.Vega_BS(type, Convert.ToDouble(spot), IR1, IR2,
@@ -394,7 +394,7 @@ namespace PelroRio.Service.PremiumCalculations
                                 _delta = Math.Exp(-1.0 * (IR1 * hardTen / Convert.ToDouble(yearBasis))) * ((PremiumLeft - PremiumRight) / (0.0001 * 2 * Convert.ToDouble(spot)));
                                 oVV.VV_Vanna_Volga_Prob(type, Convert.ToDouble(spot) - 0.0001 * Convert.ToDouble(spot), Convert.ToDouble(strike), IR1, IR2, VolLeft,
                                   VolPremium, VolRight, hardTen, Convert.ToDouble(_lowBarrier), Convert.ToDouble(_upBarrier),
-                                 Convert.ToDouble(Notional), Strike_Delta_25_Favorable_Put, Strike_Delta_25_Put, Strike_ATM, out prob0, out prob1, out prob2, "RHC");
+                                 Convert.ToDouble(Notional), Strike_Delta_25_Favorable_Put, Strike_Delta_25_Put, Strike_ATM, ref prob0, ref prob1, ref prob2, "RHC");
                                 _gamma = oVV.GammaCalculation(Convert.ToDouble(spot), type, Convert.ToDouble(strike), IR1,
                                      IR2, VolLeft, hardTen, _lowBarrier, _upBarrier);
                                 _vega = oVV.Vega_BS(type, Convert.ToDouble(spot), IR1, IR2,
@@ -447,7 +447,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
             catch (Exception ex)
             {
-                objLog.WriteLog(Core_Log.LogType.ERROR, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
+                objLog.WriteLog(Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
                 throw new Exception(ex.Message);
             }
             return volBidOffer;
@@ -475,7 +475,7 @@ namespace PelroRio.Service.PremiumCalculations
             var _HardTenor = 0.0;
             var Fwd_Columns_Count = 0.0;
             var fltCertainityPayout = 0.0;
-            getHardTenor(currentDate, SoftTenorCode, out _HardTenor);
+            getHardTenor(currentDate, SoftTenorCode, ref _HardTenor);
             // Vols and rates come from vol_and_irs for the same tenor on both legs. The rates are
             // then used in the order _IR2, _IR1 in the solve below.
             vol_and_irs(assetPair, assetPair, ref fltCertainityPayout, ref _Vol_Right, ref _Vol_Left, ref _Vol_Prem, ref Fwd_Columns_Count, ref _IR1, ref _IR2,
@@ -491,7 +491,7 @@ namespace PelroRio.Service.PremiumCalculations
             double LowerBarrierFinal = 0.0, UpperBarrierFinal = 0.0;
             // The barriers are derived using spot in the strike position, because the strike is
             // the unknown being solved for.
-            SetOptionDetails(optiontype, Convert.ToDouble(spot), Convert.ToDouble(KIbarrier), Convert.ToDouble(KObarrier), out LowerBarrierFinal, out UpperBarrierFinal);
+            SetOptionDetails(optiontype, Convert.ToDouble(spot), Convert.ToDouble(KIbarrier), Convert.ToDouble(KObarrier), ref LowerBarrierFinal, ref UpperBarrierFinal);
             // Iterates a secant-style step on the strike. It stops once the priced value is within
             // 1e-6 of the target premium, or after 51 passes, whichever comes first.
             do

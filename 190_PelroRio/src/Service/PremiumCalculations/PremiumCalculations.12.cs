@@ -466,7 +466,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 // Any failure is logged with its message and rethrown wrapped in the service
                 // exception, so callers never receive a partial result.
-                objLog.WriteLog(NDLib.Core.Com.Core_Log.LogType.LOGTYPE_EXCEPTION, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
+                objLog.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
                 throw new SVCLib.Core.Com.PelroRioServiceException(ex);
             }
         }

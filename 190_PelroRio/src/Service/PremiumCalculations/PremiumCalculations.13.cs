@@ -281,7 +281,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
             catch (Exception oEX)
             {
-                objLog.WriteLog(Core_Log.LogType.ERROR, " in GetUnfundedAccumulatorPrice_VV " + oEX.Message);
+                objLog.WriteLog(Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice_VV " + oEX.Message);
                 throw new PelroRioServiceException(oEX);
             }
         }//end UnfundedAccumulatorVannaVolgaPrice

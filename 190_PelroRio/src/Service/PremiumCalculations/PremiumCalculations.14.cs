@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.Service.PremiumCalculations.CommonFunctions;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
 using PelroRio.SVCLib.Core.LSS;
 
@@ -418,7 +417,7 @@ public partial class PremiumCalculations : IPremiumCalculations
         catch (Exception ex)
         {
             // The error is logged and rethrown with only its message.
-            objLog.WriteLog(Core_Log.LogType.ErrorLog, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
+            objLog.WriteLog(Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
             throw new Exception(ex.Message);
         }
 
@@ -556,7 +555,7 @@ public partial class PremiumCalculations : IPremiumCalculations
         getHardTenor(currentdate, fixing_days, ref dHtDays1);
         getHardTenor(currentdate, forward_days, ref dHtDays2);
         var goodorderccy = "";
-        oDBFunctions.makeGoodOrderPair(CcyPair, ref goodorderccy);
+        oDBFunctions.makeGoodOrderPair(CcyPair, ref goodorderccy, "");
         var callputflag = "";
         // A pair already in good order is priced as a call on it. An inverted pair is priced as a
         // put.

@@ -89,7 +89,7 @@ namespace PelroRio.Service.PremiumCalculations
                    investmentCurrency);
 
                 //Get the settlement schedule
-                MTM_Schedule = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(settlementCSV));
+                MTM_Schedule = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(settlementCSV));
                 // Reduces the settlement schedule to the rows relevant to the valuation date.
                 MTM_Schedule = oScheduleFunctions.GetAccumulatorMTMSchedule(MTM_Schedule, Convert.ToDateTime(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(currentDate)));
 
@@ -100,7 +100,7 @@ namespace PelroRio.Service.PremiumCalculations
                     Convert.ToDateTime(PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(currentDate)), strInvestmentMethod, buySell,
                     1, 0, "N", 0);
 
-                var schedule = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(CurrentSchedule));
+                var schedule = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(CurrentSchedule));
 
                 var DelK = Convert.ToDouble(TotalInvAmount);
 
@@ -483,7 +483,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 // Logs the message and rethrows as the service exception type, so WCF callers get
                 // one fault type.
-                objLog.WriteLog(NDLib.Core.Com.Core_Log.LogType.ERROR, " in GetUnfundedAccumulatorPrice_VV " + ex.Message);
+                objLog.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice_VV " + ex.Message);
                 throw new SVCLib.Core.Com.PelroRioServiceException(ex);
             }
 
@@ -516,7 +516,7 @@ namespace PelroRio.Service.PremiumCalculations
                
         objLog = new PelroRio.NDLib.Core.Com.Logger(string.Empty, "UnfundedAccumulator_Delta", EntityId, logFilePath, false, "DEBUG", "INTERNAL");
 
-        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFO,
+        objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
            "**** GetUnfundedAccumulator_Delta  .... ~SoftTenorCode: " + SoftTenorCode + " ~currentDate: " + currentDate +
            " ~assetPair: " + assetPair + " ~buySell: " + buySell + " ~conversionRate: " + conversionRate + " ~referenceRate: " + referenceRate +
            " ~barrierRate: " + barrierRate + " ~settlementFrequency: " + settlementFrequency + " ~fixingFrequency: " + fixingFrequency +
@@ -569,20 +569,20 @@ namespace PelroRio.Service.PremiumCalculations
                 var deltapercent = (Convert.ToDouble(premium1.Split(';')[0]) - Convert.ToDouble(premium2.Split(';')[0]))
                     / (2 * dSpot * Convert.ToDouble(TotalInvAmount));
 
-                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFO,
+                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                    " in premium1= " + premium1);
-                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFO,
+                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                    " in premium2= " + premium2);
-                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFO,
+                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                    " in dspot= " + dSpot.ToString());
-                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFO,
+                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log,
                    " in GetUnfundedAccumulator_Delta= " + deltapercent.ToString());
 
                 return deltapercent.ToString();
             }
             catch (Exception ex)
             {
-                objLog.WriteLog(NDLib.Core.Com.Core_Log.LogType.ERROR," in GetUnfundedAccumulator_Delta " + ex.Message);
+                objLog.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log," in GetUnfundedAccumulator_Delta " + ex.Message);
                 throw new SVCLib.Core.Com.PelroRioServiceException(ex);
             }
         }

@@ -1,17 +1,7 @@
-using PelroRio.DataContract.Common;
-using PelroRio.DataContract.NoteConfig;
-using PelroRio.DataContract.NoteConfig.NoteMaster;
 using PelroRio.DataContract.PremiumCalculations;
-using PelroRio.DataContract.Schedule;
-using PelroRio.MathsLibrary;
-using PelroRio.NDLib.Core.Cfg;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
-using PelroRio.Service.VolQuery;
-using PelroRio.Service.VolSurf;
-using PelroRio.Service.VolSurf.LocalVolSurface;
-using PelroRio.Services.BeltaBexLtoCS_GMC_Pricing;
 using PelroRio.Services.Market;
 using PelroRio.Services.ScheduleGeneration;
 using PelroRio.SVCLib.Core.Util;
@@ -24,6 +14,7 @@ namespace PelroRio.Service.PremiumCalculations
 {
     public partial class PremiumCalculations : IPremiumCalculations
     {
+#if MISSING_IN_CODE
         /// <summary>
         /// Get Vol details
         /// </summary>
@@ -92,8 +83,10 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
 
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Get Vol details
         /// </summary>
@@ -159,8 +152,10 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
 
       
+#if MISSING_IN_CODE
         /// <summary>
         /// This matches GetStrikeVol but returns the vol as a double for internal callers.
         /// </summary>
@@ -218,6 +213,7 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
 
         #region Black Scholes Methods
 
@@ -489,6 +485,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
         }
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Calculates the concentration by underlying what if.
         /// </summary>
@@ -869,5 +866,6 @@ namespace PelroRio.Service.PremiumCalculations
             }
             return ReturnValue;            
         }
+#endif
     }
 }

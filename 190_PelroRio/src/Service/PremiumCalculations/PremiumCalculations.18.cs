@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core;
 using PelroRio.Services.Market;
 using PelroRio.Services.Maths;
@@ -8,7 +7,6 @@ using PelroRio.Services.VolQuery;
 using System;
 using System.Data;
 using System.ServiceModel;
-using PelroRio.Service.PremiumCalculations.DataContracts;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
 using System.Diagnostics;
 namespace PelroRio.Service.PremiumCalculations

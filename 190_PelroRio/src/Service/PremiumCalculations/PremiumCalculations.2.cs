@@ -482,7 +482,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 // The error is logged and rethrown as a plain Exception that carries only the
                 // message, so the original exception type and stack are not passed to the caller.
-                objLog.WriteLog(Core_Log.LogType.ERROR, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
+                objLog.WriteLog(Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
                 throw new Exception(ex.Message);
             }
             return strPremiumCurrency;

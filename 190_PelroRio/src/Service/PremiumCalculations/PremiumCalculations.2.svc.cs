@@ -1,10 +1,8 @@
 using PelroRio.DataContract.ScheduleGeneration;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
 using PelroRio.Services.Common;
-using PelroRio.Services.BeltaBexLtoCS_GMC_Pricing;
 using PelroRio.Services.Market;
 using PelroRio.Services.Maths;
 using PelroRio.Services.ScheduleGeneration;
@@ -51,7 +49,7 @@ namespace PelroRio.Service.PremiumCalculations
                 // The logger is stored in a shared field, and the catch block below writes through
                 // it, so it is assigned before any step that can throw.
                 objLog = new Logger("", "UnfundedAccumulator_Pricer", EntityID, sLogPath, false, "DEBUG", "INTERNAL");
-                objLog.WriteLog(Core_Log.LogType.Debug, "**** GetUnfundedAccumulatorPrice  .... " + "~SoftTenorCode: " + SoftTenorCode + " ~currentDate: " + currentDate + " ~assetPair: " + assetPair + " ~buySell: " + BuySell + " ~conversionRate: " + conversionRate + " ~referenceRate: " + referenceRate + " ~barrierRate: " + KI_barrierRate +
+                objLog.WriteLog(Core_Log.LogType.Debug_Log, "**** GetUnfundedAccumulatorPrice  .... " + "~SoftTenorCode: " + SoftTenorCode + " ~currentDate: " + currentDate + " ~assetPair: " + assetPair + " ~buySell: " + BuySell + " ~conversionRate: " + conversionRate + " ~referenceRate: " + referenceRate + " ~barrierRate: " + KI_barrierRate +
                      " ~settlementFrequency: " + settlementFrequency + " ~fixingFrequency: " + fixingFrequency + " ~investmentCurrency: " + investmentCurrency + " ~yearBasis: " + yearBasis + " ~TotalInvAmount: " + TotalInvAmount + " ~EntityID: " + EntityID + " ~PricingModel: " + PricingModel + "  ~no_of_Fixings" + no_of_Fixings + " ");
 
                 PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("PremiumService", 4L, "");
@@ -88,12 +86,12 @@ namespace PelroRio.Service.PremiumCalculations
                 }
 
 
-                objLog.WriteLog(Core_Log.LogType.Debug, " in GetUnfundedAccumulatorPrice= " + OutputString);
+                objLog.WriteLog(Core_Log.LogType.Debug_Log, " in GetUnfundedAccumulatorPrice= " + OutputString);
                 return OutputString;
             }
             catch (Exception ex)
             {
-                objLog.WriteLog(Core_Log.LogType.Error, " in GetUnfundedAccumulatorPrice " + ex.Message);
+                objLog.WriteLog(Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice " + ex.Message);
                 // Callers always receive the service exception type, whatever was thrown inside.
                 throw new PelroRioServiceException(ex);
             }
@@ -709,7 +707,7 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 // The rethrown exception carries only the message. The original exception type is
                 // not passed on.
-                objLog.WriteLog(Core_Log.LogType.Error, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
+                objLog.WriteLog(Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice_BS " + ex.Message);
                 throw new Exception(ex.Message);
             }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core;
 using PelroRio.Services.ScheduleGeneration;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
@@ -274,6 +273,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
 		}
 
+#if MISSING_IN_CODE
         public string GMC2by2Wrapper(string calculationType, string modelType, string solveFor, string initialSpot, string strikeList, string volList, string rateList, string correlationList, string tenor, string init_Expressions, string path_Expression, string payoff_Expression, string output_Expression, string numSimulation, string startDay, string templateName, string currency, string shareList, string dayBasis, string greekSelect, string getMarketDataFromDB, string dividendYieldList, string basketSize, string seededYN, string targetPremium, string varName, string flatVolYN, string solveForRoot, string EntityID, string maxIterations)
         {
             string result = string.Empty;
@@ -307,6 +307,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
             return result;
         }
+#endif
 
         public string GetPremiumAndGreeksUsingGMC(string initialSpot, string strikeList, string volList, string rateList, string correlationList, string tenor, string init_Expressions, string path_Expression, string payoff_Expression, string output_Expression, string numSimulation, string startDay, string templateName, string currency, string shareList, string dayBasis, string greekSelect, string getMarketDataFromDB, string EntityID, string dividendYieldList)
         {

@@ -14,6 +14,7 @@ namespace PelroRio.Service.PremiumCalculations
     {
         #region interFace Implementation
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Returns the raw volatility array filled by the vol lookup for a single expiry equal to
         /// the forward days, with zero spot.
@@ -79,8 +80,10 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
 
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Same lookup as GetVol, but returns only the two interest rates and a trailing zero.
         /// </summary>
@@ -136,8 +139,10 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
         #endregion Interface iplementation
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Numeric inputs are parsed with the server culture; a null or malformed value throws and
         /// becomes a service fault.
@@ -197,7 +202,9 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Differential-evolution Heston calibration; population, generation, crossover and
         /// mutation settings are parsed and passed through.
@@ -240,6 +247,7 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
 
         /// <summary>
         /// The asset, spot, domestic and foreign rate lists are comma-separated and matched by
@@ -274,6 +282,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
         }
 
+#if MISSING_IN_CODE
         /// <summary>
         /// ConnectionTest is parsed, so a value that is not a boolean fails the call even though
         /// the flag is not passed on.
@@ -302,7 +311,9 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Only the connection test flag is parsed here; all other inputs go to the back-solve as
         /// text.
@@ -334,6 +345,7 @@ namespace PelroRio.Service.PremiumCalculations
                 AF = null;
             }
         }
+#endif
 
 
 
@@ -471,6 +483,7 @@ namespace PelroRio.Service.PremiumCalculations
             return objmath.Backsolve_Strike_Using_Iterations(objRequest).Strike.ToString().ToString();
         }
 
+#if MISSING_IN_CODE
         /// <summary>
         /// SolveFor selects the barrier or strike back-solve; any other value returns an empty
         /// string. The result is "value;delta;vega".
@@ -615,7 +628,9 @@ namespace PelroRio.Service.PremiumCalculations
             }
             return result;
         }
+#endif
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Returns "value;delta;vega" from the digital back-solve; SolveFor is passed through as
         /// given.
@@ -729,6 +744,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             return result;
         }
+#endif
 
         /// <summary>
         /// All collar inputs are passed as text; parsing and validation happen in the pricer.
@@ -775,8 +791,10 @@ namespace PelroRio.Service.PremiumCalculations
             }
             finally
             {
+#if MISSING_IN_CODE
                 // Clears the shared AF field even though this method never sets it.
                 AF = null;
+#endif
                 objFXCollarRequest = null;
             }
             return functionReturnValue;
@@ -827,13 +845,16 @@ namespace PelroRio.Service.PremiumCalculations
             }
             finally
             {
+#if MISSING_IN_CODE
                 AF = null;
+#endif
                 objFXCollarRequest = null;
             }
             return functionReturnValue;
         }
 
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Returns "price;delta;vega" for an accumulator using a 360-day year for all tenors.
         /// </summary>
@@ -959,5 +980,6 @@ namespace PelroRio.Service.PremiumCalculations
             }
             return result;
         }
+#endif
     }
 }

@@ -5,48 +5,21 @@ using System.Linq;
 using System.Collections.Generic;
 
 using PelroRio.DataContract;
-using PelroRio.DataContract.VolQuery;
-using PelroRio.DataContract.Pricing;
 using PelroRio.DataContract.PremiumCalculations;
-using PelroRio.DataContract.GlobalMarketParameters;
 
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Util;
 
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Mem;
-using PelroRio.NDLib.Core.Mat;
 
 using PelroRio.Services.Maths;
 using PelroRio.Services.VolSurf;
 using PelroRio.Services.VolQuery;
-using PelroRio.Services.Websvc_Infra_Util;
 using PelroRio.Services.ScheduleGeneration;
-using PelroRio.Services.BeltaBexLtoCS_BSPricing;
 using PelroRio.Services.Market;
-using PelroRio.Services.PDEPayoffTranlate;
-using PelroRio.Services.LocalVolatility;
 using PelroRio.Services.Common;
-using PelroRio.Services.Common.ServiceFunctions;
-using PelroRio.Services.BeltaBexLtoCS_DoubleBarrierOptionPricing;
-using PelroRio.Services.BeltaBexLtoCS_FINANCECalibrate;
-using PelroRio.Services.BeltaBexLtoCS_FinanceCalibration;
-using PelroRio.Services.BeltaBexLtoCS_GMC_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_MC_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_BLS_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_LocalVolMCM_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_AmericanEuropeanOption_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_Leveraged_Option_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_Rainbow_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_SLVMC_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_ThetaCalc;
-using PelroRio.Services.BeltaBexLtoCS_TunneledDoubleBarrierOption_Pricing;
 
-using PelroRio.Services.Common.Utils;
-using PelroRio.Services.BeltaBexLtoCS_ProductLibrary;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
-using PelroRio.Services.PelriVoMigration;
 
 namespace PelroRio.Service.PremiumCalculations
 {

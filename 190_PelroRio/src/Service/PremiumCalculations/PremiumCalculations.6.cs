@@ -379,22 +379,22 @@ namespace PelroRio.Service.PremiumCalculations
                 double dDivRate = System.Math.Log(1 + (DividendAmt / System.Convert.ToDouble(RELN_Spot))) / 100;
 
                 // The Greeks take the raw spot, not the adjusted spot dSpot.
-                result = oPricingFunctions.VegaCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate);
+                result = System.Convert.ToDouble(oPricingFunctions.VegaCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate));
 
                 if (result != null)
                     dVega = (double)result;
 
-                result = oPricingFunctions.GammaCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate);
+                result = System.Convert.ToDouble(oPricingFunctions.GammaCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate));
 
                 if (result != null)
                     dGamma = (double)result;
 
-                result = oPricingFunctions.ThetaCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate);
+                result = System.Convert.ToDouble(oPricingFunctions.ThetaCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate));
 
                 if (result != null)
                     dTheta = (double)result;
 
-                result = oPricingFunctions.RhoCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate);
+                result = System.Convert.ToDouble(oPricingFunctions.RhoCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate));
 
                 if (result != null)
                     dRho = (double)result;

@@ -1,6 +1,3 @@
-using PelroRio.DataContract.DataConnectivity;
-using PelroRio.DataContract.BeltaBexLtoCS_GMC_Pricing;
-using PelroRio.DataContract.Market;
 using PelroRio.DataContract.PremiumCalculations;
 using PelroRio.DataContract.ScheduleGeneration;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
@@ -9,7 +6,6 @@ using PelroRio.Services.ScheduleGeneration;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Maths;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -2,13 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Numerics;
-using PelroRio.Services.VolQuery.V47;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
-using PelroRio.Service.PremiumCalculations.IFuturewrap;
-using PelroRio.Service.PremiumCalculations.BondPricing;
-using PelroRio.Services.VolSurf.V47;
-using PelroRio.Services.Maths.V47;
-using PelroRio.Services.ScheduleGeneration.V47;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 
@@ -114,6 +108,14 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 throw ex;
             }
+        }
+
+        /// <summary>
+        /// Its body was not in the code: GetVolInterpolatedString above is the three-point (90/ATM/110) vol of each asset.
+        /// </summary>
+        public string GetVolInterpolatedString3Point(string expiryDays, string strikeInput, string assetList)
+        {
+            return GetVolInterpolatedString(expiryDays, strikeInput, assetList);
         }
 
         public string GetIRInterpolatedString(string tenorDays, string currency, string IRType, string shareString)

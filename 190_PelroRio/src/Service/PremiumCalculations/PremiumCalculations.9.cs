@@ -630,13 +630,13 @@ namespace PelroRio.Service.PremiumCalculations
                 // The four arrays are passed through unchanged; PublishMatrix decides how they
                 // pair up.
                 bool res = Obj.GeneratePublishMatrix(Product_ID, entityID, assetPair, softTenor, points, barrier, user);
-                objLog.WriteLog(Core_Log.LogType.FinIQDBLog, " Publish Matrix executed successfully...");
+                objLog.WriteLog(Core_Log.LogType.Info_Log, " Publish Matrix executed successfully...");
                 return res;
             }
             catch (Exception Exp)
             {
                 //Logging - PelroRioError Log
-                objLog.WriteLog(Core_Log.LogType.PelroRioError, "in UpdatePublishDetails Error: " + Exp.Message + "  ");
+                objLog.WriteLog(Core_Log.LogType.Error_log, "in UpdatePublishDetails Error: " + Exp.Message + "  ");
                 // The error has already been logged above, so callers get a new Exception with the
                 // same message.
                 throw new Exception(Exp.Message);

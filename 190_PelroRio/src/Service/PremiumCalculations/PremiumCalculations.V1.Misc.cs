@@ -1,10 +1,6 @@
 using System;
 
-using PelroRio.NDLib.Core.Request;
-using PelroRio.NDLib.Core.Response;
-using PelroRio.NDLib.Core.Context;
 
-using PelroRio.NDLib.Core.Core.Common;
 
 namespace PelroRio.Service.PremiumCalculations
 {
@@ -1111,7 +1107,7 @@ namespace PelroRio.Service.PremiumCalculations
                 string param = string.Empty;
 
 
-                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "**** GetUnfundedAccumulatorPrice  .... " + "~SoftTenorCode: " + SoftTenorCode + " " + "~currentDate: " + currentDate + " "
+                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "**** GetUnfundedAccumulatorPrice  .... " + "~SoftTenorCode: " + SoftTenorCode + " " + "~currentDate: " + currentDate + " "
                                                                               + "~assetPair: " + assetPair + " " + "~buySell: " + buySell + " " + "~conversionRate: " + conversionRate + " " + "~referenceRate: " + referenceRate + " " + "~barrierRate: " + barrierRate
                                                                               + " " + "~settlementFrequency: " + settlementFrequency + " " + "~fixingFrequency: " + fixingFrequency + " " + "~investmentCurrency: " + investmentCurrency + " " + "~yearBasis: " + yearBasis + " "
                                                                               + "~TotalInvAmount: " + TotalInvAmount + " " + "~EntityID: " + entityId + " " + "~PricingModel: " + PricingModel + "  " + "~no_of_Fixings" + no_of_Fixings + " ");
@@ -1135,12 +1131,12 @@ namespace PelroRio.Service.PremiumCalculations
                         break;
                 }
 
-                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, " in GetUnfundedAccumulatorPrice= " + param);
+                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, " in GetUnfundedAccumulatorPrice= " + param);
                 return param;
             }
             catch (Exception ex)
             {
-                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, " in GetUnfundedAccumulatorPrice " + ex.Message);
+                objLog.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " in GetUnfundedAccumulatorPrice " + ex.Message);
 
                 // Only the message is carried into the new exception. Callers see a plain
                 // Exception, not the original type, stack trace or inner exception.

@@ -1,4 +1,3 @@
-using PelroRio.Points;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
 using System;
 using System.Text;
@@ -6,23 +5,16 @@ using PelroRio.Services.Maths;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.SharedComponents;
 using System.IO;
 using System.Diagnostics;
-using PelroRio.Service.PremiumCalculations.Common;
-using PelroRio.Service.PremiumCalculations.Util;
 using PelroRio.Services.ScheduleGeneration;
 using PelroRio.Services.VolSurf.VolQuery;
-using PelroRio.Services.BeltaBexLtoCS_GMC_Pricing;
 using PelroRio.DataContract.PremiumCalculations;
-using PelroRio.DataContract.VolQuery;
-using PelroRio.Service.PremiumCalculations.Rainbow.Pricing;
-using PelroRio.Service.PremiumCalculations.PricingFacade;
 using System.Security.Cryptography;
 using System.Runtime.Serialization.Json;
-using PelroRio.Core.Error;
 using PelroRio.Services.WhatIf.Common;
-using PelroRio.Services.WhatIf.Util;
+using BeltaBexLtoCS_GMC_Pricing;
+using CsharpCMDMonteCarlo;
 #pragma warning disable CS0105,CS1591,CS0108
 
 namespace PelroRio.Service.PremiumCalculations
@@ -55,7 +47,9 @@ namespace PelroRio.Service.PremiumCalculations
         public Logger objLog;
         private MyLog LogExecution;
         private string globalUserId;
+#if MISSING_IN_CODE
         private AdditionalFunction AF;
+#endif
         #region Constructors
 
         /// <summary>

@@ -8,7 +8,6 @@ using PelroRio.Service.PremiumCalculations.ServiceFunctions;
 using PelroRio.DataContract.PremiumCalculations;
 using PelroRio.Services.WhatIf.Common;
 using System.Threading;
-using PelroRio.NDLib.Core.Data;
 using PelroRio.NDLib.Core.Com;
 
 namespace PelroRio.Service.PremiumCalculations

@@ -192,7 +192,7 @@ namespace PelroRio.Service.PremiumCalculations
             // couponRate here is the value read before the loop, so the bump size stays fixed
             // while the rate estimate moves.
             initialDeltaCpnMultiplier = Convert.ToDouble(initialDeltaCpnMultiplier) * couponRate;
-            int bondId = BondsIRR.noteMasterID;
+            string bondId = BondsIRR.noteMasterID;
             double bondAmtOutstanding = (double)db.getBondAmtOutstanding(bondId);
             // Converts the quoted per-face price to a whole-issue amount, the same scale as the
             // BACKSOLVE results below, e.g. 95 × 1000000 / 100 = 950000.

@@ -270,7 +270,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
 
             // The deviation is scaled by 100 to match the percentage scale of geometricMean.
-            standardDeviation = this.standardDeviation(dailyGains) * 100;
+            standardDeviation = PremiumCalculationsMonteCarlo.standardDeviation(dailyGains) * 100;
 
             // With a single portfolio value there are no daily gains; the result then depends on
             // how standardDeviation handles an empty list.

@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using PelroRio.Service.PremiumCalculations.Service;
-using PelroRio.Service.PremiumCalculations.Common;
 using PelroRio.DataContract.PremiumCalculations;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;

@@ -7,21 +7,15 @@ using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.Maths;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
 using System.IO;
-using PelroRio.Service.Common;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.DataContract.PremiumCalculations;
-using PelroRio.ServiceCommon;
 using BeltaBexLtoCS_GMC_Pricing;
-using PelroRio.Services.BeltaBexLtoCS_GMC_Pricing;
 using System.Diagnostics;
 using PelroRio.Services.ScheduleGeneration;
 using PelroRio.Services.Market;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.VolSurf.VolQuery;
-using PelroRio.Services.VolQuery;
-using PelroRio.DataContract.Common;
-using CommonConstants = PelroRio.Service.Common.CommonConstants;
-using PelroRio.Services.Maths.Market;
+using CsharpCMDMonteCarlo;
 
 namespace PelroRio.Service.PremiumCalculations
 {

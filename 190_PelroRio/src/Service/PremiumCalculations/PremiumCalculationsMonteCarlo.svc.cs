@@ -1,19 +1,12 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.DataContract.Backoffice;
-using PelroRio.DataContract.MarketData.VolQuery;
 using PelroRio.DataContract.PremiumCalculations;
 using PelroRio.DataContract.ScheduleGeneration;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 using System.Collections.Generic;
-using PelroRio.NDLib.Core.Maths;
-using PelroRio.NDLib.Core.Market;
-using PelroRio.NDLib.Core.Market.Korn.Curve;
-using PelroRio.NDLib.Core.Market.Korn.Index;
-using PelroRio.NDLib.Core.Util;
 
 namespace PelroRio.Service.PremiumCalculations
 {
@@ -22,18 +15,10 @@ namespace PelroRio.Service.PremiumCalculations
     /// volatility, or back-solves one input to reach a target premium. All public methods wrap any
     /// exception in PelroRioServiceException, so callers see one fault type.
     /// </summary>
-    public class PremiumCalculationsMonteCarlo : Service.IPremiumCalculationsMonteCarlo
+    public partial class PremiumCalculationsMonteCarlo : Service.IPremiumCalculationsMonteCarlo
     {
-        #region Log variables
-        /// <summary>
-        /// Shared by every method and replaced several times during one request: calibration swaps
-        /// in its own per-user logger, so later messages go wherever the most recent assignment
-        /// points.
-        /// </summary>
-        Logger oLogger = null;
-        public Logger objLog;
-        #endregion
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Entry point taking every input as a string. assetClass must be exactly "FX", "FXD", "EQ"
         /// or "EQD", case-sensitive. Any other value, including null, returns the plain message
@@ -330,7 +315,9 @@ namespace PelroRio.Service.PremiumCalculations
             }
 
         }
+#endif
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Runs SLVPricingCalculation and marks the response successful when it returns true. On a
         /// connection test, SLVPrice is "0.9".
@@ -366,7 +353,9 @@ namespace PelroRio.Service.PremiumCalculations
                 objSLVResponse = null;
             }
         }
+#endif
 
+#if MISSING_IN_CODE
         /// <summary>
         /// Fills objSLVResponse.SLVPrice. Calibration happens first when requested, or when no
         /// stored parameters exist. An assetClass outside FX, FXD, EQ and EQD leaves SLVPrice unset
@@ -536,6 +525,7 @@ namespace PelroRio.Service.PremiumCalculations
             }
             return true;
         }
+#endif
 
         /// <summary>
         /// Calibrates the double-Heston SLV model for the request. RequestStatus reflects the

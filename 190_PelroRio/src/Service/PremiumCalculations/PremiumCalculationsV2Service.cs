@@ -7,21 +7,9 @@ using System.Data;
 using System.Threading;
 
 //library References
-using PelroRio.ServiceLibrary.GenericDBLibrary;
-using PelroRio.ServiceLibrary.GenericXMLLibrary;
 
 //service Utilies and configuration
-using PelroRio.Service.Common.ServiceUtilities;
 
-using DCPM = PelroRio.DataContract.PriceMatrix;
-using DCLOG = PelroRio.DataContract.Logging;
-using DCSS = PelroRio.DataContract.ShapesSolver;
-using DCAR = PelroRio.DataContract.AccountReporting;
-using DCBT = PelroRio.DataContract.BusinessTopology;
-using DCEntity = PelroRio.DataContract.EntityMaster;
-using DCGN = PelroRio.DataContract.GenericNote;
-using DCNote = PelroRio.DataContract.Note;
-using DCPM3 = PelroRio.DataContract.PRIIPSMaster;
 
 namespace PelroRio.Service.PremiumCalculations
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using PelroRio.Service.PremiumCalculations;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
-using PelroRio.NDLib.Common.DataObjects;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 namespace PelroRio.Service.PremiumCalculations
@@ -357,11 +356,11 @@ namespace PelroRio.Service.PremiumCalculations
                 // The MTM schedule is rebuilt from the first and third fields of the ';'-separated
                 // schedule string. The settlement frequency is used for both frequency arguments.
                 string FullscheduleCSV = oDBFunctions.GenerateScheduleCSV(scheduleCSV.Split(Convert.ToChar(";"))[0], scheduleCSV.Split(Convert.ToChar(";"))[2], settlementFrequency, settlementFrequency, investmentCurrency, investmentCurrency, investmentCurrency);
-                MTMSchedule = ((Array)oScheduleGeneration.GenerateScheduleFromCSV(FullscheduleCSV)).ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>();
+                MTMSchedule = oScheduleGeneration.GenerateScheduleFromCSV(FullscheduleCSV).ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>();
                 MTMSchedule = oScheduleFunctions.GetAccumulatorMTMSchedule(MTMSchedule, Convert.ToDateTime(Core_Date.PelroRioDate(currentDate)));
 
                 FXFPSchedule = oScheduleFunctions.GetFXFPAccumulatorSchedule(scheduleCSV, Convert.ToDateTime(Core_Date.PelroRioDate(currentDate)), productType, buySell, 1, 0, "N", 0);
-                SettlTotNotional = ((Array)oScheduleGeneration.GenerateScheduleFromCSV(scheduleCSV)).ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>();
+                SettlTotNotional = oScheduleGeneration.GenerateScheduleFromCSV(scheduleCSV).ToDataTable<PelroRio.DataContract.ScheduleGeneration.ScheduleText>();
 
 
                 // The outstandingNotional argument is overwritten here with fixingAmountB times

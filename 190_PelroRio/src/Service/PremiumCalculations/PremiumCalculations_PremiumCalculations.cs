@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Net.Mail;
 using Microsoft.VisualBasic;
-using PelroRio.DataContract.Report;
 
 namespace PelroRio.Service.PremiumCalculations
 {/// <summary>

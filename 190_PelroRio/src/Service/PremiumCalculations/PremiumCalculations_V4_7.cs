@@ -10,7 +10,6 @@ namespace PelroRio.Service.PremiumCalculations
     using System.ServiceModel;
     using PelroRio.DataContract.PremiumCalculations;
     using PelroRio.SVCLib.Core.Util;
-    using PelroRio.Services.Common.ConFiguration;
     using System.IO;
 
     public partial class PremiumCalculations : IPremiumCalculations
@@ -24,7 +23,7 @@ namespace PelroRio.Service.PremiumCalculations
             DataTable dataTable = new DataTable();
             try
             {
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DCWhatIfAutomaticScenario>(oDBFunctions.DB_WhatIfAutomaticScenario(noteMasterId)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DCWhatIfAutomaticScenario>(oDBFunctions.DB_WhatIfAutomaticScenario(noteMasterId)).ToArray();
             }
             catch (Exception ex)
             {

@@ -41,7 +41,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                 string businessDate = string.Empty;
                 // Falls back to today's local date when the entity's business date cannot be read.
-                if (PelroRio.SVCLib.Core.Timezone.PelroRioBusinessDate.GetBusinessDate(Convert.ToInt64(entityID), ref businessDate) != PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Success)
+                if (PelroRio.SVCLib.Core.Timezone.PelroRioBusinessDate.GetBusinessDate(Convert.ToInt64(entityID), ref businessDate) != PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                 {
                     businessDate = DateTime.Now.ToString("d");
                 }

@@ -5,25 +5,14 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
-using PelroRio.Services.Ox.Calculation;
-using PelroRio.DataContract.DataFeed;
-using PelroRio.DataContract.DataFeed.OX;
 using PelroRio.DataContract.ScheduleGeneration;
-using PelroRio.DataContract.VolSurface;
-using PelroRio.DataContract.ATS.AVM;
-using PelroRio.Services.Ox.Core.Market;
-using PelroRio.Services.Ox.Core.Volatility;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
-using static PelroRio.SVCLib.Core.Service.BuilderHelper;
-using PelroRio.NDLib.Core.Logging;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using static System.Convert;
 using static System.DateTime;
 using static System.Double;
 using static System.Math;
-using static PelroRio.NDLib.Core.Com.core_dbconnections;
-using BO;
 #endregion
 namespace PelroRio.Service.PremiumCalculations
 {

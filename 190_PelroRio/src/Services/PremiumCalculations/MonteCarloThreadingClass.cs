@@ -3,14 +3,9 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-namespace PelroRio.Services.PremiumCalculations
-{
     public partial class MonteCarloThreadingClass
     {
 
-        string _finalResult = null;
-        public static double[] randomNums;
-        public bool compilerLog = false;
 
 
         public string getCegaGenericThread(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string volatility, string totalTenor, string noOfUnderlyings, string correlation, string simulations, string init_Expression, string path_Expression, string payoff_Expression)
@@ -850,4 +845,3 @@ namespace PelroRio.Services.PremiumCalculations
         }
     }
 
-}

@@ -1,5 +1,4 @@
 using System;
-using PelroRio.Service.PremiumCalculations.ServiceEntities;
 
 namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 {

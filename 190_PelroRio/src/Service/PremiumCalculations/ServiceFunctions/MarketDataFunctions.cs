@@ -9,13 +9,9 @@ using System.ServiceModel.Description;
 using System.Data;
 using System.Collections.Generic;
 
-using PelroRio.Services.Common.PelroRioCommon;
-using PelroRio.Services.Common.PelroRioCommon.Interfaces;
-using PelroRio.Services.BeltaBexLtoCS_GMC_Pricing.BeltaBexLtoCSAPI.Interfaces;
-using PelroRio.Services.Maths.Constants;
-using PelroRio.Services.Maths.OperationalBLLibrary.Interfaces;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
+using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.Maths;
 
 namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
@@ -590,12 +586,12 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     string[] splitStrike = strikeInput.Split(',');
                     for (int i = 0; i < splitAsset.Length; i++)
                     {
-                        volString += ((i == 0) ? "" : ",") + pCalcAPIObject.GetVolatilityInterpolation3Point(expiryDays, splitStrike[i].Trim(), splitAsset[i].Trim());
+                        volString += ((i == 0) ? "" : ",") + GetVolatilityInterpolation3Point(expiryDays, splitStrike[i].Trim(), splitAsset[i].Trim());
                     }
                 }
                 else
                 {
-                    volString = pCalcAPIObject.GetVolatilityInterpolation3Point(expiryDays, strikeInput, asset);
+                    volString = GetVolatilityInterpolation3Point(expiryDays, strikeInput, asset);
                 }
 
                 return volString;

@@ -2,14 +2,11 @@ using System;
 using System.Data;
 using System.Linq;
 using PelroRio.DataContract.ScheduleGeneration;
-using PelroRio.DataContract.Pricing;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
 using System.ServiceModel;
 
 using PelroRio.Services.Maths;
-using PelroRio.Base;
-using PelroRio.Common;
 using PelroRio.Services.Common;
 
 namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
@@ -253,8 +250,8 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 // 1000, leaving 3761.90.
                 usersMargin = notionalAmount - notionalAmount / (1 + Convert.ToDouble(noteInterestRate) / 100 * (noOfDays / 365.0));
                 usersMargin = usersMargin - notionalAmount * Convert.ToDouble(marginFee) / 100;
-                settlementScheduleDataTable = modExtensions.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(settlementScheduleCSV));
-                fixingScheduleDataTable = modExtensions.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(fixingScheduleCSV));
+                settlementScheduleDataTable = DataExtendedMethods.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(settlementScheduleCSV));
+                fixingScheduleDataTable = DataExtendedMethods.ToDataTable<ScheduleText>(oScheduleGeneration.GenerateScheduleFromCSV(fixingScheduleCSV));
                 // The loop runs once per settlement-schedule row. An empty schedule leaves
                 // duration at 0, so the division at the end produces infinity or NaN.
                 noOfSettlements = fixingScheduleDataTable.Rows.Count;

@@ -1,6 +1,4 @@
 using System;
-using PelroRio.NDLib.Common;
-using PelroRio.SVCLib.Core.V47;
 using PelroRio.Service.PremiumCalculations;
 using PelroRio.Service.PremiumCalculations.ServiceFunctions;
 

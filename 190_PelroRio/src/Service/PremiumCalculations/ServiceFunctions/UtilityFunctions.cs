@@ -5,9 +5,7 @@ using PelroRio.Services.ScheduleGeneration;
 using System.Text.RegularExpressions;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Timezone;
-using PelroRio.SVCLib.Core.Logging;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.Service.PremiumCalculations.SPL;
 
 
 namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
@@ -43,7 +41,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
         {
             try
             {
-                PelroRioBusinessDate.GetBusinessDate(Convert.ToInt64(EntityID), out businessDay);
+                PelroRioBusinessDate.GetBusinessDate(Convert.ToInt64(EntityID), ref businessDay);
             }
             catch (Exception ex)
             {

@@ -3,11 +3,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
-using PelroRio.Services.Maths.V47.Interface;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common.Util;
-using static PelroRio.NDLib.Common.Util.ModWSFunctions;
 
 namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 {

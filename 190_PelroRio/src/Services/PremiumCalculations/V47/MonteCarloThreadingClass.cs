@@ -7,18 +7,11 @@ using Microsoft.CSharp;
 
 
 //Added for Pricing Call
-using PelroRio.Services.ScheduleGeneration.V47.DataContracts;
 using System.Threading;
-using PelroRio.NDLib.Common.V47.DataContracts.Common;
-using PelroRio.Services.Market.V47.DataContracts;
 
 
-namespace PelroRio.Services.PremiumCalculations.V47
-{
     public partial class MonteCarloThreadingClass
     {
-        string _finalResult;
-        public bool compilerLog = false;
 
         public string getThetaGenericThreadDupire(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string totalTenor, string noOfUnderlyings,
                                             string correlation, string simulations, string init_Expression, string path_Expression, string payoff_Expression, double[,,] volsurf, int colSize, int rowSize, string FX_EQ_Flag = "EQ")
@@ -786,4 +779,3 @@ namespace PelroRio.Services.PremiumCalculations.V47
             return _finalResult;
         }
     }
-}

@@ -10,7 +10,6 @@ using System.Text;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.DAL.Core.Data;
 #endregion
 namespace PelroRio.Services.WhatIf.Common
 {
@@ -73,7 +72,7 @@ namespace PelroRio.Services.WhatIf.Common
             // inlined or wrapped by another method.
             StackFrame stackFrame = stackTrace.GetFrame(1);  // get calling method frame
 
-            writelog(Core_Log.LogType.Info, "Method '" + stackFrame.GetMethod().Name + "' Start");
+            writelog(Core_Log.LogType.Info_Log, "Method '" + stackFrame.GetMethod().Name + "' Start");
 
 
         }
@@ -83,7 +82,7 @@ namespace PelroRio.Services.WhatIf.Common
             StackTrace stackTrace = new StackTrace();        // get call stack
             StackFrame stackFrame = stackTrace.GetFrame(1);  // get calling method frame
 
-            writelog(Core_Log.LogType.Info, "Method '" + stackFrame.GetMethod().Name + "' End");
+            writelog(Core_Log.LogType.Info_Log, "Method '" + stackFrame.GetMethod().Name + "' End");
 
 
         }

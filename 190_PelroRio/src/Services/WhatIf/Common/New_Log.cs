@@ -127,7 +127,7 @@ namespace PelroRio.Services.WhatIf.Common
                     }
                     else
                     {
-                        oFinIQlogger.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, strmsg);
+                        oFinIQlogger.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, strmsg);
                     }
 
                 }
@@ -160,7 +160,7 @@ namespace PelroRio.Services.WhatIf.Common
                         WriteLogMessageToBuffer(strmsg, slogfolderpath);
                     }
                     else
-                        oFinIQlogger.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, strmsg);
+                        oFinIQlogger.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, strmsg);
                 }
             }
             catch (Exception ex)
@@ -191,7 +191,7 @@ namespace PelroRio.Services.WhatIf.Common
                         WriteLogMessageToBuffer(strmsg, slogfolderpath);
                     }
                     else
-                        oFinIQlogger.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, strmsg);
+                        oFinIQlogger.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, strmsg);
                 }
             }
             catch (Exception ex)
