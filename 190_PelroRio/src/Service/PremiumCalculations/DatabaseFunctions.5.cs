@@ -328,9 +328,7 @@ namespace PelroRio.Service.PremiumCalculations
                 strSQL = new StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
-                // The SELECT list ends with a comma directly before FROM, so SQL Server rejects
-                // this statement whenever it runs.
-                strSQL.Append(" Select MaturityDays, Strike90pc As 'Strike90pc', StrikeATM As 'StrikeATM',Strike110pc As 'Strike110pc'," +
+                strSQL.Append(" Select MaturityDays, Strike90pc As 'Strike90pc', StrikeATM As 'StrikeATM',Strike110pc As 'Strike110pc'" +
                     " from "
                     + PELRORIO_DBN.Instance().CommonDBName + "..EquityVolatility_ThreePoint");
                 strSQL.Append(" where AssetSymbol ='" + EscapeSqlLiteral(ShareName) + "' AND MaturityDays IS NOT NULL");
