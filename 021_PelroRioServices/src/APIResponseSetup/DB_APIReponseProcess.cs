@@ -33,7 +33,7 @@ namespace PelroRio.Services.APIResponseSetup
             try
             {
                 IDbDataParameter[] _params = new IDbDataParameter[4];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT * FROM ");
                 // The common database name is prefixed so the query can name that database
                 // explicitly. NOLOCK permits reading uncommitted rows.
@@ -80,27 +80,27 @@ namespace PelroRio.Services.APIResponseSetup
                 switch (strDBName)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
 
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
 
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
 
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
 
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATESDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
 
                     default:
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                 }
                 SqlParameter prmUDT = new SqlParameter("@dtGenericAPIResponse", dtGenericAPIResponse);
@@ -139,7 +139,7 @@ namespace PelroRio.Services.APIResponseSetup
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("DECLARE @udt AS " + QuoteSqlName(I_sUDTName));
                 strSQL.AppendLine(" SELECT * FROM  @udt");
@@ -172,27 +172,27 @@ namespace PelroRio.Services.APIResponseSetup
                 switch (strDBName)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
 
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
 
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
 
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
 
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATESDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
 
                     default:
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                 }
                 SqlParameter prmUDT = new SqlParameter("@dtGenericAPIResponse", dtGenericAPIResponse);
@@ -223,27 +223,27 @@ namespace PelroRio.Services.APIResponseSetup
                 switch (strDBName)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
 
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
 
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
 
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
 
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATESDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
 
                     default:
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMONDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                 }
                

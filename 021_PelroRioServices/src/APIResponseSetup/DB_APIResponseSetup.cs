@@ -35,7 +35,7 @@ namespace PelroRio.Services.APIResponseSetup
             {
                 if (check == "False")
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL.AppendLine("select * FROM ");
                     // The database name is joined into the SQL text rather than passed as a
                     // parameter, because identifiers cannot be bound as parameters.
@@ -55,7 +55,7 @@ namespace PelroRio.Services.APIResponseSetup
                 {
                     // In this branch only two of the three parameter slots are filled and iP[2]
                     // stays null, so the accessor receives an array with a trailing null entry.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL.AppendLine("select * FROM ");
                     strSQL.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..API_Response_Setup with(NOLOCK)");
                     strSQL.AppendLine("where API_Product_ID=@API_Product_ID AND");
@@ -93,7 +93,7 @@ namespace PelroRio.Services.APIResponseSetup
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("select Product_Id,Product_Name FROM ");
                 strSQL.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Product_Class with(NOLOCK)");
                 return oConn.GetDataTable(strSQL.ToString());
@@ -120,7 +120,7 @@ namespace PelroRio.Services.APIResponseSetup
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("select Template_Id,Template_Name FROM ");
                 strSQL.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Template_Master with(NOLOCK) ");
                 strSQL.AppendLine("where TM_Scheme_Code=@ID");
@@ -144,7 +144,7 @@ namespace PelroRio.Services.APIResponseSetup
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("select  Scheme_Code, Scheme_Name FROM ");
                 strSQL.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Scheme_Codes with(NOLOCK) ");
                 ip[0] = oConn.GetINParameter("@ID", ID.ToString(), System.Data.DbType.String);
@@ -176,7 +176,7 @@ namespace PelroRio.Services.APIResponseSetup
             IDbDataParameter[] iP = new IDbDataParameter[21];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("insert into ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..API_Response_Setup");
                 // The column order here must match the order of the @ parameters in the VALUES
@@ -263,7 +263,7 @@ namespace PelroRio.Services.APIResponseSetup
             IDbDataParameter[] iP = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("Delete from");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..API_Response_Setup");
                 strSQL.AppendLine("where API_Event_ID=@ID");
@@ -305,7 +305,7 @@ namespace PelroRio.Services.APIResponseSetup
             IDbDataParameter[] ip = new IDbDataParameter[24];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("update");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..API_Response_Setup");
                 strSQL.AppendLine("set");
