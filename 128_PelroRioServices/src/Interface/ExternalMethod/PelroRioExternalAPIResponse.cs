@@ -1,15 +1,24 @@
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.APIResponseProcess;
 using PelroRio.SVCLib.Core.LSS;
+using PelroRio.SVCLib.Core.Util;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace PelroRio.Services.Interface.ExternalMethod
 {
-    public class PelroRioExternalAPIResponse
+    public class PelroRioExternalAPIResponse : V47.Service.IPelroRioExternalAPIResponse
     {
         Logger oLogger;
+
+        /// <summary>The service's own logger, from the LOG section of the INI file, when the host makes it.</summary>
+        public PelroRioExternalAPIResponse()
+            : this(new Logger("", "ExternalAPIResponse", "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false,
+                PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", "")))
+        {
+        }
 
         public PelroRioExternalAPIResponse(Logger logger)
         {

@@ -6,6 +6,6 @@ namespace PelroRio.Services.Interface.ExternalMethod.V47.Service
     public interface IPelroRioExternalAPIResponse
     {
         [OperationContract]
-        bool InvokeExternalAPIResponse(string EventCode, int TemplateID, int ProductID, int EntityID, string JsonString);
+        bool InvokeExternalAPIResponse(string EventCode, int TemplateID, int ProductID, int EntityID, string JsonString, string TransactionID);
     }
 }
