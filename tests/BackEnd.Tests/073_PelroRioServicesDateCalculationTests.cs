@@ -104,5 +104,34 @@ namespace BackEnd.Tests
             Assert.Contains("\"11-Jan-2027\"", body);
             Assert.Contains("@CurrencyPair=USD - JPY @EntityId=9", _b.SqlOutput);
         }
+
+        // PelroRio_CalculateDates with no settings, so the dates come from 273's library, on its rows: T+2, weekends and
+        // both currencies' holidays rolled forward, and the UK's Good Friday and Easter Monday 2027.
+        private string LibraryDates(string tradeDate, string tenor)
+        {
+            _b.Settings();
+            _b.Rows("Entity_Tradable_Settlement_Days", "DrSettlementDays,CrSettlementDays", "2,2");
+            _b.Rows("NetQEN_HolidaySettings", "DateCount:int,DCY_HOL,ACY_HOL,LCY_HOL,HCY_HOL,LCY_WeekEnd_HOL,WeekEnd_Direction,Direction,GCY_HOL,USD_HOL,MonthEnd_direction,GCY_IN_Deal_Pair_HOL,DCD_HOL,VOL_HOL,DCY_NDF_HOL,ACY_NDF_HOL,OptionCut_Ccy_HOL",
+                "0,Y,Y,N,N,Y,FORWARD,FORWARD,N,N,FORWARD,Y,N,N,N,N,N");
+            _b.Rows("HolidayCalendar", "HolidayCcy,HolidayDate:datetime", "GBP,2027-03-26", "GBP,2027-03-29");
+            var (status, body) = _b.Soap(_b.Address(Part, "PelroRio_DateCalculations"), "IPelroRio_DateCalculations", "PelroRio_CalculateDates",
+                "<DepoCcy>GBP</DepoCcy><AltCcy>USD</AltCcy><TradeDate>" + tradeDate + "</TradeDate><Tenor></Tenor><DR_Settlement_Days>2</DR_Settlement_Days><CR_Settlement_Days>2</CR_Settlement_Days>"
+                + "<CheckHomeLocalCcyHoliday>N</CheckHomeLocalCcyHoliday><IsRollOverMode>N</IsRollOverMode><RollOver_ValueDate></RollOver_ValueDate><iEntityID>10</iEntityID><Tenor_Code>" + tenor
+                + "</Tenor_Code><Prem_Settlement_Days>2</Prem_Settlement_Days><iProductId>3</iProductId><I_ProductCode>FXO</I_ProductCode><I_Mode>FXODEN</I_Mode><optioncut></optioncut>");
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
+        [Fact]
+        public void PelroRio_CalculateDates_FromTheLibrary_CountsTheForwardAndDepositDaysToTheMaturity()
+        {
+            string body = LibraryDates("06-Apr-2027", "1W");
+            Assert.Contains("SpotDate>08-Apr-2027<", body);
+            Assert.Contains("FixingDate>13-Apr-2027<", body);
+            Assert.Contains("MaturityDate>15-Apr-2027<", body);
+            Assert.Contains("ExpiryDays>7<", body);
+            Assert.Contains("FwdDays>7<", body);
+            Assert.Contains("DepositDays>7<", body);
+        }
     }
 }

@@ -214,10 +214,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                 stDate_Spot = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Spot_Date.ToString()));
                 stDate_Value = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Value_Date.ToString()));
                 stDate_Expiry = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Fixing_Date.ToString()));
-                // Delivery is parsed from Fixing_Date, not Maturity_Date, so on this path FwdDays
-                // runs from spot to fixing and DepositDays from value to fixing. Using
-                // Maturity_Date here would change every day count this path returns.
-                stDate_Delivery = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Fixing_Date.ToString()));
+                stDate_Delivery = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Maturity_Date.ToString()));
 
                 
                
