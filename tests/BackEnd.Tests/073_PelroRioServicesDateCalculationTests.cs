@@ -133,5 +133,12 @@ namespace BackEnd.Tests
             Assert.Contains("FwdDays>7<", body);
             Assert.Contains("DepositDays>7<", body);
         }
+
+        [Fact]
+        public void PelroRio_CalculateDates_FromTheLibrary_SkipsWeekendsWhenTheDynamicWeekendSettingIsAbsent()
+        {
+            // Thu 25-Mar is the first good day; Good Friday, the weekend and Easter Monday pass.
+            Assert.Contains("SpotDate>30-Mar-2027<", LibraryDates("24-Mar-2027", "2M"));
+        }
     }
 }

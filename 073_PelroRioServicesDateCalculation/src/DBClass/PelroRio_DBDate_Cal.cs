@@ -179,7 +179,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                     // result that the procedure path uses.
                     arrDCDatesRequest.DateCalculationLogic = oDCOnfig.DCDDEN_DateCalculationLogic;
                     arrDCDatesRequest.DCDDEN_CheckValueDateHolidayForTPlus0Deal = oDCOnfig.DCDDEN_CheckValueDateHolidayForTPlus0Deal;
-                    arrDCDatesRequest.EnableDynamicWeekendCheck = oDCOnfig.DCDDEN_EnableDynamicWeekendCheck;
+                    arrDCDatesRequest.EnableDynamicWeekendCheck = GetYNConfigValue(oDCOnfig.DCDDEN_EnableDynamicWeekendCheck, "N");
                     arrDCDatesRequest.EnableMonthEndConceptForFixingFirst = oDCOnfig.EnableMonthEndConcept;
                     arrDCDatesRequest.EntityId = iEntityID.ToString();
                     if (IsRollOverMode == "Y")
@@ -1284,7 +1284,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                     arrDCDatesRequest.CurrencyPair = DepoCcy + " - " + AltCcy;
                     arrDCDatesRequest.DateCalculationLogic = oDCOnfig.DCDDEN_DateCalculationLogic;
                     arrDCDatesRequest.DCDDEN_CheckValueDateHolidayForTPlus0Deal = oDCOnfig.DCDDEN_CheckValueDateHolidayForTPlus0Deal;
-                    arrDCDatesRequest.EnableDynamicWeekendCheck = oDCOnfig.DCDDEN_EnableDynamicWeekendCheck;
+                    arrDCDatesRequest.EnableDynamicWeekendCheck = GetYNConfigValue(oDCOnfig.DCDDEN_EnableDynamicWeekendCheck, "N");
                     arrDCDatesRequest.EnableMonthEndConceptForFixingFirst = oDCOnfig.EnableMonthEndConcept;
                     arrDCDatesRequest.EntityId = iEntityID.ToString();
                     // This request is never a roll-over. Roll-over days are "0" here, not the "2"
