@@ -1165,6 +1165,10 @@ namespace PelroRio.Service.FXCommonFunction
             double Alt_Amount = 0;
             try
             {
+                if (oConfig == null)
+                {
+                    oConfig = new DBClass.PelroRio_Config(0, "", 0);
+                }
                 // A zero factor is treated as 1, so an unset factor leaves the rate unchanged.
                 if (SpotFactor == 0)
                 {

@@ -128,6 +128,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CalculateAmounts_AltCcy_RoundsNormallyByTheSettingsWithoutAnEntity()
+        {
+            _b.Settings("DCDMOD_UseMathClassRoundingFunction,Y,1256,Y");
+            // GBP 250,000 as a PUT at 1.265: 197,628.4585 rounded to 2 decimals.
+            Assert.Equal(197628.46, Num(Call("FXCalculations", "IFXCalculations", "CalculateAmounts_AltCcy", "<Investment_Amount>250000</Investment_Amount><CPFlag>PUT</CPFlag>"
+                + "<Strike_Rate>1.265</Strike_Rate><SpotFactor>1</SpotFactor><Rounding_Method>R</Rounding_Method><Rounding_Decimals>2</Rounding_Decimals>"), "CalculateAmounts_AltCcyResult"));
+        }
+
+        [Fact]
         public void FXAmountCalculations_PremiumsSpreadAndDeltaComeFromTheNotionalAndItsAltAmount()
         {
             // EUR 1,000,000 at strike 1.2 -> USD 1,200,000; premiums 1.5% / 2% of EUR, 0.5% of USD; delta 50% of the cpty premium, at spot 1.1.
