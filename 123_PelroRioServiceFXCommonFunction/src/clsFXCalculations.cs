@@ -1144,7 +1144,7 @@ namespace PelroRio.Service.FXCommonFunction
                 }
                 else
                 {
-                    return Convert.ToDouble(string.Format(Convert.ToDouble(dValue).ToString(), dDecimal));
+                    return Convert.ToDouble(string.Format("{0:F" + dDecimal + "}", Convert.ToDouble(dValue)));
                 }
 
             }

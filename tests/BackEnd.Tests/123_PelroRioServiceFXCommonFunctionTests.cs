@@ -130,8 +130,8 @@ namespace BackEnd.Tests
         [Fact]
         public void CalculateAmounts_AltCcy_RoundsNormallyByTheSettingsWithoutAnEntity()
         {
-            _b.Settings("DCDMOD_UseMathClassRoundingFunction,Y,1256,Y");
-            // GBP 250,000 as a PUT at 1.265: 197,628.4585 rounded to 2 decimals.
+            // No settings (so not DCDMOD_UseMathClassRoundingFunction): GBP 250,000 as a PUT at 1.265, 197,628.4585, rounded to 2 decimals.
+            _b.Settings();
             Assert.Equal(197628.46, Num(Call("FXCalculations", "IFXCalculations", "CalculateAmounts_AltCcy", "<Investment_Amount>250000</Investment_Amount><CPFlag>PUT</CPFlag>"
                 + "<Strike_Rate>1.265</Strike_Rate><SpotFactor>1</SpotFactor><Rounding_Method>R</Rounding_Method><Rounding_Decimals>2</Rounding_Decimals>"), "CalculateAmounts_AltCcyResult"));
         }
