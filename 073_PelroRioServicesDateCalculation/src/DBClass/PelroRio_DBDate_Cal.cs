@@ -179,7 +179,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                     // result that the procedure path uses.
                     arrDCDatesRequest.DateCalculationLogic = oDCOnfig.DCDDEN_DateCalculationLogic;
                     arrDCDatesRequest.DCDDEN_CheckValueDateHolidayForTPlus0Deal = oDCOnfig.DCDDEN_CheckValueDateHolidayForTPlus0Deal;
-                    arrDCDatesRequest.EnableDynamicWeekendCheck = oDCOnfig.DCDDEN_EnableDynamicWeekendCheck;
+                    arrDCDatesRequest.EnableDynamicWeekendCheck = GetYNConfigValue(oDCOnfig.DCDDEN_EnableDynamicWeekendCheck, "N");
                     arrDCDatesRequest.EnableMonthEndConceptForFixingFirst = oDCOnfig.EnableMonthEndConcept;
                     arrDCDatesRequest.EntityId = iEntityID.ToString();
                     if (IsRollOverMode == "Y")
@@ -214,10 +214,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                 stDate_Spot = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Spot_Date.ToString()));
                 stDate_Value = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Value_Date.ToString()));
                 stDate_Expiry = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Fixing_Date.ToString()));
-                // Delivery is parsed from Fixing_Date, not Maturity_Date, so on this path FwdDays
-                // runs from spot to fixing and DepositDays from value to fixing. Using
-                // Maturity_Date here would change every day count this path returns.
-                stDate_Delivery = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Fixing_Date.ToString()));
+                stDate_Delivery = DateTime.Parse(Core_Date.PelroRioDate(orgVolsurfResp.Maturity_Date.ToString()));
 
                 
                
@@ -1287,7 +1284,7 @@ namespace PelroRio.Services.Date_Calculation.DBClass
                     arrDCDatesRequest.CurrencyPair = DepoCcy + " - " + AltCcy;
                     arrDCDatesRequest.DateCalculationLogic = oDCOnfig.DCDDEN_DateCalculationLogic;
                     arrDCDatesRequest.DCDDEN_CheckValueDateHolidayForTPlus0Deal = oDCOnfig.DCDDEN_CheckValueDateHolidayForTPlus0Deal;
-                    arrDCDatesRequest.EnableDynamicWeekendCheck = oDCOnfig.DCDDEN_EnableDynamicWeekendCheck;
+                    arrDCDatesRequest.EnableDynamicWeekendCheck = GetYNConfigValue(oDCOnfig.DCDDEN_EnableDynamicWeekendCheck, "N");
                     arrDCDatesRequest.EnableMonthEndConceptForFixingFirst = oDCOnfig.EnableMonthEndConcept;
                     arrDCDatesRequest.EntityId = iEntityID.ToString();
                     // This request is never a roll-over. Roll-over days are "0" here, not the "2"
