@@ -108,9 +108,9 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                // Each call gets a new accessor for FIQEmailDB from the factory. No connection
+                // Each call gets a new accessor for the common database (the one its SQL names) from the factory. No connection
                 // object is kept between calls.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 // These five names map by position to the five columns of the CTE's SELECT. Adding
@@ -202,7 +202,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
                 // This read writes no debug log and no error log entry. A failure reaches the
                 // caller only as PelroRioServiceException.
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Returns every setting in the EmailNotification section, or an empty table when
                 // the section has none.
                 strSQL.AppendLine("Select setting_id,setting_name,default_value from " + PELRORIO_DBN.Instance().CommonDBName + "..Config_Settings  with(nolock)");
@@ -232,7 +232,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
                 // value, for use as the QM_ID argument of the event queries.
                 Logit.LogDebugMessage("--> DB_QmId ");
                 DataTable dt = new DataTable("Dummy");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prms = new IDbDataParameter[2];
                 // The configured default value is what gets looked up as @EventAlertName.
                 prms[0] = I_dbConn.GetINParameter("@EventAlertName", configDefaultValue, DbType.String);
@@ -265,7 +265,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -319,7 +319,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -374,7 +374,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -427,7 +427,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -482,7 +482,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Master_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -543,7 +543,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -595,7 +595,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -648,7 +648,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -702,7 +702,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -756,7 +756,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -810,7 +810,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -864,7 +864,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -917,7 +917,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -971,7 +971,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -1024,7 +1024,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -1078,7 +1078,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 strSQL.AppendLine("(TS_ID, Note_Deal_Id, TI_ID, TS_Timestamp ,InstanceCount)");
@@ -1133,7 +1133,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("WITH CTE");
                 // The CTE carries Note_Master_Id in place of Note_Deal_Id, so its column list and
@@ -1189,7 +1189,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals " + DB_Com_Methods.WRLC() + " ");
                 // Only Solicited_YN is changed, and only on rows whose Note_Deal_Id equals the
@@ -1218,7 +1218,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Lists the configured email deal flow methods. Rows come back ordered by QM_ID
                 // ascending, so callers get them in a fixed order.
@@ -1247,7 +1247,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] prms = new IDbDataParameter[2];
 
@@ -1275,7 +1275,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] prms = new IDbDataParameter[2];
 
@@ -1299,7 +1299,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] prms = new IDbDataParameter[1];
 
@@ -1335,7 +1335,7 @@ namespace PelroRio.Services.EmailSendingParams.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQEmailDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The procedure takes no arguments, so an empty parameter array is passed.
                 IDbDataParameter[] prms = new IDbDataParameter[0];
