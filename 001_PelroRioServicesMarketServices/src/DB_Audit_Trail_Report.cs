@@ -49,7 +49,7 @@ namespace PelroRio.Services.MarketServices
                 parameters = new List<IDbDataParameter>();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EnterpriseDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.Append("");
@@ -104,7 +104,7 @@ namespace PelroRio.Services.MarketServices
                 DataTable objMaster = new DataTable("Data");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.EnterpriseDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 }
 
                 // The literal "All" turns off the login filter. Any other value, including an
@@ -240,7 +240,7 @@ namespace PelroRio.Services.MarketServices
                 DataTable objMaster = new DataTable("Data");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.EnterpriseDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 }
 
                 if (I_strLogin == "All")
@@ -415,7 +415,7 @@ namespace PelroRio.Services.MarketServices
                 DataTable objMaster = new DataTable("Data");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.EnterpriseDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 }
 
                 if (I_strLogin == "All")
@@ -552,7 +552,7 @@ namespace PelroRio.Services.MarketServices
                 DataTable objMaster = new DataTable("Data");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.EnterpriseDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 }
 
                 if (I_strLogin == "All")

@@ -1,6 +1,4 @@
-using PelroRio.Framework.Log;
 using PelroRio.Services.MarketServices.DataContract;
-using GS_Log;
 using System;
 using System.Data.SqlClient;
 using System.Security.Cryptography;

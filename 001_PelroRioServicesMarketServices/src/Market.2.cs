@@ -7,12 +7,8 @@ using System.ServiceModel.Channels;
 
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Log;
 
-using PelroRio.DataContracts.Core;
-using PelroRio.DataContracts.Core.Com;
 using PelroRio.DataContracts.CVP;
-using PelroRio.SVCLib.Core.Cfg;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.MarketServices.DataContract;
 

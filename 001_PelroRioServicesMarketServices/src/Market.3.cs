@@ -885,11 +885,11 @@ namespace PelroRio.Services.MarketServices
         /// <returns></returns>
         public DCFillPairDaysHoliday[] FillPairDaysHoliday_CalenderFunctions(string strStartDate, string strEndDate, string strccy, string strHolidayType)
     {
-        // The date range arrives as strings and is passed on unparsed.
+        // The date range arrives as strings and is passed on as dates.
         try
         {
             DataTable l_dt = null;
-            l_dt = DB_PelroRioCalenderFunction.GetInstance().DB_FillPairDaysHoliday(strStartDate, strEndDate, strccy, strHolidayType);
+            l_dt = DB_PelroRioCalenderFunction.GetInstance().DB_FillPairDaysHoliday(Convert.ToDateTime(strStartDate), Convert.ToDateTime(strEndDate), strccy, strHolidayType);
             return l_dt.ToList<DCFillPairDaysHoliday>().ToArray();
         }
         catch (Exception ex)

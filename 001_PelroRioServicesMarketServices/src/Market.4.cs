@@ -313,7 +313,7 @@ namespace PelroRio.Services.MarketServices
 		{
 			// The array is converted to a DataTable before the try block, so a failure in
 			// ToDataTable escapes without being wrapped in PelroRioServiceException.
-			DataTable dt = PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToDataTable<DCSelectIDHolidayCalender>(_oDB_SelectIDHolidayCalender);
+			DataTable dt = PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable<DCSelectIDHolidayCalender>(_oDB_SelectIDHolidayCalender);
 			try
 			{
 				return DB.DB_PelroRioCalenderFunction.GetInstance().DB_Delete_HolidayCalender_ImportDataFromExcel_By_SP(dt);

@@ -9,7 +9,6 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.SVCLib.Core.Util;
 
 using PelroRio.Services.MarketData.DataContract;

@@ -14,8 +14,8 @@ using PelroRio.Services.MarketServices.DB;
 
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.INTMap;
+using Core_Const = PelroRio.NDLib.Core.Com.Core_Const;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.Cryptography;
 using PelroRio.DataContracts.CVP;
@@ -25,7 +25,6 @@ using System.IO;
 using System.Data.SqlClient;
 using System.Data.Linq;
 using System.Runtime.Serialization;
-using PelroRio.NDLib.Common.Dates;
 
 
 namespace PelroRio.Services.MarketServices
@@ -123,7 +122,7 @@ namespace PelroRio.Services.MarketServices
             catch (Exception ex)
             {
                 // The wrapper is told to log to file. Nothing is logged here first.
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -169,7 +168,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -192,7 +191,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -216,7 +215,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -239,7 +238,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -263,7 +262,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -290,7 +289,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -315,7 +314,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -339,7 +338,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -363,7 +362,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -389,7 +388,7 @@ namespace PelroRio.Services.MarketServices
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -803,7 +802,7 @@ namespace PelroRio.Services.MarketServices
         {
             PelroRio_FTPFunction objFTPFunction = new PelroRio_FTPFunction();
             FinIQFTPTemplateDetails objTemplateDetails = new FinIQFTPTemplateDetails(TemplateName, strEntityID, ProductName, EventName);
-            Core_Const.ProcessStatus intFTPStatus = Core_Const.ProcessStatus.FAILED;
+            Core_Const.ProcessStatus intFTPStatus = Core_Const.ProcessStatus.PS_Unsuccessful;
             string strDecryptedPassword = "";
             try
             {
@@ -811,7 +810,7 @@ namespace PelroRio.Services.MarketServices
 
                 // The stored FTP password is decrypted with the FTP crypto context, using the user
                 // name and stored value from the template.
-                PELRORIO_ED_PROCESSOR objEDFTPPassword = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(objTemplateDetails.FTPUserName, objTemplateDetails.FTPUserPassword, PelroRioCyptoContext.FTP));
+                PELRORIO_ED_PROCESSOR objEDFTPPassword = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(objTemplateDetails.FTPUserName, objTemplateDetails.FTPUserPassword, PelroRioCyptoContext.Other));
                 strDecryptedPassword = objEDFTPPassword.Get_Decrypted_Val();
 
                 // When decryption yields a blank value, the stored value is used as the password
@@ -821,7 +820,7 @@ namespace PelroRio.Services.MarketServices
                     strDecryptedPassword = objTemplateDetails.FTPUserPassword;
                     if (objTemplateDetails.EnableDebugLog)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.ERROR_LOG, "Remote server password not defined in INTMAP settings.");
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "Remote server password not defined in INTMAP settings.");
                     }
                 }
 
@@ -830,17 +829,17 @@ namespace PelroRio.Services.MarketServices
                 // A failed transfer is logged only. Obj_Global is still returned with its import
                 // path untouched, so callers must not treat a non-null result as a completed
                 // download.
-                if (intFTPStatus == Core_Const.ProcessStatus.FAILED)
+                if (intFTPStatus == Core_Const.ProcessStatus.PS_Unsuccessful)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR_LOG, "Error occurred while reading file from FTP location.");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Error occurred while reading file from FTP location.");
                 }
-                else if (intFTPStatus == Core_Const.ProcessStatus.SUCCEED)
+                else if (intFTPStatus == Core_Const.ProcessStatus.PS_Successful)
                 {
                     // The import path is set only on SUCCEED. Any other status leaves the caller's
                     // previous value in place.
                     Obj_Global.strImportFilePath = objTemplateDetails.LocalFolderName + "\\" + objTemplateDetails.LocalFileName;
 
-                    oLogger.WriteLog(Core_Log.LogType.INFORMATIONAL_LOG, "File read process from FTP is successful.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "File read process from FTP is successful.");
                 }
 
                 return Obj_Global;

@@ -9,7 +9,6 @@ namespace PelroRio.Services.MarketServices.DB
     partial class DB_AssetDef
     {
 
-        private static DB_AssetDef _Instance = null;
         public bool FH_Mon = true;
         public bool FH_Tue = true;
         public bool FH_Wed = true;
@@ -30,7 +29,7 @@ namespace PelroRio.Services.MarketServices.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.SettingDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 }
                 SQL.AppendLine("Select ID ,Code,LongName,QuotedAgainst, ");
                 SQL.AppendLine(" TypeMarket,TypeAsset ,DecimalAmount,DecimalRate,SettlementMode,QuoteType, ");
@@ -170,7 +169,7 @@ namespace PelroRio.Services.MarketServices.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.SettingDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 }
                 SQL.Append("Select ID ,Code,LongName,QuotedAgainst, ");
                 SQL.Append(" TypeMarket,TypeAsset ,DecimalAmount,DecimalRate,SettlementMode,QuoteType, ");
@@ -325,7 +324,7 @@ namespace PelroRio.Services.MarketServices.DB
                 var parameters = new IDbDataParameter[4];
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Marketdata);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 }
                 SQL = new StringBuilder();
             
@@ -354,7 +353,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Marketdata);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 }
                 // The cross-pair rows are updated only when the asset update succeeds. Their
                 // results are ignored and they run without a transaction, so true means only that
@@ -410,7 +409,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 // The constant 1 as [Value] gives lookup lists a fixed second column next to the
@@ -455,7 +454,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 sql.Append(" select Data_Value as Code ,1 as [Value] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data ");
@@ -507,8 +506,8 @@ namespace PelroRio.Services.MarketServices.DB
                         // successful row commits, and the commit call receives true; when a later
                         // row runs, the accessor is still set, so it runs without a new
                         // BeginTransaction.
-                        oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Marketdata);
-                        oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.No);
+                        oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
+                        oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.DoNothing);
                     }
                     strSQL_Asset = "";
 					
@@ -544,10 +543,10 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (oConn == null)
                     {
-                        oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Marketdata);
+                        oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
 
 
-                        oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.No);
+                        oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.DoNothing);
                     }
                     //****************     END AssetDef Temp  ***********************
 
@@ -578,14 +577,14 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (oConn == null)
                     {
-                        oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Marketdata);
-                        oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.No);
+                        oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
+                        oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.DoNothing);
                     }
 
                     // END AssetDef Temp
                     if (oConn.ExecuteSQL(strSQL_Asset, parameters_Asset))
                     {
-                        oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.No, true); 
+                        oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.DoNothing, true); 
                         blnReturn = true;
                     }
                     else
@@ -625,7 +624,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 // The accessor is always replaced here instead of reusing an existing one, unlike
                 // the other methods.
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Marketdata);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 StringBuilder SQL = new StringBuilder();
                 SQL.AppendLine("SELECT code FROM "+PELRORIO_DBN.Instance().DefinitionDBName+"..assetdef with(nolock) " +
                     " WHERE  typemarket='FX' AND typeasset='FX' ");
@@ -659,7 +658,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 sql.Append(" select Data_Value as Code ,1 as [Value] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data ");

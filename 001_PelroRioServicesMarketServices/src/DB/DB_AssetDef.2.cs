@@ -46,7 +46,7 @@ namespace PelroRio.Services.MarketServices.DB
                     // connection and transaction are used as they are.
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         oConn.BeginTransaction();
                     }
 
@@ -263,7 +263,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         oConn.BeginTransaction();
                     }
 
@@ -446,7 +446,7 @@ namespace PelroRio.Services.MarketServices.DB
                     // insert.
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         oConn.BeginTransaction();
                     }
                     sSQL = "";
@@ -492,7 +492,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         oConn.BeginTransaction();
                     }
 
@@ -671,7 +671,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // branch ran.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     oConn.BeginTransaction();
                 }
 

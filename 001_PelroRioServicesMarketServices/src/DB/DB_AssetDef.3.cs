@@ -4,21 +4,9 @@ using System.Data;
 
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
-using PelroRio.DataContracts.Core.DB;
-using PelroRio.SVCLib.Core.DBLogic;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Fn_Common;
-using PelroRio.SVCLib.Core.SessionManagement;
-using PelroRio.DataContracts.Core.BOS.BOSAccess;
 using PelroRio.NDLib.Core;
-using PelroRio.Services.MarketServices.DataContract.Adapter;
-using PelroRio.Services.MarketServices.Adapter;
-using PelroRio.NDLib.Common;
-using CommonsServices.DB;
 
-using PelroRio.SVCLib.Core.DBStruct;
-using PelroRio.DataContracts.Core.SQLConstruct;
-using PelroRio.DataContracts.Core.BOV;
 using System.Data.Common;
 using PelroRio.Services.MarketServices.DataContract;
 
@@ -44,7 +32,7 @@ namespace PelroRio.Services.MarketServices.DB
             // This field is forced to "Y" on every call, so the equity-only column block below
             // depends only on TypeMarket and TypeAsset.
             strFXBOS_ShowAdditional_Fields_For_EQ_AssetType = "Y";
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Market);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             strFXBOS_ShowAdditional_Fields_For_EQ_AssetType = "Y";
 
             try
@@ -64,8 +52,8 @@ namespace PelroRio.Services.MarketServices.DB
                     Boolean isSet = false;
                     if (objAcc == null)
                     {
-                        objAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.System);
-                        objAcc.BeginTransaction(OnErrorAction.Rollback);
+                        objAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                        objAcc.BeginTransaction(OnErrorAction.RollBack);
                     }
                     // If ID is an identity column, the database assigns it and the column is left
                     // out. Otherwise the next value is fetched and supplied explicitly.
@@ -375,8 +363,8 @@ namespace PelroRio.Services.MarketServices.DB
                 {
                     if (objAcc == null)
                     {
-                        objAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.System);
-                        objAcc.BeginTransaction(OnErrorAction.Rollback);
+                        objAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                        objAcc.BeginTransaction(OnErrorAction.RollBack);
                     }
 
 
@@ -560,13 +548,13 @@ namespace PelroRio.Services.MarketServices.DB
                 // saved definition.
                 if (objAcc.ExecuteSQL(strSQL, oParam) == true)
                 {
-                    objAcc.CommitTransaction(OnErrorAction.Rollback, true);
+                    objAcc.CommitTransaction(OnErrorAction.RollBack, true);
                     // The Market accessor is discarded and recreated so the collateral work starts
                     // on a fresh accessor.
                     oConn = null;
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Market);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                     }
                     IDbDataParameter[] oParamupdate = new IDbDataParameter[8];
                     IDbDataParameter[] oParamSelect = new IDbDataParameter[1];
@@ -614,7 +602,7 @@ namespace PelroRio.Services.MarketServices.DB
                         Boolean isSetCMS = false;
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Market);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                         }
                         // Identity detection for SM_ID follows the same rule as AssetDef.ID.
                         isSetCMS = oConn.IsIdentitySet("Coll_Security_Master", "SM_ID");
@@ -696,7 +684,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Market);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                     }
                     // Both lending-ratio statements share this two-parameter array. It carries the
                     // user and the asset code.
@@ -731,7 +719,7 @@ namespace PelroRio.Services.MarketServices.DB
                         Boolean isSetLRM = false;
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Market);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                         }
                         // Identity detection for LRM_Id follows the same rule as for the other
                         // tables.

@@ -7,7 +7,6 @@ using PelroRio.SVCLib.Core.DB;
 namespace PelroRio.Services.MarketServices.DB
 {
 
-    [Serializable()]
     internal partial class DB_AssetDef
     {
         /// <summary>
@@ -29,7 +28,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // the instance for later calls.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB_IRP);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
 
@@ -475,7 +474,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB_IRP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             IDbDataParameter[] paramArry = new IDbDataParameter[1];
@@ -519,7 +518,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB_IRP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             IDbDataParameter[] paramArry = new IDbDataParameter[1];
@@ -562,7 +561,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB_IRP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             IDbDataParameter[] paraArry = new IDbDataParameter[2];
@@ -617,7 +616,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // This method uses the COMMON database. Because the other methods create their
                 // accessor only when none exists, the reset in finally keeps this one from being
                 // reused for IRP queries.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             IDbDataParameter[] paraArry = new IDbDataParameter[1];

@@ -18,7 +18,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strsql = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eDefinition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             try
@@ -66,7 +66,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters[3] = oConn.GetINParameter("@SpotQuoteType", mUdf_CrossDef.QuoteType, DbType.String);
                 if (oConn.ExecuteSQL(strsql, parameters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.eContinue, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return 1;
                 }
                 oConn.RollBackTransaction(true);
@@ -98,7 +98,7 @@ namespace PelroRio.Services.MarketServices.DB
                 int iRecordId = 0;
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eDCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 if (I_InsertUpdateType == "I")
                 {
@@ -160,7 +160,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             string sNewSQL = "";
             try
@@ -203,7 +203,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string sNewSQL = "";
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -249,7 +249,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string sNewSQL = "";
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -299,7 +299,7 @@ namespace PelroRio.Services.MarketServices.DB
                 bool blnDataExist = IsValueExistDCDDBName("DCDDBName", "CurrencyDetails", "CurrencyMnemonic", strCurrencyMnemonic);
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eConfig);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 strNextID = DB_Com_Methods.GetNextValueString(oConn, "CurrencyDetails", "CurrencyID") ;
@@ -369,7 +369,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSql = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eConfig);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             DataTable objDataTable = null;
@@ -420,7 +420,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSql = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eConfig);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             DataTable objDataTable = null;
@@ -471,7 +471,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSql = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eConfig);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             DataTable objDataTable = null;
@@ -519,7 +519,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSql = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eConfig);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             DataTable objDataTable = null;
@@ -565,7 +565,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSql = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eConfig);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             DataTable objDataTable = null;
@@ -614,7 +614,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSql = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eConfig);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             DataTable objDataTable = null;
@@ -668,7 +668,7 @@ namespace PelroRio.Services.MarketServices.DB
                 blnDataExist = IsCurrencyPairExistDCDDBName(strCurrencyDeposit, strCurrencyAlternate);
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eDCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 // Next CurrencyPairId to be used
                 strNextID = DB_Com_Methods.GetNextValueString(oConn, "CurrencyPair", "CurrencyPairId");
@@ -728,7 +728,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eConfig);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             DataTable objDataTable = null;
@@ -766,7 +766,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 				sql.Append(" select Data_Value as Code ,1 as [Value] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ");
 				sql.Append(" where Data_Type = 'Market_Type' order by Code ASC");
@@ -799,7 +799,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append(" select Data_Value as Code ,1 as [Value] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ");
                 sql.Append(" where Data_Type = 'Asset_Class' order by Code ASC");
@@ -830,7 +830,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eDCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 if (oConn.IsTableExists("assetdef"))
                 {
@@ -862,7 +862,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.eCommon);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                
                 if (oConn.IsTableExists("Common_Data"))

@@ -3,18 +3,10 @@ using System.Data;
 using System.Text;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.DataTypes;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.SQLStatement;
 using PelroRio.SVCLib.INTMap;
 using System.Linq;
 
-using PelroRio.DataContracts.Core.DataTypes;
-using PelroRio.DataContracts.Core.RDB;
-using PelroRio.DataContracts.Core.Common;
-using PelroRio.SVCLib.NDFramework.Services;
-using PelroRio.DataContracts.Core.ND.ORSDataTypes.IPDataTypes;
-using PelroRio.DataContracts.Core.ND.OutputDataTypes.MarketData;
 
 namespace PelroRio.Services.MarketServices.DB
 {
@@ -34,7 +26,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // The accessor is created on demand and cleared in the finally block, so each call
                 // opens a fresh MarketData accessor instead of reusing one from an earlier call.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketData);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // If the reference table does not exist, an empty DataTable with no columns is
                 // returned rather than null or an error.
@@ -76,7 +68,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sql = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketData);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (oConn.IsTableExists("Common_Data"))
                 {
@@ -110,7 +102,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 sql = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketData);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 if (oConn.IsTableExists("country_Master"))
@@ -145,7 +137,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 sql = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketData);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (oConn.IsTableExists("Common_Data"))
                 {
 
@@ -179,7 +171,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sql = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketData);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (oConn.IsTableExists("Common_Data"))
                 {
                     // Data_Value is selected first, so ORDER BY 1 below sorts by Value, not by

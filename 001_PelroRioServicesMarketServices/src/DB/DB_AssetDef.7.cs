@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using System.Text;
-using PelroRio.NDLib.Common.Com;
 using PelroRio.SVCLib.Core.DB;
 using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.NDLib.Core.Com;
@@ -36,7 +35,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // joins that caller's transaction. It opens a new accessor only when none is set.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 // For an insert the ID argument is not used to find the row. The newest AssetDef
@@ -637,8 +636,8 @@ namespace PelroRio.Services.MarketServices.DB
                 IDbDataParameter[] objParams1 = new IDbDataParameter[2];
                 // This always opens its own accessor and transaction, replacing any oConn already
                 // held.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL = new StringBuilder();
                 SQL.Append(" Update ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").AppendLine(DB_Com_Methods.WRLC());
@@ -673,7 +672,7 @@ namespace PelroRio.Services.MarketServices.DB
             finally
             {
                 //Commit the connection
-                oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 // This clears the accessor after commit. A later log call in this class will then
                 // open a fresh one outside this transaction.
                 oConn = null;

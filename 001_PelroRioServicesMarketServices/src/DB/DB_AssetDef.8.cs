@@ -14,7 +14,7 @@ namespace PelroRio.Services.MarketServices.DB
             IDbDataParameter[] objParms = new IDbDataParameter[3];
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDMaster);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 this.SQL = new StringBuilder();
                 // Only "N" maps to pending "P"; every other flag, including null or empty, marks
                 // the record "V".
@@ -61,7 +61,7 @@ namespace PelroRio.Services.MarketServices.DB
             IDbDataParameter[] objParms = new IDbDataParameter[2];
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDMaster);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 this.SQL = new StringBuilder();
                 this.SQL.Append("Update ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append(@"..AssetDef ").AppendLine(DB_Com_Methods.WRLC());
                 this.SQL.Append(" SET Reject_YN= @strRejectFlag");

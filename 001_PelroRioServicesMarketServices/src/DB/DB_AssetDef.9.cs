@@ -3,11 +3,8 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.MarketServices.DataContract;
-using PelroRio.Services.MarketServices.DataContract.INTMAP;
-using PelroRio.Services.MarketServices.DataContractDB;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.mLib;
 using PelroRio.SVCLib.Core.Util;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -41,8 +38,8 @@ namespace PelroRio.Services.MarketServices.DB
                     // whichever accessor is in use.
                     if (objAcc == null)
                     {
-                        objAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_SysMaster);
-                        objAcc.BeginTransaction(OnErrorAction.Rollback);
+                        objAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                        objAcc.BeginTransaction(OnErrorAction.RollBack);
                     }
 
                     // When ID is an identity column, the database assigns it, so neither the
@@ -387,8 +384,8 @@ namespace PelroRio.Services.MarketServices.DB
                     // only when no accessor was supplied.
                     if (objAcc == null)
                     {
-                        objAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_SysMaster);
-                        objAcc.BeginTransaction(OnErrorAction.Rollback);
+                        objAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                        objAcc.BeginTransaction(OnErrorAction.RollBack);
                     }
 
                     SQL = "";
@@ -581,7 +578,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // finished here.
                 if (objAcc.ExecuteSQL(SQL, Parameters) == true)
                 {
-                    objAcc.CommitTransaction(OnErrorAction.Rollback, true);
+                    objAcc.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

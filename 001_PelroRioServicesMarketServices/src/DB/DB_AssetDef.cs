@@ -15,7 +15,7 @@ namespace PelroRio.Services.MarketServices.DB
     /// text and resolves a connection when oConn is null.
     /// </summary>
     [Serializable]
-    internal class DB_AssetDef
+    internal partial class DB_AssetDef
     {
         private StringBuilder SQL = null;
         private IFINIQDBAccess oConn = null;
@@ -79,7 +79,7 @@ namespace PelroRio.Services.MarketServices.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // Flag 0 or 1 becomes 'N' or 'Y', and any other value or NULL gives NULL. Misc1
                 // maps 'Metal' to 'Y' and other text to 'N'. A NULL Misc1 matches neither branch
@@ -101,7 +101,7 @@ namespace PelroRio.Services.MarketServices.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // The C# escape "\\" produces a single backslash, so this selects the column named
                 // Industry\Sector and aliases it to a name without the backslash.
@@ -133,7 +133,7 @@ namespace PelroRio.Services.MarketServices.DB
                     // The accessor is opened for Rates, but the table name is qualified with the
                     // definition database name. The database is therefore chosen by that
                     // qualifier.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 SQL.Append("Select ID ,Code,LongName,QuotedAgainst, ");
@@ -215,7 +215,7 @@ namespace PelroRio.Services.MarketServices.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.Append("Select DISTINCT Exchange_Name as Code ");
                 SQL.Append("From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Exchange with(nolock) ORDER BY 1 ");
@@ -257,7 +257,7 @@ namespace PelroRio.Services.MarketServices.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 SQL.Append("Select ID ,Code,LongName,QuotedAgainst, ");
@@ -381,7 +381,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -401,7 +401,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 if (oConn.ExecuteSQL(SQL.ToString(), oParams))
@@ -450,7 +450,7 @@ namespace PelroRio.Services.MarketServices.DB
         internal bool DB_IsColumnExists(string strTblName, string strFieldName)
         {
             string strQuery = "";
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParams = new IDbDataParameter[2];
             DataTable Dt = null;
 
@@ -507,7 +507,7 @@ namespace PelroRio.Services.MarketServices.DB
         internal bool DB_IsColumnExists_FixSptRateUSD(string strTblName, string strFieldName)
         {
             string strQuery = "";
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Core);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParams = new IDbDataParameter[2];
             DataTable Dt = null;
 

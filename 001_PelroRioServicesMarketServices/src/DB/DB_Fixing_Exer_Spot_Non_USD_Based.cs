@@ -39,7 +39,7 @@ namespace PelroRio.Services.MarketServices.DB
 			try {
 				DataTable dtRecords = new DataTable("EOPC");
 				if ((object)oConn == null) {
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OTHER);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				strSql.Append(" SELECT DISTINCT UPPER(Option_Cut) AS Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Option_Cut " + DB_Com_Methods.WNLC() + " WHERE UPPER(Event_Type) = UPPER(@I_EventType)");
 				strSql.Append(" AND Active_YN_Flag='Y'");
@@ -67,7 +67,7 @@ namespace PelroRio.Services.MarketServices.DB
 			string strSql = null;
 			List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
 			if ((object)oConn == null) {
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			}
 			DataTable dtRecords = new DataTable("recFSR");
 			if (Strings.UCase(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DBType) == "ACCESS") {
@@ -296,7 +296,7 @@ namespace PelroRio.Services.MarketServices.DB
 			IDbDataParameter[] parmArray = new IDbDataParameter[2];
 			try {
 				if ((object)oConn == null) {
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
 				if (Strings.Left(strAllowMultipleOptionCut.ToUpper(), 1) == "Y") {
 					strSql.AppendLine("SELECT Code,Asset1,Asset2,AssetOrder,GoodOrderRate,");
@@ -349,7 +349,7 @@ namespace PelroRio.Services.MarketServices.DB
 			try {
 				DataTable dtCrossDefData = new DataTable("CrossDefData");
 				if ((object)oConn == null) {
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
 				strSql = new StringBuilder();
 				strSql.Append("Select code as Code FROM " + PELRORIO_DBN.Instance().DefinitionDBName +"..CrossDef WITH(NOLOCK)");
@@ -404,7 +404,7 @@ namespace PelroRio.Services.MarketServices.DB
 				strDate = new StringBuilder();
 				strSql = new StringBuilder();
 				if ((object)oConn == null) {
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 				}
 				#endregion
 
@@ -454,7 +454,7 @@ namespace PelroRio.Services.MarketServices.DB
 
 
 				//saving the data now
-				oConn.BeginTransaction(OnErrorAction.Raise);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 #region The if and else part generates the insert and update statemnts with the data got
 				for (i = 0; i <= Information.UBound(IA_udtFixingSpotRate, 1); i++) {
@@ -469,7 +469,7 @@ namespace PelroRio.Services.MarketServices.DB
 										|| (Strings.UCase(strAllowMultipleOptionCut) == "Y")) {
 								strSql = new StringBuilder();
 								if ((object)oConn == null) {
-									oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+									oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 								}
 
 								if (strEnableAuditTrailFunctionalityForRatesImport == "Y") {
@@ -506,7 +506,7 @@ namespace PelroRio.Services.MarketServices.DB
 									strsequenceid = new StringBuilder();
 									parms1 = new List<IDbDataParameter>();
 									if ((object)oConn == null) {
-										oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+										oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 									}
 									strsequenceid.Append("select isnull(max(sequenceid),0)+1 ");
 									strsequenceid.Append(" from " + PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut_log with(nolock) \r\n");
@@ -515,7 +515,7 @@ namespace PelroRio.Services.MarketServices.DB
 									strsequenceid.Append(" AND Option_Cut = @I_strOCL\r\n");
 									parms1.Add(oConn.GetINParameter("@I_strOCL", Strings.UCase(Strings.Trim(I_strOCL)), DbType.String));
 									if ((object)oConn == null) {
-										oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+										oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 									}
 									if (Strings.Left(strShowPriceProvider.ToUpper(), 1) == "Y") {
 										if (p_blnIs_PriceProvider_ID_Exists) {
@@ -641,7 +641,7 @@ namespace PelroRio.Services.MarketServices.DB
                             else {
 								strSql = new StringBuilder();
 								if ((object)oConn == null) {
-									oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+									oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 								}
 								strSql.Append("UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..RatesFixingSpotRates " + DB_Com_Methods.WRLC());
 								strSql.Append(" SET CurrencySpotRate = @CurrencySpotRate");
@@ -1001,7 +1001,7 @@ namespace PelroRio.Services.MarketServices.DB
 
 						#region Executing query
 						if ((object)oConn == null) {
-							oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+							oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 						}
 						if (oConn.ExecuteSQL(strSql.ToString(), sqlParams.ToArray())) {
 							if ((strEnableAuditTrailFunctionalityForRatesImport == "Y") 
@@ -1057,7 +1057,7 @@ namespace PelroRio.Services.MarketServices.DB
 			try {
 				strSql = new StringBuilder();
 				if ((object)oConn == null) {
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OTHER);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				if (udtVolsSave[IntCount].CurrencySpotRate != "") 
@@ -1068,7 +1068,7 @@ namespace PelroRio.Services.MarketServices.DB
 					int nxt_Key;
 					string query_cur_pair = "FIX_" + Strings.Left(udtVolsSave[IntCount].CurrencyPairMnemonic, 3) + " - " + Strings.Right(udtVolsSave[IntCount].CurrencyPairMnemonic, 3);
 					parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", query_cur_pair,DbType.String));
-					query = System.Convert.ToString(oConn.ExecuteScalar(strSql.ToString(), parameters.ToArray()));
+					query = System.Convert.ToString(oConn.ExecuteScalar(strSql.ToString(), parameters.ToArray(), ""));
 
 					if (!string.IsNullOrEmpty(query)) 
 					{
@@ -1298,7 +1298,7 @@ namespace PelroRio.Services.MarketServices.DB
             try {
 
                 if ((object)oConn == null) {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 //finding out whether identity is there or not
                 blnisIds = oConn.IsIdentitySet("RatesFixingSpotRates", "SpotRateId");
@@ -1316,7 +1316,7 @@ namespace PelroRio.Services.MarketServices.DB
                         {
                             //Update
                             if ((object)oConn == null) {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             }
                             strSql.Append("UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..RatesFixingSpotRates " + DB_Com_Methods.WRLC() + " SET CurrencySpotRate = " + T_CrossType.ToString());
                             strSql.Append(",GoodOrderRate= @GoodOrderRate,CurrencyDate=");
@@ -1366,7 +1366,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                         if ((strSql.Length > 0) ) {
                             if ((object)oConn == null) {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             }
                             if (oConn.ExecuteSQL(strSql.ToString(), parameters.ToArray())) {
                                 return true;
@@ -1474,7 +1474,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if ((object)oConn == null) {
                     flag = true;
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (!string.IsNullOrEmpty(IPair)) {
                     strSql = new StringBuilder();
                     parameters = new List<IDbDataParameter>();
@@ -1516,7 +1516,7 @@ namespace PelroRio.Services.MarketServices.DB
             try {
 
                 if ((object)oConn == null) {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 strSql = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
@@ -1572,7 +1572,7 @@ namespace PelroRio.Services.MarketServices.DB
                 strSql = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
                 if ((object)oConn == null) {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 if (!oConn.IsTableExists(Strings.Trim("CrossDef"))) {
@@ -1614,7 +1614,7 @@ namespace PelroRio.Services.MarketServices.DB
             try {
                 DataTable dtRecords = new DataTable("OptionCut");
                 if ((object)oConn == null) {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 if ((Strings.UCase(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DBType) == "SQLSERVER")) {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Log;
 using PelroRio.NDLib.Core.Com;
 using Microsoft.VisualBasic;
 
@@ -68,7 +67,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sSQL = "";
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 if (oConn.IsTableExists((Strings.Trim("CrossDef"))))
                 {
@@ -122,7 +121,7 @@ namespace PelroRio.Services.MarketServices.DB
                     mp[0] = oConn.GetINParameter("@I_strOCL", I_strOCL, DbType.String);
                     mp[1] = oConn.GetINParameter("@I_strAsset_Type", I_strAsset_Type, DbType.String);
                     mp[2] = oConn.GetINParameter("@I_strPair_Like", ("%" + Strings.Trim(I_strPair_Like) + "%"), DbType.String);
-                    dTbl = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES).GetDataTable(sSQL.ToString(), mp);
+                    dTbl = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).GetDataTable(sSQL.ToString(), mp);
                     if ((dTbl != null))
                     {
                         if ((dTbl.Rows.Count > 0))
@@ -180,7 +179,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sSQL = "";
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 if (oConn.IsTableExists((Strings.Trim("CrossDef"))))
                 {
@@ -279,7 +278,7 @@ namespace PelroRio.Services.MarketServices.DB
                     mp[0] = oConn.GetINParameter("@I_strOCL", I_strOCL, DbType.String);
                     mp[1] = oConn.GetINParameter("@I_strAsset_Type", I_strAsset_Type, DbType.String);
                     mp[2] = oConn.GetINParameter("@I_strPair_Like", ("%" + Strings.Trim(I_strPair_Like) + "%"), DbType.String);
-                    dTbl = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES).GetDataTable(sSQL.ToString(), mp);
+                    dTbl = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).GetDataTable(sSQL.ToString(), mp);
                     if ((dTbl != null))
                     {
                         if ((dTbl.Rows.Count > 0))
@@ -329,7 +328,7 @@ namespace PelroRio.Services.MarketServices.DB
                 string sSQL = "";
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 if (!string.IsNullOrEmpty(strCcy1) & !string.IsNullOrEmpty(strCcy2))
                 {
@@ -419,7 +418,7 @@ namespace PelroRio.Services.MarketServices.DB
                     parameters = new List<IDbDataParameter>();
                     if ((oConn == null))
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     }
                     sSQL = "Select * From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                     sSQL += " Where A.DepositCurrency =@strCcy1 And B.AlternateCurrency =@strCcy2";
@@ -587,7 +586,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sSQL = "";
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sSQL = "Select code As Code FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef WITH(NOLOCK)";
                 dTbl = oConn.GetDataTable(sSQL);
@@ -657,7 +656,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sSQLHistory = new StringBuilder();
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 if (oConn.IsTableExists("Fixing_Rates_History"))
                 {
@@ -712,14 +711,14 @@ namespace PelroRio.Services.MarketServices.DB
                                 sSQL = new StringBuilder();
                                 if ((oConn == null))
                                 {
-                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                                 }
                                 udtVolSave = IA_udtFixingSpotRate[i];
                                 if (IsRatesRecordExist(IA_udtFixingSpotRate[i].CurrencyPairMnemonic, l_PP_ID, Convert.ToString(I_strOCL), strAllowMultipleOptionCut, strShowPriceProvider, p_blnIs_PriceProvider_ID_Exists))
                                 {
                                     if ((oConn == null))
                                     {
-                                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                                     }
                                     if ((Strings.UCase(strAllowMultipleOptionCut) == "YES") | (Strings.UCase(strAllowMultipleOptionCut) == "Y"))
                                     {
@@ -757,7 +756,7 @@ namespace PelroRio.Services.MarketServices.DB
                                             }
                                             if ((oConn == null))
                                             {
-                                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                                             }
                                             StringBuilder sSQLAuditID = null;
                                             List<IDbDataParameter> prmAuditID = new List<IDbDataParameter>();
@@ -921,7 +920,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 {
                                     if ((oConn == null))
                                     {
-                                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                                     }
                                     if (blnSpotRateId)
                                     {
@@ -1298,7 +1297,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 }
                                 if ((oConn == null))
                                 {
-                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                                 }
                                 if ((oConn.ExecuteSQL(sSQLSpot.ToString(), parameters.ToArray())))
                                 {
@@ -1362,7 +1361,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 sSQL = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
@@ -1434,7 +1433,7 @@ namespace PelroRio.Services.MarketServices.DB
                 {
                     blnIsNull = true;
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (!string.IsNullOrEmpty(IPair))
                 {
                     sSQL = new StringBuilder();
@@ -1535,7 +1534,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_COM);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if ((udtVolsSave[IntCount].CurrencySpotRate != ""))
                 {
@@ -1800,7 +1799,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 blnIsRatesIdentity = oConn.IsIdentitySet("RatesFixingSpotRates", "SpotRateId");
                 for (i = 0; i <= IA_udtFixingSpotRate.Length - 1; i++)
@@ -1852,7 +1851,7 @@ namespace PelroRio.Services.MarketServices.DB
                         {
                             if ((oConn == null))
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_TRX);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             }
                             parameters = new List<IDbDataParameter>();
                             parameters.Add(GetStringParameter("@GoodOrderRate", udtFixingRates.CurrencySpotRate));
@@ -2002,7 +2001,7 @@ namespace PelroRio.Services.MarketServices.DB
             IDbDataParameter[] DPs = new IDbDataParameter[2];
             if ((oConn == null))
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_COM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -2059,7 +2058,7 @@ namespace PelroRio.Services.MarketServices.DB
                 var dTblTest = new DataTable("Priceprovider");
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_COM);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sSQL.AppendLine(" SELECT PP_ID as Value ,PP_CODE as Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider " + DB_Com_Methods.WNLC());
                 sSQL.AppendLine(" ORDER BY PP_Code DESC");
@@ -2106,7 +2105,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sSQL = new StringBuilder();
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 if ((!oConn.IsTableExists("CrossDef")))
                 {

@@ -64,7 +64,7 @@ namespace PelroRio.Services.MarketServices.DB
                 this.parameters = new List<IDbDataParameter>();
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 DataTable df = new DataTable("RecData");
                 // The match is exact and case-sensitive, so "fx" falls through to no case.
@@ -192,11 +192,11 @@ namespace PelroRio.Services.MarketServices.DB
                 string strQuery = "";
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // The transaction starts before the first row, so the rollback in the catch covers
                 // every row already sent in this call.
-                oConn.BeginTransaction(OnErrorAction.ErrorContinue);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 this.parameters = new List<IDbDataParameter>();
                 i = 0;
                 while (i <= Information.UBound(I_udtCrossDef, 1))
@@ -326,7 +326,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 switch (Strings.UCase(Strings.Trim(I_ColumnName)))
                 {
@@ -373,7 +373,7 @@ namespace PelroRio.Services.MarketServices.DB
                 string strQuery = "";
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 this.parameters = new List<IDbDataParameter>();
                 switch (I_AssetType)
@@ -495,10 +495,10 @@ namespace PelroRio.Services.MarketServices.DB
                 this.parameters = new List<IDbDataParameter>();
                 if (this.oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // Opened before the loop so the catch rollback covers every row sent in this call.
-                oConn.BeginTransaction(OnErrorAction.ErrorContinue);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 i = 0;
                 while (i <= Information.UBound(I_udtAssetDef, 1))
                 {

@@ -76,7 +76,7 @@ namespace PelroRio.Services.MarketServices.DB
 		{
 			 DataTable dt = new DataTable();
 			 IDbDataParameter[] parameteres = new IDbDataParameter[1]; 
-			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON); 
+			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); 
 			 try
 			 {
 				SQL = new StringBuilder();
@@ -89,7 +89,7 @@ namespace PelroRio.Services.MarketServices.DB
 				// here will not be split.
 				SQL.AppendLine("EM.Entity_ID in (@EntityId)");					
 				parameteres[0] = oConn.GetINParameter("@EntityId", strEntityID.ToString(), DbType.String);
-				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);
+				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString(), parameteres);
 				 
 			}
 			 catch (Exception ex)
@@ -115,7 +115,7 @@ namespace PelroRio.Services.MarketServices.DB
 		{
 			 DataTable dt = new DataTable();
 			 IDbDataParameter[] parameteres = new IDbDataParameter[1]; 
-			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON); 
+			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); 
 			 try
 			 {
 				SQL = new StringBuilder();
@@ -123,7 +123,7 @@ namespace PelroRio.Services.MarketServices.DB
 				SQL.AppendLine("select RateSet_Id as Value from " + PELRORIO_DBN.Instance().CommonDBName + "..rateset_master RTM with(nolock) ");
 				SQL.AppendLine("where RTM.rateset_name=@RateSetName ");
 				parameteres[0] = oConn.GetINParameter("@RateSetName", strRateSetName.ToString(), DbType.String);
-				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);				 
+				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString(), parameteres);				 
 			}
 			 catch (Exception ex)
 			 {
@@ -148,7 +148,7 @@ namespace PelroRio.Services.MarketServices.DB
 		{
 			 DataTable dt = new DataTable();
 			 IDbDataParameter[] parameteres = null;
-			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON); 
+			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); 
 			 try
 			 {
 				SQL = new StringBuilder();
@@ -209,11 +209,11 @@ namespace PelroRio.Services.MarketServices.DB
 				// used.
 				if (parameteres == null)
 				{
-					dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString());
+					dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString());
 				}
 				else
 				{
-					dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);
+					dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString(), parameteres);
 				}
 				 
 			}
@@ -241,7 +241,7 @@ namespace PelroRio.Services.MarketServices.DB
 		{
 			 DataTable dt = new DataTable();
 			 IDbDataParameter[] parameteres = new IDbDataParameter[1]; 
-			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON); 
+			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); 
 			 try
 		     {
 				 // IWDONEWKTRACK 1103  - Start
@@ -311,7 +311,7 @@ namespace PelroRio.Services.MarketServices.DB
 				}
 				// IWDONEWKTRACK 1103 - End 
 				parameteres[0] = oConn.GetINParameter("@I_vntROS_Entity_ID", I_vntROS_Entity_ID.ToString(), DbType.String);
-				 dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);
+				 dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).GetDataTable(SQL.ToString(), parameteres);
 				  
 			}
 			 catch (Exception ex)
@@ -337,7 +337,7 @@ namespace PelroRio.Services.MarketServices.DB
 		{
 			 DataTable dt = new DataTable();
 			 IDbDataParameter[] parameteres = new IDbDataParameter[1]; 
-			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON); 
+			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); 
 			 try
 		     {
 				SQL = new StringBuilder();
@@ -400,7 +400,7 @@ namespace PelroRio.Services.MarketServices.DB
 				}
 				// IWDONEWKTRACK 1103 - End 
 				parameteres[0] = oConn.GetINParameter("@I_vntROS_Entity_ID", I_vntROS_Entity_ID.ToString(), DbType.String);
-				 dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);
+				 dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).GetDataTable(SQL.ToString(), parameteres);
 				  
 			}
 			 catch (Exception ex)
@@ -421,7 +421,7 @@ namespace PelroRio.Services.MarketServices.DB
 		/// <returns>Count of Currency</returns>
 		internal int DB_GetCCyCount()
 		{
-		 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONS); 
+		 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); 
 		 DataTable dt = new DataTable();
 		 try
 		 {
@@ -433,7 +433,7 @@ namespace PelroRio.Services.MarketServices.DB
 				// only if no row comes back.
 				SQL.AppendLine(" AND (TypeMarket ='FX' AND TypeAsset ='FX')");
                 SQL.AppendLine(" OR (TypeMarket ='EQ' OR TypeAsset ='EQ')"); //IWDOSG 863 - Currencies set up under an Equity market are counted as well
-                dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONS).GetDataTable(SQL.ToString());
+                dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString());
                 if (dt.Rows.Count > 0) // IWDONEWKTRACK 1103  
 				{
 					return Convert.ToInt32(dt.Rows[0]["Code"]);
@@ -464,7 +464,7 @@ namespace PelroRio.Services.MarketServices.DB
 		{
 			 DataTable dt = new DataTable();
 			 IDbDataParameter[] parameteres = new IDbDataParameter[1]; 
-			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON); 
+			 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); 
 			 try
 		     {
 				SQL = new StringBuilder();
@@ -478,7 +478,7 @@ namespace PelroRio.Services.MarketServices.DB
 				// compared as a single string.
 				SQL.AppendLine(" AND AD.Code IN (@strCurrency)");
 				parameteres[0] = oConn.GetINParameter("@strCurrency", strCurrency.ToString(), DbType.String);
-				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);
+				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).GetDataTable(SQL.ToString(), parameteres);
 				  
 			}
 			 catch (Exception ex)
@@ -502,7 +502,7 @@ namespace PelroRio.Services.MarketServices.DB
 		/// <returns>MoneyID, or 0 if no data exists</returns>
 		internal int DB_checkIsDataExits(string strccy, string strSoft_Maturity, string strEntity)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			DataTable dt = new DataTable();
 			IDbDataParameter[] parameteres = new IDbDataParameter[3];
 			try
@@ -557,7 +557,7 @@ namespace PelroRio.Services.MarketServices.DB
 		/// <returns>Data Exits or not</returns>
 		internal int DB_checkIsDataExits_MMSpread(string strccy, string strSoft_Maturity, int intEntityID)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			DataTable dt = new DataTable();
 			IDbDataParameter[] parameteres = new IDbDataParameter[3];
 			try
@@ -579,7 +579,7 @@ namespace PelroRio.Services.MarketServices.DB
 				parameteres[0] = oConn.GetINParameter("@strccy", strccy.ToString(), DbType.String);
 				parameteres[1] = oConn.GetINParameter("@strSoft_Maturity", strSoft_Maturity.ToString(), DbType.String);
 				parameteres[2] = oConn.GetINParameter("@strEntity", intEntityID.ToString(), DbType.String);
-				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);
+				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), parameteres);
 				if (dt.Rows.Count > 0)
 				{
 					return Convert.ToInt32(dt.Rows[0]["MoneyID"]);
@@ -610,7 +610,7 @@ namespace PelroRio.Services.MarketServices.DB
 		/// <returns>Sucess or failed</returns>
 		internal bool DB_Update_Rateset_RatesMoney_Spread_Details(getrateSetRateMoneyDTO[] ratesDTO, string strEntity, int intEntityID, string UserID,string sMsg)
 		{
-		 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+		 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 		 IDbDataParameter[] cmdParam;
 		 IDbDataParameter[] cmdParam1;
 		 DataTable dtCcy = new DataTable();
@@ -681,7 +681,7 @@ namespace PelroRio.Services.MarketServices.DB
 			    cmdParam1 = new IDbDataParameter[1];
 			    SQL.AppendLine(" SELECT ID FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WHERE code = @strccy");
 			    cmdParam1[0] = oConn.GetINParameter("@strccy", ratesDTO[intCounter].CurrencyMnemonic.ToString(), DbType.String);
-			    dtCcy = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONS).GetDataTable(SQL.ToString(), cmdParam1);
+			    dtCcy = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), cmdParam1);
 			    if (dtCcy.Rows.Count > 0)
 			    {
 				 strCcyID = dtCcy.Rows[0]["ID"].ToString();
@@ -797,7 +797,7 @@ namespace PelroRio.Services.MarketServices.DB
 		///  <returns>DataTable</returns>
 		internal DataTable DB_AssetDefCcy(Int32 I_RMY_Entity_ID) //RR Changes
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 		 DataTable dt = new DataTable();
 		 IDbDataParameter[] parameteres = new IDbDataParameter[1]; 
 		 try
@@ -810,7 +810,7 @@ namespace PelroRio.Services.MarketServices.DB
 				SQL.AppendLine("WHERE RMY_Entity_ID= @I_RMY_Entity_ID) AND activationflag=1 AND typeasset='FX'");
 				SQL.AppendLine(" ORDER BY code");
 				parameteres[0] = oConn.GetINParameter("@I_RMY_Entity_ID", I_RMY_Entity_ID.ToString(), DbType.String);
-				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres); // IWDONEWKTRACK 1103 
+				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).GetDataTable(SQL.ToString(), parameteres); // IWDONEWKTRACK 1103 
 				  
 			}
 			 catch (Exception ex) // IWDONEWKTRACK 1175 
@@ -835,7 +835,7 @@ namespace PelroRio.Services.MarketServices.DB
 		/// <returns>DataTable</returns>
 		internal DataTable DB_GetQuotedDaysN(Int32 I_RMY_Entity_ID)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 		 DataTable dt = new DataTable();
 		 IDbDataParameter[] parameteres = new IDbDataParameter[1]; 
 		 try
@@ -872,7 +872,7 @@ namespace PelroRio.Services.MarketServices.DB
 				    SQL.AppendLine(" ORDER BY convert(integer,Data_Value )");
 				}
 				parameteres[0] = oConn.GetINParameter("@I_RMY_Entity_ID", I_RMY_Entity_ID.ToString(), DbType.String);
-				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);
+				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString(), parameteres);
 			 
 		 }
 			 catch (Exception ex) // IWDONEWKTRACK 1175 
@@ -901,7 +901,7 @@ namespace PelroRio.Services.MarketServices.DB
 		/// <returns>Sucess or failed</returns>
 		internal bool DB_InsertMissingCcy_In_Rateset_RatesMoney(string I_strCcy, string I_strEntityName, int I_intRMY_Entity_ID, string I_Data_Value, int I_intCcyID, string UserID,string strBoardRateAuditTrail)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 		 DataTable dtmoneyID = new DataTable();
 		 IDbDataParameter[] parameteres = new IDbDataParameter[1]; 
 		 try
@@ -920,7 +920,7 @@ namespace PelroRio.Services.MarketServices.DB
 				parameteres[0] = oConn.GetINParameter("@I_strCcy", I_strCcy.ToString(), DbType.String);
 				parameteres[1] = oConn.GetINParameter("@I_intRMY_Entity_ID", I_intRMY_Entity_ID.ToString(), DbType.String);
 				parameteres[2] = oConn.GetINParameter("@MoneyID", MoneyID.ToString(), DbType.String);
-				dtmoneyID = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString(), parameteres);
+				dtmoneyID = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), parameteres);
 				// The probe looks for the id that GetNextValue is about to hand out; an empty
 				// result means the id is free for this currency and entity.
 				if (dtmoneyID.Rows.Count <= 0)
@@ -975,7 +975,7 @@ namespace PelroRio.Services.MarketServices.DB
                             // oConn is replaced by the audit accessor here, so the transaction
                             // begun at the top of the method is not on this connection, and the
                             // catch block rolls back on the audit accessor instead.
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_AUDIT);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 						    if (oConn.IsTableExists("RateSet_RatesMoney_Log") == false)
 						    {
 								// A missing RateSet_RatesMoney_Log table is treated as success, so
@@ -1163,7 +1163,7 @@ namespace PelroRio.Services.MarketServices.DB
          /// <returns>Sucess or failed</returns>
 		internal bool DB_SaveYieldSpred_MaturityBR(getrateSetRateMoneyDTO[] ratesDTO, string strEntity, int intEntityId)
 		{
-		   oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+		   oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 		   IDbDataParameter[] parameteres = new IDbDataParameter[1];
 		   DataTable dt = new DataTable();
 		   int count;
@@ -1193,7 +1193,7 @@ namespace PelroRio.Services.MarketServices.DB
 				parameteres[2] = oConn.GetINParameter("@strEntity", strEntity.ToString(), DbType.String);
 				// This lookup runs on the COMMON_AUDIT accessor, not on oConn, so it reads outside
 				// the transaction begun above.
-				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_AUDIT).GetDataTable(SQL.ToString(), parameteres);
+				dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), parameteres);
 				if (dt.Rows.Count > 0)
 				{
 					SQL = new StringBuilder();
@@ -1225,7 +1225,7 @@ namespace PelroRio.Services.MarketServices.DB
 						// slot 0 is replaced, so slots 1 and 2 from the existence query are sent
 						// along with this lookup.
 						parameteres[0] = oConn.GetINParameter("@strccy", ratesDTO[i].CurrencyMnemonic.ToString(), DbType.String);
-						dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONS).GetDataTable(SQL.ToString(), parameteres);
+						dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), parameteres);
 						if (dt.Rows.Count > 0)
 						{
 							strCCYId = dt.Rows[0]["ID"].ToString();
@@ -1304,13 +1304,13 @@ namespace PelroRio.Services.MarketServices.DB
         /// <returns>DataTable</returns>
         public DataTable DB_Get_QuotedDays()
         {
-           oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+           oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
            try
            {
                SQL = new StringBuilder();
                SQL.AppendLine(" Select Data_Value from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data with (nolock) ");
                SQL.AppendLine(" where Data_Type = 'Quoted_days' ");
-               return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON).GetDataTable(SQL.ToString()); 
+               return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString()); 
            }
            catch (Exception ex) // IWDONEWKTRACK 1175 
            {
@@ -1330,7 +1330,7 @@ namespace PelroRio.Services.MarketServices.DB
         /// <returns>DataTable</returns>
        public DataTable DB_Get_MissingCurrencyFrom_AssetDef(string RMY_Entity_ID)
        {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONS); 
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); 
             try
             {
                 SQL = new StringBuilder();
@@ -1368,7 +1368,7 @@ namespace PelroRio.Services.MarketServices.DB
             IDbDataParameter[] parameteres;
             try
             {
-                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                  SQL = new StringBuilder();
                    for (int AssestDef = 0; AssestDef < arrAssetDefCcyDTO.Length; AssestDef++)
                    {

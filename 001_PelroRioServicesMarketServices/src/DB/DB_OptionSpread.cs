@@ -31,7 +31,7 @@ namespace PelroRio.Services.MarketServices.DB
 			{
 
 				if (oDBAccess == null)
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIED);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				strSQL = new StringBuilder();
 				parameters = new List<System.Data.IDbDataParameter>();
@@ -65,7 +65,7 @@ namespace PelroRio.Services.MarketServices.DB
 			{
 
 				if (oDBAccess == null)
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIED);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				strSQL = new System.Text.StringBuilder();
 
@@ -93,7 +93,7 @@ namespace PelroRio.Services.MarketServices.DB
 			{
 
 				if (oDBAccess == null)
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIED);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				strSQL = new System.Text.StringBuilder();
 
@@ -130,7 +130,7 @@ namespace PelroRio.Services.MarketServices.DB
 			{
 
 				if (oDBAccess == null)
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIED);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				strSQL = new System.Text.StringBuilder();
 
@@ -193,7 +193,7 @@ namespace PelroRio.Services.MarketServices.DB
 			{
 
 				if (oDBAccess == null)
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIED);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				strSQL = new System.Text.StringBuilder();
 
@@ -227,7 +227,7 @@ namespace PelroRio.Services.MarketServices.DB
 			try
 			{
 				if (oDBAccess == null)
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIED);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 				dtInsert = arrayobj.ToDataTable<Update_RatesSet_OptionSpread_DetailsDTO>();
 				strSQL = new System.Text.StringBuilder();
 				// Read before BeginTransaction, so this maximum is taken outside the transaction
@@ -238,7 +238,7 @@ namespace PelroRio.Services.MarketServices.DB
 				// follows the current culture.
 				strTodaysDate = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
 				strTodaysTime = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
-				oDBAccess.BeginTransaction(OnErrorAction.ABORT_TRANSACTION);
+				oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
 				// The row loop opens no transaction of its own, so every statement runs inside the
 				// transaction begun above and is undone together on rollback.
@@ -391,7 +391,7 @@ namespace PelroRio.Services.MarketServices.DB
 				//End For
 				if (ok)
 				{
-					oDBAccess.CommitTransaction(OnErrorAction.ABORT_TRANSACTION, true);
+					oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 					return true;
 				}
 				else
@@ -424,7 +424,7 @@ namespace PelroRio.Services.MarketServices.DB
 			try
 			{
 				if (oDBAccess == null)
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIED);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 				dtInsert = arrayobj.ToDataTable<Update_RatesSet_OptionSpread_DetailsDTO>();
 				strSQL = new System.Text.StringBuilder();
 				parameters = new List<IDbDataParameter>();
@@ -434,7 +434,7 @@ namespace PelroRio.Services.MarketServices.DB
 				int.Parse(oDBAccess.ExecuteStringScalar(strSQL.ToString(), "0"));
 				strTodaysDate = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
 				strTodaysTime = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
-				oDBAccess.BeginTransaction(OnErrorAction.ABORT_TRANSACTION);
+				oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
 				for (cnt = 0; cnt < dtInsert.Rows.Count; cnt++)
 				{
@@ -544,7 +544,7 @@ namespace PelroRio.Services.MarketServices.DB
 				//End For
 				if (ok)
 				{
-					oDBAccess.CommitTransaction(OnErrorAction.ABORT_TRANSACTION, true);
+					oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 					return true;
 				}
 				else
@@ -584,7 +584,7 @@ namespace PelroRio.Services.MarketServices.DB
 				time = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
 
 				if (oDBAccess == null)
-					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIED);
+					oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
 				// I_strCcyPair must be hyphenated, for example "GBP-JPY", or index 1 throws.
 				string[] strSplittedVal = I_strCcyPair.Split(char.Parse("-"));

@@ -5,8 +5,6 @@ using System.Text.RegularExpressions;
 using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.LOG;
-using PelroRio.NDLib.Common;
 using System.Data;
 using Microsoft.VisualBasic;
 
@@ -73,7 +71,7 @@ namespace PelroRio.Services.MarketServices.DB
             DataTable dtResult = new DataTable("AssetCrossPrioOrderDetails");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string sqlStr = "";
 
@@ -199,7 +197,7 @@ namespace PelroRio.Services.MarketServices.DB
             DataTable dtResult = new DataTable("AllAssetCrossPrioOrderDetails");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string sqlStr = "";
 
@@ -414,7 +412,7 @@ namespace PelroRio.Services.MarketServices.DB
             DataTable dtResult = new DataTable("AllAssetCrossPrioOrderDetails");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string sqlStr = "";
             try
@@ -643,7 +641,7 @@ namespace PelroRio.Services.MarketServices.DB
             DataTable dtResult = new DataTable("AssetGrpDeatils");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             string s = "";
             try
@@ -689,7 +687,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable dtResult = new DataTable("StaticFieldDataDetails");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 string sqlStr = "";
                 if (oConn.IsTableExists("Common_Data"))
@@ -738,7 +736,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] prms = new IDbDataParameter[1];
                 prms[0] = oConn.GetINParameter("@I_ColumnName", I_ColumnName, DbType.String);
@@ -786,7 +784,7 @@ namespace PelroRio.Services.MarketServices.DB
             DataTable dtResult = new DataTable("AssetIDMnemonic");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string sqlStr = "";
 
@@ -842,7 +840,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             try
@@ -899,7 +897,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try
@@ -963,7 +961,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             try
             {
@@ -1150,7 +1148,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 bool identity_YN = false;
@@ -1663,9 +1661,9 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         // The transaction is opened only when a new accessor is created.
-                        oConn.BeginTransaction(OnErrorAction.EnterCompletion);
+                        oConn.BeginTransaction(OnErrorAction.RollBack);
                     }
 
 
@@ -1690,8 +1688,8 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
-                        oConn.BeginTransaction(OnErrorAction.EnterCompletion);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                        oConn.BeginTransaction(OnErrorAction.RollBack);
                     }
 
                     prms[0] = oConn.GetINParameter("@LongName", (IUdt_CrossDef1.LongName == null) ? "" : IUdt_CrossDef1.LongName, DbType.String);
@@ -1720,13 +1718,13 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
-                        oConn.BeginTransaction(OnErrorAction.EnterCompletion);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                        oConn.BeginTransaction(OnErrorAction.RollBack);
                     }
 
                     if (oConn.ExecuteSQL(sqlstr, prms))
                     {
-                        oConn.CommitTransaction(OnErrorAction.EnterCompletion, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         rstVal = true;
                     }
                     else
@@ -1767,7 +1765,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try
@@ -1932,7 +1930,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 bool identity_YN = false;
@@ -2368,7 +2366,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try
@@ -2691,7 +2689,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try
@@ -3044,7 +3042,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             string sqlStr = "";
 
@@ -3074,7 +3072,7 @@ namespace PelroRio.Services.MarketServices.DB
                     SQLStatement2 = Core_String.gFixSQLString(SQLStatement2);
                 }
                IFINIQDBAccess oConnAudit = null;
-               oConnAudit = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+               oConnAudit = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                // The identity check and the next-ID lookup use their own accessor on the common
                // database, separate from oConn.
                Identity_YN = oConnAudit.IsIdentitySet("AuditInsert", "ID");
@@ -3211,7 +3209,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 IDbDataParameter[] prms;
@@ -3322,7 +3320,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             string sqlstr = "";
 
@@ -3367,7 +3365,7 @@ namespace PelroRio.Services.MarketServices.DB
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXTrading_Read);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
 
             string sqlstr = "";
@@ -3473,7 +3471,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXTrading_Read);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 prms = new IDbDataParameter[2];
@@ -3741,7 +3739,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 IDbDataParameter[] prms = new IDbDataParameter[5];
@@ -4033,7 +4031,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 IDbDataParameter[] prms = new IDbDataParameter[5];
@@ -4266,7 +4264,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             StringBuilder sbSQLString = new StringBuilder();
@@ -4303,7 +4301,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
 
@@ -4340,7 +4338,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             StringBuilder sbSQLString = new StringBuilder();
@@ -4356,7 +4354,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 DataTable dt = oConn.GetDataTable(sbSQLString.ToString(), prms);
@@ -4393,7 +4391,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             System.Text.StringBuilder sbSQLString = new System.Text.StringBuilder();
@@ -4409,7 +4407,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBankServices);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 DataTable dt = oConn.GetDataTable(sbSQLString.ToString(), prms);
                 return dt;

@@ -15,13 +15,9 @@ namespace PelroRio.Services.MarketServices.DB
     /// One instance must therefore not run two calls at the same time, or they overwrite each
     /// other's state.
     /// </summary>
-    [Serializable]
-    internal class DB_PelroRioCalenderFunction
+    internal partial class DB_PelroRioCalenderFunction
     {
 
-        List<IDbDataParameter> parameters;
-        IFINIQDBAccess oConn = null;
-        StringBuilder sql;
 
         /// <summary>
         /// Returns date lookup rules, optionally filtered by entity, transaction date range and
@@ -36,7 +32,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<IDbDataParameter>();
                 DataTable dtbl = new DataTable("DateLookupDetails");
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sql.Append(" SELECT DL.DL_ID, case when DL_Entity_ID ='0' then 'ANY' else EM.Entity_Name end  [Entity_Name],DL.Pair_Type as [Pair_Type],DL.Pair_Code as Pair_Code, convert(smalldatetime,DL.Transaction_Date) as [Transaction_Date], ");
                 sql.Append(" DL.Transaction_Day as[Transaction_Day], DL.Tenor_Code as [Tenor_Code], DL.Misc1 as [Value_Days], DL.Selection_Priority as [Selection_Priority], ");
@@ -120,7 +116,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 DataTable dtbl_Entity = new DataTable("Entity_dt");
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql.Append("select entity_name as Code ,entity_id as Value  ,* ");
                 sql.Append("from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Master EM with(NOLOCK) where ActiveYN='y' and entity_alias not in ('Adm','Aut','Reg') order by EM.entity_name ASC ");
 
@@ -149,7 +145,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable CurrencyDataTable = new DataTable("ReadAllCurrencyHoliday");
                 sql = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sql.Append("SELECT HolidayCcy,DAY(HolidayDate) As 'Day',MONTH(HolidayDate) As 'Month',HolidayName as 'Holiday' ");
                 sql.Append("FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WNLC());
                 sql.Append(" WHERE MONTH(HolidayDate)= ").Append("@month").Append(" And Year(HolidayDate) = ").Append("@year").Append(" ORDER BY DAY(HolidayDate) , HolidayCcy");
@@ -179,7 +175,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<IDbDataParameter>();
                 DataTable CurrencyDataTable = new DataTable("ReadAllPairCurrency");
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sql.Append("SELECT day(Holiday_date) as 'Day', ");
                 // Missing flags default to 'N', so each description has the form
                 // 'CODE(Val=Y,Fix=N,Vol=N)'.
@@ -214,7 +210,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<IDbDataParameter>();
                
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sql.Append("Select * FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WNLC());
                 sql.Append(" where Convert(smalldatetime, HolidayDate)= Convert(smalldatetime, ").Append("@strHolidayDate").Append(") and holidayccy=").Append("@strCcy").Append("");
                 // An int never turns into an empty string, so the ID exclusion is always added.
@@ -263,7 +259,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sql = new StringBuilder();
                 getcnt = new StringBuilder();
@@ -639,7 +635,7 @@ namespace PelroRio.Services.MarketServices.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sql.Append(" SELECT HolidayCal_ID,AuditID,HolidayCcy,HolidayDate,HolidayName,Misc,HolidayType, case when  IUDType = 'I' then 'Insert' when  IUDType = 'D'  then 'Delete' when IUDType ='U' then 'Update' End IUDType ,AuditActionBy,");
                 sql.Append(" AuditActionAt,AuditMisc1,AuditMisc2,AuditMisc3,AuditMisc4,AuditMisc5, case when  Old_New_Flag = 'O' then 'Old' when  Old_New_Flag = 'N'  then 'New' End Old_New_Flag ,SequenceId,AuditIp ");

@@ -2,14 +2,6 @@ using System;
 using System.Data;
 using PelroRio.NDLib.Core.Com;
 using System.Collections.Generic;
-using PelroRio.SVCLib.Core.Session;
-using PelroRio.SVCLib.Core.DataSet;
-using PelroRio.SVCLib.Core.Encrypt;
-using PelroRio.SVCLib.Core.DB.PagingMethod;
-using PelroRio.SVCLib.Core.DB.Pagination;
-using PelroRio.SVCLib.Core.Logging;
-using PelroRio.SVCLib.Core.WebExceptions;
-using PelroRio.SVCLib.Core.Exceptions;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Timezone;
 using Microsoft.VisualBasic;
@@ -62,14 +54,14 @@ namespace PelroRio.Services.MarketServices.DB
             // created only when none is held.
             if (oConn == null)
             {
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALENDARDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             try
             {
                 strBizDate = "";
                 // One transaction is begun before the loop. Commits and rollbacks then happen
                 // inside the loop after each day's audit insert.
-                this.oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                this.oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The same variable is passed for both ref arguments, so strBizDate ends up with
                 // whichever value GetBusinessDate assigns last. It is then used as AuditActionAt.
                 PelroRioBusinessDate.GetBusinessDate(strEntityID, ref strBizDate, ref strBizDate);
@@ -203,7 +195,7 @@ namespace PelroRio.Services.MarketServices.DB
                                     // A successful audit insert commits the work for this date. A
                                     // failed one rolls back and stops processing the remaining
                                     // array rows for this date.
-                                    this.oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
@@ -633,7 +625,7 @@ namespace PelroRio.Services.MarketServices.DB
                                     isSuccess = true;
                                     // The update and both of its log rows are committed together
                                     // here. A failure rolls all three back.
-                                    this.oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {

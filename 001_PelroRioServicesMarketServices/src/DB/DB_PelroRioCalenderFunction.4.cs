@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.MarketServices.DataContract;
-using PelroRio.SVCLib.Core.Core;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Timezone;
 using System;
@@ -20,12 +19,8 @@ namespace PelroRio.Services.MarketServices.DB
     /// reuses the shared oConn field and creates it on demand from the definition database when it
     /// is null.
     /// </summary>
-    [Serializable()]
-    class DB_PelroRioCalenderFunction
+    partial class DB_PelroRioCalenderFunction
     {
-        private List<IDbDataParameter> parameters;
-        private IFINIQDBAccess oConn;
-        private StringBuilder sql;
         /// <summary>
         /// Returns the audit rows of one currency pair whose holiday date falls between the two
         /// dates, both ends included, newest AuditID first. Any exception gives null instead of a
@@ -35,7 +30,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (this.oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
 
@@ -111,11 +106,11 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // The transaction is opened once, before the day loop. A commit or rollback inside
                 // the loop ends it for the remaining days.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 PelroRioBusinessDate.GetBusinessDate(EntityID, ref strBusinessDate);
                 while (Convert.ToDateTime(strStartDate) <= Convert.ToDateTime(strEndDate))
                 {
@@ -189,7 +184,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 {
                                     blnInsert = true;
                                     // Each successful insert commits right away.
-                                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
@@ -356,9 +351,9 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The business date is fetched into strBusinessDate before the day loop starts.
                 PelroRioBusinessDate.GetBusinessDate(EntityID, ref strBusinessDate);
                 while (Convert.ToDateTime(strStartDate) <= Convert.ToDateTime(strEndDate))
@@ -420,7 +415,7 @@ namespace PelroRio.Services.MarketServices.DB
                                     blnInsert = true;
                                     // Each successful insert commits at once, as in the trader
                                     // method.
-                                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
@@ -560,7 +555,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sql.Append(" SELECT Code,1 as [ID] FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").Append(DB_Com_Methods.WNLC()).Append(" Where ActivationFlag=1");
@@ -584,7 +579,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             if (this.oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             try
             {
@@ -623,7 +618,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sql.Append(" SELECT Code as Code ,1 as [Value] FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").Append(DB_Com_Methods.WNLC()).Append(" Where ActivationFlag=1");
@@ -648,7 +643,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sql.Append(" SELECT Code as Code ,1 as [Value] FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").Append(DB_Com_Methods.WNLC()).Append(" Where ActivationFlag=1");
@@ -670,7 +665,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 // distinct gives each settlement mode once. This becomes the exchange list.
@@ -697,7 +692,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sql = new StringBuilder();
 
@@ -727,7 +722,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 parameters = new List<IDbDataParameter>();
                 sql.Append("SELECT *");

@@ -36,7 +36,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable dt;
                 string IUDType;
                 string Trade_LoopID = "";
-                IFINIQDBAccess oAuditConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
+                IFINIQDBAccess oAuditConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // GetBusinessDate fills Trade_LoopID by ref, but the next line clears it, so
                 // AuditActionAt is always written as an empty string.
@@ -273,7 +273,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // oConn reuses it.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
 
@@ -664,8 +664,8 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 // This always makes a new accessor, replacing any existing oConn, and the finally
                 // block clears it.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 string strSQL;
 
                 // No space comes before WRLC here, unlike the other queries, so the hint is joined
@@ -675,7 +675,7 @@ namespace PelroRio.Services.MarketServices.DB
                 ODataprameter[0] = oConn.GetINParameter("@PairHolId", PairHolId, DbType.String);
                 if (oConn.ExecuteSQL(strSQL, ODataprameter))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -715,7 +715,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 strSQL = "";
@@ -743,7 +743,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 strSQL = "";
@@ -767,7 +767,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 string strSQL = "";
 
@@ -795,7 +795,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 string strSQL = "";
 
@@ -823,7 +823,7 @@ namespace PelroRio.Services.MarketServices.DB
             sql = new StringBuilder();
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -869,11 +869,11 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable _dt = new DataTable("RecData");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.JOURNAL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // A transaction is opened for a single read. It is committed only when rows are
                 // found, so the empty case returns with the transaction left open.
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 
 
@@ -885,7 +885,7 @@ namespace PelroRio.Services.MarketServices.DB
                 _dt = oConn.GetDataTable(sql.ToString());
                 if (_dt.Rows.Count > 0)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return _dt;
                 }
                 else

@@ -30,12 +30,12 @@ namespace PelroRio.Services.MarketServices.DB
                 // instance.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_MarketServiceData);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strCheckCountFlag = "";
                 // The transaction starts before the MAX(sequenceID) read, so the read and the
                 // insert that uses it run in the same unit of work.
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The change type decides the audit Old_New_Flag: "D" logs the row as old ("O")
                 // and "I" logs it as new ("N"). "U" takes the flag from the caller, because an
                 // update may be logged as both the old and the new image. Any other type leaves
@@ -122,7 +122,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters.Add(oConn.GetINParameter("@CountFlag", strCheckCountFlag, DbType.String));
                 if (oConn.ExecuteSQL(sql.ToString(), parameters.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Abort, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -179,7 +179,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_MarketServiceData);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 for (i = 0; i <= structDB.Length - 1; i++)
                 {
@@ -308,7 +308,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                     // A new transaction is opened for every entry, so a commit or rollback affects
                     // only that entry's audit and delete.
-                    oConn.BeginTransaction(OnErrorAction.Abort);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     strSQLNormal = "SLECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Date_LookUp ";
                     strSQLNormal = strSQLNormal + " INSERT INTO Date_LookUp";
                     strSQLNormal = "";
@@ -409,7 +409,7 @@ namespace PelroRio.Services.MarketServices.DB
                         // record.
                         if (strInsertAuditTrail == true)
                         {
-                            oConn.CommitTransaction(OnErrorAction.Abort, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             normalretval = true;
                         }
                     }

@@ -63,7 +63,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // The accessor is shared through a field, so it is created lazily and reused by
                 // the other methods of this partial class.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 iRecordsRetrieved = 0;
                 while (iRecordsRetrieved <= dgvDataLookUp.Length - 1)
@@ -318,7 +318,7 @@ namespace PelroRio.Services.MarketServices.DB
                         {
                             // The next value is requested through a separate PricingDB accessor,
                             // not through oConn, so it is not part of this row's transaction.
-                            strNewDLId = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PricingDB).GetNextValue("Date_LookUp", "DL_ID").ToString();
+                            strNewDLId = DB_Com_Methods.GetNextValue(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName), "Date_LookUp", "DL_ID").ToString();
                             blnChkIdentitySet = false;
                         }
                         else
@@ -756,7 +756,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<IDbDataParameter>();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 QRY = "Select dl_id from " + PELRORIO_DBN.Instance().CommonDBName + "..Date_LookUp " + DB_Com_Methods.WNLC() + " where ";
                 QRY += "  Pair_Type = @strPairType and Pair_Code =@strPairCode";
                 QRY += "  AND";

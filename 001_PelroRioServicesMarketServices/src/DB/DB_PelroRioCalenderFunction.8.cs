@@ -39,7 +39,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strCur_SqlStmt = "";
@@ -107,7 +107,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (oConn.IsIdentitySet("Date_LookUp_Log", "Audit_ID") == false)
                 {
                     blnIdentitySet = false;
-                    str_dl_ID = DB_Com_Methods.GetNextValue (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor (DBN.DB_Num_Common), "Date_LookUp", "dl_id").ToString();
+                    str_dl_ID = DB_Com_Methods.GetNextValue (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor (DBN.CommonDBName), "Date_LookUp", "dl_id").ToString();
                 }
                 else
                     blnIdentitySet = true;
@@ -220,7 +220,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // get connection
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sql = new StringBuilder();
@@ -270,7 +270,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // get connection
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sql.Append("Select ID as Value,HolidayCcy,HolidayDate,HolidayName,Misc,HolidayType from ").Append(Instance().DefinitionDBName).Append("..HolidayCalendar " + DB_Com_Methods.WNLC());
@@ -299,7 +299,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // get connection
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sql.Append("Select ID as Value,HolidayCcy,HolidayDate,HolidayName,Misc,HolidayType,COUNT(1) OVER() [RowCount]  from ").Append(Instance().DefinitionDBName).Append("..HolidayCalendar " + DB_Com_Methods.WNLC());
@@ -327,9 +327,9 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.InSelf);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 sql = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
                 // Name and type are written as literals that have gone through gFixSQLString,
@@ -340,7 +340,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters.Add(oConn.GetINParameter("@Holiday_Ccy", Holiday_Ccy, DbType.String));
                 parameters.Add(oConn.GetINParameter("@holiday_date", holiday_date, DbType.String));
                 oConn.ExecuteSQL(sql.ToString(), parameters.ToArray());
-                oConn.CommitTransaction(OnErrorAction.InSelf, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
             }
             catch (Exception ex)
@@ -363,10 +363,10 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // The transaction opened here is neither committed nor rolled back in this method.
-                oConn.BeginTransaction(OnErrorAction.InSelf);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 sql = new StringBuilder();
                 sql.Append(" select max(ID) as Value From  ").Append(Instance().DefinitionDBName).Append("..HolidayCalendar WITH(NOLOCK)");
@@ -389,7 +389,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sql = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
@@ -416,9 +416,9 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.InSelf);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 sql = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
 
@@ -446,7 +446,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // is rethrown without an explicit rollback here.
                 if (oConn.ExecuteSQL(sql.ToString(), parameters.ToArray()) == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.InSelf, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -470,9 +470,9 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.InSelf);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 sql = new StringBuilder();
                 sql.Append(" select ID as Value,holidayType as Code From ").Append(Instance().DefinitionDBName).Append("..HolidayCalendar WITH(NOLOCK)");
 
@@ -495,9 +495,9 @@ namespace PelroRio.Services.MarketServices.DB
                 var dtView = new DataTable("ds");
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.InSelf);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 sql = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
@@ -511,7 +511,7 @@ namespace PelroRio.Services.MarketServices.DB
                 dtView = oConn.GetDataTable(sql.ToString(), parameters.ToArray());
                 if (dtView.Rows.Count > 0)
                 {
-                    oConn.CommitTransaction(OnErrorAction.InSelf, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return dtView;
                 }
                 else
@@ -568,7 +568,7 @@ namespace PelroRio.Services.MarketServices.DB
             Dummy = dt.ToDataTable<DCHolidaySetup>();
             if (oConn is null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Default);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             try
             {
@@ -752,9 +752,9 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.InSelf);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 string sql = "";
                 parameters = new List<IDbDataParameter>();
                 sql = "";
@@ -781,7 +781,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn.ExecuteSQL(sql, parameters.ToArray()) == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.InSelf, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -807,7 +807,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oConn.ExecuteStoredProc("USP_Insert_Delete_HolidayCalendar", (object[])new[] { (object)oConn.GetUdtParameter("@UDT_HolidayCalendar", dtUDT_HolidayCalendar, ParameterDirection.Input) });
             }
@@ -826,15 +826,15 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn is null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_Num_Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.InSelf);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 sql = new StringBuilder();
                 sql.Append("Delete From  ").Append(Instance().DefinitionDBName).Append("..HolidayCalendar WITH(ROWLOCK) ");
 
                 if (oConn.ExecuteSQL(sql.ToString()) == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.InSelf, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.ERateDT;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Data;
-using PelroRio.DataContracts.Core;
 
 namespace PelroRio.Services.MarketServices.DB
 {
@@ -23,7 +20,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // The accessor is created lazily and kept on the instance for later calls.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IFC_MASTER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strsql = "Select HolidayCcy,HolidayDate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar " + DB_Com_Methods.WNLC();
                 // Zero or a negative number of cache days skips the filter and returns every row
@@ -63,7 +60,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 IDbDataParameter[] parms = new IDbDataParameter[1];
                 string strsql = null;
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IFC_MASTER);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strsql = " delete from " + PELRORIO_DBN.Instance().DefinitionDBName + ".. PairHolidayVolatility WITH(ROWLOCK) ";
 
 

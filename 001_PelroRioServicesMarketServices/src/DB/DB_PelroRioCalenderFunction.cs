@@ -1,20 +1,16 @@
 using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using System.Collections.Generic;
 using System.Text;
-using PelroRio.DataContracts.Core.V47.MarketDataStructures;
 using PelroRio.SVCLib.Core.Timezone;
 using PelroRio.SVCLib.Core.LASTUPDATE;
 using Microsoft.VisualBasic;
 
-using PelroRio.SVCLib.Core.CFS;
 
 
 
-using PelroRio.NDLib.Core.Services;
 
 
 
@@ -28,7 +24,7 @@ namespace PelroRio.Services.MarketServices.DB
     /// never share one instance or its cached connection.
     /// </summary>
     [Serializable()]
-    internal class DB_PelroRioCalenderFunction
+    internal partial class DB_PelroRioCalenderFunction
     {
 	    private List<IDbDataParameter> parameters;
         private IFINIQDBAccess oConn = null;
@@ -71,7 +67,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // later sets it back to null.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DEFDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
 
@@ -215,7 +211,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DEFDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
 
@@ -374,7 +370,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<System.Data.IDbDataParameter>();
                 sql = new StringBuilder();
                 string strOutput = string.Empty;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DEFDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // strOutput receives the business date for EntityID. It is not used further in
                 // this method.
                 PelroRioBusinessDate.GetBusinessDate(EntityID, ref strOutput);
@@ -382,7 +378,7 @@ namespace PelroRio.Services.MarketServices.DB
                 string maxcnt = "";
                 // The log insert and the delete run in one transaction. A failure in either step
                 // rolls both back, so the log never records a delete that did not happen.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK_TRAN);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
 
                 // The next SequenceId is one more than the highest already logged for these
@@ -467,7 +463,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // false result rolls back and returns false without throwing.
                 if (oConn.ExecuteSQL(sqlcount.ToString(), parameters.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK_TRAN, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     // These last-update cache keys are bumped only after the commit, so other
                     // readers refresh against committed data.
                     LASTUPDATE_CACHE.UPD_LASTUPDATE_CACHE("HolidayCalendar");
@@ -513,7 +509,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable dtPairHolVol = new DataTable("PairHolVol");
                 StringBuilder sql = new StringBuilder();
                 String strHolidayTypeSql = "";
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DEFDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (strHolidayType.ToUpper() == "OTHER")
                 {
                     // This string has no leading space. It is safe here only because the text
@@ -606,7 +602,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable dtPairHolVol = new DataTable("PairHolVol");
                 StringBuilder sql = new StringBuilder();
                 String strHolidayTypeSql = "";
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DEFDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The shared parameters field is reused, so this list is rebuilt on every call.
                 parameters = new List<IDbDataParameter>();
                 if (strHolidayType.ToUpper() == "OTHER")

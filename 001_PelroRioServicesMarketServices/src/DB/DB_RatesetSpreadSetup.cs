@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 
 using DBManager = PelroRio.SVCLib.Core.DB;
-using COM=PelroRio.SVCLib.Core.Common;
 using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.Services.MarketServices;
 
@@ -56,7 +55,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.RATES);
+                    oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.DefinitionDBName);
                 }
                 strSQL = new StringBuilder();
                strSQL.AppendLine("Select FRS.FRS_Rateset_ID As RateSetID, ID ,Code, ");
@@ -169,7 +168,7 @@ namespace PelroRio.Services.MarketServices.DB
                 strSQL = new StringBuilder();
                 IDbDataParameter[] temPara;
                 if (objDBConnection == null)
-                { objDBConnection = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.CACHE); }
+                { objDBConnection = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.RatesDBName); }
                 foreach (DCInsertRateSetData item in INRateSetSpreadData)
                 {
                     try
@@ -500,7 +499,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.RATES);
+                    oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.CommonDBName);
                 }
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = oConn.GetINParameter("@TTS_or_Fwd", strTranType, DbType.String);
@@ -525,7 +524,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.RATES);
+                    oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.CommonDBName);
                 }
                 oSb.AppendLine("SELECT FXRateSet_Id as Value, FXRateSet_Name as Code  FROM " + DBManager.PELRORIO_DBN.Instance().CommonDBName + "..FX_RateSet_Master WITH(NOLOCK) WHERE FXRateSet_Name= @FXRateSet_Name ");
                 temPara.Add(oConn.GetINParameter("@FXRateSet_Name", FXRateSet_Name, DbType.String));
@@ -572,7 +571,7 @@ namespace PelroRio.Services.MarketServices.DB
                 objTransResult = new DataTable("TransactionType");
                 if (oConn == null)
                 {
-                    oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.RATES);
+                    oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.CommonDBName);
                 }
 
                 strSql = "SELECT DISTINCT  data_value as Value ";
@@ -602,7 +601,7 @@ namespace PelroRio.Services.MarketServices.DB
                 strSQL = new StringBuilder();
                 // The accessor is opened unconditionally here and is not cleared afterwards, so a
                 // later call that checks oConn for null reuses it.
-                oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.RATES);
+                oConn = DBManager.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBManager.DBN.CommonDBName);
                 strSQL.Append("select entity_name as Code ,entity_id as Value  ,* ");
                 strSQL.Append("from ").Append(DBManager.PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Master EM with(NOLOCK) where ActiveYN='y' and entity_alias not in ('Adm','Aut','Reg') order by EM.entity_name ASC ");
                 Entity_dt = oConn.GetDataTable(strSQL.ToString());

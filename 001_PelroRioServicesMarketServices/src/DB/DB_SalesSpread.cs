@@ -1,6 +1,4 @@
-using PelroRio.NDLib.Common;
 
-using PelroRio.NDLib.Core.Common;
 
 using System;
 using System.Collections.Generic;
@@ -8,10 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using PelroRio.SVCLib.Core.LogDec;
-using PelroRio.SVCLib.Core.Exceptions;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Serialization;
 using PelroRio.SVCLib.Core;
 using PelroRio.Services.MarketServices;
 using PelroRio.Services.MarketServices.DataContract;
@@ -49,7 +44,7 @@ namespace PelroRio.Services.MarketServices.DB
                 {
                     // Creates the accessor for the Rates database. Tables in other databases are
                     // reached through the "DBName..Table" prefixes built from PELRORIO_DBN.
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -103,7 +98,7 @@ namespace PelroRio.Services.MarketServices.DB
                 String strOptionTime = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 int intIndex = I_strCcyPair.IndexOf("-");
                 // The pair must contain "-". "EUR-USD" gives deposit "EUR" and alternate "USD",
@@ -218,7 +213,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -295,7 +290,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -346,7 +341,7 @@ namespace PelroRio.Services.MarketServices.DB
                 String strOptionTime = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 int intIndex = I_strCcyPair.IndexOf("-");
                 // The pair must contain "-". "GBP-JPY" gives deposit "GBP" and alternate "JPY".
@@ -462,7 +457,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 // Each DTO becomes one row. The loop reads the columns CurrencyPairMnemonic,
@@ -480,7 +475,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 // Every statement from here up to the commit or rollback belongs to one
                 // transaction.
-                oDBAccess.BeginTransaction(OnErrorAction.Exit);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 for (int intCount = 0; intCount < dtInsert1.Rows.Count; intCount++)
                 {
@@ -622,7 +617,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // Commits only when IsSuccess is true. Otherwise the whole batch is rolled back.
                 if (IsSuccess)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Exit, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -666,7 +661,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 dtInsert1 = arrayobj.ToDataTable<Update_RatesSet_OptionSpread_DetailsDTO>();
@@ -680,7 +675,7 @@ namespace PelroRio.Services.MarketServices.DB
                 strOptionDate = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
                 strOptionTime = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
 
-                oDBAccess.BeginTransaction(OnErrorAction.Exit);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 for (int intCount = 0; intCount < dtInsert1.Rows.Count; intCount++)
                 {
@@ -791,7 +786,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // Commits only when IsSuccess is true. Otherwise the whole batch is rolled back.
                 if (IsSuccess)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Exit, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

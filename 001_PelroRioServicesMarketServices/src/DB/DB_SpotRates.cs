@@ -7,7 +7,6 @@ using PelroRio.SVCLib.Core.LSS;
 using PelroRio.Services.MarketServices.DataContract;
 using System.Text;
 using System.Data.SqlClient;
-using PelroRio.DataContracts.Core;
 using System.Security.AccessControl;
 using Microsoft.VisualBasic;
 
@@ -47,7 +46,7 @@ namespace PelroRio.Services.MarketServices.DB
                 var DbtblCurrDtls = new DataTable("RateSetCode");
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine("select Fxrateset_id,fxrateset_DisplayName from " + PELRORIO_DBN.Instance().CommonDBName + "..FX_RateSet_Master  WITH(NOLOCK) ORDER BY fxrateset_DisplayName ASC");
@@ -81,7 +80,7 @@ namespace PelroRio.Services.MarketServices.DB
             try
             {
                 DataTable DbtblCurrDtls = new DataTable("ds");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 //   ' ---Cross pair rates 
                 strSQL = "";
@@ -369,7 +368,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSQLToExecute;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<System.Data.IDbDataParameter>();
 
                 //   Update Index_Master
@@ -504,7 +503,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Risk);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 }
 
                 oConn.BeginTransaction(OnErrorAction.RollBack);
@@ -607,7 +606,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Risk);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 }
 
                 string strCnt_MaxInceException0 = null;
@@ -706,7 +705,7 @@ namespace PelroRio.Services.MarketServices.DB
 
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 //   ' ---Cross pair rates 
                 strSQL = "";
@@ -1025,7 +1024,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable DbtblCurrDtls = new DataTable("ds");
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 parameters = new List<IDbDataParameter>();
 
                 //   ' ---Cross pair rates 
@@ -1297,7 +1296,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable DbtblCurrDtls = new DataTable("ds");
                 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 this.parameters = new List<IDbDataParameter>();
                 //   ' ---Cross pair rates 
                 strSQL = "";
@@ -1494,7 +1493,7 @@ namespace PelroRio.Services.MarketServices.DB
                 StringBuilder SQL = new StringBuilder();
                 DataTable DbtblCurrDtls = new DataTable("ds");
                 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 this.parameters = new List<IDbDataParameter>();
                 SQL.AppendLine("SELECT  CD.DecimalRate,VWSBAR.Code  ,VWSBAR.ID, VWSBAR.QuoteType,VWSBAR.PairBidRate,VWSBAR.PairAskRate,VWSBAR.PairMidRate,VWSBAR.PairPreviousBidRate,");
                 SQL.AppendLine("VWSBAR.PairPreviousAskRate,VWSBAR.PairPreviousMidRate,VWSBAR.UpdatedAt,VWSBAR.UpdatedBy,VWSBAR.DecimalRate,VWSBAR.Asset1,VWSBAR.Asset2,VWSBAR.[Status] from ");
@@ -1575,7 +1574,7 @@ namespace PelroRio.Services.MarketServices.DB
                 StringBuilder SQL = new StringBuilder();
                 DataTable DbtblCurrDtls = new DataTable("ds");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 this.parameters = new List<IDbDataParameter>();
                 SQL.AppendLine("SELECT  CD.DecimalRate, VWSBARH.Code, VWSBARH.ID, VWSBARH.QuoteType,VWSBARH.PairBidRate,VWSBARH.PairAskRate,VWSBARH.PairMidRate,VWSBARH.PairPreviousBidRate,");
                 SQL.AppendLine("VWSBARH.PairPreviousAskRate,VWSBARH.PairPreviousMidRate,VWSBARH.UpdatedAt,VWSBARH.TRDSS_Last_Updated_At,VWSBARH.UpdatedBy,VWSBARH.DecimalRate,VWSBARH.Asset1,VWSBARH.Asset2,VWSBARH.[Status] from ");
@@ -1655,7 +1654,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable DbtblCurrDtls = new DataTable("ds");
                 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
                 //   ' ---Cross pair rates 
                 strSQL = "";
@@ -1693,7 +1692,7 @@ namespace PelroRio.Services.MarketServices.DB
                 DataTable DbtblGetHistory = new DataTable("ds");
                 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 parameters = new List<IDbDataParameter>();
                 strSQL = "";
 
@@ -1736,7 +1735,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Risk);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 }
                 oConn.BeginTransaction(OnErrorAction.RollBack);
 
@@ -1978,7 +1977,7 @@ namespace PelroRio.Services.MarketServices.DB
             try{
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Risk);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
             }
             oConn.BeginTransaction(OnErrorAction.RollBack);
             parameters = new List<System.Data.IDbDataParameter>();
@@ -2186,7 +2185,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Risk);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 }
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 parameters = new List<System.Data.IDbDataParameter>();
@@ -2251,7 +2250,7 @@ namespace PelroRio.Services.MarketServices.DB
                         string[] strCcyPair = OA_udfSpotRate[intCount].CurrencyPairMnemonic.Split('-');
                         if (oConn1 == null)
                         {
-                            oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Trade);
+                            oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CollateralDBName);
 
                         }
                         strLeftRate = "";
@@ -2290,7 +2289,7 @@ namespace PelroRio.Services.MarketServices.DB
                     string[] strCcyPair = OA_udfSpotRate[intCount].CurrencyPairMnemonic.Split('-');
                     if (oConn1 == null)
                     {
-                        oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Trade);
+                        oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CollateralDBName);
 
                     }
                     strLeftRate = "";
@@ -2453,7 +2452,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Risk);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
 
                 }
                 parameters = new List<System.Data.IDbDataParameter>();

@@ -9,7 +9,6 @@ namespace PelroRio.Services.MarketServices.DB {
     using SVCLib.Core.DB;
     using Microsoft.VisualBasic;
     using static Microsoft.VisualBasic.Strings;
-    using NDLib.Common;
 
     /// <summary>
     /// Data access for the RatesSwapPoints table: swap point codes, bid/ask points per currency
@@ -51,7 +50,7 @@ namespace PelroRio.Services.MarketServices.DB {
             {
                 // The accessor is created lazily on first use and then reused by later calls on
                 // the same instance.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             try
             {
@@ -85,11 +84,11 @@ namespace PelroRio.Services.MarketServices.DB {
                 parameters = new List<IDbDataParameter>();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 // The transaction is opened before the lookup, so the read and the write that
                 // follows are committed or rolled back together.
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 strSQLMain = "";
 
                 strSQLMain = "";
@@ -148,7 +147,7 @@ namespace PelroRio.Services.MarketServices.DB {
                     // ExecuteSQL returns false and does not throw.
                     if (blnProcessed == true)
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -210,7 +209,7 @@ namespace PelroRio.Services.MarketServices.DB {
                     // false when the insert threw, so that case rolls back and returns false.
                     if (blnProcessed == true)
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -234,7 +233,7 @@ namespace PelroRio.Services.MarketServices.DB {
             parameters = new List<IDbDataParameter>();
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             try
             {
@@ -283,7 +282,7 @@ namespace PelroRio.Services.MarketServices.DB {
             {
                 // A new accessor comes from MARKETDATA only when none exists yet. Otherwise
                 // whichever accessor an earlier call created is reused.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKETDATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             try
             {
@@ -331,7 +330,7 @@ namespace PelroRio.Services.MarketServices.DB {
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             try
             {
@@ -345,7 +344,7 @@ namespace PelroRio.Services.MarketServices.DB {
                 {
                     return true;
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (int i = 0; i <= I_RatesSwapPoint.Length - 1; i++)
                 {
                     sSQL = "";
@@ -404,7 +403,7 @@ namespace PelroRio.Services.MarketServices.DB {
                 }
                 if (blnInsertFailed)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -432,7 +431,7 @@ namespace PelroRio.Services.MarketServices.DB {
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {

@@ -29,7 +29,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (this.oConn == null) 
                 {
                     
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 
                 StrSQL = "Select RSV.Pair, RSV.SoftMaturity [Fixing_Code], RSV.Maturity [Fixing_days]\r\n";
@@ -74,7 +74,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 // The audit row is written first because it copies the live row by ID. After the
@@ -123,7 +123,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 string MaxseqId = null;
@@ -260,7 +260,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 string Sql = "";
 
@@ -293,7 +293,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATESMW);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 strSQL = "Select Id As Value, Code AS Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef WITH(NOLOCK)";
@@ -363,7 +363,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (this.oConn == null)
                 {
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 }
 
@@ -464,7 +464,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (this.oConn == null)
                 {
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 }
 
@@ -708,7 +708,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (this.oConn == null)
                 {
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 }
 
@@ -944,7 +944,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sSQLQuery = new StringBuilder();
                 sSQLQuery.Append("SELECT Exchange_name as Code ");
@@ -986,7 +986,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sSQLQuery = new StringBuilder();
                 sSQLQuery.Append("SELECT distinct code ");
@@ -1027,7 +1027,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 sSQLQuery = sSQLQuery.AppendLine("Select EVS_ID,EVS_AD_ID,EVS_Ticker,EVS_Soft_Maturity,EVS_Expiry_Days,EVS_Strike,EVS_Volatility_Ask,EVS_Volatility_Bid,EVS_Updated_At,EVS_Updated_By,EVS_Entity_ID,CreatedBy,CreatedAt");
@@ -1103,7 +1103,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 DataTable dt = new DataTable("Volatility");
                 int lngVol = I_Udt_Volatility.Length;
@@ -1257,7 +1257,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQLSELECT.Append("DELETE ");

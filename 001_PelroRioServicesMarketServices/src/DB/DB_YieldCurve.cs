@@ -37,7 +37,7 @@ namespace PelroRio.Services.MarketServices.DB
             // this instance.
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             try
             {
@@ -72,7 +72,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSQL = "";
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             try
             {
@@ -109,7 +109,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSQL = "";
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             try
             {
@@ -143,7 +143,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSQL = "";
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -195,7 +195,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSQL = "";
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -270,7 +270,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSQL = "";
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
 
             try
@@ -459,7 +459,7 @@ namespace PelroRio.Services.MarketServices.DB
                     else
                     {
                         // The value fetched here is never placed in the INSERT.
-                        string Id = DB_Com_Methods.GetNextValue(oConn, "RatesNDFRate", "ID");
+                        string Id = DB_Com_Methods.GetNextValue(oConn, "RatesNDFRate", "ID").ToString();
                         strSQL = "";
 
                         strSQL = " Insert into " + PELRORIO_DBN.Instance().RatesDBName + "..RatesYieldCurve WITH(ROWLOCK) ";
@@ -504,7 +504,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSQL = "";
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             }
             try
@@ -629,7 +629,7 @@ namespace PelroRio.Services.MarketServices.DB
             string strSQL = "";
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
             }
 
@@ -639,7 +639,7 @@ namespace PelroRio.Services.MarketServices.DB
                 Boolean blnUpdateStatus = false;
                 // Every exit from the try has to commit or roll back. An exception thrown after
                 // this point reaches the catch with the transaction still open.
-                oConn.BeginTransaction(OnErrorAction.Abort);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 
                 strSQL = "";
                 strSQL = strSQL + " SELECT *";
@@ -704,7 +704,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (blnUpdateStatus)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -733,7 +733,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                     if (this.oConn.ExecuteSQL(strSQL, dbParam))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -757,7 +757,7 @@ namespace PelroRio.Services.MarketServices.DB
             StringBuilder sbSQL = new StringBuilder("");
             if (oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_USER);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
 
             try
@@ -843,7 +843,7 @@ namespace PelroRio.Services.MarketServices.DB
                
                 if (oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_USER);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 string strMaxID = null;

@@ -31,7 +31,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Calling ToString on a null reference throws here. Callers must pass an empty
                 // string, not null, to get the default list.
@@ -87,13 +87,13 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@strYieldcurvetenorcodereference", strYieldcurvetenorcodereference.ToString(), DbType.String) };
                 strSQL = new StringBuilder();
                 // Both deletes run in one transaction. The work is committed only when both report
                 // success, and any other outcome rolls back.
-                oDBAccess.BeginTransaction(OnErrorAction.CloseConnection);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 /* Code for Deleting Existing Days  from RATES.RatesYieldCurve Table which are NOT in the 
                  COMMON..Common_Data Table*/
                 if (blnSoft_Maturity_MODE == true)
@@ -147,7 +147,7 @@ namespace PelroRio.Services.MarketServices.DB
                 }
                 if (blnStatus == true)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.CloseConnection, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -180,7 +180,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strSQL = new StringBuilder();
                 // This returns active FX currencies that have no row at all in RatesYieldCurve, in
@@ -215,7 +215,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT Data_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK)");
@@ -280,7 +280,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 strSQL = new StringBuilder();
                 // Only currencies that already have at least one curve row are listed, each once.
@@ -312,7 +312,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@strYieldcurvetenorcodereference", strYieldcurvetenorcodereference.ToString(), DbType.String) };
                 strSQL = new StringBuilder();
@@ -373,7 +373,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@I_strCcy", I_strCcy, DbType.String)
                                                        ,oDBAccess.GetINParameter("@I_Data_Value", I_Data_Value, DbType.String)
@@ -435,7 +435,7 @@ namespace PelroRio.Services.MarketServices.DB
                 }
                 if (strStatus == "true")
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.CloseConnection, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -467,7 +467,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@strYieldcurvetenorcodereference", strYieldcurvetenorcodereference.ToString(), DbType.String) };
                 strSQL = new StringBuilder();
@@ -536,7 +536,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@strYieldcurvetenorcodereference", strYieldcurvetenorcodereference.ToString(), DbType.String) };
                 strSQL = new StringBuilder();
@@ -621,7 +621,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strSQL = new StringBuilder();
                 // With multi-entity off, rates come from RatesYieldCurve. With it on, they come
@@ -729,7 +729,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strSQL = new StringBuilder();
                 if (blnMultiEntityFlag == false)//Use this when complete Entity factor is off
@@ -825,7 +825,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" select  CODE  from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef AD with(NOLOCK) LEFT OUTER JOIN ");
@@ -865,7 +865,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 strSQL = new StringBuilder();
                 // The next history ID is the current maximum plus one. A result of 0 becomes 1.
@@ -882,7 +882,7 @@ namespace PelroRio.Services.MarketServices.DB
                                                        ,oDBAccess.GetINParameter("@MoneyDate", currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss"), DbType.String)
                                                        ,oDBAccess.GetINParameter("@MMRH_ID", intMax.ToString(), DbType.Int32)
                                                      };
-                oDBAccess.BeginTransaction(OnErrorAction.CloseConnection);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().RatesDBName + "..MM_Rates_History " + DB_Com_Methods.WRLC() + " (");
                 strSQL.AppendLine(" MMRH_ID,MMRH_Currency,MMRH_Soft_Maturity,MMRH_Rate,MMRH_Time_Stamp)");
@@ -905,7 +905,7 @@ namespace PelroRio.Services.MarketServices.DB
                 }
                 if (blnStatus == true)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.CloseConnection, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -944,12 +944,12 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 strSQL = new StringBuilder();
                 // The lookup, the update or insert, and the audit write all run in this one
                 // transaction.
-                oDBAccess.BeginTransaction(OnErrorAction.CloseConnection);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.AppendLine(" SELECT *");
                 strSQL.AppendLine(" FROM ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().RatesDBName + "..RatesYieldCurve WITH(NOLOCK)");
@@ -1032,7 +1032,7 @@ namespace PelroRio.Services.MarketServices.DB
                     }
                     if (blnStatus == true)
                     {
-                        oDBAccess.CommitTransaction(OnErrorAction.CloseConnection, true);
+                        oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -1101,7 +1101,7 @@ namespace PelroRio.Services.MarketServices.DB
                         }
                         if (blnStatus == true)
                         {
-                            oDBAccess.CommitTransaction(OnErrorAction.CloseConnection, true);
+                            oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -1158,7 +1158,7 @@ namespace PelroRio.Services.MarketServices.DB
                         }
                         if (blnStatus == true)
                         {
-                            oDBAccess.CommitTransaction(OnErrorAction.CloseConnection, true);
+                            oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -1194,7 +1194,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // open transaction.
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 // Slot 1 is left null and filled only after insertUpdateFlag has been mapped to
                 // its stored one-letter form. The order of the array does not affect binding,
@@ -1310,7 +1310,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@strYieldcurvetenorcodereference", strYieldcurvetenorcodereference.ToString(), DbType.String) };
                 strSQL = new StringBuilder();
@@ -1377,7 +1377,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@g_EnableMultiEntity", g_EnableMultiEntity, DbType.String)
                                                         , oDBAccess.GetINParameter("@strCurrency", strCurrency, DbType.String)
@@ -1416,7 +1416,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@EntityID", EntityID, DbType.String) };
                 strSQL = new StringBuilder();
@@ -1453,13 +1453,13 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 // Each DTO becomes one row. Columns CCy, Tenor and Days are read by name and must
                 // exist on dtSaveDTO.
-                dtRates = modExtensions.ToDataTable<dtSaveDTO>(arrayobj);
+                dtRates = DataExtendedMethods.ToDataTable<dtSaveDTO>(arrayobj);
                 // All rows are written in one transaction, committed or rolled back together.
-                oDBAccess.BeginTransaction(OnErrorAction.CloseConnection);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 for (int i = 0; i < dtRates.Rows.Count; i++)
                 {
                     IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@CCy", dtRates.Rows[i]["CCy"].ToString(), DbType.String)
@@ -1526,7 +1526,7 @@ namespace PelroRio.Services.MarketServices.DB
                 }
                 if (blnStatus == true)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.CloseConnection, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1560,7 +1560,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { new SqlParameter("@AppUser", AppUser) };
                 return false;
@@ -1583,7 +1583,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT Data_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data with(Nolock)");
@@ -1642,7 +1642,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strSQL = new StringBuilder();
                 // COUNT returns a single row with the number of active FX codes, exposed as the
@@ -1676,7 +1676,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSI);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 IDbDataParameter[] arrMISCOMParams = { oDBAccess.GetINParameter("@strMaturitTOHistory", strMaturitTOHistory.ToString().Trim(), DbType.String)
                                                          ,oDBAccess.GetINParameter("@strCCyTOHistory", strCCyTOHistory.ToString().Trim(), DbType.String)

@@ -43,7 +43,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Parameters are built from the trimmed values, but the filter checks below test
                 // the untrimmed strings, so a value of only spaces adds its clause and then
                 // matches against an empty string.
@@ -124,7 +124,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT ID as Value ,Code as Code");
                 // Each AssetDef ID is renamed Value, to pair with Code for a value and code lookup
@@ -153,7 +153,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 // Only the template codes are read, under the name Code, and they serve as the
                 // purpose code list.
@@ -184,14 +184,14 @@ namespace PelroRio.Services.MarketServices.DB
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // I_Limit_Id may hold several IDs separated by commas; ParmsToList splits it into
                 // rows, so one call can delete many limits.
                 IDbDataParameter[] Prm = { oConn.GetINParameter("@I_Limit_Id", I_Limit_Id, DbType.String) };
                 SQL = new StringBuilder();
                 // The first StringBuilder is discarded when the next line creates another; only
                 // the second one holds the query.
-                oConn.BeginTransaction(OnErrorAction.Skip);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 SQL = new StringBuilder();
                 SQL.Append("DELETE ");
                 SQL.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Regulatory_Limits ");
@@ -199,7 +199,7 @@ namespace PelroRio.Services.MarketServices.DB
                 oConn.ExecuteSQL(SQL.ToString(), Prm);
                 // ExecuteSQL's result is not checked, so the method returns true even when no row
                 // matched.
-                oConn.CommitTransaction(OnErrorAction.Skip, true);
+                oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                 return true;
             }
             catch (Exception)
@@ -225,7 +225,7 @@ namespace PelroRio.Services.MarketServices.DB
             int Limit_ID = 0;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 // Both branches return, so only the first element is saved and any later ones are
                 // ignored. An empty array skips the loop and returns false. SQL is shared across
@@ -359,7 +359,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // gets a new accessor.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 Prm[0] = oConn.GetINParameter("@Agg_ID", Agg_ID, DbType.String);
                 SQLString.AppendLine("SELECT  Deal_Id,Customer_Id,Transaction_Date,Limit_Id,Limit_CCY,Convert(decimal(23,5),Limit_Amount) As Limit_Amount,Convert(decimal(23,5),Pre_Deal_Limit_Usage) As Pre_Deal_Limit_Usage,Convert(decimal(23,5),Pre_Deal_Limit_Available) As Pre_Deal_Limit_Available,Convert(decimal(23,5),Current_Deal_Limit_Usge) As Current_Deal_Limit_Usge, Convert(decimal(23,5),Post_Deal_Limit_Usge) AS Post_Deal_Limit_Usge,Convert(decimal(23,5),Post_Deal_Limit_Available) As Post_Deal_Limit_Available,Product,Bank_Direction,Limit_Type,UserId,Misc1,Misc2,Misc3,Misc4,Agg_Id,Trade_Type,Limit_Released,Limit_Released_By,Limit_Released_At,Orig_Deal_Limit_Usage,Initial_Notional_CCY1,Initial_Notional_CCY2,Deal_Event,Limit_Event");
@@ -404,7 +404,7 @@ namespace PelroRio.Services.MarketServices.DB
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("select * ");
                 if (blnIsLog == true)
                 {
@@ -443,7 +443,7 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 Prm[0] = oConn.GetINParameter("@Agg_ID", Agg_ID, DbType.String);
                 SQLString.AppendLine("SELECT  Deal_Id,Customer_Id,Transaction_Date,Limit_Id,Limit_CCY,Convert(decimal(23,5),Limit_Amount) As Limit_Amount,Convert(decimal(23,5),Pre_Deal_Limit_Usage) As Pre_Deal_Limit_Usage,Convert(decimal(23,5),Pre_Deal_Limit_Available) As Pre_Deal_Limit_Available,Convert(decimal(23,5),Current_Deal_Limit_Usge) As Current_Deal_Limit_Usge, Convert(decimal(23,5),Post_Deal_Limit_Usge) AS Post_Deal_Limit_Usge,Convert(decimal(23,5),Post_Deal_Limit_Available) As Post_Deal_Limit_Available,Product,Bank_Direction,Limit_Type,UserId,Misc1,Misc2,Misc3,Misc4,Agg_Id,Trade_Type,Limit_Released,Limit_Released_By,Limit_Released_At,Orig_Deal_Limit_Usage,Initial_Notional_CCY1,Initial_Notional_CCY2,Deal_Event,Limit_Event");
@@ -479,7 +479,7 @@ namespace PelroRio.Services.MarketServices.DB
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PUBCON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("select * ");
                 strSQL.Append(" from  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Regulatory_Consol_Type ").AppendLine(DB_Com_Methods.WNLC());
                 return oConn.GetDataTable(strSQL.ToString());

@@ -2,7 +2,6 @@ namespace PelroRio.Services.MarketServices.DataContract{
     using System.Runtime.Serialization;
     using System.ServiceModel;
     using System;
-    using PelroRio.NDLib.Common.V47;
     
     /// <summary>
     /// Every member below is IsRequired, so deserialization throws if any element is missing from
