@@ -316,7 +316,7 @@ namespace PelroRio.Services.MarketServices.DB
                         // list and values below leave DL_ID out so the database assigns it.
                         if (!oConn.IsIdentitySet("Date_LookUp", "DL_ID"))
                         {
-                            // The next value is requested through a separate PricingDB accessor,
+                            // The next value is requested through a separate common-database accessor,
                             // not through oConn, so it is not part of this row's transaction.
                             strNewDLId = DB_Com_Methods.GetNextValue(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName), "Date_LookUp", "DL_ID").ToString();
                             blnChkIdentitySet = false;
