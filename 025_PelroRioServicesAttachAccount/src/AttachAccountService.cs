@@ -48,7 +48,7 @@ namespace PelroRio.Services.AttachAccount
             {
                 // Wrapping here means no exception leaves the service unlogged; the original
                 // exception is kept inside the wrapper.
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -69,7 +69,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -86,7 +86,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -106,7 +106,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -127,7 +127,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -147,7 +147,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -163,7 +163,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -180,7 +180,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -196,7 +196,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -212,7 +212,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -228,7 +228,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -244,7 +244,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         #endregion
@@ -261,7 +261,7 @@ namespace PelroRio.Services.AttachAccount
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         #endregion Public Methods

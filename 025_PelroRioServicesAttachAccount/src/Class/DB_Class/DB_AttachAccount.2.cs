@@ -1,9 +1,7 @@
 using System;
-using PelroRio.SVCLib.Core.WCFLoging;
 using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Common;
 using System.ServiceModel;
 using PelroRio.Services.AttachAccount.Class.DataContract;
 
@@ -39,7 +37,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
                 // Every statement below, including the audit-trail inserts, runs through this
                 // single accessor.
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strSQL = new StringBuilder();
 

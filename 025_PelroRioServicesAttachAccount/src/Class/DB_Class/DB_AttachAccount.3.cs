@@ -52,7 +52,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TENANT);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 #region INTIALIZATION
 
@@ -506,7 +506,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TENANT);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 if (string.IsNullOrEmpty(I_Deal_Type))
                 {
                     I_Deal_Type = "D";

@@ -14,18 +14,6 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
     /// </summary>
     public partial class DB_AttachAccount
     {
-        /// <summary>
-        /// Doubles single quotes so a value can be placed inside a SQL string literal
-        /// </summary>
-        /// <param name="strValue"></param>
-        /// <returns></returns>
-        private static string EscapeSqlLiteral(string strValue)
-        {
-            // A null stays null, so callers that concatenate the result get empty text inside the
-            // quotes rather than an exception.
-            return strValue == null ? null : strValue.Replace("'", "''");
-        }
-
         #region "Check Collateral For ODPCI Link"
 
         /// <summary>
@@ -47,7 +35,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBD_User1);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // Only PCI and FD are supported. Any other type returns false without querying,
                 // and the ref table is left as it was.
                 switch (strCollateralType.Trim().ToUpper())
@@ -148,7 +136,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                 blnRetValue = false;
 
 
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBD_User1);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strSQL.AppendLine(@" Update ");
                 strSQL.AppendLine(@" ").Append(PELRORIO_DBN.Instance().DCDDBName).Append(@"..Overdraft_Collateral_Master ").Append(DB_Com_Methods.WRLC());
@@ -220,7 +208,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                 string strOldAndNew = null;
 
                 // *************** Input Data *********************
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBD_User1);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // *************** Input Data *********************
 
                 o_strSQLAudit = "";
@@ -346,7 +334,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CBD_User1);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strSQL = new StringBuilder();
 

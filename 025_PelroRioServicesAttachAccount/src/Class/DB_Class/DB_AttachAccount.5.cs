@@ -3,7 +3,6 @@ using System.Data;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.LC;
 using PelroRio.Services.AttachAccount.Class.DataContract;
 
 namespace PelroRio.Services.AttachAccount.Class.DB_Class

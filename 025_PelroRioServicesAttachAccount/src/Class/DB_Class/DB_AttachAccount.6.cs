@@ -15,7 +15,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             bool blnReturn = false;
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DcdMainDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 string P_AUDIT_SQL = "";
                 bool P_BLN_AUDIT_TRAIL = false;
 
@@ -167,7 +167,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             DataTable dtLinkNumber = new DataTable("DT");
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DcdMainDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("UPDATE ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..LatestLinkNumber ").Append(DB_Com_Methods.WRLC());
@@ -229,7 +229,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             try
             {
                 IDbDataParameter[] objParaCollection = new IDbDataParameter[3];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DcdMainDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 dt = new System.Data.DataTable("DUMMY");
 
@@ -401,7 +401,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             {
                 IDbDataParameter[] objParaCollection = new IDbDataParameter[3];
 
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DcdMainDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 DC_SSI_Data_With_Flags rdata = new DC_SSI_Data_With_Flags();
                 dt = new System.Data.DataTable("DUMMY");

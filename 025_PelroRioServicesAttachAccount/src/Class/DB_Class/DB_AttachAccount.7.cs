@@ -12,11 +12,6 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
     public partial class DB_AttachAccount
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public DC_SSI_Data_With_Flags Get_CcyCrAlt_Data(string strCustomerID, string mProductType, string SettlementType, string OptinType, string Ccypair, string strAllowIndividualSettlementInfoVerification,
            string strAllowDefaultSSIEditable, bool AllowPopup, bool CCYFound, bool DefFound)
         {
@@ -25,7 +20,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
                 IDbDataParameter[] objParamList = new IDbDataParameter[3];
 
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataSource.TRANSPORT_DB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataSource.DCDDBName);
 
                 strSQL = new StringBuilder();
                 dt = new DataTable("DUMMY");
@@ -229,7 +224,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
                 IDbDataParameter[] objParamList = new IDbDataParameter[3];
 
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataSource.TRANSPORT_DB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataSource.DCDDBName);
 
                 strSQL = new StringBuilder();
                 dt = new DataTable("DUMMY");

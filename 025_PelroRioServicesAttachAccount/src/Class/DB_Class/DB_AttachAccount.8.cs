@@ -25,7 +25,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
     public DC_SSI_Data_With_Flags Get_CcyCrAltOddInt_Data(string strCustomerID, string mProductType, string SettlementType, string OptinType, string Ccypair, string strAllowIndividualSettlementInfoVerification, string strAllowDefaultSSIEditable, bool AllowPopup, bool CCYFound, bool DefFound)
     {
         IDbDataParameter[] dbpara = new IDbDataParameter[3];
-        objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
         strSQL = new StringBuilder();
         dt = new DataTable("DUMMY");
         DC_SSI_Data_With_Flags objSSIDCFlags = new DC_SSI_Data_With_Flags();
@@ -64,7 +64,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
         DataTable dtttttttttt = new DataTable("DT");
         // Substring(0, 1) throws on an empty or all-blank strAllowDefaultSSIEditable, so the flag
         // must hold at least one visible character. A null flag also throws.
-        if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt").Rows.Count > 0 && strAllowDefaultSSIEditable.Trim().ToUpper().Substring(0, 1) == "N")
+        if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0 && strAllowDefaultSSIEditable.Trim().ToUpper().Substring(0, 1) == "N")
         {
             // An active default instruction exists and editing defaults is not allowed, so every
             // fallback lookup is skipped.
@@ -102,7 +102,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
             // Rows here mean the customer has at least one active receive instruction, so a
             // selection list is allowed.
-            if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt").Rows.Count > 0)
+            if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
             {
                 DefFound = true;
                 AllowPopup = true;
@@ -137,7 +137,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                 strSQL.AppendLine(" AND UPPER(SIDefault) = 'Y' ");
                 strSQL.AppendLine(" and StartDate <= GETDATE() and GETDATE() <= EndDate ");
                 strSQL.AppendLine(" AND ActivationFlag = '1'");
-                if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt").Rows.Count > 0)
+                if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
                 {
                     DefFound = true;
                 }
@@ -171,7 +171,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                     strSQL.AppendLine(" AND UPPER(SIDefault) = 'N' ");
                     strSQL.AppendLine(" and StartDate <= GETDATE() and GETDATE() <= EndDate ");
                     strSQL.AppendLine(" AND ActivationFlag = '1'");
-                    if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt").Rows.Count > 0)
+                    if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
                     {
                         AllowPopup = true;
                     }
@@ -208,7 +208,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             strSQL.AppendLine(" AND UPPER(Direction) IN ('RECEIVE', 'DEFAULT') ");
             strSQL.AppendLine(" and StartDate <= GETDATE() and GETDATE() <= EndDate ");
             strSQL.AppendLine(" AND ActivationFlag = '1'");
-            dt = objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt");
+            dt = objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset));
             // A single row returns nothing, because one candidate needs no selection list, so
             // objSSIDC stays unset. The list is filled only when there are two or more candidates.
             if (dt.Rows.Count > 1)
@@ -240,7 +240,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
       try
       {
         IDbDataParameter[] dbPara = new IDbDataParameter[2];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
         dt = new DataTable("dt");
         strSQL = new StringBuilder();
 

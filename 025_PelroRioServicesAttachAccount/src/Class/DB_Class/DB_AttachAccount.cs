@@ -1,9 +1,6 @@
 using PelroRio.Services.AttachAccount.Class.DataContract;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.LCM.DealChange;
-using PelroRio.SVCLib.Core.Loader;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.TXN.CommonValidation;
 using System;
 using System.Data;
 using System.Linq;
@@ -52,7 +49,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             try
             {
                 objPara = new IDbDataParameter[2];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dt = new System.Data.DataTable("dt");
                 // The deal number is sent as text but typed Int64, so the accessor converts it
                 // back to a number.
@@ -81,7 +78,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             try
             {
                 objPara = new IDbDataParameter[2];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dt = new System.Data.DataTable("dt");
                 objPara[0] = objCon.GetINParameter("@OptionId", I_strDealNo.ToString(), DbType.Int64);
                 dt = objCon.GetDataTableFromStProc("usp_Get_DealsProdType", objPara);
@@ -111,7 +108,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                 // The array size must equal the number of parameters filled below. An unfilled
                 // slot would be passed as null.
                 objPara = new IDbDataParameter[26];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 objPara[0] = objCon.GetINParameter("@lngDealNo", lngDealNo.ToString(), DbType.Int64);
                 objPara[1] = objCon.GetINParameter("@strACCType1", strACCType1, DbType.String);
                 objPara[2] = objCon.GetINParameter("@strACCNo1", strACCNo1, DbType.String);
@@ -157,7 +154,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             try
             {
                 objPara = new IDbDataParameter[6];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dt = new System.Data.DataTable("dt");
                 // The customer ID is sent as text but typed Int64, like the deal number in the
                 // other methods.
@@ -185,7 +182,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 dt = new System.Data.DataTable("DUMMY");
                 // Only single quotes are doubled, so the pattern stays inside its SQL literal
@@ -252,7 +249,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 dt = new System.Data.DataTable("DUMMY");
                 // This is a plain-text query, so every value added to it must be numeric or quoted
