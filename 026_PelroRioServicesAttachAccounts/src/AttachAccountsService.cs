@@ -7,7 +7,6 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Common;
 namespace PelroRio.Services.AttachAccounts
 {
 	/// <summary>
@@ -819,7 +818,7 @@ namespace PelroRio.Services.AttachAccounts
 			try
 			{
 				oLogger.WriteMethodBeginDebugSymbol();
-				return oDB.ValidateAccountNumber_DBS(I_strACNo, i_strACType, I_blnShowErrMsg);
+				return oDB.ValidateAccountNumber_ALNOVIA(I_strACNo, i_strACType, I_blnShowErrMsg);
 			}
 			catch (Exception ex)
 			{

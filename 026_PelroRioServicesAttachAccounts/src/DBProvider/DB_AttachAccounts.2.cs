@@ -10,7 +10,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
     {
         public string DB_Get_Main_Dealer_Book_Info(string strMainDealer)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] oINParam = new IDbDataParameter[2];
             DataTable dtTable = new DataTable();
             string sqlselect;
@@ -70,7 +70,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public string[] DB_Read_Country_Code()
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             string[] resultcode = new string[0];
             string sqlselect;
@@ -113,7 +113,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public DataTable DB_Read_Document_Type(string I_lngEntityId)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             IDbDataParameter[] oINParam = new IDbDataParameter[1];
             string sqlselect;
@@ -156,7 +156,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             IDbDataParameter[] oINParam = new IDbDataParameter[4];
             try
             {
-                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 oINParam[0] = oAccess.GetINParameter("@strDealNo", strDealNo, DbType.String);
                 oINParam[1] = oAccess.GetINParameter("@strCollateralType", strCollateralType, DbType.String);
@@ -181,7 +181,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public DataTable DB_Get_Default_SI_List(string i_lngCustomerID, string i_strProduct, string i_strDirection, string I_strCurrency, string i_strDefault, DC_AttachAccounts_Config configs)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._GTSPMS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             IDbDataParameter[] oINParam = new IDbDataParameter[10];
             string sqlselect;
@@ -285,7 +285,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public DataTable DB_Get_Default_SI(string i_lngCustomerID, string i_strProduct, string i_strDirection, string I_strCurrency, string i_strDefault, DC_AttachAccounts_Config configs)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._GTSPMS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             IDbDataParameter[] oINParam = new IDbDataParameter[3];
 
@@ -296,7 +296,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 // This replaces the accessor created at the declaration, so the query runs on the
                 // LCS accessor. SSIDefinition is not prefixed with a database name here, so it
                 // resolves in that connection's own database.
-                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 sqlselect.AppendLine("    SELECT Product, Direction, SIDefault [SIDefault],");
                 sqlselect.AppendLine("     SIRule [SI Rule], AccountType [AccountType], AccountNo [AccountNo], SICurrency [SICurrency], ");
@@ -372,7 +372,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public string[] DB_GetCustomerType(string strCustId)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             IDbDataParameter[] oINParam = new IDbDataParameter[1];
             string[] resultCurrency = new string[0];
@@ -416,7 +416,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public DataTable DB_Read_Common_Data(string i_strDataType, string I_lngEntityId)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             if (!oAccess.IsTableExists("")) return null;
             IDbDataParameter[] oINParam = new IDbDataParameter[2];
@@ -456,7 +456,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             IDbDataParameter[] oINParam = new IDbDataParameter[6];
             try
             {
-                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 string iudFlag, oldNewflag;
 
@@ -503,7 +503,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             string strsql_delete;
             try
             {
-                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // Only the 'ATTAC' lock on this deal that is held by this same user is removed.
                 // Locks held by other users or on other object codes stay in place.
                 strsql_delete = "Delete From " + PELRORIO_DBN.Instance().DCDDBName + "..LockStatus where ObjectCode = 'ATTAC' and LockStatus.ObjectId = @I_strDealNo and LockedBy = @I_User";
@@ -515,7 +515,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 // one record affected. Failure is rolled back and reported as none affected.
                 if (oAccess.ExecuteSQL(strsql_delete, oINParam))
                 {
-                    oAccess.CommitTransaction(OnErrorAction.Nothing, true);
+                    oAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                     return Database_Transaction_Response.One_Record_Effected;
                 }
                 else
@@ -543,7 +543,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         //Fetch all the Branch List
         public DataTable DB_GetAllBranch(string I_lngEntityId)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             IDbDataParameter[] oINParam = new IDbDataParameter[6];
             string strsql;
@@ -575,7 +575,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public DataTable DB_GetPledgeCDLFIndicator(string DealNo)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             IDbDataParameter[] oINParam = new IDbDataParameter[6];
             string strsql;
@@ -605,7 +605,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public DataTable DB_GetWalkinCustomerDetails(string DealNo)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             IDbDataParameter[] oINParam = new IDbDataParameter[6];
             string strsql;
@@ -635,7 +635,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
         public string DB_Get_Next_LinkNo(string strProductMode)
         {
-            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+            IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
             IDbDataParameter[] oINParam = new IDbDataParameter[6];
             string strsql, strsql1, sqlInsert, retvalue;
@@ -702,7 +702,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     }
                     // A single commit covers the increment together with the read, or together
                     // with the seed insert.
-                    oAccess.CommitTransaction(OnErrorAction.Nothing, true);
+                    oAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                 }
                 return retvalue;
             }
@@ -728,7 +728,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             string strsql;
             try
             {
-                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strsql = " Select deal_no,Instruction_Indicator from ";
                 strsql = strsql + " " + PELRORIO_DBN.Instance().CommonDBName + "..GTD_Traffic_Monitor GTM WITH(NOLOCK), " + PELRORIO_DBN.Instance().DCDDBName + "..Deals DDN WITH (NOLOCK)";
@@ -781,7 +781,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
             try
             {
-                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN._LCS_DB);
+                oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strsql = "";
                 strsql += " Update ";
                 strsql = strsql + " " + PELRORIO_DBN.Instance().DCDDBName + "..Overdraft_Collateral_Master with(rowlock) ";
@@ -801,7 +801,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 // pending.
                 if (oAccess.ExecuteSQL(strsql, oINParam))
                 {
-                    oAccess.CommitTransaction(OnErrorAction.Nothing, true);
+                    oAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                     return Database_Transaction_Response.One_Record_Effected;
                 }
                 else

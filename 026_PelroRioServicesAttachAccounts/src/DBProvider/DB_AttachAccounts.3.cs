@@ -33,7 +33,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             try
             {
 
-                oDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 Int32 intCounter = 0;
 
@@ -546,7 +546,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 String strOld_New_Flag = "";
                
 
-                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strSB = new StringBuilder();
 
@@ -661,7 +661,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             try
             {
 
-                IFINIQDBAccess oDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                IFINIQDBAccess oDBA = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 
                 StringBuilder strSB;
 

@@ -4,7 +4,6 @@ using System.Text;
 using PelroRio.Services.AttachAccounts.DataContract;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.XL;
 
 namespace PelroRio.Services.AttachAccounts.DBProvider
 {
@@ -54,8 +53,8 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 strDebitPreallocatedYN = "";
                 sbSQL = new StringBuilder();
                 sbSQLArchive = new StringBuilder();
-                xconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
-                xconn.BeginTransaction(OnErrorAction.RaiseException);
+                xconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
+                xconn.BeginTransaction(OnErrorAction.DoNothing);
 
                 #region "Delete Existing DealsAccounts"
                 for (intICtr = 0; intICtr < i_udt_SI_Delete_Capture.Length; intICtr++)
@@ -101,7 +100,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     {
                         StringBuilder sbEditSQL = new StringBuilder();
                         sbEditSQL = DB_Update_DealsSI_SQL(i_udt_SI_Save_Capture[intICtr].Deal_No, i_udt_SI_Save_Capture);
-                        if (!xconn.ExecuteSQL(sbEditSQL.ToString()))
+                        if (!xconn.ExecuteSQL(sbEditSQL.ToString(), DealsSI_Parameters(i_udt_SI_Save_Capture[intICtr].Deal_No, i_udt_SI_Save_Capture)))
                         {
                             xconn.RollBackTransaction(true);
                             enum_AttachAccounts = Database_Transaction_Response.dtrUnknownError;
@@ -112,7 +111,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     {
                         StringBuilder sbInstSQL = new StringBuilder();
                         sbInstSQL = DB_Insert_Into_DealsSI_SQL(i_udt_SI_Save_Capture[intICtr].Deal_No, i_udt_SI_Save_Capture);
-                        if (!xconn.ExecuteSQL(sbInstSQL.ToString()))
+                        if (!xconn.ExecuteSQL(sbInstSQL.ToString(), DealsSI_Parameters(i_udt_SI_Save_Capture[intICtr].Deal_No, i_udt_SI_Save_Capture)))
                         {
                             xconn.RollBackTransaction(true);
                             enum_AttachAccounts = Database_Transaction_Response.dtrUnknownError;
@@ -932,7 +931,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     }
                 }
 
-                xconn.CommitTransaction(OnErrorAction.RaiseException, true);
+                xconn.CommitTransaction(OnErrorAction.DoNothing, true);
                 enum_AttachAccounts = Database_Transaction_Response.dtrSuccessful;
                 return enum_AttachAccounts;
             }

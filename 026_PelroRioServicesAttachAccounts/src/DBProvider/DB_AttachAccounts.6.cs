@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common;
 #endregion
 
 #region Business Specific Reference
@@ -24,7 +23,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public ProcessStatus DB_Update_Processing_Status(Int64 I_Deal_Num, Processing_Status_Dates I_Udt_PS_Dates, String I_Deal_Type, String I_User)
         {
-            IFINIQDBAccess l_DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CSDB);
+            IFINIQDBAccess l_DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
             List<string> lstColumnNames;
             StringBuilder l_sb_Update_Value;
             StringBuilder l_sb_Update_SQL;
@@ -499,7 +498,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public Database_Transaction_Response DB_Insert_OD_Collateral_Master(Overdraft_Collateral_Master P_OD_Collateral_Master, string OPERATION, bool blnUseNewTransaction, string I_User, string machineIP)
         {
-            IFINIQDBAccess l_DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CSDB);
+            IFINIQDBAccess l_DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
             try
             {
                 StringBuilder l_sb_Insert_SQL = new StringBuilder();
@@ -509,7 +508,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 // caller passed.
                 blnUseNewTransaction = true;
                 if (blnUseNewTransaction)
-                { l_DBAccess.BeginTransaction(OnErrorAction.ThrowException); }
+                { l_DBAccess.BeginTransaction(OnErrorAction.DoNothing); }
 
                 // When blnSkip_Link_No is set, the caller's lngOCM_Link_No is kept. Otherwise a
                 // new link number is fetched and overwrites it on the passed object, so the caller
@@ -616,7 +615,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 if (blnAuditSQL)
                 {
                     if (blnUseNewTransaction)
-                    { l_DBAccess.CommitTransaction(OnErrorAction.ThrowException, true); }
+                    { l_DBAccess.CommitTransaction(OnErrorAction.DoNothing, true); }
 
                     return Database_Transaction_Response.RES_OK;
                 }
@@ -649,7 +648,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
             try
             {
-                l_DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CSDB);
+                l_DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
                 StringBuilder l_sb_SQL = new StringBuilder();
 
 

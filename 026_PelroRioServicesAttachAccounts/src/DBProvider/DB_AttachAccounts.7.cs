@@ -21,7 +21,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
             try
             {
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sbSQLStmt = new StringBuilder();
                 StringBuilder sbAudittrailSQLStmt = new StringBuilder();
                 string sDCDDBName = "";
@@ -31,7 +31,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 // place.
                 if (blnUseTransaction)
                 {
-                    oFINIQDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                    oFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 }
                 // The loop starts at index 1, so element 0 of i_udt_SI_Save_Capture is never
                 // saved. Entries whose Flag is neither inserted nor edited build no row statement
@@ -260,7 +260,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 {
                     // The commit happens only after every entry has succeeded. Any failure above
                     // returns before reaching it.
-                    oFINIQDBAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                    oFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 return Database_Transaction_Response.TR_SUCCESSFUL;
 
@@ -286,7 +286,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
             try
             {
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string strSQL = "";
 
@@ -331,7 +331,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             try
             {
                 IFINIQDBAccess oFINIQDBAccess = null;
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL = "";
                 strSQL = "SELECT *";
                 strSQL += " FROM ";
@@ -364,7 +364,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             try
             {
                 IFINIQDBAccess oFINIQDBAccess = null;
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MAIN);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL = "";
                 strSQL = "SELECT *";
                 strSQL += " FROM ";
@@ -392,7 +392,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
             try
             {
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEF);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 DataTable dtr = new DataTable("ds");
                 strSQL = "";
                 strSQL = strSQL + " SELECT  DecimalRate as Code FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "" + "..AssetDef with(NOLOCK)";
@@ -491,13 +491,13 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         {
             // The accessor is fetched here and then fetched again inside the try, which replaces
             // this first instance.
-            IFINIQDBAccess oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAUTOMATION);
+            IFINIQDBAccess oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             DataTable dt_MetalPairDetails = new DataTable();
             IDbDataParameter[] InParam;
 
             try
             {
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAUTOMATION);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // The array has 10 slots, but only the first two are filled.
                 InParam = new IDbDataParameter[10];										//Input parameters

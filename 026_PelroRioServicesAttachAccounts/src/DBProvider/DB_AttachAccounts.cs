@@ -71,7 +71,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                         
             try
             {
-                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 strSQL = "SELECT LockedBy, ID FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..LockStatus LS" + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC();
                 // The table name is followed directly by the WNLC() text, so this clause starts
@@ -125,7 +125,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             DataRow[] Row;
             try
             {
-                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganDefinitionSQL);
+                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 //convert string to date (to remove time from DateTime value)
                 DateTime LocalBusinessDate = System.DateTime.ParseExact(DateToCheck, "dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 // From here on DateToCheck holds DateTime.ToString() text in the current culture,
@@ -214,7 +214,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
             try
             {
-                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 strSQL = "SELECT Misc1";
                 strSQL = strSQL + " FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Login_Misc" + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC();
@@ -256,7 +256,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public DataTable DB_GetDealDetails(string DealNo, PelroRio.Services.AttachAccounts.DataContract.DC_AttachAccounts_Config configs)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganTransactionSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
             DataTable oDataTable = new DataTable();
             IDbDataParameter[] oPrm = new IDbDataParameter[15];
 
@@ -264,7 +264,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             {
                 // The accessor created at declaration is replaced here, so the procedure runs
                 // against the HoganCommonSQL accessor.
-                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 oPrm[0] = oDatabase.GetINParameter("@DealNo", DealNo, DbType.String);
                 oPrm[1] = oDatabase.GetINParameter("@Config_SaveDCFSIFromATTACC", configs.SaveDCFSIFromATTACC, DbType.String);
@@ -306,14 +306,14 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public Database_Transaction_Response DB_LockDeals(string DealNo, string LoginID, string MachineIP)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganTransactionSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
             DataTable oDataTable = new DataTable();
             IDbDataParameter[] oPrm = new IDbDataParameter[1];
             string strSQL;
 
             try
             {
-                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 strSQL = "SELECT ID, LockedBy FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..LockStatus LS WITH (NOLOCK)";
                 strSQL += " WHERE LS.ObjectId = @DealNo AND LS.ObjectCode = 'ATTAC'";
@@ -339,7 +339,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                             // Success is only reported after the commit, and a failed update is
                             // rolled back. The lock row is therefore either fully refreshed or
                             // left untouched.
-                            oDatabase.CommitTransaction(OnErrorAction.makeError, true);
+                            oDatabase.CommitTransaction(OnErrorAction.DoNothing, true);
                             return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Success;
                         }
                         else
@@ -399,7 +399,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
                     if (oDatabase.ExecuteSQL(strSQL, oPrm))
                     {
-                        oDatabase.CommitTransaction(OnErrorAction.makeError, true);
+                        oDatabase.CommitTransaction(OnErrorAction.DoNothing, true);
                         return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Success;
                     }
                     else
@@ -435,7 +435,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public string[] DB_Check_Deal_Access(string DealNo, string LoginId, string DealEntityId)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             IDbDataParameter[] oPrm = new IDbDataParameter[2];
             string strSQL = "";
@@ -516,7 +516,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public PelroRio.SVCLib.Core.DB.Database_Transaction_Response DB_CheckDealLock(string DealNo, string LoginId)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             IDbDataParameter[] oPrm = new IDbDataParameter[2];
             string strSQL = "";
@@ -579,14 +579,14 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public DataTable DB_GetDealsAccountsDetails(string DealNo)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganTransactionSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
             DataTable oDataTable = new DataTable();
             IDbDataParameter[] oPrm = new IDbDataParameter[1];
             string strSQL = "";
 
             try
             {
-                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+                oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 strSQL = "SELECT [Deal_No],[Data_Type],[Action_No],[Action_Code],[AC_Type],[AC_No],[FD_No],[Entry_Ccy]";
                 strSQL += ",[Entry_Amount],[Updated_By],[Updated_At],[Checked_By],[Checked_At],[EarMarked_By],[Earmarked_At]";
@@ -624,7 +624,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public string[] DB_GetCurrency()
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             DataTable oDataTable = new DataTable();
 
@@ -673,7 +673,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public string DB_GetBarrier_type(string shortBarrierType)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             DataTable oDataTable = new DataTable();
 
@@ -732,7 +732,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public string[] DB_Get_Entity_Swift_Code(string strCcyCode)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             DataTable oDataTable = new DataTable();
             IDbDataParameter[] oPrm = new IDbDataParameter[1];
@@ -816,7 +816,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         /// </summary>
         public string DB_Check_Deal_For_Hogan_Export(string strDealNo)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.HoganCommonSQL);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDatabase = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             IDbDataParameter[] oPrm = new IDbDataParameter[2];
             DataTable oDataTable = new DataTable();
