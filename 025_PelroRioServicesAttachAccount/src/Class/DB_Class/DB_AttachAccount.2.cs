@@ -500,9 +500,11 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                                     objDC_Overdraft_Collateral_Master_New.blnSkip_Link_No = true;
 
                                     // Link With PCI.
-                                    DB_Insert_OD_Collateral_Master(objDC_Overdraft_Collateral_Master_New,
-                                        DB_AttachAccount.OD_AC_OPERATION_LINK, objDC.g_AP_User, false, false);
-                                    return false;
+                                    if (DB_Insert_OD_Collateral_Master(objDC_Overdraft_Collateral_Master_New,
+                                        DB_AttachAccount.OD_AC_OPERATION_LINK, objDC.g_AP_User, false, false) == false)
+                                    {
+                                        return false;
+                                    }
                                 }
                                 else
                                 {
@@ -571,9 +573,11 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                             // above, which sets blnSkip_Link_No to true.
                             objDC_Overdraft_Collateral_Master1.blnSkip_Link_No = false;
 
-                            DB_Insert_OD_Collateral_Master(objDC_Overdraft_Collateral_Master1,
-                                DB_AttachAccount.OD_AC_OPERATION_LINK, objDC.g_AP_User, false, false);
-                            return false;
+                            if (DB_Insert_OD_Collateral_Master(objDC_Overdraft_Collateral_Master1,
+                                DB_AttachAccount.OD_AC_OPERATION_LINK, objDC.g_AP_User, false, false) == false)
+                            {
+                                return false;
+                            }
                         }
                         else
                         {
@@ -605,7 +609,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                     }
                 }
 
-
+                retVal = true;
             }
             catch (Exception)
             {

@@ -19,8 +19,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
     /// <summary>
     /// Settles the receiving-side instructions in up to four lookups, stopping at the first that
-    /// finds rows. The flag parameters are value copies, so changes made here never reach the
-    /// caller, and the returned object carries only objSSIDC.
+    /// finds rows. The flags it finds are returned in the result, beside objSSIDC.
     /// </summary>
     public DC_SSI_Data_With_Flags Get_CcyCrAltOddInt_Data(string strCustomerID, string mProductType, string SettlementType, string OptinType, string Ccypair, string strAllowIndividualSettlementInfoVerification, string strAllowDefaultSSIEditable, bool AllowPopup, bool CCYFound, bool DefFound)
     {
@@ -68,7 +67,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
         {
             // An active default instruction exists and editing defaults is not allowed, so every
             // fallback lookup is skipped.
-            CCYFound = true;
+            objSSIDCFlags.CCYFound = true;
         }
         else
         {
@@ -104,8 +103,8 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             // selection list is allowed.
             if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
             {
-                DefFound = true;
-                AllowPopup = true;
+                objSSIDCFlags.DefFound = true;
+                objSSIDCFlags.AllowPopup = true;
             }
             else
             {
@@ -139,7 +138,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                 strSQL.AppendLine(" AND ActivationFlag = '1'");
                 if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
                 {
-                    DefFound = true;
+                    objSSIDCFlags.DefFound = true;
                 }
                 else
                 {
@@ -173,7 +172,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                     strSQL.AppendLine(" AND ActivationFlag = '1'");
                     if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
                     {
-                        AllowPopup = true;
+                        objSSIDCFlags.AllowPopup = true;
                     }
                 }
             }
@@ -181,7 +180,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
         // Reached through the second or fourth lookup. The currency filter is widened to the left
         // asset plus 'DEFAULT', and both default and non-default rows are included.
-        if (AllowPopup)
+        if (objSSIDCFlags.AllowPopup)
         {
             strSQL = new StringBuilder();
             strSQL.AppendLine("SELECT InstructionID, Product, Direction, SIDefault, ");
