@@ -418,7 +418,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
         {
             IFINIQDBAccess oAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtTable = new DataTable();
-            if (!oAccess.IsTableExists("")) return null;
+            if (!oAccess.IsTableExists("Common_Data")) return null;
             IDbDataParameter[] oINParam = new IDbDataParameter[2];
             string sqlselect;
             try
@@ -670,14 +670,11 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     oINParam[0] = oAccess.GetINParameter("@strProductMode", strProductMode.Trim().ToUpper(), DbType.String);
                     dtTable = oAccess.GetDataTable(strsql1, oINParam);
 
-                    // The first number for a new link type is created only when the read returns
-                    // no table at all. The row is seeded at 1 and "1" is returned.
-                    if (dtTable != null)
+                    // The first number for a new link type is created when the read finds no row
+                    // for it. The row is seeded at 1 and "1" is returned.
+                    if (dtTable != null && dtTable.Rows.Count > 0)
                     {
-                        if (dtTable.Rows.Count > 0)
-                        {
-                            retvalue = dtTable.Rows[0]["LinkNumber"].ToString();
-                        }
+                        retvalue = dtTable.Rows[0]["LinkNumber"].ToString();
                     }
                     else
                     {
