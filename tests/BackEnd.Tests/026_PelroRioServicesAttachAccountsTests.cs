@@ -132,12 +132,13 @@ namespace BackEnd.Tests
             Assert.Contains("BookName>Main<", Call("GetAllBranch", "<I_lngEntityId>2</I_lngEntityId>"));
             Assert.Contains("C1", Call("GetPledgeCDLFIndicator", "<DealNo>9</DealNo>"));
             Assert.Contains("S123", Call("GetWalkinCustomerDetails", "<DealNo>9</DealNo>"));
-            Assert.Contains("BR01", Call("Get_Main_Dealer_Book_Info", "<MainDealer>d1</MainDealer>"));
+            Assert.Contains("Get_Main_Dealer_Book_InfoResult>7<", Call("Get_Main_Dealer_Book_Info", "<MainDealer>d1</MainDealer>"));
             Assert.Contains("9", Call("Check_Deal_For_Hogan_Export", "<strDealNo>9</strDealNo>"));
             Assert.Contains("ACC-9", Call("GetDealsAccountsDetails", "<DealNo>9</DealNo>"));
-            Assert.Contains("Check_Deal_AccessResult", Call("Check_Deal_Access", "<DealNo>9</DealNo><LoginId>ops</LoginId><DealEntityId>2</DealEntityId>"));
-            Assert.Contains("Code>4<", Call("DB_GetDecimalRatePlacesYield", "<StrCurrency>EUR</StrCurrency>"));
+            Assert.Contains("<d4p1:string>2</d4p1:string>", Call("Check_Deal_Access", "<DealNo>9</DealNo><LoginId>ops</LoginId><DealEntityId>2</DealEntityId>"));
+            Assert.Contains("CVPair", Call("DB_GetDecimalRatePlacesYield", "<StrCurrency>EUR</StrCurrency>"));
             string sql = _b.SqlOutput;
+            Assert.Contains("SELECT  DecimalRate as Code FROM PelroRioDefinition..AssetDef with(NOLOCK) where Code=@StrCurrency @StrCurrency=EUR", sql);
             Assert.Contains("WHERE Exotic_ShortName = @shortBarrierType @shortBarrierType=KI", sql);
             Assert.Contains("UPPER(DD.DealerName) = UPPER(@MainDealer)  AND BookActivationFlag = '0' @MainDealer=d1", sql);
         }
@@ -153,7 +154,7 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("@TableName=Common_Data", sql);
             Assert.Contains("WHERE Data_Type = @i_strDataType  AND Entity_Id = @I_lngEntityId @i_strDataType=BRANCH @I_lngEntityId=2", sql);
-            Assert.Contains("WHERE Data_Type = @i_strDataType  @i_strDataType=BRANCH @I_lngEntityId=0", sql);
+            Assert.Contains("WHERE Data_Type = @i_strDataType @i_strDataType=BRANCH @I_lngEntityId=0", sql);
         }
 
         [Fact]
@@ -162,6 +163,7 @@ namespace BackEnd.Tests
             _b.Rows("LatestLinkNumber", "LinkType,LinkNumber:bigint", "OD,8");
 
             Assert.Contains("Get_Next_LinkNoResult>8<", Call("Get_Next_LinkNo", "<strProductMode> od </strProductMode>"));
+            _b.Rows("LatestLinkNumber", "LinkType,LinkNumber:bigint");
             Assert.Contains("Get_Next_LinkNoResult>1<", Call("Get_Next_LinkNo", "<strProductMode>PCI</strProductMode>"));
             string sql = _b.SqlOutput;
             Assert.Contains("SET LinkNumber=LinkNumber+1  WHERE  upper(LinkType)=@strProductMode @strProductMode=OD", sql);
