@@ -1,9 +1,7 @@
 using System;
-using PelroRio.SVCLib.Core.WCFLoging;
 using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Common;
 using System.ServiceModel;
 using PelroRio.Services.AttachAccount.Class.DataContract;
 
@@ -39,7 +37,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
                 // Every statement below, including the audit-trail inserts, runs through this
                 // single accessor.
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strSQL = new StringBuilder();
 
@@ -502,9 +500,11 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                                     objDC_Overdraft_Collateral_Master_New.blnSkip_Link_No = true;
 
                                     // Link With PCI.
-                                    DB_Insert_OD_Collateral_Master(objDC_Overdraft_Collateral_Master_New,
-                                        DB_AttachAccount.OD_AC_OPERATION_LINK, objDC.g_AP_User, false, false);
-                                    return false;
+                                    if (DB_Insert_OD_Collateral_Master(objDC_Overdraft_Collateral_Master_New,
+                                        DB_AttachAccount.OD_AC_OPERATION_LINK, objDC.g_AP_User, false, false) == false)
+                                    {
+                                        return false;
+                                    }
                                 }
                                 else
                                 {
@@ -573,9 +573,11 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                             // above, which sets blnSkip_Link_No to true.
                             objDC_Overdraft_Collateral_Master1.blnSkip_Link_No = false;
 
-                            DB_Insert_OD_Collateral_Master(objDC_Overdraft_Collateral_Master1,
-                                DB_AttachAccount.OD_AC_OPERATION_LINK, objDC.g_AP_User, false, false);
-                            return false;
+                            if (DB_Insert_OD_Collateral_Master(objDC_Overdraft_Collateral_Master1,
+                                DB_AttachAccount.OD_AC_OPERATION_LINK, objDC.g_AP_User, false, false) == false)
+                            {
+                                return false;
+                            }
                         }
                         else
                         {
@@ -607,7 +609,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                     }
                 }
 
-
+                retVal = true;
             }
             catch (Exception)
             {

@@ -19,13 +19,12 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
     /// <summary>
     /// Settles the receiving-side instructions in up to four lookups, stopping at the first that
-    /// finds rows. The flag parameters are value copies, so changes made here never reach the
-    /// caller, and the returned object carries only objSSIDC.
+    /// finds rows. The flags it finds are returned in the result, beside objSSIDC.
     /// </summary>
     public DC_SSI_Data_With_Flags Get_CcyCrAltOddInt_Data(string strCustomerID, string mProductType, string SettlementType, string OptinType, string Ccypair, string strAllowIndividualSettlementInfoVerification, string strAllowDefaultSSIEditable, bool AllowPopup, bool CCYFound, bool DefFound)
     {
         IDbDataParameter[] dbpara = new IDbDataParameter[3];
-        objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
         strSQL = new StringBuilder();
         dt = new DataTable("DUMMY");
         DC_SSI_Data_With_Flags objSSIDCFlags = new DC_SSI_Data_With_Flags();
@@ -64,11 +63,11 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
         DataTable dtttttttttt = new DataTable("DT");
         // Substring(0, 1) throws on an empty or all-blank strAllowDefaultSSIEditable, so the flag
         // must hold at least one visible character. A null flag also throws.
-        if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt").Rows.Count > 0 && strAllowDefaultSSIEditable.Trim().ToUpper().Substring(0, 1) == "N")
+        if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0 && strAllowDefaultSSIEditable.Trim().ToUpper().Substring(0, 1) == "N")
         {
             // An active default instruction exists and editing defaults is not allowed, so every
             // fallback lookup is skipped.
-            CCYFound = true;
+            objSSIDCFlags.CCYFound = true;
         }
         else
         {
@@ -102,10 +101,10 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
             // Rows here mean the customer has at least one active receive instruction, so a
             // selection list is allowed.
-            if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt").Rows.Count > 0)
+            if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
             {
-                DefFound = true;
-                AllowPopup = true;
+                objSSIDCFlags.DefFound = true;
+                objSSIDCFlags.AllowPopup = true;
             }
             else
             {
@@ -137,9 +136,9 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                 strSQL.AppendLine(" AND UPPER(SIDefault) = 'Y' ");
                 strSQL.AppendLine(" and StartDate <= GETDATE() and GETDATE() <= EndDate ");
                 strSQL.AppendLine(" AND ActivationFlag = '1'");
-                if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt").Rows.Count > 0)
+                if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
                 {
-                    DefFound = true;
+                    objSSIDCFlags.DefFound = true;
                 }
                 else
                 {
@@ -171,9 +170,9 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                     strSQL.AppendLine(" AND UPPER(SIDefault) = 'N' ");
                     strSQL.AppendLine(" and StartDate <= GETDATE() and GETDATE() <= EndDate ");
                     strSQL.AppendLine(" AND ActivationFlag = '1'");
-                    if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt").Rows.Count > 0)
+                    if (objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset)).Rows.Count > 0)
                     {
-                        AllowPopup = true;
+                        objSSIDCFlags.AllowPopup = true;
                     }
                 }
             }
@@ -181,7 +180,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
         // Reached through the second or fourth lookup. The currency filter is widened to the left
         // asset plus 'DEFAULT', and both default and non-default rows are included.
-        if (AllowPopup)
+        if (objSSIDCFlags.AllowPopup)
         {
             strSQL = new StringBuilder();
             strSQL.AppendLine("SELECT InstructionID, Product, Direction, SIDefault, ");
@@ -208,7 +207,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
             strSQL.AppendLine(" AND UPPER(Direction) IN ('RECEIVE', 'DEFAULT') ");
             strSQL.AppendLine(" and StartDate <= GETDATE() and GETDATE() <= EndDate ");
             strSQL.AppendLine(" AND ActivationFlag = '1'");
-            dt = objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset), "dt");
+            dt = objCon.GetDataTable(strSQL.ToString(), GetSSIParameters(strCustomerID, strLeftAsset));
             // A single row returns nothing, because one candidate needs no selection list, so
             // objSSIDC stays unset. The list is filled only when there are two or more candidates.
             if (dt.Rows.Count > 1)
@@ -240,7 +239,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
       try
       {
         IDbDataParameter[] dbPara = new IDbDataParameter[2];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
         dt = new DataTable("dt");
         strSQL = new StringBuilder();
 
