@@ -12,7 +12,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             DataTable objDT;
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_DATA);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objDT = new DataTable();
                 IDbDataParameter[] objParam = new IDbDataParameter[1];
                 sSQL = " SELECT DATA_VALUE AS [Report_Name] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..COMMON_DATA ";

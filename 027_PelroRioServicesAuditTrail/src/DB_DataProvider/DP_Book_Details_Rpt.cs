@@ -26,7 +26,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             {
 
 
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AuditTrail);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (I_strLogin.ToUpper() == "ALL" || I_strLogin.Trim() == "" || string.IsNullOrEmpty(I_strLogin.ToString()))
                 {

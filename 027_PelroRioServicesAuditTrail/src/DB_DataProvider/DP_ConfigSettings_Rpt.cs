@@ -25,7 +25,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             try
             {
 
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AuditTrail);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (I_strLogin.ToUpper() == "ALL" || I_strLogin.Trim() == "")
                 {

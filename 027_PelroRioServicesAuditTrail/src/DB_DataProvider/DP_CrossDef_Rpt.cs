@@ -18,7 +18,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 			DataTable objDT = new DataTable();
 			try
 			{
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_DATA);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string sLoginFilter, sFilter;
                 if (I_strLogin.ToUpper() == "ALL" || I_strLogin.Trim() == "" || string.IsNullOrEmpty(I_strLogin.ToString()))

@@ -30,7 +30,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AuditTrail);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dtbMain = new DataTable();
 

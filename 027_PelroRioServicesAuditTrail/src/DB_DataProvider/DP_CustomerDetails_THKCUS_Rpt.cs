@@ -36,7 +36,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDetails);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 // The update branch is used when either the old or the new side of updates is
                 // requested. The two flags are not told apart further.

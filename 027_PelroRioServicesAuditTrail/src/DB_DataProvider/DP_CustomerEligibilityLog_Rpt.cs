@@ -23,7 +23,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_DATA);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objDT = new DataTable();
 
                 if (I_strLogin.ToUpper() == "ALL" | I_strLogin.Trim() == "")

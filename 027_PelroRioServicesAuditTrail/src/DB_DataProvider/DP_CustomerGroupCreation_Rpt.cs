@@ -26,7 +26,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             string strLoginFilterClause = null;
             try
             {
-                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtCustomerGroupCreation = new DataTable();
                 // Compared case-insensitively, so "all", "All" and "ALL" all skip the login
                 // filter. A null login throws here and is rewrapped by the catch below.

@@ -33,7 +33,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             try
             {
 
-                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The join direction depends on which side must survive. Only "update old" uses a
                 // right outer join, which keeps old rows that have no new row. Every other case is

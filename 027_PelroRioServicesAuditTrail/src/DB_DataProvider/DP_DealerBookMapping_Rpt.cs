@@ -24,7 +24,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             string strLoginFilterClause = null;
             try
             {
-                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtCustomerGroupCreation = new DataTable();
                 if (I_strLogin.ToUpper() == "ALL" || I_strLogin.Trim() == "")
                 {

@@ -17,7 +17,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             DataTable objDT = new DataTable();
             try
             {
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_DATA);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (I_strLogin.ToUpper() == "ALL" || I_strLogin.Trim() == "" || string.IsNullOrEmpty(I_strLogin.ToString()))
                 {

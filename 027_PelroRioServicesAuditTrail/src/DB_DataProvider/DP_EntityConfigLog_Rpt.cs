@@ -28,7 +28,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             DataTable dtEntityConfigLog_Rpt = new DataTable();
             try
             {
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // This uses ToString() instead of Trim(), so a login made only of spaces is
                 // treated as a real login and not as "all".

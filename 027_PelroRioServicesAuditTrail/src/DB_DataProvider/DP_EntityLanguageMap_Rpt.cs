@@ -18,7 +18,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             string sSQL1 = string.Empty; string sSQL2 = string.Empty; string sSQL3 = string.Empty;
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.STATIC_DATA);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable objDT = new DataTable();
 
                 if (I_strLogin == "All" || I_strLogin.Trim() == "")

@@ -33,7 +33,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             try
             {
                 //Standard Initialization
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //Set the Action clause
                 strActionClause = " AND REPLACE(Main.IUDType,' ','') + REPLACE(Main.Old_New_Flag,' ','') in  (' ' ";

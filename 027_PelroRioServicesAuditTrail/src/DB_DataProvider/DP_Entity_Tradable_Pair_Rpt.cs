@@ -29,7 +29,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             DataTable dtEntityTradablePair = new DataTable();
             try
             {
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // This "All" test is case-sensitive, so "ALL" or "all" becomes a real login
                 // filter. The non-short-circuit | still calls Trim, which throws on a null login.

@@ -30,7 +30,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
             try
             {
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The "All" check is case-sensitive. Any other case is treated as a specific
                 // login.

@@ -29,7 +29,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             try
             {
                 //Standard Init
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Only the exact string "All" clears the filter. A blank or null login yields a
                 // filter on AuditActionBy = ''.

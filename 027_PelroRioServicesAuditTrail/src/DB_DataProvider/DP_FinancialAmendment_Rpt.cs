@@ -20,7 +20,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AUDTRL);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dbFinanicalAmendment = new DataTable();
 
                 //set LoginFilter clause

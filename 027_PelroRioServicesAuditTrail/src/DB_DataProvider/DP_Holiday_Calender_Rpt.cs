@@ -27,7 +27,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             try
             {
                 DataTable objDt = new DataTable();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 if (I_strLogin.ToUpper() == "ALL" || I_strLogin.Trim() == "")
                 {

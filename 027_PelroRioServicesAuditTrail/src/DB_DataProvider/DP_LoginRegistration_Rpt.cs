@@ -27,7 +27,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 DataTable objDt = new DataTable();
                 if (I_strLogin.ToUpper() == "All".ToUpper())
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
 {
     /// <summary>
@@ -23,7 +22,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             LoginFilterClause = "";
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // "ALL" in any letter case, or a blank login, leaves the login filter empty so
                 // changes by every user are returned.
                 if (I_strLogin.ToUpper() == "ALL" || I_strLogin.Trim() == "")

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
 
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
 {
@@ -23,7 +22,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
         {
             string strFilterClause = null;
             string LoginFilterClause = null;
-            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM);
+            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 DataTable dtData_Audit = new DataTable();

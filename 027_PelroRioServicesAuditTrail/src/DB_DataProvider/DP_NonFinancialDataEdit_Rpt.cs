@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
-using PelroRio.SVCLib.Core.Log;
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
 {
     /// <summary>
@@ -34,7 +32,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             C_SqlJoin = string.Empty;
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtData_Audit = new DataTable();
 
                 // The non-short-circuit | evaluates both sides, so a null login throws before

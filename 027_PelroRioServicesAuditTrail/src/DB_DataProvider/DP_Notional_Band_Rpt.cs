@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
 {
     /// <summary>
@@ -23,7 +22,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             try
             {
                 DataTable dtData_Audit = new DataTable();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The match is case-sensitive: only "All" exactly skips the login filter. "ALL"
                 // and blanks become filter values.
                 if (I_strLogin == "All")

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
-using PelroRio.SVCLib.Core.Log;
 using System.Text;
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
 {
@@ -25,7 +23,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             DataTable dtData_Audit = new DataTable();
             try
             {
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Colending);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The list opens with ' ' and each flag adds its own leading comma, so no trailing
                 // entry is needed. Update old only gives (' ' ,'UO').
                 strFilterClause = " AND REPLACE(main.IUDType,' ','') + REPLACE(main.Old_New_Flag,' ','') in  (' ' ";

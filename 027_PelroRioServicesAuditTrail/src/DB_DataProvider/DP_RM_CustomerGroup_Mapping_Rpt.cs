@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
-using PelroRio.SVCLib.Core.Log;
 
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
 {
@@ -40,7 +38,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             DataTable dtData_MainRslt = new DataTable();
 
 
-            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM);
+            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             // "ALL" in any letter case, or a blank login, returns every user's changes.
             if (I_strLogin.ToUpper() == "ALL" || I_strLogin.Trim() == "")
             {

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
-using PelroRio.SVCLib.Core.Log;
 
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
 {
@@ -22,7 +20,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
         {
             string strFilterClause = null;
             string strLoginFilterClause = null;
-            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM);
+            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Pa_Array = new IDbDataParameter[6];
             try
             {

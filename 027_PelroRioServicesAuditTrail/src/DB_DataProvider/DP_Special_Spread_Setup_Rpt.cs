@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
-using PelroRio.SVCLib.Core.Log;
 using System.Text;
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
 {
@@ -25,7 +23,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             try
             {
 
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // "All" in any letter case, or a blank login, skips the login filter.
                 if (I_strLogin.ToUpper() == "All".ToUpper() || I_strLogin.Trim() == "")
                 {

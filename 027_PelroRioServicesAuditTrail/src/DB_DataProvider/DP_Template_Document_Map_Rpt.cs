@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.SPM;
-using PelroRio.SVCLib.Core.Log;
 using System.Text;
 
 namespace PelroRio.Services.AuditTrail.DB_DataProvider
@@ -27,7 +25,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
             try
             {
-                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM);
+                IFINIQDBAccess Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // ToUpper runs first, so a null login throws before the emptiness test. Only an
                 // empty string counts as blank, not whitespace.
                 if (I_strLogin.ToUpper() == "ALL" || string.IsNullOrEmpty(I_strLogin.ToString()))

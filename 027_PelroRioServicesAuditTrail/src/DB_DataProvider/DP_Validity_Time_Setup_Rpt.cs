@@ -31,7 +31,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             try
             {
                 // Every call takes a fresh accessor for the audit database.
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Audit_DBName);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string strLoginCondition, strActionCondition;
                 // "All" leaves the login clause empty, so the procedure applies no user filter.

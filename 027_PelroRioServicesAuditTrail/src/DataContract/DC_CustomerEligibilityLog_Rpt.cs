@@ -3,11 +3,6 @@ namespace PelroRio.Services.AuditTrail.DataContract
     using System.Data.SqlClient;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using PelroRio.NDLib.Config;
-    using NDLib.Common.DataContracts;
-    using NDLib.Common.Utilities;
-    using NDLib.Common;
-    using PelroRio.NDLib.Common.NDConfiguration;
 
     /// <summary>
     /// Eligibility-log report row. Every member is optional, so an element missing from an incoming

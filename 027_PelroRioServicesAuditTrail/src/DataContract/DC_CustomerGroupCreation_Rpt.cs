@@ -4,11 +4,6 @@ namespace PelroRio.Services.AuditTrail.DataContract
     using System.Data.SqlClient;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using PelroRio.NDLib.Config;
-    using NDLib.Common.DataContracts;
-    using NDLib.Common.Utilities;
-    using NDLib.Common;
-    using PelroRio.NDLib.Common.NDConfiguration;
 
     /// <summary>
     /// Group-setup report row. Every member is IsRequired, so the DataContractSerializer throws

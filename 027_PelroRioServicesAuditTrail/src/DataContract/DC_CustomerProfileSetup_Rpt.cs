@@ -3,11 +3,6 @@ namespace PelroRio.Services.AuditTrail.DataContract
     using System.Data.SqlClient;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using PelroRio.NDLib.Config;
-    using NDLib.Common.DataContracts;
-    using NDLib.Common.Utilities;
-    using NDLib.Common;
-    using PelroRio.NDLib.Common.NDConfiguration;
 
     /// <summary>
     /// Customer-profile report row holding a full "New_" snapshot (Order 0 to 58) followed by an

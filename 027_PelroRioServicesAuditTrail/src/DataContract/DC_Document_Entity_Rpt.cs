@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.V47;
 using System;
 using System.Runtime.Serialization;
 namespace PelroRio.Services.AuditTrail.DataContract

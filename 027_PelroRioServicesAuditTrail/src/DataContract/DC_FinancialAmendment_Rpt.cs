@@ -1,6 +1,4 @@
-using PelroRio.NDLib.Common.V47;
 using System.Runtime.Serialization;
-using PelroRio.SVCLib.Core.V47;
 
 namespace PelroRio.Services.AuditTrail.DataContract
 {

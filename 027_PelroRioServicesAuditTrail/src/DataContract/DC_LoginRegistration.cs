@@ -1,7 +1,5 @@
 using System;
-using PelroRio.NDLib.Common.V47;
 using System.Runtime.Serialization;
-using PelroRio.SVCLib.Core.V47;
 
 namespace PelroRio.Services.AuditTrail.DataContract
 {
