@@ -77,7 +77,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                 strFilterClause = strFilterClause + " ' ') ";
 
 
-                IDbDataParameter[] arrPara = new IDbDataParameter[5];
+                IDbDataParameter[] arrPara = new IDbDataParameter[6];
                 if (I_blnDateFlag)
                 {
                     arrPara[0] = Con.GetINParameter("@from", I_From_Date.ToString(), DbType.String);
@@ -94,6 +94,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                 arrPara[2] = Con.GetINParameter("@strFilterClause", strFilterClause, DbType.String);
                 arrPara[3] = Con.GetINParameter("@strLoginFilterClause", strLoginFilterClause, DbType.String);
                 arrPara[4] = Con.GetINParameter("@strCommonDBName", PELRORIO_DBN.Instance().CommonDBName, DbType.String);
+                arrPara[5] = Con.GetINParameter("@strLogin", I_strLogin, DbType.String);
 
                 return Con.GetDataTableFromStProc("USP_AUDTRL_CountryMasterSetup", arrPara);
 
