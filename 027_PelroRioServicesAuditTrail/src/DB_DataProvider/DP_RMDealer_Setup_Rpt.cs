@@ -57,7 +57,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                 {
                     // This form joins the login table in the DCD database, not the common one. It
                     // also contains the text @strLogin.
-                    strLoginFilterClause = " AND Main.AuditActionBy in(select l_id from " + PELRORIO_DBN.Instance().DCDDBName + "..login where U_id = @strLogin '" + I_strLogin.Replace("'", "''") + "')";
+                    strLoginFilterClause = " AND Main.AuditActionBy in(select l_id from " + PELRORIO_DBN.Instance().DCDDBName + "..login where U_id = @strLogin)";
                 }
                 IDbDataParameter[] dp = new IDbDataParameter[7];
                 if (I_blnDateFlag == true)
