@@ -645,7 +645,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                         }
                         else
                         {
-                            strInsert.AppendLine(" AND CD_N.AuditActionBy in(select l_id from " + PELRORIO_DBN.Instance().CommonDBName + "..login where U_id= @strLoginID  )");
+                            strDelete.AppendLine(" AND CD_N.AuditActionBy in(select l_id from " + PELRORIO_DBN.Instance().CommonDBName + "..login where U_id= @strLoginID  )");
                         }
                     }
                     if (I_blnDateFlag)
