@@ -36,7 +36,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
             try
             {
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDetails);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 // The update branch is used when either the old or the new side of updates is
                 // requested. The two flags are not told apart further.
@@ -645,7 +645,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                         }
                         else
                         {
-                            strInsert.AppendLine(" AND CD_N.AuditActionBy in(select l_id from " + PELRORIO_DBN.Instance().CommonDBName + "..login where U_id= @strLoginID  )");
+                            strDelete.AppendLine(" AND CD_N.AuditActionBy in(select l_id from " + PELRORIO_DBN.Instance().CommonDBName + "..login where U_id= @strLoginID  )");
                         }
                     }
                     if (I_blnDateFlag)
