@@ -40,7 +40,7 @@ namespace PelroRio.NDLib.CPDLIB
                 #region - Calling Service -
 
                 PelroRio.NDLib.CPDLIB.SVCCustomerSearch.CustomerSearchQueryReponse
-                    oRes = CustomerSearchClientWrapper.GetSearchResult(new CustomerSearchRequest()
+                    oRes = CustomerSearchClientWrapper.GetSearchResult(new SVCCustomerSearch.CustomerSearchRequest()
                                                                         {
                                                                             SearchQuery = SearchQuery,
                                                                             PickerParameters = PickerParams
@@ -84,7 +84,7 @@ namespace PelroRio.NDLib.CPDLIB
                                         ref int DefaultSearchFieldIndex)
         {
             PelroRio.NDLib.CPDLIB.SVCCustomerSearch.CustomerSearchFieldResponse oRes =
-                            CustomerSearchClientWrapper.SearchFieldList(new CustomerSearchFieldRequest(){
+                            CustomerSearchClientWrapper.SearchFieldList(new SVCCustomerSearch.CustomerSearchFieldRequest(){
                                 AccountType = AccountType,
                                 C_Or_A_Filter = C_Or_A_Filter,
                                 EntityID = EntityID
