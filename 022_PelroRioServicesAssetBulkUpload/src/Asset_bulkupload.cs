@@ -7,7 +7,6 @@ using System.Text;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Action;
 
 namespace PelroRio.Services.Asset_BulkUpload
 {
@@ -48,7 +47,7 @@ namespace PelroRio.Services.Asset_BulkUpload
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN__DEF);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 DT = new DataTable();
 
                 strSQL.AppendLine("SELECT distinct ISIN_code ,ExecutionVenue  ");
@@ -72,7 +71,7 @@ namespace PelroRio.Services.Asset_BulkUpload
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RET__FUNC);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 for (i = 0; i <= (DT.Length - 1); i++)
                 {
@@ -111,7 +110,7 @@ namespace PelroRio.Services.Asset_BulkUpload
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN__DEF);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 DataTable DT = new DataTable();
 
                 strSQL.AppendLine("SELECT distinct ISIN_code  ");
@@ -155,7 +154,7 @@ namespace PelroRio.Services.Asset_BulkUpload
 
             try
             {
-                Array Arr = dc_Asset_;
+                DC_Asset_bulkupload[] Arr = dc_Asset_;
                 DT = Arr.ToDataTable<DC_Asset_bulkupload>();
                 if (asstbulkupldDB.DB_Save_AssetBulkupload_Excel_Records(dc_Asset_))
                 {
@@ -170,7 +169,7 @@ namespace PelroRio.Services.Asset_BulkUpload
 
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DATABASE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
