@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Core.DBClasses;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;

@@ -1,7 +1,5 @@
-using PelroRio.NDLib.Core.DBClasses;
 using PelroRio.SVCLib.Core.DB;
 using System.Text;
-using PelroRioService.Service.DB;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -19,7 +17,7 @@ namespace PelroRio.Services.Asset_RMMode
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameter = new IDbDataParameter[]
                   {
                     new SqlParameter("@LoginID", LoginID),
@@ -47,7 +45,7 @@ namespace PelroRio.Services.Asset_RMMode
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameter = new IDbDataParameter[]
                     {
                     new SqlParameter("@StockCode", StockCode),
@@ -75,7 +73,7 @@ namespace PelroRio.Services.Asset_RMMode
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameter = new IDbDataParameter[]
                     {
                          new SqlParameter("@Id", Id),
@@ -103,7 +101,7 @@ namespace PelroRio.Services.Asset_RMMode
             
             try
             {              
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("select [dbo].[Get_objectName_RM] () ");
            
@@ -129,7 +127,7 @@ namespace PelroRio.Services.Asset_RMMode
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameter = new IDbDataParameter[]
                  {
                    new SqlParameter("@RM",RM)
@@ -149,7 +147,7 @@ namespace PelroRio.Services.Asset_RMMode
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameter = new IDbDataParameter[]
                  {
                    new SqlParameter("@RM",RM)
@@ -168,7 +166,7 @@ namespace PelroRio.Services.Asset_RMMode
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 
                 return I_dbConn.GetDataTableFromStProc("Get_pricegraphdata",null);
@@ -185,7 +183,7 @@ namespace PelroRio.Services.Asset_RMMode
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameter = new IDbDataParameter[]
                 {
                     new SqlParameter("@security", security)
@@ -211,7 +209,7 @@ namespace PelroRio.Services.Asset_RMMode
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 
                 return I_dbConn.GetDataTableFromStProc("USP_Get_SecurityHolding_Profit__RM", null);
@@ -229,7 +227,7 @@ namespace PelroRio.Services.Asset_RMMode
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 
                 return I_dbConn.GetDataTableFromStProc("USP_Get_SecurityHolding_loss__RM", null);
@@ -246,7 +244,7 @@ namespace PelroRio.Services.Asset_RMMode
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Assets);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] parameter = new IDbDataParameter[]
                  {
                    new SqlParameter("@I_UserID",User),

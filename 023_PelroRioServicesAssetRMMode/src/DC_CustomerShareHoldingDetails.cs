@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Core.DeepClone;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Core.DeepClone;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.Asset_RMMode

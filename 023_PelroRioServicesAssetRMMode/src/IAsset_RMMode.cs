@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Core.DeepClone;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
 using System.ServiceModel;

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using PelroRio.NDLib.Core.DeepClone;
 
 namespace PelroRio.Services.Asset_RMMode
 {
