@@ -24,7 +24,7 @@ namespace PelroRio.Services.APICallBack
                 SQL = new StringBuilder();
                 DataTable result = null;
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LSS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 var parameter_array = new IDbDataParameter[1];
 
