@@ -46,7 +46,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sql = "";
                 sql = " SELECT ";
@@ -88,7 +88,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
         {
             try
             {
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_SYSTEM);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 return oAccessor.IsIdentitySet("LockStatus", "ID");
             }
             catch (System.Exception Ex)
@@ -107,7 +107,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 DataTable DT_FX_Data = new DataTable("Dummy");
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 {
                     sql = "SELECT ETM_EntityID,ETM_Trading_StartTime,ETM_Trading_EndTime,ETM_Offset_TimeHr ";
                     sql += ",Biz_Date_Rollover_Local_Time ";
@@ -128,7 +128,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             string sql = null;
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = "select LTrim(Rtrim(TimeZone)) as Timezone from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_TimeZone_Map  WITH (NOLOCK) where EntityID = '" + EscapeSqlValue(EntityID) + "' ";
                 return oAccessor.GetDataTable(sql).Rows[0][0].ToString();
             }
@@ -161,7 +161,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 dtResult_ServerDate = "";
                 O_strBusinessDate = "";
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBAccess.GetServerDateTime();
 
                 sql = " SELECT FTD_Transaction_Date, FTD_Previous_Date FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Trade_Date WITH (NOLOCK) WHERE FTD_Entity_ID = '"
@@ -265,7 +265,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 remark = "";
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sql = "SELECT Entity_Id,System_State_Manual_YN FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_System_State WITH (NOLOCK) ";
                 sql += " WHERE System_Object='SYSTEM' AND Key_Field = 'SYSTEM' AND Key_Value='ALL - ALL'";
@@ -371,7 +371,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 sql = "";
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = "SELECT FTD_Verified_At FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Trade_Date WITH (NOLOCK) ";
                 sql = sql + " WHERE FTD_Entity_ID='" + I_EntityId.ToString() + "'";
 
@@ -443,7 +443,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 sql_audit_old = "";
                 sql = "";
                 sql_Auto_Verify_Business_Date = "";
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 blnTransactionBegan = true;
 
                 if (oDBAccess.GetDataTable("SELECT FTD_Transaction_Date FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Trade_Date WITH (NOLOCK) WHERE FTD_Entity_ID='" + EscapeSqlValue(I_lngEntityId) + "'").Rows.Count > 0)
@@ -526,7 +526,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
 
                     // The mirror into Fx_Trade_Date is built only when auto-verify is on, the
                     // table exists, and the home entity is the one selected.
-                    if (I_strAutoVerifyBusinessDateRollover == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_SYSTEM).IsTableExists("Fx_Trade_Date"))
+                    if (I_strAutoVerifyBusinessDateRollover == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).IsTableExists("Fx_Trade_Date"))
                     {
                         if (blnHomeandSelectedEntityEqual)
                         {
@@ -553,7 +553,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 {
                     if (blnTransactionBegan)
                     {
-                        oDBAccess.BeginTransaction(OnErrorAction.LogErrorAndContinue);
+                        oDBAccess.BeginTransaction(OnErrorAction.DoNothing);
                     }
 
                     // The old-value audit row is written only in "UPDATE_OLD" mode, and the roll
@@ -583,7 +583,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                                     {
                                         if (blnTransactionBegan)
                                         {
-                                            oDBAccess.CommitTransaction(OnErrorAction.LogErrorAndContinue, true);
+                                            oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                                         }
                                         blnFlag = true;
                                     }
@@ -600,7 +600,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                                 {
                                     if (blnTransactionBegan)
                                     {
-                                        oDBAccess.CommitTransaction(OnErrorAction.LogErrorAndContinue, true);
+                                        oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                                     }
                                     blnFlag = true;
                                 }
@@ -622,7 +622,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                                 {
                                     if (blnTransactionBegan)
                                     {
-                                        oDBAccess.CommitTransaction(OnErrorAction.LogErrorAndContinue, true);
+                                        oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                                     }
                                     blnFlag = true;
                                 }
@@ -639,7 +639,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                             {
                                 if (blnTransactionBegan)
                                 {
-                                    oDBAccess.CommitTransaction(OnErrorAction.LogErrorAndContinue, true);
+                                    oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                                 }
                                 blnFlag = true;
                             }
@@ -702,7 +702,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 sql = "";
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_SYSTEM);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 blnTransactionBegan = true;
 
                 // When ID is an identity column the database assigns it and the INSERT must omit
@@ -735,7 +735,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 {
                     if (blnTransactionBegan)
                     {
-                        oDB.CommitTransaction(OnErrorAction.LogErrorAndContinue, true);
+                        oDB.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     blnFlag = true;
                 }
@@ -769,7 +769,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             IFINIQDBAccess oAccessor = null;
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sSQLString = "";
                 sSQLString = sSQLString + " INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Trade_Date_Log";
                 sSQLString += "( ";
@@ -839,7 +839,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             string sql = "";
             try
             {
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 {
                     sql = "";
 
@@ -885,12 +885,12 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 }
                 else
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     blnTransactionBegan = true;
                 }
                 if (blnTransactionBegan)
                 {
-                    oDBAccess.BeginTransaction(OnErrorAction.LogErrorAndContinue);
+                    oDBAccess.BeginTransaction(OnErrorAction.DoNothing);
                 }
 
                 strSQL = "UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Timezone_Master WITH (ROWLOCK) ";
@@ -902,7 +902,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 {
                     if (blnTransactionBegan)
                     {
-                        oDBAccess.CommitTransaction(OnErrorAction.LogErrorAndContinue, true);
+                        oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     // This runs on its own accessor after the commit, so it is not part of the
                     // rollover-date transaction, and its result does not change the return value.
@@ -968,7 +968,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             {
                 sql = "";
                 configService = new PelroRio.Services.Configuration.PelroRioConfigurationProviderService();
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 blnTransactionBegan = true;
 
                 if (IsSystmeOnline(I_lngEntityId.ToString()) == true && configService.GetTextValue("EnableTimezone", Convert.ToInt32(I_lngEntityId)).Contains("Y"))
@@ -1053,7 +1053,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 blnTransactionBegan = true;
 
                 SQL.AppendLine("SELECT  Current_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_System_State WITH (NOLOCK) WHERE System_Object = 'SYSTEM' ");
@@ -1095,7 +1095,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             {
                 SQL = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT ETM.ETM_ID as ID, ETM.ETM_Offset_TimeHr as Offset,Em.entity_name,ETM.ETM_Trading_StartTime as Trading_StartTime, ETM.ETM_Trading_EndTime as Trading_EndTime, ETM.Biz_Date_Rollover_Local_Time as Biz_Date_Rollover_Local_Time, ");
                 SQL.AppendLine("ETM.ETM_Option_Export_Local_Start_Time as Option_Export_Local_Start_Time,ETM.ETM_Option_Export_Local_End_Time as Option_Export_Local_End_Time, ETM.ETM_Option_Fixing_Export_Local_Start_Time as Option_Fixing_Export_Local_Start_Time, ");
@@ -1123,11 +1123,11 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
         internal bool DB_InsertEntityTimezone(DC_Entity_Timezone_Details insertData)
         {
             bool flag = false;
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON); ;
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
             IDbDataParameter[] oParam = new IDbDataParameter[17];
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = new SqlParameter("@entityId", insertData.EntityID);
                 oParam[1] = new SqlParameter("@trading_startTime", insertData.Trading_StartTime);
                 oParam[2] = new SqlParameter("@trading_endTime", insertData.Trading_EndTime);
@@ -1161,11 +1161,11 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
         internal bool DB_UpdateEntityTimezone(DC_Entity_Timezone_Details updateData)
         {
             bool flag = false;
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON); ;
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
             IDbDataParameter[] oParam = new IDbDataParameter[17];
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = new SqlParameter("@entityId", updateData.EntityID);
                 oParam[1] = new SqlParameter("@trading_startTime", updateData.Trading_StartTime);
                 oParam[2] = new SqlParameter("@trading_endTime", updateData.Trading_EndTime);
@@ -1200,11 +1200,11 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
         internal bool DB_DeleteEntityTimezone(string[] selectedIds)
         {
             bool flag = false;
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON); ;
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
             try
             {
                 SQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Timezone_Master ");
                 SQL.AppendLine("WHERE ETM_ID IN(");
 
@@ -1235,10 +1235,10 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
 
         internal DateTime DB_GetDateTime()
         {
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oDBAccess.GetServerDateTime();
             }
             catch (Exception ex)
@@ -1258,11 +1258,11 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
 
         internal DataTable DB_Get_Currency_Pairs()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable DT_FX_Pairs = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT ID ,CODE");
@@ -1283,11 +1283,11 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
 
         internal DataTable DB_Get_Any_Currency()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable DT_FX_Pairs = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT ID ,CODE");
@@ -1315,7 +1315,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
 
         internal bool DB_Update_Entity_Data(string entid, string sysobj, string keyf, string keyv, string Current_Value, string Prev_Value, string Action_Type, string Action_Prompt, string Updated_By, string Reason, string  Misc1, string Misc2, string Misc3, string System_State_Manual_YN)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[14];
 
 
@@ -1350,7 +1350,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
 
         internal DataTable DB_Load_Entity_Data(string entid, string sysobj, string keyf, string keyv)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = new IDbDataParameter[6];
             DataTable DT_FX_Pairs = new DataTable();
             try
@@ -1391,7 +1391,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = "";
                 sql = sql + " INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Trade_Date";
                 sql += "( ";
@@ -1455,7 +1455,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 query = "";
                 query = query + "SELECT entity_name,entity_id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WITH (NOLOCK) WHERE entity_alias  not like '%Adm%' AND entity_alias not like '%Aut%' AND entity_alias not like '%Reg%' ";
                 return oDBAccess.GetDataTable(query.ToString());
@@ -1484,7 +1484,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = "";
 
                 sql = "UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Trade_Date WITH(ROWLOCK)";
@@ -1559,7 +1559,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 I_intCnt = 0;
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = "";
                 sql = sql + "SELECT FTD_Transaction_Date ,FTD_Updated_By,FTD_Verified_By,FTD_Verified_At,FTD_Unverifiedtransaction_Date FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Pelrorio_Trade_Date WITH (NOLOCK) ";
                 sql = sql + " WHERE FTD_Entity_ID='" + EscapeSqlValue(I_Entity_ID) + "'";
@@ -1618,7 +1618,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             try
             {
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = "";
 
                 sql = "UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Timezone_Master WITH(ROWLOCK)";
@@ -1668,8 +1668,8 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
-                oDBAccess.BeginTransaction(OnErrorAction.LogErrorAndContinue);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccess.BeginTransaction(OnErrorAction.DoNothing);
 
                 sql = "";
 
@@ -1686,7 +1686,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                     {
                         if (oDBAccess != null)
                         {
-                            oDBAccess.CommitTransaction(OnErrorAction.LogErrorAndContinue, true);
+                            oDBAccess.CommitTransaction(OnErrorAction.DoNothing, true);
                         }
                         blnFlag = true;
                     }
@@ -1794,7 +1794,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
         public bool DB_delete_Record(long entityid)
         {
             IFINIQDBAccess oAccessor = null;
-            oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+            oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             string strSQL = "";
             try
             {
@@ -1824,7 +1824,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             string sql = "";
             try
             {
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 {
                     sql = "";
 
@@ -1857,7 +1857,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             {
                 SQL = new StringBuilder();
                 IFINIQDBAccess oAccessor = null;
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (mode == "Insert")
                 {
                     SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_TimeZone_Map  ");
@@ -1923,7 +1923,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             string sql = "";
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO_COMMON);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = "";
                 sql = "Update " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_TimeZone_Master WITH (ROWLOCK) set RolledoverforDay ='" + EscapeSqlValue(value) + "' where ETM_EntityID ='" + EscapeSqlValue(entityID) + "' ";
                 

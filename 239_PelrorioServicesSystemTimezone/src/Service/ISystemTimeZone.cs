@@ -1,10 +1,7 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.SVCLib.Core.ServiceModel;
 using Pelrorio.Services.SystemTimezone.DataContracts;
-using PelroRio.NDLib.Common.Data;
-using PelroRio.TableActions;
 using PelroRio.SVCLib.Core.DB;
 
 namespace Pelrorio.Services.SystemTimezone.Service
