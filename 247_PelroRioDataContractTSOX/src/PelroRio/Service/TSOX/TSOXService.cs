@@ -1,8 +1,6 @@
 using PelroRio.DataContract.TSOX;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Context;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Util;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Util;
@@ -36,7 +34,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
               
@@ -122,7 +120,7 @@ namespace PelroRio.Service.TSOX
         /// </summary>
         public CommonReportResponse InsertTSOXDetailsFromMultiBlotter(string ISIN, string RO_ID, string Amount, string UserID, string Link_Transaction_ID, string ExecutionMode, string BondPrice, string Counterparty, string AccIntrst, string SettleAMt, string ExectutionTime, string YTM, string FXRate, string FXOps, string SettlementAmtInAlternateCcy, string ExOrderID, string SettlDate, string DealerBloombergID, string TradeDate, string Units)
         {
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -394,7 +392,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The lookup getters below share one pattern. Each creates the accessor lazily,
@@ -422,7 +420,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
@@ -449,7 +447,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oDBAccess.GetDataTableFromStProc("usp_TSOX_Get_BOND_Order_Details_Grid", null).ToList<PelroRioGetTSOXBondOrderDetails>().ToArray();
@@ -474,7 +472,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oDBAccess.GetDataTableFromStProc("usp_TSOX_Get_BOND_CancelOrder_Details_Grid", null).ToList<PelroRioGetTSOXBondCancelOrderDetails>().ToArray();
@@ -499,7 +497,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oDBAccess.GetDataTableFromStProc("USP_TSOX_Get_SettlementType", null).ToList<PelroRioGetTSOXSettlementType>().ToArray();
@@ -525,7 +523,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oDBAccess.GetDataTableFromStProc("USP_TSOX_Price_Type", null).ToList<PelroRioGetTSOXPriceType>().ToArray();
@@ -550,7 +548,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oDBAccess.GetDataTableFromStProc("USP_TSOX_Order_Type", null).ToList<PelroRioGetTSOXOrderType>().ToArray();
             }
@@ -575,7 +573,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oDBAccess.GetDataTableFromStProc("USP_TSOX_Quantity_Type", null).ToList<PelroRioGetTSOXQuantityType>().ToArray();
             }
@@ -599,7 +597,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oDBAccess.GetDataTableFromStProc("USP_TSOX_Time_In_Force", null).ToList<PelroRioGetTSOXTimeInForce>().ToArray();
             }
@@ -621,7 +619,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oDBAccess.GetDataTableFromStProc("USP_TSOX_Get_MaxOrderID", null).ToList<PelroRioGetTSOXMaxOrderID>().ToArray();
@@ -644,7 +642,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oDBAccess.GetDataTableFromStProc("USP_TSOX_Get_CommonData", null).ToList<PelroRioGetTSOXCommonData>().ToArray();
             }
@@ -666,7 +664,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
@@ -692,7 +690,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
@@ -725,7 +723,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
@@ -770,7 +768,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParams = new IDbDataParameter[2];
@@ -819,7 +817,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // This nested call nulls oDBAccess in its finally block. The later calls re-create
@@ -869,7 +867,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParams = new IDbDataParameter[5];
@@ -920,7 +918,7 @@ namespace PelroRio.Service.TSOX
             int i = 1;
             if (null == oDBAccess)
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             // For getting new Order ID for Replace
@@ -946,7 +944,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParams = new IDbDataParameter[3];
@@ -984,7 +982,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] ParamArr = new IDbDataParameter[2];
@@ -1012,7 +1010,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] ParamArr = new IDbDataParameter[2];
@@ -1040,7 +1038,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] ParamArr = new IDbDataParameter[3];
@@ -1068,7 +1066,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] ParamArr = new IDbDataParameter[3];
@@ -1097,7 +1095,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] ParamArr = new IDbDataParameter[4];
@@ -1127,7 +1125,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] ParamArr = new IDbDataParameter[3];
@@ -1155,7 +1153,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
@@ -1185,7 +1183,7 @@ namespace PelroRio.Service.TSOX
 
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] ParamArr = new IDbDataParameter[2];
@@ -1222,7 +1220,7 @@ namespace PelroRio.Service.TSOX
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 oParams[0] = oDBAccess.GetINParameter("@NoteMasterID", NoteMasterId, DbType.String);
@@ -1246,7 +1244,7 @@ namespace PelroRio.Service.TSOX
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 oParams[0] = oDBAccess.GetINParameter("@OrderID", OrderId, DbType.String);
@@ -1271,7 +1269,7 @@ namespace PelroRio.Service.TSOX
             try
             {
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Gives the next link ID as the current maximum plus one, or 1 when the table is
                 // empty. The read uses NOLOCK and does not reserve the ID, so two callers at the
@@ -1301,7 +1299,7 @@ namespace PelroRio.Service.TSOX
             try
             {
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSql = new StringBuilder();
 
                 strSql.Append("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..TSOX_Order_Mapping");
@@ -1345,7 +1343,7 @@ namespace PelroRio.Service.TSOX
             commonReportResponse = new CommonReportResponse(false, string.Empty);
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] iParams = new IDbDataParameter[2];
                 iParams[0] = oDBAccess.GetINParameter("@xmlReqOrderDetails", OrderDetailsInXMLFormat, DbType.String);
@@ -1392,7 +1390,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Only slots 0, 1 and 6 are filled; the other eight stay null.
@@ -1444,7 +1442,7 @@ namespace PelroRio.Service.TSOX
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("SELECT cpty.No_of_Shares,TI.TS_Remark As TI_Remark,cpty.Note_Product_Name As ProductName,TI.QI_ID_Current As CurrentQueueNo,");
                 strSql.Append("Prod.Currency As IssueCurr,Prod.ISIN As ISIN,Prod.Minimum_Investment_Amount,Prod.Denomination, ");
@@ -1487,7 +1485,7 @@ namespace PelroRio.Service.TSOX
             {
 
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("select sum(Cus.No_of_Shares) As CusNo_of_Shares,sum(Cus.Nominal_Amount) As CustomerAmount,  sum(Cus.NominalAmt_Pending) As PendingAmt, sum(Cus.TSOX_Leaves_Amount) As RoutedToTSOX,sum(Cus.TSOX_Filled_Amount) As FilledAmount");
                 strSql.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_order_rm cus WITH(NOLOCK)");
@@ -1541,7 +1539,7 @@ namespace PelroRio.Service.TSOX
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("SELECT TOP 1 cpty.No_of_Shares,Cus.No_of_Shares As CusNo_of_Shares,TI.TS_Remark As TI_Remark,TI.QI_ID_Current As CurrentQueueNo,Cus.Note_Product_Name As ProductName,Prod.Currency As IssueCurr,Prod.ISIN As ISIN,Cus.RO_Id As CustomerOrderNo,Prod.Minimum_Investment_Amount,Prod.Denomination, Cus.Nominal_Amount As CustomerAmount, Cus.NominalAmt_Pending As PendingAmt, Cus.TSOX_Leaves_Amount As RoutedToTSOX,Cus.TSOX_Filled_Amount As FilledAmount,cpty.Nominal_Amount As Nominal_Amount, cpty.TSOX_Leaves_Amount As CPTYRoutedToTSOX,cpty.TSOX_Filled_Amount As CPTYFilledAmount,cpty.RO_Id As RO_Id,cpty.TSOX_Market_Order_Type AS OrderType,");
                 strSql.Append("cpty.TSOX_ISIN AS Code,'ISIN' AS CodeType, ");
@@ -1582,7 +1580,7 @@ namespace PelroRio.Service.TSOX
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("SELECT TOP 1 cpty.No_of_Shares,cpty.Note_Product_Name As ProductName,Prod.Currency As IssueCurr,Prod.ISIN As ISIN,Prod.Minimum_Investment_Amount,Prod.Denomination, cpty.Nominal_Amount As Nominal_Amount, CPNORM.TSOX_Leaves_Amount As CPTYRoutedToTSOX,CPNORM.TSOX_Filled_Amount As CPTYFilledAmount,cpty.RO_Id As RO_Id,cpty.TSOX_Market_Order_Type AS OrderType,");
                 strSql.Append("cpty.TSOX_ISIN AS Code,'ISIN' AS CodeType, ");
@@ -1621,7 +1619,7 @@ namespace PelroRio.Service.TSOX
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("SELECT RFQ_UnderlyingCode [ISIN],RFQ_CashCurrency [Ccy] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..RFQ_FOR_BOND WITH(NOLOCK) WHERE RFQ_ID = @RFQ_ID");
 
@@ -1650,7 +1648,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 parameterStatus[0] = oDBAccess.GetINParameter("@User_Id", UserId, DbType.String);
@@ -1661,11 +1659,11 @@ namespace PelroRio.Service.TSOX
 
                 // The procedure runs inside an explicit transaction. The commit or rollback below
                 // must run on every path, and the finally block drops the accessor.
-                oDBAccess.BeginTransaction(OnErrorAction.ROLLBACK);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oDBAccess.ExecuteStoredProc("usp_Insert_Manual_RFQ_Response_Details", parameterStatus))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1695,7 +1693,7 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 parameter[0] = oDBAccess.GetINParameter("@User_Id", UserId, DbType.String);
@@ -1729,7 +1727,7 @@ namespace PelroRio.Service.TSOX
             {
 
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("Select TI_Created_By From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..TokenInstance  where TI_DealNo = @TI_DealNo");
 
@@ -1758,7 +1756,7 @@ namespace PelroRio.Service.TSOX
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
 
                 // AppendLine ends the FROM clause with a newline, so the first appended "where"
@@ -1824,13 +1822,13 @@ namespace PelroRio.Service.TSOX
             {
                 if (null == oDBAccess)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 StringBuilder strSql = new StringBuilder();
                 // This replaces the accessor created just above, so the null check has no effect
                 // here.
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Dealer_ExecVenueId_Mapping WITH(NOLOCK) WHERE User_Id = @User_Id");
 
@@ -1856,11 +1854,11 @@ namespace PelroRio.Service.TSOX
                 iParams[5] = oDBAccess.GetINParameter("@Active_YN", Active_YN, DbType.String);
                 iParams[6] = oDBAccess.GetOUTParameter("@O_errOut", 500, DbType.String);
 
-                oDBAccess.BeginTransaction(OnErrorAction.ROLLBACK);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oDBAccess.ExecuteStoredProc("usp_InsertDealerExecVenIdmap", iParams))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1887,7 +1885,7 @@ namespace PelroRio.Service.TSOX
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 strSql.Append("DELETE  FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Dealer_ExecVenueId_Mapping  WHERE User_Id = '").Append(EscapeSql(UserId)).AppendLine("'");
@@ -1915,7 +1913,7 @@ namespace PelroRio.Service.TSOX
             {
 
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("Update ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Dealer_ExecVenueId_Mapping  set ");
                 // The SQL text is built by concatenation with quotes escaped. No space comes
@@ -1947,7 +1945,7 @@ namespace PelroRio.Service.TSOX
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParams[0] = oDBAccess.GetINParameter("@Entity_Code", Entity_Code, DbType.String);
 
@@ -1983,7 +1981,7 @@ namespace PelroRio.Service.TSOX
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("SELECT L_Id FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..counterparty_master WITH(NOLOCK) where L_Id = @L_Id");
 
@@ -2017,7 +2015,7 @@ namespace PelroRio.Service.TSOX
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql.Append("SELECT External_Exec_Id  FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..note_deals WITH(NOLOCK) where External_Exec_Id = @External_Exec_Id");
 
@@ -2052,7 +2050,7 @@ namespace PelroRio.Service.TSOX
                 oLogger = InitializeLogger("TSOX_V45");
 
                 StringBuilder strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The link counts as up unless a BBTSOX row says DOWN. A missing status row
                 // therefore reads as up.
@@ -2082,7 +2080,7 @@ namespace PelroRio.Service.TSOX
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameterStatus[0] = oDBAccess.GetINParameter("@tokenid", tokenId, DbType.String);
                 parameterStatus[1] = oDBAccess.GetINParameter("@button_id", ButtonID, DbType.String);
@@ -2112,7 +2110,7 @@ namespace PelroRio.Service.TSOX
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameterStatus[0] = oDBAccess.GetINParameter("@tokenid", tokenId, DbType.String);
                 parameterStatus[1] = oDBAccess.GetINParameter("@button_id", ButtonID, DbType.String);
@@ -2145,7 +2143,7 @@ namespace PelroRio.Service.TSOX
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameterStatus[0] = oDBAccess.GetINParameter("@MO_ID", MO_ID, DbType.String);
 
