@@ -1879,9 +1879,9 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 else if (mode == "Update")
                 {
                     SQL.AppendLine(" UPDATE  " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_TimeZone_Map  ");
-                    SQL.AppendLine("SET  TimeZone='" + EscapeSqlValue(Convert.ToString(add_data.TimeZone)));
-                    SQL.AppendLine("' , Updated_By ='" + EscapeSqlValue(Convert.ToString(add_data.Updated_By)));
-                    SQL.AppendLine(" ' ,Updated_At = Format (Getdate(),'dd-MMM-yyyy hh:mm:ss tt') ");
+                    SQL.AppendLine("SET  TimeZone='" + EscapeSqlValue(Convert.ToString(add_data.TimeZone)) + "'");
+                    SQL.AppendLine(" , Updated_By ='" + EscapeSqlValue(Convert.ToString(add_data.Updated_By)) + "'");
+                    SQL.AppendLine(" ,Updated_At = Format (Getdate(),'dd-MMM-yyyy hh:mm:ss tt') ");
                     SQL.AppendLine(" WHERE EntityID= " + add_data.EntityID.ToString());
                     Array.Resize(ref oParam, 2);
                     if (oAccessor.ExecuteSQL(SQL.ToString()))
