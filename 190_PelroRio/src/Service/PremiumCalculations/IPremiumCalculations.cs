@@ -59,11 +59,9 @@ namespace PelroRio.Service.PremiumCalculations
             string templateDataCSV,
             string scenarioDetails,string UserName
             );
-#if MISSING_IN_CODE
         [OperationContract]
         [WebInvoke(Method = "POST", BodyStyle = WebMessageBodyStyle.Wrapped, RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, UriTemplate = "GetTemplateIDFromNMID")]
         string GetTemplateIDFromNMID(string NoteMasterID);
-#endif
 #if MISSING_IN_CODE
         /// <summary>
         /// All of these inputs, including NoOfTestCases and StartDate, are strings inside the JSON
@@ -77,7 +75,6 @@ namespace PelroRio.Service.PremiumCalculations
             string StartDate,
             string EntityID, string AssetClass);
 #endif
-#if MISSING_IN_CODE
         /// <summary>
         /// The REST path is "GetMaximumNumberOfTestCases", not the method name. JSON clients post
         /// there, while SOAP clients use GetNumberOfTestCasesAndStartDate. Keep both the same if
@@ -87,7 +84,6 @@ namespace PelroRio.Service.PremiumCalculations
         [WebInvoke(Method = "POST", BodyStyle = WebMessageBodyStyle.Wrapped, RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, UriTemplate = "GetMaximumNumberOfTestCases")]
         string GetNumberOfTestCasesAndStartDate(string NoteMasterID,
             string TemplateID, string NumberOfTestcases, string StartDate);
-#endif
 #if MISSING_IN_CODE
         /// <summary>
         /// The returned data contract is serialized to JSON by member name. Renaming its members
@@ -253,7 +249,6 @@ namespace PelroRio.Service.PremiumCalculations
                         string riskFreeRateString, string divYieldString, string spotList, string hardTenor, string basketSize, string solveFor,
                         string targetPremium, string Numsims, string varName, string assetList, string solveForRoot, string maxIterations);
 
-#if MISSING_IN_CODE
         /// <summary>
         /// externalData is a flat string whose shape is given by rows and cols. The three must
         /// agree, so rows times cols should match the number of values the caller supplies.
@@ -263,7 +258,6 @@ namespace PelroRio.Service.PremiumCalculations
                       string riskFreeRateString, string divYieldString, string spotList, string hardTenor, string basketSize, string solveFor,
                       string targetPremium, string Numsims, string varName, string assetList, string solveForRoot, string maxIterations,
                       string externalData,string rows,string cols);
-#endif
 
 #if MISSING_IN_CODE
         [OperationContract]
@@ -274,10 +268,8 @@ namespace PelroRio.Service.PremiumCalculations
 #endif
         #endregion 
 
-#if MISSING_IN_CODE
         [OperationContract]
         string getInterpolatedIRforGivenCcy(string ccy, string tenor);
-#endif
 
         #region premiumMinTweek
 #if MISSING_IN_CODE
@@ -291,20 +283,15 @@ namespace PelroRio.Service.PremiumCalculations
         #endregion
 
         #region HestonTestNewCode
-#if MISSING_IN_CODE
         [OperationContract]
         string HestonDE(string NG,string NP,string CR,string F,string StartValues, string AssetList,string S,string rf,string q,string ObjFun,string dayBasis, string FX_Equity);
-#endif
 
-#if MISSING_IN_CODE
         [OperationContract]
         string HestonMonteCarloPremium(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string volatility,
           string totalTenor, string noOfUnderlyings, string correlation, string simulations, string init_Expression,
           string path_Expression, string payoff_Expression, string currencyStr, string greekListcsv, string AssetList,
               string FX_Equity, string Method);
-#endif
 
-#if MISSING_IN_CODE
         /// <summary>
         /// numsim and iterations come after the solve arguments, unlike BackSolve, which takes
         /// Numsims before varName.
@@ -313,10 +300,8 @@ namespace PelroRio.Service.PremiumCalculations
         string BackSolveHeston(string initExpression, string pathExpression, string payoffExpression,
             string correlationString, string riskFreeRateString, string divYieldString, string spotList, string volatility, string hardTenor, string basketSize, string solveFor, string targetPremium,
             string varName,string flatVolYN, string assetList, string solveForRoot, string iterations, string numsim,string FX_Equity,string Method);
-#endif
 
 
-#if MISSING_IN_CODE
         /// <summary>
         /// Here EntityID is absent and AP_User and ConnectionTest appear among the pricing inputs.
         /// Keep their positions fixed for clients that build calls in order.
@@ -327,9 +312,7 @@ namespace PelroRio.Service.PremiumCalculations
            string correlationString, string riskFreeRateString, string divYieldString, string spotList,
            string volatility, string totalTenor, string basketSize,  string solveFor,
            string targetPremium, string varName, string assetList, string solveForRoot, string iterations,string numsim, string Method);
-#endif
 
-#if MISSING_IN_CODE
         /// <summary>
         /// FX_Equity defaults to "Equity" and scenarioCSV to empty only for in-process callers of
         /// this interface. Remote callers get the value their own proxy sends, which may be null.
@@ -338,7 +321,6 @@ namespace PelroRio.Service.PremiumCalculations
         string HestonMonteCarloPremiumCube(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string volatility,
             string totalTenor, string noOfUnderlyings, string correlation, string simulations, string init_Expression,
             string path_Expression, string payoff_Expression, string currencyStr, string greekListcsv,string AssetList,string Method, string FX_Equity="Equity", string scenarioCSV="");
-#endif
         #endregion
 
 
@@ -609,10 +591,8 @@ namespace PelroRio.Service.PremiumCalculations
         [WebInvoke(Method = "POST", BodyStyle = WebMessageBodyStyle.Wrapped, RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, UriTemplate = "GetSpotsFromNMID")]
         DC_SpotsForNMID[] GetSpotsFromNMID(string noteMasterID,string dateFrom, string dateTo);
         #endregion
-#if MISSING_IN_CODE
         [OperationContract]
         string Calculate_Concentration_by_underlyingWhatIf(string sigma, string days, string userID);
-#endif
 
 #if MISSING_IN_CODE
         [OperationContract]

@@ -638,6 +638,26 @@ namespace PelroRio.Service.PremiumCalculations
             }
         }
 
+        /// <summary>
+        /// BackSolveDupire on the caller's surface (externalData, rows x cols) in place of the stored one; the same
+        /// three slots: price, strike, any other solved quantity.
+        /// </summary>
+        public string BackSolveDupireUsingExternalData(string initExpression, string pathExpression, string payoffExpression, string correlationString,
+                      string riskFreeRateString, string divYieldString, string spotList, string hardTenor, string basketSize, string solveFor,
+                      string targetPremium, string Numsims, string varName, string assetList, string solveForRoot, string maxIterations,
+                      string externalData, string rows, string cols)
+        {
+            MonteCarloThreadingClass oGMCDLL = new MonteCarloThreadingClass(Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), "TEST_USER");
+            if (solveFor.ToUpper() == "PRICE")
+            {
+                return oGMCDLL.getPremiumUsingDupireExternalData("Y", spotList, "1", riskFreeRateString, divYieldString, hardTenor, basketSize, correlationString, Numsims,
+                    initExpression, pathExpression, payoffExpression, externalData, Convert.ToInt32(cols), Convert.ToInt32(rows)) + ",0 ,0";
+            }
+            string root = oGMCDLL.SolveforUsingNewtonRaphsonDupireExternalData(initExpression, pathExpression, payoffExpression, correlationString, riskFreeRateString, divYieldString,
+                spotList, hardTenor, basketSize, solveFor, targetPremium, varName, assetList, solveForRoot, Convert.ToInt32(maxIterations), Convert.ToInt32(Numsims), externalData, Convert.ToInt32(cols), Convert.ToInt32(rows));
+            return solveFor.ToUpper() == "STRIKE" ? "0, " + root + ",0" : "0, 0, " + root;
+        }
+
         #endregion
     }
 }

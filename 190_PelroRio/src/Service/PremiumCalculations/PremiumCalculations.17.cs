@@ -485,7 +485,6 @@ namespace PelroRio.Service.PremiumCalculations
             }
         }
 
-#if MISSING_IN_CODE
         /// <summary>
         /// Calculates the concentration by underlying what if.
         /// </summary>
@@ -866,6 +865,40 @@ namespace PelroRio.Service.PremiumCalculations
             }
             return ReturnValue;            
         }
-#endif
+
+        /// <summary>
+        /// The what-if data of a note is usable when its rate, vol and spot lists hold one number for each of
+        /// its assets.
+        /// </summary>
+        private bool checkWhatIfSetup(string[] assets, string[] strInitialSpot, string[] arrInterestRate, string[] arrVolatility, string[] arrInitialSpot,
+            string[] arrInitialSpotBackup, string[] arrCurrentSpot, DataTable tempWhatIfData)
+        {
+            double value;
+            if (new[] { strInitialSpot, arrInterestRate, arrVolatility, arrInitialSpot }.Any(list => list.Length != assets.Length)
+                || arrInterestRate.Concat(arrVolatility).Concat(arrInitialSpot).Any(text => !double.TryParse(text, out value)))
+            {
+                oLogger.LogErrorMessage("What-if setup of " + string.Join(",", assets) + " does not hold a rate, vol and spot for each asset");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The note's template (Template_ID of Note_Master), or "False" when the note is not found.
+        /// </summary>
+        public string GetTemplateIDFromNMID(string NoteMasterID)
+        {
+            return oDBFunctions.DB_GetTemplateIDFromNMID(NoteMasterID);
+        }
+
+        /// <summary>
+        /// The back-test's start date and number of test cases from USP_GetStartDateTestCases_Backtest, for the
+        /// fixings of the note's asset over its tenor.
+        /// </summary>
+        public string GetNumberOfTestCasesAndStartDate(string NoteMasterID, string TemplateID, string NumberOfTestcases, string StartDate)
+        {
+            DataRow note = oDBFunctions.GetNoteMasterData(NoteMasterID).Rows[0];
+            return oDBFunctions.DB_GetNumberOfTestCasesAndStartDate(NoteMasterID, NumberOfTestcases, StartDate, note["Asset"].ToString(), note["Tenor"].ToString());
+        }
     }
 }

@@ -981,5 +981,61 @@ namespace PelroRio.Service.PremiumCalculations
             return result;
         }
 #endif
+
+        #region HestonTestNewCode
+        /// <summary>
+        /// Differential-evolution Heston calibration of HestonDE (ServiceFunctions), its inputs parsed from text.
+        /// </summary>
+        public string HestonDE(string NG, string NP, string CR, string F, string StartValues, string AssetList, string S, string rf, string q, string ObjFun, string dayBasis, string FX_Equity)
+        {
+            return new ServiceFunctions.HestonDE().HestonCalibiration(Convert.ToInt32(NG), Convert.ToInt32(NP), Convert.ToDouble(CR), Convert.ToDouble(F), StartValues, AssetList,
+                Convert.ToDouble(S), Convert.ToDouble(rf), Convert.ToDouble(q), Convert.ToInt32(ObjFun), dayBasis, FX_Equity);
+        }
+
+        /// <summary>
+        /// The Heston Monte Carlo price and greeks (HestonMonteCarloQE) with the assets' stored Heston parameters.
+        /// </summary>
+        public string HestonMonteCarloPremium(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string volatility,
+          string totalTenor, string noOfUnderlyings, string correlation, string simulations, string init_Expression,
+          string path_Expression, string payoff_Expression, string currencyStr, string greekListcsv, string AssetList, string FX_Equity, string Method)
+        {
+            return new HestonMonteCarloQE().getHestonPricingForGMC(seeded, initialSpot, startDay, rate, dividendYield, volatility, totalTenor, noOfUnderlyings, correlation, simulations,
+                init_Expression, path_Expression, payoff_Expression, currencyStr, greekListcsv, AssetList, Method, FX_Equity);
+        }
+
+        /// <summary>
+        /// The same on the scenario cube (HestonMonteCarloCube): scenarioCSV holds the scenarios, "~"-separated.
+        /// </summary>
+        public string HestonMonteCarloPremiumCube(string seeded, string initialSpot, string startDay, string rate, string dividendYield, string volatility,
+            string totalTenor, string noOfUnderlyings, string correlation, string simulations, string init_Expression,
+            string path_Expression, string payoff_Expression, string currencyStr, string greekListcsv, string AssetList, string Method, string FX_Equity = "Equity", string scenarioCSV = "")
+        {
+            return new HestonMonteCarloCube().getHestonPricingForGMCCube(seeded, initialSpot, startDay, rate, dividendYield, volatility, totalTenor, noOfUnderlyings, correlation, simulations,
+                init_Expression, path_Expression, payoff_Expression, currencyStr, greekListcsv, AssetList, Method, FX_Equity, scenarioCSV);
+        }
+
+        /// <summary>
+        /// Solves varName of the init expression so that the Heston price reaches targetPremium (HestonMonteCarloCube's solver).
+        /// </summary>
+        public string BackSolveHeston(string initExpression, string pathExpression, string payoffExpression,
+            string correlationString, string riskFreeRateString, string divYieldString, string spotList, string volatility, string hardTenor, string basketSize, string solveFor, string targetPremium,
+            string varName, string flatVolYN, string assetList, string solveForRoot, string iterations, string numsim, string FX_Equity, string Method)
+        {
+            return new HestonMonteCarloCube().SolveForUsingHeston(initExpression, pathExpression, payoffExpression, correlationString, riskFreeRateString, divYieldString, spotList, volatility,
+                hardTenor, basketSize, solveFor, targetPremium, varName, flatVolYN, assetList, solveForRoot, Convert.ToInt32(iterations), Convert.ToInt32(numsim), Method, FX_Equity);
+        }
+
+        /// <summary>
+        /// The double-Heston back-solve of PremiumCalculationsMonteCarlo, which holds it.
+        /// </summary>
+        public string BackSolveUsingDoubleHeston(string initExpression, string pathExpression, string payoffExpression, string CalibrateY_N, string AP_User,
+            string ConnectionTest, string StartDay, string correlationString, string riskFreeRateString, string divYieldString, string spotList,
+            string volatility, string totalTenor, string basketSize, string solveFor,
+            string targetPremium, string varName, string assetList, string solveForRoot, string iterations, string numsim, string Method)
+        {
+            return new PremiumCalculationsMonteCarlo().BackSolveUsingDoubleHeston(initExpression, pathExpression, payoffExpression, CalibrateY_N, AP_User, ConnectionTest, StartDay,
+                correlationString, riskFreeRateString, divYieldString, spotList, volatility, totalTenor, basketSize, solveFor, targetPremium, varName, assetList, solveForRoot, iterations, numsim, Method);
+        }
+        #endregion
     }
 }

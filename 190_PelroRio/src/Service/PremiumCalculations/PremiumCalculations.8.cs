@@ -118,6 +118,14 @@ namespace PelroRio.Service.PremiumCalculations
             return GetVolInterpolatedString(expiryDays, strikeInput, assetList);
         }
 
+        /// <summary>
+        /// The interpolated rate of the currency's default (option) curve at the tenor in days.
+        /// </summary>
+        public string getInterpolatedIRforGivenCcy(string ccy, string tenor)
+        {
+            return oMarketDataFunctions.GetIRInterpolation(tenor, ccy, "");
+        }
+
         public string GetIRInterpolatedString(string tenorDays, string currency, string IRType, string shareString)
         {
 
