@@ -503,15 +503,14 @@ namespace PelroRio.Service.PremiumCalculations
                     LowerBarrierFinal, UpperBarrierFinal, Convert.ToDouble(yearBasis), premiumccy) - StrikeToReturnBid;
 
                 dblPvNew = oFXOptionBacksolve.FXOptionBacksolve(optiontype, optiontype, BarrierStyle,
-                    Convert.ToDouble(spot), _IR2, _IR1, SolveVar, _HardTenor / Convert.ToDouble(yearBasis), _Vol_Left,
+                    Convert.ToDouble(spot), _IR2, _IR1, SolveVar + dblTolerance, _HardTenor / Convert.ToDouble(yearBasis), _Vol_Left,
                     LowerBarrierFinal, UpperBarrierFinal, Convert.ToDouble(yearBasis), premiumccy) - StrikeToReturnBid;
-                // The step size is scaled by dblTolerance. When dblPvNew equals dblPv, the
-                // denominator is zero and NewCoeff becomes NaN or infinity.
+                // The slope is taken over a strike step of dblTolerance.
                 NewCoeff = SolveVar - (dblPv * dblTolerance) / (dblPvNew - dblPv);
                 dblCtr = dblCtr + 1;
             }
-            while ((Math.Abs(dblPvNew - StrikeToReturnBid) > dblTolerance && dblCtr <= 50));
-            
+            while ((Math.Abs(dblPv) > dblTolerance && dblCtr <= 50));
+            volBidOffer = SolveVar.ToString();
             return volBidOffer;
             
         }

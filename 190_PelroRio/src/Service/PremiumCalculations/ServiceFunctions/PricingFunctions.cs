@@ -264,8 +264,8 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     // Counts the fixing rows that settle on this settlement date. These are the
                     // shares delivered at that settlement, which reduce the outstanding amount for
                     // the next period.
-                    settlementShares[i] = settlementScheduleDataTable.Select("Settlement = '" + fixingScheduleDataTable.Rows[i]["Settlement"].ToString() + "'").Length;
-                    timeSpan = Convert.ToDateTime(fixingScheduleDataTable.Rows[i]["End_Date"]) - Convert.ToDateTime(fixingScheduleDataTable.Rows[i]["Start_Date"]);
+                    settlementShares[i] = settlementScheduleDataTable.Select("SettlementDate = '" + fixingScheduleDataTable.Rows[i]["SettlementDate"].ToString() + "'").Length;
+                    timeSpan = Convert.ToDateTime(fixingScheduleDataTable.Rows[i]["EndDate"]) - Convert.ToDateTime(fixingScheduleDataTable.Rows[i]["StartDate"]);
                     settlementInterestDays[i] = timeSpan.Days;
 
                     if (i == 0)
