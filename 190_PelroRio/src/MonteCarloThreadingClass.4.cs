@@ -337,7 +337,7 @@ public partial class MonteCarloThreadingClass
             CompilerResults cr = icc.CompileAssemblyFromSource(cp, sb.ToString());
             if (hasUnsafeCode == false)
             {
-                if (cr.Errors.Count > 0)
+                if (cr.Errors.HasErrors)
                 {
                     foreach (CompilerError ce in cr.Errors)
                     {

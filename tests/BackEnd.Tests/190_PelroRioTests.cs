@@ -269,6 +269,256 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void BacksolveForStrikeUsingIterations_FindsTheStrikeOfThePremiumOnTheSurface()
+        {
+            VolQuery();
+            // A 1-year call struck at 105 on spot 100, vol 10% and no rates costs 2.0640% of the spot.
+            double premium = Gk(true, 100, 105, 0, 0, 0.1, 1) / 100 * 100;
+
+            Assert.Equal(105, double.Parse(Text("BacksolveForStrikeUsingIterations", "Spot=100", "CPFlag=CALL", "Forward_Day=365", "CcyPair=EUR - USD",
+                "ExpiryDays=365", "Ccy_Basis1=365", "Ccy_Basis2=365", "AP_User=u", "EntityID=0", "Premium=" + premium.ToString("R", CultureInfo.InvariantCulture), "BankBuySell=BUY")), 3);
+        }
+
+        [Fact]
+        public void VanillaBackSolveUCP_GivesTheStrikeOfTheDelta()
+        {
+            VolQuery();
+
+            // The 25-delta call strike, 1 year, vol 10%, no rates: 100 x exp(0.1 x N^-1(0.75) + 0.1^2 / 2).
+            Assert.Equal(100 * Math.Exp(0.1 * 0.6744897502 + 0.005), double.Parse(Text("VanillaBackSolveUCP", "CcyPair=EUR - USD", "Spot=100", "ExpiryDays=365",
+                "EntityID=0", "CallPut=CALL", "DeltaCcy=EUR", "PremCcy=USD", "Delta=25", "BuySell=BUY")), 4);
+        }
+
+        private string Dcd(string model)
+        {
+            return Text("DCD_Pricer", "CcyPair=EUR-USD", "spot=1.1", "strike=1.1", "notional=1000000", "fixing_days=90", "forward_days=90", "currentdate=2026-01-15",
+                "rmmargin=0", "mmspread=0", "annual_or_noannual_rmmargin=N", "annual_or_noannual_mmspread=N", "annual_or_noannual_premiumspread=N", "premiumspread=0",
+                "boardrate=2", "premiumspreadbasedon=", "OptionPremBasedOn=", "notionalccy=EUR", "premiumccy=EUR", "pricingmodel=" + model, "optiontype=CALL",
+                "KI_barrier=0", "KO_barrier=0", "ccybasis1=360", "ccybasis2=360", "depositdays=90", "Entity_ID=4", "strike2=0");
+        }
+
+        [Fact]
+        public void DCD_Pricer_GivesTheCallPremiumInPercentOfSpotAndItsAnnualisedYield()
+        {
+            FxMarket();
+
+            var dcd = Numbers(Dcd("BLACKSCHOLES"));
+
+            // Rates on the 360-day bases; the option runs 90/365 of a year.
+            double rd = Continuous(0.05, 90, 360), rf = Continuous(0.02, 90, 360), premium = Gk(true, 1.1, 1.1, rd, rf, 0.1, 90 / 365.0) / 1.1 * 100;
+            Near(dcd.Skip(5), 4, premium * 360 / 90, premium, 10, rf * 100, rd * 100, dcd[10]);
+            Assert.Contains("CASE ASSETORDER WHEN 'REVERSE'", _b.SqlOutput);
+        }
+
+        private string Strategy(string strategy)
+        {
+            return Text("StrategyPricerCalculator", "strategyname=" + strategy, "callputflag=C", "spot=1.1", "strike1=1.1", "strike2=0", "strike3=0", "SoftTenorCode1=90",
+                "SoftTenorCode2=", "currentDate=2026-01-15", "assetPair=EUR-USD", "Notional=EUR", "BuySell=BUY", "EntityID=4", "yearBasis=365", "premiumccy=EUR");
+        }
+
+        [Fact]
+        public void StrategyPricerCalculator_PricesEachStrategyFromItsLegs()
+        {
+            FxMarket();
+            double rd = Continuous(0.05, 90, 365), rf = Continuous(0.02, 90, 365), t = 90 / 365.0;
+
+            Assert.Equal(Gk(true, 1.1, 1.1, rd, rf, 0.1, t) / 1.1, double.Parse(Strategy("CALL")), 6);
+            Assert.Equal((Gk(true, 1.1, 1.1, rd, rf, 0.1, t) + Gk(false, 1.1, 1.1, rd, rf, 0.1, t)) / 1.1, double.Parse(Strategy("STRADDLE")), 6);
+        }
+
+        private string Accumulator(string model, string guaranteed, string buySell)
+        {
+            return Text("AccumulatorPriceCalculator", "SoftTenorCode=3M", "currentDate=2026-01-15", "assetPair=EUR-USD", "conversionRate=1.08", "referenceRate=1.1",
+                "KI_barrier=0", "KO_barrier=1.15", "settlementFrequency=MONTHLY", "fixingFrequency=MONTHLY", "investmentCurrency=EUR", "TotalInvAmount=1000000",
+                "PricingModel=" + model, "no_of_Fixings=3", "KI_Type=", "Gauranteed=" + guaranteed, "BuySell=" + buySell, "EntityID=4", "yearBasis=365");
+        }
+
+        [Fact]
+        public void AccumulatorPriceCalculator_SumsTheFixingsOptionsOnTheMarketsRates()
+        {
+            FxMarket();
+            _b.Rows("Return_OPS_Schedule_CSV", "V", "16-Jan-2026;16-Apr-2026;16-Apr-2026;;;MONTHLY;0;MONTHLY;0;SGA;SGA;SGA;0;0;NNNNNNNNNNN;ACT/360");
+
+            var bs = Numbers(Accumulator("BLACKSCHOLES", "0", "BUY"));
+            var vv = Numbers(Accumulator("VANNAVOLGA", "0", "BUY"));
+
+            // The last fixing's vol and rates, each as a continuous rate (x100, and x100 again by the Black-Scholes reply).
+            Near(bs.Skip(1), 0, 1000, 199, 497);
+            // On a flat smile vanna-volga is Black-Scholes; its reply is in percent, Black-Scholes' in hundredths of one.
+            Assert.Equal(bs[0], vv[0] * 100, 9);
+            Assert.NotEqual(bs[0], Numbers(Accumulator("BLACKSCHOLES", "3", "BUY"))[0]);
+        }
+
+        private string Unfunded(string model, string buySell)
+        {
+            return Text("GetUnfundedAccumulatorPrice", "SoftTenorCode=3M", "currentDate=2026-01-15", "assetPair=EUR-USD", "conversionRate=1.08", "referenceRate=1.1",
+                "barrierRate=1.15", "settlementFrequency=MONTHLY", "fixingFrequency=MONTHLY", "investmentCurrency=EUR", "TotalInvAmount=1000000", "PricingModel=" + model,
+                "no_of_Fixings=3", "buySell=" + buySell, "leverage=1", "gauranteedperiod=0");
+        }
+
+        [Fact]
+        public void GetUnfundedAccumulatorPrice_PricesWithTheMarketsVolAndRates()
+        {
+            FxMarket();
+            _b.Rows("Return_OPS_Schedule_CSV", "V", "16-Jan-2026;16-Apr-2026;16-Apr-2026;;;MONTHLY;0;MONTHLY;0;SGA;SGA;SGA;0;0;NNNNNNNNNNN;ACT/360");
+
+            Near(Numbers(Unfunded("BLACKSCHOLES", "BUY")).Skip(1), 6, 10, 2, 5);
+            var vv = Numbers(Unfunded("VANNAVOLGA", "BUY"));
+            Near(vv.Skip(1), 2, 10, 5, 2);
+            Assert.Equal(-vv[0], Numbers(Unfunded("VANNAVOLGA", "SELL"))[0], 9);
+        }
+
+        // PelroRioMath's vol query on EUR - USD: a flat 10% surface, 0% rates.
+        private void VolQuery()
+        {
+            _b.Settings("GetVolSourceMode,TRADER,0,", "IRMethodToUseForInterpolation,LINEAR,0,", "VolTypeToUseForInterpolation,LINEAR,0,");
+            _b.Rows("ASSETDEF", "Code,DECIMALRATE:decimal,RATEINTERPOLATIONBASIS,USDBASIS:decimal,YearBasisShortTerm:int", "EUR,2,DEPO,360,365", "USD,2,DEPO,360,365");
+            _b.Rows("RatesYieldCurve", "YCCURRENCY,QUOTED_USD_IR_DAYS:int,BID_USD_IR:decimal,ASK_USD_IR:decimal,MID_USD_IR:decimal,YCTenorDays:int,YCRATEMID:decimal",
+                "USD,30,0,0,0,30,0", "USD,365,0,0,0,365,0");
+            _b.Rows("CrossDef", "Interpolation_Method,Code,Delta_Reference_Ccy,Source_Smile_Input_Term,Source_Delta_Type_Term,Source_ATM_Type_Term,PointShift:int",
+                "LINEAR,EUR - USD,EUR,Non Prem Adj,Spot Delta,ATM Fwd,4");
+            _b.Rows("VolatilitySurface", "RCount:int,Pair,Maturity:decimal,SoftMaturity,s10dC:decimal,s25dC:decimal,ATM:decimal,s25dP:decimal,s10dP:decimal,Misc1,Premium_Spread_PC_Bid:decimal,Premium_Spread_PC_Ask:decimal,Premium_Spread_To_Use,cmpResult:int",
+                "3,EUR - USD,30,1M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,91,3M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,365,1Y,0,0,10,0,0,,0,0,0,0");
+        }
+
+        private string Collar(string operation, string strike, string solveFor, params string[] more)
+        {
+            _b.Rows("Return_OPS_Schedule_CSV", "S", "15-Jan-2027;15-Apr-2027;15-Apr-2027;;;MONTHLY;0;MONTHLY;0;USD;USD;USD;0;0;NNNNNNNNNNN;ACT/360");
+            return Text(operation, new[] { "SoftTenorCode=4M", strike, "ProductType=Collar (Long)", "currentDate=13-Dec-2026", "assetPair=EUR - USD", "buySell=Buy",
+                "settlementFrequency=MONTHLY", "fixingFrequency=MONTHLY", "notionalCurrency=EUR", "premiumCurrency=USD", "yearBasis=365", "NotionalPerFix=100",
+                "EntityID=0", "solveFor=" + solveFor, "no_of_Fixings=3", "spot=100" }.Concat(more).ToArray());
+        }
+
+        [Fact]
+        public void FXCollarPricing_WithoutVolsIsTheLowerPutLessTheUpperCall()
+        {
+            Calendar();
+            _b.Settings();
+            _b.Rows("RatesYieldCurve", "YCCurrency,tenor:int,YCRateMid:decimal,YCRateAsk:decimal,YCRateBid:decimal", "EUR,1,0,0,0", "EUR,3650,0,0,0", "USD,1,0,0,0", "USD,3650,0,0,0");
+            _b.Rows("CrossDef", "Code,PointShift:int", "EUR - USD,4");
+            _b.Rows("AssetDef", "Code,YearBasisShortTerm:int", "EUR,365", "USD,365");
+
+            // No vol surface: each fixing's put at 102 less its call at 110 is worth 2 on spot 100.
+            Assert.Equal(2, Numbers(Collar("FXCollarPricing", "lowerStrike=102", "", "upperStrike=110"))[0], 9);
+        }
+
+        [Fact]
+        public void FXBackSolveCollarPricing_FindsTheLowerStrikeOfTheUpfront()
+        {
+            Calendar();
+            VolQuery();
+            string upfront = Collar("FXCollarPricing", "lowerStrike=97", "", "upperStrike=110").Split(';')[0];
+
+            Assert.InRange(Numbers(Collar("FXBackSolveCollarPricing", "UpperorLowerStrike=110", "Lower Strike", "UpFront=" + upfront))[0], 96.95, 97.05);
+        }
+
+        // A one-year at-the-money call on one asset, spot 100, 5% rate, vol 20%, seeded: Black-Scholes gives 10.4506.
+        private static readonly string[] CallScripts = { "initExpression=double dayBasis = 365; double strike = 100;", "pathExpression=",
+            "payoffExpression=premium = discounted(Math.Max(spot_sim[0]-strike,0), totalTenor, rateList[0], dayBasis);", "correlationString=1",
+            "riskFreeRateString=0.05", "divYieldString=0", "spotList=100", "hardTenor=365", "basketSize=1", "Numsims=4000", "varName=strike",
+            "assetList=ABC", "solveForRoot=100", "maxIterations=5" };
+
+        private string Solve(string operation, string solveFor, string target, params string[] more)
+        {
+            return Text(operation, CallScripts.Concat(new[] { "solveFor=" + solveFor, "targetPremium=" + target }).Concat(more).ToArray());
+        }
+
+        // The strike's vol comes from the three-point smile, flat at 20% here.
+        private void Smile()
+        {
+            _b.Rows("EquityVolatility_ThreePoint", "MaturityDays:int,Strike90pc:decimal,StrikeATM:decimal,Strike110pc:decimal", "30,20,20,20", "365,20,20,20", "730,20,20,20");
+        }
+
+        [Fact]
+        public void BackSolve_PricesOrSolvesTheStrikeOnTheSmileOrAnotherVariableOnTheFlatVol()
+        {
+            Smile();
+
+            var price = Numbers(Solve("BackSolve", "PRICE", "0", "volatility=0.2", "flatVolYN=Y"));
+            Assert.InRange(price[0], 10.15, 10.75);
+            Assert.Equal(new double[] { 0, 0 }, price.Skip(1));
+            // The strike of a premium of 8.0214 is 105.
+            Assert.InRange(Numbers(Solve("BackSolve", "STRIKE", "8.0214", "volatility=0.2", "flatVolYN=Y"))[1], 104.7, 105.3);
+            Assert.InRange(Numbers(Solve("BackSolve", "K", "8.0214", "volatility=0.2", "flatVolYN=Y"))[2], 104.7, 105.3);
+        }
+
+        [Fact]
+        public void BackSolveForTarf_SolvesTheStrikeInTheSecondSlot()
+        {
+            Smile();
+            Assert.InRange(Numbers(Solve("BackSolveForTarf", "STRIKE", "8.0214", "volatility=0.2", "flatVolYN=Y"))[1], 104.7, 105.3);
+        }
+
+        [Fact]
+        public void BackSolveForPivot_SolvesAnyStrikeKindInTheSecondSlot()
+        {
+            Assert.InRange(Numbers(Solve("BackSolveForPivot", "upperstrike", "8.0214", "volatility=0.2", "flatVolYN=Y"))[1], 104.7, 105.3);
+        }
+
+        // Flat 20% local vols at five strike pillars and four maturities.
+        private const string DupireSurface = "{{0,60,80,100,120,140},{30,0.2,0.2,0.2,0.2,0.2},{180,0.2,0.2,0.2,0.2,0.2},{365,0.2,0.2,0.2,0.2,0.2},{730,0.2,0.2,0.2,0.2,0.2}}";
+
+        [Fact]
+        public void BackSolveDupire_PricesOnTheStoredLocalVolSurface()
+        {
+            _b.Rows("common_data", "Data_Value,PillarNo", "60,Vol_Pillar1", "80,Vol_Pillar2", "100,Vol_Pillar3", "120,Vol_Pillar4", "140,Vol_Pillar5");
+            // The stand-in answers the vols as written (the query divides the stored percents by 100).
+            _b.Rows("EquityVolatility_ThreePoint", "MaturityDays:int,Vol_Pillar1:float,Vol_Pillar2:float,Vol_Pillar3:float,Vol_Pillar4:float,Vol_Pillar5:float",
+                "30,0.2,0.2,0.2,0.2,0.2", "180,0.2,0.2,0.2,0.2,0.2", "365,0.2,0.2,0.2,0.2,0.2", "730,0.2,0.2,0.2,0.2,0.2");
+
+            Assert.InRange(Numbers(Solve("BackSolveDupire", "PRICE", "0"))[0], 10.15, 10.75);
+            Assert.Contains("where assetSymbol = 'ABC'  and Vol_Pillar1 IS NOT NULL", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void BackSolveDupireUsingExternalData_PricesOnTheGivenSurface()
+        {
+            Assert.InRange(Numbers(Solve("BackSolveDupireUsingExternalData", "PRICE", "0", "externalData=" + DupireSurface, "rows=5", "cols=6"))[0], 10.15, 10.75);
+        }
+
+        private string Gmc(string marketData, string volList, string rateList)
+        {
+            _b.Rows("AssetDef", "AssetId:int,AssetCode,LongName,QuotedAgainst,DecimalAmount:int,DecimalRate:int,YearBasisShortTerm,YearBasisLongTerm,SettlementCutOff,"
+                + "SettlementMode,AlternateIdentifierAlias,TypeMarket,TypeAsset,CategoryRisk,ActivationFlag:int,LotSize:decimal,Unit:decimal,RateInterpolationBasis,Misc1",
+                "1,ABC,Abc,USD,2,4,365,365,15:00,CLS,ABC,EQ,EQ,LOW,1,1,1,,");
+            return Text("GetPremiumAndGreeksUsingGMC", "initialSpot=100", "strikeList=100", "volList=" + volList, "rateList=" + rateList, "correlationList=1", "tenor=365",
+                CallScripts[0].Replace("initExpression", "init_Expressions"), "path_Expression=", CallScripts[2].Replace("payoffExpression", "payoff_Expression"),
+                "output_Expression=", "numSimulation=4000", "startDay=1", "templateName=T", "currency=USD", "shareList=ABC", "dayBasis=365", "greekSelect=DELTA",
+                "getMarketDataFromDB=" + marketData, "EntityID=4", "dividendYieldList=0");
+        }
+
+        [Fact]
+        public void GetPremiumAndGreeksUsingGMC_GivesThePremiumAndDeltaOfTheGivenOrStoredMarket()
+        {
+            var given = Numbers(Gmc("N", "0.2", "0.05"));
+
+            Assert.InRange(given[0], 10.15, 10.75);
+            Assert.InRange(given[1], 0.61, 0.66);
+            Assert.Equal(new double[] { 0, 0, 0, 0 }, given.Skip(2));
+            // From the database: the surface's vol at the moneyness and tenor, the option curve's rate; the same seeded run.
+            _b.Rows("Equity_Volatility_Surface", "Strike:float,ExpiryDays:int,Volatility:float", "100,30,20", "100,365,20");
+            _b.Rows("OptionRatesYieldCurve", "Pair,Tenor:int,Rate:float", "USD,30,5", "USD,365,5");
+            Assert.Equal(given[0], Numbers(Gmc("YES", "", ""))[0]);
+        }
+
+        [Fact]
+        public void GetPremiumAndGreeksUsingHestonMonteCarlo_PricesWithTheMarketsStoredHestonParameters()
+        {
+            _b.Settings("MonteCarloLogFilePath," + _b.DataFolder + ",4,");
+            _b.Rows("AssetDef", "AssetId:int,AssetCode,QuotedAgainst", "1,ABC,USD");
+            _b.Rows("Heston_Parameters", "Market,Rho:float,Kappa:float,Theta:float,Variance:float,Sigma:float,Lambda:float", "ABC,-0.5,2,0.04,0.04,0.3,0");
+            _b.Rows("USP_GetIndexHistoryForCurrentSpot_Whatif", "IndexValue:float", "100", "101", "99", "102");
+
+            // Undiscounted, v0 = theta = 4% (a 20% vol): near the Black-Scholes 10.4506 x exp(5%) = 10.99.
+            double premium = double.Parse(Text("GetPremiumAndGreeksUsingHestonMonteCarlo", "initialSpot=100", "volatility=0.2", "tenor=365",
+                "init_Expressions=double strike = 100;", "path_Expression=", "payoff_Expression=premium = Math.Max(spot_sim[0]-strike,0);", "output_Expression=",
+                "numSimulation=2000", "startDay=1", "templateName=T", "currency=USD", "shareList=ABC", "underLyingIndexList=ABC", "dayBasis=365",
+                "greekSelect=PREMIUM", "interestRate=0.05", "marketInfo=ABC", "EntityID:4"), CultureInfo.InvariantCulture);
+            Assert.InRange(premium, 10, 12);
+            Assert.Contains("Heston_Parameters  WITH (NOLOCK)  WHERE CONVERT(DATE,Trade_Date) = CONVERT(DATE,@CurrentDate) AND Market in (@Asset) @Asset=ABC", _b.SqlOutput);
+        }
+
+        [Fact]
         public void ForwardCalCulationSCBFXD_IsTheForwardOfTheGivenOrTheCurveRates()
         {
             // 1.1 x (1 + 5% x 90/360) / (1 + 2% x 90/360)

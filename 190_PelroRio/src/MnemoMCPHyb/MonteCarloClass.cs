@@ -369,7 +369,7 @@ using System.Text;
 
                 if (!unsafeCodeFound)
                 {
-                    if (cr.Errors.Count > 0) //if dynamic compilation fails
+                    if (cr.Errors.HasErrors) //if dynamic compilation fails
                     {
                         foreach (CompilerError compilerError in cr.Errors)
                         {

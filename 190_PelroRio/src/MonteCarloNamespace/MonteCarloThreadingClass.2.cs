@@ -381,7 +381,7 @@ public partial class MonteCarloThreadingClass
             }                      
             if (unSafeCodeFound==false)
             {
-                if (codeResults.Errors.Count > 0)
+                if (codeResults.Errors.HasErrors)
                 {
                     foreach (CompilerError e in codeResults.Errors)
                     {

@@ -51,6 +51,7 @@ public partial class MonteCarloThreadingClass
                            // EQ flag for Strike Based
                            // FX flag for Delta Based
                            public string FX_EQ_FLAG =""EQ"";
+                           public double deltaforFXDupire=0;
 
 
                            // Variables for Dupire Equation
@@ -283,7 +284,7 @@ public partial class MonteCarloThreadingClass
                                                        for (int iSpot = 0; iSpot < noOfUnderlying; ++iSpot )	                              // A path function i.e. sample stock price for each share in the basket
                                                         {
                                                             // DUPRIE LOCAL VOL EQUATION returns Vol for given Share                          
-                                                            vol_list[iSpot] = localvol(volSurf, initSpot_list[iSpot], spot_sim[iSpot], incrtTenor, rateList[iSpot] - dividendYield_list[iSpot], sqrtIncrtDtenor, iSpot);
+                                                            vol_list[iSpot] = localvol2(volSurf, initSpot_list[iSpot], spot_sim[iSpot], incrtTenor, rateList[iSpot] - dividendYield_list[iSpot], sqrtIncrtDtenor, iSpot);
                                                             Drift[iSpot] = ((rateList[iSpot] - dividendYield_list[iSpot]) - (0.5 * (vol_list[iSpot] * vol_list[iSpot]))) * dTenor;
                             
                                                             if (loop > 0)
@@ -361,7 +362,7 @@ public partial class MonteCarloThreadingClass
             // checks for compiler errors
             if (!unsafeCode)
             {
-                if (cr.Errors.Count > 0)
+                if (cr.Errors.HasErrors)
                 {
                     foreach (CompilerError er in cr.Errors)
                     {

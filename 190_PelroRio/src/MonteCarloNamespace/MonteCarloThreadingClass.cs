@@ -498,7 +498,7 @@ public partial class MonteCarloThreadingClass
             if (!isMalafideCode)
             {
                 // ERRORS
-                if (results.Errors.Count > 0)
+                if (results.Errors.HasErrors)
                 {
                     String result = "";
 

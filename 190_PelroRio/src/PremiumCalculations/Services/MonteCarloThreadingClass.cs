@@ -578,7 +578,7 @@ using System.ServiceModel;
 
                 if (!unsafeFlag)
                 {
-                    if (results.Errors.Count > 0)
+                    if (results.Errors.HasErrors)
                     {
                         foreach (CompilerError ce in results.Errors)
                         {

@@ -271,7 +271,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                 if (!hasUnsafe)
                 {
-                    if (compiledCode.Errors.Count > 0)
+                    if (compiledCode.Errors.HasErrors)
                     {
                         foreach (System.CodeDom.Compiler.CompilerError ce in compiledCode.Errors)
                         {

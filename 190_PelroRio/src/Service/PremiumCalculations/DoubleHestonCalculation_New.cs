@@ -381,7 +381,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                 if (!unsafeflag)
                 {
-                    if (results.Errors.Count > 0)
+                    if (results.Errors.HasErrors)
                     {
                         foreach (CompilerError CompErr in results.Errors)
                         {

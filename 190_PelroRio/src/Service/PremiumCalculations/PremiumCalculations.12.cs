@@ -186,12 +186,12 @@ namespace PelroRio.Service.PremiumCalculations
                                     timeToMaturities[i] * Convert.ToDouble(yearBasis), FXFPEmptyBlocks.Rows.Count) / 100;
                         domRate[i] = calcVB.spline(rr, dr, rr.Length,
                                     timeToMaturities[i] * Convert.ToDouble(yearBasis), FXFPEmptyBlocks.Rows.Count) / 100;
-                        // Each simple annual rate r becomes ln(1 + t*r) * t before pricing and
-                        // discounting. For example, r = 0.05 and t = 0.5 gives ln(1.025) * 0.5 ≈
-                        // 0.01235, which is the value passed to calcVB.premium and used in the
+                        // Each simple annual rate r becomes the continuous ln(1 + t*r) / t before pricing and
+                        // discounting. For example, r = 0.05 and t = 0.5 gives ln(1.025) / 0.5 ≈
+                        // 0.0494, which is the value passed to calcVB.premium and used in the
                         // discount factor.
-                        domRate[i] = Math.Log(1 + timeToMaturities[i] * domRate[i]) * timeToMaturities[i];
-                        forRate[i] = Math.Log(1 + timeToMaturities[i] * forRate[i]) * timeToMaturities[i];
+                        domRate[i] = Math.Log(1 + timeToMaturities[i] * domRate[i]) / timeToMaturities[i];
+                        forRate[i] = Math.Log(1 + timeToMaturities[i] * forRate[i]) / timeToMaturities[i];
 
 
                     }

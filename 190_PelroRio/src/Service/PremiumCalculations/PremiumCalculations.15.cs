@@ -185,12 +185,12 @@ namespace PelroRio.Service.PremiumCalculations
                         RightIntRateVV[i] = oVannaVolgaFunctions.spline(YieldsCurveTenorRight, YieldsCurveRightArr, YieldsCurveTenorRight.Length, tenor[i] * Convert.ToDouble(yearbasis), AccumulatorSchedule.Rows.Count) / 100d;
 
 
-                        // Replaces the interpolated simple rate with log(1 + t·r)·t. For example,
-                        // t = 0.5 and r = 0.04 give log(1.02)·0.5 ≈ 0.0099. Every later exp() and
+                        // Replaces the interpolated simple rate with the continuous one, log(1 + t·r)/t. For example,
+                        // t = 0.5 and r = 0.04 give log(1.02)/0.5 ≈ 0.0396. Every later exp() and
                         // discount factor takes this value, so changing the form here changes all
                         // prices.
-                        RightIntRateVV[i] = Math.Log((1 + tenor[i] * RightIntRateVV[i])) * tenor[i];
-                        LeftIntRateVV[i] = Math.Log((1 + tenor[i] * LeftIntRateVV[i])) * tenor[i];
+                        RightIntRateVV[i] = Math.Log((1 + tenor[i] * RightIntRateVV[i])) / tenor[i];
+                        LeftIntRateVV[i] = Math.Log((1 + tenor[i] * LeftIntRateVV[i])) / tenor[i];
 
                     }
 

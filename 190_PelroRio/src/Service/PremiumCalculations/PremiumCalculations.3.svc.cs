@@ -463,11 +463,11 @@ namespace PelroRio.Service.PremiumCalculations
             objRequest.R = 0;
             objRequest.RMMargin = 0;
             objRequest.S0 = Spot1;
-            objRequest.T_fwd = f_Fwdd[0];
-            // T_mat takes the forward days and T_set the expiry days; T_fwd is the same forward
-            // value read from the array.
-            objRequest.T_mat = Forwarddays1;
-            objRequest.T_set = Expiry1;
+            objRequest.T_fwd = f_Fwdd[0] / CcyBasis11;
+            // T_mat takes the forward days and T_set the expiry days, in years of the first
+            // currency's basis as the solver reads them; T_fwd is the same forward value read from the array.
+            objRequest.T_mat = Forwarddays1 / CcyBasis11;
+            objRequest.T_set = Expiry1 / CcyBasis11;
             objRequest.Todtospot = Todtospot;
             objRequest.TSDFlag = ignvol_TSD;
             objRequest.USDNotional = 0;

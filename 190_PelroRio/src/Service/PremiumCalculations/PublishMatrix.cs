@@ -160,7 +160,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                             // The result of this call is not assigned, so pricedYield is never set
                             // inside this branch.
-                            FXFPVannaVolgaPricer(parts[2], DateTime.Today.ToString("d"), parts[1], oConfig.FXFP_GetClientDirection(Convert.ToInt32(entityID)), strike.ToString(), spotRates[parts[1]].ToString(), "2.9", barrierLevel.ToString(), oConfig.FXFP_GetFixingAmountA(Convert.ToInt32(entityID)), oConfig.FXFP_GetFixingAmountB(Convert.ToInt32(entityID)), oConfig.FXFP_GetSettlementFrequency(Convert.ToInt32(entityID)), oConfig.FXFP_GetFixingFrequency(Convert.ToInt32(entityID)), parts[1].Split(new char[] { '-' })[0].Trim(), "365", "1", "1", entityID, "0");
+                            pricedYield = FXFPVannaVolgaPricer(parts[2], DateTime.Today.ToString("d"), parts[1], oConfig.FXFP_GetClientDirection(Convert.ToInt32(entityID)), strike.ToString(), spotRates[parts[1]].ToString(), "2.9", barrierLevel.ToString(), oConfig.FXFP_GetFixingAmountA(Convert.ToInt32(entityID)), oConfig.FXFP_GetFixingAmountB(Convert.ToInt32(entityID)), oConfig.FXFP_GetSettlementFrequency(Convert.ToInt32(entityID)), oConfig.FXFP_GetFixingFrequency(Convert.ToInt32(entityID)), parts[1].Split(new char[] { '-' })[0].Trim(), "365", "1", "1", entityID, "0");
 
                             DataRow drPublish = dtPublish.NewRow();
                             drPublish[0] = parts[1];
@@ -196,7 +196,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                             // The result of this call is not assigned, so pricedYield is never set
                             // inside this branch.
-                            FXFPDupirePricer(parts[2], DateTime.Today.ToString("d"), parts[1], oConfig.FXFP_GetClientDirection(Convert.ToInt32(entityID)), strike.ToString(), spotRates[parts[1]].ToString(), "2.9", barrierLevel.ToString(), oConfig.FXFP_GetFixingAmountA(Convert.ToInt32(entityID)), oConfig.FXFP_GetFixingAmountB(Convert.ToInt32(entityID)), oConfig.FXFP_GetSettlementFrequency(Convert.ToInt32(entityID)), oConfig.FXFP_GetFixingFrequency(Convert.ToInt32(entityID)), parts[1].Split(new char[] { '-' })[0].Trim(), "365", "1", "1", entityID, "0");
+                            pricedYield = FXFPDupirePricer(parts[2], DateTime.Today.ToString("d"), parts[1], oConfig.FXFP_GetClientDirection(Convert.ToInt32(entityID)), strike.ToString(), spotRates[parts[1]].ToString(), "2.9", barrierLevel.ToString(), oConfig.FXFP_GetFixingAmountA(Convert.ToInt32(entityID)), oConfig.FXFP_GetFixingAmountB(Convert.ToInt32(entityID)), oConfig.FXFP_GetSettlementFrequency(Convert.ToInt32(entityID)), oConfig.FXFP_GetFixingFrequency(Convert.ToInt32(entityID)), parts[1].Split(new char[] { '-' })[0].Trim(), "365", "1", "1", entityID, "0");
 
                             DataRow drPublish = dtPublish.NewRow();
                             drPublish[0] = parts[1];

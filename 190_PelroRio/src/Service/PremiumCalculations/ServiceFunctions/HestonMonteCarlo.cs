@@ -346,7 +346,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             #endregion
 
             CompilerResults cr = codePrv.CompileAssemblyFromSource(cp, sb.ToString());
-            if (cr.Errors.Count > 0)
+            if (cr.Errors.HasErrors)
             {
 
                 // Display compilation errors.

@@ -1175,7 +1175,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 if (!flag)
                 {
 
-                    if (res.Errors.Count > 0)
+                    if (res.Errors.HasErrors)
                     {
                         string str1;
 

@@ -1696,7 +1696,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 }
                 if (Unsafe_Code == false)
                 {
-                    if (res.Errors.Count > 0)
+                    if (res.Errors.HasErrors)
                     {
                         foreach (CompilerError CompErr in res.Errors)
                         {

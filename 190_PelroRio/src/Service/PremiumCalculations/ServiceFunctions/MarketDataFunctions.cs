@@ -1570,7 +1570,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
         {
             try
             {
-                PelroRio.Services.Market.PelroRioRatesInfo ratesInfo = new PelroRio.Services.Market.PelroRioRatesInfo();
+                PelroRio.Services.Market.PelroRioRatesInfo ratesInfo = new PelroRio.Services.Market.PelroRioRatesService().DBGetFXBidAskRateUsingSQL(leftCCY, rightCCY, "", "SPOT", new PelroRio.Services.Market.PelroRioRatesInfo());
                 double BidSpot = ratesInfo.BidSpot;
                 double AskSpot = ratesInfo.AskSpot;
                 // Spot is the mid of bid and ask. For example, 1.10 and 1.12 give 1.11.

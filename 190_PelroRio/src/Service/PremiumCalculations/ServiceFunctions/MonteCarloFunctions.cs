@@ -279,7 +279,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     ");
             results = compiler.CompileAssemblyFromSource(param, code.ToString());
             //Write little error handler to capture what went wrong with compile.
-            if (results.Errors.Count > 0)
+            if (results.Errors.HasErrors)
             {
                 foreach (CompilerError err in results.Errors)
                 {

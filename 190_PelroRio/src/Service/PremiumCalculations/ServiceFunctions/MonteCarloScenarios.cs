@@ -195,7 +195,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                 if (!isCodeUnsafe)
                 {
-                    if (cr.Errors.Count > 0) // Show Errors
+                    if (cr.Errors.HasErrors) // Show Errors
                     {
                         foreach (CompilerError err in cr.Errors)
                         {
@@ -426,7 +426,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                 if (!isCodeUnsafe)
                 {
-                    if (cr.Errors.Count > 0) // Show Errors
+                    if (cr.Errors.HasErrors) // Show Errors
                     {
                         foreach (CompilerError err in cr.Errors)
                         {
@@ -856,7 +856,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                 if (!isCodeUnsafe)
                 {
-                    if (cr.Errors.Count > 0) // Show Errors
+                    if (cr.Errors.HasErrors) // Show Errors
                     {
                         foreach (CompilerError err in cr.Errors)
                         {
