@@ -47,6 +47,14 @@ namespace BackEnd.Tests
             return body;
         }
 
+        // An operation of one parameter and no web attribute takes its value bare (a JSON string).
+        private string CallBare(string operation, string value)
+        {
+            var (status, body) = _b.PostJson(_b.Address(Part, "PremiumCalculations") + "/" + operation, Quote(value));
+            Assert.True(200 == (int)status, body);
+            return body;
+        }
+
         // The text that an operation of no web attribute answers (<string ...>text</string>).
         private string Text(string operation, params string[] args)
         {
@@ -62,6 +70,11 @@ namespace BackEnd.Tests
         {
             Assert.Equal(expected.Length, actual.Count());
             foreach (var (e, a) in expected.Zip(actual, (e, a) => (e, a))) Assert.Equal(e, a, precision);
+        }
+
+        private static void Close(double expected, double actual, double tolerance)
+        {
+            Assert.InRange(actual, expected - tolerance, expected + tolerance);
         }
 
         // The standard normal distribution (Abramowitz and Stegun 7.1.26, to 1.5e-7).
@@ -244,7 +257,7 @@ namespace BackEnd.Tests
             var bs = Numbers(Barrier("BS", "BUY"));
 
             double rd = Continuous(0.05, 90, 365), rf = Continuous(0.02, 90, 365);
-            Assert.Equal(Gk(true, 1.1, 1.1, rd, rf, 0.1, 90 / 365.0) / 1.1 * 100, bs[0], 3);
+            Close(Gk(true, 1.1, 1.1, rd, rf, 0.1, 90 / 365.0) / 1.1 * 100, bs[0], 1e-4);
             Near(bs.Skip(1).Take(3), 6, 10, rf * 100, rd * 100);
             Assert.Equal(-bs[0], Numbers(Barrier("BS", "SELL"))[0]);
             // On a flat smile the vanna-volga price (the default model) is the Black-Scholes one.
@@ -516,6 +529,395 @@ namespace BackEnd.Tests
                 "greekSelect=PREMIUM", "interestRate=0.05", "marketInfo=ABC", "EntityID:4"), CultureInfo.InvariantCulture);
             Assert.InRange(premium, 10, 12);
             Assert.Contains("Heston_Parameters  WITH (NOLOCK)  WHERE CONVERT(DATE,Trade_Date) = CONVERT(DATE,@CurrentDate) AND Market in (@Asset) @Asset=ABC", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void HestonDE_CalibratesTheSurfaceInsideTheBoundsAndStoresTheParameters()
+        {
+            _b.Rows("VolatilitySurface", "RCount:int,Pair,Maturity:int,SoftMaturity,s10DC:decimal,s25DC:decimal,ATM:decimal,s25DP:decimal,s10DP:decimal",
+                "3,EURUSD,30,1M,0,0,10,0,0", "3,EURUSD,91,3M,0,0,10,0,0", "3,EURUSD,365,1Y,0,0,10,0,0");
+            _b.Rows("RatesYieldCurve", "YCTenorDays:int,YCRATEMID:decimal", "1,2", "3650,2");
+
+            string[] stored = Text("HestonDE", "NG=3", "NP=6", "CR=0.8", "F=0.5", "StartValues=", "AssetList=EURUSD", "S=1.1", "rf=0.02", "q=0.02", "ObjFun=3",
+                "dayBasis=365", "FX_Equity=FX").Split(',');
+
+            // Kappa, Theta, Sigma, V0, Rho inside the search's bounds, then the objective's value.
+            double[] p = stored.Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray(), lo = { 0.001, 0.001, 0.001, 0.001, -0.999 }, hi = { 20, 2, 2, 2, 0.999 };
+            Assert.Equal(6, p.Length);
+            Assert.All(Enumerable.Range(0, 5), i => Assert.InRange(p[i], lo[i], hi[i]));
+            Assert.Contains("@CcyPair=EURUSD @Method=DE @Kappa=" + stored[0], _b.SqlOutput);
+        }
+
+        // A Heston market for ABC: kappa 2, theta = v0 = 4% (a 20% vol), sigma 0.3, rho -0.5, stored under the method DE.
+        private const string HestonParameters = "\"2,0.04,0.3,0.04,-0.5\"";
+
+        private static readonly string[] HestonScripts = { "seeded=Y", "initialSpot=100", "startDay=1", "rate=0.05", "dividendYield=0", "volatility=0.2",
+            "totalTenor=365", "noOfUnderlyings=1", "correlation=1", "simulations=2000", "path_Expression=", "currencyStr=USD", "greekListcsv=", "AssetList=ABC", "Method=DE" };
+
+        private string Heston(string operation, string strike, params string[] more)
+        {
+            return Text(operation, HestonScripts.Concat(new[] { "init_Expression=double dayBasis = 365; double rebate = 0; double strike = " + strike + ";",
+                "payoff_Expression=premium = rebate + discounted(Math.Max(spot_sim[0]-strike,0), totalTenor, rateList[0], dayBasis);", "FX_Equity=Equity" }).Concat(more).ToArray());
+        }
+
+        [Fact]
+        public void BackSolveHeston_FindsTheStrikeThatHestonMonteCarloPremiumPricesAtTheTarget()
+        {
+            _b.Rows("HestonParams", "V", HestonParameters);
+            string strike = Text("BackSolveHeston", CallScripts.Where(a => !a.StartsWith("Numsims") && !a.StartsWith("maxIterations")).Concat(new[] { "volatility=0.2",
+                "solveFor=STRIKE", "targetPremium=8", "flatVolYN=Y", "iterations=5", "numsim=2000", "FX_Equity=Equity", "Method=DE" }).ToArray());
+
+            Assert.InRange(double.Parse(strike, CultureInfo.InvariantCulture), 102, 108);
+            Assert.Equal(8, double.Parse(Heston("HestonMonteCarloPremium", strike)), 2);
+            Assert.Contains("HestonParams where Index_Code = @Index_Code AND Method = @Method @Index_Code=ABC @Method=DE", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void HestonMonteCarloPremiumCube_PricesEachPairOfTheTwoScenarioDimensions()
+        {
+            // The cube writes its debug log to D:\ (a folder of that name in the current folder here).
+            Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "D:"));
+            _b.Rows("HestonParams", "V", HestonParameters);
+
+            string result = Heston("HestonMonteCarloPremiumCube", "100", "scenarioCSV=strike:100,110;rebate:0,1");
+
+            Assert.StartsWith("strike rebate:", result);
+            var p = Numbers(result.Substring("strike rebate:".Length));
+            Assert.InRange(p[0], 9.8, 11.2);
+            Assert.Equal(p[0] + 1, p[1], 9);
+            Assert.Equal(p[2] + 1, p[3], 9);
+            Assert.True(p[2] < p[0]);
+        }
+
+        // The double-Heston parameters of ABC (two components, each kappa 2, theta = v0 = 2%, sigma 0.3, rho -0.5), stored under DH.
+        private static readonly string[] DoubleHeston = { "Seeded=Y", "CalibrateY_N=N", "AP_User=u", "InitialSpot=100", "StartDay=1", "Rate=0.05", "DividendYield=0",
+            "Volatility=0.2", "TotalTenor=365", "NumberOfUnderlyings=1", "Correlation=1", "Simulations=1000", "PathExpression=", CallScripts[2].Replace("payoffExpression", "PayoffExpression"),
+            "CurrencyStr=USD", "GreekListcsv=", "AssetList=ABC", "Method=DH", "targetPremium=8", "varName=strike", "solveForRoot=100", "iterations=5", "solveFor=PRICE" };
+
+        private void DoubleHestonParameters()
+        {
+            const string Parameters = "\"2,0.02,0.3,0.02,-0.5,2,0.02,0.3,0.02,-0.5\"";
+            _b.Rows("EQ_Params", "V", Parameters);
+            _b.Rows("FX_HestonParams", "V,CcyPair", Parameters + ",ABC");
+        }
+
+        private string DoubleHestonWrapper(string strike, string connectionTest, string assetClass)
+        {
+            return Text("PelroRio_DoubleHestonFrontAndBackSolverForGMCWrapper", DoubleHeston.Concat(new[] { "InitExpression=double dayBasis = 365; double strike = " + strike + ";",
+                "ConnectionTest=" + connectionTest, "assetClass=" + assetClass }).ToArray());
+        }
+
+        [Fact]
+        public void PelroRio_DoubleHestonFrontAndBackSolverForGMCWrapper_PricesOnTheStoredParametersOfTheAssetClass()
+        {
+            DoubleHestonParameters();
+
+            double atTheMoney = double.Parse(DoubleHestonWrapper("100", "false", "EQ"));
+            Assert.InRange(atTheMoney, 5, 20);
+            Assert.True(double.Parse(DoubleHestonWrapper("102.5", "false", "EQ")) < atTheMoney);
+            Assert.Contains("from PelroRioCommon..EQ_Params where Method = @Method And Assetlist = @assetList @Method=DH @assetList=ABC", _b.SqlOutput);
+            Assert.Equal("0.9", DoubleHestonWrapper("100", "true", "EQ"));
+            Assert.Equal("Please specify asset class", DoubleHestonWrapper("100", "false", "XX"));
+        }
+
+        [Fact]
+        public void BackSolveUsingDoubleHeston_StepsTheStrikeTowardsTheTarget()
+        {
+            DoubleHestonParameters();
+
+            // One Newton step from the spot, for a premium below the at-the-money one: a higher strike.
+            double strike = double.Parse(Text("BackSolveUsingDoubleHeston", "initExpression=double dayBasis = 365; double strike = 100;", "pathExpression=", CallScripts[2],
+                "CalibrateY_N=N", "AP_User=u", "ConnectionTest=false", "StartDay=1", "correlationString=1", "riskFreeRateString=0.05", "divYieldString=0", "spotList=100",
+                "volatility=0.2", "totalTenor=365", "basketSize=1", "solveFor=STRIKE", "targetPremium=8", "varName=strike", "assetList=ABC", "solveForRoot=100",
+                "iterations=1", "numsim=1000", "Method=DH"), CultureInfo.InvariantCulture);
+            Assert.InRange(strike, 100.01, 110);
+            Assert.Contains("FX_HestonParams where Method = @Method And CcyPair = @CcyPair @Method=DH @CcyPair=ABC", _b.SqlOutput);
+        }
+
+        // Note 40's template EQ_NOTE: its what-if columns (trade date, spot, asset, rate, vol, tenor, init, path, payoff, output) and their values.
+        private const string WhatIfCsv = "TD;SP;AS;RT;VL;TN;IE;PE;PO;OE";
+
+        private void Template(string spots, string assets, string output = "")
+        {
+            _b.Rows("EQ_NOTE", "TD,SP,AS,RT,VL,TN,IE,PE,PO,OE", "02-Jan-2025,\"" + spots + "\",\"" + assets + "\",\"0.05,0.05\",\"0.2,0.3\",2,double k = 1;,,,\"" + output + "\"");
+        }
+
+        [Fact]
+        public void GetTemplateIDFromNMID_GivesTheNotesTemplateOrFalse()
+        {
+            Assert.Contains("\"GetTemplateIDFromNMIDResult\":\"False\"", _b.PostJson(_b.Address(Part, "PremiumCalculations") + "/GetTemplateIDFromNMID", Json(new[] { "NoteMasterID=40" })).Body);
+            _b.Rows("Note_Master", "Template_ID", "7");
+
+            Assert.Contains("\"GetTemplateIDFromNMIDResult\":\"7\"", Call("GetTemplateIDFromNMID", "NoteMasterID=40"));
+            Assert.Contains("..Note_Master WITH (NOLOCK)  where note_master_id =  @NoteMasterID @NoteMasterID=40", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetNumberOfTestCasesAndStartDate_AsksTheProcedureForTheNotesAssetAndTenor()
+        {
+            _b.Rows("Note_Master", "Asset,Tenor", "ABC,365");
+            _b.Rows("USP_GetStartDateTestCases_Backtest", "V", "01-Jan-2025;12");
+
+            // Its path is GetMaximumNumberOfTestCases.
+            Assert.Contains("\"GetNumberOfTestCasesAndStartDateResult\":\"01-Jan-2025;12\"", Call("GetMaximumNumberOfTestCases", "NoteMasterID=40", "TemplateID=7",
+                "NumberOfTestcases=12", "StartDate=01-Jan-2025"));
+            Assert.Contains("EXEC USP_GetStartDateTestCases_Backtest @AssetName=FIX_ABC @StartDate=01-Jan-2025 @NumTestCases=12 @Tenor=365 @NoteMasterID=40", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetWhatIfAutomaticScenario_MapsTheProceduresOutcomes()
+        {
+            _b.Rows("Get_WhatIfAutomaticScenarioOutcomes", "Note_Master_ID,Scenario_name,Payoff_Outcome,ROI,KIEvent,KODay", "40,Bull,Autocalled,5.2,N,30");
+
+            string body = CallBare("GetWhatIfAutomaticScenario", "40");
+
+            Assert.Contains("<Scenario_name>Bull</Scenario_name><Payoff_Outcome>Autocalled</Payoff_Outcome><ROI>5.2</ROI><KIEvent>N</KIEvent><KODay>30</KODay>", body);
+            Assert.Contains("EXEC Get_WhatIfAutomaticScenarioOutcomes @noteMasterID=40", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetInitialSpots_AndGetVolListForWhatIf_ReadTheTemplatesWhatIfColumns()
+        {
+            Template("100,50", "ABC,XYZ");
+
+            Assert.Equal("100,50", Text("GetInitialSpots", "noteMasterID=40", "templateCode=EQ_NOTE", "templateDataCSV=" + WhatIfCsv));
+            Assert.Equal("0.2,0.3", Text("GetVolListForWhatIf", "noteMasterId=40", "templateCSV=" + WhatIfCsv, "templateCode=EQ_NOTE"));
+            Assert.Contains("FROM PelroRioCommon.FINIQAPP.[EQ_NOTE]", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetSpotsForNMID_AndGetSpotsFromNMID_GiveTheFixingsOfEachAsset()
+        {
+            Template("100,50", "ABC,XYZ");
+            _b.Rows("Note_Master", "Asset", "ABC");
+            _b.Rows("Index_History", "IndexValue:float,IH_Fixing_Date:datetime", "100.5,2025-01-02", "101.5,2025-01-03");
+
+            string spots = Call("GetSpotsForNMID", "noteMasterID=40", "templateCode=EQ_NOTE", "templateDataCSV=" + WhatIfCsv, "Mode=tradedate", "EntityID:4");
+            // Each asset's date and spot side by side, a row a fixing.
+            Assert.Matches("<Date1>([^<]*2025[^<]*)</Date1><Date2>\\1</Date2>", spots);
+            Assert.Contains("<Spot1>101.5</Spot1><Spot2>101.5</Spot2>", spots);
+            Assert.Contains("@NoteMasterID=40 @AssetName=FIX_XYZ", _b.SqlOutput);
+
+            string from = Call("GetSpotsFromNMID", "noteMasterID=40", "dateFrom=2025-01-01", "dateTo=2025-01-31");
+            Assert.Matches("\"Date1\":\"[^\"]*2025[^\"]*\",\"Date2\":null", from);
+            Assert.Contains("\"Spot1\":\"101.5\"", from);
+            Assert.Contains("CONVERT(Date,IH_Fixing_Date) >= CONVERT(Date,'01-Jan-2025 12:00:00 AM')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void getPayoffOutcomeforInputSpot_RunsTheOutputScriptOnEachOfTheFiveScenarioPaths()
+        {
+            Template("100", "ABC", "outputString = (spot_sim[0] * k).ToString(\"\"F1\"\"); AutocallDay = spot_sim[0] > 100 ? 2 : 0;");
+            // The stored paths in percent of the initial spot, one row a day (tenor 2), one column a scenario.
+            _b.Rows("USP_GetRecords_Whatif", "Scenario1:float,Scenario2:float,Scenario3:float,Scenario4:float,Scenario5:float",
+                "100,100,100,100,100", "105,95,100,102,98", "110,90,100,104,96");
+
+            string body = Call("getPayoffOutcomeforInputSpot", "noOfShares:1", "tenor=2", "noteMasterId=40", "firstNoteMaster=40", "templateCode=EQ_NOTE",
+                "templateDataCSV=" + WhatIfCsv, "scenarioDetails=ABC", "UserName=u");
+
+            var outcomes = Regex.Matches(body, "\"OutputSummary\":\"([^\"]*)\",\"Autocalled\":(\\d)").Cast<Match>().Select(m => m.Groups[1].Value + "/" + m.Groups[2].Value);
+            Assert.Equal(new[] { "110.0/2", "90.0/0", "100.0/0", "104.0/2", "96.0/0" }, outcomes);
+            Assert.Contains("EXEC USP_GetRecords_Whatif @NoteMasterID=40 @ScenarioNumber=1 @UserID=u", _b.SqlOutput);
+        }
+
+        private string WhatIf(string operation, params string[] more)
+        {
+            return Call(operation, new[] { "noteMasterId=40", "HighLow=", "templateCode=EQ_NOTE", "scenarioDetails=", "distt=false", "Amplitude=0", "scenario_no=1",
+                "handInputPath=", "midLifeDate=", "startDay:1", "EntityID:4", "AbsoluteSpot:false", "SpotSim:null", "RFQTradeMode:false", "UserID=u" }.Concat(more).ToArray());
+        }
+
+        [Fact]
+        public void GetWhatIfAnalysis_WithoutTheTemplatesWhatIfPrefixAnswersAConfigError()
+        {
+            Assert.Contains("\"OutputSummary\":\"ConfigError: WhatIf prefix for EQ_NOTE not present in Template Master\"", WhatIf("GetWhatIfAnalysis", "templateDataCSV="));
+        }
+
+        [Fact]
+        public void GetWhatIfAnalysisForComparator_JoinsTheWhatIfOfEachLinkedNote()
+        {
+            // Two notes linked to note 40, their templates with no what-if prefix.
+            _b.Rows("Note_Master", "template_code,note_master_id,What_If_Prefix,Asset", "EQ_NOTE,40,,ABC", "FX_NOTE,41,,XYZ");
+
+            string body = WhatIf("GetWhatIfAnalysisForComparator", "templateDataCSV=", "noOfShares:1", "shareName=ABC", "Vol1=20", "Target1=110", "Vol2=20", "Target2=90");
+
+            Assert.Contains("\"GetWhatIfAnalysisForComparatorResult\":\"ConfigError: WhatIf prefix for EQ_NOTE not present in Template Master`ConfigError: WhatIf prefix for FX_NOTE not present in Template Master`\"", body);
+        }
+
+        [Fact]
+        public void GenerateWhatIfAutomaticScenario_NeedsTheNotesShares()
+        {
+            _b.Rows("template_master", "What_If_Prefix", WhatIfCsv);
+            Template("100", "");
+
+            Assert.Equal("Please check the Share list in Note_master", Text("GenerateWhatIfAutomaticScenario", "noteMasterId=40", "HighLow=", "templateCode=EQ_NOTE",
+                "templateID=7", "scenarioDetails=", "distt=false", "Amplitude=0", "scenario_no=1", "handInputPath=", "midLifeDate=", "templateDataCSV=", "startDay:1",
+                "EntityID:4", "AbsoluteSpot:false", "SpotSim:null", "RFQTradeMode:false", "UserID=u"));
+            Assert.Contains("template_master with(nolock)  where Template_Id='7'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Calculate_Concentration_by_underlyingWhatIf_IsFalseWithoutLiveProducts()
+        {
+            Assert.Equal("False", Text("Calculate_Concentration_by_underlyingWhatIf", "sigma=1", "days=20", "userID=u"));
+        }
+
+        // PremiumCalculationsMonteCarlo's contract has no web operation: a SOAP endpoint. The operation's result text.
+        private string MonteCarlo(string operation, string body)
+        {
+            var (status, reply) = _b.Soap(_b.Address(Part, "PremiumCalculationsMonteCarlo"), "IPremiumCalculationsMonteCarlo", operation, body);
+            Assert.True(200 == (int)status, reply);
+            return System.Net.WebUtility.HtmlDecode(Regex.Match(reply, "<" + operation + "Result[^>]*>(.*)</" + operation + "Result>", RegexOptions.Singleline).Groups[1].Value);
+        }
+
+        [Fact]
+        public void MonteCarlo_PelroRio_DoubleHestonFrontAndBackSolverForGMCWrapper_TakesTheKnownAssetClassesOnly()
+        {
+            string request = "<Seeded>Y</Seeded><CalibrateY_N>N</CalibrateY_N><AP_User>u</AP_User><ConnectionTest>true</ConnectionTest><InitialSpot>100</InitialSpot>"
+                + "<StartDay>1</StartDay><Rate>0.05</Rate><DividendYield>0</DividendYield><Volatility>0.2</Volatility><TotalTenor>365</TotalTenor>"
+                + "<NumberOfUnderlyings>1</NumberOfUnderlyings><Correlation>1</Correlation><Simulations>1000</Simulations><InitExpression>double strike = 100;</InitExpression>"
+                + "<PathExpression/><PayoffExpression>premium = 1;</PayoffExpression><CurrencyStr>USD</CurrencyStr><GreekListcsv/><AssetList>ABC</AssetList><Method>DH</Method>"
+                + "<solveFor>PRICE</solveFor><targetPremium>8</targetPremium><varName>strike</varName><solveForRoot>100</solveForRoot><iterations>5</iterations>";
+            DoubleHestonParameters();
+
+            // A connection test prices nothing and answers 0.9.
+            Assert.Equal("0.9", MonteCarlo("PelroRio_DoubleHestonFrontAndBackSolverForGMCWrapper", request + "<assetClass>EQ</assetClass>"));
+            Assert.Equal("Please specify asset class", MonteCarlo("PelroRio_DoubleHestonFrontAndBackSolverForGMCWrapper", request + "<assetClass>XX</assetClass>"));
+        }
+
+        private string Rebalance(string method, string threshold)
+        {
+            // Two holdings: spots 5, quantities 10 and 20, current values 100 each.
+            return MonteCarlo("portfolioRebalancingWrapper", "<method>" + method + "</method><initialValues>H;EQ,10,100,x,5;EQ,20,100,x,5~H~H</initialValues><threshold>"
+                + threshold + "</threshold><clientRiskRating/><indices/><targetAllocation/>");
+        }
+
+        [Fact]
+        public void MonteCarlo_portfolioRebalancingWrapper_RestoresThePreviousWeights()
+        {
+            // Previous weights 1/3 and 2/3 of 150; the current 200 split so: 66.67 and 133.33.
+            Assert.Equal("EQ,-33.33;EQ,33.33", Rebalance("CALENDAR", "0"));
+            Assert.Equal("EQ,-33.33;EQ,33.33", Rebalance("THRESHOLD", "0.1"));
+            Assert.Equal("EQ,0;EQ,0", Rebalance("THRESHOLD", "10"));
+            Assert.Equal("Please specify rebalancing method", Rebalance("X", "0"));
+        }
+
+        private string Bond(string solveFor, string coupon)
+        {
+            return MonteCarlo("bondIRRPriceCalc", "<BondsIRR xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.PremiumCalculations\"><a:noteMasterID>40</a:noteMasterID>"
+                + "<a:settlementDate>2026-01-15T00:00:00</a:settlementDate><a:maturityDate>2028-01-15T00:00:00</a:maturityDate><a:frequency>Y</a:frequency><a:convention>ACT/365</a:convention>"
+                + "<a:couponRate>" + coupon + "</a:couponRate><a:bondPrice>100</a:bondPrice><a:nominalAmount>100</a:nominalAmount><a:faceValue>100</a:faceValue><a:accruedInterest>0</a:accruedInterest>"
+                + "<a:exDividendDate>2025-12-01T00:00:00</a:exDividendDate><a:recordDays>0</a:recordDays></BondsIRR><increment>0</increment><solveFor>" + solveFor + "</solveFor><frontOrBack>FRONTSOLVE</frontOrBack>");
+        }
+
+        [Fact]
+        public void MonteCarlo_bondIRRPriceCalc_DiscountsTheCashFlowsOrSolvesTheirYield()
+        {
+            _b.Rows("Rule_Master", "rCount:int", "1");
+            _b.Rows("Rule_Schedule", "RS_Principle_Repayment:float,RS_Schedule_PreDate:datetime,RS_Coupon_Payment:float", "0,2027-01-15,5", "100,2028-01-15,5");
+            _b.Rows("bonds", "amt_Outstanding:float", "100");
+
+            // Settled after the ex-dividend date, the first coupon is not the buyer's: 105 in two years.
+            Assert.Equal(105 / Math.Pow(1.05, 730 / 365.0), double.Parse(Bond("PRICE", "5"), CultureInfo.InvariantCulture), 9);
+            Assert.Equal((Math.Sqrt(1.05) - 1) * 100, double.Parse(Bond("YIELD", "4"), CultureInfo.InvariantCulture), 2);
+        }
+
+        // ABC's closes 100, 110 and 99 (the stand-in answers them to every history, benchmark and date query); weight 1.
+        private string Analytics(string operation, string solveFor, string period = null)
+        {
+            _b.Rows("Security_Analytics", "rCount:int,SA_Long_Name,SA_ISIN,SA_Date:datetime,SA_Close:float", "3,ABC,ISIN1,2025-01-02,100", "3,ABC,ISIN1,2025-01-03,110", "3,ABC,ISIN1,2025-01-06,99");
+            _b.Rows("EQCash_Holding_Details_ByFacility", "rCount:int,CEHDF_Stock_Code,CEHDF_Available_Qty:float", "1,ABC,10");
+            return MonteCarlo(operation, "<securities>ABC</securities><customerID>C1</customerID><facilityCode>F1</facilityCode><solveFor>" + solveFor + "</solveFor><benchmark>ABC</benchmark>"
+                + "<riskFreeRate>0</riskFreeRate>" + (period == null ? "" : "<period>" + period + "</period>") + "<date1>2025-01-01</date1><date2>2025-01-31</date2><weights>1</weights>");
+        }
+
+        [Fact]
+        public void MonteCarlo_performanceWrapper_StandardDeviationOfTheRebasedValues()
+        {
+            // The sample deviation of the rebased values but the last: 100 and 110.
+            Assert.Equal(Math.Sqrt(50), double.Parse(Analytics("performanceWrapper", "STANDARDDEVIATION"), CultureInfo.InvariantCulture), 9);
+            Assert.Contains("FROM  PelroRioCommon..Security_Analytics  WITH (NOLOCK) where  SA_Long_Name in (", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MonteCarlo_correlationWrapper_CorrelatesEachSecurityWithEachOther()
+        {
+            // One security: its correlation with itself.
+            Assert.Equal("<d4p1:ArrayOfdouble><d4p1:double>1</d4p1:double></d4p1:ArrayOfdouble>", Analytics("correlationWrapper", "X"));
+        }
+
+        [Fact]
+        public void MonteCarlo_rollingAnalysisWrapper_GivesTheReturnOverEachPeriod()
+        {
+            // Over one day: 100 to 110 on 3 January (10%); the next day's row falls outside the rolling window.
+            string graph = Analytics("rollingAnalysisWrapper", "GRAPH", "1");
+            Assert.Matches("<Dates>[^<]*2025[^<]*</Dates>\\s*<Column_x0027_0_x0027_>10</Column_x0027_0_x0027_>", graph);
+            Assert.Single(Regex.Matches(graph, "<Dates>"));
+        }
+
+        [Fact]
+        public void MonteCarlo_contributionWrapper_AllocatesTheWholePortfolioToItsOneSecurity()
+        {
+            string table = Analytics("contributionWrapper", "SOURCESOFPORTFOLIORETURNS");
+            Assert.Contains("<Security_x0020_Name>ABC</Security_x0020_Name>", table);
+            Assert.Contains("<Allocation_x0020_in_x0020_Portfolio>100</Allocation_x0020_in_x0020_Portfolio>", table);
+        }
+
+        [Fact]
+        public void MonteCarlo_drawdownWrapper_AnswersTheGraphTable()
+        {
+            Assert.Contains("<NewDataSet>", Analytics("drawdownWrapper", "GRAPH"));
+            Assert.Contains("SA_date >= @date1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MonteCarlo_SecuritiesAssetsInfoWrapper_ReadsTheHoldingsAndRefusesAnUnknownFigure()
+        {
+            _b.Rows("EQCash_Holding_Details_ByFacility", "rCount:int,CEHDF_Stock_Code,CEHDF_Available_Qty:float", "1,ABC,10");
+            _b.Rows("AssetDef", "rCount:int,Code,LongName", "1,ABC,Abc Corp");
+            _b.Rows("Security_Analytics", "rCount:int,SA_Long_Name,SA_ISIN,SA_Date:datetime,SA_Close:float", "1,ABC,ISIN1,2025-01-02,100");
+
+            Assert.Equal("return not db", MonteCarlo("SecuritiesAssetsInfoWrapper", "<customerID>C1</customerID><facilityCode>F1</facilityCode><solveFor>X</solveFor>"));
+            Assert.Contains("EQCash_Holding_Details_ByFacility  WITH (NOLOCK)  where CEHDF_Customer_ID in (@customerID) and CEHDF_Facility_Code in (@facilityCode)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FXPremiumCalculation_PricesWithTheYearBasisOfTheLeftCurrency()
+        {
+            FxMarket();
+            _b.Rows("AssetDef", "Code,YearBasisLongTerm", "EUR,360", "USD,360");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "FXPremiumCalculation"), "IFXPremiumCalculation", "PremiumCalculationFXAssets",
+                "<ProductType>VANILLA</ProductType><OptionType>CALL</OptionType><ScriptYN>N</ScriptYN><ModelType>BS</ModelType><CurrencyPair>EUR-USD</CurrencyPair>"
+                + "<NotionalCurrency>EUR</NotionalCurrency><PremiumCurrency>EUR</PremiumCurrency><DepositAmount>1000000</DepositAmount><CurrentDate>2026-01-15</CurrentDate>"
+                + "<Spot>1.1</Spot><Strike>1.1</Strike><Tenor>90</Tenor><KIBarrier/><KOBarrier/><KIBarrierStyle/><KOBarrierStyle>EUROPEAN</KOBarrierStyle><NoOfFixing>1</NoOfFixing>"
+                + "<FixingFrequency>DAILY</FixingFrequency><SettlementFixing>1</SettlementFixing><GuaranteedPeriod>0</GuaranteedPeriod><Leverage>1</Leverage><KIType/><BuySell>BUY</BuySell><EntityID>4</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            var premium = Numbers(Regex.Match(body, "Result>([^<]*)<").Groups[1].Value);
+            // The Black-Scholes barrier calculator on EUR's 360-day year: 90/360 of a year, rates continuous on 360 days.
+            double rd = Continuous(0.05, 90, 360), rf = Continuous(0.02, 90, 360);
+            Close(Gk(true, 1.1, 1.1, rd, rf, 0.1, 0.25) / 1.1 * 100, premium[0], 1e-3);
+            Near(premium.Skip(2).Take(2), 6, rf * 100, rd * 100);
+            Assert.Contains("Select * from PelroRioDefinition..AssetDef where code ='EUR'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PelroRioModelPricingJSONWrapper_SpreadsTheBarrierCalculatorsFieldsOverTheReply()
+        {
+            FxMarket();
+            string request = "\"SoftTenorCode\":\"90\",\"currentDate\":\"2026-01-15\",\"assetPair\":\"EUR-USD\",\"spot\":\"1.1\",\"strike\":\"1.1\",\"KIbarrier\":\"\",\"KObarrier\":\"\","
+                + "\"Notional\":\"1000000\",\"PricingModel\":\"BS\",\"BuySell\":\"BUY\",\"EntityID\":\"4\",\"yearBasis\":\"365\",\"optiontype\":\"CALL\",\"investmentCurrency\":\"EUR\","
+                + "\"premiumccy\":\"EUR\",\"BarrierStyle\":\"EUROPEAN\",\"ForALNOVIA\":\"N\",\"TSDFlag\":\"\",\"BarrierList\":\"\"}";
+            string url = _b.Address(Part, "PelroRioModelPricingJSONWrapper") + "/PelroRioPricingJSONWraperrFunction";
+
+            var (status, body) = _b.PostJson(url, "{\"FunctionName\":\"Barrier Calculator\"," + request);
+
+            Assert.True(200 == (int)status, body);
+            double rd = Continuous(0.05, 90, 365), rf = Continuous(0.02, 90, 365);
+            Close(Gk(true, 1.1, 1.1, rd, rf, 0.1, 90 / 365.0) / 1.1 * 100, double.Parse(Regex.Match(body, "\"OptionPremium\":\"([^\"]*)\"").Groups[1].Value, CultureInfo.InvariantCulture), 1e-4);
+            Assert.Contains("\"ATMVol\":\"10\"", body);
+            // Any other function prices nothing.
+            Assert.Contains("\"OptionPremium\":null", _b.PostJson(url, "{\"FunctionName\":\"Other\"," + request).Body);
         }
 
         [Fact]

@@ -37,14 +37,14 @@ namespace PelroRio.Service.FXPremiumCalculation
 
             // The pair must hold a '-'. Without one, Split('-')[1] below throws IndexOutOfRange.
             // Quotes are doubled before the code is put into the SQL text.
-            sb.Append("Select *from" + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef where code ='" + CurrencyPair.Split('-')[0].Trim().Replace("'", "''") + "'");
+            sb.Append("Select * from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef where code ='" + CurrencyPair.Split('-')[0].Trim().Replace("'", "''") + "'");
 
             dt = objDBSiteConnectionDataBase.GetDataTable(sb.ToString());
             if (dt != null && dt.Rows.Count > 0)
             {
                 // The basis stays 0 when the query returns a table with no rows. Only a null table
                 // falls back to 360.
-                BaseCurr = Convert.ToDouble(dt.Rows[0]["YearBasisLong Term"]);
+                BaseCurr = Convert.ToDouble(dt.Rows[0]["YearBasisLongTerm"]);
             }
             if (dt == null)
             {
@@ -52,13 +52,13 @@ namespace PelroRio.Service.FXPremiumCalculation
             }
 
             sb = new System.Text.StringBuilder();
-            sb.Append("Select *from" + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef where code ='" + CurrencyPair.Split('-')[1].Trim().Replace("'", "''") + "'");
+            sb.Append("Select * from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef where code ='" + CurrencyPair.Split('-')[1].Trim().Replace("'", "''") + "'");
 
 
             dt = objDBSiteConnectionDataBase.GetDataTable(sb.ToString());
             if (dt != null && dt.Rows.Count > 0)
             {
-                FrnCurr = Convert.ToDouble(dt.Rows[0]["YearBasisLong Term"]);
+                FrnCurr = Convert.ToDouble(dt.Rows[0]["YearBasisLongTerm"]);
             }
             if (dt == null)
             {

@@ -1015,13 +1015,13 @@ namespace PelroRio.Service.PremiumCalculations
         }
 
         /// <summary>
-        /// Solves varName of the init expression so that the Heston price reaches targetPremium (HestonMonteCarloCube's solver).
+        /// Solves varName of the init expression so that the Heston price reaches targetPremium (HestonMonteCarloQE's solver).
         /// </summary>
         public string BackSolveHeston(string initExpression, string pathExpression, string payoffExpression,
             string correlationString, string riskFreeRateString, string divYieldString, string spotList, string volatility, string hardTenor, string basketSize, string solveFor, string targetPremium,
             string varName, string flatVolYN, string assetList, string solveForRoot, string iterations, string numsim, string FX_Equity, string Method)
         {
-            return new HestonMonteCarloCube().SolveForUsingHeston(initExpression, pathExpression, payoffExpression, correlationString, riskFreeRateString, divYieldString, spotList, volatility,
+            return new HestonMonteCarloQE().SolveForUsingHeston(initExpression, pathExpression, payoffExpression, correlationString, riskFreeRateString, divYieldString, spotList, volatility,
                 hardTenor, basketSize, solveFor, targetPremium, varName, flatVolYN, assetList, solveForRoot, Convert.ToInt32(iterations), Convert.ToInt32(numsim), Method, FX_Equity);
         }
 

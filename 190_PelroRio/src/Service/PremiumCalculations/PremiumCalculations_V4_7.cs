@@ -74,6 +74,7 @@ namespace PelroRio.Service.PremiumCalculations
                     oHestonPricingRequest.GreekListcsv = GreekListcsv;
                     oHestonPricingRequest.AssetList = AssetList;
                     oHestonPricingRequest.Method = Method;
+                    oHestonPricingRequest.assetClass = assetClass;
                     ADoubleHestonPricingResponse oHestonPricingResponse = new ADoubleHestonPricingResponse();
                     PelroRio_DoubleHestonPriceGMC = PelroRio_DoubleHestonPricingForGMC(oHestonPricingRequest).DoubleHestonPrice;
                 }
