@@ -921,6 +921,43 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PricingforELI_DD_PricesTheStoredScriptsOnTheFixedBasket()
+        {
+            // The scripts the database functions hold (GMC, here plain C#): a call struck at 100 on the first share.
+            _b.Rows("GetTenorDaysFromFrequency", "V", "30");
+            _b.Rows("GMC_for_ELI_DD_INIT", "V", "double dayBasis = 365; double strike = 100;");
+            _b.Rows("GMC_for_ELI_DD_PATH", "V", "");
+            _b.Rows("GMC_for_ELI_DD_PAYOFF", "V", "\"premium = Math.Max(spot_sim[0]-strike,0);\"");
+
+            double premium = double.Parse(Text("PricingforELI_DD", "SolveFor=PRICE", "SoftTenorCountInMonths=12", "UnderlyingCode=ABC,XYZ", "StrikePerc=100",
+                "KOBarrierPerc=105", "KOType=EUROPEAN", "KIBarrierPerc=80", "IsKIPresent=Y", "KIType=EUROPEAN", "GuaranteedDurationinMonths=0", "KIFrequency=",
+                "LowCoupon=1", "HighCoupon=5", "CouponFreqInMonths=1", "interBankPrice=", "EntityID=4"), CultureInfo.InvariantCulture);
+
+            // The fixed market: spot 100.01, vol 20%, no rates, a year: Black-Scholes gives 7.97, undiscounted.
+            Close(Gk(true, 100.01, 100, 0, 0, 0.2, 1), premium, 0.3);
+            Assert.Contains("@spotList=100.01,100.01 @strikePerc=100.0 @couponFreqInDays=30 @lowCouponValue=1 @highCouponValue=5.0 @KOPerc=105.0 @KIPerc=80.0", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdatePublishDetails_PublishesTheStrikeAndBarrierOfEachCombination()
+        {
+            Calendar();
+            // A monthly schedule from tomorrow, the pair's spot 1.1 (bid 1.0998, ask 1.1002) and its 4-decimal points.
+            string start = DateTime.Today.AddDays(1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture), end = DateTime.Today.AddMonths(3).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+            _b.Rows("Return_OPS_Schedule_CSV", "V", start + ";" + end + ";" + end + ";;;MONTHLY;0;MONTHLY;0;EUR;EUR;EUR;0;0;NNNNNNNNNNN;ACT/360");
+            _b.Rows("CrossDef", "Code,PointShift:int,AssetOrder,TypeAsset,ActivationFlag:int,SpotBidQuote,SpotAskQuote", "EUR-USD,4,,,,,", "EUR - USD,4,STANDARD,SPOT,1,1.0998,1.1002");
+            _b.Rows("RatesVolatilitySmile", "Maturity:int,ATM Vol:float,25 Delta Put:float,25 Delta Call:float,10 Delta Put:float,10 Delta Call:float", "30,10,10,10,10,10", "365,10,10,10,10,10");
+
+            Assert.Contains(">true<", Call("UpdatePublishDetails", "Product_ID=1", "entityID=4", "assetPair:[\"EUR-USD\"]", "softTenor:[\"1M\"]", "strike:[\"10\"]",
+                "barrier:[\"95\"]", "user=u"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM PelroRioCommon..publish_details", sql);
+            // Strike: spot + 10 points; barrier: 95% of spot.
+            Assert.Contains("Values( 'EUR-USD', 'EUR-USD', '1M', 1.045, 1.1, 1.101, 'EUR', 'USD',", sql);
+            Assert.Contains("'Black Scholes', 10,", sql);
+        }
+
+        [Fact]
         public void ForwardCalCulationSCBFXD_IsTheForwardOfTheGivenOrTheCurveRates()
         {
             // 1.1 x (1 + 5% x 90/360) / (1 + 2% x 90/360)
