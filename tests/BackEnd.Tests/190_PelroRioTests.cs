@@ -958,6 +958,43 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetVolInterpolatedString_AndItsThreePointForm_SplineTheThreeStrikeVolsOfEachAsset()
+        {
+            // The 90%, ATM and 110% vols at 90 days: 26, 21 and 19.
+            _b.Rows("EquityVolatility_ThreePoint", "MaturityDays:int,Strike90pc:decimal,StrikeATM:decimal,Strike110pc:decimal", "30,25,20,18", "90,26,21,19", "365,27,22,20");
+
+            foreach (string operation in new[] { "GetVolInterpolatedString", "GetVolInterpolatedString3Point" })
+            {
+                Assert.Equal("0.21,0.21", Text(operation, "expiryDays=90", "strikeInput=100", "assetList=A,B"));
+                Assert.Equal("0.26,0.26", Text(operation, "expiryDays=90", "strikeInput=90", "assetList=A,B"));
+                Assert.InRange(Numbers(Text(operation, "expiryDays=90", "strikeInput=105", "assetList=A"))[0], 0.19, 0.21);
+            }
+            Assert.Contains("EquityVolatility_ThreePoint where AssetSymbol ='B' AND MaturityDays IS NOT NULL Order By MaturityDays", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetCorrelationFromReturns_AndGetCorrelationString_CorrelateTheDailyReturns()
+        {
+            // The stand-in gives every index the same history, so each pair's returns correlate fully.
+            _b.Rows("USP_GetIndexHistoryForCurrentSpot_Whatif", "IndexValue:float", "100", "101", "99", "102");
+
+            Assert.Equal("1", Text("GetCorrelationFromReturns", "index1=A", "index2=B", "historyDays:90", "EntityID:4"));
+            Assert.Equal("1,1,1", Text("GetCorrelationString", "shareList=A,B,C", "historyDays=90", "EntityID=4"));
+            Assert.Contains("EXEC USP_GetIndexHistoryForCurrentSpot_Whatif @AssetName=FIX_B", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MigrationFunctions_AndPublishMatrix_HostThePremiumCalculationsContract()
+        {
+            foreach (string service in new[] { "MigrationFunctions", "PublishMatrix" })
+            {
+                var (status, body) = _b.PostJson(_b.Address(Part, service) + "/BSCall", Json(new[] { "spot=100", "IR1=0", "IR2=0.05", "Vol=0.2", "Expiry=1", "strike=100" }));
+                Assert.True(200 == (int)status, body);
+                Assert.Contains(">10.4505756", body);
+            }
+        }
+
+        [Fact]
         public void ForwardCalCulationSCBFXD_IsTheForwardOfTheGivenOrTheCurveRates()
         {
             // 1.1 x (1 + 5% x 90/360) / (1 + 2% x 90/360)
