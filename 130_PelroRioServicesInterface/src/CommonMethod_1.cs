@@ -22,7 +22,6 @@ using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.ServiceModel.Description;
 using System.ServiceModel.Security;
-using PelroRio.SVCLib.Core.Service;
 using System.CodeDom.Compiler;
 
 namespace PelroRio.Services.Interface

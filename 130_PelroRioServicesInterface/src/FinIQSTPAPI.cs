@@ -7,9 +7,6 @@ using Newtonsoft.Json;
 
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.Interface.DataContracts;
-using PelroRio.DataContracts.Core;
-using PelroRio.Provider.Core;
-using PelroRio.Services.Interface.MQStreamShareReqRes;
 using PelroRio.Services.Interface.Service;
 using System.ServiceModel.Description;
 
@@ -18,6 +15,15 @@ namespace PelroRio.Services.Interface
     public class FinIQSTPAPI : IFinIQSTPAPI
     {
         PelroRio.NDLib.Core.Com.Logger oLogger;
+
+        /// <summary>
+        /// Hands the API response to the interface driver's consumer, which makes its own logger.
+        /// </summary>
+        public PelroRioAsyncResponseDTO FinIQAPIResponseConsumer(PelroRioAsyncRequestDTO requestDTO)
+        {
+            return new PelroRio_Interface_Driver().FinIQAPIResponseConsumer(requestDTO);
+        }
+
         /// <summary>
         /// Creates a per-call event-driven logger, then hands the request to the interface driver's
         /// publisher.

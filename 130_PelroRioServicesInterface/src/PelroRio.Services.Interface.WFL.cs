@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Common;
 using PelroRio.Services.Interface.DatabaseClass;
 using PelroRio.Services.Interface.DataContracts;
 

@@ -15,8 +15,10 @@ namespace PelroRio.Services.Interface
         /// The API variant returns per-interface responses, while FileGenService returns nothing,
         /// so its callers see no results.
         /// </summary>
+#if MISSING_IN_CODE // no body in the code (the driver builds no InterfaceResponse)
         [OperationContract]
         List<DataContracts.InterfaceResponse> FileGenServiceAPI(DataContracts.InterfaceParams I_InterfaceParams, DataContracts.Config_Data I_ConfigData, List<DataContracts.INTMAP_Settings> I_INTMAP_SETTINGS);
+#endif
 
         [OperationContract]
         void FileGenService(DataContracts.InterfaceParams I_InterfaceParams, DataContracts.Config_Data I_ConfigData, List<DataContracts.INTMAP_Settings> I_INTMAP_SETTINGS);

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using PelroRio.ExternalUserSecretProvider;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -13,7 +12,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.NDLib.Core.CommonMethod;
 
 namespace PelroRio.Services.Interface
 {
@@ -38,27 +36,27 @@ namespace PelroRio.Services.Interface
 
                     if (string.IsNullOrEmpty(MailServerName.Trim())) 
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "Mail server name not found : ");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Mail server name not found : ");
                         functionReturnValue = false;
                         throw new Exception("Mail server name not found");
                     }
                     if (string.IsNullOrEmpty(MailServerPort.Trim()))
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "Mail server port not found : ");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Mail server port not found : ");
                         functionReturnValue = false;
                         throw new Exception("Mail server port not found");
                     }
 
                     if (string.IsNullOrEmpty(ToUser.Trim()))
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "Receiver not found : ");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Receiver not found : ");
                         functionReturnValue = false;
                         throw new Exception("Receiver not found");
                     }
 
                     if (string.IsNullOrEmpty(FromUser.Trim()))
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "Sender not found : ");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Sender not found : ");
                         functionReturnValue = false;
                         throw new Exception("Sender not found");
                     }
@@ -123,7 +121,7 @@ namespace PelroRio.Services.Interface
 
                         string isSMTP_Anonymous_Authentication_YN = "";
                         isSMTP_Anonymous_Authentication_YN = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("MIFID_SMTP_Anonymous_Authentication_YN", Convert.ToInt32(EntityID));
-                        oLogger.WriteLog(Core_Log.LogType.Info, "MIFID_SMTP_Anonymous_Authentication_YN : " + isSMTP_Anonymous_Authentication_YN);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "MIFID_SMTP_Anonymous_Authentication_YN : " + isSMTP_Anonymous_Authentication_YN);
                         if (isSMTP_Anonymous_Authentication_YN.ToUpper() == "Y" | isSMTP_Anonymous_Authentication_YN.ToUpper() == "YES")
                         {
                             objSmtpMail.UseDefaultCredentials = true;
@@ -148,23 +146,23 @@ namespace PelroRio.Services.Interface
                         {
                             objSmtpMail.Port = Convert.ToInt32(MailServerPort.Trim());
                         }
-                        oLogger.WriteLog(Core_Log.LogType.Info, "Trying mail sending...");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Trying mail sending...");
 
                         objSmtpMail.Send(SmtpMail);
 
-                        oLogger.WriteLog(Core_Log.LogType.Info, "Mail sent successfully.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Mail sent successfully.");
 
                         functionReturnValue = true;
                     }
                     catch (System.Net.Mail.SmtpException smtpex)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "SendEmail smtpex exception : " + Environment.NewLine + smtpex.ToString());
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "SendEmail smtpex exception : " + Environment.NewLine + smtpex.ToString());
                         functionReturnValue = false;
                     }
                 }
                 catch (Exception ex)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Info, "SendToolEmail exception : " + Environment.NewLine + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "SendToolEmail exception : " + Environment.NewLine + ex.ToString());
                     functionReturnValue = false;
                 }
 
@@ -182,7 +180,7 @@ namespace PelroRio.Services.Interface
                 try
                 {
                     functionReturnValue = false;
-                    oLogger.WriteLog(Core_Log.LogType.Info, "Inside SendeMail..");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Inside SendeMail..");
 
                     string oSTMP_Mail_Server = "";
                     string oSTMP_Mail_User = "";
@@ -192,13 +190,13 @@ namespace PelroRio.Services.Interface
                     string SMTPAnonAuthentication = "";
                     switch (Check_eMailSetup(oLogger, EntityId, ref oSTMP_Mail_Server, ref oSTMP_Mail_User, ref oSTMP_Mail_Password, ref oSTMP_Mail_Port, ref oSTMP_Enable_SSL_Bool, ref SMTPAnonAuthentication, oErr))
                     {
-                        case Database_Transaction_Response.Success:
-                            oLogger.WriteLog(Core_Log.LogType.Info, "Check_eMailSetup successful!");
+                        case Database_Transaction_Response.Db_Successful:
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Check_eMailSetup successful!");
                             break;
-                        case Database_Transaction_Response.Error:
+                        case Database_Transaction_Response.Db_Error:
                             functionReturnValue = false;
                             return functionReturnValue;
-                        case Database_Transaction_Response.Unknown:
+                        case Database_Transaction_Response.NONE:
                             functionReturnValue = false;
                             return functionReturnValue;
                         default:
@@ -207,12 +205,12 @@ namespace PelroRio.Services.Interface
 
                     string oSenderMailID = default;
                     oSenderMailID = oSTMP_Mail_User;
-                    oLogger.WriteLog(Core_Log.LogType.Info, "oSenderMailID : " + oSenderMailID);
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "oSenderMailID : " + oSenderMailID);
 
 
                     string oSenderMailPwd = default;
                     oSenderMailPwd = oSTMP_Mail_Password;
-                    oLogger.WriteLog(Core_Log.LogType.Info, "oSenderMailPwd : " + (string.IsNullOrEmpty(oSenderMailPwd) ? "" : "********"));
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "oSenderMailPwd : " + (string.IsNullOrEmpty(oSenderMailPwd) ? "" : "********"));
 
 
                     System.Net.Mail.MailMessage SmtpMail = new System.Net.Mail.MailMessage();
@@ -221,7 +219,7 @@ namespace PelroRio.Services.Interface
 
                     if (AsAttachment)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "AsAttachment : TRUE");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "AsAttachment : TRUE");
 
                         SmtpMail.Body = MailMessage;
                         SmtpMail.IsBodyHtml = false;
@@ -240,7 +238,7 @@ namespace PelroRio.Services.Interface
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "AsAttachment : FALSE");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "AsAttachment : FALSE");
 
                         SmtpMail.IsBodyHtml = IsBodyHtml;
 
@@ -267,7 +265,7 @@ namespace PelroRio.Services.Interface
                             if (!string.IsNullOrEmpty(receivers_array[i].ToString()))
                             {
                                 SmtpMail.To.Add(new System.Net.Mail.MailAddress(receivers_array[i].Trim()));
-                                oLogger.WriteLog(Core_Log.LogType.Info, "tmpTouser : " + receivers_array[i].Trim());
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "tmpTouser : " + receivers_array[i].Trim());
                             }
                         }
                     }
@@ -282,7 +280,7 @@ namespace PelroRio.Services.Interface
                             if (!string.IsNullOrEmpty(cc_receivers_array[i].ToString()))
                             {
                                 SmtpMail.CC.Add(new System.Net.Mail.MailAddress(cc_receivers_array[i].Trim()));
-                                oLogger.WriteLog(Core_Log.LogType.Info, "tmpCCuser : " + cc_receivers_array[i].Trim());
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "tmpCCuser : " + cc_receivers_array[i].Trim());
                             }
                         }
                     }
@@ -291,7 +289,7 @@ namespace PelroRio.Services.Interface
                     {
                         string[] arrBCC;
                         arrBCC = BCCUser.Replace(Convert.ToChar(","), Convert.ToChar(";")).Split(Convert.ToChar(";"));
-                        oLogger.WriteLog(Core_Log.LogType.Info, "tmpBCCuser : " + arrBCC);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "tmpBCCuser : " + arrBCC);
                         for (int BCCUserCnt = 0; BCCUserCnt <= arrBCC.Length - 1; BCCUserCnt++)
                         {
                             if (!string.IsNullOrEmpty(arrBCC[BCCUserCnt].ToString()))
@@ -304,7 +302,7 @@ namespace PelroRio.Services.Interface
                     {
                         System.Net.Mail.SmtpClient objSmtpMail = new System.Net.Mail.SmtpClient();
 
-                        oLogger.WriteLog(Core_Log.LogType.Info, "isSMTP_Anonymous_Authentication_YN : " + SMTPAnonAuthentication);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "isSMTP_Anonymous_Authentication_YN : " + SMTPAnonAuthentication);
                         if (SMTPAnonAuthentication.ToUpper() == "Y" | SMTPAnonAuthentication.ToUpper() == "YES")
                         {
                             objSmtpMail.UseDefaultCredentials = true;
@@ -315,13 +313,13 @@ namespace PelroRio.Services.Interface
                         }
                         
                         objSmtpMail.Host = oSTMP_Mail_Server;
-                        oLogger.WriteLog(Core_Log.LogType.Info, "SmtpMail.Host : " + oSTMP_Mail_Server);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "SmtpMail.Host : " + oSTMP_Mail_Server);
 
                         objSmtpMail.EnableSsl = oSTMP_Enable_SSL_Bool;
-                        oLogger.WriteLog(Core_Log.LogType.Info, "SmtpMail.EnableSsl : " + oSTMP_Enable_SSL_Bool);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "SmtpMail.EnableSsl : " + oSTMP_Enable_SSL_Bool);
 
                         objSmtpMail.Port = Convert.ToInt32(oSTMP_Mail_Port);
-                        oLogger.WriteLog(Core_Log.LogType.Info, "SmtpMail.Port : " + Convert.ToInt32(oSTMP_Mail_Port));
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "SmtpMail.Port : " + Convert.ToInt32(oSTMP_Mail_Port));
                         
                         objSmtpMail.Send(SmtpMail);
 
@@ -329,14 +327,14 @@ namespace PelroRio.Services.Interface
                     }
                     catch (System.Net.Mail.SmtpException smtpex)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "SendEmail smtpex exception : " + Environment.NewLine + smtpex.ToString());
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "SendEmail smtpex exception : " + Environment.NewLine + smtpex.ToString());
                         oErr.ErrMsg = "Exception: Cannot send mail. Check email setup." + Environment.NewLine + smtpex.ToString();
                         functionReturnValue = false;
                     }
                 }
                 catch (Exception ex)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Info, "SendEmail exception : " + Environment.NewLine + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "SendEmail exception : " + Environment.NewLine + ex.ToString());
                     oErr.ErrMsg = "Exception: Cannot send mail. Check email setup. " + Environment.NewLine + ex.ToString();
                     functionReturnValue = false;
                 }
@@ -361,10 +359,10 @@ namespace PelroRio.Services.Interface
 
                     switch (Check_eMailSetup(null, EntityId, ref oSTMP_Mail_Server, ref oSTMP_Mail_User, ref oSTMP_Mail_Password, ref oSTMP_Mail_Port, ref oSTMP_Enable_SSL_Bool, ref oSMTPAnonAuthentication, oErr))
                     {
-                        case Database_Transaction_Response.Error:
+                        case Database_Transaction_Response.Db_Error:
                             functionReturnValue = false;
                             return functionReturnValue;
-                        case Database_Transaction_Response.Unknown:
+                        case Database_Transaction_Response.NONE:
                             functionReturnValue = false;
                             return functionReturnValue;
                         default:
@@ -516,7 +514,7 @@ namespace PelroRio.Services.Interface
             public Database_Transaction_Response Check_eMailSetup(Logger logger, string EntityID, ref string oSMTP_Mail_Server, ref string oSMTP_Mail_User, ref string oSMTP_Mail_Password, ref string oSMTP_Mail_Port, ref bool oSMTP_Enable_SSL_Bool, ref string oSMTPAnonAuthentication, ErrorDetailsDC oErr)
             {
                 oLogger = logger;
-                Database_Transaction_Response returnValue = Database_Transaction_Response.Unknown;
+                Database_Transaction_Response returnValue = Database_Transaction_Response.NONE;
 
                 try
                 {
@@ -543,12 +541,12 @@ namespace PelroRio.Services.Interface
 
                     if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EQC_Show_WebMethodCredentials", Convert.ToInt32(EntityID)).ToString().ToUpper() == "YES" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EQC_Show_WebMethodCredentials", Convert.ToInt32(EntityID)).ToString().ToUpper() == "Y")
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "isSMTP_Anonymous_Authentication_YN : " + oSMTPAnonAuthentication);
-                        oLogger.WriteLog(Core_Log.LogType.Info, "MIFID_SMTP_Mail_User : " + oSMTP_Mail_User);
-                        oLogger.WriteLog(Core_Log.LogType.Info, "MIFID_SMTP_Mail_Server : " + oSMTP_Mail_Server);
-                        oLogger.WriteLog(Core_Log.LogType.Info, "MIFID_SMTP_Mail_Password : " + oSMTP_Mail_Password);
-                        oLogger.WriteLog(Core_Log.LogType.Info, "MIFID_SMTP_Mail_Port : " + oSMTP_Mail_Port);
-                        oLogger.WriteLog(Core_Log.LogType.Info, "MIFID_SMTP_Enable_SSL : " + EMAIL_STATUS);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "isSMTP_Anonymous_Authentication_YN : " + oSMTPAnonAuthentication);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "MIFID_SMTP_Mail_User : " + oSMTP_Mail_User);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "MIFID_SMTP_Mail_Server : " + oSMTP_Mail_Server);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "MIFID_SMTP_Mail_Password : " + oSMTP_Mail_Password);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "MIFID_SMTP_Mail_Port : " + oSMTP_Mail_Port);
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "MIFID_SMTP_Enable_SSL : " + EMAIL_STATUS);
                     }
 
 
@@ -597,20 +595,20 @@ namespace PelroRio.Services.Interface
 
                     if (string.IsNullOrEmpty(oErr.ErrMsg))
                     {
-                        returnValue = Database_Transaction_Response.Success;
+                        returnValue = Database_Transaction_Response.Db_Successful;
                     }
                     else
                     {
                         oErr.ErrMsg = oErr.ErrMsg + " not set.";
                         oErr.ErrMsg = oErr.ErrMsg + " not set.";
 
-                        returnValue = Database_Transaction_Response.Error;
+                        returnValue = Database_Transaction_Response.Db_Error;
                     }
                 }
                 catch (Exception ex)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Info, "Exception in check setup : " + Environment.NewLine + ex.ToString());
-                    returnValue = Database_Transaction_Response.Unknown;
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Exception in check setup : " + Environment.NewLine + ex.ToString());
+                    returnValue = Database_Transaction_Response.NONE;
                     throw new PelroRioServiceException(ex);
                 }
 
@@ -634,10 +632,10 @@ namespace PelroRio.Services.Interface
 
                     switch (Check_eMailSetup(null, EntityId, ref oSTMP_Mail_Server, ref oSTMP_Mail_User, ref oSTMP_Mail_Password, ref oSTMP_Mail_Port, ref oSTMP_Enable_SSL_Bool, ref oSMTPAnonAuthentication, oErr))
                     {
-                        case Database_Transaction_Response.Error:
+                        case Database_Transaction_Response.Db_Error:
                             functionReturnValue = false;
                             return functionReturnValue;
-                        case Database_Transaction_Response.Unknown:
+                        case Database_Transaction_Response.NONE:
                             functionReturnValue = false;
                             return functionReturnValue;
                         default:
@@ -775,10 +773,10 @@ namespace PelroRio.Services.Interface
 
                     switch (Check_eMailSetup(null, EntityId, ref oSTMP_Mail_Server, ref oSTMP_Mail_User, ref oSTMP_Mail_Password, ref oSTMP_Mail_Port, ref oSTMP_Enable_SSL_Bool, ref oSMTPAnonAuthentication, oErr))
                     {
-                        case Database_Transaction_Response.Error:
+                        case Database_Transaction_Response.Db_Error:
                             functionReturnValue = false;
                             return functionReturnValue;
-                        case Database_Transaction_Response.Unknown:
+                        case Database_Transaction_Response.NONE:
                             functionReturnValue = false;
                             return functionReturnValue;
                         default:

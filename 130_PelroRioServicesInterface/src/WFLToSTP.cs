@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using PelroRio.DataContracts.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.Provider.Core;
 using PelroRio.Services.Interface.DataContracts;
-using PelroRio.Services.Interface.MQStreamShareReqRes;
 using PelroRio.Services.Interface.Service;
 
 namespace PelroRio.Services.Interface

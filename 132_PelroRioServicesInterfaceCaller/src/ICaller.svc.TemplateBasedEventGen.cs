@@ -1,11 +1,9 @@
-using PelroRio.NDLib.Common.Logging;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.InterfaceCaller.DataContracts;
 using PelroRio.Services.InterfaceCaller.DBProvider;
 using PelroRio.Services.InterfaceCaller.Properties;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.ExtendedMethods;
 using System;
 using System.Collections.Generic;
 using System.Data;

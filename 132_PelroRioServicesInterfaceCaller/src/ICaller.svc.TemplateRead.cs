@@ -1,11 +1,9 @@
 using System;
 using PelroRio.Services.InterfaceCaller.DataContracts;
 using PelroRio.Services.InterfaceCaller.PelroRioInterfaceService;
-using PelroRio.SVCLib.Core.ExtendedMethods;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.InterfaceCaller.Properties;
 using PelroRio.Services.Interface.Service;
-using PelroRio.NDLib.Common.Logging;
 using PelroRio.NDLib.Core.ExtendedMethods;
 
 namespace PelroRio.Services.InterfaceCaller

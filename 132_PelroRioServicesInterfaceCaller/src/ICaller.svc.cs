@@ -1,13 +1,10 @@
-using PelroRio.NDLib.Common.Logging;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Services.Interface.CommonDataContracts;
 using PelroRio.Services.Interface.DataContracts;
 using PelroRio.Services.Interface.Service;
 using PelroRio.Services.InterfaceCaller.DataContracts;
 using PelroRio.Services.InterfaceCaller.DBProvider;
 using PelroRio.Services.InterfaceCaller.Properties;
-using PelroRio.SVCLib.Core.ExtendedMethods;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -91,7 +88,7 @@ namespace PelroRio.Services.InterfaceCaller
                 logger = GlobalInternalStaticMethods.InitializeLogger(logprefix, dataParam.LoginId, false);
                 logger.WriteMethodBeginDebugSymbol();
 
-                logger.LogDebugMessage("Request parameter : " + dataParam.TryGetXML());
+                logger.LogDebugMessage("Request parameter : " + dataParam.TryGetXML<RequestParameteres>());
 
                 if (dataParam.CallingMode == "BATCH")
                 {

@@ -1,4 +1,5 @@
 using PelroRio.NDLib.Core.Com;
+using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
 using System.Linq;
@@ -10,6 +11,17 @@ namespace PelroRio.Services.Interface.Common
     /// </summary>
     internal static class ExtensionMethods
     {
+        /// <summary>The row's value of the column, as DB_Com_Methods reads it.</summary>
+        internal static string Get_Record_Value(this DataRow dr, string columnName)
+        {
+            return DB_Com_Methods.Get_Record_Value(dr, columnName);
+        }
+
+        internal static bool Get_Bool_Record_Value(this DataRow dr, string columnName)
+        {
+            return DB_Com_Methods.Get_Bool_Record_Value(dr, columnName);
+        }
+
         internal static string GetDelimiterSeparatedValueByColumn(this DataTable dtResult, string columnName, char delimiter)
         {
             string sResult = "";

@@ -7,9 +7,7 @@ using System.Data.SqlClient;
 using System.Web.Security;
 using System.Web;
 
-using PelroRio.NDLib.Core.Config;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.MQCommon;
 using PelroRio.NDLib.MQService;
 using PelroRio.Services.Interface.DataContracts;
 using PelroRio.SVCLib.Core;
@@ -19,13 +17,10 @@ using PelroRio.Services.Interface.DataContracts.EMAIL;
 #region Brararia Messaging API
 
 using PelroRio.NDLib.BrarariaService;
-using static PelroRio.NDLib.HTTPClientWrapper.CustomHttpClientWrapper;
 using PelroRio.Services.Interface.DatabaseClass;
 
 #endregion
 
-using PelroRio.Services.InterfaceCaller.Common;
-using PelroRio.Services.CycleInitiator;
 
 namespace PelroRio.Services.Interface.Common
 {
@@ -52,7 +47,7 @@ namespace PelroRio.Services.Interface.Common
             {
                 // This read takes no entity id, unlike the per-entity SMTP settings read later in
                 // the send path.
-                EnableEmail = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("MIFID_SendEmailOnError"));
+                EnableEmail = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("MIFID_SendEmailOnError", 0));
                 if (!string.IsNullOrWhiteSpace(EnableEmail))
                 {
                     if (EnableEmail.ToUpper() == "YES" || EnableEmail.ToUpper() == "Y")
@@ -75,7 +70,7 @@ namespace PelroRio.Services.Interface.Common
                 {
                     fromEmail = oConfig_Data.MIFID_FromEmailID.ToString();
                     toEmail = oConfig_Data.MIFID_ToEmailID.ToString();
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "ToEmailId : " + toEmail);
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "ToEmailId : " + toEmail);
                     ccEmail = oConfig_Data.MIFID_CCEmailID.ToString();
                     // The subject always carries both ids, even when they are empty. For example,
                     // RFQID "R1" and OrderID "O7" give "<RFQ Id:R1> <Order Id:O7> " followed by
@@ -93,12 +88,12 @@ namespace PelroRio.Services.Interface.Common
                     {
                         body = oConfig_Data.MIFID_EmailBody.ToString() + Environment.NewLine + content;
                     }                    
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "EmailBody : " + body);
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "Start objEmailExport.Notify_ToDealerDeskGroupEmailID..");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "EmailBody : " + body);
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Start objEmailExport.Notify_ToDealerDeskGroupEmailID..");
                     // The call goes through a fresh instance, which takes this logger through its
                     // logger parameter. The login id is passed as empty.
                     var retVal = oPelroRio_NotificationService.Notify_ToDealerDeskGroupEmailID(oLogger, Home_Entity_ID, "", fromEmail, toEmail, body, subject, ccEmail, isAttachment, filePath);
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "Outside objEmailExport.Notify_ToDealerDeskGroupEmailID..");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Outside objEmailExport.Notify_ToDealerDeskGroupEmailID..");
                     // The deal is marked as notified only when the send result is zero. Any other
                     // result leaves it unmarked, so a later run can alert for it again.
                     if ((int)retVal.oErrorResponse == 0)
@@ -109,14 +104,14 @@ namespace PelroRio.Services.Interface.Common
                         // to the caller.
                         if (dbstatus)
                         {
-                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Failure, "Email send successfully for: " + Note_Deal_ID + " ");
+                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Email send successfully for: " + Note_Deal_ID + " ");
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Failure, "Error while sending email." + ex.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while sending email." + ex.ToString());
             }
         }
 
@@ -128,14 +123,14 @@ namespace PelroRio.Services.Interface.Common
         internal ErrorDetailsDC NotifyToDealerDeskGroupEmailID(PelroRio.NDLib.Core.Com.Logger logger, string I_EntityId, string I_LoginId, string sFromEmailId, string sToEmailId, string NotifyMessage, string sNotifySubject, string sCCEmailId, bool isAttachment = false, string filePath = "")
         {
             oLogger = logger;
-            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "Inside Notify_ToDealerDeskGroupEmailID..");
-            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "Parameters : I_EntityId : " + I_EntityId);
-            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "I_LoginId : " + I_LoginId);
-            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "sFromEmailId : " + sFromEmailId);
-            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "sToEmailId : " + sToEmailId);
-            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "NotifyMessage : " + NotifyMessage);
-            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "sNotifySubject : " + sNotifySubject);
-            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "sCCEmailId : " + sCCEmailId);
+            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Inside Notify_ToDealerDeskGroupEmailID..");
+            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Parameters : I_EntityId : " + I_EntityId);
+            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "I_LoginId : " + I_LoginId);
+            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "sFromEmailId : " + sFromEmailId);
+            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "sToEmailId : " + sToEmailId);
+            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "NotifyMessage : " + NotifyMessage);
+            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "sNotifySubject : " + sNotifySubject);
+            this.oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "sCCEmailId : " + sCCEmailId);
             var errDet = new ErrorDetailsDC();
             try
             {
@@ -230,12 +225,12 @@ namespace PelroRio.Services.Interface.Common
             var errDet = new PelroRio.Services.Interface.DataContracts.EMAIL.ErrorDetailsDC();
             try
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "Inside SendNotificationToEmailID..");
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Inside SendNotificationToEmailID..");
 
                 if (string.IsNullOrEmpty(I_NotificationMethod) | I_NotificationMethod == "NONE")
                 {
                     errDet.ErrMsg = "Contact administrator. Invalid notification method";
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "Contact administrator. Invalid notification method");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Contact administrator. Invalid notification method");
                     errDet.oErrorResponse = PelroRio.Services.Interface.DataContracts.EMAIL.ErrorResponse.UNSUCCESSFUL;
                     return errDet;
                 }
@@ -267,16 +262,16 @@ namespace PelroRio.Services.Interface.Common
                 // the log.
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EQC_Show_WebMethodCredentials", Convert.ToInt32(I_EntityId)).ToString().ToUpper() == "YES" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EQC_Show_WebMethodCredentials", Convert.ToInt32(I_EntityId)).ToString().ToUpper() == "Y")
                 {
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "MIFID_SendEmailwithTool : " + sendEmailwithTool);
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "MIFID_SMTP_Mail_Server : " + mqpServer);
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "MIFID_SMTP_Mail_Port : " + mqpPort);
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "MIFID_SMTP_Mail_User : " + mqpUserName);
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "MIFID_SMTP_Mail_Password : ********");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "MIFID_SendEmailwithTool : " + sendEmailwithTool);
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "MIFID_SMTP_Mail_Server : " + mqpServer);
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "MIFID_SMTP_Mail_Port : " + mqpPort);
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "MIFID_SMTP_Mail_User : " + mqpUserName);
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "MIFID_SMTP_Mail_Password : ********");
                 }
 
                 enableSSL = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("MIFID_SMTP_Enable_SSL", Convert.ToInt32(I_EntityId));
 
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "MIFID_SMTP_Enable_SSL : " + enableSSL);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "MIFID_SMTP_Enable_SSL : " + enableSSL);
 
                 // Only "Y" or "YES", in any case, turns SSL on. Every other value sends without
                 // SSL.
@@ -291,40 +286,40 @@ namespace PelroRio.Services.Interface.Common
 
                 if (I_NotificationMethod.ToUpper().Trim() == "SMSOTP" | I_NotificationMethod.ToUpper().Trim() == "SMS")
                 {
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "I_NotificationMethod.ToUpper().Trim() == SMSOTP | I_NotificationMethod.ToUpper().Trim() == SMS");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "I_NotificationMethod.ToUpper().Trim() == SMSOTP | I_NotificationMethod.ToUpper().Trim() == SMS");
                 }
                 else if (I_NotificationMethod.ToUpper().Trim() == "MAILOTP" | I_NotificationMethod.ToUpper().Trim() == "MAIL")
                 {
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "I_NotificationMethod.ToUpper().Trim() == MAILOTP | I_NotificationMethod.ToUpper().Trim() == MAIL");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "I_NotificationMethod.ToUpper().Trim() == MAILOTP | I_NotificationMethod.ToUpper().Trim() == MAIL");
 
                     var oEmail = new PelroRio_eMail_Service();
                     // The mail path is the only one that forwards the attachment flag and file
                     // path.
                     if (oEmail.SendTooleMail(oLogger, I_EntityId, mqpServer, mqpPort, mqpUserName, mqpPassword, sToEmailId,sFromEmailId, NotifySubject, NotifyMessage,false,"",sCCEmailId,"", isAttachment, filePath, bEnabledSSL))
                     {
-                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "SendTooleMail Successful!");
+                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "SendTooleMail Successful!");
                         errDet.oErrorResponse = PelroRio.Services.Interface.DataContracts.EMAIL.ErrorResponse.SUCCESSFUL;
                     }
                     else
                     {
-                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "SendTooleMail Unsuccessful!");
+                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "SendTooleMail Unsuccessful!");
                         errDet.oErrorResponse = PelroRio.Services.Interface.DataContracts.EMAIL.ErrorResponse.UNSUCCESSFUL;
                     }
                 }
                 else if (I_NotificationMethod.ToUpper().Trim() == "SMSMAILOTP" | I_NotificationMethod.ToUpper().Trim() == "SMSMAIL")
                 {
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "I_NotificationMethod.ToUpper().Trim() == SMSMAILOTP | I_NotificationMethod.ToUpper().Trim() == SMSMAIL");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "I_NotificationMethod.ToUpper().Trim() == SMSMAILOTP | I_NotificationMethod.ToUpper().Trim() == SMSMAIL");
 
                     var oEmail = new PelroRio_eMail_Service();
                     // This path always sends without an attachment, whatever isAttachment says.
                     if (oEmail.SendTooleMail(oLogger, I_EntityId, mqpServer, mqpPort, mqpUserName, mqpPassword, sToEmailId, sFromEmailId, NotifySubject, NotifyMessage,false, "" ,sCCEmailId,"",false, "", bEnabledSSL))
                     {
-                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "SendeMail Successful!");
+                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "SendeMail Successful!");
                         errDet.oErrorResponse = PelroRio.Services.Interface.DataContracts.EMAIL.ErrorResponse.SUCCESSFUL;
                     }
                     else
                     {
-                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "SendeMail Unsuccessful!");
+                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "SendeMail Unsuccessful!");
                         errDet.oErrorResponse = PelroRio.Services.Interface.DataContracts.EMAIL.ErrorResponse.UNSUCCESSFUL;
                     }
                 }
@@ -335,7 +330,7 @@ namespace PelroRio.Services.Interface.Common
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "SendNotificationToEmailID Exception!" + Environment.NewLine + ex.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "SendNotificationToEmailID Exception!" + Environment.NewLine + ex.ToString());
                 errDet.oErrorResponse = PelroRio.Services.Interface.DataContracts.EMAIL.ErrorResponse.ERROR;
                 // The rethrow replaces the original exception type with a plain Exception that
                 // carries the full text. Because of this, the ERROR value set just above never
@@ -368,12 +363,12 @@ namespace PelroRio.Services.Interface.Common
             try
             {
                 oLogger = logger;
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Information, "Inside oNotificationService.Notify_ToDealerDeskGroupEmailID..");
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Inside oNotificationService.Notify_ToDealerDeskGroupEmailID..");
                 return this.SendNotificationToEmailID(oLogger, I_EntityId, I_LoginId, sFromEmailId, sToEmailId, "MAIL", sNotifySubject, NotifyMessage, sCCEmailID, isAttachment, filePath);                
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Failure, "Error Notify_ToDealerDeskGroupEmailID : " + ex.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error Notify_ToDealerDeskGroupEmailID : " + ex.ToString());
                 throw new PelroRioServiceException(ex);
             }
         }

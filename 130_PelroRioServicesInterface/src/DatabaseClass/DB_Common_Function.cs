@@ -8,14 +8,11 @@ using System.Text;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.Interface.DataContracts;
-using PelroRio.NDLib.Core.Logger;
 using PelroRio.NDLib.BrarariaService;
 using PelroRio.Services.Interface.PelroRioInternal;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Core.OutMsg;
 using PelroRio.NDLib.MQService;
-using PelroRio.NDLib.Core.InMsg;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 using Newtonsoft.Json.Linq;
 using System.Threading;
 
@@ -50,7 +47,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine("	WHERE MFD_Note_Deal_ID = @dealNo ");
                 strSQL.AppendLine("	AND MFD_DISPLAYRESEND_YN='Y' ");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 iDBParameterList = new List<IDbDataParameter>();
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@dealNo", STP_Deal_No, DbType.String));
@@ -87,7 +84,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
             try
             {
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@InterfaceType", InterfaceType, DbType.String));
 
@@ -137,7 +134,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine(" FROM Interface_HeartBeat WITH(READPAST)");
                 strSQL.AppendLine(" WHERE IHB_Interface_Name = @Interface_Name ");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Interface_Name", interface_name, DbType.String));
@@ -184,7 +181,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine(" FROM Interface_HeartBeat WITH (READPAST)");
                 strSQL.AppendLine(" WHERE IHB_Interface_Name = @Interface_Name ");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Interface_Name", interface_name, DbType.String));
@@ -253,7 +250,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine("	WHERE IHB_Interface_Name = @Interface_Name ");
                 strSQL.AppendLine("END ");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Interface_Name", interface_name, DbType.String));
@@ -318,8 +315,8 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine("	WHERE IHB_Interface_Name = @Interface_Name ");
                 strSQL.AppendLine("END ");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
-                oDBGainFX.BeginTransaction(OnErrorAction.Fail);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBGainFX.BeginTransaction(OnErrorAction.RollBack);
                 iDBParameterList = new List<IDbDataParameter>();
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Interface_Name", interface_name, DbType.String));
 
@@ -327,7 +324,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
                 if (oDBGainFX.ExecuteSQL(strSQL.ToString(), iDBParameterList.ToArray()))
                 {
-                    oDBGainFX.CommitTransaction(OnErrorAction.Fail, true);
+                    oDBGainFX.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -380,7 +377,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 #endregion Time Format Conversion
 
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Template_Code", otemplate_Code, DbType.String));
@@ -489,7 +486,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             List<IDbDataParameter> iDBParameterList = null;
             try
             {
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Deal_No", dealNo, DbType.String));
@@ -549,7 +546,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             List<IDbDataParameter> iDBParameterList = null;
             try
             {
-                oDBGainFX = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@UDF_Tags", udfTags, DbType.String));
                 return oDBGainFX.GetDataTableFromStProc("USP_Interface_Get_UDFTags_Info", iDBParameterList.ToArray());
@@ -570,7 +567,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             List<IDbDataParameter> iDBParameterList = null;
             try
             {
-                oDBGainFX = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Tags", tags, DbType.String));
                 return oDBGainFX.GetDataTableFromStProc("USP_Interface_Get_Tags_Info", iDBParameterList.ToArray());
@@ -592,7 +589,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             List<IDbDataParameter> iDBParameterList = null;
             try
             {
-                oDBGainFX = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@EntityIds", EntityIDs, DbType.String));
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@ProductCode", ProductCode, DbType.String));
@@ -631,7 +628,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 dtResult = new DataTable();
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 iDBParameterList = new List<IDbDataParameter>();
                 if (Config_UseProductWiseStoredProcedure)
@@ -657,17 +654,17 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
                 if (dtResult != null && dtResult.Rows.Count > 0)
                 {
-                    return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                    return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
-                    return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_FOUND;
+                    return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception error)
             {
-                oLogger.WriteLog(LogType.Error, " Error while executing sp : " + error.ToString());
-                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                oLogger.WriteLog(LogType.Error_log, " Error while executing sp : " + error.ToString());
+                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -689,13 +686,13 @@ namespace PelroRio.Services.Interface.DatabaseClass
             {
                 if (ds.Tables.Contains(spName))
                 {
-                    return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                    return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                 }
 
-                dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
 
                 dt_MessageTemplate = new DataTable(spName);
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@Deal_No", deal_no, DbType.String));
 
@@ -719,13 +716,13 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
                 if (dt_MessageTemplate != null && dt_MessageTemplate.Rows.Count > 0)
                 {
-                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
 
                     ds.Tables.Add(dt_MessageTemplate);
                 }
                 else
                 {
-                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_FOUND;
+                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
                 }
 
                 return dbResponseCode;
@@ -753,13 +750,13 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
             try
             {
-                dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
 
                 dtInfo = new DataTable(functionName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM [" + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "].[DBO].[" + functionName.Replace("]", "]]") + "](@Deal_No,@TemplateName,@EventName,@Product,@Entity_Id)");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@Deal_No", deal_no, DbType.String));
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@TemplateName", oInterfaceParams.Template_Code, DbType.String));
@@ -773,11 +770,11 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 if (dtInfo != null && dtInfo.Rows.Count > 0)
                 {
                     ds.Tables.Add(dtInfo);
-                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                 }
                 if (dtInfo != null && dtInfo.Rows.Count == 0)
                 {
-                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_FOUND;
+                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
                 }
                 return dbResponseCode;
             }
@@ -805,13 +802,13 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
             try
             {
-                dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
 
                 dtInfo = new DataTable(functionName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM DBO.[" + functionName.Replace("]", "]]") + "](@Deal_No)");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@Deal_No", deal_no, DbType.String));
 
@@ -821,11 +818,11 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 if (dtInfo != null && dtInfo.Rows.Count > 0)
                 {
                     ds.Tables.Add(dtInfo);
-                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                 }
                 if (dtInfo != null && dtInfo.Rows.Count == 0)
                 {
-                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_FOUND;
+                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
                 }
                 return dbResponseCode;
             }
@@ -849,7 +846,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             StringBuilder strSQL = null; ;
             try
             {
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@FunctionName", functionName, DbType.String));
                 strSQL = new StringBuilder();
@@ -892,11 +889,11 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
             try
             {
-                dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
 
                 dtInfo = new DataTable(functionName);
                 strSQL = new StringBuilder();
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
 
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@Entity_Id", entity_Id.ToString(), DbType.String));
@@ -924,11 +921,11 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 if (dtInfo != null && dtInfo.Rows.Count > 0)
                 {
                     ds.Tables.Add(dtInfo);
-                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                 }
                 if (dtInfo != null && dtInfo.Rows.Count == 0)
                 {
-                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_FOUND;
+                    dbResponseCode = PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
                 }
                 return dbResponseCode;
             }
@@ -961,13 +958,13 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
             try
             {
-                dbResponseCode = Database_Transaction_Response.FAIL;
+                dbResponseCode = Database_Transaction_Response.DB_Unsuccessful;
 
                 dtView = new DataTable("viewName");
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM " + viewName + " WHERE DEAL_NO = @Deal_No");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@Deal_No", deal_no.ToString(), DbType.String));
 
@@ -975,19 +972,19 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
                 if (dtView != null && dtView.Rows.Count > 0)
                 {
-                    dbResponseCode = Database_Transaction_Response.SUCCESS;
+                    dbResponseCode = Database_Transaction_Response.Db_Successful;
                     ds.Tables.Add(dtView);
                 }
                 else
                 {
-                    dbResponseCode = Database_Transaction_Response.NO_RECORD_FOUND;
+                    dbResponseCode = Database_Transaction_Response.Db_No_Data;
                 }
 
                 return dbResponseCode;
             }
             catch (Exception error)
             {
-                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -1010,7 +1007,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT   (" + formula + ")");
 
-                dtTable = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON).GetDataTable(strSQL.ToString());
+                dtTable = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL.ToString());
 
                 if (dtTable.Rows.Count > 0)
                 {
@@ -1046,7 +1043,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT  (" + formula + ")");
 
-                dtTable = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON).GetDataTable(strSQL.ToString());
+                dtTable = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL.ToString());
 
                 if (dtTable.Rows.Count > 0)
                 {
@@ -1184,7 +1181,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
                 dtDataTable = oFXC_Monitor.ToDataTable();
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (Config_UseProductWiseStoredProcedure)
                 {
                     strProductName = "USP_" + oProduct_Code.ToUpper().Trim() + "_Interface_File_Monitor";
@@ -1201,7 +1198,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@InterfaceDealType", InterfaceDealType, DbType.String));
                 oDBParametercoll.Add(oDBGainFX.GetOUTParameter("@Interface_ID", 50, DbType.Int32));
 
-                oDBGainFX.BeginTransaction(OnErrorAction.Fail);
+                oDBGainFX.BeginTransaction(OnErrorAction.RollBack);
                 dtInterFacePay_Request = oDBGainFX.GetDataTableFromStProc(strProductName, oDBParametercoll.ToArray());
 
                 if (oOperationType == "FILEGENERATED")
@@ -1227,15 +1224,15 @@ namespace PelroRio.Services.Interface.DatabaseClass
                     }
                 }
 
-                oDBGainFX.CommitTransaction(OnErrorAction.Fail, true);
+                oDBGainFX.CommitTransaction(OnErrorAction.RollBack, true);
 
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Db_Successful;
             }
             catch (Exception error)
             {
-                oLogger.WriteLog(LogType.Error, "Error while DB_Bulk_File_Monitor : " + error.ToString());
+                oLogger.WriteLog(LogType.Error_log, "Error while DB_Bulk_File_Monitor : " + error.ToString());
                 oDBGainFX.RollBackTransaction(true);
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -1251,13 +1248,13 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
             try
             {
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@InterfaceType", oInterfaceType, DbType.String));
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@UserID", oUserid, DbType.String));
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@OutputFile_Path", oOutputFile, DbType.String));
 
-                oDBGainFX.BeginTransaction(OnErrorAction.Fail);
+                oDBGainFX.BeginTransaction(OnErrorAction.RollBack);
                 if (Config_UseProductWiseStoredProcedure)
                 {
                     oDBGainFX.ExecuteStoredProc("USP_" + oProduct_Code.ToUpper().Trim() + "_Interface_File_Monitor_Email", oDBParametercoll.ToArray());
@@ -1268,15 +1265,15 @@ namespace PelroRio.Services.Interface.DatabaseClass
                     oDBGainFX.ExecuteStoredProc("USP_Interface_STP_File_Monitor_Email", oDBParametercoll.ToArray());
                     oLogger.LogDebugMessage("SP : USP_Interface_File_Monitor_Email ");
                 }
-                oDBGainFX.CommitTransaction(OnErrorAction.Fail, true);
+                oDBGainFX.CommitTransaction(OnErrorAction.RollBack, true);
 
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Db_Successful;
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, core.ToString());
+                oLogger.WriteLog(LogType.Error_log, core.ToString());
                 oDBGainFX.RollBackTransaction(true);
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
 
         }
@@ -1298,7 +1295,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 t24.Add(oFXC_Monitor);
                 dtDataTable = t24.ToDataTable();
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (Config_UseProductWiseStoredProcedure)
                 {
                     strProductName = "USP_" + oProduct_Code.ToUpper().Trim() + "_Interface_File_Monitor";
@@ -1322,12 +1319,12 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 }
 
 
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Db_Successful;
             }
             catch (Exception error)
             {
-                oLogger.WriteLog(LogType.Error, "Error while DB_File_Monitor : " + error.ToString());
-                return Database_Transaction_Response.FAIL;
+                oLogger.WriteLog(LogType.Error_log, "Error while DB_File_Monitor : " + error.ToString());
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -1346,7 +1343,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
             try
             {
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
 
                 dtDataTable = new DataTable();
@@ -1382,7 +1379,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, core.ToString());
+                oLogger.WriteLog(LogType.Error_log, core.ToString());
                 oDBGainFX.RollBackTransaction(true);
                 return false;
             }
@@ -1396,7 +1393,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
 
                 dtDataTable = new DataTable();
@@ -1431,7 +1428,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                     {
                         if (Convert.ToString(item[0].ToString()) != "")
                         {
-                            oLogger.WriteLog(LogType.Info, item[0].ToString());
+                            oLogger.WriteLog(LogType.Info_Log, item[0].ToString());
                         }
                     }
                 }
@@ -1439,7 +1436,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, core.ToString());
+                oLogger.WriteLog(LogType.Error_log, core.ToString());
                 return false;
             }
         }
@@ -1464,7 +1461,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
                 strSQL.AppendLine(" SELECT PP_ID , PP_Code,PP_Name,PP_Type FROM " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider WITH(NOLOCK) ");
 
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oDBParametercoll = new List<IDbDataParameter>();
                 dtinfo = oDBGainFX.GetDataTable(strSQL.ToString());
 
@@ -1512,7 +1509,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine(" DF.Deal_No=@deal_no and DF.Deal_Pair=CDF.Code  ");
                 strSQL.AppendLine(" AND AGM.AGM_Code= @Condition_Value ");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBParametercoll = new List<IDbDataParameter>();
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@Deal_No", deal_no.ToString(), DbType.String));
                 oDBParametercoll.Add(oDBGainFX.GetINParameter("@Condition_Value", Condition_Value.ToString(), DbType.String));
@@ -1557,7 +1554,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oPelroRioAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oPelroRioAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iParameterList = new List<IDbDataParameter>();
                 
                 iParameterList.Add(oPelroRioAccessor.GetINParameter("@Template_Code", templatecode, DbType.String));
@@ -1640,7 +1637,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             }
             catch (Exception error)
             {
-                oLogger.WriteLog(LogType.Error, error.ToString());
+                oLogger.WriteLog(LogType.Error_log, error.ToString());
                 return false;
             }
             finally
@@ -1660,7 +1657,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oPelroRioAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oPelroRioAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iParameterList = new List<IDbDataParameter>();
 
                 iParameterList.Add(oPelroRioAccessor.GetINParameter("@Template_Code", templatecode, DbType.String));
@@ -1723,7 +1720,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             }
             catch (Exception error)
             {
-                oLogger.WriteLog(LogType.Error, error.ToString());
+                oLogger.WriteLog(LogType.Error_log, error.ToString());
                 return false;
             }
             finally
@@ -1744,11 +1741,11 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL = " DECLARE @UDT AS UDT_Trade_Booking_Response ";
                 strSQL += " SELECT * FROM @UDT ";
 
-                return PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON).GetDataTable(strSQL.ToString().Trim());
+                return PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL.ToString().Trim());
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, core.ToString());
+                oLogger.WriteLog(LogType.Error_log, core.ToString());
                 return null;
             }
             finally
@@ -1776,8 +1773,8 @@ namespace PelroRio.Services.Interface.DatabaseClass
                         IDbDataParameter[] parameters = new IDbDataParameter[17];
                         oDBGainFX = null;
 
-                        oLogger.WriteLog(LogType.Debug, "Inside DB_UPDATE_InterfaceResponse_Ack - " + cnt);
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON);
+                        oLogger.WriteLog(LogType.Debug_Log, "Inside DB_UPDATE_InterfaceResponse_Ack - " + cnt);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                         parameters[0] = oDBGainFX.GetINParameter("@PelroRioRef", "", DbType.String);
                         parameters[1] = oDBGainFX.GetINParameter("@EventCode", string.Empty, DbType.String);
                         parameters[2] = oDBGainFX.GetINParameter("@TemplateCode", "", DbType.String);
@@ -1803,16 +1800,16 @@ namespace PelroRio.Services.Interface.DatabaseClass
                         O_ErrDesc = parameters[14].Value.ToString();
                         if (O_ErrDesc.ToString().Trim() != "")
                         {
-                            oLogger.WriteLog(LogType.Error, "Error in DB_UPDATE_InterfaceResponse_Ack ,O_ErrDesc= " + O_ErrDesc);
+                            oLogger.WriteLog(LogType.Error_log, "Error in DB_UPDATE_InterfaceResponse_Ack ,O_ErrDesc= " + O_ErrDesc);
                         }
 
                         if (IsProcessed && O_ErrDesc == string.Empty)
                         {
-                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                         }
                         else
                         {
-                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_UPDATED;
+                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
                         }
                     }
                     catch (Exception err)
@@ -1830,28 +1827,28 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
                         if (err != null)
                         {
-                            oLogger.WriteLog(LogType.Error, "Error in DB_UPDATE_InterfaceResponse_Ack (Detail) retry attempt = " + cnt + "  " + err.ToString());
+                            oLogger.WriteLog(LogType.Error_log, "Error in DB_UPDATE_InterfaceResponse_Ack (Detail) retry attempt = " + cnt + "  " + err.ToString());
                         }
 
                         if (cnt == 2 || err.GetBaseException().Message.Contains("Deal does not present in the file monitor."))
                         {
-                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
                         }
                     }
                     finally
                     {
                         oDBGainFX = null;
-                        oLogger.WriteLog(LogType.Debug, "Outside DB_UPDATE_InterfaceResponse_Ack ");
+                        oLogger.WriteLog(LogType.Debug_Log, "Outside DB_UPDATE_InterfaceResponse_Ack ");
                         Thread.Sleep(2000);
                         cnt++;
                     }
                 }
-                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_FOUND;
+                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, "Error while retry attempt " + cnt + " : " + core.ToString());
-                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                oLogger.WriteLog(LogType.Error_log, "Error while retry attempt " + cnt + " : " + core.ToString());
+                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -1875,8 +1872,8 @@ namespace PelroRio.Services.Interface.DatabaseClass
                         IDbDataParameter[] parameters = new IDbDataParameter[17];
                         oDBGainFX = null;
 
-                        oLogger.WriteLog(LogType.Debug, "Inside DB_UPDATE_InterfaceResponse_Ack ");
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON);
+                        oLogger.WriteLog(LogType.Debug_Log, "Inside DB_UPDATE_InterfaceResponse_Ack ");
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                         parameters[0] = oDBGainFX.GetINParameter("@PelroRioRef", "", DbType.String);
                         parameters[1] = oDBGainFX.GetINParameter("@EventCode", string.Empty, DbType.String);
                         parameters[2] = oDBGainFX.GetINParameter("@TemplateCode", "", DbType.String);
@@ -1899,48 +1896,48 @@ namespace PelroRio.Services.Interface.DatabaseClass
                         O_ErrDesc = parameters[14].Value.ToString();
                         if (O_ErrDesc.ToString().Trim() != "")
                         {
-                            oLogger.WriteLog(LogType.Error, "Error in DB_UPDATE_InterfaceResponse_Ack ,O_ErrDesc= " + O_ErrDesc);
+                            oLogger.WriteLog(LogType.Error_log, "Error in DB_UPDATE_InterfaceResponse_Ack ,O_ErrDesc= " + O_ErrDesc);
                         }
 
                         if (IsProcessed && O_ErrDesc == string.Empty)
                         {
-                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
                         }
                         else
                         {
-                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_UPDATED;
+                            return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
                         }
                     }
                     catch (Exception err)
                     {
                         if (err.Message != null)
                         {
-                            oLogger.WriteLog(LogType.Error, "Error in DB_UPDATE_InterfaceResponse_Ack = " + err.Message.ToString());
+                            oLogger.WriteLog(LogType.Error_log, "Error in DB_UPDATE_InterfaceResponse_Ack = " + err.Message.ToString());
                         }
                         if (err.InnerException != null && err.InnerException.Message != null)
                         {
-                            oLogger.WriteLog(LogType.Error, "Error in DB_UPDATE_InterfaceResponse_Ack (Inner Exception) = " + err.InnerException.Message);
+                            oLogger.WriteLog(LogType.Error_log, "Error in DB_UPDATE_InterfaceResponse_Ack (Inner Exception) = " + err.InnerException.Message);
                         }
                         if (err != null)
                         {
-                            oLogger.WriteLog(LogType.Error, "Error in DB_UPDATE_InterfaceResponse_Ack (Detail) = " + err.ToString());
+                            oLogger.WriteLog(LogType.Error_log, "Error in DB_UPDATE_InterfaceResponse_Ack (Detail) = " + err.ToString());
                         }
-                        return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                        return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
                     }
                     finally
                     {
                         oDBGainFX = null;
-                        oLogger.WriteLog(LogType.Debug, "Outside DB_UPDATE_InterfaceResponse_Ack ");
+                        oLogger.WriteLog(LogType.Debug_Log, "Outside DB_UPDATE_InterfaceResponse_Ack ");
                         Thread.Sleep(2000);
                         cnt++;
                     }
                 }
-                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.NO_RECORD_FOUND;
+                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, "Error while retry attempt : " + core.ToString());
-                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.FAIL;
+                oLogger.WriteLog(LogType.Error_log, "Error while retry attempt : " + core.ToString());
+                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -1968,7 +1965,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine(" AND EM.Entity_ID = @Entity_Code");
                 strSQL.AppendLine(" )");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Entity_Code", strEntityCode.ToString(), DbType.String));
@@ -2010,7 +2007,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine(" FROM " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..FXO_TELVODEX_Interface_File_Monitor ");
                 strSQL.AppendLine(" WHERE FIM_ID = @FIMID  ");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@FIMID", FIMID, DbType.String));
@@ -2048,7 +2045,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
 
             try
             {
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@Deal_No", Deal_No, DbType.String));
@@ -2110,7 +2107,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
         {
             try
             {
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> iDBParameterList = new List<IDbDataParameter>
                 {
                     oDBGainFX.GetINParameter("@ProductCode", ProductCode, DbType.String),
@@ -2132,32 +2129,32 @@ namespace PelroRio.Services.Interface.DatabaseClass
         {
             try
             {
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 switch (strDBName.ToUpper())
                 {
                     case "COLLATERAL":
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                         break;
                     case "CUSTOMER":
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
                     case "DCD":
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
                     case "DEFINITION":
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "DOCGEN":
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                         break;
                     case "PELRORIO_COMMON":
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "RATES":
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     default:
-                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                        oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                 }
 
@@ -2192,7 +2189,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> iDBParameterList = new List<IDbDataParameter>
                 {
                     oDBGainFX.GetINParameter("@UCPTemplateID", uCPTemplateID, DbType.String),
@@ -2228,7 +2225,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 List<IDbDataParameter> spParameters = new List<IDbDataParameter>
                 {
                     oDBGainFX.GetINParameter("@fileName", outputFilePath, DbType.String),
@@ -2263,10 +2260,10 @@ namespace PelroRio.Services.Interface.DatabaseClass
             DataTable dtInfo = new DataTable();
             try
             {
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                
                 IDbDataParameter[] oDBParametercoll = new IDbDataParameter[2];
@@ -2288,7 +2285,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, core.ToString());
+                oLogger.WriteLog(LogType.Error_log, core.ToString());
             }
 
             return dtInfo;
@@ -2304,7 +2301,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 int outERRNo = 0;
                 int outERRMsg = 0;
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters = new List<IDbDataParameter>();
                
@@ -2321,9 +2318,9 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 parameters.Add(oDBGainFX.GetOUTParameter("@ErrNo", outERRNo,DbType.String));
                 parameters.Add(oDBGainFX.GetOUTParameter("@ErrMsg", outERRMsg, DbType.String));
 
-                oDBGainFX.BeginTransaction(OnErrorAction.Fail);
+                oDBGainFX.BeginTransaction(OnErrorAction.RollBack);
                 oDBGainFX.ExecuteStoredProc("usp_FXOPTION_Murex_NewTrade_ACK", parameters.ToArray());
-                oDBGainFX.CommitTransaction(OnErrorAction.Fail, true);
+                oDBGainFX.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
 
             }
@@ -2346,7 +2343,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dParam = new IDbDataParameter[2];
 
 
@@ -2362,7 +2359,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, core.ToString());
+                oLogger.WriteLog(LogType.Error_log, core.ToString());
             }
         }
 
@@ -2378,7 +2375,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                     string Misc_Long2 = dt.Rows[0][1].ToString();
                     string Misc_Short4 = dt.Rows[0][2].ToString();
                     StringBuilder strSQL = new StringBuilder();
-                    oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     IDbDataParameter[] dParam = new IDbDataParameter[7];
 
 
@@ -2401,7 +2398,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             }
             catch (Exception error)
             {
-                oLogger.WriteLog(LogType.Error, error.ToString());
+                oLogger.WriteLog(LogType.Error_log, error.ToString());
             }
         }
 
@@ -2412,7 +2409,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dParam = new IDbDataParameter[7];
 
 
@@ -2429,7 +2426,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             }
             catch (Exception core)
             {
-                oLogger.WriteLog(LogType.Error, core.ToString());
+                oLogger.WriteLog(LogType.Error_log, core.ToString());
             }
         }
 
@@ -2440,7 +2437,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
                 strSQL.AppendLine("	SELECT Misc_Long1 ,Misc_Long2,Misc_Short4  FROM  " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..DEALSFX  ");
@@ -2477,7 +2474,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             {
 
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
              
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@response_Message", "", DbType.String));
@@ -2592,14 +2589,14 @@ namespace PelroRio.Services.Interface.DatabaseClass
                     }
                 }
 
-                oDBGainFX.BeginTransaction(OnErrorAction.Fail);
+                oDBGainFX.BeginTransaction(OnErrorAction.RollBack);
                 if (oDBGainFX.ExecuteStoredProc("usp_FXD_Multileg_Interafce_AckNacK", iDBParameterList.ToArray()))
                 {
                     if (!string.IsNullOrWhiteSpace((string)iDBParameterList[5].Value) || !string.IsNullOrWhiteSpace((string)iDBParameterList[6].Value))
                     {
                         oLogger.LogErrorMessage(string.Format("Error while Updating ack/nack in PelroRio system . Error code : {0} , Error Desc : {1} ", (string)iDBParameterList[5].Value, (string)iDBParameterList[6].Value));
                     }
-                    oDBGainFX.CommitTransaction(OnErrorAction.Fail, true);
+                    oDBGainFX.CommitTransaction(OnErrorAction.RollBack, true);
                     isSaved = true;
                 }
                 else
@@ -2618,7 +2615,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 {
                     oLogger.LogErrorMessage("Error while DB FXImport AckNack Response rollback transaction " + rollback.ToString());
                 }
-                oLogger.WriteLog(LogType.Error, core.ToString());
+                oLogger.WriteLog(LogType.Error_log, core.ToString());
                 isSaved = false;
             }
             finally
@@ -2637,7 +2634,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" SELECT  Coalesce(FFM.FIM_WSD_DEAL_REFERENCE_NUMBER,'') AS WSD_DEAL_REFERENCE_NUMBER,Coalesce(DFX.Misc_Long1,'') as Misc_Long1 ,Coalesce(DFX.Misc_Short4,'') AS Misc_Short4 FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..DCD_TELVODEX_Interface_File_Monitor FFM WITH(NOLOCK) ");
                 strSQL.AppendLine(" ," + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..DealsFX DFX WITH(NOLOCK) WHERE Upper(FFM.FIM_Misc2)='N' AND FFM.FIM_Deal_No = DFX.Deal_No ");
@@ -2657,7 +2654,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dParam = new IDbDataParameter[1];
 
                 strSQL.AppendLine("Update " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..DCD_TELVODEX_Interface_File_Monitor with (rowlock)");
@@ -2709,7 +2706,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 strSQL.AppendLine("	WHERE MFD_Note_Deal_ID = @dealNo ");
                 strSQL.AppendLine("	AND MFD_DISPLAYRESEND_YN='Y' ");
 
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 iDBParameterList = new List<IDbDataParameter>();
                 iDBParameterList.Add(oDBGainFX.GetINParameter("@dealNo", STP_Deal_No, DbType.String));
@@ -2745,7 +2742,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new StringBuilder();
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT DFX.Deal_No,FIM_ID,FIM_Template_ID,FIM_Event_ID,DFX.Entity_Id,FIM_Leg_Authorized_YN,FIM_Trade_Authorization_Status,FIM_Active_YN,FEM.TELVODEX_Event_Code,PC.Product_Code,FTM.TELVODEX_Template_Code,FIM_Misc2 As SourceApplicationMode ");
@@ -2797,7 +2794,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new StringBuilder();
-                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBGainFX = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParameterList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("select Data_Value As [Key],Misc1 As [Value] from COMMON_DATA CD WITH(NOLOCK) WHERE CD.Data_Type = @Data_Type ORDER BY CommonData_ID");

@@ -46,7 +46,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 logger.WriteMethodBeginDebugSymbol();
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL_COMMON);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Table names are qualified with the configured database name plus "..", so the
                 // same code follows whichever common database is configured. The event name itself
@@ -96,7 +96,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             {
                 logger.WriteMethodBeginDebugSymbol();
 
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL_COMMON);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Every join is an inner join. If the message has no template, event,
@@ -156,7 +156,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
             try
             {
                 logger.WriteMethodBeginDebugSymbol();
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL_COMMON);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Marks every monitor row whose FIM_Misc4 equals the message id, not only one.
                 sbSQl.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..FXO_TELVODEX_Interface_File_Monitor " + DB_Com_Methods.WRLC());
@@ -227,7 +227,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                         break;
                 }
 
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL_COMMON);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
                 parameters.Add(accessor.GetINParameter("@MessageId", messageId, System.Data.DbType.String));
 

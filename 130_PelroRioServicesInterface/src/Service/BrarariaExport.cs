@@ -17,8 +17,6 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using static PelroRio.SVCLib.Core.DB.DB_Com_Methods;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Common.Logging;
-using PelroRio.NDLib.Common.Helpers;
 
 namespace PelroRio.Services.Interface.Service
 {
@@ -67,7 +65,7 @@ namespace PelroRio.Services.Interface.Service
             else
             {
                 ResponseTimeOut = Convert.ToInt32(CONFIG_Import_Receive_Time_Out_In_Seconds);
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogVerbose, "Response Timeout : " + ResponseTimeOut.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Response Timeout : " + ResponseTimeOut.ToString());
             }
         }
 
@@ -143,9 +141,9 @@ namespace PelroRio.Services.Interface.Service
                 // This value is overwritten by the configured NumberOfRetry near the end of this
                 // region.
                 oBrarariaProperties.NumberOfRetry = 3;
-                oBrarariaProperties.FlowAckmode = MessageAckModeType.MessageAckClientWise;
+                oBrarariaProperties.FlowAckmode = MessageAckModeType.ClientAck;
                 oLogger.LogDebugMessage("Flow Ack mode : " + oBrarariaProperties.FlowAckmode.ToString());
-                oBrarariaProperties.MessageSubscribedWay = MessageSubscribedWayType.SubscribedAfterConnection;
+                oBrarariaProperties.MessageSubscribedWay = MessageSubscribedWayType.Flow;
                 oLogger.LogDebugMessage("Message Subscribed Way : " + oBrarariaProperties.MessageSubscribedWay.ToString());
                 if (oIntmapSettings.PelroRio_BrarariaAPI_Settings.ServerName != "" && oIntmapSettings.PelroRio_BrarariaAPI_Settings.ServerName != null)
                 {
@@ -445,9 +443,9 @@ namespace PelroRio.Services.Interface.Service
                 brarariaSyncResponse = oBrarariaService.AsyncPutMessage(oBrarariaProperties);
                 if (brarariaSyncResponse.isPutSuccessful)
                 {
-                    oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.LogInformation, "Message put sucessfully on Brararia.");
-                    oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.LogInformation, "Message : " + message);
-                    oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.LogInformation, "Message ID : " + messageID);
+                    oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Message put sucessfully on Brararia.");
+                    oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Message : " + message);
+                    oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Message ID : " + messageID);
                     isMessagePutSuccessfully = true;
                 }
                 else
@@ -456,18 +454,18 @@ namespace PelroRio.Services.Interface.Service
                     // exception, so only a generic failure line is logged.
                     if (brarariaSyncResponse != null && brarariaSyncResponse.exceptionDetails.ToString() == "")
                     {
-                        oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.LogError, "Failed to message export on Brararia.");
+                        oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Failed to message export on Brararia.");
                     }
                     else
                     {
-                        oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.LogError, "Error : " + brarariaSyncResponse.exceptionDetails.ToString());
+                        oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error : " + brarariaSyncResponse.exceptionDetails.ToString());
                     }
                     isMessagePutSuccessfully = false;
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogError, "Error while Export To Brararia :" + ex.Message.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while Export To Brararia :" + ex.Message.ToString());
                 isMessagePutSuccessfully = false;
             }
             return isMessagePutSuccessfully;
@@ -521,10 +519,10 @@ namespace PelroRio.Services.Interface.Service
                 {
                     isXmlParsedValid = false;
                     message = exULX.ToString();
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogError, string.Format("High ack response Invalid xml content for MessageID : {0} = {1} ." + Environment.NewLine + message, ApplicationMessageID, xmlstring));
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, string.Format("High ack response Invalid xml content for MessageID : {0} = {1} ." + Environment.NewLine + message, ApplicationMessageID, xmlstring));
                 }
                 if (isXmlParsedValid)
-                {   oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.LogVerbose, string.Format("High ack response for MessageID {0} XML parse successfully.", ApplicationMessageID));
+                {   oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, string.Format("High ack response for MessageID {0} XML parse successfully.", ApplicationMessageID));
                     using (StringReader str = new StringReader(xmlstring))
                     {
                         dataSet = new System.Data.DataSet();
@@ -566,23 +564,23 @@ namespace PelroRio.Services.Interface.Service
                         {
                             System.IO.StringWriter sw1 = new System.IO.StringWriter();
                             updXMLDataTable.WriteXml(sw1);
-                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogInformation, string.Format("User Define Table Type MessageID {0} : ", ApplicationMessageID) + sw1.ToString());
+                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, string.Format("User Define Table Type MessageID {0} : ", ApplicationMessageID) + sw1.ToString());
                         }
                         else
                         {
-                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogInformation, string.Format("User Define Table Type MessageID {0} :  Record count is zero.", ApplicationMessageID));
+                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, string.Format("User Define Table Type MessageID {0} :  Record count is zero.", ApplicationMessageID));
                         }
                         switch (oDBHelper.DB_UPDATE_InterfaceResponse_Ack(templateCode, interfaceType, productCode, updXMLDataTable, oIntmapSettings.Entity_Id.ToString(), oLogger.UserName, ref message))
                         {
 
-                            case Database_Transaction_Response.Success:
+                            case Database_Transaction_Response.Db_Successful:
                                 if (isSend == true)
                                 {
-                                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogVerbose, "High ack response XML = MessageID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" import successfully.");
+                                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "High ack response XML = MessageID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" import successfully.");
                                 }
                                 else
                                 {
-                                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogVerbose, "High ack response XML = MessageID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" import successfully.");
+                                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "High ack response XML = MessageID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" import successfully.");
                                 }
 
                                 if (updXMLDataTable != null && updXMLDataTable.Rows.Count > 0)
@@ -784,7 +782,7 @@ namespace PelroRio.Services.Interface.Service
                                     }
                                     catch (Exception ex1)
                                     {
-                                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogError, "Error while sending email " + ex1.ToString());
+                                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while sending email " + ex1.ToString());
                                     }
                                 }
                                 return true;
@@ -794,7 +792,7 @@ namespace PelroRio.Services.Interface.Service
 
                         if (message.ToString().Trim() != "")
                         {
-                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogError, message);
+                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, message);
                         }
                         return false;
 
@@ -805,11 +803,11 @@ namespace PelroRio.Services.Interface.Service
                         // true here, so the else branch always runs.
                         if (isSend == true && !isXmlParsedValid)
                         {
-                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogVerbose, "High ack response XML = Unique Reference ID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" UDT preparation failed.");
+                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "High ack response XML = Unique Reference ID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" UDT preparation failed.");
                         }
                         else
                         {
-                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogVerbose, "High ack response XML = Unique Reference ID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" UDT preparation failed.");
+                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "High ack response XML = Unique Reference ID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" UDT preparation failed.");
                         }
 
                     }
@@ -821,18 +819,18 @@ namespace PelroRio.Services.Interface.Service
                 // messageID is logged as empty.
                 if (isSend == true && !isXmlParsedValid)
                 {
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogVerbose, "High ack response XML = Unique Reference ID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" import failed.");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "High ack response XML = Unique Reference ID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" import failed.");
                 }
                 else
                 {
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogVerbose, "High ack response XML = Unique Reference ID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" import failed.");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "High ack response XML = Unique Reference ID \"" + updXMLDataTable.Rows[0]["messageID"].ToString() + "\" import failed.");
                 }
 
                 return false;
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogError, " DB-> InsertUpdateBrarariaHighAck  ApplicationMessageID : " + ApplicationMessageID + Environment.NewLine + " Error : " + ex.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, " DB-> InsertUpdateBrarariaHighAck  ApplicationMessageID : " + ApplicationMessageID + Environment.NewLine + " Error : " + ex.ToString());
                 return false;
             }
             finally
@@ -867,17 +865,17 @@ namespace PelroRio.Services.Interface.Service
                 updXMLDataTable.Rows.Add(dr);
                 updXMLDataTable.Rows[0]["acktype"] = "LOW";
                 updXMLDataTable.Rows[0]["ackstatus"] = "0";
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogVerbose, "Updating Low ack for Unique PelroRioMessageID : " + correlationID);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Updating Low ack for Unique PelroRioMessageID : " + correlationID);
                 switch (oDBHelper.DB_UPDATE_Low_InterfaceResponse_Ack(oIntmapSettings.Product_Code.ToString(), updXMLDataTable, oIntmapSettings.Entity_Id.ToString(), oLogger.UserName, ref message))
                 {
-                    case Database_Transaction_Response.Success:
+                    case Database_Transaction_Response.Db_Successful:
                         return true;
                     // Error falls through to No_Record_Found, so both cases log the database
                     // message.
-                    case Database_Transaction_Response.Error:
+                    case Database_Transaction_Response.Db_Error:
 
-                    case Database_Transaction_Response.No_Record_Found:
-                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogError, message);
+                    case Database_Transaction_Response.Db_No_Data:
+                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, message);
                         break;
                     default:
                         break;
@@ -887,7 +885,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.LogError, ex.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.ToString());
                 return false;
             }
         }

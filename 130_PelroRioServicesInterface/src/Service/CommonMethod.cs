@@ -16,7 +16,7 @@ using PelroRio.Services.Interface.DatabaseClass;
 using PelroRio.SVCLib.Core.LSS;
 
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -491,14 +491,14 @@ namespace PelroRio.Services.Interface.Service
                     }
                     catch (Exception ex)
                     {
-                        oLogger.WriteLog(LogType.fFatal, "Error while getting latest seq no. : " + ex.ToString());
+                        oLogger.WriteLog(LogType.Critical_log, "Error while getting latest seq no. : " + ex.ToString());
                         sSWIFT_Sequence_Number = "";
                     }
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(LogType.fFatal, "Error while getting latest seq no. : " + ex.ToString());
+                oLogger.WriteLog(LogType.Critical_log, "Error while getting latest seq no. : " + ex.ToString());
                 sSWIFT_Sequence_Number = "";
             }
             finally
@@ -1361,7 +1361,7 @@ namespace PelroRio.Services.Interface.Service
                                                     // logged and tempStr keeps the raw directive text.
                                                     if (!ds.Tables.Contains(functionName))
                                                     {
-                                                        if (dbCf.DB_GetFunctionDataFromDb(ref ds, functionName, dealNo) == Database_Transaction_Response.Success)
+                                                        if (dbCf.DB_GetFunctionDataFromDb(ref ds, functionName, dealNo) == Database_Transaction_Response.Db_Successful)
                                                         {
                                                             logger.LogDebugMessage("Data found for function " + functionName + " deal no " + dealNo);
                                                             tempStr = DB_Com_Methods.Get_Record_Value(ds.Tables[functionName].Rows[0], functionField);

@@ -1,16 +1,12 @@
 using System;
-using PelroRio.DataContracts.Misc;
 using PelroRio.DataContracts;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.LSS;
 using System.Runtime.Serialization.Json;
 using System.ServiceModel;
-using PelroRio.SVCLib.Core.Data;
 using PelroRio.Services.Interface.DataContracts;
-using PelroRio.DataContracts.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.Authentication;
-using PelroRio.Utility;
 using System.Xml.Serialization;
 
 namespace PelroRio.Services.Interface.Service
@@ -150,7 +146,7 @@ namespace PelroRio.Services.Interface.Service
 
                 // The timeout is logged before SetDefaultConfigValues runs, so an unset value
                 // appears blank here, not as the later default of 120.
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFORMATION, "USE_" + I_InterfaceParams.Product_Code.ToString() + "_Import_Receive_Time_Out_In_Seconds  : " + oRetData.CONFIG_Import_Receive_Time_Out_In_Seconds);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "USE_" + I_InterfaceParams.Product_Code.ToString() + "_Import_Receive_Time_Out_In_Seconds  : " + oRetData.CONFIG_Import_Receive_Time_Out_In_Seconds);
 
                 // The SFTP paths are read with entity 0, so every home entity shares the same
                 // paths.
@@ -224,16 +220,16 @@ namespace PelroRio.Services.Interface.Service
                 oRetData.CONFIG_UseProcessExternalAPIResponse = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue(string.Format(CONFIG_UseProcessExternalAPIResponse, I_InterfaceParams.Template_Code), I_InterfaceParams.Home_Entity_ID, "STP");
 
                 oRetData.Config_SCTRSCRequestProducts = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(CONFIG_SCTRSCRequestProducts, I_InterfaceParams.Home_Entity_ID, ""));
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Config_SCTRSCRequestProducts: " + oRetData.Config_SCTRSCRequestProducts);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Config_SCTRSCRequestProducts: " + oRetData.Config_SCTRSCRequestProducts);
 
                 oRetData.Config_SCTRSCRequestDefaultInterval = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(CONFIG_SCTRSCRequestDefaultInterval, I_InterfaceParams.Home_Entity_ID, ""));
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Config_SCTRSCRequestDefaultInterval: " + oRetData.Config_SCTRSCRequestDefaultInterval);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Config_SCTRSCRequestDefaultInterval: " + oRetData.Config_SCTRSCRequestDefaultInterval);
 
                 oRetData.Config_SCTRSCRequestRetryInterval = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(CONFIG_SCTRSCRequestRetryInterval, I_InterfaceParams.Home_Entity_ID, ""));
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Config_SCTRSCRequestRetryInterval: " + oRetData.Config_SCTRSCRequestRetryInterval);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Config_SCTRSCRequestRetryInterval: " + oRetData.Config_SCTRSCRequestRetryInterval);
 
                 oRetData.Config_SCTRSCRequestRetryCount = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(CONFIG_SCTRSCRequestRetryCount, I_InterfaceParams.Home_Entity_ID, ""));
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Config_SCTRSCRequestRetryCount: " + oRetData.Config_SCTRSCRequestRetryCount);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Config_SCTRSCRequestRetryCount: " + oRetData.Config_SCTRSCRequestRetryCount);
 
                 oRetData.CONFIG_Use_Option_DealNo_In_STP_TargetFileName = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue(CONFIG_Use_Option_DealNo_In_STP_TargetFileName, I_InterfaceParams.Home_Entity_ID, "STP");
 
@@ -679,7 +675,7 @@ namespace PelroRio.Services.Interface.Service
                 {
                     I_Config_Data.Config_SCTRSCRequestProducts = "";
                 }
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Config_SCTRSCRequestProducts: " + I_Config_Data.Config_SCTRSCRequestProducts);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Config_SCTRSCRequestProducts: " + I_Config_Data.Config_SCTRSCRequestProducts);
 
                 if (string.IsNullOrWhiteSpace(I_Config_Data.Config_SCTRSCRequestDefaultInterval))
                 {
@@ -687,19 +683,19 @@ namespace PelroRio.Services.Interface.Service
                     // retry count defaults to "3", all kept as text.
                     I_Config_Data.Config_SCTRSCRequestDefaultInterval = "5";
                 }
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Config_SCTRSCRequestDefaultInterval: " + I_Config_Data.Config_SCTRSCRequestDefaultInterval);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Config_SCTRSCRequestDefaultInterval: " + I_Config_Data.Config_SCTRSCRequestDefaultInterval);
 
                 if (string.IsNullOrWhiteSpace(I_Config_Data.Config_SCTRSCRequestRetryInterval))
                 {
                     I_Config_Data.Config_SCTRSCRequestRetryInterval = "5";
                 }
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Config_SCTRSCRequestRetryInterval: " + I_Config_Data.Config_SCTRSCRequestRetryInterval);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Config_SCTRSCRequestRetryInterval: " + I_Config_Data.Config_SCTRSCRequestRetryInterval);
 
                 if (string.IsNullOrWhiteSpace(I_Config_Data.Config_SCTRSCRequestRetryCount))
                 {
                     I_Config_Data.Config_SCTRSCRequestRetryCount = "3";
                 }
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Config_SCTRSCRequestRetryCount: " + I_Config_Data.Config_SCTRSCRequestRetryCount);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Config_SCTRSCRequestRetryCount: " + I_Config_Data.Config_SCTRSCRequestRetryCount);
 
                 // The EQC MIFID email settings are normalised to "" when blank, so callers can
                 // check for an empty string instead of also handling whitespace.
@@ -745,7 +741,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while   SetDefaultConfigValues " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while   SetDefaultConfigValues " + ex.ToString());
             }
         }
     }

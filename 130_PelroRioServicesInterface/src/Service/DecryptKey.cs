@@ -26,7 +26,7 @@ namespace PelroRio.Services.Interface.Service
 
                 if (I_Key.Trim() != "" && I_PlainText.Trim() != "")
                 {                
-                    oFinIQEDPProcessor = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_Key, I_PlainText, PelroRioCyptoContext.PelroRioEncryptionContext));
+                    oFinIQEDPProcessor = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_Key, I_PlainText, PelroRioCyptoContext.Other));
                     DecryptedColValue = oFinIQEDPProcessor.Get_Decrypted_Val();
                 }
 
@@ -62,8 +62,8 @@ namespace PelroRio.Services.Interface.Service
 
                 if (I_Key.Trim() != "" && I_PlainText.Trim() != "")
                 {
-                    oFinIQEDPProcessor = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_Key, I_PlainText, PelroRioCyptoContext.PelroRioEncryptionContext));
-                    EncryptedColValue = oFinIQEDPProcessor.Get_Encrypted_Val(PelroRioCyptoContext.PelroRioEncryptionContext);
+                    oFinIQEDPProcessor = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_Key, I_PlainText, PelroRioCyptoContext.Other));
+                    EncryptedColValue = oFinIQEDPProcessor.Get_Encrypted_Val(PelroRioCyptoContext.Other);
                 }
 
                 return EncryptedColValue;

@@ -85,7 +85,7 @@ namespace PelroRio.Services.Interface.Service
                         PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(
                                                                 oIntMap.PelroRio_Email_Settings.Outgoing_Mail_Server_Name,
                                                                         oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Password.ToString(),
-                                                                        PelroRioCyptoContext.PelroRio_Incoming_ReqRes_WebAccsPass
+                                                                        PelroRioCyptoContext.Other
                                                                     )
                                                                  );
                     smtpClient.Credentials = new System.Net.NetworkCredential(

@@ -70,7 +70,7 @@ namespace PelroRio.Services.Interface.Service
                     dsSet = new DataSet();
                     // This first call, made with no keys, only decides whether the block is
                     // processed at all. EvaluateParentNode runs the procedure again with keys.
-                    if (oDbHelper.DB_GetSpDataFromDb(ref dsSet, node.StoredProcName, STPDealNo, null) == SVCLib.Core.DB.Database_Transaction_Response.SP_EXECUTED_SUCCESSFULLY)
+                    if (oDbHelper.DB_GetSpDataFromDb(ref dsSet, node.StoredProcName, STPDealNo, null) == SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                     {
                         XmlNode xlNode = node.xmlNode;
                         EvaluateParentNode(ref xlNode, dsSet, doc);
@@ -474,7 +474,7 @@ namespace PelroRio.Services.Interface.Service
                     dsSet.Tables.Remove(storedProcName);
                 }
 
-                if (oDbHelper.DB_GetSpDataFromDb(ref dsSet, storedProcName, STPDealNo, dictKeyValue) == SVCLib.Core.DB.Database_Transaction_Response.SP_EXECUTED_SUCCESSFULLY)
+                if (oDbHelper.DB_GetSpDataFromDb(ref dsSet, storedProcName, STPDealNo, dictKeyValue) == SVCLib.Core.DB.Database_Transaction_Response.Db_Successful)
                 {
                     oLogger.LogDebugMessage("storedProcName " + storedProcName + " executed and extracted data for Deal No : " + STPDealNo);
 

@@ -33,7 +33,7 @@ namespace PelroRio.Services.Interface.Service
                 ftpRequest.KeepAlive = true;
                 // The password is decrypted from the email settings' sender address and password,
                 // not from the FTP settings.
-                ftpRequest.Credentials = new NetworkCredential(oIntMap.PelroRio_FTP_Settings.UserName, new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address, oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Password.ToString(), PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.DB_CONTROL)).Get_Decrypted_Val());
+                ftpRequest.Credentials = new NetworkCredential(oIntMap.PelroRio_FTP_Settings.UserName, new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address, oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Password.ToString(), PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other)).Get_Decrypted_Val());
                 using (FileStream fs = File.OpenRead(targetFileName))
                 {
                     // The whole file is read into memory before upload, so size is limited by

@@ -7,9 +7,7 @@ using PelroRio.SVCLib.Core.LSS;
 using PelroRio.Services.Interface.DataContracts;
 using PelroRio.Services.Interface.DatabaseClass;
 using System.IO;
-using PelroRio.NDLib.Core.Com.Core_Log;
-using PelroRio.SVCLib.Core.FILE;
-using PelroRio.SVCLib.Core.COM.Methods_Format;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 using System.Text.RegularExpressions;
 
 
@@ -203,13 +201,13 @@ namespace PelroRio.Services.Interface.Service
                                                 File.Copy(targetFileName, intmapItem.PelroRio_HardDrive_Settings.Export_File_Path + @"\" + Path.GetFileName(targetFileName), true);
                                                 if (File.Exists(intmapItem.PelroRio_HardDrive_Settings.Export_File_Path + @"\" + Path.GetFileName(targetFileName)))
                                                 {
-                                                    oLogger.WriteLog(LogType.LOGONLY, "File exported successfully to : " + intmapItem.PelroRio_HardDrive_Settings.Export_File_Path + @"\" + Path.GetFileName(targetFileName));
+                                                    oLogger.WriteLog(LogType.Info_Log, "File exported successfully to : " + intmapItem.PelroRio_HardDrive_Settings.Export_File_Path + @"\" + Path.GetFileName(targetFileName));
 
                                                     if (config_Email_Service_Call_From_Interface == "Y")
                                                     {
                                                     try
                                                     {
-                                                        oLogger.WriteLog(LogType.LOGONLY, "Email service call begin..");
+                                                        oLogger.WriteLog(LogType.Info_Log, "Email service call begin..");
                                                        
 
                                                         if (Directory.Exists(intmapItem.PelroRio_HardDrive_Settings.Export_File_Archive_Path))
@@ -220,24 +218,24 @@ namespace PelroRio.Services.Interface.Service
                                                             // is missing.
                                                             if (File.Exists(intmapItem.PelroRio_HardDrive_Settings.Export_File_Archive_Path + @"\" + Path.GetFileName(targetFileName)))
                                                             {
-                                                                if (blankFileAudit.DB_Bulk_File_Monitor_Email_Audit(intmapItem.PelroRio_HardDrive_Settings.Export_File_Archive_Path + @"\" + Path.GetFileName(targetFileName), oProductCode, oLoginId, Config_UseProductWiseStoredProcedure, oInterfaceType) == Database_Transaction_Response.SP_EXECUTED_SUCCESSFULLY)
+                                                                if (blankFileAudit.DB_Bulk_File_Monitor_Email_Audit(intmapItem.PelroRio_HardDrive_Settings.Export_File_Archive_Path + @"\" + Path.GetFileName(targetFileName), oProductCode, oLoginId, Config_UseProductWiseStoredProcedure, oInterfaceType) == Database_Transaction_Response.Db_Successful)
                                                                 {
-                                                                    oLogger.WriteLog(LogType.LOGONLY, "Email service calling record insert successfully.");
+                                                                    oLogger.WriteLog(LogType.Info_Log, "Email service calling record insert successfully.");
                                                                 }
                                                                 else
                                                                 {
-                                                                    oLogger.WriteLog(LogType.LOGONLY, "Error while email service calling record insertion process.");
+                                                                    oLogger.WriteLog(LogType.Info_Log, "Error while email service calling record insertion process.");
                                                                 }
                                                             }
                                                             else if (File.Exists(targetFileName))
                                                             {
-                                                                if (blankFileAudit.DB_Bulk_File_Monitor_Email_Audit(targetFileName, oProductCode, oLoginId, Config_UseProductWiseStoredProcedure, oInterfaceType) == Database_Transaction_Response.SP_EXECUTED_SUCCESSFULLY)
+                                                                if (blankFileAudit.DB_Bulk_File_Monitor_Email_Audit(targetFileName, oProductCode, oLoginId, Config_UseProductWiseStoredProcedure, oInterfaceType) == Database_Transaction_Response.Db_Successful)
                                                                 {
-                                                                    oLogger.WriteLog(LogType.LOGONLY, "Email service calling record insert successfully.");
+                                                                    oLogger.WriteLog(LogType.Info_Log, "Email service calling record insert successfully.");
                                                                 }
                                                                 else
                                                                 {
-                                                                    oLogger.WriteLog(LogType.LOGONLY, "Error while email service calling record insertion process.");
+                                                                    oLogger.WriteLog(LogType.Info_Log, "Error while email service calling record insertion process.");
                                                                 }
                                                             }
                                                         }
@@ -245,35 +243,35 @@ namespace PelroRio.Services.Interface.Service
                                                     }
                                                     catch (Exception exp)
                                                     {
-                                                        oLogger.WriteLog(LogType.LOGONLY, "Email service error : " + exp.ToString());
+                                                        oLogger.WriteLog(LogType.Info_Log, "Email service error : " + exp.ToString());
                                                     }
                                                     finally
                                                     {
-                                                        oLogger.WriteLog(LogType.LOGONLY, "Email service call end..");
+                                                        oLogger.WriteLog(LogType.Info_Log, "Email service call end..");
                                                     }
                                     }
                                                 }
                                                 else
                                                 {
-                                                    oLogger.WriteLog(LogType.ERROR, "Unable to export blank file at : " + targetFileName);
+                                                    oLogger.WriteLog(LogType.Error_log, "Unable to export blank file at : " + targetFileName);
                                                 }
                                             }
                                             else
                                             {
-                                                oLogger.WriteLog(LogType.ERROR, "Export path does '" + intmapItem.PelroRio_HardDrive_Settings.Export_File_Path + "'  not exists.");
+                                                oLogger.WriteLog(LogType.Error_log, "Export path does '" + intmapItem.PelroRio_HardDrive_Settings.Export_File_Path + "'  not exists.");
 
                                             }
                                         }
                                         else
                                         {
-                                            oLogger.WriteLog(LogType.ERROR, "Hard-drive configuration not found.");
+                                            oLogger.WriteLog(LogType.Error_log, "Hard-drive configuration not found.");
                                         }
                                     }
                                 }
                             }
                             else
                             {
-                                oLogger.WriteLog(LogType.ERROR, "Output folder path '" + intmapItem.Output_Directory_Path + "'  not exists.");
+                                oLogger.WriteLog(LogType.Error_log, "Output folder path '" + intmapItem.Output_Directory_Path + "'  not exists.");
                             }
                         }
 
@@ -288,7 +286,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception exp)
             {
-                oLogger.WriteLog(LogType.ERROR, "Error while writing blank file. Error  : " + exp.ToString());
+                oLogger.WriteLog(LogType.Error_log, "Error while writing blank file. Error  : " + exp.ToString());
             }
         }
     }

@@ -261,7 +261,7 @@ namespace PelroRio.Services.Interface.Service
                 }
                 // Success here means only that the body was written. No reply has been read yet;
                 // Import does that.
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STPDealNo + "' exported successfully.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STPDealNo + "' exported successfully.");
                 return true;
             }
             catch (WebException ex)

@@ -69,7 +69,7 @@ namespace PelroRio.Services.Interface.Service
                                         }
                                         catch (Exception ex)
                                         {
-                                            this.oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while deleting temp file. " + ex.ToString());
+                                            this.oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while deleting temp file. " + ex.ToString());
                                         }
                                     }
 
@@ -103,7 +103,7 @@ namespace PelroRio.Services.Interface.Service
                                         }
                                         catch (Exception ex)
                                         {
-                                            this.oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while deleting source file. " + ex.ToString());
+                                            this.oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while deleting source file. " + ex.ToString());
                                         }
                                     }
 
@@ -139,7 +139,7 @@ namespace PelroRio.Services.Interface.Service
                         if (File.Exists(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" +
                                         Path.GetFileName(TargetFileName)))
                         {
-                            this.oLogger.WriteLog(Core_Log.LogType.INFORMATION, "File '" +
+                            this.oLogger.WriteLog(Core_Log.LogType.Info_Log, "File '" +
                                                     oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" +
                                                     Path.GetFileName
                                                     (TargetFileName) + "' export successfully.");
@@ -147,7 +147,7 @@ namespace PelroRio.Services.Interface.Service
                         }
                         else
                         {
-                            this.oLogger.WriteLog(Core_Log.LogType.ERROR,
+                            this.oLogger.WriteLog(Core_Log.LogType.Error_log,
                                                     "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path +
                                                     "\\" +
                                                     Path.GetFileName(TargetFileName) + "' export failed.");
@@ -157,7 +157,7 @@ namespace PelroRio.Services.Interface.Service
                     }
                     catch (Exception exception)
                     {
-                        this.oLogger.WriteLog(Core_Log.LogType.ERROR,
+                        this.oLogger.WriteLog(Core_Log.LogType.Error_log,
                             "Error while export file to harddrive  : " + exception.ToString());
                         return true;
                     }
@@ -167,7 +167,7 @@ namespace PelroRio.Services.Interface.Service
                 {
                     // When the export folder is missing, nothing is copied or rewritten and the
                     // source file is left untouched.
-                    this.oLogger.WriteLog(Core_Log.LogType.ERROR, "Export directory '" +
+                    this.oLogger.WriteLog(Core_Log.LogType.Error_log, "Export directory '" +
                                                                     oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path.ToString() + "' does not exists.");
                     return false;
                 }

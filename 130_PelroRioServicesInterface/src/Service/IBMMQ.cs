@@ -9,7 +9,6 @@ using System.Xml;
 using System.Threading;
 
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.SqlLib;
 using PelroRio.Services.Interface.DatabaseClass;
 using PelroRio.Services.Interface.DataContracts;
 using System.Xml.Serialization;
@@ -19,7 +18,6 @@ using System.Web;
 using PelroRio.Services.Interface.ExternalMethod;
 
 
-using PelroRio.NDLib.Core.Util;
 using PelroRio.NDLib.MQService.DataContracts;
 using PelroRio.NDLib.MQService;
 
@@ -90,7 +88,7 @@ namespace PelroRio.Services.Interface.Service
             else
             {
                 ResponseTimeOut = Convert.ToInt32(CONFIG_Import_Receive_Time_Out_In_Seconds);
-                oLogger.WriteLog(Core_Log.LogType.Info, "Response Timeout : " + ResponseTimeOut.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Response Timeout : " + ResponseTimeOut.ToString());
             }
             
             dtTag_Info = new DataTable();
@@ -152,26 +150,26 @@ namespace PelroRio.Services.Interface.Service
                     //ExternalEncryption, call method to encrypt data.
                     targetFileContent = new DecryptKey().ExternalEncryptData(this.oLogger, targetFileContent, this.oIntmapSettings.FTDP_ExtEncryptionKey);
                 }
-                oLogger.WriteLog(Core_Log.LogType.Debug, "Request ASync Begin");
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Request ASync Begin");
                 if (IIBMMQServiceObj.ASynchronousMessagePush(oIBMQProperties, targetFileContent))
                 {
-                    this.oLogger.WriteLog(Core_Log.LogType.Debug, "Ack/Message notification put sucessfully on MQ.");
+                    this.oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Ack/Message notification put sucessfully on MQ.");
                     return true;
                 }
                 else
                 {
-                    this.oLogger.WriteLog(Core_Log.LogType.Debug, "Failed to put ack/nack notification message on MQ.");
+                    this.oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Failed to put ack/nack notification message on MQ.");
                 }
-                oLogger.WriteLog(Core_Log.LogType.Debug, "Request ASync End");
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Request ASync End");
                 
                 return isSuccess;
             }
             catch (Exception ex)
             {
 
-                oLogger.WriteLog(Core_Log.LogType.Error, "Error while connecting to Queue Manager Name : " + oIntmapSettings.PelroRio_MQSeries_Settings.Notification_Queue_Manager
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while connecting to Queue Manager Name : " + oIntmapSettings.PelroRio_MQSeries_Settings.Notification_Queue_Manager
                     + " & Queue name : " + oIntmapSettings.PelroRio_MQSeries_Settings.Notification_Queue_Name);
-                oLogger.WriteLog(Core_Log.LogType.Error, "Error while connecting  " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while connecting  " + ex.ToString());
                 
                 return isSuccess;
             }
@@ -328,12 +326,12 @@ namespace PelroRio.Services.Interface.Service
 
             try
             {
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : START : At First Line of ExportToMQ function. ");
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Product_Code : " + oIntmapSettings.Product_Code);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Template_Code : " + oIntmapSettings.Template_Code);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Event_Code : " + oIntmapSettings.Event_Code);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Entity_Code : " + oIntmapSettings.Entity_Code);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : UserName : " + oLogger.UserName);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : START : At First Line of ExportToMQ function. ");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Product_Code : " + oIntmapSettings.Product_Code);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Template_Code : " + oIntmapSettings.Template_Code);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Event_Code : " + oIntmapSettings.Event_Code);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Entity_Code : " + oIntmapSettings.Entity_Code);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : UserName : " + oLogger.UserName);
 
                 oDBHelper = new PelroRio.Services.Interface.DatabaseClass.DB_Common_Function(oLogger);
                 oFileOperation = new FileOperation(oLogger, oIntmapSettings.Product_Code, oIntmapSettings.Template_Code, oIntmapSettings.Event_Code, oIntmapSettings.Entity_Code, oLogger.UserName, "");
@@ -404,15 +402,15 @@ namespace PelroRio.Services.Interface.Service
                     }
                 }
 
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : ServerName : " + oIBMQProperties.ServerIP);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Export_Port_Number : " + oIBMQProperties.ServerPortNumber);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Export_Queue_Manager : " + oIBMQProperties.SenderQueueManagerName);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Export_Queue_Channel_Name : " + oIBMQProperties.SenderQueueChannelName);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Export_Queue_Name : " + oIBMQProperties.SenderQueueName);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : ServerName : " + oIBMQProperties.ServerIP);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Export_Port_Number : " + oIBMQProperties.ServerPortNumber);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Export_Queue_Manager : " + oIBMQProperties.SenderQueueManagerName);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Export_Queue_Channel_Name : " + oIBMQProperties.SenderQueueChannelName);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Export_Queue_Name : " + oIBMQProperties.SenderQueueName);
 
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Import_Queue_Name : " + oIBMQProperties.ReceiverQueueName);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Import_Queue_Manager : " + oIBMQProperties.ReceiverQueueManagerName);
-                oLogger.WriteLog(Core_Log.LogType.Info, "ExportToMQ : Import_Queue_Channel_Name : " + oIBMQProperties.ReceiverQueueChannelName);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Import_Queue_Name : " + oIBMQProperties.ReceiverQueueName);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Import_Queue_Manager : " + oIBMQProperties.ReceiverQueueManagerName);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "ExportToMQ : Import_Queue_Channel_Name : " + oIBMQProperties.ReceiverQueueChannelName);
 
                 // Only the exact, case-sensitive value "Y" enables the connection pool.
                 if (oUse_MQ_Static_Connection_Pool == "Y")
@@ -439,8 +437,8 @@ namespace PelroRio.Services.Interface.Service
                 // INIT [Customization] [START] Check the type of message type.
                 if (oIntmapSettings.PelroRio_MQSeries_Settings.MQCommunicationWay != null && oIntmapSettings.PelroRio_MQSeries_Settings.MQCommunicationWay.ToUpper() == IBMMQ.MQ_Communication_Way_REQUESTSYNC)
                 {
-                    oIBMQProperties.IBMMessageType = IBMMessageType.REQUEST_SYNC;
-                    oLogger.WriteLog(Core_Log.LogType.Info, "Request Sync Begin");
+                    oIBMQProperties.IBMMessageType = IBMMessageType.REQUEST;
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Request Sync Begin");
                     // The correlation ID is built from messageId so the reply can be matched to
                     // this request. Both message-type branches build it the same way.
                     oIBMQProperties.UseCorrelationMethod = true;
@@ -471,11 +469,11 @@ namespace PelroRio.Services.Interface.Service
                     isSuccess = oIBMQResponse.isPutSuccessful;
                     if (isSuccess)
                     {
-                        this.oLogger.WriteLog(Core_Log.LogType.Debug, "Message put sucessfully on MQ.");
+                        this.oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Message put sucessfully on MQ.");
                     }
                     else
                     {
-                        this.oLogger.WriteLog(Core_Log.LogType.Error, "Failed to message export on MQ .");
+                        this.oLogger.WriteLog(Core_Log.LogType.Error_log, "Failed to message export on MQ .");
                     }
                     // A null or blank reply counts as no reply and goes to the error-recording
                     // branch below.
@@ -509,17 +507,17 @@ namespace PelroRio.Services.Interface.Service
                         // only and does not change the method's return value.
                         if (Import_Response(responseFromQueue, oIntmapSettings.Interface_MessageType.ToUpper(), oIntmapSettings.FixedLengthFiledMappingResponse, soureSystem, oDBHelper))
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Debug, "High ack update successfully.");
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "High ack update successfully.");
                         }
                         else
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Debug, "Failed to update high ack in PelroRio system.");
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Failed to update high ack in PelroRio system.");
                         }
 
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Debug, "Response not received.");
+                        oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Response not received.");
                         // With no reply, a record keyed by the forward contract number is stored.
                         // Its message is the base exception text from the MQ call, otherwise
                         // "Request timeout".
@@ -545,18 +543,18 @@ namespace PelroRio.Services.Interface.Service
 
                         if (oDBHelper.DB_Import_AckNack_Response(oResponse, oIntmapSettings.Product_Id.ToString(), oIntmapSettings.Template_Id.ToString(), oLogger.UserName, soureSystem))
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Debug, "Error information update successfully.");
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Error information update successfully.");
                         }
                         else
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Debug, "Error information failed to update.");
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Error information failed to update.");
                         }
                     }
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Request Sync End");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Request Sync End");
                 } // INIT [Customization] [END]
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Request ASync Begin");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Request ASync Begin");
                     if (oIntmapSettings.FTDP_ExtEncryptionToDataYN)
                     {
                         //ExternalEncryption, call method to encrypt data.
@@ -566,14 +564,14 @@ namespace PelroRio.Services.Interface.Service
                     // failed push falls through and returns isSuccess, which is still false.
                     if (IIBMMQServiceObj.ASynchronousMessagePush(oIBMQProperties, targetFileContent))
                     {
-                        this.oLogger.WriteLog(Core_Log.LogType.Debug, "Message put sucessfully on MQ.");
+                        this.oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Message put sucessfully on MQ.");
                         return true;
                     }
                     else
                     {
-                        this.oLogger.WriteLog(Core_Log.LogType.Debug, "Failed to put message on MQ.");
+                        this.oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Failed to put message on MQ.");
                     }
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Request ASync End");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Request ASync End");
                 }
 
                 return isSuccess;
@@ -584,15 +582,15 @@ namespace PelroRio.Services.Interface.Service
                 // The put or get failure is read from the response object. If the exception came
                 // before the sync call, that object is still the default one created at the top of
                 // the method.
-                oLogger.WriteLog(Core_Log.LogType.Error, "Error while connecting to Queue Manager Name : " + oIntmapSettings.PelroRio_MQSeries_Settings.Export_Queue_Manager
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while connecting to Queue Manager Name : " + oIntmapSettings.PelroRio_MQSeries_Settings.Export_Queue_Manager
                     + " & Queue name : " + oIntmapSettings.PelroRio_MQSeries_Settings.Export_Queue_Name);
                 if (oIBMQResponse.isPutSuccessful)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Error, "Error while Get message on queue " + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while Get message on queue " + ex.ToString());
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Error, "Error while Put message on queue " + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while Put message on queue " + ex.ToString());
                 }
                 return isSuccess;
             }

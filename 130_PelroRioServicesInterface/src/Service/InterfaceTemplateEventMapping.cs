@@ -8,7 +8,6 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.Interface.DatabaseClass;
 using PelroRio.Services.Interface.DataContracts;
-using PelroRio.Services.Interface.Properties;
 using PelroRio.SVCLib.Core.DB;
 using System.IO;
 
@@ -224,7 +223,7 @@ namespace PelroRio.Services.Interface.Service
                             }
                             else
                             {
-                                oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Warning, "interface template mapping validation failed.");
+                                oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Warning_Log, "interface template mapping validation failed.");
                                 // A row that fails validation is skipped and left out of the
                                 // result list. When every row fails, the list stays empty and no
                                 // notification is sent, because the notification only covers the
@@ -248,7 +247,7 @@ namespace PelroRio.Services.Interface.Service
                     // When no mapping rows are returned, a notification is sent for the request's
                     // home entity instead of the Home_Entity_ID argument. The list is then
                     // returned unchanged and no exception is thrown.
-                    objNotificationService.sendEmail(oRequestParm.Home_Entity_ID.ToString(), "Unable to find Interface Mapping settings", "", oConfigData, false);
+                    objNotificationService.sendEmail(oRequestParm.Home_Entity_ID.ToString(), "Unable to find Interface Mapping settings", "", oConfigData, false, "", "", "");
                 }
             }
             catch (Exception ex)
@@ -444,16 +443,16 @@ namespace PelroRio.Services.Interface.Service
                 if (dr.Get_Record_Value("DeleveryMode").ToString().ToUpper() == "TWO WAY")
                 {
                     mqSettings.MQCommunicationWay = MQ_Communication_Way_REQUESTSYNC;
-                    mqSettings.IBMMessageType = NDLib.MQService.DataContracts.IBMMessageType.Datagram;
+                    mqSettings.IBMMessageType = NDLib.MQService.DataContracts.IBMMessageType.DATAGRAM;
                     // Both sides are compared in upper case, so the Destination column matches
                     // regardless of letter case.
                     if (dr.Get_Record_Value("Destination").ToString().ToUpper() == "MessageID_To_CorrelationID".ToUpper())
                     {
-                        mqSettings.IBMMQCorrelationMethod = NDLib.MQService.DataContracts.MQCorrelationMethod.MessageIdToCorrelationId;
+                        mqSettings.IBMMQCorrelationMethod = NDLib.MQService.DataContracts.MQCorrelationMethod.MessageIDToCorrelationID;
                     }
                     else
                     {
-                        mqSettings.IBMMQCorrelationMethod = NDLib.MQService.DataContracts.MQCorrelationMethod.UseIBMMQCorrelationMethodType;
+                        mqSettings.IBMMQCorrelationMethod = NDLib.MQService.DataContracts.MQCorrelationMethod.CorrelationIDToCorrelationID;
                     }
 
                     mqSettings.UseCorrelationMethod = true;
@@ -997,7 +996,7 @@ namespace PelroRio.Services.Interface.Service
                 {
                     if (!System.IO.Directory.Exists(oIntmapSettings.Output_Directory_Path))
                     {
-                        oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error, "Output directory path '" + oIntmapSettings.Output_Directory_Path + "' does not exists.");
+                        oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Output directory path '" + oIntmapSettings.Output_Directory_Path + "' does not exists.");
                         return false;
                     }
 
@@ -1005,7 +1004,7 @@ namespace PelroRio.Services.Interface.Service
                     // not exist fails it.
                     if (!string.IsNullOrEmpty(oIntmapSettings.Source_File_Path) && !System.IO.File.Exists(oIntmapSettings.Source_File_Path))
                     {
-                        oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error, "source file path '" + oIntmapSettings.Source_File_Path + "' does not exists.");
+                        oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "source file path '" + oIntmapSettings.Source_File_Path + "' does not exists.");
                         return false;
                     }
                 }

@@ -17,7 +17,6 @@ using System.Data;
 
 using System.Linq;
 
-using PelroRio.NDLib.CustomAttributes;
 
 using System.Threading;
 
@@ -34,7 +33,6 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 
 using PelroRio.Services.Interface.DatabaseClass;
 
-using PelroRio.Services.Interface.DAO;
 
 using PelroRio.Services.Interface.DataContracts;
 
@@ -116,7 +114,7 @@ namespace PelroRio.Services.Interface.Service
 
                     {
 
-                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, dtbl.Rows.Count.ToString() + "  deals found. ");
+                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, dtbl.Rows.Count.ToString() + "  deals found. ");
 
 
 
@@ -135,7 +133,7 @@ namespace PelroRio.Services.Interface.Service
 
                     {
 
-                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "No deals found.");
+                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "No deals found.");
 
                     }
 
@@ -151,7 +149,7 @@ namespace PelroRio.Services.Interface.Service
 
                 // The exception is logged and swallowed, so callers cannot tell a failed query
                 // from an empty result by the return value alone.
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Error, "Error while Get_Deals_For_Message_Generation : " + e.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while Get_Deals_For_Message_Generation : " + e.ToString());
 
             }
 
@@ -216,7 +214,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception e)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Error, "Error while performing actions for SCTRSC message : " + e.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while performing actions for SCTRSC message : " + e.ToString());
                 lstSCTRSC = null;
             }
             finally
@@ -564,7 +562,7 @@ namespace PelroRio.Services.Interface.Service
                 // nothing is exported.
                 if (oDB_Common_Function.DB_Bulk_File_Monitor(CONST_FILEGENERATED, ref oBulkList, oInterfaceParams.Product_Code,
 
-                                                                 oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.INSERT_SUCCESS)
+                                                                 oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.Db_Successful)
 
                 {
 
@@ -602,7 +600,7 @@ namespace PelroRio.Services.Interface.Service
 
                         if (oDB_Common_Function.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code,
 
-                                                                         oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.ERROR)
+                                                                         oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.Db_Error)
 
                         {
 
@@ -647,7 +645,7 @@ namespace PelroRio.Services.Interface.Service
 
                         if (oDB_Common_Function.DB_Bulk_File_Monitor(CONST_FILEEXPORT, ref oBulkList, oInterfaceParams.Product_Code,
 
-                                                                     oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.INSERT_SUCCESS &&
+                                                                     oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.Db_Successful &&
 
                             oConfig_Data.CONFIG_Email_Service_Call_From_Interface == "Y")
 
@@ -659,7 +657,7 @@ namespace PelroRio.Services.Interface.Service
 
                             {
 
-                                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Email service call begin..");
+                                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Email service call begin..");
 
 
 
@@ -677,11 +675,11 @@ namespace PelroRio.Services.Interface.Service
 
                                         if (oDB_Common_Function.DB_Bulk_File_Monitor_Email_Audit(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path + "\\" + Path.GetFileName(TargetFileName),
 
-                                                                                                oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.INSERT_SUCCESS)
+                                                                                                oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
 
                                         {
 
-                                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Email service calling record insert successfully.");
+                                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Email service calling record insert successfully.");
 
                                         }
 
@@ -689,7 +687,7 @@ namespace PelroRio.Services.Interface.Service
 
                                         {
 
-                                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Error while email service calling record insertion process.");
+                                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Error while email service calling record insertion process.");
 
                                         }
 
@@ -699,11 +697,11 @@ namespace PelroRio.Services.Interface.Service
 
                                     {
 
-                                        if (oDB_Common_Function.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.INSERT_SUCCESS)
+                                        if (oDB_Common_Function.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
 
                                         {
 
-                                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Email service calling record insert successfully.");
+                                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Email service calling record insert successfully.");
 
                                         }
 
@@ -711,7 +709,7 @@ namespace PelroRio.Services.Interface.Service
 
                                         {
 
-                                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Error while email service calling record insertion process.");
+                                            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Error while email service calling record insertion process.");
 
                                         }
 
@@ -725,7 +723,7 @@ namespace PelroRio.Services.Interface.Service
 
                             {
 
-                                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Email service error : " + ex.ToString());
+                                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Email service error : " + ex.ToString());
 
                             }
 
@@ -733,7 +731,7 @@ namespace PelroRio.Services.Interface.Service
 
                             {
 
-                                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Email service call end..");
+                                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Email service call end..");
 
                             }
 
@@ -763,7 +761,7 @@ namespace PelroRio.Services.Interface.Service
 
                             if (oDB_Common_Function.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code,
 
-                                                                         oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.ERROR)
+                                                                         oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.Db_Error)
 
                             {
 
@@ -795,7 +793,7 @@ namespace PelroRio.Services.Interface.Service
 
                         if (oDB_Common_Function.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code,
 
-                                                                     oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.ERROR)
+                                                                     oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.Db_Error)
 
                         {
 
@@ -805,7 +803,7 @@ namespace PelroRio.Services.Interface.Service
 
                     }
 
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End...");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End...");
 
                     #endregion
 
@@ -815,7 +813,7 @@ namespace PelroRio.Services.Interface.Service
 
                 {
 
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "File Monitor Entry Failed.");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "File Monitor Entry Failed.");
 
                 }
 
@@ -829,7 +827,7 @@ namespace PelroRio.Services.Interface.Service
 
                 // This logs the deal and channel and then rethrows. "throw e" resets the stack
                 // trace.
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Log_Debug, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End with error...");
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End with error...");
 
                 throw e;
 
@@ -891,7 +889,7 @@ namespace PelroRio.Services.Interface.Service
 
                 {
 
-                    oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Log_Error, "File Monitor structure blank.");
+                    oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "File Monitor structure blank.");
 
                     return false;
 
@@ -903,7 +901,7 @@ namespace PelroRio.Services.Interface.Service
 
                 if (objDB_Common_Function.DB_File_Monitor(CONST_FILEGENERATED, ref oFile_Monitor, oInterfaceParams.Product_Code,
 
-                                                         oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.INSERT_SUCCESS)
+                                                         oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
 
                 {
 

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Core.CommonMethods;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.XMLSerializer;
-using PelroRio.NDLib.Core.XMLSerializer.MSXML;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.Interface.DatabaseClass;
 using PelroRio.Services.Interface.DataContracts;
@@ -24,7 +20,7 @@ namespace PelroRio.Services.Interface.Service
             try
             {
                 this.oLogger.LogDebugMessage("Inside ExportFile..");
-                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Export process start for file " + TargetFileName + ".");
+                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Export process start for file " + TargetFileName + ".");
                 if (File.Exists(TargetFileName))
                 {
                     db_Helper = new DB_Common_Function(this.oLogger);
@@ -64,10 +60,10 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 
                                 objFile_Monitor.FIM_Misc3 = "Y";
-                                if (db_Helper.DB_File_Monitor(CONST_TRI_STATE, ref objFile_Monitor, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceDealType, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.FAILURE)
+                                if (db_Helper.DB_File_Monitor(CONST_TRI_STATE, ref objFile_Monitor, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceDealType, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.DB_Unsuccessful)
                                 { return; }
                             }
-                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Deal no '" + STP_Deal_No + "' exporting to " + this.oIntMap_Settings.Export_Channel_Id + " Start...");
+                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to " + this.oIntMap_Settings.Export_Channel_Id + " Start...");
 
                             // Export_File may replace this object through ref. For HTTP it carries
                             // the reply body, which is stored on the monitor record below.
@@ -85,7 +81,7 @@ namespace PelroRio.Services.Interface.Service
                                 // request is two-way, the record is not updated at this point.
                                 if (this.oIntMap_Settings.PelroRio_HTTPPOST_Settings == null || this.oIntMap_Settings.PelroRio_HTTPPOST_Settings.HTTP_Request.ToUpper() == "ONE WAY")
                                 {
-                                    this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Deal no '" + STP_Deal_No + "' exported successfully.");
+                                    this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exported successfully.");
                                     
                                     objFile_Monitor.FIM_Status = "E";
                                     objFile_Monitor.FIM_File_Exported_By = this.oInterfaceParams.App_UID;
@@ -96,7 +92,7 @@ namespace PelroRio.Services.Interface.Service
                                     {
                                         objFile_Monitor.FML_Trade_Export_Message = pelroRioAsyncResponseDTO.ResponseContent;                                       
                                     }
-                                    if (db_Helper.DB_File_Monitor(PelroRio_Interface_Driver.CONST_FILEEXPORT, ref objFile_Monitor, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceDealType, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.SUCCESS)
+                                    if (db_Helper.DB_File_Monitor(PelroRio_Interface_Driver.CONST_FILEEXPORT, ref objFile_Monitor, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceDealType, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                     {
                                         // The e-mail audit is queued only after the export status
                                         // row was saved successfully. Its errors are caught and
@@ -106,7 +102,7 @@ namespace PelroRio.Services.Interface.Service
                                         {
                                             try
                                             {
-                                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Email service call begin..");
+                                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Email service call begin..");
                                                 // The archived copy is preferred. If it is missing,
                                                 // the original TargetFileName is used as long as it
                                                 // still exists. When the archive directory does not
@@ -115,35 +111,35 @@ namespace PelroRio.Services.Interface.Service
                                                 {
                                                     if (File.Exists(this.oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path + @"\" + Path.GetFileName(TargetFileName)))
                                                     {
-                                                        if (db_Helper.DB_Bulk_File_Monitor_Email_Audit(this.oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path + @"\" + Path.GetFileName(TargetFileName), this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.SUCCESS)
+                                                        if (db_Helper.DB_Bulk_File_Monitor_Email_Audit(this.oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path + @"\" + Path.GetFileName(TargetFileName), this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                                         {
-                                                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Email service calling record insert successfully.");
+                                                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Email service calling record insert successfully.");
                                                         }
                                                         else
                                                         {
-                                                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Error while email service calling record insertion process.");
+                                                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Error while email service calling record insertion process.");
                                                         }
                                                     }
                                                     else if (File.Exists(TargetFileName))
                                                     {
-                                                        if (db_Helper.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.SUCCESS)
+                                                        if (db_Helper.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                                         {
-                                                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Email service calling record insert successfully.");
+                                                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Email service calling record insert successfully.");
                                                         }
                                                         else
                                                         {
-                                                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Error while email service calling record insertion process.");
+                                                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Error while email service calling record insertion process.");
                                                         }
                                                     }
                                                 }
                                             }
                                             catch (Exception ex)
                                             {
-                                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Email service error : " + ex.ToString());
+                                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Email service error : " + ex.ToString());
                                             }
                                             finally
                                             {
-                                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Email service call end..");
+                                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Email service call end..");
                                             }
                                             
                                         }
@@ -152,7 +148,7 @@ namespace PelroRio.Services.Interface.Service
                                     if (this.oConfig_Data.CONFIG_USETRISTATEOPTIONEXPORT.ToUpper() == "Y")
                                     {
                                         objFile_Monitor.FIM_Misc3 = "P";
-                                        if (db_Helper.DB_File_Monitor(CONST_TRI_STATE, ref objFile_Monitor, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceDealType, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.FAILURE)
+                                        if (db_Helper.DB_File_Monitor(CONST_TRI_STATE, ref objFile_Monitor, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceDealType, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.DB_Unsuccessful)
                                         { return; }
                                     }
                                 }
@@ -173,31 +169,31 @@ namespace PelroRio.Services.Interface.Service
                                 // FIM_Status is not changed on this path.
                                 if (this.oIntMap_Settings.PelroRio_HTTPPOST_Settings == null || this.oIntMap_Settings.PelroRio_HTTPPOST_Settings.HTTP_Request.ToUpper() == "ONE WAY")
                                 {
-                                    this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Deal no '" + STP_Deal_No + "' failed to export.");
+                                    this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' failed to export.");
                                     if (this.oConfig_Data.CONFIG_USETRISTATEOPTIONEXPORT.ToUpper() == "Y")
                                     {
                                         objFile_Monitor.FIM_Misc3 = "N";
-                                        if (db_Helper.DB_File_Monitor(CONST_TRI_STATE, ref objFile_Monitor, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceDealType, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.FAILURE)
+                                        if (db_Helper.DB_File_Monitor(CONST_TRI_STATE, ref objFile_Monitor, this.oInterfaceParams.Product_Code, this.oInterfaceParams.App_UID, this.oConfig_Data.Config_UseProductWiseStoredProcedure, this.oInterfaceParams.InterfaceDealType, this.oInterfaceParams.InterfaceType) == Database_Transaction_Response.DB_Unsuccessful)
                                         { return; }
                                     }
                                 }
                             }
-                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Deal no '" + STP_Deal_No + "' exporting to : " + this.oIntMap_Settings.Export_Channel_Id + " End...");
+                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + this.oIntMap_Settings.Export_Channel_Id + " End...");
                         }
                     }
                     else
                     {
-                        this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "File Monitor Entry Failed.");
+                        this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "File Monitor Entry Failed.");
                     }
                 }
                 else
                 {
-                    this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.WRN, "Output file '" + TargetFileName + "' does not exists.");
+                    this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Warning_Log, "Output file '" + TargetFileName + "' does not exists.");
                 }
             }
             catch (Exception ex)
             {
-                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Deal no '" + STP_Deal_No + "' exporting to : " + this.oIntMap_Settings.Export_Channel_Id + " End with error...");
+                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + this.oIntMap_Settings.Export_Channel_Id + " End with error...");
                 // The error is logged with the channel and passed back to the caller after the
                 // finally block writes the exit debug line.
                 throw ex;
@@ -229,7 +225,7 @@ namespace PelroRio.Services.Interface.Service
 
             try
             {
-                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Export Channel : " + this.oIntMap_Settings.Export_Channel_Id.ToString().ToUpper());
+                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Export Channel : " + this.oIntMap_Settings.Export_Channel_Id.ToString().ToUpper());
 
                 _retval = false;
 
@@ -347,7 +343,7 @@ namespace PelroRio.Services.Interface.Service
                                         Status = "FAILED"
                                     };
                                 }
-                                this.oLogger.LogDebugMessage("Response Datacontract : " + pelroRioAsyncResponseDTO.TryGetXML());
+                                this.oLogger.LogDebugMessage("Response Datacontract : " + pelroRioAsyncResponseDTO.TryGetXML<PelroRioAsyncResponseDTO>());
                                                
                                 // Two-way replies are handed to the response handler even when the
                                 // request itself failed. Whether that processing succeeds or fails
@@ -388,13 +384,13 @@ namespace PelroRio.Services.Interface.Service
                             // reaching the outer catch.
                             if (emailExport.Export(this.oIntMap_Settings, TargetFileContent, TargetFileName, this.STP_Deal_No, this.Option_ID))
                             {
-                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Email sent sucessfully.");
+                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Email sent sucessfully.");
                                 return true;
                             }
                         }
                         catch (Exception exEmail)
                         {
-                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.ERR, "Error while email sending...." + exEmail.ToString());
+                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while email sending...." + exEmail.ToString());
                             return false;
                         }
                         break;
@@ -411,13 +407,13 @@ namespace PelroRio.Services.Interface.Service
                             // either a false result or an exception.
                             if (objFTPExport.Export(this.oIntMap_Settings, TargetFileContent, TargetFileName))
                             {
-                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "Email sent sucessfully.");
+                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Email sent sucessfully.");
                                 return true;
                             }                            
                         }
                         catch (Exception exFTPEmail)
                         {
-                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.ERR, "Error while email sending...." + exFTPEmail.ToString());
+                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while email sending...." + exFTPEmail.ToString());
                             return false;
                         }
                         finally
@@ -442,13 +438,13 @@ namespace PelroRio.Services.Interface.Service
                             // Both transfer logs are written under Log_File_Path.
                             if (_objFTPExport.ExportFileViaSFTP(this.oConfig_Data.Config_SFTP_ClientExePAth, this.oIntMap_Settings.PelroRio_FTP_Settings.HostName, this.oIntMap_Settings.PelroRio_FTP_Settings.Remote_Folder, TargetFileName, this.oIntMap_Settings.Log_File_Path + "/CoreFTPOutLog.log", this.oIntMap_Settings.Log_File_Path + "/CoreFTPStatusLog.log","5000"))
                             {
-                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INF, "SFTP file export sucessfully.");
+                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "SFTP file export sucessfully.");
                                 return true;
                             }
                         }
                         catch (Exception exFTPEmail)
                         {
-                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.ERR, "Error while SFTP sending...." + exFTPEmail.ToString());
+                            this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while SFTP sending...." + exFTPEmail.ToString());
                             return false;
                         }
                         finally
@@ -474,7 +470,7 @@ namespace PelroRio.Services.Interface.Service
                             }
                             catch (Exception exHardDrive)
                             {
-                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.ERR, "Error while hard drive : " + exHardDrive.ToString());
+                                this.oLogger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while hard drive : " + exHardDrive.ToString());
                             }
                             finally
                             {
@@ -500,6 +496,7 @@ namespace PelroRio.Services.Interface.Service
                         }
                     #endregion
                     #region DradaNor
+#if WEBMETHOD_MQ // DradaNorAExport is out of the build: it needs 019's WebMethodMQServices (out, see README)
                     case "DRADANOR":
                         {
                             // Unlike the other channels, DradaNor also receives the order, quote
@@ -508,6 +505,7 @@ namespace PelroRio.Services.Interface.Service
                             _retval = export.Export(this.oConfig_Data, this.oIntMap_Settings, this.STP_Deal_No, this.OrderID, this.QuoteRequestId, this.UniqueMessageRef_ID, TargetFileContent);
                             break;
                         }
+#endif
                         #endregion
                 }
 
@@ -515,7 +513,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception ex)
             {
-                this.oLogger.WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.ERR, "Error While Export_File to channel : " + ex.ToString());
+                this.oLogger.WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error While Export_File to channel : " + ex.ToString());
                 return false;
             }
             finally
@@ -586,11 +584,11 @@ namespace PelroRio.Services.Interface.Service
                     BrarariaExport brarariaExport = new BrarariaExport(this.oLogger, this.oConfig_Data.CONFIG_ENABLETIMEZONE, oInterfaceParams.BusinessDate, this.oIntMap_Settings, this.oConfig_Data.CONFIG_Import_Receive_Time_Out_In_Seconds);
                     if (brarariaExport.UpdateBrarariaLowAck(this.UniqueMessageRef_ID))
                     {
-                        this.oLogger.WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.DBG, "Low ack update successfully for Unique PelroRioMessageID : " + this.UniqueMessageRef_ID);
+                        this.oLogger.WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Low ack update successfully for Unique PelroRioMessageID : " + this.UniqueMessageRef_ID);
                     }
                     else
                     {
-                        this.oLogger.WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.DBG, "Failed to update Low ack for Unique PelroRioMessageID : " + this.UniqueMessageRef_ID);
+                        this.oLogger.WriteLog(global::PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Failed to update Low ack for Unique PelroRioMessageID : " + this.UniqueMessageRef_ID);
                     }
                 }
             }

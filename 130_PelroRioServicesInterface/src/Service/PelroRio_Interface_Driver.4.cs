@@ -27,12 +27,9 @@ namespace PelroRio.Services.Interface.Service
 
     using PelroRio.SVCLib.Core.DB;
     using PelroRio.SVCLib.Core.Util;
-    using PelroRio.Framework.Logging;
-    using PelroRio.Services.Interface.Config;
 
     using PelroRio.Services.Interface.DataContracts;
     using PelroRio.Services.Interface.DataContracts.SuperD;
-    using PelroRio.Services.Interface.ClientDTO;
     using PelroRio.Services.Interface.DatabaseClass;
     using System.ServiceModel.Channels;
     #endregion USING DIRECTIVES    
@@ -232,13 +229,13 @@ namespace PelroRio.Services.Interface.Service
                                 // the remote status or with "IF".
                                 oFXC.FIM_Status = "E";
                                 oFXC.FIM_File_Exported_By = oInterfaceParams.App_UID;
-                                if (oDBHelper.DB_File_Monitor("FILE_EXPORT", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                                if (oDBHelper.DB_File_Monitor("FILE_EXPORT", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.Info, "FILE_EXPORT : Deal no '" + STP_Deal_No + "' exported successfully in db.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_EXPORT : Deal no '" + STP_Deal_No + "' exported successfully in db.");
                                 }
                                 else
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.Info, "FILE_EXPORT : Deal no '" + STP_Deal_No + "' exported failed to save in db.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_EXPORT : Deal no '" + STP_Deal_No + "' exported failed to save in db.");
                                 }
                             }
 
@@ -359,13 +356,13 @@ namespace PelroRio.Services.Interface.Service
                                                 }
                                             }
 
-                                            if (oDBHelper.DB_File_Monitor("FILE_IMPORT", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                                            if (oDBHelper.DB_File_Monitor("FILE_IMPORT", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                             {
-                                                oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
+                                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
                                             }
                                             else
                                             {
-                                                oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                                             }
                                         }
                                     }
@@ -380,13 +377,13 @@ namespace PelroRio.Services.Interface.Service
                                         oFXC.FIM_Deal_Book_ID = "";
                                         oFXC.FIM_Status = "IF";
                                         oFXC.FIM_Rejection_Reason = sRetVal;
-                                        if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                                        if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                         {
-                                            oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
+                                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
                                         }
                                         else
                                         {
-                                            oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                                         }
                                     }
                                 }
@@ -407,13 +404,13 @@ namespace PelroRio.Services.Interface.Service
                                 // as the failure text.
                                 oFXC.FIM_Status = "EF";
                                 oFXC.FIM_File_Exported_Failed = sRetVal;
-                                if (oDBHelper.DB_File_Monitor("FILE_EXPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                                if (oDBHelper.DB_File_Monitor("FILE_EXPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.Info, "FILE_EXPORT_FAILED : Deal no '" + STP_Deal_No + "' save status in db.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_EXPORT_FAILED : Deal no '" + STP_Deal_No + "' save status in db.");
                                 }
                                 else
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.Info, "FILE_EXPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_EXPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                                 }
                             }
 
@@ -515,7 +512,7 @@ namespace PelroRio.Services.Interface.Service
                 // The export is recorded as successful as soon as the body is written, before any
                 // reply is read.
                 dsResp = new System.Data.DataSet();
-                oLogger.WriteLog(Core_Log.LogType.Info, "Deal no '" + STP_Deal_No + "' exported successfully.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exported successfully.");
                 // oFXC is dereferenced without a null check, so this method requires a monitor
                 // row. A null one fails here and is only logged by the generic catch.
                 oFXC.FIM_Misc1 = "";
@@ -525,13 +522,13 @@ namespace PelroRio.Services.Interface.Service
                 oFXC.FIM_Deal_Book_ID = "";
                 oFXC.FIM_Status = "E";
                 oFXC.FIM_File_Exported_By = oInterfaceParams.App_UID;
-                if (oDBHelper.DB_File_Monitor("FILE_EXPORT", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                if (oDBHelper.DB_File_Monitor("FILE_EXPORT", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Info, "FILE_EXPORT : Deal no '" + STP_Deal_No + "' exported successfully in db.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_EXPORT : Deal no '" + STP_Deal_No + "' exported successfully in db.");
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Info, "FILE_EXPORT : Deal no '" + STP_Deal_No + "' exported failed to save in db.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_EXPORT : Deal no '" + STP_Deal_No + "' exported failed to save in db.");
                 }
 
             }
@@ -571,13 +568,13 @@ namespace PelroRio.Services.Interface.Service
                 oFXC.FIM_Misc2 = stTemp;
                 oFXC.FIM_Status = "EF";
                 oFXC.FIM_File_Exported_Failed = stTemp;
-                if (oDBHelper.DB_File_Monitor("FILE_EXPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                if (oDBHelper.DB_File_Monitor("FILE_EXPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Info, "FILE_EXPORT_FAILED : Deal no '" + STP_Deal_No + "' save status in db.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_EXPORT_FAILED : Deal no '" + STP_Deal_No + "' save status in db.");
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Info, "FILE_EXPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_EXPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                 }
 
             }
@@ -678,13 +675,13 @@ namespace PelroRio.Services.Interface.Service
 
                         try
                         {
-                            if (oDBHelper.DB_File_Monitor("FILE_IMPORT", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                            if (oDBHelper.DB_File_Monitor("FILE_IMPORT", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                             }
 
                         }
@@ -699,13 +696,13 @@ namespace PelroRio.Services.Interface.Service
                         // export value set in phase one.
                         oFXC.FML_Import_Status = "IF";
                         oFXC.FIM_Misc2 = "HttpsPost: Response error. Response message not readable format.";
-                        if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                        if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
                         }
                         else
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                         }
                     }
                 }
@@ -719,13 +716,13 @@ namespace PelroRio.Services.Interface.Service
                     // Otherwise nothing is saved for this outcome.
                     if (oCommonMethod.GetXMLtoDS(oLogger, data, STP_Deal_No, ref dsResp))
                     {
-                        if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                        if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
                         }
                         else
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                         }
                     }
                 }
@@ -763,13 +760,13 @@ namespace PelroRio.Services.Interface.Service
                 // DataSet.
                 if (oCommonMethod.GetXMLtoDS(oLogger, data, STP_Deal_No, ref dsResp))
                 {
-                    if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                    if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                     }
                 }
             }
@@ -779,13 +776,13 @@ namespace PelroRio.Services.Interface.Service
                 oFXC.FML_Import_Status = "IF";
                 if (oCommonMethod.GetXMLtoDS(oLogger, data, STP_Deal_No, ref dsResp))
                 {
-                    if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.RecordAddedSuccesfully)
+                    if (oDBHelper.DB_File_Monitor("FILE_IMPORT_FAILED", ref oFXC, oInterfaceParams.Product_Code.ToUpper(), this.oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status saved successfully in db.");
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Info, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "FILE_IMPORT_FAILED : Deal no '" + STP_Deal_No + "' status failed to save in db.");
                     }
                 }
                 this.oLogger.LogErrorMessage(string.Format(" HttpsPost: Response error , Import failed " + Convert.ToString(ex.Message), STP_Deal_No));

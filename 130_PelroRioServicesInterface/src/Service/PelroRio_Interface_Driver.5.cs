@@ -67,7 +67,7 @@ namespace PelroRio.Services.Interface.Service
                                 ref dtDealNos))
                 {
                    
-                    oLogger.WriteLog(Core_Log.LogType.Log, dtDealNos.Rows.Count + "  deals found. ");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, dtDealNos.Rows.Count + "  deals found. ");
 
                     foreach (DataRow dr in dtDealNos.Rows)
                     {
@@ -172,8 +172,8 @@ namespace PelroRio.Services.Interface.Service
                                     finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code");
                                     finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "ERROR";
                                 }
-                                oLogger.WriteLog(Core_Log.LogType.Error, "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code"));
-                                oLogger.WriteLog(Core_Log.LogType.Log, "END -> Deal no : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code"));
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "END -> Deal no : " + STP_Deal_No);
                                 emailObj.sendEmail(oInterfaceParams.Home_Entity_ID.ToString(), "Intmap setup not found for RFQID : " + QuoteRequestId + ", OrderID : " + OrderID + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code"), "", oConfig_Data, false, Note_Deal_ID, QuoteRequestId, OrderID, false, "");
                                 continue;
                             }
@@ -204,13 +204,13 @@ namespace PelroRio.Services.Interface.Service
                                     // the INTMAP logger. The swap happens only when the configured
                                     // log path exists.
                                     oLogger = newLogger;
-                                    oLogger.WriteLog(Core_Log.LogType.Log, "START -> STP Deal No : " + STP_Deal_No + " " + "PelroRio Trade No :  " + Option_ID);
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "START -> STP Deal No : " + STP_Deal_No + " " + "PelroRio Trade No :  " + Option_ID);
                                 
                                 }
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.Log, "START -> STP Deal No : " + STP_Deal_No + " " + "PelroRio Trade No :  " + Option_ID);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "START -> STP Deal No : " + STP_Deal_No + " " + "PelroRio Trade No :  " + Option_ID);
                             }
                             oLogger.LogDebugMessage(" Deal DataContract : " + objCommonMethod.SoapMessageLog(dr));
                             STP_Source_System = DB_Com_Methods.Get_Record_Value(dr, "SourceSystem");
@@ -224,31 +224,31 @@ namespace PelroRio.Services.Interface.Service
                             // is sent and no error goes into the response.
                             if (Get_Leg(dr, oIntMap_Settings, ref oLstPrice_Provider_Details))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.Log, " Condition validate successfully.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, " Condition validate successfully.");
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.Log, " Condition Not Validate...");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, " Condition Not Validate...");
                                 continue;
                             }
                             Option_ID = DB_Com_Methods.Get_Record_Value(dr, "OPTION_DEAL_NO");
                             Leg_Deal_No = DB_Com_Methods.Get_Record_Value(dr, "Leg_Deal_No");
                             Deal_Entity_ID = DB_Com_Methods.Get_Record_Value(dr, "Deal_Entity_ID");
                             DealFixingDate = DB_Com_Methods.Get_Record_Value(dr, "FixingDate");
-                            oLogger.WriteLog(Core_Log.LogType.Log, "Schedule Fixing Date : " + DealFixingDate);
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Schedule Fixing Date : " + DealFixingDate);
 
                             rh_ID = DB_Com_Methods.Get_Record_Value(dr, "RH_ID");
-                            oLogger.WriteLog(Core_Log.LogType.Log, "RH_ID : " + rh_ID);
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "RH_ID : " + rh_ID);
 
                             if (oInterfaceParams.Template_Code == "SCTRSC")
                             {
                                 // int.Parse throws when SCTRSC_Retry is empty or non-numeric. This
                                 // fails only the current deal.
                                 SCTRSC_RetryCount = int.Parse(DB_Com_Methods.Get_Record_Value(dr, "SCTRSC_Retry"));
-                                oLogger.WriteLog(Core_Log.LogType.Log, "SCTRSC Retry : " + SCTRSC_RetryCount);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "SCTRSC Retry : " + SCTRSC_RetryCount);
 
                                 SCTRSC_Retry_Exceeded = DB_Com_Methods.Get_Record_Value(dr, "SCTRSC_Retry_Exceeded");
-                                oLogger.WriteLog(Core_Log.LogType.Log, "SCTRSC Retry Exceeded : " + SCTRSC_Retry_Exceeded);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "SCTRSC Retry Exceeded : " + SCTRSC_Retry_Exceeded);
                             }
 
                             PP_Interface_Identifier = DB_Com_Methods.Get_Record_Value(dr, "PP_Interface_Identifier");
@@ -263,7 +263,7 @@ namespace PelroRio.Services.Interface.Service
                                 continue;
                             }
 
-                            dtTags_Info = modExtensions.ToDataTable<Tags_Info>(oIntMap_Settings.Tags_Info);
+                            dtTags_Info = DataExtendedMethods.ToDataTable<Tags_Info>(oIntMap_Settings.Tags_Info);
                             
                             if (oIntMap_Settings.Interface_MessageType.ToUpper() == CONST_FIXED_LENGTH)
                             {
@@ -335,7 +335,7 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 emailObj.sendEmail(oInterfaceParams.Home_Entity_ID.ToString(), "Output directory path '" + oIntMap_Settings.Output_Directory_Path + "' not exists.",
                                                     "", oConfig_Data, false, Note_Deal_ID, QuoteRequestId, OrderID, false, "");
-                                oLogger.WriteLog(Core_Log.LogType.Info, "Output directory path '" + oIntMap_Settings.Output_Directory_Path + "' not exists.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Output directory path '" + oIntMap_Settings.Output_Directory_Path + "' not exists.");
                                 continue;
                             }
 
@@ -351,11 +351,11 @@ namespace PelroRio.Services.Interface.Service
                                     finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .";
                                     finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "ERROR";
                                 }
-                                oLogger.WriteLog(Core_Log.LogType.Warning, "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .");
+                                oLogger.WriteLog(Core_Log.LogType.Warning_Log, "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .");
                                 continue;
                             }
 
-                            dtTags_Info = modExtensions.ToDataTable<Tags_Info>(oIntMap_Settings.Tags_Info);
+                            dtTags_Info = DataExtendedMethods.ToDataTable<Tags_Info>(oIntMap_Settings.Tags_Info);
                             // Stops the deal when tag values are to come from the database but the
                             // mapping has no tag list to fill.
                             if (oInterfaceParams.UseDbToExtractDealData && dtTags_Info == null)
@@ -365,7 +365,7 @@ namespace PelroRio.Services.Interface.Service
                                     finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Tag Info Blank." + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .";
                                     finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "ERROR";
                                 }
-                                oLogger.WriteLog(Core_Log.LogType.Error, "Tag Info Blank.");
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Tag Info Blank.");
                                 continue;
                             }
                             #endregion
@@ -437,13 +437,13 @@ namespace PelroRio.Services.Interface.Service
                             }
                             #endregion
 
-                            oLogger.WriteLog(Core_Log.LogType.Log, "END -> Deal : " + STP_Deal_No);
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "END -> Deal : " + STP_Deal_No);
                         }
 
                         catch (Exception err)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Error, "Processing end with error for Deal : " + STP_Deal_No);
-                            oLogger.WriteLog(Core_Log.LogType.Error, "Error while generate document : " + err.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Processing end with error for Deal : " + STP_Deal_No);
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while generate document : " + err.ToString());
 
                             if (finIQSTPProcessorResponse != null)
                             {
@@ -482,7 +482,7 @@ namespace PelroRio.Services.Interface.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Log, "No deals found.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "No deals found.");
                     // The heartbeat is still updated when there is nothing to process, so an idle
                     // run is not seen as stalled.
                     Update_HeartBeat_Status(interface_name);

@@ -1,12 +1,10 @@
 namespace PelroRio.Services.Interface.Service
 {
     #region References
-    using PelroRio.DataContracts.Core;
     using PelroRio.NDLib.Core.Com;
     using PelroRio.Services.Authentication;
     using PelroRio.Services.Interface.DatabaseClass;
     using PelroRio.Services.Interface.DataContracts;
-    using PelroRio.Services.Interface.BrarariaServices;
     using PelroRio.SVCLib.Core;
     using PelroRio.SVCLib.Core.DB;
     using PelroRio.Services.Interface.Common;
@@ -512,7 +510,7 @@ namespace PelroRio.Services.Interface.Service
                     {
                         case "N":
                             File.WriteAllText(this.TargetFileName, buff);
-                            this.oLogger.WriteLog(Core_Log.LogType.INFORMATION, "File generated '" + TargetFileName + "' successfully.");
+                            this.oLogger.WriteLog(Core_Log.LogType.Info_Log, "File generated '" + TargetFileName + "' successfully.");
                             break;
                         case "Y":
                             if (File.Exists(this.TargetFileName))
@@ -549,7 +547,7 @@ namespace PelroRio.Services.Interface.Service
                                     File.AppendAllText(this.TargetFileName, "\r\n");
                                 }
                                 File.AppendAllText(this.TargetFileName, RecordCount.ToString());
-                                this.oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + this.STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                this.oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + this.STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                             }
                             else
                             {
@@ -566,7 +564,7 @@ namespace PelroRio.Services.Interface.Service
                                         File.AppendAllText(this.TargetFileName, "\r\n");
                                     }
                                     File.AppendAllText(this.TargetFileName, RecordCount.ToString());
-                                    this.oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + this.STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                    this.oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + this.STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                                 }
                                 else
                                 {
@@ -588,7 +586,7 @@ namespace PelroRio.Services.Interface.Service
                                     {
                                         File.AppendAllText(this.TargetFileName, this.oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER);
                                     }
-                                    this.oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + this.STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                    this.oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + this.STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                                 }
                             }
                             break;
@@ -855,7 +853,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception ex)
             {
-                this.oLogger.WriteLog(Core_Log.LogType.ERR, "Error while evaluating condition tag :- " + FilegenTag + "\\N" + ex.ToString());
+                this.oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating condition tag :- " + FilegenTag + "\\N" + ex.ToString());
                 return "";
             }
         }
@@ -876,15 +874,15 @@ namespace PelroRio.Services.Interface.Service
                     Driver_Fun = new DB_Common_Function(this.oLogger);
                     switch (Driver_Fun.DB_GetDealInfoFilGen(ref dt_data_Info, this.STP_Deal_No, this.oInterfaceParams.Product_Code, sql, oInterfaceParams.InterfaceType, this.oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType))
                     {
-                        case Database_Transaction_Response.Success:
-                            oLogger.WriteLog(Core_Log.LogType.DEBUG, " Data found for deal no " + this.STP_Deal_No);
+                        case Database_Transaction_Response.Db_Successful:
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, " Data found for deal no " + this.STP_Deal_No);
                             InsertTagValuesinTagsDt(dt_data_Info);
                             break;
-                        case Database_Transaction_Response.Error:
+                        case Database_Transaction_Response.Db_Error:
                             throw new Exception("Error While Getting Tag values from Database");
                         // A deal with no rows is an error, so file generation stops instead of
                         // writing a file with unfilled tags.
-                        case Database_Transaction_Response.Not_Found:
+                        case Database_Transaction_Response.Db_No_Data:
                             throw new Exception(" No data found.");
                     }
                 }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Globalization;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Enums;
 using System.Collections.Generic;
 using PelroRio.Services.Interface.DataContracts;
 using PelroRio.Services.Interface.DatabaseClass;
@@ -235,7 +234,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.ERROR, "Error while evaluating formula tag - " + FilegenTag + "\\N" + oe.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating formula tag - " + FilegenTag + "\\N" + oe.ToString());
                 throw oe;
             }
             finally
@@ -339,17 +338,17 @@ namespace PelroRio.Services.Interface.Service
                         // Only STP_Deal_No is passed to the function. The custom function path
                         // passes more arguments but shares the same cache.
                         Database_Transaction_Response response = dbfnc.DB_GetFunctionDataFromDb(ref FunctionDtSet, functionName, STP_Deal_No);
-                        if (response == Database_Transaction_Response.TRANSACTION_SUCCESS)
+                        if (response == Database_Transaction_Response.Db_Successful)
                         {
                             // Reading Rows[0] throws when a call reports success but returns no
                             // rows. An unknown column name also throws.
                             cfg_OutputValue = Convert.ToString(FunctionDtSet.Tables[functionName].Rows[0][functionColumnName]);
                         }
-                        else if (response == Database_Transaction_Response.TRANSACTION_FAILED)
+                        else if (response == Database_Transaction_Response.DB_Unsuccessful)
                         {
                             return "";
                         }
-                        else if (response == Database_Transaction_Response.TRANSACTION_FAILED_NO_DATA)
+                        else if (response == Database_Transaction_Response.Db_No_Data)
                         {
                             return "";
                         }
@@ -368,13 +367,13 @@ namespace PelroRio.Services.Interface.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Logger.LogType.ERROR, "Incorrect Function Format :" + functionTag + " Function Tag Format Should Be <FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Incorrect Function Format :" + functionTag + " Function Tag Format Should Be <FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
                     return functionOutput;
                 }
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.ERROR, "Error while evaluating function  " + functionName);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating function  " + functionName);
                 throw oe;
             }
             finally
@@ -486,7 +485,7 @@ namespace PelroRio.Services.Interface.Service
                 {
                     dbfnc = new DB_Common_Function(oLogger);
                     Database_Transaction_Response response = dbfnc.DB_GetViewDataFromDb(ref ViewDtSet, viewName, STP_Deal_No);
-                    if (response == Database_Transaction_Response.TRANSACTION_SUCCESS)
+                    if (response == Database_Transaction_Response.Db_Successful)
                     {
                         return Convert.ToString(ViewDtSet.Tables[viewName].Rows[0][viewColumnName]);
                     }
@@ -530,7 +529,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.ERROR, "Error while evaluating view  " + viewName);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating view  " + viewName);
                 throw oe;
             }
         }
@@ -580,13 +579,13 @@ namespace PelroRio.Services.Interface.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Logger.LogType.DEBUG, "Invalid condition Tag - " + FilegenTag);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Invalid condition Tag - " + FilegenTag);
                     return "";
                 }
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.ERROR, "Error while evaluating condition tag :- " + FilegenTag + "\\N" + oe.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating condition tag :- " + FilegenTag + "\\N" + oe.ToString());
                 return "";
             }
         }
@@ -804,7 +803,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.ERROR, "Error while date tag formatting " + filegenTag + " with value " + tagFormattingValue + " \\N" + oe.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while date tag formatting " + filegenTag + " with value " + tagFormattingValue + " \\N" + oe.ToString());
                 throw oe;
             }
         }
@@ -847,7 +846,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.ERROR, "Error while formatting tag " + FilegenTag + " with value" + tagFormattingValue + " \\N" + oe.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while formatting tag " + FilegenTag + " with value" + tagFormattingValue + " \\N" + oe.ToString());
                 return "";
             }
         }
@@ -867,7 +866,7 @@ namespace PelroRio.Services.Interface.Service
                 functionOutput = "";
                 ReplaceHashSymbolWithColonSymbol(ref spTag);
                 spTagSplit = spTag.Split(':');
-                oLogger.WriteLog(Logger.LogType.INFORM, "Execute : " + spTag);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Execute : " + spTag);
                 //there should be 3 member in procedure Tag like <SP:SP_NAME:SP_Output_Column>
                 if (spTagSplit.Length == 3)
                 {
@@ -877,7 +876,7 @@ namespace PelroRio.Services.Interface.Service
                     {
                         DbSP = new DB_Common_Function(oLogger);
                         Database_Transaction_Response response = DbSP.DB_GetSpDataFromDb(ref SpDataSet, SpName, STP_Deal_No);
-                        if (response == Database_Transaction_Response.TRANSACTION_SUCCESS)
+                        if (response == Database_Transaction_Response.Db_Successful)
                         {
                             if (SpDataSet.Tables[SpName] != null)
                             {
@@ -885,7 +884,7 @@ namespace PelroRio.Services.Interface.Service
                                 {
                                     // The log text is written to the log only and is not part of
                                     // the returned value.
-                                    oLogger.WriteLog(Logger.LogType.INFORM, "Company Domicile :" + spTag + "   " + SpDataSet.Tables[SpName].Rows[0][SpOutputColumnName].ToString());
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Company Domicile :" + spTag + "   " + SpDataSet.Tables[SpName].Rows[0][SpOutputColumnName].ToString());
                                     return Convert.ToString(SpDataSet.Tables[SpName].Rows[0][SpOutputColumnName]);
                                 }
                                 else
@@ -898,7 +897,7 @@ namespace PelroRio.Services.Interface.Service
                                 return "";
                             }
                         }
-                        else if (response == Database_Transaction_Response.TRANSACTION_FAILED_NO_DATA)
+                        else if (response == Database_Transaction_Response.Db_No_Data)
                         {
                             return "";
                         }
@@ -911,12 +910,12 @@ namespace PelroRio.Services.Interface.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Logger.LogType.ERROR, "Incorrect Stored procedure format :" + spTag + " Procedure tag format should Be <SP:SP_NAME:SP_Output_Column> ");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Incorrect Stored procedure format :" + spTag + " Procedure tag format should Be <SP:SP_NAME:SP_Output_Column> ");
                 }
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.ERROR, "Error while evaluating Stored procedure   " + SpName + " \\n" + oe.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating Stored procedure   " + SpName + " \\n" + oe.ToString());
                 throw oe;
             }
             finally
@@ -1141,15 +1140,15 @@ namespace PelroRio.Services.Interface.Service
                         Database_Transaction_Response response =
                             dbfnc.DB_GetFunctionDataFromDb(ref FunctionDtSet, functionName, STP_Deal_No,
                                 Deal_Entity_ID, oIntMap_Settings.Template_Code, rh_ID);
-                        if (response == Database_Transaction_Response.TRANSACTION_SUCCESS)
+                        if (response == Database_Transaction_Response.Db_Successful)
                         {
                             return Convert.ToString(FunctionDtSet.Tables[functionName].Rows[0][functionColumnName]);
                         }
-                        else if (response == Database_Transaction_Response.TRANSACTION_FAILED)
+                        else if (response == Database_Transaction_Response.DB_Unsuccessful)
                         {
                             return "";
                         }
-                        else if (response == Database_Transaction_Response.TRANSACTION_FAILED_NO_DATA)
+                        else if (response == Database_Transaction_Response.Db_No_Data)
                         {
                             return "";
                         }
@@ -1161,14 +1160,14 @@ namespace PelroRio.Services.Interface.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Logger.LogType.ERROR,
+                    oLogger.WriteLog(Core_Log.LogType.Error_log,
                         "Incorrect Function Format :" + tagname +
                         " Function Tag Format Should Be <CUSTOME_FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
                 }
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.ERROR, "Error while evaluating function  " + functionName);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating function  " + functionName);
                 throw oe;
             }
             finally
@@ -1222,17 +1221,17 @@ namespace PelroRio.Services.Interface.Service
                     {
                         return Strings.Format(selectedRow[0][FilegenTagSplit[1]], FilegenTagSplit[2]);
                     }
-                    oLogger.WriteLog(Logger.LogType.DEBUG, "Database Tag " + FilegenTagSplit[1] + " not found.");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Database Tag " + FilegenTagSplit[1] + " not found.");
                 }
                 else
                 {
-                    oLogger.WriteLog(Logger.LogType.DEBUG, "Invalid UDF Tag Format for tag -" + FilegenTag);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Invalid UDF Tag Format for tag -" + FilegenTag);
                 }
                 return "";
             }
             catch (Exception oe)
             {
-                oLogger.WriteLog(Logger.LogType.DEBUG, "Error While Evalauting UDF Date Tag - " + FilegenTag + "\\N" + oe.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Error While Evalauting UDF Date Tag - " + FilegenTag + "\\N" + oe.ToString());
                 return "";
             }
         }

@@ -6,7 +6,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Crypt;
 using PelroRio.Services.Interface.DataContracts;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -14,9 +13,6 @@ using PelroRio.SVCLib.Core.Com;
 using System.Net.Http;
 using System.Xml;
 using System.Data.SqlClient;
-using NDCom = PelroRio.NDLib.Common.Com;
-using NDCommandStatistics = PelroRio.NDLib.Common.DataContracts.CommandStatistics;
-using PelroRio.NDLib.Common.BusinessSingleton;
 using System.Net.Mail;
 using Microsoft.VisualBasic;
 
@@ -42,7 +38,7 @@ namespace PelroRio.Services.Interface.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "Error while evaluating date tag - " + tagRow["Tag_Value"]?.ToString() + @"\N" + ex.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while evaluating date tag - " + tagRow["Tag_Value"]?.ToString() + @"\N" + ex.ToString());
                 throw ex;
             }
         }
@@ -301,20 +297,20 @@ namespace PelroRio.Services.Interface.Service
             bool ValidationFlag = false;
             try
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "Deal no '" + STP_Deal_No + "'  Validation process start.");
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "'  Validation process start.");
                 lstheaderfields = header.Split(auditfielddelimiter).ToList();
                 lstdetailsfields = details.ToString().Split(auditrowdelimiter).ToList();
                 lstvalidationfields = validation.Split(validationrowdelimiter).ToList();
 
                 if (lstheaderfields.Count != lstdetailsfields.Count && lstheaderfields.Count != lstvalidationfields.Count)
                 {
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size not matched .");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size not matched .");
                     ValidationFlag = false;
                     throw new Exception("Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size not matched .");
                 }
                 else if (lstheaderfields.Count == lstdetailsfields.Count && lstheaderfields.Count == lstvalidationfields.Count)
                 {
-                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size matched.");
+                    oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size matched.");
                 }
                 
                 for (int DataCounter = 0; DataCounter < lstvalidationfields.Count; DataCounter++)
@@ -323,7 +319,7 @@ namespace PelroRio.Services.Interface.Service
                     {
                         ValidationFlag = false;
                         Counter++;
-                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "Deal no '" + STP_Deal_No + "'  header field  '" + lstheaderfields[DataCounter] + "' is mandatory field.");
+                        oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Deal no '" + STP_Deal_No + "'  header field  '" + lstheaderfields[DataCounter] + "' is mandatory field.");
                     }
                 }
                 if (Counter > 0)
@@ -341,13 +337,13 @@ namespace PelroRio.Services.Interface.Service
             catch (Exception ex)
             {
                 ValidationFlag = false;
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "Error while validating mandatory field : Deal no '" + STP_Deal_No + "' .");
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "Error while  " + ex.ToString());
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while validating mandatory field : Deal no '" + STP_Deal_No + "' .");
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error while  " + ex.ToString());
                 return ValidationFlag;
             }
             finally
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info, "Deal no '" + STP_Deal_No + "'  Validation process End.");
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "'  Validation process End.");
             }
         }
 

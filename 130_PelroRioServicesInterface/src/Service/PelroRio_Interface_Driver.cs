@@ -18,7 +18,6 @@ using System.IO;
 
 using System.Resources;
 using PelroRio.Services.Interface.DataContracts;
-using PelroRio.Services.Interface.FileGenDCG;
 using PelroRio.SVCLib.Core.Com;
 
 namespace PelroRio.Services.Interface.Service
@@ -273,17 +272,17 @@ namespace PelroRio.Services.Interface.Service
 
                         if (oCommon_DB_Function.DB_Update_Heart_Beat_Status(InterfaceName, oInterfaceParams.App_UID))
                         {
-                            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Heart beat staus updated at " + DateTime.Now.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Heart beat staus updated at " + DateTime.Now.ToString());
                         }
                         else
                         {
-                            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Heart beat staus failed to update :  " + DateTime.Now.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Heart beat staus failed to update :  " + DateTime.Now.ToString());
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Error While updating heart beat status . " + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Error While updating heart beat status . " + ex.ToString());
                 }
                 finally
                 {
@@ -516,10 +515,10 @@ namespace PelroRio.Services.Interface.Service
                 }
                 catch (Exception ex)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while " + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while " + ex.ToString());
                     if (!string.IsNullOrWhiteSpace(ex.GetBaseException().Message))
                     {
-                        oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while " + ex.GetBaseException().Message);
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while " + ex.GetBaseException().Message);
                     }
                     return;
                 }
@@ -652,7 +651,7 @@ namespace PelroRio.Services.Interface.Service
                                 }
                                 catch (Exception ex_sub)
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while product code : " + strProdCode + " error - " + ex_sub.ToString());
+                                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while product code : " + strProdCode + " error - " + ex_sub.ToString());
                                 }
                                 finally
                                 {
@@ -668,7 +667,7 @@ namespace PelroRio.Services.Interface.Service
                             // logged value can differ from the one that was compared.
                             if (oCommon_DB_Function.DB_Get_Binary_Service_Time_Diff(oInterface_Name) > Convert.ToInt32(oConfig_Data.CONFIG_HEART_BEAT_EXE_INTERVAL))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Caller binary not responding from last " + oCommon_DB_Function.DB_Get_Binary_Service_Time_Diff(oInterface_Name) + " seconds.");
+                                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Caller binary not responding from last " + oCommon_DB_Function.DB_Get_Binary_Service_Time_Diff(oInterface_Name) + " seconds.");
                                 break;
                             }
                             else
@@ -697,17 +696,17 @@ namespace PelroRio.Services.Interface.Service
                             }
                             catch (Exception ex_sub)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while product code : " + strProdCode + " error - " + ex_sub.ToString());
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while product code : " + strProdCode + " error - " + ex_sub.ToString());
                             }
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while doFileGeneration " + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while doFileGeneration " + ex.ToString());
                     if (!string.IsNullOrWhiteSpace(ex.GetBaseException().Message))
                     {
-                        oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while doFileGeneration " + ex.GetBaseException().Message);
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while doFileGeneration " + ex.GetBaseException().Message);
                     }
                 }
             }

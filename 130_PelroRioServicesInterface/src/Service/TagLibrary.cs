@@ -4,9 +4,6 @@ using System.Data;
 using System.Text.RegularExpressions;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Data;
-using PelroRio.NDLib.Core.Properties;
-using PelroRio.Services.Interface.Extensions;
 
 namespace PelroRio.Services.Interface.Service
 {
@@ -153,12 +150,12 @@ namespace PelroRio.Services.Interface.Service
                 {
                     if (I_Intmap_Settings.Use_Db_Template == "Y")
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Err, "No Tags found in source file - INTMAP table field.");
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "No Tags found in source file - INTMAP table field.");
                         throw (new Exception("No Tags found in source file - INTMAP table field."));
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.Err, "No Tags found in source file - " + (I_Intmap_Settings.Source_File_Path));
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "No Tags found in source file - " + (I_Intmap_Settings.Source_File_Path));
                         throw (new Exception("No Tags found in source file - " + (I_Intmap_Settings.Source_File_Path)));
                     }
                 }

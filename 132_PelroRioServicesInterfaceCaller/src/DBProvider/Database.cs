@@ -43,7 +43,7 @@ namespace PelroRio.Services.InterfaceCaller.DBProvider
 
                 // The stored procedure runs against the common database, while the XML and
                 // authorization queries below use the fstp accessor.
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
                 parameters.Add(oFINIQDBAccess.GetINParameter("@Template_Code", TemplateCode, DbType.String));
                 parameters.Add(oFINIQDBAccess.GetINParameter("@Entity_Ids", EntityIDs, DbType.String));
@@ -84,7 +84,7 @@ namespace PelroRio.Services.InterfaceCaller.DBProvider
             {
                 this.oLogger.WriteMethodBeginDebugSymbol();
                 sb = new StringBuilder();
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.fstp);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
                 sb.AppendLine("SELECT FIM_Trade_Export_Message ");
@@ -147,7 +147,7 @@ namespace PelroRio.Services.InterfaceCaller.DBProvider
             {
                 this.oLogger.WriteMethodBeginDebugSymbol();
                 sb = new StringBuilder();
-                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.fstp);
+                oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
                 // This column list is shared by all branches. DFX.Deal_No and the FEM and PC

@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Configuration;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.Interface.DatabaseClass;
 using PelroRio.Services.Interface.DataContracts.EMAIL;
@@ -98,7 +97,7 @@ namespace PelroRio.Services.Interface.Common.EmailNotification
                 //Get the paramters such as template code,leg_decription and event code for email notification service
                 EmailNotificationContentDC = objEmailNoti.DB_GetEmailNotificationContentMsgId(messageId);
 
-                logger.LogInformationMessage("Email Notification DataContract : " + EmailNotificationContentDC.TryGetXML());
+                logger.LogInformationMessage("Email Notification DataContract : " + EmailNotificationContentDC.TryGetXML<EmailNotificationContent>());
 
 
                 // Argument order and count must match the remote web method signature; slots 2 and

@@ -115,14 +115,14 @@ namespace PelroRio.Services.Interface.Service.Export
                         {
                             if (isSAExported == false)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.ERR_ERROR, "Export failed for : " + MIFIDcurrentCount.ToString() + " time for deal no " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Export failed for : " + MIFIDcurrentCount.ToString() + " time for deal no " + STP_Deal_No);
 
                                 Thread.Sleep(MIFIDTryIntervalBtwAttempt);
 
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.ERR_ERROR, "Message Export successful in " + MIFIDcurrentCount.ToString() + " attempt.");
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Message Export successful in " + MIFIDcurrentCount.ToString() + " attempt.");
                             }
                         }
 
@@ -137,7 +137,7 @@ namespace PelroRio.Services.Interface.Service.Export
                         // the next attempt, with no wait in between.
                         oPelroRioAppMailingService.sendEmail(oInterfaceParams.Home_Entity_ID.ToString(), exRetry.ToString(), "", oConfig_Data, false, Note_Deal_ID, QuoteRequestId, OrderId, false, "");
 
-                        oLogger.WriteLog(Core_Log.LogType.ERR_ERROR, "Error while retry count loop" + exRetry.ToString());
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while retry count loop" + exRetry.ToString());
                     }
 
                 }

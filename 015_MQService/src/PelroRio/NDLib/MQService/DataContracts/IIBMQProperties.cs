@@ -124,6 +124,15 @@ namespace PelroRio.NDLib.MQService.DataContracts
         [DataMember]
         public bool IsTransportClient { get; set; }
 
+        [DataMember]
+        public string MQFailOverServerIP { get; set; }
+
+        [DataMember]
+        public bool IsHighAvailability { get; set; }
+
+        [DataMember]
+        public string SSLCertStorePath { get; set; }
+
 
     }
 
