@@ -11,7 +11,7 @@ namespace PelroRio.Services.Authentication
     /// their parent path. Example: {"a":1,"b":{"c":"x"},"d":[2,{"e":3}]} gives a=1, b=Nested, c=x,
     /// d=Nested, d=2, e=3.
     /// </summary>
-    internal class PelroRioJsonToDictionaryServices
+    public class PelroRioJsonToDictionaryServices
     {
         private Logger oLogger;
 
@@ -29,7 +29,7 @@ namespace PelroRio.Services.Authentication
         /// <summary>
         /// The top level must be a JSON object, or deserialization throws.
         /// </summary>
-        internal List<KeyValueList> ConvertJsonToList(string JsonString)
+        public List<KeyValueList> ConvertJsonToList(string JsonString)
         {
             KeyValueList oKeyValueList = new KeyValueList();
             List<KeyValueList> ResultList = new List<KeyValueList>();

@@ -4,7 +4,7 @@ using System.ServiceModel.Activation;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.ConfigurableFixMessageGen;
-using PelroRio.Services.PelroRioInterfaceService;
+using PelroRio.Services.InterfaceCaller.PelroRioInterfaceService;
 using QuickFix;
 using QuickFix.FIX44;
 using DataColumn = System.Data.DataColumn;
@@ -18,7 +18,7 @@ namespace PelroRio.Services.Helper
     static class GlobalInternalStaticAPIMethods
     {
 
-        static PelroRioInterfaceService.PelroRio_Interface_DriverClient interfaceServiceClient = null;
+        static InterfaceCaller.PelroRioInterfaceService.PelroRio_Interface_DriverClient interfaceServiceClient = null;
         static readonly object interfaceServiceClientConnectionLock = new object();
  internal static void CallINTMAPService(string EntityID, string productCode, string templateCode, string eventCode, string payoffcode, string RFQID, string TemplateID, Logger logger)
         {
@@ -33,7 +33,7 @@ namespace PelroRio.Services.Helper
                 {
                     if (interfaceServiceClient == null)
                     {
-                        interfaceServiceClient = new PelroRioInterfaceService.PelroRio_Interface_DriverClient();
+                        interfaceServiceClient = new InterfaceCaller.PelroRioInterfaceService.PelroRio_Interface_DriverClient();
                     }
                     else if (interfaceServiceClient != null)
                     {
@@ -42,15 +42,15 @@ namespace PelroRio.Services.Helper
                         if (interfaceServiceClient.State == System.ServiceModel.CommunicationState.Faulted)
                         {
                             interfaceServiceClient.CloseOrAbortServiceChannel();
-                            interfaceServiceClient = new PelroRioInterfaceService.PelroRio_Interface_DriverClient();
+                            interfaceServiceClient = new InterfaceCaller.PelroRioInterfaceService.PelroRio_Interface_DriverClient();
                         }
                         else if (interfaceServiceClient.State == System.ServiceModel.CommunicationState.Closed)
                         {
                             interfaceServiceClient.CloseOrAbortServiceChannel();
-                            interfaceServiceClient = new PelroRioInterfaceService.PelroRio_Interface_DriverClient();
+                            interfaceServiceClient = new InterfaceCaller.PelroRioInterfaceService.PelroRio_Interface_DriverClient();
                         }
                     }
-                    PelroRioInterfaceService.PelroRioAsyncRequestDTO message = new PelroRioInterfaceService.PelroRioAsyncRequestDTO();
+                    InterfaceCaller.PelroRioInterfaceService.PelroRioAsyncRequestDTO message = new InterfaceCaller.PelroRioInterfaceService.PelroRioAsyncRequestDTO();
                     logger.LogDebugMessage("INTMAP Service call input parameters - ");
                     logger.LogDebugMessage("EntityID =  " + EntityID);
                     logger.LogDebugMessage("productCode = " + productCode);

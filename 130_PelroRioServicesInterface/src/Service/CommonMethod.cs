@@ -663,14 +663,14 @@ namespace PelroRio.Services.Interface.Service
         {
             DataTable requestTable = new DataTable();
             string requestData = string.Empty;
-            List<DataContracts.KeyValueList> jsonToKeyList = new List<DataContracts.KeyValueList>();
+            List<Authentication.KeyValueList> jsonToKeyList = new List<Authentication.KeyValueList>();
             try
             {
                 logger.WriteMethodBeginDebugSymbol();
                 // The content is wrapped in braces so that a bare list of members parses as an
                 // object. Each [Key] placeholder in the template is replaced with the value of
                 // that key.
-                jsonToKeyList = new Common.PelroRioJsonToDictionary(logger).ConvertJsonToList("{" + requestcontent + "}");
+                jsonToKeyList = new Authentication.PelroRioJsonToDictionaryServices(logger).ConvertJsonToList("{" + requestcontent + "}");
                 if (jsonToKeyList != null && jsonToKeyList.Count > 0)
                 {
                     foreach (var item in jsonToKeyList)
