@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.InterfaceImport
 {

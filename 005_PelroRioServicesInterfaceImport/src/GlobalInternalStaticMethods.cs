@@ -7,7 +7,6 @@ using PelroRio.SVCLib.Core.Util;
 using System.Xml.Serialization;
 using System.IO;
 using System.Runtime.Serialization.Json;
-using PelroRio.NDLib.Core.Logging;
 using System.Net.NetworkInformation;
 using PelroRio.NDLib.MQService.DataContracts;
 

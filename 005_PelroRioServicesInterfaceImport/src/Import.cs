@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Util;
-using PelroRio.NDLib.Core.Com.BDS;
-using PelroRio.NDLib.Core.Com.Entity;
 using PelroRio.NDLib.MQService.DataContracts;
 using PelroRio.NDLib.MQService;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Interface.ProductRelated;
 using PelroRio.Services.Interface.DataContracts;
 using PelroRio.Services.InterfaceImport.DatabaseHelper;
 using PelroRio.Services.InterfaceImport.DataContract;
@@ -282,7 +277,7 @@ namespace PelroRio.Services.InterfaceImport
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 oIBMMQService = new IBMMQService();
-                return oIBMMQService.ASynchronousMessagePull(oIIBMQProperties);
+                return ((IIBMMQService)oIBMMQService).ASynchronousMessagePull(oIIBMQProperties);
             }
             catch (IBM.WMQ.MQException oMQException)
             {
@@ -327,7 +322,7 @@ namespace PelroRio.Services.InterfaceImport
                 // MQ format names are 8 characters, padded with spaces. 1208 is the UTF-8 coded
                 // character set ID.
                 oIIBMQProperties.IBMMessageFormat = "MQSTR   ";
-                oIIBMQProperties.IBMMessageType = IBMMessageType.MQMT_DATAGRAM;
+                oIIBMQProperties.IBMMessageType = IBMMessageType.DATAGRAM;
                 oIIBMQProperties.IBMMessageCharacterSet = 1208;
                 #endregion
 
@@ -348,7 +343,7 @@ namespace PelroRio.Services.InterfaceImport
                 oIIBMQProperties.UseCorrelationMethod = true;
                 // A fixed message ID is used together with correlation-ID matching.
                 oIIBMQProperties.MessageID = System.Text.Encoding.ASCII.GetBytes("132467890");
-                oIIBMQProperties.CorrelationMethod = MQCorrelationMethod.MatchCorrelationId;
+                oIIBMQProperties.CorrelationMethod = MQCorrelationMethod.CorrelationIDToCorrelationID;
                 #endregion
 
                 #region High Availability Setting

@@ -8,12 +8,10 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Cryptography;
-using PelroRio.SVCLib.Core.Msgs;
 
 using PelroRio.Services.Interface.DataContracts;
 using PelroRio.Services.InterfaceImport.DataContract;
 using PelroRio.Services.InterfaceImport.DatabaseHelper;
-using PelroRio.Services.InterfaceImport.Resource;
 #endregion
 
 namespace PelroRio.Services.InterfaceImport
@@ -229,17 +227,17 @@ namespace PelroRio.Services.InterfaceImport
                                 if (DB_Com_Methods.Get_Record_Value(dr, "DeleveryMode").ToString().ToUpper() == "TWO WAY")
                                 {
                                     objMQSeries_Settings.MQCommunicationWay = MQ_Communication_Way_REQUESTSYNC;
-                                    objMQSeries_Settings.IBMMessageType = PelroRio.NDLib.MQService.DataContracts.IBMMessageType.Request;
+                                    objMQSeries_Settings.IBMMessageType = PelroRio.NDLib.MQService.DataContracts.IBMMessageType.REQUEST;
                                     // The Destination column chooses the correlation method. Any
                                     // value other than MessageID_To_CorrelationID, ignoring case,
                                     // falls back to CorrelationID_To_CorrelationID.
                                     if (DB_Com_Methods.Get_Record_Value(dr, "Destination").ToString().ToUpper() == "MessageID_To_CorrelationID".ToUpper())
                                     {
-                                        objMQSeries_Settings.IBMMQCorrelationMethod = PelroRio.NDLib.MQService.DataContracts.MQCorrelationMethod.MessageID_To_CorrelationID;
+                                        objMQSeries_Settings.IBMMQCorrelationMethod = PelroRio.NDLib.MQService.DataContracts.MQCorrelationMethod.MessageIDToCorrelationID;
                                     }
                                     else
                                     {
-                                        objMQSeries_Settings.IBMMQCorrelationMethod = PelroRio.NDLib.MQService.DataContracts.MQCorrelationMethod.CorrelationID_To_CorrelationID;
+                                        objMQSeries_Settings.IBMMQCorrelationMethod = PelroRio.NDLib.MQService.DataContracts.MQCorrelationMethod.CorrelationIDToCorrelationID;
                                     }
                                 }
                                 objMQSeries_Settings.ServerName = DB_Com_Methods.Get_Record_Value(dr, "MQ_SERVER_IP");
@@ -392,7 +390,7 @@ namespace PelroRio.Services.InterfaceImport
                 if (I_key.Trim() != "" && I_PlainText.Trim() != "")
                 {
 
-                    const PelroRioCyptoContext enumContext = PelroRioCyptoContext.DataTransport;
+                    const PelroRioCyptoContext enumContext = PelroRioCyptoContext.Other;
                     var tokenParam = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_key, I_PlainText, enumContext);
                     var tokenProcessor = new PELRORIO_ED_PROCESSOR(tokenParam);
                     valReturn = tokenProcessor.Get_Decrypted_Val();

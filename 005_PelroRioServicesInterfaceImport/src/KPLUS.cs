@@ -4,13 +4,7 @@ using System.Web;
 using System.IO;
 using System.IO.IsolatedStorage;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.MQService.Common;
-using PelroRio.NDLib.MQService.Core;
-using PelroRio.NDLib.MQService.Constants;
-using PelroRio.NDLib.MQService.Exceptions;
 using PelroRio.NDLib.MQService.DataContracts;
-using PelroRio.NDLib.MQService.InputDataContractTypes;
-using PelroRio.NDLib.MQService.OutputDataContractTypes;
 using PelroRio.Services.InterfaceImport.DatabaseHelper;
 
 namespace PelroRio.Services.InterfaceImport

@@ -36,7 +36,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD); 
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName); 
                 ltrIDbDataParameter = new List<IDbDataParameter>();
                 ltrIDbDataParameter.Add(oDBAccessor.GetINParameter("@EntityIds", EntityIDs, DbType.String));
                 ltrIDbDataParameter.Add(oDBAccessor.GetINParameter("@ProductCode", ProductCode, DbType.String));
@@ -68,7 +68,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 iResponseId = DB_Com_Methods.GetNextValue(oDBAccessor, "Deal_Loader_Response", "Response_Id");
                 IDbParamArray = new IDbDataParameter[5];
                 IDbParamArray[0] = oDBAccessor.GetINParameter("@ResponseId", Convert.ToString(iResponseId), DbType.String);
@@ -119,7 +119,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
                 sbSql.AppendLine("  FIM_Deal_No ='" + SqlText(xmlResponseDetails.strIFX_RqUID.ToString()) + "' ");
                 sbSql.AppendLine(" AND FIM_Active_YN='Y' ");
                 oLogger.LogDebugMessage("CheckRecordPresenteForRequestedDeal : SQL : " + sbSql.ToString());
-                dtFinalOutImport = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD).GetDataTable(sbSql.ToString());
+                dtFinalOutImport = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).GetDataTable(sbSql.ToString());
                 if (dtFinalOutImport.Rows.Count > 0)
                 {
                     return true;
@@ -153,7 +153,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbQuery = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DFX);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbQuery.AppendLine("  SELECT FIFM.FIM_ID, ");
                 sbQuery.AppendLine("         FIFM.FIM_Leg_Deal_No ");
                 sbQuery.AppendLine("  FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..FXO_FI_Interface_File_Initial FIFI WITH(NOLOCK), ");
@@ -165,7 +165,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
 
                 oLogger.LogDebugMessage("SaveEarmarkResponse : Count check SQL : " + sbQuery.ToString());
 
-                oDBAccessor.BeginTransaction(OnErrorAction.ThrowException);
+                oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 dt = oDBAccessor.GetDataTable(sbQuery.ToString());
                 sbQuery = null;
                 if (dt.Rows.Count == 0)
@@ -220,7 +220,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
                         if(UpdateEarmarkResponse_InDealsFX( xmlResponseDetails, LoginId, templateAckMode, reTryUpdateCout, ref oDBAccessor))
                         {
                             bStatus = true;
-                            oDBAccessor.CommitTransaction(OnErrorAction.ThrowException, true);
+                            oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             oLogger.LogDebugMessage("Response save successfully in DalsFX  for :-" + xmlResponseDetails.strIFX_RqUID);
                         }
                         else
@@ -277,7 +277,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
                     oLogger.LogDebugMessage("UpdateEarmarkResponse_InDealsFX : SQL : " + sbQuery.ToString());
                     for (int i = 1; i <= reTryUpdateCout; i++)
                     {
-                        if (oDBAccessor.ExecuteSQL(sbQuery.ToString(), out nUpdateCout))
+                        if (oDBAccessor.ExecuteSQL(sbQuery.ToString(), ref nUpdateCout))
                         {
                             if (nUpdateCout > 0)
                             {
@@ -324,7 +324,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sptable = new IDbDataParameter[15];
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 sptable[0] = oDBAccessor.GetINParameter("@PelroRioRef", objBody_Ack[0].PELRORIORef, DbType.String);
                 sptable[1] = oDBAccessor.GetINParameter("@MsgReceiptSuccessfulFlag", objBody_Ack[0].MessageSuccessful, DbType.String);
                 sptable[2] = oDBAccessor.GetINParameter("@LegDealIDSuffix", objBody_Ack[0].LegDealIDSuffix, DbType.String);
@@ -377,7 +377,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 sbQuery = new StringBuilder();
 
                 IO_strDeal_No = string.Empty;
@@ -454,7 +454,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 sptable = new IDbDataParameter[16];
                 sptable[0] = oDBAccessor.GetINParameter("@TradeID1", objBody_Ack[0].TradeID1, DbType.String);
                 sptable[1] = oDBAccessor.GetINParameter("@TradeID2", objBody_Ack[0].TradeID2, DbType.String);
@@ -512,7 +512,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
                 string TradeID2 = string.IsNullOrEmpty(objBody_Ack[0].TradeID2) && string.IsNullOrWhiteSpace(objBody_Ack[0].TradeID2) ? "" : objBody_Ack[0].TradeID2;
                 string TradeID3 = string.IsNullOrEmpty(objBody_Ack[0].TradeID3) && string.IsNullOrWhiteSpace(objBody_Ack[0].TradeID3) ? "" : objBody_Ack[0].TradeID3;
                 string PackageID = string.IsNullOrEmpty(objBody_Ack[0].PackageID) && string.IsNullOrWhiteSpace(objBody_Ack[0].PackageID) ? "" : objBody_Ack[0].PackageID;
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 sptable = new IDbDataParameter[25];
                 sptable[0] = oDBAccessor.GetINParameter("@Deal_No", "", DbType.String);
                 sptable[1] = oDBAccessor.GetINParameter("@ProductCode", "", DbType.String);
@@ -579,7 +579,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 sptable = new IDbDataParameter[16];
                 sptable[0] = oDBAccessor.GetINParameter("@param1origin", objBody_Ack[0].origin, DbType.String);
                 sptable[1] = oDBAccessor.GetINParameter("@param2operationType", objBody_Ack[0].operationType, DbType.String);
@@ -629,7 +629,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 sbQuery = new StringBuilder();
                 strUCPID = string.Empty;
                 sbQuery.AppendLine(" SELECT Template_Id ");
