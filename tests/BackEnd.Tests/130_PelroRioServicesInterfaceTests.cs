@@ -58,8 +58,8 @@ namespace BackEnd.Tests
         /// <summary>The interface mapping row (usp_Get_Interface_GetEvent_Template_Message) of a template, with more columns.</summary>
         private void Map(string template, string product, int entity, string evt, string channel, params (string Col, string Val)[] more)
         {
-            var cols = new List<string> { "FTDP_Id:int", "Template_Id:int", "Template_Code", "Product_Code", "Product_Id:int", "Entity_Id:int", "Event_Code", "Event_Id:int", "UCP_Template_Id:int", "FTDP_Misc6:int", "Export_Channel_Id" };
-            var vals = new List<string> { "7", "70", template, product, "5", entity.ToString(), evt, "3", "0", "1", channel };
+            var cols = new List<string> { "FTDP_Id:int", "Template_Id:int", "Template_Code", "Product_Code", "Product_Id:int", "Entity_Id:int", "Event_Code", "Event_Id:int", "UCP_Template_Id:int", "FTDP_Misc6:int", "FTDP_Misc7:int", "FTDP_Misc8:int", "FTDP_Misc9:int", "FTDP_Misc10:int", "Export_Channel_Id" };
+            var vals = new List<string> { "7", "70", template, product, "5", entity.ToString(), evt, "3", "0", "1", "0", "0", "0", "0", channel };
             foreach (var m in more)
             {
                 cols.Add(m.Col);
@@ -221,6 +221,194 @@ namespace BackEnd.Tests
             Assert.Contains("SCTRSC_Retry>2<", body);
             Assert.Contains("USP_EQD_GetUpdateDecativate_SCTRSC_Deals @Deal_No=D-77 @Mode=REQUEST @Retry=2", _b.SqlOutput);
             Assert.Contains("@ConfigProduct=EQO", _b.SqlOutput);
+        }
+            /// <summary>A stand-in of the downstream API on 127.0.0.1: answers each request with the reply and keeps what it got.</summary>
+        private sealed class Downstream : IDisposable
+        {
+            private readonly HttpListener _listener = new HttpListener();
+            public readonly List<string> Got = new List<string>();
+
+            public Downstream(string reply)
+            {
+                _listener.Prefixes.Add(Url);
+                _listener.Start();
+                Task.Run(() =>
+                {
+                    while (_listener.IsListening)
+                    {
+                        HttpListenerContext ctx;
+                        try { ctx = _listener.GetContext(); } catch (Exception) { return; }
+                        lock (Got) Got.Add(ctx.Request.HttpMethod + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                        byte[] bytes = Encoding.UTF8.GetBytes(reply);
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        ctx.Response.Close();
+                    }
+                });
+            }
+
+            public const string Url = "http://127.0.0.1:18133/stp/";
+
+            public void Dispose()
+            {
+                _listener.Close();
+            }
+        }
+
+        /// <summary>An HTTP POST mapping to the downstream stand-in whose reply goes to a procedure (two way).</summary>
+        private void ApiMap(string template, int entity, string method, params (string Col, string Val)[] more)
+        {
+            Map(template, "EQO", entity, "BOOK", "HTTP POST", new[] { ("Server_Name", Downstream.Url), ("FTDP_Misc20", method), ("FTDP_Misc19", "HTTPCLIENT"),
+                ("CommunicationMode", "TWO WAY"), ("FunctionType", "STORED PROCEDURE"), ("FunctionMethodName", "usp_STP_API_Response"), ("Source_File_Extension", "TXT") }.Concat(more).ToArray());
+        }
+
+        [Fact]
+        public void FinIQAPIRequestPublisher_PostsTheTemplateFilledFromTheRequestAndHandsTheReplyToTheProcedure()
+        {
+            ApiMap("NEW_TRADE", 141, "POST", ("Use_Db_Template", "Y"), ("FTDP_Template_Content", "{\"trade\":\"[TradeId]\",\"qty\":[Qty]}"));
+            using (var api = new Downstream("{\"status\":\"booked\"}"))
+            {
+                var (status, body) = Driver("FinIQAPIRequestPublisher", Request("EQO", "NEW_TRADE", "BOOK", 141, "\"TradeId\":\"T9\",\"Qty\":\"5\"", "D-141"));
+
+                Assert.True(200 == (int)status, body);
+                Assert.Contains("Status>SUCCESS<", body);
+                Assert.Contains("ResponseContent>{\"status\":\"booked\"}<", body);
+                Assert.Equal("POST {\"trade\":\"T9\",\"qty\":5}", api.Got.Single());
+            }
+            Assert.Contains("usp_STP_API_Response @ProductCode=EQO @TemplateCode=NEW_TRADE @EventCode=BOOK @EntityId=141", _b.SqlOutput);
+            Assert.Contains("@RequestId=D-141 @TokenId= @ButtonId= @ResponseJSON={\"status\":\"booked\"}", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FinIQAPIRequestPublisher_FailsWhenTheMappingHasNoChannel()
+        {
+            var (status, body) = Driver("FinIQAPIRequestPublisher", Request("EQO", "NO_MAP", "BOOK", 142, "", "D-142"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Status>FAILED<", body);
+            Assert.Contains("ErrorMessage>Export channel is blank.<", body);
+        }
+
+        [Fact]
+        public void ApiDoor_FinIQSTPAPI_PublishesAndConsumesThroughTheDriver()
+        {
+            ApiMap("GET_STATUS", 143, "GET");
+            string url = _b.Address(Part, "FinIQSTPAPI");
+            string json = "{\"EntityId\":\"143\",\"EventCode\":\"BOOK\",\"LoginID\":\"ops\",\"ProductCode\":\"EQO\",\"RequestContent\":\"{\\\"state\\\":\\\"done\\\"}\",\"RequestId\":\"R-143\",\"TemplateCode\":\"GET_STATUS\",\"TransactionNo\":\"D-143\"}";
+            using (var api = new Downstream("{\"state\":\"open\"}"))
+            {
+                var (status, published) = _b.PostJson(url + "/FinIQAPIRequestPublisher", json);
+                var (_, consumed) = _b.PostJson(url + "/FinIQAPIResponseConsumer", json);
+
+                Assert.True(200 == (int)status, published);
+                Assert.Contains("\"ResponseContent\":\"{\\\"state\\\":\\\"open\\\"}\"", published);
+                Assert.Contains("\"Status\":\"SUCCESS\"", consumed);
+                Assert.StartsWith("GET", api.Got.Single());
+            }
+            Assert.Contains("@RequestId=R-143 @TokenId= @ButtonId= @ResponseJSON={\"state\":\"done\"}", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FinIQAPIResponseConsumer_HandsTheResponseToTheMappingsProcedure()
+        {
+            ApiMap("RESPONSE", 144, "GET");
+
+            var (status, body) = Driver("FinIQAPIResponseConsumer", Request("EQO", "RESPONSE", "BOOK", 144, "{\"ack\":1}", "D-144"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Status>SUCCESS<", body);
+            Assert.Contains("RequestId>R-D-144<", body);
+            Assert.Contains("EXEC usp_STP_API_Response @ProductCode=EQO @TemplateCode=RESPONSE @EventCode=BOOK @EntityId=144", _b.SqlOutput);
+            Assert.Contains("@ResponseJSON={\"ack\":1}", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Workflow_FinIQAPIRequestPublisherWFL_IsTrueOnlyWhenTheDownstreamCallSucceeds()
+        {
+            ApiMap("WFL_PUB", 145, "GET");
+            string args = "<App_UID>ops</App_UID><Template_Code>WFL_PUB</Template_Code><Product_Code>EQO</Product_Code><Home_Entity_ID>145</Home_Entity_ID><Deal_No>D-145</Deal_No>"
+                + "<UCPTemplateRef/><UCPTokenId/><UCPButtonId/><RequestContent/><EventCode>BOOK</EventCode><InterfaceDealType>DEAL</InterfaceDealType>";
+            string sent;
+            (HttpStatusCode, string) ok;
+            using (var api = new Downstream("{}"))
+            {
+                ok = _b.Soap(_b.Address(Part, "WFLToSTP"), "IWFLToSTP", "FinIQAPIRequestPublisherWFL", args);
+                sent = api.Got.Single();
+            }
+            var (_, down) = _b.Soap(_b.Address(Part, "WFLToSTP"), "IWFLToSTP", "FinIQAPIRequestPublisherWFL", args);
+
+            Assert.Contains("FinIQAPIRequestPublisherWFLResult>true<", ok.Item2);
+            Assert.StartsWith("GET", sent);
+            Assert.Contains("FinIQAPIRequestPublisherWFLResult>false<", down);
+        }
+
+        [Fact]
+        public void Workflow_FileGenServiceWFL_AsksForTheDealsMessagesAsAnEventDrivenStpRun()
+        {
+            var (status, body) = _b.Soap(_b.Address(Part, "WFLToSTP"), "IWFLToSTP", "FileGenServiceWFL",
+                "<App_UID>ops</App_UID><Template_Code>WFL_GEN</Template_Code><Product_Code>EQO</Product_Code><Home_Entity_ID>146</Home_Entity_ID><Deal_No>D-146</Deal_No><UCPTemplateRef/><UCPTokenId/><UCPButtonId/>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("FileGenServiceWFLResult>true<", body);
+            Assert.Contains("USP_GET_STP_Message_Generation @Template_Code=WFL_GEN @Product_Code=EQO @Event_Code= @Interface_Method=EVENT_DRIVEN", _b.SqlOutput);
+            Assert.Contains("@InterfaceDealType=DEAL", _b.SqlOutput);
+            Assert.Contains("@DEAL_NO=D-146", _b.SqlOutput);
+        }
+
+        private static string CallerRequest(string deals, int entity, string template, string evt, string mode = "", string tail = "")
+        {
+            return "<RequestPrameter " + CallerDc + "><a:DealNos xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\">" + deals + "</a:DealNos><a:LoginId>ops</a:LoginId><a:EntityId>" + entity
+                + "</a:EntityId><a:CSVMappedEntity>" + entity + "</a:CSVMappedEntity><a:Product_Code>EQO</a:Product_Code><a:BusinessDate>05-Mar-2027</a:BusinessDate><a:TemplateCode>" + template
+                + "</a:TemplateCode><a:EvenCode>" + evt + "</a:EvenCode><a:CallingMode>" + mode + "</a:CallingMode>" + tail + "</RequestPrameter>";
+        }
+
+        [Fact]
+        public void Caller_FileGeneration_RunsTheDriverForEachTemplateWithItsEvent()
+        {
+            _b.Settings("FXCash_UseRemoteInterfaceService,N,147,N");
+
+            var (status, body) = Caller("FileGeneration", CallerRequest("<b:string>D-147</b:string>", 147, "NEW_TRADE:CONFIRM", "BOOK:"));
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_GET_STP_Message_Generation @Template_Code=NEW_TRADE @Product_Code=EQO @Event_Code=BOOK", sql);
+            Assert.Contains("USP_GET_STP_Message_Generation @Template_Code=CONFIRM @Product_Code=EQO @Event_Code= @", sql);
+            Assert.Contains("@InterfaceType=OPENORDER", sql);
+            Assert.Contains("@DEAL_NO=D-147", sql);
+        }
+
+        [Fact]
+        public void Caller_SendDealsForFileGeneration_InBatchModeTakesTheDealsFromTheDatabaseAfterAnswering()
+        {
+            _b.Settings("FXCash_UseRemoteInterfaceService,N,148,N");
+            _b.Rows("usp_FXO_Message_Generation_SIBS", "STP_DEAL_NO", "D-148A", "D-148B");
+
+            var (status, body) = Caller("SendDealsForFileGeneration", CallerRequest("<b:string>ALL</b:string>", 148, "SIBS_EXPORT", "", "BATCH"));
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.WaitSql("@DEAL_NO=D-148A,D-148B");
+            Assert.Contains("usp_FXO_Message_Generation_SIBS @Template_Code=SIBS_EXPORT @Entity_Ids=148 @Export_Pending_Flag=N @Product_Code=FXO", sql);
+            Assert.Contains("@DEAL_NO=D-148A,D-148B", sql);
+        }
+
+        [Fact]
+        public void InsertUpdateBrarariaHighAck_SendsTheAckFieldsOfTheXmlAsASuccessAck()
+        {
+            Map("SUCCESS_QUEUE", "EQO", 149, "ACK", "BRARARIA API");
+            _b.Rows("UDT_Trade_Booking_Response", "messageID,tradeId,ackStatus,acktype");
+            string xml = System.Security.SecurityElement.Escape("<TradeAck><messageID>M-149</messageID><tradeId>T-1</tradeId></TradeAck>");
+
+            var (status, body) = Driver("InsertUpdateBrarariaHighAck", Params("I_InterfaceParams", "EQO", "SUCCESS_QUEUE", 149, "EVENT_DRIVEN", "<a:Event_Code>ACK</a:Event_Code>")
+                + "<xmlstring>" + xml + "</xmlstring><ApplicationMessageID>M-149</ApplicationMessageID>");
+            var (_, invalid) = Driver("InsertUpdateBrarariaHighAck", Params("I_InterfaceParams", "EQO", "SUCCESS_QUEUE", 149, "EVENT_DRIVEN", "<a:Event_Code>ACK</a:Event_Code>")
+                + "<xmlstring>&lt;TradeAck&gt;</xmlstring><ApplicationMessageID>M-150</ApplicationMessageID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertUpdateBrarariaHighAckResult>true<", body);
+            Assert.Contains("InsertUpdateBrarariaHighAckResult>false<", invalid);
+            Assert.Contains("USP_Update_STP_Interface_Response", _b.SqlOutput);
+            Assert.Contains("(M-149, T-1, 0, HIGH)", _b.SqlOutput);
+            Assert.Contains("@AckType=HIGH", _b.SqlOutput);
         }
     }
 }
