@@ -1,0 +1,414 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>130_PelroRioServicesInterface (with 132's interface caller): the interface driver, its API and workflow doors and the caller, as the host hosts them.</summary>
+    [Collection("BackEnd")]
+    public class InterfaceDriverTests
+    {
+        private const string Part = "130_PelroRioServicesInterface";
+        private const string IP = "xmlns:a=\"http://PelroRio.com/DataContracts/InterfaceParams\"";
+        private const string Dto = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.Interface.DataContracts\"";
+        private const string CallerDc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.InterfaceCaller.DataContracts\"";
+        private readonly BackEndFixture _b;
+
+        public InterfaceDriverTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (HttpStatusCode Status, string Body) Driver(string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, "PelroRio_Interface_Driver"), "IPelroRio_Interface_Driver", operation, body);
+        }
+
+        private (HttpStatusCode Status, string Body) Caller(string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, "ICaller"), "IICaller", operation, body);
+        }
+
+        /// <summary>An InterfaceParams element with its required members; mid holds members of orders 7 to 11 (deals, event), tail those past 14.</summary>
+        private static string Params(string name, string product, string template, int entity, string method, string mid = "", string tail = "")
+        {
+            return "<" + name + " " + IP + "><a:App_ID>ops</a:App_ID><a:Template_Code>" + template + "</a:Template_Code><a:Product_Code>" + product
+                + "</a:Product_Code><a:Home_Entity_ID>" + entity + "</a:Home_Entity_ID><a:CSVMappedEntityIDs>" + entity + "</a:CSVMappedEntityIDs><a:InterfaceType>EXPORT</a:InterfaceType>" + mid
+                + "<a:Interface_Method>" + method + "</a:Interface_Method><a:BusinessDate>05-Mar-2027</a:BusinessDate><a:IsAllEntityFlag>N</a:IsAllEntityFlag>" + tail + "</" + name + ">";
+        }
+
+        private static string Deals(params string[] deals)
+        {
+            return "<a:Deal_No xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\">" + string.Concat(deals.Select(d => "<b:string>" + d + "</b:string>")) + "</a:Deal_No>";
+        }
+
+        /// <summary>An API request (PelroRioAsyncRequestDTO, members in data contract order).</summary>
+        private static string Request(string product, string template, string evt, int entity, string content, string txn)
+        {
+            return "<requestDTO " + Dto + "><a:EntityId>" + entity + "</a:EntityId><a:EventCode>" + evt + "</a:EventCode><a:LoginID>ops</a:LoginID><a:ProductCode>" + product
+                + "</a:ProductCode><a:RequestContent>" + System.Security.SecurityElement.Escape(content) + "</a:RequestContent><a:RequestId>R-" + txn + "</a:RequestId><a:TemplateCode>" + template
+                + "</a:TemplateCode><a:TransactionNo>" + txn + "</a:TransactionNo><a:UseDbToExtractDealData>false</a:UseDbToExtractDealData></requestDTO>";
+        }
+
+        /// <summary>The interface mapping row (usp_Get_Interface_GetEvent_Template_Message) of a template, with more columns.</summary>
+        private void Map(string template, string product, int entity, string evt, string channel, params (string Col, string Val)[] more)
+        {
+            var cols = new List<string> { "FTDP_Id:int", "Template_Id:int", "Template_Code", "Product_Code", "Product_Id:int", "Entity_Id:int", "Event_Code", "Event_Id:int", "UCP_Template_Id:int", "FTDP_Misc6:int", "FTDP_Misc7:int", "FTDP_Misc8:int", "FTDP_Misc9:int", "FTDP_Misc10:int", "Export_Channel_Id" };
+            var vals = new List<string> { "7", "70", template, product, "5", entity.ToString(), evt, "3", "0", "1", "0", "0", "0", "0", channel };
+            foreach (var m in more)
+            {
+                cols.Add(m.Col);
+                vals.Add("\"" + m.Val.Replace("\"", "\"\"") + "\"");
+            }
+            _b.Rows("usp_Get_Interface_GetEvent_Template_Message", string.Join(",", cols), string.Join(",", vals));
+        }
+
+        private static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "stp130-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void HostOpensTheInterfaceServices()
+        {
+            foreach (string service in new[] { "PelroRio_Interface_Driver", "FinIQSTPAPI", "WFLToSTP", "ICaller" })
+            {
+                Assert.Contains(_b.Address(Part, service), _b.HostOutput);
+            }
+        }
+
+        [Fact]
+        public void Get_Business_Date_IsTheEntitysDateFromTheProcedure()
+        {
+            _b.Settings("EnableTimeZone,Y,131,N", "UseStoredProcedureForTimezone,Yes,131,N");
+            _b.Rows("USP_GetEntityBusinessDate", "Business_Date,Local_Time", "16-Jan-2027,16-Jan-2027 09:00:00");
+
+            var (status, body) = Driver("Get_Business_Date", "<entity_Id>131</entity_Id>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Get_Business_DateResult>16-Jan-2027<", body);
+            Assert.Contains("USP_GetEntityBusinessDate @EntityId=131", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_Config_Data_ReadsTheProductsSettingsAndDefaultsTheRest()
+        {
+            _b.Settings("EQO_INTERFACE_METHOD,EVENT_DRIVEN,132,", "EQO_NEW_TRADE_CARRIAGE_RETURN_CHARACTER,lf,132,", "UseProductWiseStoredProcedure, yes ,132,");
+
+            var (status, body) = Driver("Get_Config_Data", Params("I_InterfaceParams", "eqo", "new_trade", 132, "EVENT_DRIVEN"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CONFIG_INTERFACE_METHOD>EVENT_DRIVEN<", body);
+            Assert.Contains("CONFIG_MASTER_DATE_FORMAT>dd-MMM-yyyy<", body);
+            Assert.Contains("CONFIG_CARRIAGE_RETURN_CHARACTER>\n<", body);
+            Assert.Contains("Config_UseProductWiseStoredProcedure>true<", body);
+        }
+
+        [Fact]
+        public void Get_INTMAP_Settings_KeepsTheValidMappingsWithTheirQueueSettings()
+        {
+            Map("NEW_TRADE", "EQO", 133, "BOOK", "MQSERIES", ("Export_Queue_Manager", "QM1"), ("Export_Channel_Name", "CH1"), ("Export_Queue_Name", "Q.OUT"),
+                ("DeleveryMode", "two way"), ("Destination", "MessageID_To_CorrelationID"), ("MQ_SERVER_IP", "127.0.0.1"));
+
+            var (status, body) = Driver("Get_INTMAP_Settings", Params("I_InterfaceParams", "EQO", "NEW_TRADE", 133, "EVENT_DRIVEN", "<a:Event_Code>BOOK</a:Event_Code>"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Template_Code>NEW_TRADE<", body);
+            Assert.Contains("Export_Queue_Name>Q.OUT<", body);
+            Assert.Contains("MQCommunicationWay>REQUEST_SYNC<", body);
+            Assert.Contains("IBMMQCorrelationMethod>MessageIDToCorrelationID<", body);
+            Assert.Contains("usp_Get_Interface_GetEvent_Template_Message @EntityIds=133 @ProductCode=EQO @Template_Code=NEW_TRADE @Event_Code=BOOK", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_INTMAP_Settings_LeavesOutAQueueMappingWithoutItsQueueName()
+        {
+            Map("NEW_TRADE", "EQO", 134, "BOOK", "MQSERIES", ("Export_Queue_Manager", "QM1"), ("Export_Channel_Name", "CH1"), ("Export_Queue_Name", ""));
+
+            var (status, body) = Driver("Get_INTMAP_Settings", Params("I_InterfaceParams", "EQO", "NEW_TRADE", 134, "EVENT_DRIVEN"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.DoesNotContain("NEW_TRADE", body);
+        }
+
+        [Fact]
+        public void HeartBeat_CallerStatusIsRecordedAndTheServiceStatusReadUnderTheProductTemplateKey()
+        {
+            _b.Rows("Interface_HeartBeat", "Seconds:int,IHB_Interface_Name", "42,EQO_FXO_HB1");
+
+            var (status, body) = Driver("Get_HeartBeat_SRV_Status", Params("I_InterfaceParams", "EQO:FXO", "HB1", 135, "HEART_BEAT"));
+            var (_, none) = Driver("Get_HeartBeat_SRV_Status", Params("I_InterfaceParams", "EQO", "HB2", 135, "HEART_BEAT"));
+            var (updated, _) = Driver("Update_HeartBeat_Caller_Status", Params("I_InterfaceParams", "EQO:FXO", "HB1", 135, "HEART_BEAT"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Get_HeartBeat_SRV_StatusResult>42<", body);
+            Assert.Contains("Get_HeartBeat_SRV_StatusResult>-1<", none);
+            Assert.Equal(200, (int)updated);
+            Assert.Contains("UPDATE Interface_HeartBeat", _b.SqlOutput);
+            Assert.Contains("@Interface_Name=EQO_FXO_HB1 @Last_Updated_By=ops", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Templates_AreWrittenWithABackupOfTheOldOneAndReadBack()
+        {
+            string dir = TempDir(), file = Path.Combine(dir, "NEW_TRADE.xml");
+            var (_, created) = Driver("SyncTemplateContentOnSTP", "<SourceFilePath>" + file + "</SourceFilePath><SourceFileContent>&lt;a&gt;[X]&lt;/a&gt;</SourceFileContent><LoginID>ops</LoginID>");
+            var (_, updated) = Driver("SyncTemplateContentOnSTP", "<SourceFilePath>" + file + "</SourceFilePath><SourceFileContent>&lt;b/&gt;</SourceFileContent><LoginID>ops</LoginID>");
+            var (_, blank) = Driver("SyncTemplateContentOnSTP", "<SourceFilePath>" + file + "</SourceFilePath><SourceFileContent> </SourceFileContent><LoginID>ops</LoginID>");
+            var (_, read) = Driver("ReadTemplateContentFromSTP", "<SourceFilePath>" + file + "</SourceFilePath><LoginID>ops</LoginID>");
+            var (_, missing) = Driver("ReadTemplateContentFromSTP", "<SourceFilePath>" + file + ".none</SourceFilePath><LoginID>ops</LoginID>");
+
+            Assert.Contains("SyncTemplateContentOnSTPResult>true<", created);
+            Assert.Contains("SyncTemplateContentOnSTPResult>true<", updated);
+            Assert.Contains("SyncTemplateContentOnSTPResult>false<", blank);
+            Assert.Contains("ReadTemplateContentFromSTPResult>&lt;b/&gt;<", read);
+            Assert.Matches("ReadTemplateContentFromSTPResult ?/>|ReadTemplateContentFromSTPResult><", missing);
+            Assert.Equal("<a>[X]</a>", File.ReadAllText(Directory.GetFiles(dir, "NEW_TRADE_BKP_*.xml").Single()));
+        }
+
+        [Fact]
+        public void Caller_TemplatesGoToTheLocalDriverUnlessTheRemoteServiceIsSet()
+        {
+            _b.Settings("FXCash_UseRemoteInterfaceService,N,136,N");
+            string dir = TempDir(), file = Path.Combine(dir, "T.txt");
+            string request = "<RequestPrameter " + CallerDc + "><a:SourceFilePath>" + file + "</a:SourceFilePath><a:SourceFileContent>[DEAL]</a:SourceFileContent><a:LoginId>ops</a:LoginId>"
+                + "<a:TemplateCode>T</a:TemplateCode><a:EventCode>E</a:EventCode><a:ProductCode>EQO</a:ProductCode><a:HomeEntityId>136</a:HomeEntityId></RequestPrameter>";
+
+            var (status, synced) = Caller("SyncTemplateContentOnSTP", request);
+            var (_, read) = Caller("ReadTemplateContentFromSTP", request);
+
+            Assert.True(200 == (int)status, synced);
+            Assert.Contains("SyncTemplateContentOnSTPResult>true<", synced);
+            Assert.Contains("ReadTemplateContentFromSTPResult>[DEAL]<", read);
+            Assert.Equal("[DEAL]", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void Caller_GetXMLFile_ReadsTheMessageFromTheProductsMonitorTable()
+        {
+            _b.Rows("FXC_TELVODEX_Interface_File_Monitor", "FIM_Trade_Export_Message,FIM_ID:int", "<Trade>C1</Trade>,41");
+            _b.Rows("FXO_TELVODEX_Interface_File_Monitor", "FIM_Trade_Export_Message,FIM_ID:int", "<Trade>O1</Trade>,41");
+
+            var (status, fxc) = Caller("GetXMLFile", "<RequestParameter " + CallerDc + "><a:FIMID>41</a:FIMID><a:LoginId>ops</a:LoginId><a:ProductCode>FXC</a:ProductCode></RequestParameter>");
+            var (_, fxo) = Caller("GetXMLFile", "<RequestParameter " + CallerDc + "><a:FIMID>41</a:FIMID><a:LoginId>ops</a:LoginId><a:ProductCode>FXO</a:ProductCode></RequestParameter>");
+            var (_, none) = Caller("GetXMLFile", "<RequestParameter " + CallerDc + "><a:FIMID>0</a:FIMID><a:LoginId>ops</a:LoginId><a:ProductCode>FXC</a:ProductCode></RequestParameter>");
+
+            Assert.True(200 == (int)status, fxc);
+            Assert.Contains("GetXMLFileResult>&lt;Trade&gt;C1&lt;/Trade&gt;<", fxc);
+            Assert.Contains("GetXMLFileResult>&lt;Trade&gt;O1&lt;/Trade&gt;<", fxo);
+            Assert.DoesNotContain("Trade", none);
+            Assert.Contains("@FIMID=41", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Perform_Action_SCTRSC_Request_Deals_AnswersTheRequestedDeals()
+        {
+            _b.Rows("USP_EQD_GetUpdateDecativate_SCTRSC_Deals", "STP_DEAL_NO,SCTRSC_Ref_No,SCTRSC_Retry:int", "D-77,S-1,2");
+
+            var (status, body) = Driver("Perform_Action_SCTRSC_Request_Deals", Params("I_InterfaceParams", "EQO", "SCTRSC", 137, "BATCH", Deals("D-77"),
+                "<a:SCTRSCMode>REQUEST</a:SCTRSCMode><a:SCTRSCRetry>2</a:SCTRSCRetry>")
+                + "<oConfigData xmlns:a=\"http://tradeinterface.example/DataContracts/Config_Data\"><a:Config_SCTRSCRequestProducts>EQO</a:Config_SCTRSCRequestProducts></oConfigData>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("STP_DEAL_NO>D-77<", body);
+            Assert.Contains("SCTRSC_Retry>2<", body);
+            Assert.Contains("USP_EQD_GetUpdateDecativate_SCTRSC_Deals @Deal_No=D-77 @Mode=REQUEST @Retry=2", _b.SqlOutput);
+            Assert.Contains("@ConfigProduct=EQO", _b.SqlOutput);
+        }
+            /// <summary>A stand-in of the downstream API on 127.0.0.1: answers each request with the reply and keeps what it got.</summary>
+        private sealed class Downstream : IDisposable
+        {
+            private readonly HttpListener _listener = new HttpListener();
+            public readonly List<string> Got = new List<string>();
+
+            public Downstream(string reply)
+            {
+                _listener.Prefixes.Add(Url);
+                _listener.Start();
+                Task.Run(() =>
+                {
+                    while (_listener.IsListening)
+                    {
+                        HttpListenerContext ctx;
+                        try { ctx = _listener.GetContext(); } catch (Exception) { return; }
+                        lock (Got) Got.Add(ctx.Request.HttpMethod + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                        byte[] bytes = Encoding.UTF8.GetBytes(reply);
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        ctx.Response.Close();
+                    }
+                });
+            }
+
+            public const string Url = "http://127.0.0.1:18133/stp/";
+
+            public void Dispose()
+            {
+                _listener.Close();
+            }
+        }
+
+        /// <summary>An HTTP POST mapping to the downstream stand-in whose reply goes to a procedure (two way).</summary>
+        private void ApiMap(string template, int entity, string method, params (string Col, string Val)[] more)
+        {
+            Map(template, "EQO", entity, "BOOK", "HTTP POST", new[] { ("Server_Name", Downstream.Url), ("FTDP_Misc20", method), ("FTDP_Misc19", "HTTPCLIENT"),
+                ("CommunicationMode", "TWO WAY"), ("FunctionType", "STORED PROCEDURE"), ("FunctionMethodName", "usp_STP_API_Response"), ("Source_File_Extension", "TXT") }.Concat(more).ToArray());
+        }
+
+        [Fact]
+        public void FinIQAPIRequestPublisher_PostsTheTemplateFilledFromTheRequestAndHandsTheReplyToTheProcedure()
+        {
+            ApiMap("NEW_TRADE", 141, "POST", ("Use_Db_Template", "Y"), ("FTDP_Template_Content", "{\"trade\":\"[TradeId]\",\"qty\":[Qty]}"));
+            using (var api = new Downstream("{\"status\":\"booked\"}"))
+            {
+                var (status, body) = Driver("FinIQAPIRequestPublisher", Request("EQO", "NEW_TRADE", "BOOK", 141, "\"TradeId\":\"T9\",\"Qty\":\"5\"", "D-141"));
+
+                Assert.True(200 == (int)status, body);
+                Assert.Contains("Status>SUCCESS<", body);
+                Assert.Contains("ResponseContent>{\"status\":\"booked\"}<", body);
+                Assert.Equal("POST {\"trade\":\"T9\",\"qty\":5}", api.Got.Single());
+            }
+            Assert.Contains("usp_STP_API_Response @ProductCode=EQO @TemplateCode=NEW_TRADE @EventCode=BOOK @EntityId=141", _b.SqlOutput);
+            Assert.Contains("@RequestId=D-141 @TokenId= @ButtonId= @ResponseJSON={\"status\":\"booked\"}", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FinIQAPIRequestPublisher_FailsWhenTheMappingHasNoChannel()
+        {
+            var (status, body) = Driver("FinIQAPIRequestPublisher", Request("EQO", "NO_MAP", "BOOK", 142, "", "D-142"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Status>FAILED<", body);
+            Assert.Contains("ErrorMessage>Export channel is blank.<", body);
+        }
+
+        [Fact]
+        public void ApiDoor_FinIQSTPAPI_PublishesAndConsumesThroughTheDriver()
+        {
+            ApiMap("GET_STATUS", 143, "GET");
+            string url = _b.Address(Part, "FinIQSTPAPI");
+            string json = "{\"EntityId\":\"143\",\"EventCode\":\"BOOK\",\"LoginID\":\"ops\",\"ProductCode\":\"EQO\",\"RequestContent\":\"{\\\"state\\\":\\\"done\\\"}\",\"RequestId\":\"R-143\",\"TemplateCode\":\"GET_STATUS\",\"TransactionNo\":\"D-143\"}";
+            using (var api = new Downstream("{\"state\":\"open\"}"))
+            {
+                var (status, published) = _b.PostJson(url + "/FinIQAPIRequestPublisher", json);
+                var (_, consumed) = _b.PostJson(url + "/FinIQAPIResponseConsumer", json);
+
+                Assert.True(200 == (int)status, published);
+                Assert.Contains("\"ResponseContent\":\"{\\\"state\\\":\\\"open\\\"}\"", published);
+                Assert.Contains("\"Status\":\"SUCCESS\"", consumed);
+                Assert.StartsWith("GET", api.Got.Single());
+            }
+            Assert.Contains("@RequestId=R-143 @TokenId= @ButtonId= @ResponseJSON={\"state\":\"done\"}", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FinIQAPIResponseConsumer_HandsTheResponseToTheMappingsProcedure()
+        {
+            ApiMap("RESPONSE", 144, "GET");
+
+            var (status, body) = Driver("FinIQAPIResponseConsumer", Request("EQO", "RESPONSE", "BOOK", 144, "{\"ack\":1}", "D-144"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Status>SUCCESS<", body);
+            Assert.Contains("RequestId>R-D-144<", body);
+            Assert.Contains("EXEC usp_STP_API_Response @ProductCode=EQO @TemplateCode=RESPONSE @EventCode=BOOK @EntityId=144", _b.SqlOutput);
+            Assert.Contains("@ResponseJSON={\"ack\":1}", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Workflow_FinIQAPIRequestPublisherWFL_IsTrueOnlyWhenTheDownstreamCallSucceeds()
+        {
+            ApiMap("WFL_PUB", 145, "GET");
+            string args = "<App_UID>ops</App_UID><Template_Code>WFL_PUB</Template_Code><Product_Code>EQO</Product_Code><Home_Entity_ID>145</Home_Entity_ID><Deal_No>D-145</Deal_No>"
+                + "<UCPTemplateRef/><UCPTokenId/><UCPButtonId/><RequestContent/><EventCode>BOOK</EventCode><InterfaceDealType>DEAL</InterfaceDealType>";
+            string sent;
+            (HttpStatusCode, string) ok;
+            using (var api = new Downstream("{}"))
+            {
+                ok = _b.Soap(_b.Address(Part, "WFLToSTP"), "IWFLToSTP", "FinIQAPIRequestPublisherWFL", args);
+                sent = api.Got.Single();
+            }
+            var (_, down) = _b.Soap(_b.Address(Part, "WFLToSTP"), "IWFLToSTP", "FinIQAPIRequestPublisherWFL", args);
+
+            Assert.Contains("FinIQAPIRequestPublisherWFLResult>true<", ok.Item2);
+            Assert.StartsWith("GET", sent);
+            Assert.Contains("FinIQAPIRequestPublisherWFLResult>false<", down);
+        }
+
+        [Fact]
+        public void Workflow_FileGenServiceWFL_AsksForTheDealsMessagesAsAnEventDrivenStpRun()
+        {
+            var (status, body) = _b.Soap(_b.Address(Part, "WFLToSTP"), "IWFLToSTP", "FileGenServiceWFL",
+                "<App_UID>ops</App_UID><Template_Code>WFL_GEN</Template_Code><Product_Code>EQO</Product_Code><Home_Entity_ID>146</Home_Entity_ID><Deal_No>D-146</Deal_No><UCPTemplateRef/><UCPTokenId/><UCPButtonId/>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("FileGenServiceWFLResult>true<", body);
+            Assert.Contains("USP_GET_STP_Message_Generation @Template_Code=WFL_GEN @Product_Code=EQO @Event_Code= @Interface_Method=EVENT_DRIVEN", _b.SqlOutput);
+            Assert.Contains("@InterfaceDealType=DEAL", _b.SqlOutput);
+            Assert.Contains("@DEAL_NO=D-146", _b.SqlOutput);
+        }
+
+        private static string CallerRequest(string deals, int entity, string template, string evt, string mode = "", string tail = "")
+        {
+            return "<RequestPrameter " + CallerDc + "><a:DealNos xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\">" + deals + "</a:DealNos><a:LoginId>ops</a:LoginId><a:EntityId>" + entity
+                + "</a:EntityId><a:CSVMappedEntity>" + entity + "</a:CSVMappedEntity><a:Product_Code>EQO</a:Product_Code><a:BusinessDate>05-Mar-2027</a:BusinessDate><a:TemplateCode>" + template
+                + "</a:TemplateCode><a:EvenCode>" + evt + "</a:EvenCode><a:CallingMode>" + mode + "</a:CallingMode>" + tail + "</RequestPrameter>";
+        }
+
+        [Fact]
+        public void Caller_FileGeneration_RunsTheDriverForEachTemplateWithItsEvent()
+        {
+            _b.Settings("FXCash_UseRemoteInterfaceService,N,147,N");
+
+            var (status, body) = Caller("FileGeneration", CallerRequest("<b:string>D-147</b:string>", 147, "NEW_TRADE:CONFIRM", "BOOK:"));
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_GET_STP_Message_Generation @Template_Code=NEW_TRADE @Product_Code=EQO @Event_Code=BOOK", sql);
+            Assert.Contains("USP_GET_STP_Message_Generation @Template_Code=CONFIRM @Product_Code=EQO @Event_Code= @", sql);
+            Assert.Contains("@InterfaceType=OPENORDER", sql);
+            Assert.Contains("@DEAL_NO=D-147", sql);
+        }
+
+        [Fact]
+        public void Caller_SendDealsForFileGeneration_InBatchModeTakesTheDealsFromTheDatabaseAfterAnswering()
+        {
+            _b.Settings("FXCash_UseRemoteInterfaceService,N,148,N");
+            _b.Rows("usp_FXO_Message_Generation_SIBS", "STP_DEAL_NO", "D-148A", "D-148B");
+
+            var (status, body) = Caller("SendDealsForFileGeneration", CallerRequest("<b:string>ALL</b:string>", 148, "SIBS_EXPORT", "", "BATCH"));
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.WaitSql("@DEAL_NO=D-148A,D-148B");
+            Assert.Contains("usp_FXO_Message_Generation_SIBS @Template_Code=SIBS_EXPORT @Entity_Ids=148 @Export_Pending_Flag=N @Product_Code=FXO", sql);
+            Assert.Contains("@DEAL_NO=D-148A,D-148B", sql);
+        }
+
+        [Fact]
+        public void InsertUpdateBrarariaHighAck_SendsTheAckFieldsOfTheXmlAsASuccessAck()
+        {
+            Map("SUCCESS_QUEUE", "EQO", 149, "ACK", "BRARARIA API");
+            _b.Rows("UDT_Trade_Booking_Response", "messageID,tradeId,ackStatus,acktype");
+            string xml = System.Security.SecurityElement.Escape("<TradeAck><messageID>M-149</messageID><tradeId>T-1</tradeId></TradeAck>");
+
+            var (status, body) = Driver("InsertUpdateBrarariaHighAck", Params("I_InterfaceParams", "EQO", "SUCCESS_QUEUE", 149, "EVENT_DRIVEN", "<a:Event_Code>ACK</a:Event_Code>")
+                + "<xmlstring>" + xml + "</xmlstring><ApplicationMessageID>M-149</ApplicationMessageID>");
+            var (_, invalid) = Driver("InsertUpdateBrarariaHighAck", Params("I_InterfaceParams", "EQO", "SUCCESS_QUEUE", 149, "EVENT_DRIVEN", "<a:Event_Code>ACK</a:Event_Code>")
+                + "<xmlstring>&lt;TradeAck&gt;</xmlstring><ApplicationMessageID>M-150</ApplicationMessageID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertUpdateBrarariaHighAckResult>true<", body);
+            Assert.Contains("InsertUpdateBrarariaHighAckResult>false<", invalid);
+            Assert.Contains("USP_Update_STP_Interface_Response", _b.SqlOutput);
+            Assert.Contains("(M-149, T-1, 0, HIGH)", _b.SqlOutput);
+            Assert.Contains("@AckType=HIGH", _b.SqlOutput);
+        }
+    }
+}
