@@ -1,7 +1,8 @@
 using DocumentFormat.OpenXml.Packaging;
+using PelroRio.DataContracts.Enums;
 using PelroRio.DataContracts.INTMap;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.NDLib.IO.File;
 using PelroRio.NDLib.IO.File.FixedLength.Structure;
@@ -117,11 +118,11 @@ namespace PelroRio.Services.AssetDefImport
                 // The template's debug flag overrides the INI log level for this run.
                 if (oFTPINTMAP.EnableDebugLog)
                 {
-                    oLogger.SystemDefinedLogLevel = LogType.DEBUG;
+                    oLogger.SystemDefinedLogLevel = LogType.Debug_Log;
                 }
                 else
                 {
-                    oLogger.SystemDefinedLogLevel = LogType.INFORMATIONANDWARNING;
+                    oLogger.SystemDefinedLogLevel = LogType.Info_Log;
                 }
             }
             catch (Exception ex)
@@ -377,7 +378,7 @@ namespace PelroRio.Services.AssetDefImport
                 FieldSchema[] BdyColumnSchema = ((Schema)oFileSchema.Body).Fields.FindAll(x => x.fractionalLength != 0).ToArray();
                 string strPriKey = string.Empty;
                 DataTable dt = new DataTable();
-                var sheetToBeExtracted = PelroRio_ENTITY_CONFIG.Instance().GetConfigValue("SheetNameForAssetDef", ientity, "");
+                var sheetToBeExtracted = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SheetNameForAssetDef", ientity, "");
                 int LoadCount = 0;
                 int LoadAndSaveCount = 0;
                 using (SpreadsheetDocument doc = SpreadsheetDocument.Open(name, false))

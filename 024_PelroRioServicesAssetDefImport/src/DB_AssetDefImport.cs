@@ -37,7 +37,7 @@ namespace PelroRio.Services.AssetDefImport
                 // The builder is a field, so two calls running at once on one instance would share
                 // and overwrite it.
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOV);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new IDbDataParameter[3];
                 oParams[0] = oConn.GetINParameter("@I_Template_Code", I_Template_Code, DbType.String);
                 oParams[1] = oConn.GetINParameter("@I_Event_Code", I_Event_Code, DbType.String);
@@ -69,7 +69,7 @@ namespace PelroRio.Services.AssetDefImport
                 // a fresh instance opens the reporting accessor here.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REPORTING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strBuild.Append("SELECT Data_Type ,Data_Value");
                 strBuild.AppendLine(" From");
@@ -103,7 +103,7 @@ namespace PelroRio.Services.AssetDefImport
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ETLDWDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[2];
 
                 // A DataTable passed as a SqlParameter value is sent as a table-valued parameter,
@@ -136,7 +136,7 @@ namespace PelroRio.Services.AssetDefImport
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ETLDWDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 // As with Call_SP, the table is sent as a table-valued parameter, and its columns
                 // must match the type that USPAssetImport_withUDT expects for @UDT.

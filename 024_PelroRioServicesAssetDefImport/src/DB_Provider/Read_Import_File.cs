@@ -41,7 +41,7 @@ namespace PelroRio.Services.AssetDefImport.DB_Provider
         private Logger oLogger;
 
         private string OutputFilePath = string.Empty;
-        PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+        PelroRio.SVCLib.Core.DB.IFINIQDBAccess oDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
         string strLogFile = string.Empty;
         CultureInfo culture;
