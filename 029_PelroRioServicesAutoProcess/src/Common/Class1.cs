@@ -44,7 +44,7 @@ namespace PelroRio.Services.AutoProcess.Common
             {
                 // Error, warning and info entries are always written; every other type, including
                 // A and D, is written only when queue-movement info logs are enabled.
-                if ((Core_Log.LogType.E == logtype || Core_Log.LogType.W == logtype || Core_Log.LogType.I == logtype || writedebuglog == true))
+                if ((Core_Log.LogType.Error_log == logtype || Core_Log.LogType.Warning_Log == logtype || Core_Log.LogType.Info_Log == logtype || writedebuglog == true))
                     logObj.WriteLog(logtype, (appendWorkflowQnameToLogFile ? string.Empty : _workflowQname + "_") + message + " : " + System.DateTime.Now.ToString("dd-MMM-yyyy hh:mm:ss.fff tt"));
             }
             catch (Exception e)
@@ -65,11 +65,11 @@ namespace PelroRio.Services.AutoProcess.Common
                 // With onlyHeartbeatEntry set, the entry is written only when
                 // AUTPRC_WriteHeartBeatEntry is exactly "YES" or "Y".
                 if (PELRORIO_INI_READER.Instance().Read("LOG", "AUTPRC_WriteHeartBeatEntry", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "AUTPRC_WriteHeartBeatEntry", "NO") == "Y")
-                    writelog(Core_Log.LogType.A, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' Start");
+                    writelog(Core_Log.LogType.Debug_Log, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' Start");
             }
             else
             {
-                writelog(Core_Log.LogType.A, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' Start");
+                writelog(Core_Log.LogType.Debug_Log, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' Start");
             }
 
         }
@@ -79,11 +79,11 @@ namespace PelroRio.Services.AutoProcess.Common
             if (onlyHeartbeatEntry)
             {
                 if (PELRORIO_INI_READER.Instance().Read("LOG", "AUTPRC_WriteHeartBeatEntry", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "AUTPRC_WriteHeartBeatEntry", "NO") == "Y")
-                    writelog(Core_Log.LogType.A, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' End");
+                    writelog(Core_Log.LogType.Debug_Log, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' End");
             }
             else
             {
-                writelog(Core_Log.LogType.A, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' End");
+                writelog(Core_Log.LogType.Debug_Log, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' End");
             }
 
         }
@@ -168,7 +168,7 @@ namespace PelroRio.Services.AutoProcess.Common
                         if (oWSWFCallbackNotification[i] == null)
                         {
                             oWSWFCallbackNotification[i] = new WSWFCallBack.WSWFCallbackClient(names[i]);
-                            logobj.writelog(Core_Log.LogType.W, "Callback object is null, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
+                            logobj.writelog(Core_Log.LogType.Warning_Log, "Callback object is null, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
                         }
                         else if (oWSWFCallbackNotification[i] != null)
                         {
@@ -178,13 +178,13 @@ namespace PelroRio.Services.AutoProcess.Common
                             {
                                 oWSWFCallbackNotification[i].CloseOrAbortServiceChannel();
                                 oWSWFCallbackNotification[i] = new WSWFCallBack.WSWFCallbackClient(names[i]);
-                                logobj.writelog(Core_Log.LogType.W, "Callback object is Faulted, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
+                                logobj.writelog(Core_Log.LogType.Warning_Log, "Callback object is Faulted, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
                             }
                             else if (oWSWFCallbackNotification[i].State == System.ServiceModel.CommunicationState.Closed)
                             {
                                 oWSWFCallbackNotification[i].CloseOrAbortServiceChannel();
                                 oWSWFCallbackNotification[i] = new WSWFCallBack.WSWFCallbackClient(names[i]);
-                                logobj.writelog(Core_Log.LogType.W, "Callback object is Closed, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
+                                logobj.writelog(Core_Log.LogType.Warning_Log, "Callback object is Closed, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
                             }
                             else
                             {
@@ -196,13 +196,13 @@ namespace PelroRio.Services.AutoProcess.Common
                         // the exception message is kept.
                         try
                         {
-                            logobj.writelog(Core_Log.LogType.D, messageExchangeString + ocallBackData.MessageContent + "]");
+                            logobj.writelog(Core_Log.LogType.Debug_Log, messageExchangeString + ocallBackData.MessageContent + "]");
                             oWSWFCallbackNotification[i].ResponseAfterQueueMovement(ocallBackData);
-                            logobj.writelog(Core_Log.LogType.D, "Message exchange ended.");
+                            logobj.writelog(Core_Log.LogType.Debug_Log, "Message exchange ended.");
                         }
                         catch (Exception ex)
                         {
-                            logobj.writelog(Core_Log.LogType.E, ex.Message);
+                            logobj.writelog(Core_Log.LogType.Error_log, ex.Message);
                         }
                     });
                 }
@@ -211,7 +211,7 @@ namespace PelroRio.Services.AutoProcess.Common
                     if (oWSCallBackNotification == null)
                     {
                         oWSCallBackNotification = new WSWFCallBack.WSWFCallbackClient();
-                        logobj.writelog(Core_Log.LogType.W, "Callback object is null, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
+                        logobj.writelog(Core_Log.LogType.Warning_Log, "Callback object is null, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
                     }
                     else if (oWSCallBackNotification != null)
                     {
@@ -219,13 +219,13 @@ namespace PelroRio.Services.AutoProcess.Common
                         {
                             oWSCallBackNotification.CloseOrAbortServiceChannel();
                             oWSCallBackNotification = new WSWFCallBack.WSWFCallbackClient();
-                            logobj.writelog(Core_Log.LogType.W, "Callback object is Faulted, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
+                            logobj.writelog(Core_Log.LogType.Warning_Log, "Callback object is Faulted, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
                         }
                         else if (oWSCallBackNotification.State == System.ServiceModel.CommunicationState.Closed)
                         {
                             oWSCallBackNotification.CloseOrAbortServiceChannel();
                             oWSCallBackNotification = new WSWFCallBack.WSWFCallbackClient();
-                            logobj.writelog(Core_Log.LogType.W, "Callback object is Closed, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
+                            logobj.writelog(Core_Log.LogType.Warning_Log, "Callback object is Closed, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
                         }
                         else
                         {
@@ -235,13 +235,13 @@ namespace PelroRio.Services.AutoProcess.Common
 
                     try
                     {
-                        logobj.writelog(Core_Log.LogType.D, messageExchangeString + ocallBackData.MessageContent + "]");
+                        logobj.writelog(Core_Log.LogType.Debug_Log, messageExchangeString + ocallBackData.MessageContent + "]");
                         oWSCallBackNotification.ResponseAfterQueueMovement(ocallBackData);
-                        logobj.writelog(Core_Log.LogType.D, "Message exchange ended.");
+                        logobj.writelog(Core_Log.LogType.Debug_Log, "Message exchange ended.");
                     }
                     catch (Exception ex)
                     {
-                        logobj.writelog(Core_Log.LogType.E, ex.Message);
+                        logobj.writelog(Core_Log.LogType.Error_log, ex.Message);
                     }
                 }
             }

@@ -4,7 +4,6 @@ using PelroRio.Services.AutoProcess.DB_Provider;
 using PelroRio.Services.AutoProcess.ServiceContract;
 using System.Linq;
 using System.Data;
-using PelroRio.SVCLib.Dll.Core.ServiceLocator;
 using DCLOSVC = PelroRio.Services.AutoProcess.DataContract;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.AutoProcess.Common;
@@ -106,24 +105,24 @@ namespace PelroRio.Services.AutoProcess.Service
                 {
                     if (dtAutoProcessStatus.Rows.Count > 0)
                     {
-                        mylog.logObj.WriteLog(Core_Log.LogType.Info, "GetAutoProcessMetaData contains records:->" + dtAutoProcessStatus.Rows.Count.ToString());
+                        mylog.logObj.WriteLog(Core_Log.LogType.Info_Log, "GetAutoProcessMetaData contains records:->" + dtAutoProcessStatus.Rows.Count.ToString());
                         return dtAutoProcessStatus.ToList<DCLOSVC.ProcessMetaData>().ToArray();
                     }
                     else
                     {
-                        mylog.logObj.WriteLog(Core_Log.LogType.Info, "GetAutoProcessMetaData DOES NOT CONTAINS RECORDS, autoprocess batch will be closed.");
+                        mylog.logObj.WriteLog(Core_Log.LogType.Info_Log, "GetAutoProcessMetaData DOES NOT CONTAINS RECORDS, autoprocess batch will be closed.");
                         return null;
                     }
                 }
                 else
                 {
-                    mylog.logObj.WriteLog(Core_Log.LogType.Info, "GetAutoProcessMetaData DOES NOT CONTAINS RECORDS, autoprocess batch will be closed.");
+                    mylog.logObj.WriteLog(Core_Log.LogType.Info_Log, "GetAutoProcessMetaData DOES NOT CONTAINS RECORDS, autoprocess batch will be closed.");
                     return null;
                 }
             }
             catch (Exception ex)
             {
-                mylog.logObj.WriteLog(Core_Log.LogType.Error, ex.ToString());
+                mylog.logObj.WriteLog(Core_Log.LogType.Error_log, ex.ToString());
                 throw new FaultException(ex.GetBaseException().Message);
             }
             finally
@@ -151,7 +150,7 @@ namespace PelroRio.Services.AutoProcess.Service
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        mylog.writelog(Core_Log.LogType.Info, "GetAutoProcessData contains records:->" + dt.Rows.Count.ToString());
+                        mylog.writelog(Core_Log.LogType.Info_Log, "GetAutoProcessData contains records:->" + dt.Rows.Count.ToString());
                         return dt.ToList<DCLOSVC.TokenDetails>().ToArray();
                     }
                     else
@@ -166,7 +165,7 @@ namespace PelroRio.Services.AutoProcess.Service
             }
             catch (Exception ex)
             {
-                mylog.writelog(Core_Log.LogType.Error, ex.ToString());
+                mylog.writelog(Core_Log.LogType.Error_log, ex.ToString());
                 throw new FaultException(ex.GetBaseException().Message);
             }
             finally
@@ -193,7 +192,7 @@ namespace PelroRio.Services.AutoProcess.Service
             string strSkipNotifyYN = "N";
             try
             {
-                mylog.writelog(Core_Log.LogType.Info, "Start:- processToken DB:[T]-" + tokenId + ":[Login]-" + loginID);
+                mylog.writelog(Core_Log.LogType.Info_Log, "Start:- processToken DB:[T]-" + tokenId + ":[Login]-" + loginID);
 
                 #region ProcessToken
                 // Reads the item's status before the procedure runs so it can be compared with the
@@ -242,23 +241,23 @@ namespace PelroRio.Services.AutoProcess.Service
                         && string.Compare(strSkipNotifyYN, "Y", true) != 0
                         && intStatusBefore != intStatusAfter)
                     {
-                        mylog.writelog(Core_Log.LogType.Info, " before NotifyClient");
+                        mylog.writelog(Core_Log.LogType.Info_Log, " before NotifyClient");
                         // The sender is passed as "System" and the action as "rulecheck", since
                         // this alert comes from automatic processing rather than from a user
                         // action.
                         WSWFCallBackClientProvider.NotifyClient(strNotifyTo, "System", strStatusBefore, strStatusAfter, "rulecheck", strNotifyQueue, tokenId, strNotifyDetail, mylog);
-                        mylog.writelog(Core_Log.LogType.Info, " after NotifyClient");
+                        mylog.writelog(Core_Log.LogType.Info_Log, " after NotifyClient");
                     }
                 }
 
-                mylog.writelog(Core_Log.LogType.Info, "Message generated successfully:->" + strMsg);
-                mylog.writelog(Core_Log.LogType.Info, "End:- processToken DB:[T]-" + tokenId + ":[Login]-" + loginID);
+                mylog.writelog(Core_Log.LogType.Info_Log, "Message generated successfully:->" + strMsg);
+                mylog.writelog(Core_Log.LogType.Info_Log, "End:- processToken DB:[T]-" + tokenId + ":[Login]-" + loginID);
                 return strMsg;
                 #endregion
             }
             catch (Exception ex)
             {
-                mylog.writelog(Core_Log.LogType.Error, ex.ToString());
+                mylog.writelog(Core_Log.LogType.Error_log, ex.ToString());
                 throw new FaultException(ex.GetBaseException().Message);
             }
         }
@@ -282,14 +281,14 @@ namespace PelroRio.Services.AutoProcess.Service
 
                 if (lstbuttondata != null && lstbuttondata.Length > 0)
                 {
-                    mylog.writelog(Core_Log.LogType.Info, " getQueueBackGroundActionButtonIds db has records:" + lstbuttondata.Length.ToString());
+                    mylog.writelog(Core_Log.LogType.Info_Log, " getQueueBackGroundActionButtonIds db has records:" + lstbuttondata.Length.ToString());
                 }
 
                 return lstbuttondata;
             }
             catch (Exception ex)
             {
-                mylog.writelog(Core_Log.LogType.Error, ex.ToString());
+                mylog.writelog(Core_Log.LogType.Error_log, ex.ToString());
                 // "throw ex" resets the stack trace of the rethrown exception. The full trace is
                 // still kept in the log line above it.
                 throw ex;
@@ -310,19 +309,19 @@ namespace PelroRio.Services.AutoProcess.Service
             DB_Helper objHelper = new DB_Helper();
             try
             {
-                mylog.writelog(Core_Log.LogType.Info, "Start Button Exe details db function for [Button]:-" + buttonid.ToString() + ",[Login]" + loginid);
+                mylog.writelog(Core_Log.LogType.Info_Log, "Start Button Exe details db function for [Button]:-" + buttonid.ToString() + ",[Login]" + loginid);
 
                 #region Fetching Configurations data[Selected Columns]
                 var resultData = (objHelper.getModeButtonExeDetails(tokenid, entityid, buttonid, loginid))
                     .ToList<DCLOSVC.ExeParam>().ToArray();
                 #endregion
-                mylog.writelog(Core_Log.LogType.Info, "Total rows returned:" + resultData.Length.ToString());
-                mylog.writelog(Core_Log.LogType.Info, "End Button Exe details db function for [Button]:-" + buttonid.ToString() + ",[Login]" + loginid);
+                mylog.writelog(Core_Log.LogType.Info_Log, "Total rows returned:" + resultData.Length.ToString());
+                mylog.writelog(Core_Log.LogType.Info_Log, "End Button Exe details db function for [Button]:-" + buttonid.ToString() + ",[Login]" + loginid);
                 return resultData;
             }
             catch (Exception ex)
             {
-                mylog.writelog(Core_Log.LogType.Error, ex.ToString());
+                mylog.writelog(Core_Log.LogType.Error_log, ex.ToString());
                 throw ex;
             }
         }
@@ -343,18 +342,18 @@ namespace PelroRio.Services.AutoProcess.Service
                 // The second argument 0 is passed along with the setting name to the config check.
                 if (mylog.isConfigTrueOrFalse("WF_AUTPRC_InsertQBAExecutionTrail", 0) == true)
                 {
-                    mylog.writelog(Core_Log.LogType.Info, "Start db insertActionExecutionTrail for [T]:" + tokenid + ",[Q]:" + queueid + ",[Button]:" + buttonid
+                    mylog.writelog(Core_Log.LogType.Info_Log, "Start db insertActionExecutionTrail for [T]:" + tokenid + ",[Q]:" + queueid + ",[Button]:" + buttonid
                     + ",[successful_YN]" + successful_YN);
                     objHelper.insertActionExecutionTrail(tokenid, queueid, buttonid,
                          executedat, executedBy,
                          successful_YN);
-                    mylog.writelog(Core_Log.LogType.Info, "End db insertActionExecutionTrail for [T]:" + tokenid + ",[Q]:" + queueid + ",[Button]:" + buttonid
+                    mylog.writelog(Core_Log.LogType.Info_Log, "End db insertActionExecutionTrail for [T]:" + tokenid + ",[Q]:" + queueid + ",[Button]:" + buttonid
                         + ",[successful_YN]" + successful_YN);
                 }
             }
             catch (Exception ex)
             {
-                mylog.writelog(Core_Log.LogType.Error, ex.ToString());
+                mylog.writelog(Core_Log.LogType.Error_log, ex.ToString());
                 throw ex;
             }
         }
