@@ -20,7 +20,7 @@ namespace PelroRio.Services.BatchJobMonitor.V47.DBProvider
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LocalDB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
 
@@ -48,7 +48,7 @@ namespace PelroRio.Services.BatchJobMonitor.V47.DBProvider
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LocalDB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
 

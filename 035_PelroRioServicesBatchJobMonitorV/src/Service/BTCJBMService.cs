@@ -76,7 +76,7 @@ namespace PelroRio.Services.BatchJobMonitor.V47.Service
             catch (Exception ex)
             {
 
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.All);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE | PelroRio.SVCLib.Core.Com.LogDestination.EVENTLOG);
             }
         }
 
@@ -101,7 +101,7 @@ namespace PelroRio.Services.BatchJobMonitor.V47.Service
             catch (Exception ex)
             {
 
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.All);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE | PelroRio.SVCLib.Core.Com.LogDestination.EVENTLOG);
             }
         }
 
@@ -253,7 +253,7 @@ namespace PelroRio.Services.BatchJobMonitor.V47.Service
             }
             catch (Exception objException)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(objException, PelroRio.SVCLib.Core.Com.LogDestination.All);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(objException, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE | PelroRio.SVCLib.Core.Com.LogDestination.EVENTLOG);
             }
         }
 
