@@ -44,7 +44,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
 
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("  SELECT Entity_Id ");
                 strSQL.AppendLine(",Entity_Code ");
@@ -58,7 +58,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBFillEntity : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBFillEntity : " + ex.ToString());
                 throw new Exception("Error in DBFillEntity : " + ex.ToString());
 
             }
@@ -89,7 +89,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
                 // The accessor field is created only when it is null, and the finally block clears
                 // it again. As a result, every call gets a fresh accessor.
                 if (oDBAccessor == null)
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = "SELECT DISTINCT  data_value as Value ";
                 // DISTINCT removes repeated values from Common_Data, so each transaction type
                 // appears only once.
@@ -128,7 +128,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             try
             {
             
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine("SELECT FCPG_Group_Id,FCPG_Group_Code,FCPG_Group_Name,FCPG_Created_By,FCPG_Created_At,FCPG_Updated_By,FCPG_Updated_At");
@@ -140,7 +140,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in Get_CcyGroupDetails : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in Get_CcyGroupDetails : " + ex.ToString());
                 throw new Exception("Error in Get_CcyGroupDetails : " + ex.ToString());
 
             }
@@ -177,7 +177,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             try
             {
                 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 oParams = new List<IDbDataParameter>();
@@ -256,7 +256,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in Save_CcyGroupDetails : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in Save_CcyGroupDetails : " + ex.ToString());
                 throw new Exception("Error in Save_CcyGroupDetails : " + ex.ToString());
 
             }
@@ -292,7 +292,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             try
             {
                 oParams = new List<IDbDataParameter>();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..FX_CCy_Pair_Group_Master ");
                 // sGroupId is a comma-separated list of group ids, which Split turns into rows.
@@ -310,7 +310,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in Delete_CcyGroupDetails : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in Delete_CcyGroupDetails : " + ex.ToString());
                 return false;
 
             }
@@ -343,7 +343,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
 
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT FXCPM_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..FX_CCy_Pair_Group_Mapping WITH(NOLOCK)");
@@ -356,7 +356,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in Get_CcyGroupDetails : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in Get_CcyGroupDetails : " + ex.ToString());
                 throw new Exception("Error in Get_CcyGroupDetails : " + ex.ToString());
 
             }
@@ -395,7 +395,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             try
             {
                 oParams = new List<IDbDataParameter>();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT ");
                 strSQL.AppendLine(" FM.FCPG_Group_Name");
@@ -421,7 +421,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBGetTranTypeMappingData : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBGetTranTypeMappingData : " + ex.ToString());
                 throw new Exception("Error in DBGetTranTypeMappingData : " + ex.ToString());
             }
             finally
@@ -453,7 +453,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT FCPG_Group_Id");
                 strSQL.AppendLine(" ,FCPG_Group_Name");
@@ -463,7 +463,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBGetGroupName : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBGetGroupName : " + ex.ToString());
                 throw new Exception("Error in DBGetGroupName : " + ex.ToString());
             }
             finally
@@ -489,7 +489,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
 
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 DataTable dt = new DataTable("MAX");
                 strSQL.AppendLine(" SELECT FXCPM_Id ");
@@ -517,7 +517,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBGetMaxFXCPM_Id : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBGetMaxFXCPM_Id : " + ex.ToString());
                 throw new Exception("Error in DBGetMaxFXCPM_Id : " + ex.ToString());
             }
             finally
@@ -549,7 +549,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             try
             {
                 oParams = new List<IDbDataParameter>();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" UPDATE  " + PELRORIO_DBN.Instance().CommonDBName + "..FX_CCy_Pair_Group_Mapping WITH(ROWLOCK) ");
                 strSQL.AppendLine(" SET FXCPM_DefaultYN = 'N'  ");
@@ -565,10 +565,10 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
                 // The update runs inside its own transaction. A false result from ExecuteSQL rolls
                 // back, and a thrown error is rolled back in the catch block before it is
                 // rethrown.
-                oDBAccessor.BeginTransaction(OnErrorAction.THROW_ERROR);
+                oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 if (oDBAccessor.ExecuteSQL(strSQL.ToString(), oParams.ToArray()))
                 {
-                    oDBAccessor.CommitTransaction(OnErrorAction.THROW_ERROR, true);
+                    oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -585,7 +585,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
                 {
                     oDBAccessor.RollBackTransaction(true);
                 }
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBUpdateDefaultYNFlag : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBUpdateDefaultYNFlag : " + ex.ToString());
                 throw new Exception("Error in DBUpdateDefaultYNFlag : " + ex.ToString());
             }
             finally
@@ -623,7 +623,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             {
                 oParams = new List<IDbDataParameter>();
                 DataTable dt = new DataTable("DuplicateRecord");
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("  SELECT * ");
                 strSQL.AppendLine("  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..FX_CCy_Pair_Group_Mapping WITH (NOLOCK)");
@@ -648,7 +648,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBCheckDuplicateRecord_Transaction_Mapping : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBCheckDuplicateRecord_Transaction_Mapping : " + ex.ToString());
                 throw new Exception("Error in DBCheckDuplicateRecord_Transaction_Mapping : " + ex.ToString());
             }
             finally
@@ -688,7 +688,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             try
             {
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
                 
@@ -725,7 +725,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBInsert_CCYPair_Tran_Mapping : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBInsert_CCYPair_Tran_Mapping : " + ex.ToString());
                 throw new Exception("Error in DBInsert_CCYPair_Tran_Mapping : " + ex.ToString());
             }
             finally
@@ -764,7 +764,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             List<IDbDataParameter> oParams = null;
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("  UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..FX_CCy_Pair_Group_Mapping WITH(ROWLOCK)");
@@ -790,10 +790,10 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
                 oParams.Add(oDBAccessor.GetINParameter("@FXCPM_Entity_ID", FXCPM_Entity_ID, DbType.String));
                 // The update runs inside its own transaction. A false result rolls back, and an
                 // exception is rolled back before it is rethrown.
-                oDBAccessor.BeginTransaction(OnErrorAction.THROW_ERROR);
+                oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 if (oDBAccessor.ExecuteSQL(strSQL.ToString(), oParams.ToArray()))
                 {
-                    oDBAccessor.CommitTransaction(OnErrorAction.THROW_ERROR, true);
+                    oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -810,7 +810,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
                 {
                     oDBAccessor.RollBackTransaction(true);
                 }
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBUpdate_CCYPair_Tran_Mapping : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBUpdate_CCYPair_Tran_Mapping : " + ex.ToString());
                 throw new Exception("Error in DBUpdate_CCYPair_Tran_Mapping : " + ex.ToString());
             }
             finally
@@ -841,7 +841,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             List<IDbDataParameter> oParams = null;
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DATABASE);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" DELETE ");
@@ -852,7 +852,7 @@ namespace PelroRio.Services.CcyPairMapping.V47.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error in DBDeleteRecord : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error in DBDeleteRecord : " + ex.ToString());
                 throw new Exception("Error in DBDeleteRecord : " + ex.ToString());
             }
             finally
