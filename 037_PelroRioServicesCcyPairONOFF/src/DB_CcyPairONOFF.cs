@@ -21,7 +21,7 @@ namespace PelroRio.Services.CcyPairONOFF
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQLData = new StringBuilder();
 
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -47,7 +47,7 @@ namespace PelroRio.Services.CcyPairONOFF
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQLData = new StringBuilder();
 
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
@@ -75,7 +75,7 @@ namespace PelroRio.Services.CcyPairONOFF
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQLData = new StringBuilder();
 
                 SQLData.AppendLine("select Product_ID,Product_Name,Internal_Product_Class from " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class with (nolock) ");
@@ -93,12 +93,12 @@ namespace PelroRio.Services.CcyPairONOFF
         {
             IFINIQDBAccess oExecConn = null;
             // The update runs on oExecConn. oConn here is used only to build the parameters.
-            oExecConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+            oExecConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQLData = new StringBuilder();
             IDbDataParameter[] parameters;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[5];
                
 
@@ -162,7 +162,7 @@ namespace PelroRio.Services.CcyPairONOFF
             IDbDataParameter[] parameters;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLData = new StringBuilder();
 
                 parameters = new IDbDataParameter[1];
@@ -207,10 +207,10 @@ namespace PelroRio.Services.CcyPairONOFF
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQLData = new StringBuilder();
 
-                SQLData.AppendLine("select distinct SettlementMode,Long_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..Index_Master IM2 with (nolock) ");
+                SQLData.AppendLine("select distinct SettlementMode,Long_Name as LongName from " + PELRORIO_DBN.Instance().CommonDBName + "..Index_Master IM2 with (nolock) ");
                 // Index codes may carry a prefix. The join also compares the text after "-" plus
                 // one more character, for example "X - ABC" gives "ABC".
                 SQLData.AppendLine("inner join  " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef AD with (nolock) on (IM_Index_Code=Code or (SUBSTRING(IM_Index_Code,CHARINDEX('-',IM_Index_Code)+2,LEN(IM_Index_Code)))= Code ) ");
@@ -228,7 +228,7 @@ namespace PelroRio.Services.CcyPairONOFF
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQLData = new StringBuilder();
 
                 SQLData.AppendLine("select HolidayDate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar with (nolock) ");
@@ -249,7 +249,7 @@ namespace PelroRio.Services.CcyPairONOFF
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTableFromStProc("USP_ExpandAll_Exchanges");
 
             }
@@ -266,7 +266,7 @@ namespace PelroRio.Services.CcyPairONOFF
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = new SqlParameter("@AD_Exchange", exchange);
                 return oConn.GetDataTableFromStProc("USP_Get_Closing_Price_Index", parameters);
 
@@ -288,7 +288,7 @@ namespace PelroRio.Services.CcyPairONOFF
             SqlParameter[] parameters = new SqlParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The share argument is passed under the @AD_Exchange parameter name that the
                 // procedure expects.
                 parameters[0] = new SqlParameter("@AD_Exchange", share);
@@ -305,7 +305,7 @@ namespace PelroRio.Services.CcyPairONOFF
             SqlParameter[] parameters = new SqlParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = new SqlParameter("@AD_Share", share);
                 return oConn.GetDataTableFromStProc("USP_Get_ProductInformation_ShareDetails", parameters);
 
@@ -321,7 +321,7 @@ namespace PelroRio.Services.CcyPairONOFF
             try
 
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQLData = new StringBuilder();
 
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -343,12 +343,12 @@ namespace PelroRio.Services.CcyPairONOFF
         {
             SqlParameter[] parameters = new SqlParameter[4];
             IFINIQDBAccess oExecConn = null;
-            oExecConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+            oExecConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = new SqlParameter("@StrIndexCode", strShare);
                 parameters[1] = new SqlParameter("@Date", date);
@@ -380,13 +380,13 @@ namespace PelroRio.Services.CcyPairONOFF
         {
             SqlParameter[] parameters = new SqlParameter[4];
             IFINIQDBAccess oCalcConn = null;
-            oCalcConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+            oCalcConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The CALC accessor from the line above is replaced here, and this query runs
                 // against RATES.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQLData = new StringBuilder();
                 SQLData.AppendLine(" select * from " + PELRORIO_DBN.Instance().RatesDBName + "..blb_EQspotrates_Audit  with(nolock) ");
                 return oConn.GetDataTable(SQLData.ToString());
@@ -407,11 +407,11 @@ namespace PelroRio.Services.CcyPairONOFF
         {
             SqlParameter[] parameters = new SqlParameter[4];
             IFINIQDBAccess oCalcConn = null;
-            oCalcConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+            oCalcConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTableFromStProc("USP_ExpandSector_Filter_Types");
             }
             catch (Exception e)
@@ -430,7 +430,7 @@ namespace PelroRio.Services.CcyPairONOFF
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CALC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTableFromStProc("USP_ExpandSector_Filter");
 
             }

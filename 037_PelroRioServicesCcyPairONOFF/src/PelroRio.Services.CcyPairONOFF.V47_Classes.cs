@@ -6,7 +6,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Net.Mail;
 using System.Security.Cryptography;
-using PelroRio.SVCLib.Core.V47;
 using System.Runtime.ExceptionServices;
 #region << Dto Definitions >>
 namespace PelroRio.Services.CcyPairONOFF
@@ -112,6 +111,8 @@ namespace PelroRio.Services.CcyPairONOFF
 }
 #endregion
 #region << Service Contract >>
+// A repeat of ICcyPairONOFF.cs's contract, which has GetExchangeName too and which the service implements: out of the build.
+#if REPEAT_OF_ICcyPairONOFF
 namespace PelroRio.Services.CcyPairONOFF
 {
     /// <summary>
@@ -178,4 +179,5 @@ namespace PelroRio.Services.CcyPairONOFF
 
 
 }
+#endif
 #endregion
