@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using PelroRio.NDLib.Core.BO;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 
@@ -13,7 +12,7 @@ namespace PelroRio.Services.CommonDataV45.DBProvider
 {
     /// <summary>
     /// Builds and runs the SQL for the service. Table names are prefixed with CommonDBName so the
-    /// queries reach Common_Data across databases through the PELRORIO_SVCS_CORE accessor.
+    /// queries reach Common_Data across databases through the common database's accessor.
     /// </summary>
     internal class CommonDataDB
     {
@@ -35,7 +34,7 @@ namespace PelroRio.Services.CommonDataV45.DBProvider
             try
             {
                 sbSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SVCS_CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
 
@@ -67,7 +66,7 @@ namespace PelroRio.Services.CommonDataV45.DBProvider
             try
             {
                 sbSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SVCS_CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
 
@@ -99,7 +98,7 @@ namespace PelroRio.Services.CommonDataV45.DBProvider
             try
             {
                 sbSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SVCS_CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
 
@@ -134,7 +133,7 @@ namespace PelroRio.Services.CommonDataV45.DBProvider
             try
             {
                 sbSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SVCS_CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
                 // Column order matches the VALUES list: long name into Misc1, misc info into
@@ -168,7 +167,7 @@ namespace PelroRio.Services.CommonDataV45.DBProvider
             try
             {
                 sbSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SVCS_CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
                 // DISTINCT gives each matching type once, however many values it has.
@@ -198,7 +197,7 @@ namespace PelroRio.Services.CommonDataV45.DBProvider
             try
             {
                 sbSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SVCS_CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
                 // No NOLOCK on the delete, which takes normal locks on the table.

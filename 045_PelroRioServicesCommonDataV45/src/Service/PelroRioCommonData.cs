@@ -4,7 +4,6 @@ using PelroRio.Services.CommonDataV45.ServiceContract;
 using PelroRio.Services.CommonDataV45.DBProvider;
 using PelroRio.Services.CommonDataV45.DataContract;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.Logging.Log4NetAdapter;
 
 
 
