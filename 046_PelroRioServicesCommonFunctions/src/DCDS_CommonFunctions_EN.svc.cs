@@ -165,7 +165,7 @@ namespace PelroRio.Services.CommonFunctions
         {
             DataTable dt = new DataTable();
 
-            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCD_NAV);
+            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
 
             SQL = new StringBuilder();
             // The array has five slots, but only the first two or three are filled. The rest stay
@@ -277,9 +277,8 @@ namespace PelroRio.Services.CommonFunctions
         internal DataTable DB_GetBookDetails(DC_GetBookDetailsParam oDC_GetBookDetailsParam)
         {
             DataTable oDataTable = new DataTable();
-            // Books are read through the DCD accessor, while the dealer and group searches use
-            // DCD_NAV.
-            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCD);
+            // Books are read through the DCD accessor, as are the dealer and group searches.
+            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
             SQL = new StringBuilder();
             IDbDataParameter[] oParams = new IDbDataParameter[5];
 
@@ -328,7 +327,7 @@ namespace PelroRio.Services.CommonFunctions
         {
             DataTable dt = new DataTable();
 
-            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCD_NAV);
+            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
 
             SQL = new StringBuilder();
             IDbDataParameter[] oParams = new IDbDataParameter[5];
