@@ -44,7 +44,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPRM.Add(oConn.GetINParameter("@Mode", mode, DbType.String));
                 return oConn.GetDataTableFromStProc("USP_Fetch_Price_Provider_ConfigAPIMap", oPRM.ToArray());
             }
@@ -69,13 +69,13 @@ namespace PelroRio.Service.ConfigurableAPIMapper
         {
             DataTable dtCNF = new DataTable();
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // DISTINCT is needed because one template can appear in several category mappings.
                 strSQL.AppendLine("select distinct tm.template_name as Template_Name, pcm.pcm_template_name as Template_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..product_category_mapping pcm with (NOLOCK) ");
                 strSQL.AppendLine(" inner join " + PELRORIO_DBN.Instance().CommonDBName + "..template_master tm  with (NOLOCK) on pcm.pcm_template_name = tm.template_code order by template_name");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTable(strSQL.ToString());
             }
             catch (Exception ex)
@@ -98,7 +98,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPRM.Add(oConn.GetINParameter("@Template_Code", ProductName, DbType.String));
                 return oConn.GetDataTableFromStProc("USP_Get_SubTemplates_For_Template_ConfigAPIMap", oPRM.ToArray());
             }
@@ -120,7 +120,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPRM.Add(oConn.GetINParameter("@TemplateName", TemplateName, DbType.String));
                 oPRM.Add(oConn.GetINParameter("@SubtemplateID", SubtemplateID, DbType.String));
                 oPRM.Add(oConn.GetINParameter("@Counterparty", Counterparty, DbType.String));
@@ -145,7 +145,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPRM.Add(oConn.GetINParameter("@TemplateName", TemplateName, DbType.String));
                 oPRM.Add(oConn.GetINParameter("@SubtemplateID", SubtemplateID, DbType.String));
                 oPRM.Add(oConn.GetINParameter("@Counterparty", Counterparty, DbType.String));
@@ -172,7 +172,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPRM.Add(oConn.GetINParameter("@TemplateName", TemplateName, DbType.String));
                 oPRM.Add(oConn.GetINParameter("@SubtemplateID", SubtemplateID, DbType.String));
                 oPRM.Add(oConn.GetINParameter("@Counterparty", Counterparty, DbType.String));
@@ -199,7 +199,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPRM.Add(oConn.GetINParameter("@TemplateName", TemplateName, DbType.String));
                 return oConn.GetDataTableFromStProc("USP_Get_UDF_Alias_For_Template_ConfigAPIMap", oPRM.ToArray());
             }
@@ -222,7 +222,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT Data_Type AS Text, Data_Value AS Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " WHERE Data_Type = 'SOLAR_SolveForCodes'");
                 return oConn.GetDataTable(strSQL.ToString());
@@ -247,7 +247,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 oPRM.Add(oConn.GetINParameter("@Id", Id, DbType.Int64));
                 oPRM.Add(oConn.GetINParameter("@JSON_Template", JSON_Template, DbType.String));
@@ -273,7 +273,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 oPRM.Add(oConn.GetINParameter("@TemplateName", configData.TemplateName, DbType.String));
                 oPRM.Add(oConn.GetINParameter("@SubtemplateID", configData.Template_variant, DbType.String));
@@ -368,7 +368,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
                         APIMappingConfig.Rows.Add(dr);
                     }
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 // Both DataTables are sent as table-valued parameters. Their column order and
                 // types must match the user-defined table types the procedure expects.
@@ -391,7 +391,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
         {            
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // Misc1 is the display text and Data_Value the stored value.
                 strSQL.AppendLine("select Misc1 as Text, Data_Value as Value from  " + PELRORIO_DBN.Instance().CommonDBName + "..common_data with(nolock) where data_type = 'MasterSolveFor'");
@@ -412,7 +412,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
                 oPRM.Add(new SqlParameter("@id", id));
@@ -441,7 +441,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
                 oPRM.Add(new SqlParameter("@PriceProvider", Counterparty));
@@ -474,7 +474,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
             
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 oPRM.Add(new SqlParameter("@MessageKey", xslMapping.MessageKey));
                 oPRM.Add(new SqlParameter("@Template_Field_Display_Name", xslMapping.Template_Field_Display_Name));
@@ -505,7 +505,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 oPRM.Add(new SqlParameter("@id", id));
                 oPRM.Add(new SqlParameter("@MessageDirection", MessageDirection));
@@ -528,7 +528,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 oPRM.Add(new SqlParameter("@UDT_TwoWayMapData", dtImport));
                 return oConn.ExecuteStoredProc("USP_GetIdOfXSLMappingForTemplateFieldName", oPRM.ToArray());
@@ -549,7 +549,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oPRM = new List<IDbDataParameter>();
                 oPRM.Add(new SqlParameter("@TemplateName", TemplateName));
                 // Convert.ToInt64 gives 0 for a null string and throws FormatException for
@@ -577,7 +577,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IAUDIT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT Data_Type AS Text, Data_Value AS Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " WHERE Data_Type = 'ConfigAPIMap_MessageKeyType'");
                 return oConn.GetDataTable(strSQL.ToString());
