@@ -1,13 +1,8 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.XML.Manipulation;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.IO;
 using System.Security.Principal;
-using PelroRio.SVCLib.Core.Service;
-using PelroRio.SVCLib.Core.ServiceLibraries.Logger;
-using PelroRio.SVCLib.Core.Data.DataContract;
-using PelroRio.SVCLib.Core.Data.DataClient;
 
 
 namespace PelroRio.Services.ConfigurableFIXExpressions.Logger

@@ -11,13 +11,8 @@ using System.Linq;
 using System.Reflection;
 using System.Xml;
 using System.IO;
-using PelroRio.SVCLib.Core.Service;
 using System.Dynamic;
 using System.Runtime.CompilerServices;
-using PelroRio.SVCLib.Core.Data.DataContract;
-using PelroRio.SVCLib.Core.Data.DataClient;
-using PelroRio.NDLib.Core.Core.Com;
-using PelroRio.NDLib.Core.Common.Config;
 
 
 namespace PelroRio.Services.ConfigurableFIXExpressions.Service
