@@ -45,7 +45,7 @@ namespace PelroRio.Service.CounterpartyLimit.DB_Provider
             try
             {
                 //create database accessor instance for the providerDB connection.
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCA);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 //intialize queryBuilder
                 strSQL = new StringBuilder();
@@ -137,7 +137,7 @@ namespace PelroRio.Service.CounterpartyLimit.DB_Provider
             try
             {
                 //create database accessor instance for the providerDB connection.
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCA);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 //intialize queryBuilder
                 strSQL = new StringBuilder();
@@ -205,7 +205,7 @@ namespace PelroRio.Service.CounterpartyLimit.DB_Provider
             try
             {
                 //create database accessor instance for the providerDB connection.
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCA);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 //intialize queryBuilder
                 strSQL = new StringBuilder();
@@ -297,7 +297,7 @@ namespace PelroRio.Service.CounterpartyLimit.DB_Provider
             try
             {
                 //get the DB accessor instance.
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCA);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strSQL = new StringBuilder();
                 // WHERE 1=1 has no condition after it, so every row is returned.
@@ -353,7 +353,7 @@ namespace PelroRio.Service.CounterpartyLimit.DB_Provider
             try
             {
                 //get the DB accessor instance.
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCA);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 bool blnFlag = false;
                 // This read decides between UPDATE and INSERT. At least one matching row leads to
@@ -458,7 +458,7 @@ namespace PelroRio.Service.CounterpartyLimit.DB_Provider
                     // "usd" matches "USD".
                     sql.AppendLine(" WHERE UPPER(Code) = UPPER(@ccy) ");
 
-                    IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCA);
+                    IFINIQDBAccess oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     List<IDbDataParameter> DBParameters = new List<IDbDataParameter>();
 
                     //set the dataparameters in prepared query.
@@ -506,7 +506,7 @@ namespace PelroRio.Service.CounterpartyLimit.DB_Provider
                 strSQL.Append("ORDER BY PP_CODE ASC");
 
                 //get the dbaccessor instance from factory.
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCA);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 oDT = objDBAccessor.GetDataTable(strSQL.ToString());
 
@@ -551,7 +551,7 @@ namespace PelroRio.Service.CounterpartyLimit.DB_Provider
                 strSQL.Append("ORDER BY Code ASC");
 
                 //get the dbaccessor instance from factory.
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCA);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 oDT = objDBAccessor.GetDataTable(strSQL.ToString());
 
