@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.Data.SqlClient;
 using System.Linq;
 using System.IO;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;

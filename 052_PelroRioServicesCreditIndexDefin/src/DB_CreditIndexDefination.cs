@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -27,7 +26,7 @@ namespace PelroRio.Services.CreditIndexDefination
             {
                 // The accessor is created inside the try, so a factory failure also reaches the
                 // catch and is rethrown.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 return objDBAcc.GetDataTableFromStProc("usp_Get_All_Credit_Index_Defination");
             }
             catch (Exception Ex)
@@ -49,7 +48,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // Only index 0 is assigned. The table-valued parameter is the sole input to the
                 // procedure.
                 IDbDataParameter[] oParamList = new IDbDataParameter[2];
@@ -70,7 +69,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] oParamList = new IDbDataParameter[2];
 
                 var dt = objNewData.ToDataTable<UDT_Update_Credit_Index_Definition>();
@@ -95,7 +94,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] strParam = new IDbDataParameter[3];
                 int outputID = 0;
                 strParam[0] = objDBAcc.GetINParameter("@underlyingCode", underlyingCode, DbType.String);
@@ -134,7 +133,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 return objDBAcc.GetDataTableFromStProc("usp_GetUnderlyings_For_Credit_Index_Definition_Datedetails");
             }
             catch (Exception Ex)
@@ -152,7 +151,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 return objDBAcc.GetDataTableFromStProc("usp_GetUnderlyings_For_Credit_Index_Definition");
             }
             catch (Exception Ex)
@@ -169,7 +168,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 return objDBAcc.GetDataTableFromStProc("usp_Get_Credit_Index_Defination_DateDetails");
             }
             catch (Exception Ex)
@@ -190,7 +189,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] oParamList = new IDbDataParameter[1];
                 var dt = objUpdatedvalue.ToDataTable<CreditIndexDateDetails>();
                 oParamList[0] = new SqlParameter("@dataForUpdation", dt);
@@ -214,7 +213,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] oParamList = new IDbDataParameter[2];
                 //putting the data rows into datatable.
                 var dt = objNewData.ToDataTable<CreditIndexDateDetails>();
@@ -237,7 +236,7 @@ namespace PelroRio.Services.CreditIndexDefination
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] strParams = new IDbDataParameter[3];
                 var dt = dtImport.ToDataTable<ImportDateDetails>();
                 int returnVal = 0;
@@ -276,7 +275,7 @@ namespace PelroRio.Services.CreditIndexDefination
         internal bool DB_DeleteData(int Id)
         {
             StringBuilder SQLstSB = new StringBuilder();
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APPLICATIONDB);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             IDbDataParameter[] IDBParams = null;
             IDBParams = new IDbDataParameter[1];
             try

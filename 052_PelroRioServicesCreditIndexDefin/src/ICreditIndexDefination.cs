@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
