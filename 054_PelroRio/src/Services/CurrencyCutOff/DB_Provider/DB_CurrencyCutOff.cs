@@ -26,7 +26,7 @@ namespace PelroRio.Services.CurrencyCutOff.DB_Provider
                 oParams = new IDbDataParameter[1];
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //Build Query
                 strSQL.AppendLine(" SELECT ");
@@ -88,11 +88,11 @@ namespace PelroRio.Services.CurrencyCutOff.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The transaction must open before the loop so that all entries commit together or
                 // none do.
-                oConn.BeginTransaction(OnErrorAction.RollbackAndLog);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 //START LOOP
                 for (iLoopCounter = 0; iLoopCounter <= strAddQueue.Length - 1; iLoopCounter++)
@@ -123,7 +123,7 @@ namespace PelroRio.Services.CurrencyCutOff.DB_Provider
                 //END LOOP
 
                 if (blnFlag)
-                { oConn.CommitTransaction(OnErrorAction.RollbackAndLog, true); return true; }
+                { oConn.CommitTransaction(OnErrorAction.RollBack, true); return true; }
                 else
                 { oConn.RollBackTransaction(true); return false; }
 
@@ -151,7 +151,7 @@ namespace PelroRio.Services.CurrencyCutOff.DB_Provider
                 strSQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // Only active assets whose market and asset type are both 'FX' are returned, as ID
                 // and Code.
@@ -193,7 +193,7 @@ namespace PelroRio.Services.CurrencyCutOff.DB_Provider
                 strSQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The table name is unqualified here, so it resolves against the connection's
                 // default database.
@@ -240,7 +240,7 @@ namespace PelroRio.Services.CurrencyCutOff.DB_Provider
                 oParams = new IDbDataParameter[6];
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" select Ccy  from " + PELRORIO_DBN.Instance().CommonDBName + "..[CurrencyCutOff] ").Append(DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" Where Ccy = @Ccy ");
