@@ -3,15 +3,12 @@ using System.Linq;
 using System.Text;
 using Data = System.Data;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.types;
 using PelroRio.Services.CurrencyPairGroup.DataContract;
-using PelroRio.NDLib.Core.DataSetExtensions;
 using PelroRio.NDLib.Core.ExtendedMethods;
 
 
 using DC = PelroRio.Services.CurrencyPairGroup.DataContract;
 
-using Eo = PelroRio.NDLib.Core.Com.types;
 using Dbmgr = PelroRio.SVCLib.Core.DB;
 
 
@@ -51,7 +48,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 // finally force the next call to create a fresh accessor, while this method keeps
                 // its accessor for reuse.
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
 
                 orParam = new Data.IDbDataParameter[2];
                 orParam[0] = oConn.GetINParameter("@EntityID", EntityID.ToString().Trim(), Data.DbType.String);
@@ -83,7 +80,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 (strAddQueue).ToDataTable<DC.CurrencyPairGroup_DTO>();
 
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
 
                 oConn.BeginTransaction(Dbmgr.OnErrorAction.RollBack);
                 // On an empty queue bIsSaved stays false, so the opened transaction is rolled back
@@ -148,7 +145,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 (strAddQueue).ToDataTable<DC.CurrencyPairGroup_DTO>();
 
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
 
                 // An empty queue returns false, and a failed row stops the loop so no later rows
                 // are sent.
@@ -216,7 +213,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 SQL = new StringBuilder();
 
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
 
                 SQL.AppendLine(" select [CurrencyPairGroup] from " + Dbmgr.PELRORIO_DBN.Instance().CommonDBName + "..[CurrencyPairGroup] ").Append(Dbmgr.DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where CurrencyPairGroup = @CurrencyPairGroups");
@@ -258,7 +255,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 SQL = new StringBuilder();
 
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT distinct ID ,Code ,AssetOrder ,TypeMarket ,ActivationFlag ,Asset2,Asset1 FROM " + Dbmgr.PELRORIO_DBN.Instance().DefinitionDBName + "..[CrossDef] ").Append(Dbmgr.DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE AssetOrder = 'Standard' AND TypeMarket = 'FX' AND ActivationFlag=1 Order By Code");
@@ -301,7 +298,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
             {
                 OLogger.LogDebugMessage("Start of method DB_CurrrencyPairGroup_Rpt()");
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
 
                 // The literal "All" turns off the user filter. The @I_strLogin parameter is still
                 // bound but is then unused.
@@ -441,7 +438,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 OLogger.LogDebugMessage("Start of method DB_CurrrencyPairGroupCcy()");
                 Sql = new StringBuilder();
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQAPPSDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.DefinitionDBName);
 
                 Sql.AppendLine(" select [ID], [Code]  from " + Dbmgr.PELRORIO_DBN.Instance().DefinitionDBName + "..[CrossDef] ").Append(Dbmgr.DB_Com_Methods.WNLC());
                 Sql.AppendLine(" Where TypeMarket = 'FX' ");
@@ -475,7 +472,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 OLogger.LogDebugMessage("Start of method DB_GetCurrrencyPairGroupMappingDetails()");
 
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
 
                 Data.IDbDataParameter[] aParam = new Data.IDbDataParameter[4];
                 aParam[0] = oConn.GetINParameter("@Mode", Mode, Data.DbType.String);
@@ -513,7 +510,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 int ID = DB_GetMaxCurrencyPairIDGenerated(EntityID);
 
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
 
                 oConn.BeginTransaction(Dbmgr.OnErrorAction.RollBack);
 
@@ -587,7 +584,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
             {
                 OLogger.LogDebugMessage("Start of method DB_GetMaxCurrencyPairIDGenerated()");
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
                 SQL = new StringBuilder();
                 Data.IDbDataParameter[] parms;
                 parms = new Data.IDbDataParameter[1];
@@ -623,7 +620,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
                 bool ret = false;
 
                 if (this.oConn == null)
-                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.FINIQONEDB);
+                    this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
                 oConn.BeginTransaction(Dbmgr.OnErrorAction.RollBack);
                 
                 Data.IDbDataParameter[] aParam;

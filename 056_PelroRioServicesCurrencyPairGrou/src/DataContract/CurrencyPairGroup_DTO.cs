@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using PelroRio.NDLib.Core.Com.types;
 
 namespace PelroRio.Services.CurrencyPairGroup.DataContract
 {
