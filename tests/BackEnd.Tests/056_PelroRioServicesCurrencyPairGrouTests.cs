@@ -64,6 +64,23 @@ namespace BackEnd.Tests
             Assert.Contains("VerifyRejectDeleteCurrencyPairGroupResult>true<", body);
             Assert.Contains("USP_VerifiedRejectedCurrencyPairGroup @ID=3 @Entity_Id=7 @strMode=V @strVerifyReject=Verify @Verified_By=chk", _b.SqlOutput);
             Assert.Contains("@DeletePENDINGYN=N @Updated_By=ops", _b.SqlOutput);
+            Assert.Contains("BEGIN TRANSACTION", _b.SqlOutput);
+            Assert.Contains("COMMIT TRANSACTION", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void VerifyRejectDeleteCurrencyPairGroup_RollsBackTheGroupsSentWhenALaterOneFails()
+        {
+            var (status, _) = Call("VerifyRejectDeleteCurrencyPairGroup", "<strMode>V</strMode><strVerifyReject>Verify</strVerifyReject><strAddQueue " + Dto + ">"
+                + Group("3", "MAJORS") + Group("4", "MINORS", null) + "</strAddQueue>");
+
+            Assert.Equal(500, (int)status);
+            string sql = _b.SqlOutput;
+            int begin = sql.IndexOf("BEGIN TRANSACTION");
+            Assert.True(begin >= 0 && begin < sql.IndexOf("USP_VerifiedRejectedCurrencyPairGroup @ID=3"), sql);
+            Assert.DoesNotContain("@ID=4", sql);
+            Assert.Contains("ROLLBACK TRANSACTION", sql);
+            Assert.DoesNotContain("COMMIT TRANSACTION", sql);
         }
 
         [Fact]

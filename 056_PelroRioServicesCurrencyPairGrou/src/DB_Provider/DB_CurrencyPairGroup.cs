@@ -131,8 +131,8 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
             }
         }
         /// <summary>
-        /// Applies verify, reject or delete to each queued group. It commits or rolls back at the
-        /// end, but no BeginTransaction call is made here.
+        /// Applies verify, reject or delete to each queued group in one transaction, committed or
+        /// rolled back at the end.
         /// </summary>
         internal bool DB_VerifyRejectDeleteCurrencyPairGroup(string strMode, string strVerifyReject, DC.CurrencyPairGroup_DTO[] strAddQueue)
         {
@@ -146,6 +146,7 @@ namespace PelroRio.Services.CurrencyPairGroup.DB_Provider
 
                 if (this.oConn == null)
                     this.oConn = Dbmgr.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(Dbmgr.DBN.CommonDBName);
+                oConn.BeginTransaction(Dbmgr.OnErrorAction.RollBack);
 
                 // An empty queue returns false, and a failed row stops the loop so no later rows
                 // are sent.
