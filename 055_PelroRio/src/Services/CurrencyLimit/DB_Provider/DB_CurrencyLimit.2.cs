@@ -45,7 +45,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                 // call works against a fresh accessor.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 if (strmode.ToUpper() == "VIEWER")
@@ -119,7 +119,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 SQL.AppendLine(" select [Currency] from " + PELRORIO_DBN.Instance().DefinitionDBName + "..[Currencylimit] ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Currency = @strCurrency");
@@ -174,10 +174,10 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
-                oConn.BeginTransaction(OnErrorAction.Nothing);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 // Each row is updated in turn inside the one transaction begun above. The commit
                 // or rollback after the loop depends on blnSuccess.
                 for (intidx = 0; intidx <= strAddQueue.Length - 1; intidx++)
@@ -208,7 +208,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                 // methods.
                 if (blnSuccess)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Nothing, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 else
@@ -249,7 +249,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // The method only checks existence and returns true when a row with this ID is
                 // present.
@@ -294,7 +294,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 // UserID is written straight into the SQL text, so single quotes are doubled to
@@ -335,19 +335,19 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 // All rows in strAddQueue are saved under one transaction, and the commit after
                 // the loop depends on the final blnSuccess.
-                oConn.BeginTransaction(OnErrorAction.Nothing);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 for (intidx = 0; intidx <= strAddQueue.Length - 1; intidx++)
                 {
 
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     }
 
 
@@ -381,7 +381,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                 #endregion
                 if (blnSuccess)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Nothing, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 else
@@ -420,7 +420,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // The archive table has no verify, reject or delete columns, so this grid shows
                 // archived values only.
@@ -486,7 +486,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                 {
                     // The report reads the log table through the audit accessor, not the library
                     // accessor used by the other methods.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB_Audit);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 // Only the exact, case-sensitive text "All" drops the login filter. Any other
@@ -662,10 +662,10 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
-                oConn.BeginTransaction(OnErrorAction.Nothing);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 for (intidx = 0; intidx <= strAddQueue.Length - 1; intidx++)
                 {
                     // Rows marked for deletion are removed for good on verification. All other
@@ -677,7 +677,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                         // block. The accessor is therefore obtained again here before it is used.
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         }
                         IDbDataParameter[] DelParam = new IDbDataParameter[1];
                         SQL = new StringBuilder();
@@ -702,7 +702,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                         // cleared oConn on this path too.
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         }
                         SQL = new StringBuilder();
 
@@ -742,7 +742,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                 if (blnSuccess)
                 {
 
-                    oConn.CommitTransaction(OnErrorAction.Nothing, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 else
@@ -781,7 +781,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sbSQL.AppendLine(" select [ID] from " + PELRORIO_DBN.Instance().DefinitionDBName + "..[Currencylimit] ").Append(DB_Com_Methods.WNLC());
@@ -830,10 +830,10 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LibraryDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
-                oConn.BeginTransaction(OnErrorAction.Nothing);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 for (intidx = 0; intidx <= strAddQueue.Length - 1; intidx++)
                 {
 
@@ -867,7 +867,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                 #endregion
                 if (blnSuccess)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Nothing, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 else

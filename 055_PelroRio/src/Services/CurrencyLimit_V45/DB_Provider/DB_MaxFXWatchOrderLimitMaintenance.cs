@@ -26,7 +26,7 @@ namespace PelroRio.Services.CurrencyLimit_V45.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" Select [LimitID] ,[OrderType] ,[MaxOrderCount] ,[EntityId] ,[LastModifiedAt] ,[LastModifiedBy] ,[VerifiedYN] ,[VerifiedAt] ,[VerifiedBy] ,[VerifiedMaxOrderCount] ,[RejectedYN] ,[RejectedAt] ,[RejectedBy]");
                 SQL.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..[MaxFXWatchOrderLimitMaintenance] ").Append(DB_Com_Methods.WNLC());
@@ -53,7 +53,7 @@ namespace PelroRio.Services.CurrencyLimit_V45.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The outer filter reads the _Log table, but the LimitID in the subquery comes
                 // from the main table. TOP 1 with AuditID DESC picks the most recent verified
@@ -91,7 +91,7 @@ namespace PelroRio.Services.CurrencyLimit_V45.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Select MaxOrderCount");
@@ -125,11 +125,11 @@ namespace PelroRio.Services.CurrencyLimit_V45.DB_Provider
                     oParamUpdate[2] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                     // The insert and update run in a transaction. A false ExecuteSQL rolls back,
                     // so the caller sees false with no partial write.
-                    oConn.BeginTransaction(OnErrorAction.THROWERROR);
+                    oConn.BeginTransaction(OnErrorAction.DoNothing);
                     blnFlag = oConn.ExecuteSQL(SQL.ToString(), oParamUpdate);
                     if (blnFlag)
                     {
-                        oConn.CommitTransaction(OnErrorAction.THROWERROR, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     else
                     {
@@ -161,11 +161,11 @@ namespace PelroRio.Services.CurrencyLimit_V45.DB_Provider
                     oParam[0] = oConn.GetINParameter("@VerifiedMaxOrderCount", VerifiedMaxOrderCount.ToString(), DbType.String);
                     oParam[1] = oConn.GetINParameter("@LastModifiedBy", LastModifiedBy.ToString(), DbType.String);
                     oParam[2] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
-                    oConn.BeginTransaction(OnErrorAction.THROWERROR);
+                    oConn.BeginTransaction(OnErrorAction.DoNothing);
                     blnFlag = oConn.ExecuteSQL(SQL.ToString(), oParam);
                     if (blnFlag)
                     {
-                        oConn.CommitTransaction(OnErrorAction.THROWERROR, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     else
                     {
@@ -199,7 +199,7 @@ namespace PelroRio.Services.CurrencyLimit_V45.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..MaxFXWatchOrderLimitMaintenance with (rowlock)");
@@ -241,7 +241,7 @@ namespace PelroRio.Services.CurrencyLimit_V45.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..MaxFXWatchOrderLimitMaintenance with (rowlock)");
@@ -279,7 +279,7 @@ namespace PelroRio.Services.CurrencyLimit_V45.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SERVICES);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The literal "All" turns off the user filter. Any other value must match
                 // AuditActionBy exactly.

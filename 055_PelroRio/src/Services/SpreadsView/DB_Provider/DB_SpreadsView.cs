@@ -6,7 +6,6 @@ namespace PelroRio.Services.SpreadsView.DB_Provider
     using PelroRio.NDLib.Core.ExtendedMethods;
     using System.Data;
     using PelroRio.SVCLib.Core.DB;
-    using PelroRio.SVCLib.Core.SecurityInfo;
     using PelroRio.DataContracts.SpreadsView;
     using System.Text;
     using System;
@@ -26,8 +25,8 @@ namespace PelroRio.Services.SpreadsView.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = oFactory.GetAccessor(DBN.FXTIER);
+                    IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = oFactory.GetAccessor(DBN.RatesDBName);
                 }
                 IDbDataParameter[] arParams = new IDbDataParameter[8];
                 arParams[0] = oConn.GetINParameter("@Channel", DataGridFilters.Channel, DbType.String);
@@ -122,7 +121,7 @@ namespace PelroRio.Services.SpreadsView.DB_Provider
             {
                 
                 IDbDataParameter[] parameters = new IDbDataParameter[1];              
-                oFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXTIER_COMMON);
+                oFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 sSQL = "Select [SSM_Code],[SSM_Name] from " + PELRORIO_DBN.Instance().CommonDBName + "..Source_System_Master " + DB_Com_Methods.WNLC() + " ";
                 sSQL += " WHERE SSM_Active_YN='Y' AND SSM_Entity_ID = @EntityId";
@@ -149,7 +148,7 @@ namespace PelroRio.Services.SpreadsView.DB_Provider
             {
 
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
-                oFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXTIER_COMMON);
+                oFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sSQL = "Select [Product_Code],[Product_Name] from " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class " + DB_Com_Methods.WNLC() + " ";
                 sSQL += " ORDER BY Product_Code";
@@ -175,7 +174,7 @@ namespace PelroRio.Services.SpreadsView.DB_Provider
             {
                 
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
-                oFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXTIER);
+                oFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 sSQL = "Select distinct [CustomerSegment] from " + PELRORIO_DBN.Instance().RatesDBName + "..FX_Tier_Spread " + DB_Com_Methods.WNLC() + " ";
                 sSQL += " WHERE EntityID = @EntityId";

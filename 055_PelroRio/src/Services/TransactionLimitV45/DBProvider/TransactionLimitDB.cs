@@ -23,6 +23,26 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
         DataTable dtData;
 
         /// <summary>
+        /// The FX currencies that a limit can be set for, in the limit rows' shape (Currency).
+        /// </summary>
+        internal DataTable DBGetCurrency()
+        {
+            try
+            {
+                sbSql = new StringBuilder();
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                sbSql.AppendLine("select Code as [Currency] from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef " + DB_Com_Methods.WNLC());
+                sbSql.AppendLine(" where typeAsset = 'FX' order by Code");
+                return I_dbConn.GetDataTable(sbSql.ToString());
+            }
+            finally
+            {
+                I_dbConn = null;
+                sbSql = null;
+            }
+        }
+
+        /// <summary>
         /// Returns every limit row for one entity, with the verified and unverified min/max columns
         /// and the maker, checker and reject fields.
         /// </summary>
@@ -33,7 +53,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
             try
             {
                 sbSql = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSql.AppendLine("select [ID] ,[EntityID],[Currency],[MinimumOrderLimit],[MaximumOrderLimit],[CreatedAt],[CreatedBy],[Verified_YN],[VerifiedAt],[VerifiedBy], [UnverifiedMaxOrderLimit],[UnverifiedMinOrderLimit],[Updated_By],[Updated_At],[Delete_status],[Rejected_YN],[RejectedBy],[RejectedAt]");
                 // The table name gets the common database name as a prefix through the "db..table"
                 // form. This lets the query run from whatever database the connection opens in.
@@ -69,7 +89,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
             {
                 sbSql = new StringBuilder();
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSql.AppendLine("select * ");
                 sbSql.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..view_FX_Order_Transaction_Limit" + DB_Com_Methods.WNLC());
 
@@ -104,7 +124,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
                 // connection they opened.
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sbSql.AppendLine(" select * from " + PELRORIO_DBN.Instance().CommonDBName + "..[FX_Order_Transaction_Limit] ").Append(DB_Com_Methods.WNLC());
                 sbSql.AppendLine(" Where Currency =  @Currency  ");
@@ -137,7 +157,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
             {
                 DataTable dt = new DataTable();
                 sbSql = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = I_dbConn.GetINParameter("@currency", currency, DbType.String);
                 parm[1] = I_dbConn.GetINParameter("@id", id, DbType.String);
@@ -195,7 +215,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int W_int_Count = 0; W_int_Count < objTransactionLimitDC.Length; W_int_Count++)
                 {
                     if(CheckCurrencyTransactionLimit(objTransactionLimitDC[W_int_Count].Currency).Rows.Count > 0)
@@ -206,7 +226,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
                         // cleared.
                         if (I_dbConn == null)
                         {
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         }
 
                         sbSql = new StringBuilder();
@@ -347,14 +367,14 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int W_int_Count = 0; W_int_Count < objTransactionLimitDC.Length; W_int_Count++)
                 {
                     // The connection is opened just above the loop, so this only runs if something
                     // inside the loop cleared the shared field.
                     if (I_dbConn == null)
                     {
-                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
                     sbSql = new StringBuilder();
@@ -403,12 +423,12 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int W_int_Count = 0; W_int_Count < objTransactionLimitDC.Length; W_int_Count++)
                 {
                     if (I_dbConn == null)
                     {
-                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
                     sbSql = new StringBuilder();
@@ -460,12 +480,12 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int W_int_Count = 0; W_int_Count < objTransactionLimitDC.Length; W_int_Count++)
                 {
                     if (I_dbConn == null)
                     {
-                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
                     sbSql = new StringBuilder();
@@ -514,7 +534,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
             {
                 bool B_bln_Delete_Transaction = false;
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int W_int_Count = 0; W_int_Count < objTransaction.Length; W_int_Count++)
                 {
                     sbSql = new StringBuilder();
@@ -556,7 +576,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
             {
                 sbSql = new StringBuilder();
                 I_dbConn =
-                    PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters2 = new List<IDbDataParameter>();
 
             
@@ -716,7 +736,7 @@ namespace PelroRio.Services.TransactionLimitV45.DBProvider
             try
             {
                 if (I_dbConn == null)
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The exact string "All" turns off the user filter. Any other value, including "",
                 // must equal AuditActionBy.

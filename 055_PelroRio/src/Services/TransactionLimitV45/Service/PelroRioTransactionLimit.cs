@@ -13,6 +13,23 @@ namespace PelroRio.Services.TransactionLimitV45.Service
         /// </summary>
         DBProvider.TransactionLimitDB objTransactionLimitDB;
 
+        public TransactionLimitDC[] GetCurrency()
+        {
+            objTransactionLimitDB = new DBProvider.TransactionLimitDB();
+            try
+            {
+                return objTransactionLimitDB.DBGetCurrency().ToList<TransactionLimitDC>().ToArray();
+            }
+            catch (Exception ex)
+            {
+                throw new PelroRioServiceException(ex, "Error occured at GetCurrency() Message:" + ex.Message);
+            }
+            finally
+            {
+                objTransactionLimitDB = null;
+            }
+        }
+
         public TransactionLimitDC[] GetTransactionLimitTable(string EntityId)
         {
             objTransactionLimitDB = new DBProvider.TransactionLimitDB();
