@@ -118,5 +118,142 @@ namespace BackEnd.Tests
             Assert.Contains("AuditID>11<", body);
             Assert.DoesNotContain("AuditActionBy = @I_strLogin", _b.SqlOutput);
         }
+        // PelroRioTransactionLimit
+
+        private string Limit(string operation, string rows)
+        {
+            return Call("PelroRioTransactionLimit", "IPelroRioTransactionLimit", operation, "<objTransactionLimitDC " + Tl + ">" + rows + "</objTransactionLimitDC>");
+        }
+
+        private const string LimitRow = "<a:TransactionLimitDC><a:Currency>USD</a:Currency><a:Delete_status>N</a:Delete_status><a:EntityId>4</a:EntityId><a:ID>8</a:ID>"
+            + "<a:MaximumOrderLimit>900</a:MaximumOrderLimit><a:RejectedBy>chk</a:RejectedBy><a:Rejected_YN>N</a:Rejected_YN><a:VerifiedBy>chk</a:VerifiedBy><a:Verified_YN>N</a:Verified_YN></a:TransactionLimitDC>";
+
+        /// <summary>GetCurrency (the FX currencies), GetTransactionLimitTable (the entity's limits) and GetTransactionLimitTable_viewer (the view's rows).</summary>
+        [Fact]
+        public void TransactionLimitReads_AnswerTheirRows()
+        {
+            _b.Rows("AssetDef", "Currency", "EUR");
+            _b.Rows("FX_Order_Transaction_Limit", "ID,Currency,MaximumOrderLimit", "8,USD,900");
+            _b.Rows("view_FX_Order_Transaction_Limit", "ID,Currency,MaximumOrderLimit", "9,JPY,100");
+
+            Assert.Contains("Currency>EUR<", Call("PelroRioTransactionLimit", "IPelroRioTransactionLimit", "GetCurrency", ""));
+            Assert.Contains("MaximumOrderLimit>900<", Call("PelroRioTransactionLimit", "IPelroRioTransactionLimit", "GetTransactionLimitTable", "<EntityId>4</EntityId>"));
+            Assert.Contains("Currency>JPY<", Call("PelroRioTransactionLimit", "IPelroRioTransactionLimit", "GetTransactionLimitTable_viewer", "<EntityId>4</EntityId>"));
+            Assert.Contains("typeAsset = 'FX'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertUpdateTrasactionLimit_UpdatesACurrencyThatHasALimit()
+        {
+            _b.Rows("FX_Order_Transaction_Limit", "ID,Currency", "8,USD");
+
+            Assert.Contains(">true<", Limit("InsertUpdateTrasactionLimit", LimitRow));
+            Assert.Contains("MaximumOrderLimit = @strMaxLimit", _b.SqlOutput);
+            Assert.Contains("@strMaxLimit=900", _b.SqlOutput);
+        }
+
+        /// <summary>CheckerUpdateTrasactionLimit, VerifyTransactionUpdateRecord, CheckerUpdateTrasactionLimit_reject and DeleteTrasactionLimitRecord each write the rows by ID.</summary>
+        [Fact]
+        public void CheckerStepsAndDelete_WriteEachRow()
+        {
+            foreach (string op in new[] { "CheckerUpdateTrasactionLimit", "VerifyTransactionUpdateRecord", "CheckerUpdateTrasactionLimit_reject", "DeleteTrasactionLimitRecord" })
+                Assert.Contains(">true<", Limit(op, LimitRow));
+            string sql = _b.SqlOutput;
+            Assert.Contains("VerifiedAt=getdate(), VerifiedBy=@strVerifiedBy", sql);
+            Assert.Contains("RejectedAt=getdate(), RejectedBy=@strRejectedBy", sql);
+            Assert.Contains("FX_Order_Transaction_Limit WHERE ID = @str_ID", sql);
+        }
+
+        [Fact]
+        public void TransactionLimitlog_rdlc_AnswersTheLogRows()
+        {
+            _b.Rows("FX_Order_Transaction_Limit_Log", "AuditId,Currency,IUDType", "31,USD,I");
+
+            Assert.Contains("AuditId>31<", Call("PelroRioTransactionLimit", "IPelroRioTransactionLimit", "TransactionLimitlog_rdlc", Report));
+        }
+
+        // CurrencyLimit
+
+        private string Currency(string operation, string body)
+        {
+            return Call("CurrencyLimit", "ICurrencyLimit", operation, body);
+        }
+
+        private const string SaveRow = "<strAddQueue " + Save + "><a:CurrencyLimitSave><a:ActiveYN>Y</a:ActiveYN><a:BankCcyEqvt>1</a:BankCcyEqvt><a:Buy_LimitRemaining>5</a:Buy_LimitRemaining>"
+            + "<a:CreatedBy>maker</a:CreatedBy><a:Currency>USD</a:Currency><a:EntityID>4</a:EntityID><a:ID>6</a:ID><a:Limit>1000</a:Limit><a:LimitRemaining>10</a:LimitRemaining>"
+            + "<a:Rejected_At>2024-01-02T00:00:00</a:Rejected_At><a:Rejected_By>chk</a:Rejected_By><a:Rejected_YN>Y</a:Rejected_YN><a:Sell_LimitRemaining>5</a:Sell_LimitRemaining>"
+            + "<a:Verified_At>2024-01-02T00:00:00</a:Verified_At><a:Verified_By>chk</a:Verified_By><a:Verify_YN>Y</a:Verify_YN></a:CurrencyLimitSave></strAddQueue>";
+
+        [Fact]
+        public void DisplayGridData_ViewerShowsVerifiedLimitsAndCheckerThePending()
+        {
+            _b.Rows("Currencylimit", "ID:bigint,Currency,Limit,Verify_YN", "6,USD,1000,Y");
+
+            Assert.Contains("Currency>USD<", Currency("DisplayGridData", "<EntityID>4</EntityID><strmode>viewer</strmode>"));
+            Assert.Contains("AND (Verify_YN = 'Y' or Limit <> 0 )", _b.SqlOutput);
+            Assert.Contains("Limit>1000<", Currency("DisplayGridData", "<EntityID>4</EntityID><strmode>CHECKER</strmode>"));
+            Assert.Contains("or (DeletedYN ='Y'))", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertUpdateCurrencylimit_SavesEachRowByTheProcedure()
+        {
+            Assert.Contains(">true<", Currency("InsertUpdateCurrencylimit", "<ip_address>127.0.0.1</ip_address>" + SaveRow));
+            Assert.Contains("USP_InsertUpdateCurrencylimit @ID=6 @Currency=USD @Limit=1000", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DeleteCurrencyLimit_MarksTheRowDeletedForTheChecker()
+        {
+            Assert.Contains(">true<", Currency("DeleteCurrencyLimit", "<ip_address>127.0.0.1</ip_address>" + SaveRow));
+            Assert.Contains("Set [DeletedYN] ='Y', [Verify_YN]='N'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckDuplicate_IsTrueOnlyWhenAnotherRowHasTheCurrency()
+        {
+            Assert.Contains(">false<", Currency("CheckDuplicate", "<strCurrency>USD</strCurrency><ID>6</ID>"));
+            _b.Rows("Currencylimit", "Currency", "USD");
+            Assert.Contains(">true<", Currency("CheckDuplicate", "<strCurrency>USD</strCurrency><ID>6</ID>"));
+            Assert.Contains("AND ID NOT IN (@ID)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetBankBaseCurrency_AnswersTheConfiguredCurrency()
+        {
+            _b.Rows("udf_GetConfigValue", "BankEqvtCcy", "HKD");
+
+            Assert.Contains(">HKD<", Currency("GetBankBaseCurrency", "<UserID>o'neil</UserID>"));
+            Assert.Contains("('BankBaseCurrency','o''neil')", _b.SqlOutput);
+        }
+
+        /// <summary>DisplayGridData_Archive (the archive's rows) and Currencylimit_Rpt (the log's rows).</summary>
+        [Fact]
+        public void ArchiveAndReport_AnswerTheirRows()
+        {
+            _b.Rows("CurrencyLimit_Archive", "ID:bigint,Currency", "5,EUR");
+            _b.Rows("CurrencyLimit_Log", "AuditID:bigint,Currency", "41,GBP");
+
+            Assert.Contains("Currency>EUR<", Currency("DisplayGridData_Archive", "<EntityID>4</EntityID>"));
+            Assert.Contains("Currency>GBP<", Currency("Currencylimit_Rpt", Report));
+        }
+
+        [Fact]
+        public void VerifyData_DeletesARowMarkedDeletedElsePromotesItsPendingLimit()
+        {
+            Assert.Contains(">true<", Currency("verify_Data", SaveRow));
+            Assert.Contains("Limit = Unverfied_Limit", _b.SqlOutput);
+            _b.Rows("Currencylimit", "ID", "6");
+            Assert.Contains(">true<", Currency("verify_Data", SaveRow));
+            Assert.Contains("Delete from", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RejectData_MarksTheRowRejected()
+        {
+            Assert.Contains(">true<", Currency("Reject_Data", SaveRow));
+            Assert.Contains("Rejected_YN = @Rejected_YN", _b.SqlOutput);
+            Assert.Contains("@Rejected_By=chk", _b.SqlOutput);
+        }
     }
 }
