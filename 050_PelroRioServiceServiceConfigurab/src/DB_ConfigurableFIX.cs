@@ -36,7 +36,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
                 string sqlSelect = "SELECT SD_ID, SD_SessionCode FROM " + PELRORIO_DBN.Instance().CommonDBName + "..SessionDetails WITH(NOLOCK)";
                 // Unlike the other list queries, this one takes no filter, so every session row is
                 // returned.
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 result = dbConn.GetDataTable(sqlSelect.ToString());
                 // Row counts are never negative, so this check never throws; an empty table is
                 // returned as an empty result.
@@ -68,7 +68,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
             {
                 // This accessor only builds the parameters; the query itself runs on the
                 // common-database accessor fetched below.
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProcedureDB);            
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);            
                 String sqlSelect;
                 IDbDataParameter[] dbParams = null;
 
@@ -79,7 +79,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
 
                 sqlSelect = "SELECT DISTINCT MD_ProductType FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MessageDetails WITH(NOLOCK) WHERE MD_SD_ID = @MD_SD_ID";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);                
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);                
                 result = dbConn.GetDataTable(sqlSelect.ToString(), dbParams);
                 
                 if (result.Rows.Count < 0)
@@ -105,7 +105,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
             DataTable result = new DataTable();
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProcedureDB);            
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);            
                 String sqlSelect;
                 IDbDataParameter[] dbParams = null;
 
@@ -116,7 +116,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
                 dbParams[1] = dbConn.GetINParameter("@MD_Product_Type", ProductType.Trim(), DbType.String);
                
                 sqlSelect = "SELECT DISTINCT MD_Direction FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MessageDetails WITH(NOLOCK) WHERE MD_SD_ID = @MD_SD_ID AND MD_ProductType = @MD_Product_Type";
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);               
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);               
                 result = dbConn.GetDataTable(sqlSelect.ToString(), dbParams);
 
                 if (result.Rows.Count < 0)
@@ -145,7 +145,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
             DataTable result = new DataTable();
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProcedureDB);            
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);            
                 String sqlSelect;
                 IDbDataParameter[] dbParams = null;
 
@@ -157,7 +157,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
                 // Each level filters on every earlier choice, so a caller must pass the same
                 // session, product and direction it used to fill the previous list.
                 sqlSelect = "SELECT DISTINCT MD_MessageType FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MessageDetails WITH(NOLOCK) WHERE MD_SD_ID = @MD_SD_ID AND MD_ProductType = @MD_Product_Type AND MD_Direction = @MD_Direction";
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);               
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);               
                 result = dbConn.GetDataTable(sqlSelect.ToString(), dbParams);
 
                 if (result.Rows.Count < 0)
@@ -183,7 +183,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
             DataTable result = new DataTable();
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProcedureDB);            
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);            
                 String sqlSelect;
                 IDbDataParameter[] dbParams = null;
 
@@ -197,7 +197,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
                 // database "event" are the same value.
                 sqlSelect = "SELECT DISTINCT MD_Event FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MessageDetails WITH(NOLOCK) WHERE MD_SD_ID = @MD_SD_ID AND MD_ProductType = @MD_Product_Type AND MD_Direction = @MD_Direction AND MD_MessageType = @MD_MessageType";
                
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);               
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);               
                 result = dbConn.GetDataTable(sqlSelect.ToString(), dbParams);
 
                 if (result.Rows.Count < 0)
@@ -228,7 +228,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
             DataTable result = new DataTable();
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProcedureDB);                          
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);                          
                 String sqlSelect;
                 IDbDataParameter[] dbParams = null;
 
@@ -242,7 +242,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
                 // Both joins match on session and message id, so tags are only taken from the same
                 // session as their message.
                 sqlSelect = "SELECT MD_originalDataDictionary, MD_modifiedDataDictionary, MD_SourceXSD, MD_SourceDatadictionary, TD_TagNo, TD_OriginalXSD, TD_TagName, TD_ModifiedXSD from  " + PELRORIO_DBN.Instance().CommonDBName + "..MessageDetails WITH(NOLOCK) LEFT JOIN " + PELRORIO_DBN.Instance().CommonDBName + " ..TagDetails WITH(NOLOCK) ON MD_SD_ID = TD_SD_ID AND MD_ID = TD_MD_ID WHERE MD_SD_ID = @MD_SD_ID AND MD_ProductType = @MD_Product_Type AND MD_Direction = @MD_Direction AND MD_MessageType = @MD_MessageType AND MD_Event = @MD_MessageSubType";
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 result = dbConn.GetDataTable(sqlSelect.ToString(), dbParams);
 
                 if (result.Rows.Count < 0)
@@ -271,7 +271,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
         {
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable result = new DataTable();
                 var dbParams = new List<IDbDataParameter>();
 
@@ -308,7 +308,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
         {
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable result = new DataTable();
                 var dbParams = new List<IDbDataParameter>();
 
@@ -348,7 +348,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
             DataTable result = new DataTable();
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProcedureDB);                   
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);                   
                 String sqlSelect;
                 IDbDataParameter[] dbParams = null;
 
@@ -373,7 +373,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
                     return result;
                 }
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 result = dbConn.GetDataTable(sqlSelect.ToString(), dbParams);
 
                 if (result.Rows.Count < 0)
@@ -403,7 +403,7 @@ namespace PelroRio.Service.Service_ConfigurableFIX
             DataTable result = new DataTable();
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParams = null;
 
                 dbParams = new IDbDataParameter[2];
