@@ -23,11 +23,11 @@ namespace PelroRio.Services.Charts.DB_Methods
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_LSS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
-                oInParam[0] = objDBAcc.GetINParameter("@RIC", (object)UnderlyingCode, DbType.String);
-                oInParam[1] = objDBAcc.GetINParameter("@RFQID", (object)RFQID, DbType.String);
+                oInParam[0] = objDBAcc.GetINParameter("@RIC", UnderlyingCode, DbType.String);
+                oInParam[1] = objDBAcc.GetINParameter("@RFQID", RFQID, DbType.String);
              
                 
 
@@ -58,10 +58,10 @@ namespace PelroRio.Services.Charts.DB_Methods
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_LSS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
-                oInParam[0] = objDBAcc.GetINParameter("@RIC", (object)UnderlyingCode, DbType.String);
+                oInParam[0] = objDBAcc.GetINParameter("@RIC", UnderlyingCode, DbType.String);
                 
 
                 return objDBAcc.GetDataTableFromStProc("usp_getAdjustedPrice_Simple", oInParam);
@@ -94,7 +94,7 @@ namespace PelroRio.Services.Charts.DB_Methods
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_Advisory);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oInParam = new IDbDataParameter[2];
                 oInParam[0] = objDBAcc.GetINParameter("@EntityID", EntityID, DbType.String);
 
@@ -125,9 +125,9 @@ namespace PelroRio.Services.Charts.DB_Methods
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_LSS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
               
-                oInParam[0] = objDBAcc.GetINParameter("@RFQID", (object)RFQID, DbType.String);
+                oInParam[0] = objDBAcc.GetINParameter("@RFQID", RFQID, DbType.String);
 
                 
                 return objDBAcc.GetDataTableFromStProc("usp_Get_RFQ_Details_For_TR_Chart", oInParam);
@@ -155,7 +155,7 @@ namespace PelroRio.Services.Charts.DB_Methods
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_LSS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The DataTable is passed as a table-valued parameter, so its columns must line up
                 // with the procedure's table type.
@@ -190,7 +190,7 @@ namespace PelroRio.Services.Charts.DB_Methods
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_LSS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oInParam[0] = new SqlParameter("@UnderlyingData", dtMarketHistoryPrice);
                 oInParam[1] = objDBAcc.GetOUTParameter("@LogMsg", 500, DbType.String);
@@ -222,7 +222,7 @@ namespace PelroRio.Services.Charts.DB_Methods
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_LSS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (objDBAcc.ExecuteStoredProc("usp_ClearMarketData", oInParam))
                 {
@@ -276,7 +276,7 @@ namespace PelroRio.Services.Charts.DB_Methods
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_LSS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oInParam[0] = new SqlParameter("@UnderlyingData", dtMarketHistoryPrice);
                 oInParam[1] = objDBAcc.GetOUTParameter("@LogMsg", 500, DbType.String);

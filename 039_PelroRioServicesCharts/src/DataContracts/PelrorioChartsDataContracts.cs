@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using PelroRio.NDLib.Common.V47;
-using PelroRio.SVCLib.Core.V47;
 using System.Web.Security;
 using System.Web.Configuration;
 using PelroRio.Services.Charts;

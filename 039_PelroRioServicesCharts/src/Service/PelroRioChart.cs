@@ -9,7 +9,6 @@ using System.Web;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.SecurityServices;
 using PelroRio.SVCLib.Core.Util;
 using System.Security.Principal;
 using System.ServiceModel;
@@ -387,9 +386,8 @@ namespace PelroRio.Services.Charts.Service
                 DataTable dtCapturedLog = new DataTable("MarketPriceHistory");
 
                 DB_PelroRioHistoryChartService objDB = new DB_PelroRioHistoryChartService();
-                // The Contents property is cast to Array before conversion, so it must be
-                // array-typed, and a null Contents throws here.
-                dtCapturedLog = ((Array)MarketPriceHistory.Contents).ToDataTable<ContentsDetails_MarketPriceHistory>();
+                // Each element of Contents becomes a row; a null Contents throws here.
+                dtCapturedLog = MarketPriceHistory.Contents.ToDataTable<ContentsDetails_MarketPriceHistory>();
 
                
                 objDB.DB_InsertUpdateMarketPriceHistory(logger, dtCapturedLog);
@@ -410,7 +408,7 @@ namespace PelroRio.Services.Charts.Service
                 DataTable dtCapturedLog = new DataTable("MarketAdjustmentFactorHistory");
 
                 DB_PelroRioHistoryChartService objDB = new DB_PelroRioHistoryChartService();
-                dtCapturedLog = ((Array)MarketAdjustmentFactorHistory.Contents).ToDataTable<ContentsDetails_MarketAdjustmentFactorHistory>();
+                dtCapturedLog = MarketAdjustmentFactorHistory.Contents.ToDataTable<ContentsDetails_MarketAdjustmentFactorHistory>();
 
 
                 objDB.DB_InsertUpdateMarketAdjustmentFactorHistory(logger, dtCapturedLog);
@@ -463,7 +461,7 @@ namespace PelroRio.Services.Charts.Service
             try
             {
                 DB_PelroRioHistoryChartService objDB = new DB_PelroRioHistoryChartService();
-                DataCollection = objDB.DB_GetUDTSchema("udt_MarketPriceHistory_Xignite",PelroRio.SVCLib.Core.DB.DBN.DBN_LSS).ToList<XigniteResSchema>();
+                DataCollection = objDB.DB_GetUDTSchema("udt_MarketPriceHistory_Xignite",PelroRio.SVCLib.Core.DB.DBN.CommonDBName).ToList<XigniteResSchema>();
 
             
             }

@@ -5,8 +5,6 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.IO;
 using System.Web;
-using PelroRio.NDLib.Common.V47;
-using PelroRio.SVCLib.Core.V47;
 using System.Runtime.Serialization.Json;
 using PelroRio.Services.Charts.DataContracts;
 using PelroRio.Services.Charts.ServiceContracts;
