@@ -7,7 +7,6 @@ using System.Data.SqlTypes;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Exceptions;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 using System.Management;

@@ -36,7 +36,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
             {
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 arrParameter = new IDbDataParameter[4];
@@ -66,7 +66,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
 
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                
                 System.Array.Resize(ref arrParameter, 15);
@@ -115,7 +115,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
             {
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 arrParameter = new IDbDataParameter[4];
@@ -145,7 +145,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
 
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 System.Array.Resize(ref arrParameter, 14);
@@ -190,7 +190,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
 
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 long lngRMR_ID;
                 if (!long.TryParse(RMR_ID, out lngRMR_ID))
