@@ -244,7 +244,7 @@ namespace PelroRio.Services.ClientReportingResAPI
                 oLogger.LogInformationMessage("id" + id);
                 oLogger.LogInformationMessage("FolderPath" + FolderPath);
 
-                obj_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EM_UI);
+                obj_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 i_parameters[0] = obj_db.GetINParameter("@fileName", FileName, DbType.String);
                 i_parameters[1] = obj_db.GetINParameter("@idForUpdate", id, DbType.String);

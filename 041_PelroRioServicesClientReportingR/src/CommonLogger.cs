@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Util;
 using PelroRio.SVCLib.Core.Util;
 using System;
 

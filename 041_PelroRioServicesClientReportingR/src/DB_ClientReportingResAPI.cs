@@ -37,7 +37,7 @@ namespace PelroRio.Services.ClientReportingResAPI
                 oLogger.LogInformationMessage("responseTemplateContent" + responseTemplateContent);
 
                 i_parameters = new IDbDataParameter[10];
-                obj_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefaultAccess);
+                obj_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 i_parameters[0] = obj_db.GetINParameter("@ResponseJSON", responseJSON, DbType.String);
                 i_parameters[1] = obj_db.GetINParameter("@RequestId", DealRef, DbType.String);
@@ -78,7 +78,7 @@ namespace PelroRio.Services.ClientReportingResAPI
                 oLogger.LogInformationMessage("DataValue" + DataValue);
 
                 i_parameters = new IDbDataParameter[2];
-                obj_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefaultAccess);
+                obj_db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 i_parameters[0] = obj_db.GetINParameter("@DataType", DataType, DbType.String);
                 i_parameters[1] = obj_db.GetINParameter("@DataValue", DataValue, DbType.String);
