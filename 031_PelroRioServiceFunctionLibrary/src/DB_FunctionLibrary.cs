@@ -44,7 +44,7 @@ namespace PelroRio.Service.FunctionLibrary
                     return null;
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] sqlArr = new IDbDataParameter[2];
                 strSQL.Append("select min(isnull(nullif( ").Append(ColName).AppendLine(",''),0))");
@@ -76,7 +76,7 @@ namespace PelroRio.Service.FunctionLibrary
                     return null;
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlArr = new IDbDataParameter[2];
                 strSQL.Append("select max(").Append(ColName).AppendLine(")");
                 strSQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Basket_Array_Entry");
@@ -106,7 +106,7 @@ namespace PelroRio.Service.FunctionLibrary
                     return null;
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlArr = new IDbDataParameter[2];
                 strSQL.Append("select avg(convert(float,").Append(ColName).AppendLine("))");
                 strSQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Basket_Array_Entry");
@@ -136,7 +136,7 @@ namespace PelroRio.Service.FunctionLibrary
                     return null;
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlArr = new IDbDataParameter[2];
                 strSQL.Append("select CONVERT(float,max(").Append(ColName).Append(")) - ")
                     .Append("CONVERT(float, min(").Append(ColName).AppendLine("))");
@@ -171,7 +171,7 @@ namespace PelroRio.Service.FunctionLibrary
                     return null;
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] sqlArr = new IDbDataParameter[2];
                 strSQL.Append("select count(").Append(ColName).AppendLine(")");
@@ -205,13 +205,13 @@ namespace PelroRio.Service.FunctionLibrary
                     return false;
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("select * ");
                 strSQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Basket_Array_Entry");
                 strSQL.Append(" Where ").Append(ColName).Append(" is null OR ").AppendLine(ColName).Append(" = '' ");
 
-                if (oConn.ExecuteSQL(strSQL.ToString()))
+                if (oConn.GetDataTable(strSQL.ToString()).Rows.Count > 0)
                 {
                     return true;
                 }
@@ -244,7 +244,7 @@ namespace PelroRio.Service.FunctionLibrary
                     return null;
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] sqlArr = new IDbDataParameter[2];
                 strSQL.Append("Select ").AppendLine(ColName1);
@@ -277,7 +277,7 @@ namespace PelroRio.Service.FunctionLibrary
                     return null;
                 }
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Collections.Generic.List<string> strlist = new System.Collections.Generic.List<string>();
                 string strresult = null;
                 int i = 0;
@@ -315,7 +315,7 @@ namespace PelroRio.Service.FunctionLibrary
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("Select *");
                 strSQL.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Basket_Array_Entry");
 
