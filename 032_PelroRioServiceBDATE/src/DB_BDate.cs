@@ -39,7 +39,7 @@ namespace PelroRio.Service.BDATE
             IDbDataParameter[] parameter = new IDbDataParameter[1];
             try
             {
-                odbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                odbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(@" SELECT COUNT(FTD_ID) as Cnt1 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Pelrorio_Trade_Date_Log " + DB_Com_Methods.WNLC());
                 // Style 101 formats a date as mm/dd/yyyy, so converting to that text and back
@@ -81,7 +81,7 @@ namespace PelroRio.Service.BDATE
             IFINIQDBAccess odbaccess = null;
             try
             {
-                odbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                odbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (g_AP_Mode == "BZDTVY")
                 {
@@ -138,9 +138,9 @@ namespace PelroRio.Service.BDATE
             try
             {
 
-                odbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                odbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                odbaccess.BeginTransaction(OnErrorAction.Throw);
+                odbaccess.BeginTransaction(OnErrorAction.RollBack);
 
                 if (sUseStoredProcedureForTimezone == "Y" || sUseStoredProcedureForTimezone == "YES")
                 {
@@ -169,7 +169,7 @@ namespace PelroRio.Service.BDATE
                     // rolls back everything the procedure wrote in this transaction.
                     if (odbaccess.ExecuteStoredProc("USP_Rollover_BusinessDate", parameter) == true)
                     {
-                        odbaccess.CommitTransaction(OnErrorAction.Throw, true);
+                        odbaccess.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -216,13 +216,13 @@ namespace PelroRio.Service.BDATE
             StringBuilder strSQL1 = new StringBuilder();
             IFINIQDBAccess oDBe = null;
 
-            oDBe = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oDBe = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] sParm = new IDbDataParameter[2];
 
             // The transaction begins before the try, so a failure to begin is thrown directly and
             // is not logged here.
-            oDBe.BeginTransaction(OnErrorAction.Throw);
+            oDBe.BeginTransaction(OnErrorAction.RollBack);
             try
             {
                 strSQL1.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + @"..Entity_Timezone_Master " + DB_Com_Methods.WRLC());
@@ -237,7 +237,7 @@ namespace PelroRio.Service.BDATE
 
                 if (oDBe.ExecuteSQL(strSQL1.ToString(), sParm))
                 {
-                    oDBe.CommitTransaction(OnErrorAction.Throw, true);
+                    oDBe.CommitTransaction(OnErrorAction.RollBack, true);
                     blnResult = true;
                 }
                 else
@@ -278,14 +278,14 @@ namespace PelroRio.Service.BDATE
 
             IFINIQDBAccess oDBe = null;
 
-            oDBe = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oDBe = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
             IDbDataParameter[] sParm = new IDbDataParameter[2];
 
 
 
-            oDBe.BeginTransaction(OnErrorAction.Throw);
+            oDBe.BeginTransaction(OnErrorAction.RollBack);
 
             try
             {
@@ -307,7 +307,7 @@ namespace PelroRio.Service.BDATE
                     // was before this update.
                     if (get_AuditTrail_SQL("U", iEntityId, userID) == true)
                     {
-                        oDBe.CommitTransaction(OnErrorAction.Throw, true);
+                        oDBe.CommitTransaction(OnErrorAction.RollBack, true);
                         blnResult = true;
                     }
                     else
@@ -351,13 +351,13 @@ namespace PelroRio.Service.BDATE
 
             IFINIQDBAccess oDBe = null;
 
-            oDBe = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oDBe = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] sParm = new IDbDataParameter[3];
 
             // The transaction begins outside the try. The catch below does not roll back, so on an
             // exception the transaction is left to the accessor.
-            oDBe.BeginTransaction(OnErrorAction.Throw);
+            oDBe.BeginTransaction(OnErrorAction.RollBack);
 
             try
             {
@@ -414,7 +414,7 @@ namespace PelroRio.Service.BDATE
 
                 if (oDBe.ExecuteSQL(strSQL.ToString(), sParm))
                 {
-                    oDBe.CommitTransaction(OnErrorAction.Throw, true);
+                    oDBe.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -445,7 +445,7 @@ namespace PelroRio.Service.BDATE
             IFINIQDBAccess odbaccess = null;
             try
             {
-                odbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                odbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The existence check runs before the transaction and is built by string
                 // concatenation. Another writer can insert the same entity between this check and
@@ -453,7 +453,7 @@ namespace PelroRio.Service.BDATE
                 DataTable dt = odbaccess.GetDataTable("SELECT FTD_Transaction_Date FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Trade_Date " + DB_Com_Methods.WNLC() + " WHERE FTD_Entity_ID='" + i_udtPelroRio_Trade_Date.FTD_Entity_ID.ToString() + "'");
                 // The transaction opened here is never committed or rolled back when the row
                 // exists but the mode is not one of the three handled below.
-                odbaccess.BeginTransaction(OnErrorAction.Throw);
+                odbaccess.BeginTransaction(OnErrorAction.RollBack);
                 if (dt.Rows.Count > 0)
                 {
                     if (I_strMode == "BZDTMT")
@@ -499,7 +499,7 @@ namespace PelroRio.Service.BDATE
                         if (odbaccess.ExecuteSQL(strSQL.ToString(), parameter))
                         {
                             blnResult = true;
-                            odbaccess.CommitTransaction(OnErrorAction.Throw, true);
+                            odbaccess.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -531,7 +531,7 @@ namespace PelroRio.Service.BDATE
                         if (odbaccess.ExecuteSQL(strSQL.ToString(), parameter))
                         {
                             blnResult = true;
-                            odbaccess.CommitTransaction(OnErrorAction.Throw, true);
+                            odbaccess.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -586,7 +586,7 @@ namespace PelroRio.Service.BDATE
                         if (odbaccess.ExecuteSQL(strSQL.ToString(), parameter))
                         {
                             blnResult = true;
-                            odbaccess.CommitTransaction(OnErrorAction.Throw, true);
+                            odbaccess.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -673,7 +673,7 @@ namespace PelroRio.Service.BDATE
                             if (odbaccess.ExecuteSQL(strSQL.ToString(), parameter))
                             {
                                 blnResult = true;
-                                odbaccess.CommitTransaction(OnErrorAction.Throw, true);
+                                odbaccess.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
@@ -718,7 +718,7 @@ namespace PelroRio.Service.BDATE
                             if (odbaccess.ExecuteSQL(strSQL.ToString(), parameter))
                             {
                                 blnResult = true;
-                                odbaccess.CommitTransaction(OnErrorAction.Throw, true);
+                                odbaccess.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
