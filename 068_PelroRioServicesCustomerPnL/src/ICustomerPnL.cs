@@ -2,8 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Utility;
 using System.ServiceModel.Activation;
 using PelroRio.Services.CustomerPnL.DataContract;
 using System.IO;

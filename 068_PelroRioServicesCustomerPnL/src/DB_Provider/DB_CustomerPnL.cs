@@ -30,7 +30,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
             IDbDataParameter[] sqlParams = new IDbDataParameter[6];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable d_dtData = new DataTable("dummy");
                 sqlParams[0] = I_dbConn.GetINParameter("@strDefinitionDbName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String);
                 sqlParams[1] = I_dbConn.GetINParameter("@strCommonDbName", PELRORIO_DBN.Instance().CommonDBName, DbType.String);
@@ -146,7 +146,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                 DataTable dt_BuyQty = new DataTable("BuyDT");
                 DataTable dt_BuyStockDet = new DataTable("BuyStockDetails");
                 DataTable dt_SellStockDet = new DataTable("SellStockDetails");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParams = new IDbDataParameter[3];
                 sqlParams[0] = I_dbConn.GetINParameter("@CustomerID", I_CustomerID, DbType.String);
                 // FacilityOnOff selects the per-facility stored procedures. The callers shown pass
@@ -198,8 +198,9 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                         {
                             dt_Stk.Columns.Add("Sell_Qty");
                         }
-                        // With no sell total, the row keeps a null Sell_Qty.
-                        if (dt_SellStockDet != null && dt_SellStockDet.Rows.Count > 0)
+                        // With no sell total, the row keeps a null Sell_Qty; with no buy total the stock has
+                        // no row, and its sell total goes to no other stock's.
+                        if (dt_SellStockDet != null && dt_SellStockDet.Rows.Count > 0 && dt_BuyStockDet.Rows.Count > 0)
                         {
                             dt_Stk.Rows[dt_Stk.Rows.Count - 1]["Sell_Qty"] = dt_SellStockDet.Rows[0]["Sell_Qty"];
                         }
@@ -271,7 +272,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                 DataTable dt_BuyQty = new DataTable("BuyDT");
                 DataTable dt_BuyStockDet = new DataTable("BuyStockDetails");
                 DataTable dt_SellStockDet = new DataTable("SellStockDetails");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParams = new IDbDataParameter[3];
                 sqlParams[0] = I_dbConn.GetINParameter("@CustomerID", I_CustomerID, DbType.String);
                 if (FacilityOnOff == false)
@@ -381,7 +382,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
             try
             {
                 DataTable I_dtData = new DataTable("I_dtData");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParams = new IDbDataParameter[6];
                 sqlParams[0] = I_dbConn.GetINParameter("@strDefinitionDbName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String);
                 sqlParams[1] = I_dbConn.GetINParameter("@strCommonDbName", PELRORIO_DBN.Instance().CommonDBName, DbType.String);
@@ -480,7 +481,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                 DataTable dt_BuyQty = new DataTable("BuyDT");
                 DataTable dt_BuyStockDet = new DataTable("BuyStockDetails");
                 DataTable dt_SellStockDet = new DataTable("SellStockDetails");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParams = new IDbDataParameter[3];
                 sqlParams[0] = I_dbConn.GetINParameter("@CustomerID", I_CustomerID, DbType.String);
                 if (FacilityOnOff == false)
@@ -591,7 +592,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                 {
                     try
                     {
-                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         stockcodevalue = I_dtData.Rows[WRows]["Stock"].ToString();
                         strSQL = new StringBuilder();
                         // NOLOCK reads without shared locks, so uncommitted values can be
@@ -638,7 +639,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
             IDbDataParameter[] sqlParams = new IDbDataParameter[1];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable d_dtData = new DataTable("dummy");
                 sqlParams[0] = I_dbConn.GetINParameter("@CustomerID", CustomerID, DbType.String);
                 // Returns whatever table the stored procedure gives, unchanged.
@@ -659,7 +660,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
             IDbDataParameter[] sqlParams = new IDbDataParameter[1];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable d_dtData = new DataTable("dummy");
                 sqlParams[0] = I_dbConn.GetINParameter("@CustomerID", CustomerID, DbType.String);
                 // Same as DB_GetTWRRMWRR, but calls the customer-level procedure.
@@ -683,7 +684,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
             List<IDbDataParameter> sqlParams = new List<IDbDataParameter>();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable d_dtData = new DataTable("dummy");
                 sqlParams.Add(I_dbConn.GetINParameter("@strDefinitionDbName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String));
                 sqlParams.Add(I_dbConn.GetINParameter("@strCommonDbName", PELRORIO_DBN.Instance().CommonDBName, DbType.String));
@@ -755,7 +756,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
             try
             {
                 strSQl = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sqlParams = new IDbDataParameter[1];
                 // The database name is joined into the text, while the config name is sent as a
                 // parameter.
@@ -790,7 +791,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
             try
             {
                 strSQl = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sqlParams = new IDbDataParameter[1];
                 strSQl.AppendLine(" SELECT " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.GetCustomerNameFromId(@CustomerId) ");
 
@@ -818,7 +819,7 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParams = new IDbDataParameter[1];
 
                 // NOLOCK reads without shared locks, so uncommitted reference data can be
