@@ -71,6 +71,9 @@ namespace PelroRio.Services.Interface.Service
 
 
                 DB_Common_Function oDB_Common_Function = new DB_Common_Function(oLogger);
+                // A run that set them before keeps its own; a call on its own takes the request's and their configuration.
+                oInterfaceParams = oInterfaceParams ?? I_InterfaceParams;
+                oConfig_Data = oConfig_Data ?? Get_Config_Data(I_InterfaceParams);
 
                 // The product code is colon-separated and queried one code at a time, so a deal
                 // can appear once per matching code; results are appended, not de-duplicated. The
@@ -82,8 +85,7 @@ namespace PelroRio.Services.Interface.Service
                     dtbl = new DataTable("MyDummy");
 
                     // Interface type, cut-off use and cut-off time come from the instance field
-                    // oInterfaceParams, not from the I_InterfaceParams argument, so that field
-                    // must already be populated before this call or the query runs with defaults.
+                    // oInterfaceParams, not from the I_InterfaceParams argument.
                     if (oDB_Common_Function.GetDealNosForFileGeneration(oInterfaceParams.InterfaceType, I_InterfaceParams.Template_Code,
 
                                                                         I_InterfaceParams.Event_Code, I_InterfaceParams.Home_Entity_ID.ToString(),

@@ -205,19 +205,18 @@ namespace PelroRio.Services.Interface.Service.Export.HTTPPOST
                     if (logger != null) logger.LogDebugMessage("Content Type : " + contentType);
 
                     // The matching is case-insensitive. Known JSON, XML and text types are
-                    // lowercased and then, like unknown types, fall to the default of the later
-                    // switch on content type.
+                    // lowercased and then, like unknown types, sent as the content of that type.
                     switch (contentType.ToUpper())
                     {
                         case "APPLICATION/JSON":
                             contentType = "application/json";
-                            break;
+                            goto default;
                         case "APPLICATION/XML":
                             contentType = "application/xml";
-                            break;
+                            goto default;
                         case "APPLICATION/TEXT":
                             contentType = "application/text";
-                            break;
+                            goto default;
                         // Every top-level JSON key becomes one form part. A blank value still gets
                         // an empty part, so the key is always sent.
                         case "MULTIPART/FORM-DATA":
