@@ -111,6 +111,62 @@ namespace BackEnd.Tests
             Assert.Contains("Config_UseProductWiseStoredProcedure>true<", body);
         }
 
+        /// <summary>An event-driven file generation request for a deal (members that the SOAP request carries, as 132's caller sets them).</summary>
+        private static string FileGen(string template, int entity, string deal)
+        {
+            return Params("I_InterfaceParams", "EQO", template, entity, "EVENT_DRIVEN", Deals(deal) + "<a:Export_Pending_Flag>N</a:Export_Pending_Flag><a:Event_Code>BOOK</a:Event_Code><a:Documnet_Generation_Type>N</a:Documnet_Generation_Type>",
+                "<a:CutOffTime>1730</a:CutOffTime><a:UseCutOffTime>N</a:UseCutOffTime><a:InterfaceDealType>DEAL</a:InterfaceDealType><a:UseDbToExtractDealData>true</a:UseDbToExtractDealData>");
+        }
+
+        /// <summary>A disk mapping whose template (in the mapping) takes the deal's number and currency, and the rows of a deal.</summary>
+        private (string Out, string Export) DiskDeal(string template, int entity, string deal, string ccy)
+        {
+            string dir = TempDir(), output = Path.Combine(dir, "out"), export = Path.Combine(dir, "exp");
+            Directory.CreateDirectory(output);
+            Directory.CreateDirectory(export);
+            Map(template, "EQO", entity, "BOOK", "HARDDRIVE", ("Entity_Code", "E" + entity), ("Source_File_Path", Path.Combine(dir, "tpl.xml")), ("Use_Db_Template", "Y"),
+                ("FTDP_Template_Content", "<Trade><Id>[DFX_DEAL_NO]</Id><Ccy>[DFX_CCY]</Ccy></Trade>"), ("Source_File_Extension", "XML"), ("Output_Directory_Path", output),
+                ("Output_File_Extension", "xml"), ("Export_File_Path", export), ("Auto_Export_YN", "Y"));
+            _b.Rows("USP_Interface_Get_Tags_Info", "COLUMN_NAME,DTI_DATA_TYPE,DTI_PRECISION", "DFX_DEAL_NO,VARCHAR,", "DFX_CCY,VARCHAR,");
+            _b.Rows("USP_GET_STP_Message_Generation", "FTDP_ID:int,STP_Deal_No,OPTION_DEAL_NO,Event_Code", "7," + deal + ",O" + deal + ",BOOK");
+            _b.Rows("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN", "DFX_DEAL_NO,DFX_CCY", deal + "," + ccy);
+            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "901");
+            return (output, export);
+        }
+
+        [Fact]
+        public void FileGenService_WritesTheDealsMessageFromTheTemplateAndExportsIt()
+        {
+            var (output, export) = DiskDeal("NEW_TRADE", 150, "D-150", "USD");
+
+            var (status, body) = Driver("FileGenService", FileGen("NEW_TRADE", 150, "D-150"));
+
+            Assert.True(200 == (int)status, body);
+            string file = Directory.GetFiles(output).Single();
+            Assert.StartsWith("E150_EQO_NEW_TRADE_BOOK_D-150", Path.GetFileName(file));
+            Assert.Equal("<Trade><Id>D-150</Id><Ccy>USD</Ccy></Trade>", File.ReadAllText(file));
+            Assert.Equal(File.ReadAllText(file), File.ReadAllText(Directory.GetFiles(export).Single()));
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN @DEAL_NO=D-150 @COLUMN_NAMES=DFX.DEAL_NO AS [DFX_DEAL_NO] ,DFX.CCY AS [DFX_CCY]", sql);
+            Assert.Contains("USP_Get_STP_Message_Generation_Status @Deal_No=D-150 @TemplateID=70 @EntityID=150 @ProductID=5 @EventID=3 @InterfaceDealType=DEAL", sql);
+            Assert.Contains("USP_Interface_STP_File_Monitor @Udt=[TVP", sql);
+        }
+
+        [Fact]
+        public void Get_Deals_For_Message_Generation_AnswersThePendingDealsOfTheInterface()
+        {
+            _b.Settings("EQO_INTERFACE_METHOD,queue_table,155,");
+            _b.Rows("USP_GET_STP_Message_Generation", "STP_DEAL_NO,OPTION_DEAL_NO,FTDP_ID", "D-155,O-155,7");
+
+            var (status, body) = Driver("Get_Deals_For_Message_Generation", FileGen("NEW_TRADE", 155, "D-155"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("STP_DEAL_NO>D-155<", body);
+            Assert.Contains("OPTION_DEAL_NO>O-155<", body);
+            Assert.Contains("@Template_Code=NEW_TRADE @Product_Code=EQO @Event_Code=BOOK @Interface_Method=QUEUE_TABLE", _b.SqlOutput);
+            Assert.Contains("@CutOfTimeYN=N @CutOfTime=17:30", _b.SqlOutput);
+        }
+
         [Fact]
         public void Get_INTMAP_Settings_KeepsTheValidMappingsWithTheirQueueSettings()
         {
@@ -277,6 +333,19 @@ namespace BackEnd.Tests
             }
             Assert.Contains("usp_STP_API_Response @ProductCode=EQO @TemplateCode=NEW_TRADE @EventCode=BOOK @EntityId=141", _b.SqlOutput);
             Assert.Contains("@RequestId=D-141 @TokenId= @ButtonId= @ResponseJSON={\"status\":\"booked\"}", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FinIQAPIRequestPublisher_PostsTheContentAsTheConfiguredContentType()
+        {
+            ApiMap("NEW_TRADE", 140, "POST", ("Use_Db_Template", "Y"), ("FTDP_Template_Content", "{\"trade\":\"[TradeId]\"}"), ("FTDP_Misc18", "Application/Json"));
+            using (var api = new Downstream("{}"))
+            {
+                var (_, body) = Driver("FinIQAPIRequestPublisher", Request("EQO", "NEW_TRADE", "BOOK", 140, "\"TradeId\":\"T8\"", "D-140"));
+
+                Assert.Contains("Status>SUCCESS<", body);
+                Assert.Equal("POST {\"trade\":\"T8\"}", api.Got.Single());
+            }
         }
 
         [Fact]
