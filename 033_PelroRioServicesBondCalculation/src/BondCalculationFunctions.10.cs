@@ -3,6 +3,7 @@
 using System;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.Com;
+using PelroRio.NDLib.Core.ExtendedMethods;
 #region "References"
 
 

@@ -7,7 +7,6 @@ using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.ScheduleGeneration;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.Common;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.BondCalculation
 {
@@ -713,7 +712,7 @@ double xCnt, double yCnt, double tgtValue)
                         {
 
 
-                            PelroRio.DataContract.PremiumCalculations.BondsIRR oBondIRR = new DataContract.PremiumCalculations.BondsIRR();
+                            PelroRio.DataContract.PremiumCalculations.BondsIRR oBondIRR = new PelroRio.DataContract.PremiumCalculations.BondsIRR();
 
                             oBondIRR.noteMasterID = productID;
                             oBondIRR.settlementDate = Convert.ToDateTime(settlementDate);

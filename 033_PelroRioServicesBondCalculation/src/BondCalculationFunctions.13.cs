@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using PelroRio.NDLib.Core.Data; 
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
@@ -225,7 +224,7 @@ namespace PelroRio.Services.BondCalculation
                 DataTable dtCallDates = new DataTable();
                 dtCallDates.TableName = "YTW Rule Schedule";                
                 dtCallDates = dtRuleSchedule.Clone();
-                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_OM_READ);
+                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 // The YTW event rows mark call dates. Only calls on or after settlement are
                 // priced.

@@ -4,15 +4,11 @@ using System.Linq;
 using System.Security;
 
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common.FileHandling;
 
-using PelroRio.SVCLib.Core.XML;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Com.Exception;
 
 using PelroRio.Services.ScheduleGeneration;
-using PelroRio.Services.PremiumCalculations;
 
 
 namespace PelroRio.Services.BondCalculation
@@ -121,7 +117,7 @@ namespace PelroRio.Services.BondCalculation
                 if (settlementDate == "")
                 {
                     PelroRio.SVCLib.Core.DB.DBN oDB = new DBN();
-                    oDB = DBN.DB_PELRORIO;
+                    oDB = DBN.CommonDBName;
                     // A blank settlement date defaults to today's server date, converted through
                     // the library date format.
                     settlementDate = NDLib.Core.Com.Core_Date.PelroRioDate(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(oDB).GetServerDateTime());
@@ -452,7 +448,7 @@ namespace PelroRio.Services.BondCalculation
                         // A blank callDays defaults to 30. The call cut-off is the server date
                         // plus callDays, not settlement plus callDays.
                         callDays = (callDays == "") ? "30" : callDays;
-                        DateTime dtSettlementDate = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO).GetServerDateTime();
+                        DateTime dtSettlementDate = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime();
                         dtSettlementDate = dtSettlementDate.AddDays(Convert.ToDouble(callDays));
                         callScheduleDate = dtSettlementDate.ToString();
                         // When callableBondValueConfig is "N" and the cut-off falls before the
@@ -714,7 +710,7 @@ namespace PelroRio.Services.BondCalculation
                                     DataTable dtRuleScheduleCall = new DataTable();
                                     dtRuleScheduleCall.TableName = "Callable Rule Schedule";
                                     dtRuleScheduleCall = dtRuleSchedule.Clone();
-                                    IFINIQDBAccess oIAcsCallable = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO);
+                                    IFINIQDBAccess oIAcsCallable = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                                     // Callback rows are selected against the server date rather
                                     // than the settlement date.
                                     foreach (DataRow _tmpdr in dtRuleSchedule.Select("Event= 'CALLBACK' AND [Payment Date] >= '" + oIAcsCallable.GetServerDateTime() + "'"))

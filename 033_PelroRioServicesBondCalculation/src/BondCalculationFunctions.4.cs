@@ -173,7 +173,7 @@ namespace PelroRio.Services.BondCalculation
                     // used, formatted by Core_Date.
                     if (settlementDate == "")
                     {
-                        IFINIQDBAccess Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ECHO);
+                        IFINIQDBAccess Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         settlementDate = Core_Date.PelroRioDate(Accessor.GetServerDateTime());
                         Accessor = null;
                     }
@@ -803,7 +803,7 @@ namespace PelroRio.Services.BondCalculation
                             // The call cut-off is the server date plus callDays, which defaults to
                             // 30 when blank.
                             callDays = callDays == "" ? "30" : callDays;
-                            DateTime cutOff = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ECHO).GetServerDateTime();
+                            DateTime cutOff = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime();
                             cutOff = cutOff.AddDays(Convert.ToDouble(callDays));
                             calldate = cutOff.ToString();
                             // When this entity setting is "N" and the cut-off falls before the

@@ -506,7 +506,7 @@ namespace PelroRio.Services.BondCalculation
                 // the local clock.
                 if (settlementDate == "")
                 {
-                    IFINIQDBAccess dbaccessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    IFINIQDBAccess dbaccessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     settlementDate = Core_Date.PelroRioDate(dbaccessor1.GetServerDateTime());
                     dbaccessor1 = null;
                 }
@@ -1200,7 +1200,7 @@ namespace PelroRio.Services.BondCalculation
                         // The coupon reset horizon is the server date plus callDays. It defaults
                         // to 30 days.
                         callDays = callDays == "" ? "30" : callDays;
-                        IFINIQDBAccess dbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                        IFINIQDBAccess dbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         DateTime ServerDate = dbaccessor.GetServerDateTime();
 
                         ServerDate = ServerDate.AddDays(Convert.ToDouble(callDays));

@@ -1,7 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DB;
-using PelroRio.Services.Common.V47.Configuration;
-using PelroRio.Services.Common.V47.Queries;
 using System;
 using System.Data;
 using System.IO;
@@ -104,7 +101,7 @@ namespace PelroRio.Services.BondCalculation
                 if (settlementDate == "")
                 {
                     settlementDate = PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory()
-                        .GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BONDLINKDB).GetServerDateTime());
+                        .GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetServerDateTime());
                 }
                 // This single lookup fills the coupon, put, call, worst and workout dates and
                 // prices for the settlement date through ref parameters. A false return means no
@@ -390,7 +387,7 @@ namespace PelroRio.Services.BondCalculation
                         // is empty. It is the earliest date a call can be exercised from today.
                         callDays = callDays == "" ? "30" : callDays;
                         tempDate =
-                            PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BONDLINKDB).GetServerDateTime();
+                            PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetServerDateTime();
                         tempDate = tempDate.AddDays(Convert.ToDouble(callDays));
                         nextPayDate = tempDate.ToString();
                         // With callable valuation set to "N" and a call date after that notice
@@ -661,7 +658,7 @@ namespace PelroRio.Services.BondCalculation
                                 DataTable dtCallBoundary = new DataTable();
                                 dtCallBoundary.TableName = "Callable Rule Schedule";
                                 dtCallBoundary = dtRuleSchedule.Clone();
-                                foreach (DataRow drHeader1 in dtRuleSchedule.Select("Event= 'CALLBACK' AND [Payment Date] >= '" + PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BONDLINKDB).GetServerDateTime().ToString() + "'"))
+                                foreach (DataRow drHeader1 in dtRuleSchedule.Select("Event= 'CALLBACK' AND [Payment Date] >= '" + PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetServerDateTime().ToString() + "'"))
                                 {
                                     dtCallBoundary.Rows.Add(drHeader1.ItemArray);
                                     dtCallBoundary.AcceptChanges();

@@ -1,6 +1,6 @@
 using PelroRio.NDLib.Core.Com;
+using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.Services.Common.V47;
 using System;
 using System.Data;
 using System.ServiceModel;
@@ -414,7 +414,7 @@ namespace PelroRio.Services.BondCalculation
                 if (settlementDate == "")
                 {
                     // A blank settlement date defaults to today's server date.
-                    settlementDate = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULTDB).GetServerDateTime().PelroRioDate();
+                    settlementDate = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime().PelroRioDate();
                 }
                 if (dtBondData.Rows[0]["Minimum_Investment_Amount"].ToString() == "")
                 {
@@ -935,7 +935,7 @@ namespace PelroRio.Services.BondCalculation
                         }
                         // The target-cover date is the server date plus callDays, 30 days when
                         // blank.
-                        dateCheck = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULTDB).GetServerDateTime();
+                        dateCheck = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime();
                         dateCheck = dateCheck.AddDays(Convert.ToDouble(callDays));
                         targetCoverPriceDate = dateCheck.ToString();
                         if (callableBondValueConfig == "N")

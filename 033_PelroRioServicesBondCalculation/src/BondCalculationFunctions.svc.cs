@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.Common;
@@ -103,7 +102,7 @@ namespace PelroRio.Services.BondCalculation
 
             if (productID != "")
             {
-                if (!oDBFunctions.GetDecimalRoundingBasedOnCurrency(baseCurrency, out displayDecimalRounding))
+                if (!oDBFunctions.GetDecimalRoundingBasedOnCurrency(baseCurrency, ref displayDecimalRounding))
                 {
                     displayDecimalRounding = oConfigs.GetDisplayPriceDecimalRoundingConfig(Convert.ToInt32(EntityID));
                 }
@@ -241,13 +240,13 @@ namespace PelroRio.Services.BondCalculation
                                     , Convert.ToInt32(EntityID)
                                     , customerBuySell
                                     , useDefaultAsBankBaseCcy
-                                    , out userGroupID
-                                    , out spreadBaseCurrency
-                                    , out discountOffsetValue
-                                    , out outMaxSpread
-                                    , out outMinSpread
+                                    , ref userGroupID
+                                    , ref spreadBaseCurrency
+                                    , ref discountOffsetValue
+                                    , ref outMaxSpread
+                                    , ref outMinSpread
                                     , ""
-                                    , out bondSpreadType);
+                                    , ref bondSpreadType);
                 }
                 else if (customerBuySell.ToUpper() == "BUY")
                 {
@@ -276,13 +275,13 @@ namespace PelroRio.Services.BondCalculation
                                 , Convert.ToInt32(EntityID)
                                 , customerBuySell
                                 , useDefaultAsBankBaseCcy
-                                , out userGroupID
-                                , out spreadBaseCurrency
-                                , out discountOffsetValue
-                                , out outMaxSpread
-                                , out outMinSpread
+                                , ref userGroupID
+                                , ref spreadBaseCurrency
+                                , ref discountOffsetValue
+                                , ref outMaxSpread
+                                , ref outMinSpread
                                 , ""
-                                , out bondSpreadType);
+                                , ref bondSpreadType);
                             customerCleanPrice = (spreadPercentOfPriceConfig.ToUpper() == "Y" ? Convert.ToString(MarketcleanPrice * (1 + marginSpread * 0.01)) : Convert.ToString(MarketcleanPrice * (1 + marginSpread * 0.01 * 0.01)));
                         }
                         else
@@ -306,13 +305,13 @@ namespace PelroRio.Services.BondCalculation
                                     , Convert.ToInt32(EntityID)
                                     , customerBuySell
                                     , useDefaultAsBankBaseCcy
-                                    , out userGroupID
-                                    , out spreadBaseCurrency
-                                    , out discountOffsetValue
-                                    , out outMaxSpread
-                                    , out outMinSpread
+                                    , ref userGroupID
+                                    , ref spreadBaseCurrency
+                                    , ref discountOffsetValue
+                                    , ref outMaxSpread
+                                    , ref outMinSpread
                                     , ""
-                                    , out bondSpreadType);
+                                    , ref bondSpreadType);
                     // For quotes other than trader or manual counterparty, the market price is the
                     // input, or the ask price from bond data, or 0 if both are blank. A 0 here
                     // causes a division by zero in any later spread ratio.
@@ -402,13 +401,13 @@ namespace PelroRio.Services.BondCalculation
                                         , Convert.ToInt32(EntityID)
                                         , customerBuySell
                                         , useDefaultAsBankBaseCcy
-                                        , out userGroupID
-                                        , out spreadBaseCurrency
-                                        , out discountOffsetValue
-                                        , out outMaxSpread
-                                        , out outMinSpread
+                                        , ref userGroupID
+                                        , ref spreadBaseCurrency
+                                        , ref discountOffsetValue
+                                        , ref outMaxSpread
+                                        , ref outMinSpread
                                         , ""
-                                        , out bondSpreadType);
+                                        , ref bondSpreadType);
                             // On the sell side a supplied customer price wins; the spread is
                             // applied only when customerCleanPrice is blank.
                             customerCleanPrice = (string.IsNullOrEmpty(customerCleanPrice) ? (spreadPercentOfPriceConfig.ToUpper() == "Y" ? Convert.ToString(MarketcleanPrice * (1 - (marginSpread * 0.01))) : Convert.ToString(MarketcleanPrice * (1 - (marginSpread * 0.01 * 0.01)))) : customerCleanPrice);
@@ -434,13 +433,13 @@ namespace PelroRio.Services.BondCalculation
                                     , Convert.ToInt32(EntityID)
                                     , customerBuySell
                                     , useDefaultAsBankBaseCcy
-                                    , out userGroupID
-                                    , out spreadBaseCurrency
-                                    , out discountOffsetValue
-                                    , out outMaxSpread
-                                    , out outMinSpread
+                                    , ref userGroupID
+                                    , ref spreadBaseCurrency
+                                    , ref discountOffsetValue
+                                    , ref outMaxSpread
+                                    , ref outMinSpread
                                     , ""
-                                    , out bondSpreadType);
+                                    , ref bondSpreadType);
                     if (outputFlag.ToUpper() != "TRADERPRICE" && outputFlag.ToUpper() != "MANUALCOUNTERPARTY")
                     {
                         MarketcleanPrice = string.IsNullOrEmpty(marketCleanPrice) ? (dtBondData.Rows[0]["Bid_Price"].ToString() == "" ? 0 : Convert.ToDouble(dtBondData.Rows[0]["Bid_Price"].ToString())) : Convert.ToDouble(marketCleanPrice);
@@ -701,7 +700,7 @@ namespace PelroRio.Services.BondCalculation
             // A blank settlement date means settlement at the database server's current date.
             if (settlementDate == "")
             {
-                var dal = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BOND_CALCULATION);
+                var dal = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 settlementDate = Core_Date.PelroRioDate(dal.GetServerDateTime());
                 dal = null;
             }
@@ -721,7 +720,7 @@ namespace PelroRio.Services.BondCalculation
                 //if next coupon date is invalid of Settlement date is greater than the next coupon date then fetch the latest published schedule data
                 if (Core_Date.PelroRioDate(Convert.ToDateTime(nextCouponDate)) == "01-Jan-1900" || Core_Date.PelroRioDate(Convert.ToDateTime(lastCouponDate)) == "01-Jan-1900" || (Convert.ToDateTime(settlementDate) > Convert.ToDateTime(nextCouponDate)))
                 {
-                    if (oDBFunctions.GetNextAndLastCouponDate(settlementDate, productID, out nextCouponDate, out lastCouponDate, out nextCallDate, out nextPutDate, out nextParDate, out nextCallPrice, out nextPutPrice, out oExDivDate, out lastCallDate, out lastCallPrice, out lastPutDate, out lastPutPrice, out worstDate, out worstPrice, out recordDate, out nextWorkoutDate, out nextWorkoutPrice, out oStatus))
+                    if (oDBFunctions.GetNextAndLastCouponDate(settlementDate, productID, ref nextCouponDate, ref lastCouponDate, ref nextCallDate, ref nextPutDate, ref nextParDate, ref nextCallPrice, ref nextPutPrice, ref oExDivDate, ref lastCallDate, ref lastCallPrice, ref lastPutDate, ref lastPutPrice, ref worstDate, ref worstPrice, ref recordDate, ref nextWorkoutDate, ref nextWorkoutPrice, ref oStatus))
                     {
                         if (oStatus.ToUpper() == "N")
                         {
@@ -756,7 +755,7 @@ namespace PelroRio.Services.BondCalculation
                 {
                     if (dtBondData.Rows[0]["Calc_typ_Des"].ToString().ToUpper() == "IRR")
                     {
-                        if (oDBFunctions.GetNextAndLastCouponDate(settlementDate, productID, out nextCouponDate, out lastCouponDate, out nextCallDate, out nextPutDate, out nextParDate, out nextCallPrice, out nextPutPrice, out oExDivDate, out lastCallDate, out lastCallPrice, out lastPutDate, out lastPutPrice, out worstDate, out worstPrice, out recordDate, out nextWorkoutDate, out nextWorkoutPrice, out oStatus))
+                        if (oDBFunctions.GetNextAndLastCouponDate(settlementDate, productID, ref nextCouponDate, ref lastCouponDate, ref nextCallDate, ref nextPutDate, ref nextParDate, ref nextCallPrice, ref nextPutPrice, ref oExDivDate, ref lastCallDate, ref lastCallPrice, ref lastPutDate, ref lastPutPrice, ref worstDate, ref worstPrice, ref recordDate, ref nextWorkoutDate, ref nextWorkoutPrice, ref oStatus))
                             oExDivDateIRR = (dtBondData.Rows[0]["Ex_Div"].ToString() == "" ? oExDivDate : (Core_Date.PelroRioDate(Convert.ToDateTime(dtBondData.Rows[0]["Ex_Div"].ToString())) == Core_Date.PelroRioDate("1900-01-01 00:00:00.000") ? oExDivDate : dtBondData.Rows[0]["Ex_Div"].ToString()));
                     }
 
@@ -1220,13 +1219,13 @@ namespace PelroRio.Services.BondCalculation
                                     , Convert.ToInt32(EntityID)
                                     , customerBuySell
                                     , useDefaultAsBankBaseCcy
-                                    , out userGroupID
-                                    , out spreadBaseCurrency
-                                    , out discountOffsetValue
-                                    , out outMaxSpread
-                                    , out outMinSpread
+                                    , ref userGroupID
+                                    , ref spreadBaseCurrency
+                                    , ref discountOffsetValue
+                                    , ref outMaxSpread
+                                    , ref outMinSpread
                                     , ""
-                                    , out bondSpreadType);
+                                    , ref bondSpreadType);
                 }
                 else if (customerBuySell.ToUpper() == "BUY")
                 {
@@ -1251,13 +1250,13 @@ namespace PelroRio.Services.BondCalculation
                             , Convert.ToInt32(EntityID)
                             , customerBuySell
                             , useDefaultAsBankBaseCcy
-                            , out userGroupID
-                            , out spreadBaseCurrency
-                            , out discountOffsetValue
-                            , out outMaxSpread
-                            , out outMinSpread
+                            , ref userGroupID
+                            , ref spreadBaseCurrency
+                            , ref discountOffsetValue
+                            , ref outMaxSpread
+                            , ref outMinSpread
                             , ""
-                            , out bondSpreadType);
+                            , ref bondSpreadType);
                             customerCleanPrice = (spreadPercentOfPriceConfig.ToUpper() == "Y" ? Convert.ToString(MarketcleanPrice * (1 + marginSpread * 0.01)) : Convert.ToString(MarketcleanPrice * (1 + marginSpread * 0.01 * 0.01)));
                         }
                         else
@@ -1281,13 +1280,13 @@ namespace PelroRio.Services.BondCalculation
                                     , Convert.ToInt32(EntityID)
                                     , customerBuySell
                                     , useDefaultAsBankBaseCcy
-                                    , out userGroupID
-                                    , out spreadBaseCurrency
-                                    , out discountOffsetValue
-                                    , out outMaxSpread
-                                    , out outMinSpread
+                                    , ref userGroupID
+                                    , ref spreadBaseCurrency
+                                    , ref discountOffsetValue
+                                    , ref outMaxSpread
+                                    , ref outMinSpread
                                     , ""
-                                    , out bondSpreadType);
+                                    , ref bondSpreadType);
                     if (outputFlag.ToUpper() != "TRADERPRICE" && outputFlag.ToUpper() != "MANUALCOUNTERPARTY")
                     {
                         MarketcleanPrice = string.IsNullOrEmpty(marketCleanPrice) ? (dtBondData.Rows[0]["Ask_Price"].ToString() == "" ? 0 : Convert.ToDouble(dtBondData.Rows[0]["Ask_Price"].ToString())) : Convert.ToDouble(marketCleanPrice);
@@ -1361,13 +1360,13 @@ namespace PelroRio.Services.BondCalculation
                                             , Convert.ToInt32(EntityID)
                                             , customerBuySell
                                             , useDefaultAsBankBaseCcy
-                                            , out userGroupID
-                                            , out spreadBaseCurrency
-                                            , out discountOffsetValue
-                                            , out outMaxSpread
-                                            , out outMinSpread
+                                            , ref userGroupID
+                                            , ref spreadBaseCurrency
+                                            , ref discountOffsetValue
+                                            , ref outMaxSpread
+                                            , ref outMinSpread
                                             , ""
-                                            , out bondSpreadType);
+                                            , ref bondSpreadType);
                             customerCleanPrice = (string.IsNullOrEmpty(customerCleanPrice) ? (spreadPercentOfPriceConfig.ToUpper() == "Y" ? Convert.ToString(MarketcleanPrice * (1 - (marginSpread * 0.01))) : Convert.ToString(MarketcleanPrice * (1 - (marginSpread * 0.01 * 0.01)))) : customerCleanPrice);
                         }
                         else
@@ -1391,13 +1390,13 @@ namespace PelroRio.Services.BondCalculation
                                     , Convert.ToInt32(EntityID)
                                     , customerBuySell
                                     , useDefaultAsBankBaseCcy
-                                    , out userGroupID
-                                    , out spreadBaseCurrency
-                                    , out discountOffsetValue
-                                    , out outMaxSpread
-                                    , out outMinSpread
+                                    , ref userGroupID
+                                    , ref spreadBaseCurrency
+                                    , ref discountOffsetValue
+                                    , ref outMaxSpread
+                                    , ref outMinSpread
                                     , ""
-                                    , out bondSpreadType);
+                                    , ref bondSpreadType);
                     if (outputFlag.ToUpper() != "TRADERPRICE" && outputFlag.ToUpper() != "MANUALCOUNTERPARTY")
                     {
                         MarketcleanPrice = string.IsNullOrEmpty(marketCleanPrice) ? (dtBondData.Rows[0]["Bid_Price"].ToString() == "" ? 0 : Convert.ToDouble(dtBondData.Rows[0]["Bid_Price"].ToString())) : Convert.ToDouble(marketCleanPrice);
@@ -1563,7 +1562,7 @@ namespace PelroRio.Services.BondCalculation
                     {
                         callDays = "30";
                     }
-                    maturityDate = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BOND_CALCULATION).GetServerDateTime();
+                    maturityDate = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetServerDateTime();
                     maturityDate = maturityDate.AddDays(Convert.ToDouble(callDays));
                     serverDate = maturityDate.ToString();
                     // When callable bonds are not valued to the call and the next call falls after
@@ -1745,7 +1744,7 @@ namespace PelroRio.Services.BondCalculation
                     if (outputFlag.ToUpper() == "YTM")
                     {
                         CustcleanPrice = 0;
-                        A360365Price(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), Convert.ToDouble(solveUsing), out CustcleanPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag, "Y");
+                        A360365Price(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), Convert.ToDouble(solveUsing), ref CustcleanPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag, "Y");
 
                         if (!(useBasisPointsConfig.ToUpper() == "Y" || useBasisPointsConfig.ToUpper() == "YES"))
                         {
@@ -1772,7 +1771,7 @@ namespace PelroRio.Services.BondCalculation
                     // difference from the clean price is the accrued interest per 100.
                     if ((orderType.ToUpper() == "LIMITORDER") || (orderType.ToUpper() == "LIMIT ORDER"))
                     {
-                        marketYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref interBankLimitPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
+                        marketYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref interBankLimitPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
                         AI_Per_Bond = dirtyPrice - tmpIBLimitPrice;
                         if (strDirtyClean.Trim().ToUpper() == "DIRTY")
                         {
@@ -1782,7 +1781,7 @@ namespace PelroRio.Services.BondCalculation
                     }
                     else
                     {
-                        marketYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref MarketcleanPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
+                        marketYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref MarketcleanPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
                         AI_Per_Bond = dirtyPrice - MaxPrice;
                     }
 
@@ -1854,7 +1853,7 @@ namespace PelroRio.Services.BondCalculation
                     bankCost = Math.Round((nominalAmount * MaxPrice) / (Convert.ToDouble(100)) + accruedInterestAmount, Convert.ToInt32(displayDecimalRounding), MidpointRounding.AwayFromZero);
                     if (outputFlag.ToUpper() != "YTM")
                     {
-                        bidYield = A360365Yield(bondCashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
+                        bidYield = A360365Yield(bondCashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
                         customerYield = Math.Round(bidYield, Convert.ToInt32(displayYieldDecimalRounding), MidpointRounding.AwayFromZero);
                         clientYield = Math.Round(customerYield, Convert.ToInt32(displayYieldDecimalRounding), MidpointRounding.AwayFromZero);
                     }
@@ -1909,13 +1908,13 @@ namespace PelroRio.Services.BondCalculation
                         
                         if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period End Date] <= '" + nextCallDate + "'  ").Length != 0)
                         {
-                            GetYieldToCall(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTC, out yieldToCall, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToCall(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTC, ref yieldToCall, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period Start Date] <= '" + nextCallDate + "'  ").Length != 0)
                         {
                             settlementDays = Convert.ToInt32(getAccrualDays(Convert.ToDateTime(settlementDate), Convert.ToDateTime(nextCallDate), basis, Convert.ToDateTime(perpDate)));
-                            GetYieldToCall(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTC, out yieldToCall, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToCall(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTC, ref yieldToCall, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else
@@ -1934,13 +1933,13 @@ namespace PelroRio.Services.BondCalculation
 
                         if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period End Date] <= '" + nextPutDate + "'  ").Length != 0)
                         {
-                            GetYieldToPut(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTP, out yieldToPut, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToPut(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTP, ref yieldToPut, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period Start Date] <= '" + nextPutDate + "'  ").Length != 0)
                         {
                             settlementDays = Convert.ToInt32(getAccrualDays(Convert.ToDateTime(settlementDate), Convert.ToDateTime(nextPutDate), basis, Convert.ToDateTime(perpDate)));
-                            GetYieldToPut(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTP, out yieldToPut, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToPut(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTP, ref yieldToPut, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else
@@ -1958,13 +1957,13 @@ namespace PelroRio.Services.BondCalculation
                         l_oLogger.LogDebugMessage("Next Workout Date : " + Core_Date.PelroRioDate(nextWorkoutDate) + "| Next Workout Price : " + dtBondData.Rows[0]["Workout_Price"].ToString());
                         if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period End Date] <= '" + nextWorkoutDate + "'  ").Length != 0)
                         {
-                            GetYieldToConvention(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTConvention, out yieldToConvention, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToConvention(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTConvention, ref yieldToConvention, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period Start Date] <= '" + nextWorkoutDate + "'  ").Length != 0)
                         {
                             settlementDays = Convert.ToInt32(getAccrualDays(Convert.ToDateTime(settlementDate), Convert.ToDateTime(nextWorkoutDate), basis, Convert.ToDateTime(perpDate)));
-                            GetYieldToConvention(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTConvention, out yieldToConvention, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToConvention(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTConvention, ref yieldToConvention, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else
@@ -2030,7 +2029,7 @@ namespace PelroRio.Services.BondCalculation
 
                                 calculateForwardCouponRatesForFixedFloatingCouponBond(keyRatesTenor, keyRatesRate, arrtmpCashflowDays, coupon, "FLOATING", Convert.ToDouble(assumedRate), Convert.ToDouble(dtBondData.Rows[0]["Spread_bps"]), ref cashFlowArray);
                             }
-                            bidYield = Math.Round(A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag), Convert.ToInt32(yieldRounding), MidpointRounding.AwayFromZero);
+                            bidYield = Math.Round(A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag), Convert.ToInt32(yieldRounding), MidpointRounding.AwayFromZero);
                             yieldToNextPar = Math.Round(bidYield, Convert.ToInt32(yieldRounding), MidpointRounding.AwayFromZero);
                         }
                         else
@@ -2080,7 +2079,7 @@ namespace PelroRio.Services.BondCalculation
                     if (outputFlag.ToUpper() == "YTM")
                     {
                         CustcleanPrice = 0;
-                        A360365Price(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), Convert.ToDouble(solveUsing), out CustcleanPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag, "Y");
+                        A360365Price(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), Convert.ToDouble(solveUsing), ref CustcleanPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag, "Y");
                         if (!(useBasisPointsConfig.ToUpper() == "Y" || useBasisPointsConfig.ToUpper() == "YES"))
                         {
                             marginSpread = (spreadPercentOfPriceConfig.ToUpper() == "Y" ? (1 - (CustcleanPrice / MarketcleanPrice)) * 100 : (1 - (CustcleanPrice / MarketcleanPrice)) * 100 * 100);
@@ -2108,12 +2107,12 @@ namespace PelroRio.Services.BondCalculation
                     tmpIBLimitPrice = interBankLimitPrice;
                     if ((orderType.ToUpper() == "LIMITORDER") || (orderType.ToUpper() == "LIMIT ORDER"))
                     {
-                        bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref interBankLimitPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
+                        bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref interBankLimitPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
                         AI_Per_Bond = dirtyPrice - tmpIBLimitPrice;
                     }
                     else
                     {
-                        bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref MarketcleanPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
+                        bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref MarketcleanPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
                         AI_Per_Bond = dirtyPrice - MaxPrice;    
                     }
                     MarketDirtyPrice = dirtyPrice;
@@ -2174,20 +2173,20 @@ namespace PelroRio.Services.BondCalculation
                         {
                             if (Convert.ToDateTime(nextCouponDate) == Convert.ToDateTime(bondMaturity))
                             {
-                                bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
+                                bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
                                 customerYield = Math.Round(bidYield, Convert.ToInt32(displayYieldDecimalRounding), MidpointRounding.AwayFromZero);
                                 clientYield = Math.Round(customerYield, Convert.ToInt32(displayYieldDecimalRounding), MidpointRounding.AwayFromZero);
                             }
                             else
                             {
-                                bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
+                                bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
                                 customerYield = Math.Round(bidYield, Convert.ToInt32(displayYieldDecimalRounding), MidpointRounding.AwayFromZero);
                                 clientYield = Math.Round(customerYield, Convert.ToInt32(displayYieldDecimalRounding), MidpointRounding.AwayFromZero);
                             }
                         }
                         else
                         {
-                            bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, out dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
+                            bidYield = A360365Yield(cashflowDays, Convert.ToInt32(settlementDays), cashFlowArray, multiplierArray, Convert.ToInt32(basisInt), ref CustcleanPrice, ref dirtyPrice, Convert.ToInt32(daysAccrued), Convert.ToInt32(yieldRounding), Convert.ToDouble(redemptionValue), calculate24Flag);
                             customerYield = Math.Round(bidYield, Convert.ToInt32(displayYieldDecimalRounding), MidpointRounding.AwayFromZero);
                             clientYield = Math.Round(customerYield, Convert.ToInt32(displayYieldDecimalRounding), MidpointRounding.AwayFromZero);
                         }
@@ -2239,13 +2238,13 @@ namespace PelroRio.Services.BondCalculation
                         l_oLogger.LogDebugMessage("Next Call date : " + Core_Date.PelroRioDate(nextCallDate) + "| Next Call price : " + dtBondData.Rows[0]["Next_Call_Price"].ToString());
                         if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period End Date] <= '" + nextCallDate + "'  ").Length != 0)
                         {
-                            GetYieldToCall(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTC, out yieldToCall, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToCall(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTC, ref yieldToCall, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period Start Date] <= '" + nextCallDate + "'  ").Length != 0)
                         {
                             settlementDays = Convert.ToInt32(getAccrualDays(Convert.ToDateTime(settlementDate), Convert.ToDateTime(nextCallDate), basis, Convert.ToDateTime(perpDate)));
-                            GetYieldToCall(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTC, out yieldToCall, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToCall(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTC, ref yieldToCall, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else
@@ -2264,13 +2263,13 @@ namespace PelroRio.Services.BondCalculation
 
                         if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period End Date] <= '" + nextPutDate + "'  ").Length != 0)
                         {
-                            GetYieldToPut(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTP, out yieldToPut, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToPut(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTP, ref yieldToPut, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period Start Date] <= '" + nextPutDate + "'  ").Length != 0)
                         {
                             settlementDays = Convert.ToInt32(getAccrualDays(Convert.ToDateTime(settlementDate), Convert.ToDateTime(nextPutDate), basis, Convert.ToDateTime(perpDate)));
-                            GetYieldToPut(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTP, out yieldToPut, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToPut(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTP, ref yieldToPut, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else
@@ -2288,13 +2287,13 @@ namespace PelroRio.Services.BondCalculation
                         l_oLogger.LogDebugMessage("Next Workout Date : " + Core_Date.PelroRioDate(nextWorkoutDate) + "| Next Workout Price : " + dtBondData.Rows[0]["Workout_Price"].ToString());
                         if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period End Date] <= '" + nextWorkoutDate + "'  ").Length != 0)
                         {
-                            GetYieldToConvention(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTConvention, out yieldToConvention, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToConvention(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTConvention, ref yieldToConvention, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else if (dtRuleSchedule.Select("Event= 'COUPON' AND [Period Start Date] >= '" + lastCouponDate + "' AND [Period Start Date] <= '" + nextWorkoutDate + "'  ").Length != 0)
                         {
                             settlementDays = Convert.ToInt32(getAccrualDays(Convert.ToDateTime(settlementDate), Convert.ToDateTime(nextWorkoutDate), basis, Convert.ToDateTime(perpDate)));
-                            GetYieldToConvention(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, out YTConvention, out yieldToConvention, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
+                            GetYieldToConvention(ref cashflowDays, ref multiplierArray, perpDate, ref cashFlowArray, keyRatesTenor, keyRatesRate, coupon, ref YTConvention, ref yieldToConvention, settlementDays, daysAccrued, clientPrice, basisInt, Convert.ToDateTime(serverDate), calculate24Flag, Convert.ToDateTime(settlementDate));
 
                         }
                         else

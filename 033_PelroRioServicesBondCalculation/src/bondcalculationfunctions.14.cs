@@ -1,17 +1,12 @@
 using System;
-using PelroRio.Services.BondCalculation.BondYieldCalculationFunctions;
 using PelroRio.Services.BondCalculation.BondCalculationService;
 using PelroRio.Services.BondCalculation.DataContracts;
-using PelroRio.Services.Common.Exceptions;
 using PelroRio.NDLib.Core.Com;
-using FD = PelroRio.Common.Constants.Services;
 using PelroRio.Services.BondCalculation.DatabaseFunctions;
 using PelroRio.Services.BondCalculation.ConfigurationFunctions;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.NDLib.Core.Blog;
-using PelroRio.NDLib.Core.Util;
 using System.Data.SqlClient;
 using System.IO;
 

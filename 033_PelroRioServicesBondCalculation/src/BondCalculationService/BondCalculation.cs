@@ -1,12 +1,9 @@
 using System.Data.SqlClient;
-using PelroRio.NDLib.Core.Blog;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Util;
 using PelroRio.Services.BondCalculation.BondCalculationService;
 using PelroRio.Services.BondCalculation.DataContracts;
 using PelroRio.Services.BondCalculation.DatabaseFunctions;
-using PelroRio.Services.Common.Exceptions;
 using System;
 using System.Data;
 using System.Linq;

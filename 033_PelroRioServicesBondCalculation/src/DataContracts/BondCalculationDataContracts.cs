@@ -1,8 +1,6 @@
 using System.ServiceModel;
 using System.Runtime.Serialization;
-using PelroRio.NDLib.Core.Blog;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Util;
 
 namespace PelroRio.Services.BondCalculation.DataContracts
 {

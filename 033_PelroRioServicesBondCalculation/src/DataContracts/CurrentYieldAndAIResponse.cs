@@ -1,4 +1,4 @@
-using PelroRio.Services.ScheduleGeneration.DataContracts;
+using System;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.BondCalculation.DataContracts

@@ -1,10 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
-using PelroRio.NDLib.Common;
 using PelroRio.Services.BondCalculation.DataContracts;
-using PelroRio.Services.ScheduleGeneration.DataContracts;
-using PelroRio.SVCLib.Core.Services.Chache;
 using Microsoft.SqlServer.Server;
 
 namespace PelroRio.Services.BondCalculation.DataContracts

@@ -1,4 +1,3 @@
-using PelroRio.Services.ScheduleGeneration.DataContracts;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.BondCalculation.DataContracts

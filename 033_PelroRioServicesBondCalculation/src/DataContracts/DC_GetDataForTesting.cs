@@ -1,4 +1,3 @@
-using PelroRio.Services.ScheduleGeneration.DataContracts;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
 

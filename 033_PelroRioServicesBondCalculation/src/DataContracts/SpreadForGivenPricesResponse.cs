@@ -1,8 +1,5 @@
-using PelroRio.Services.ScheduleGeneration.DataContracts;
 using Microsoft.SqlServer.Server;
-using PelroRio.SVCLib.Core.Services.Chache;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.BondCalculation.DataContracts

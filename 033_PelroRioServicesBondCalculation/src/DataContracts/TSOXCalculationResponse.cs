@@ -1,9 +1,6 @@
 using System;
-using PelroRio.Services.ScheduleGeneration.DataContracts;
 using Microsoft.SqlServer.Server;
-using PelroRio.SVCLib.Core.Services.Chache;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.BondCalculation.DataContracts

@@ -5,7 +5,6 @@ using PelroRio.NDLib.Core.Com;
 using System.Data;
 using System.Globalization;
 using System.Text;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 {
@@ -49,7 +48,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 			try
 			{
 				this.strSQL = new StringBuilder();
-				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ASSET_DEFINITION);
+				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				DataTable dtRound = new DataTable { TableName = "Rounding" };
 				// baseCurrency is trimmed before the lookup, and a null value throws and is
 				// wrapped.
@@ -102,7 +101,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 			try
 			{
 				this.strSQL = new StringBuilder();
-				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ASSET_DEFINITION);
+				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				DataTable dtRebate = new DataTable { TableName = "Rebate" };
 				// Without an active primary counterparty deal the rebate is 0.
 				double rebate = 0;
@@ -150,7 +149,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		public string GetTemplateCodeFromTemplateID(String templateID)
 		{
 			this.strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			DataTable dtTemplateCode = new DataTable { TableName = "Template_Code" };
 
 			try
@@ -192,7 +191,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		public string GetTemplateCodeFromNotemasterID(String templateID)
 		{
 			this.strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			DataTable dtTemplateCode = new DataTable { TableName = "Template_Code" };
 
 			try
@@ -233,7 +232,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		public string GetNoteDealIDFromNoteOrderID(String noteOrderID)
 		{
 			this.strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			DataTable dtTemplateCode = new DataTable { TableName = "Template_Code" };
 
 			try
@@ -281,7 +280,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		public bool UpdateNoteMTMPrice(string noteMasterID, string askPrice, string bidPrice, string askYield, string bidYield, string modifiedDuration, string updatePosition)
 		{
 			this.strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 			try
 			{
@@ -330,7 +329,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		public DataTable GetBondData(String productID, String dateType, String fromDate, String toDate, String searchString, string templateCode)
 		{
 			this.strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			DataTable dtBondData = new DataTable();
 			dtBondData.TableName = "Bond Data";
 
@@ -466,7 +465,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		{
 
 			this.strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			DataTable dtCapitalMarkets = new DataTable();
 			dtCapitalMarkets.TableName = "Mid Rate Tenor";
 
@@ -501,7 +500,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		/// <returns></returns>
 		public bool GetNextAndLastCouponDate(string settlementDate, string noteMasterID, ref string nextCouponDate, ref string lastCouponDate, ref string nextCallDate, ref string nextPutDate, ref string nextParDate, ref string nextCallPrice, ref string nextPutPrice, ref string oExDivDate, ref string lastCallDate, ref string lastCallPrice, ref string lastPutDate, ref string lastPutPrice, ref string worstDate, ref string worstPrice, ref string recordDate, ref string nextWorkoutDate, ref string nextWorkoutPrice,ref string O_Status)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			bool retValue = false;
 			// Twenty slots, one for each parameter below. The indices are read back by position
 			// after the call.
@@ -610,7 +609,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		public DataTable GetYCTenorDaysandMidRate(String curveName)
 		{
 			strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			DataTable dtYieldCurve = new DataTable { TableName = "Yield Curve" };
 
 			try
@@ -654,7 +653,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		{
 			strSQL = new StringBuilder();
 			StringBuilder strSQL_SCHEDULE = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			DataTable dtRuleSchedule = new DataTable();
 			dtRuleSchedule.TableName = "Rules and Schedule";
 			DataTable dtCheckDataPresent = new DataTable();
@@ -704,7 +703,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		{
 			this.strSQL = new StringBuilder();
 			StringBuilder strSQL_SCHEDULE = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 			DataTable dtCustomerType = new DataTable { TableName = "Customer Type" };
 			
 			try
@@ -800,7 +799,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 
 			#region OracleCon_Access
 			StringBuilder strSQL_SCHEDULE = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
 			#endregion;
 
@@ -869,7 +868,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 
 					dt_BandNotional = null;
 					dt_BandNotional = new System.Data.DataTable("BandNotional");
-					this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+					this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 					dt_BandNotional = this.oConn.GetDataTable(_sqlstr);
 					if (dt_BandNotional.Rows.Count > 0)
 					{
@@ -1293,7 +1292,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 
 			#region OracleCon_Access
 			this.strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 			#endregion
 			String _CodeEntry = null;
@@ -1554,7 +1553,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 		public string GetAssetOrder(string Code)
 		{
 			this.strSQL = new StringBuilder();
-			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+			this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 			try
 			{
 				this.strSQL.Append("SELECT AssetOrder from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..Crossdef ").AppendLine(DB_Com_Methods.WNLC());
@@ -1593,7 +1592,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 			DataTable DT_CrossDef_Rates = null;
 
 			#region OracleCon_Access
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			#endregion;
 
 			double _Spot_Factor = 1;
@@ -1701,7 +1700,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 			string sql;
 			DataTable dtCurrency;
 			
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 			try
 			{
 				dtCurrency = new DataTable("Currency");
@@ -1768,7 +1767,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 			#endregion
 
 			#region Access
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 			#endregion
 			try
 			{
@@ -1822,7 +1821,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 				strSQL = new StringBuilder();
 				#endregion
 				#region Access
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.ASSET_DEFINITION);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 				#endregion
 				DataTable dt = new DataTable();
 				

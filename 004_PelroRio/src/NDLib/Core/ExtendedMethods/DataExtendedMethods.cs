@@ -128,5 +128,13 @@ namespace PelroRio.NDLib.Core.ExtendedMethods
         {
             return PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(Value);
         }
+
+        /// <summary>
+        /// A date given as text in the PelroRio date format (Core_Date.PelroRioDate: "" when it is no date).
+        /// </summary>
+        public static string PelroRioDate(this string Value)
+        {
+            return PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(Value);
+        }
     }
 }
