@@ -98,10 +98,10 @@ namespace PelroRio.Services.BondCalculation
                             if (DateTime.IsLeapYear(toDate.Year)) { localFebTo = new DateTime(toDate.Year, 2, 29); }
                             else { localFebTo = new DateTime(toDate.Year, 2, 28); }
 
-                            // One day is dropped when the leap-year test holds. For example,
-                            // 2024-01-01 to 2024-03-01 is 60 calendar days, and Feb 29 falls in
-                            // the range, so this returns 59.
-                            if ((localFebFrm > fromDate && localFebFrm <= toDate) || (localFebTo <= toDate))
+                            // One day is dropped when a Feb 29 falls after fromDate and up to
+                            // toDate. For example, 2024-01-01 to 2024-03-01 is 60 calendar days,
+                            // and Feb 29 falls in the range, so this returns 59.
+                            if ((DateTime.IsLeapYear(fromDate.Year) && localFebFrm > fromDate && localFebFrm <= toDate) || (DateTime.IsLeapYear(toDate.Year) && localFebTo > fromDate && localFebTo <= toDate))
                             {
                                 return localTimeSpan.Days - 1; ;
                             }
@@ -156,11 +156,10 @@ namespace PelroRio.Services.BondCalculation
                         if (fromDate == localendOfMonthFrom) { fdays = 30; } else { fdays = fromDate.Day; }
 
                         if (toDate.Day == 31) { tdays = 30; } else { tdays = toDate.Day; }
-                        // The February month-end adjustment for the end date applies only when
-                        // toDate is exactly the month end of fromDate's month and is not the final
-                        // endDate. Passing the maturity date as endDate keeps that last day
-                        // unadjusted.
-                        if ((toDate == localendOfMonthFrom) && (toDate.Month == 2) && (toDate != endDate)) { tdays = 30; }
+                        // An end date on the last day of February counts as day 30 unless it is
+                        // the final endDate. Passing the maturity date as endDate keeps that last
+                        // day unadjusted.
+                        if ((toDate.Day == DateTime.DaysInMonth(toDate.Year, 2)) && (toDate.Month == 2) && (toDate != endDate)) { tdays = 30; }
                         return ((360 * (toDate.Year - fromDate.Year)) + (30 * (toDate.Month - fromDate.Month) + (tdays - fdays)));
 
                     case "30E/360":

@@ -122,6 +122,8 @@ namespace PelroRio.Services.BondCalculation
                     // the library date format.
                     settlementDate = NDLib.Core.Com.Core_Date.PelroRioDate(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(oDB).GetServerDateTime());
                 }
+                // The yield, price and day-count helpers read the settlement date, currency and side from the fields.
+                this.settlementDate = settlementDate; this.baseCurrency = baseCurrency; this.customerBuySell = customerBuySell;
                 if (oDBFunctions.GetNextAndLastCouponDate(settlementDate, productID, ref nextCouponDate, ref lastCouponDate, ref nextCallDate, ref nextPutDate, ref nextParDate, ref nextCallPrice, ref nextPutPrice, ref oExDivDate, ref lastCallDate, ref lastCallPrice, ref lastPutDate, ref lastPutPrice, ref worstDate, ref worstPrice, ref recordDate, ref nextWorkoutDate, ref nextWorkoutPrice, ref oStatus))
                 {
                     if (oStatus.ToUpper() == "N")
@@ -437,7 +439,7 @@ namespace PelroRio.Services.BondCalculation
                         }
                         for (int COUPON_COUNTER = 0; COUPON_COUNTER < dtRuleMaster.Rows.Count; COUPON_COUNTER++)
                         {
-                            if (dtRuleMaster.Rows[COUPON_COUNTER]["RS_Misc3"].ToString() != "")
+                            if (dtRuleMaster.Rows[COUPON_COUNTER]["RS_Misc3"].ToString() == "")
                             {
                                 repoVarieties[COUPON_COUNTER] = couponNumber;
                             }

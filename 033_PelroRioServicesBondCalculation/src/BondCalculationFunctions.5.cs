@@ -1186,7 +1186,7 @@ namespace PelroRio.Services.BondCalculation
 
                         for (int i = 0; i < dtRuleMaster.Rows.Count; i++)
                         {
-                            if (dtRuleMaster.Rows[i]["RS_Misc3"].ToString() != "")
+                            if (dtRuleMaster.Rows[i]["RS_Misc3"].ToString() == "")
                             {
                                 dblAccrualDays[i] = ACTACTFreq;
                             }
@@ -1843,7 +1843,7 @@ namespace PelroRio.Services.BondCalculation
                         }
                         marginAmount = Math.Round((dblMarginPrice * nominalAmount / Convert.ToDouble(100)), displayDecimalRounding, MidpointRounding.AwayFromZero);
                         bankCost = Math.Round(nominalAmount * dirtyPrice / Convert.ToDouble(100), Convert.ToInt32(displayDecimalRounding), MidpointRounding.AwayFromZero);
-                        customerPrice = Math.Round(CustcleanPrice + accruedInterestAmount, Convert.ToInt32(displayDecimalRounding), MidpointRounding.AwayFromZero);
+                        customerPrice = Math.Round(CustcleanPrice + AI_Per_Bond, Convert.ToInt32(displayDecimalRounding), MidpointRounding.AwayFromZero);
                         if (bondMaturity == "")
                         {
                             if (Convert.ToDateTime(nextCouponDate) == Convert.ToDateTime(bondMaturity))

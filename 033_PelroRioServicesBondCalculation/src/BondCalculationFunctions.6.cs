@@ -370,10 +370,9 @@ namespace PelroRio.Services.BondCalculation
                         // a schedule that has them reaches this loop with a null array.
                         for (i0 = 0; i0 < dtRuleMaster.Rows.Count; i0++)
                         {
-                            // A non-empty RS_Misc3 stores coupons-per-year and an empty one parses
-                            // RS_Misc3 itself; the two branches read the field the opposite way
-                            // round.
-                            if (dtRuleMaster.Rows[i0]["RS_Misc3"].ToString() != "")
+                            // An empty RS_Misc3 takes the bond's coupons per year; otherwise it holds
+                            // the number itself.
+                            if (dtRuleMaster.Rows[i0]["RS_Misc3"].ToString() == "")
                             {
                                 timeSpansGCM[i0] = couponDaysinAYear;
                             }

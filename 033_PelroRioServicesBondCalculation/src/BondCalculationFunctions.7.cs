@@ -1096,7 +1096,7 @@ namespace PelroRio.Services.BondCalculation
 
                         for (int i = 0; i < dtRuleMaster.Rows.Count; i++)
                         {
-                            if (dtRuleMaster.Rows[i]["RS_Misc3"].ToString() != "")
+                            if (dtRuleMaster.Rows[i]["RS_Misc3"].ToString() == "")
                             {
                                 arrCPY[i] = noOfCouponsPerYear;
                             }

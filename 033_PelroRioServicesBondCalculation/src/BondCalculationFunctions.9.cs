@@ -919,7 +919,7 @@ namespace PelroRio.Services.BondCalculation
                         
                         for (int row = 0; row < dtRuleMaster.Rows.Count; row++)
                         {
-                            if (dtRuleMaster.Rows[row]["RS_Misc3"].ToString() != "")
+                            if (dtRuleMaster.Rows[row]["RS_Misc3"].ToString() == "")
                             {
                                 arrCouponRateForFloating[row] = couponFrequency;
                             }

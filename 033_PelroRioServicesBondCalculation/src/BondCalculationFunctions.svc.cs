@@ -1544,7 +1544,7 @@ namespace PelroRio.Services.BondCalculation
 
                     for (int j = 0; j < dtRuleMaster.Rows.Count; j++)
                     {
-                        if (dtRuleMaster.Rows[j]["RS_Misc3"].ToString() != "")
+                        if (dtRuleMaster.Rows[j]["RS_Misc3"].ToString() == "")
                         {
                             multiplierArray[j] = intFrequency;
                         }
