@@ -261,12 +261,17 @@ namespace BackEnd.Tests
         private static readonly string[] AIRequest = { "productID", "B1", "templateID", "7", "settlementDate", "15-Apr-2024", "nominalAmount", "1000000", "customerBuySell", "BUY",
             "orderType", "MARKET ORDER", "EntityID", "1", "spreadBPS", "50", "quantoFXRate", "", "baseCurrency", "USD" };
 
+        private string AI(string operation, string after, params string[] changes)
+        {
+            Bond();
+            return Call(operation, "<_oAIReq " + Dc + ">" + M(With(AIRequest, changes)) + "</_oAIReq>" + after);
+        }
+
         [Fact]
         public void GetAIAndCurrentYieldForGivenInputs_AccruesAndYieldsOnTheGivenPrice()
         {
-            Bond();
-            string r = Call("GetAIAndCurrentYieldForGivenInputs", "<_oAIReq " + Dc + ">" + M(With(AIRequest, new[] { "customerPrice", "", "priceTaboutValue", "98.803552",
-                "solveUsing", "98.803552", "customerLimitPrice", "0", "interbankPrice", "98.803552" })) + "</_oAIReq><outputFlag>PRICE</outputFlag>");
+            string r = AI("GetAIAndCurrentYieldForGivenInputs", "<outputFlag>PRICE</outputFlag>", "customerPrice", "", "priceTaboutValue", "98.803552",
+                "solveUsing", "98.803552", "customerLimitPrice", "0", "interbankPrice", "98.803552");
 
             Assert.Equal("12500.00", V(r, "accruedInterest"));
             Assert.Equal("5.060547", V(r, "currentYield"));
@@ -277,8 +282,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetAIAndCurrentYield_AddsTheSpreadToTheAskAndAccrues()
         {
-            Bond();
-            string r = Call("GetAIAndCurrentYield", "<_oAIReq " + Dc + ">" + M(With(AIRequest, new[] { "ManualFlag", "N", "customerLimitPrice", "0" })) + "</_oAIReq>");
+            string r = AI("GetAIAndCurrentYield", "", "ManualFlag", "N", "customerLimitPrice", "0");
 
             Assert.Equal("99.3036", V(r, "customerCleanPrice"));
             Assert.Equal("98.8036", V(r, "interbankPrice"));
@@ -292,9 +296,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetAIAndCurrentYieldTSOX_TakesTheTradesAccruedInterest()
         {
-            Bond();
-            string r = Call("GetAIAndCurrentYieldTSOX", "<_oAIReq " + Dc + ">" + M(With(AIRequest, new[] { "quantoFXRate", "1.25", "multiplyDivide", "D",
-                "executionCleanPrice", "98.803552", "accruedInterest", "12500", "bankCost", "" })) + "</_oAIReq>");
+            string r = AI("GetAIAndCurrentYieldTSOX", "", "quantoFXRate", "1.25", "multiplyDivide", "D", "executionCleanPrice", "98.803552", "accruedInterest", "12500", "bankCost", "");
 
             Assert.Equal("1.25", V(r, "AIFactor"));
             Assert.Equal("100.5536", V(r, "dirtyPrice"));
