@@ -506,7 +506,7 @@ namespace PelroRio.Services.BondCalculation
                 // the local clock.
                 if (settlementDate == "")
                 {
-                    IFINIQDBAccess dbaccessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    IFINIQDBAccess dbaccessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     settlementDate = Core_Date.PelroRioDate(dbaccessor1.GetServerDateTime());
                     dbaccessor1 = null;
                 }
@@ -1186,7 +1186,7 @@ namespace PelroRio.Services.BondCalculation
 
                         for (int i = 0; i < dtRuleMaster.Rows.Count; i++)
                         {
-                            if (dtRuleMaster.Rows[i]["RS_Misc3"].ToString() != "")
+                            if (dtRuleMaster.Rows[i]["RS_Misc3"].ToString() == "")
                             {
                                 dblAccrualDays[i] = ACTACTFreq;
                             }
@@ -1200,7 +1200,7 @@ namespace PelroRio.Services.BondCalculation
                         // The coupon reset horizon is the server date plus callDays. It defaults
                         // to 30 days.
                         callDays = callDays == "" ? "30" : callDays;
-                        IFINIQDBAccess dbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                        IFINIQDBAccess dbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         DateTime ServerDate = dbaccessor.GetServerDateTime();
 
                         ServerDate = ServerDate.AddDays(Convert.ToDouble(callDays));
@@ -1843,7 +1843,7 @@ namespace PelroRio.Services.BondCalculation
                         }
                         marginAmount = Math.Round((dblMarginPrice * nominalAmount / Convert.ToDouble(100)), displayDecimalRounding, MidpointRounding.AwayFromZero);
                         bankCost = Math.Round(nominalAmount * dirtyPrice / Convert.ToDouble(100), Convert.ToInt32(displayDecimalRounding), MidpointRounding.AwayFromZero);
-                        customerPrice = Math.Round(CustcleanPrice + accruedInterestAmount, Convert.ToInt32(displayDecimalRounding), MidpointRounding.AwayFromZero);
+                        customerPrice = Math.Round(CustcleanPrice + AI_Per_Bond, Convert.ToInt32(displayDecimalRounding), MidpointRounding.AwayFromZero);
                         if (bondMaturity == "")
                         {
                             if (Convert.ToDateTime(nextCouponDate) == Convert.ToDateTime(bondMaturity))

@@ -1,7 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DB;
-using PelroRio.Services.Common.V47.Configuration;
-using PelroRio.Services.Common.V47.Queries;
 using System;
 using System.Data;
 using System.IO;
@@ -104,7 +101,7 @@ namespace PelroRio.Services.BondCalculation
                 if (settlementDate == "")
                 {
                     settlementDate = PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory()
-                        .GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BONDLINKDB).GetServerDateTime());
+                        .GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetServerDateTime());
                 }
                 // This single lookup fills the coupon, put, call, worst and workout dates and
                 // prices for the settlement date through ref parameters. A false return means no
@@ -373,10 +370,9 @@ namespace PelroRio.Services.BondCalculation
                         // a schedule that has them reaches this loop with a null array.
                         for (i0 = 0; i0 < dtRuleMaster.Rows.Count; i0++)
                         {
-                            // A non-empty RS_Misc3 stores coupons-per-year and an empty one parses
-                            // RS_Misc3 itself; the two branches read the field the opposite way
-                            // round.
-                            if (dtRuleMaster.Rows[i0]["RS_Misc3"].ToString() != "")
+                            // An empty RS_Misc3 takes the bond's coupons per year; otherwise it holds
+                            // the number itself.
+                            if (dtRuleMaster.Rows[i0]["RS_Misc3"].ToString() == "")
                             {
                                 timeSpansGCM[i0] = couponDaysinAYear;
                             }
@@ -390,7 +386,7 @@ namespace PelroRio.Services.BondCalculation
                         // is empty. It is the earliest date a call can be exercised from today.
                         callDays = callDays == "" ? "30" : callDays;
                         tempDate =
-                            PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BONDLINKDB).GetServerDateTime();
+                            PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetServerDateTime();
                         tempDate = tempDate.AddDays(Convert.ToDouble(callDays));
                         nextPayDate = tempDate.ToString();
                         // With callable valuation set to "N" and a call date after that notice
@@ -661,7 +657,7 @@ namespace PelroRio.Services.BondCalculation
                                 DataTable dtCallBoundary = new DataTable();
                                 dtCallBoundary.TableName = "Callable Rule Schedule";
                                 dtCallBoundary = dtRuleSchedule.Clone();
-                                foreach (DataRow drHeader1 in dtRuleSchedule.Select("Event= 'CALLBACK' AND [Payment Date] >= '" + PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BONDLINKDB).GetServerDateTime().ToString() + "'"))
+                                foreach (DataRow drHeader1 in dtRuleSchedule.Select("Event= 'CALLBACK' AND [Payment Date] >= '" + PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName).GetServerDateTime().ToString() + "'"))
                                 {
                                     dtCallBoundary.Rows.Add(drHeader1.ItemArray);
                                     dtCallBoundary.AcceptChanges();
