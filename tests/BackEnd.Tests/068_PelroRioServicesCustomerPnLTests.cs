@@ -52,9 +52,9 @@ namespace BackEnd.Tests
         }
 
         // AAA is bought and sold, BBB only bought, CCC only sold, DDD has no totals at all.
-        private void PnLRows(string procedure, string extraColumn = "")
+        private void PnLRows(string procedure)
         {
-            _b.Rows(procedure, "Stock,Tran_Type,PnL" + extraColumn, "AAA,B,", "BBB,B,", "AAA,S,120.5", "CCC,S,-10", "DDD,B,");
+            _b.Rows(procedure, "Stock,Tran_Type,PnL", "AAA,B,", "BBB,B,", "AAA,S,120.5", "CCC,S,-10", "DDD,B,");
             _b.Rows("GET_Total_Buy_Qty", "Stock,Buy_Qty", "AAA,100", "BBB,50");
             _b.Rows("GET_Total_Sell_Qty", "Stock,Sell_Qty", "AAA,40", "CCC,30");
         }
