@@ -7,10 +7,8 @@ using System.Linq;
 using System.Collections.Generic;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.App;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.Core.Exceptions;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.Timezone;
 using PelroRio.Services.CustomerStatement.DataContract;
@@ -38,7 +36,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
             {
                 StringBuilder sbquery = new StringBuilder();
                 I_dtData = new DataTable("I_dtData");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string[] custIds = (I_CustomerID ?? string.Empty).Split(',');
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
@@ -89,7 +87,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
             {
                 
                 DtTran = new DataTable("DtTran");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt_Tran_details = new DataTable("dt_TranDetails");   
                 System.Data.DataSet ds = new DataSet();
                 ds.Tables.Add("temprec");
@@ -100,7 +98,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
                 iDBParams[2] = new SqlParameter("@ToDate", dateTO);
 
                 IDbCommand objSqlCommand = new System.Data.SqlClient.SqlCommand();
-                objSqlCommand.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx).FINIQDBConnection();
+                objSqlCommand.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 objSqlCommand.CommandText = "Get_Transaction_Data_ForClientStatement_45";
                 objSqlCommand.CommandType = CommandType.StoredProcedure;
                 I_dbConn.FillDataSet(ds, objSqlCommand, iDBParams, "temprec");
@@ -131,7 +129,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
                     
 
                     strq.AppendLine(" select top 1 Facility_Name from " + PELRORIO_DBN.Instance().CollateralDBName + "..Facility_Master WITH(NOLOCK) where facility_code='SMF' ");
-                    FACC_Nmaee = I_dbConn.ExecuteStringScalar(strq.ToString());
+                    FACC_Nmaee = I_dbConn.ExecuteStringScalar(strq.ToString(), string.Empty);
                        
                     dt_Tran_details.Rows.Add();
                     DtTran.Rows.Add();
@@ -181,7 +179,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
 
                 DataTable dtholdingDetails=new DataTable("dt_holding");          
                 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 iDBParams = new IDbDataParameter[2];
                 iDBParams[0] = I_dbConn.GetINParameter("@CustomerID", _CustID, DbType.String);
@@ -212,7 +210,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
             {
                 StringBuilder sbquery = new StringBuilder();
                 dt_BalDetails = new DataTable("dt_BalDetails");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dt = new DataTable();
                 DataTable dt1 = new DataTable();
@@ -231,7 +229,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
                     iDBParams[2] = new SqlParameter("@dateFrom", dateFrom);
 
                    objSqlCommand = new System.Data.SqlClient.SqlCommand();
-                   objSqlCommand.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx).FINIQDBConnection();
+                   objSqlCommand.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                    objSqlCommand.CommandText = "USP_GetBalances";
                    objSqlCommand.CommandType = CommandType.StoredProcedure;
                    System.Data.DataSet ds = new DataSet();
@@ -352,7 +350,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
                 StringBuilder sbquery = new StringBuilder();
                 AccNOTable = new DataTable("AccNOTable");
                 dt_BalDetails = new DataTable("dt_BalDetails");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt = new DataTable();
 
                 int i = 0;
@@ -386,7 +384,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
                     iDBParams[2] = new SqlParameter("@dateFrom", dateFrom);
 
                     objSqlCommand = new System.Data.SqlClient.SqlCommand();
-                    objSqlCommand.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx).FINIQDBConnection();
+                    objSqlCommand.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                     objSqlCommand.CommandText = "USP_GetBalances";
                     objSqlCommand.CommandType = CommandType.StoredProcedure;
                     System.Data.DataSet ds = new DataSet();
@@ -462,7 +460,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
 
                 DataTable dtOtherTransaction = new DataTable("dt_holding");
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 iDBParams = new IDbDataParameter[3];
                 iDBParams[0] = I_dbConn.GetINParameter("@ClientID", CustID, DbType.String);
@@ -489,13 +487,13 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
             try
             {
                 sbquery = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oSqlParams = new IDbDataParameter[1];
                 sbquery.AppendLine(" SELECT " + PELRORIO_DBN.Instance().CommonDBName + @".dbo.Get_Configvalue(@configName) ");
                 oSqlParams[0] = I_dbConn.GetINParameter("@configName", configName, DbType.String);
 
-                return I_dbConn.ExecuteStringScalar(sbquery.ToString(), oSqlParams);
+                return I_dbConn.ExecuteStringScalar(sbquery.ToString(), oSqlParams, string.Empty);
             }
             catch (Exception)
             {
@@ -517,13 +515,13 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
             try
             {
                 oSqlParams = new IDbDataParameter[1];
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbquery = new StringBuilder();
 
                 oSqlParams[0] = I_dbConn.GetINParameter("@CustomerId", sCustomerId, DbType.String);
                 sbquery.AppendLine("SELECT [dbo].[GetCustomerNameFromId] (@CustomerId) GO ");
-                return I_dbConn.ExecuteStringScalar(sbquery.ToString(), oSqlParams);
+                return I_dbConn.ExecuteStringScalar(sbquery.ToString(), oSqlParams, string.Empty);
             }
             catch (Exception)
             {
@@ -606,6 +604,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
                 else
                 {
                     dtdataStement = new DataTable("dt_GetData");
+                    dtdataStement.Columns.Add("CustomerID");
                 }
 
                 foundRow = dtdataStement.Select("CustomerID = " + sCustomerId);
@@ -1002,7 +1001,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
             try
             {
                 sbquery = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ExtendedServiceNonTx);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iDBParams = new IDbDataParameter[1];
 
                 sbquery.AppendLine(" SELECT * from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK) ");
