@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common.Framework;
 
 namespace PelroRio.Services.CustomerHoldingReport.DataContract
 {

@@ -1,4 +1,3 @@
-using PelroRio.Framework.Common;
 using System.Runtime.Serialization;
 using System.Web;
 

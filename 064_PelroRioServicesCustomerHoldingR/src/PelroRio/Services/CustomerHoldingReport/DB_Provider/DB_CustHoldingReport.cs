@@ -44,7 +44,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
             {
                 // Every method takes a fresh accessor for the common database from the factory
                 // rather than reusing one across calls.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 custdata = new DataTable("Holdings_GTD_SD");
                 // Starts as a zero-length array, so the no-rows branch returns an empty array and
                 // callers need no null check.
@@ -59,9 +59,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
                 // The read runs inside an explicit transaction that is committed right after the
                 // fetch. If the fetch throws, the commit is skipped.
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_GTD_SD", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 // The array is sized to the exact row count, so index i lines up with row i.
                 if (custdata.Rows.Count > 0)
@@ -160,7 +160,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
             DataTable custdata = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 custdata = new DataTable("Holdings_UT");
                 DC_GetUTData[] dcGetUTD = new DC_GetUTData[0];
                 IDbDataParameter[] SP_params = new IDbDataParameter[4];
@@ -169,9 +169,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_UT", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -258,7 +258,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 custdata = new DataTable("dt_GetData");
 
@@ -269,9 +269,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_CASA", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -362,7 +362,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 custdata = new DataTable("dt_GetData");
                 DC_Get_GTD_Data[] GTDTD_Data = new DC_Get_GTD_Data[0];
@@ -372,9 +372,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_GTD_TD", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -469,7 +469,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 custdata = new DataTable("Holdings_GTD_ELN");
                 DC_get_CustELNData[] cc = new DC_get_CustELNData[0];
@@ -479,9 +479,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_GTD_ELN", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -585,7 +585,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 custdata = new DataTable("Holdings_GTD_Max_Yield");
                 DC_CustMax_YieldData[] dcGTDData = new DC_CustMax_YieldData[0];
                 IDbDataParameter[] SP_params = new IDbDataParameter[4];
@@ -594,9 +594,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_GTD_Max_Yield", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -693,7 +693,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 custdata = new DataTable("Holdings_Bonds");
                 DC_Cust_Bond_Details[] BondReport = new DC_Cust_Bond_Details[0];
                 IDbDataParameter[] SP_params = new IDbDataParameter[4];
@@ -702,9 +702,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_Bonds", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -800,7 +800,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 custdata = new DataTable("Holdings_SN");
                 DC_Cust_Structured_Notes[] StructuredNotesReport = new DC_Cust_Structured_Notes[0];
                 IDbDataParameter[] SP_params = new IDbDataParameter[4];
@@ -809,9 +809,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_SN", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -916,7 +916,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 custdata = new DataTable("Holdings_Shares");
                 DC_Cust_Shares[] ShareReport = new DC_Cust_Shares[0];
                 IDbDataParameter[] SP_params = new IDbDataParameter[4];
@@ -925,9 +925,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_Shares", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -1014,7 +1014,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] SP_params = new IDbDataParameter[2];
                 // A DataTable given to SqlParameter is sent as a structured parameter, so the
@@ -1037,7 +1037,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_Params = new IDbDataParameter[1];
                 // The entity ID is passed through Core_String.gFixSQLString before it is bound as
                 // a string parameter.
@@ -1061,7 +1061,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 custdata = new DataTable("Holdings_Insurance");
                 DC_Get_Insurance[] dcGetInsuranceData = new DC_Get_Insurance[0];
@@ -1071,9 +1071,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_Insurance", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 if (custdata.Rows.Count > 0)
                 {
@@ -1174,7 +1174,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] SP_Params = new IDbDataParameter[1];
                 // A null CIF is sent as an empty string, so the query runs and matches whatever
@@ -1216,7 +1216,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 IDbDataParameter[] SP_PARAM = new IDbDataParameter[4];
                 SP_PARAM[0] = new SqlParameter("@CIFNO", CIFNO);
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 // BA_Allocation is converted to float before summing. Rows for the same scheme are
@@ -1256,7 +1256,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable custdata = new DataTable("Holdings_UT");
                 DataContract.DC_GetUTData[] dcGetUTD = new DataContract.DC_GetUTData[0];
@@ -1285,7 +1285,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_Params = new IDbDataParameter[2];
 
                 SP_Params[0] = new SqlParameter("@CustomerId", strCustomerId);
@@ -1306,7 +1306,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_Params = new IDbDataParameter[2];
                 SP_Params[0] = new SqlParameter("@CustomerId", strCustomerId);
                 SP_Params[1] = new SqlParameter("@Investment_Objective", strInvObjective);
@@ -1323,7 +1323,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_Params = new IDbDataParameter[2];
                 SP_Params[0] = new SqlParameter("@CIFNO", strCustomerId);
                 SP_Params[1] = new SqlParameter("@EntityId", strEntityId);
@@ -1346,7 +1346,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 IDbDataParameter[] SP_Params = new IDbDataParameter[1];
@@ -1377,7 +1377,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] SP_params = new IDbDataParameter[3];
                 SP_params[0] = new SqlParameter("@CIFNO", CIFNO);
@@ -1406,7 +1406,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             // The accessor is taken before the try block, so a factory failure here is not covered
             // by the finally.
-            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dtAUMResult = new DataTable();
             IDbDataParameter[] SP_params_ = new IDbDataParameter[1];
@@ -1442,12 +1442,12 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             // The accessor is fetched here and again inside the try block, and the second one is
             // the one used.
-            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             var dtResult = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_Param = new IDbDataParameter[1];
                 SP_Param[0] = new SqlParameter("@CIFNo", CIFNo);
 
@@ -1476,7 +1476,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
             {
                 // This is the only method that opens the Customer database accessor. The query
                 // still names the customer database explicitly.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 strSQL = new StringBuilder();
                 IDbDataParameter[] SP_Params = new IDbDataParameter[1];
@@ -1505,7 +1505,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_Params = new IDbDataParameter[1];
                 SP_Params[0] = new SqlParameter("@CustomerId", strCustomerId);
 
@@ -1524,7 +1524,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_Params = new IDbDataParameter[4];
 
                 SP_Params[0] = new SqlParameter("@I_Entity_ID", strEntityID);
@@ -1547,7 +1547,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] SP_Params = new IDbDataParameter[1];
                 SP_Params[0] = new SqlParameter("@CustomerID", CustomerID ?? string.Empty);
@@ -1576,7 +1576,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 var IDbParam_Params = new IDbDataParameter[1];
                 IDbParam_Params[0] = new SqlParameter("@CustomerID", CustomerID);
@@ -1603,14 +1603,14 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 DataSet dataSet = new DataSet();
                 string commandText = "";
                 IDbCommand dbCommand = new SqlCommand();
-                IFINIQDBAccess ifiniqdbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                IFINIQDBAccess ifiniqdbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] sqlParameterArray = new IDbDataParameter[2];
                 sqlParameterArray[0] = new SqlParameter("@assetclass", assetclass);
                 sqlParameterArray[1] = new SqlParameter("@CustomerID", CustomerID);
                 commandText = "Dashboard_SectorWise_Holding";
                 // The command's connection comes from a second accessor, separate from
                 // ifiniqdbAccess, which performs the fill.
-                dbCommand.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN).FINIQDBConnection();
+                dbCommand.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 dbCommand.CommandText = commandText;
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 ifiniqdbAccess.FillDataSet(dataSet, dbCommand, sqlParameterArray, "Table");
@@ -1631,7 +1631,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] CP_param = new IDbDataParameter[1];
                 CP_param[0] = new SqlParameter("@CustomerID", CustomerID.ToString());
@@ -1654,7 +1654,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_params = new IDbDataParameter[3];
                 SP_params[0] = new SqlParameter("@FromDate", FromDate);
                 SP_params[1] = new SqlParameter("@ToDate", ToDate);
@@ -1677,7 +1677,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 custdata = new DataTable("Holdings_XAUGold");
                 IDbDataParameter[] SP_params = new IDbDataParameter[4];
@@ -1686,9 +1686,9 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
                 SP_params[2] = new SqlParameter("@custname", customer_name);
                 SP_params[3] = new SqlParameter("@accno", accountNo);
 
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowNew);
+                I_dbConn.BeginTransaction(OnErrorAction.DoNothing);
                 custdata = I_dbConn.GetDataTableFromStProc("Holdings_XAUGold", SP_params);
-                I_dbConn.CommitTransaction(OnErrorAction.ThrowNew, true);
+                I_dbConn.CommitTransaction(OnErrorAction.DoNothing, true);
 
                 return custdata;
             }
@@ -1712,7 +1712,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
             DataTable dtCustomerResult = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 IDbDataParameter[] SP_Params = new IDbDataParameter[1];
@@ -1746,7 +1746,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 var parameterList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine(" select ");
@@ -1776,7 +1776,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 var parameterList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine(" select ");
@@ -1806,7 +1806,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 var parameterList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine(" select ");
@@ -1838,7 +1838,7 @@ namespace PelroRio.Services.CustomerHoldingReport.DB_Provider
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_Params = new IDbDataParameter[1];
                 SP_Params[0] = I_dbConn.GetINParameter("@FeedbackID", FeedbackID, DbType.String);
 

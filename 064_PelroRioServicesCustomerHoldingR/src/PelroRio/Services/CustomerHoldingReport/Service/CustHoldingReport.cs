@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 
-using NDLogger;
-using NDBSettings;
 
 using PelroRio.NDLib.Core.ExtendedMethods;
 
@@ -618,9 +616,9 @@ namespace PelroRio.Services.CustomerHoldingReport.Service
             catch (Exception e)
             {
                 // This method, along with GetGroupIDForCustomer and Get_Configvalue, passes
-                // LogDestination.LogFile when wrapping the exception. All other methods use the
+                // LogDestination.DISKFILE when wrapping the exception. All other methods use the
                 // constructor's default destination.
-                throw new PelroRioServiceException(e, PelroRio.SVCLib.Core.Com.LogDestination.LogFile);
+                throw new PelroRioServiceException(e, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally
             {
@@ -637,7 +635,7 @@ namespace PelroRio.Services.CustomerHoldingReport.Service
             }
             catch (Exception e)
             {
-                throw new PelroRioServiceException(e, PelroRio.SVCLib.Core.Com.LogDestination.LogFile);
+                throw new PelroRioServiceException(e, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally
             {
@@ -658,7 +656,7 @@ namespace PelroRio.Services.CustomerHoldingReport.Service
             }
             catch (Exception e)
             {
-                throw new PelroRioServiceException(e, PelroRio.SVCLib.Core.Com.LogDestination.LogFile);
+                throw new PelroRioServiceException(e, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally
             {
