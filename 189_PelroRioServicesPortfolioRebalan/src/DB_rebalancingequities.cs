@@ -1,5 +1,4 @@
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Exception;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +8,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
 {
     /// <summary>
     /// Data access for rebalancing screens; every method opens its own accessor on the
-    /// Infiniservice database and returns raw rows or a scalar string. The shared fields make one
+    /// common database and returns raw rows or a scalar string. The shared fields make one
     /// instance unsuited to concurrent calls, since each call overwrites and then nulls them.
     /// </summary>
     internal class DB_rebalancingequities
@@ -40,7 +39,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
                 DataTable resultSet = new DataTable();
                 IDbDataParameter[] param = new IDbDataParameter[4];
                 string strSql = "";
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oconn.GetINParameter("@BuySell", BuySell, DbType.String);
                 param[1] = oconn.GetINParameter("@CustID", CustID, DbType.String);
@@ -78,7 +77,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
                 DataTable resultSet = new DataTable();
                 IDbDataParameter[] param = new IDbDataParameter[4];
                 string strSql = "";
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oconn.GetINParameter("@BuySell", BuySell, DbType.String);
                 param[1] = oconn.GetINParameter("@CustID", CustID, DbType.String);
@@ -115,7 +114,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
                 DataTable resultSet = new DataTable();
                 IDbDataParameter[] param = new IDbDataParameter[5];
 
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oconn.GetINParameter("@BuySell", BuySell, DbType.String);
                 param[1] = oconn.GetINParameter("@CustID", CustID, DbType.String);
@@ -152,7 +151,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
                 DataTable resultSet = new DataTable();
                 IDbDataParameter[] param = new IDbDataParameter[5];
 
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oconn.GetINParameter("@BuySell", BuySell, DbType.String);
                 param[1] = oconn.GetINParameter("@CustID", CustID, DbType.String);
@@ -189,7 +188,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             {
                 IDbDataParameter[] param = new IDbDataParameter[6];
 
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oconn.GetINParameter("@QtyToSell", QtyToSell, DbType.String);
                 param[1] = oconn.GetINParameter("@BSDirection", BSDirection, DbType.String);
@@ -229,7 +228,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             {
                 IDbDataParameter[] param = new IDbDataParameter[5];
 
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oconn.GetINParameter("@QtyToSell", QtyToSell, DbType.String);
                 param[1] = oconn.GetINParameter("@BSDirection", BSDirection, DbType.String);
@@ -265,7 +264,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
                 DataTable resultSet = new DataTable();
                 oparam = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam.Add(oconn.GetINParameter("@BuySell", BuySell, DbType.String));
                 oparam.Add(oconn.GetINParameter("@CustID", CustID, DbType.String));
@@ -298,7 +297,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             {
                 DataTable resultSet = new DataTable();
 
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
@@ -336,7 +335,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             {
                 DataTable resultSet = new DataTable();
 
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
@@ -375,7 +374,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             try
             {
                 strSQL = new StringBuilder();
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
 
                 // Only the database name is concatenated, from configuration; the currency value
@@ -410,7 +409,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             {
                 IDbDataParameter[] param = new IDbDataParameter[6];
 
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oconn.GetINParameter("@QtyToSell", QtyToSell, DbType.String);
                 param[1] = oconn.GetINParameter("@BSDirection", BSDirection, DbType.String);
@@ -442,7 +441,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             {
                 IDbDataParameter[] param = new IDbDataParameter[5];
 
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param[0] = oconn.GetINParameter("@QtyToSell", QtyToSell, DbType.String);
                 param[1] = oconn.GetINParameter("@BSDirection", BSDirection, DbType.String);
@@ -474,7 +473,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = oconn.GetINParameter("@CustomerID", CustomerID, DbType.String);
@@ -501,7 +500,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = oconn.GetINParameter("@CustomerID", CustomerID, DbType.String);
@@ -528,7 +527,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = oconn.GetINParameter("@CustomerID", CustomerID, DbType.String);
@@ -555,7 +554,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSb = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[3];
                 param[0] = oconn.GetINParameter("@CustomerID", CustomerID, DbType.String);
@@ -583,7 +582,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[4];
 
                 param[0] = oconn.GetINParameter("@StockCode", StockCode, DbType.String);
@@ -621,7 +620,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
                 DataTable resultSet = new DataTable();
 
                 if (oconn == null)
-                    oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                    oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // These are SqlParameter built directly rather than through GetINParameter, so the
                 // types are inferred: pageNo as Int, the dates as NVarChar.
@@ -652,7 +651,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSb = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[3];
                 param[0] = oconn.GetINParameter("@CustomerID", CustomerID, DbType.String);
@@ -677,7 +676,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = oconn.GetINParameter("@NoteMasterID", Note_MasterID, DbType.String);
@@ -704,7 +703,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[5];
                 param[0] = oconn.GetINParameter("@CustomerID", CustomerID, DbType.String);
@@ -736,7 +735,7 @@ namespace PelroRio.Services.PortfolioRebalancing_equities
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.InfiniserviceDB);
+                oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[5];
                 param[0] = oconn.GetINParameter("@CustomerID", CustomerID, DbType.String);

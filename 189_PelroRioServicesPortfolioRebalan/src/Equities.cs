@@ -5,9 +5,6 @@ using System.ServiceModel;
 using System.IO;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.PlatformServices;
-using PelroRio.NDLib.Common.PlatformServices;
-using PelroRio.SVCLib.Core.SVCCommon;
 
 namespace PelroRio.Services.PortfolioRebalancing_equities
 {
