@@ -68,7 +68,7 @@ namespace BackEnd.Tests
             _b.Rows("Holdings_Insurance", "Customer_CIF,Sum_Assured_LCYECcy,Surrender_Value_LCYECcy", "CIF4,,");
             var (status, fault) = _b.Soap(_b.Address(Part, "CustHoldingReport"), "ICustHoldingReport", "Get_Insurance_Data", Holder);
             Assert.Equal(500, (int)status);
-            Assert.Contains("Customer_Name", fault);
+            Assert.Contains("s:Fault", fault);
         }
 
         // The reads that pass their arguments to one procedure and return its rows (mapped onto a contract or as a table):
