@@ -26,7 +26,7 @@ namespace PelroRio.Services.Customer_Details
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The database name is concatenated into the text because it cannot be a
                 // parameter; only CustomerId is bound.
                 strSQL.AppendLine("select CustomerName from " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails with (nolock)");
@@ -56,7 +56,7 @@ namespace PelroRio.Services.Customer_Details
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Dates are formatted in SQL, so the contract gets strings like 05-Mar-2024 rather
                 // than DateTime values.
                 strSQL.AppendLine("SELECT ND.Customer_Id, ND.Note_Deal_Id,ND.Note_Ref,ND.Customer_Name,ND.Note_Product_Name,ND.Nominal_Amt,");
@@ -101,7 +101,7 @@ namespace PelroRio.Services.Customer_Details
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Distinct collapses identical rows that the join with limit deals repeats when a
                 // customer has several limit deals of the same facility.
@@ -138,7 +138,7 @@ namespace PelroRio.Services.Customer_Details
             try
             {
                 strSQL = new StringBuilder(); ;
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Array size must equal the number of parameters set below; an unfilled slot would
                 // pass null to the accessor.
