@@ -37,7 +37,7 @@ namespace PelroRio.Services.Customer_Notification
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException (ex, LogDestination.Database);
+                throw new PelroRioServiceException (ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -58,7 +58,7 @@ namespace PelroRio.Services.Customer_Notification
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.Database);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {

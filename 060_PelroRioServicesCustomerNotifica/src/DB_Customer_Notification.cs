@@ -25,8 +25,8 @@ namespace PelroRio.Services.Customer_Notification
             {
                 strSQL = new StringBuilder();
 
-                PELRORIO_DB_FACTORY oFDFact = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFDFact.GetAccessor(DBN.CSIQ_ADDON);
+                IFinIQDBFactory oFDFact = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFDFact.GetAccessor(DBN.CommonDBName);
 
                 #region Construct OVERALL Details Query
 
@@ -80,8 +80,8 @@ namespace PelroRio.Services.Customer_Notification
             try
             {
                
-                PELRORIO_DB_FACTORY oFDFact = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFDFact.GetAccessor(DBN.CSIQ_ADDON);
+                IFinIQDBFactory oFDFact = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFDFact.GetAccessor(DBN.CommonDBName);
                 for (int i = 0; i < dto.Length; i++)
                 {
                     strSQL = new StringBuilder();
@@ -137,7 +137,7 @@ namespace PelroRio.Services.Customer_Notification
             }
             finally
             {
-                strSQL.Clear();
+                strSQL?.Clear();
             }
         }
         #endregion
@@ -147,8 +147,8 @@ namespace PelroRio.Services.Customer_Notification
         {
             try
             {
-                PELRORIO_DB_FACTORY oFDFact = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFDFact.GetAccessor(DBN.CSIQ_ADDON);
+                IFinIQDBFactory oFDFact = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFDFact.GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 int i = 0;
                 while (i < dto.Length)
@@ -267,8 +267,8 @@ namespace PelroRio.Services.Customer_Notification
             {
 
                 strSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY oDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oDBFactory.GetAccessor(DBN.CSIQ_ADDON);
+                IFinIQDBFactory oDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oDBFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = { };
 
                 strSQL.AppendLine("select Event_Name ");
@@ -293,8 +293,8 @@ namespace PelroRio.Services.Customer_Notification
             {
 
                 strSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY oDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oDBFactory.GetAccessor(DBN.CSIQ_ADDON);
+                IFinIQDBFactory oDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oDBFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = { };
 
                 strSQL.AppendLine("select Event_Name ");
