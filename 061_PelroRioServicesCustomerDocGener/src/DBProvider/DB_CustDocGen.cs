@@ -20,7 +20,7 @@ namespace PelroRio.Services.CustomerDocGeneration.DBProvider
         /// </summary>
         internal DataTable DB_Get_CustomerDocGenerated( string PF_Folder_Name, string I_FromDate, string I_Todate, long I_Entity_Id, string Cust_Id, string serverName)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLServer);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable iRetResult = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -66,7 +66,7 @@ namespace PelroRio.Services.CustomerDocGeneration.DBProvider
 
         internal DataTable DB_GetFileDetails(string customerid)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLServer);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable iRetResult = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];

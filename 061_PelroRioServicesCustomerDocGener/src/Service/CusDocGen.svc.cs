@@ -53,7 +53,7 @@ namespace PelroRio.Services.CustomerDocGeneration.Service
 
                 // Any failure, including the FaultException raised by the provider, is rewrapped
                 // and logged to the database.
-                throw new PelroRioServiceException(ex, LogDestination.Database);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
         }
@@ -84,7 +84,7 @@ namespace PelroRio.Services.CustomerDocGeneration.Service
             catch (Exception ex)
             {
 
-                throw new PelroRioServiceException(ex, LogDestination.Database);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
         }
