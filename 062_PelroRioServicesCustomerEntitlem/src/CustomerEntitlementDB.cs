@@ -7,7 +7,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.Net;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.COM;
+using PelroRio.SVCLib.Core.Com;
 using System.Text;
 using System.Web.Script.Serialization;
 using PelroRio.NDLib.Core.Com;
@@ -319,7 +319,7 @@ namespace PelroRio.Services.CustomerEntitlementService
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" Select entity_id ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master WITH(NOLOCK) ");
                 if (BookingCentre != "")
@@ -355,7 +355,7 @@ namespace PelroRio.Services.CustomerEntitlementService
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("Select CD.CustomerName,CD.CustomerID from " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map RCGM WITH(NOLOCK) inner join " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD  With(Nolock) on RCGM.Customer_Name = CD.CustomerName ");
                 if (CustomerCode != "")
                 {
@@ -411,11 +411,11 @@ namespace PelroRio.Services.CustomerEntitlementService
                     // which CustomerCreationMapping_Single reports as "No Customer present.".
                     if (dtFNQCustomers.Rows.Count > 0)
                     {
-                        obj_Cust_entitlement_Single_1.customerCodeList[0] = CustomerCode;
+                        obj_Cust_entitlement_Single_1.customerCodeList = new string[] { CustomerCode };
                     }
                     else if (AllowToCreateNewCustomer == "Y")
                     {
-                        obj_Cust_entitlement_Single_1.customerCodeList[0] = CustomerCode;
+                        obj_Cust_entitlement_Single_1.customerCodeList = new string[] { CustomerCode };
                     }
                     else { obj_Cust_entitlement_Single_1.customerCodeList = new string[0]; }
                     a_Cust_entitlement_Single[0] = obj_Cust_entitlement_Single_1;
@@ -667,7 +667,7 @@ namespace PelroRio.Services.CustomerEntitlementService
 
                         // Any data existing for same user has to be deleted before inserting the records for new request
                         StringBuilder strdelRows = new StringBuilder();
-                        Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CUSTOMER);
+                        Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         oLogger.LogInformationMessage("Deleting temp table :START.");
                         IDbDataParameter[] par = new IDbDataParameter[1];
                         strdelRows.AppendLine(" DELETE FROM  " + PELRORIO_DBN.Instance().CustomerDbName + "..TEMPCUSTOMER_V2 WHERE LOGIN_EXTERNAL_ID = @userID ");
@@ -676,10 +676,10 @@ namespace PelroRio.Services.CustomerEntitlementService
                         // The delete of the user's earlier staging rows is committed on its own,
                         // before the insert. A later insert or procedure failure therefore leaves
                         // the user's staging rows empty rather than restoring the old ones.
-                        Con.BeginTransaction(OnErrorAction.RollBackTransaction);
+                        Con.BeginTransaction(OnErrorAction.RollBack);
                         if (Con.ExecuteSQL(strdelRows.ToString(), par))
                         {
-                            Con.CommitTransaction(OnErrorAction.RollBackTransaction);
+                            Con.CommitTransaction(OnErrorAction.RollBack);
                             oLogger.LogInformationMessage("Deleting temp table :END.");
                         }
                         else
@@ -701,7 +701,7 @@ namespace PelroRio.Services.CustomerEntitlementService
                         // The bulk insert and the creation procedure share this transaction.
                         // Staged rows are committed only if the procedure also succeeds, and are
                         // rolled back otherwise.
-                        Con.BeginTransaction(OnErrorAction.ThrowException);
+                        Con.BeginTransaction(OnErrorAction.DoNothing);
                         if (Con.BulkCopyFromDataTable(dt1, PELRORIO_DBN.Instance().CustomerDbName + "..TEMPCUSTOMER_V2", tmpTableColumnNames))
                         {
                             oLogger.LogInformationMessage("Bulk Insert temp table : End.");
@@ -758,7 +758,7 @@ namespace PelroRio.Services.CustomerEntitlementService
                             oLogger.LogInformationMessage("USP_CUSIMP_Customer_Creation_V2 execution : START.");
                             if (Con.ExecuteStoredProc("USP_CUSIMP_Customer_Creation_V2", spPara))
                             {
-                                Con.CommitTransaction(OnErrorAction.RollBackTransaction);
+                                Con.CommitTransaction(OnErrorAction.RollBack);
                                 oLogger.LogInformationMessage("Customer(s) created successfully.");
                                 oLogger.LogInformationMessage("USP_CUSIMP_Customer_Creation_V2 execution : END.");
                                 strXML = "Customer(s) created successfully.";
@@ -826,7 +826,7 @@ namespace PelroRio.Services.CustomerEntitlementService
                 {
                     if (dtLoginRMMap.Rows.Count > 0)
                     {
-                        Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM_MASTERS);
+                        Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         StringBuilder strLoginRMSelect = new StringBuilder();
                         strLoginRMSelect.AppendLine(" SELECT loginid FROM  " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map WITH(NOLOCK) WHERE LoginId = @userID AND Rel_Manager_Name = @customerCodeList");
                         oLogger.LogInformationMessage(strLoginRMSelect.ToString() + " | userID : " + dtLoginRMMap.Rows[0]["userID"].ToString() + " | customerCodeList : " + dtLoginRMMap.Rows[0]["customerCodeList"].ToString());
@@ -845,11 +845,11 @@ namespace PelroRio.Services.CustomerEntitlementService
                         {
                             switch (InsertLogin_RM_MappForSelectedCustomer(UserID, dtLoginRMMap.Rows[0]["customerCodeList"].ToString(), dtLoginRMMap.Rows[0]["RM_Group_Key"].ToString(), dtLoginRMMap.Rows[0]["DealerId"].ToString()))
                             {
-                                case Database_Transaction_Response.SUCCESSFUL:
+                                case Database_Transaction_Response.Db_Successful:
                                     oLogger.LogInformationMessage("Login RM Mapping successful.");
                                     strXML = "successful.";
                                     break;
-                                case Database_Transaction_Response.ERROR:
+                                case Database_Transaction_Response.Db_Error:
                                     oLogger.LogErrorMessage("Error occured while inserting  Login RM Mapping.");
                                     strXML = "UnSuccessful.";
                                     break;
@@ -861,7 +861,7 @@ namespace PelroRio.Services.CustomerEntitlementService
                     {
                         // With no RM group row for the customer, all three cases report "Customer
                         // entiltement no longer exist.". They differ only in what they log.
-                        Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RM_MASTERS);
+                        Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         if (dtFNQCustomers.Rows.Count > 0)
                         {
                             if (dtFNQCustomers.Rows[0]["CustomerName"].ToString() != "")
@@ -916,7 +916,7 @@ namespace PelroRio.Services.CustomerEntitlementService
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT RM_Group_Key,RM_ID as DealerId,Rel_Manager_Name as DealerName ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Details WITH(NOLOCK) ");
 
@@ -954,7 +954,7 @@ namespace PelroRio.Services.CustomerEntitlementService
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbPInsert = new IDbDataParameter[4];
                 strSQL.AppendLine(" IF NOT EXISTS (Select 1 from " + PELRORIO_DBN.Instance().DefinitionDBName + ".. Login_RM_Map where  LoginId=@UserId and  Rel_Manager_Name=@CustomerCode and RM_Group_Key=@RM_Group_Key and RM_Id=@RM_Id) ");
                 strSQL.AppendLine(" BEGIN ");
@@ -969,9 +969,9 @@ namespace PelroRio.Services.CustomerEntitlementService
 
                 if (Con.ExecuteSQL(strSQL.ToString(), dbPInsert))
                 {
-                    return Database_Transaction_Response.SUCCESSFUL;
+                    return Database_Transaction_Response.Db_Successful;
                 }
-                return Database_Transaction_Response.ERROR;
+                return Database_Transaction_Response.Db_Error;
             }
             catch (Exception ex)
             {
@@ -1061,7 +1061,7 @@ namespace PelroRio.Services.CustomerEntitlementService
                     }
                     oLogger.LogInformationMessage("Preparing datatable for customer exist check. End.");
 
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CUSTOMER);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     oLogger.LogInformationMessage("dtJSONOutput" + dt.Rows.Count);
                     if (dt.Rows.Count > 0)
                     {
@@ -1079,10 +1079,10 @@ namespace PelroRio.Services.CustomerEntitlementService
                                 strdelRows.AppendLine(" DELETE FROM  " + PELRORIO_DBN.Instance().CustomerDbName + "..TEMPCUSTOMER_V2 WHERE LOGIN_EXTERNAL_ID = @userID ");
                                 par[0] = Con.GetINParameter("@userID", UserID, DbType.String);
 
-                                Con.BeginTransaction(OnErrorAction.RollBackTransaction);
+                                Con.BeginTransaction(OnErrorAction.RollBack);
                                 if (Con.ExecuteSQL(strdelRows.ToString(), par))
                                 {
-                                    Con.CommitTransaction(OnErrorAction.RollBackTransaction);
+                                    Con.CommitTransaction(OnErrorAction.RollBack);
                                     oLogger.LogInformationMessage("Deleting temp table :END.");
                                 }
                                 else
@@ -1103,10 +1103,10 @@ namespace PelroRio.Services.CustomerEntitlementService
                             // Here the staging insert is committed by itself before the procedure
                             // runs. A procedure failure therefore leaves the staged rows in place
                             // and only sets "UnSuccessful.".
-                            Con.BeginTransaction(OnErrorAction.ThrowException);
+                            Con.BeginTransaction(OnErrorAction.DoNothing);
                             if (Con.BulkCopyFromDataTable(dtTemp, PELRORIO_DBN.Instance().CustomerDbName + "..TEMPCUSTOMER_V2", tmpTableColumnNames))
                             {
-                                Con.CommitTransaction(OnErrorAction.RollBackTransaction);
+                                Con.CommitTransaction(OnErrorAction.RollBack);
                                 oLogger.LogInformationMessage("Bulk Insert temp table : END.");
                                 IDbDataParameter[] spPara = new IDbDataParameter[7];
 
@@ -1225,10 +1225,10 @@ namespace PelroRio.Services.CustomerEntitlementService
                             strSQLDel1.AppendLine("DELETE from " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map where RM_Id = " + DealerID.ToString() + " and Rel_Manager_Name = @UserID");
                             IDbDataParameter[] parDel = new IDbDataParameter[1];
                             parDel[0] = Con.GetINParameter("@UserID", UserID, DbType.String);
-                            Con.BeginTransaction(OnErrorAction.RollBackTransaction);
+                            Con.BeginTransaction(OnErrorAction.RollBack);
                             if (Con.ExecuteSQL(strSQLDel1.ToString(), parDel))
                             {
-                                Con.CommitTransaction(OnErrorAction.RollBackTransaction);
+                                Con.CommitTransaction(OnErrorAction.RollBack);
                                 oLogger.LogInformationMessage("Deleting RM_Customer_Group_Map table :END.");
                             }
                             else
@@ -1267,7 +1267,7 @@ namespace PelroRio.Services.CustomerEntitlementService
                     // preparation procedure returned.
                     if ((BookCenter == "") || (CustomerCode == ""))
                     {
-                        Con.BeginTransaction(OnErrorAction.ThrowException);
+                        Con.BeginTransaction(OnErrorAction.DoNothing);
                         string cfgEQC_ClearLoginRMMapForCDE_YN1 = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EQC_ClearLoginRMMapForCDE_YN", 0, "YES").ToUpper().Trim();
                         oLogger.LogInformationMessage("EQC_ClearLoginRMMapForCDE_YN Value : " + cfgEQC_ClearLoginRMMapForCDE_YN1);
 
@@ -1366,7 +1366,7 @@ namespace PelroRio.Services.CustomerEntitlementService
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbPInsert = new IDbDataParameter[3];
                 strSQL.AppendLine(" INSERT INTO  " + PELRORIO_DBN.Instance().CommonDBName + "..loginqueuemanager  WITH (ROWLOCK)  ");
                 strSQL.AppendLine("(LoginId,Entitlement_Updated_By,Entitlement_Updated_At,No_Of_Records,Status)  Values(@UserId,@UserId,GETDATE(),@NumberOfRecords,@Status) ");
@@ -1375,13 +1375,13 @@ namespace PelroRio.Services.CustomerEntitlementService
                 dbPInsert[2] = Con.GetINParameter("@Status", Status, DbType.String);
                 if (Con.ExecuteSQL(strSQL.ToString(), dbPInsert))
                 {
-                    return Database_Transaction_Response.SUCCESSFUL;
+                    return Database_Transaction_Response.Db_Successful;
                 }
-                return Database_Transaction_Response.ERROR;
+                return Database_Transaction_Response.Db_Error;
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.ERROR;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -1400,7 +1400,7 @@ namespace PelroRio.Services.CustomerEntitlementService
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT LoginID");
                 strSQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..LoginQueueManager WITH(NOLOCK)");
                 strSQL.AppendLine("WHERE LoginId=@LoginId");

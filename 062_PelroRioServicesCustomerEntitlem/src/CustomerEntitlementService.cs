@@ -17,7 +17,6 @@ using System.Web.Script.Serialization;
 using System.Xml.Serialization;
 
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.NDLib.Common.XMLSecurity;
 using PelroRio.NDLib.Core.Com;
 
 
