@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.V47;
 using PelroRio.Services.CustomerGroupPermission.DataContract;
 using System.ServiceModel;
 using System.ServiceModel.Web;

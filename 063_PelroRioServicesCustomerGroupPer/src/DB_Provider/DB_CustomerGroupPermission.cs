@@ -39,7 +39,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             IDbDataParameter[] I_objSaveDBParam = new IDbDataParameter[3];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oLogger.LogDebugMessage("Before SP call. SP Name:- USP_Customer_Group_Permission. Function Name:- DB_Get_CustomerGroupPermission");
                 // Mode is upper-cased before it is sent, so callers may pass it in any case; a
                 // null Mode throws here and is logged and rethrown.
@@ -81,7 +81,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             IDbDataParameter[] I_objSaveDBParam = new IDbDataParameter[2];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The DataTable is passed as a table-valued parameter, so its columns must match
                 // the CustomerGroupPermissionType table type in both order and type.
@@ -116,7 +116,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             IDbDataParameter[] I_objSaveDBParam = new IDbDataParameter[2];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // Mode is upper-cased and passed as @action, so the procedure's choice between
@@ -153,7 +153,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             IDbDataParameter[] I_objSaveDBParam = new IDbDataParameter[1];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The rows to delete are passed in the same table-valued type that the upsert and
                 // the checker use.
                 I_objSaveDBParam[0] = (IDbDataParameter)(new System.Data.SqlClient.SqlParameter("@CustomerGroupPermissionType", dt));
@@ -188,7 +188,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             IDbDataParameter[] I_objSaveDBParam = new IDbDataParameter[6];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Each argument is converted with ToString, so any null argument throws a
                 // NullReferenceException before the procedure runs.
                 I_objSaveDBParam[0] = (IDbDataParameter)(new System.Data.SqlClient.SqlParameter("@ID", Id.ToString()));
@@ -236,7 +236,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
                 // connection is normally created on each call.
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oLogger.LogDebugMessage("Before SP call. SP Name:- usp_GetSpreadCurrencyPair. Function Name:- DB_GetSpotSetupCurrencyPair");
                 return I_dbConn.GetDataTableFromStProc("usp_GetSpreadCurrencyPair");
@@ -262,7 +262,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             DataTable dtGroupName = new DataTable("dtGroupName");
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
                 oLogger.LogDebugMessage("Before SQL Call. Function Name:- DB_Get_CustomerGroup");
                 // The database name and the WNLC suffix are joined into the SQL text, and the
@@ -292,7 +292,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             DataTable dtCurrencyPairGroup = new DataTable("dtCurrencyPairGroup");
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
                 oLogger.LogDebugMessage("Before SQL Call. Function Name:- DB_Get_CurrencyPairGroup");
                 // Only verified currency pair groups (Verify_YN = 'Y') are listed, so pending or
@@ -323,7 +323,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             DataTable dtGroupName = new DataTable("dtGroupName");
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
                 oLogger.LogDebugMessage("Before SQL Call. Function Name:- DB_Get_CustomerGroupMappedPermission");
                 strSQL.AppendLine(" SELECT PairID,CustomerGroupPermissionID from " + PELRORIO_DBN.Instance().CommonDBName + "..CustomerGroupMappedPermission " + DB_Com_Methods.WNLC());
@@ -360,9 +360,9 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    // The tenor lookup uses the Main_dbn accessor, unlike the rest of the class,
+                    // The tenor lookup uses the DCDDBName accessor, unlike the rest of the class,
                     // because the function is addressed through DCDDBName.
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main_dbn);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 I_objSaveDBParam = new IDbDataParameter[1];
                 oLogger.LogDebugMessage("Before SQL Call. Function Name:- DB_DisplayTenorDays");
@@ -408,7 +408,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
                 I_objSaveDBParam = new IDbDataParameter[1];
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // A null EntityID throws on ToString before the procedure is called.
                 I_objSaveDBParam[0] = I_dbConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
@@ -487,12 +487,12 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
             IDbDataParameter[] I_objSaveDBParam = new IDbDataParameter[14];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The accessor was assigned on the line above, so this null check only has an
                 // effect if the factory returns null.
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 //To perform All user operation
@@ -658,7 +658,7 @@ namespace PelroRio.Services.CustomerGroupPermission.DB_Provider
                 // returns "0" without querying.
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     oLogger.LogDebugMessage("Before SQL Call. Function Name:- DB_GetCustomer_ID");
                     strSQL.AppendLine(" ");
                     strSQL.AppendLine(" SELECT TOP 1 CustomerID from " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails WHERE ");
