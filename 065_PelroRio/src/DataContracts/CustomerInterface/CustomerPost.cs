@@ -16,7 +16,9 @@ namespace PelroRio.DataContracts.CustomerInterface
         [EnumMember]
         TLT = 0,
         [EnumMember]
-        IIS = 1
+        IIS = 1,
+        [EnumMember]
+        RETAIL = 2
     }
 
     /// <summary>

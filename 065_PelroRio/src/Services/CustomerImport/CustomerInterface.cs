@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.IDL;
 using System.Globalization;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Util;
@@ -15,6 +14,7 @@ using PelroRio.Services.SystemMonitor;
 using PelroRio.Services.CustomerInterface;
 using PelroRio.DataContracts.CustomerInterface;
 using PelroRio.DataContracts.INTMap;
+using PelroRio.DataContracts.Enums;
 using PelroRio.DataContracts.Static.CustomerProfile;
 using PelroRio.DataContracts.Static.CustomerAccount;
 namespace PelroRio.Services.CustomerImport
@@ -114,14 +114,14 @@ namespace PelroRio.Services.CustomerImport
 
                     if (ServiceEndResult)
                     {
-                        oCustomerService.RegisterServiceEnd(JobStatus.Completed);
+                        oCustomerService.RegisterServiceEnd(JobStatus.Successful);
                         oLogger.LogDebugMessage("Service ended successfully");
                     }
                     else
                     {
                         // Both branches register the job as Completed. Only the log text differs
                         // when ServiceEndResult is false.
-                        oCustomerService.RegisterServiceEnd(JobStatus.Completed);
+                        oCustomerService.RegisterServiceEnd(JobStatus.Successful);
                         oLogger.LogErrorMessage("Service ended successfully with some errors on customer records");
                         oLogger.LogErrorMessage("For more details refer service log files.");
                     }
@@ -136,12 +136,12 @@ namespace PelroRio.Services.CustomerImport
                 // already been read. Only failures before or during ReadFile give Error status.
                 if (ServiceEndResult)
                 {
-                    oCustomerService.RegisterServiceEnd(JobStatus.Completed);
+                    oCustomerService.RegisterServiceEnd(JobStatus.Successful);
                     oLogger.LogDebugMessage("Service ended successfully");
                 }
                 else
                 {
-                    oCustomerService.RegisterServiceEnd(JobStatus.Error);
+                    oCustomerService.RegisterServiceEnd(JobStatus.Unsuccessful);
                     oLogger.LogErrorMessage("Service ended unsuccessfully.");
                     oLogger.LogErrorMessage("For more details refer service log files.");
                 }
@@ -333,7 +333,7 @@ namespace PelroRio.Services.CustomerImport
                 {
                     return null;
                 }
-                return file[0].ToString();
+                return file[0].Name;
             }
             catch (Exception ex)
             {
@@ -452,11 +452,11 @@ namespace PelroRio.Services.CustomerImport
             // info and above is written.
             if (oFTPINTMAP.EnableDebugLog)
             {
-                oLogger.SystemDefinedLogLevel = NDLib.Core.Com.Core_Log.LogType.all;
+                oLogger.SystemDefinedLogLevel = NDLib.Core.Com.Core_Log.LogType.Debug_Log;
             }
             else
             {
-                oLogger.SystemDefinedLogLevel = NDLib.Core.Com.Core_Log.LogType.info;
+                oLogger.SystemDefinedLogLevel = NDLib.Core.Com.Core_Log.LogType.Info_Log;
             }
         }
 
@@ -1072,11 +1072,11 @@ namespace PelroRio.Services.CustomerImport
                     DataTable dtValid; 
                     if (Template=="PROFILE_UPLOAD")
                     {
-                        dtValid = oDB.DB_GetUDTSchema(DBN.SSD, "UDT_ProfileImportTable");
+                        dtValid = oDB.DB_GetUDTSchema(DBN.CommonDBName, "UDT_ProfileImportTable");
                     }
                     else if (Template == "ACCOUNT_UPLOAD")
                     {
-                        dtValid = oDB.DB_GetUDTSchema(DBN.SSD, "UDT_AccountImportTable");
+                        dtValid = oDB.DB_GetUDTSchema(DBN.CommonDBName, "UDT_AccountImportTable");
                     }
 
                    
@@ -1261,7 +1261,7 @@ namespace PelroRio.Services.CustomerImport
 
 
                 DataTable dtAccountHolder = null;
-                dtAccountHolder = oDB.DB_GetUDTSchema(DBN.SSD, "UDT_Account_Holder");
+                dtAccountHolder = oDB.DB_GetUDTSchema(DBN.CommonDBName, "UDT_Account_Holder");
 
                 oLogger.LogDebugMessage("End of function DB_GetUDTSchema");
 
@@ -1723,7 +1723,7 @@ namespace PelroRio.Services.CustomerImport
 
                 AttachAccountDetails[] Get_Supported_SSI_Account_Types_ret = null;
 
-                Get_Supported_SSI_Account_Types_ret = Cust_Account_SSI.Get_ACType_By_Visibility_Bitmap(VisibilityPattern, EntityID, "", true);
+                Get_Supported_SSI_Account_Types_ret = ((Static.CustomerAccount.ICustomerAccount)Cust_Account_SSI).Get_ACType_By_Visibility_Bitmap(VisibilityPattern, EntityID, "", true);
 
                 if (Get_Supported_SSI_Account_Types_ret != null)
                 {
@@ -1759,7 +1759,7 @@ namespace PelroRio.Services.CustomerImport
 
                 AttachAccountDetails[] Get_Supported_SSI_Account_Types_ret = null;
 
-                Get_Supported_SSI_Account_Types_ret = Cust_Account_SSI.Get_ACType_By_Visibility_Bitmap(VisibilityPattern, EntityID, "", true);
+                Get_Supported_SSI_Account_Types_ret = ((Static.CustomerAccount.ICustomerAccount)Cust_Account_SSI).Get_ACType_By_Visibility_Bitmap(VisibilityPattern, EntityID, "", true);
 
                 if (Get_Supported_SSI_Account_Types_ret != null)
                 {
@@ -1792,7 +1792,7 @@ namespace PelroRio.Services.CustomerImport
 
             try
             {
-                dtCustomerDetails = oDB.DB_GetUDTSchema(DBN.SSD, "UDT_CustomerDetails");
+                dtCustomerDetails = oDB.DB_GetUDTSchema(DBN.CommonDBName, "UDT_CustomerDetails");
 
                 drCustomer = dtCustomerDetails.NewRow();
 

@@ -1,5 +1,4 @@
 using PelroRio.DataContracts.CustomerInterface;
-using PelroRio.NDLib.Common;
 using System.ServiceModel;
 
 namespace PelroRio.Services.CustomerImport

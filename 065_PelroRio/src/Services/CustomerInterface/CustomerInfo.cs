@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.Services.CustomerInterface.V47.Static;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.DataContracts.CustomerInterface;
 
@@ -25,7 +24,7 @@ namespace PelroRio.Services.CustomerInterface
         private string _CustomerAccountType = string.Empty;
 
         CustomerAccount oCustomerAccount = null;
-        CustomerType oCustomeType = null;
+        CustomerType? oCustomeType = null;
         private long _EntityID;
         private int _LanguageID;
         private DataTable _dtCTCode;

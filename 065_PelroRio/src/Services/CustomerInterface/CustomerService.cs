@@ -6,7 +6,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.Text;
 using System.Xml.Serialization;
-using PelroRio.DataContracts.Core.Common;
 using PelroRio.DataContracts.SystemMonitor;
 using PelroRio.DataContracts.CustomerInterface;
 using PelroRio.NDLib.Core.Com;
@@ -98,6 +97,7 @@ namespace PelroRio.Services.CustomerInterface
         {
             try
             {
+                InitializeLogger(LoginId);
                 oSystemMonitorService = new SystemMonitorService();
                 oMonitorRequest = new SystemMonitorResuestDTO();
                 oMonitorRequest.JobCode = "Customer Online Interface";
@@ -125,6 +125,7 @@ namespace PelroRio.Services.CustomerInterface
         {
             try
             {
+                InitializeLogger(LoginId);
                 oSystemMonitorService = new SystemMonitorService();
                 oMonitorRequest = new SystemMonitorResuestDTO();
                 oMonitorRequest.JobCode = "Margin Man Interface";
@@ -153,6 +154,7 @@ namespace PelroRio.Services.CustomerInterface
         {
             try
             {
+                InitializeLogger();
                 oMonitorRequest.Status = oStatus;
 
                 oMonitorResponse = oSystemMonitorService.RegisterServiceComplete(oMonitorRequest);
@@ -259,7 +261,7 @@ namespace PelroRio.Services.CustomerInterface
                 oErrorDetails.ErrorDescription = exc.GetBaseException().Message;
                 oErrorDetails.Remark = "Log file : " + oLogger.LogFileName;
                 oTransactionStatus.ErrorDetails.Add(oErrorDetails);
-                RegisterServiceEnd(JobStatus.Fail);
+                RegisterServiceEnd(JobStatus.Unsuccessful);
             }
             finally
             {
@@ -413,7 +415,7 @@ namespace PelroRio.Services.CustomerInterface
                     // Only the existence of the CIF number is checked here. If it exists but the
                     // details query returns no rows, the request fails instead of falling back to
                     // an insert.
-                    if (oDB_Class.IsValueExist(DBN.Common, PELRORIO_DBN.Instance().CommonDBName, "Account_Holder", "AH_CIF_No", I_objCustomerAccount.RM_Customer_ID.ToString().Trim(), "", "dbo"))
+                    if (oDB_Class.IsValueExist(DBN.CommonDBName, PELRORIO_DBN.Instance().CommonDBName, "Account_Holder", "AH_CIF_No", I_objCustomerAccount.RM_Customer_ID.ToString().Trim(), "", "dbo"))
                     {
                         oLogger.LogInformationMessage("RM# " + I_objCustomerAccount.RM_Customer_ID.ToString().Trim() + " exists. Fetching Customer Profile and Account details for RM#.");
                         O_dtAccount = new DataTable();
@@ -521,7 +523,7 @@ namespace PelroRio.Services.CustomerInterface
 
                 // Success means the database layer returned DB_Transaction_Successful. Any other
                 // response gives false without adding an error entry here.
-                if (oDB_Class.Create_Update_Customer(ref lngCustomerAccountId, O_dtAccountHolderUDT, O_dtCustomerDetailsUDT, oCustomerInfo.Mode , oCustomerInfo.LoginID, customerType.ToString(), oCustomerInfo.IsAccountExist, oCustomerInfo.IsAccountStatus) == Database_Transaction_Response.DB_Transaction_Successful)
+                if (oDB_Class.Create_Update_Customer(ref lngCustomerAccountId, O_dtAccountHolderUDT, O_dtCustomerDetailsUDT, oCustomerInfo.Mode , oCustomerInfo.LoginID, customerType.ToString(), oCustomerInfo.IsAccountExist, oCustomerInfo.IsAccountStatus) == Database_Transaction_Response.Db_Successful)
                 {
                     isSuccess = true;
                 }
@@ -560,7 +562,7 @@ namespace PelroRio.Services.CustomerInterface
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                O_satAccountHolderUDT = oDB_Class.DB_GetUDTSchema(DBN.Common, "UDT_Account_Holder");
+                O_satAccountHolderUDT = oDB_Class.DB_GetUDTSchema(DBN.CommonDBName, "UDT_Account_Holder");
                 O_dr = O_satAccountHolderUDT.NewRow();
 
                 if (string.IsNullOrEmpty(oCustomerInfo.DocumentIDType))
@@ -795,7 +797,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                O_dtCustomerDetailsUDT = oDB_Class.DB_GetUDTSchema(DBN.Common, "UDT_CustomerDetails");
+                O_dtCustomerDetailsUDT = oDB_Class.DB_GetUDTSchema(DBN.CommonDBName, "UDT_CustomerDetails");
                 O_dr = O_dtCustomerDetailsUDT.NewRow();
 
                 if (customerType == CustomerType.TLT)

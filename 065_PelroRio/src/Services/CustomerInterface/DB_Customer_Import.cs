@@ -61,7 +61,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CUSTOMER);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CustomerDbName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine("SELECT COALESCE(CDM_Customer_ID,0)");
@@ -96,7 +96,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CUSTOMER);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CustomerDbName);
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine("SELECT COALESCE(CDM_TLT_Id,'')");
                 strSQL.Append("FROM CustomerDetails_Misc CDM ").AppendLine(SVCLib.Core.DB.DB_Com_Methods.WNLC());
@@ -132,7 +132,7 @@ namespace PelroRio.Services.CustomerInterface
                 oLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine("SELECT * FROM [dbo].[CheckCustomerIDTypeAndNumber] (@DocIDType,@DocNumber)");
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
                 DBParameter.Add(oDBAccess.GetINParameter("@DocIDType", NDLib.Core.Com.Core_String.gFixSQLString(ID_Type.Trim()), DbType.String));
                 DBParameter.Add(oDBAccess.GetINParameter("@DocNumber", NDLib.Core.Com.Core_String.gFixSQLString(ID_Number.Trim()), DbType.String));
@@ -156,7 +156,7 @@ namespace PelroRio.Services.CustomerInterface
                 oLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine("SELECT * FROM [dbo].[GetCustomerAccountDetailsByTLTCustomerId] (@TLTCustomerId)");
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
                 DBParameter.Add(oDBAccess.GetINParameter("@TLTCustomerId", NDLib.Core.Com.Core_String.gFixSQLString(TLTCustomerId.Trim()), DbType.String));
                 return oDBAccess.GetDataTable(strSQL.ToString(), DBParameter.ToArray());
@@ -179,7 +179,7 @@ namespace PelroRio.Services.CustomerInterface
                 oLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine("SELECT * FROM [dbo].[GetCustomerAccountDetailsByCIFNo] (@RM_Customer_ID) ");
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
                 DBParameter.Add(oDBAccess.GetINParameter("@RM_Customer_ID", NDLib.Core.Com.Core_String.gFixSQLString(RMCustomerId.Trim()), DbType.String));
                 return oDBAccess.GetDataTable(strSQL.ToString(), DBParameter.ToArray());
@@ -201,7 +201,7 @@ namespace PelroRio.Services.CustomerInterface
             {
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine("SELECT * FROM [dbo].[GetCustomerAccountDetailsByCIFNo_v2] (@RM_Customer_ID ,@Entity_ID)");
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
                 DBParameter.Add(oDBAccess.GetINParameter("@RM_Customer_ID", NDLib.Core.Com.Core_String.gFixSQLString(RMCustomerId.Trim()), DbType.String));
                 DBParameter.Add(oDBAccess.GetINParameter("@Entity_ID", EntityID.ToString(), DbType.String));
@@ -223,7 +223,7 @@ namespace PelroRio.Services.CustomerInterface
             {
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine("SELECT * FROM [dbo].[GetProfileDetailsByCIFNo] (@RM_Customer_ID,@Entity_ID)");
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
                 DBParameter.Add(oDBAccess.GetINParameter("@RM_Customer_ID", NDLib.Core.Com.Core_String.gFixSQLString(RMCustomerId.Trim()), DbType.String));
                 DBParameter.Add(oDBAccess.GetINParameter("@Entity_ID", EntityID.ToString(), DbType.String));
@@ -270,7 +270,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine("SELECT LM.Language_Id");
@@ -313,7 +313,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine("SELECT UPPER(Member_Id) AS Member_Id");
                 strSQL.AppendLine(",IDT.Misc1");
@@ -350,7 +350,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine("SELECT Entity_Membermap_Id");
                 strSQL.AppendLine(",Member_Id");
@@ -386,7 +386,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
                 strSQL = new System.Text.StringBuilder();
                 //check in ssi definition
@@ -418,7 +418,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCD);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select * from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD with(nolock) inner join " + SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName);
@@ -447,7 +447,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCD);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select DM.DealerName,DM.Misc5  from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD with(nolock) inner join " + SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName);
@@ -473,7 +473,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCD);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select * from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD with(nolock) inner join " + SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName);
@@ -503,7 +503,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select * from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Account_holder " + SVCLib.Core.DB.DB_Com_Methods.WNLC());
@@ -526,7 +526,7 @@ namespace PelroRio.Services.CustomerInterface
                         return false;
 
                 }
-                else if (oMode == DataContracts.CustomerInterface.IsAccountMode.New)
+                else if (oMode == DataContracts.CustomerInterface.IsAccountMode.Insert)
                 {
 
 
@@ -552,7 +552,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select Data_Value from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + SVCLib.Core.DB.DB_Com_Methods.WNLC());
@@ -579,7 +579,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select * from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + SVCLib.Core.DB.DB_Com_Methods.WNLC());
@@ -609,7 +609,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select Group_Code from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Segment " + SVCLib.Core.DB.DB_Com_Methods.WNLC());
@@ -637,7 +637,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select * from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Segment " + SVCLib.Core.DB.DB_Com_Methods.WNLC());
@@ -666,7 +666,7 @@ namespace PelroRio.Services.CustomerInterface
             {
 
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" delete from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..AH_Update_Log");
@@ -685,7 +685,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
 
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
 
                 strSQL.AppendLine(" Select LEFT(Entity_home_CCy,2) as CountryCode from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master " + SVCLib.Core.DB.DB_Com_Methods.WNLC());
@@ -723,7 +723,7 @@ namespace PelroRio.Services.CustomerInterface
                 if (dtAccountHolder.Rows.Count > 0)
                 {
                     DBParameter = new List<IDbDataParameter>();
-                    oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                    oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                     DBParameter.Add(oDBAccess.GetUdtParameter("@UDT_ImportTable", dtAccountHolder, ParameterDirection.Input));
                     DBParameter.Add(oDBAccess.GetINParameter("@EntityID", EnttiyID.ToString(),DbType.String));
                     oLogger.LogDebugMessage("Calling GetDataTableFromStProc");
@@ -768,7 +768,7 @@ namespace PelroRio.Services.CustomerInterface
                 if (dtAccountHolder.Rows.Count > 0)
                 {
                     DBParameter = new List<IDbDataParameter>();
-                    oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                    oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                     DBParameter.Add(oDBAccess.GetUdtParameter("@AccountHolderUDT", dtAccountHolder, ParameterDirection.Input));
                     DBParameter.Add(oDBAccess.GetINParameter("@CreatedBy", I_LoginID, DbType.String));
                     DBParameter.Add(oDBAccess.GetINParameter("@EntityId", I_EntityID, DbType.String));
@@ -810,7 +810,7 @@ namespace PelroRio.Services.CustomerInterface
                 if (dtAccountHolder.Rows.Count > 0 && dtCustomerAccount.Rows.Count > 0)
                 {
                     List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
-                    oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                    oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                     DBParameter.Add(oDBAccess.GetUdtParameter("@AccountHolderUDT", dtAccountHolder, ParameterDirection.Input));
                     DBParameter.Add(oDBAccess.GetUdtParameter("@CustomerAccountUDT", dtCustomerAccount, ParameterDirection.Input));
                     DBParameter.Add(oDBAccess.GetINParameter("@Mode", mode.ToString().ToUpper(), DbType.String));
@@ -845,7 +845,7 @@ namespace PelroRio.Services.CustomerInterface
                 strSQL = null;
                 oLogger.WriteMethodEndDebugSymbol();
             };
-            return SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+            return SVCLib.Core.DB.Database_Transaction_Response.Db_Successful;
         }
 
         internal string DB_GetInvolvedPartyCode(string CT_Code)
@@ -857,7 +857,7 @@ namespace PelroRio.Services.CustomerInterface
                 strSQL.AppendLine("SELECT TOP 1 [Involved_Party_Code] FROM [dbo].[VW_GetInvolvedPartyCode]");
                 strSQL.AppendLine("WHERE [CT_Code] = @CT_Code");
                 IDbDataParameter[] DBParameter = new IDbDataParameter[1];
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 DBParameter[0] = oDBAccess.GetINParameter("@CT_Code", NDLib.Core.Com.Core_String.gFixSQLString(CT_Code), DbType.String);
                 return oDBAccess.ExecuteStringScalar(strSQL.ToString(), DBParameter, string.Empty);
 
@@ -879,7 +879,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL.Append("SELECT Data_Value [ValueMember],Misc1 [DisplayMember] FROM dbo.Common_Data").AppendLine(SVCLib.Core.DB.DB_Com_Methods.WNLC());
                 strSQL.AppendLine("WHERE Data_Type = @DataType ORDER BY Misc1 ASC");
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
@@ -904,7 +904,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCD);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.DCDDBName);
                 strSQL.Append("SELECT TOP 1 BookName FROM dbo.BookMisc ").AppendLine(SVCLib.Core.DB.DB_Com_Methods.WNLC());
                 strSQL.AppendLine("WHERE Misc2 = @HomeBranch");
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
@@ -931,7 +931,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
                 DBParameter.Add(oDBAccess.GetINParameter("@AllocationCode", NDLib.Core.Com.Core_String.gFixSQLString(AllocationCode), DbType.String));
                 strSQL.AppendLine("SELECT Officer_ID FROM " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName +
@@ -965,7 +965,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL.Append("SELECT Country_Code,Country_Name FROM dbo.Country_Master " + SVCLib.Core.DB.DB_Com_Methods.WNLC() + " WHERE Active_YN_Flag = 'Y'");
                 return oDBAccess.GetDataTable(strSQL.ToString());
 
@@ -986,7 +986,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 DBParameter.Add(oDBAccess.GetUdtParameter("@UDT_CIFsMarginMan", CIFsDetails, ParameterDirection.Input));
                 DBParameter.Add(oDBAccess.GetINParameter("@EntityID", entityID.ToString(),DbType.Int64));
                 return oDBAccess.GetDataTableFromStProc("usp_Update_CIfs_Margin", DBParameter.ToArray());
@@ -1002,7 +1002,7 @@ namespace PelroRio.Services.CustomerInterface
             try
             {
                 List<IDbDataParameter> DBParameter = new List<IDbDataParameter>();
-                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CCH);
+                oDBAccess = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 DBParameter.Add(oDBAccess.GetINParameter("@CreatedBy", LoginID, DbType.String));
                 DBParameter.Add(oDBAccess.GetINParameter("@EntityID", entityID.ToString(), DbType.Int64));
                 return oDBAccess.ExecuteStoredProc("usp_InsertProfile_v4", DBParameter.ToArray());
