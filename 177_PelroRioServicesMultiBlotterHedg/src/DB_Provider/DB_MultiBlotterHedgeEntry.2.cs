@@ -12,7 +12,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         {
             // A new accessor is obtained on every call and stored in the shared ObjCon field. The
             // finally block clears that field again.
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_COMMON);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[5];
             DataTable ODataTable1 = new DataTable();
             try
@@ -40,7 +40,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public DataTable DB_Get_Aggregated_Counter_Orders(string noteMasterID, string BuySellDirection, string EntityID, string LoginID, string RO_ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_COMMON);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[5];
             DataTable ODataTable1 = new DataTable();
             try
@@ -65,7 +65,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public DataTable DB_Get_Aggregated_Other_Orders(string noteMasterID, string BuySellDirection, string EntityID, string LoginID, string RO_ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_COMMON);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[5];
             DataTable ODataTable1 = new DataTable();
             try
@@ -91,7 +91,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool DB_Assign_And_Lock_Orders(string loginID,string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_COMMON);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[2];
             try
             {
@@ -117,7 +117,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public string DB_Get_BSDirection(string OrderNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_COMMON);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[2];
             try
             {
@@ -140,7 +140,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool DB_Update_OrderDetailsByAssignee(string Mode, string Order_No, string ConfirmedDate, string UserId, string InvestmentCode)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[5];
             try
             {
@@ -184,7 +184,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public DataTable DB_Update_OrderDetails_After_Assigned(string Note_Master_Id)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] ODataParam = new IDbDataParameter[1];
             try
@@ -234,7 +234,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// <returns>Data table based on the select query</returns>
         public DataTable DB_Get_POID_GrdFill_Details_Assigned(string I_strNoteMasterID, string Mode, string UserMode)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] ODataParams = new IDbDataParameter[1];
             try
             {
@@ -291,7 +291,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public DataTable DB_Get_POID_GrdFill_Details_SELL(string I_strNoteMasterID, string Mode)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] ODataParams = new IDbDataParameter[1];
             try
             {
@@ -336,7 +336,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public DataTable DB_Get_ddlSubInvestmentCodeDetails(string NH_Investment_Code)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] ODataParam = new IDbDataParameter[1];
             try
@@ -363,7 +363,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool DB_Update_OrderDetails(string Mode, string Order_No, string ConfirmedDate, string UserId)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[3];
             try
             {
@@ -411,7 +411,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool DB_Check_ConfirmAt_By(string Order_No, string ServerDateTime, string UserId)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[1];
             DataTable tbl = new DataTable();
             try
@@ -452,7 +452,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool DB_Update_NoteOrderRMData(string Note_Master_Id, string UserId)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[1];
             try
             {
@@ -500,7 +500,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool Chk_DB_LaunchedByAt(string Note_Master_Id)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[1];
             DataTable tbl = new DataTable();
             try
@@ -538,7 +538,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool DB_Update_LaunchedByAt(string Note_Master_Id, string ServerDateTime, string UserId)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)DBNames.PELRORIO_DCDMODULE);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] ODataParam = new IDbDataParameter[3];
             try
             {

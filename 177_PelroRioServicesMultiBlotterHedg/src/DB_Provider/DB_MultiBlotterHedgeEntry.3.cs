@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.Connection;
 using PelroRio.Services.MultiBlotterHedgeEntry.DataContract;
 namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 {
@@ -21,7 +20,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public DataTable DB_Lock_Product_For_Hedging(LockProdFprHedging_Req objReq)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnDCD);//Common DB from config file
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);//Common DB from config file
             IDbDataParameter[] objParam = new IDbDataParameter[1];
             LockProdFprHedging_Resp objRes = new LockProdFprHedging_Resp();
             // The request is flagged so the DB access layer closes the connection after use.
@@ -214,7 +213,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public DataTable Chk_DB_LockProduct(string Note_Master_Id, string ObjCode)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnDCD);//Common DB from config file
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);//Common DB from config file
             IDbDataParameter[] objParam = new IDbDataParameter[2];
             try
             {
@@ -245,7 +244,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// <returns></returns>
         public DataTable DB_Partial_Hedging(PartialHedging_Details_Req objReq)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnDCD);//Common DB from config file
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);//Common DB from config file
             // One slot per stored-procedure parameter: 20 inputs plus the @O_errOut output.
             IDbDataParameter[] objParam = new IDbDataParameter[20 + 1];
             try
@@ -299,7 +298,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         public bool DB_Update_NoteOrderRMDataOrder(string Note_Master_Id)
         {
 
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnDCD);//Common DB from config file
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);//Common DB from config file
             IDbDataParameter[] objParam = new IDbDataParameter[1];
             try
             {
@@ -338,7 +337,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         public bool DB_Update_NoteOrderRMDataByNoteMasterId(string Note_Master_Id)
         {
 
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnDCD);//Common DB from config file
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);//Common DB from config file
             IDbDataParameter[] objParam = new IDbDataParameter[1];
 
 
@@ -403,7 +402,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public DataTable Chk_DB_HedgePrice(string Note_Master_Id)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.dbnDCD);//Common DB from config file
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);//Common DB from config file
             IDbDataParameter[] objParam = new IDbDataParameter[1];
             try
             {

@@ -3,7 +3,6 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
     using PelroRio.NDLib.Core.Com;
     using PelroRio.SVCLib.Core.DB;
     using PelroRio.Services.MultiBlotterHedgeEntry.DataContract;
-    using PelroRio.Services.MultiBlotterHedgeEntry.Methods_Calculations;
     using System;
     using System.Data;
     using System.Text;
@@ -13,7 +12,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         #region Method to Update Note-Deals
         public bool DB_Update_NoteDealsByNoteMasterId(string Note_Master_Id, string CreatedAt, string CreatedBy)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SystemDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[3];
             dynamic strSQLOne = new StringBuilder();
             try
@@ -55,7 +54,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         #region function to Get the Record of Note_Master based on Note_Master_Id
         public DataTable DB_Get_Note_Issuer_Date_Offset(string Note_Master_Id)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SystemDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[1];
             try
             {
@@ -84,7 +83,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             IDbDataParameter[] objParam = new IDbDataParameter[2];
             try
             {
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BondDB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" Select NM.*, IM.Issuer_Name,NMP.NMP_Price_Provider from ");
                 strSQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master NM " + DB_Com_Methods.WNLC());   
                 strSQL.AppendLine(" , " + PELRORIO_DBN.Instance().CommonDBName + "..Note_MTM_Price NMP " + DB_Com_Methods.WNLC());
@@ -122,7 +121,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         {
             DataTable dtbl = new DataTable();
             string PP_ID = string.Empty;
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SystemDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[1];
             try
             {
@@ -153,7 +152,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         internal DataTable DB_GetBondDetails(string RO_Id)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SystemDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[1];
             StringBuilder strSQL = new StringBuilder();            
             DataTable dtbl = new DataTable();
@@ -187,7 +186,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         }        
         internal string DB_Save_RFQ_Details(string strXML)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SystemDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[7];
             string strErrOut = string.Empty;
 
@@ -212,7 +211,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         }
         internal string DB_CheckClientDeal(string RO_ID, string TradeDate)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SystemDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[2];
             StringBuilder strSQL = new StringBuilder();
             DataTable dtbl = new DataTable();
@@ -250,7 +249,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         }
         internal bool DB_TSOXRepairReinitializeCustomerDeal(string RO_ID, string TradeDate)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SystemDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[3];
             StringBuilder strSQL = new StringBuilder();
             DataTable dtbl = new DataTable();
@@ -310,7 +309,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
                                     double AccIntrst, double SettleAMt, string External_Order_Id, string ExecutionTime, string YTM, string FXRate, string M_D, double SettlAmtInAltCcy,
                                     string SettlementDate, string TradeDate, string Units, string Price, bool i_floatingVariable, string strLadder, string strRO_ID_CSV, string strUserID, string strAllRO_IDinLadder,string DealerPortfolio)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BondDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataContract.DCCounterparty_Details CounterParty_Details = new DataContract.DCCounterparty_Details();
             IDbDataParameter[] objParam = new IDbDataParameter[7];
             string strXMLOne = string.Empty;
@@ -373,7 +372,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
                                     double AccIntrst, double SettleAMt, string External_Order_Id, string ExecutionTime, string YTM, string FXRate, string M_D, double SettlAmtInAltCcy,
                                     string SettlementDate, string TradeDate, string Units, string Price, string Filled_Status, bool i_floatingVariable, string DealerPortfolio)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BondDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[7];
             string strXMLOne = string.Empty;
             string strErrOut = string.Empty;
@@ -429,7 +428,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         }
         internal bool DB_TSOXRepairOutstandingCustomerDeal(string OrderNo, string MO_ID, string USerID, bool i_FloatingVariable)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BondDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParam = new IDbDataParameter[2];
             try
             {
@@ -441,7 +440,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
                 foreach (DataRow dr in dtTemp.Rows)
                 {
-                    ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BondDB);
+                    ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL = new StringBuilder();
                     strSQL.Append(" Select note_deal_id,Nominal_Amt, Interest_Amount,Filled_By, Settlement_Date, GETDATE() AS ExecutionTime, ISNULL(Ind_Fx_Rate_MD,'M') As Ind_Fx_Rate_MD, trade_date from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Note_Deals");
                     strSQL.Append(" where Convert(date,trade_date) = Convert(DAte, @TradeDate) And ISNULL(Verified_YN,'N') <> 'Y' ANd Parent_RO_Id in (Select tsox_id from " + PELRORIO_DBN.Instance().CommonDBName + "..tsox_order_mapping with (nolock) where RO_ID =  @RO_ID)");
@@ -459,7 +458,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
                     }
                     else
                     {
-                        ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BondDB);
+                        ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         strSQL = new StringBuilder();
                         strSQL.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Deals ");
                         strSQL.AppendLine("SET Active_YNFlag = 'N' ");

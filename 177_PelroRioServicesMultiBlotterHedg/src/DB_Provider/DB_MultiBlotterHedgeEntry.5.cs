@@ -9,24 +9,14 @@ using System.Configuration;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.BondCalculation.BondCalculationService;
 using PelroRio.Services.BondCalculation.DataContracts;
-using PelroRio.NDLib.Core.Fin.FIN_OrderFiltering;
-using PelroRio.NDLib.Core.Fin.FIN_Rollover.Include;
-using PelroRio.NDLib.Core.Shared.FX.FX_Pairs;
-using PelroRio.NDLib.Core.Shared.FX.FX_Spot_Rate;
-using PelroRio.NDLib.Core.Fin.FIN_OrderRequest;
 
 using PelroRio.Services.Configuration;
-using PelroRio.NDLib.Core.Com.Standard_Library;
-using PelroRio.Services.SystemTimeZone;
 
 namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 {
-    internal class DB_MultiBlotterHedgeEntry
+    internal partial class DB_MultiBlotterHedgeEntry
     {
-        StringBuilder strSQL;
-        IFINIQDBAccess ObjCon;
-        Logger oLogger;
-        PelroRioConfigurationProviderService oConfigReader;
+        // The fields (strSQL, ObjCon, oLogger, oConfigReader) are declared in Full_MultiBlotterHedgeEntry.V47.8106.21189.cs.
 
         #region CreateCounterpartyXML
         /// <summary>
@@ -84,7 +74,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             IDbDataParameter[] objPrms1 = new IDbDataParameter[3];
             try
             {
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.P_COM);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" select  Bid_Spread,Ask_Spread ,Min_AskSpreadBasis as Min_Spread_Percentage ,Max_AskSpreadBasis as Max_Spread_Percentage , Min_BidSpreadBasis,Max_BidSpreadBasis from ");
                 // WNLC() is appended straight after the table name on every read in this class,
                 // and the query text depends on that order.
@@ -157,7 +147,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             IDbDataParameter[] ObjParamMaster = new IDbDataParameter[9];
             string strUpdateXMLs = "";
 
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.P_COM);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 ObjParamMaster[0] = ObjCon.GetINParameter("@Mo_ID", OrderNo, DbType.String);
@@ -505,7 +495,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         internal DataTable DB_Get_RFQ_Details(string strRfqId)
         {
             DataTable ObjDT = new DataTable();
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ORIGINAL);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrms = new IDbDataParameter[7];
             try
             {
@@ -540,7 +530,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public DataTable DB_GetBuyOrders_Counterparty(string I_strNoteMasterID, string Mode, string Ro_Id)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ORIGINAL);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ObjParamMaster = new IDbDataParameter[3];
             try
             {
@@ -602,7 +592,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         #region DB_GetSellOrders_Counterparty
         public DataTable DB_GetSellOrders_Counterparty(string I_strNoteMasterID, string Mode, string Ro_Id)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ORIGINAL);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ObjParamMaster = new IDbDataParameter[3];
             try
             {
@@ -664,7 +654,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public DataTable DB_GetCombinedOrders(string I_strNoteMasterID, string Mode, string Ro_Id)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ORIGINAL);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] ObjParamMaster = new IDbDataParameter[3];
             try
             {

@@ -13,11 +13,9 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using Pelrorio.Services.SystemTimezone.Service;
-using Pelrorio.Services.SystemTimezone.InterfaceConfigDataObj;
 using PelroRio.Services.MultiBlotterHedgeEntry.DataContract;
 using System.Linq;
 using System.Diagnostics;
-using PelroRio.Services.BondCalculation.DC;
 
 namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 {
@@ -35,7 +33,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         
         public DataTable DB_GetCombinedDeals(String I_strNoteMasterID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[3];
             
             try
@@ -76,7 +74,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
          public String DB_CheckOrderLock(String ROID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[3];
             
             try
@@ -116,7 +114,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         */
         public bool DB_UpdateDealerPrice_FFI(String ROID, String Price)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[3];
             
             try
@@ -155,7 +153,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         */
         public string DB_GetOrderAssignedToUser(string ROID, string UserId)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[3];
             
             try
@@ -199,7 +197,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         
         public DataTable DB_GetAmtDecimalRounding(string BaseCcy, string AltCcy)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Def_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[3];
 
             try
@@ -263,7 +261,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         public DataTable DB_GetUnitedTradedBondDetails(String MO_ID)
         {
 
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[3];
             try
             {
@@ -297,7 +295,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         public bool DB_TSOXRepairOrderUpdate(String MO_ID)
         {
         
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[3];
             try
             {
@@ -330,7 +328,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         public bool DB_TSOXRepairCancelOrder(String MO_ID, String PartialCancelFlag, String Remark, String FilledBy)
         {
         
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[5];
             try
             {
@@ -365,7 +363,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         public bool DB_TSOXRepairOrderQueueMovements(String MO_ID,String Userid)
         {
         
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[3];
             try
             {
@@ -405,7 +403,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 //create connection for database
                 if(ObjCon == null)
-                { ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB); }
+                { ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 parameters[0] = ObjCon.GetINParameter("@DefinitionDBName ", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String);
                 parameters[1] = ObjCon.GetINParameter("@CommonDBName", PELRORIO_DBN.Instance().CommonDBName, DbType.String);
@@ -471,7 +469,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = ObjCon.GetINParameter("@Entity_Code", Entity_Code, DbType.String);
                 parameters[1] = ObjCon.GetIntParameter("@ExpiryMode", System.Convert.ToInt16(ExpiryMode));
@@ -509,7 +507,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = ObjCon.GetINParameter("@Entity_Code", Entity_Code, DbType.String);
 
@@ -546,7 +544,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = ObjCon.GetINParameter("@Entity_Code", Entity_Code, DbType.String);
 
@@ -578,7 +576,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         */
         public Boolean DB_DeactivateCounterpartyDeal(string DealID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {   
@@ -608,7 +606,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         */
         public Boolean DB_DeactivateCustomerDeal(string DealID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {
@@ -643,7 +641,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = ObjCon.GetINParameter("@Entity_Code", Entity_Code, DbType.String);
                 parameters[1] = ObjCon.GetINParameter("@Time", CutOffTime, DbType.String);
@@ -680,7 +678,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
 
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = ObjCon.GetINParameter("@NoteDealID", DealID, DbType.String);
                 parameters[1] = ObjCon.GetINParameter("@OldNewValue", OldNewValue, DbType.String);
@@ -729,7 +727,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
             try
             {
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 CommitRequired = true;
 
 
@@ -780,7 +778,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSql.Append("Select RO_ID From ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..tsox_order_mapping with(nolock) ");
                 sbSql.Append("Where tsox_id = @MO_ID ");
                 parameters[0] = ObjCon.GetINParameter("@MO_ID", MO_ID, DbType.String);
@@ -819,7 +817,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSql.Append(" Select Misc17 as cust_Clean_Price,isnull(Min_Spread,0) Min_Spread ,isnull(Max_Spread,0) Max_Spread From ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..note_Order_RM with(nolock) ");
                 sbSql.Append("Where RO_ID = @RO_Id ");
                 parameters[0] = ObjCon.GetINParameter("@RO_Id", RO_Id, DbType.String);
@@ -857,7 +855,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[6];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXRepair_DB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = ObjCon.GetINParameter("@RO_ID", strRO_id_CSV, DbType.String);
                 parameters[1] = ObjCon.GetINParameter("@DEAL_ID_Final", strCptyDealID, DbType.String);
                 parameters[2] = ObjCon.GetINParameter("@Trade_Date", strTradeDate, DbType.String);

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using PelroRio.NDLib.Core.DAL.DBProviders.DB_SqlServer;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.DAL.DBProvider;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.MultiBlotterHedgeEntry.DataContract;
@@ -20,7 +18,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 sqlparameter[0] = ObjCon.GetINParameter("@NoteMasterId", "", DbType.String);
                 sqlparameter[1] = ObjCon.GetINParameter("@BSDirection", "", DbType.String);
                 sqlparameter[2] = ObjCon.GetINParameter("@EntityID", strEntityID, DbType.String);
@@ -59,7 +57,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
                                                                         string strExecutionPrice, string strSettlementAmt, string strInterestAmt, string CustDealIDcsv,
                                                                         string strCPTYNominal, string strCPTYNoteDeal_IDDeleteCSV, string SettlDate)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] p = new IDbDataParameter[5];
             string strResult = "";
             try
@@ -107,7 +105,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 sqlparameter[0] = ObjCon.GetINParameter("@LadderID", strLadderID, DbType.String);
                 dt = ObjCon.GetDataTableFromStProc("usp_TSOX_Get_Counterparty_Deals_Details", sqlparameter);
                 if (dt == null || dt.Rows.Count == 0)
@@ -135,7 +133,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             string M_D, string SettlementDate, string TradeDate, Boolean i_floatingVariable,
             string strLadder, string strUserID, string strAllRO_IDinLadder, string strCPTYDealID, string DealCancelYN)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DC_CustomerAllocationResult objResult = new DC_CustomerAllocationResult();
             string strError = string.Empty;
             try
@@ -187,7 +185,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 sqlparameter[0] = ObjCon.GetINParameter("@LadderID", strLadderID, DbType.String);
                 sqlparameter[1] = ObjCon.GetINParameter("@MO_ID", strMO_ID, DbType.String);
                 dt = ObjCon.GetDataTableFromStProc("usp_TSOX_Get_Max_Counterparty_Order_Amount", sqlparameter);
@@ -217,7 +215,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 sqlparameter[0] = ObjCon.GetINParameter("@MO_ID", MO_ID, DbType.String);
                 sqlparameter[1] = ObjCon.GetINParameter("@DealID", DealID, DbType.String);
                 sqlparameter[2] = ObjCon.GetINParameter("@login_ID", userID, DbType.String);
@@ -250,7 +248,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
                 DataTable dt = new DataTable();
-                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 sqlparameter[0] = ObjCon.GetINParameter("@strCSVROID", strCSVROID, DbType.String);
                 sqlparameter[1] = ObjCon.GetINParameter("@login_ID", strUserID, DbType.String);
                 if (ObjCon.ExecuteStoredProc("usp_Bond_Cancel_CustomerTrade", sqlparameter))
@@ -278,7 +276,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public Boolean DB_Check_Settlement(string Customer_ID, string SettlementDate, string mode, string tradeDate)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] p = new IDbDataParameter[2];
             DataTable d = new DataTable();
             try
@@ -347,7 +345,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             try
             {
                 IDbDataParameter[] p = new IDbDataParameter[1];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@Entity_Code", Entity_Code, System.Data.DbType.String);
                 try
                 {
@@ -379,7 +377,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             DataTable DtMO_ID_Full_Filled = new System.Data.DataTable();
             try
             {
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameter = new List<System.Data.IDbDataParameter>();
                 List<IDbDataParameter> parameterMarketOrder = new List<System.Data.IDbDataParameter>();
                 strSQL = new System.Text.StringBuilder();
@@ -481,7 +479,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+                this.ObjCon = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@MO_ID", MO_ID, DbType.String);
                 return ObjCon.GetDataTableFromStProc("USP_Get_Bonds_Counterparty_Order_Details", p).ToList<TSOXRepairDealDetails>().ToArray();
             }
@@ -522,15 +520,15 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         internal bool DB_UpdateCptyDealAndOrder(Bond_OrderExecutionDetails objExecutionDetails, string Mode, string MarketOrderID, string cptyDealID)
         {
 
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable positionDate = new DataTable();
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameter = new List<System.Data.IDbDataParameter>();
                 parameter.Add(ObjCon.GetINParameter("@noteDealID", objExecutionDetails.CPTYDealID, DbType.String));
-                parameter.Add(ObjCon.GetINParameter("@MOID", objExecutionDetails.CPTYDealID, DbType.String));
+                parameter.Add(ObjCon.GetINParameter("@MOID", MarketOrderID, DbType.String));
                 parameter.Add(ObjCon.GetINParameter("@execPrice", objExecutionDetails.Price, DbType.String));
                 parameter.Add(ObjCon.GetINParameter("@tradedate", objExecutionDetails.TradeDate, DbType.String));
                 parameter.Add(ObjCon.GetINParameter("@settlementDate", objExecutionDetails.SettlDate, DbType.String));
@@ -566,7 +564,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@RefNo", RefNo, System.Data.DbType.String);
 
                 if (ObjCon.ExecuteStoredProc("USP_FundReleaseFailed_Bonds", p))
@@ -598,7 +596,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
                 IDbDataParameter[] p = new IDbDataParameter[1];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@Entity_Code", Entity_Code, System.Data.DbType.String);
 
                 try
@@ -628,7 +626,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@RefNo", RefNo, System.Data.DbType.String);
                 p[1] = ObjCon.GetINParameter("@OrdType", OrdType, System.Data.DbType.String);
                 if (ObjCon.ExecuteStoredProc("USP_FundReleaseFailed_CD", p))
@@ -659,7 +657,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@RefNo", RefNo, System.Data.DbType.String);
                 p[1] = ObjCon.GetINParameter("@ButtonID", ButtonID, System.Data.DbType.String);
                 if (ObjCon.ExecuteStoredProc("USP_FundBlockUnblockSuccess_CD", p))
@@ -690,7 +688,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@RefNo", RefNo, System.Data.DbType.String);
                 p[1] = ObjCon.GetINParameter("@ButtonID", ButtonID, System.Data.DbType.String);
                 if (ObjCon.ExecuteStoredProc("USP_FundBlockUnblockSuccess_TBill", p))
@@ -721,7 +719,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
                 IDbDataParameter[] p = new IDbDataParameter[1];
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@Entity_Code", Entity_Code, System.Data.DbType.String);
 
                 try
@@ -751,7 +749,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 p[0] = ObjCon.GetINParameter("@RefNo", RefNo, System.Data.DbType.String);
                 p[1] = ObjCon.GetINParameter("@OrdType", OrdType, System.Data.DbType.String);
 

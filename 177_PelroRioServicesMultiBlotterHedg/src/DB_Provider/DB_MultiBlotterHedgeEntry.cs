@@ -17,7 +17,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         {
             // This accessor is the transactional one, unlike the plain COMMON accessor used by the
             // update methods below.
-            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_WITH_TRANSACTION_HIN_PERF);
+            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] savemultiblotter_In_Params = new IDbDataParameter[14];
 
@@ -98,7 +98,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public Boolean DB_Update_Approved_At_Approved_By(string I_strROID, string I_strLogin)
         {
-            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] savemultiblotter_In_Params = new IDbDataParameter[2];
             try
             {
@@ -137,7 +137,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool DB_INSERT_Note_Hedge_Interface_Export(string I_strNote_Master_ID, string Global_Server_Date, string UserId)
         {
-            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_WITH_TRANSACTION_HIN_PERF);
+            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] mDbparameters = new IDbDataParameter[3];
 
@@ -408,7 +408,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public DataTable DB_UnLock_Product_For_Hedging(UnLockProd_Details_Req objUnLockProd_Details_Req, bool blnCloseConn = true)
         {
-            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] srchprodtclParams = new IDbDataParameter[2];
             DataTable dt = null;
@@ -488,7 +488,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public bool DB_Update_ConfirmAt_By(string Confirm_At, string Confirm_By, string RO_ID)
         {
-            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             // The array is sized by the character count of RO_ID, which is never less than the
             // number of comma-separated ids, so every @P index fits. Slots past the last id stay
@@ -552,7 +552,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public DataTable DB_Get_POID_GrdFill_Details(string I_strNoteMasterID, string Mode, string Ro_Id)
         {
-            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] mDbparameters = new IDbDataParameter[2];
 
             try
@@ -631,7 +631,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public string DB_Get_POID(string Ro_Id)
         {
-            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] mDbparameters = new IDbDataParameter[1];
 
             try
@@ -663,7 +663,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         public DataTable DB_Get_POID_GrdFill_Details_SingleROID(string I_strNoteMasterID, string Mode, string Ro_Id)
         {
-            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            ObjCon = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] mDbparameters = new IDbDataParameter[2];
 
             try

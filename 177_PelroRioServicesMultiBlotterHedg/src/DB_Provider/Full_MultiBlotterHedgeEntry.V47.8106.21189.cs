@@ -17,7 +17,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
     /// Data access for hedge entry. ObjCon and strSQL are instance fields that every method
     /// replaces on entry and clears in finally, so one instance should serve one call at a time.
     /// </summary>
-    internal class DB_MultiBlotterHedgeEntry
+    internal partial class DB_MultiBlotterHedgeEntry
     {
         #region Private Variables
         StringBuilder strSQL;
@@ -51,7 +51,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         internal DataTable DB_Get_SchemeCodes(string HomeEntityEntityID, string UserId, bool blnLoginFav)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrm = new IDbDataParameter[2];
             try
             {
@@ -112,7 +112,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         internal DataTable DB_Get_CounterPartyDetails(string I_strMode, string HomeEntityEntityID, string UserID, bool blnLoginFav)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrm = new IDbDataParameter[2];
             try
             {
@@ -192,7 +192,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         internal DataTable DB_Get_IssuerDetails(string HomeEntityEntityID, string UserId, bool blnLoginFav)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrm = new IDbDataParameter[2];
             try
             {
@@ -235,7 +235,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         internal bool DB_Update_SpotPrice(string strROID = "", string strupdatespotPrice = "", string dblCloseRate = "")
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             // Seven slots are allocated but only six are filled; the last one stays null.
             IDbDataParameter[] objPrm = new IDbDataParameter[7];
             try
@@ -276,7 +276,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         internal DataTable DB_Get_ProductDetails(string I_strNoteMasterID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrm = new IDbDataParameter[2];
             try
             {
@@ -308,7 +308,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public DataTable DB_Get_UDFMETADATADetails(string I_strTemplate_ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrm = new IDbDataParameter[2];
             try
             {
@@ -337,7 +337,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public DataTable DB_Get_SubSchemeDetails(string I_strTemplateCode, string I_strColumns, string I_strSR_NO)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrm = new IDbDataParameter[2];
             try
             {
@@ -397,7 +397,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public DataTable DB_Get_CS_Bond_CSV_Fields(string I_strNote_Deal_ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrm = new IDbDataParameter[1];
             try
             {
@@ -423,7 +423,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
         /// </summary>
         public Boolean DB_Get_Note_Hedge_Interface_Export(string I_strNote_Master_ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objPrm = new IDbDataParameter[2];
             DataTable dtInterface_Export = new DataTable();
             strSQL = new StringBuilder();
@@ -672,7 +672,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
             StringBuilder strSQLInner = new StringBuilder();
             // Uses its own accessor on DBN.PelroRioApp, so it does not disturb ObjCon in the
             // calling method.
-            IFINIQDBAccess Objcon1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioApp);
+            IFINIQDBAccess Objcon1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using PelroRio.NDLib.Core.DAL;
 using PelroRio.NDLib.Core.ExtendedMethods;
 namespace PelroRio.Services.MultiBlotterHedgeEntry.DataContract
 {

@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using PelroRio.Services.Common.DataContract;
 using PelroRio.Services.MultiBlotterHedgeEntry.DataContract;
 
 namespace PelroRio.Services.MultiBlotterHedgeEntry.Service

@@ -1,0 +1,243 @@
+using System;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>177_PelroRioServicesMultiBlotterHedg: the multi-blotter hedge entry service, as the host hosts it.</summary>
+    [Collection("BackEnd")]
+    public class MultiBlotterHedgeEntryTests
+    {
+        private readonly BackEndFixture _b;
+
+        public MultiBlotterHedgeEntryTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (System.Net.HttpStatusCode, string) Send(string operation, string body)
+        {
+            return _b.Soap(_b.Address("177_PelroRioServicesMultiBlotterHedg", "MultiBlotterHedgeEntry"), "IMultiBlotterHedgeEntry", operation, body);
+        }
+
+        private string Call(string operation, string body)
+        {
+            var (status, answer) = Send(operation, body);
+            Assert.True(200 == (int)status, answer);
+            return answer;
+        }
+
+        // The writers that pass their arguments to one procedure and answer whether it ran: Assign_And_Lock_Orders,
+        // TSOXRepairOrderUpdate, TSOXRepairCancelOrder, TSOXRepairOrderQueueMovements, Insert_NoteDeal_AuditTrail,
+        // Cancel_Customer_Trades, ExpiredUnblockFailed_Bonds/_CD/_TBill, BlockUnblockSuccess_CD/_TBill, Update_SpotPrice;
+        // and the end-of-day jobs that answer nothing: ResumePartFillCustomerOrder, AutoTradeConfirmation,
+        // MidAutoTradeConfirmation, ExpireIndPriceRequest.
+        [Theory]
+        [InlineData("Assign_And_Lock_Orders", "<loginID>ops</loginID><DealNo>D1</DealNo>", "EXEC usp_TokenMovement_And_Locking_Of_Orders_TSOX @LoginID=ops @DealNo=D1", "Result>true<")]
+        [InlineData("TSOXRepairOrderUpdate", "<MO_ID>M1</MO_ID>", "EXEC USP_TSOXRepair_Update_OrderNominals @RO_ID=M1", "Result>true<")]
+        [InlineData("TSOXRepairCancelOrder", "<MO_ID>M1</MO_ID><PartialCancelFlag>Y</PartialCancelFlag><Remark>late</Remark><FilledBy>ops</FilledBy>",
+            "EXEC usp_TSOXRepair_Update_Cancel @RO_ID=M1 @PartialCancelFlag=Y @Remark=late @FilledBy=ops", "Result>true<")]
+        [InlineData("TSOXRepairOrderQueueMovements", "<MO_ID>M1</MO_ID><Userid>ops</Userid>", "EXEC USP_PUSH_NEXT_TSOXRepair_Nominal_WRAPPER @RO_ID=M1 @UserID=ops", "Result>true<")]
+        [InlineData("Insert_NoteDeal_AuditTrail", "<DealID>D1</DealID><OldNewValue>a|b</OldNewValue><UserID>ops</UserID><auditID>5</auditID>",
+            "EXEC UCP_NoteDeals_AuditTrail @NoteDealID=D1 @OldNewValue=a|b @LoginID=ops @AuditID=5", "Result>true<")]
+        [InlineData("Cancel_Customer_Trades", "<strCSVROID>R1,R2</strCSVROID><strUserID>ops</strUserID>", "EXEC usp_Bond_Cancel_CustomerTrade @strCSVROID=R1,R2 @login_ID=ops", "Result>true<")]
+        [InlineData("ExpiredUnblockFailed_Bonds", "<RefNo>F1</RefNo>", "EXEC USP_FundReleaseFailed_Bonds @RefNo=F1", "Result>true<")]
+        [InlineData("ExpiredUnblockFailed_CD", "<RefNo>F2</RefNo><OrdType>B</OrdType>", "EXEC USP_FundReleaseFailed_CD @RefNo=F2 @OrdType=B", "Result>true<")]
+        [InlineData("ExpiredUnblockFailed_TBill", "<RefNo>F3</RefNo><OrdType>S</OrdType>", "EXEC USP_FundReleaseFailed_TBill @RefNo=F3 @OrdType=S", "Result>true<")]
+        [InlineData("BlockUnblockSuccess_CD", "<RefNo>F4</RefNo><ButtonID>BLK</ButtonID>", "EXEC USP_FundBlockUnblockSuccess_CD @RefNo=F4 @ButtonID=BLK", "Result>true<")]
+        [InlineData("BlockUnblockSuccess_TBill", "<RefNo>F5</RefNo><ButtonID>UBL</ButtonID>", "EXEC USP_FundBlockUnblockSuccess_TBill @RefNo=F5 @ButtonID=UBL", "Result>true<")]
+        [InlineData("Update_SpotPrice", "<strROID>R1</strROID><strupdatespotPrice>101.5</strupdatespotPrice><dblCloseRate>MID</dblCloseRate>",
+            "EXEC USP_SP_UPDATE_SPOTLIMIT_PRICES @CommonDBName=PelroRioCommon @RatesDBName=PelroRioCommon @RO_ID=R1 @ClosingPriceType=MID @CloseRate=101.5", "Result>true<")]
+        [InlineData("ResumePartFillCustomerOrder", "<Entity_Code>SG</Entity_Code>", "EXEC USP_Get_PartFillCustomerOrders @Entity_Code=SG", "ResumePartFillCustomerOrderResponse")]
+        [InlineData("AutoTradeConfirmation", "<Entity_Code>SG</Entity_Code>", "EXEC USP_Get_DoneTrades @Entity_Code=SG", "AutoTradeConfirmationResponse")]
+        [InlineData("MidAutoTradeConfirmation", "<Entity_Code>SG</Entity_Code><CutOffTime>12:00</CutOffTime>", "EXEC USP_Get_MidDayDoneTrades @Entity_Code=SG @Time=12:00", "MidAutoTradeConfirmationResponse")]
+        [InlineData("ExpireIndPriceRequest", "<Entity_Code>SG</Entity_Code>", "EXEC USP_EndOfDay_Ind_Price_Expiry @Entity_Code=SG", "ExpireIndPriceRequestResponse")]
+        public void ProcedureWriters_PassTheirArguments(string operation, string body, string sql, string answer)
+        {
+            Assert.Contains(answer, Call(operation, body));
+            Assert.Contains(sql, _b.SqlOutput);
+        }
+
+        // The look-ups that pass their arguments to one procedure and answer its rows: GetUnitedTradedBondDetails,
+        // FreezeCustomerOrder, FreezeCustomerOrder_CD, FreezeCustomerOrder_TBill, Get_Sorted_Counterparty_DealsDetails,
+        // GetUpdateTicketDealDetails, Get_Aggregated_Orders, Get_Aggregated_Counter_Orders, Get_Aggregated_Other_Orders.
+        [Theory]
+        [InlineData("GetUnitedTradedBondDetails", "<MO_ID>M1</MO_ID>", "USP_TSOX_Get_AppTableData", "@MO_ID=M1", "Is_PctTraded", "Y")]
+        [InlineData("FreezeCustomerOrder", "<Entity_Code>SG</Entity_Code><ExpiryMode>1</ExpiryMode>", "USP_Customer_Get_ExpiredOrders", "@Entity_Code=SG @ExpiryMode=1", "RO_ID", "R7")]
+        [InlineData("FreezeCustomerOrder_CD", "<Entity_Code>SG</Entity_Code>", "USP_EndOfDay_Order_Expiry_CD", "@Entity_Code=SG", "RO_ID", "R8")]
+        [InlineData("FreezeCustomerOrder_TBill", "<Entity_Code>SG</Entity_Code>", "USP_EndOfDay_Order_Expiry_TBill", "@Entity_Code=SG", "RO_ID", "R9")]
+        [InlineData("Get_Sorted_Counterparty_DealsDetails", "<strLadderID>L1</strLadderID>", "usp_TSOX_Get_Counterparty_Deals_Details", "@LadderID=L1", "Note_Deal_Id", "ND1")]
+        [InlineData("GetUpdateTicketDealDetails", "<MO_ID>M2</MO_ID>", "USP_Get_Bonds_Counterparty_Order_Details", "@MO_ID=M2", "CounterPartyName", "BRK")]
+        [InlineData("Get_Aggregated_Orders", Agg, "Get_Aggregated_Orders", AggSql, "Order_No", "O1")]
+        [InlineData("Get_Aggregated_Counter_Orders", Agg, "Get_Aggregated_Counter_Orders", AggSql, "Order_No", "O2")]
+        [InlineData("Get_Aggregated_Other_Orders", Agg, "Get_Aggregated_Mapped_Other_Orders", AggSql, "Order_No", "O3")]
+        public void ProcedureLookups_AnswerTheRowsOfTheirProcedure(string operation, string body, string procedure, string args, string column, string value)
+        {
+            _b.Rows(procedure, column, value);
+
+            Assert.Contains(column + ">" + value + "<", Call(operation, body));
+            Assert.Contains("EXEC " + procedure + " " + args, _b.SqlOutput);
+        }
+
+        private const string Agg = "<noteMasterID>12</noteMasterID><BuySellDirection>B</BuySellDirection><EntityID>1</EntityID><LoginID>ops</LoginID><RO_ID>R1</RO_ID>";
+        private const string AggSql = "@NoteMasterID=12 @BSDirection=B @EntityID=1 @LoginID=ops @ROID=R1";
+
+        // The look-ups that read one table and answer its rows: Get_SchemeCodes, Get_CounterPartyDetails, Get_IssuerDetails,
+        // Get_UDFMETADATADetails, Get_POID_GrdFill_Details_Assigned, Get_ddlSubInvestmentCodeDetails, Chk_DB_HedgePrice,
+        // Get_Note_Issuer_Date_Offset, Chk_DB_LockProduct, Get_CombinedDeals.
+        [Theory]
+        [InlineData("Get_SchemeCodes", "<HomeEntityEntityID>1</HomeEntityEntityID><UserId>ops</UserId><blnLoginFav>false</blnLoginFav>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias", "7,Gold,GLD", "Scheme_Name>Gold<")]
+        [InlineData("Get_CounterPartyDetails", "<I_strMode>HEDGE</I_strMode><HomeEntityEntityID>1</HomeEntityEntityID><UserID>ops</UserID><blnLoginFav>true</blnLoginFav>",
+            "Counterparty_Master", "CM_ID:bigint,CM_Code,CM_Name,CM_Behaviour,CM_Active_YN", "3,BRK,Broker,B,Y", "CM_Name>Broker<")]
+        [InlineData("Get_IssuerDetails", "<HomeEntityEntityID>1</HomeEntityEntityID><UserId>ops</UserId><blnLoginFav>false</blnLoginFav>", "Issuer_Master", "Issuer_ID:bigint,Issuer_Name,Issuer_Code", "4,Bank,BK", "Issuer_Name>Bank<")]
+        [InlineData("Get_UDFMETADATADetails", "<I_strTemplate_ID>9</I_strTemplate_ID>", "UDF_META_DATA", "Field_Name,Field_Display_Name", "F1,Field one", "Field_Display_Name>Field one<")]
+        [InlineData("Chk_DB_HedgePrice", "<Note_Master_Id>12</Note_Master_Id>", "Note_MTM_Price", "NMP_Ask_Price:float", "99.5", "NMP_Ask_Price>99.5<")]
+        [InlineData("Chk_DB_LockProduct", "<Note_Master_Id>12</Note_Master_Id><ObjCode>NOTE</ObjCode>", "LockStatus", "ObjectCode,ObjectID,LockedBy", "NOTE,12,ops", "LockedBy>ops<")]
+        public void TableLookups_AnswerTheRowsOfTheirTable(string operation, string body, string table, string header, string row, string answer)
+        {
+            _b.Rows(table, header, row);
+
+            Assert.Contains(answer, Call(operation, body));
+            Assert.Contains(table, _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ListLookups_AnswerNothingWhenTheTableHasNoRows()
+        {
+            Assert.DoesNotContain("Scheme_Name", Call("Get_SchemeCodes", "<HomeEntityEntityID>1</HomeEntityEntityID><UserId>ops</UserId><blnLoginFav>false</blnLoginFav>"));
+        }
+
+        [Fact]
+        public void OrderLookups_AnswerTheOrdersFirstValue()
+        {
+            // The stand-in answers the file's columns: Get_POID reads its alias Product_ID.
+            _b.Rows("NOTE_ORDER_RM", "RO_Id,BS_Direction,Product_ID", "R1,S,P9");
+            _b.Rows("LockStatus", "ObjectID,LockedBy", "R1,dealer1");
+            _b.Rows("tsox_order_mapping", "tsox_id,RO_ID", "M1,R1");
+
+            Assert.Contains("Get_BSDirectionResult>S<", Call("Get_BSDirection", "<OrderNo>R1</OrderNo>"));
+            Assert.Contains("Get_POIDResult>P9<", Call("Get_POID", "<Ro_Id>R1</Ro_Id>"));
+            Assert.Contains("CheckOrderLockResult>dealer1<", Call("CheckOrderLock", "<RO_ID>R1</RO_ID>"));
+            Assert.Contains("GetOrderAssignedToUserResult>dealer1<", Call("GetOrderAssignedToUser", "<ROID>R1</ROID><UserId>ops</UserId>"));
+            Assert.Contains("getCustomerOrderIDResult>R1<", Call("getCustomerOrderID", "<MO_ID>M1</MO_ID>"));
+        }
+
+        [Fact]
+        public void GetAmtDecimalRounding_TakesEachCurrencysDecimalsElseTwo()
+        {
+            _b.Rows("AssetDef", "Code,DecimalAmount", "JPY,0");
+
+            string body = Call("GetAmtDecimalRounding", "<BaseCcy>JPY</BaseCcy><AltCcy>USD</AltCcy>");
+
+            Assert.Contains("BaseCcyRounding>0<", body);
+            Assert.Contains("AltCcyRounding>2<", body);
+        }
+
+        // The writers that update one row by their arguments: Update_OrderDetails (Approve stamps, Reject clears),
+        // Update_OrderDetailsByAssignee, Update_LaunchedByAt, Update_Approved_At_Approved_By, Update_NoteOrderRMDataOrder.
+        [Theory]
+        [InlineData("Update_OrderDetails", "<Mode>Approve</Mode><Order_No>R1</Order_No><ConfirmedDate>05-Mar-2026</ConfirmedDate><UserId>ops</UserId>",
+            "SET Order_Confirmed_At =@ConfirmedDate  ,Order_Confirmed_By =@UserId WHERE RO_Id =@Order_No @UserId=ops @Order_No=R1 @ConfirmedDate=05-Mar-2026")]
+        [InlineData("Update_OrderDetails", "<Mode>Reject</Mode><Order_No>R1</Order_No><ConfirmedDate>05-Mar-2026</ConfirmedDate><UserId>ops</UserId>",
+            "SET Order_Confirmed_At =NULL  ,Order_Confirmed_By =NULL WHERE RO_Id =@Order_No")]
+        [InlineData("Update_OrderDetailsByAssignee", "<Mode>Approve</Mode><Order_No>R1</Order_No><ConfirmedDate>05-Mar-2026</ConfirmedDate><UserId>ops</UserId><InvestmentCode>IC1</InvestmentCode>",
+            "Funding_Verified_By=@UserId,Funding_Verified_At=@ConfirmedDate,Campaign_Code=@InvestmentCode WHERE RO_Id =@Order_No @UserId=ops @ConfirmedDate=05-Mar-2026 @InvestmentCode=IC1 @Order_No=R1")]
+        [InlineData("Update_LaunchedByAt", "<Note_Master_Id>12</Note_Master_Id><ServerDateTime>05-Mar-2026</ServerDateTime><UserId>ops</UserId>",
+            "set  Launched_By=@UserId  ,Launch_Date=@ServerDateTime Where Note_Master_Id=@Note_Master_Id @Note_Master_Id=12 @UserId=ops @ServerDateTime=05-Mar-2026")]
+        [InlineData("Update_Approved_At_Approved_By", "<I_strROID>R1</I_strROID><I_strLogin>ops</I_strLogin>", "set Approved_At=getdate(),Approved_By=@I_strLogin  where RO_ID=@I_strROID @I_strROID=R1 @I_strLogin=ops")]
+        [InlineData("Update_NoteOrderRMDataOrder", "<Note_Master_Id>12</Note_Master_Id>", "Filled_Status = 'LAPSED' where  RO_Id =@Note_Master_Id @Note_Master_Id=12")]
+        public void RowWriters_UpdateByTheirArguments(string operation, string body, string sql)
+        {
+            Assert.Contains("Result>true<", Call(operation, body));
+            Assert.Contains(sql, _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ChkLaunchedByAt_IsTrueOnlyWhenLauncherAndDateAreSet()
+        {
+            Assert.Contains("Result>false<", Call("Chk_DB_LaunchedByAt", "<Note_Master_Id>12</Note_Master_Id>"));
+            _b.Rows("Note_Master", "Note_Master_Id,Launched_By,Launch_Date", "12,ops,");
+            Assert.Contains("Result>false<", Call("Chk_DB_LaunchedByAt", "<Note_Master_Id>12</Note_Master_Id>"));
+            _b.Rows("Note_Master", "Note_Master_Id,Launched_By,Launch_Date", "12,ops,05-Mar-2026");
+            Assert.Contains("Result>true<", Call("Chk_DB_LaunchedByAt", "<Note_Master_Id>12</Note_Master_Id>"));
+        }
+
+        [Fact]
+        public void UpdateConfirmAtBy_ClearsTheConfirmationOfEachOrderOfTheList()
+        {
+            Assert.Contains("Result>true<", Call("Update_ConfirmAt_By", "<Confirm_At>x</Confirm_At><Confirm_By>ops</Confirm_By><RO_ID>R1,R2</RO_ID>"));
+            Assert.Contains("Order_Confirmed_At = NULL", _b.SqlOutput);
+            Assert.Contains("Where RO_Id IN (@P0,@P1)", _b.SqlOutput);
+            Assert.Contains("@P0=R1 @P1=R2", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DealerPriceAndDeactivation_WriteTheirValuesQuoted()
+        {
+            Assert.Contains("Result>true<", Call("UpdateDealerPrice_FFI", "<ROID>R'1</ROID><Price>99.5</Price>"));
+            Assert.Contains("Result>true<", Call("DeactivateCounterpartyDeal", "<DealID>R2</DealID>"));
+            Assert.Contains("SET Dealer_Price = '99.5' where RO_Id = 'R''1'", _b.SqlOutput);
+            Assert.Contains("SET Active_YNFlag = 'N' where Parent_RO_ID = 'R2'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckClientDeal_AnswersTheUnverifiedDealOfTheTradeDate()
+        {
+            _b.Rows("Note_Deals", "Note_Deal_Id,Parent_RO_ID", "ND4,R1");
+
+            Assert.Contains("CheckClientDealResult>ND4<", Call("CheckClientDeal", "<RO_ID>R1</RO_ID><TradeDate>05-Mar-2026</TradeDate>"));
+            Assert.Contains("@RO_ID=R1 @TradeDate=05-Mar-2026", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckSettlementDate_ComparesTheBookedCounterpartyDealsDate()
+        {
+            _b.Rows("note_Deals", "Settlement_Date:datetime,Parent_RO_ID", "2026-03-09,R1");
+            const string Args = "<Customer_ID>R1</Customer_ID><mode>UPDATE</mode><tradeDate>05-Mar-2026</tradeDate>";
+
+            Assert.Contains("Result>true<", Call("Check_SettlementDate", "<SettlementDate>09-Mar-2026</SettlementDate>" + Args));
+            Assert.Contains("Result>false<", Call("Check_SettlementDate", "<SettlementDate>10-Mar-2026</SettlementDate>" + Args));
+            Assert.Contains("parent_ro_id in ('R1')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetMaxCounterpartyOrderAmount_AnswersTheFirstValueOrNothing()
+        {
+            Assert.Contains("AmountResult></", Call("Get_Max_Counterparty_Order_Amount", "<strLadderID>L1</strLadderID><strMO_ID>M1</strMO_ID>"));
+            _b.Rows("usp_TSOX_Get_Max_Counterparty_Order_Amount", "Amount:decimal", "250000");
+
+            Assert.Contains("Result>250000<", Call("Get_Max_Counterparty_Order_Amount", "<strLadderID>L1</strLadderID><strMO_ID>M1</strMO_ID>"));
+            Assert.Contains("EXEC usp_TSOX_Get_Max_Counterparty_Order_Amount @LadderID=L1 @MO_ID=M1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SaveRfqDetails_AnswersTheNewRfqId()
+        {
+            _b.Rows("usp_Insert_BOND_RFQ_Details", "O_strRFQID:bigint,O_errOut:bigint", "41,0");
+
+            Assert.Contains("Save_RFQ_DetailsResult>41<", Call("Save_RFQ_Details", "<strXML>&lt;RFQ/&gt;</strXML>"));
+            Assert.Contains("EXEC usp_Insert_BOND_RFQ_Details @xmlRFQDetails=<RFQ/>", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateCptyOrderAndDeal_HandsTheExecutionToTheMarketOrder()
+        {
+            string details = "<objExecutionDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MultiBlotterHedgeEntry.DataContract\">"
+                + "<a:CPTYDealID>CD1</a:CPTYDealID><a:ExOrderID>EX1</a:ExOrderID><a:Price>99.5</a:Price><a:SettlDate>09-Mar-2026</a:SettlDate>"
+                + "<a:SettleAMt>995000</a:SettleAMt><a:TradeDate>05-Mar-2026</a:TradeDate></objExecutionDetails>";
+
+            Assert.Contains("Result>M1<", Call("UpdateCpty_OrderAndDeal", details + "<Mode>U</Mode><MarketOrderID>M1</MarketOrderID><cptyDealID>CD1</cptyDealID>"));
+            Assert.Contains("EXEC updateNORM_NoteDeal_Bonds_Cpty @noteDealID=CD1 @MOID=M1 @execPrice=99.5 @tradedate=05-Mar-2026 @settlementDate=09-Mar-2026 @SettlementAmt=995000 @ExecID=EX1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetBusinessDateTime_GivesTheExecutionTimeInTheEntitysZone()
+        {
+            _b.Rows("Entity_TimeZone_Map", "TimeZone,EntityID", "Asia/Tokyo,1");
+            const string Time = "<ExecTime>2026-03-05T10:15:00</ExecTime>";
+
+            // The execution time is the machine's (UTC here): Tokyo is 9 hours ahead; in UTC mode it stays.
+            Assert.Contains("Result>05-Mar-2026 07:15:00 PM<", Call("GetBusinessDateTime", "<I_lngEntityId>1</I_lngEntityId><NeedTimeInUTCMode>false</NeedTimeInUTCMode>" + Time));
+            Assert.Contains("Result>05-Mar-2026 10:15:00 AM<", Call("GetBusinessDateTime", "<I_lngEntityId>1</I_lngEntityId><NeedTimeInUTCMode>true</NeedTimeInUTCMode>" + Time));
+        }
+    }
+}
