@@ -221,12 +221,67 @@ namespace BackEnd.Tests
         [Fact]
         public void UpdateCptyOrderAndDeal_HandsTheExecutionToTheMarketOrder()
         {
-            string details = "<objExecutionDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MultiBlotterHedgeEntry.DataContract\">"
+            string details = "<objExecutionDetails " + Dc + ">"
                 + "<a:CPTYDealID>CD1</a:CPTYDealID><a:ExOrderID>EX1</a:ExOrderID><a:Price>99.5</a:Price><a:SettlDate>09-Mar-2026</a:SettlDate>"
                 + "<a:SettleAMt>995000</a:SettleAMt><a:TradeDate>05-Mar-2026</a:TradeDate></objExecutionDetails>";
 
             Assert.Contains("Result>M1<", Call("UpdateCpty_OrderAndDeal", details + "<Mode>U</Mode><MarketOrderID>M1</MarketOrderID><cptyDealID>CD1</cptyDealID>"));
             Assert.Contains("EXEC updateNORM_NoteDeal_Bonds_Cpty @noteDealID=CD1 @MOID=M1 @execPrice=99.5 @tradedate=05-Mar-2026 @settlementDate=09-Mar-2026 @SettlementAmt=995000 @ExecID=EX1", _b.SqlOutput);
+        }
+
+        private const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MultiBlotterHedgeEntry.DataContract\"";
+
+        [Fact]
+        public void InsertHedgeDetails_AnswersTheDealsTheProcedureCreated()
+        {
+            _b.Rows("USP_Generate_Customer_Deal_DORVIMEX", "O_errOut,DealsCreatedString", ",D100");
+
+            string body = Call("Insert_HedgeDetails_StoreProc", "<objHedgeSP_details " + Dc + "><a:I_strBankBaseCcy>USD</a:I_strBankBaseCcy><a:I_strFilled>1000</a:I_strFilled>"
+                + "<a:I_strNoteMasterID>12</a:I_strNoteMasterID><a:I_strOrderEntryType>M</a:I_strOrderEntryType><a:I_strPOID>P9</a:I_strPOID><a:I_strXML>&lt;ROOT/&gt;</a:I_strXML>"
+                + "<a:RO_ID>R1</a:RO_ID><a:TradeDAte>05-Mar-2026</a:TradeDAte><a:UserID>ops</a:UserID></objHedgeSP_details>");
+
+            Assert.Contains("O_strDealNo>D100<", body);
+            Assert.Contains("EXEC USP_Generate_Customer_Deal_DORVIMEX @DealCreationMode=NEW @xmlNote_Order_Details=<ROOT/> @DCDdbName=PelroRioDCD @CommonDBName=PelroRioCommon "
+                + "@Note_Master_ID=12 @productid=P9 @Order_Entry_Type=M @filled=1000 @RO_ID=R1 @filled_By=ops @BankBaseCcy=USD", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CreateManualCounterpartyDeal_BooksTheDealThenAllocatesItsLadder()
+        {
+            _b.Rows("USP_TSOX_Generate_CounterParty_Deal_DORVIMEX", "O_errOut", "Deal 55");
+            _b.Rows("usp_TSOX_Insert_Bond_Order_Allocation_Details", "OutLadderID", "L9");
+
+            string body = Call("CreateManualCounterpartyDeal", "<Amount>1000</Amount><OrderNo>M1</OrderNo><User>ops</User><Counterparty>BRK</Counterparty><AccIntrst>5</AccIntrst>"
+                + "<SettleAMt>1005</SettleAMt><External_Order_Id>X1</External_Order_Id><ExecutionTime>10:00</ExecutionTime><YTM>4.1</YTM><FXRate>1</FXRate><M_D>M</M_D>"
+                + "<SettlAmtInAltCcy>1005</SettlAmtInAltCcy><SettlementDate>09-Mar-2026</SettlementDate><TradeDate>05-Mar-2026</TradeDate><Units>10</Units><Price>99.5</Price>"
+                + "<i_floatingVariable>false</i_floatingVariable><strLadder>0</strLadder><strRO_ID_CSV>R1,R2</strRO_ID_CSV><strUserID>ops</strUserID>"
+                + "<CreateManualCounterpartyDeal>R1,R2</CreateManualCounterpartyDeal><DealerPortfolio>PF</DealerPortfolio>");
+
+            // No customer deal of the order to re-price: the deal and the ladder stand, the customer side is not done.
+            Assert.Contains("CPTYDealID>Deal 55<", body);
+            Assert.Contains("LadderID>L9<", body);
+            Assert.Contains("blnDealCreationSuccessfull>false<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("<FilledBy>BRK</FilledBy><DealerPrice>99.5</DealerPrice><ExecutionID>X1</ExecutionID>", sql);
+            Assert.Contains("EXEC usp_TSOX_Insert_Bond_Order_Allocation_Details @RO_ID=R1,R2 @DEAL_ID_Final=55 @Trade_Date=05-Mar-2026 @LadderID=0 @Login_ID=ops", sql);
+            Assert.Contains("EXEC USP_TSOX_Get_Customer_Deal_Details_New @Mo_ID=M1 @FXRate_M_D=M @TradeDAte=05-Mar-2026", sql);
+        }
+
+        [Fact]
+        public void LockProductForHedging_LocksAFreeProductAndNamesTheHolderOfALockedOne()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            string req = "<objReq " + Dc + "><a:CurrentHostIPAddress>10.0.0.5</a:CurrentHostIPAddress><a:Global_Server_Date>05-Mar-2026</a:Global_Server_Date>"
+                + "<a:I_lngNote_Master_ID>12</a:I_lngNote_Master_ID><a:I_strObjectType>NOTE</a:I_strObjectType><a:UserID>ops</a:UserID></objReq>";
+
+            Assert.Contains("I_blnProductAlreadyLocked>false<", Call("Lock_Product_For_Hedging", req));
+            Assert.Contains("Values ( @ObjectType, @ObjectCode, @ObjectID, @LockedAt, @LockedBy, @LockedIP, 'TRNHEDGE',NULL, NULL, NULL) "
+                + "@ObjectType=NOTE @ObjectCode=NOTE @ObjectID=12 @LockedAt=05-Mar-2026 @LockedBy=ops @LockedIP=10.0.0.5", _b.SqlOutput);
+
+            _b.Rows("LockStatus", "ObjectCode,ObjectID,LockedBy,LockedAt", "NOTE,12,ann,05-Mar-2026");
+            string body = Call("Lock_Product_For_Hedging", req);
+            Assert.Contains("I_blnProductAlreadyLocked>true<", body);
+            Assert.Contains("I_strProductAlreadyLocked_By>ann<", body);
         }
 
         [Fact]

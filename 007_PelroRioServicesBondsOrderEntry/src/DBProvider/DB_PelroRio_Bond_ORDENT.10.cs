@@ -6,16 +6,12 @@ using System.ServiceModel;
 
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Utils;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.Bonds.OrderEntry.DataContract;
 using System.Runtime.Serialization.Json;
 
 using System.Linq.Expressions;
 
-using PelroRio.Services.TSOX;
-using PelroRio.Services.MultiBlotterHedgeEntry.DBAccess;
-using PelroRio.SVCLib.Config;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 {
@@ -36,10 +32,10 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
                 // oConn is a shared field, not a local. Every method here reassigns it and sets it
                 // to null in finally, so two calls on the same instance must not overlap.
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" Select * from ");
@@ -120,8 +116,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oParam = new IDbDataParameter[1];
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@LoginName", strLoginID, System.Data.DbType.String);
                 // Tier-based spreads are resolved inside the stored procedure from the login name
@@ -149,8 +145,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" select entity_code from  ");
                 // Returns zero rows for an unknown entity_id. Callers must check the row count
@@ -182,8 +178,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
                 // Note_Master and RFQ_For_Bond are listed without a join condition. Each RFQ row
                 // is paired with the note whose ID that RFQ references through the IN subquery, so
@@ -219,8 +215,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" delete from ");
                 // Removes every lock held by this user across all object codes and IDs, not just
                 // one order. The result is whatever ExecuteSQL reports, which is independent of
@@ -257,8 +253,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
 
                 oParam[0] = oConn.GetINParameter("@LoginID", LoginId, System.Data.DbType.String);
@@ -285,8 +281,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oParam;
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
                 oParam = new IDbDataParameter[1];
                 oParam[0] = oConn.GetINParameter("@RFQ_Response_ID", RFQ_Response_ID, System.Data.DbType.String);
@@ -315,10 +311,10 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
                 // This method uses the customer database accessor, while the table names are
                 // qualified by database, so the joins span several databases.
-                oConn = oFactory.GetAccessor(DBN.ComnCustDB);
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
 
                 // In C# "''''" becomes the SQL literal '''', which is a string containing one
@@ -366,7 +362,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             oConn = null;
             // The accessor is created before the try block, so a failure here propagates unwrapped
             // instead of as a FaultException.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oData = new DataTable();
             StringBuilder sb = new StringBuilder();
             IDbDataParameter[] oParam = new IDbDataParameter[1];
@@ -425,8 +421,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@Note_Deal_Id", RO_ID, System.Data.DbType.String);
                 oParam[1] = oConn.GetINParameter("@Template_id", Template_Id.ToString(), System.Data.DbType.String);
@@ -467,8 +463,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@NoteDealID", Note_Deal_Id, System.Data.DbType.String);
                 oParam[1] = oConn.GetINParameter("@ROID", ROID, System.Data.DbType.String);
@@ -545,8 +541,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                PELRORIO_DB_FACTORY oFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oConn = oFactory.GetAccessor(DBN.CommonDB);
+                IFinIQDBFactory oFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oConn = oFactory.GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" Select NM.* from ");
@@ -595,7 +591,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 if (CheckISINExist(objSaveXML.Product_Name.ToString(), "TICKER", objSaveXML.Exchange, objSaveXML.Currency, ref Template_ID, ref Template_Sr_No, ref Note_Master_ID))
                 {
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // An existing order for the instrument makes this an add-on. Otherwise the
                     // first order is saved as a new product against the existing note.
                     if (DB_Is_Order_Exist_For_Product(Note_Master_ID))
@@ -611,7 +607,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                     // A fresh accessor is taken before the save so the save and its commit run on
                     // one connection.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     oParam[0] = oConn.GetINParameter("@OrderCreationMode", OrderCreationMode, System.Data.DbType.String);
                     oParam[1] = oConn.GetINParameter("@xmlNote_Order_Details", xmlNote_Order_Details, System.Data.DbType.String);
                     oParam[2] = oConn.GetINParameter("@DCDDbName", PELRORIO_DBN.Instance().DCDDBName, System.Data.DbType.String);
@@ -641,7 +637,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                         // The commit is explicit. If the procedure returns false, nothing is
                         // committed and OrderID stays empty.
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
 
                 }
@@ -651,7 +647,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                     // IDs the order save needs, so the order is always a new product.
                     OrderCreationMode = "NEW_SP";
                     oParam = new IDbDataParameter[9];
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     oParam[0] = oConn.GetINParameter("@ISIN", objSaveXML.Product_Name.ToString(), System.Data.DbType.String);
                     oParam[1] = oConn.GetINParameter("@Currency", objSaveXML.Currency.ToString(), System.Data.DbType.String);
@@ -704,7 +700,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                                 {
                                     throw new Exception(" Error in USP_Equities_MultiProductOrderEntry_Save " + oParam[13].Value.ToString());
                                 }
-                                oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                             }
                         }

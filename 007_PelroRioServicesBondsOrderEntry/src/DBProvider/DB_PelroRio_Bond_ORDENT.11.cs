@@ -12,7 +12,7 @@ using PelroRio.Services.Bonds.OrderEntry.DataContract;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 {
-    internal class DB_PelroRio_Bond_ORDENT
+    internal partial class DB_PelroRio_Bond_ORDENT
     {
         /// <summary>
         /// Connection and SQL builder are shared instance fields. Every method that uses them
@@ -277,7 +277,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IFINIQDBAccess o_conn = null;
             try
             {
-                o_conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCU);
+                o_conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oSPParam = new IDbDataParameter[3];
                 StringBuilder SQL = new StringBuilder();
                 if (source.ToUpper() == "ISIN")
@@ -324,7 +324,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             List<IDbDataParameter> InParam = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCU);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.Append("SELECT FeedCode,Exchange,currency,Note_Master_id,Template_id,Template_Sr_No from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master ").Append(DB_Com_Methods.WNLC())
                     .AppendLine(" WHERE Feedcode = @securityid AND Exchange=@Exchange AND currency=@currency");
@@ -371,7 +371,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oSpParams = new IDbDataParameter[6];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCU);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 double Branch_Inventory = 0;
 
                 oSpParams[0] = oConn.GetINParameter("@NoteMaster_Id", NoteMaster_Id, DbType.String);
@@ -423,7 +423,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oSpParams = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCU);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // ISNULL makes the scalar 0 when the function returns null for a client or
                 // portfolio with no holding.
                 SQL.Append("select isnull(dbo.[Get_AverageCost_for_Security] (@Customer_id,@Portfolio,@ISIN),0) ");
@@ -457,7 +457,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oSpParams = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCU);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSpParams[0] = oConn.GetINParameter("@Count", count, DbType.String);
                 oSpParams[1] = oConn.GetINParameter("@DealType", dealType, DbType.String);
                 oSpParams[2] = oConn.GetINParameter("@LoginID", LoginID, DbType.String);
@@ -484,7 +484,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oSpParams = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCU);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT L_Id,Order_Blotter_NotificationCount,Trade_Blotter_NotificationCount,RFQ_NotificationCount,Primary_Market_NotificationCount,Market_Venue_OB_NotificationCount  from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..OnScreenNotification_Master " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE L_Id=@L_ID ");
@@ -509,7 +509,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oSpParams = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCU);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // WTM_ID is bound as Int32, so it must be a whole number in string form.
                 oSpParams[0] = oConn.GetINParameter("@Workflow_ID", WTM_ID, DbType.Int32);
                 oSpParams[1] = oConn.GetINParameter("@L_ID", L_ID, DbType.String);
@@ -549,7 +549,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCU);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("   SELECT ISNULL(PS.TextSetting1,'') [DepoCcy], ISNULL(PS.TextSetting2,'') [AltCcy], ISNULL(PS.TextSetting3,'') [Tenor],");
                 SQL.AppendLine("   ISNULL(PS.TextSetting4,'') [Notional], ");
                 SQL.AppendLine("   ISNULL(PS.TextSetting5,'') [CustomerName], ISNULL(PS.CustomerId,0) [Pan], ");

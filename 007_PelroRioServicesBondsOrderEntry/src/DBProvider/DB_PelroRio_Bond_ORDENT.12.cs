@@ -4,7 +4,6 @@ using System.ServiceModel;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Error;
 using PelroRio.SVCLib.Core.LSS;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
@@ -27,7 +26,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_BOND);  //UT_Bond
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);  //UT_Bond
 
 
                 SQL.AppendLine("SELECT Min_Nominal,Min_Increment FROM ");
@@ -139,7 +138,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oParameters = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_BOND);  //UT_Bond
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);  //UT_Bond
 
                 oParameters[0] = oConn.GetINParameter("@Order_id", Order_id, DbType.String);
                 oParameters[1] = oConn.GetINParameter("@login_id", login_id, DbType.String);
@@ -203,7 +202,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             {
                 IDbDataParameter[] oParameters = new IDbDataParameter[19];
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("   SELECT SalesSpread, ManualPriority, SystemPriority,Bid_Spread,Ask_Spread ");
                 // With advanced spread rules on, three more columns come back. Callers must read
                 // Max_Spread_Percentage, Min_Spread_Percentage and Max_Deal_Notional only when
@@ -346,7 +345,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT BandCode,BandDescription,LowerBound,UpperBound,ProductCcy,DenominationCcy,BN_Entity_Id,Product_Code ");
                 SQL.AppendLine(" FROM BandNotional (NOLOCK) ");
@@ -389,7 +388,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT ID,BandCode,BandDescription,LowerBound,UpperBound,ProductCcy,DenominationMat,BM_Entity_Id,ProductCcyPair,DenominationDelta,Product_Code ");
                 SQL.AppendLine("  FROM BandMaturity (NOLOCK) ");
@@ -429,7 +428,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT ID,BandCode,BandDescription,LowerBound,UpperBound,ProductCcy,DenominationYield,BY_Entity_Id ");
                 SQL.AppendLine("  FROM bandyield (NOLOCK) ");
@@ -464,7 +463,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT ID,BandCode,BandDescription,LowerBound,UpperBound,ProductCcyPair,DenominationDelta,BD_Entity_Id,product_code ");
                 SQL.AppendLine("  FROM banddelta (NOLOCK) ");
@@ -504,7 +503,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_CUST);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT CustomerType FROM CustomerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE CustomerName = @I_CustomerName ");
@@ -551,7 +550,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT CustomerGroup FROM CustomerGroup (NOLOCK) ");
                 SQL.AppendLine("  WHERE CustomerId = @I_CustomerCode ");
@@ -597,7 +596,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_RM);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT RM_Group_Name FROM RM_Group_Master (NOLOCK) ");
                 SQL.AppendLine("  WHERE RM_Group_Key IN (SELECT RM_Group_Key ");
@@ -659,7 +658,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT BookName FROM DealerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE DealerName = @I_DealerName ");
@@ -705,7 +704,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT BookId FROM BookDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE BookName = @I_BookName ");
@@ -751,7 +750,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UT_FX_SPREAD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT DealerID FROM DealerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE DealerName = @I_DealerName ");

@@ -7,8 +7,6 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.Services.XML;
-using PelroRio.SVCLib.Broker;
 using PelroRio.Services.Bonds.OrderEntry.DataContract;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
@@ -26,7 +24,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // DisabledFlag is converted to NVARCHAR so that callers read it as a string.
                 SQL.AppendLine("  SELECT CustomerActivationFlag, CONVERT(NVARCHAR(10), DisabledFlag) DisabledFlag");
                 SQL.AppendLine("  FROM CustomerDetails with (nolock) ");
@@ -60,7 +58,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT CustomerStatus FROM CustomerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE CustomerID = @I_CustomerId ");
                 // The value is passed through gFixSQLString before it is bound, so the stored ID
@@ -107,7 +105,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] params_list = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 params_list[0] = oConn.GetINParameter("@Ccy_Pair", I_StandardPair,
                     DbType.String);
                 params_list[1] = oConn.GetINParameter("@DBDefinition", PELRORIO_DBN.Instance().DefinitionDBName,
@@ -155,7 +153,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] params_list = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 params_list[0] = oConn.GetINParameter("@Ccy_Pair", I_StandardPair,
                     DbType.String);
                 params_list[1] = oConn.GetINParameter("@DBDefinition", PELRORIO_DBN.Instance().DefinitionDBName,
@@ -204,7 +202,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("Select  LockedBy from ");
                 // The lock table sits in the DCD database, but this query runs on the Common
                 // accessor, so the table is named with its database prefix.
@@ -251,7 +249,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("Update  ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().DCDDBName + "..lockstatus " + DB_Com_Methods.WRLC() + "");
                 SQL.AppendLine(" set  LockedBy = @Dealer where  ObjectID = @TokenID");
@@ -291,7 +289,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
         /// <returns>true: if saved and audited in DB</returns>
         internal bool DB_Insert_CounterParty_Info(CounterParty_Master I_udtCPTY, string sUser)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             SQL = new StringBuilder();
             string countersystememployee = "";
             string strMode = string.Empty;
@@ -300,7 +298,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             {
                 // The transaction is opened before the config lookup, so every later exit path
                 // must either commit or roll back.
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 countersystememployee = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(
                 "capturesalesandtraderportfolioatcounterpartysetup", I_udtCPTY.CM_Entity_Id, "");
                 // A null config value stays null, so it never equals "Y" and the sales and trader
@@ -490,7 +488,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 {
                     if (oConn.ExecuteSQL(SQL.ToString(), params_list))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         SQL.Clear();
 
                         if (DB_Insert_Update_CountepartyAuditTrail(I_udtCPTY, strMode, sUser, "", null))
@@ -515,7 +513,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                     {
                         if (oConn.ExecuteSQL(SQL.ToString(), params_list))
                         {
-                            oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             SQL.Clear();
                             if (DB_Insert_Update_CountepartyAuditTrail(I_udtCPTY, strMode, sUser, "", null))
                             { return true; }
@@ -569,7 +567,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oConnection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBN);
+                oConnection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 params_list = new IDbDataParameter[1];
                 params_list[0] = oConnection.GetINParameter("@ParentRef", strOrderNO, DbType.String);
 
@@ -601,7 +599,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("Update  ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Note_ORDER_RM " + DB_Com_Methods.WRLC() + "");
                 // The loan ID is stored in the PREM_PAYABLE_PC column of the order row.
@@ -642,7 +640,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("Select  LockedBy from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().DCDDBName + "..lockstatus " + DB_Com_Methods.WNLC() + "");
                 SQL.AppendLine("  where  ObjectID = @TokenID");

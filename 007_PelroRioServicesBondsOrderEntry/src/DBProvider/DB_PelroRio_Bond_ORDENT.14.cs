@@ -59,7 +59,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     bCommit = true;
                 }
 
@@ -445,7 +445,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                     {
                         if (bCommit == true)
                         {
-                            oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         return true;
                     }
@@ -489,7 +489,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 			
 			try
 			{
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				SQL.AppendLine("Select  *  from ");
 				SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Counterparty_master "+DB_Com_Methods.WNLC());
@@ -532,7 +532,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 			
 			try
 			{
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				SQL.AppendLine("Select  TI_ID  from ");
 				SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..TokenInstance "+DB_Com_Methods.WNLC());
@@ -575,7 +575,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("Select  WB_ID  from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Buttons " + DB_Com_Methods.WNLC());
@@ -617,7 +617,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" Update  ");
                 // This update uses WRLC, while the reads in this file use WNLC.
@@ -650,7 +650,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             DataTable oTable = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The filled amount comes back as text rounded to two decimals, for example 1500
                 // becomes "1500.00", and 0 becomes "". A missing order also returns "".
                 SQL.AppendLine(" select (CASE NORM.TSOX_Filled_Amount WHEN NULL THEN '' WHEN 0 THEN '' ELSE CONVERT(nvarchar(50),CONVERT(DECIMAL(38, 2),NORM.TSOX_Filled_Amount)) END) As TSOX_Filled_Amount from ");
@@ -691,7 +691,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = oConn.GetINParameter("@HolidayDay", dayname, DbType.String);
                 // A comma list is turned into a quoted-list body, for example "USD,EUR" becomes
                 // "USD','EUR". The procedure is expected to supply the outer quotes.
@@ -735,7 +735,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The date is parsed with the current culture and re-sent as dd-MMM-yyyy text.
                 // Text that cannot be parsed throws, and that error is wrapped below.
                 oParam[0] = oConn.GetINParameter("@HolidayDate", Convert.ToDateTime(I_Date).ToString("dd-MMM-yyyy"), DbType.String);
@@ -781,7 +781,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@RefID", ro_id, System.Data.DbType.String);
                 oParam[1] = oConn.GetINParameter("@Type", "", System.Data.DbType.String);
@@ -812,7 +812,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             DataTable oTable = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (ref_id.Substring(0, 1).ToUpper() == "R")
                 {

@@ -36,7 +36,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 // Each call fetches a fresh accessor into the shared oConn and SQL fields. This
                 // class is not safe for concurrent calls on one instance, since a second call can
                 // overwrite them mid-query.
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select CVD_Ref_ID from  " );
                 // Read with the no-lock hint from DB_Com_Methods.WNLC(), so the existence check
                 // can see uncommitted rows. Two callers with the same ref_id can both find no row
@@ -157,7 +157,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
 
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Column aliases drop the CVD_ prefix on the first seven fields so they match the
                 // Callback_details member names. The later CVD_ columns keep their prefixed names.
                 SQL.AppendLine(" select CVD_call_staff_Id as call_staff_Id ,CVD_extension_no  as extension_no ,CVD_contact_no as contact_no ,CVD_contact_person as contact_person ,CVD_contact_time as contact_time,CVD_comments as comments, CVD_caller_name as caller_name, CVD_Clbk_Action , CVD_UnregisteredNo , CVD_CustRegisteredNo,CVD_FO_ContactedNo , CVD_ActionBy , CVD_ActionAt from "); 
@@ -191,7 +191,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             DataTable dtbl = new DataTable("DUMMY");
             try
             {
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT  WB_ID FROM " );
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master WTM " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Buttons WB " + DB_Com_Methods.WNLC());
@@ -242,7 +242,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
 
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Host is returned as userName and Primary_Phone_Number as ExtensionNo, to fit the
                 // caller and extension fields of the callback record.
                 SQL.AppendLine(" select L_ID as userID,Host as userName, Primary_Phone_Number as ExtensionNo from ");
@@ -279,7 +279,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
 
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objparam[0] = oConn.GetINParameter("@RefID", ref_id, DbType.String);
 
                 // The stored procedure expects its parameter to be named @RefID, which differs
@@ -313,7 +313,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
 
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Data_Value as product,Misc1 as workflow_code, misc2 as button from " );
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Common_data  " + DB_Com_Methods.WNLC());
                 // Only active ('Y') rows of type Callback_Verify_ProductBased are returned, sorted
@@ -350,7 +350,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             SQL = new StringBuilder();
             try
             {
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // TokenID is passed as @RO_ID and Dealer as @EVENT. These names must match the
                 // procedure's parameter names.
                 objparam[0] = oConn.GetINParameter("@RO_ID",TokenID,DbType.String);
@@ -392,7 +392,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The array has two slots but only the first is filled, so the second slot stays
                 // null.
                 objparam[0] = oConn.GetINParameter("@Nationality_Code", Nationality_Code, DbType.String);
@@ -433,7 +433,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             DataTable dtbl = new DataTable("DUMMY");
             try
             {
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // All three IDs are converted to strings and sent as DbType.String, whatever their
                 // declared types.
                 objparam[0] = oConn.GetINParameter("@NoteMasterId", objipo_det.NoteMasterId.ToString(), DbType.String);
@@ -472,7 +472,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
 
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TSOXWEBDB);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //#4141 BBG Enrichment - To fetch the Prematured_YN from Note Master - Start
                 SQL.AppendLine("  select isNull(prematured_YN,'') as prematured_YN from  " );
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..note_master  " + DB_Com_Methods.WNLC());

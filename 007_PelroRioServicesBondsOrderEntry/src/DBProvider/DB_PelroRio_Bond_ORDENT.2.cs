@@ -21,7 +21,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT CM_ID, CM_Code,CM_Name,CM_Behaviour,CM_Active_YN FROM  ");
                 // Database names are concatenated into the SQL text, while values are bound as
                 // parameters. WNLC appends a table hint after each table.
@@ -58,7 +58,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT TextSetting6 [Login] , TextSetting7 [Book], BookID [BookID] FROM  ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..PersonalSettings PS  " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" , " + PELRORIO_DBN.Instance().CommonDBName + "..BookDetails BD  " + DB_Com_Methods.WNLC());
@@ -106,7 +106,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select FXO_Reason_Code,FXO_Reason_Id,FXO_External_Reason_Code,FXO_Reason_Long_Name from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Fxo_Deletion_Reason   " + DB_Com_Methods.WNLC());
                 // Only active reasons whose code contains 'Financial Amendment' are returned. The
@@ -160,7 +160,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" select distinct(SD.SIRule) from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CustomerDbName + "..customerdetails CD   " + DB_Com_Methods.WNLC());
@@ -230,7 +230,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" select distinct(SD.SIRule) from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CustomerDbName + "..customerdetails CD   " + DB_Com_Methods.WNLC());
@@ -291,7 +291,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // This returns one row per matching SSI account, not distinct rule names. Unlike
                 // the rule queries, it applies no si_direction_type filter.
@@ -348,7 +348,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select CD.RelManager as dealername,DD.DealerId,CD.BookName,BD.BookId FROM ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CustomerDbName + "..customerdetails CD   " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" left join " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD   " + DB_Com_Methods.WNLC());
@@ -394,7 +394,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             PelroRio_Bonds_GetBranchAvailAmt obj_PelroRio_Bonds_GetBranchAvailAmt = new PelroRio_Bonds_GetBranchAvailAmt();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 #region For Utilize Amount
                 // The inner UNION places buy totals in one column and sell totals in the other,
                 // with 0 in the other column, so the outer SUMs can subtract sells from buys. The
@@ -492,7 +492,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 #region For Utilize Amount
                 // This uses the same net BUY minus SELL formula as the book check, but without the
                 // book filter, so it sums across every referral branch and entity for the note.
@@ -549,16 +549,12 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  Select CustomerName from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD " + DB_Com_Methods.WNLC() + " Where CustomerID=@strCustomerID ");
                 sqlparamarr[0] = oConn.GetINParameter("@strCustomerID", strCustomerID, DbType.String);
 
-                // The selected column is CustomerName, but the result is read through
-                // ExecuteIntegerScalar and returned as that integer's text.
-                int intBookID = oConn.ExecuteIntegerScalar(SQL.ToString(), sqlparamarr);
-
-                return intBookID.ToString();
+                return oConn.ExecuteScalar(SQL.ToString(), sqlparamarr, "").ToString();
             }
             catch (Exception e)
             {
@@ -581,7 +577,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  Select CustomerID from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD " + DB_Com_Methods.WNLC() + " Where CustomerName=@strCustomer_Name ");
                 sqlparamarr[0] = oConn.GetINParameter("@strCustomer_Name", strCustomer_Name, DbType.String);
@@ -614,7 +610,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sqlparamarr = new IDbDataParameter[1];
                 sqlparamarr[0] = oConn.GetINParameter("@strOrderNO", strOrderNO, DbType.String);
@@ -640,7 +636,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] sqlparamarr = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CURRENT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sqlparamarr = new IDbDataParameter[1];
                 sqlparamarr[0] = oConn.GetINParameter("@strOrderNO", strOrderNO, DbType.String);

@@ -5,13 +5,9 @@ using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.Bonds.OrderEntry.DataContract;
 using System.ServiceModel;
-using PelroRio.SVCLib.Core.Common.Queue;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.Bonds.OrderEntry;
-using PelroRio.Common.Integration.Queueing.Interface;
 using PelroRio.DataContract.TSOX;
-using PelroRio.NDLib.Common.DataContract;
-using PelroRio.NDLib.Common.Com;
 using PelroRio.Service.TSOX;
 using PelroRio.Services.MultiBlotterHedgeEntry.DataContract;
 
@@ -28,7 +24,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Several columns are selected more than once, and Misc columns are aliased to
                 // business names. Callers read by these aliases, so renaming one breaks the
@@ -77,7 +73,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT issuer_Name from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Issuer_master " + DB_Com_Methods.WNLC() + " Where  Issuer_id = @strIssuerId ");
@@ -112,7 +108,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The result is the customer's net holding, less CHD_Misc5, less the nominal of
                 // unprocessed 'TFO' requests on the customer's active deals for this note.
                 // Example: 1,000,000 - 200,000 - 300,000 = 500,000 left to sell.
@@ -165,7 +161,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // This returns one row per matching holding. It returns an empty table when the
                 // customer holds nothing in the note, and callers must check Rows.Count.
@@ -197,7 +193,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] objParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // ISNULL makes this return exactly one row, with 0 when the note has no orders in
                 // that direction.
@@ -231,7 +227,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] objParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Remaining_Issue is Maximum_Issue_Size minus the sum of BUY nominals, e.g.
                 // 10,000,000 - 7,500,000 = 2,500,000. With no BUY deals the SUM is NULL, so
@@ -272,7 +268,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" select Bid_YTC,Offer_YTC,Initial_Spread,Step_Up_Margin,Swap_Offer_Rate,First_Call_Date,underlying_Asset,Step_Up_Date , ");
                 SQL.AppendLine(" Distribution_Payment_Date,Initial_Distribution_Rate,Reference_Share_Price,Coversion_Premium,Conversion_Ratio,Conversion_Price,Face_Value from  ");
@@ -320,7 +316,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The order type is trimmed and compared in upper case, so "primary " also takes
                 // the IPO XML path. Any other value uses the secondary-market builder. Order_Type
                 // must not be null, or Trim throws.
@@ -463,7 +459,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             string Static_XML = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (objSaveXML.Order_Type.Trim().ToUpper() == "PRIMARY")
                 {
@@ -633,7 +629,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                                                 
                                                 //Do auto Confirm in the Dealer Account
-                                                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AccessProc);
+                                                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                                                 IDbDataParameter[] oParam = new IDbDataParameter[6];
                                                  // The confirm acts on the workflow token of the
                                                  // hedge deal just booked, not on the order.

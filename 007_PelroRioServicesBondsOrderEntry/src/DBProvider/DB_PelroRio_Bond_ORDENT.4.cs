@@ -1,15 +1,11 @@
 using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Utility;
 using System.Text;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.Com;
-using DBLib = PelroRio.NDLib.Core.DB;
-using PelroRio.Services.TSOX.ProductOrderEntry;
 using System.ServiceModel.Web;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
@@ -119,7 +115,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 // Create database access object
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Declare input data items
                 parameters[0] = oConn.GetINParameter("@DealCreationMode", "NEW", DbType.String);
                 // I_strXML must not be null, because ToString on it throws and is turned into a
@@ -189,7 +185,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 // Create database access object
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Declare input data items
                 parameters[0] = oConn.GetINParameter("@DealCreationMode", "NEW", DbType.String);
                 parameters[1] = oConn.GetINParameter("@xmlNote_Order_Details", I_strXML.ToString(), DbType.String);

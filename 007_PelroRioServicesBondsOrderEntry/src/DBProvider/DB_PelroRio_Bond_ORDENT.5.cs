@@ -2,18 +2,13 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
-using BLProvider;
-using Globals;
-using PelroRio.Services.Bonds.Analytics.DependencyResolver;
-using PelroRio.Services.Bonds.Analytics.DataContract;
-using PelroRio.NDLib.Core.Connection.DBConnection;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.Bonds.OrderEntry.DataContract;
 using System.ServiceModel;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
   {
-    internal class DB_PelroRio_Bond_ORDENT
+    internal partial class DB_PelroRio_Bond_ORDENT
     {
         #region "SAVE XML "
 

@@ -1,8 +1,4 @@
 using PelroRio.Services.Bonds.OrderEntry.DataContract;
-using PelroRio.Services.MultiBlotterHedgeEntry.DataContracts;
-using PelroRio.Services.Smart_Workflow_Executor.DataContracts;
-using PelroRio.Services.Smart_Workflow_Executor.DataContracts.MetaData;
-using PelroRio.SVCLib.Core.Resources;
 using System;
 using System.Security.Claims;
 using System.ServiceModel;

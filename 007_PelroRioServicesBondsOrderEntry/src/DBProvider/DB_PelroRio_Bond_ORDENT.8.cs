@@ -548,7 +548,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT Order_Count FROM " + PELRORIO_DBN.Instance().CommonDBName + " ..Note_Order_Product " + (DB_Com_Methods.WNLC()));
                 SQL.AppendLine(" WHERE Note_Master_ID=@Note_Master_ID");

@@ -28,7 +28,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 // Initialize the variables..
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // LockedBy is selected twice. The result only matters here for its row count.
                 SQL.AppendLine(" select LockedBy ,ObjectType, ObjectCode, ObjectID, LockedAt, LockedBy, LockedIP, LockType, Misc1, Misc2, Misc3 FROM " + PELRORIO_DBN.Instance().CommonDBName + " ..LockStatus " + DB_Com_Methods.WNLC());
@@ -76,7 +76,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // This returns the RO_Id from the first row of the view. If there is no row, the
                 // scalar's fallback "" is returned.
@@ -111,7 +111,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             string Port_Based = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // CDM_PortFolioAccMap selects which table supplies the portfolios. Isnull turns a
                 // null flag into 'N'. If the customer has no row at all, the scalar falls back to
@@ -189,7 +189,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The same portfolio-mapping flag as in DB_Cust_Portfolio decides the source. A
                 // missing customer row yields "", and that selects portfolio_account_mapping.
@@ -257,7 +257,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 // The result is limited to active definitions flagged SIDefault='Y'. It can still
                 // hold zero rows or more than one, so callers must handle both.
@@ -298,7 +298,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The Portfolio argument is matched against Facility_link_No. An account can
                 // return more than one currency row.
@@ -342,7 +342,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oPara = new IDbDataParameter[12];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string xmlNOTE_REMARKS = string.Empty;
 
                 xmlNOTE_REMARKS = Get_Order_Save_XML(strXML);
@@ -367,7 +367,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 // Both the call and the check of @O_errOut below run inside this transaction, so
                 // an error the procedure reports through the output parameter can still be rolled
                 // back.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteStoredProc("USP_OrderSubmitToAmend", oPara))
                 {
                     // A successful call is not enough: any non-empty text in @O_errOut means the
@@ -379,7 +379,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                         throw new Exception(" Error in USP_OrderSubmitToAmend " + oPara[10].Value.ToString());
                     }
 
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -422,7 +422,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 xmlNOTE_REMARKS = Get_Order_Save_XML(strXML);
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPara[0] = oConn.GetINParameter("@OrderCreationMode", strCreationMode, DbType.String);
                 oPara[1] = oConn.GetINParameter("@xmlNote_Order_Details", xmlNOTE_REMARKS, DbType.String);
                 oPara[2] = oConn.GetINParameter("@Order_Entry_By", Login_ID, DbType.String);
@@ -435,7 +435,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 oPara[7] = oConn.GetINParameter("@ButtonId", buttonId, DbType.String);
 
 
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // If the procedure returns true but @O_errOut carries text, the change is rolled
                 // back and the text is raised. The commit happens only when both the call succeeds
                 // and the error text is empty.
@@ -446,7 +446,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                         oConn.RollBackTransaction(true);
                         throw new Exception(" Error in USP_OrderAmendAccept " + oPara[6].Value.ToString());
                     }
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     return true;
                 }
@@ -492,7 +492,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 // both select the default queue push.
                 sQueuePushSPName = string.IsNullOrEmpty(sQueuePushSPName) ? "USP_PUSH_NEXT" : sQueuePushSPName;
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oPara[0] = oConn.GetINParameter("@tokenid", strTokenId, DbType.String);
                 oPara[1] = oConn.GetINParameter("@button_id", strButtonId, DbType.String);
@@ -538,7 +538,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
             try
             {
-                _oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                _oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _oPara = new IDbDataParameter[1];
                 _oPara[0] = _oConn.GetINParameter("@OrderNO", OrderNO, DbType.String);
 
@@ -585,7 +585,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] oPara = new IDbDataParameter[12];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string xmlNOTE_REMARKS = string.Empty;
                 // Orders whose Order_Type is "PRIMARY" (compared after trimming and upper-casing)
                 // are serialised with the IPO layout. All other types use the standard layout. The
@@ -614,7 +614,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 // USP_OrderSubmitToAmend and USP_OrderAmendAccept share this one transaction.
                 // Either both take effect on the final commit or the rollback undoes both, so an
                 // order is never left submitted but not accepted.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteStoredProc("USP_OrderSubmitToAmend", oPara))
                 {
                     if (oPara[10].Value.ToString() != "")
@@ -646,7 +646,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                             oConn.RollBackTransaction(true);
                             throw new Exception(" Error in USP_OrderAmendAccept " + oPara[6].Value.ToString());
                         }
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -685,7 +685,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 // Initialize the variables..
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPara[0] = oConn.GetINParameter("@LoginName", strLoginID, DbType.String);
 
                 // Spreads are resolved by the procedure from the login name.
@@ -716,7 +716,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 // Initialize the variables..
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // This reads fill, leaves, expiry and limit price for one order. An unknown RO_id
                 // gives an empty table.
@@ -755,7 +755,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 // Initialize the variables..
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" Select * from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..LockStatus " + DB_Com_Methods.WNLC() + " Where ObjectCode= @ObjCode ");
@@ -831,7 +831,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             try
             {
                 // Initialize the variables..
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CTS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.AppendLine(" select * from ");
                 // This lock lookup reads LockStatus through DCDDBName, while the other lock

@@ -11,11 +11,10 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
     /// Every method opens its own accessor and nulls the shared oConn and SQL fields in finally.
     /// Those fields hold nothing between calls.
     /// </summary>
-    internal class DB_PelroRio_Bond_ORDENT
+    internal partial class DB_PelroRio_Bond_ORDENT
     {
         #region "Get Peer Details ID"
-        IFINIQDBAccess oConn;
-        StringBuilder SQL;
+        // The fields oConn and SQL are declared in DB_PelroRio_Bond_ORDENT.11.cs.
         /// <summary>
         /// Returns every dealer party row with code, ID and name. No filter is applied, and the
         /// parameter array stays empty.
@@ -27,7 +26,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select  bd_PartyCode,bd_partyID, bd_PartyName from ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Bond_Dealers " + DB_Com_Methods.WNLC());
                 DT = oConn.GetDataTable(SQL.ToString(),Params);
@@ -57,7 +56,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The COALESCE defaults mean callers get 'N' for PCT_PAR_QUOTED and 'CLEAN' for
                 // PX_DIRTY_CLEAN whenever the stored value is null.
                 SQL.AppendLine(" select isnull(MARKET_SECTOR_DES,'') MARKET_SECTOR_DES,LTV2_perc,Reoffer_Price,NXT_REFIX_DT,REDEMP_CRNCY ,CALLABLE,CALC_MATURITY,DUAL_CRNCY,Rebate,BOND_TYPE ,LTV_Perc,MTY_TYP,CALC_TYP_DES,COALESCE(PCT_PAR_QUOTED,'N') as PCT_PAR_QUOTED,COALESCE(PX_DIRTY_CLEAN,'CLEAN') as PX_DIRTY_CLEAN,FIRST_SETTLE_DT ,series from ");
@@ -108,7 +107,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine(" select Id,Code,DecimalAmount from ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..assetdef " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where TypeMarket='FX' Order By Code ");
@@ -139,7 +138,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine(" select DecimalAmount , DecimalRate from ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..assetdef " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where TypeMarket='FX' and Code=@CCY  Order By Code ");
@@ -169,7 +168,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Product_Id,Product_Name,Product_Code   from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + " ..Product_Class " + DB_Com_Methods.WNLC());
                 // This is a substring match, so one code can return several product classes. An
                 // empty code matches every row whose code is not null.
@@ -202,7 +201,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] arrParams;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParams = new IDbDataParameter[1];
                 arrParams[0] = oConn.GetINParameter("@I_strNoteMasterID", I_strNoteMasterID, System.Data.DbType.String);
                 return oConn.GetDataTableFromStProc("usp_Get_Note_Master_Data", arrParams);
@@ -230,7 +229,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             DataTable DT = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Note_Deal_Id FROM ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Note_deals " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where IPO_Order_Type = 'Primary' and Deal_Customer_Type = 'Counterparty' and Note_Master_Id = @NoteMasterID and Active_YNFlag = 'Y' and RetapID = @RetapID");
@@ -275,7 +274,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[12];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 PelroRio_Get_Coupon_dates oPelroRio_Get_Coupon_dates = new PelroRio_Get_Coupon_dates();
                 Params[0] = oConn.GetINParameter("@Note_ID", Note_master_Id, System.Data.DbType.String);
                 Params[1] = oConn.GetINParameter("@Settlement_Date", settlmentDate, System.Data.DbType.String);
@@ -343,7 +342,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine(" SELECT Currency from ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..Note_Order_RM " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where  RO_ID = @RO_ID");
@@ -376,7 +375,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select  Data_Value,Misc1 from ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE Data_Type='Customer_Tier' ");
@@ -409,7 +408,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select  Data_Value ,Data_Type,Misc1 from ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE Data_Type=@Data_type ");
@@ -442,7 +441,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select misc2 from ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Template_Master " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE Template_Id=@Template_ID ");
@@ -473,7 +472,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select template_Name,Template_Code from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Template_Master " + DB_Com_Methods.WNLC() + " where Template_Id = @Template_id");
                 Params[0] = oConn.GetINParameter("@Template_id", Template_id, System.Data.DbType.String);
                 DT = oConn.GetDataTable(SQL.ToString(), Params);
@@ -505,7 +504,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[6];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select NM.Product_Name,NM.Note_Master_Id,NMP.NMP_Ask_Yield ,NM.Currency ,NM.Note_Issuer_Date_Offset,NM.Interest_Rate ,NMP.NMP_Ask_Price,NM.Maturity_Date,NM.Coupon_paymentType,IM.Issuer_Id ,IM.Issuer_Name from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + " ..note_master NM " + DB_Com_Methods.WNLC() + " ," + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "  ..Product_Catalogue_Master PCM " + DB_Com_Methods.WNLC() + ", " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "  ..Note_MTM_Price NMP " + DB_Com_Methods.WNLC() + ", " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Issuer_Master IM WITH (NOLOCK)");
                 SQL.AppendLine(" where NM.Note_Master_Id =PCM.PCM_Note_Master_Id and PCM.PCM_Note_Master_Id = NMP.NMP_Note_Master_Id ");
                 SQL.AppendLine(" and Type in  (SELECT SC.Scheme_Alias FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes AS SC " + DB_Com_Methods.WNLC() + " INNER JOIN");
@@ -572,7 +571,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] arrParams;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParams = new IDbDataParameter[2];
                 arrParams[0] = oConn.GetINParameter("@search_by", search_by, System.Data.DbType.String);
                 arrParams[1] = oConn.GetINParameter("@search_Text", search_Text, System.Data.DbType.String);
@@ -610,7 +609,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             PelroRio_Bonds_Get_Avg_Weighted_Price_Buy_Sell oPelroRio_Bonds_Get_Avg_Weighted_Price_Buy_Sell = new PelroRio_Bonds_Get_Avg_Weighted_Price_Buy_Sell();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Note_Master_Id, BS_Direction,");
                 SQL.AppendLine(" sum(Nominal_Amt) as BUY_SUM, min(isnull(NULL,0)) AS SELL_SUM, sum(Nominal_Amt * Customer_Price)  as Num_BUY , ");
                 SQL.AppendLine(" (sum(Nominal_Amt * Customer_Price) / sum(Nominal_Amt) )  as Weighted_Avg_Price_Buy  from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Note_Deals with(Nolock) " );
@@ -675,7 +674,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // An aggregate without GROUP BY always yields exactly one row. When the note has
                 // no likes rows, both totals come back as NULL rather than 0, because ISNULL
                 // applies per row and not to the empty sum.
@@ -712,7 +711,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DT = DB_FillInputBy(I_User);
                 return DT;
@@ -741,7 +740,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select DISTINCT(DD.dealername),DD.dealerid,DD.bookname from  ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map LRM " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" , " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD " + DB_Com_Methods.WNLC());
@@ -776,7 +775,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Local);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine(" select DD.BookName,BD.BookId from  ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" , " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..BookDetails BD " + DB_Com_Methods.WNLC());

@@ -1,4 +1,3 @@
-using PelroRio.Services.TSOX.V47.DataContract.SVCLib.DataContract;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
 

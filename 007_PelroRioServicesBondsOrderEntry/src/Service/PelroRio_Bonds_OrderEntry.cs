@@ -2113,7 +2113,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.Service
             {
                 oDB = new DB_PelroRio_Bond_ORDENT();
 
-                curr = curr.Replace("'", "''").Replace(",", "','");
+                curr = curr.Replace("'", "''");
                 bool isWeekEnd;
                 if (oDB.DB_Get_CcyWeekendDetails(curr, ref dtHD, dat.DayOfWeek.ToString()))
                 {
