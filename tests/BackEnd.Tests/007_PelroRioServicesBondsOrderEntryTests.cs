@@ -28,7 +28,7 @@ namespace BackEnd.Tests
         }
 
         // The look-ups that pass their arguments to one procedure and answer its rows: DB_Get_Bond_Order_Details, GET_Prod_Details,
-        // Get_DefaultSpreads, Get_Min_MaxSpread, Check_Allow_Show_ORD_Ind, GET_RFQ_Response_Details.
+        // Get_DefaultSpreads, Get_Min_MaxSpread, Check_Allow_Show_ORD_Ind, GET_RFQ_Response_Details, get_SuitabilityStatus.
         [Theory]
         [InlineData("DB_Get_Bond_Order_Details", "\"R1\"", "usp_Get_Bond_Order_Details", "@strOrderNO=R1", "Exotic_type", "Limit")]
         [InlineData("GET_Prod_Details", "{\"search_by\":\"ISIN\",\"search_Text\":\"XS1\"}", "usp_GET_Prod_Details", "@search_by=ISIN @search_Text=XS1", "ISIN", "XS1")]
@@ -36,6 +36,7 @@ namespace BackEnd.Tests
         [InlineData("Get_Min_MaxSpread", "\"ops\"", "usp_GetTierBasedSpread", "@LoginName=ops", "Max_Spread_Percentage", "3")]
         [InlineData("Check_Allow_Show_ORD_Ind", "\"ops\"", "USP_GetWorkflowTypeByLogin", "@LoginID=ops", "WTM_Code", "BOND")]
         [InlineData("GET_RFQ_Response_Details", "\"Q1\"", "usp_Get_RFQ_Response_Details", "@RFQ_Response_ID=Q1", "RFQ_OrdStatus", "Filled")]
+        [InlineData("get_SuitabilityStatus", "\"R1\"", "Usp_Suitabilty_status_fetch_failedrules", "@RefID=R1", "Status", "Failed")]
         public void ProcedureLookups_AnswerTheRowsOfTheirProcedure(string operation, string json, string procedure, string args, string column, string value)
         {
             _b.Rows(procedure, column, value);
@@ -46,7 +47,7 @@ namespace BackEnd.Tests
 
         // The look-ups that read one table and answer its rows: Get_CCY_Data, DB_Get_CCY_Rounding, Get_Product_Class_ID,
         // Get_Entity_Details, Get_Customer_Tier, DB_Get_Party_ID_Of_SGX, Get_Selected_TemplateName, Get_CounterPartyDetails,
-        // Get_Callback_Common_Data, Get_Caller_LoginDetails.
+        // Get_Callback_Common_Data, Get_Caller_LoginDetails, Get_LockProduct_Details, Get_FilledAmt_LeavesQty.
         [Theory]
         [InlineData("Get_CCY_Data", "{}", "assetdef", "Id:bigint,Code,DecimalAmount,TypeMarket", "1,USD,2,FX", "Code>USD<")]
         [InlineData("DB_Get_CCY_Rounding", "\"JPY\"", "assetdef", "DecimalAmount:bigint,DecimalRate:bigint,Code,TypeMarket", "0,3,JPY,FX", "DecimalRate>3<")]
@@ -58,6 +59,8 @@ namespace BackEnd.Tests
         [InlineData("Get_CounterPartyDetails", "\"1\"", "Counterparty_Master", "CM_ID,CM_Code,CM_Name,CM_Active_YN,CM_Entity_Id", "3,BRK,Broker,Y,1", "CM_Name>Broker<")]
         [InlineData("Get_Callback_Common_Data", "\"BOND\"", "Common_data", "product,workflow_code,button", "BOND,WF1,B2", "workflow_code>WF1<")]
         [InlineData("Get_Caller_LoginDetails", "\"ops\"", "Login", "userID,userName,ExtensionNo,L_ID", "ops,Ops Desk,123,ops", "ExtensionNo>123<")]
+        [InlineData("Get_LockProduct_Details", "{\"Ro_Id\":\"R1\",\"ObjCode\":\"B\"}", "LockStatus", "ObjectID,ObjectCode,LockedBy", "R1,B,ann", "LockedBy>ann<")]
+        [InlineData("Get_FilledAmt_LeavesQty", "\"R1\"", "note_order_rm", "RO_id,TSOX_Filled_Amount:float,TSOX_Leaves_Amount:float", "R1,600,400", "TSOX_Leaves_Amount>400<")]
         public void TableLookups_AnswerTheRowsOfTheirTable(string operation, string json, string table, string header, string row, string answer)
         {
             _b.Rows(table, header, row);
@@ -78,7 +81,8 @@ namespace BackEnd.Tests
         }
 
         // The writers that pass their arguments to one procedure or statement and answer whether it ran: TokenInsertion_Inventory,
-        // pushToken (the procedure it is given), Update_Queue_After_API_Response_Fail, UnlockUserAfterLogOut, update_IPOOrderSuit_Flag.
+        // pushToken (the procedure it is given), Update_Queue_After_API_Response_Fail, UnlockUserAfterLogOut, update_IPOOrderSuit_Flag,
+        // IPO_Suita_status_Deal_details_update, OnScreenNotification_ClearNotification.
         [Theory]
         [InlineData("TokenInsertion_Inventory", "{\"Order_id\":\"R1\",\"login_id\":\"ops\"}", "EXEC USP_TokenInsertion_Order_RM_Bonds_Inventory @Order_id=R1 @login_id=ops")]
         [InlineData("pushToken", "{\"strButtonId\":\"B1\",\"strTokenId\":\"T1\",\"sQueuePushSPName\":\"USP_PUSH_NEXT\",\"intNoteMasterID\":\"12\",\"UserID\":\"ops\",\"strRemark\":\"ok\",\"strMessage\":\"m\"}",
@@ -86,6 +90,8 @@ namespace BackEnd.Tests
         [InlineData("Update_Queue_After_API_Response_Fail", "{\"TokenID\":\"R1\",\"Dealer\":\"TIMEOUT\"}", "EXEC SP_CHECK_ORDER_EXCEPTION_QUEUE @RO_ID=R1 @EVENT=TIMEOUT")]
         [InlineData("UnlockUserAfterLogOut", "\"ops\"", "LockStatus   Where LockedBy = @userName @userName=ops")]
         [InlineData("update_IPOOrderSuit_Flag", "{\"flag\":\"Y\",\"ro_id\":\"R1\"}", "set Exotic_Misc5 = @flag where ro_id = @ro_id @flag=Y @ro_id=R1")]
+        [InlineData("IPO_Suita_status_Deal_details_update", "{\"NoteMasterId\":\"12\",\"EntityId\":\"1\",\"OrderID\":\"R1\"}", "EXEC Usp_Bond_IPOStatus_DealDetailsUpdate @NoteMasterId=12 @EntityId=1 @OrderID=R1")]
+        [InlineData("OnScreenNotification_ClearNotification", "{\"L_ID\":\"ops\",\"WTM_ID\":\"3\"}", "EXEC USP_OnScreenNotification_ClearNotification @Workflow_ID=3 @L_ID=ops")]
         public void Writers_PassTheirArguments(string operation, string json, string sql)
         {
             Assert.Contains(">true<", Post(operation, json));
@@ -101,6 +107,15 @@ namespace BackEnd.Tests
             Assert.Contains(">1.35<", Post("DB_Get_Spot_Ask_Rate", Pair));
             Assert.Contains(">1.34<", Post("DB_Get_Spot_Bid_Rate", Pair));
             Assert.Contains("EXEC Get_Bid_Ask_Rate @Ccy_Pair=USDSGD @DBDefinition=PelroRioDefinition @DBRates=PelroRioRates", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateInventoryAmtBonds_AnswersTheBranchInventoryLeft()
+        {
+            _b.Rows("Update_Remaining_Inventory_Bonds", "Branch_Inventory:float", "2500");
+
+            Assert.Contains(">2500<", Post("UpdateInventoryAmt_Bonds", "{\"NoteMaster_Id\":\"12\",\"Entity_ID\":\"1\",\"CurrentDate\":\"05-Mar-2026\",\"Book_ID\":\"B1\",\"BS_Direction\":\"SELL\"}"));
+            Assert.Contains("EXEC Update_Remaining_Inventory_Bonds @NoteMaster_Id=12 @Entity_ID=1 @I_Date=05-Mar-2026 @book_ID=B1 @BS_Direction=SELL", _b.SqlOutput);
         }
 
         [Fact]
@@ -239,6 +254,14 @@ namespace BackEnd.Tests
 
             Assert.Contains("\"ONA_Action_Name\":\"Approve\"", body);
             Assert.Contains("EXEC USP_Get_Onscreen_Notification_Action_Details_NEW @Count=5 @DealType=BOND @LoginID=ops", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetOrderAlertJson_IsAGetAnsweringTheTopOrder()
+        {
+            _b.Rows("Get_top_orderNumber_For_Bonds", "RO_Id", "R77");
+
+            Assert.Equal("\"R77\"", new WebClient().DownloadString(Url("Get_Order_Alert_JSON")));
         }
     }
 }

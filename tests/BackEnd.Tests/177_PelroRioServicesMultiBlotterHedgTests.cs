@@ -82,8 +82,7 @@ namespace BackEnd.Tests
         private const string AggSql = "@NoteMasterID=12 @BSDirection=B @EntityID=1 @LoginID=ops @ROID=R1";
 
         // The look-ups that read one table and answer its rows: Get_SchemeCodes, Get_CounterPartyDetails, Get_IssuerDetails,
-        // Get_UDFMETADATADetails, Get_POID_GrdFill_Details_Assigned, Get_ddlSubInvestmentCodeDetails, Chk_DB_HedgePrice,
-        // Get_Note_Issuer_Date_Offset, Chk_DB_LockProduct, Get_CombinedDeals.
+        // Get_UDFMETADATADetails, Chk_DB_HedgePrice, Chk_DB_LockProduct.
         [Theory]
         [InlineData("Get_SchemeCodes", "<HomeEntityEntityID>1</HomeEntityEntityID><UserId>ops</UserId><blnLoginFav>false</blnLoginFav>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias", "7,Gold,GLD", "Scheme_Name>Gold<")]
         [InlineData("Get_CounterPartyDetails", "<I_strMode>HEDGE</I_strMode><HomeEntityEntityID>1</HomeEntityEntityID><UserID>ops</UserID><blnLoginFav>true</blnLoginFav>",
@@ -113,12 +112,14 @@ namespace BackEnd.Tests
             _b.Rows("NOTE_ORDER_RM", "RO_Id,BS_Direction,Product_ID", "R1,S,P9");
             _b.Rows("LockStatus", "ObjectID,LockedBy", "R1,dealer1");
             _b.Rows("tsox_order_mapping", "tsox_id,RO_ID", "M1,R1");
+            _b.Rows("Price_provider", "PP_ID,PP_Code", "7,SGX");
 
             Assert.Contains("Get_BSDirectionResult>S<", Call("Get_BSDirection", "<OrderNo>R1</OrderNo>"));
             Assert.Contains("Get_POIDResult>P9<", Call("Get_POID", "<Ro_Id>R1</Ro_Id>"));
             Assert.Contains("CheckOrderLockResult>dealer1<", Call("CheckOrderLock", "<RO_ID>R1</RO_ID>"));
             Assert.Contains("GetOrderAssignedToUserResult>dealer1<", Call("GetOrderAssignedToUser", "<ROID>R1</ROID><UserId>ops</UserId>"));
             Assert.Contains("getCustomerOrderIDResult>R1<", Call("getCustomerOrderID", "<MO_ID>M1</MO_ID>"));
+            Assert.Contains("Get_PP_ID_DetailsResult>7<", Call("Get_PP_ID_Details", ""));
         }
 
         [Fact]
@@ -265,6 +266,31 @@ namespace BackEnd.Tests
             Assert.Contains("<FilledBy>BRK</FilledBy><DealerPrice>99.5</DealerPrice><ExecutionID>X1</ExecutionID>", sql);
             Assert.Contains("EXEC usp_TSOX_Insert_Bond_Order_Allocation_Details @RO_ID=R1,R2 @DEAL_ID_Final=55 @Trade_Date=05-Mar-2026 @LadderID=0 @Login_ID=ops", sql);
             Assert.Contains("EXEC USP_TSOX_Get_Customer_Deal_Details_New @Mo_ID=M1 @FXRate_M_D=M @TradeDAte=05-Mar-2026", sql);
+        }
+
+        [Fact]
+        public void UpdateCustomerDealCptyUpdate_TakesTheCancelProceduresForACancelledDeal()
+        {
+            string body = Call("Update_Customer_Deal_CPTY_Update", "<OrderNo>M1</OrderNo><Counterparty>BRK</Counterparty><ExecutionTime>10:00</ExecutionTime><M_D>M</M_D>"
+                + "<SettlementDate>09-Mar-2026</SettlementDate><TradeDate>05-Mar-2026</TradeDate><i_floatingVariable>false</i_floatingVariable><strLadder>L1</strLadder>"
+                + "<strUserID>ops</strUserID><strAllRO_IDinLadder>R1</strAllRO_IDinLadder><strCPTYDealID>CD1</strCPTYDealID><DealCancelYN>Y</DealCancelYN>");
+
+            // Allocated, but no customer deal to update: the trade is not cancelled.
+            Assert.Contains("blnAllocationSuccessfull>true<", body);
+            Assert.Contains("blnDealCreationSuccessfull>false<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC usp_TSOX_Insert_Bond_Order_Allocation_Details_ForCancel @RO_ID=R1 @DEAL_ID_Final=CD1 @Trade_Date=05-Mar-2026 @LadderID=L1 @Login_ID=ops", sql);
+            Assert.Contains("EXEC USP_TSOX_Get_Customer_Deal_Details_New_ForCancel @Mo_ID=M1 @FXRate_M_D=M @TradeDAte=05-Mar-2026 @CPTYNote_Deal_ID=CD1", sql);
+            Assert.DoesNotContain("usp_Bond_Cancel_trade", sql);
+        }
+
+        [Fact]
+        public void TSOXRepairCustomerDeal_IsFalseWithoutCustomerDealsOfTheOrder()
+        {
+            Assert.Contains("Result>false<", Call("TSOXRepairCustomerDeal", "<OrderNo>M1</OrderNo><Amount>1</Amount><AccIntrst>0</AccIntrst><I_strLogin>ops</I_strLogin>"
+                + "<Counterparty>BRK</Counterparty><settlDate>09-Mar-2026</settlDate><TradeDAte>05-Mar-2026</TradeDAte><ExecutionTime>10:00</ExecutionTime>"
+                + "<i_floatingVariable>false</i_floatingVariable><M_D>M</M_D>"));
+            Assert.Contains("EXEC USP_TSOX_Get_Customer_Deal_Details_New @Mo_ID=M1 @FXRate_M_D=M @TradeDAte=05-Mar-2026", _b.SqlOutput);
         }
 
         [Fact]
