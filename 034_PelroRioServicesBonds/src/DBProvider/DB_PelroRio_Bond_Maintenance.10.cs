@@ -7,7 +7,6 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.Bonds.DataContract;
 using Microsoft.SqlServer.Server;
-using PelroRio.Services.Bonds.Utilities;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 
@@ -17,13 +16,8 @@ namespace PelroRio.Services.Bonds.DBProvider
     /// The connection, query builder and logger are instance fields shared by all methods, so one
     /// instance must not run two calls at the same time.
     /// </summary>
-    class DB_PelroRio_Bond_Maintenance
+    partial class DB_PelroRio_Bond_Maintenance
     {
-        /// <summary>
-        /// oLogger is never assigned in this class, so the error handlers depend on it having been
-        /// set elsewhere before any call fails.
-        /// </summary>
-        IFINIQDBAccess oConn = null; StringBuilder SQL = null; Logger oLogger;
         public string DB_Insert_dataforMakerChecker(string ProductSaveMode,string Note_master_Id,string StrXML, PelroRio_Bonds_Insert_Update_Template_Data objTemplateData,string LoginID)
         {
             SQL = new StringBuilder(); string IUD_Type = "";
@@ -41,7 +35,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     IUD_Type = "U";
                 }
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objParams[0] = oConn.GetINParameter("@xmlNote_Order_Details", StrXML.ToString(), DbType.String);
                 objParams[1] = oConn.GetINParameter("@LoginID", LoginID, DbType.String);
                 objParams[2] = oConn.GetINParameter("@NoteMasterID", Note_master_Id, DbType.String);
@@ -74,7 +68,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable dtca_master = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select MakerForApproval from note_master with(nolock) ");
                 SQL.AppendLine(" where Note_master_id  = @NoteMasterID");
                 objParams[0] = oConn.GetINParameter("@NoteMasterID", NoteMasterID, DbType.String);
@@ -106,7 +100,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] objParams = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objParams[0] = oConn.GetINParameter("@NoteMasterID", NoteMasterID, DbType.String);
                 return oConn.GetDataTableFromStProc("USP_BondMaintenanceMakerChecker_Mapping", objParams);
             }
@@ -130,7 +124,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable dtca_master = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // A pending insert means the bond is new and still awaits approval, so only an
                 // already-approved bond is flagged back to approved here; a new bond is left as it
                 // is.
@@ -184,7 +178,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             string strNoteType = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select isnull(note_master_id,'') from " + PELRORIO_DBN.Instance().CommonDBName + "..BondMaintenanceMakerChecker " + DB_Com_Methods.WNLC() + " where NOTE_MASTER_ID = @NOTE_MASTER_ID and IUDType= 'I' and ApprovedYN = 'N'");
                 objParams[0] = oConn.GetINParameter("@NOTE_MASTER_ID", note_master_id, DbType.String);
                 // ExecuteScalar is given an empty string as its third argument, and the method

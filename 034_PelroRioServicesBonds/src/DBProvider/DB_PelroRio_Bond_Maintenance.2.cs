@@ -30,7 +30,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             
             try
             {   
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oValues["@EntityID"] = EntityID.ToString();
            
                 SQL.AppendLine("select "+PELRORIO_DBN.Instance().CommonDBName+".dbo.ConvertDateToEntitySpecificDate(Last_Updated_At,@EntityID,'N') AS Last_Updated_At");
@@ -346,7 +346,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Same base conditions as the filtered search: a non-empty issuer, and a maturity
                 // of 1 Jan 1900 or not yet past. The result is a single row with column
                 // TotalCount.
@@ -381,7 +381,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // No_Of_Orders is derived from the template name: Corporate Bond gives 10,
                 // Callable Bond 5, Government Bond 4, and every other template 2. Coupon_Rate is
                 // rounded to 4 decimal places.
@@ -432,7 +432,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select ISIN from "+PELRORIO_DBN.Instance().CommonDBName+"..Note_Master " + DB_Com_Methods.WNLC() + " where ISIN = @ISIN");
                 oPara[0] = oConn.GetINParameter("@ISIN", Isin, DbType.String);
                 return oConn.GetDataTable(SQL.ToString(), oPara);
@@ -458,7 +458,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The comma join is limited by SC.Misc2 = PC.Product_Id, so only active schemes
                 // whose product class name contains BOND are returned. Scheme_Alias appears first
                 // and again among the * columns.
@@ -489,7 +489,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select template_Name,Template_Code from "+PELRORIO_DBN.Instance().CommonDBName+"..Template_Master " + DB_Com_Methods.WNLC() + " where Template_Id = @Template_id");
                 SQL.AppendLine(" And Active_YN ='Y' ");
                 oPara[0] = oConn.GetINParameter("@Template_id", Template_id, DbType.String);
@@ -518,7 +518,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select sc.Scheme_Code,TM.Template_Id,sc.Scheme_Alias,TM.Template_Name, TM.Template_Code from "+PELRORIO_DBN.Instance().CommonDBName+"..Scheme_Codes SC " + DB_Com_Methods.WNLC() + " , "+PELRORIO_DBN.Instance().CommonDBName+"..Template_Master TM " + DB_Com_Methods.WNLC() + ",");
                 SQL.AppendLine(" "+PELRORIO_DBN.Instance().CommonDBName+"..Scheme_Template ST " + DB_Com_Methods.WNLC() + " ");
                 // Schemes are matched by alias, not by Scheme_Code. Only templates linked through
@@ -553,7 +553,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Guarantor_Id,Guarantor_Code,Credit_Rating,Credit_Rating1,Credit_Rating2 from "+PELRORIO_DBN.Instance().CommonDBName+"..Guarantor_Master " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Active_YN ='Y' and Guarantor_Name =@guarantor_Name ");
                 // The name is trimmed before binding, so a null guarantor_Name throws. That error
@@ -585,7 +585,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Issuer_Id,Issuer_code ,Issuer_Name from "+PELRORIO_DBN.Instance().CommonDBName+"..Issuer_Master " + DB_Com_Methods.WNLC());
                 // Only active issuers are listed, sorted by Issuer_code.
                 SQL.AppendLine(" where Active_YN ='Y' order by Issuer_code asc ");
@@ -611,7 +611,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Codes and names are right-trimmed so that padded values compare and display
                 // without trailing spaces. Only active countries are listed, sorted by name.
                 SQL.AppendLine(" select  rtrim(Country_Code) as Country_Code, rtrim(Country_Name) as Country_Name from "+PELRORIO_DBN.Instance().CommonDBName+"..Country_Master " + DB_Com_Methods.WNLC() + "where ");
@@ -640,7 +640,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select rtrim(Country_Code) as Country_Code from "+PELRORIO_DBN.Instance().CommonDBName+"..Country_Master " + DB_Com_Methods.WNLC() + "where ");
                 SQL.AppendLine(" Country_Name = @Country_Name");
                 // The name is trimmed and matched exactly. Unlike the list above, this lookup does
@@ -670,7 +670,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select  rtrim(Country_Name) as Country_Name from "+PELRORIO_DBN.Instance().CommonDBName+"..Country_Master " + DB_Com_Methods.WNLC() + "where ");
                 SQL.AppendLine(" Country_Code = @Country_Code");
                 // The code is trimmed before the exact match, and a null Country_Code throws.
@@ -698,7 +698,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Upper-casing before DISTINCT merges names that differ only in letter case into
                 // one entry.
                 SQL.AppendLine(" select distinct upper(Guarantor_Name) as Guarantor_Name  from "+PELRORIO_DBN.Instance().CommonDBName+"..Guarantor_Master " + DB_Com_Methods.WNLC());
@@ -726,7 +726,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Empty strings are excluded. NULL ratings also drop out, because a comparison
                 // with NULL is never true.
                 SQL.AppendLine(" select distinct Credit_Rating from "+PELRORIO_DBN.Instance().CommonDBName+"..Guarantor_Master " + DB_Com_Methods.WNLC() + "where Credit_Rating <> '' ");
@@ -752,7 +752,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Same rule as the list above, applied to the Credit_Rating1 column.
                 SQL.AppendLine(" select distinct Credit_Rating1 from "+PELRORIO_DBN.Instance().CommonDBName+"..Guarantor_Master " + DB_Com_Methods.WNLC() + "where Credit_Rating1 <> '' ");
                 return oConn.GetDataTable(SQL.ToString());

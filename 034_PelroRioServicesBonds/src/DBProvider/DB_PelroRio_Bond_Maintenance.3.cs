@@ -17,7 +17,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable oDT = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Distinct non-empty second ratings only, so blank ratings never appear as a
                 // choice.
                 SQL.AppendLine(" select distinct Credit_Rating2 from " + PELRORIO_DBN.Instance().CommonDBName + "..Guarantor_Master " + DB_Com_Methods.WNLC() + "where Credit_Rating2 <> '' ");
@@ -46,7 +46,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[4];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("update " + PELRORIO_DBN.Instance().CommonDBName + "..Guarantor_Master " + DB_Com_Methods.WRLC() + " set Credit_Rating = @credit_Rating,Credit_Rating1 = @credit_Rating1 , Credit_Rating2 = @credit_Rating2 where Guarantor_Name = @guarantor_Name" );
                 // Null arguments are stored as empty strings, never as NULL, which keeps them
                 // consistent with the empty-rating filter used in DB_Get_GuarantorRating2.
@@ -85,7 +85,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Only an active issuer's three rating columns are returned. An unknown or
                 // inactive id gives an empty table.
                 SQL.AppendLine(" select Credit_Rating,credit_Rating1,credit_Rating2 from " + PELRORIO_DBN.Instance().CommonDBName + "..Issuer_Master " + DB_Com_Methods.WNLC() + " where Issuer_Id = @issuer");
@@ -116,7 +116,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select NM.*, IM.Issuer_Name,NMP.NMP_Price_Provider from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master NM with(nolock),Note_MTM_Price NMP with(nolock),");
                 SQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Issuer_Master IM with(nolock) Where Type IN");
                 // This restricts Type to the active scheme aliases whose product class name
@@ -156,7 +156,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The frequencies are sorted by code for display.
                 SQL.AppendLine(" Select FM_Id,FM_Code From " + PELRORIO_DBN.Instance().CommonDBName + "..Frequency_Master " + DB_Com_Methods.WNLC() + " order by FM_Code ");
                 return oConn.GetDataTable(SQL.ToString());
@@ -180,7 +180,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select RS_Id, RS_RM_Id, RS_Schedule_PreDate, RS_Schedule_Date, RS_Status,RS_Accrual_StartDate,RS_Accrual_EndDate, ");
                 SQL.AppendLine("  RS_Misc1, RS_Misc2, RS_Misc3,RS_Exclude_YN , RS_Active_YN, RS_Remarks FROM ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule RS " + DB_Com_Methods.WNLC() + ", " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master RM ");
@@ -232,7 +232,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Id,Code,DecimalAmount from ");
                 // Only activated FX asset definitions are returned, ordered by currency code.
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().DefinitionDBName + "..assetdef " + DB_Com_Methods.WNLC() + " Where TypeMarket='FX' and ActivationFlag = '1' Order By Code ");               
@@ -257,7 +257,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Distinct AYCCurrency from ");
                 // Each curve currency is listed once, in alphabetical order.
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Additional_Yield_Curve " + DB_Com_Methods.WNLC() + " Order By AYCCurrency ");
@@ -282,7 +282,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select distinct  PFM_Favourite_Name ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Favorite_Mapping " + DB_Com_Methods.WNLC() + "  ");
                 return oConn.GetDataTable(SQL.ToString());
@@ -306,7 +306,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select CM_ID,CM_custodian_Name from ");
                 // Only active custodians are returned.
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Custodian_Master " + DB_Com_Methods.WNLC() + " Where CM_Active_YN='Y'  ");
@@ -331,7 +331,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Country_Code,Country_Name from ");
                 // Only countries whose active flag is Y are returned.
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Country_Master " + DB_Com_Methods.WNLC() + " Where Active_YN_Flag='Y'  ");
@@ -356,7 +356,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT PGM_Product_Group_Code,PGM_Product_Group_Name,PGM_Product_Group_Rating,PGM_Product_Group__Soft_Rating from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Group_Master " + DB_Com_Methods.WNLC() + "  WHERE PGM_Product_Group_ActiveYN_Flag = 'Y'  ");
                 // This matches on exact rating among the active product groups.
@@ -385,7 +385,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT PGM_Product_Group_Code,PGM_Product_Group_Name,PGM_Product_Group_Rating,PGM_Product_Group__Soft_Rating from ");
                 // Active groups are returned sorted by name.
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Group_Master " + DB_Com_Methods.WNLC() + "  WHERE PGM_Product_Group_ActiveYN_Flag = 'Y' order by  PGM_Product_Group_Name asc  ");
@@ -410,7 +410,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT PGM_Product_Group_Code,PGM_Product_Group_Name,PGM_Product_Group_Rating,PGM_Product_Group__Soft_Rating from ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Group_Master " + DB_Com_Methods.WNLC() + "  WHERE PGM_Product_Group_ActiveYN_Flag = 'Y'   ");
                 // This matches on exact group name among the active product groups. Several rows
@@ -439,7 +439,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select PM_Name from ");
                 // Only portfolios of type TRADER are returned.
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Portfolio_Master " + DB_Com_Methods.WNLC() + "  where PM_Type='TRADER'   ");
@@ -464,7 +464,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select PM_Name from ");
                 // Only portfolios of type SALES are returned.
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Portfolio_Master " + DB_Com_Methods.WNLC() + "  where PM_Type='SALES'   ");
@@ -498,9 +498,9 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable RSDT = new DataTable();
             try
             {               
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // All inserts run inside one transaction that is set to roll back on error.
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 DataTable dtRS = objRule_Schedule_Data.ToDataTable<PelroRio_Bonds_Rule_Scheudule_Data>();
                 for (int i = 0; i <= objRule_Schedule_Data.Length - 1; i++)
@@ -534,7 +534,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     parms[4]  = oConn.GetINParameter("@coupon_type", objRule_Schedule_Data[i].coupon_type.ToString(), DbType.String);
                     if (oConn.ExecuteSQL(SQL.ToString(), parms))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         // The builder is cleared after each row, so the next iteration starts a
                         // fresh statement.
                         SQL.Remove(0, SQL.Length);
@@ -550,7 +550,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 // The method returns true only if the last row processed succeeded.
                 if(blnFlag)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -587,7 +587,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT MAX(" + I_strField + ") AS MAXVAL FROM " + I_strTable);
 
                 oDT = oConn.GetDataTable(SQL.ToString());
@@ -632,7 +632,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT MAX(" + I_strField + ") AS MAXVAL FROM " + I_strTable);
 
                 oDT = oConn.GetDataTable(SQL.ToString());
@@ -672,7 +672,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select rm_id, RM_Action_Class as EventName, RM_Description as Description, RM_Frequency as Freq, RM_Pre_Days as Offset_Days, RM_Start_Date as StartDate, RM_End_Date as EndDate, RM_Active_YN FROM  ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master " + DB_Com_Methods.WNLC() + " ");
                 // Only rule masters that still have at least one schedule row with a null or blank
@@ -705,7 +705,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.StaticDataDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // RowNum uses the same ordering as the final ORDER BY, so it runs 1, 2, 3 down the
                 // returned rows.
                 SQL.AppendLine(" Select Row_Number() Over ( Order By   RM.RM_Id, RM.RM_Action_Class,RS.RS_Accrual_StartDate  ) As RowNum,  RM_Action_Class as Event, RS.RS_Schedule_Date as Schedule_Date, RS.RS_Schedule_PreDate as Payment_Date,coupon_Type,");

@@ -25,7 +25,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             Boolean blnError  = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(@" Select Template_ID  from ");
                 SQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + @"..Note_Master  " + DB_Com_Methods.WNLC() + "");
                 SQL.AppendLine(@" Where Note_Master_Id=@I_strNote_Master_ID ");
@@ -163,7 +163,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] ParamList = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(@" select RO_ID from ");
                 SQL.AppendLine(@" " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Order_RM " + DB_Com_Methods.WNLC() + "  where Note_mastre_ID=@Note_mastre_ID and Active_YNFlag='Y' and Order_Type='Primary'   ");
                 ParamList[0] = oConn.GetINParameter("@Note_mastre_ID", Note_mastre_ID, DbType.String);
@@ -195,8 +195,8 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] ParamList = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
-                oConn.BeginTransaction(OnErrorAction.SafeRollBack);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine(@"  delete from ");
                 SQL.AppendLine(@" " + PELRORIO_DBN.Instance().DOCGENDBName + @"..DocGen_Tracking_Image " + DB_Com_Methods.WRLC() + @"  where DGT_ID=@Dgt_id  ");
                 ParamList[0] = oConn.GetINParameter("@Dgt_id", Dgt_id, DbType.String);
@@ -212,7 +212,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     ParamList[1] = oConn.GetINParameter("@Dgt_id", Dgt_id, DbType.String);
                     if (oConn.ExecuteSQL(SQL.ToString(), ParamList))
                     {
-                        oConn.CommitTransaction(OnErrorAction.SafeRollBack, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -254,7 +254,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] ParamList = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 SQL.AppendLine(@"  Update ");
                 SQL.AppendLine(@" " + PELRORIO_DBN.Instance().CommonDBName + @".."+"Note_Master "+DB_Com_Methods.WRLC()+ @" SET Verify_YN_Flag='Y' , Launch_Date=@LaunchDate , Launched_by=@launchby ,Verified_At=@Verified_At ,Verified_By=@launchby where Note_Master_id=@Note_Master_id  ");
@@ -298,7 +298,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             string ShowLatest = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(@" Select ");
                 if (strBondId.Contains(":"))
                 {
@@ -381,8 +381,8 @@ namespace PelroRio.Services.Bonds.DBProvider
             bool blnFinalResult = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
-                oConn.BeginTransaction(OnErrorAction.SafeRollBack);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine(@" Insert into ");
                 SQL.AppendLine(@" " + PELRORIO_DBN.Instance().DOCGENDBName + @"..DocGen_Tracking " + DB_Com_Methods.WRLC());
                 SQL.AppendLine(@" (Note_Ref_ID ,Event_Code,Document_Output_Path,Product_Code,DGT_File_Extension,Misc6,DGT_Generated_BY_Application) ");
@@ -460,7 +460,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     ParamList1[2] = new System.Data.SqlClient.SqlParameter("@Data", file);
                     if (oConn.ExecuteSQL(SQL.ToString(), ParamList1))
                     {
-                        oConn.CommitTransaction(OnErrorAction.SafeRollBack, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         blnFinalResult = true;
                     }
                     else
@@ -472,7 +472,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                 if (blnFinalResult)
                 {
-                    oConn.CommitTransaction(OnErrorAction.SafeRollBack, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -538,7 +538,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             string strNote_Ref_Id = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(@" select ISNULL(MAX(Note_ID),0) as id from  " + PELRORIO_DBN.Instance().DOCGENDBName + @"..Note_Price " + DB_Com_Methods.WNLC() + @"");
                 return Convert.ToString((Convert.ToDouble(oConn.ExecuteScalar(SQL.ToString(),"").ToString()) +1));
 
@@ -562,7 +562,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable dt_Get_Field_Visibility = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(@" select Field_Display_Name ,Field_Visible_YN,Field_Name  from  " + PELRORIO_DBN.Instance().CommonDBName + @"..UDF_META_DATA " + DB_Com_Methods.WNLC() + @" where template_Id=@template_ID ");
                 ParamList[0] = oConn.GetINParameter("@template_ID", template_ID, DbType.String);
                  dt = oConn.GetDataTable(SQL.ToString(),ParamList);
@@ -591,7 +591,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             string strNote_Ref_Id = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(@" select ISNULL(MAX(Note_master_id),0) as id from  " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Master " + DB_Com_Methods.WNLC() + @"");
                 return Convert.ToString((Convert.ToDouble(oConn.ExecuteScalar(SQL.ToString(), "").ToString()) + 1));
 
@@ -619,7 +619,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable dt_get_temp_det = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(@" select NMD.NTD_PerUnit_Equivalent_Amount,NMD.NTD_Minimum_Investment_Amount,NMD.NTD_Maximum_Issue_Size,NMD.NTD_Minimum_Issue_Size,NMD.NTD_Trigger_Amount_Warning ");
                 SQL.AppendLine(@" from Note_Template_Default NMD " + DB_Com_Methods.WNLC() + @",Template_Master TM " + DB_Com_Methods.WNLC() + @" where NMD.NTD_Template_ID = TM.Template_id and TM.Template_Code='Bond_Fix' ");
                 return oConn.GetDataTable(SQL.ToString());
@@ -647,7 +647,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             string strNote_Ref_Id = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Bonds);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The name is bracket-quoted with any ] doubled, so it stays one identifier. A
                 // null name becomes an empty one.
                 SQL.AppendLine(@" select ISNULL(MAX(Sr_No),0) as id from  " + PELRORIO_DBN.Instance().CommonDBName + @".PelrorioApp. " + "[" + (TemplateName ?? "").Replace("]", "]]") + "]" + DB_Com_Methods.WNLC() + @"");

@@ -6,7 +6,6 @@ using System.Text;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Core.SMA;
 using PelroRio.Services.Bonds.DataContract;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
@@ -31,7 +30,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable dtblTemplate_Data = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQBONDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
 
@@ -89,7 +88,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
                 //---getting accessor from the DB factory 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQBONDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // ISNULL(MAX(...),0) gives 0 when no template has this code, so the scalar is not
                 // null. If several rows share the code, the highest id wins.
                 SQL.AppendLine(" select ISNULL(MAX(Template_Id),0) as id from  " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master " + DB_Com_Methods.WNLC());
@@ -131,7 +130,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable dtblTemplate_Data = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQBONDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
 
@@ -166,7 +165,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             string strResultCode = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQBONDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Sets Yield_Calc to 'N' on every price row of this note, not only the latest one.
                 // The return value is whatever ExecuteSQL reports.
@@ -254,7 +253,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
                 oLogger = InitializeLogger("Bonds");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQBONDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // An empty id becomes "0". That value is parsed into the output parameter below
                 // and marks the bond as new.
                 if (Note_master_Id == "")
@@ -294,7 +293,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                         if (strResultCode1 == "" && objTemplateData.Primary_Market_YN.ToString() == "Y")
                         {
                             // A fresh accessor is taken before calling the asset procedure.
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQBONDS);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             storprm_asset[0] = oConn.GetINParameter("@xmlNote_Order_Details", StrXML.ToString(), DbType.String);
                             // If asset registration fails, the bond save procedure is never
                             // called.

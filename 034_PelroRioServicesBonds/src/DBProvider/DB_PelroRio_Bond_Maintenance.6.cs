@@ -7,10 +7,8 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using static PelroRio.SVCLib.Core.CSP.CSP_Staff_Management;
 using PelroRio.Services.Bonds.DataContract;
 
-using PelroRio.Services.Bonds.StatefulService;
 
 namespace PelroRio.Services.Bonds.DBProvider
 {

@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.Bonds.DataContract;
-using PelroRio.Services.Bonds.Providers;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
@@ -42,7 +41,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 // The transaction opens inside the try block so that the catch can always roll it
                 // back. Both the commit and the rollback below rely on it having been started
                 // here.
-                oConn.BeginTransaction(OnErrorAction.Throw);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 
 
                 // The table name comes from caller data, so it goes through QuoteTableName instead
@@ -336,7 +335,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                     // Sr_No is assigned before the commit. If the commit throws, the catch rolls
                     // back and rethrows, but Sr_No already holds the new value.
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

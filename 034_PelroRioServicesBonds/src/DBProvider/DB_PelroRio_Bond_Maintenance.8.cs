@@ -27,7 +27,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable dt = new DataTable("DUMMY");
             try
             {               
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // With no matching rows, SUM returns NULL in both columns, because ISNULL wraps
                 // each value rather than the sum.
                 SQL.AppendLine(" SELECT SUM(ISNULL(PL.Number_Of_Visits,0)) [Total Visits],SUM(ISNULL(PL.Number_Of_Likes,0)) [Total Likes] FROM ");
@@ -66,7 +66,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             DataTable dt = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT PLD.Type_VL,PL.Number_Of_Visits [Total Visits],PL.Number_Of_Likes [Total Likes] FROM ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + " ..[Product_Likes] PL " + DB_Com_Methods.WNLC() + " ");
                 SQL.AppendLine(" ,Product_Like_Details PLD " + DB_Com_Methods.WNLC() + " where PL.PL_ID=PLD.PL_ID ");
@@ -143,7 +143,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             string issuerid = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // ISNULL applies to the aggregate. When no issuer code matches, the query still
                 // returns one row with id 4, so an unknown name yields "4" rather than an empty
                 // string.
@@ -180,7 +180,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] oParams = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT LongName, Code FROM ");
                 // Only active FX assets are returned, ordered by Code.
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef " + DB_Com_Methods.WNLC() + "  WHERE ActivationFlag = 1 and TypeAsset='FX' order by Code asc   ");
@@ -207,7 +207,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] oParams = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // DISTINCT gives each curve name once, even though the mapping holds one row per
                 // curve and index pair.
                 SQL.AppendLine(" SELECT distinct(Curve_Name) from");
@@ -235,7 +235,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] oParams = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Index_Name  from");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().RatesDBName + "..Curve_Index_Mapping " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Curve_Name=@strYieldCurve  ");
@@ -267,7 +267,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             PelroRio_Get_Coupon_dates oGetCoupnDates = new PelroRio_Get_Coupon_dates();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = oConn.GetINParameter("@Note_ID", Note_master_Id, DbType.String);
                 oParams[1] = oConn.GetINParameter("@Settlement_Date", settlmentDate, DbType.String);
                 oParams[2] = oConn.GetOUTParameter("@O_Last_Coupon_Date", 30, DbType.DateTime);
@@ -323,7 +323,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = oConn.GetINParameter("@Note_master_id", Note_master_id, DbType.String);
                
                 // All four deletes run as one batch under the single @Note_master_id parameter.
@@ -366,7 +366,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] oParams = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" select rm_id, RM_Action_Class as EventName, RM_Description as Description, RM_Frequency as Freq, RM_Pre_Days as Offset_Days, RM_Start_Date as StartDate, RM_End_Date as EndDate, RM_Active_YN ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master " + DB_Com_Methods.WNLC());
@@ -411,7 +411,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] oParams = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // With a null objRuleMaster the SQL stays empty and is still executed. Only its
                 // being non-null matters; none of its members are read.
                 if (objRuleMaster != null)
@@ -456,7 +456,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] oFileParams = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // A Note_Ref_Id of the form "ref:flag" chooses the database. A flag of "Y" or
                 // "YES" (any case, trimmed) reads from the document-generation database, and any
                 // other flag reads from the common database. A value with no colon always reads
@@ -591,7 +591,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule WITH (ROWLOCK) ");
                 SQL.AppendLine(" SET RS_Schedule_PreDate=@strdependentdate, ");
                 SQL.AppendLine(" RS_Schedule_Date=@strscheduledate, ");
@@ -626,7 +626,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     // Commit is called without a BeginTransaction in this method, so it relies on
                     // the accessor's own transaction state. A false ExecuteSQL skips both commit
                     // and rollback.
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     success = true;
                 }
                 else
@@ -656,10 +656,10 @@ namespace PelroRio.Services.Bonds.DBProvider
             {
                 StringBuilder SQL = null;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CMT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Both deletes run inside this transaction. A false ExecuteSQL result rolls back
                 // explicitly rather than relying on the catch block.
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The Rule_Master row is deleted before its Rule_Schedule rows in the same batch.
                 // Any constraint between the two tables would see the parent removed first.
                 SQL.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master  WITH(ROWLOCK) ");
@@ -670,7 +670,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 oParams[0] = oConn.GetINParameter("@RM_id", RM_id, DbType.String);
                 if (oConn.ExecuteSQL(SQL.ToString(), oParams))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     success = true;
                 }
                 else

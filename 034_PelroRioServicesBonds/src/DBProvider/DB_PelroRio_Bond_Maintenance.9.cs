@@ -24,7 +24,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // DISTINCT removes repeated code, ID and rank combinations for the agency.
                 SQL.AppendLine("select DISTINCT Rating_Code,Rating_Id,Rating_Rank from " + PELRORIO_DBN.Instance().CommonDBName + "..Bond_Rating_Master where Agency_Code = @Agency_Code " + "order by Rating_Rank");
                 dataParameters[0] = oConn.GetINParameter("@Agency_Code", Rating, DbType.String);
@@ -57,7 +57,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select distinct(Agency_Code) from " + PELRORIO_DBN.Instance().CommonDBName + "..Bond_Rating_Master order by Agency_Code asc");
                 dtData = oConn.GetDataTable(SQL.ToString());
                 return dtData;
@@ -88,7 +88,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Rating_Rank from " + PELRORIO_DBN.Instance().CommonDBName + "..Bond_Rating_Master where  Rating_Code = @Rating_Code and Agency_Code = @Agency_Code");
                 dataParameters[0] = oConn.GetINParameter("@Rating_Code", Rating_Code, DbType.String);
                 dataParameters[1] = oConn.GetINParameter("@Agency_Code", Agency_Code, DbType.String);
@@ -122,7 +122,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);                
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);                
                 // The table name has no database prefix, so it resolves in the database the COMMON
                 // accessor connects to.
                 SQL.AppendLine("select Data_Value,Upper(Data_Value) as Data_Value_UpperCase from common_data  where Data_Type  = @Data_Type order by Data_Value");
@@ -155,7 +155,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Issuer_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Issuer_Master where  Issuer_Name = @Issuer_Name");
                 dataParameters[0] = oConn.GetINParameter("@Issuer_Name", Issuer_Name, DbType.String);
                 dtData = oConn.GetDataTable(SQL.ToString(), dataParameters);                
@@ -182,7 +182,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] dataParameters = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Click is a constant false column, selected with every row.
                 SQL.AppendLine("SELECT News_Note_Master_id,Cast(0 AS BIT) AS Click,");
                 SQL.AppendLine(" News_ID,News_Code,News_Category, News_Description,");
@@ -220,7 +220,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] dataParameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 // Maps "Y" to "1" and any other value, including null, to "0". The caller's input
                 // object is changed in place.
@@ -318,7 +318,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             string strTemplateCode = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Template_Code from  " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Template_Id = @strTemplateID ");
                 dataParameters[0] = oConn.GetINParameter("@strTemplateID", strTemplateID, DbType.String);
@@ -353,7 +353,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] dataParameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master " + DB_Com_Methods.WRLC());
                 SQL.AppendLine(" set Active_YN_Flag = 'N' ");
                 SQL.AppendLine(" where type = 'FI' and Bond_Status in ('Active','Inactive') and template_id = ( ");
@@ -386,7 +386,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             IDbDataParameter[] dataParameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master " + DB_Com_Methods.WRLC());
                 SQL.AppendLine(" set Active_YN_Flag = 'Y' ");
                 SQL.AppendLine(" where type = 'FI' and Bond_Status in ('Active','Inactive') and template_id = ( ");
@@ -420,8 +420,8 @@ namespace PelroRio.Services.Bonds.DBProvider
             bool Final_Status = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine(" Insert into ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Criteria_Online_Offline " + DB_Com_Methods.WRLC() + " ( ");
                 // When ID is not an identity column, the ID is written explicitly. This check and
@@ -457,7 +457,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             
               
                 if (oConn.ExecuteSQL(SQL.ToString(), dataParameters)) {					
-					oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);//Committing the transaction
+					oConn.CommitTransaction(OnErrorAction.RollBack, true);//Committing the transaction
 					//getting the maximum ID
 					SQL.Remove(0, SQL.Length);
                     Final_Status = true;
@@ -475,7 +475,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 }
                 if (Final_Status)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 return false;
@@ -500,7 +500,7 @@ namespace PelroRio.Services.Bonds.DBProvider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] dataParameters = new IDbDataParameter[2];
                 SQL.AppendLine(" SELECT ID,FCO_Currency,FCO_IssuerID,FCO_Issuer,FCO_BondType,FCO_IssuerCountry,  ");
@@ -537,7 +537,7 @@ namespace PelroRio.Services.Bonds.DBProvider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] dataParameters = new IDbDataParameter[1];
                 DataTable dt = new DataTable();
@@ -568,7 +568,7 @@ namespace PelroRio.Services.Bonds.DBProvider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] dataParameters = new IDbDataParameter[1];
                 SQL.AppendLine(" Delete FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Criteria_Online_Offline WITH (ROWLOCK) ");                               
@@ -603,7 +603,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dataParameters[0] = oConn.GetINParameter("@OffID", Offid, DbType.String);
                 dataParameters[1] = oConn.GetINParameter("@status", "ONLINE", DbType.String);
@@ -640,7 +640,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 // read when the insert reported success.
                 if (DB_PelroRio_Criteria_Online_Offline_Data(objOnlineOffline, ref OffID))
                 {
-                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     dataParameters[0] = oConn.GetINParameter("@OffID", OffID, DbType.String);
                     // Takes bonds offline. The online path calls the same procedure with the same
                     // OffID parameter and "ONLINE".
@@ -681,7 +681,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..Assetdef " + DB_Com_Methods.WNLC() + " where Code = @ISIN");
                 dataParameters[0] = oConn.GetINParameter("@ISIN", Isin, DbType.String);
                 // ExecuteScalar is given an empty string as the value to use when nothing is
@@ -718,7 +718,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Data_Value,Upper(Data_Value) as Data_Value_UpperCase from common_data  where ActiveYN = 'Y' AND Data_Type  = @Data_Type order by Data_Value");
                 dataParameters[0] = oConn.GetINParameter("@Data_Type", data_type, DbType.String);
                 dtData = oConn.GetDataTable(SQL.ToString(), dataParameters);
@@ -749,7 +749,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select * from dbo.Get_Event_Master()");
                 dtData = oConn.GetDataTable(SQL.ToString());
                 return dtData;

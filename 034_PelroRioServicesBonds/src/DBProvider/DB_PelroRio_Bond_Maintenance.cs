@@ -5,7 +5,6 @@ using System.Text;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Types;
 using PelroRio.NDLib.Core.Com;
 using System.Linq;
 
@@ -38,7 +37,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //Query to Fetch data from table Temp_Bond_Proposal_bonds
                 SQL.AppendLine(" select Top 10 Bond_Contingent_Condition,case when Template_Name='Corporate Bond' then 10 when Template_Name='Callable Bond' then 5 when Template_Name='Government Bond' then 4 else 2 end  as No_Of_Orders, currency,Strategy_Code,Secret_Key1,Note_Product_Rating,CUSIP,Recommandation_Direction,Discrete_YN,Note_Issuer_Date_Offset,Misc3,Misc4,VariablePriceYN,Misc5,Remarks,Note_master_ID,ISIN,Product_Name, Issuer_Name, Denomination_CCY,Fixing_frequency,Bid_Yield,Ask_Yield,Bid_Price,Ask_Price,CONVERT(DECIMAL(10,4),Coupon_Rate) as Coupon_Rate, ");
@@ -227,7 +226,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // @EntityID is bound before the SQL is built because the select list itself uses
                 // it in the date conversion for Last_Updated_At.
                 oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
@@ -551,7 +550,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The note id is passed as the only argument to the stored procedure, bound as a
                 // string.
                 oParamArray[0] = oConn.GetINParameter("@NoteMasterID", strCommandId, DbType.String);
@@ -584,7 +583,7 @@ namespace PelroRio.Services.Bonds.DBProvider
             
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The result is a single row with a single column, TotalCount, and it is 0 when
                 // nothing is pending.
                 SQL.AppendLine("select COUNT(*) As TotalCount from " + PELRORIO_DBN.Instance().CommonDBName + "..BondMaintenanceMakerChecker " + DB_Com_Methods.WNLC() + " ");

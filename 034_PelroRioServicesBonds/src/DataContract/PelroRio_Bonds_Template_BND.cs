@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Runtime.Serialization;
 using System.ServiceModel.Syndication;
 using System.ServiceModel.Web;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core;
 
 namespace PelroRio.Services.Bonds.DataContract
