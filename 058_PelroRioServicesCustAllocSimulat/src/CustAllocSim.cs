@@ -9,11 +9,9 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using Aspose.Pdf;
 using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Core;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Services.CollateralCLPRReport;
 using PelroRio.Services.Common;
 using PelroRio.Services.CustomerHoldingReport;
 using PelroRio.Services.CustomerPnL;
@@ -22,7 +20,6 @@ using PelroRio.Services.PortfolioRebalancing_equities;
 using PelroRio.Services.UCPCTL;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Interface;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.DataContracts.UCPCTL;
@@ -1818,8 +1815,8 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 objResponse.PelroRioResponseHeader.Status = "Fail";
                 objResponse.ResponseBody.OrdResponseDetails.Remark = se.Message;
-                objResponse.ResponseBody.OrdResponseDetails.Code = ((int)Enum.Parse(typeof(Services.Authentication.ErrorCode), Services.Authentication.ErrorCode.ERRORSTATUS.ToString())).ToString();
-                objResponse.ResponseBody.OrdResponseDetails.Description = Services.Authentication.ErrorCode.ERRORSTATUS.ToString();
+                objResponse.ResponseBody.OrdResponseDetails.Code = ((int)Enum.Parse(typeof(Services.Authentication.ErrorCode), Services.Authentication.ErrorCode.PelroRio_Exception.ToString())).ToString();
+                objResponse.ResponseBody.OrdResponseDetails.Description = Services.Authentication.ErrorCode.PelroRio_Exception.ToString();
 
                 return objResponse;
             }
@@ -2430,7 +2427,7 @@ namespace PelroRio.Services.CustAllocSimulation
             }
             catch (Exception se)
             {
-                throw new PelroRioServiceException(se, LogDestination.DatabaseAndLogFile);
+                throw new PelroRioServiceException(se, LogDestination.DISKFILE);
             }
         }
 
@@ -2442,7 +2439,7 @@ namespace PelroRio.Services.CustAllocSimulation
             }
             catch (Exception se)
             {
-                throw new PelroRioServiceException(se, LogDestination.DatabaseAndLogFile);
+                throw new PelroRioServiceException(se, LogDestination.DISKFILE);
             }
         }
 
@@ -2454,7 +2451,7 @@ namespace PelroRio.Services.CustAllocSimulation
             }
             catch (Exception se)
             {
-                throw new PelroRioServiceException(se, LogDestination.DatabaseAndLogFile);
+                throw new PelroRioServiceException(se, LogDestination.DISKFILE);
             }
         }
 
@@ -2766,7 +2763,7 @@ namespace PelroRio.Services.CustAllocSimulation
             }
             catch (Exception se)
             {
-                throw new PelroRioServiceException(se, LogDestination.DatabaseAndLogFile);
+                throw new PelroRioServiceException(se, LogDestination.DISKFILE);
             }
         }
         #endregion
@@ -2786,7 +2783,7 @@ namespace PelroRio.Services.CustAllocSimulation
             }
             catch (Exception se)
             {
-                throw new PelroRioServiceException(se, LogDestination.DatabaseAndLogFile);
+                throw new PelroRioServiceException(se, LogDestination.DISKFILE);
             }
         }
 
@@ -2804,7 +2801,7 @@ namespace PelroRio.Services.CustAllocSimulation
             }
             catch (Exception se)
             {
-                throw new PelroRioServiceException(se, LogDestination.DatabaseAndLogFile);
+                throw new PelroRioServiceException(se, LogDestination.DISKFILE);
             }
         }
 
@@ -2819,7 +2816,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 oLogger.LogErrorMessage(se.Message);
                 if (se.InnerException != null)
                     oLogger.LogErrorMessage(se.InnerException.Message);
-                throw new PelroRioServiceException(se, LogDestination.DatabaseAndLogFile);
+                throw new PelroRioServiceException(se, LogDestination.DISKFILE);
             }
         }
         public string GetSIPTradeDetails(string TradeRef)
@@ -3092,8 +3089,8 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 objResponse.PelroRioResponseHeader.Status = "Fail";
                 objResponse.ResponseBody.OrdResponseDetails.Remark = se.Message;
-                objResponse.ResponseBody.OrdResponseDetails.Code = ((int)Enum.Parse(typeof(Services.Authentication.ErrorCode), Services.Authentication.ErrorCode.ERRORSTATUS.ToString())).ToString();
-                objResponse.ResponseBody.OrdResponseDetails.Description = Services.Authentication.ErrorCode.ERRORSTATUS.ToString();
+                objResponse.ResponseBody.OrdResponseDetails.Code = ((int)Enum.Parse(typeof(Services.Authentication.ErrorCode), Services.Authentication.ErrorCode.PelroRio_Exception.ToString())).ToString();
+                objResponse.ResponseBody.OrdResponseDetails.Description = Services.Authentication.ErrorCode.PelroRio_Exception.ToString();
 
                 return objResponse;
             }

@@ -25,7 +25,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 // Every call asks the factory for a new accessor on the DotNet database. The
                 // accessor is only held until the finally block clears it.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
 
@@ -65,7 +65,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 oparam = new List<IDbDataParameter>();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
 
@@ -101,7 +101,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 strSQL = new StringBuilder();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>();
 
@@ -136,7 +136,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 strSQL = new StringBuilder();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>();
 
@@ -168,7 +168,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>(){
                         objDBAcc.GetINParameter(@"@CustomerID", CustomerID, DbType.String),
                 };
@@ -196,7 +196,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>()
                 {
                     objDBAcc.GetINParameter(@"@FeedbackID", FeedbackID, DbType.String),
@@ -224,7 +224,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>(){
                         objDBAcc.GetINParameter(@"@CustomerId", CustomerId, DbType.String),
@@ -254,7 +254,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>(){
                         objDBAcc.GetINParameter(@"@CustomerId", CustomerId, DbType.String),
@@ -284,7 +284,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>(){
                         objDBAcc.GetINParameter(@"@CustomerId", CustomerId, DbType.String),
@@ -314,7 +314,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>(){
                         objDBAcc.GetINParameter(@"@CustomerId", CustomerId, DbType.String),
@@ -346,7 +346,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 // This is the only method in this region that uses the LLP accessor instead of
                 // DotNet. Get_ACB_Value is therefore resolved in that database.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LLP);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>(){
                         objDBAcc.GetINParameter(@"@CustomerId", CustomerId, DbType.String),
@@ -382,7 +382,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>();
 
@@ -417,7 +417,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>();
 
@@ -445,7 +445,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>(){
                                 objDBAcc.GetDoubleParameter(@"@CustomerId", Convert.ToDouble(CustomerId)),
@@ -475,12 +475,12 @@ namespace PelroRio.Services.CustAllocSimulation
                 // FillDataSet takes a command object. A second accessor below supplies the
                 // parameters and does the fill.
                 IDbCommand objCmd = new System.Data.SqlClient.SqlCommand();
-                objCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet).FINIQDBConnection();
+                objCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 // This runs as a stored procedure, so only the procedure name goes in CommandText.
                 objCmd.CommandText = "USPGetInputStringForStrategies";
                 objCmd.CommandType = CommandType.StoredProcedure;
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>(){
                                 objDBAcc.GetINParameter(@"@CustomerId", CustomerId, DbType.String),
@@ -515,7 +515,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // every method nulls objDBAcc in finally, a new one is normally created here.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -545,7 +545,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Each value is trimmed and passed through gFixSQLString before it is bound. A
@@ -575,7 +575,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // param is a fixed array of three entries, but only the first is filled. The other
@@ -630,7 +630,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>(){
@@ -682,7 +682,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>();
 
@@ -718,7 +718,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // strSQL is created here but never used. The stored procedure gets only the
                 // customer id, and that value is not trimmed.
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>(){ objDBAcc.GetINParameter("@CustomerId", CustomerId, System.Data.DbType.String) };
@@ -736,7 +736,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>();
 
@@ -767,7 +767,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // This method has no finally block, so objDBAcc stays set after it returns.
                 // DB_GetTargetAllocationChartData and similar methods will reuse that accessor if
                 // they are called next.
@@ -784,7 +784,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // All three inputs are trimmed, and any null input throws a NullReferenceException
                 // before the procedure runs.
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>(){
@@ -814,7 +814,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>(){
                                                     objDBAcc.GetINParameter(@"@CustomerId", sCustomerId.Trim(), DbType.String),
@@ -845,7 +845,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>(){
                                                     objDBAcc.GetINParameter(@"@CustomerId", sCustomerId.Trim(), DbType.String),
                                                     objDBAcc.GetINParameter(@"@FacilityCode", sFacilityCode.Trim(), DbType.String),
@@ -872,7 +872,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // sQuotedAgainst is the only extra input compared with the trade-details call. It
                 // is trimmed like the others.
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>(){
@@ -902,7 +902,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DotNet);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The dates and the time period are passed as trimmed strings. How they are parsed
                 // is left to Get_PriceHistoryData.
                 List<IDbDataParameter> objParam = new List<IDbDataParameter>(){

@@ -31,7 +31,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 // A new accessor is taken on every call. The shared objDBAcc field is cleared
                 // again in finally, so this method never leaves it set for the next caller.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>
                 {
@@ -86,7 +86,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>
                 {
@@ -129,7 +129,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>
                 {
@@ -162,7 +162,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>
                 {
@@ -203,7 +203,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 oLogger.WriteMethodBeginDebugSymbol();
                 // This method takes a single customer id with no date range. The parameter name
                 // @CustID has to match the argument used in the SELECT text below.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>
                 {
@@ -238,7 +238,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // This procedure expects @Customer_Id and @DateFilter, not the @CustomerId and
                 // @Mode names used by the scalar calls above. The same inputs are simply bound
@@ -282,11 +282,11 @@ namespace PelroRio.Services.CustAllocSimulation
                 oCmd = new SqlCommand();
                 // This accessor is used only to supply the connection. A second accessor is
                 // created below for the parameters and the fill.
-                oCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI).FINIQDBConnection();
+                oCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 oCmd.CommandText = "USP_RMWiseClientHoldingDetails";
                 oCmd.CommandType = CommandType.StoredProcedure;
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // create and load parameters
                 oparam = new List<IDbDataParameter>
@@ -325,7 +325,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // There is no finally block here, so objDBAcc and oparam stay set after this
                 // returns. A later method that creates an accessor only when objDBAcc is null will
                 // reuse this one.
-                objDBAcc             = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc             = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam               = new List<IDbDataParameter>
                 {
                     objDBAcc.GetINParameter("@I_UserID", sUserId.Trim(), DbType.String),
@@ -347,11 +347,11 @@ namespace PelroRio.Services.CustAllocSimulation
                 IDbCommand oCmd;
                 DataSet ds = new DataSet();
                 oCmd = new SqlCommand();
-                oCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI).FINIQDBConnection();
+                oCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 oCmd.CommandText = "USP_RMWiseClientHoldingDetails";
                 oCmd.CommandType = CommandType.StoredProcedure;
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // create and load parameters
                 oparam = new List<IDbDataParameter>
@@ -398,13 +398,13 @@ namespace PelroRio.Services.CustAllocSimulation
                 IDbCommand oCmd;
                 DataSet ds = new DataSet();
                 oCmd = new SqlCommand();
-                oCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI).FINIQDBConnection();
+                oCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 oCmd.CommandText = "USP_RMWiseCurrentAllocation";
                 oCmd.CommandType = CommandType.StoredProcedure;
 
                 // Only @RM is sent, and it is not trimmed, unlike the holdings calls. A null rM is
                 // passed through to the provider as it is.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // create and load parameters
                 oparam = new List<IDbDataParameter>
@@ -438,7 +438,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 // There is no finally block, so the shared accessor and parameter list remain set
                 // after return. See the note on the advisor list call.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>
                 {
@@ -462,7 +462,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // create and load parameters
                 oparam = new List<IDbDataParameter>
@@ -491,7 +491,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 // There is no finally block. The accessor created here stays in objDBAcc for
                 // whichever method runs next.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>
                 {
@@ -524,7 +524,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // and its database are used instead.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>();
@@ -556,7 +556,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 strSQL = new StringBuilder();
                 // A fresh accessor is always created here, whatever objDBAcc already holds.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>();
                 // The database name is prefixed from PELRORIO_DBN, so CalculateExchangeRate is
@@ -604,7 +604,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // only when an earlier finally cleared the field.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>();
@@ -655,7 +655,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>();
@@ -700,7 +700,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>();
@@ -736,7 +736,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // because the call goes straight to a stored procedure.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>
@@ -768,7 +768,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>
@@ -807,7 +807,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SIBandaGI);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>();

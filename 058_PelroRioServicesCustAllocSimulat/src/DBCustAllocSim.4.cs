@@ -187,7 +187,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // new accessor.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ComLib);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 // The XML is built before any parameters or database work. A bad numeric field
@@ -246,7 +246,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 oparam = new List<System.Data.IDbDataParameter>();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ComLib);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Numeric arguments are turned into strings here and parsed again in
                 // CreateCounterpartyXML. Both steps use the current culture, so the decimal
@@ -338,7 +338,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 oparam = new List<System.Data.IDbDataParameter>();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ComLib);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 string xmlAmmendResponse = CreateCounterpartyXML(Amount.ToString(), AccIntrst.ToString(), SettleAMt.ToString(), ExecutionTime, YTM, FXRate, SettlAmtInAltCcy.ToString(), settlementDate, TradeDate, rebate, reofferPrice, Counterparty, ExecOrderID, NoOfShares);
                 oparam.Add(objDBAcc.GetINParameter("@DealID", DealId, DbType.String));
@@ -385,7 +385,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 // Unlike the other lookups, this one always creates a new accessor and ignores any
                 // existing one.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ComLib);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 oparam = new List<System.Data.IDbDataParameter>();
                 // One row per scheme mapped to the note's template. A note with no scheme_template
@@ -418,7 +418,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ComLib);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<System.Data.IDbDataParameter>();
                 // GetLoadCharge is a scalar database function. When it yields nothing, the
@@ -457,7 +457,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ComLib);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // templatecode becomes part of the SQL as a table name and cannot be a parameter.
                 // So it must consist only of word characters and name an existing table. If either
@@ -510,7 +510,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ComLib);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<System.Data.IDbDataParameter>();
                 strSQL.AppendLine(" select tm.template_code from note_master nm with(nolock) inner join template_master tm with(nolock) ");
@@ -523,7 +523,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // A new accessor is created for the second query rather than reusing the one from
                 // the first.
                 objDBAcc = null;
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ComLib);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.Clear();
                 oparam = new List<System.Data.IDbDataParameter>();
 

@@ -27,7 +27,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // back to null, so every call ends up building a fresh one.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[UCP_MF_Description] (@LoadFee, @ExitFeeF1, @EntryFeeF2, @Applicationtype, @SameFundHouse) ");
@@ -69,7 +69,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine(" SELECT * FROM [dbo].[GetTemplateWiseFundDetails] (@TemplateCode) ");
@@ -101,7 +101,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 // This accessor is always created anew, without the null check used by the scalar
                 // lookups, so it never reuses one left over from an earlier call.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>() { 
                     objDBAcc.GetDoubleParameter("@TradeId", Convert.ToDouble(tradeId))
                 };
@@ -126,7 +126,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The remark is not trimmed here, unlike the lookup parameters, so leading and
                 // trailing spaces reach the procedure unchanged.
                 oparam = new List<IDbDataParameter>() { 
@@ -161,7 +161,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The long and double arguments are widened to double for GetDoubleParameter.
                 // Customer and template ids above 2^53 would lose precision in that conversion.
                 oparam = new List<IDbDataParameter>() { 
@@ -217,7 +217,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DMZ_UAT_DB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The @message output is declared but not read, so callers see only the boolean.
                 oparam = new List<IDbDataParameter>() { 
                     objDBAcc.GetDoubleParameter("@Customer_ID", CustomerId),
@@ -252,7 +252,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The strings are passed as given, so null values go to the procedure without a
                 // trim-time exception.
                 oparam = new List<IDbDataParameter>() 
@@ -287,7 +287,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             oparam = new List<IDbDataParameter>() 
                     { 
                         objDBAcc.GetDoubleParameter("@NoteMasterId", NoteMasterId),
@@ -332,7 +332,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 strSQL = new StringBuilder();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 strSQL.AppendLine(" SELECT * FROM [dbo].[MutualFundsCampaignCashbackFetch] (@amount, @FundCode, @CommissionType, @Commission, @VAT) ");
@@ -373,7 +373,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[Get_Cash_available_Balalnce] (@CustomerID, @AccountType, @AccountNo) ");
@@ -405,7 +405,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[Get_Cash_Payable_Balance] (@CustomerID, @Facility_Type, @Account_Number, @settlCcy) ");
@@ -441,7 +441,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[Get_Cash_Receivable_Balance] (@CustomerID, @Facility_Type, @Account_Number, @settlCcy) ");
@@ -478,7 +478,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("SELECT * FROM [dbo].[GetUDFDefaultValuesRepo] () ");
 
@@ -507,7 +507,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[GetTenorDaysForRepo] (@SettlementType) ");
@@ -536,7 +536,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 // The parameter names differ from the C# names. The day-count convention is bound
@@ -579,7 +579,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[GetLendingAmountDummyRevRepo] (@InitialMargin_Haircut, @MktValue_Pledged) ");
@@ -614,7 +614,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[GetBankPLRevRepo] (@LendingAmountDummy, @Spread, @Tenor) ");
@@ -649,7 +649,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 // The lending amount is bound to @PurchasePrice, and the day-count convention to
@@ -688,7 +688,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[GetRepoIntAfterTax] (@RepoIntBeforeTax, @WithHoldingTax) ");
@@ -722,7 +722,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 strSQL.AppendLine("SELECT [dbo].[GetResaleSettlAmount] (@LendingAmount, @RepoInterestAfterTax, @BankPL) ");
@@ -757,7 +757,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SHARED_DB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 // The nominal is sent as @availableamt and the clean price as @mktprice. Argument

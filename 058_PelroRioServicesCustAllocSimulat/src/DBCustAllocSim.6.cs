@@ -29,7 +29,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // always clears it, so every call to this class normally builds a fresh accessor.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
                 // The arguments reach the function in the order trade date, then note master id.
@@ -64,7 +64,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>() { objDBAcc.GetINParameter("@NoteMasterId", Core_String.gFixSQLString(sNoteMasterId.Trim()), DbType.String) };
                 return objDBAcc.GetDataTableFromStProc("GetNMDependantFieldsRepo", oparam.ToArray());
@@ -89,7 +89,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
 
@@ -121,7 +121,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oparam = new List<IDbDataParameter>();
 
@@ -153,7 +153,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("select * from dbo.GetBondNames()");
                 return objDBAcc.GetDataTable(strSQL.ToString());
@@ -195,10 +195,10 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 // The command is given its own connection from a separate accessor. FillDataSet
                 // then runs this command using the parameters built from objDBAcc.
-                cmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB).FINIQDBConnection();
+                cmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 cmd.CommandText = "USP_Get_Bankwide_Security_Holding_Details";
                 cmd.CommandType = CommandType.StoredProcedure;
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>()
                 {
@@ -247,7 +247,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("select * from dbo.GetSecurities() ORDER BY Param1 ASC");
                 return objDBAcc.GetDataTable(strSQL.ToString());
@@ -274,7 +274,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 IDbCommand cmd = new SqlCommand();
                 StringWriter stringWriter = new StringWriter();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oparam = new List<IDbDataParameter>()
                 {
@@ -282,7 +282,7 @@ namespace PelroRio.Services.CustAllocSimulation
                     objDBAcc.GetINParameter("@ReconBatch",Core_String.gFixSQLString(ReconBatch.Trim()), DbType.String),
                     objDBAcc.GetINParameter("@Custodian",Core_String.gFixSQLString(Custodian.Trim()), DbType.String)
                 };
-                cmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB).FINIQDBConnection();
+                cmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 cmd.CommandText = "USPBWSecurityHoldingsByCustodian";
                 cmd.CommandType = CommandType.StoredProcedure;
 
@@ -316,7 +316,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return objDBAcc.GetDataTableFromStProc("USP_GetReconTotalBatches", null);
             }
@@ -338,7 +338,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param = new IDbDataParameter[3];
                 param[0] = objDBAcc.GetINParameter("@custId", custID.ToString(), DbType.String);
@@ -367,7 +367,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {            
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param = new IDbDataParameter[2];
                 param[0] = objDBAcc.GetINParameter("@CustID", custID, DbType.String);
@@ -394,7 +394,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>()
                 {
                       objDBAcc.GetINParameter("@CustomerId", CustomerId, DbType.String),
@@ -423,7 +423,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT * FROM dbo.GetTemplateDetails () ");
                 return objDBAcc.GetDataTable(strSQL.ToString());
             }
@@ -446,7 +446,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>()
                 {   
                     objDBAcc.GetINParameter("@TemplateCode",Core_String.gFixSQLString(TemplateCode.Trim()), DbType.String),
@@ -473,7 +473,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>()
                 {   
                     objDBAcc.GetINParameter("@TemplateCode",Core_String.gFixSQLString(TemplateCode.Trim()), DbType.String),
@@ -502,7 +502,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {        
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>()
                 {   
                     objDBAcc.GetUdtParameter("@UDTProposalDetails", dtProposalDetails, System.Data.ParameterDirection.Input),
@@ -533,7 +533,7 @@ namespace PelroRio.Services.CustAllocSimulation
             System.Data.IDbDataParameter[] objDBParam = new System.Data.IDbDataParameter[3];
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The array keeps three slots, but only two are filled, so the third entry stays
                 // null when it is passed to the procedure.
                 Array.Resize(ref  objDBParam, 3);
@@ -565,7 +565,7 @@ namespace PelroRio.Services.CustAllocSimulation
             System.Data.IDbDataParameter[] objDBParam = new System.Data.IDbDataParameter[3];
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref  objDBParam, 3);
                 objDBParam[0] = objDBAcc.GetINParameter("@CustomerID", CustomerID.Trim(), System.Data.DbType.String);
                 objDBParam[1] = objDBAcc.GetINParameter("@Portfolio", Ccy.Trim(), System.Data.DbType.String);
@@ -594,7 +594,7 @@ namespace PelroRio.Services.CustAllocSimulation
             System.Data.IDbDataParameter[] objDBParam = new System.Data.IDbDataParameter[3];
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref  objDBParam, 1);
                 objDBParam[0] = objDBAcc.GetINParameter("@NoteMasterID", CustomerID.Trim(), System.Data.DbType.String);
                 dsMainDataSet = objDBAcc.GetDataTableFromStProc("USP_Get_Preview_GridData", objDBParam);
@@ -626,7 +626,7 @@ namespace PelroRio.Services.CustAllocSimulation
             System.Data.IDbDataParameter[] objDBParam = new System.Data.IDbDataParameter[1];
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Array.Resize(ref  objDBParam, 1);
                 objDBParam[0] = objDBAcc.GetINParameter("@CustomerID", CustomerID.Trim(), System.Data.DbType.String);
                 strSQL = new StringBuilder();
@@ -660,7 +660,7 @@ namespace PelroRio.Services.CustAllocSimulation
             DataTable ControlNodesDataTable = new DataTable();
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 IDbDataParameter[] objDBParam = new IDbDataParameter[2];
@@ -691,7 +691,7 @@ namespace PelroRio.Services.CustAllocSimulation
             DataTable ControlNodesDataTable = new DataTable();
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 IDbDataParameter[] objDBParam = new IDbDataParameter[1];
@@ -721,7 +721,7 @@ namespace PelroRio.Services.CustAllocSimulation
             
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 IDbDataParameter[] objDBParam = new IDbDataParameter[1];
@@ -752,7 +752,7 @@ namespace PelroRio.Services.CustAllocSimulation
             
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 IDbDataParameter[] objDBParam = new IDbDataParameter[3];
@@ -785,7 +785,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 strSQL = new StringBuilder();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>()
                 {   
                     objDBAcc.GetINParameter("@ProposalName",Core_String.gFixSQLString(ProposalName.Trim()), DbType.String)
@@ -815,7 +815,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 strSQL = new StringBuilder();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
       
                 strSQL.AppendLine("SELECT DISTINCT ProposalName FROM ProposalDetails WITH(NOLOCK) WHERE ISNULL(PROPOSALNAME, '') <> '' ");
                 return objDBAcc.GetDataTable(strSQL.ToString());
@@ -841,7 +841,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 strSQL = new StringBuilder();
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>()
                 {   
                     objDBAcc.GetDoubleParameter("@NoteMasterId",Convert.ToInt64(NoteMasterId)),

@@ -7,28 +7,15 @@ using System.Text;
 using System.Data.SqlClient;
 
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Entity;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Ops;
-using PelroRio.NDLib.CR;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.DataContract;
-using PelroRio.NDLib.Common.E.Error;
 
 namespace PelroRio.Services.CustAllocSimulation
 {
-    internal class DBCustAllocSim
+    internal partial class DBCustAllocSim
     {   
-        // Logger
-        private readonly PelroRio.NDLib.Core.Com.Logger oLogger;
-        /// <summary>
-        /// These fields are replaced on every call and cleared in each finally block, so they only
-        /// carry state within a single method call.
-        /// </summary>
-        private IFINIQDBAccess objDBAcc;
-        private StringBuilder strSQL;
-        private List<IDbDataParameter> oparam;      
+        // Its fields (oLogger, objDBAcc, strSQL, oparam) are declared in DBCustAllocSim.cs, the other half of the class.
         #region Public Methods
 
         /// Inserts the Booking Orders into Portal DB
@@ -113,7 +100,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (orderBookNM.InsertUpdate.ToUpper() == "INSERT")
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL = new StringBuilder();
                     // On insert the leg count is the highest numeric Reference_Number already
                     // booked under this note master, plus one. With no earlier orders both ISNULLs
@@ -139,7 +126,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 }
                 else
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL = new StringBuilder();
                     // On update the leg count is the deal's stored Deal_Reference_Number rather
                     // than a new number, so an amended deal keeps its original numbering.
@@ -521,7 +508,7 @@ CustomerID = orderBookNM.Customer,
                         LegCount = objLD[0].LegCount
                     }
                 };
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 long ROId = 0;
                 // Both transaction numbers are generated only on insert. An update keeps ROId at 0
                 // and reuses the NoteDealId the caller supplied.
@@ -589,23 +576,23 @@ CustomerID = orderBookNM.Customer,
                 // The single leg is sent as a table-valued parameter. ToDataTable builds its
                 // columns from the LegDetails properties, so the server-side table type must match
                 // those properties.
-                oparam.Add(new SqlParameter("@NoteOrders", ((Array)objLD).ToDataTable<LegDetails>()));
+                oparam.Add(new SqlParameter("@NoteOrders", objLD.ToDataTable<LegDetails>()));
                 oparam.Add(new SqlParameter("@NoteMasterID", orderBookNM.NoteMasterId));
                 oparam.Add(new SqlParameter("@InsertUpdate", orderBookNM.InsertUpdate));
                 oparam.Add(new SqlParameter("@CreatedBy", orderBookNM.LoginId));
                 oparam.Add(new SqlParameter("@ROID", ROId));
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Orders are written first and deals second. If the deal procedure fails, the
                 // orders from the first procedure are already stored, because nothing in this
                 // method wraps the two calls together.
                 if (objDBAcc.ExecuteStoredProc("UCP_InsertNoteOrders", oparam.ToArray()))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     oparam = new List<IDbDataParameter>();
-                    oparam.Add(new SqlParameter("@UDT_OrderData", ((Array)objLD).ToDataTable<LegDetails>()));
+                    oparam.Add(new SqlParameter("@UDT_OrderData", objLD.ToDataTable<LegDetails>()));
                     oparam.Add(new SqlParameter("@UDT_UCPDealData", ucpDealData.ToDataTable()));
                     oparam.Add(new SqlParameter("@NoteMasterId", orderBookNM.NoteMasterId));
                     // UPDATE is always passed here, whatever the caller's mode. The insert/update
@@ -655,7 +642,7 @@ CustomerID = orderBookNM.Customer,
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // Returns every column of the note master row; the caller reads Current_Spot and
                 // Strike_Price by name. An unknown id yields an empty table rather than an
@@ -687,7 +674,7 @@ CustomerID = orderBookNM.Customer,
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetINParameter("@TypeAsset", TypeAsset, DbType.String));
 
@@ -710,10 +697,10 @@ CustomerID = orderBookNM.Customer,
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 // Trim is called on TradeId, so a null id throws before the procedure runs.
-                oparam.Add(objDBAcc.GetINParameter("@TradeId", TradeId.Trim().gFixSQLString(), DbType.String));
+                oparam.Add(objDBAcc.GetINParameter("@TradeId", Core_String.gFixSQLString(TradeId.Trim()), DbType.String));
                 return objDBAcc.GetDataTableFromStProc("USPGetTradeDetails", oparam.ToArray());
 
             }
@@ -737,10 +724,10 @@ CustomerID = orderBookNM.Customer,
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
-                oparam.Add(objDBAcc.GetINParameter("@TradeId", tradeId.gFixSQLString(), DbType.String));
-                oparam.Add(objDBAcc.GetINParameter("@Remark", remark.gFixSQLString(), DbType.String));
+                oparam.Add(objDBAcc.GetINParameter("@TradeId", Core_String.gFixSQLString(tradeId), DbType.String));
+                oparam.Add(objDBAcc.GetINParameter("@Remark", Core_String.gFixSQLString(remark), DbType.String));
 
                 return objDBAcc.ExecuteStoredProc("USPCancelSNTrade", oparam.ToArray());
 
@@ -767,9 +754,9 @@ CustomerID = orderBookNM.Customer,
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
-                oparam.Add(objDBAcc.GetINParameter("@UserGroup", UserGroup.Trim().gFixSQLString(), DbType.String));
+                oparam.Add(objDBAcc.GetINParameter("@UserGroup", Core_String.gFixSQLString(UserGroup.Trim()), DbType.String));
                 strSQL.AppendLine("SELECT [dbo].[GetBookingCenterFromUserGroup] (@UserGroup)");
                 return objDBAcc.ExecuteStringScalar(strSQL.ToString(), oparam.ToArray(), string.Empty);
             }
@@ -794,9 +781,9 @@ CustomerID = orderBookNM.Customer,
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
-                oparam.Add(objDBAcc.GetINParameter("@LoginID", LoginId.Trim().gFixSQLString(), DbType.String));
+                oparam.Add(objDBAcc.GetINParameter("@LoginID", Core_String.gFixSQLString(LoginId.Trim()), DbType.String));
                 strSQL.AppendLine("SELECT [dbo].[Get_HostnameFromLogin] (@LoginID)");
                 return objDBAcc.ExecuteStringScalar(strSQL.ToString(), oparam.ToArray(), string.Empty);
             }
@@ -821,7 +808,7 @@ CustomerID = orderBookNM.Customer,
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetDoubleParameter("@NoteMasterId", NoteMasterId));
                 strSQL.AppendLine("SELECT [dbo].[GetLastNoteDealId] (@NoteMasterId)");
@@ -846,7 +833,7 @@ CustomerID = orderBookNM.Customer,
                 strSQL = new StringBuilder();
                 // This lookup runs against the PORTFOLIOMSQ database; every other method here uses
                 // POMS.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PORTFOLIOMSQ);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetINParameter("@Customer_ID", CustomerId.ToString(), DbType.String));
                 oparam.Add(objDBAcc.GetINParameter("@SecurityCode", Ticker, DbType.String));
@@ -884,7 +871,7 @@ CustomerID = orderBookNM.Customer,
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetINParameter("@CIFId", CIFId, DbType.String));
                 // Returns the account summary rows for the CIF id exactly as the procedure
@@ -907,7 +894,7 @@ CustomerID = orderBookNM.Customer,
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.POMS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetINParameter("@LadderId", LadderId, DbType.String));
                 // Returns the equity order rows for the ladder id exactly as the procedure

@@ -17,7 +17,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetINParameter("@Ticker", Ticker, DbType.String));
                 DataTable objDT = objDBAcc.GetDataTableFromStProc("USPGetProductNoteMasterId", oparam.ToArray());
@@ -40,7 +40,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetIntParameter("@EntityId", EntityId));
                 oparam.Add(objDBAcc.GetINParameter("@Segment", Segment, DbType.String));
@@ -70,7 +70,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetDoubleParameter("@TradeRef", Convert.ToInt32(TradeRef)));
                 DataTable objDT = objDBAcc.GetDataTableFromStProc("USPGetSIPTradeDetails", oparam.ToArray());
@@ -100,28 +100,28 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new StringBuilder();
-                objDBAcc = objDBAcc == null ? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT) : objDBAcc;
+                objDBAcc = objDBAcc == null ? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName) : objDBAcc;
 
                 oparam = new List<IDbDataParameter>();
                 
                 if (ParamList.Length > 0)
                 {
                     if (ParamList[0].Param1.ToUpper() == "PELRORIO_COMMON")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     else if (ParamList[0].Param1.ToUpper() == "COLLATERAL")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                     else if (ParamList[0].Param1.ToUpper() == "DEFINITION")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     else if (ParamList[0].Param1.ToUpper() == "RATES")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     else if (ParamList[0].Param1.ToUpper() == "CUSTOMER")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     else if (ParamList[0].Param1.ToUpper() == "DCD")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     else if (ParamList[0].Param1.ToUpper() == "DOCGEN")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                     else if (ParamList[0].Param1.ToUpper() == "FINIQLOGINDB")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOGIN);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 }
 
                 foreach (DC_GenericDataContract objParam in ParamList)
@@ -175,28 +175,28 @@ namespace PelroRio.Services.CustAllocSimulation
                 oLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new StringBuilder();
 
-                objDBAcc = objDBAcc == null ? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT) : objDBAcc;
+                objDBAcc = objDBAcc == null ? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName) : objDBAcc;
 
                 oparam = new List<IDbDataParameter>();
 
                 if (ParamList.Length > 0)
                 {
                     if (ParamList[0].Param1.ToUpper() == "PELRORIO_COMMON")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     else if (ParamList[0].Param1.ToUpper() == "COLLATERAL")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                     else if (ParamList[0].Param1.ToUpper() == "DEFINITION")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     else if (ParamList[0].Param1.ToUpper() == "RATES")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     else if (ParamList[0].Param1.ToUpper() == "CUSTOMER")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     else if (ParamList[0].Param1.ToUpper() == "DCD")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     else if (ParamList[0].Param1.ToUpper() == "DOCGEN")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                     else if (ParamList[0].Param1.ToUpper() == "FINIQLOGINDB")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOGIN);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 }
 
                 foreach (DC_GenericDataContract objParam in ParamList)
@@ -246,7 +246,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
                 oparam.Add(objDBAcc.GetINParameter("@ColumnList", ColumnList, DbType.String));
                 oparam.Add(objDBAcc.GetINParameter("@Schema", Schema, DbType.String));
@@ -281,28 +281,28 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                objDBAcc = objDBAcc == null ? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT) : objDBAcc;
+                objDBAcc = objDBAcc == null ? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName) : objDBAcc;
 
                 oparam = new List<IDbDataParameter>();
 
                 if (ParamList.Length > 0)
                 {
                     if (ParamList[0].Param1.ToUpper() == "PELRORIO_COMMON")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     else if (ParamList[0].Param1.ToUpper() == "COLLATERAL")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                     else if (ParamList[0].Param1.ToUpper() == "DEFINITION")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     else if (ParamList[0].Param1.ToUpper() == "RATES")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     else if (ParamList[0].Param1.ToUpper() == "CUSTOMER")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     else if (ParamList[0].Param1.ToUpper() == "DCD")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     else if (ParamList[0].Param1.ToUpper() == "DOCGEN")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                     else if (ParamList[0].Param1.ToUpper() == "FINIQLOGINDB")
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LOGIN);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 }
 
                 foreach (DC_GenericDataContract objParam in ParamList)
@@ -343,7 +343,7 @@ namespace PelroRio.Services.CustAllocSimulation
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
 
                 oparam.Add(objDBAcc.GetINParameter("@AccountNo", AccountNo, DbType.String));
@@ -371,11 +371,11 @@ namespace PelroRio.Services.CustAllocSimulation
                 DataSet objDS = new DataSet();
 
                 IDbCommand objCMD = new System.Data.SqlClient.SqlCommand();
-                objCMD.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT).FINIQDBConnection();
+                objCMD.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 objCMD.CommandText = "USP_RMWiseClientHoldingDetails_LCYE";
                 objCMD.CommandType = CommandType.StoredProcedure;
 
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
 
                 oparam.Add(objDBAcc.GetINParameter("@RM", "ALL", DbType.String));
@@ -411,7 +411,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
 
                 oparam.Add(objDBAcc.GetINParameter("@CustomerID", sCustomerId.Trim(), DbType.String));
@@ -433,7 +433,7 @@ namespace PelroRio.Services.CustAllocSimulation
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam = new List<IDbDataParameter>();
 
                 oparam.Add(objDBAcc.GetINParameter("@CustomerID", sCustomerId.Trim(), DbType.String));

@@ -14,7 +14,7 @@ namespace PelroRio.Services.CustAllocSimulation
     /// Each method builds its own accessor, SQL text and parameters in shared fields and clears
     /// them in its finally block, so one instance must not run two calls at the same time.
     /// </summary>
-    class DBCustAllocSim
+    partial class DBCustAllocSim
     {
         readonly Logger oLogger=null;
         IFINIQDBAccess objDBAcc = null;
@@ -37,7 +37,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -73,7 +73,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param = new IDbDataParameter[2];
                 param[0] = objDBAcc.GetINParameter("@I_Customer_Id", I_Customer_Id, DbType.String);
@@ -170,7 +170,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param = new IDbDataParameter[1];
                 param[0] = objDBAcc.GetINParameter("@I_Customer_Id", I_Customer_Id, DbType.String);
@@ -208,7 +208,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param = null;
                 // Only the first of the three slots is filled; the query uses a single parameter.
@@ -263,7 +263,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param = new IDbDataParameter[1];
                 param[0] = objDBAcc.GetINParameter("@I_Investment_Objective", I_Investment_Objective, DbType.String);
@@ -302,7 +302,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 {
                     // The customer benchmark is read through the CustomerHub accessor, not Common,
                     // although the table name comes from CustomerDbName in both cases.
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerHub);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
 
                 param = new IDbDataParameter[1];
@@ -341,10 +341,10 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Begin transaction
-                objDBAcc.BeginTransaction(OnErrorAction.ThrowException);
+                objDBAcc.BeginTransaction(OnErrorAction.RollBack);
 
 
                 // Information.UBound returns the highest index, which is Length - 1. An empty
@@ -470,7 +470,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // delete as well as the other inserts.
                 if (rowcount == SuccessCount - 1)
                 {
-                    objDBAcc.CommitTransaction(OnErrorAction.ReturnFalse, true);
+                    objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                     
                 }
@@ -505,10 +505,10 @@ namespace PelroRio.Services.CustAllocSimulation
                 if (ReferenceEquals(objDBAcc, null))
                 {
                     // The update goes through the CustomerHub accessor inside its own transaction.
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerHub);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 // Begin transaction
-                objDBAcc.BeginTransaction(OnErrorAction.ThrowException);
+                objDBAcc.BeginTransaction(OnErrorAction.RollBack);
 
 
                 strSQL = new StringBuilder();
@@ -555,7 +555,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
 
@@ -592,7 +592,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param = new IDbDataParameter[1];
                 param[0] = objDBAcc.GetINParameter("@InvestmentObjective", InvestmentObjective, DbType.String);
@@ -639,7 +639,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param = new IDbDataParameter[1];
                 param[0] = objDBAcc.GetINParameter("@TemplateId", sTemplateId, DbType.String);
@@ -682,7 +682,7 @@ namespace PelroRio.Services.CustAllocSimulation
             {
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param = new IDbDataParameter[4];
                 param[0] = objDBAcc.GetINParameter("@MajorAssetClass", MajorAssetClass, DbType.String);
@@ -718,7 +718,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 param = new IDbDataParameter[4];
@@ -763,7 +763,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 param = new IDbDataParameter[4];
@@ -804,7 +804,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 param = new IDbDataParameter[4];
@@ -845,7 +845,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>
@@ -886,7 +886,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (ReferenceEquals(objDBAcc, null))
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oparam = new List<IDbDataParameter>

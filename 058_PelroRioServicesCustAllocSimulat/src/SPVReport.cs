@@ -1,6 +1,4 @@
 using Aspose.Pdf;
-using Aspose.Pdf.Operators;
-using PelroRio.DataContracts.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.CustomerHoldingReport.DataContract;
 using PelroRio.Services.CustomerHoldingReport.Service;
