@@ -62,6 +62,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 else
                 {
                     dt = new DataTable("dt_GetData");
+                    dt.Columns.Add("CustomerID");
                 }
 
 
