@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Web;
-using Endeavour.Trading.BusinessEntities;
-using BusinessEntities;
 using System.Data.SqlClient;
-using DataHelper;
 
 namespace API.Services.Contracts
 {

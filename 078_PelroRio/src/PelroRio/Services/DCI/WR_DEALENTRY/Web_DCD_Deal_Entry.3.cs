@@ -6,31 +6,7 @@ namespace PelroRio.Services.DCI.WR_DEALENTRY {
     using System.Xml.Serialization;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.3752.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="Web_DCD_Deal_EntrySoap", Namespace="http://tempuri.org/")]
     public partial class Web_DCD_Deal_Entry : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        
-        private System.Threading.SendOrPostCallback PELRORIO_Barrier_BSL_FXDoubleBarrierOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PELRORIO_Barrier_BSL_FXDoubleBarrier_DKICOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PELRORIO_Barrier_BSU_FXDoubleBarrierOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PELRORIO_Barrier_BSU_FXDoubleBarrier_DKICOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PELRORIO_Barrier_BS_Backsolve_UpperBarrier_UAIOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PELRORIO_Barrier_BS_Backsolve_UpperBarrier_UAOOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PELRORIO_Barrier_BS_LowerBarrier_DAOOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PELRORIO_Barrier_BS_LowerBarrier_DAIOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PELRORIO_IR_Annualized2CompoundingOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PelroRio_Vanilla_Get_FS_PremiumAndEnhancedYieldOperationCompleted;
         
         private void OnPelroRio_Get_Prem_OptionType_FX_2TOperationCompleted(object arg) {
             if ((this.PelroRio_Get_Prem_OptionType_FX_2TCompleted != null)) {

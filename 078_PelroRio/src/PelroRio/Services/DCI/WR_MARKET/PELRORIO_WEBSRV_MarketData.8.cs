@@ -1,9 +1,5 @@
 namespace PelroRio.Services.DCI.WR_MARKET {
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.3752.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="PELRORIO_WEBSRV_MarketDataSoap", Namespace="http://tempuri.org/")]
     public partial class PELRORIO_WEBSRV_MarketData : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private void OnPELRORIO_WEBMTD_Get_Tier_Based_Board_RateOperationCompleted(object arg) {
