@@ -72,6 +72,155 @@ namespace BackEnd.Tests
             Assert.Equal("5", DcdWebServices.Value(sent, "EntityID"));
             Assert.Equal("DCI", DcdWebServices.Value(sent, "ProductCode"));
         }
+
+        [Fact]
+        public void Header_AnUnknownEntityOrProductOrARefusedHeaderAnswersItsFailureWithoutTheCall()
+        {
+            JObject entity = Call("GetTenorList", Request(entity: "NONE"));
+            JObject product = Call("GetTenorList", Request(product: "FXO"));
+            Dcd.Answer("IsValidRequestHeader", "false", ("ErrorCode", "V12"), ("ErrorMsg", "Login not allowed"));
+            JObject refused = Call("GetTenorList", Request());
+
+            Assert.Equal("201", (string)entity["Trailer"]["ResponseCode"]);
+            Assert.Equal("202", (string)product["Trailer"]["ResponseCode"]);
+            Assert.Equal("V12", (string)refused["Trailer"]["ResponseCode"]);
+            Assert.Equal("Login not allowed", (string)refused["Trailer"]["FailedReason"]);
+            Assert.False((bool)refused["Trailer"]["ResponseStatus"]);
+            Assert.Equal("7", DcdWebServices.Value(Dcd.Sent("IsValidRequestHeader"), "ProductID"));
+            Assert.Null(Dcd.Sent("PELRORIO_WEBMTD_GetTenorListByProductCode"));
+        }
+
+        [Fact]
+        public void GetTenorList_NoDataIsASuccessWithoutRowsAndAFailedCallATechnicalError()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetTenorListByProductCode", "Db_No_Data", ("dtTenor", DcdWebServices.Table("Code")));
+            JObject none = Call("GetTenorList", Request());
+            Dcd.Clear();
+            Dcd.Answer("DB_Get_Entity_DetailsWrapper", "Db_Successful", ("dtEntity", DcdWebServices.Table("Entity_ID,Entity_Code,Entity_Name", "5,BANK1,Bank One")));
+            Dcd.Answer("IsValidRequestHeader", "true", ("ErrorCode", ""), ("ErrorMsg", ""));
+            JObject failed = Call("GetTenorList", Request());
+
+            Assert.True((bool)none["Trailer"]["ResponseStatus"]);
+            Assert.Equal("No data found", (string)none["Trailer"]["FailedReason"]);
+            Assert.Equal(0, (int)none["Trailer"]["Count"]);
+            Assert.Equal("E000", (string)failed["Trailer"]["ResponseCode"]);
+            Assert.EndsWith("(Request ID R9)", (string)failed["Trailer"]["FailedReason"]);
+        }
+
+        private const string Trades = ",\"Body\":{\"DealType\":\"ALL\",\"DeletedDealFilter\":\"N\",\"MaturedDealFilter\":\"N\",\"FromDate\":\"01-Mar-2026\",\"ToDate\":\"31-Mar-2026\",\"BusinessDate\":\"05-Mar-2026\",\"CustomerGroup\":\"G1\"}";
+
+        /// <summary>
+        /// The ten trade lists (GetTradesByTradeDate, ...ActionDate, ...ExpiryDate, ...MaturityDate, ...StartDate and their
+        /// GetGroupBasedTradesBy* routes) send the request to DB_Get_RMLog_Data_For_API with their date filter and group
+        /// flag, and answer its rows.
+        /// </summary>
+        [Fact]
+        public void GetTradesByDate_EachRouteSendsItsDateFilterAndGroupFlagAndAnswersTheTrades()
+        {
+            string columns = "OptionID,OptionDate,DepositCurrency,AlternateCurrency,OptionNotional,OptionSpotRate,OptionStrikeRate,OptionValueDate,OptionMaturity,MaturityDays,DealerName,BookName,MktPremium,MktYield,MMSpread,TotalPremium,AnnualPremium,RoundingFactor,TotalYield,OptionEnhancedYield,OptionUpperBarrier,OptionLowerBarrier,OptionActivationFlag,OptionFixingDate,InterestAtMat,Profit_Centre,Repayment1,Repayment2,goodOrderStrikeRate,goodOrderSpotRate,OptionType,Deal_Type,CustomerName,Product_Type,DRM_BookName,Local_Equivalent_Deposit_Amount,InterestAmountBeforeTax,TaxAmount,Actual_RM_Margin_Pct,DC_Actual_RM_Margin_Amt,BC_Actual_RM_Margin_Amt";
+            Dcd.Answer("DB_Get_RMLog_Data_For_API", "Db_Successful", ("dtLog", DcdWebServices.Table(columns, "D1,x,USD" + string.Concat(Enumerable.Repeat(",x", 38)))));
+            var routes = new[] { ("TradeDate", "TRX. DATE"), ("ActionDate", "ACTION DATE"), ("ExpiryDate", "FIXING DATE"), ("MaturityDate", "MATURITY DATE"), ("StartDate", "VALUE DATE") };
+
+            foreach (var (route, filter) in routes)
+            {
+                foreach (string group in new[] { "NO", "YES" })
+                {
+                    JObject r = Call(group == "YES" ? "GetGroupBasedTradesBy" + route : "GetTradesBy" + route, Request(Trades));
+                    XElement sent = Dcd.Sent("DB_Get_RMLog_Data_For_API");
+                    Assert.Equal(filter, DcdWebServices.Value(sent, "I_Date_Filter"));
+                    Assert.Equal(group, DcdWebServices.Value(sent, "strEnableGroupBasedMapping"));
+                    Assert.Equal("USD", (string)r["Body"][0]["DepositCurrency"]);
+                }
+            }
+            XElement last = Dcd.Sent("DB_Get_RMLog_Data_For_API");
+            Assert.Equal("LRC", DcdWebServices.Value(last, "PageMode"));
+            Assert.Equal("01-Mar-2026", DcdWebServices.Value(last, "strFromDate"));
+            Assert.Equal("G1", DcdWebServices.Value(last, "strCustomerGrp"));
+            Assert.Equal("BANK1", DcdWebServices.Value(last, "strEntityName"));
+        }
+
+        [Fact]
+        public void GetTradesByDate_AnUnsuccessfulReadIsAnError()
+        {
+            Dcd.Answer("DB_Get_RMLog_Data_For_API", "DB_Unsuccessful", ("dtLog", DcdWebServices.Table("OptionID")));
+
+            JObject r = Call("GetTradesByTradeDate", Request(Trades));
+
+            Assert.False((bool)r["Trailer"]["ResponseStatus"]);
+            Assert.Equal("Unsuccessful", (string)r["Trailer"]["FailedReason"]);
+        }
+
+        [Fact]
+        public void GetBarriersTypes_AnswersTheEntitysTypesOrElseTheBuiltInListOfTheSide()
+        {
+            Dcd.Answer("Get_Exotic_Types", "Db_Successful", ("dtExoticTypes", DcdWebServices.Table("DisplayName,OptionTypeCode", "KI CALL,DAIC")));
+            JObject found = Call("GetBarriersTypes", Request(",\"CPFlag\":\"CALL\""));
+            Assert.Equal("CALL", DcdWebServices.Value(Dcd.Sent("Get_Exotic_Types"), "CPFlag"));
+            Dcd.Answer("Get_Exotic_Types", "Db_No_Data", ("dtExoticTypes", DcdWebServices.Table("DisplayName")));
+            JObject builtIn = Call("GetBarriersTypes", Request(",\"CPFlag\":\"put\""));
+
+            Assert.Equal(1, (int)found["Trailer"]["Count"]);
+            Assert.Equal(8, (int)builtIn["Trailer"]["Count"]);
+            Assert.Equal("UAIP", (string)builtIn["Body"][0]["OptionTypeCode"]);
+            Assert.Equal("RKIKO PUT", (string)builtIn["Body"][7]["DisplayName"]);
+        }
+
+        [Fact]
+        public void GetQuoteValidityTime_AnswersThePeriodOrTheErrorOfAnUnsuccessfulCall()
+        {
+            Dcd.Answer("GetQuoteValidityPeriodDCD_Wrapper", "Db_Successful", ("ValidityPeriod", "45"), ("ret_msg", "ok"), ("ErrorCode", ""), ("ErrorReason", ""));
+            JObject valid = Call("GetQuoteValidityTime", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"Notional\":\"100000\",\"Tenor\":\"1M\"}"));
+            Dcd.Answer("GetQuoteValidityPeriodDCD_Wrapper", "DB_Unsuccessful", ("ValidityPeriod", "0"), ("ret_msg", "closed"), ("ErrorCode", "Q7"), ("ErrorReason", "Market closed"));
+            JObject closed = Call("GetQuoteValidityTime", Request(",\"Body\":{}"));
+
+            Assert.Equal(45.0, (double)valid["Body"]["ValidityPeriod"]);
+            Assert.Equal("S000", (string)valid["Trailer"]["ResponseCode"]);
+            Assert.Equal("Q7", (string)closed["Trailer"]["ResponseCode"]);
+            Assert.Equal("Market closed", (string)closed["Trailer"]["FailedReason"]);
+            Assert.Equal("closed", (string)closed["Body"]["Return_Message"]);
+        }
+
+        [Fact]
+        public void StatusUSDCADHandling_TrueIsASuccessAndFalseAnErrorWithTheMessage()
+        {
+            Dcd.Answer("USDCADHandlingStatus", "Db_Successful", ("ShowError", ""), ("USDCADHandling", "True"));
+            JObject on = Call("StatusUSDCADHandling", Request(",\"DepoCurrency\":\"USD\",\"AlterCurrency\":\"CAD\",\"ParentCurrencyPair\":\"USDCAD\""));
+            Dcd.Answer("USDCADHandlingStatus", "Db_Successful", ("ShowError", "Pair not set up"), ("USDCADHandling", "FALSE"));
+            JObject off = Call("StatusUSDCADHandling", Request(",\"DepoCurrency\":\"USD\",\"AlterCurrency\":\"CAD\",\"ParentCurrencyPair\":\"USDCAD\""));
+
+            Assert.True((bool)on["Trailer"]["ResponseStatus"]);
+            Assert.Equal("USDCAD", DcdWebServices.Value(Dcd.Sent("USDCADHandlingStatus"), "ParentCcy"));
+            Assert.False((bool)off["Trailer"]["ResponseStatus"]);
+            Assert.Equal("Pair not set up", (string)off["Trailer"]["FailedReason"]);
+        }
+
+        /// <summary>
+        /// Look-ups that hand the header to one web service call and answer its rows: GetEntityList (RM_Log), GetRatesetList,
+        /// GetProductType, OptionCutDetails, LRCRMDetails, NLRCRMDetails, DealingRM, DefaultBookAndRMByCustomerID.
+        /// </summary>
+        [Fact]
+        public void LookUps_AnswerTheRowsOfTheirCall()
+        {
+            Dcd.Answer("DB_Get_Entity_Details", "Db_Successful", ("dtEntity", DcdWebServices.Table("ENTITY_ID,ENTITY_NAME", "5,Bank One")));
+            Dcd.Answer("GetRatesetDetails", "Db_Successful", ("dtRateset", DcdWebServices.Table("RATESET_NAME", "LDN")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetOptionCut", "Db_Successful", ("dtOptionCut", DcdWebServices.Table("Option_Cut", "TOK 15:00")));
+            Dcd.Answer("PELRORIO_WEBMTD_Fill_LRC_Base_Main_RM", "Db_Successful", ("dtRM", DcdWebServices.Table("DealerId,Rel_Manager_Name", "3,Ann")));
+            Dcd.Answer("PELRORIO_WEBMTD_Get_NLRC_RMDetails", "Db_Successful", ("dtRM", DcdWebServices.Table("ID,Name,Phone No,Book,Staff Id", "4,Bo,555,B1,S4")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetDealingRM", "Db_Successful", ("dtRM", DcdWebServices.Table("DealerID,DealerName", "6,Cy")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetDefault_Book_and_RM", "Db_Successful", ("dtBookRM", DcdWebServices.Table("DealerID,DealerName,BookName,BookId", "6,Cy,B2,12")));
+
+            Assert.Equal("Bank One", (string)Call("GetEntityList", Request())["Body"][0]["ENTITY_NAME"]);
+            Assert.Equal("LDN", (string)Call("GetRatesetList", Request())["Body"][0]["RATESET_NAME"]);
+            Assert.Equal("Dual Currency", (string)Call("GetProductType", Request())["Body"][0]["Product_Name"]);
+            Assert.Equal("TOK 15:00", (string)Call("OptionCutDetails", Request())["Body"][0]["Option_Cut"]);
+            Assert.Equal("Ann", (string)Call("LRCRMDetails", Request(",\"CFG_EnableMultiEntity\":\"Y\""))["Body"][0]["DealerName"]);
+            Assert.Equal("Y", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_Fill_LRC_Base_Main_RM"), "EnableMultiEntity"));
+            Assert.Equal("S4", (string)Call("NLRCRMDetails", Request())["Body"][0]["StaffID"]);
+            Assert.Equal(6, (int)Call("DealingRM", Request())["Body"][0]["DealerID"]);
+            Assert.Equal(12, (int)Call("DefaultBookAndRMByCustomerID", Request(",\"CustomerID\":77"))["Body"][0]["BookID"]);
+            Assert.Equal("77", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetDefault_Book_and_RM"), "CustomerID"));
+        }
+
     }
 
     /// <summary>
