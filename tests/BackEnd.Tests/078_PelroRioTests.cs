@@ -1,0 +1,315 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// 078_PelroRio: the DCI API (FinIQDCIApiServices, REST), as the host hosts it. Its jobs call the DCD web services
+    /// (ASMX), which are not in the code: DcdWebServices stands in for them on 127.0.0.1:18078 (the tests' App.config
+    /// points WebServicePath and the proxies' settings there), answering each operation as the test sets it.
+    /// </summary>
+    [Collection("BackEnd")]
+    public class DciApiServicesTests
+    {
+        private readonly BackEndFixture _b;
+        private static readonly DcdWebServices Dcd = new DcdWebServices("http://127.0.0.1:18078/");
+
+        static DciApiServicesTests()
+        {
+            // The proxies of the masters and of the validator take their addresses from their client settings, which Mono
+            // reads from the entry program's configuration; the test runner's domain has none, so they are set here.
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(PelroRio.Services.DCIAPI.FinIQDCIApiServices).Assembly
+                .GetType("PelroRio.Services.DCI.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["PelroRio_Services_DCI_WR_DCDCALC_APIFunction"] = "http://127.0.0.1:18078/APIFunction/APIFunction.asmx";
+            settings["PelroRio_Services_DCI_WR_VALIDATOR_PelroRio_Validator"] = "http://127.0.0.1:18078/APIFunction/Validator/PelroRio_Validator.asmx";
+        }
+
+        public DciApiServicesTests(BackEndFixture b)
+        {
+            _b = b;
+            Dcd.Clear();
+            // The entity and product masters (read once a process) and the request header's validator.
+            Dcd.Answer("DB_Get_Entity_DetailsWrapper", "Db_Successful", ("dtEntity", DcdWebServices.Table("Entity_ID,Entity_Code,Entity_Name", "5,BANK1,Bank One")));
+            Dcd.Answer("Get_ProductType_Wrapper", "Db_Successful", ("dtProductType", DcdWebServices.Table("Product_ID,Product_Code,Product_Name", "7,DCI,Dual Currency")));
+            Dcd.Answer("IsValidRequestHeader", "true", ("ErrorCode", ""), ("ErrorMsg", ""));
+        }
+
+        private JObject Call(string route, string json)
+        {
+            var (status, body) = _b.PostJson(_b.Address("078_PelroRio", "FinIQDCIApiServices") + "/" + route, json);
+            Assert.True(200 == (int)status, body);
+            return JObject.Parse(body);
+        }
+
+        private static string Request(string body = "", string entity = "BANK1", string product = "DCI")
+        {
+            return "{\"Header\":{\"EntityCode\":\"" + entity + "\",\"ProductCode\":\"" + product + "\",\"LoginID\":\"u1\",\"RequestID\":\"R9\"}" + body + "}";
+        }
+
+        [Fact]
+        public void GetTenorList_MapsTheRowsByPositionForTheResolvedEntity()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetTenorListByProductCode", "Db_Successful", ("dtTenor", DcdWebServices.Table("Code,Name,Days", "1W,One week,7", "1M,One month,30")));
+
+            JObject r = Call("GetTenorList", Request());
+
+            Assert.Equal("1M", (string)r["Body"][1]["Tenor_Code"]);
+            Assert.Equal("7", (string)r["Body"][0]["Tenor_Days"]);
+            Assert.Equal(2, (int)r["Trailer"]["Count"]);
+            Assert.Equal("S000", (string)r["Trailer"]["ResponseCode"]);
+            XElement sent = Dcd.Sent("PELRORIO_WEBMTD_GetTenorListByProductCode");
+            Assert.Equal("5", DcdWebServices.Value(sent, "EntityID"));
+            Assert.Equal("DCI", DcdWebServices.Value(sent, "ProductCode"));
+        }
+
+        [Fact]
+        public void Header_AnUnknownEntityOrProductOrARefusedHeaderAnswersItsFailureWithoutTheCall()
+        {
+            JObject entity = Call("GetTenorList", Request(entity: "NONE"));
+            JObject product = Call("GetTenorList", Request(product: "FXO"));
+            Dcd.Answer("IsValidRequestHeader", "false", ("ErrorCode", "V12"), ("ErrorMsg", "Login not allowed"));
+            JObject refused = Call("GetTenorList", Request());
+
+            Assert.Equal("201", (string)entity["Trailer"]["ResponseCode"]);
+            Assert.Equal("202", (string)product["Trailer"]["ResponseCode"]);
+            Assert.Equal("V12", (string)refused["Trailer"]["ResponseCode"]);
+            Assert.Equal("Login not allowed", (string)refused["Trailer"]["FailedReason"]);
+            Assert.False((bool)refused["Trailer"]["ResponseStatus"]);
+            Assert.Equal("7", DcdWebServices.Value(Dcd.Sent("IsValidRequestHeader"), "ProductID"));
+            Assert.Null(Dcd.Sent("PELRORIO_WEBMTD_GetTenorListByProductCode"));
+        }
+
+        [Fact]
+        public void GetTenorList_NoDataIsASuccessWithoutRowsAndAFailedCallATechnicalError()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetTenorListByProductCode", "Db_No_Data", ("dtTenor", DcdWebServices.Table("Code")));
+            JObject none = Call("GetTenorList", Request());
+            Dcd.Clear();
+            Dcd.Answer("DB_Get_Entity_DetailsWrapper", "Db_Successful", ("dtEntity", DcdWebServices.Table("Entity_ID,Entity_Code,Entity_Name", "5,BANK1,Bank One")));
+            Dcd.Answer("IsValidRequestHeader", "true", ("ErrorCode", ""), ("ErrorMsg", ""));
+            JObject failed = Call("GetTenorList", Request());
+
+            Assert.True((bool)none["Trailer"]["ResponseStatus"]);
+            Assert.Equal("No data found", (string)none["Trailer"]["FailedReason"]);
+            Assert.Equal(0, (int)none["Trailer"]["Count"]);
+            Assert.Equal("E000", (string)failed["Trailer"]["ResponseCode"]);
+            Assert.EndsWith("(Request ID R9)", (string)failed["Trailer"]["FailedReason"]);
+        }
+
+        private const string Trades = ",\"Body\":{\"DealType\":\"ALL\",\"DeletedDealFilter\":\"N\",\"MaturedDealFilter\":\"N\",\"FromDate\":\"01-Mar-2026\",\"ToDate\":\"31-Mar-2026\",\"BusinessDate\":\"05-Mar-2026\",\"CustomerGroup\":\"G1\"}";
+
+        /// <summary>
+        /// The ten trade lists (GetTradesByTradeDate, ...ActionDate, ...ExpiryDate, ...MaturityDate, ...StartDate and their
+        /// GetGroupBasedTradesBy* routes) send the request to DB_Get_RMLog_Data_For_API with their date filter and group
+        /// flag, and answer its rows.
+        /// </summary>
+        [Fact]
+        public void GetTradesByDate_EachRouteSendsItsDateFilterAndGroupFlagAndAnswersTheTrades()
+        {
+            string columns = "OptionID,OptionDate,DepositCurrency,AlternateCurrency,OptionNotional,OptionSpotRate,OptionStrikeRate,OptionValueDate,OptionMaturity,MaturityDays,DealerName,BookName,MktPremium,MktYield,MMSpread,TotalPremium,AnnualPremium,RoundingFactor,TotalYield,OptionEnhancedYield,OptionUpperBarrier,OptionLowerBarrier,OptionActivationFlag,OptionFixingDate,InterestAtMat,Profit_Centre,Repayment1,Repayment2,goodOrderStrikeRate,goodOrderSpotRate,OptionType,Deal_Type,CustomerName,Product_Type,DRM_BookName,Local_Equivalent_Deposit_Amount,InterestAmountBeforeTax,TaxAmount,Actual_RM_Margin_Pct,DC_Actual_RM_Margin_Amt,BC_Actual_RM_Margin_Amt";
+            Dcd.Answer("DB_Get_RMLog_Data_For_API", "Db_Successful", ("dtLog", DcdWebServices.Table(columns, "D1,x,USD" + string.Concat(Enumerable.Repeat(",x", 38)))));
+            var routes = new[] { ("TradeDate", "TRX. DATE"), ("ActionDate", "ACTION DATE"), ("ExpiryDate", "FIXING DATE"), ("MaturityDate", "MATURITY DATE"), ("StartDate", "VALUE DATE") };
+
+            foreach (var (route, filter) in routes)
+            {
+                foreach (string group in new[] { "NO", "YES" })
+                {
+                    JObject r = Call(group == "YES" ? "GetGroupBasedTradesBy" + route : "GetTradesBy" + route, Request(Trades));
+                    XElement sent = Dcd.Sent("DB_Get_RMLog_Data_For_API");
+                    Assert.Equal(filter, DcdWebServices.Value(sent, "I_Date_Filter"));
+                    Assert.Equal(group, DcdWebServices.Value(sent, "strEnableGroupBasedMapping"));
+                    Assert.Equal("USD", (string)r["Body"][0]["DepositCurrency"]);
+                }
+            }
+            XElement last = Dcd.Sent("DB_Get_RMLog_Data_For_API");
+            Assert.Equal("LRC", DcdWebServices.Value(last, "PageMode"));
+            Assert.Equal("01-Mar-2026", DcdWebServices.Value(last, "strFromDate"));
+            Assert.Equal("G1", DcdWebServices.Value(last, "strCustomerGrp"));
+            Assert.Equal("BANK1", DcdWebServices.Value(last, "strEntityName"));
+        }
+
+        [Fact]
+        public void GetTradesByDate_AnUnsuccessfulReadIsAnError()
+        {
+            Dcd.Answer("DB_Get_RMLog_Data_For_API", "DB_Unsuccessful", ("dtLog", DcdWebServices.Table("OptionID")));
+
+            JObject r = Call("GetTradesByTradeDate", Request(Trades));
+
+            Assert.False((bool)r["Trailer"]["ResponseStatus"]);
+            Assert.Equal("Unsuccessful", (string)r["Trailer"]["FailedReason"]);
+        }
+
+        [Fact]
+        public void GetBarriersTypes_AnswersTheEntitysTypesOrElseTheBuiltInListOfTheSide()
+        {
+            Dcd.Answer("Get_Exotic_Types", "Db_Successful", ("dtExoticTypes", DcdWebServices.Table("DisplayName,OptionTypeCode", "KI CALL,DAIC")));
+            JObject found = Call("GetBarriersTypes", Request(",\"CPFlag\":\"CALL\""));
+            Assert.Equal("CALL", DcdWebServices.Value(Dcd.Sent("Get_Exotic_Types"), "CPFlag"));
+            Dcd.Answer("Get_Exotic_Types", "Db_No_Data", ("dtExoticTypes", DcdWebServices.Table("DisplayName")));
+            JObject builtIn = Call("GetBarriersTypes", Request(",\"CPFlag\":\"put\""));
+
+            Assert.Equal(1, (int)found["Trailer"]["Count"]);
+            Assert.Equal(8, (int)builtIn["Trailer"]["Count"]);
+            Assert.Equal("UAIP", (string)builtIn["Body"][0]["OptionTypeCode"]);
+            Assert.Equal("RKIKO PUT", (string)builtIn["Body"][7]["DisplayName"]);
+        }
+
+        [Fact]
+        public void GetQuoteValidityTime_AnswersThePeriodOrTheErrorOfAnUnsuccessfulCall()
+        {
+            Dcd.Answer("GetQuoteValidityPeriodDCD_Wrapper", "Db_Successful", ("ValidityPeriod", "45"), ("ret_msg", "ok"), ("ErrorCode", ""), ("ErrorReason", ""));
+            JObject valid = Call("GetQuoteValidityTime", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"Notional\":\"100000\",\"Tenor\":\"1M\"}"));
+            Dcd.Answer("GetQuoteValidityPeriodDCD_Wrapper", "DB_Unsuccessful", ("ValidityPeriod", "0"), ("ret_msg", "closed"), ("ErrorCode", "Q7"), ("ErrorReason", "Market closed"));
+            JObject closed = Call("GetQuoteValidityTime", Request(",\"Body\":{}"));
+
+            Assert.Equal(45.0, (double)valid["Body"]["ValidityPeriod"]);
+            Assert.Equal("S000", (string)valid["Trailer"]["ResponseCode"]);
+            Assert.Equal("Q7", (string)closed["Trailer"]["ResponseCode"]);
+            Assert.Equal("Market closed", (string)closed["Trailer"]["FailedReason"]);
+            Assert.Equal("closed", (string)closed["Body"]["Return_Message"]);
+        }
+
+        [Fact]
+        public void StatusUSDCADHandling_TrueIsASuccessAndFalseAnErrorWithTheMessage()
+        {
+            Dcd.Answer("USDCADHandlingStatus", "Db_Successful", ("ShowError", ""), ("USDCADHandling", "True"));
+            JObject on = Call("StatusUSDCADHandling", Request(",\"DepoCurrency\":\"USD\",\"AlterCurrency\":\"CAD\",\"ParentCurrencyPair\":\"USDCAD\""));
+            Dcd.Answer("USDCADHandlingStatus", "Db_Successful", ("ShowError", "Pair not set up"), ("USDCADHandling", "FALSE"));
+            JObject off = Call("StatusUSDCADHandling", Request(",\"DepoCurrency\":\"USD\",\"AlterCurrency\":\"CAD\",\"ParentCurrencyPair\":\"USDCAD\""));
+
+            Assert.True((bool)on["Trailer"]["ResponseStatus"]);
+            Assert.Equal("USDCAD", DcdWebServices.Value(Dcd.Sent("USDCADHandlingStatus"), "ParentCcy"));
+            Assert.False((bool)off["Trailer"]["ResponseStatus"]);
+            Assert.Equal("Pair not set up", (string)off["Trailer"]["FailedReason"]);
+        }
+
+        /// <summary>
+        /// Look-ups that hand the header to one web service call and answer its rows: GetEntityList (RM_Log), GetRatesetList,
+        /// GetProductType, OptionCutDetails, LRCRMDetails, NLRCRMDetails, DealingRM, DefaultBookAndRMByCustomerID.
+        /// </summary>
+        [Fact]
+        public void LookUps_AnswerTheRowsOfTheirCall()
+        {
+            Dcd.Answer("DB_Get_Entity_Details", "Db_Successful", ("dtEntity", DcdWebServices.Table("ENTITY_ID,ENTITY_NAME", "5,Bank One")));
+            Dcd.Answer("GetRatesetDetails", "Db_Successful", ("dtRateset", DcdWebServices.Table("RATESET_NAME", "LDN")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetOptionCut", "Db_Successful", ("dtOptionCut", DcdWebServices.Table("Option_Cut", "TOK 15:00")));
+            Dcd.Answer("PELRORIO_WEBMTD_Fill_LRC_Base_Main_RM", "Db_Successful", ("dtRM", DcdWebServices.Table("DealerId,Rel_Manager_Name", "3,Ann")));
+            Dcd.Answer("PELRORIO_WEBMTD_Get_NLRC_RMDetails", "Db_Successful", ("dtRM", DcdWebServices.Table("ID,Name,Phone No,Book,Staff Id", "4,Bo,555,B1,S4")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetDealingRM", "Db_Successful", ("dtRM", DcdWebServices.Table("DealerID,DealerName", "6,Cy")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetDefault_Book_and_RM", "Db_Successful", ("dtBookRM", DcdWebServices.Table("DealerID,DealerName,BookName,BookId", "6,Cy,B2,12")));
+
+            Assert.Equal("Bank One", (string)Call("GetEntityList", Request())["Body"][0]["ENTITY_NAME"]);
+            Assert.Equal("LDN", (string)Call("GetRatesetList", Request())["Body"][0]["RATESET_NAME"]);
+            Assert.Equal("Dual Currency", (string)Call("GetProductType", Request())["Body"][0]["Product_Name"]);
+            Assert.Equal("TOK 15:00", (string)Call("OptionCutDetails", Request())["Body"][0]["Option_Cut"]);
+            Assert.Equal("Ann", (string)Call("LRCRMDetails", Request(",\"CFG_EnableMultiEntity\":\"Y\""))["Body"][0]["DealerName"]);
+            Assert.Equal("Y", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_Fill_LRC_Base_Main_RM"), "EnableMultiEntity"));
+            Assert.Equal("S4", (string)Call("NLRCRMDetails", Request())["Body"][0]["StaffID"]);
+            Assert.Equal(6, (int)Call("DealingRM", Request())["Body"][0]["DealerID"]);
+            Assert.Equal(12, (int)Call("DefaultBookAndRMByCustomerID", Request(",\"CustomerID\":77"))["Body"][0]["BookID"]);
+            Assert.Equal("77", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetDefault_Book_and_RM"), "CustomerID"));
+        }
+
+    }
+
+    /// <summary>
+    /// A stand-in for the DCD web services (ASMX, SOAP 1.1 document/literal): answers an operation with the result and
+    /// the out values (text, or a DataTable as .NET serializes it) that the test set, and keeps each request's body.
+    /// </summary>
+    public sealed class DcdWebServices
+    {
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly ConcurrentDictionary<string, string> _answers = new ConcurrentDictionary<string, string>();
+        private readonly ConcurrentQueue<XElement> _sent = new ConcurrentQueue<XElement>();
+        private static readonly XNamespace Tempuri = "http://tempuri.org/";
+
+        public DcdWebServices(string prefix)
+        {
+            _listener.Prefixes.Add(prefix);
+            _listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public void Clear()
+        {
+            _answers.Clear();
+            while (_sent.TryDequeue(out _)) { }
+        }
+
+        public void Answer(string operation, string result, params (string Name, object Value)[] outs)
+        {
+            var response = new XElement(Tempuri + operation + "Response", new XElement(Tempuri + operation + "Result", result));
+            foreach (var (name, value) in outs)
+            {
+                var element = new XElement(Tempuri + name);
+                if (value is DataTable table)
+                {
+                    var writer = new StringWriter();
+                    new XmlSerializer(typeof(DataTable)).Serialize(writer, table);
+                    element.Add(XElement.Parse(writer.ToString()).Nodes());
+                }
+                else
+                {
+                    element.Value = (string)value;
+                }
+                response.Add(element);
+            }
+            _answers[operation] = response.ToString();
+        }
+
+        /// <summary>The body of the last request of the operation (null when none came).</summary>
+        public XElement Sent(string operation)
+        {
+            return _sent.LastOrDefault(e => e.Name.LocalName == operation);
+        }
+
+        public static string Value(XElement request, string name)
+        {
+            return (string)request.Element(Tempuri + name);
+        }
+
+        public static DataTable Table(string columns, params string[] rows)
+        {
+            var table = new DataTable("Rows");
+            foreach (string column in columns.Split(',')) table.Columns.Add(column);
+            foreach (string row in rows) table.Rows.Add(row.Split(','));
+            return table;
+        }
+
+        private void Serve()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = _listener.GetContext(); } catch (HttpListenerException) { return; }
+                XElement body = XDocument.Load(context.Request.InputStream).Root.Elements().First(e => e.Name.LocalName == "Body").Elements().First();
+                _sent.Enqueue(body);
+                string answer;
+                byte[] reply;
+                if (_answers.TryGetValue(body.Name.LocalName, out answer))
+                {
+                    reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + answer + "</soap:Body></soap:Envelope>");
+                }
+                else
+                {
+                    context.Response.StatusCode = 500;
+                    reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><soap:Fault><faultcode>soap:Server</faultcode><faultstring>No answer set for " + body.Name.LocalName + "</faultstring></soap:Fault></soap:Body></soap:Envelope>");
+                }
+                context.Response.ContentType = "text/xml; charset=utf-8";
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            }
+        }
+    }
+}
