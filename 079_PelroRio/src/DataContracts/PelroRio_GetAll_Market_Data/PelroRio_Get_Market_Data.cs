@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System;
-using PelroRio.SVCLib.Core.DBAccess;
 
 namespace PelroRio.DataContracts.PelroRio_GetAll_Market_Data
 {

@@ -1,4 +1,3 @@
-using PelroRio.Webs.Entities.DataContracts;
 using System.Runtime.Serialization;
 
 namespace PelroRio.DataContracts.PelroRio_GetAll_Market_Data

@@ -1,6 +1,7 @@
 using PelroRio.DataContracts.PelroRio_GetAll_Market_Data;
 using PelroRio.DataContracts.Maths;
 using PelroRio.DataContracts.VolQuery;
+using ProcessStatus = PelroRio.DataContracts.VolQuery.ProcessStatus;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.DCILibrary.DataContract;
 using PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider;
@@ -444,7 +445,7 @@ namespace PelroRio.Services.DCILibrary
 
                     // Except when solving for customer yield, the non-rounded total yield reported
                     // is the internal cost.
-                    if (oReq.SolveFor != SolveFor.CUSTOMERYIELD)
+                    if (oReq.SolveFor != SolveFor.YIELD)
                     {
                         oRes.TotalYield_NR = oRes.InternalCost;
                     }
@@ -496,7 +497,7 @@ namespace PelroRio.Services.DCILibrary
                 // For a margin solve, margin starts at zero so the first pass prices cost only. It
                 // is recomputed from the inputted yield further down.
                 if (oReq.SolveFor == SolveFor.MARGIN) { margin = 0; }
-                if (oReq.SolveFor == SolveFor.CUSTOMERYIELD) { penny_in_Premium = 0; }
+                if (oReq.SolveFor == SolveFor.YIELD) { penny_in_Premium = 0; }
 
                 // Gross customer yield before margin is solved: the premium is annualised on the
                 // deposit basis, board rate, margin and money-market spread are added, and the sum
@@ -528,7 +529,7 @@ namespace PelroRio.Services.DCILibrary
                 // model premium.
                 oRes.MarketPremium = (oReq.Premium - oReq.OptionSpread).ToString();
 
-                if (oReq.SolveFor == SolveFor.CUSTOMERYIELD) { oRes.CustomerYield = Math.Round(ValidateValue(penny_in_Premium.ToString()), 4).ToString(); }
+                if (oReq.SolveFor == SolveFor.YIELD) { oRes.CustomerYield = Math.Round(ValidateValue(penny_in_Premium.ToString()), 4).ToString(); }
                 else { oRes.CustomerYield = oReq.InputtedCustomerYield; }
 
                 if (oReq.SolveFor == SolveFor.MARGIN)
@@ -1006,7 +1007,7 @@ namespace PelroRio.Services.DCILibrary
                     // Every non-success status sets the same placeholder outputs (zero rates and
                     // delta, vol 0.000001) and differs only in the message. Callers must check the
                     // return value or isVolDataFetchSuccessfully before trusting any output.
-                    case ProcessStatus.QUOTED_TENOR_EXCEEDED:
+                    case ProcessStatus.EXCEED_QUOTED_TENOR:
                         {
                             //Quoted Tenor Exceeded - Vol not fetched so return 0.000001
                             IRDepo = "0";
@@ -1022,7 +1023,7 @@ namespace PelroRio.Services.DCILibrary
                             returnBool = false;
                             break;
                         }
-                    case ProcessStatus.INVALID_TRANSACTION:
+                    case ProcessStatus.NO_STANDARD_REVERSE:
                         {
                             //No Standard/Reverse - Vol not fetched so return 0.000001
                             IRDepo = "0";
@@ -1038,7 +1039,7 @@ namespace PelroRio.Services.DCILibrary
                             returnBool = false;
                             break;
                         }
-                    case ProcessStatus.SETUP_ERROR:
+                    case ProcessStatus.NO_DATA_IN_DATABASE:
                         {
                             //Set-up Error - Vol not fetched so return 0.000001
                             IRDepo = "0";
@@ -1054,7 +1055,7 @@ namespace PelroRio.Services.DCILibrary
                             returnBool = false;
                             break;
                         }
-                    case ProcessStatus.VOLATILITIES_NOT_PUBLISHED:
+                    case ProcessStatus.VOLS_NOT_PUBLISHED:
                         {
                             //Volatilities not Published - Vol not fetched so return 0.000001
                             IRDepo = "0";
@@ -1070,7 +1071,7 @@ namespace PelroRio.Services.DCILibrary
                             returnBool = false;
                             break;
                         }
-                    case ProcessStatus.NEGETIVE_SUM_VAR:
+                    case ProcessStatus.NEGATIVE_VARIANCE:
                         {
                             //Sum Variance is negative - Vol not fetched so return 0.000001
                             IRDepo = "0";
@@ -1086,7 +1087,7 @@ namespace PelroRio.Services.DCILibrary
                             returnBool = false;
                             break;
                         }
-                    case ProcessStatus.OUTPUT_LENGTH_ERROR:
+                    case ProcessStatus.PS_UNSUCCESSFUL:
                         {
                             //Unable to Fetch Vol Query details
                             IRDepo = "0";
@@ -1102,7 +1103,7 @@ namespace PelroRio.Services.DCILibrary
                             returnBool = false;
                             break;
                         }
-                    case ProcessStatus.SUCCESS:
+                    case ProcessStatus.PS_SUCCESSFUL:
                         {
                             //Vol data setup is OK
                             if (CP == "CALL")

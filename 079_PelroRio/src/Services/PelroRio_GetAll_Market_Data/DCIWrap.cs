@@ -1,19 +1,11 @@
 using System;
 using System.Linq;
 using System.Data;
-using PelroRio.Services.ServiceLibrary;
-using PelroRio.NDLib.Core.JobRouter;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DB;
 using PelroRio.DataContracts.PelroRio_GetAll_Market_Data;// For GetAll Calls
-using PelroRio.DataContracts.FX_RFQ;
-using PelroRio.DataContracts.DCIProcessRequest;
-using PelroRio.Services.VolQuery;
-using PelroRio.DataContracts.ActiveAPI;
 using PelroRio.DataContracts.PelroRio_SaveAll_DCI_Data;
 
 
-using PelroRio.Services.CarryLibrary;
 namespace PelroRio.Services.PelroRio_GetAll_Market_Data
 {
     public class DCIWrap : IDCIWrap

@@ -1506,7 +1506,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data
         {
             try
             {
-                return ODB.DB_FindDealRootDetails(Req).ToList<PelroRio.DataContracts.DCI_Rollover_DataContract.Response_DCI_FindDealRootDetails>().ToArray();
+                return ODB.DB_FindDealRootDetails(Req.DealNumber).ToList<PelroRio.DataContracts.DCI_Rollover_DataContract.Response_DCI_FindDealRootDetails>().ToArray();
             }
             catch (Exception ex)
             {

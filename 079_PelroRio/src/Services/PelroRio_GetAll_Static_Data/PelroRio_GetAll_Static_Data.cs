@@ -37,7 +37,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
             {
                 // ToList() runs the provider's sequence once, so any deferred database error is
                 // raised inside this try block and not during serialisation.
-                return ODB.GetEntityDetails(LoginID).ToList().ToArray();
+                return ODB.GetEntityDetails(LoginID).ToList<DCI_GetAll_Entity_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -54,7 +54,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.GetAllEntityDetailsList(LoginID).ToList().ToArray();
+                return ODB.GetAllEntityDetailsList(LoginID).ToList<DCI_GetAll_Entity_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -69,7 +69,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.GetRateSetName_FromEntity(EntityID).ToList().ToArray();
+                return ODB.GetRateSetName_FromEntity(EntityID).ToList<DCI_GetAll_Entity_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -88,7 +88,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.GetBooks(EntityID).ToList().ToArray();
+                return ODB.GetBooks(EntityID).ToList<DCI_GetAll_Dealer_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -107,7 +107,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.GetCustomers(I_EntityID, I_strRM).ToList().ToArray();
+                return ODB.GetCustomers(I_EntityID, I_strRM).ToList<DCI_GetAll_Customer_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -122,7 +122,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.GetDealers(I_LoginID, EntityID, I_strMode).ToList().ToArray();
+                return ODB.GetDealers(I_LoginID, EntityID, I_strMode).ToList<DCI_GetAll_Dealer_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -137,7 +137,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.Get_AdvanceOptionCut(I_EntityID, Map_Value).ToList().ToArray();
+                return ODB.Get_AdvanceOptionCut(I_EntityID, Map_Value).ToList<DCI_GetAll_Book_Counterparty_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -149,7 +149,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.GetCustomer_Info(CustomerID, I_EntityID).ToList().ToArray();
+                return ODB.GetCustomer_Info(CustomerID, I_EntityID).ToList<DCI_GetAll_Customer_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -161,7 +161,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.Get_BookbasedOptionCut(I_RM_ID).ToList().ToArray();
+                return ODB.Get_BookbasedOptionCut(I_RM_ID).ToList<DCI_GetAll_Book_Counterparty_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -173,7 +173,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.GetBookForRelationshipManager(I_RM_ID).ToList().ToArray();
+                return ODB.GetBookForRelationshipManager(I_RM_ID).ToList<DCI_GetAll_Dealer_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -216,7 +216,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.GetBookCounterparty(I_BookID).ToList().ToArray();
+                return ODB.GetBookCounterparty(I_BookID).ToList<DCI_GetAll_Book_Counterparty_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -258,7 +258,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.FillCustomerControlMapRM(I_RMID, I_EntityID, I_blnLoadAllMappedRMCustomer, I_UserID).ToList().ToArray();
+                return ODB.FillCustomerControlMapRM(I_RMID, I_EntityID, I_blnLoadAllMappedRMCustomer, I_UserID).ToList<DCI_GetAll_Customer_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -288,7 +288,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.Get_SCSCode_For_RM(ID_Name_Flag, I_RM_ID, I_RM_Name, I_Entity_ID).ToList().ToArray();
+                return ODB.Get_SCSCode_For_RM(ID_Name_Flag, I_RM_ID, I_RM_Name, I_Entity_ID).ToList<DCI_GetAll_Dealer_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -302,7 +302,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_GetEntityName_FromBookName(I_strBookID).ToList().ToArray();
+                return ODB.DB_GetEntityName_FromBookName(I_strBookID).ToList<DCI_GetAll_Entity_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -314,7 +314,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_Read_PelroRio_Alert_Messages().ToList().ToArray();
+                return ODB.DB_Read_PelroRio_Alert_Messages().ToList<KYC_Alert_Details>().ToArray();
             }
             catch (Exception ex)
             {
@@ -326,7 +326,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.Get_Config_Setting_By_Entity(I_SettingName, I_EntityID).ToList().ToArray();
+                return ODB.Get_Config_Setting_By_Entity(I_SettingName, I_EntityID).ToList<DCI_GetAll_Entity_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -338,7 +338,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_GetRateSetName_FromBook(I_strBookID).ToList().ToArray();
+                return ODB.DB_GetRateSetName_FromBook(I_strBookID).ToList<DCI_GetAll_Entity_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -350,7 +350,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_GetOptionCutMappedToBook(I_BookID).ToList().ToArray();
+                return ODB.DB_GetOptionCutMappedToBook(I_BookID).ToList<DCI_GetAll_Book_Counterparty_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -378,7 +378,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.getRMfromLogin(I_EntityID, I_HomeEntityID, I_LoginID, I_Mode, I_blnIsPorxy_Dealing).ToList().ToArray();
+                return ODB.getRMfromLogin(I_EntityID, I_HomeEntityID, I_LoginID, I_Mode, I_blnIsPorxy_Dealing).ToList<DCI_GetAll_Dealer_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -390,7 +390,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_GetCounterparties().ToList().ToArray();
+                return ODB.DB_GetCounterparties().ToList<DCI_GetAll_Book_Counterparty_Data>().ToArray();
             }
             catch (Exception ex)
             {
@@ -504,7 +504,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_ValidateCustomerStatus(CustomerId).ToList().ToArray();
+                return ODB.DB_ValidateCustomerStatus(CustomerId).ToList<CustomerStatus>().ToArray();
             }
             catch (Exception ex)
             {
@@ -528,7 +528,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_Get_DefaultPersonalSettingsInfo(sObjectName, I_UserID, I_EntityID).ToList().ToArray();
+                return ODB.DB_Get_DefaultPersonalSettingsInfo(sObjectName, I_UserID, I_EntityID).ToList<PersonalSettings>().ToArray();
             }
             catch (Exception ex)
             {
@@ -543,7 +543,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_Get_CustomerTaxRates(CustomerId, sMaturityDate, I_EntityID).ToList().ToArray();
+                return ODB.DB_Get_CustomerTaxRates(CustomerId, sMaturityDate, I_EntityID).ToList<CustomerTaxRates>().ToArray();
             }
             catch (Exception ex)
             {
@@ -594,7 +594,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_Get_CustomerMainRM(LoginId, CustomerId, CustomerName, I_EntityID).ToList().ToArray();
+                return ODB.DB_Get_CustomerMainRM(LoginId, CustomerId, CustomerName, I_EntityID).ToList<MainRMFromCustomer>().ToArray();
             }
             catch (Exception ex)
             {
@@ -606,7 +606,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_Get_Language().ToList().ToArray();
+                return ODB.DB_Get_Language().ToList<LanguageDetails>().ToArray();
             }
             catch (Exception ex)
             {
@@ -621,7 +621,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_Get_SettlementInstructions(oReq).ToList().ToArray();
+                return ODB.DB_Get_SettlementInstructions(oReq).ToList<SSIDetails>().ToArray();
             }
             catch (Exception ex)
             {
@@ -698,7 +698,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_Get_OptionCut(oReq).ToList().ToArray();
+                return ODB.DB_Get_OptionCut(oReq).ToList<DC_OptionCut_Response>().ToArray();
             }
             catch (Exception ex)
             {
@@ -757,7 +757,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_GetSegmentCodesList(Req).ToList().ToArray();
+                return ODB.DB_GetSegmentCodesList(Req).ToList<SegmentCodes_Response>().ToArray();
                 
             }
             catch (Exception ex)
@@ -770,7 +770,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_GetCIFForCustomer(oReq).ToList().ToArray();
+                return ODB.DB_GetCIFForCustomer(oReq).ToList<CIFForCustomer_Response>().ToArray();
 
             }
             catch (Exception ex)
@@ -783,7 +783,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_GetDocumentTypes(oReq).ToList().ToArray();
+                return ODB.DB_GetDocumentTypes(oReq).ToList<GetDocumentTypes_Response>().ToArray();
             }
             catch (Exception ex)
             {

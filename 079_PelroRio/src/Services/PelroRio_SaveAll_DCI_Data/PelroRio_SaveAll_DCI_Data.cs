@@ -3,9 +3,6 @@ using System.ServiceModel;
 using PelroRio.DataContracts;
 using PelroRio.DataContracts.PelroRio_SaveAll_DCI_Data;
 using System.Data.SqlClient;
-using PelroRio.Services.Maths.V47.ChartMaths;
-using LambdaConstruction;
-using PelroRio.NDLib.Common.V47.NDLib_GlobalEnums;
 
 namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data
 {

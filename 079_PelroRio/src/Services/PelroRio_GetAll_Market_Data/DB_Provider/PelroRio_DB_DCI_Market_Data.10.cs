@@ -15,7 +15,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
     /// One instance keeps its query text and accessor in shared fields that every method overwrites
     /// and clears, so an instance must not run two of these methods at the same time.
     /// </summary>
-    internal class PelroRio_DB_DCI_Market_Data
+    internal partial class PelroRio_DB_DCI_Market_Data
     {
         #region Private
 
@@ -40,7 +40,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ConvergenceDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The book name is taken from TextSetting7 of the user's personal settings, then
                 // mapped to its BookType.
                 SQL.AppendLine(" SELECT BookType from " + PELRORIO_DBN.Instance().DCDDBName + "..BookMisc WITH(NOLOCK) ");
@@ -98,7 +98,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQL.AppendLine("  SELECT DISTINCT CD.Code [Asset_Pair] ");
                 SQL.AppendLine("  FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD WITH (NOLOCK)," + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef AD1 WITH (NOLOCK),");
                 SQL.AppendLine("  " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef AD2 WITH (NOLOCK), ");
@@ -150,7 +150,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ConvergenceDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine("  SELECT A.* FROM ( ");
@@ -266,7 +266,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ConvergenceDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 
                 SQL.AppendLine("  SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Details PD WITH(NOLOCK) WHERE GO_Pair IN ");
@@ -338,7 +338,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ConvergenceDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine("  SELECT DISTINCT A.Soft_Tenor, ");
@@ -428,7 +428,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ConvergenceDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 
                 SQL.AppendLine(" select A.Soft_Tenor, ");
@@ -492,7 +492,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ConvergenceDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                
                 // Filters on BS_Pair, while the other publish queries filter on GO_Pair.
@@ -557,7 +557,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 
                 SQL.AppendLine("  SELECT DISTINCT Asset2,Asset2ID FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef WITH(NOLOCK) ");
@@ -588,7 +588,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ConvergenceDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine("  SELECT Distinct PF_Favorite_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Favorite WITH(NOLOCK) ");
@@ -622,7 +622,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ConvergenceDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT PF_Favorite_Code,PF_Value,PF_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Favorite WITH(NOLOCK) ");
                 // A null code takes the filtered branch, so only an empty string lists all users.

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Cache;
 using PelroRio.SVCLib.Core.LSS;
 
 namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
@@ -18,7 +17,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Only Pair and Strike rows are read, and they are ordered by PF_Code, so all Pair
                 // rows come before the Strike rows.
                 SQL.AppendLine(" SELECT PF_Favorite_Code,PF_Value,PF_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Favorite WITH(NOLOCK) ");
@@ -53,7 +52,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The conversion makes MAX compare chronologically rather than as text. An empty
                 // table still returns one row, with a NULL Published_At.
                 SQL.AppendLine(" SELECT MAX(convert(datetime,Published_At)) AS Published_At FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Details  WITH (NOLOCK) ");
@@ -77,7 +76,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The match is exact and case-sensitive: only "YES" or "Y" returns the stored
                 // values unchanged.
                 if (ShowNegativeSPread == "YES" || ShowNegativeSPread == "Y")
@@ -122,7 +121,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Product_Id,Product_Code,Product_Name,Internal_Product_Class FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class With(NOLOCK) ");
                 return oConn.GetDataTable(SQL.ToString());
             }
@@ -146,7 +145,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDEF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine(" SELECT Code,AssetOrder FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE code = @Pair ");
                 Params[0] = oConn.GetINParameter("@Pair", Pair, DbType.String);
@@ -175,7 +174,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Only the first character is tested, without regard to case, so "No" and "n" both
                 // read the master language list. An empty string makes Substring throw.
                 if (strUSECUSTOMERLEVELLANGUAGE.Substring(0, 1).ToUpper() == "N")
@@ -215,7 +214,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Hard_Mat turns a tenor code into days: "2W" gives 14, "3M" gives 90, "1Y" gives
                 // 365, and "10D" gives 10. The months count as 30 days and the years as 365. A
                 // code ending in any other letter gives NULL, and NULL sorts first under this
@@ -249,7 +248,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Data_Value as 'Strike' FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE Data_Type='Publish_Strike' ");
                 // Sorting numerically puts "10" after "9", where text order would put it before
@@ -292,7 +291,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT  Yield_Published_At as relDate,*  FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..PublishYieldTracking WITH (NOLOCK) ");
                 // Both sides are cut to the first 11 characters of the default datetime text ("mon
                 // dd yyyy"), so the time is dropped and rows match on the calendar day alone.
@@ -323,7 +322,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT cd.code [Pair_Name], cd.id [Pair_ID], etsd.etsd_default_dr_days, etsd.etsd_default_cr_days,");
                 SQL.AppendLine("  ETSD_TPlus0_Allowed_YN,");
                 SQL.AppendLine("  ETSD_TPlus1_Allowed_YN,");
@@ -376,7 +375,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT DateMode,DCY_HOL,ACY_HOL,LCY_HOL,GCY_HOL,DCD_HOL,Direction,LCY_WeekEnd_HOL,WeekEnd_Direction,HCY_HOL,USD_HOL,GCY_IN_Deal_Pair_HOL,DCY_NDF_HOL,ACY_NDF_HOL,VOL_HOL from NetQEN_HolidaySettings (nolock) ");
                 SQL.AppendLine(" WHERE DateMode IN ( select LTRIM(RTRIM(value)) from " + PELRORIO_DBN.Instance().CommonDBName + "..ParmsToList(@sDataMode,',') )");
                 // A row with an empty or NULL EntityId compares '' to '', so it applies to every
@@ -415,7 +414,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 IDbDataParameter[] Params = new IDbDataParameter[17];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("   SELECT VolSpread,  ManualPriority, SystemPriority ");
                 SQL.AppendLine("     FROM  VolSpread  with (nolock) ");
                 // 'Default' and 'Ignore' rows act as wildcards in every band and key, so a row can
@@ -485,7 +484,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 IDbDataParameter[] Params = new IDbDataParameter[1];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // With no template row for the product, the LEFT JOIN leaves Template_Code NULL,
                 // so the product id is returned instead. An unknown product code yields no row,
                 // and Rows[0] throws.
@@ -515,7 +514,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 IDbDataParameter[] Params = new IDbDataParameter[1];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine(" SELECT Booklocation From BookMisc with (nolock)");
                 SQL.AppendLine(" WHERE BookName = @I_BookName ");
                 Params[0] = oConn.GetINParameter("@I_BookName", I_BookName, DbType.String);
@@ -547,7 +546,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 IDbDataParameter[] Params = new IDbDataParameter[2];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NCP_ECON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Returns one row per CrossDef row for the pair. The override columns and the
                 // header data come from left joins, so they are NULL when absent.

@@ -22,7 +22,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // SQL and oConn are instance fields and the finally block sets them to null, so
                 // one instance must not run two of these methods at the same time.
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 SQL.AppendLine(" SELECT (CASE WHEN DATEDIFF(S, RS.UpdatedAt, GETDATE()) > SP_RateFeedDownTimeThreshold THEN '1' ELSE '0' END) AS Stale ");
                 // RatesSpotBidAsk is joined to CrossDef so that only pair codes defined in
@@ -113,7 +113,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 
                 // MAX with no GROUP BY always returns exactly one row. That row is NULL when
                 // nothing matches, so the check below looks at the value and not only at the row
@@ -190,7 +190,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] IDB = new IDbDataParameter[]{
                     oConn.GetINParameter("@sCurrency", sCurrency, DbType.String),
@@ -278,7 +278,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] IDB = new IDbDataParameter[]{
                     oConn.GetINParameter("@RateSetName", oReq.RateSetName, DbType.String),
@@ -336,7 +336,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("  select coalesce(Misc2,'0') as Spot_Spread from " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef (NOLOCK) where code = @I_ActualPair ");
                 IDbDataParameter[] IDB = new IDbDataParameter[]{
                     oConn.GetINParameter("@I_ActualPair", I_ActualPair, DbType.String)
@@ -369,7 +369,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("  select HolidayCcy,HolidayDate,HolidayName,'Y' as HolidayYN from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar (NOLOCK) ");
                 // I_Currencies is a comma-separated list, for example "USD,JPY", which ParmsToList
                 // splits into rows.
@@ -404,7 +404,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EdgDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  Select " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.CheckForStrikePriceTolerance(@Pair,@Pips,@EntityID,@ProductID) ");
                 IDbDataParameter[] IDB = new IDbDataParameter[]{
                     oConn.GetINParameter("@Pair", Pair, DbType.String),oConn.GetINParameter("@Pips", Pips, DbType.String),
@@ -435,7 +435,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EdgDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // DISTINCT removes the duplicate provider rows that the sub-product join can
                 // produce.
                 SQL.AppendLine("SELECT distinct((PP.pp_code)) as PP_code,PP.PP_ID as PP_ID , COALESCE(PP.Code, '') as PPExternalCode, PP.PP_Name  ");
@@ -515,7 +515,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EdgDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 SQL.AppendLine(" Select Product_Code,Product_Id,Input_Tenure,Deposit_Ccy,Alternate_Ccy,Input_Principal,Target_Solve_Field,spread_PA as [RM_Margin_PC],RM_Name,RM_ID,Value_Days_Type,  ");
                 SQL.AppendLine(" Target_Solve_Field,Customer_ID,Customer_Name,Entity_ID,Entity_Name,OptionCut,Spot_Rate,Strike_Rate,Enhanced_Yield_PA,Dealer_Name,Dealer_ID,CAI_ID,Remark_Txt,RM_Remark,Dealer_Remark,Pricing_Remarks,Book_Name,Book_ID,Customer_BookName,ISNULL(DI_YN,'N') as [DI_YN],DealNum ");

@@ -6,13 +6,9 @@ using PelroRio.SVCLib.Core.DB;
 using System.Text;
 using PelroRio.DataContracts.DCI_Rollover_DataContract;
 using PelroRio.DataContracts.PelroRio_GetAll_Market_Data;
-using PelroRio.SVCLib.Core.OE;
 using System.Linq;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.CM;
-using PelroRio.SVCLib.Core.TOE.CalendarDays;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.Config;
 using System.Runtime.InteropServices;
 
 namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
@@ -23,10 +19,9 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
     /// shared by every method and cleared in each finally block, so one instance must not serve two
     /// calls at the same time.
     /// </summary>
-    class PelroRio_DB_DCI_Market_Data
+    partial class PelroRio_DB_DCI_Market_Data
     {
-        StringBuilder SQL;
-        IFINIQDBAccess oConn;
+        // SQL and oConn are declared in PelroRio_DB_DCI_Market_Data.10.cs.
 
         public  Response_DCI_Verify_RolloverDeal DB_Verify_RolloverDeal(Request_DCI_Verify_RolloverDeal Req)
         {
@@ -36,14 +31,14 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 IDbDataParameter[] parmIN = new IDbDataParameter[1];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parmIN[0] = oConn.GetINParameter("@ParentDealNumber", Req.ParentDealNumber, DbType.String);
                 SQL.AppendLine("select Rollover_At from " + PELRORIO_DBN.Instance().DCDDBName + "..Processing_Status WITH (NOLOCK) where Deal_Num = @ParentDealNumber ");
                 // Rollover_At is read before the duplicate check because the message below quotes
                 // it. If no Processing_Status row exists, ExecuteScalar gives back nothing to call
                 // ToString on and the method throws, even when the deal was never rolled over.
-                ProcessingAt = oConn.ExecuteScalar(SQL.ToString(), parmIN).ToString();
+                ProcessingAt = oConn.ExecuteScalar(SQL.ToString(), parmIN, null).ToString();
 
 
 
@@ -56,7 +51,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // A rollover is a duplicate only when a child deal marked 'Rollover' or
                 // 'WebRollover' exists with activation flag 0. An empty or blank option id means
                 // no such child, so the deal may be rolled over.
-                if (oConn.ExecuteScalar(SQL.ToString(), parmIN2).ToString().Trim() == "")
+                if (oConn.ExecuteScalar(SQL.ToString(), parmIN2, "").ToString().Trim() == "")
                 {
                     // ResponseStatus is true in both branches. Callers tell a duplicate apart only
                     // by isDuplicateRollloverDeal.
@@ -105,7 +100,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DCXDEN_FetchBarrierTypeFromExoticSetup", Convert.ToInt32(oReq.EntityID)))
                 {
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     SQL.AppendLine(" SELECT Exotic_ShortName [OptionTypeCode], Exotic_LongName [DisplayName] ");
                     SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Exotic_Types with (nolock) ");
 
@@ -255,7 +250,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 IDbDataParameter[] parmIN = new IDbDataParameter[1];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT ");
                 SQL.AppendLine(" Top 1 FR_ID  ");
@@ -299,7 +294,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 
                 IDbDataParameter[] parmIN = new IDbDataParameter[1];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dtProductType = new DataTable();
 
@@ -374,7 +369,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 IDbDataParameter[] parmIN = new IDbDataParameter[1];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SECURITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dtUserData = new DataTable();
                 SQL.AppendLine("SELECT COALESCE(Misc1, '') LongName ");
@@ -426,7 +421,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 IDbDataParameter[] parmIN = new IDbDataParameter[1];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("SELECT  CD.Code [Asset_Pair], CD.Asset1 [Pair_Asset1], CD.Asset2 [Pair_Asset2],CD.ID [Pair_Id],");
                 SQL.AppendLine(" CASE CD.AssetOrder WHEN 'Standard' THEN 'Y' WHEN 'Reverse' THEN 'N' END [Pair_GoodorderYN],");
                 SQL.AppendLine(" CD.DecimalAmount [Pair_DecimalAmount], CD.DecimalRate [Pair_DecimalRate], CD.PointShift [Pair_PointShift], ");
@@ -458,7 +453,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             DataTable dtDeltaHegdeYN = new DataTable("DealPairStatus");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine(" SELECT Delta_Hedge_YN");

@@ -18,7 +18,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 // DB Connection
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strMajorQuery = "";
                 SQL_Where = new StringBuilder();
                 // The shared FROM/WHERE fragment is repeated in every UNION branch below. A change
@@ -131,7 +131,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 
                 // Pair and asset definitions live in the definition database, so this accessor
                 // targets DBN.Definition rather than the common database.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // The first half returns active FX pairs stored in standard order, excluding
                 // metals.
@@ -211,7 +211,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
                 // Book details are read from the DCD database named by PELRORIO_DBN.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 // A null default-days value comes back as an empty string rather than DBNull.
                 SQL.AppendLine(" Select ISNULL(BD_Default_Cr_Days,'') Fixing_Date  ");
@@ -240,7 +240,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The maturity list is read from Common_Data rows of type 'Mat_List'.
                 SQL.AppendLine(" SELECT Data_Value as Soft_Maturities FROM Common_Data WHERE Data_Type = 'Mat_List' ");
@@ -267,7 +267,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Only the first row is used. ORDER BY 1 sorts Data_Value as text, so with several
                 // rows "100" precedes "50". If no row exists, Rows[0] throws.
@@ -292,7 +292,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The first row is taken after a text sort of Data_Value. A missing row throws.
                 SQL.AppendLine(" SELECT Data_Value, Data_Type FROM Common_Data (NOLOCK) WHERE  ");
@@ -316,7 +316,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The first row is taken after a text sort of Data_Value. A missing row throws.
                 SQL.AppendLine(" SELECT Data_Value, Data_Type FROM Common_Data (NOLOCK) WHERE  ");
@@ -340,7 +340,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The first row is taken after a text sort of Data_Value. A missing row throws.
                 SQL.AppendLine(" SELECT Data_Value, Data_Type FROM Common_Data (NOLOCK) WHERE  ");
@@ -364,7 +364,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The first row is taken after a text sort of Data_Value. A missing row throws.
                 SQL.AppendLine(" SELECT Data_Value, Data_Type FROM Common_Data (NOLOCK) WHERE  ");
@@ -388,7 +388,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The first row is taken after a text sort of Data_Value. A missing row throws.
                 SQL.AppendLine(" SELECT Data_Value, Data_Type FROM Common_Data (NOLOCK) WHERE  ");
@@ -412,7 +412,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The first row is taken after a text sort of Data_Value. A missing row throws.
                 SQL.AppendLine(" SELECT Data_Value, Data_Type FROM Common_Data (NOLOCK) WHERE  ");
@@ -436,7 +436,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The first row is taken after a text sort of Data_Value. A missing row throws.
                 SQL.AppendLine(" SELECT Data_Value, Data_Type FROM Common_Data (NOLOCK) WHERE  ");
@@ -461,7 +461,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The first row is taken after a text sort of Data_Value. A missing row throws.
                 SQL.AppendLine(" SELECT Data_Value, Data_Type FROM Common_Data (NOLOCK) WHERE  ");
@@ -497,7 +497,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 {
                     // The rates procedure receives the definition and rates database names as
                     // parameters rather than resolving them itself.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     pParam[0] = oConn.GetINParameter("@Ccy_Pair", I_StandardPair, DbType.String);
                     pParam[1] = oConn.GetINParameter("@DBDefinition", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String);
                     pParam[2] = oConn.GetINParameter("@DBRates", PELRORIO_DBN.Instance().RatesDBName, DbType.String);
@@ -544,7 +544,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     pParam[0] = oConn.GetINParameter("@Ccy_Pair", I_StandardPair, DbType.String);
                     pParam[1] = oConn.GetINParameter("@DBDefinition", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String);
                     pParam[2] = oConn.GetINParameter("@DBRates", PELRORIO_DBN.Instance().RatesDBName, DbType.String);
@@ -588,7 +588,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     pParam[0] = oConn.GetINParameter("@Ccy_Pair", I_StandardPair, DbType.String);
                     pParam[1] = oConn.GetOUTParameter("@Mid_Rate", 30, DbType.String);
                     oConn.ExecuteStoredProc("Get_Mid_Rate", pParam);

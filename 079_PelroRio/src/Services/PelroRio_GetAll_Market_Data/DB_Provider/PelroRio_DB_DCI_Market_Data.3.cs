@@ -47,7 +47,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 dtBatch.Columns.Add("DepositDays");
                 dtBatch.Columns.Add("IsDateLookUpUsed");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BANK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrPara[0] = oConn.GetINParameter("@Deposit_Currency", DepoCcy, DbType.String);
                 arrPara[1] = oConn.GetINParameter("@Alternate_Currency", AltCcy, DbType.String);
                 arrPara[2] = oConn.GetINParameter("@BankLocalCurrency", BaseCcy, DbType.String);
@@ -197,7 +197,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The union checks both orientations of the pair. It also drops duplicate values,
                 // and the first remaining row is the one used.
                 SQL.AppendLine(" select decimalrate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef (NOLOCK) where Asset1 = @I_Asset1 and Asset2 = @I_Asset2 and AssetOrder = 'Standard' ");
@@ -224,7 +224,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine(" select decimalrate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef (NOLOCK) where code = @I_ActualPair ");
                 arrPara[0] = oConn.GetINParameter("@I_ActualPair", I_ActualPair, DbType.String);
                 DataTable MD = oConn.GetDataTable(SQL.ToString(), arrPara);
@@ -245,7 +245,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine(" select pointshift from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef (NOLOCK) where Asset1 = @I_Asset1 and Asset2 = @I_Asset2 and AssetOrder = 'Standard' ");
                 SQL.AppendLine("  union ");
                 SQL.AppendLine("  select pointshift from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef (NOLOCK) where Asset1 = @I_Asset2 and Asset2 = @I_Asset1 and AssetOrder = 'Standard' ");
@@ -269,7 +269,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine(" select pointshift from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef (NOLOCK)  where code = @I_ActualPair ");
                 arrPara[0] = oConn.GetINParameter("@I_ActualPair", I_ActualPair, DbType.String);
                 DataTable MD = oConn.GetDataTable(SQL.ToString(), arrPara);
@@ -289,7 +289,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The coalesce keeps double.Parse from receiving an empty string for a null
                 // column.
                 SQL.AppendLine("  select coalesce(Spot_Factor,1) as Spot_Factor from " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef (NOLOCK) where code = @I_ActualPair ");
@@ -312,7 +312,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("  select DecimalAmount from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef (NOLOCK) where code = @Ccy ");
                 arrPara[0] = oConn.GetINParameter("@Ccy", Ccy, DbType.String);
                 DataTable MD = oConn.GetDataTable(SQL.ToString(), arrPara);
@@ -330,7 +330,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.REF);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The pair code is matched with LIKE on each currency, so any standard pair whose
                 // code contains both strings qualifies. The direction is CALL when the first given
                 // currency is the pair's Asset1, and PUT otherwise.
@@ -364,7 +364,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BANK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  select Rollover_At from " + PELRORIO_DBN.Instance().DCDDBName + "..Processing_Status (NOLOCK) where Deal_Num = @I_DealNo ");
                 arrPara[0] = oConn.GetINParameter("@I_DealNo", I_DealNo.ToString(), DbType.String);
                 MD = oConn.GetDataTable(SQL.ToString(), arrPara);
@@ -393,7 +393,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BANK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  select D.optionid from " + PELRORIO_DBN.Instance().DCDDBName + "..dealsmisc DM (NOLOCK)  ");
                 SQL.AppendLine("  INNER JOIN " + PELRORIO_DBN.Instance().DCDDBName + "..deals D (NOLOCK) ");
                 SQL.AppendLine("  ON d.optionid = dm.optionid ");
@@ -419,7 +419,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BANK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  SELECT D.RM_Id,DM.Business_Unit,D.OptionId, OptionDate, D.CustomerId, Customer, CurrencyPairId, MktYield, ");
                 SQL.AppendLine("  CurrencyPairMnemonic,  ");
                 SQL.AppendLine("  OptionSpotRate, OptionStrikeRate, OptionValueDate, ");
@@ -466,7 +466,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BANK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("   SELECT");
                 SQL.AppendLine(" Deal_Root, Deal_Now,");

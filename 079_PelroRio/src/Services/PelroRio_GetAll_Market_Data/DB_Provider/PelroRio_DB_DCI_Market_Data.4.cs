@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.Exceptions;
-using PelroRio.NDLib.Common;
 using System.Text;
 using System.Data;
-using PelroRio.SVCLib.Core.Common;
-using PelroRio.SVCLib.Core.Properties.Login;
 using System.Linq;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.V47.Properties;
 
 namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 {
@@ -22,7 +17,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 // Gets the SQL Connection
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIODefinition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL.AppendLine("  Select  CD.Code [CurrencyPair], AM.EPA_Field1 [SubProductCode] ");
                 SQL.AppendLine("  ,EP.EPP_Field1 [Pair_SubProductCode] ");
@@ -100,7 +95,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIODataServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // DISTINCT is needed because the join to RatesVolatilitySmile can return several
                 // rows for one pair.
@@ -176,7 +171,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Strips the 15-character prefix "Publish_Spread_" so only the tier part remains,
                 // for example "Publish_Spread_Tier2" becomes "Tier2". The rows come back sorted by
                 // the full key.
@@ -204,7 +199,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT Data_Type AS DataType,Data_Value  AS DataValue");
                 SQL.AppendLine(" FROM Common_Data (NOLOCK) ");
@@ -233,7 +228,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Data_Type AS DataType, Data_Value AS DataValue");
                 SQL.AppendLine(" FROM Common_Data (NOLOCK) ");
                 SQL.AppendLine(" WHERE Data_Type Like 'Publish_Maturity' ORDER BY ");
@@ -265,7 +260,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Converting to BIGINT makes the sort numeric, so "25" comes before "100". A value
                 // that is not numeric makes the whole query fail.
@@ -295,7 +290,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIODataServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL.AppendLine(" SELECT Left_USD_Pair, Right_USD_Pair, Bid_Calculation_Method, Ask_Calculation_Method ");
                 SQL.AppendLine(" FROM CrossDef (NOLOCK) ");
@@ -328,7 +323,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIODataServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // A null or blank AssetOrder is treated as non-standard and gives 'NO'.
                 SQL.AppendLine("  SELECT (CASE WHEN LTRIM(RTRIM(UPPER(COALESCE(AssetOrder, '')))) = 'STANDARD' THEN 'YES' ELSE 'NO' END) AssetOrder FROM  CrossDef WITH(NOLOCK) WHERE Asset1 = @I_Asset1 AND Asset2 = @I_Asset2 ");
@@ -373,7 +368,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> l_lstPairParameters = new List<IDbDataParameter>();
                 // A null list is treated as empty and still produces one parameter, holding an
@@ -445,7 +440,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 SQL.AppendLine(" SELECT ETD_Tier_Name AS Tier_Name ");
                 SQL.AppendLine(" FROM Entity_Tier_Definition (NOLOCK) ");
@@ -475,7 +470,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 SQL.AppendLine(" SELECT ETD_Tier_Name, LTRIM(RTRIM(UPPER(COALESCE(ESRT_Spread_Mode, '')))) ESRT_Spread_Mode, ESRT_Spread_Default, ");
                 // A missing spread for USD, local-currency or cross pairs defaults to 100.
@@ -527,7 +522,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIODefinition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 // Builds a key in the same form as the Common_Data tier keys by appending the last
                 // non-blank character of BookType. For example, a BookType of "Type2 " gives
@@ -561,7 +556,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Entity-specific products are used only when multi-entity and dynamic
                 // customer-product mapping are both on. Otherwise every product of the listed
@@ -608,7 +603,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT COUNT(*) IsPublished ");
                 SQL.AppendLine(" FROM Publish_Details WITH(NOLOCK) ");
@@ -648,7 +643,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 // A non-numeric or missing shift level becomes '10'. An empty strike method or
                 // shift percentage becomes 'Pips'.
@@ -687,7 +682,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // MAX always returns exactly one row. Published_At in that row is NULL when the
                 // entity has nothing published.
@@ -719,7 +714,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // Gets the SQL Connection
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIORates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
 
                 // Only reports whether PublishRecommendedYield exists in the common database. No

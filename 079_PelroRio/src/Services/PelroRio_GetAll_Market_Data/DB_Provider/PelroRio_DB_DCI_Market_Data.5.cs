@@ -19,7 +19,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 string RoundingNumber;
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 RoundingNumber = "";
                 RoundingNumber = "0." + new string(Convert.ToChar("0"), (CustomerYieldRoundingDecimals - Convert.ToInt32(RoundingNumber.ToString().Trim().Length))) + Convert.ToString(RoundingNumber) + "5";
@@ -111,7 +111,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 DataSet odt;
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 RoundingNumber = "";
                 RoundingNumber = "0." + new string(Convert.ToChar("0"), (CustomerYieldRoundingDecimals - Convert.ToInt32(RoundingNumber.ToString().Trim().Length))) + Convert.ToString(RoundingNumber) + "5";
@@ -226,7 +226,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 DataSet odt;
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 lst_Tenor = sTenor.ToString().Split(Convert.ToChar(","));
                 RoundingNumber = "";

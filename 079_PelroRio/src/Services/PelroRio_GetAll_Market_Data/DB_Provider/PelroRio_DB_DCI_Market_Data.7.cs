@@ -5,13 +5,8 @@ using System.Data;
 
 using PelroRio.SVCLib.Core.DB;              // For Database Connection and Templates
 
-using PelroRio.SVCLib.Core.Exceptions;      // For Exceptions Handling
-using PelroRio.SVCLib.Core.SvcLog;          // For Service Logger
-using PelroRio.SVCLib.Core.AppCfg;          // For Configuration Files
-using PelroRio.SVCLib.Core.Caching;
 using PelroRio.SVCLib.Core.LSS; 
 
-using PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider.PelroRio_DB_Templates;  // For Constants
 
 namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 {
@@ -24,7 +19,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string sHalfFractionDecimal = "";
 
@@ -238,7 +233,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.AppendLine(" SELECT BandCode,BandDescription,LowerBound,UpperBound,ProductCcy,DenominationCcy,BN_Entity_Id,Product_Code ");
                 SQL.AppendLine(" FROM BandNotional (NOLOCK) ");
@@ -287,7 +282,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 
             
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PROVIDER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             SQL.AppendLine(" SELECT CurrencySpotRate FROM  RatesSpotRates (NOLOCK) ");
             SQL.AppendLine(" WHERE DepositCurrency = @I_DepoCcy AND AlternateCurrency = @I_AltCcy Order By SpotRateId DESC ");
 
@@ -348,7 +343,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PROVIDER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff ");
                 // Route 1 chains Depo/X with X/Alt and multiplies them. With EUR/USD at 1.10 and
                 // USD/JPY at 150, EUR/JPY is 165.
@@ -403,7 +398,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 {
                     SQL = null;
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PROVIDER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff ");
                     SQL.AppendLine(" FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates B (NOLOCK) ");
                     // Route 2 uses two quotes against the same alternate currency, Depo/X and
@@ -464,7 +459,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     {
                         SQL = null;
                         SQL = new StringBuilder();
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PROVIDER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff ");
                         SQL.AppendLine(" FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates B (NOLOCK) ");
                         // Route 3 uses two quotes from the same deposit currency, X/Depo and

@@ -38,7 +38,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.APPS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 // Shape 1: A is quoted from the deposit currency, C links A to B, and B is quoted
                 // into the alternate currency. All three legs point the same way, so the cross
                 // rate is the product of the three rates.
@@ -228,7 +228,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BANKING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
                 SQL.AppendLine("  SELECT ID,BandCode,BandDescription,LowerBound,UpperBound,ProductCcy,DenominationMat,BM_Entity_Id,ProductCcyPair,DenominationDelta,Product_Code ");
                 SQL.AppendLine("  FROM BandMaturity (NOLOCK) ");
                 SQL.AppendLine("  WHERE 1 = 1 ");
@@ -283,7 +283,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BANKING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
                 SQL.AppendLine("  SELECT ID,BandCode,BandDescription,LowerBound,UpperBound,ProductCcy,DenominationYield,BY_Entity_Id ");
                 SQL.AppendLine("  FROM bandyield (NOLOCK) ");
                 SQL.AppendLine("  WHERE 1 = 1 ");
@@ -317,7 +317,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BANKING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
                 SQL.AppendLine("  SELECT ID,BandCode,BandDescription,LowerBound,UpperBound,ProductCcyPair,DenominationDelta,BD_Entity_Id,product_code ");
                 SQL.AppendLine("  FROM banddelta (NOLOCK) ");
                 // I_CcyPair must match the stored ProductCcyPair text exactly, including its
@@ -362,7 +362,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 System.Data.IDbDataParameter[] oDCIMRParamSS = new System.Data.IDbDataParameter[19];
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.BANKING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
 
                 SQL.AppendLine("   SELECT SalesSpread, ManualPriority, SystemPriority ");
                 // The extra columns exist in the result only when this entity flag is on. Callers

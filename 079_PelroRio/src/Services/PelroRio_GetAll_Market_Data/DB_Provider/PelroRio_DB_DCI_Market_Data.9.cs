@@ -16,7 +16,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TREASURYFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.AppendLine(" SELECT ValidityTime, ManualPriority, SystemPriority ");
                 SQL.AppendLine(" FROM  Quote_Validity_Time with(nolock)");
@@ -102,7 +102,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 IDbDataParameter[] oParams = new IDbDataParameter[20];
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TREASURYFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.AppendLine("SELECT ExceptionType, ManualPriority, SystemPriority,Remarks,PermissionMask, Root_to_Dealer FROM  Exception_Rules with (nolock)");
                 // NotionalBand and MaturityBand accept a comma-separated list that the common
@@ -148,10 +148,10 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 if (oRequestParam.DCDDEN_CaptureExceptionsByValidDateRange)
                     SQL.AppendLine(" AND  CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, @TradeDate))) between CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, validfrom))) AND CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, validto))) ");
 
-                // Everything adds no filter. Dealer-intervention mode keeps only rules routed to
+                // ALLRules adds no filter. Dealer-intervention mode keeps only rules routed to
                 // the dealer that are warnings ('W' or 'WARNING', compared case-insensitively).
                 // Non-dealer mode keeps every rule not routed to the dealer, whatever its type.
-                if (oRequestParam.ReadExceptionRulesFor != ReadExceptionRulesMode.Everything)
+                if (oRequestParam.ReadExceptionRulesFor != ReadExceptionRulesMode.ALLRules)
                 {
                     if (oRequestParam.ReadExceptionRulesFor == ReadExceptionRulesMode.DealerInterventionRules)
                     {
@@ -213,7 +213,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKETFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("  SELECT UPPER(Member_Id) as [Member_Id] FROM Entity_Member_Map with (nolock)");
                 SQL.AppendLine("   WHERE Member_Type = @MemberType ");
@@ -275,7 +275,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // UNION removes duplicate rows, so the repeated base and local branches still
                 // produce at most one row per currency code. Each branch is tagged with its role
@@ -333,7 +333,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TREASURYFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 // Style 103 formats the date as dd/mm/yyyy. An empty table means the deal has no
                 // processing-status row. A NULL Rollover_At stays NULL.
@@ -364,7 +364,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKETFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Only rows with DealType 'D' are read, and the Converted column is returned for
                 // the caller to read the exercise outcome.
@@ -392,7 +392,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET_DATAFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 // Tenor 0 and rows without a yield are excluded. Rows are sorted by maturity so
                 // the curve comes back ascending.
@@ -422,7 +422,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET_DATAFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 // Same filtering and ordering as the FDRT curve, but it reads the spread column of
                 // the same table.
@@ -453,7 +453,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET_DATAFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 // This query filters by entity and currency pair. @RateSetName and @sDepoCcy are
                 // bound but never referenced.
@@ -493,7 +493,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET_DATAFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 // Deposit and alternate currencies are matched by direction, so the spread for the
                 // pair with the currencies swapped is a separate set of rows.
@@ -526,7 +526,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 
                 DataTable oResult = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL.AppendLine(" SELECT Online_YN_Flag");
                 SQL.AppendLine(" FROM Pair_Online_Status with (nolock) ");
@@ -581,7 +581,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKETFIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Current_Value,Key_Value,Action_Type,Action_Prompt,Key_Field,Updated_By,Updated_At FROM Entity_System_State with(nolock) ");
                 // System_Object matches the pricer mode, the pricer mode prefixed with 'DCD', the

@@ -11,11 +11,10 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 	/// and oConn fields and nulls them in finally, so one instance should not serve overlapping
 	/// calls.
 	/// </summary>
-	internal class PelroRio_DB_DCI_Market_Data
+	internal partial class PelroRio_DB_DCI_Market_Data
 	{
 		
-		StringBuilder SQL;
-		IFINIQDBAccess oConn;
+		// SQL and oConn are declared in PelroRio_DB_DCI_Market_Data.10.cs.
 
         /// <summary>
         /// Reads the rate precision of the entity's configured base currency from assetdef. The
@@ -29,7 +28,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 			try
 			{
 				SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				// The database name is spliced in from configuration, while the currency code goes
 				// in as a parameter.
@@ -63,7 +62,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 			try
 			{
 				SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				SQL.AppendLine("select DecimalAmount as BankBaseCurrencyDecimalAmount from " + PELRORIO_DBN.Instance().DefinitionDBName + "..assetdef  with (NOLOCK) ");
 				SQL.AppendLine(" where Code = @I_BankBaseCurrency ");
@@ -94,7 +93,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 			try
 			{
 				SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				SQL.AppendLine("select DecimalRate as BankLocalCurrencyDecimalRate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..assetdef  with (NOLOCK)");
 				SQL.AppendLine(" where Code = @I_BankLocalCurrency ");
@@ -124,7 +123,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 			try
 			{
 				SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				SQL.AppendLine("select DecimalAmount as BankLocalCurrencyDecimalAmount from " + PELRORIO_DBN.Instance().DefinitionDBName + "..assetdef with (NOLOCK)");
 				SQL.AppendLine(" where Code = @I_BankLocalCurrency ");
@@ -154,7 +153,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 			try
 			{
 				SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				SQL.AppendLine("select DecimalRate as BankBaseCurrencyPairDecimalRate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef with (NOLOCK)");
 				// Both spellings of the pair are tried, because crossdef may store it as USD first
@@ -189,7 +188,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 			try
 			{
 				SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				SQL.AppendLine("select DecimalAmount as BankBaseCurrencyPairDecimalAmount from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef with (NOLOCK)");
 				SQL.AppendLine(" where Code in ( 'USD - ' + @I_BankBaseCurrency,@I_BankBaseCurrency + ' - USD') AND assetorder='Standard' ");
@@ -219,7 +218,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 			try
 			{
 				SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				SQL.AppendLine("select DecimalRate as BankLocalCurrencyPairDecimalRate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef with (NOLOCK)");
 				SQL.AppendLine(" where Code in ( 'USD - ' + @I_BankLocalCurrency,@I_BankLocalCurrency + ' - USD') AND assetorder='Standard' ");
@@ -249,7 +248,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 			try
 			{
 				SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				SQL.AppendLine("select DecimalAmount as BankLocalCurrencyPairDecimalAmount from " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef with (NOLOCK)");
 				SQL.AppendLine(" where Code in ( 'USD - ' + @I_BankLocalCurrency,@I_BankLocalCurrency + ' - USD') AND assetorder='Standard' ");
@@ -283,7 +282,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // This reads the ALERT accessor, so Entity_Tradable_Settlement_Days and
                 // Product_Class stay unqualified. crossdef is reached through the definition
                 // database name.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALERT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				SQL.AppendLine(" SELECT cd.code [Pair_Name], cd.id [Pair_ID], etsd.etsd_default_dr_days, etsd.etsd_default_cr_days,");
 				SQL.AppendLine("  ETSD_TPlus0_Allowed_YN,");
@@ -346,7 +345,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // CrossDef and AssetDef are unqualified in the first part, so they resolve in the
                 // definition database this accessor opens. Entity tables are qualified with
                 // CommonDBName.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				CrossPairSQLGenericPart1 = new StringBuilder();
 				CrossPairSQLGenericPart1.AppendLine("  SELECT DISTINCT Entity_Name, CD.Code [Asset_Pair], CD.Asset1 [Pair_Asset1], CD.Asset2 [Pair_Asset2],");

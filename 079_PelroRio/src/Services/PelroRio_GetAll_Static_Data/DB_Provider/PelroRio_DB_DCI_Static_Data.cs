@@ -38,7 +38,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Distinct BookId ,BookName from " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails (NOLOCK)");
                 SQL.AppendLine(" where BookActivationFlag='0' and BookID IS NOT NULL and BookName IS NOT NULL ");
                 // @EntityID is bound below in both cases. Without multi-entity the query never
@@ -68,7 +68,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT LTRIM(RTRIM(UPPER(Language_Name))) Language_Name, Language_Id  ");
                 SQL.AppendLine(" FROM Language_Master (NOLOCK) ");
                 return oConn.GetDataTable(SQL.ToString());
@@ -94,7 +94,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("select Distinct CD.CustomerID ,CD.CustomerName from " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD (NOLOCK)");
                 SQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map RCGM (NOLOCK) ");
                 SQL.AppendLine(" ON CD.CustomerId=RCGM.CustomerId and RCGM.Access_Type='Y' and RCGM.Rel_Manager_Name = @RM ");
@@ -124,7 +124,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Distinct DealerID ,DealerName from " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD (NOLOCK)");
                 // I_strMode must not be null. A null mode throws NullReferenceException here,
                 // before any query runs.
@@ -243,7 +243,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT distinct PM.OptionCut AS OptionCut , OC.Cut_Time_AMPM AS Cut_Time_AMPM From " + PELRORIO_DBN.Instance().CommonDBName + "..PairCutMapping PM WITH(NOLOCK)");
                 SQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD WITH(NOLOCK) ON PM.PairID = CD.ID ");
@@ -282,7 +282,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT OptionCutLocation [OptionCut] ");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD WITH(NOLOCK) ");
@@ -313,7 +313,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT Option_Cut as [OptionCut]");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Option_Cut CD WITH(NOLOCK) ");
@@ -344,7 +344,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select CM_Name , CM_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..CounterParty_Master (NOLOCK) ");
                 SQL.AppendLine(" where CM_Active_YN='Y' Order by CM_Name ");
                 return oConn.GetDataTable(SQL.ToString());
@@ -369,7 +369,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Entity_Name, Entity_Id, Entity_Code,entity_home_ccy from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM (NOLOCK) INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Login L (NOLOCK) ");
                 SQL.AppendLine(" ON L.Login_Entity_Id = EM.Entity_Id WHERE L.L_Id = @LoginID ");
                 iDbParms[(0)] = oConn.GetINParameter("@LoginID", LoginID, System.Data.DbType.String);
@@ -395,7 +395,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Entity_Name, Entity_Id, Entity_Code,entity_home_ccy,RateSet_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM (NOLOCK) INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Login L (NOLOCK) ");
                 SQL.AppendLine(" ON L.Login_Entity_Id = EM.Entity_Id WHERE L.L_Id = @LoginID and EM.Entity_Id = @EntityId ");
                 iDbParms[(0)] = oConn.GetINParameter("@LoginID", LoginID, System.Data.DbType.String);
@@ -418,7 +418,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select RateSet_Name, Map_Type from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master (NOLOCK) ");
                 SQL.AppendLine(" where Entity_Id = @I_EntityID ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_EntityID", I_EntityID.ToString(), System.Data.DbType.String);
@@ -444,7 +444,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select OptionCut_Value, OptionCut_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..AdvanceOptionCutDefinition (NOLOCK) ");
                 SQL.AppendLine(" where entity_id = @I_EntityID and Map_Value = @Map_Value");
                 iDbParms[(0)] = oConn.GetINParameter("@I_EntityID", I_EntityID.ToString(), System.Data.DbType.String);
@@ -472,8 +472,8 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
-                oConnOther = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
+                oConnOther = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine(" SELECT CD.CustomerName as CustomerName, CD.JointAccountName1, CD.JointAccountName2, CD.CustomerMisc2, CD.BranchNo, ");
                 // Main_AC_DocTypeId joins the document type and number with a space. With SQL
                 // Server's default concatenation, a NULL in either part makes the whole value
@@ -606,7 +606,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select ISNULL(Option_Cut,'') Option_Cut  from " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails (NOLOCK) ");
                 SQL.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails (NOLOCK) ");
                 SQL.AppendLine(" ON DealerDetails.BookName= BookDetails.BookName ");
@@ -634,7 +634,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select DD.BookName, BD.BookId  from " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD (NOLOCK) ");
                 SQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails BD (NOLOCK) ");
                 SQL.AppendLine(" ON DD.BookName= BD.BookName ");
@@ -662,7 +662,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Entity_Membermap_Id,Member_Id,CT.Misc1   from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map EMM (NOLOCK) ");
                 SQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD (NOLOCK) ");
                 SQL.AppendLine(" ON EMM.Entity_Id = CD.Customer_Entity_ID ");
@@ -710,7 +710,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT CD.CustomerId, ");
                 // The correlated subquery must produce at most one segment row per group.
                 // Otherwise SQL Server raises an error. When no segment matches, the value is
@@ -767,7 +767,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT MCP.CM_Name AS [Counterparty], ");
                 SQL.AppendLine(" B2BL1CP.CM_Name AS [B2BL1_Counterparty], ");
                 SQL.AppendLine(" B2BL2CP.CM_Name AS [B2BL2_Counterparty],");
@@ -811,7 +811,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Only "RelationshipManager", "Customer" and "Book" build a query. Any other value
                 // leaves SQL empty.
                 switch (I_udeFindBookGroupFrom)
@@ -890,7 +890,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT BookType FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BookMisc (NOLOCK) ");
                 SQL.AppendLine(" WHERE BookId = @I_BookID ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_BookID", I_BookID.ToString(), System.Data.DbType.String);
@@ -927,7 +927,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // With the sub-entity sort, DISTINCT is omitted because the GROUP BY added below
                 // already removes duplicates.
@@ -1026,7 +1026,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The field code becomes part of a column name, which cannot be bound as a
                 // parameter, so only letters and digits are kept. For example, "3" selects
                 // TextSetting3 and filters on FieldCode3, while "3;x" becomes "3x".
@@ -1080,7 +1080,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // For example, "ABC" gives "A", "B", "C". A two-character "AB" gives "A", "B",
                 // "B", because the third part is always the last character.
                 SQL.AppendLine("    Select LTRIM(left(DM.Sales_Channel_Code,1)) As SCS_ID1 , ");
@@ -1133,7 +1133,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("    select EM.Entity_ID,Entity_Code,Entity_Name ");
                 SQL.AppendLine("    from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM (NOLOCK) INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map EMM (NOLOCK) ");
                 SQL.AppendLine("    ON EM.Entity_Id = EMM.Entity_Id ");
@@ -1161,7 +1161,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("    SELECT KAD_Id,KAD_External_Alert_Code, KAD_Alert_Message,KAD_Customer_Advice_Alert_Message, KAD_Customer_Advice_Alert_Message1, ");
                 SQL.AppendLine("    (COALESCE(KAD_Concentration_Limit_1,'')+COALESCE(KAD_Concentration_Limit_2,'')) as Conc_Limit_Combination ");
                 SQL.AppendLine("    ,KAD_RM_Action,KAD_Trader_Action ");
@@ -1190,7 +1190,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("     SELECT CS.Setting_ID as Setting_ID, CS.Setting_Name as Setting_Name, EC.Config_Value AS [Config_Value], EC.Entity_ID as Entity_Id ");
                 SQL.AppendLine("     FROM Config_Settings CS (NOLOCK) INNER JOIN Entity_Config EC (NOLOCK) ");
                 SQL.AppendLine("     ON CS.Setting_ID = EC.Setting_ID ");
@@ -1230,7 +1230,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("     select RateSet_Name, Map_Type from Entity_Master (NOLOCK)  where Entity_Id = ");
                 SQL.AppendLine("     (select Entity_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map (NOLOCK)  where Member_Id = @I_strBookID) ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_strBookID", I_strBookID.ToString(), System.Data.DbType.String);
@@ -1252,7 +1252,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("   SELECT Option_Cut ");
                 SQL.AppendLine("   FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails (NOLOCK) ");
                 SQL.AppendLine("   WHERE BookId = @I_BookID ");
@@ -1280,7 +1280,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("   SELECT PSId FROM PersonalSettings (NOLOCK) ");
                 SQL.AppendLine("   WHERE ObjectName LIKE @I_ObjectName ");
                 SQL.AppendLine("   AND LoginName LIKE @I_LoginName ");
@@ -1309,7 +1309,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableMultientity", I_EntityID, ""))
                 {
@@ -1370,7 +1370,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("    SELECT CM_ID as CounterParty_ID,CM_Name as CounterParty_Name, CM_Code as CounterParty_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..CounterParty_Master (NOLOCK)  WHERE CM_Active_YN = 'Y' Order by CounterParty_Name ");
                 return oConn.GetDataTable(SQL.ToString());
             }
@@ -1400,7 +1400,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("  select Issuer_Code,Issuer_Id,Issuer_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..Issuer_Master (NOLOCK) ");
                 SQL.AppendLine("  where Issuer_Code= @I_strDCDMasterAgreementTobeSignedWithIssuer ");
                 // The issuer code comes from the entity's DCDMasterAgreementTobeSignedWithIssuer
@@ -1454,7 +1454,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  select Contact1 from " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails (NOLOCK) ");
                 SQL.AppendLine("  where customerid = @I_CustomerID ");
 
@@ -1493,7 +1493,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  SELECT CustomerType FROM CustomerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE CustomerName = @I_CustomerName ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_CustomerName", Core_String.gFixSQLString(I_CustomerName), System.Data.DbType.String);
@@ -1529,7 +1529,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("  SELECT CustomerGroup FROM CustomerGroup (NOLOCK) ");
                 SQL.AppendLine("  WHERE CustomerId = @I_CustomerCode ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_CustomerCode", Core_String.gFixSQLString(I_CustomerCode), System.Data.DbType.String);
@@ -1569,7 +1569,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarkUpDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("  SELECT RM_Group_Name FROM RM_Group_Master (NOLOCK) ");
                 SQL.AppendLine("  WHERE RM_Group_Key IN (SELECT RM_Group_Key ");
                 SQL.AppendLine("  FROM RM_Group_Details (NOLOCK) ");
@@ -1614,7 +1614,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("  SELECT BookName FROM DealerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE DealerName = @I_DealerName and Dealer_Entity_Id = @EntityId ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_DealerName", Core_String.gFixSQLString(I_DealerName), System.Data.DbType.String);
@@ -1651,7 +1651,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("  SELECT BookId FROM BookDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE BookName = @I_BookName and Book_Entity_Id = @EntityId ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_BookName", I_BookName, System.Data.DbType.String);
@@ -1687,7 +1687,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("  SELECT DealerID FROM DealerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE DealerName = @I_DealerName and Dealer_Entity_Id = @EntityId ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_DealerName", Core_String.gFixSQLString(I_DealerName), System.Data.DbType.String);
@@ -1726,7 +1726,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  SELECT CustomerActivationFlag, CONVERT(NVARCHAR(10), DisabledFlag) DisabledFlag");
                 SQL.AppendLine("  FROM CustomerDetails with (nolock) ");
                 SQL.AppendLine("  WHERE CustomerId = @CustomerId ");
@@ -1751,7 +1751,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  SELECT CustomerStatus FROM CustomerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE CustomerID = @I_CustomerId ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_CustomerId", Core_String.gFixSQLString(I_CustomerId), System.Data.DbType.String);
@@ -1785,7 +1785,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("   SELECT ISNULL(PS.TextSetting1,'') [DepoCcy], ISNULL(PS.TextSetting2,'') [AltCcy], ISNULL(PS.TextSetting3,'') [Tenor],");
                 SQL.AppendLine("   ISNULL(PS.TextSetting4,'') [Notional], ");
                 SQL.AppendLine("   ISNULL(PS.TextSetting5,'') [CustomerName], ISNULL(PS.CustomerId,0) [Pan], ");
@@ -1831,7 +1831,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("AllowMultipleTaxRatesPerCustomer", Int64.Parse(I_EntityID), ""))
                 {
                     SQL.AppendLine("  SELECT Use_Default_Tax_Rates, ResidentYN");
@@ -1966,7 +1966,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine(" SELECT SUM(Tax_Rate) AS Tax_Rate ");
                 SQL.AppendLine(" FROM( ");
@@ -2021,7 +2021,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("  SELECT COALESCE(ResidentYN,'') Resident_YN FROM  CustomerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE CustomerID = @I_CustomerId ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_CustomerId", Core_String.gFixSQLString(I_CustomerId), System.Data.DbType.String);
@@ -2057,7 +2057,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             IDbDataParameter[] iDbParms = new IDbDataParameter[(1)];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine("   SELECT COALESCE(RateSet_Name,'') RateSet_Name FROM Entity_Master with(nolock) ");
                 SQL.AppendLine("   Where Entity_Id = @EntityId ");
@@ -2085,7 +2085,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine("   SELECT ISNULL(CD.RelManager,'') MainRM, ISNULL(CD.BranchNo,'') CustGroup,  ");
                 // A segment with NULL or '0' Misc3 counts as not mass-market.
@@ -2213,7 +2213,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("    SELECT Product, Direction, SIDefault [SIDefault],");
                 SQL.AppendLine("     SIRule [SI Rule], AccountType [AccountType], AccountNo [AccountNo], SICurrency [SICurrency], ");
                 SQL.AppendLine(" Bank,City,Swift_Code AS [SwiftCode],");
@@ -2289,7 +2289,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine(" SELECT  CustomerActivationFlag FROM  CustomerDetails WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE CustomerID = @CustomerID ");
                 iDbParms[(0)] = oConn.GetINParameter("@CustomerID", CustomerID, System.Data.DbType.String);
@@ -2326,7 +2326,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioNewDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine("  SELECT DealerActivationFlag FROM DealerDetails (NOLOCK) ");
                 SQL.AppendLine("  WHERE DealerName = @I_DealerName ");
                 iDbParms[(0)] = oConn.GetINParameter("@I_DealerName", Core_String.gFixSQLString(I_DealerName), System.Data.DbType.String);
@@ -2366,7 +2366,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT EMM.Member_ID,EMM.Entity_ID,EM.Entity_Name, EM.Entity_Code,EM.Rateset_Name ");
                 SQL.AppendLine(" FROM Entity_Member_Map EMM (NOLOCK), Entity_Master EM (NOLOCK) ");
                 SQL.AppendLine("  WHERE EMM.Member_Type = 'L' AND EMM.Member_ID = @LoginID ");
@@ -2392,7 +2392,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine(" SELECT COALESCE(CDM_External_Id_1, '') FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails_Misc WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE CDM_Customer_ID = @CustomerID");
                 iDbParms[(0)] = oConn.GetINParameter("@CustomerID", CustomerID, System.Data.DbType.String);
@@ -2422,7 +2422,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                 resp.ResponseStatus = false;
 
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.[fn_get_PCI_Customer_Omni_Bus_Acc] (@CustomerID) ");
                 iDbParms[(0)] = oConn.GetINParameter("@CustomerID", Req.CustomerID, System.Data.DbType.String);
 
@@ -2452,7 +2452,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarkUpDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL.AppendLine("  SELECT COUNT(LoginId) as count ");
                 SQL.AppendLine("  FROM Login_RM_Map LRM (NOLOCK) ");
                 SQL.AppendLine("  WHERE LRM.LoginId = @I_UserID ");
@@ -2490,7 +2490,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 // A NULL SEG_ActiveYN counts as active.
                 SQL.AppendLine(" SELECT SEG_ID, SEG_Code FROM Segment_Master WITH(NOLOCK) WHERE ISNULL(SEG_ActiveYN, 'Y') = 'Y'");
@@ -2518,7 +2518,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine("SELECT ISNULL(CDM_External_Id_1,'') as [CDM_External_Id_1] ,ISNULL(CDM_External_Id_2,'') as [CDM_External_Id_2] ,ISNULL(CDM_External_Id_3,'') as [CDM_External_Id_3] ,ISNULL(CDM_External_Id_4,'') as [CDM_External_Id_4]");
                 SQL.AppendLine("FROM  " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails_Misc WITH (NOLOCK) WHERE CDM_Customer_ID =@Customer_ID ");
 
@@ -2544,7 +2544,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 // The comma joins give one row per account holder of the customer. A customer with
                 // no holder link returns nothing.
                 SQL.Append("SELECT CD.ExternalKey  [PrimaryDocType] , CD.SMS1 [Joint1DocType] ");
@@ -2585,7 +2585,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             IDbDataParameter[] iDbParms = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioCustomerDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 iDbParms[(0)] = oConn.GetINParameter("@runTimeYN", "N", System.Data.DbType.String);
                 iDbParms[(1)] = oConn.GetINParameter("@CustomerId", CustomerID, System.Data.DbType.String);
                 dt = oConn.GetDataTableFromStProc("usp_Get_Customer_Txn_Summary", iDbParms);

@@ -26,7 +26,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             Int64 I_DealNum;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // This check is case-sensitive, while the check at line 309 upper-cases first. A
                 // lowercase "cld" therefore gets the 301-slot array but follows the CLD branch,
                 // leaving the later slots null.
@@ -348,7 +348,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
                             // it joins the same transaction as the deal insert.
                             if (Update_RolledoverAt_DateTime(I_DCI_SaveAll_Deal_Data.Parent_Deal_Num, I_DCI_SaveAll_Deal_Data.Entered_At, I_DCI_SaveAll_Deal_Data.Entered_By))
                             {
-                                oConn.CommitTransaction(OnErrorAction.RollBackAll);
+                                oConn.CommitTransaction(OnErrorAction.RollBack);
                                 // The deal number is parsed only after the commit. A non-numeric
                                 // output throws, and that exception is caught and rethrown after a
                                 // rollback attempt.
@@ -362,7 +362,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
                         }
                         else
                         {
-                            oConn.CommitTransaction(OnErrorAction.RollBackAll);
+                            oConn.CommitTransaction(OnErrorAction.RollBack);
                             I_DealNum = long.Parse(oparam[283].Value.ToString());
                         }
 
@@ -430,7 +430,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
                         {                            
                             if (Update_RolledoverAt_DateTime(I_DCI_SaveAll_Deal_Data.Parent_Deal_Num, I_DCI_SaveAll_Deal_Data.Entered_At, I_DCI_SaveAll_Deal_Data.Entered_By))
                             {
-                                oConn.CommitTransaction(OnErrorAction.RollBackAll);
+                                oConn.CommitTransaction(OnErrorAction.RollBack);
                                 I_DealNum = long.Parse(oparam[272].Value.ToString());
                             }
                             else
@@ -441,7 +441,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
                         }
                         else
                         {
-                            oConn.CommitTransaction(OnErrorAction.RollBackAll);
+                            oConn.CommitTransaction(OnErrorAction.RollBack);
                             I_DealNum = long.Parse(oparam[272].Value.ToString());
                         }
                     }
@@ -480,7 +480,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine(" Update LatestDealNumber With (rowlock) ");
                 SQL.AppendLine(" Set dealnumber = dealnumber + 1 ");
                 SQL.AppendLine(" where producttype = 'DCD' ");
@@ -489,7 +489,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
                 // commit.
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.RollBackAll);
+                    oConn.CommitTransaction(OnErrorAction.RollBack);
                     SQL = null;
                     SQL = new StringBuilder();
                     SQL.AppendLine(" Select DealNumber from LatestDealNumber where ProductType = 'DCD' ");
@@ -531,7 +531,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             IDbDataParameter[] oparamm = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparamm[0] = oConn.GetINParameter("@PRODUCTTYPE", "DCDRFQ", DbType.String);
                 oparamm[1] = oConn.GetINParameter("@CountOfRFQs", "1", DbType.String);
                 oparamm[2] = oConn.GetOUTParameter("@LastRFQId", 100, DbType.String);
@@ -590,7 +590,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
                 // goes on to save under id 0.
                 if (I_DealNum != -1)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     oDCI_RFQ_Data[0] = I_DCI_SaveAll_RFQ_Data;
                     // The element names in the XML come from the table and DataSet names, which
                     // the procedure has to match.
@@ -604,7 +604,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
                     Strsp = "usp_RFQ_XML";
                     if (oConn.ExecuteStoredProc(Strsp, oparam))
                     {
-                        oConn.CommitTransaction(OnErrorAction.RollBackAll);
+                        oConn.CommitTransaction(OnErrorAction.RollBack);
                         return I_DealNum;
                     }
                     else
@@ -636,7 +636,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             IDbDataParameter[] oparam = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam[0] = oConn.GetINParameter("@xmlData", oReq_RouteToDealerData.DealLifeCycleXSD, DbType.String);
                 oparam[1] = oConn.GetINParameter("@DCDRFQID", oReq_RouteToDealerData.DCDRFQID, DbType.String);
                 oparam[2] = oConn.GetOUTParameter("@TransactionStatus", 100, DbType.String);
@@ -718,7 +718,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
 
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.AppendLine(" Update Customer_limit_traffic_monitor ");
                 SQL.AppendLine(" Set CLTM_Trade_No = @I_DealNum  ");
                 SQL.AppendLine("  where CLTM_ID = @I_FEA_ID ");
@@ -750,7 +750,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam[0] = oConn.GetINParameter("@NewRFQStatus", oReqUpdateRFQStatus.NewRFQStatus, DbType.String);
                 oparam[1] = oConn.GetINParameter("@DCDRFQId", oReqUpdateRFQStatus.DCDRFQID, DbType.String);
                 oparam[2] = oConn.GetINParameter("@DealNum", oReqUpdateRFQStatus.DCDDealNumber, DbType.String);
@@ -791,7 +791,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oparam = new IDbDataParameter[4];
                 oparam[0] = oConn.GetINParameter("@NewRFQStatus", oReq.NewRFQStatus, DbType.String);
                 oparam[1] = oConn.GetINParameter("@OldDCDRFQId", oReq.OLD_DCDRFQID, DbType.String);
@@ -963,7 +963,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
                 Response_DCI_ExecutionDetails oRes_ExecDetial = new Response_DCI_ExecutionDetails();
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL.Append(" SELECT FPRD_External_Execution_ID, FPRD_Exec_Notional, FPRD_Exec_Deal_Pair, FPRD_Exec_Strike, FPRD_Exec_Spot, FPRD_Exec_Depo_Ccy,  ");
                 SQL.Append(" FPRD_Exec_Prem_Ccy, FPRD_Exec_Premium_Amt, FPRD_Exec_Vol,  FPRD_Exec_Option_Cut, FPRD_Exec_PelroRio_Option_Cut, ");
                 SQL.Append(" FPRD_Exec_Trade_Date, FPRD_Exec_Value_Date,\tFPRD_Exec_Fixing_Date, FPRD_Exec_Maturity_date, FPRD_Exec_Buy_Sell, FPRD_Exec_Call_Put, FPRD_Exec_Display_YN ");
@@ -1082,7 +1082,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             DCI_InsertUCPTablesFromPCI_Response oRes = new DCI_InsertUCPTablesFromPCI_Response();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 oparam[0] = oConn.GetINParameter("@RFQ_Id", oReq.RFQID, DbType.String);
                 oparam[1] = oConn.GetINParameter("@DealNo", oReq.DealNo, DbType.String);
                 oparam[2] = oConn.GetOUTParameter("@NoteMasterID", 100, DbType.String);
@@ -1127,7 +1127,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             DCI_InsertEmailRecordForPCI_Response oRes = new DCI_InsertEmailRecordForPCI_Response();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 oparam[0] = oConn.GetINParameter("@Note_Master_id", oReq.Note_Master_id, DbType.String);               
                 oparam[1] = oConn.GetINParameter("@Login_ID", oReq.LoginID, DbType.String);                
                 var Strsp = "";
@@ -1166,7 +1166,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam[0] = oConn.GetINParameter("@ParentDealNumber", oReq.ParentDealNumber, DbType.String);
                 oparam[1] = oConn.GetINParameter("@RollOver_By_LoginID", oReq.RollOver_By_LoginID, DbType.String);
 
@@ -1212,7 +1212,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             DCI_InsertUCPTablesFromPCI_TradeIdea_Response oRes = new DCI_InsertUCPTablesFromPCI_TradeIdea_Response();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 oparam[0] = oConn.GetINParameter("@RFQ_Id", oReq.RFQID, DbType.String);
                 oparam[1] = oConn.GetOUTParameter("@NoteMasterID", 100, DbType.String);                
                 var Strsp = "";
@@ -1255,7 +1255,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             DCI_InsertUCPTablesFromPCI_DI_Response oRes = new DCI_InsertUCPTablesFromPCI_DI_Response();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 oparam[0] = oConn.GetINParameter("@RFQ_Id", oReq.RFQID, DbType.String);
                 oparam[1] = oConn.GetOUTParameter("@NoteMasterID", 100, DbType.String);
                 var Strsp = "";
@@ -1296,7 +1296,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             DCI_InsertUCPTablesFromPCI_DI_Response oRes = new DCI_InsertUCPTablesFromPCI_DI_Response();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 oparam[0] = oConn.GetINParameter("@RFQ_Id", oReq.RFQID, DbType.String);
                 oparam[1] = oConn.GetINParameter("@NoteMasterID", oReq.NoteMasterID, DbType.String);
                 oparam[2] = oConn.GetINParameter("@RM_Remark", oReq.RM_Remark, DbType.String);
@@ -1346,7 +1346,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             try
             {
                 oRes.ResponseStatus = true;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oparam[0] = oConn.GetINParameter("@LoginID", oReq.LoginID, DbType.String);
                 oparam[1] = oConn.GetINParameter("@EntityID", oReq.EntityID, DbType.String);
                 oparam[2] = oConn.GetINParameter("@ProductID", oReq.ProductID, DbType.String);
@@ -1409,7 +1409,7 @@ namespace PelroRio.Services.PelroRio_SaveAll_DCI_Data.DB_Provider
             DCI_AmendRemark_Response oRes = new DCI_AmendRemark_Response();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 oparam[0] = oConn.GetINParameter("@RFQ_Id", oReq.RFQID, DbType.String);
                 oparam[1] = oConn.GetINParameter("@NoteMasterID", oReq.NoteMasterID, DbType.String);
                 oparam[2] = oConn.GetINParameter("@Mode", oReq.Mode, DbType.String);
