@@ -11,27 +11,27 @@ namespace DrariRa
 
         public void WriteInformation(string Message)
         {
-            oLogger.WriteLog(Core_Log.LogType.INFORMATION, Message);
+            oLogger.WriteLog(Core_Log.LogType.Info_Log, Message);
         }
 
         public void WriteError(string Message)
         {
-            oLogger.WriteLog(Core_Log.LogType.ERROR, Message);
+            oLogger.WriteLog(Core_Log.LogType.Error_log, Message);
         }
 
         public void WriteDebug(string Message)
         {
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, Message);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, Message);
         }
 
         public void WriteCritical(string Message)
         {
-            oLogger.WriteLog(Core_Log.LogType.CRITICAL, Message);
+            oLogger.WriteLog(Core_Log.LogType.Critical_log, Message);
         }
 
         public void WriteWarning(string Message)
         {
-            oLogger.WriteLog(Core_Log.LogType.WARNING, Message);
+            oLogger.WriteLog(Core_Log.LogType.Warning_Log, Message);
         }
 
         public AppLogger(string LogDirPath)

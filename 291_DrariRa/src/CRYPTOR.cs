@@ -24,7 +24,7 @@ namespace DrariRa {
                     // Only login and app-password ciphers get random padding. StripPelroRioChars
                     // and RemoveRandomCharInjectionFromFile remove it by keeping every tenth
                     // character.
-                    if (CryptoContextCopy == PelroRioCyptoContext.PelroRioLogin || CryptoContextCopy == PelroRioCyptoContext.PelroRioAppPassword) {
+                    if (CryptoContextCopy == PelroRioCyptoContext.PelroRioLoginPassword || CryptoContextCopy == PelroRioCyptoContext.PelroRioAppPassword) {
                         retVal = EmbedPelroRioChars(retVal);
                     }
                 }

@@ -74,7 +74,7 @@ namespace DrariRa
                     }
                     else if (Operators.CompareString(UserName, "FINIQAPP", false) == 0)
                     {
-                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioApp);
+                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     else if (Operators.CompareString(UserName, "FINIQALT", false) == 0)
                     {
@@ -82,7 +82,7 @@ namespace DrariRa
                     }
                     else
                     {
-                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioApp);
+                        oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
                    List<IDbDataParameter> DataParams = new List<IDbDataParameter>();

@@ -78,7 +78,7 @@ namespace DrariRa {
                     // When UseArgumentAsCryptoKey is true, the MSDN branch leaves the result
                     // empty.
                     if (!UseArgumentAsCryptoKey) {
-                        var PELRORIO_ED_PROCESSORobj = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("PelroRioLogin", sDecodedEncodedPassword, PelroRioCyptoContext.PelroRioLogin));
+                        var PELRORIO_ED_PROCESSORobj = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("PelroRioLogin", sDecodedEncodedPassword, PelroRioCyptoContext.PelroRioLoginPassword));
                         retVal = Core_String.RemoveEscapeCharacter((PELRORIO_ED_PROCESSORobj.Get_Decrypted_Val()));
                     }
 
