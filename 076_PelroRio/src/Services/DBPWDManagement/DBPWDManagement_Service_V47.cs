@@ -50,15 +50,15 @@ namespace PelroRio.Services.DBPWDManagement
                 {
                     case "FINIQLOGIN":
                         oDBManager = new PelroRio_Password_Source_Update_PelroRioLogin(new DoNotUpdateSSUPassword());
-                        eCryptorContext = PelroRioCyptoContext.finiqlogin;
+                        eCryptorContext = PelroRioCyptoContext.PelroRioLoginPassword;
                         break;
                     case "FINIQAPP":
                         oDBManager = new PelroRio_Password_Source_Update_PelroRioApp(new DoNotUpdateSSUPassword());
-                        eCryptorContext = PelroRioCyptoContext.finiqapp;
+                        eCryptorContext = PelroRioCyptoContext.PelroRioAppPassword;
                         break;
                     case "FINIQALT":
                         oDBManager = new PelroRio_Password_Source_Update_PelroRioAlt(new DoNotUpdateSSUPassword());
-                        eCryptorContext = PelroRioCyptoContext.finiqalt;
+                        eCryptorContext = PelroRioCyptoContext.PelroRioAltPassword;
                         break;
                     default:
                         throw new NotSupportedException(string.Concat("[", oCPParam.DatabaseUserName, "]is not a PelroRio database user and is not supported!"));
