@@ -32,7 +32,7 @@ namespace DCILanding.DB_Provider
                 // The null check only matters within one call, since finally always clears
                 // I_dbConn.
                 if (I_dbConn == null)
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IQDef);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new StringBuilder();
 
@@ -80,7 +80,7 @@ namespace DCILanding.DB_Provider
             {
                 // Top data and holiday dates use the IQGL accessor, while pair and currency
                 // queries use IQDef.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IQGL);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
            
                 storedProcParams = new List<IDbDataParameter>();
 
@@ -109,7 +109,7 @@ namespace DCILanding.DB_Provider
                 List<IDbDataParameter> storedProcParams;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IQGL);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
           
                 storedProcParams = new List<IDbDataParameter>();
 
@@ -137,7 +137,7 @@ namespace DCILanding.DB_Provider
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IQDef);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                
 
