@@ -72,9 +72,9 @@ namespace PelroRio.Service.Deal_Import.DBProvider
                             {
                                 OutputArray[Count].Remarks += "Mismatch in Currency. ";
                             }
-                            if ((ObjparseFile[a].Side.ToUpper() == "B" && dtFulldata.Rows[0]["BS_Direction"].ToString().ToUpper() == "BUY") || (ObjparseFile[a].Side.ToUpper() == "S" && dtFulldata.Rows[0]["BS_Direction"].ToString().ToUpper() == "SELL"))
+                            if ((ObjparseFile[a].Side.ToUpper() == "B" && dtFulldata.Rows[0]["BS_Direction"].ToString().ToUpper() != "BUY") || (ObjparseFile[a].Side.ToUpper() == "S" && dtFulldata.Rows[0]["BS_Direction"].ToString().ToUpper() != "SELL"))
                             {
-                                if (ObjparseFile[a].Side.ToUpper() == dtFulldata.Rows[0]["BS_Direction"].ToString().ToUpper())
+                                if (ObjparseFile[a].Side.ToUpper() != dtFulldata.Rows[0]["BS_Direction"].ToString().ToUpper())
                                 {
                                     OutputArray[Count].Remarks += "Mismatch in Side. ";
                                 }
@@ -164,9 +164,9 @@ namespace PelroRio.Service.Deal_Import.DBProvider
                                 {
                                     OutputArray[Count].Remarks += "Mismatch in Currency. ";
                                 }
-                                if ((ObjparseFile[a].Side.ToUpper() == "B" && dtFulldata.Rows[0]["NDL_BS_Direction"].ToString().ToUpper() == "BUY") || (ObjparseFile[a].Side.ToUpper() == "S" && dtFulldata.Rows[0]["NDL_BS_Direction"].ToString().ToUpper() == "SELL"))
+                                if ((ObjparseFile[a].Side.ToUpper() == "B" && dtFulldata.Rows[0]["NDL_BS_Direction"].ToString().ToUpper() != "BUY") || (ObjparseFile[a].Side.ToUpper() == "S" && dtFulldata.Rows[0]["NDL_BS_Direction"].ToString().ToUpper() != "SELL"))
                                 {
-                                    if (ObjparseFile[a].Side.ToUpper() == dtFulldata.Rows[0]["NDL_BS_Direction"].ToString().ToUpper())
+                                    if (ObjparseFile[a].Side.ToUpper() != dtFulldata.Rows[0]["NDL_BS_Direction"].ToString().ToUpper())
                                     {
                                         OutputArray[Count].Remarks += "Mismatch in Side. ";
                                     }
@@ -246,7 +246,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
                 if (OutputArray[0] != null)
                 {
                     DataTable DataForInsertion = new DataTable();
-                    DataForInsertion = modExtensions.ToDataTable<DataContract.DC_OutputFile>(OutputArray);
+                    DataForInsertion = DataExtendedMethods.ToDataTable<DataContract.DC_OutputFile>(OutputArray);
                     DataForInsertion.Columns.Add(new DataColumn("Status", typeof(string)));
                     DataForInsertion.Columns.Add(new DataColumn("Reconcilled_with", typeof(string)));
                     for (int i = 0; i < OutputArray.ToDataTable<DataContract.DC_OutputFile>().Rows.Count; i++)
@@ -414,12 +414,12 @@ namespace PelroRio.Service.Deal_Import.DBProvider
                 if (OutputArray[0] != null)
                 {
                     DataTable DataForInsertion = new DataTable();
-                    DataForInsertion = modExtensions.ToDataTable<DataContract.DC_OutputFile>(OutputArray);
+                    DataForInsertion = DataExtendedMethods.ToDataTable<DataContract.DC_OutputFile_GMP>(OutputArray);
                     DataForInsertion.Columns.Add(new DataColumn("Status", typeof(string)));
                     DataForInsertion.Columns.Add(new DataColumn("Reconcilled_with", typeof(string)));
-                    for (int i = 0; i < OutputArray.ToDataTable<DataContract.DC_OutputFile>().Rows.Count; i++)
+                    for (int i = 0; i < OutputArray.ToDataTable<DataContract.DC_OutputFile_GMP>().Rows.Count; i++)
                     {
-                        if (DataForInsertion.Rows[i]["Remark"].Equals(""))
+                        if (DataForInsertion.Rows[i]["Remarks"].Equals(""))
                         {
                             DataForInsertion.Rows[i]["Status"] = "Matched";
                         }
@@ -459,7 +459,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             IDbDataParameter[] param = new IDbDataParameter[1];
             try
             {
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQuery = "select External_Exec_Id, Note_Deal_Id, Note_Master_Id, Note_Ccy, BS_Direction, Nominal_Amt, Trade_Date, Settlement_Date, Misc17, RM_Name, ND_Portfolio_ID, Customer_Cash_AC_Number,"
                     + " Deal_Reference_Number,Dealer_Price, Misc12 from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals WITH(NOLOCK) where Note_Deal_Id =@TicketID";
                 param[0] = objDBFactory.GetINParameter("@TicketID", TicketId, DbType.String);
@@ -484,7 +484,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             IDbDataParameter[] param = new IDbDataParameter[1];
             try
             {
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQuery = "select NDL_External_Exec_Id, NDL_Note_Deal_Id, NDL_Note_Master_Id, NDL_Note_Ccy, NDL_BS_Direction, NDL_Nominal_Amt, NDL_Trade_Date, NDL_Settlement_Date, NDL_Misc17," +
                     " NDL_RM_Name, NDL_ND_Portfolio_ID, NDL_Customer_Cash_AC_Number,"
                     + " NDL_Deal_Reference_Number,NDL_Dealer_Price, NDL_Misc12 from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals_log with(nolock) "
@@ -511,7 +511,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             IDbDataParameter[] param = new IDbDataParameter[1];
             try
             {
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQuery = "select External_Exec_Id, Note_Deal_Id, Note_Master_Id, Note_Ccy, BS_Direction, Nominal_Amt, Trade_Date, Settlement_Date, Misc17, RM_Name, ND_Portfolio_ID, Customer_Cash_AC_Number,"
                     + " Deal_Reference_Number,Dealer_Price from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals WITH(NOLOCK) where Deal_Reference_Number =@GID";
                 param[0] = objDBFactory.GetINParameter("@GID", GID, DbType.String);
@@ -536,7 +536,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             IDbDataParameter[] param = new IDbDataParameter[1];
             try
             {
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQuery = "select Fill_Reference_No from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals WITH(NOLOCK) where Note_Deal_ID = (select Parent_Deal_ID  from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals WITH(NOLOCK) " +
                     "where note_deal_id = @NoteDealID)";
                 param[0] = objDBFactory.GetINParameter("@NoteDealID", Note_Deal_ID, DbType.String);
@@ -576,7 +576,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             try
             {
 
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLiseDetails = "select isin from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_master WITH (NOLOCK) where note_master_id = "
                     + "(select note_master_id from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals with(nolock) where Note_Deal_Id = @NoteDealID)";
                 param[0] = objDBFactory.GetINParameter("@NoteDealID", note_deal_ID, DbType.String);
@@ -606,7 +606,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             try
             {
 
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQLiseDetails = "select currency from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_master WITH (NOLOCK) where note_master_id = "
                     + "(select note_master_id from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals with(nolock) where Note_Deal_Id = @NoteDealID)";
                 param[0] = objDBFactory.GetINParameter("@NoteDealID", note_deal_ID, DbType.String);
@@ -634,7 +634,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             DataTable dtCount = new DataTable("Dummy");
             try
             {
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQuery = "select External_Exec_Id, Note_Deal_Id,  Note_Master_Id, Note_Ccy, BS_Direction, Nominal_Amt, Trade_Date, Settlement_Date, Deal_Reference_Number from " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals WITH(NOLOCK) where Trade_Date ='" + Core_Date.PelroRioCurrentDate() + "'";
                 return objDBFactory.GetDataTable(strQuery.ToString());
             }
@@ -659,7 +659,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             StringBuilder strQuery = new StringBuilder();
             try
             {
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (Dealscsv == "")
                 {
@@ -697,7 +697,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
 
             try
             {
-                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);
+                objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
 
@@ -746,7 +746,7 @@ namespace PelroRio.Service.Deal_Import.DBProvider
             try
             {
                 //call store proc to insert the ssox/gmp output
-                IFINIQDBAccess objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQPLATFORM);                
+                IFINIQDBAccess objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);                
                 // The DataTable goes in as one structured parameter. Its columns must match what
                 // the procedure expects, including Status and Reconcilled_with.
                 SqlParameter[] param = {

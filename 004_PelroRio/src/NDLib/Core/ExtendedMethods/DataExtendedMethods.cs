@@ -97,7 +97,8 @@ namespace PelroRio.NDLib.Core.ExtendedMethods
         }
 
         /// <summary>
-        /// A table with a column for each public property of T and a row for each item;
+        /// A table with a column for each public property of T and a row for each item (a null slot of
+        /// an array is no item: 082's reconciliations hand over arrays with unfilled slots);
         /// the rows are Unchanged (AcceptChanges), so a caller can mark them as it needs.
         /// </summary>
         public static DataTable ToDataTable<T>(this IEnumerable<T> Items)
@@ -110,6 +111,7 @@ namespace PelroRio.NDLib.Core.ExtendedMethods
             }
             foreach (T item in Items)
             {
+                if (item == null) continue;
                 DataRow row = table.NewRow();
                 foreach (PropertyInfo property in properties)
                 {
