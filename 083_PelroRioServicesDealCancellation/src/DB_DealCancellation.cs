@@ -8,10 +8,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Xml;
-using PelroRio.NDLib.Core.Security;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Lock;
 using PelroRio.Services.InterfaceCaller.DataContracts;
 using PelroRio.Services.InterfaceCaller;
 
@@ -33,7 +30,7 @@ namespace PelroRio.Services.DealCancellation
 
         public DataTable DB_Get_DealDetails(String DealNo,String Deal_Type,String Entity_ID,String FromDate,String ToDate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             strSQL = new StringBuilder();
             DataTable dtDealDetails = new DataTable();          
             try
@@ -44,9 +41,9 @@ namespace PelroRio.Services.DealCancellation
                 ParamArray[2] = new SqlParameter("@Entity_ID", Entity_ID);
                 ParamArray[3] = new SqlParameter("@FromDate", FromDate);
                 ParamArray[4] = new SqlParameter("@ToDate", ToDate);
-                oConn.BeginTransaction(OnErrorAction.Throw);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtDealDetails = oConn.GetDataTableFromStProc("usp_DealDetails", ParamArray);
-                oConn.CommitTransaction(OnErrorAction.Throw,true);
+                oConn.CommitTransaction(OnErrorAction.RollBack,true);
                 int RecordCount = dtDealDetails.Rows.Count;
                 return dtDealDetails;
             }
@@ -64,7 +61,7 @@ namespace PelroRio.Services.DealCancellation
 
         public string DB_Get_Days_ForDepoCcy(string I_strDepCcy)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             strSQL = new StringBuilder();
             DataTable dtGetDays = new DataTable();
             IDbDataParameter[] ParamArray = new IDbDataParameter[1];
@@ -89,7 +86,7 @@ namespace PelroRio.Services.DealCancellation
 
         public DataTable DB_Get_FXO_Deletion_Reason( DC_DeletionReasonParam oDC_DeletionReasonParam)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             strSQL = new StringBuilder();
             DataTable dtReason = new DataTable();            
             try
@@ -131,7 +128,7 @@ namespace PelroRio.Services.DealCancellation
 
         public DataTable DB_Read_Meta_Config_EventOffset_DaySetting(string Transaction_Type, string TRANSACTION_Mode, string strEntityId, string UseEntityBasedMetaData)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             strSQL = new StringBuilder();
             DataTable dt = new DataTable();
             try
@@ -172,7 +169,7 @@ namespace PelroRio.Services.DealCancellation
 
         public DataTable DB_GetHolidayCcyPairs(String strCondition = "", String strFromDate = "", int intTenorDays = 0)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             strSQL = new StringBuilder();
             DataTable dt = new DataTable();
             try
@@ -229,7 +226,7 @@ namespace PelroRio.Services.DealCancellation
             IDbDataParameter[] ParamArray = new SqlParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 for (int i = 0; i <= ReadAttachedACDetailsDLADataContract.Length - 1; i++)
                 {
                     strSQL = new StringBuilder();
@@ -270,7 +267,7 @@ namespace PelroRio.Services.DealCancellation
             IDbDataParameter[] ParamArray = new SqlParameter[4];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                
                 bool IsDealCancelled = false;
                 for (int i = 0; i <= ReadAttachedACDetailsDLADataContract.Length - 1; i++)
@@ -360,7 +357,7 @@ namespace PelroRio.Services.DealCancellation
                                         // A new accessor is taken here. The later commit and
                                         // rollbacks in this branch act on this accessor, not the
                                         // one the earlier updates used.
-                                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                                         strSQL = new StringBuilder();
                                         IDbDataParameter[] ParamArrayOne = new SqlParameter[5];
                                         strSQL.Append("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..DealsMisc WITH(ROWLOCK) Set Misc5 = @Reason,Misc2=@UserID,Deletion_ID= @DeletionID  WHERE OptionID = @Deal_No");
@@ -422,7 +419,7 @@ namespace PelroRio.Services.DealCancellation
                                                     // The deal counts as cancelled even if the email
                                                     // could not be queued.
                                                     blnReturnValue = true;
-                                                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                                                 }
                                                 else
@@ -488,7 +485,7 @@ namespace PelroRio.Services.DealCancellation
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 strSQL.AppendLine("SELECT Option_Link_No FROM  " + PELRORIO_DBN.Instance().DCDDBName + "..Deals_Info WITH(NOLOCK) ");
                 strSQL.AppendLine(" WHERE OptionId =@I_strDealNo");              
@@ -541,10 +538,10 @@ namespace PelroRio.Services.DealCancellation
                 // rolls back.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnHook = true;
                 }
-                if (blnHook) { oConn.BeginTransaction(OnErrorAction.Throw); }
+                if (blnHook) { oConn.BeginTransaction(OnErrorAction.RollBack); }
 
                 strSQL.Append("UPDATE  " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX WITH(ROWLOCK) SET ActiveYN_Flag = 'N',FXO_Deletion_ID = @SubReason  , ");
                 // Deleted_At is stored as text in "dd-Mon-yyyy hh:mm:ss" form. Style 106 with its
@@ -603,7 +600,7 @@ namespace PelroRio.Services.DealCancellation
                     DB_Update_Dealsfx_Misc(I_strDealNo, oConfigsDataContract, oConn);
                     if (blnHook)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 else
@@ -648,10 +645,10 @@ namespace PelroRio.Services.DealCancellation
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnHook = true;
                 }
-                if (blnHook) { oConn.BeginTransaction(OnErrorAction.Throw); }
+                if (blnHook) { oConn.BeginTransaction(OnErrorAction.RollBack); }
                 strSQL.Append("UPDATE  " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX_Misc ");
                 strSQL.Append(" SET DFM_CT_Export_Ready_YN =@AutoExportReadyCancelledDeals,");
                 strSQL.Append(" DFM_DHU_Export_Ready_YN = CASE WHEN (ISNULL( DFM_FXOB2B_DealImportedYN,'N') ='N') then");
@@ -662,7 +659,7 @@ namespace PelroRio.Services.DealCancellation
                 {
                     if (blnHook)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     blnReturnValue = true;
                 }
@@ -692,13 +689,13 @@ namespace PelroRio.Services.DealCancellation
         /// </summary>
         public bool Read_MurexInfo_From_Database(string OptionId_BlockNumber, bool I_blnIsMultiEntry, ref DataTable Return_Murex_RecData,ConfigsDataContract oConfigsDataContract)
         {
-            IFINIQDBAccess oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            IFINIQDBAccess oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
              bool blnIsSuccess = false;
              IDbDataParameter[] ParamArray = new SqlParameter[2];
             try
             {
                 strSQL = new StringBuilder();
-                oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtMxInfo = new DataTable();
                 // In multi-entry mode the argument is a block number, matched against
                 // Option_Link_No. Otherwise it is a single OptionId.
@@ -1057,10 +1054,10 @@ namespace PelroRio.Services.DealCancellation
                 DataTable dt = new DataTable();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnHook = true;
                 }
-                if (blnHook) { oConn.BeginTransaction(OnErrorAction.Throw); }
+                if (blnHook) { oConn.BeginTransaction(OnErrorAction.RollBack); }
 
                 ParamArray[0] = new SqlParameter("@Deal_Class", oOutputSaveDealDataDataContract.Deal_Class);
                 ParamArray[1] = new SqlParameter("@Deal_Product", oOutputSaveDealDataDataContract.Deal_Product);
@@ -1394,7 +1391,7 @@ namespace PelroRio.Services.DealCancellation
                     {
                         if (blnHook)
                         {
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         blnReturnValue = true;
                     }
@@ -1435,10 +1432,10 @@ namespace PelroRio.Services.DealCancellation
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnHook = true;
                 }
-                if (blnHook) { oConn.BeginTransaction(OnErrorAction.Throw); }
+                if (blnHook) { oConn.BeginTransaction(OnErrorAction.RollBack); }
                 strSQL.AppendLine("Update  " + PELRORIO_DBN.Instance().DCDDBName + "..Deals_Info WITH(ROWLOCK)");
                 strSQL.AppendLine(" Set Misc10 = @Reason ");
                 strSQL.AppendLine(" , Unwinding_Cost =  @Cost_Percent ");
@@ -1458,7 +1455,7 @@ namespace PelroRio.Services.DealCancellation
                 if (oConn.ExecuteSQL(strSQL.ToString(), ParamArray))
                 {
                     blnReturnValue = true;
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                 }
                 else
@@ -1502,10 +1499,10 @@ namespace PelroRio.Services.DealCancellation
                 ParamArray[2] = new SqlParameter("@DealType ", DealType);
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnHook = true;
                 }
-                if (blnHook) { oConn.BeginTransaction(OnErrorAction.Throw); }
+                if (blnHook) { oConn.BeginTransaction(OnErrorAction.RollBack); }
                 strSQL = new StringBuilder();
                 strSQL.Append("Update  " + PELRORIO_DBN.Instance().DCDDBName + "..Processing_Status WITH(ROWLOCK) SET ");
                
@@ -1999,7 +1996,7 @@ namespace PelroRio.Services.DealCancellation
                     blnReturnValue = true;
                     if (blnHook)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 else
@@ -2042,10 +2039,10 @@ namespace PelroRio.Services.DealCancellation
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnHook = true;
                 }
-                if (blnHook) { oConn.BeginTransaction(OnErrorAction.Throw); }
+                if (blnHook) { oConn.BeginTransaction(OnErrorAction.RollBack); }
                 // An empty deal type defaults to "D".
                 if (I_Deal_Type == "")
                 {
@@ -2081,7 +2078,7 @@ namespace PelroRio.Services.DealCancellation
                             blnReturnValue = true;
                             if (blnHook)
                             {
-                                oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                         }
                         
@@ -2143,10 +2140,10 @@ namespace PelroRio.Services.DealCancellation
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnHook = true;
                 }
-                if (blnHook) { oConn.BeginTransaction(OnErrorAction.Throw); }
+                if (blnHook) { oConn.BeginTransaction(OnErrorAction.RollBack); }
                 strSQL.Append("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Email_Outbox (");
                 strSQL.Append("EO_SenderIP");
                 strSQL.Append(",EO_Product_Name");
@@ -2190,7 +2187,7 @@ namespace PelroRio.Services.DealCancellation
                     blnReturnValue = true;
                     if (blnHook)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 else
@@ -2306,7 +2303,7 @@ namespace PelroRio.Services.DealCancellation
         /// </summary>
         public long Get_Next_FX_DealNo()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             long lngNextDealFXNo = 0;
             System.Data.DataTable Dt_DealNo = new DataTable();
             try
@@ -2628,10 +2625,10 @@ namespace PelroRio.Services.DealCancellation
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnHook = true;
                 }
-                if (blnHook) { oConn.BeginTransaction(OnErrorAction.Throw); }
+                if (blnHook) { oConn.BeginTransaction(OnErrorAction.RollBack); }
                 strSQL.AppendLine("Update  DI");
                 strSQL.AppendLine(" Set Option_Link_No = @I_strOLN");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..Deals D WITH(ROWLOCK)");
@@ -2642,7 +2639,7 @@ namespace PelroRio.Services.DealCancellation
                     blnReturnValue = true;
                     if (blnHook)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 else
@@ -2674,7 +2671,7 @@ namespace PelroRio.Services.DealCancellation
         /// </summary>
         public DataTable DB_Get_Penalty_Applicable()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             strSQL = new StringBuilder();
             DataTable dtGetPenaltyApp = new DataTable();
             try
