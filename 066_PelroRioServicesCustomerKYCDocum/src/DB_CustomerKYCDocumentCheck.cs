@@ -38,7 +38,7 @@ namespace PelroRio.Services.CustomerKYCDocumentCheck
             {
                 if (oDB == null)
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTER);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 }
 
@@ -73,7 +73,7 @@ namespace PelroRio.Services.CustomerKYCDocumentCheck
             {
                 if (oDB == null)
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 oParams[0] = oDB.GetINParameter("@ScreenMode", "EDIT", DbType.String);
                 oParams[1] = oDB.GetINParameter("@ApplicableTo ", GetCustomerKYCData_Parameter.ApplicableTo.ToString().ToUpper(), DbType.String);
@@ -109,7 +109,7 @@ namespace PelroRio.Services.CustomerKYCDocumentCheck
             {
                 if (oDB == null)
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_READ);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 StringBuilder TempSQl = new StringBuilder();
                 TempSQl.AppendLine("SELECT customertype, externalid, externalkey,CustomerName FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..customerdetails WITH(NOLOCK) ");
@@ -141,7 +141,7 @@ namespace PelroRio.Services.CustomerKYCDocumentCheck
             {
                 if (oDB == null)
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 oParams[0] = oDB.GetINParameter("@xmlCustKYC", SaveCustomerKYCDetails_Parameter.CustomerKYCDetailsXML, DbType.String);
                 oParams[1] = oDB.GetINParameter("@CustomerId ", SaveCustomerKYCDetails_Parameter.CustomerId, DbType.String);
@@ -184,7 +184,7 @@ namespace PelroRio.Services.CustomerKYCDocumentCheck
             {
                 if (oDB == null)
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 StringBuilder TempSQl = new StringBuilder();
                 TempSQl.AppendLine("SELECT CDM_Verified_For_FirstTime FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails_Misc WITH(NOLOCK) ");
@@ -231,7 +231,7 @@ namespace PelroRio.Services.CustomerKYCDocumentCheck
             {
                 if (oDB == null)
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 StringBuilder TempSQl = new StringBuilder();
                 TempSQl.AppendLine("SELECT entity_home_ccy FROM " + PELRORIO_DBN.Instance().CommonDBName+ "..entity_master WITH(NOLOCK) ");
@@ -280,7 +280,7 @@ namespace PelroRio.Services.CustomerKYCDocumentCheck
             {
                 if (oDB == null)
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 StringBuilder TempSQl = new StringBuilder();
                 TempSQl.AppendLine(" SELECT COUNT(*) as Cnt FROM  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..product_kyc_list PKL WITH(NOLOCK) ");
