@@ -34,7 +34,7 @@ namespace PelroRio.Services.CustomerLists.V47
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVC);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -161,7 +161,7 @@ namespace PelroRio.Services.CustomerLists.V47
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 SQL.Append("SELECT ");
