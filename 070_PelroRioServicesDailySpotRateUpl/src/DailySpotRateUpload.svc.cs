@@ -8,7 +8,6 @@ using PelroRio.Services.DailySpotRateUpload.DB_Provider;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.DailySpotRateUpload.DataContract;

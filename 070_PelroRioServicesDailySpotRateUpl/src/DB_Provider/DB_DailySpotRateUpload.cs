@@ -7,8 +7,6 @@ using System.ServiceModel;
 using System.Xml.Serialization;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.ORADB;
-using PelroRio.SVCLib.Core.SQLDB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.DailySpotRateUpload.DataContract;
 
@@ -33,7 +31,7 @@ namespace PelroRio.Services.DailySpotRateUpload.DB_Provider
             DataTable dtHoliday = new DataTable("DailySpotRate");
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 StringBuilder sbQuery = new StringBuilder();
 
@@ -74,7 +72,7 @@ namespace PelroRio.Services.DailySpotRateUpload.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Ref_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 StringBuilder sbQuery = new StringBuilder();
 
@@ -114,10 +112,10 @@ namespace PelroRio.Services.DailySpotRateUpload.DB_Provider
             {
                 if (null == I_dbConn)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
-                I_dbConn.BeginTransaction(OnErrorAction.Rollback);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                 intChkResult = I_dbConn.ExecuteIntegerScalar("SELECT * FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossDef " + DB_Com_Methods.WNLC() + " WHERE Code LIKE '"
                                                              + OA_udfSpotRate[intCount].RSD_Pair_Code.ToString().Replace("'", "''") + "' ");
@@ -130,9 +128,9 @@ namespace PelroRio.Services.DailySpotRateUpload.DB_Provider
                 {
                     if (null == I_dbConn)
                     {
-                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Ref_DB);
+                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
-                        I_dbConn.BeginTransaction(OnErrorAction.Rollback);
+                        I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                     }
 
                     StrQuery = "INSERT INTO " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRate_DailyHistory  " + DB_Com_Methods.WRLC() + " (";
@@ -188,8 +186,8 @@ namespace PelroRio.Services.DailySpotRateUpload.DB_Provider
                 {
                     if (null == I_dbConn)
                     {
-                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates_DB);
-                        I_dbConn.BeginTransaction(OnErrorAction.Rollback);
+                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
+                        I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                     }
 
                     StrQuery = "";
@@ -218,7 +216,7 @@ namespace PelroRio.Services.DailySpotRateUpload.DB_Provider
 
                 if (I_dbConn.ExecuteSQL(StrQuery, parameter))
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
