@@ -3,11 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Text;
-using PelroRio.SVCLib.Core.Diagnostics;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Security;
-using PelroRio.SVCLib.Core.Com.Util;
-using PelroRio.SVCLib.Core.Status;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.DataArchive.DBClass
@@ -31,7 +27,7 @@ namespace PelroRio.Services.DataArchive.DBClass
             try
             {
                 //인스턴스생성 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
 
                 // Both values go to the procedure as strings; dayCount is not parsed or
