@@ -31,7 +31,7 @@ namespace PelroRio.Services.DataFetchV45
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return objCon.GetDataTable("SELECT name FROM master.sys.databases", null);
             }
             catch (Exception ex)
@@ -47,7 +47,7 @@ namespace PelroRio.Services.DataFetchV45
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return objCon.GetDataTable(strSQLstring, null);
             }
             catch (Exception ex)
@@ -64,7 +64,7 @@ namespace PelroRio.Services.DataFetchV45
             try
             {
                 int resultStatus = 0;
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objCon.ExecuteSQL(strSQLstring, ref resultStatus);
                 return resultStatus;
             }
