@@ -110,6 +110,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ValidateEuropenCountry_IsTrueWhenTheProcedureFindsTheNationality()
+        {
+            const string Json = "{\"Nationality_Code\":\"DE\",\"Dealer\":\"x\"}";
+            Assert.Contains(">false<", Post("Validate_Europen_Country_YN", Json));
+            _b.Rows("GetEuropeanCountry", "Country_Code", "DE");
+            Assert.Contains(">true<", Post("Validate_Europen_Country_YN", Json));
+            Assert.Contains("EXEC GetEuropeanCountry @Nationality_Code=DE", _b.SqlOutput);
+        }
+
+        [Fact]
         public void UpdateInventoryAmtBonds_AnswersTheBranchInventoryLeft()
         {
             _b.Rows("Update_Remaining_Inventory_Bonds", "Branch_Inventory:float", "2500");

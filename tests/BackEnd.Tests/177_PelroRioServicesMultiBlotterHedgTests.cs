@@ -82,7 +82,8 @@ namespace BackEnd.Tests
         private const string AggSql = "@NoteMasterID=12 @BSDirection=B @EntityID=1 @LoginID=ops @ROID=R1";
 
         // The look-ups that read one table and answer its rows: Get_SchemeCodes, Get_CounterPartyDetails, Get_IssuerDetails,
-        // Get_UDFMETADATADetails, Chk_DB_HedgePrice, Chk_DB_LockProduct.
+        // Get_UDFMETADATADetails, Chk_DB_HedgePrice, Chk_DB_LockProduct, Get_Note_Issuer_Date_Offset, Get_ddlSubInvestmentCodeDetails,
+        // Get_CombinedDeals, Get_POID_GrdFill_Details_Assigned.
         [Theory]
         [InlineData("Get_SchemeCodes", "<HomeEntityEntityID>1</HomeEntityEntityID><UserId>ops</UserId><blnLoginFav>false</blnLoginFav>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias", "7,Gold,GLD", "Scheme_Name>Gold<")]
         [InlineData("Get_CounterPartyDetails", "<I_strMode>HEDGE</I_strMode><HomeEntityEntityID>1</HomeEntityEntityID><UserID>ops</UserID><blnLoginFav>true</blnLoginFav>",
@@ -91,6 +92,10 @@ namespace BackEnd.Tests
         [InlineData("Get_UDFMETADATADetails", "<I_strTemplate_ID>9</I_strTemplate_ID>", "UDF_META_DATA", "Field_Name,Field_Display_Name", "F1,Field one", "Field_Display_Name>Field one<")]
         [InlineData("Chk_DB_HedgePrice", "<Note_Master_Id>12</Note_Master_Id>", "Note_MTM_Price", "NMP_Ask_Price:float", "99.5", "NMP_Ask_Price>99.5<")]
         [InlineData("Chk_DB_LockProduct", "<Note_Master_Id>12</Note_Master_Id><ObjCode>NOTE</ObjCode>", "LockStatus", "ObjectCode,ObjectID,LockedBy", "NOTE,12,ops", "LockedBy>ops<")]
+        [InlineData("Get_Note_Issuer_Date_Offset", "<Note_Master_Id>12</Note_Master_Id>", "note_Master", "Note_Master_Id,Note_Issuer_Date_Offset,Currency", "12,2,USD", "Note_Issuer_Date_Offset>2<")]
+        [InlineData("Get_ddlSubInvestmentCodeDetails", "<NH_Investment_Code>IC1</NH_Investment_Code>", "note_master", "Investment_Code,Series_No", "IC1,IC1", "Investment_Code>IC1<")]
+        [InlineData("Get_CombinedDeals", "<I_strNoteMasterID>12</I_strNoteMasterID>", "note_deals", "Note_Deal_Id,Customer_Name", "ND7,Jane", "Customer_Name>Jane<")]
+        [InlineData("Get_POID_GrdFill_Details_Assigned", "<I_strNoteMasterID>12</I_strNoteMasterID><Mode>A</Mode><UserMode>U</UserMode>", "NOTE_ORDER_RM", "Order_No,Customer_Name", "O5,Jane", "Order_No>O5<")]
         public void TableLookups_AnswerTheRowsOfTheirTable(string operation, string body, string table, string header, string row, string answer)
         {
             _b.Rows(table, header, row);
