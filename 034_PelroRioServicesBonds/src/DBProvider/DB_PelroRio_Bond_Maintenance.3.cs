@@ -582,7 +582,8 @@ namespace PelroRio.Services.Bonds.DBProvider
         /// </summary>
         public int GetNextValue(string I_strTable, string I_strField)
         {
-            SQL = new StringBuilder();
+            // Its own builder and accessor: the caller's, mid-statement, stay as they are.
+            StringBuilder SQL = new StringBuilder(); IFINIQDBAccess oConn;
             DataTable oDT = new DataTable("DUMMY");
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
@@ -627,7 +628,8 @@ namespace PelroRio.Services.Bonds.DBProvider
         /// </summary>
         public int GetMaxValue(string I_strTable, string I_strField)
         {
-            SQL = new StringBuilder();
+            // Its own builder and accessor: the caller's, mid-statement, stay as they are.
+            StringBuilder SQL = new StringBuilder(); IFINIQDBAccess oConn;
             DataTable oDT = new DataTable("DUMMY");
             IDbDataParameter[] parms = new IDbDataParameter[2];
             try
