@@ -1,0 +1,274 @@
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// 034_PelroRioServicesBonds: the bond maintenance service (PelroRio_Bond_Maintenance), as the host hosts it: a webHttp
+    /// endpoint (its contract has one web operation, a JSON GET); every other operation is a POST of a wrapped JSON body
+    /// answering XML.
+    /// </summary>
+    [Collection("BackEnd")]
+    public class BondMaintenanceTests
+    {
+        private readonly BackEndFixture _b;
+
+        public BondMaintenanceTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private string Url(string operation)
+        {
+            return _b.Address("034_PelroRioServicesBonds", "PelroRio_Bond_Maintenance") + "/" + operation;
+        }
+
+        private string Post(string operation, string json = "{}")
+        {
+            var (status, body) = _b.PostJson(Url(operation), json);
+            Assert.True(status == HttpStatusCode.OK, body);
+            return body;
+        }
+
+        /// <summary>The values of an answer's elements of that name.</summary>
+        private static string[] V(string answer, string name)
+        {
+            return Regex.Matches(answer, "<" + name + "( [^>]*)?>([^<]*)<").Cast<Match>().Select(m => m.Groups[2].Value).ToArray();
+        }
+
+        private string Last(string sqlStart)
+        {
+            return _b.SqlOutput.Split('\n').Last(l => l.StartsWith(sqlStart));
+        }
+
+        [Fact]
+        public void Get_Bond_Browser_Data_JSON_FiltersTheProposalsOverAGet()
+        {
+            _b.Rows("Temp_Bond_Proposal_bonds", "Note_master_ID,ISIN,Issuer_Name,Template_Name,Coupon_Rate:decimal", "N1,XS001,Acme,Callable Bond,5.25");
+
+            string body = new WebClient().DownloadString(Url("Get_Bond_Browser_Data_JSON")
+                + "?Searchby=&I_Coupon_to=6&I_Coupon_From=5&I_Date_From=&I_Date_to=&I_Ccy=US&I_other=Currency&I_ISIN_Name=&I_Product_Name=&product_type=&strCommandId=N1");
+
+            Assert.Contains("\"Coupon_Rate\":5.25,", body);
+            Assert.Contains("\"Issuer_Name\":\"Acme\"", body);
+            string sql = Last("SQL select Top 10");
+            Assert.Contains("And ( Coupon_Rate >= @CouponFrom  and Coupon_Rate <= @CouponTo)  And denomination_Ccy Like '%' + @I_Ccy + '%'   And Note_master_ID = @strCommandId", sql);
+            Assert.Contains("@CouponFrom=5 @CouponTo=6 @strCommandId=N1 @I_Ccy=US", sql);
+        }
+
+        private static string Browse(string ccy, string other, string sort, string bidFrom, string bidTo, string publish)
+        {
+            return "{\"Searchby\":\"\",\"I_Coupon_to\":\"\",\"I_Coupon_From\":\"\",\"I_Date_From\":\"\",\"I_Date_to\":\"\",\"I_Ccy\":\"" + ccy + "\",\"I_other\":\"" + other
+                + "\",\"I_ISIN_Name\":\"\",\"I_Product_Name\":\"\",\"product_type\":\"\",\"strCommandId\":\"\",\"strEntityID\":3,\"PageNo\":2,\"RowsPerPage\":20,\"sortingStr\":\"" + sort
+                + "\",\"I_BidPrice_From\":\"" + bidFrom + "\",\"I_BidPrice_to\":\"" + bidTo + "\",\"I_AskPrice_From\":\"\",\"I_AskPrice_to\":\"\",\"I_BidYield_From\":\"\",\"I_BidYield_to\":\"\","
+                + "\"I_AskYield_From\":\"\",\"I_AskYield_to\":\"\",\"I_Tenor_From\":\"\",\"I_Tenor_to\":\"\",\"I_LTV1_From\":\"\",\"I_LTV1_to\":\"\",\"I_PublishtoSales\":\"" + publish
+                + "\",\"I_prrfilter\":\"\",\"I_Coupontype\":\"\",\"I_CouponFrequency\":\"\",\"I_Ytmfrom\":\"\",\"I_Ytmto\":\"\"}";
+        }
+
+        [Fact]
+        public void Get_Bond_Browser_Data_PagesTheFilteredBonds()
+        {
+            _b.Settings();
+            _b.Rows("VW_Bond_Browser", "Note_master_ID,ISIN,Issuer_Name,Bid_Price:decimal", "N2,XS002,Beta,99.5");
+
+            string body = Post("Get_Bond_Browser_Data", Browse("EUR", "currency", "Maturity_Date", "99", "100", "Y"));
+
+            Assert.Equal(new[] { "N2" }, V(body, "Note_master_ID"));
+            Assert.Equal(new[] { "99.5" }, V(body, "Bid_Price"));
+            string sql = Last("SQL select Bond_Contingent_Condition");
+            Assert.Contains("And ( Bid_Price >= @BidPriceFrom  and Bid_Price <= @BidPriceTo)  And ( C_YN_Order_Input = @PublishtoSales)  And denomination_Ccy Like '%' + @I_Ccy + '%'", sql);
+            Assert.Contains("ORDER BY Convert(date,Maturity_Date)  asc    OFFSET(( @PageNo - 1) *  @RowsPerPage) ROWS FETCH NEXT @RowsPerPage ROWS ONLY", sql);
+            Assert.Contains("@EntityID=3 @PageNo=2 @RowsPerPage=20 @BidPriceFrom=99 @BidPriceTo=100 @PublishtoSales=Y @I_Ccy=EUR", sql);
+            Assert.DoesNotContain("ApproveYN", sql);
+        }
+
+        /// <summary>With the entity's maker/checker on, only approved bonds are browsed; another sort column is quoted, so the order is by a constant.</summary>
+        [Fact]
+        public void Get_Bond_Browser_Data_ListsOnlyApprovedBondsUnderMakerChecker()
+        {
+            _b.Settings("EnableBondMaintenance_MakerChecker,Y,3,N");
+
+            Post("Get_Bond_Browser_Data", Browse("", "", "ISIN", "", "", ""));
+
+            string sql = Last("SQL select Bond_Contingent_Condition");
+            Assert.Contains("And ( isnull(ApproveYN,'Y') = 'Y')", sql);
+            Assert.Contains("ORDER BY 'ISIN'  asc", sql);
+            Assert.DoesNotContain("@I_Ccy", sql);
+            _b.Settings();
+        }
+
+        // Get_Issuer, Get_Guarantor, Get_TraderPortfolio, Get_SalesPortfolio, Get_Country and Get_CountryCode each read one
+        // master table (active rows) and return its rows.
+        [Fact]
+        public void LookUps_ReturnTheActiveRowsOfTheirMasters()
+        {
+            _b.Rows("Issuer_Master", "Issuer_Id:int,Issuer_code,Issuer_Name", "4,ACM,Acme Corp");
+            _b.Rows("Guarantor_Master", "Guarantor_Name", "STATE");
+            _b.Rows("Portfolio_Master", "PM_Name", "Book A");
+            _b.Rows("Country_Master", "Country_Code,Country_Name", "SG,Singapore");
+
+            Assert.Equal(new[] { "Acme Corp" }, V(Post("Get_Issuer"), "Issuer_Name"));
+            Assert.Equal(new[] { "STATE" }, V(Post("Get_Guarantor"), "Guarantor_Name"));
+            Assert.Equal(new[] { "Book A" }, V(Post("Get_TraderPortfolio"), "PM_Name"));
+            Assert.Equal(new[] { "Book A" }, V(Post("Get_SalesPortfolio"), "PM_Name"));
+            Assert.Equal(new[] { "Singapore" }, V(Post("Get_Country"), "Country_Name"));
+            Assert.Equal(new[] { "SG" }, V(Post("Get_CountryCode", "\"Singapore\""), "Country_Code"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Issuer_Master  WITH (NOLOCK)   where Active_YN ='Y' order by Issuer_code", sql);
+            Assert.Contains("..Portfolio_Master  WITH (NOLOCK)   where PM_Type='TRADER'", sql);
+            Assert.Contains("..Portfolio_Master  WITH (NOLOCK)   where PM_Type='SALES'", sql);
+            Assert.Contains("@Country_Name=Singapore", sql);
+        }
+
+        [Fact]
+        public void Update_GuarantorRating_SetsTheThreeRatingsOfTheGuarantor()
+        {
+            string body = Post("Update_GuarantorRating", "{\"guarantor_Name\":\"ACME\",\"credit_Rating\":\"AA\",\"credit_Rating1\":\"A+\",\"credit_Rating2\":null}");
+
+            Assert.Contains(">true<", body);
+            Assert.Contains("set Credit_Rating = @credit_Rating,Credit_Rating1 = @credit_Rating1 , Credit_Rating2 = @credit_Rating2 where Guarantor_Name = @guarantor_Name @credit_Rating=AA @credit_Rating1=A+ @credit_Rating2= @guarantor_Name=ACME", _b.SqlOutput);
+        }
+
+        private string InsertRule(string ruleEvent)
+        {
+            _b.Rows("Note_Master", "Template_ID", "12");
+            _b.Rows("Rule_Master", "MAXVAL:int", "41");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            return Post("Insert_Rule_Master_Data", "{\"I_strTemplate_ID\":\"9\",\"I_strDescription\":\"d\",\"I_strRuleLevel\":\"NOTE\",\"I_strUser\":\"ops\",\"I_strNote_Master_ID\":\"N7\","
+                + "\"I_strEvent\":\"" + ruleEvent + "\",\"I_strFrequency\":\"2\",\"I_startDate\":\"15-Jan-2024\",\"I_EndDate\":\"15-Jul-2025\",\"I_OffDays\":\"0\",\"objRule_Schedule_Data\":"
+                + "[{\"RS_Misc2\":\"5\",\"RS_Misc3\":\"2\",\"Period_Start_Date\":\"\\/Date(1705276800000)\\/\",\"Period_End_Date\":\"\\/Date(1721001600000)\\/\",\"coupon_type\":\"FIXED\"}]}");
+        }
+
+        /// <summary>
+        /// The rule takes the note's template, the next rule id as its sequence, and pays the nominal at maturity; its schedule rows
+        /// go to the rule last written. (GetNextValue and GetMaxValue cleared the caller's statement and accessor, so the save failed.)
+        /// </summary>
+        [Fact]
+        public void Insert_Rule_Master_Data_SavesTheRuleAndItsScheduleRows()
+        {
+            Assert.Contains(">true<", InsertRule(" maturity "));
+
+            string rule = Last("SQL Insert into PelroRioCommon..Rule_Master");
+            Assert.Contains("@I_strTemplate_ID,42,'Pay',", rule);
+            Assert.Contains("@I_strTemplate_ID=12 ", rule);
+            Assert.Contains("@RM_Formula=NOMINAL_AMT @RM_Otherwise_Text=NOMINAL_AMT", rule);
+            Assert.Contains("@NextRM_ID=41 @Period_End_Date=15-Jul-2024 @Period_Start_Date=15-Jan-2024", Last("SQL Insert into   PelroRioCommon..Rule_Schedule"));
+        }
+
+        [Fact]
+        public void Insert_Rule_Master_Data_PaysACouponForOtherEvents()
+        {
+            InsertRule("COUPON");
+
+            Assert.Contains("@RM_Formula=NOMINAL_AMT*DCF_LL*NM.Interest_Rate*0.01 @RM_Otherwise_Text='''C:'' + ND.Note_CCY", Last("SQL Insert into PelroRioCommon..Rule_Master"));
+        }
+
+        [Fact]
+        public void Bonds_Get_Next_Last_CouponDate_AnswersTheProcedureOutputsAsDates()
+        {
+            _b.Rows("USP_GET_Bond_Schedule_Dates_New", "O_Last_Coupon_Date:datetime,O_Next_Coupon_Date:datetime,O_Last_Call_Date:datetime,O_Next_Call_Date:datetime,O_Next_Par_Date:datetime,"
+                + "O_Last_Call_Price,O_Next_Call_Price,O_ExDiv_Date:datetime,record_date:datetime,O_Status", "2024-01-15,2024-07-15,1900-01-01,2025-01-15,1900-01-01,,101.5,2024-07-08,2024-07-01,Y");
+
+            string body = Post("Bonds_Get_Next_Last_CouponDate", "{\"settlmentDate\":\"15-Apr-2024\",\"Note_master_Id\":\"N7\"}");
+
+            Assert.Equal("15-Jan-2024|15-Jul-2024|15-Jan-2025|101.5|08-Jul-2024|01-Jul-2024|Y", string.Join("|", new[] { "Last_Coupon_Date", "Next_Coupon_Date", "Next_Call_Date",
+                "Next_Call_Price", "ExDiv_Date", "record_date", "O_Status" }.Select(n => V(body, n).Single())));
+            Assert.Contains("EXEC USP_GET_Bond_Schedule_Dates_New @Note_ID=N7 @Settlement_Date=15-Apr-2024", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Insert_dataforMakerChecker_SendsTheBondForApprovalAsInsertOrUpdate()
+        {
+            string insert = Post("Insert_dataforMakerChecker", "{\"ProductSaveMode\":\"insert\",\"Note_master_Id\":\"N7\",\"StrXML\":\"<x/>\",\"objTemplateData\":null,\"LoginID\":\"maker\"}");
+            Post("Insert_dataforMakerChecker", "{\"ProductSaveMode\":\"AMEND\",\"Note_master_Id\":\"N8\",\"StrXML\":\"<y/>\",\"objTemplateData\":null,\"LoginID\":\"maker\"}");
+
+            Assert.Equal(new[] { "N7" }, V(insert, "string"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC USP_InsertBondMaintenanceForApprove @xmlNote_Order_Details=<x/> @LoginID=maker @NoteMasterID=N7 @IUDType=I", sql);
+            Assert.Contains("@NoteMasterID=N8 @IUDType=U", sql);
+        }
+
+        [Fact]
+        public void CheckMakerChecker_IsTrueOnlyForTheMakerAndFailsForAnUnknownBond()
+        {
+            _b.Rows("note_master", "Note_master_id,MakerForApproval", "N7,Maker1");
+
+            Assert.Contains(">true<", Post("CheckMakerChecker", "{\"LoginID\":\"MAKER1\",\"NoteMasterID\":\"N7\"}"));
+            Assert.Contains(">false<", Post("CheckMakerChecker", "{\"LoginID\":\"checker\",\"NoteMasterID\":\"N7\"}"));
+            Assert.Equal(HttpStatusCode.InternalServerError, _b.PostJson(Url("CheckMakerChecker"), "{\"LoginID\":\"checker\",\"NoteMasterID\":\"N9\"}").Status);
+        }
+
+        /// <summary>A rejected amendment puts the bond back to approved; a rejected new bond (pending insert) only loses its pending rows.</summary>
+        [Fact]
+        public void Reject_dataformakerchecker_ReapprovesOnlyAnAmendedBond()
+        {
+            _b.Rows("BondMaintenanceMakerChecker", "note_master_id,IUDType,ApprovedYN", "N7,I,N");
+
+            Assert.Contains(">true<", Post("Reject_dataformakerchecker", "\"N7\""));
+            Assert.Contains(">true<", Post("Reject_dataformakerchecker", "\"N8\""));
+
+            string sql = _b.SqlOutput;
+            Assert.DoesNotContain("set ApproveYN = 'Y' where Note_master_id  = @NoteMasterID @NoteMasterID=N7", sql);
+            Assert.Contains("set ApproveYN = 'Y' where Note_master_id  = @NoteMasterID @NoteMasterID=N8", sql);
+            Assert.Contains("delete from  BondMaintenanceMakerChecker    where Note_master_id  = @NoteMasterID and ApprovedYN = 'N' @NoteMasterID=N7", sql);
+        }
+
+        /// <summary>Without an identity column the criterion's ID is the next one (GetNextValue left the statement and accessor cleared).</summary>
+        [Fact]
+        public void PelroRio_Criteria_Online_Offline_Data_InsertsTheCriterionWithTheNextId()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("PelroRio_Criteria_Online_Offline", "MAXVAL:int", "6");
+
+            string body = Post("PelroRio_Criteria_Online_Offline_Data", "{\"FCO_Currency\":\"USD\",\"FCO_Issuer\":\"Acme\",\"FCO_BondType\":\"CORP\",\"FCO_Status\":\"OFFLINE\",\"FCO_UpdatedBy\":\"ops\"}");
+
+            Assert.Contains(">true<", body);
+            string insert = Last("SQL Insert into   PelroRioCommon..PelroRio_Criteria_Online_Offline");
+            Assert.Contains("(   ID,   FCO_Currency,", insert);
+            Assert.Contains("Values (  7, @FCO_Currency", insert);
+            Assert.Contains("@FCO_Currency=USD", insert);
+            Assert.Contains("SELECt MAx(ID) from PelroRioCommon..PelroRio_Criteria_Online_Offline", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetBondOfflineDetails_PagesTheCriteriaAndCountsThem()
+        {
+            _b.Rows("PelroRio_Criteria_Online_Offline", "ID:int,FCO_Currency,FCO_Status", "3,USD,OFFLINE", "4,EUR,ONLINE");
+
+            string body = Post("GetBondOfflineDetails", "{\"rowsperpage\":\"10\",\"pageno\":\"2\"}");
+
+            Assert.Equal(new[] { "USD", "EUR" }, V(body, "FCO_Currency"));
+            Assert.Contains("OFFSET(( @pageno -1) * @rowsperpage ) ROWS  FETCH NEXT  @rowsperpage  ROWS ONLY @pageno=2 @rowsperpage=10", _b.SqlOutput);
+            Assert.Equal(new[] { "2" }, V(Post("GetBondMapDetail_Count"), "long"));
+        }
+
+        /// <summary>"note:Y:entity" reads the document generation database's tracking rows, the latest only where the entity says so.</summary>
+        [Fact]
+        public void Get_Uploaded_Bond_Data_ReadsTheLatestDocumentWhereTheEntitySaysSo()
+        {
+            _b.Settings("ELI_ShowLatestUploadedDocument,Y,3,N");
+            _b.Rows("DocGen_Tracking", "DGT_ID:int,Note_Ref_ID,Document_Output_Path", "15,N7,/docs/a.pdf");
+
+            string body = Post("Get_Uploaded_Bond_Data", "\"N7:Y:3\"");
+
+            Assert.Equal(new[] { "/docs/a.pdf" }, V(body, "Document_Output_Path"));
+            string sql = Last("SQL Select");
+            Assert.Contains("TOP 1", sql);
+            Assert.Contains("PelroRioDocGen..DocGen_Tracking", sql);
+            Assert.Contains("ORDER BY DGT_ID desc", sql);
+            Assert.Contains("@strBondId=N7", sql);
+            _b.Settings();
+        }
+
+        [Fact]
+        public void Get_Template_ID_AnswersTheTemplateOfTheCode()
+        {
+            _b.Rows("Template_Master", "id:int", "12");
+
+            Assert.Equal(new[] { "12" }, V(Post("Get_Template_ID", "\"BND\""), "string"));
+            Assert.Contains("where Template_Code=@Instrutype @Instrutype=BND", _b.SqlOutput);
+        }
+    }
+}
