@@ -232,6 +232,42 @@ namespace BackEnd.Tests
             Assert.Contains("SELECt MAx(ID) from PelroRioCommon..PelroRio_Criteria_Online_Offline", _b.SqlOutput);
         }
 
+        /// <summary>MakeOffline saves the criterion and takes its bonds offline by the id it got; Delete_Bond_OnOff_Activate puts them back online.</summary>
+        [Fact]
+        public void MakeOffline_TakesTheNewCriterionsBondsOfflineAndDeleteBringsThemBack()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("PelroRio_Criteria_Online_Offline", "ID:int", "9");
+
+            Assert.Contains(">true<", Post("MakeOffline", "{\"objOnlineOffline\":{\"FCO_Currency\":\"USD\",\"FCO_Status\":\"OFFLINE\"},\"Template\":\"BND\"}"));
+            Assert.Contains(">true<", Post("Delete_Bond_OnOff_Activate", "\"9\""));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC Update_Bonds_Online_Offline @OffID=9 @status=OFFLINE", sql);
+            Assert.Contains("EXEC Update_Bonds_Online_Offline @OffID=9 @status=ONLINE", sql);
+        }
+
+        // DeactivateAllActiveInactiveBonds, ActivateAllActiveInactiveBonds, Verify_Prod, Update_Yield_Status, DB_Delete_bonds and
+        // Delete_FCO each send one statement with their arguments and answer true.
+        [Fact]
+        public void StatusWrites_SendTheirStatementWithTheArguments()
+        {
+            Assert.Contains(">true<", Post("DeactivateAllActiveInactiveBonds", "\"BND\""));
+            Assert.Contains(">true<", Post("ActivateAllActiveInactiveBonds", "\"GOV\""));
+            Assert.Contains(">true<", Post("Verify_Prod", "{\"Note_Master_id\":\"N7\",\"Uname\":\"u\",\"LaunchDate\":\"01-Mar-2026\",\"launchby\":\"boss\",\"Verified_At\":\"02-Mar-2026\"}"));
+            Assert.Contains(">true<", Post("Update_Yield_Status", "{\"I_strNoteMasterID\":\"N7\",\"I_strUpdateFlag\":\"N\"}"));
+            Assert.Contains(">true<", Post("DB_Delete_bonds", "{\"Template_Name\":\"BND]x\",\"Template_Sr_No\":\"3\",\"Note_master_id\":\"N8\"}"));
+            Assert.Contains(">true<", Post("Delete_FCO"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("set Active_YN_Flag = 'N'   where type = 'FI' and Bond_Status in ('Active','Inactive')", sql);
+            Assert.Contains("where Template_Code = @strTemplateCode ) @strTemplateCode=GOV", sql);
+            Assert.Contains("SET Verify_YN_Flag='Y' , Launch_Date=@LaunchDate , Launched_by=@launchby ,Verified_At=@Verified_At ,Verified_By=@launchby where Note_Master_id=@Note_Master_id @Note_Master_id=N7", sql);
+            Assert.Contains("NOTE_MTM_Price  WITH (ROWLOCK) set Yield_Calc='N'  Where NMP_Note_Master_ID=@I_strNoteMasterID @I_strNoteMasterID=N7", sql);
+            Assert.Contains("DELETE  FROM PelroRioCommon.FinIQAPP.[BND]]x]  WITH (NOLOCK)  where SR_NO=@Note_master_id", sql);
+            Assert.Contains("Delete FROM PelroRioCommon..PelroRio_Criteria_Online_Offline WITH (ROWLOCK)", sql);
+        }
+
         [Fact]
         public void GetBondOfflineDetails_PagesTheCriteriaAndCountsThem()
         {
