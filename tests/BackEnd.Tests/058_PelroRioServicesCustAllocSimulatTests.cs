@@ -62,6 +62,7 @@ namespace BackEnd.Tests
             Assert.Contains("CustomerName=Jane Roe\nDataSet DataSet1\nQuestion\tAnswer\nHorizon\t5y\n", Report(path));
             Assert.Contains("EXEC Get_KYCFeedbackdetails @FeedbackID=F9", _b.SqlOutput);
         }
+
         private const string Customer = "<sCustomerId>11</sCustomerId><sUserId>u1</sUserId>";
 
         // The figures that pass their arguments to one database function and answer its value: GetUpcomingPaymentsCount,
@@ -238,6 +239,7 @@ namespace BackEnd.Tests
             string bad = "<a:DC_GenericDataContract><a:Param1>@x); DROP TABLE t--</a:Param1><a:Param2>1</a:Param2></a:DC_GenericDataContract>";
             Assert.Equal(500, Send("ExecGenericScalarFunction", "<FunctionName>fn_Rate</FunctionName>" + string.Format(Parameters, bad)).Status);
         }
+
         private const string Report11 = "<sUserId>u1</sUserId><sEntityId>5</sEntityId><sCustomerId>11</sCustomerId>";
 
         // TWRR and MWRR are shown as percentages with two places (none as 0.00%); without its definition there is no report.
@@ -354,9 +356,13 @@ namespace BackEnd.Tests
             Assert.Matches("CRR>R3<.*TotalAUM>1000.5<.*TotalPnL>20.5<", answer);
             Assert.Contains("EXEC USP_Fill_CustomerHolding_Portfolio_By_Portfolio_Mode @CustomerID=11 @Portfolio_Name=F2 @Category=EQ @EntityId=8", _b.SqlOutput);
         }
+
         // The lists that pass their arguments to one procedure or table function and map its rows onto a contract: GetFacilityType,
-        // GetRMList, GetSchemeProductFromTemplate, GetFundDetails, GetSchemeProduct, GetBondNames.
+        // GetRMList, GetSchemeProductFromTemplate, GetFundDetails, GetSchemeProduct, GetBondNames, GetTACategoryData,
+        // GetTargetAllocationAllCustomers.
         [Theory]
+        [InlineData("GetTACategoryData", "<CustomerId>11</CustomerId><Portfolio>P1</Portfolio><BenchmarkId>3</BenchmarkId>", "TargetAllocationByCustomer", "SCHEME_NAME,TEMPLATE_NAME", "Equity,Shares", "SCHEME_NAME>Equity<", "@CustomerId=11 @Portfolio=P1 @BenchmarkId=3")]
+        [InlineData("GetTargetAllocationAllCustomers", "<Benchmark>B1</Benchmark><InvestmentObjective>Growth</InvestmentObjective><EntityId>5</EntityId>", "TargetAllocationByPortfolio", "Scheme_Name,BA_Allocation", "Equity,60", "BA_Allocation>60<", "@EntityId=5 @Benchmark=B1 @InvestmentObjective=Growth")]
         [InlineData("GetFacilityType", "<CustomerId>11</CustomerId>", "USP_Get_Facility_Type", "FacDesc,LD_ID", "Margin,7", "LD_ID>7<", "@CustomerId=11")]
         [InlineData("GetRMList", "<sUserId>u1</sUserId><sEntityId>5</sEntityId>", "Get_RMForUser", "Dealing_RM", "Ann", "Dealing_RM>Ann<", "@I_UserID=u1 @I_EntityID=5")]
         [InlineData("GetSchemeProductFromTemplate", "<TemplateCode>UT</TemplateCode>", "USPGetSchemeProductFromTemplate", "Param1,Param2", "S1,Fund A", "Param2>Fund A<", "@TemplateCode=UT")]
@@ -370,6 +376,7 @@ namespace BackEnd.Tests
             Assert.Contains(expected, Call(operation, body));
             Assert.Contains(sql, _b.SqlOutput);
         }
+
         [Fact]
         public void GetSIPTradeDetails_AnswersTheTradesRowsAsXmlOrNothing()
         {
@@ -394,6 +401,7 @@ namespace BackEnd.Tests
             Assert.Contains("Param2>Y<", answer);
             Assert.Contains("EXEC USP_Any @Id=7", _b.SqlOutput);
         }
+
         // The reads that answer one procedure's rows as XML with its schema: GetEquitiesOrderDetails, GetValueFromTable.
         [Theory]
         [InlineData("GetEquitiesOrderDetails", "<LadderId>L1</LadderId>", "USPGetEquitiesOrderDetails", "@LadderId=L1")]
@@ -409,6 +417,7 @@ namespace BackEnd.Tests
             Assert.Contains("&lt;Code&gt;DBS&lt;/Code&gt;", answer);
             Assert.Contains("EXEC " + procedure + " " + sql, _b.SqlOutput);
         }
+
         private static string Deal(string fxRate, string altAmount)
         {
             return "<Amount>1000</Amount><OrderNo>RO1</OrderNo><I_strLogin>u1</I_strLogin><Counterparty>Bank A</Counterparty><AccIntrst>5</AccIntrst><SettleAMt>1000</SettleAMt>"
@@ -435,6 +444,7 @@ namespace BackEnd.Tests
             _b.Rows("USPGenerateIPOMarketDealFunds", "ErrorMessage,DealID", "Order filled,");
             Assert.Equal(500, Send("CreateManualCounterpartyDeal", Deal("1.35", "1350")).Status);
         }
+
         // The statement from the first of the period (ALL: 01-Jan-1900) to today, by 069's statement service: the transactions
         // carry their running balance from the opening balance.
         [Fact]
@@ -456,6 +466,7 @@ namespace BackEnd.Tests
             Assert.Contains("CustomerName=Jane Roe\n", report);
             Assert.Matches("Buy DBS\t+200\t.*\t1200\\b", report);
         }
+
         // The RM's clients: AUM and P&L, portfolios and assets, one result set each; without all three, none.
         [Fact]
         public void GetRMwiseClientHoldings_MapsTheThreeResultSets()
@@ -473,6 +484,19 @@ namespace BackEnd.Tests
 
             File.Delete(Path.Combine(_b.DataFolder, "USP_RMWiseClientHoldingDetails.3.csv"));
             Assert.DoesNotContain("TotalAUM>", Call("GetRMwiseClientHoldings", "<sRM>RM1</sRM><sEntityId>5</sEntityId>"));
+        }
+
+        // The RM's current and target allocation: one list for each of the first two result sets.
+        [Fact]
+        public void GetRMWiseCurrentAllocation_AnswersAListForEachResultSet()
+        {
+            _b.Rows("USP_RMWiseCurrentAllocation", "CEHD_Stock_Code,Holdings", "DBS,100");
+            _b.Rows("USP_RMWiseCurrentAllocation.2", "CEHD_Stock_Code,Holdings", "UOB,50");
+
+            string answer = Call("GetRMWiseCurrentAllocation", "<RM>RM1</RM>");
+
+            Assert.Matches("<[^>]*ArrayOfDC_RMWiseCurrentAllocation>.*DBS.*</[^>]*ArrayOfDC_RMWiseCurrentAllocation><[^>]*ArrayOfDC_RMWiseCurrentAllocation>.*UOB", answer);
+            Assert.Contains("EXEC USP_RMWiseCurrentAllocation @RM=RM1", _b.SqlOutput);
         }
     }
 }
