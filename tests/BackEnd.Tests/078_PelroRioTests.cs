@@ -221,6 +221,64 @@ namespace BackEnd.Tests
             Assert.Equal("77", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetDefault_Book_and_RM"), "CustomerID"));
         }
 
+        [Fact]
+        public void IsCustomerMapped_IsTrueOnlyWhenTheDealEntryServiceFindsTheMapping()
+        {
+            Dcd.Answer("DB_CheckISCustomerMapped", "Db_Successful");
+            JObject mapped = Call("IsCustomerMapped", Request(",\"RMName\":\"Ann\",\"CustomerName\":\"Acme\""));
+            Dcd.Answer("DB_CheckISCustomerMapped", "Db_No_Data");
+            JObject not = Call("IsCustomerMapped", Request(",\"RMName\":\"Ann\",\"CustomerName\":\"Other\""));
+
+            Assert.True((bool)mapped["IsCustomerMapped"]);
+            Assert.False((bool)not["IsCustomerMapped"]);
+            Assert.Equal("No data found", (string)not["Trailer"]["FailedReason"]);
+            Assert.Equal("Other", DcdWebServices.Value(Dcd.Sent("DB_CheckISCustomerMapped"), "CustomerName"));
+        }
+
+        [Fact]
+        public void GetPublishMatrixData_AnswersThePublishedRowsWithTheirDatesFormatted()
+        {
+            Dcd.Answer("GetPublishMatrixData", "Db_Successful", ("dtPublish", DcdWebServices.Table(
+                "BS_Pair,Soft_Tenor,Deposit_Days,Value_Date,Fixing_Date,Maturity_Date,GO_Spot,GO_Points,GO_Strike,Published_Spread,Strike_Type,Publish_Notional_Tier,Rounded_Yield,Published_at",
+                "USDSGD,1M,30,2026-03-05,2026-04-02,2026-04-06 15:30:00,1.3512,12,1.36,0.5,ATM,T1,4.25,now")));
+
+            JObject r = Call("GetPublishMatrixData", Request(",\"CurrencyPair\":\"USDSGD\",\"SoftTenor\":\"1M\""));
+
+            Assert.Equal("06-Apr-2026 03:30:00 PM", (string)r["Body"][0]["Maturity_Date"]);
+            Assert.Equal(30, (int)r["Body"][0]["Deposit_Days"]);
+            Assert.Equal(1.3512m, (decimal)r["Body"][0]["GO_Spot"]);
+            XElement sent = Dcd.Sent("GetPublishMatrixData");
+            Assert.Equal("7", DcdWebServices.Value(sent, "ProductID"));
+            Assert.Equal("1M", DcdWebServices.Value(sent, "SoftTenor"));
+        }
+
+        [Fact]
+        public void ValidateSpreadYieldRatioLimit_APassIsASuccessAndABreachNoDataBothWithTheMessage()
+        {
+            Dcd.Answer("DB_GET_Validate_SpreadYield_RatioLimit", "true", ("O_strOutputMessage", "Within limit"));
+            JObject pass = Call("ValidateSpreadYieldRatioLimit", Request(",\"CustomerYield_Percentage\":4.5,\"IsPPDeal\":true"));
+            Dcd.Answer("DB_GET_Validate_SpreadYield_RatioLimit", "false", ("O_strOutputMessage", "Spread above maximum"));
+            JObject breach = Call("ValidateSpreadYieldRatioLimit", Request(",\"CustomerYield_Percentage\":9"));
+
+            Assert.Equal("S000", (string)pass["Trailer"]["ResponseCode"]);
+            Assert.Equal("Within limit", (string)pass["OutputMessage"]);
+            Assert.Equal("Spread above maximum", (string)breach["OutputMessage"]);
+            Assert.Equal(0, (int)breach["Trailer"]["Count"]);
+            Assert.Equal("9", DcdWebServices.Value(Dcd.Sent("DB_GET_Validate_SpreadYield_RatioLimit"), "dCustomerYield_Percentage"));
+        }
+
+        [Fact]
+        public void CustomerGroupDetails_AnswersTheGroupsWhenTheRMLogAnswersOne()
+        {
+            Dcd.Answer("DB_Get_CustomerDetails", "1", ("dtCustomer", DcdWebServices.Table("Group_ID,Group_Code,Group_Name,CS_Entity_ID,Misc2,Misc3,Misc4", "9,VIP,Private,5,a,b,c")));
+            JObject found = Call("CustomerGroupDetails", Request());
+            Dcd.Answer("DB_Get_CustomerDetails", "3", ("dtCustomer", DcdWebServices.Table("Group_ID")));
+            JObject none = Call("CustomerGroupDetails", Request());
+
+            Assert.Equal("VIP", (string)found["Body"][0]["Group_Code"]);
+            Assert.Equal(1, (int)found["Trailer"]["Count"]);
+            Assert.Equal("No data found", (string)none["Trailer"]["FailedReason"]);
+        }
     }
 
     /// <summary>
