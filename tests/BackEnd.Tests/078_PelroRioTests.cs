@@ -279,6 +279,19 @@ namespace BackEnd.Tests
             Assert.Equal(1, (int)found["Trailer"]["Count"]);
             Assert.Equal("No data found", (string)none["Trailer"]["FailedReason"]);
         }
+
+        [Fact]
+        public void ValidatePairOnlineOffline_ThePairIsOnlineOnlyWhenTheDealEntryServiceAnswersY()
+        {
+            Dcd.Answer("DB_GET_ValidatePairOnlineOffline", "Db_Successful", ("sPair_Status", "Y"));
+            JObject online = Call("ValidatePairOnlineOffline", Request(",\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\""));
+            Dcd.Answer("DB_GET_ValidatePairOnlineOffline", "Db_Successful", ("sPair_Status", "N"));
+            JObject offline = Call("ValidatePairOnlineOffline", Request(",\"DepoCcy\":\"USD\",\"AltCcy\":\"JPY\""));
+
+            Assert.True((bool)online["PairStatus"]);
+            Assert.False((bool)offline["PairStatus"]);
+            Assert.Equal("JPY", DcdWebServices.Value(Dcd.Sent("DB_GET_ValidatePairOnlineOffline"), "sAltCcy"));
+        }
     }
 
     /// <summary>
