@@ -131,17 +131,20 @@ namespace BackEnd.Tests
             Assert.Contains("@DealNo=R77", _b.SqlOutput);
         }
 
+        // The stand-in answers a scalar with the first column of its file: Rollover_At stands first.
         [Theory]
-        [InlineData(false)]
-        public void Verify_RolloverDeal_FindsAnExistingRolloverChild(bool child)
+        [InlineData(false, "")]
+        [InlineData(true, "already Rolled over at 01-Mar-2026 12:00:00 AM")]
+        public void Verify_RolloverDeal_FindsAnExistingRolloverChild(bool child, string message)
         {
-            _b.Rows("Processing_Status", "Deal_Num,Rollover_At", "P1,2026-03-01");
+            _b.Rows("Processing_Status", "Rollover_At,Deal_Num", "2026-03-01,P1");
             if (child) _b.Rows("dealsmisc", "optionid,parent_deal_num,optionactivationflag:int,misc5", "C9,P1,0,Rollover");
 
             string body = Market("Verify_RolloverDeal", Req("Req", "DCI_Rollover_DataContract", "ParentDealNumber=P1"));
 
             Assert.Contains("ResponseStatus>true<", body);
             Assert.Contains("isDuplicateRollloverDeal>" + child.ToString().ToLowerInvariant() + "<", body);
+            Assert.Contains(message, body);
             Assert.Contains("@ParentDealNumber=P1", _b.SqlOutput);
         }
 
