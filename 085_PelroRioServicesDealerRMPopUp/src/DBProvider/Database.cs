@@ -40,7 +40,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
                 {
                     // Every method in this class reads and writes the TARGET database through the
                     // same factory.
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[2];
 
@@ -75,7 +75,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Eight parameters, one more than the order-booking call; only this call passes
                 // DealConfirmReason.
@@ -123,7 +123,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[7];
 
@@ -167,7 +167,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[2];
 
@@ -206,7 +206,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[2];
 
@@ -245,7 +245,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[0];
                 return oDB.GetDataTableFromStProc("USP_GetExchangeCutOffTime", oPrms);
@@ -270,7 +270,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[2];
 
@@ -309,7 +309,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[1];
 
@@ -340,7 +340,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[6];
 
@@ -409,13 +409,13 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
                 {
                     // Settings are incomplete, so no send is attempted; the missing-field list
                     // Check_eMailSetup left in oErr stays there for the caller.
-                    case Database_Transaction_Response.SUCCESS_BUT_NO_RECORDS:
+                    case Database_Transaction_Response.Db_No_Data:
                         isSent = false;
                         return isSent;
-                    case Database_Transaction_Response.UNSUCCESSFUL:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         isSent = false;
                         return isSent;
-                    case Database_Transaction_Response.SUCCESSFUL:
+                    case Database_Transaction_Response.Db_Successful:
                     default:
                         string SMTPUser = null;
                         SMTPUser = SMTP_Mail_User;
@@ -588,7 +588,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
                                                               ref bool oSMTP_Enable_SSL_Bool,
                                                               ErrorDetailsDC oErr)
         {
-            Database_Transaction_Response oRet = Database_Transaction_Response.UNSUCCESSFUL;
+            Database_Transaction_Response oRet = Database_Transaction_Response.DB_Unsuccessful;
             try
             {
 
@@ -660,13 +660,12 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
 
                 if (string.IsNullOrEmpty(oErr.ErrMsg))
                 {
-                    oRet = Database_Transaction_Response.SUCCESSFUL;
+                    oRet = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
                     oErr.ErrMsg = oErr.ErrMsg + " not set.";
-                    oErr.ErrMsg = oErr.ErrMsg + " not set.";
-                    oRet = Database_Transaction_Response.SUCCESS_BUT_NO_RECORDS;
+                    oRet = Database_Transaction_Response.Db_No_Data;
                 }
 
 
@@ -674,7 +673,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             catch (Exception ex)
             {
 
-                oRet = Database_Transaction_Response.UNSUCCESSFUL;
+                oRet = Database_Transaction_Response.DB_Unsuccessful;
 
                 throw ex;
             }
@@ -793,7 +792,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[1];
 
@@ -822,7 +821,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[2];
 
@@ -857,7 +856,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[1];
 
@@ -882,7 +881,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[1];
 
@@ -912,7 +911,7 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
             {
                 if ((oDB == null))
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TARGET);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oPrms = new IDbDataParameter[2];
 

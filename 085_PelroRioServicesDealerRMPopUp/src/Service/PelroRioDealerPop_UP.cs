@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.V47.Resources;
 using PelroRio.Services.Common.V47;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
