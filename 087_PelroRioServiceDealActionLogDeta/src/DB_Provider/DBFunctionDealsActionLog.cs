@@ -36,7 +36,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 StringBuilder strB = new StringBuilder();
 
@@ -82,7 +82,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 // This step stamps the unwind request time and user. Its failure returns false
                 // before Note_Deals is touched.
@@ -196,7 +196,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 l_strB = new StringBuilder();
 
                 l_strB.AppendLine(" Select ND.NOTE_DEAL_ID ");
@@ -470,7 +470,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 StringBuilder strQuery = new StringBuilder();
                 IDbDataParameter[] parm = new IDbDataParameter[1];
 
@@ -517,7 +517,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
             try
             {
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 StringBuilder strQuery = new StringBuilder();
 
                 IDbDataParameter[] miscParm = new IDbDataParameter[1];
@@ -617,7 +617,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
             IDbDataParameter[] parm = new IDbDataParameter[2];
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 StringBuilder strQuery = new StringBuilder();
 
 
@@ -657,7 +657,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 StringBuilder strQuery = new StringBuilder();
 
@@ -700,7 +700,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 StringBuilder strQuery = new StringBuilder();
 
@@ -743,14 +743,14 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
         /// <returns></returns>
         public bool DB_Insert_Tranche_Deals_Request(DealActionLogInsertTrancheDealsDTO DealsinsertFnParamsDTO)
         {
-            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERMGMT);
+            oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
             string strQuery = "";
 
             try
             {
 
                 // The insert and the remark update share this transaction and roll back on error.
-                oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
 
                 #region Insert into Tranche_Deals_Request
@@ -798,7 +798,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
                         // The commit happens here, before the Misc11 and Misc3 updates below.
                         // Those later updates are therefore not undone if one of them fails, and
                         // the catch block's rollback does not cover them.
-                        oDBAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                        oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 
 
                         // Only request type "U" stores the request id in Misc3. Without it,
