@@ -45,7 +45,7 @@ namespace Pelrorio.Services.DealsLog.DB_DataProvider
                 this.Line_where = new StringBuilder();
                 this.Line_GroupBy = new StringBuilder();
                 this.Line_orderby = new StringBuilder();
-                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoDB);
+                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // The outer select wraps the grouped query as AAA so the ORDER BY can sort on the
@@ -593,7 +593,7 @@ namespace Pelrorio.Services.DealsLog.DB_DataProvider
                 System.Data.IDbDataParameter[] aIPara = new System.Data.IDbDataParameter[1];
 
                 this.strSQL = new System.Text.StringBuilder();
-                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoDB);
+                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.strSQL.AppendLine(" SELECT settlement_date");
                 this.strSQL.AppendLine(" ,trade_date ");
                 this.strSQL.AppendLine("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Deals").Append(DB_Com_Methods.WNLC());
@@ -633,7 +633,7 @@ namespace Pelrorio.Services.DealsLog.DB_DataProvider
                 this.strSQL2 = new StringBuilder();
                 this.strSQL3 = new StringBuilder();
 
-                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoDB);
+                this.Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The direction is matched without regard to case.
                 if (Deal_Dir.ToString().ToUpper() == "BUY")
                 {
