@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.ErrorHandler;
 using PelroRio.Service.Deal_PledgeUnPledge.DataContract;
 using System.Net;
 
@@ -28,7 +26,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal DataTable DB_Get_Pledge_Details(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[1];
             try
             {
@@ -67,7 +65,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal DataTable DB_Get_Suspend_Details(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[1];
             try
             {
@@ -106,7 +104,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal DataTable DB_Get_Certificate_Details(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[1];
             try
             {
@@ -135,7 +133,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal bool DB_DealPledge(DealPledge_Req DealPledge_Req)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[4];
 
             DataTable dt = new DataTable();
@@ -346,7 +344,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal DataTable DB_Get_UnPledge_Details(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[1];
             try
             {
@@ -374,7 +372,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal DataTable DB_Get_UnSuspend_Details(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[1];
             try
             {
@@ -404,7 +402,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal bool DB_Deal_UnPledge(DealPledge_Req DealPledge_Req)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[4];
 
             DataTable dt = new DataTable();
@@ -509,7 +507,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal bool DB_DealSuspend(DealPledge_Req DealPledge_Req)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[4];
 
             DataTable dt = new DataTable();
@@ -561,7 +559,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal bool DB_DealUnSuspend(DealPledge_Req DealPledge_Req)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[4];
 
             DataTable dt = new DataTable();
@@ -629,7 +627,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal DataTable DB_Get_Entity_Details(string strLoginID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[1];
             try
             {
@@ -661,7 +659,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal DataTable DB_build_Tranche_Deals_sql(Tranche_DealsReq TrancheDealsReq)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] DBParams = new IDbDataParameter[5];
             try
@@ -816,7 +814,7 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
 
         internal DataTable DB_Get_Details(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DBTyp_SALESDEALER);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] DBParams = new IDbDataParameter[1];
             try
             {

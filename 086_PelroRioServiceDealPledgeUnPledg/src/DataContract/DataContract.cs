@@ -1,9 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using PelroRio.SVCLib.Core.V47.DataContract;
-using PelroRio.NDLib.Common.V47;
-using PelroRio.SVCLib.Core.V47.Interface.Message;
-using PelroRio.SVCLib.Core.V47.Message;
 
 
 

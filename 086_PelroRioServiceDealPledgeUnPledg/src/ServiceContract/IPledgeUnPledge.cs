@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using PelroRio.Service.Deal_PledgeUnPledge.DataContract;
-using PelroRio.SVCLib.Core.V47.DataContract;
 
 namespace PelroRio.Service.Deal_PledgeUnPledge.ServiceContract
 {

@@ -3,10 +3,8 @@ using System.Data;
 using System.Dynamic;
 using System.Linq;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Service.Common.ServiceContract;
 
 using System.ServiceModel;
-using PelroRio.ServiceLibrary.Core.Messaging.com.temenos.ds.headers;
 using PelroRio.Service.Deal_PledgeUnPledge.ServiceContract;
 using PelroRio.Service.Deal_PledgeUnPledge.DataContract;
 namespace PelroRio.Service.Deal_PledgeUnPledge.ServiceContract
