@@ -35,7 +35,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
             {
                 if (accessor == null)
                 {
-                    accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MULTI_THREAD);
+                    accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     blnTransControl = true;
                 }
                 if (blnTransControl)

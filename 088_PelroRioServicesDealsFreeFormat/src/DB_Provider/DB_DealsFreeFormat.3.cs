@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.Services.DealsFreeFormat.Interface;
 using PelroRio.Services.DealsFreeFormat.DataContract;
 using System;
 using System.Data;
@@ -26,9 +25,9 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
             try
             {
                 // A caller may pass its own accessor so these reads share its connection. Without
-                // one, the method opens the default DBN.INSTANCE accessor.
+                // one, the method opens the default (CommonDBName) accessor.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INSTANCE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 // Starts as true and stays true unless an amend/copy lookup below finds no
                 // existing DealsFX rows. The Parent_Ref, Deal_Facing_Type and Misc_Short5 branches

@@ -1,8 +1,5 @@
 using System;
-using PelroRio.Services.DealsFreeFormat.BO_Provider;
-using PelroRio.SVCLib.Core.V47;
 
-using PelroRio.NDLib.Common.V47;
 using System.ServiceModel;
 
 namespace PelroRio.Services.DealsFreeFormat.DB_Provider

@@ -26,12 +26,12 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                 }
                 else
                 {
-                    iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON);
+                    iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     flag2 = true;
                 }
                 if (flag2)
                 {
-                    iFINIQDBAccess.BeginTransaction(OnErrorAction.ROLLBACK);
+                    iFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 }
                 this.SQL = new StringBuilder();
                 if (oConfigsDataContract.AutogenOptionExportDetails == "Y")
@@ -1487,7 +1487,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                                     }
                                                     if (flag2)
                                                     {
-                                                        iFINIQDBAccess.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                                        iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                                                     }
                                                     return flag;
                                                 }

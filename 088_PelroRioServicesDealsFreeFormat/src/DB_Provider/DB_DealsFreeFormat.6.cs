@@ -40,7 +40,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                 }
                 else
                 {
-                    objConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AsDefault);
+                    objConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     blnLocalConnection = true;
                 }
                 bool blnDealExists = false;

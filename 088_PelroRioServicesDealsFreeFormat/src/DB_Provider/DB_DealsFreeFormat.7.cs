@@ -2,11 +2,8 @@ using System;
 using System.Linq;
 using System.Data;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Active.Exception;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.DealsFreeFormat.DataContract;
-using PelroRio.Services.DealsFreeFormat.GlobalVariable;
-using PelroRio.Services.DealsFreeFormat.Common.GlobalFunction;
 using System.ServiceModel;
 
 namespace PelroRio.Services.DealsFreeFormat.DB_Provider

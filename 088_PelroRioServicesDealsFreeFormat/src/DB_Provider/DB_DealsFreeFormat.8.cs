@@ -1,4 +1,6 @@
 using System.Data;
+using System.Text;
+using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.DealsFreeFormat.DataContract;
 
 namespace PelroRio.Services.DealsFreeFormat.DB_Provider
@@ -9,6 +11,8 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
         /// Per-instance state shared across the partial class; a new instance starts every field
         /// empty, so reuse carries values between calls.
         /// </summary>
+        StringBuilder SQL = new StringBuilder();
+        IFINIQDBAccess oConn;
         string strEnableBarrierOption = string.Empty;
         DataTable dtAssetDef = new DataTable();
         DataTable dtCrossDef = new DataTable();

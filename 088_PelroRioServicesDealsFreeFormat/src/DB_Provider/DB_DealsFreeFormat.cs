@@ -26,7 +26,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WorkflowDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] prmParam = new IDbDataParameter[2];
 
                 SQL.AppendLine(" SELECT Code, AssetOrder FROM  ");
@@ -382,7 +382,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prmParam = new IDbDataParameter[2];
                 SQL.AppendLine("SELECT OAI_Field_1 FROM  ");
                 SQL.AppendLine(" ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Object_Additional_Information WITH(NOLOCK) ");
@@ -418,7 +418,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prmParam = new IDbDataParameter[2];
 
                 SQL.AppendLine("SELECT ECB.Basis  ");
@@ -461,7 +461,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
             {
                 SQL = new StringBuilder();
                 DataTable dtLockStatus = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 bool Status = false;
 
                 IDbDataParameter[] prmParam = new IDbDataParameter[1];
@@ -481,7 +481,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                     SQL = new StringBuilder();
 
                     // Begin SQL transaction block
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
 
                     SQL.AppendLine("DELETE FROM  ");
                     SQL.AppendLine(" ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..LockStatus WITH(ROWLOCK) ");
@@ -490,7 +490,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                     SQL.AppendLine(" WHERE ID ='").Append(dtLockStatus.Rows[0]["ID"].ToString()).Append("'");
                     if (oConn.ExecuteSQL(Convert.ToString(SQL)))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         Status = true;
                     }
                     else
@@ -521,7 +521,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WorkflowDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] prmParam = new IDbDataParameter[2];
                 DataTable dtCrossDef = new DataTable();
                 bool IsitGood = false;
@@ -668,7 +668,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                 // accessor reuse its connection and database.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RateDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 prmParam[0] = oConn.GetINParameter("@Ccy_Pair", Asset1 + " - " + Asset2, DbType.String);
@@ -715,7 +715,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                 p_dblSpotRate = 0;
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RateDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 SQL.AppendLine(" SELECT CurrencySpotRate FROM  ");
