@@ -3,6 +3,7 @@ using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.DealsFreeFormat.DataContract;
+using PelroRio.Services.MarketServices;
 
 namespace PelroRio.Services.DealsFreeFormat.DB_Provider
 {
@@ -68,6 +69,14 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                 I_dblMktYield + I_dblMMSpread, I_dblNotional, I_intMaturityDays, I_lngDepoYearBasis,
                 Convert.ToInt32(oSaveDealDataDataContract.p_intAssetDefDecimalAmountDepo), oConfigsDataContract.OrdinaryInterestAmountRoundingMethod);
             return Calculate_Premium_Payable_Amount(I_dblInterestAtMat, dblOrdinaryInterestAmount);
+        }
+
+        /// <summary>
+        /// Rate of a pair through a third currency: 001's Market service (on its own connection).
+        /// </summary>
+        private double DB_Get_SimpleCrossRate(string Asset1, string Asset2, IFINIQDBAccess oConn)
+        {
+            return new Market().DB_GetSimpleCrossRate(Asset1, Asset2);
         }
 
         /// <summary>
