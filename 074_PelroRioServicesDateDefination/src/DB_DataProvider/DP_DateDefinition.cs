@@ -25,7 +25,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NetQAdmin);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.Append(" SELECT distinct entity_id,entity_name from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WITH(NOLOCK)");
                 strSQL.Append(" Where entity_code Not in ('SysAdm','SysAut','SysReg') ANd ActiveYN = 'Y'");
@@ -47,7 +47,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NetQAdmin);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (EntityId.ToString().ToUpper().Equals("0"))
                 {
@@ -86,7 +86,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NetQAdmin);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (I_Chkduplicate[i].Checkbx == "True")
                 {
@@ -132,7 +132,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
             try
             {
                 strSQL1 = new StringBuilder();
-                Con1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NetQAdmin);
+                Con1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (I_Save[i].Checkbx == "True")
                 {
                     if (I_Save[i].EntityId == 0)
@@ -227,7 +227,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NetQAdmin);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.Append(" select DateMode from " + PELRORIO_DBN.Instance().CommonDBName + "..NetQEN_HolidaySettings WITH(NOLOCK)");
                 strSQL.Append(" where DateMode='" + SqlText(DateMode) + "'");
@@ -250,7 +250,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NetQAdmin);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.Append(" Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..NetQEN_HolidaySettings WITH(ROWLOCK) ");
                 strSQL.Append(" where DateMode='" + SqlText(DateMode) + "' ");
                 
