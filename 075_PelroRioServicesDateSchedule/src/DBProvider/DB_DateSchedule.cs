@@ -21,7 +21,7 @@ namespace PelroRio.Services.DateSchedule.DBProvider
 
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Master);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new IDbDataParameter[1];
                 if (strFromDate.Trim() != "")
                 {
@@ -56,7 +56,7 @@ namespace PelroRio.Services.DateSchedule.DBProvider
 
             try
             {
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Master);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _dtDateScheduleUDT = DB_GetUDTSchema("udtDateSchedule");
 
                 __sbSQL = new StringBuilder();
@@ -151,7 +151,7 @@ namespace PelroRio.Services.DateSchedule.DBProvider
 
             try
             {
-                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Master);
+                IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _sbQuery = new StringBuilder();
                 _sbQuery.AppendLine("DECLARE @udt AS " + I_sUDTName);
                 _sbQuery.AppendLine(" SELECT * FROM @udt");
