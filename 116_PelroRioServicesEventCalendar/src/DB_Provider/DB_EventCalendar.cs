@@ -35,7 +35,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
 
                 // A synthetic "All" row with code 0 is joined in. Because UNION removes
@@ -67,7 +67,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
                 // The exact string "All" lists products of every scheme except ELN, and ignores
                 // flag.
@@ -123,7 +123,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
                 if (this.oLogger != null)
                     this.oLogger.LogInformationMessage("Event reading started.");
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParameters = new IDbDataParameter[3];
                 oParameters[0] = this.oConn.GetINParameter("@EntityId", oParameterForEventCombo.EntityId.ToString(), DbType.String);
@@ -145,7 +145,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
                 if (this.oLogger != null)
                     this.oLogger.LogInformationMessage("Fill Deal Details Grid.");
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParameters = new IDbDataParameter[6];
                 oParameters[0] = this.oConn.GetINParameter("@strProductID", oParameterForDealDetailsGridContracts.strProductID, DbType.String);
@@ -168,7 +168,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
 
@@ -211,7 +211,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
                 if (this.oLogger != null)
                     this.oLogger.LogInformationMessage("Deal Deatils reading started.");
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Note_deal_id,ND.customer_name,nominal_amt,note_product_name,note_ccy, ");
                 SQL.AppendLine(" cd.Emailid, ND.start_Date,ND.Maturity_Date, IM.Issuer_Name");
@@ -237,7 +237,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT ND.Note_Deal_Id [Deal_No.], Customer_Cash_AC_Name [Customer_Name], ");
                 SQL.AppendLine(" ND.Asset_Code [Currency_Pair], convert(float,Nominal_Amt) [Nominal_Amount],");
                 SQL.AppendLine(" CASE COALESCE(NFR_ConvertedYN, '')");
@@ -265,7 +265,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
 
                 SQL.AppendLine(" SELECT DISTINCT ECM.Event_Name,TEM.TEM_LONGName ,ECM.Event_Group_Name as ECM_ID ");
@@ -290,7 +290,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
 
                 SQL.AppendLine(" select ND.note_deal_ID,ND.Note_Product_Name,ND.Asset_Code,ND.tenor_days,IM.Issuer_Name,case when NM.denomination_Ccy is null then NM.currency else NM.denomination_Ccy end as Note_ccy,ND.Nominal_Amt, ");
@@ -321,7 +321,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
 
                 SQL.AppendLine(" select nd.note_deal_id,nd.trade_date,nd.Start_Date ,nd.Fixing_Date ,nd.Maturity_Date,NFR.NFR_Settlement_Amount,NFR_Delivery_Mode ");
@@ -367,7 +367,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
 
                 SQL.AppendLine(" SELECT DISTINCT NM.Series_NO, ROH.Rh_Action_Class, ");
@@ -405,7 +405,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[2];
 
                 SQL.AppendLine(" Select Product_Name ,Note_Master_ID, len(Product_Name) As Length ");
@@ -443,7 +443,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.CUSTOMER_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
                 SQL.AppendLine(" SELECT '0' as [CustomerID], 'All' as [CustomerName] UNION ");
                 SQL.AppendLine(" select CustomerID,CustomerName ");
@@ -467,7 +467,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DCD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
                 SQL.AppendLine(" SELECT '0' as [BookID], 'All' as [BookName] UNION ");
                 SQL.AppendLine(" select BookID,BookName ");
@@ -490,7 +490,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DCD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
                 SQL.AppendLine(" SELECT '0' as [DealerID], 'All' as [DealerName] UNION ");
                 SQL.AppendLine(" select DealerID,DealerName ");
@@ -513,7 +513,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
                 SQL.AppendLine(" SELECT distinct DGP_Name ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Party_Mapping EPM WITH(NOLOCK), ");
@@ -548,7 +548,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
                 SQL.AppendLine(" SELECT distinct DGP_Name, EM.Event_Name,EM.Event_Code ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Party_Mapping EPM WITH(NOLOCK), ");
@@ -584,7 +584,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
 
                 SQL.AppendLine(" select NM.note_master_ID,NM.template_ID,NM.template_Sr_No,TM.template_Code ");
@@ -609,7 +609,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[2];
                 SQL.AppendLine(" SELECT  a.name, a.id, isnull(b.template_id,0) template_id, ISNULL(b.field_name,'NA') field_name, ");
                 SQL.AppendLine(" DisplayColumn = case  when b.field_display_name is null then a.name else b.field_display_name end ");
@@ -634,7 +634,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
 
                 // For ELN the event list is fixed in the query. In that case @EntityId is bound
@@ -674,7 +674,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             {
                 blnSelectedEvent = false;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[6];
 
                 StringBuilder strProductString = new StringBuilder();
@@ -1335,7 +1335,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string calendarview = string.Empty;
                 string strEventCode_ECM_ID = string.Empty;
@@ -1396,7 +1396,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string calendarview = string.Empty;
                 string strEventCode_ECM_ID = string.Empty;
@@ -1465,7 +1465,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string calendarview = string.Empty;
                 string strEventCode_ECM_ID = string.Empty;
@@ -1528,7 +1528,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string calendarview = string.Empty;
                 string strEventCode = string.Empty;
@@ -1583,7 +1583,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string calendarview = string.Empty;
                 string strEventCode = string.Empty;
@@ -1631,7 +1631,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string calendarview = string.Empty;
                 string strEventCode = string.Empty;
@@ -1661,7 +1661,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[2];
 
                 // A table name cannot be a query parameter, so TemplateCode is spliced in inside
@@ -1691,7 +1691,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
                 if (this.oLogger != null)
                     this.oLogger.LogInformationMessage("Product Deatils reading started.");
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParameters = new IDbDataParameter[4];
                 oParameters[0] = this.oConn.GetINParameter("@UA_Template_ID", oParameterProductColumnValueContracts.TemplateID, DbType.String);
@@ -1725,7 +1725,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
 
 
                 IDbDataParameter[] oParameters = new IDbDataParameter[4];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParameters[0] = this.oConn.GetINParameter("@customerId", customerId, DbType.String);
                 oParameters[1] = this.oConn.GetINParameter("@noteMasterId", noteMasterId, DbType.String);
                 oParameters[2] = this.oConn.GetINParameter("@loginId", UserID, DbType.String);
@@ -1751,7 +1751,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 IDbDataParameter[] oParameters = new IDbDataParameter[4];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The array is cut down to two so that only @DGTID and @loginId are sent to the
                 // procedure.
@@ -1782,7 +1782,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             string strSQL = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[7];
 
                 Array.Resize(ref oParameters, 7);
@@ -1818,7 +1818,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             string strSQL = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParameters = new IDbDataParameter[7];
                
@@ -1851,7 +1851,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             {
                 oConn = null;
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder SQL = null;
                 SQL = new StringBuilder();
@@ -1903,7 +1903,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
                 if (this.oLogger != null)
                     this.oLogger.LogInformationMessage("Get PelriVo Rule reading started.");
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strYamlValue, strYAMLText, strRMId, strRMFormula, strRDFormula, strColumn1;
 
                 StringBuilder strBuild_RMDetails = null, strBuild_RDDetails = null, strBuild_FullDetails = null;
@@ -2048,7 +2048,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Product_Name,Maturity_Date,Value_Date ");
                 // DB_Com_Methods.WNLC() supplies the table hint text appended after the table
                 // name.
@@ -2081,7 +2081,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select  Issuer_Code ,Issuer_Name  ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Issuer_Master IM" + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Active_YN ='Y'");
@@ -2109,7 +2109,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select  Template_Id ,Template_Code , Template_Name ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM" + DB_Com_Methods.WNLC());
                 SQL.AppendLine("order by  TM.Template_Name");
@@ -2140,7 +2140,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DCD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.AppendLine(" select  DealerName , DealerId  ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD" + DB_Com_Methods.WNLC());
@@ -2172,7 +2172,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[0];
 
                 SQL.AppendLine("select Data_Value , Misc1 ");
@@ -2203,7 +2203,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParameters = new IDbDataParameter[2];
                 oParameters[0] = this.oConn.GetINParameter("@RMName", RMName, DbType.String);
                 oParameters[1] = this.oConn.GetINParameter("@strSearch", strSearch ?? string.Empty, DbType.String);
@@ -2244,7 +2244,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DB_FACTORY.DB_KEY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParameters = new IDbDataParameter[7];
                 oParameters[0] = this.oConn.GetINParameter("@NotemasterID", NotemasterID, DbType.String);
