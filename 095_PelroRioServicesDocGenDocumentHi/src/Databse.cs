@@ -29,11 +29,11 @@ namespace PelroRio.Services.DocGen.DocumentHistory
                 // database.
                 if (IsDocGenDBUsedForGeneration(0))
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGENDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oPelrorio.GetDataTableFromStProc("USP_GetAllGeneratedDocumentViewDetails", InitializeGetAllGeneratedDocumentViewDetailsSpParameters(SearchField));
@@ -69,11 +69,11 @@ namespace PelroRio.Services.DocGen.DocumentHistory
             {
                 if (IsDocGenDBUsedForGeneration(0))
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGENDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oPelrorio.GetDataTableFromStProc("USP_GetAllGeneratedDocumentDetails", null);
             }
@@ -96,11 +96,11 @@ namespace PelroRio.Services.DocGen.DocumentHistory
 
                 if (IsDocGenDBUsedForGeneration(0))
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGENDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oPelrorio.GetDataTableFromStProc("Usp_GetFilteredGeneratedDocumentDetails", InitializeFilteredSpParameters(dCFilteredGrid));
@@ -156,11 +156,11 @@ namespace PelroRio.Services.DocGen.DocumentHistory
                 sb = new StringBuilder();
                 if (IsDocGenDBUsedForGeneration(0))
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGENDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Column aliases match the DCFileDetails member names and the columns built in
                 // DB_ReturnDocumentDetailsToRender, so callers can read either table the same way.
@@ -197,18 +197,18 @@ namespace PelroRio.Services.DocGen.DocumentHistory
                 // procedure. Otherwise the inline query below builds the list.
                 if (IsEDMSUsedForEvent(0))
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     return oPelrorio.GetDataTableFromStProc("GetDocumentHistoryEvent", null);
                 }
                 else
                 {
                     if (IsDocGenDBUsedForGeneration(0))
                     {
-                        oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGENDB);
+                        oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                     }
                     else
                     {
-                        oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                        oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     sb.AppendLine(" SELECT Event_Id AS EventId,");
                     sb.AppendLine(" Event_Name AS EventName");
@@ -242,11 +242,11 @@ namespace PelroRio.Services.DocGen.DocumentHistory
 
                 if (IsDocGenDBUsedForGeneration(0))
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGENDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oPelrorio.GetDataTableFromStProc("Usp_GetGeneratedDocumentDetails", InitializeGeneratedDocumentDetailsSpParameters(TrancheRefId, EventCode, PanId));
@@ -285,11 +285,11 @@ namespace PelroRio.Services.DocGen.DocumentHistory
                 sb = new StringBuilder();
                 if (IsDocGenDBUsedForGeneration(0))
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGENDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sb.AppendLine(" SELECT DTI.DOC_TYPE,");
                 sb.AppendLine(" DTI.DGI_Image,");
@@ -382,7 +382,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 sb.AppendLine(" SELECT EM.Entity_id,");
                 sb.AppendLine(" Em.Entity_name ");
@@ -408,7 +408,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 sb.AppendLine(" SELECT PC.Product_Id,");
                 sb.AppendLine(" PC.Product_Name ");
@@ -435,7 +435,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 sb.AppendLine(" SELECT DISTINCT TM.Template_Id ,TM.Template_Name    ");
                 sb.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM WITH(NOLOCK) ");
@@ -464,11 +464,11 @@ namespace PelroRio.Services.DocGen.DocumentHistory
 
                 if (IsDocGenDBUsedForGeneration(0))
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGENDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oPelrorio.ExecuteStoredProc("USP_ArchiveGeneratedDocuments", InitializeArchiveGeneratedDocSpParameters(NoteRefId_DGT_ID, IsArchive, UserID, EntityId));
@@ -508,7 +508,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
         {
             // This accessor always targets the Common database. It ignores the DocGen routing
             // setting.
-            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 DCDocumentUploadAPI dCDocumentDownload = new DCDocumentUploadAPI();
@@ -532,8 +532,8 @@ namespace PelroRio.Services.DocGen.DocumentHistory
         /// </summary>
         internal bool DB_UpdateDocumentExportFlag(string notedealid, int dgtid, char DocumentExportYN)
         {
-            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
-            IFINIQDBAccess oDocGen = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            IFINIQDBAccess oDocGen = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = null;
             StringBuilder sb1 = null;
             try
@@ -572,7 +572,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
 
         internal DataTable DB_GetDocParameter(string notedealid, int dgtid)
         {
-            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = null;
            
             try
@@ -595,7 +595,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
 
         internal string DB_ReturnBase64ForDocIndex(string docIndexID)
         {
-            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = null;
 
             try
@@ -618,7 +618,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
 
         internal DataTable DB_ReturnDocumentDetailsToRender(string base64,string doctype, string dealNum)
         {
-            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             byte[] bytes = null;
             DataTable dt = new DataTable();
             try
@@ -648,7 +648,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
 
         internal bool DB_SearchDocumentValidation(string refid)
         {
-            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable searchDt = null;
             StringBuilder sb = null;
 
@@ -681,7 +681,7 @@ namespace PelroRio.Services.DocGen.DocumentHistory
 
         internal bool DB_UpdateEmail_Notification_Status(DataTable EmailNotificationStatus, string UserID)
         {
-            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            IFINIQDBAccess oPelrorio = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>
