@@ -35,11 +35,11 @@ namespace Pelrorio.Services.DocumentViewer
 
                 if ((PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocGen_UseDocGenDbForDocumentTracking", 0, "")).ToUpper().Trim().StartsWith("Y"))
                 {
-                    DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                    DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB);
+                    DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SqlQuery = new StringBuilder();
@@ -78,11 +78,11 @@ namespace Pelrorio.Services.DocumentViewer
 
                 if ((PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocGen_UseDocGenDbForDocumentTracking", 0, "")).ToUpper().Trim().StartsWith("Y"))
                 {
-                    DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                    DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB);
+                    DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 
                 SqlQuery = new StringBuilder();
