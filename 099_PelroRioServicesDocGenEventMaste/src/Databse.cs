@@ -20,7 +20,7 @@ namespace PelroRio.Services.DocGen.EventMaster
             try
             {
                 StringBuilder SQL = new StringBuilder();
-                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT EM.Event_Id AS [EventId]");
                 SQL.AppendLine(",EM.Event_Name AS [EventName]");
                 SQL.AppendLine(",EM.Event_Code AS [EventCode]");
@@ -47,7 +47,7 @@ namespace PelroRio.Services.DocGen.EventMaster
             try
             {
                 StringBuilder oStrB = new StringBuilder();
-                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] Parameters = new IDbDataParameter[3];
                 oStrB.AppendLine("SELECT * FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..EVENT_MASTER ");
                 oStrB.AppendLine(" WHERE ");
@@ -82,7 +82,7 @@ namespace PelroRio.Services.DocGen.EventMaster
             try
             {
                 StringBuilder oStrB = new StringBuilder();
-                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] Parameters = new IDbDataParameter[3];
                 oStrB.AppendLine("INSERT INTO  " + PELRORIO_DBN.Instance().CommonDBName + "..EVENT_MASTER (");
                 oStrB.AppendLine("Event_Id");
@@ -133,7 +133,7 @@ namespace PelroRio.Services.DocGen.EventMaster
             try
             {
                 StringBuilder oStrB = new StringBuilder();
-                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] Parameters = new IDbDataParameter[3];
                 oStrB.AppendLine("UPDATE  " + PELRORIO_DBN.Instance().CommonDBName + "..EVENT_MASTER ");
                 oStrB.AppendLine(" SET ");
@@ -169,7 +169,7 @@ namespace PelroRio.Services.DocGen.EventMaster
             try
             {
                 StringBuilder oStrB = new StringBuilder();
-                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                IFINIQDBAccess OAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] Parameters = new IDbDataParameter[1];
                 oStrB.AppendLine("DELETE FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..EVENT_MASTER ");
                 oStrB.AppendLine(" WHERE ");
