@@ -2,6 +2,7 @@ using PelroRio.NDLib.Core;
 using PelroRio.SVCLib.Core;
 using System;
 using System.IO;
+using Com = PelroRio.NDLib.Core.Com;
 namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
 {
 /// <summary>
@@ -38,7 +39,7 @@ internal class ConfigData
             ConfigDataList oList = new ConfigDataList
             {
                 TempDirectory = Convert.ToString(GetFormattedConfigValues(
-                    ConfigType.StringConfig, LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(DocgenTempDirectory, homeEntityId, ""),
+                    ConfigType.StringConfig, PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(DocgenTempDirectory, homeEntityId, ""),
                             @"C:\Temp"))
             };
             return oList;

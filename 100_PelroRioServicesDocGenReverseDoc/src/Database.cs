@@ -29,7 +29,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb = new StringBuilder();
 
@@ -61,7 +61,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb = new StringBuilder();
 
@@ -88,7 +88,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb = new StringBuilder();
 
@@ -115,7 +115,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb = new StringBuilder();
 
@@ -146,7 +146,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb = new StringBuilder();
 
@@ -173,7 +173,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             StringBuilder sb = null;
             try
             {
-                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb = new StringBuilder();
 
@@ -275,7 +275,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
 
             try
             {
-                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 IDbDataParameter[] parmArray = new IDbDataParameter[1];
                 sb.AppendLine(" SELECT * ");
@@ -492,7 +492,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                     colNames += ",ProductType";
                     values = values + "," + AddParameterValue(parameterValues, productName);
                 }
-                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Parameters are created in list order as @p0..@pN, which matches the placeholders
                 // already placed in the SQL.
                 IDbDataParameter[] parmArray = new IDbDataParameter[parameterValues.Count];
@@ -526,7 +526,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
 
             try
             {
-                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 IDbDataParameter[] parmArray = new IDbDataParameter[1];
 
@@ -563,7 +563,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
 
             try
             {
-                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 parmArray = new IDbDataParameter[1];
 
@@ -630,11 +630,11 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
 
                 if (docGenDbUsageYN == "Y")
                 {
-                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 sb = new StringBuilder();
@@ -701,11 +701,11 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
 
                 if (docGenDbUsageYN == "Y")
                 {
-                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 sb = new StringBuilder();
@@ -744,7 +744,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             StringBuilder sb = null;
             try
             {
-                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 IDbDataParameter[] parmArray = new IDbDataParameter[3];
                 sb.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..RevDocGen WITH(ROWLOCK)" );
@@ -817,7 +817,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
 
             try
             {
-                OLTPDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                OLTPDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aryUspParams = new IDataParameter[3];                
                 aryUspParams[0] = OLTPDBAccessor.GetINParameter("@xmlData", strScheduleXML, DbType.String);
@@ -853,7 +853,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                 aryUspParams[2] = new SqlParameter("@CreatedBy", userId);
                 aryUspParams[3] = new SqlParameter("@InsertUpdateMode", "INSERT");
 
-                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return dataAccessor.ExecuteStoredProc("UCP_InsertProductSchedule_CSharpRuleEngine", aryUspParams);
 
@@ -880,7 +880,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             {
                 if (NoteDeal != "")
                 {
-                    IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                    IFINIQDBAccess dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     sb = new StringBuilder();
                     IDbDataParameter[] parmArray = new IDbDataParameter[1];
 
@@ -916,7 +916,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             {
                 if (InjectionCode.Trim() != "")
                 {
-                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OLTP);
+                    dataAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     sb = new StringBuilder();
                     IDbDataParameter[] parmArray = new IDbDataParameter[2];
 

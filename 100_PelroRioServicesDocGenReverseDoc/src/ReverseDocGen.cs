@@ -150,7 +150,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             try
             {
                 Database objDatabase = new Database(logger, configDataList);
-                return objDatabase.GetEntityDetails().ToList().ToArray();
+                return objDatabase.GetEntityDetails().ToList<EntityMaster>().ToArray();
             }
             catch (Exception ex)
             {
@@ -170,7 +170,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             try
             {
                 Database objDatabase = new Database(logger, configDataList);
-                return objDatabase.GetTemplateDetails().ToList().ToArray();
+                return objDatabase.GetTemplateDetails().ToList<TemplateMaster>().ToArray();
             }
             catch (Exception ex)
             {
@@ -190,7 +190,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             try
             {
                 Database objDatabase = new Database(logger, configDataList);
-                return objDatabase.GetProductDetails().ToList().ToArray();
+                return objDatabase.GetProductDetails().ToList<ProductClass>().ToArray();
             }
             catch (Exception ex)
             {
@@ -210,7 +210,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             try
             {
                 Database objDatabase = new Database(logger, configDataList);
-                return objDatabase.GetEventDetails().ToList().ToArray();
+                return objDatabase.GetEventDetails().ToList<EventMaster>().ToArray();
             }
             catch (Exception ex)
             {
@@ -825,7 +825,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                 logger.LogDebugMessage("Start: Read tags from templates");
 
                 string pattern = @"\[(.*?)\]";
-                foreach (Match m in Regex.Matches(requestParameter.SourceTemplateData, pattern, RegexOptions.Multiline | RegexOptions.IgnoreCase))
+                foreach (System.Text.RegularExpressions.Match m in Regex.Matches(requestParameter.SourceTemplateData, pattern, RegexOptions.Multiline | RegexOptions.IgnoreCase))
                 {
                     if ((!String.IsNullOrEmpty(m.Value)) && (!String.IsNullOrWhiteSpace(m.Value)))
                     {
@@ -1064,7 +1064,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             //Get Table inside  Table Start and Table End Tag
             MatchCollection matches = Regex.Matches(strInput, "<table[^>]*>(.*?)</table>", RegexOptions.Multiline | RegexOptions.IgnoreCase | RegexOptions.Singleline);
             strInput = "";
-            foreach (Match match in matches)
+            foreach (System.Text.RegularExpressions.Match match in matches)
             {
                 strInput += match.Value;
             }
@@ -1283,7 +1283,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                 return null;
             }
 
-            foreach (Match Match in Matches)
+            foreach (System.Text.RegularExpressions.Match Match in Matches)
             {
                 // Reset
                 rowCount = 0;
@@ -1296,7 +1296,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                 if (Match.Value.Contains("<th"))
                 {
                     isTh = true;
-                    foreach (Match MatchData in Regex.Matches(Match.Value, TH, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Multiline))
+                    foreach (System.Text.RegularExpressions.Match MatchData in Regex.Matches(Match.Value, TH, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Multiline))
                     {
                         // Add to header
                         dt.Columns.Add(MatchData.Groups[1].ToString());
@@ -1314,7 +1314,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
 
 
                 // Select Rows
-                foreach (Match RowData in Regex.Matches(Match.Value, TR, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Multiline))
+                foreach (System.Text.RegularExpressions.Match RowData in Regex.Matches(Match.Value, TR, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Multiline))
                 {
                     if (!(rowCount == 0 & isTh))                     // If header found, skip.
                     {
@@ -1323,7 +1323,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                         cellCount = 0;
 
                         // Select Cells
-                        foreach (Match MatchData in Regex.Matches(RowData.Value, TD, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Multiline))
+                        foreach (System.Text.RegularExpressions.Match MatchData in Regex.Matches(RowData.Value, TD, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Multiline))
                         {
                             // Add to row
                             if (!dt.Columns.Contains(SupressHtmlTags(MatchData.Groups[1].ToString()).Replace(":", "")))
@@ -1417,7 +1417,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             try
             {
                 Database objDatabase = new Database(logger, configDataList);
-                return objDatabase.GetTemplateData(Template_Id).ToList().ToArray();
+                return objDatabase.GetTemplateData(Template_Id).ToList<DisplayData>().ToArray();
             }
             catch (Exception ex)
             {
@@ -1433,7 +1433,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             try
             {
                 Database objDatabase = new Database(null, null);
-                return objDatabase.GetTermsheetDetails(HomeEntityId, NoteRefId, EventCode).ToList().ToArray();
+                return objDatabase.GetTermsheetDetails(HomeEntityId, NoteRefId, EventCode).ToList<TermsheetDetails>().ToArray();
             }
             catch (Exception ex)
             {

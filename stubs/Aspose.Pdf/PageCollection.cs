@@ -1,9 +1,10 @@
 // Replacement for Aspose.Pdf's PageCollection: a document's pages, in order (see Document.cs).
+using System.Collections;
 using System.Collections.Generic;
 
 namespace Aspose.Pdf
 {
-    public class PageCollection
+    public class PageCollection : IEnumerable<Page>
     {
         internal List<Page> Items { get; } = new List<Page>();
 
@@ -12,5 +13,9 @@ namespace Aspose.Pdf
         {
             Items.AddRange(pages.Items);
         }
+
+        public IEnumerator<Page> GetEnumerator() => Items.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
