@@ -1,0 +1,75 @@
+using System.IO;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>100_PelroRioServicesDocGenReverseDoc: the reverse document generation service, as the host hosts it.</summary>
+    [Collection("BackEnd")]
+    public class ReverseDocGenTests
+    {
+        private const string D = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.DocGen.ReverseDocumentGeneration\"";
+        private readonly BackEndFixture _b;
+
+        public ReverseDocGenTests(BackEndFixture b)
+        {
+            _b = b;
+            _b.ClearRows();
+        }
+
+        private (int Status, string Body) Call(string operation, string body)
+        {
+            var (status, answer) = _b.Soap(_b.Address("100_PelroRioServicesDocGenReverseDoc", "ReverseDocGen"), "IReverseDocGen", operation, body);
+            return ((int)status, answer);
+        }
+
+        private (int Status, string Body) Process(string template, string termsheet)
+        {
+            string e(string s) => System.Security.SecurityElement.Escape(s);
+            return Call("ProcessRequestedTermseet", "<requestParameter " + D + "><d:HomeEntityId>1</d:HomeEntityId><d:HomeEntityCode>H</d:HomeEntityCode>"
+                + "<d:HomeEntityName>H</d:HomeEntityName><d:UserId>ops1</d:UserId><d:TemplateName>t</d:TemplateName><d:EntityName>E</d:EntityName>"
+                + "<d:EntityId>1</d:EntityId><d:ClientTermsheetData>" + e(termsheet) + "</d:ClientTermsheetData><d:ClientTermsheetExtension>html</d:ClientTermsheetExtension>"
+                + "<d:ClientTermsheetName>ts.html</d:ClientTermsheetName><d:SourceTemplateData>" + e(template) + "</d:SourceTemplateData>"
+                + "<d:SourceTemplateExtension>html</d:SourceTemplateExtension><d:SourceTemplateName>t.html</d:SourceTemplateName>"
+                + "<d:ClientTermsheetDirectory></d:ClientTermsheetDirectory><d:SourceTemplateDirectory></d:SourceTemplateDirectory>"
+                + "<d:TempDirectory>" + Path.GetTempPath() + "</d:TempDirectory><d:Mode>BULK</d:Mode></requestParameter>");
+        }
+
+        [Fact]
+        public void GetEntityDetails_AnswersTheEntitiesButTheSystemOnes()
+        {
+            _b.Rows("Entity_Master", "Entity_id:int,Entity_name", "2,Bank A");
+
+            var (status, body) = Call("GetEntityDetails", "");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("EntityId>2<", body);
+            Assert.Contains("EntityName>Bank A<", body);
+            Assert.Contains("NOT IN( 'SysAdm'", _b.SqlOutput);
+        }
+
+        // The tag's value is the term sheet text standing where the template holds the tag; numbers lose their commas.
+        [Fact]
+        public void ProcessRequestedTermseet_ReadsEachTagsValueFromTheTermsheet()
+        {
+            _b.Rows("DOCGEN_TAG_INFO", "Tag,DbColumn,DataType,TagFormat,Mandatory", "[RDG_Notional],Notional,DECIMAL,,Y");
+
+            var (status, body) = Process("<p>Notional [RDG_Notional] EUR, Issuer [RDG_Issuer]</p>", "<p>Notional 1,000,000 EUR, Issuer Bank A</p>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("IsParsingSuccessfull>true", body);
+            Assert.Contains("&lt;Value&gt;1,000,000&lt;/Value&gt;", body);
+            Assert.Contains("&lt;FormattedValue&gt;1000000", body);
+            Assert.Contains("&lt;Value&gt;Bank A&lt;/Value&gt;", body);
+            Assert.Contains("@tag0", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProcessRequestedTermseet_WithoutTagsInTheTemplate_FailsTheParse()
+        {
+            var (status, body) = Process("<p>Notional EUR</p>", "<p>Notional 5 EUR</p>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("IsParsingSuccessfull>false", body);
+        }
+    }
+}
