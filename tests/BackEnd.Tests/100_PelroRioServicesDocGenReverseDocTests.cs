@@ -47,6 +47,19 @@ namespace BackEnd.Tests
             Assert.Contains("NOT IN( 'SysAdm'", _b.SqlOutput);
         }
 
+        // The family of plain reads: GetTemplateDetails, GetProductDetails and GetEventDetails answer their table's rows.
+        [Fact]
+        public void TemplateProductAndEventLists_AnswerTheirTablesRows()
+        {
+            _b.Rows("Template_Master", "Template_code,Template_Name", "T1,Autocall");
+            _b.Rows("Product_Class", "Product_Code,Product_Name", "ELN,Notes");
+            _b.Rows("Event_Master", "Event_Id:int,Event_Name", "4,Fixing");
+
+            Assert.Contains("TemplateName>Autocall<", Call("GetTemplateDetails", "").Body);
+            Assert.Contains("ProductName>Notes<", Call("GetProductDetails", "").Body);
+            Assert.Contains("EventId>4<", Call("GetEventDetails", "").Body);
+        }
+
         // The tag's value is the term sheet text standing where the template holds the tag; numbers lose their commas.
         [Fact]
         public void ProcessRequestedTermseet_ReadsEachTagsValueFromTheTermsheet()
