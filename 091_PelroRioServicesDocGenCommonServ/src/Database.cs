@@ -36,7 +36,7 @@ namespace PelroRio.Services.DocGen.CommonServices
             try
             {
 
-                objDBAccessor =PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDBAccessor =PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objGetQuery = new StringBuilder();
                 objGetQuery.AppendLine(" SELECT CD.DATA_TYPE");
                 objGetQuery.AppendLine(" , CD.DATA_VALUE");
@@ -86,7 +86,7 @@ namespace PelroRio.Services.DocGen.CommonServices
 
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 
                 objGetQuery = new StringBuilder();
@@ -143,7 +143,7 @@ namespace PelroRio.Services.DocGen.CommonServices
             try
             {
 
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objGetQuery = new StringBuilder();
                 objGetQuery.AppendLine(" UPDATE ");
                 objGetQuery.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..COMMON_DATA ");
@@ -181,7 +181,7 @@ namespace PelroRio.Services.DocGen.CommonServices
             try
             {
 
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objGetQuery = new StringBuilder();
                 objGetQuery.AppendLine(" DELETE FROM ");
                 objGetQuery.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..COMMON_DATA ");
@@ -218,7 +218,7 @@ namespace PelroRio.Services.DocGen.CommonServices
             try
             {
 
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objGetQuery = new StringBuilder();
                 // DISTINCT gives at most one row per type, so the result holds at most the four
                 // names listed in the filter.
@@ -252,7 +252,7 @@ namespace PelroRio.Services.DocGen.CommonServices
             try
             {
 
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objGetQuery = new StringBuilder();
                 objGetQuery.AppendLine(" SELECT Setting_Id");
                 objGetQuery.AppendLine(",Setting_Name");
