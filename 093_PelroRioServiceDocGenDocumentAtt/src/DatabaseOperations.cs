@@ -37,7 +37,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
             {
                 if (OLogger != null) { OLogger.WriteMethodBeginDebugSymbol(); }
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB).GetDataTableFromStProc("[Usp_Get_Transaction_Details]", this.InitializeSPParamsAttachmentDetails(objReq));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).GetDataTableFromStProc("[Usp_Get_Transaction_Details]", this.InitializeSPParamsAttachmentDetails(objReq));
             }
             catch (Exception GenEx)
             {
@@ -121,11 +121,11 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
                 // rows are read and deleted in the same database.
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocGen_UseDocGenDbForDocumentTracking", 0, "").ToUpper().Trim().StartsWith("Y"))
                 {
-                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTITY_DOCGEN);
+                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 // Only the primary number filters the rows. A null value is sent as an empty
@@ -166,11 +166,11 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
                 strSql.AppendLine(" DGI_ID = @DGI_ID");
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocGen_UseDocGenDbForDocumentTracking", 0, "").ToUpper().Trim().StartsWith("Y"))
                 {
-                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTITY_DOCGEN);
+                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 // DGI_ID selects a single image row. A null id is sent as an empty string.
@@ -201,7 +201,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
             {
                 if (OLogger != null) { OLogger.WriteMethodBeginDebugSymbol(); }
 
-                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 // The parameters are created through the same accessor that runs the procedure,
                 // which is why it is passed by ref.
@@ -275,7 +275,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
 
                 // The full SQL text, including the embedded values, goes to the debug log.
                 if (OLogger != null) { OLogger.LogDebugMessage("UpdateNoteMasterDocAttchButtonPressedFlag SQL : " + strQuery.ToString()); }
-                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB).ExecuteSQL(strQuery.ToString());
+                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ExecuteSQL(strQuery.ToString());
             }
             catch (Exception GenEx)
             {
@@ -311,7 +311,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
                 strQuery.AppendLine("        EM.Event_Code, ");
                 strQuery.AppendLine("        EM.Event_Name ");
                 strQuery.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Master EM WITH(nolock)    ORDER  BY Event_Name ASC ");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB).GetDataTable(strQuery.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).GetDataTable(strQuery.ToString());
             }
             catch (Exception GenEx)
             {
@@ -340,7 +340,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
             try
             {
                 if (OLogger != null) { OLogger.WriteMethodBeginDebugSymbol(); }
-                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 prams = null;
                 prams = new IDbDataParameter[2];
@@ -386,7 +386,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
 
 
                 strQuery = new StringBuilder();
-                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
 
                 strQuery.AppendLine("SELECT Event_Id, Event_Code, Event_Name ");
@@ -456,7 +456,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
                 // The deal number is matched against Note_Master_Id, not against a Note_Deals id.
                 strQuery.Append("WHERE  NM.Note_Master_Id = @DealNo");
 
-                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 prams[0] = ObjFINIQDB.GetINParameter("@DealNo", DealNo ?? "", DbType.String);
                 return ObjFINIQDB.GetDataTable(strQuery.ToString(), prams);
 
@@ -494,7 +494,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
             {
                 if (OLogger != null) { OLogger.WriteMethodBeginDebugSymbol(); }
 
-                _ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                _ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 prams = new IDbDataParameter[3];
 
                 prams[0] = _ObjFINIQDB.GetINParameter("@Note_Master_Id", strNoteMasterID, DbType.String);
@@ -538,7 +538,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
                 // Note_Master_Id is done on strings.
                 strBuilder.Append(" WHERE Note_Master_Id = '").Append(EscapeSqlLiteral(NMID)).AppendLine("'");
                 if (OLogger != null) { OLogger.LogDebugMessage("DBUpdatePromotionYN : " + strBuilder.ToString()); }
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB).ExecuteSQL(strBuilder.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ExecuteSQL(strBuilder.ToString());
             }
             catch (Exception GenEx)
             {
@@ -583,11 +583,11 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
                 // listed.
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocGen_UseDocGenDbForDocumentTracking", 0, "").ToUpper().Trim().StartsWith("Y"))
                 {
-                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTITY_DOCGEN);
+                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 }
                 else
                 {
-                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                    ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 return ObjFINIQDB.ExecuteSQL(strSql.ToString());
             }
@@ -629,7 +629,7 @@ namespace PelroRio.Service.DocGen.DocumentAttachment
                 strQuery.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Master EM WITH(nolock)");
                 // Event type filters on Misc5, the same column that DBGetEventDetailsByMisc uses.
                 strQuery.AppendLine(" WHERE misc5 = @EventType ORDER  BY Event_Name ASC ");
-                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPECIFIC_DB);
+                ObjFINIQDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 OTemplateTypePram[0] = ObjFINIQDB.GetINParameter("@EventType", EventType, DbType.String);
                 return ObjFINIQDB.GetDataTable(strQuery.ToString(), OTemplateTypePram);
             }
