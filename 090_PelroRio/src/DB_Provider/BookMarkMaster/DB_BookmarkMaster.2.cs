@@ -3,9 +3,6 @@ using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common;
-using PelroRio.SVCLib.Core.DB.Runtime_DB;
-using PelroRio.SVCLib.Core.Base.Entities;
 namespace PelroRio.DB_Provider.BookMarkMaster
 {
     internal partial class DB_BookmarkMaster

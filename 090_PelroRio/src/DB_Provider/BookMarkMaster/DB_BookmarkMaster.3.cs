@@ -1,6 +1,5 @@
 namespace PelroRio.DB_Provider.BookMarkMaster
 {
-    using PelroRio.NDLib.Common;
     using PelroRio.NDLib.Core;
     using PelroRio.NDLib.Core.Com;
     using PelroRio.SVCLib.Core.DB;

@@ -5,7 +5,6 @@ using PelroRio.DB_Provider.BookMarkMaster;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Com.Description;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.Data;
@@ -939,7 +938,7 @@ namespace PelroRio.Services.BookMarkMaster
         }
 
         /// <summary>
-        /// All default "Name" lookups share DBGetDefaultFormatDetailsName and differ only in the
+        /// All default "Name" lookups share DBGetDefaultFormatDetails and differ only in the
         /// mapping type.
         /// </summary>
         public BMMGetDDBGFDName[] BMMGetDefaultFormatDetailsName(string BookMarkType)
@@ -949,7 +948,7 @@ namespace PelroRio.Services.BookMarkMaster
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 oDB = new DB_BookmarkMaster(oLogger);
-                return oDB.DBGetDefaultFormatDetailsName(BookMarkType).ToList<BMMGetDDBGFDName>().ToArray();
+                return oDB.DBGetDefaultFormatDetails(BookMarkType).ToList<BMMGetDDBGFDName>().ToArray();
             }
             catch (Exception ex)
             {
@@ -969,7 +968,7 @@ namespace PelroRio.Services.BookMarkMaster
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 oDB = new DB_BookmarkMaster(oLogger);
-                return oDB.DBGetDefaultFormatDetailsName(BookMarkType).ToList<BMMGetDDBGFDNameGraph>().ToArray();
+                return oDB.DBGetDefaultFormatDetails(BookMarkType).ToList<BMMGetDDBGFDNameGraph>().ToArray();
             }
             catch (Exception ex)
             {
@@ -993,7 +992,7 @@ namespace PelroRio.Services.BookMarkMaster
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 oDB = new DB_BookmarkMaster(oLogger);
-                return oDB.DBGetDefaultFormatDetailsName(BookMarkType).ToList<BMMGetDDBGFDNameImage>().ToArray();
+                return oDB.DBGetDefaultFormatDetails(BookMarkType).ToList<BMMGetDDBGFDNameImage>().ToArray();
             }
             catch (Exception ex)
             {
@@ -1014,7 +1013,7 @@ namespace PelroRio.Services.BookMarkMaster
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 oDB = new DB_BookmarkMaster(oLogger);
-                return oDB.DBGetDefaultFormatDetailsName(BookMarkType).ToList<BMMGetDDBGFDNameTable>().ToArray();
+                return oDB.DBGetDefaultFormatDetails(BookMarkType).ToList<BMMGetDDBGFDNameTable>().ToArray();
             }
             catch (Exception ex)
             {
@@ -1034,7 +1033,7 @@ namespace PelroRio.Services.BookMarkMaster
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 oDB = new DB_BookmarkMaster(oLogger);
-                return oDB.DBGetDefaultFormatDetailsName(BookMarkType).ToList<BMMGetDDBGFDNameText>().ToArray();
+                return oDB.DBGetDefaultFormatDetails(BookMarkType).ToList<BMMGetDDBGFDNameText>().ToArray();
             }
             catch (Exception ex)
             {
