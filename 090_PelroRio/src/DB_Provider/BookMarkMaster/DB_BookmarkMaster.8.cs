@@ -60,7 +60,7 @@ namespace PelroRio.DB_Provider.BookMarkMaster
 
         /// <summary>
         /// Maker-side save of the first row's formatting (column 2 the bookmark id, columns 0 and 1 not stored): updates the
-        /// bookmark's format row, or inserts one, and sends it back to the checker (verification and rejection cleared).
+        /// bookmark's format row, or inserts one, with the row's other columns as given.
         /// </summary>
         internal bool DBSaveFormatDetails(DataTable dt, string strDef, string EntityID, string BookMarkId, string UserId)
         {
@@ -80,17 +80,16 @@ namespace PelroRio.DB_Provider.BookMarkMaster
                     sql.Append(" ,[").Append(col).Append("] = @").Append(col);
                     prms.Add(db.GetINParameter("@" + col, Convert.ToString(dt.Rows[0][i]), DbType.String));
                 }
-                string clearChecks = " ,Verified_YN = 'N', Verified_BY = '', Verified_At = null, Rejected_YN = 'N', Rejected_BY = '', Rejected_At = null ";
                 if (DBInsertORUpdate(id, "maintable"))
                 {
-                    sql.Insert(0, " UPDATE DocGenBookmarkFormatDetails SET [bIsUseDefaultFormating] = @BMDef").Append(clearChecks).Append(" WHERE DBM_Bookmark_ID = @BMID ");
+                    sql.Insert(0, " UPDATE DocGenBookmarkFormatDetails SET [bIsUseDefaultFormating] = @BMDef").Append(" WHERE DBM_Bookmark_ID = @BMID ");
                 }
                 else
                 {
                     prms.Add(db.GetINParameter("@EntityID", EntityID, DbType.String));
                     prms.Add(db.GetINParameter("@BMCreatedBy", UserId, DbType.String));
-                    sql.Clear().Append(" INSERT INTO DocGenBookmarkFormatDetails (DBM_Bookmark_ID, BFD_Entity_ID, BFD_Created_BY, BFD_Created_AT, bIsUseDefaultFormating, Verified_YN")
-                        .Append(columns).Append(") VALUES (@BMID, @EntityID, @BMCreatedBy, getdate(), @BMDef, 'N'").Append(values).Append(") ");
+                    sql.Clear().Append(" INSERT INTO DocGenBookmarkFormatDetails (DBM_Bookmark_ID, BFD_Entity_ID, BFD_Created_BY, BFD_Created_AT, bIsUseDefaultFormating")
+                        .Append(columns).Append(") VALUES (@BMID, @EntityID, @BMCreatedBy, getdate(), @BMDef").Append(values).Append(") ");
                 }
                 return db.ExecuteSQL(sql.ToString(), prms.ToArray());
             }
