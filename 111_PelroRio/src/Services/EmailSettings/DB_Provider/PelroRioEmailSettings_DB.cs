@@ -39,7 +39,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             try
             {
                 Logit.WriteMethodBeginDebugSymbol();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oDataParams = new IDbDataParameter[3];
                 oDataParams[0] = oDBAccess.GetINParameter("@EmailSettings", EmailSetting.ToString().Trim(), DbType.String);
                 oDataParams[1] = oDBAccess.GetINParameter("@EntityId", EntityId.ToString().Trim(), DbType.String);
@@ -67,7 +67,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             try
             {
                 this.Logit.WriteMethodBeginDebugSymbol();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strQry.AppendLine(@" Select Template_Id as [UF_Template_id], TM.Template_Code, TM.Template_Name as [UF_Template] " +
                     @" from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_master TM ," + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Template ST" + DB_Com_Methods.WNLC() + " ");
@@ -96,7 +96,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             try
             {
                 this.Logit.WriteMethodBeginDebugSymbol();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> paramDetails = new List<IDbDataParameter>();
 
                 strQry.AppendLine(@" Select emailgroupto,emailgroupcc,emailgroupbcc,IsAttach,EmailAttachmentEvent from " 
@@ -132,7 +132,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 StringBuilder sbQry = new StringBuilder();
@@ -251,7 +251,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 DataTable dt = new DataTable("UpdateEmailSettings");
@@ -380,7 +380,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oDataParams = new IDbDataParameter[] { new SqlParameter("@EmailSettingID", SettingID) };
@@ -409,7 +409,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
                 Logit.WriteMethodBeginDebugSymbol();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 lstDataParam.Add((oDBAccess.GetINParameter("@EmailAlertName", EmailAlertQID, DbType.String)));
                 lstDataParam.Add((oDBAccess.GetINParameter("@TemplateID", TemplateID, DbType.String)));
@@ -443,7 +443,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
                 Logit.WriteMethodBeginDebugSymbol();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 lstDataParam.Add((oDBAccess.GetINParameter("@EmailAlertQID", EmailAlertQID, DbType.String)));
                 lstDataParam.Add((oDBAccess.GetINParameter("@EmailSetting", EmailSetting, DbType.String)));
@@ -475,7 +475,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
                 Logit.WriteMethodBeginDebugSymbol();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oDataParams = new IDbDataParameter[] { new SqlParameter("@NewEmailSettingName", EmailSettings),
                 new SqlParameter("@ID", SettingID)};
@@ -500,7 +500,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             try
             {
                 Logit.WriteMethodBeginDebugSymbol();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oDataParams = new IDbDataParameter[1];
                 oDataParams[0] = oDBAccess.GetINParameter("@SelectionString", SelectionString.ToString().Trim(), DbType.String);
                 Logit.LogInformationMessage("GetEmailPopupSelectionForPopup: EXEC USP_GET_EmailForSelectionPopup @SelectionString='"
@@ -525,7 +525,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
                 this.Logit.WriteMethodBeginDebugSymbol();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StringBuilder strQry = new StringBuilder();
                 List<IDbDataParameter> paramDetails = new List<IDbDataParameter>();
@@ -557,7 +557,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
                 this.Logit.WriteMethodBeginDebugSymbol();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StringBuilder strQry = new StringBuilder();
                 strQry.AppendLine("select Data_Value as Data_Value,'Select' as FileName" +
@@ -586,7 +586,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
                 this.Logit.WriteMethodBeginDebugSymbol();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StringBuilder strQry = new StringBuilder();
                 strQry.AppendLine("select email_identifier_code as [Email_Group] from " + PELRORIO_DBN.Instance().CommonDBName + "" +
@@ -612,7 +612,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             try
             {
                 this.Logit.WriteMethodBeginDebugSymbol();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strQry.AppendLine(@" Select TM.Template_Id , TM.Template_Code, TM.Template_Name from " + PELRORIO_DBN.Instance().CommonDBName + "" +
                     @"..Template_master TM with(NOLOCK),")
@@ -638,7 +638,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             {
                 this.Logit.WriteMethodBeginDebugSymbol();
                 StringBuilder strQry = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> paramDetails = new List<IDbDataParameter>();
 
                 strQry.AppendLine(@" Select EmailGroupTO,EmailGroupCC,EmailGroupBCC from " 
@@ -666,7 +666,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             {
                 Logit.WriteMethodBeginDebugSymbol();
                 StringBuilder strQry = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> paramDetails = new List<IDbDataParameter>();
                 strQry.AppendLine(@" select distinct mm.Entity_Id, entity_name from Entity_Member_Map as mm, " +
                     @" " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master as em " + DB_Com_Methods.WNLC() + " " +
@@ -697,7 +697,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             {
                 Logit.WriteMethodBeginDebugSymbol();
                 StringBuilder strQry = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strQry.AppendLine(@" select  Event_Name, Event_Code from " +
                     @" " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Master " + DB_Com_Methods.WNLC() + " order by Event_Name  ");
@@ -719,7 +719,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             {
                 Logit.WriteMethodBeginDebugSymbol();
                 StringBuilder strQry = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> paramDetails = new List<IDbDataParameter>();
 
                 strQry.AppendLine(@" select distinct emailalertname from " +
@@ -753,7 +753,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             {
                 this.Logit.WriteMethodBeginDebugSymbol();
                 StringBuilder strQry = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.Logit.LogInformationMessage("DB_GetProductDetails:exec USP_GetProductDetailsForEmail");                
                 return oDBAccess.GetDataTableFromStProc("USP_GetProductDetailsForEmail", null);
                 
@@ -775,7 +775,7 @@ namespace PelroRio.Services.EmailSettings.DB_Provider
             {
                 this.Logit.WriteMethodBeginDebugSymbol();
                 StringBuilder strQry = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AWSMLC);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> paramDetails = new List<IDbDataParameter>();
                 strQry.AppendLine(@"  select event_code,event_name from " +
                     @" " + PELRORIO_DBN.Instance().CommonDBName + "..event_master ");
