@@ -9,7 +9,6 @@ using System.ServiceModel;
 
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
 
 namespace PelroRio.Service.EmailXSLMapper
@@ -44,7 +43,7 @@ namespace PelroRio.Service.EmailXSLMapper
             oParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = oConn.GetINParameter("@UDTName", UDTName, DbType.String);
                 DataTable dt =oConn.GetDataTableFromStProc("USP_FetchColumnNameForUDT", oParam);
                 return dt;
@@ -66,7 +65,7 @@ namespace PelroRio.Service.EmailXSLMapper
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Only the column name filter is a parameter. The database name is joined into the
                 // text because SQL Server does not accept identifiers as parameters.
                 strSQL.AppendLine("SELECT COLUMN_NAME FROM " + PELRORIO_DBN.Instance().CommonDBName+".INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @tableName");
@@ -93,7 +92,7 @@ namespace PelroRio.Service.EmailXSLMapper
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                     // NOLOCK reads can return uncommitted rows. That is acceptable for filling a
                     // lookup list.
@@ -128,7 +127,7 @@ namespace PelroRio.Service.EmailXSLMapper
             oParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = oConn.GetINParameter("@Mode", mode, DbType.String);
                 dt = oConn.GetDataTableFromStProc("USP_Fetch_Price_Provider",oParam);
                 return dt;
@@ -153,7 +152,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             // The accessor is taken before the try block, so a failure here is neither logged nor
             // wrapped. It is fetched again inside the try block.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
 
@@ -162,7 +161,7 @@ namespace PelroRio.Service.EmailXSLMapper
                 // it.
                 strSQL.AppendLine("select distinct tm.template_name as Template_Name, pcm.pcm_template_name as Template_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..product_category_mapping pcm with (NOLOCK) ");
                 strSQL.AppendLine(" inner join " + PELRORIO_DBN.Instance().CommonDBName + "..template_master tm  with (NOLOCK) on pcm.pcm_template_name = tm.template_code order by template_name");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(strSQL.ToString());
                 return dt;
             }
@@ -187,7 +186,7 @@ namespace PelroRio.Service.EmailXSLMapper
             oParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = oConn.GetINParameter("@Template_Code", ProductName, DbType.String);
                 dt = oConn.GetDataTableFromStProc("USP_Get_SubTemplates_For_Template", oParam);
                 return dt;
@@ -215,7 +214,7 @@ namespace PelroRio.Service.EmailXSLMapper
                 // Only books with activation flag 0 are offered as user groups.
                 strSql = strSql + "select BookName as UserGroups from " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails with (nolock) ";
                 strSql = strSql + "where BookActivationFlag = 0 ";
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable oData = oConn.GetDataTable(strSql.ToString());
                 if (oData.Rows.Count < 0)
                 {
@@ -245,7 +244,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@Product", Product, DbType.String);
                 oParam[1] = oConn.GetINParameter("@Product_Variation", Product_Variation, DbType.String);
@@ -278,7 +277,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@Product", Product, DbType.String);
                 oParam[1] = oConn.GetINParameter("@Product_Variation", Product_Variation, DbType.String);
@@ -310,7 +309,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@Product", Product, DbType.String);
                 oParam[1] = oConn.GetINParameter("@Product_Variation", Product_Variation, DbType.String);
@@ -343,7 +342,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@Product", Product, DbType.String);
                 oParam[1] = oConn.GetINParameter("@Product_Variation", Product_Variation, DbType.String);
@@ -374,7 +373,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = oConn.GetINParameter("@Template", Template, DbType.String);
                 DataTable dt = oConn.GetDataTableFromStProc("USP_Get_UDF_Alias_For_Template", oParam);
                 return dt;
@@ -395,7 +394,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // The Text column holds the data type and Value holds the code for each solve-for
                 // entry.
@@ -424,7 +423,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[18];
@@ -473,7 +472,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[18];
@@ -487,7 +486,7 @@ namespace PelroRio.Service.EmailXSLMapper
                 oParam[7] = new SqlParameter("@Product_Variation", "");
                 oParam[8] = new SqlParameter("@Price_Provider", "");
                 oParam[9] = new SqlParameter("@Message_Type", "");
-                oParam[10] = new SqlParameter("@Messgae_Direction", "");
+                oParam[10] = new SqlParameter("@Message_Direction", "");
                 oParam[11] = new SqlParameter("@CreatedBy", "");
                 oParam[12] = new SqlParameter("@UpdatedBy", "");
                 oParam[13] = new SqlParameter("@Email_TO", "");
@@ -518,7 +517,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[2];
@@ -549,7 +548,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] oParam;
@@ -583,7 +582,7 @@ namespace PelroRio.Service.EmailXSLMapper
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[14];
@@ -630,7 +629,7 @@ namespace PelroRio.Service.EmailXSLMapper
             try
             {
                
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[8];
@@ -727,7 +726,7 @@ namespace PelroRio.Service.EmailXSLMapper
                 }
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParam = new List<IDbDataParameter>();
                 // Both tables go as table-valued parameters. Their column names and order must
                 // match the user-defined table types the procedure declares, or the call fails.
@@ -754,7 +753,7 @@ namespace PelroRio.Service.EmailXSLMapper
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("select Misc1 as Text, Data_Value as Value from  " + PELRORIO_DBN.Instance().CommonDBName + "..common_data with(nolock) where data_type = 'MasterSolveFor'");
                 // Only mode 1 narrows the list to Extended solve-for codes. Any other value
@@ -781,7 +780,7 @@ namespace PelroRio.Service.EmailXSLMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[13];
@@ -820,7 +819,7 @@ namespace PelroRio.Service.EmailXSLMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[12];
@@ -858,7 +857,7 @@ namespace PelroRio.Service.EmailXSLMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[10];
@@ -896,7 +895,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[3];
@@ -921,7 +920,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[1];
@@ -947,7 +946,7 @@ namespace PelroRio.Service.EmailXSLMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[2];
@@ -976,7 +975,7 @@ namespace PelroRio.Service.EmailXSLMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 List<IDbDataParameter> oParam = new List<IDbDataParameter>();
@@ -1003,7 +1002,7 @@ namespace PelroRio.Service.EmailXSLMapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 List<IDbDataParameter> oParam = new List<IDbDataParameter>();
@@ -1036,7 +1035,7 @@ namespace PelroRio.Service.EmailXSLMapper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.U2O);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam;
                 oParam = new IDbDataParameter[5];

@@ -1,7 +1,7 @@
 using PelroRio.NDLib.Core.Com;
 using System.Data;
 using PelroRio.SVCLib.Core.Com;
-using static PelroRio.NDLib.Core.ExtendedMethods.modExtensions;
+using static PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods;
 using System;
 using System.Linq;
 
