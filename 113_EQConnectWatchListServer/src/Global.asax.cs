@@ -5,9 +5,7 @@ using System.Web.Routing;
 using EQConnectWatchListServer.Services;
 using System.Security.Cryptography;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.DBAccess;
 using PelroRio.SVCLib.Core.Util;
 
 namespace EQConnectWatchListServer

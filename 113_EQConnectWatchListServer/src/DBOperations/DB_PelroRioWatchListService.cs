@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.DBAccess;
 using PelroRio.SVCLib.Core.Util;
 
 namespace EQConnectWatchListServer.DBOperations
@@ -19,7 +17,7 @@ namespace EQConnectWatchListServer.DBOperations
             DataTable dtDefaultSettings = new DataTable();
             try
             {
-                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.EqConnect);
+                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 pars[0] = objDBAcc.GetINParameter("@UserID", UserID, DbType.String);
                 return objDBAcc.GetDataTableFromStProc("USP_getWatchListDefaultSettings", pars);
             }
@@ -40,7 +38,7 @@ namespace EQConnectWatchListServer.DBOperations
             DataTable dtDefaultSettings = new DataTable();
             try
             {
-                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.EqConnect);
+                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 pars[0] = objDBAcc.GetINParameter("@userID", userID, DbType.String);
                 pars[1] = new SqlParameter("@UDTWatchListDefaultSettings", dtSettings);
 
@@ -66,7 +64,7 @@ namespace EQConnectWatchListServer.DBOperations
             DataTable dtDefaultSettings = new DataTable();
             try
             {
-                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.EqConnect);
+                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 pars[0] = objDBAcc.GetINParameter("@ForDate", Date, DbType.String);
                 return objDBAcc.GetDataTableFromStProc("KYB_Dashboard", pars);
             }

@@ -7,9 +7,7 @@ using System.Web;
 using System.Data;
 using System.Data.SqlClient;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.DBAccess;
 using PelroRio.SVCLib.Core.Util;
 
 namespace EQConnectWatchListServer.Services
@@ -34,7 +32,7 @@ namespace EQConnectWatchListServer.Services
             }
             catch (Exception Ex)
             {
-                logger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, "getDefaultPageSettings -->>" + Ex.ToString());
+                logger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "getDefaultPageSettings -->>" + Ex.ToString());
                 return null;
             }
         }
@@ -54,7 +52,7 @@ namespace EQConnectWatchListServer.Services
             }
             catch (Exception Ex)
             {
-                logger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, "SaveDefaultPageSettings -->>" + Ex.ToString());
+                logger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "SaveDefaultPageSettings -->>" + Ex.ToString());
                 return false;
             }
         }
@@ -104,7 +102,7 @@ namespace EQConnectWatchListServer.Services
             }
             catch (Exception Ex)
             {
-                logger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, "getKYBDashboardDetails -->>" + Ex.ToString());
+                logger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "getKYBDashboardDetails -->>" + Ex.ToString());
                 return null;
             }
         }
