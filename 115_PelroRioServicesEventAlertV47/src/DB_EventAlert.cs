@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Core.Logging;
 
 namespace PelroRio.Services.EventAlert.V47
 {
@@ -18,7 +17,7 @@ namespace PelroRio.Services.EventAlert.V47
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN_AIM);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param = new IDbDataParameter[5];
                 param[0] = objDBAcc.GetINParameter("@CustomerID", CouponRequest.CustomerID, DbType.String);
@@ -49,7 +48,7 @@ namespace PelroRio.Services.EventAlert.V47
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN_AIM);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param = new IDbDataParameter[5];
                 param[0] = objDBAcc.GetINParameter("@CustomerID", CouponRequest.CustomerID, DbType.String);
@@ -80,7 +79,7 @@ namespace PelroRio.Services.EventAlert.V47
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN_AIM);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param = new IDbDataParameter[5];
                 param[0] = objDBAcc.GetINParameter("@CustomerID", CouponRequest.CustomerID, DbType.String);
@@ -111,7 +110,7 @@ namespace PelroRio.Services.EventAlert.V47
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN_AIM);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 param = new IDbDataParameter[5];
                 param[0] = objDBAcc.GetINParameter("@CustomerID", CouponRequest.CustomerID, DbType.String);
