@@ -27,7 +27,8 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// UDTColumnNames, FillDropDownPriceProvider, FillDropDownProductVariation, getXSLEmailMappingData(_V2), getUDFAliasForTemplate,
-        /// getEmailConfigData, getIdForXSLMapping and getIdForXSLMappingTemplateFieldName pass their arguments to one procedure and answer its rows.
+        /// getEmailConfigData, getIdForXSLMapping and getIdForXSLMappingTemplateFieldName pass their arguments to one procedure and answer its rows;
+        /// DDLColumnNames, getTemplates, FillDropDownProductName, FillDropDownUserGroups and getUCPAliasForSolveFor answer the rows of their table.
         /// </summary>
         [Theory]
         [InlineData("UDTColumnNames", "<UDTName>udt_Map</UDTName>", "USP_FetchColumnNameForUDT", "UDTColumnName", "Product", "USP_FetchColumnNameForUDT @UDTName=udt_Map")]
@@ -42,31 +43,20 @@ namespace BackEnd.Tests
             "USP_GetIdForXSLMapping", "id:int", "21", "@Template_Field_Name=STRIKE")]
         [InlineData("getIdForXSLMappingTemplateFieldName", "<xsl_config_id>8</xsl_config_id><Template_Field_Name>STRIKE</Template_Field_Name>",
             "USP_GetIdOfXSLMappingForTemplateFieldName", "id:int", "22", "@xsl_config_id=8 @Template_Field_Name=STRIKE")]
-        public void ProcedureReads_AnswerTheProcedureRows(string operation, string body, string procedure, string header, string row, string sent)
+        [InlineData("DDLColumnNames", "<TableName>XSL_Config</TableName>", "COLUMNS", "TABLE_NAME,COLUMN_NAME", "XSL_Config,Product", "PelroRioCommon.INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @tableName")]
+        [InlineData("getTemplates", "", "Template_Master", "Template_ID:bigint,TemplateCode", "7,ELN", "from PelroRioCommon..Template_Master")]
+        [InlineData("FillDropDownProductName", "", "product_category_mapping", "Template_Name,Template_Code", "ELN Note,ELN", "from PelroRioCommon..product_category_mapping")]
+        [InlineData("FillDropDownUserGroups", "", "BookDetails", "BookActivationFlag:int,UserGroups", "0,FX Desk", "from PelroRioDCD..BookDetails")]
+        [InlineData("getUCPAliasForSolveFor", "", "Common_Data", "Data_Type,Text,Value", "SOLAR_SolveForCodes,SOLAR_SolveForCodes,CPN", "WHERE Data_Type = 'SOLAR_SolveForCodes'")]
+        public void Reads_AnswerTheRowsTheyAreServed(string operation, string body, string source, string header, string row, string sent)
         {
-            _b.Rows(procedure, header, row);
+            _b.Rows(source, header, row);
 
             var (status, answer) = Call(operation, body);
 
             Assert.True(200 == (int)status, answer);
             Assert.Contains(">" + row.Substring(row.LastIndexOf(',') + 1) + "<", answer);
             Assert.Contains(sent, _b.SqlOutput);
-        }
-
-        [Theory]
-        [InlineData("DDLColumnNames", "<TableName>XSL_Config</TableName>", "COLUMNS", "COLUMN_NAME,TABLE_NAME", "Product,XSL_Config", "COLUMN_NAME>Product<")]
-        [InlineData("getTemplates", "", "Template_Master", "Template_ID:bigint,TemplateCode", "7,ELN", "TemplateCode>ELN<")]
-        [InlineData("FillDropDownProductName", "", "product_category_mapping", "Template_Name,Template_Code", "ELN Note,ELN", "Template_Name>ELN Note<")]
-        [InlineData("FillDropDownUserGroups", "", "BookDetails", "UserGroups,BookActivationFlag:int", "FX Desk,0", "UserGroups>FX Desk<")]
-        [InlineData("getUCPAliasForSolveFor", "", "Common_Data", "Text,Value,Data_Type", "SOLAR_SolveForCodes,CPN,SOLAR_SolveForCodes", "Value>CPN<")]
-        public void Lookups_MapTheRowsOfTheirTable(string operation, string body, string table, string header, string row, string expected)
-        {
-            _b.Rows(table, header, row);
-
-            var (status, answer) = Call(operation, body);
-
-            Assert.True(200 == (int)status, answer);
-            Assert.Contains(expected, answer);
         }
 
         [Fact]
