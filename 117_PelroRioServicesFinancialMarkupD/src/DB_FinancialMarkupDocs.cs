@@ -31,7 +31,7 @@ namespace PelroRio.Services.FinancialMarkupDocs
                 oLogger.LogInformationMessage("DB_Get_FMMDocDetails : function start");
                 oLogger.LogInformationMessage("Note_Master_ID" + NM_Id);
 
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSOLIDATED_DB);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The common database name is read at call time, so the function is always
                 // addressed through that database.
@@ -66,7 +66,7 @@ namespace PelroRio.Services.FinancialMarkupDocs
                 oLogger.LogInformationMessage("DB_Get_MXMLDocDetails : function start");
                 oLogger.LogInformationMessage("Note_Master_ID" + NM_Id);
 
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSOLIDATED_DB);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbSQL.Append(" SELECT * FROM [").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("].[DBO].UCP_OpenFile_DM_MXML( ");
                 sbSQL.Append("'").Append((NM_Id ?? string.Empty).Replace("'", "''")).Append("')");
@@ -95,7 +95,7 @@ namespace PelroRio.Services.FinancialMarkupDocs
                 oLogger.LogInformationMessage("DB_Get_DOCFMMDocDetails : function start");
                 oLogger.LogInformationMessage("Note_Master_ID" + NM_Id);
 
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSOLIDATED_DB);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbSQL.Append(" SELECT * FROM [").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("].[DBO].UCP_OpenFile_Quotepad_DocFMM( ");
                 sbSQL.Append("'").Append((NM_Id ?? string.Empty).Replace("'", "''")).Append("')");
