@@ -62,7 +62,7 @@ namespace PelroRio.Services.WeltaRo
                 // USP_Update_CR_DocFlow_Response_In_Docgen expects. The document type is always
                 // sent as "PDF".
                 m_Params = new IDbDataParameter[5];
-                oDataAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SQL01);
+                oDataAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 m_Params[0] = oDataAccess.GetINObjectParameter("@ResponseData", Converted_Base64String, DbType.Binary);
                 m_Params[1] = oDataAccess.GetINParameter("@DealRefID", DealRef, DbType.String);
                 m_Params[2] = oDataAccess.GetINParameter("@Event_Code", Event_Code, DbType.String);
@@ -97,7 +97,7 @@ namespace PelroRio.Services.WeltaRo
                 oLogger.LogInformationMessage("DataType" + DataType);
                 oLogger.LogInformationMessage("DataValue" + DataValue);
                 m_Params = new IDbDataParameter[2];
-                oDataAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SQL01);
+                oDataAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 m_Params[0] = oDataAccess.GetINParameter("@DataType", DataType, DbType.String);
                 m_Params[1] = oDataAccess.GetINParameter("@DataValue", DataValue, DbType.String);
                 oDataTable = oDataAccess.GetDataTableFromStProc("USP_Get_CommonDataValSolar_ClientReporting", m_Params);
