@@ -1,4 +1,5 @@
 using PelroRio.NDLib.Core;
+using ExtendedMethods = PelroRio.NDLib.Core.ExtendedMethods;
 using System;
 using System.IO;
 using System.Linq;
@@ -42,7 +43,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_UserType>(oDB.Get_DB_UserType(LoginID)).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_UserType>(oDB.Get_DB_UserType(LoginID)).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -55,7 +56,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_Dashboard_Detail>(oDB.Get_DB_Dashboard_Details(UserName, UserType, EntityID)).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_Dashboard_Detail>(oDB.Get_DB_Dashboard_Details(UserName, UserType, EntityID)).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -69,7 +70,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_Dashboard_Master>(oDB.Get_DB_Dashboard_Master(UserType, EntityID)).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_Dashboard_Master>(oDB.Get_DB_Dashboard_Master(UserType, EntityID)).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -82,7 +83,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_Dashboard_ScenarioHeader>(oDB.Get_DB_Dashboard_ScenarioHeader(UserName, UserType, EntityID, LayoutID)).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_Dashboard_ScenarioHeader>(oDB.Get_DB_Dashboard_ScenarioHeader(UserName, UserType, EntityID, LayoutID)).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -121,7 +122,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_BookName_Dashboard_Data>(oDB.BookName_DB_Dashboard_Data(EntityID)).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_BookName_Dashboard_Data>(oDB.BookName_DB_Dashboard_Data(EntityID)).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -134,7 +135,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_RMName_Dashboard_Data>(oDB.RMName_DB_Dashboard_Data(EntityID)).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_RMName_Dashboard_Data>(oDB.RMName_DB_Dashboard_Data(EntityID)).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -173,7 +174,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_Mapping_json>(oDB.Get_DB_Mapping()).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_Mapping_json>(oDB.Get_DB_Mapping()).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -186,7 +187,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_PELRORIO_WEBMTD_GetProductTypes>(oDB.PELRORIO_CLSFUN_GetProductTypes(EntityId, DCDDEN_CheckForProductAutoSubscriptionFlag, AllowDynamicCustomerProductMapping)).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_PELRORIO_WEBMTD_GetProductTypes>(oDB.PELRORIO_CLSFUN_GetProductTypes(EntityId, DCDDEN_CheckForProductAutoSubscriptionFlag, AllowDynamicCustomerProductMapping)).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -199,7 +200,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_getDashboardMasterForSetup>(oDB.DBgetDashboardMasterForSetup()).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_getDashboardMasterForSetup>(oDB.DBgetDashboardMasterForSetup()).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -213,7 +214,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_getEntityMaster>(oDB.DBgetEntityMaster()).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_getEntityMaster>(oDB.DBgetEntityMaster()).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -366,7 +367,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_DashBoardMasterTable>(oDB.Get_DB_Get_DashBoardMasterTable()).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_DashBoardMasterTable>(oDB.Get_DB_Get_DashBoardMasterTable()).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -380,7 +381,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable(); 
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_Get_UID>(oDB.DB_Get_UID(EntityId)).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_Get_UID>(oDB.DB_Get_UID(EntityId)).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -394,7 +395,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable("dt");
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_Group>(oDB.DB_Get_Group()).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_Group>(oDB.DB_Get_Group()).ToArray();
                 }
                 catch (Exception e)
                 {
@@ -408,7 +409,7 @@ namespace DravaDor
                 {
                     oDB = new DB_PelroRioDashboard();
                     System.Data.DataTable dt = new System.Data.DataTable("dt");
-                    return ExtendedMethods.modExtensions.ToList<DC_Get_Dashboard_Group_Mapping_DGM>(oDB.DB_Get_Dashboard_Group_Mapping_DGM()).ToArray();
+                    return ExtendedMethods.DataExtendedMethods.ToList<DC_Get_Dashboard_Group_Mapping_DGM>(oDB.DB_Get_Dashboard_Group_Mapping_DGM()).ToArray();
                 }
                 catch (Exception e)
                 {

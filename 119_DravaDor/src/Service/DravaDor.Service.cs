@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.ServiceModel;
 using System.Text;
-using PelroRio.NDLib.Common.V47;
 using PelroRio.SVCLib.Core.DB;
 
 namespace DravaDor.Service
@@ -783,6 +782,7 @@ namespace DravaDor.Service
                 }
                 else
                 {
+                    strSQL.Clear();
                     strSQL.AppendLine(" SELECT DISTINCT PC.Product_Name, PC.Product_Id, Product_Code, PC.Internal_Product_Class,  ");
                     strSQL.AppendLine(" (CONVERT(NVARCHAR(5),PC.Product_Id) + '_' + Product_Code) AS PC ");
                     strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC ");

@@ -1,5 +1,4 @@
 using DravaDor.Service;
-using FinIQSVCLibV47.Admin.General;
 using System;
 using System.ServiceModel;
 
