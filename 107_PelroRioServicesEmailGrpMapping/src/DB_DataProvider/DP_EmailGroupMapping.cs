@@ -47,7 +47,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The common database name is prefixed with ".." so the table resolves to the
                 // default schema of that database. NOLOCK means the rows read may include changes
                 // that are not yet committed.
@@ -73,7 +73,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Each element runs its own statement. There is no shared transaction, so a
                 // failure partway through leaves the earlier rows already written.
                 for (i = 0; i < arr_EmailGroupMapping.Length; i++)
@@ -141,7 +141,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The statement deletes every ID in the list together, under row-level locks.
                 strSQL.Append("DELETE FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Email_Group_Mapping  WITH(ROWLOCK) WHERE ID IN (" + SqlIdList(ID) + ")");
                 if (Con.ExecuteSQL(strSQL.ToString()))
@@ -169,7 +169,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.Append(" Select * From ");
                 strSQL.AppendLine(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Email_Group_Mapping with (NOLOCK)");
                 // The comparison is an exact equality. Whether case and trailing spaces count
@@ -201,7 +201,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Sorted by code so that callers get a stable order.
                 strSQL.Append(" select * From " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Email_Identifier_Setup with (NOLOCK) order by Email_Identifier_code");
                 return Con.GetDataTable(strSQL.ToString());
@@ -228,7 +228,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (i = 0; i < arr.Length; i++)
                 {
                     // An empty id means insert, but only after checking for a duplicate code. A
@@ -315,7 +315,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.Append("DELETE FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Email_Identifier_Setup  WITH(ROWLOCK) WHERE ID IN (" + SqlIdList(ID) + ")");
                 if (Con.ExecuteSQL(strSQL.ToString()))
                 {
@@ -340,7 +340,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Allowed sources come from Common_Data rows whose data_type is
                 // 'Email_Identifier_Source', aliased so the column maps onto
                 // DC_EmailSource.Email_Source. They are sorted in descending order.
