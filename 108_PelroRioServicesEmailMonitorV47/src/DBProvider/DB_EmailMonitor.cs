@@ -23,7 +23,7 @@ namespace PelroRio.Services.EmailMonitor.V47.DBProvider
                 sbFinal = new StringBuilder();
                 // Event list is restricted to the 'Confirmation_email' code and sorted by name for
                 // the dropdown.
-                IFINIQDBAccess objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                IFINIQDBAccess objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbFinal.Append(" SELECT [Event_Id], [Event_Code], [Event_Name] ");
                 // NOLOCK reads without taking shared locks, so rows still being written can
@@ -53,7 +53,7 @@ namespace PelroRio.Services.EmailMonitor.V47.DBProvider
             try
             {
                 sbFinal = new StringBuilder();
-                IFINIQDBAccess objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                IFINIQDBAccess objFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbFinal.Append(" SELECT [Template_Id], [Template_Name] ");
                 // NOLOCK reads without taking shared locks, so rows still being written can
@@ -85,7 +85,7 @@ namespace PelroRio.Services.EmailMonitor.V47.DBProvider
             try
             {
                 parameters = new IDbDataParameter[2];
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = db.GetINParameter("@xmlParams", xmlParam, DbType.String);
                 // The output parameter holds up to 500 characters of error text, and it stays
                 // empty on success.
@@ -129,7 +129,7 @@ namespace PelroRio.Services.EmailMonitor.V47.DBProvider
                 sbdealnumquery = new StringBuilder();
                 sbdealnum = new StringBuilder();
 
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The loop appends every ID except the last, each followed by a comma. After it
                 // ends, i points at the last element, e.g. IDs 5, 7, 9 give " 5, 7,9". With an
                 // empty array, i stays 0 and ID[0] throws.
@@ -193,7 +193,7 @@ namespace PelroRio.Services.EmailMonitor.V47.DBProvider
                 sbdealnumquery = new StringBuilder();
                 sbdealnum = new StringBuilder();
 
-                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                db = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (ID.Length > 0)
                 {
                     for (i = 0; i < ID.Length - 1; i++)
