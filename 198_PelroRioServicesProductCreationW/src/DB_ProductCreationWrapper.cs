@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.ServiceProxy;
 using PelroRio.SVCLib.Core.Util;
 using System.Xml.Serialization;
 using System.ServiceModel;
@@ -32,7 +31,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             try
             {
                 IDbDataParameter[] InParams = new IDbDataParameter[1];
-                IFINIQDBAccess objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                IFINIQDBAccess objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 InParams[0] = objFactory.GetINParameter("@RFQ_ID", RFQ_id, DbType.String);
 
@@ -64,7 +63,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             try
             {
-                IFINIQDBAccess objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                IFINIQDBAccess objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 sbUDTSchemaCommand = new StringBuilder();
                 sbUDTSchemaCommand = new StringBuilder();
                 // Declaring an empty variable of the user-defined table type and selecting from it
@@ -104,7 +103,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             try
             {
                 strQueryRfqIDs = new StringBuilder();
-                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 InParams = new IDbDataParameter[1];
 
                 strQueryRfqIDs.Append(" SELECT ER_NM_ID ");
@@ -143,7 +142,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             IDbDataParameter[] InParams = null;
             try
             {
-                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 InParams = new IDbDataParameter[1];
 
                 // The request ID is sent as Int32 here, so a non-numeric string fails when the
@@ -179,7 +178,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             IDbDataParameter[] InParams = null;
             try
             {
-                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // Array size must match the 21 parameters below, with the output parameter at
                 // index 20.
                 InParams = new IDbDataParameter[21];
@@ -233,7 +232,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             try
             {
                 strQueryRfqIDs = new StringBuilder();
-                IFINIQDBAccess objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQ);
+                IFINIQDBAccess objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The single array slot is left null and passed as is.
                 InParams = new IDbDataParameter[1];
 
@@ -272,7 +271,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             try
             {
                 oLogger.LogDebugMessage("START: DB_InsertRFQsForMappedPP : Generating RFQ from Notemaster Intersection");
-                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 InParams[0] = new SqlParameter("@udtRFQ", dtUDTRFQEmailData);
                 InParams[1] = new SqlParameter("@UserId", loginID);
                 InParams[2] = new SqlParameter("@LP", LP);
@@ -327,7 +326,7 @@ namespace PelroRio.Services.ProductCreationWrapper
              {
                
                     oLogger.LogDebugMessage("START: DB_UpdateEPOrderDetails : Updating Order Details in Database.");
-                    objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                    objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     InParams = new IDbDataParameter[4];
                     InParams[0] = new SqlParameter("@ordXML", OrderXML);
                     InParams[1] = new SqlParameter("@QuoteID", QuoteID);
@@ -363,7 +362,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             try
             {
                 oLogger.LogDebugMessage("START: DB_GetCommonDataIndTS");
-                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 InParams = new IDbDataParameter[1];
                 // Calling ToString on a string copies nothing new, but a null Data_type throws
                 // here.
@@ -400,7 +399,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             try
             {
                 oLogger.LogDebugMessage("START: DB_ExecuteButtonCodeIndTSRFQWorkflowSP");
-                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 InParams = new IDbDataParameter[3];
                 InParams[0] = objFactory.GetINParameter("@ButtonCode", ButtonCode, DbType.String);
                 InParams[1] = objFactory.GetINParameter("@RFQID", RFQID, DbType.Int64);
@@ -430,7 +429,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             try
             {
                 oLogger.LogDebugMessage("START: DB_ExecuteButtonCodeKIDRFQWorkflowSP");
-                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 InParams = new IDbDataParameter[3];
                 InParams[0] = objFactory.GetINParameter("@ButtonCode", ButtonCode, DbType.String);
                 InParams[1] = objFactory.GetINParameter("@RFQID", RFQID, DbType.Int64);
@@ -460,7 +459,7 @@ namespace PelroRio.Services.ProductCreationWrapper
              try
              {
                  oLogger.LogDebugMessage("START: DB_GetDataFromButtonCodeAndRFQID");
-                 objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                 objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                  InParams = new IDbDataParameter[2];
 
                  InParams[0] = objFactory.GetINParameter("@ButtonCode", ButtonCode.ToString(), DbType.String);
@@ -493,7 +492,7 @@ namespace PelroRio.Services.ProductCreationWrapper
              IDbDataParameter[] InParams = null;
              try
              {
-                 objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                 objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                  InParams = new IDbDataParameter[2];
                  InParams[0] = objFactory.GetINParameter("@QuoteID", QuoteID.ToString(), DbType.String);
                  InParams[1] = objFactory.GetOUTParameter("@ReturnVal", 500, System.Data.DbType.String);
@@ -525,7 +524,7 @@ namespace PelroRio.Services.ProductCreationWrapper
              IDbDataParameter[] InParams = null;
              try
              {
-                 objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                 objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                  InParams = new IDbDataParameter[2];
                  InParams[0] = objFactory.GetINParameter("@QuoteID", QuoteID.ToString(), DbType.String);
                  InParams[1] = objFactory.GetOUTParameter("@ReturnVal", 500, System.Data.DbType.String);
@@ -560,7 +559,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             IDbDataParameter[] InParams = null;
             try
             {
-                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.finQDC);
+                objFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 InParams = new IDbDataParameter[3];
 
                 InParams[0] = new SqlParameter("@Note_Master_ID", noteMasterId);

@@ -6,7 +6,6 @@ using PelroRio;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using PelroRio.SVCLib.Core.ServiceProxy;
 namespace PelroRio.Services.ProductCreationWrapper
 {
     /// <summary>

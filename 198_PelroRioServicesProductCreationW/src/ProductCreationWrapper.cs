@@ -9,13 +9,9 @@ using System.Globalization;
 
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.UCPCTL;
-using PelroRio.DataContracts.DBRequests;
-using PelroRio.NDLib.Common.V47;
-using PelroRio.NDLib.Utilities.V47;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.UCPCTL;
-using PelroRio.SVCLib.Data.SP;
 using System.ServiceModel;
 
 namespace PelroRio.Services.ProductCreationWrapper
