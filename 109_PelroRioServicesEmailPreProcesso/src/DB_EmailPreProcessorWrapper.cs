@@ -23,7 +23,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
         {
             try
             {
-                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = sqlAccessor.GetINParameter("@PriceProvider", priceProvider, DbType.String);
                 
@@ -42,7 +42,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
         {
             try
             {
-                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The order of these parameters need not match the procedure's parameter order,
                 // because each one is bound by name.
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
@@ -63,7 +63,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
         {
             try
             {
-                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The array holds four slots but only the first is filled; the other three stay
                 // null and are passed to the accessor as they are.
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
@@ -87,7 +87,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
             try
             {
                 daramArr = new IDbDataParameter[1];
-                oGridFeedSql = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oGridFeedSql = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 daramArr[0] = oGridFeedSql.GetINParameter("@Template", strTemplate, DbType.String);
 
                 dtTemp = oGridFeedSql.GetDataTableFromStProc("Usp_FetchInitEXP", daramArr);
@@ -117,7 +117,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
             try
             {
                 daramArr = new IDbDataParameter[2];
-                oGridFeedSql = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oGridFeedSql = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 daramArr[0] = oGridFeedSql.GetINParameter("@Template", strTemplate, DbType.String);
                 daramArr[1] = oGridFeedSql.GetINParameter("@DataType", strDataType, DbType.String);
                 dtTemp = oGridFeedSql.GetDataTableFromStProc("Usp_FetchPelriVoScript", daramArr);
@@ -142,7 +142,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
         {
             try
             {
-                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
                 parameters[0] = sqlAccessor.GetINParameter("@MessageID", messageID, DbType.String);
                 parameters[1] = sqlAccessor.GetINParameter("@rowSequence", rowSequence, DbType.String);
@@ -163,7 +163,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                 oLogger.WriteMethodBeginDebugSymbol();
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
 
-                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess sqlAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters.Add(sqlAccessor.GetINParameter("@templateCode", templateCode, DbType.String));
                 
                 return sqlAccessor.GetDataTableFromStProc("USP_Deafult_UCPMetaData_InterfaceLink", parameters.ToArray());

@@ -12,10 +12,8 @@ using System.CodeDom.Compiler;
 using Microsoft.CSharp;
 using System.Linq;
 using System.Dynamic;
-using PelroRio.Services.EmailPreProcessorWrapper.EmailPreProcessorService;
 using System.Text;
 using BeltaBexLtoCS_GMC_Pricing;
-using PelroRio.Services.EmailProcessor;
 using System.Xml;
 
 namespace PelroRio.Services.EmailPreProcessorWrapper

@@ -58,33 +58,6 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
     }
 
     /// <summary>
-    /// RFQ creation fields; they match the fields of NMRFQdata, which this service fills for the
-    /// product creation call.
-    /// </summary>
-    [DataContract]
-    public class RFQdata
-    {
-        [DataMember]
-        public string NoteMasterID { get; set; }
-        [DataMember]
-        public string solveFor { get; set; }
-        [DataMember]
-        public string subTemplateCode { get; set; }
-        [DataMember]
-        public string loginID { get; set; }
-        [DataMember]
-        public string PriceProviders { get; set; }
-        [DataMember]
-        public string buyerEntityID { get; set; }
-        [DataMember]
-        public string buySideQuoteRequestID { get; set; }
-        [DataMember]
-        public string FIXSessionID { get; set; }
-        [DataMember]
-        public string ExternalQuoteID { get; set; }
-    }
-
-    /// <summary>
     /// One reply row built from a stored quote response, keyed by RowSequence and price provider
     /// code.
     /// </summary>
@@ -137,42 +110,6 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
         [DataMember]
         public string RFQ { get; set; }
 
-    }
-
-    /// <summary>
-    /// Result of note and RFQ creation. The ids are comma-separated lists, and ErrorMessage
-    /// collects text from every failed step.
-    /// </summary>
-    [DataContract]
-    public class RFQDetails
-    {
-        [DataMember]
-        public string strRfqXml { get; set; }
-        [DataMember]
-        public string csvRfqIds { get; set; }
-        [DataMember]
-        public string NoteMasterID { get; set; }
-        [DataMember]
-        public string csvPpCodes { get; set; }       
-
-        [DataMember]
-        public string csvPPIDs { get; set; }
-        [DataMember]
-        public string csvPpCodes1 { get; set; }
-        [DataMember]
-        public string strProduct { get; set; }
-        [DataMember]
-        public string csvParentRfqIds { get; set; }
-        [DataMember]
-        public string emailSubject { get; set; }
-        [DataMember]
-        public string emailTo { get; set; }
-        [DataMember]
-        public string emailCc { get; set; }
-        [DataMember]
-        public string emailBcc { get; set; }
-        [DataMember]
-        public string ErrorMessage { get; set; }
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.EmailPreProcessorWrapper.Service;
-using PelroRio.Services.EmailPreProcessorWrapper.Service.HelperMethods;
 using PelroRio.Services.ProductCreationWrapper;
 using PelroRio.SVCLib.Core.Com;
 using System;

@@ -1,12 +1,7 @@
-using PelroRio.SVCLib.Core.Net;
 using System;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.AppConfig.ConfigSectionHandler;
-using static QuantApplyPricing.Program;
-using PelroRio.NDLib.Core.DbComm;
-using PelroRio.Services.ProductCreationWrapper.DL;
 using PelroRio.Services.EmailPreProcessorWrapper;
 using PelroRio.Services.ProductCreationWrapper;
 using File = System.IO.File;

@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.CommonObjectModel;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -128,7 +127,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
             }
         }
 
-        internal Object GetDynamicDLLFromLibrary(String key)
+        internal CompilerResults GetDynamicDLLFromLibrary(String key)
         {
             try
             {
@@ -136,7 +135,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                 // A missing key throws, so callers check presence first.
                 if (DynamicDllLibrary.TryGetValue(key, out DynamicDll))
                 {
-                    return DynamicDll;
+                    return (CompilerResults)DynamicDll;
                 }
                 throw new Exception("There is no DynamicDll present in Library for " + key);
             }
@@ -182,7 +181,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
             }
         }
 
-        internal Object GetEmailDictFromLibrary(String strTemplate)
+        internal DynamicOb GetEmailDictFromLibrary(String strTemplate)
         {
             try
             {
@@ -190,7 +189,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                 // Throws when the template has no cached table.
                 if (staticEmailDicts.TryGetValue(strTemplate, out emailDictt))
                 {
-                    return emailDictt;
+                    return (DynamicOb)emailDictt;
                 }
                 throw new Exception("There is no DynamicDll present in Library for " + strTemplate);
             }

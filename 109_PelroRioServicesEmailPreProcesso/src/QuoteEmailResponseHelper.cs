@@ -5,24 +5,15 @@ using System.Linq;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.ProductCreationWrapper;
-using PelroRio.Services.ProductCreationWrapper.DL;
-using PelroRio.Services.ProductCreationWrapper.Service;
-using PelroRio.Services.ProductCreationWrapper.Service.Config;
-using PelroRio.NDLib.Core.DbComm;
-using
-    PelroRio.NDLib.Core.DbComm.SqlHelper;
 using static System.Net.WebRequestMethods;
 using File = System.IO.File;
 using System.ServiceModel;
-using PelroRio.Services.ProductCreationWrapper.BL;
-using PelroRio.SVCLib.Core.Net;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.CodeDom.Compiler;
 using BeltaBexLtoCS_GMC_Pricing;
 using System.Dynamic;
 using System.IO;
-using static QuantApplyPricing.Program;
 using System.Data.SqlClient;
 
 

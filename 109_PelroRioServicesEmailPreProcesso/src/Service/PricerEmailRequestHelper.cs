@@ -8,15 +8,9 @@ using System.Reflection;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.ProductCreationWrapper;
-using PelroRio.Services.ProductCreationWrapper.DL;
-using PelroRio.Services.ProductCreationWrapper.Service;
-using PelroRio.Services.ProductCreationWrapper.Service.Config;
-using PelroRio.Services.ProductCreationWrapper.BL;
-using PelroRio.SVCLib.Core.Net;
 using BeltaBexLtoCS_GMC_Pricing;
 using System.Dynamic;
 using System.IO;
-using static QuantApplyPricing.Program;
 
 namespace PelroRio.Services.EmailPreProcessorWrapper.Service
 {
