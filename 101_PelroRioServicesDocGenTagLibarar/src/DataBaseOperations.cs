@@ -33,7 +33,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 aBuilder = new StringBuilder();
                 aBuilder.Append("SELECT DISTINCT DATABASE_NAME AS DataBaseName FROM "
                                 + PELRORIO_DBN.Instance().CommonDBName +  "..DOCGEN_TABLE_ALIAS WITH(NOLOCK)");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).GetDataTable(aBuilder.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(aBuilder.ToString());
             }
             catch (Exception Ex)
             {
@@ -67,7 +67,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                     aStrbuilder.AppendLine(" ORDER BY SchemaName ASC");
                 }
                 OLogger.LogDebugMessage("Function :GetDataBaseSchemaNames : " + aStrbuilder.ToString());
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).GetDataTable(aStrbuilder.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(aStrbuilder.ToString());
             }
             catch (Exception Ex)
             {
@@ -131,7 +131,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 }
 
                 OLogger.LogDebugMessage("Function :GetTableNames : " + aStrbuilder.ToString());
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
                     GetDataTable(aStrbuilder.ToString(), new IDbDataParameter[] { new SqlParameter("@Tag_SchemaName", Tag_SchemaName ?? string.Empty) });
             }
             catch (Exception Ex)
@@ -169,7 +169,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 }
 
                 OLogger.LogDebugMessage("Function :GetTableNamesForCreateTableAlias : " + aStrbuilder.ToString());
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB)
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName)
                             .GetDataTable(aStrbuilder.ToString(), new IDbDataParameter[] { new SqlParameter("@Tag_SchemaName", Tag_SchemaName ?? string.Empty) });
             }
             catch (Exception Ex)
@@ -257,7 +257,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 }
 
                 OLogger.LogDebugMessage("Function :getTableNamesForShowAllTableAlias : " + aStrbuilder.ToString());
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB)
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName)
                             .GetDataTable(aStrbuilder.ToString(), new IDbDataParameter[] {
                                 new SqlParameter("@Tag_SchemaName", Tag_SchemaName ?? string.Empty),
                                 new SqlParameter("@aliasFor", aliasFor ?? string.Empty) });
@@ -308,7 +308,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 }
                 aStrbuilder.AppendLine("ORDER BY  DTA.ALIAS_NAME ASC");
                 OLogger.LogDebugMessage("Function :GetTableAlias : " + aStrbuilder.ToString());
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
                     GetDataTable(aStrbuilder.ToString(), new IDbDataParameter[] {
                         new SqlParameter("@Tag_DataBaseName", Tag_DataBaseName),
                         new SqlParameter("@Tag_SchemaName", Tag_SchemaName),
@@ -356,7 +356,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 OLogger.LogDebugMessage("Function :GetColumnDataType :@Tag_ColumnName : " + Tag_ColumnName.ToString());
 
                 aparameters = new IDbDataParameter[3];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@Tag_SchemaName", Tag_SchemaName, DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@Tag_TableName", Tag_TableName, DbType.String);
                 aparameters[2] = aDBCon.GetINParameter("@Tag_ColumnName", Tag_ColumnName, DbType.String);
@@ -431,7 +431,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 OLogger.LogDebugMessage("Function :GetDataShowAllTags :@aliasFor :" + aliasFor.ToString());
 
                 aparameters = new IDbDataParameter[6];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@databaseName", databaseName.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@schemaName", schemaName.ToString(), DbType.String);
                 aparameters[2] = aDBCon.GetINParameter("@tableName", tableName.ToString(), DbType.String);
@@ -486,7 +486,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 OLogger.LogDebugMessage("Function :InsertTableAlias :@ALIAS_FOR " + aliasfor.ToString());
 
                 aparameters = new IDbDataParameter[5];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@DATABASE_NAME", databaseName.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@TABLE_NAME", tableName.ToString(), DbType.String);
                 aparameters[2] = aDBCon.GetINParameter("@ALIAS_NAME", aliasName.ToString(), DbType.String);
@@ -494,7 +494,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 aparameters[4] = aDBCon.GetINParameter("@ALIAS_FOR", aliasfor.ToString(), DbType.String);
                
 
-                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, out aiRow))
+                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, ref aiRow))
                 {
                     if (aiRow > 0)
                     {
@@ -534,14 +534,14 @@ namespace PelroRio.Services.DocGenTagLibarary
                 aStrbuilder.AppendLine(" WHERE DTI_ALIAS_ID IN (select * from dbo.ToList(@aliasId,','))");
                 OLogger.LogDebugMessage("Function :DeleteTableAlias : Deleting Tags before Alias " + aStrbuilder.ToString());
 
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
-                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), new IDbDataParameter[] { new SqlParameter("@aliasId", aliasId ?? string.Empty) }, out aiRow))
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), new IDbDataParameter[] { new SqlParameter("@aliasId", aliasId ?? string.Empty) }, ref aiRow))
                 {
                     aStrbuilder.Clear();
                     aStrbuilder.AppendLine(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_TABLE_ALIAS ");
                     aStrbuilder.AppendLine(" WHERE ALIAS_ID IN (select * from dbo.ToList(@aliasId,','))");
                     OLogger.LogDebugMessage("Function :DeleteTableAlias : Deleting Alias" + aStrbuilder.ToString());
-                    if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), new IDbDataParameter[] { new SqlParameter("@aliasId", aliasId ?? string.Empty) }, out aiRow))
+                    if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), new IDbDataParameter[] { new SqlParameter("@aliasId", aliasId ?? string.Empty) }, ref aiRow))
                     {
                         if (aiRow > 0)
                         {
@@ -592,7 +592,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 OLogger.LogDebugMessage("Function :GetColumnName :@tableCatalog " + tableCatalog.ToString());
 
                 aparameters = new IDbDataParameter[3];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@tableName", tableName.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@tableSchema", tableSchema.ToString(), DbType.String);
                 aparameters[2] = aDBCon.GetINParameter("@tableCatalog", tableCatalog.ToString(), DbType.String);
@@ -651,7 +651,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 OLogger.LogDebugMessage("Function :GetAlias :@aliasFor " + aliasFor.ToString());
 
                 aparameters = new IDbDataParameter[4];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@databaseName", databaseName.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@tableName", tableName.ToString(), DbType.String);
                 aparameters[2] = aDBCon.GetINParameter("@schemaName", schemaName.ToString(), DbType.String);
@@ -794,7 +794,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                     
 
                     aparameters = new IDbDataParameter[12];
-                    aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     aparameters[0] = aDBCon.GetINParameter("@DTI_TAG_VALUE", tagDetails.tagValue, DbType.String);
                     aparameters[1] = aDBCon.GetINParameter("@DTI_ALIAS_ID", tagDetails.aliasId, DbType.String);
                     aparameters[2] = aDBCon.GetINParameter("@DTI_DATA_TYPE", tagDetails.dataType, DbType.String);
@@ -816,7 +816,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                     }
                     
 
-                    if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, out aiRow))
+                    if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, ref aiRow))
                     {
                         if (aiRow > 0)
                         {
@@ -879,7 +879,7 @@ namespace PelroRio.Services.DocGenTagLibarary
 
                
                 aparameters = new IDbDataParameter[4];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@TagValue", TagValue.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@ALIAS_ID", TableAliasId.ToString(), DbType.String);
                 aparameters[2] = aDBCon.GetINParameter("@SchemaName", schema.ToString(), DbType.String);
@@ -922,8 +922,8 @@ namespace PelroRio.Services.DocGenTagLibarary
                 aStrbuilder.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_TAG_INFO  ");
                 aStrbuilder.AppendLine(" WHERE DTI_TAG_ID in(select * from dbo.ToList(@aliasId,','))");
                 OLogger.LogDebugMessage("Function :DeleteTableShowAllTags : " + aStrbuilder.ToString());
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).
-                    ExecuteSQL(aStrbuilder.ToString(), new IDbDataParameter[] { new SqlParameter("@aliasId", aliasId ?? string.Empty) }, out aiRow))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
+                    ExecuteSQL(aStrbuilder.ToString(), new IDbDataParameter[] { new SqlParameter("@aliasId", aliasId ?? string.Empty) }, ref aiRow))
                 {
                     if (aiRow > 0)
                     {
@@ -969,7 +969,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 OLogger.LogDebugMessage("Function :CheckIfAliasNameExists :@aliasFor " + aliasFor.ToString());
 
                 aparameters = new IDbDataParameter[2];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@aliasName", aliasName.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@aliasFor", aliasFor.ToString(), DbType.String);
                 if (aDBCon.ExecuteIntegerScalar(aStrbuilder.ToString(), aparameters) > 0)
@@ -986,10 +986,10 @@ namespace PelroRio.Services.DocGenTagLibarary
                 OLogger.LogDebugMessage("Function :UpdateTableAlias :@alias_id :" + aliasId.ToString());
 
                 aparameters = new IDbDataParameter[2];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@alias_name", aliasName.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@alias_id", aliasId.ToString(), DbType.String);
-                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, out aiRow))
+                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, ref aiRow))
                 {
                     if (aiRow > 0)
                     {
@@ -1038,7 +1038,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 OLogger.LogDebugMessage("Function :CheckIfAliasNameExists :@aliasfor " + aliasfor.ToString());
 
                 aparameters = new IDbDataParameter[4];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@databaseName",  databaseName.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@schemaName", schemaName.ToString(), DbType.String);
                 aparameters[2] = aDBCon.GetINParameter("@tableName", tableName.ToString(), DbType.String);
@@ -1157,7 +1157,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 }
 
                 aparameters = new IDbDataParameter[10];
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aparameters[0] = aDBCon.GetINParameter("@datatype", datatype.ToString(), DbType.String);
                 aparameters[1] = aDBCon.GetINParameter("@description", description.ToString(), DbType.String);
                 aparameters[2] = aDBCon.GetINParameter("@templatecolumn", templatecolumn.ToString(), DbType.String);
@@ -1176,7 +1176,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                     aparameters[9] = aDBCon.GetINParameter("@SwiftTypeDescription", SwiftDescription.ToString(), DbType.String);
                 }
                
-                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, out aiRow))
+                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, ref aiRow))
                 {
                     if (aiRow > 0)
                     {
@@ -1209,7 +1209,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             IDbDataParameter[] aparameters = new IDbDataParameter[2];
             try
             {
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aparameters[0] = new SqlParameter("@ALIAS", aliasIDs);
                 aparameters[1] = new SqlParameter("@OUTPUT", SqlDbType.NVarChar, 1000000);
@@ -1239,7 +1239,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrbuilder.AppendLine(" SELECT DUT_ID");
                 aStrbuilder.AppendLine(" ,DUT_TAG_TYPE");
@@ -1278,7 +1278,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrbuilder.AppendLine("SELECT * FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_UDF_TAGS ");
                 aStrbuilder.AppendLine(" WHERE ");
@@ -1327,7 +1327,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrbuilder.AppendLine("INSERT INTO  " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_UDF_TAGS (");
                 aStrbuilder.AppendLine("DUT_TAG_FORMAT");
@@ -1370,13 +1370,13 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrbuilder.AppendLine("DELETE FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_UDF_TAGS ");
                 aStrbuilder.AppendLine(" WHERE ");
                 aStrbuilder.AppendLine(" DUT_ID  in (select * from dbo.ToList(@DUT_ID,','))");
                 aparameters[0] = new SqlParameter("@DUT_ID", DUT_ID ?? string.Empty);
-                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, out aiRow))
+                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, ref aiRow))
                 {
                     if (aiRow > 0)
                     {
@@ -1407,7 +1407,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 aStrbuilder.AppendLine("UPDATE  " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_UDF_TAGS ");
                 aStrbuilder.AppendLine(" SET ");
@@ -1447,7 +1447,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrbuilder.AppendLine(" SELECT TEMPLATE_CODE");
                 aStrbuilder.AppendLine(" ,TEMPLATE_NAME");
@@ -1471,7 +1471,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aStrbuilder.AppendLine("Select UDT.tag, udt.tag_id, tm.template_id, tm.template_code from " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_USER_DEFINED_TAGS udt");
                 aStrbuilder.AppendLine(" join " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master tm on tm.Template_Id=udt.template_id");
 
@@ -1496,7 +1496,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrbuilder.AppendLine("Select UDT.tag, udt.tag_id, tm.template_id, tm.template_name,tm.template_code from " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_USER_DEFINED_TAGS udt");
                 aStrbuilder.AppendLine(" join " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master tm on tm.Template_Id=udt.template_id");
@@ -1535,7 +1535,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (DoesTagExist(UserDefinedTag.Template_Name, UserDefinedTag.TAG))
                 {
@@ -1586,7 +1586,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrbuilder.AppendLine("Select  *  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_USER_DEFINED_TAGS ");
                 aStrbuilder.AppendLine("where TEMPLATE_ID=(Select Template_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master where Template_Name=@Template_name)");
@@ -1623,13 +1623,13 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrbuilder.AppendLine("DELETE FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_USER_DEFINED_TAGS ");
                 aStrbuilder.AppendLine(" WHERE ");
                 aStrbuilder.AppendLine(" TAG_ID  in (select * from dbo.ToList(@tagIDs,','))");
                 aparameters[0] = new SqlParameter("@tagIDs", tagIDs ?? string.Empty);
-                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, out aiRow))
+                if (aDBCon.ExecuteSQL(aStrbuilder.ToString(), aparameters, ref aiRow))
                 {
                     if (aiRow > 0)
                     {
@@ -1660,7 +1660,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (DoesTagExist(UserDefinedTag.Template_Name, UserDefinedTag.TAG))
                 {
@@ -1711,7 +1711,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             IFINIQDBAccess aDbCon;
             try
             {
-                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] aParam = new IDbDataParameter[9];
                 aParam[0] = aDbCon.GetINParameter("@PelroRio_Common", PELRORIO_DBN.Instance().CommonDBName,
@@ -1756,7 +1756,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             StringBuilder astrbldr = new StringBuilder();
             try
             {
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 astrbldr.Append(" ");
                 astrbldr.Append(" SELECT COLUMN_NAME FROM " + PELRORIO_DBN.Instance().DCDDBName +  ".INFORMATION_SCHEMA.COLUMNS WITH(NOLOCK) ");
                 astrbldr.Append(" WHERE TABLE_NAME LIKE @tableName ");
@@ -1780,7 +1780,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             //Get the DataTable From Select Query from the databse
             try
             {
-               return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).GetDataTable(SelectQuerry);
+               return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SelectQuerry);
             }
             catch (Exception Ex)
             {
@@ -1799,7 +1799,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             StringBuilder aStrb1 = new StringBuilder();
             try
             {
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aStrb1.Append(" ");
                 aStrb1.Append(" USE " + QuoteName(DBName) + " ");
                 aStrb1.Append(" SELECT COLUMN_NAME FROM  ");
@@ -1837,7 +1837,7 @@ namespace PelroRio.Services.DocGenTagLibarary
 
             try
             {
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aStrb.Append(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_UDF_TAGS");
                 aStrb.Append(" WHERE DUT_TAG_TYPE LIKE @TagType");
                 aStrb.Append(" AND DUT_TAG_FORMAT LIKE @TagFormat");
@@ -1866,7 +1866,7 @@ namespace PelroRio.Services.DocGenTagLibarary
         {
             try
             {
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 bool Result;
                 StringBuilder strbldr = new StringBuilder();
                 strbldr.Append("SELECT DTA.ALIAS_ID AS TAG_VALUE ");
@@ -1907,7 +1907,7 @@ namespace PelroRio.Services.DocGenTagLibarary
         {
             try
             {
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).ExecuteSQL(InsertQuery))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteSQL(InsertQuery))
                 { return true; }
                 else
                 { return false; }
@@ -1936,7 +1936,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 strbldr.Append(" ");
                 strbldr.Append(" SELECT Event_Name,Event_id,Event_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Master WITH (NOLOCK) ");
                 strbldr.Append(" ORDER BY Event_Name ASC ");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).GetDataTable(strbldr.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strbldr.ToString());
             }
 
             catch (Exception Ex)
@@ -1960,7 +1960,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 strbldr.Append("  ");
                 strbldr.Append(" SELECT  distinct(TABLE_NAME) AS 'Table_Name' FROM " + PELRORIO_DBN.Instance().DCDDBName +  ".INFORMATION_SCHEMA.COLUMNS WITH(NOLOCK) ");
                 strbldr.Append(" WHERE TABLE_NAME LIKE '%PROCESSING_STATUS' ");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).GetDataTable(strbldr.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strbldr.ToString());
             }
 
             catch (Exception Ex)
@@ -1983,7 +1983,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 strbldr.Append(" ");
                 strbldr.Append("SELECT COLUMN_NAME FROM " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_BATCH_MAPPING");
                 strbldr.Append(" WHERE EVENT_Name= " + Event_ID.ToString());
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).GetDataTable(strbldr.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strbldr.ToString());
             }
 
             catch (Exception Ex)
@@ -2007,7 +2007,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 aStrBuilder += "SELECT COLUMN_NAME FROM " + PELRORIO_DBN.Instance().CommonDBName +  ".INFORMATION_SCHEMA.COLUMNS with(nolock) ";
                 aStrBuilder += " WHERE TABLE_NAME LIKE 'Email_Traffic_Monitor' ";
                 aStrBuilder += " ORDER BY COLUMN_NAME ASC ";
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).GetDataTable(aStrBuilder);
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(aStrBuilder);
             }
 
             catch (Exception Ex)
@@ -2028,7 +2028,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             StringBuilder strbldr = new StringBuilder();
             try
             {
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strbldr.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_BATCH_MAPPING ");
                 strbldr.Append(" WHERE EVENT_Name LIKE '" + EventID.ToString() + "'");
                 return aDBCon.ExecuteSQL(strbldr.ToString());
@@ -2051,7 +2051,7 @@ namespace PelroRio.Services.DocGenTagLibarary
         {
             try
             {
-               IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+               IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                StringBuilder strbldr = new StringBuilder();
                strbldr.AppendLine("select Event_Name,Event_id,Event_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Master WITH (NOLOCK) ORDER BY Event_Name ASc");
                return aDBCon.GetDataTable(strbldr.ToString());
@@ -2075,7 +2075,7 @@ namespace PelroRio.Services.DocGenTagLibarary
         {
             try
             {
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strbldr = new StringBuilder();
                 strbldr.AppendLine("SELECT Language_Id,Language_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Language_Master with (nolock)");
                 return aDBCon.GetDataTable(strbldr.ToString());
@@ -2099,7 +2099,7 @@ namespace PelroRio.Services.DocGenTagLibarary
         {
             try
             {
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strbldr = new StringBuilder();
                 strbldr.AppendLine("SELECT Product_Id,Product_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class with (nolock)");
                 return aDBCon.GetDataTable(strbldr.ToString());
@@ -2124,7 +2124,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             {
                 bool aResult;
                 IFINIQDBAccess aDBCon;
-                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strbldr = new StringBuilder();
                 List<IDbDataParameter> aValueParams = new List<IDbDataParameter>();
                 KeyValuePair<string, string> kvpair = new KeyValuePair<string, string>();
@@ -2175,7 +2175,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             IFINIQDBAccess aDbCon;
             try
             {
-                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] aDBParameters = new IDbDataParameter[4];
                 aDBParameters[0] = aDbCon.GetINParameter("@ProductID", ProductID.ToString().Trim(), DbType.String);
                 aDBParameters[1] = aDbCon.GetINParameter("@EventID", EventID.ToString().Trim(), DbType.String);
@@ -2203,7 +2203,7 @@ namespace PelroRio.Services.DocGenTagLibarary
         {
             try
             {
-                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDBCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strbldr = new StringBuilder();
                 strbldr.AppendLine("SELECT Template_id, Template_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master with (nolock)");
                 return aDBCon.GetDataTable(strbldr.ToString());
@@ -2228,7 +2228,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             IFINIQDBAccess aDbCon;
             try
             {
-                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] aParam = new IDbDataParameter[3];
                 aParam[0] = aDbCon.GetINParameter("@CommonDataBaseName", PELRORIO_DBN.Instance().CommonDBName, DbType.String);
@@ -2258,7 +2258,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             IFINIQDBAccess aDbCon;
             try
             {
-                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] aParam = new IDbDataParameter[1];
                 aParam[0] = aDbCon.GetINParameter("@dbName", dbName.ToString().Trim(), DbType.String);
@@ -2286,7 +2286,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             {
                 StringBuilder aStrBuilder = new StringBuilder();
                 aStrBuilder.Append("delete from " + PELRORIO_DBN.Instance().CommonDBName +  "..DOCGEN_TABLE_ALIAS where alias_id in(select * from dbo.ToList(@alias_id,','))");
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] aDbParam = new IDbDataParameter[1];
                 aDbParam[0] = new SqlParameter("@alias_id", Alias_id);
                 if (aDbCon.ExecuteSQL(aStrBuilder.ToString(), aDbParam))
@@ -2318,7 +2318,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 DataTable aDtAlias = new DataTable("Dummy");
                 aDtAlias = arrayobj.ToDataTable<DocgenTableAliasDTO>();
 
-                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 aStrBuilder = new StringBuilder();
                 aStrBuilder.Append("select Table_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..DOCGEN_TABLE_ALIAS with(NOLOCK) where Table_Name=@Table_Name");
                 IDbDataParameter[] aParam = new IDbDataParameter[1];
@@ -2350,7 +2350,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             {
                 DataTable aDtAlias = new DataTable("Dummy");
                 aDtAlias = arrayobj.ToDataTable<DocgenTableAliasDTO>();
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = new SqlParameter("@DtoDOCGEN_TABLE_ALIAS", aDtAlias);
                 parameters[1] = new SqlParameter("@DBFlags", DBFlag);
@@ -2437,7 +2437,7 @@ namespace PelroRio.Services.DocGenTagLibarary
         {
             try
             {
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
                     GetDataTableFromStProc("USP_GetDocGen_Table_Alias", null);
             }
 
@@ -2462,7 +2462,7 @@ namespace PelroRio.Services.DocGenTagLibarary
                 StringBuilder aStrBuilder = new StringBuilder();
                 IDbDataParameter[] aDbParam = new IDbDataParameter[1];
                 aDbParam[0] = new SqlParameter("@Alias_id", Alias_id);
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 aStrBuilder.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..TEMPLATE_DOCUMENT_MAP WHERE TDP_ID IN (select * from dbo.ToList(@Alias_id,','))");
                 if (aDbCon.ExecuteSQL(aStrBuilder.ToString(), aDbParam))
@@ -2485,7 +2485,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             StringBuilder aStrbuilder = new StringBuilder();
             try
             {
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] aparameters = new IDbDataParameter[2];
 
                 aStrbuilder.AppendLine("SELECT Scheme_Code, Scheme_Name");
@@ -2510,7 +2510,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             {
 
                 aStrbuilder = new StringBuilder();
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] aparameters = new IDbDataParameter[2];
                 aStrbuilder.AppendLine("SELECT DISTINCT Scheme_Alias,Scheme_Code,Scheme_Name ,Product_Name,Product_Id,Product_Code,PC_Misc1,Strategy_Prefix,SC.Misc5 as Misc5,SC.Misc2 as Misc2,WM_YN,WM_ActiveYN ");
                 aStrbuilder.AppendLine("FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes SC WITH(NOLOCK)");
@@ -2540,7 +2540,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] aparameters = new IDbDataParameter[2];
 
                 aStrbuilder.AppendLine("SELECT DISTINCT PC.Product_Id,PC.Product_Name,sc.Scheme_Code,sc.Scheme_Name,tm.Template_Id,tm.Template_Name");
@@ -2583,7 +2583,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] aparameters = new IDbDataParameter[2];
                 aStrbuilder.AppendLine("SELECT Template_Id, Template_Name");
                 aStrbuilder.AppendLine("FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master WITH(nolock) Order By Template_Name");
@@ -2608,7 +2608,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] aparameters = new IDbDataParameter[2];
                 aStrbuilder.AppendLine("SELECT Template_Id, Template_Name");
                 aStrbuilder.AppendLine("FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master WITH(nolock)");
@@ -2636,7 +2636,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             try
             {
                 aStrbuilder = new StringBuilder();
-                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                IFINIQDBAccess aDbCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] aparameters = new IDbDataParameter[2];
                 aStrbuilder.AppendLine("SELECT Product_Id, Product_Name");
                 aStrbuilder.AppendLine("FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class WITH(nolock) Order By Product_Name");
@@ -2666,7 +2666,7 @@ namespace PelroRio.Services.DocGenTagLibarary
 
                 OLogger.LogDebugMessage("Function :GetCustodian : " + aStrbuilder.ToString());
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
                     GetDataTable(aStrbuilder.ToString());
             }
             catch (Exception Ex)
@@ -2691,7 +2691,7 @@ namespace PelroRio.Services.DocGenTagLibarary
 
                 OLogger.LogDebugMessage("Function :DB_GetSwiftType : " + aStrbuilder.ToString());
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB).
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).
                     GetDataTable(aStrbuilder.ToString());
             }
             catch (Exception Ex)
