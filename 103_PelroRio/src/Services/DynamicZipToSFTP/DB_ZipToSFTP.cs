@@ -41,7 +41,7 @@ namespace PelroRio.Services.DynamicZipToSFTP
             {
                 // A fresh accessor is taken on every call and the field is cleared in finally, so
                 // this class holds no open connection between calls.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NOTEMASTER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 lstParameters.Add(oConn.GetINParameter("@NoteMasterId", noteMasterId, System.Data.DbType.String));

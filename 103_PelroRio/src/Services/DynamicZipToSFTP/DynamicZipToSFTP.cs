@@ -290,9 +290,9 @@ namespace PelroRio.Services.DynamicZipToSFTP
         {
             try
             {
-                KVPair oKVPair = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, PelroRioCyptoContext.INTERFACE);
+                PELRORIO_CRYPARAMS_BASE oKVPair = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, PelroRioCyptoContext.Other);
                 PELRORIO_ED_PROCESSOR oEDP = new PELRORIO_ED_PROCESSOR(oKVPair);
-                return oEDP.Get_Decrypted_Val(PelroRioCyptoContext.INTERFACE);
+                return oEDP.Get_Decrypted_Val(PelroRioCyptoContext.Other);
             }
             catch (Exception)
             {
