@@ -37,7 +37,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams = new IDbDataParameter[2];
                 oParams[0] = oDBAccess.GetINParameter("@Entity_ID", Entity_ID, DbType.String);
                 oParams[1] = oDBAccess.GetINParameter("@Product", Product, DbType.String);
@@ -65,7 +65,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             StringBuilder strSql = null;
             try
             {
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
 
                 strSql.Append("SELECT distinct Member_Id FROM ");
@@ -98,7 +98,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParamsList = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql = new StringBuilder();
 
@@ -180,7 +180,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParamsList = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder strBuilder = new StringBuilder();
                 strSql = new StringBuilder();
@@ -275,7 +275,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             StringBuilder strSql = null;
             try
             {
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
 
                 strSql.AppendLine("SELECT distinct Exchange ,Underlyings from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Stock_Recommendation WITH(NOLOCK) ");
@@ -338,7 +338,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IFINIQDBAccess oDBAdapter = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sql = new StringBuilder();
                 oParams = new IDbDataParameter[4];
                 oParams[0] = oDBAdapter.GetINParameter("@CreatedBy", I_UserID, DbType.String);
@@ -381,7 +381,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
 
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSql = new StringBuilder();
                 oParamsList = new List<IDbDataParameter>();
 
@@ -420,7 +420,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParamsList = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSql = new StringBuilder();
                 oParamsList = new List<IDbDataParameter>();
 
@@ -483,7 +483,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IDbDataParameter[] oParams = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
 
                 //get the template details for configuration
@@ -547,12 +547,12 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
 
                 // The transaction has to start before the UPDATE. Otherwise the lock would be
                 // released before the SELECT, and two callers could read the same number.
-                oDBAccess.BeginTransaction(OnErrorAction.doErrorAction);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 strSql.Append(" UPDATE ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..ELN_Latest_Price_RFQ_Number ");
                 // The row is incremented in place. For example, a stored 41 becomes 42, and 42 is
@@ -586,7 +586,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
                     // is committed and returned.
                     if (Table.Rows.Count != 0)
                     {
-                        oDBAccess.CommitTransaction(OnErrorAction.doErrorAction, true);
+                        oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                         return Convert.ToInt64(Table.Rows[0]["RFQNumber"].ToString() != "" ? Table.Rows[0]["RFQNumber"].ToString() : "");
                     }
                     else
@@ -598,7 +598,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
                         strSql.Append("INSERT INTO  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..ELN_Latest_Price_RFQ_Number (ProductType,RFQNumber) Values (@ProductType,1)");
                         if (oDBAccess.ExecuteSQL(strSql.ToString(), oParam))
                         {
-                            oDBAccess.CommitTransaction(OnErrorAction.doErrorAction, true);
+                            oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return 1;
                         }
                         else
@@ -646,7 +646,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             StringBuilder strQuery = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQuery = new StringBuilder();
 
                 sqlParams[0] = oDBAdapter.GetINParameter("@xmlRFQDetails", strXMLNote_RFQ.ToString(), DbType.String);
@@ -687,7 +687,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strQuery = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new IDbDataParameter[1];
                 strQuery.AppendLine("SELECT PP_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Price_Provider with(NOLOCK)");
                 strQuery.AppendLine("WHERE PP_CODE = @PPCode");
@@ -743,7 +743,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParamsList = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
 
                 strSql.Append("Select Data_Type,Data_Value,Misc1,Misc2,Misc3 ,CD_ID,entity_id,data_value_old,CommonData_ID from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data WITH(NOLOCK)");
@@ -778,7 +778,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
 
             try
             {
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
                 strSql.Append("SELECT Code As Ccy FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef AD WITH(NOLOCK)  WHERE AD.ActivationFlag = 1 AND AD.TypeAsset='FX' AND AD.TypeMarket='FX' ORDER BY Code");
 
@@ -807,7 +807,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParamsList = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSql = new StringBuilder();
 
@@ -862,7 +862,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
 
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
                 strSql.Append("select P_ID,P_name from  ");
                 strSql.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Pricer_Portfolio_Meta  WITH(NOLOCK)  ");
@@ -897,7 +897,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
 
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSql = new StringBuilder();
                 oParamsList = new List<IDbDataParameter>();
                 oParamsList.Add(oDBAccess.GetINParameter("@LoginID", UserID, DbType.String));
@@ -929,7 +929,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParams = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSql = new StringBuilder();
                 oParams = new List<IDbDataParameter>();
                 oParams.Add(oDBAccess.GetINParameter("@LoginID", insert_Flexipricer_Portfolio.UserID, DbType.String));
@@ -975,7 +975,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParamsList = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder strBuilder = new StringBuilder();
                 strSql = new StringBuilder();
@@ -1055,12 +1055,12 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             DataTable oResult = null;
             IFINIQDBAccess oDBAccess = null;
             StringBuilder strSql = null;
-            IDataParameter[] oParamArray = new IDataParameter[1];
+            IDbDataParameter[] oParamArray = new IDbDataParameter[1];
             try
             {
 
                 strSql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSql.AppendLine("SELECT distinct CONVERT(Date,HolidayDate) HolidayDate ");
                 strSql.Append("FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").AppendLine(DB_Com_Methods.WNLC());
                 strSql.Append("WHERE HolidayCcy in (@HolidayCurrencyCsv)");
@@ -1099,7 +1099,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strSql = new StringBuilder();
-                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDB);
+                oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 orsParam = new IDbDataParameter[1];
                 strSql.Append(" SELECT isnull(max(FixedHolidayMonday),0) as MON ,isnull(max(FixedHolidayTuesday),0) as TUE, isnull(max(FixedHolidayWednesday),0) as WED, isnull(max(FixedHolidayThursday),0) as THU,");
                 strSql.Append(" isnull(max(FixedHolidayFriday),0) as FRI, isnull(max(FixedHolidaySaturday),0) as SAT, isnull(max(FixedHolidaySunday),0) as SUN");
@@ -1126,7 +1126,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
         public DataTable DB_Fill_ProductBased_ELN_RFQ_ORDER_LOG_Best_Pricer(string strTemplateName, string strUserName, string strFromDate,
        string strToDate, string strcount, string strMode, string strExpandAll, string strLoginName, string strRFQId)
         {
-            IFINIQDBAccess oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+            IFINIQDBAccess oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder strQuery = new StringBuilder();
@@ -1165,7 +1165,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sql = new StringBuilder();
                 orsParam = new IDbDataParameter[9];
 
@@ -1209,7 +1209,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 StringBuilder sql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 orsParam = new IDbDataParameter[1];
                 orsParam[0] = oDBAccess.GetINParameter("@NoteMasterId", NoteMasterId, DbType.String);
@@ -1242,7 +1242,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 orsParam[0] = oDBAccess.GetINParameter("@Note_Master_Id", NoteMasterId.ToString(), DbType.String);
                 orsParam[1] = oDBAccess.GetINParameter("@User_Id", User_Id.ToString(), DbType.String);
@@ -1302,7 +1302,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IDbDataParameter[] oParam = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
                 oParam = new IDbDataParameter[2];
 
@@ -1347,7 +1347,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strQuery = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new IDbDataParameter[1];
 
                 strQuery.Append(" SELECT Note_Master_id");
@@ -1396,7 +1396,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 orsParam[0] = oDBAccess.GetINParameter("@Note_Deal_id", Note_Deal_id.ToString(), DbType.String);
                 orsParam[1] = oDBAccess.GetINParameter("@User_Id", User_Id.ToString(), DbType.String);
@@ -1438,7 +1438,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strQuery = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 orsParam = new IDbDataParameter[1];
 
                 strQuery.Append(" UPDATE ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..ELN_Price_Response_Details ").AppendLine(DB_Com_Methods.WRLC());
@@ -1474,7 +1474,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             DataTable dt = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
                 strSql = new StringBuilder();
                 // The type name is concatenated into the SQL text, because a type name cannot be
@@ -1521,7 +1521,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IFINIQDBAccess oDBAdapter = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The DataTable is bound directly as a SqlParameter so that it reaches the
                 // procedure as a table-valued parameter. Its columns must match the user-defined
                 // table type the procedure expects; DB_GetUDTSchema returns that shape.
@@ -1533,7 +1533,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
 
                 oLogger.LogDebugMessage("Calling SP usp_Insert_udt_ELI_RFQ_Details_Flexi");
 
-                oDBAdapter.BeginTransaction(OnErrorAction.doErrorAction);
+                oDBAdapter.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oDBAdapter.ExecuteStoredProc(
                           PELRORIO_DBN.Instance().CommonDBName + "..usp_Insert_udt_ELI_RFQ_Details_Flexi",
@@ -1541,7 +1541,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
                 {
                     // The commit happens before the output values are read. The values are already
                     // populated once the procedure returns.
-                    oDBAdapter.CommitTransaction(OnErrorAction.doErrorAction, true);
+                    oDBAdapter.CommitTransaction(OnErrorAction.RollBack, true);
                     // A DBNull output becomes "", so a missing part still leaves the '<' separator
                     // in place. For example, a missing group id gives "<101,102".
                     O_RFQID = (Convert.IsDBNull(sqlParams[1].Value)) ? "" : sqlParams[1].Value.ToString();
@@ -1582,7 +1582,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             StringBuilder strSql = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 orsParam = new IDbDataParameter[1];
                 strSql = new StringBuilder();
@@ -1624,7 +1624,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IDbDataParameter[] oParam = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
                 oParam = new IDbDataParameter[1];
                 strSql.Append(" SELECT ENTMST.Entity_code AS Entity_code,ENTMST.[Entity_ID] AS [Entity_ID],ENTMST.[Entity_name] AS [Entity_name] FROM ");
@@ -1664,7 +1664,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strQuery = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new IDbDataParameter[1];
 
                 strQuery.Append(" SELECT EP_Active_YN  ");
@@ -1720,7 +1720,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IFINIQDBAccess oDBAccess = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strList = new IDbDataParameter[2];
                 strList[0] = oDBAccess.GetINParameter("@RFQID", RFQ_id, DbType.String);
                 // The output is at most 5 characters.
@@ -1763,7 +1763,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             String strENS_Deal_Ref, strENS_ID;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sqlParams[0] = oDBAdapter.GetINParameter("@csvRFQ", strRFQ.ToString(), DbType.String);
                 // The parameter name "@EnityID" is spelled as the procedure declares it, so it
@@ -1815,7 +1815,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strQuery = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new IDbDataParameter[2];
 
                 strQuery.Append(" SELECT Data_Value ");
@@ -1875,7 +1875,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             StringBuilder strSql = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
                 oParams = new IDbDataParameter[2];
 
@@ -1919,7 +1919,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strQuery = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new IDbDataParameter[1];
 
                 strQuery.AppendLine("SELECT STUFF((");
@@ -1976,7 +1976,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strQuery = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new IDbDataParameter[3];
 
                 oParam[0] = oDBAccess.GetINParameter("@TemplateID", strProduct, DbType.String);
@@ -2027,7 +2027,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 StringBuilder sql = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 orsParam = new IDbDataParameter[12];
                 // The same currency is used as the deposit, alternate and bank base currency.
@@ -2082,7 +2082,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             try
             {
                 strQuery = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 oParam = new IDbDataParameter[3];
 
                 strQuery.AppendLine(" SELECT stuff(( ");
@@ -2131,7 +2131,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             IFINIQDBAccess oDBAdapter = null;
             try
             {
-                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAdapter = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sqlParams = new IDbDataParameter[3];
                 sqlParams[0] = oDBAdapter.GetINParameter("@xmlData", strScheduleXML, DbType.String);
                 sqlParams[1] = oDBAdapter.GetINParameter("@QuoteID", "", DbType.String);
@@ -2168,7 +2168,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParamsList = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
 
                 strSql.Append("Select Data_Type,Data_Value,Misc1,Misc2,Misc3 ,CD_ID,entity_id,data_value_old,CommonData_ID from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data WITH(NOLOCK)");
@@ -2205,7 +2205,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
             List<IDbDataParameter> oParamsList = null;
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ReferenceDB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParamsList = new List<IDbDataParameter>();
                 oParamsList.Add(oDBAccess.GetINParameter("@MarketType", MarketType, DbType.String));
                 oParamsList.Add(oDBAccess.GetINParameter("@exchange", exchange, DbType.String));

@@ -988,7 +988,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
 
 
         }
-        public bool InsertUBSSchedule(string strScheduleXML, string strNoteMasterID, string strUserID)
+        public bool InsertBRIRITORSchedule(string strScheduleXML, string strNoteMasterID, string strUserID)
         {
 
             try
