@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Pelrorio.Services.Common.Customer_Grid_Mapping;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data;
 using PelroRio.SVCLib.Core.Com;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.V47;
 
 
 namespace PelroRio.Services.PelriVo
@@ -32,7 +31,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 // distinct gives each non-header type once per template, so the result suits a
@@ -60,7 +59,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 strSQL.Append("Select UDM_Mode,UDM_Type,UDM_UCPMode,UDM_FieldName,UDM_DisplayName,UDM_Active_YN,UDM_ID from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_DealMapping  WITH (NOLOCK)");
@@ -89,7 +88,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 // The leading union row adds a blank Field_Name, giving an empty choice. UNION
@@ -118,7 +117,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 strSQL.Append(" Select UDM_Mode,UDM_Type,UDM_UCPMode,UDM_FieldName,UDM_DisplayName,UDM_Active_YN,UDM_ID from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_DealMapping WITH (NOLOCK)");
@@ -149,7 +148,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 IDbDataParameter[] oParams = null;
-                oConnUpdate = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConnUpdate = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The early return for an empty flag still passes through finally, which commits
                 // the empty transaction.
@@ -241,7 +240,7 @@ namespace PelroRio.Services.PelriVo
                 {
                     return false;
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 strSQL.Append(" SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_DealMapping  WITH (NOLOCK) ");

@@ -23,7 +23,7 @@ namespace PelroRio.Services.PelriVo
             DataTable dt1 = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] dbPr = new IDbDataParameter[2];
 
@@ -50,7 +50,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] dbPr = new IDbDataParameter[1];
                 
@@ -73,7 +73,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] dbPr = new IDbDataParameter[1];
 
@@ -93,7 +93,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] dbPr = new IDbDataParameter[1];
 
@@ -113,7 +113,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] dbPr = new IDbDataParameter[1];
 
@@ -133,7 +133,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] dbPr = new IDbDataParameter[1];
 
@@ -154,7 +154,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] dbPr = new IDbDataParameter[1];
 
@@ -176,7 +176,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // This name uses a single dot, whereas the queries use "..". It is the form passed
                 // to ColumnExists.
                 string TableName = PELRORIO_DBN.Instance().CommonDBName + ".Template_Document_Map";
@@ -236,13 +236,13 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 List<IDbDataParameter> dbPr = new List<IDbDataParameter>();
                 // The transaction begins before the SQL is built. The finally block always calls
                 // CommitTransaction, including after a rollback, so success and failure both go
                 // through that call.
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // Every SET item except the last ends in a comma. Only External_Source_ID is
                 // appended without one, so it must stay last for the optional columns between to
@@ -322,7 +322,7 @@ namespace PelroRio.Services.PelriVo
                 }
             }
             catch (Exception E) { oConn.RollBackTransaction(true); throw E; }
-            finally { oConn.CommitTransaction(OnErrorAction.Rollback, true); oConn = null; strSQL = null; }
+            finally { oConn.CommitTransaction(OnErrorAction.RollBack, true); oConn = null; strSQL = null; }
         }
 
         /// <summary>
@@ -334,10 +334,10 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 List<IDbDataParameter> dbPr = new List<IDbDataParameter>();
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.Append("insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Template_Document_Map");
                 strSQL.AppendLine("( TDP_Language_Id,");
@@ -487,7 +487,7 @@ namespace PelroRio.Services.PelriVo
                 }
             }
             catch (Exception E) { oConn.RollBackTransaction(true); throw E; }
-            finally { oConn.CommitTransaction(OnErrorAction.Rollback, true); oConn = null; strSQL = null; }
+            finally { oConn.CommitTransaction(OnErrorAction.RollBack, true); oConn = null; strSQL = null; }
         }
 
         /// <summary>

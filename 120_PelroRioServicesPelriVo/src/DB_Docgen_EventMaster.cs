@@ -66,7 +66,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 // A new accessor is taken per call and not shared between methods.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // The database name is prefixed from configuration, so one statement reaches the
                 // common database whatever the accessor's default is.
@@ -98,11 +98,11 @@ namespace PelroRio.Services.PelriVo
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // The update runs inside a transaction that the finally block commits on every
                 // path.
-                oConn.BeginTransaction(OnErrorAction.Propogate);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.Append("update ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Event_Master ");
                 strSQL.Append("set Event_Name = '").Append(EscapeSql(updateContract.Event_Name)).AppendLine("',");
@@ -167,7 +167,7 @@ namespace PelroRio.Services.PelriVo
             finally
             {
                 // Runs on success and on failure alike, after any rollback in the catch block.
-                oConn.CommitTransaction(OnErrorAction.Propogate, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }
@@ -181,11 +181,11 @@ namespace PelroRio.Services.PelriVo
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // The insert lists no column names, so the values must follow the table's column
                 // order exactly.
-                oConn.BeginTransaction(OnErrorAction.Propogate);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.Append("insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Event_Master ");
                 strSQL.AppendLine("values(");
@@ -269,7 +269,7 @@ namespace PelroRio.Services.PelriVo
             }
             finally
             {
-                oConn.CommitTransaction(OnErrorAction.Propogate, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }
@@ -283,9 +283,9 @@ namespace PelroRio.Services.PelriVo
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
-                oConn.BeginTransaction(OnErrorAction.Propogate);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.Append("delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Event_Master ");
                 // The list is re-quoted so plain codes such as A,B match as 'A','B'.
@@ -300,7 +300,7 @@ namespace PelroRio.Services.PelriVo
             finally
             {
                 // Commits after the delete, including after a rollback in the catch block.
-                oConn.CommitTransaction(OnErrorAction.Propogate, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }

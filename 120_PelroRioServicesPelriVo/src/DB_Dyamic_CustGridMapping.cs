@@ -24,7 +24,7 @@ namespace PelroRio.Services.PelriVo {
             IDbDataParameter[] dbPr = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL.AppendLine(" SELECT * FROM ").AppendLine(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Customer_Grid_Mapping").AppendLine(DB_Com_Methods.WNLC());
                     strSQL.AppendLine("where UCGM_Template_Id=@TemplateId");
 
@@ -65,10 +65,10 @@ namespace PelroRio.Services.PelriVo {
                 }                
                 {
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // Commit happens in the finally block regardless of outcome, following the
                     // same pattern as the document map save methods.
-                    oConn.BeginTransaction(OnErrorAction.Rollback);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
 
                     if (check_custom_cpty_field)
                     {
@@ -158,7 +158,7 @@ namespace PelroRio.Services.PelriVo {
                 }
             }
             catch (Exception E) { oConn.RollBackTransaction(true); throw E; }
-            finally {oConn.CommitTransaction(OnErrorAction.Rollback, true);oConn = null;strSQL = null;}
+            finally {oConn.CommitTransaction(OnErrorAction.RollBack, true);oConn = null;strSQL = null;}
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace PelroRio.Services.PelriVo {
             {
                 sb = new StringBuilder();
                 IDbDataParameter[] dbPr = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb.AppendLine(" SELECT * FROM ").AppendLine(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Customer_Grid_Mapping  ").AppendLine(DB_Com_Methods.WNLC());
                 sb.AppendLine(" WHERE UCGM_Id = @ID ");
                 dbPr[0] = oConn.GetINParameter("@ID", ID, DbType.String);

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using System.ServiceModel;
-using PelroRio.NDLib.Common.V47;
 
 namespace PelroRio.Services.PelriVo
 {
@@ -34,7 +33,7 @@ namespace PelroRio.Services.PelriVo
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("select ER_ID,ER_Group_Name,ER_UDF_Field ,ER_Template_Id ,ER_Active_YN ,ER_GroupUDF ,ER_Queue ,ER_Group_ID ,ER_Group_Type ,ER_Visible_YN ,ER_Created_By ,ER_Created_At  from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Edit_Rights WITH (NOLOCK)");
@@ -64,7 +63,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Size 2 even when there is no group filter, so oParams[1] stays null in that
                 // case; the accessor is handed an array with a null slot.
@@ -114,7 +113,7 @@ namespace PelroRio.Services.PelriVo
                 bool chk_groupadd = false;
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oConn.BeginTransaction(OnErrorAction.RollBack);
 
@@ -226,7 +225,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 StringBuilder strCheckSQL = new StringBuilder();
-                IFINIQDBAccess oConnCheck = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                IFINIQDBAccess oConnCheck = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 strCheckSQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Edit_Rights WITH (NOLOCK)");
                 strCheckSQL.AppendLine("WHERE ER_ID = @ER_ID");
@@ -256,7 +255,7 @@ namespace PelroRio.Services.PelriVo
             {
                 DataTable dtList = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 IDbDataParameter[] oParams = new IDbDataParameter[2];

@@ -34,7 +34,7 @@ namespace PelroRio.Services.PelriVo
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.Append("Select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Function_Definition With (Nolock)");
@@ -62,7 +62,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.Append("IF OBJECT_ID(N'").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".dbo.").Append(SqlText(functionName)).AppendLine("') IS NOT NULL ");
@@ -109,7 +109,7 @@ namespace PelroRio.Services.PelriVo
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.Append("select ST_Scheme_Code as shcode from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Scheme_Template With (Nolock)");
@@ -135,7 +135,7 @@ namespace PelroRio.Services.PelriVo
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.Append("Select Scheme_Alias as schName from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Scheme_Codes With (Nolock)");
@@ -161,7 +161,7 @@ namespace PelroRio.Services.PelriVo
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.Append("Select Field_Pelrorio_Type from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_Meta_Data With (Nolock)");
@@ -187,7 +187,7 @@ namespace PelroRio.Services.PelriVo
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.Append("Select Field_Display_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_Meta_Data With (Nolock)");
@@ -213,7 +213,7 @@ namespace PelroRio.Services.PelriVo
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.Append("Select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Function_Definition With (Nolock)");
@@ -238,7 +238,7 @@ namespace PelroRio.Services.PelriVo
         {
 
             DataTable resultTable = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             oConn.BeginTransaction(OnErrorAction.RollBack);
            
@@ -305,7 +305,7 @@ namespace PelroRio.Services.PelriVo
         {
 
             DataTable resultTable = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             oConn.BeginTransaction(OnErrorAction.RollBack);
 
@@ -363,7 +363,7 @@ namespace PelroRio.Services.PelriVo
         internal bool DB_checkFunctions(string functionName)
         {
             DataTable resultTable = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -453,23 +453,23 @@ namespace PelroRio.Services.PelriVo
             DB_name = DB_name.ToUpper();
             if (DB_name == "PELRORIO_COMMON")
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             else if (DB_name == "DEFINITION")
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             else if (DB_name == "CUSTOMER")
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
             }
             else if (DB_name == "DCD")
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
             else if (DB_name == "RATES")
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             return oConn;
 

@@ -42,7 +42,7 @@ namespace PelroRio.Services.PelriVo
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // A null or empty Field_Visible_YN is reported as 'NN' in the extra column
                 // Field_Visible_YN1, while the raw column is still returned through *.
@@ -74,9 +74,9 @@ namespace PelroRio.Services.PelriVo
             DataTable dt = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
-                oConn.BeginTransaction(OnErrorAction.Propogate);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // A non-empty Inter_ID updates an existing row. An empty Inter_ID inserts a new
                 // row. A null Inter_ID also takes the update branch and then fails on its ToString
                 // call.
@@ -182,7 +182,7 @@ namespace PelroRio.Services.PelriVo
             finally
             {
                 // Runs on every path, including the returns inside the try block.
-                oConn.CommitTransaction(OnErrorAction.Propogate, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }

@@ -30,7 +30,7 @@ namespace PelroRio.Services.PelriVo
             {
                 // A new accessor is taken from the factory on every call and dropped in finally,
                 // so no connection state carries over between calls.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new System.Text.StringBuilder();
                 strSQL.Append("select Field_Name,Unverified_Report_Sequence from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..udf_meta_data with(nolock)");
@@ -64,7 +64,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oData = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new System.Text.StringBuilder();
                 // Grid cells store their position in Index_Coordinates as "MULFIX:row:col", so the
@@ -96,7 +96,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oData = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new System.Text.StringBuilder();
                 // When Fixing_Report_Sequence is null the query falls back to REPORT_SEQUENCE.
@@ -136,11 +136,11 @@ namespace PelroRio.Services.PelriVo
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
                 // Both deletes run inside one transaction, and the commit happens in finally on
                 // every path, including after a rollback.
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.Append("delete  from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..udf_meta_data ");
                 strSQL.AppendLine("where Index_Coordinates='HeaderMUL'");
@@ -172,7 +172,7 @@ namespace PelroRio.Services.PelriVo
                 // The commit is issued even after RollBackTransaction has run in the false or
                 // exception paths, so the accessor must tolerate a commit with no open
                 // transaction.
-                oConn.CommitTransaction(OnErrorAction.Raise, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }
@@ -191,9 +191,9 @@ namespace PelroRio.Services.PelriVo
             string serialno = "-1";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.AppendLine("INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_Meta_Data(");
                 // Sr_No is only supplied explicitly when the column is not an identity. In that
                 // case the next value is read inside the open transaction, and the column list and
@@ -247,7 +247,7 @@ namespace PelroRio.Services.PelriVo
             }
             finally
             {
-                oConn.CommitTransaction(OnErrorAction.Raise, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }
@@ -271,9 +271,9 @@ namespace PelroRio.Services.PelriVo
             string categoryField = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new System.Text.StringBuilder();
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // If the display name already has a MULFIX row for the template, both insert
                 // branches are skipped and only the UPDATE below runs, which moves that row to the
@@ -429,7 +429,7 @@ namespace PelroRio.Services.PelriVo
             }
             finally
             {
-                oConn.CommitTransaction(OnErrorAction.Raise, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }

@@ -59,7 +59,7 @@ namespace PelroRio.Services.PelriVo
             DataTable dtMetadata = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 // NOLOCK reads can include rows that are not yet committed.
@@ -89,7 +89,7 @@ namespace PelroRio.Services.PelriVo
             DataTable dtMetadataLayout = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.Append("SELECT ULM_LayoutSequence as layoutSequence from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_LayoutMapping With (Nolock)");
@@ -117,7 +117,7 @@ namespace PelroRio.Services.PelriVo
             DataTable dtCommonData = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.Append("SELECT Data_Value AS dataValue FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Common_Data With (Nolock)");
@@ -152,8 +152,8 @@ namespace PelroRio.Services.PelriVo
             string strProductName = null;
             // Lookups run on a separate accessor from the one holding the transaction, so the
             // reads do not see the batch's own changes.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
-            oConnInsertUpdate = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            oConnInsertUpdate = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
 
@@ -196,7 +196,7 @@ namespace PelroRio.Services.PelriVo
                     }
                 }
                 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.Append("Select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_META_DATA WITH (NOLOCK)");

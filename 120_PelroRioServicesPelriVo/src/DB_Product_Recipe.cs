@@ -21,7 +21,7 @@ namespace PelroRio.Services.PelriVo
                 DataTable dt = new DataTable();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks  WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE UBB_Parent_Template_Id =  @strTemplateId");
@@ -60,7 +60,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] key = new IDbDataParameter[1];
                 SQL.AppendLine("Select '-1' as Scheme_Code,'' as Scheme_Name,'' as Scheme_Alias");
                 SQL.AppendLine(" UNION ");
@@ -90,7 +90,7 @@ namespace PelroRio.Services.PelriVo
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("Select '' as Sr_No,'' as Display_Name,'' as Field_Name,'CUSTOMER' as Field_PelroRio_Type");
@@ -124,7 +124,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dt = new DataTable();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT distinct(BB.UBB_BB_Template_Id),BB.UBB_Scheme_Id,BB.UBB_Child_Template_Count,BB.UBB_Rule_Level,BB.UBB_Action_Class,BB.UBB_Recipe_Type,SC.Scheme_Alias,TM.Template_Code, BB.UBB_Active_YN,BB.UBB_ID ");
@@ -152,7 +152,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dt = new DataTable();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 for (int iArrCount = 0; iArrCount <= Struct_Mapping.Length - 1; iArrCount++)
@@ -240,7 +240,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dt = new DataTable();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 for (int iArrCount = 0; iArrCount <= Struct_Mapping.Length - 1; iArrCount++)
@@ -328,7 +328,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dt = new DataTable();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks  WITH (NOLOCK) ");
             SQL.AppendLine(" WHERE UBB_ID =  @Id ");
             var parameters = new List<IDbDataParameter>();
@@ -353,7 +353,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("Select '-1' as Template_Id,'' as Template_Code,'' as Template_Name,'' as Misc1,'' as Template_Asset_Class,'' as Price_Yield_Calc_YN,'' as Pricelist_YN,'' as Layout_Size,'' as Layout_Style");
                 SQL.AppendLine(" UNION ");
@@ -386,7 +386,7 @@ namespace PelroRio.Services.PelriVo
                 DataTable dt = new DataTable();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT UBB_ID,UBB_Field_Type,UBB_Type,UBB_Aggr_Unit,UBB_Active_YN,UBB_Misc1,UBB_ROH_Mode");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks WITH (NOLOCK)");
@@ -416,7 +416,7 @@ namespace PelroRio.Services.PelriVo
                 DataTable dt = new DataTable();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT distinct(UBB_ID),UBB_UDF_Parent,UDF.Field_Display_Name as Field_Display_Name,UDF.Field_Name as Field_Name,UBB_Misc1");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks UBB WITH (NOLOCK)");
@@ -451,7 +451,7 @@ namespace PelroRio.Services.PelriVo
                 DataTable dt = new DataTable();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT distinct(UBB_ID),UBB_UDF_Pointer,UDF.Field_Display_Name as Field_Display_Name,UDF.Field_Name as Field_Name,UBB_Misc1");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks UBB WITH (NOLOCK)");

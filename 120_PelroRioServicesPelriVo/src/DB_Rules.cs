@@ -16,7 +16,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT RM_Frequency AS frequency FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_Source With (Nolock) ");
                 strSQL.Append("WHERE RM_Template_ID = '").Append(templateId).AppendLine("' GROUP BY RM_Frequency ORDER BY MIN(RM_Seq_No)");
@@ -34,7 +34,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT RM_Frequency_Source as freq_source FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_Source With (Nolock) ");
                 strSQL.Append("WHERE RM_Active_YN='Y'  AND RM_Template_ID = '").Append(templateId).AppendLine("' and RM_Frequency_Source not like '' GROUP BY RM_Frequency_Source ORDER BY MIN(RM_Seq_No)");
@@ -52,7 +52,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 if (freq.StartsWith("S|"))
                 {
@@ -88,7 +88,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT UA_Field_Name AS fieldName FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source WITH (NOLOCK) ");
                 strSQL.Append("WHERE UA_Template_ID = '").Append(templateId).Append("' AND UA_Action_Type = 'RULE' AND UA_Link_Id= '").Append(rmId).AppendLine("' ");
@@ -108,7 +108,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT RD_ID AS rd_id,RD_Seq_No,RD_Condition_Text AS condition,RD_Formula AS formula,RD_Asset,RD_Payment_Type,RD_Active_YN FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Details_Source WITH (NOLOCK) ");
                 strSQL.Append("WHERE RD_RM_ID = '").Append(rmId).AppendLine("' ORDER BY RD_Seq_No");
@@ -129,7 +129,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select Field_Display_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA WITH (NOLOCK) ");
                 strSQL.Append("where Template_ID = '").Append(rmId).Append("' and Field_Name = '").Append(actionType).AppendLine("'");
@@ -148,7 +148,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT UA_Field_Name AS indexName, UA_Link_Id As linkId FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source WITH (NOLOCK) ");
                 strSQL.Append("where UA_Template_ID = '").Append(templateId).AppendLine("' and UA_Action_Type = 'INDEX'");
@@ -166,7 +166,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT UASM_PlaceHolder_Name As mappedIndex FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source_Map WITH (NOLOCK) ");
                 strSQL.Append("where UASM_PlaceHolder_ID = '").Append(uasmPlaceHolderId).AppendLine("'");
@@ -184,8 +184,8 @@ namespace PelroRio.Services.PelriVo
             indexNameList = indexNameArray.Cast<string>().ToList();
             rd_idList = rd_idArray.Cast<string>().ToList();
             Rules_returnValue rt = new Rules_returnValue();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
-            oConnRule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            oConnRule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             DataTable strdt_rm_id_max = new DataTable();
             DataTable dt_ruleMasterSource = new DataTable();
@@ -196,7 +196,7 @@ namespace PelroRio.Services.PelriVo
             string rmIdValue = "";
             try
             {
-                oConnRule.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConnRule.BeginTransaction(OnErrorAction.RollBack);
                 strRule = new StringBuilder();
                 if (obj[0].RM_Id == "" || mode == "INSERT")
                 {
@@ -305,19 +305,19 @@ namespace PelroRio.Services.PelriVo
             finally
             {
                 if (oConnRule != null)
-                    oConnRule.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConnRule.CommitTransaction(OnErrorAction.RollBack, true);
                 oConnRule = null;
                 oConn = null;
             }
         }
         public bool delete_Rule(string templateId, Array rm_idArray, Array rd_idArray, Array indexNameArray)
         {
-            oConnRule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+            oConnRule = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt_RuleDetailSource = new DataTable();
             try
             {
-                oConnRule.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConnRule.BeginTransaction(OnErrorAction.RollBack);
                 strRule = new StringBuilder();
                 if (rm_idArray.Length != 0)
                 {
@@ -369,7 +369,7 @@ namespace PelroRio.Services.PelriVo
             finally
             {
                 if (oConnRule != null)
-                    oConnRule.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConnRule.CommitTransaction(OnErrorAction.RollBack, true);
                 oConnRule = null;
                 oConn = null;
             }
@@ -579,7 +579,7 @@ namespace PelroRio.Services.PelriVo
 
         public DataTable DB_Is_identity_rule_master_source()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oOutput = new DataTable();
             try
             {
@@ -596,7 +596,7 @@ namespace PelroRio.Services.PelriVo
         }
         public DataTable DB_Get_all_Rm_Ids(string template_id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -613,7 +613,7 @@ namespace PelroRio.Services.PelriVo
         }
         public DataTable DB_Get_indexFieldName(string template_id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -657,7 +657,7 @@ namespace PelroRio.Services.PelriVo
         }
         public DataTable DB_Get_all_Rd_Ids(string RD_RM_id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oOutput = new DataTable();
             try
             {
@@ -675,7 +675,7 @@ namespace PelroRio.Services.PelriVo
         }
         public DataTable DB_Get_UASM_PlaceHolder_Name()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -693,7 +693,7 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("select UASM_PlaceHolder_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source_Map With (Nolock)");
                 strSQL.Append(" where UASM_PlaceHolder_Name = '").Append(UASM_PlaceHolder_Name).AppendLine("'");
@@ -795,7 +795,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oOutput = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelriVo);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("select is_identity from sys.columns With (Nolock) ");
                 strSQL.Append("where object_id = OBJECT_ID('rule_details_source','U') and name='").Append(name).AppendLine("'");

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using System.Data;
-using PelroRio.NDLib.Common.V47;
 
 namespace PelroRio.Services.PelriVo
 {
@@ -27,7 +26,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtGetSchemeDetails = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -60,7 +59,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtGetProductDetails = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -93,7 +92,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtMaxSchemeCode = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -123,7 +122,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dt = new DataTable();
             DataTable dtCheckSchemes = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             string sCheckSchemes = "";
             bool flag = false;
@@ -169,7 +168,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dt = new DataTable();
             DataTable dtCheckSchemes = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             string sCheckSchemes = "";
             bool flag = false;
@@ -208,7 +207,7 @@ namespace PelroRio.Services.PelriVo
         internal bool DB_CheckSchemeNameDupt(string SchemeName, string SchemeCode)
         {
             DataTable dt = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             bool flag = false;
 
             try
@@ -264,7 +263,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dt = new DataTable();
             DataTable dt2 = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             // The transaction is opened outside the try block, so a failure here reaches the
             // caller without a rollback attempt.
@@ -365,7 +364,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dt = new DataTable();
             DataTable dt2 = new DataTable();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             oConn.BeginTransaction(OnErrorAction.RollBack);
             try
@@ -438,7 +437,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtGetSchemeAlias = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSPLDBN);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {

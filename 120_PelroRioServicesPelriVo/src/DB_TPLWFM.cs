@@ -32,7 +32,7 @@ namespace PelroRio.Services.PelriVo
                 // it, so in practice each call opens a new one.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("select WTM_ID ,WTM_Code, WTM_Title");
@@ -88,7 +88,7 @@ namespace PelroRio.Services.PelriVo
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("select WT_Template_ID, WT_Workflow_Type_ID");
@@ -136,7 +136,7 @@ namespace PelroRio.Services.PelriVo
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("select WT_ID");
 
@@ -173,7 +173,7 @@ namespace PelroRio.Services.PelriVo
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("Select Data_Value, Data_Type");
 
@@ -222,7 +222,7 @@ namespace PelroRio.Services.PelriVo
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("insert into " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master");
                 SQL.AppendLine(" values (");
@@ -237,17 +237,17 @@ namespace PelroRio.Services.PelriVo
                 SQL.AppendLine("'" + Core_String.gFixSQLString(WflSuperType) + "',");
                 SQL.AppendLine("'N','N',NULL,'PRODUCT',NULL");
                 SQL.AppendLine(" )");
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteSQL(SQL.ToString()) == true)
                 {
                     // The insert is committed before the ID is read back, so the SELECT that
                     // follows sees the committed row. The lookup is by WTM_Code, so if codes are
                     // duplicated the first row returned decides the ID.
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     SQL = new StringBuilder();
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     SQL.AppendLine("select WTM_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master");
                     SQL.AppendLine(" where WTM_Code = '" + Core_String.gFixSQLString(WflCode) + "'");
@@ -301,7 +301,7 @@ namespace PelroRio.Services.PelriVo
                         {
                             if (oConn == null)
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             }
                             SQL = new StringBuilder();
                             SQL.AppendLine("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map ").Append(PelroRio.SVCLib.Core.DB.DB_Com_Methods.WRLC()).Append(" (WT_Template_id,WT_workflow_Type_id,WT_Workflow_Name,WT_Active_YN,WT_Created_At,WT_Created_By,WT_Hedging_Type)");
@@ -314,10 +314,10 @@ namespace PelroRio.Services.PelriVo
                             SQL.AppendLine("'" + Core_String.gFixSQLString(objectType) + "')");
                             // Each insert commits on its own, so if a later entry fails, the
                             // mappings saved before it are not undone.
-                            oConn.BeginTransaction(OnErrorAction.Raise);
+                            oConn.BeginTransaction(OnErrorAction.RollBack);
                             if (oConn.ExecuteSQL(SQL.ToString()) == true)
                             {
-                                oConn.CommitTransaction(OnErrorAction.Raise, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
@@ -342,16 +342,16 @@ namespace PelroRio.Services.PelriVo
                 {
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     SQL = new StringBuilder();
                     SQL.AppendLine("Delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..Template_Workflow_Map ").Append(PelroRio.SVCLib.Core.DB.DB_Com_Methods.WRLC());
                     SQL.AppendLine("where WT_Workflow_Type_ID in " + wflType);
                     SQL.AppendLine("and WT_Template_ID = '" + Core_String.gFixSQLString(TemplateId) + "' and WT_Hedging_Type = '" + Core_String.gFixSQLString(objectType) + "'");
-                    oConn.BeginTransaction(OnErrorAction.Raise);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     if (oConn.ExecuteSQL(SQL.ToString()) == true)
                     {
-                        oConn.CommitTransaction(OnErrorAction.Raise, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     else
                     {

@@ -31,7 +31,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtGetTabDetails = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -63,7 +63,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtGetTabMappingDetails = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -93,7 +93,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtGetQueueDetails = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
             try
@@ -124,7 +124,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtGetGroupDetails = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -151,7 +151,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtGetWorkflowType = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -181,7 +181,7 @@ namespace PelroRio.Services.PelriVo
         {
             DataTable dtDuplTabDetails = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -222,7 +222,7 @@ namespace PelroRio.Services.PelriVo
             DataTable dtduplTabMappingDetails = new DataTable();
             DataTable dtToDup = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -386,7 +386,7 @@ namespace PelroRio.Services.PelriVo
             DataTable dtduplTabMappingDetails = new DataTable();
             DataTable dtToDup = new DataTable();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GLOBAL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 

@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
@@ -36,7 +35,7 @@ namespace PelroRio.Services.PelriVo
         {
             // Lists only active schemes, those with Active_YN 'Y', sorted by alias, for selection
             // lists.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -69,7 +68,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data table with AssetClass requested</returns>
         internal DataTable DB_GetAssetClass()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -101,7 +100,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetTemplateDetails(string TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -134,7 +133,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetSchemeCode(string TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -167,7 +166,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetSchemeAliasFromSchCode(string Scheme_Code)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -201,7 +200,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>boolean</returns>
         internal bool DB_CheckTemplateDupt(string TemplateCode, string TemplateName)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             bool isDuplicate = false;
 
@@ -211,7 +210,7 @@ namespace PelroRio.Services.PelriVo
                 strSQL = new StringBuilder();
                 // The transaction is opened for reads only and this method never commits or rolls
                 // it back. The second BeginTransaction below runs on the same accessor.
-                oConn.BeginTransaction(OnErrorAction.THROW);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("SELECT * FROM ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Template_Master ");
@@ -225,7 +224,7 @@ namespace PelroRio.Services.PelriVo
 
                 // To check if Template Name duplicate
                 strSQL = new StringBuilder();
-                oConn.BeginTransaction(OnErrorAction.THROW);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("SELECT * FROM ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Template_Master ");
@@ -259,14 +258,14 @@ namespace PelroRio.Services.PelriVo
         /// <returns>boolean</returns>
         internal bool DB_CheckTemplateNameDupt(string TemplateName, string TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             bool isDuplicate = false;
 
             try
             {
                 strSQL = new StringBuilder();
-                oConn.BeginTransaction(OnErrorAction.THROW);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // to check if the template keeps its existing name
                 strSQL.AppendLine("select Template_name from ");
@@ -315,7 +314,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetSchemeCodeFromSchAlias(string Scheme_Alias)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -349,11 +348,11 @@ namespace PelroRio.Services.PelriVo
         /// <returns>a bool is returned stating the insert operation completion</returns>
         internal bool DB_InsertNewTemplate(DC_GetTemplateDetails structDB, string TemplateID, string LoginID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             // The transaction starts before the try, so a failure in BeginTransaction skips both
             // the rollback and the commit.
-            oConn.BeginTransaction(OnErrorAction.THROW);
+            oConn.BeginTransaction(OnErrorAction.RollBack);
 
             try
             {
@@ -459,7 +458,7 @@ namespace PelroRio.Services.PelriVo
                 // and after a false result, but never after an exception.
                 if (oConn != null)
                 {
-                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 oConn = null;
                 strSQL = null;
@@ -475,9 +474,9 @@ namespace PelroRio.Services.PelriVo
         /// <returns>a bool is returned stating the update operation completion</returns>
         internal bool DB_UpdateTemplate(DC_GetTemplateDetails structDB, string TemplateID, string LoginID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
-            oConn.BeginTransaction(OnErrorAction.THROW);
+            oConn.BeginTransaction(OnErrorAction.RollBack);
 
             try
             {
@@ -555,7 +554,7 @@ namespace PelroRio.Services.PelriVo
             {
                 if (oConn != null)
                 {
-                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 oConn = null;
                 strSQL = null;
@@ -569,7 +568,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetTemplateID(string Template_Code)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -600,7 +599,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetTemplateCode(string Template_id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -630,7 +629,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetMaxID()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -663,7 +662,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>a bool is returned stating the insert operation completion</returns>
         internal bool DB_Insert_SchemeTemplateMapping(string maxID, string TemplateID, string SchemeCode, string LoginID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -709,7 +708,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns> DB Data Table</returns>
         internal DataTable DB_GetSTID(string TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -743,11 +742,11 @@ namespace PelroRio.Services.PelriVo
         /// <returns>a bool is returned stating the update operation completion</returns>
         internal bool DB_Update_SchemeTemplateMapping(string ST_ID, string TemplateID, string SchemeCode, string LoginID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             // The single UPDATE commits in finally when it succeeds or returns false. An exception
             // rolls it back instead.
-            oConn.BeginTransaction(OnErrorAction.THROW);
+            oConn.BeginTransaction(OnErrorAction.RollBack);
 
             try
             {
@@ -779,7 +778,7 @@ namespace PelroRio.Services.PelriVo
             {
                 if (oConn != null)
                 {
-                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 oConn = null;
                 strSQL = null;
@@ -794,9 +793,9 @@ namespace PelroRio.Services.PelriVo
         /// <returns>a bool is returned stating the insert operation completion</returns>
         internal bool DB_InsertProductDetails(DC_GetProductDetails structDB, string LoginID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             // BeginTransaction comes before the try, as in the other write methods.
-            oConn.BeginTransaction(OnErrorAction.THROW);
+            oConn.BeginTransaction(OnErrorAction.RollBack);
             strSQL = new StringBuilder();
 
             try
@@ -838,7 +837,7 @@ namespace PelroRio.Services.PelriVo
                 // The commit runs unconditionally here, even after a rollback in the catch block
                 // or after a false result, because oConn is not cleared first as in the other
                 // write methods.
-                oConn.CommitTransaction(OnErrorAction.THROW, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
             }
         }
@@ -850,7 +849,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetProductId(string productCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -881,7 +880,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>DB Data Table</returns>
         internal DataTable DB_GetProductCode(string SchemeAlias)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try
@@ -915,7 +914,7 @@ namespace PelroRio.Services.PelriVo
         /// <returns>a bool is returned stating the product code exists</returns>
         internal bool DB_CheckProductClass(string productCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             try

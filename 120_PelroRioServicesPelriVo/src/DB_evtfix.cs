@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.Linq;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.Core;
 using PelroRio.NDLib.Core.Com;
 namespace PelroRio.Services.PelriVo
 {
@@ -29,7 +28,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oDT = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("select Field_Name,Unverified_Report_Sequence from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..udf_meta_data with(nolock)");
                 strSQL.Append(" where Index_Coordinates='Header' and Template_ID=").AppendLine("@Template_ID");
@@ -61,7 +60,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oDT = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("select distinct(Index_Coordinates) from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..udf_meta_data with(nolock)");
                 strSQL.Append(" where Index_Coordinates like '%evtfix%' and Template_ID=").AppendLine("@Template_ID");
@@ -91,7 +90,7 @@ namespace PelroRio.Services.PelriVo
             DataTable oDT = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("SELECT Field_Name,isnull(Fixing_Report_Sequence,REPORT_SEQUENCE) as [REPORT_SEQUENCE] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_META_DATA  WITH (NOLOCK)");
                 strSQL.Append(" WHERE Template_ID =").AppendLine("@Template_ID");
@@ -126,12 +125,12 @@ namespace PelroRio.Services.PelriVo
             List<IDbDataParameter> oPara = new List<IDbDataParameter>();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 // The update runs inside a transaction on this accessor, so it is rolled back as a
                 // whole when ExecuteSQL reports failure.
-                oConn.BeginTransaction(OnErrorAction.Error);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.Append("update ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..udf_meta_data ");
                 strSQL.AppendLine("set REPORT_SEQUENCE=Unverified_Report_Sequence");
                 strSQL.Append("where Template_ID=").AppendLine("@Template_ID");
@@ -153,7 +152,7 @@ namespace PelroRio.Services.PelriVo
             }
             finally
             {
-                oConn.CommitTransaction(OnErrorAction.Error, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
                 
@@ -168,10 +167,10 @@ namespace PelroRio.Services.PelriVo
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
-                oConn.BeginTransaction(OnErrorAction.Error);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.Append("delete  from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..udf_meta_data ");
                 strSQL.AppendLine("where Index_Coordinates='Header'");
@@ -199,7 +198,7 @@ namespace PelroRio.Services.PelriVo
             }
             finally
             {
-                oConn.CommitTransaction(OnErrorAction.Error, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
 
@@ -217,10 +216,10 @@ namespace PelroRio.Services.PelriVo
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
-                oConn.BeginTransaction(OnErrorAction.Error);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_Meta_Data(");
                
@@ -283,7 +282,7 @@ namespace PelroRio.Services.PelriVo
             }
             finally
             {
-                oConn.CommitTransaction(OnErrorAction.Error, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
 
@@ -304,9 +303,9 @@ namespace PelroRio.Services.PelriVo
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
-                oConn.BeginTransaction(OnErrorAction.Error);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.Append("select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_META_DATA WITH (NOLOCK)");
                 // N'' keeps the display name as Unicode in the comparison. The same literal form
@@ -409,7 +408,7 @@ namespace PelroRio.Services.PelriVo
             }
             finally
             {
-                oConn.CommitTransaction(OnErrorAction.Error, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }
@@ -434,7 +433,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Data_Value");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK)");
                 SQL.AppendLine("where Data_Type='UCPLayoutCode'");
@@ -464,7 +463,7 @@ namespace PelroRio.Services.PelriVo
         {
             List<IDbDataParameter> oPara = new List<IDbDataParameter>();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" Select ULOM_Level,ULOM_Target_Value,ULOM_Layout_Code,ULOM_Active_YN,ULOM_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_layout_Override_Mapping WITH(NOLOCK) ");
@@ -493,8 +492,8 @@ namespace PelroRio.Services.PelriVo
         public bool DB_Insert_login_defaults(LayoutOverrideMapping_GetDefaultLogins[] Struct_defaults,string UserID)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
-            oConn.BeginTransaction(OnErrorAction.Error);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            oConn.BeginTransaction(OnErrorAction.RollBack);
             try
             {
                 for (int count = 0; count <= Struct_defaults.Length - 1; count++)
@@ -569,7 +568,7 @@ namespace PelroRio.Services.PelriVo
             }
             finally
             {
-                oConn.CommitTransaction(OnErrorAction.Error, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 SQL = null;
                 oConn = null;
             }
@@ -587,7 +586,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 SQL = new StringBuilder();
-                oCheckConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oCheckConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_layout_Override_Mapping  WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE ULOM_ID = @ULOM_ID ");
                 oPara.Add(oCheckConn.GetINParameter("@ULOM_ID", ID, DbType.String));
@@ -619,7 +618,7 @@ namespace PelroRio.Services.PelriVo
         {
             List<IDbDataParameter> oPara = new List<IDbDataParameter>();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT distinct convert( nvarchar(10),EMM.Entity_ID) as Entity_ID,EM.Entity_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map EMM WITH(NOLOCK), " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM WITH(NOLOCK) WHERE EMM.Member_Type = 'L' AND EM.Entity_Id = EMM.Entity_Id AND EM.ActiveYN='Y' AND EM.entity_name =@Target AND Member_ID=@UserID ORDER BY EM.Entity_Name");
@@ -648,7 +647,7 @@ namespace PelroRio.Services.PelriVo
         {
             List<IDbDataParameter> oPara = new List<IDbDataParameter>();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT distinct convert( nvarchar(10),EMM.Entity_ID) as Entity_ID,EM.Entity_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map EMM WITH(NOLOCK), " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM WITH(NOLOCK) WHERE EMM.Member_Type = 'L' AND EM.Entity_Id = EMM.Entity_Id AND EM.ActiveYN='Y' AND EM.entity_id = @Target AND Member_ID =@UserID ORDER BY EM.Entity_Name");
@@ -682,7 +681,7 @@ namespace PelroRio.Services.PelriVo
             {
                 DataTable dt = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select U_Id,Name,U_Status,[Group],Address,Mobile,Phone,Fax,Email,Role,Users_Entity_Id,U_LogonHoursBitmap ");
                 SQL.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..Users WITH (NOLOCK)");
                 SQL.AppendLine(" where [Group] is not null  and  [Group] <> '' ");
@@ -718,7 +717,7 @@ namespace PelroRio.Services.PelriVo
             {
                 DataTable dt = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select U_Id,Name,U_Status,[Group],Address,Mobile,Phone,Fax,Email,Role,Users_Entity_Id,U_LogonHoursBitmap ");
                 SQL.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..Users WITH (NOLOCK)");
                 SQL.AppendLine(" where [Group] is not null  and  [Group] <> '' ");
@@ -753,7 +752,7 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 StringBuilder sb = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sb.AppendLine(" Select distinct L_ID as Code,L_ID as ID from " + PELRORIO_DBN.Instance().CommonDBName + "..login LG With(NOLOCK) INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..users US With(NOLOCK) On  LG.U_Id=US.U_Id where LG.L_Status='E' And LG.Active=1 and US.role='Application' and LG.U_Id = @UserID  ORDER BY L_ID ");
                 oPara.Add(oConn.GetINParameter("@UserID", user, DbType.String));

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using ServiceContracts_PelroRio.PelriVo;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data;
 using System.ServiceModel;

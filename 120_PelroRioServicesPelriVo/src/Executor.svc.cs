@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.PELRIVO;
 using System;
 using System.Data;
 using System.Reflection;
@@ -101,7 +100,7 @@ namespace PelroRio.Services.PelriVo
 			IDbDataParameter[] oPrm = null;
 			try
 			{
-				odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRIVO);
+				odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				oPrm = new IDbDataParameter[]
 					{
 						odbAccess.GetINParameter("@Result", Result, DbType.String),

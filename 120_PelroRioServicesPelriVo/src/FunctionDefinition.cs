@@ -1,5 +1,4 @@
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.DataAccess;
 using System;
 using System.Data;
 using System.Linq;

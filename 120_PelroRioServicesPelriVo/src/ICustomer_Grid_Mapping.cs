@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.DataAccess;
 using System;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.Com;

@@ -1,7 +1,4 @@
-using PelroRio.NDLib.Communication;
-using PelroRio.NDLib.Components.Logging;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.DataAccess;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.Com;
 

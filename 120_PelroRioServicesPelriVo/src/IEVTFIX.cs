@@ -1,9 +1,6 @@
 using System;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.DataAccess;
-using PelroRio.NDLib.Communication;
-using PelroRio.NDLib.Components.Logging;
 
 namespace PelroRio.Services.PelriVo
 {

@@ -2,8 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Data;
 using System.ServiceModel;
-using PelroRio.NDLib.Components.Logging;
-using PelroRio.NDLib.Communication;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Linq;
 

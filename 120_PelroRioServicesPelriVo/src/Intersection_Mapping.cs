@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Pelrorio.Services.PelriVo.Intersection_Mapping;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;

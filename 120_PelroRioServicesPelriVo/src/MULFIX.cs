@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Pelrorio.Services.PelriVo.MULFIX;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data;
 using System.ServiceModel;

@@ -4,7 +4,6 @@ using System;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.PelriVo
 {

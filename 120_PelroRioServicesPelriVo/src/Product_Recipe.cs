@@ -14,7 +14,7 @@ namespace PelroRio.Services.PelriVo
     /// Each public method wraps one call on DB_Product_Recipe and turns the returned DataTable into
     /// an array of typed records for the client.
     /// </summary>
-    class Product_Recipe : Pelrorio.Services.Product_Recipe.IProduct_Recipe
+    class Product_Recipe : IProduct_Recipe
     {
         /// <summary>
         /// Shared field, but every method replaces it with a new instance and sets it back to null

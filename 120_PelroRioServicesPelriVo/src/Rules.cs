@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
-using ServiceContracts_PelroRio.PelriVo;
 
 namespace PelroRio.Services.PelriVo
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Pelrorio.Services.Scheme;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;

@@ -1,5 +1,3 @@
-using PelroRio.NDLib.Communication;
-using PelroRio.NDLib.Components.Logging;
 using System;
 using System.ServiceModel;
 using System.Text;

@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.DataAccess;
 using System;
 using System.Data;
 using System.Linq;

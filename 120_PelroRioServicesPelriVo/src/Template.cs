@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.DataAccess;
 using PelroRio.SVCLib.Core.Com;
 
 namespace PelroRio.Services.PelriVo
