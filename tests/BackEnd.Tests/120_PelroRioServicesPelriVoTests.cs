@@ -600,6 +600,20 @@ namespace BackEnd.Tests
             Assert.Contains("..Scheme_Codes where Scheme_Alias='EQ'", sql);
         }
 
+        [Fact]
+        public void InsertUpdateProductRecipeChild_UpdatesAKnownBlockFromItsParentBlock()
+        {
+            _b.Rows("UCP_Building_Blocks", "UBB_ID:bigint,UBB_Mode", "5,M");
+            string block = "<a:UCP_Building_Blocks_Insert_Update_Data_Child><a:UBB_ID>5</a:UBB_ID><a:UBB_Misc1>3</a:UBB_Misc1><a:UBB_Mode>C</a:UBB_Mode>"
+                + "<a:UBB_Parent_Template_Id>7</a:UBB_Parent_Template_Id></a:UCP_Building_Blocks_Insert_Update_Data_Child>";
+
+            Assert.Contains("Result>true<", Call("Product_Recipe", "InsertUpdateProductRecipeChild", "<Struct_Mapping " + A + ">" + block + "</Struct_Mapping>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Id=5", sql);
+            Assert.Contains("UBB_Mode='C',", sql);
+            Assert.Contains("Where UBB_ID='5'", sql);
+        }
+
         // Rules: DB_Get_Distinct_Frequencies, DB_Get_Distinct_Schedules, DB_Get_UDFASFieldName, DB_Get_RuleDetailRecords,
         // DB_Get_FieldNameForSchedule, DB_Get_IndexRuleDetails, DB_Get_UASM_PlaceHolder, Is_identity_rule_master_source,
         // Get_all_Rm_Ids, Get_indexFieldName, Get_all_Rd_Ids, Is_identity_rule_details_source read the rule tables.
