@@ -33,7 +33,7 @@ namespace PelroRio.Services.GenericInterfaceCaller.V47
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 String funcParam = string.Empty;
@@ -46,28 +46,28 @@ namespace PelroRio.Services.GenericInterfaceCaller.V47
                 switch (dbType)
                 {
                     case "PELRORIO_COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "COLLATERAL":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                         break;
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
                     case "DOCGEN":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGEN);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                         break;
                     case "FINIQLOGINDB":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQLOGINDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                         break;
                 }
                 paramList = new List<IDbDataParameter>();

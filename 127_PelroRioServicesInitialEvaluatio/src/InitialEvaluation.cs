@@ -360,7 +360,7 @@ namespace PelroRio.Services.InitialEvaluation.V47
             try
             {
                 DataTable results = new DataTable();
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRAPIs);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
 
@@ -400,7 +400,7 @@ namespace PelroRio.Services.InitialEvaluation.V47
             try
             {
                 DataTable results = new DataTable();
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BRAPIs);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
 
