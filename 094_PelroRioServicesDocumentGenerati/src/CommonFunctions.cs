@@ -1,4 +1,3 @@
-using PelroRio.SVCLib.DataConnectors;
 using System;
 using System.Linq;
 using System.Text;

@@ -1111,9 +1111,9 @@ namespace PelroRio.Services.DocumentGeneration
                 // the factory on each call and nothing is cached, so a change to the flag takes
                 // effect on the next call.
                 if (OCommonVariables.OConfigDataList.UseDocGenDbForStoredProcAndFunction)
-                    return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN7);
+                    return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 else
-                    return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN5);
+                    return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             catch (Exception ex)
             {

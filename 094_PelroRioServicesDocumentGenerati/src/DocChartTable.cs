@@ -7,7 +7,6 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using A = DocumentFormat.OpenXml.Drawing;
-using PelroRio.Services.DocumentGeneration.PriceChartWithUIDesign;
 
 namespace PelroRio.Services.DocumentGeneration
 {

@@ -39,7 +39,7 @@ namespace PelroRio.Services.DocumentGeneration
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.Both);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
             finally { }
         }    // End of GenerateDocument
@@ -55,7 +55,7 @@ namespace PelroRio.Services.DocumentGeneration
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.Both);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
             finally { }
         }    
@@ -71,7 +71,7 @@ namespace PelroRio.Services.DocumentGeneration
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.Both);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
             finally { }
         }    // End of AttachDocument
@@ -95,7 +95,7 @@ namespace PelroRio.Services.DocumentGeneration
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.Both);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
             finally { }
         }    // End of AttachDocumentWithoutReferenceId

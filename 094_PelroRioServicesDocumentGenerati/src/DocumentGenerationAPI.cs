@@ -3,7 +3,6 @@ using System;
 using System.Web;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.Packaging;
-using PelroRio.Services.DocumentGeneration.PriceChartWithUIDesign;
 
 
 namespace PelroRio.Services.DocumentGeneration

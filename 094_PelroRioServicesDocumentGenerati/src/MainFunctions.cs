@@ -81,7 +81,7 @@ namespace PelroRio.Services.DocumentGeneration
                 else if (myLocalLogger != null) myLocalLogger.LogErrorMessage(exc.ToString());
                 // Every failure reaches the caller as PelroRioServiceException with the original
                 // exception kept inside it.
-                throw new PelroRioServiceException(exc, LogDestination.ALL_NON_BLANk_LOGS);
+                throw new PelroRioServiceException(exc, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
             finally
             {
@@ -139,7 +139,7 @@ namespace PelroRio.Services.DocumentGeneration
             {
                 if (myLogger != null) myLogger.ErrorLog(exc.ToString(), null);
                 else if (myLocalLogger != null) myLocalLogger.LogErrorMessage(exc.ToString());
-                throw new PelroRioServiceException(exc, LogDestination.ALL_NON_BLANk_LOGS);
+                throw new PelroRioServiceException(exc, LogDestination.DISKFILE | LogDestination.EVENTLOG);
             }
             finally
             {

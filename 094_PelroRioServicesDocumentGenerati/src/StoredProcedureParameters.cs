@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.Repository;
 
 namespace PelroRio.Services.DocumentGeneration
 {

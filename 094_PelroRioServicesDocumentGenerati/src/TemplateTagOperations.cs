@@ -7,7 +7,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
-using PelroRio.NDLib.Common.V47;
 
 
 namespace PelroRio.Services.DocumentGeneration

@@ -10,7 +10,7 @@ using System.Text;
 
 namespace Aspose.Pdf
 {
-    public class Document : IDisposable
+    public partial class Document : IDisposable
     {
         public Document(string filename)
         {

@@ -6,7 +6,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Aspose.Words
 {
-    public class Document
+    public partial class Document
     {
         public Document(Stream stream)
         {
@@ -41,7 +41,7 @@ namespace Aspose.Words
     }
 
     /// <summary>A node's text as Aspose gives it: each paragraph ends with "\r", a table cell with "\a".</summary>
-    public class Range
+    public partial class Range
     {
         internal Range(string text)
         {

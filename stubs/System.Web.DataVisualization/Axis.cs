@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace System.Web.UI.DataVisualization.Charting
 {
-    public class Axis
+    public partial class Axis
     {
         public string Title { get; set; } = "";
         public Color TitleForeColor { get; set; } = Color.Black;

@@ -11,9 +11,9 @@ using System.Web.UI.WebControls;
 
 namespace System.Web.UI.DataVisualization.Charting
 {
-    public class Chart
+    public partial class Chart
     {
-        private static readonly Color[] Palette = { Color.SteelBlue, Color.DarkOrange, Color.ForestGreen, Color.Firebrick, Color.MediumPurple, Color.SaddleBrown };
+        private static readonly Color[] SeriesColors = { Color.SteelBlue, Color.DarkOrange, Color.ForestGreen, Color.Firebrick, Color.MediumPurple, Color.SaddleBrown };
 
         public ChartDashStyle BorderlineDashStyle { get; set; }
         public int BorderlineWidth { get; set; } = 1;
@@ -93,7 +93,7 @@ namespace System.Web.UI.DataVisualization.Charting
             for (int i = 0; i < Series.Count; i++)
             {
                 float y = at.Y + 3 + i * lineHeight;
-                using (Pen pen = new Pen(Palette[i % Palette.Length], 2))
+                using (Pen pen = new Pen(SeriesColors[i % SeriesColors.Length], 2))
                     g.DrawLine(pen, at.X + 4, y + lineHeight / 2, at.X + 20, y + lineHeight / 2);
                 g.DrawString(LegendName(Series[i]), legend.Font, Brushes.Black, at.X + 24, y);
             }
@@ -170,7 +170,7 @@ namespace System.Web.UI.DataVisualization.Charting
             for (int i = 0; i < Series.Count; i++)
             {
                 PointF[] line = Series[i].Points.Select(p => new PointF(toX(p.XValue), toY(p.YValues[0]))).ToArray();
-                using (Pen pen = new Pen(Palette[i % Palette.Length], 1.5f))
+                using (Pen pen = new Pen(SeriesColors[i % SeriesColors.Length], 1.5f))
                 {
                     if (line.Length > 1) g.DrawLines(pen, line);
                     else if (line.Length == 1) g.DrawEllipse(pen, line[0].X - 1, line[0].Y - 1, 2, 2);

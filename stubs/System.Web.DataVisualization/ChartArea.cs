@@ -1,7 +1,7 @@
 // Replacement for System.Web.DataVisualization's ChartArea: the plotting area with its X and Y axes.
 namespace System.Web.UI.DataVisualization.Charting
 {
-    public class ChartArea
+    public partial class ChartArea
     {
         public string Name { get; set; }
         public Axis AxisX { get; set; } = new Axis();

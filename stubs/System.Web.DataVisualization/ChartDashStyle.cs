@@ -4,6 +4,10 @@ namespace System.Web.UI.DataVisualization.Charting
     public enum ChartDashStyle
     {
         NotSet,
-        Solid
+        Solid,
+        Dash,
+        DashDot,
+        DashDotDot,
+        Dot
     }
 }

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace System.Web.UI.DataVisualization.Charting
 {
-    public class Series
+    public partial class Series
     {
         public string Name { get; set; }
         public ChartValueType XValueType { get; set; }

@@ -1,0 +1,7 @@
+// Replacement for Aspose.Pdf's LoadOptions (added for 094): how a document is read (see Document.094.cs).
+namespace Aspose.Pdf
+{
+    public abstract class LoadOptions
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Replacement for System.Web.DataVisualization's ChartColorPalette (added for 094): the chart's series colours.
+namespace System.Web.UI.DataVisualization.Charting
+{
+    public enum ChartColorPalette
+    {
+        None
+    }
+}
