@@ -212,7 +212,7 @@ namespace PelroRio.Services.DocumentMerging
                 // The config flag decides whether tracking rows are read from the
                 // document-generation database or the main one, and the flag is logged on every
                 // call.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(OConfigDataList.UseDocGenDbForDocumentTracking ? DBN.DOCGEN : DBN.PELRORIO_DB);
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(OConfigDataList.UseDocGenDbForDocumentTracking ? DBN.DOCGenDBName : DBN.CommonDBName);
             }
             catch (Exception ex)
             {

@@ -4,16 +4,11 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
-using PelroRio.NDLib.Common.V47.AppValidation;
-using PelroRio.NDLib.Common.V47.PelroRioService.DataContract;
-using PelroRio.NDLib.Common.V47.LSS.ServiceUtility;
-using PelroRio.Services.DocGen.DocumentGeneration;
 using PelroRio.Services.DocumentMerging.Configuration;
 using Aspose.Pdf;
 
 using System.Xml.Serialization;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.DBOperationHelper.V47;
 using System.Runtime.Serialization.Json;
 namespace PelroRio.Services.DocumentMerging
 {

@@ -1,6 +1,4 @@
-using PelroRio.NDLib.Common.V47.LSS.ServiceUtility;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.DBOperationHelper.V47;
 using System;
 using System.Configuration;
 using System.Linq;
@@ -65,10 +63,10 @@ namespace PelroRio.Services.DocumentMerging.Configuration
 					TempDirectory = Convert.ToString
 					(
 						GetFormattedConfigValues(ConfigType.StringConfig,
-							LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(DocgenTempDirectory, HomeEntityId, ""), "C:\\Temp")
+							SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(DocgenTempDirectory, HomeEntityId, ""), "C:\\Temp")
 					),
 					UseDocGenDbForDocumentTracking = Convert.ToBoolean
-							(GetFormattedConfigValues(ConfigType.BooleanConfig, LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(DocGenUseDocGenDbForDocumentTracking, HomeEntityId, ""), "Y"))
+							(GetFormattedConfigValues(ConfigType.BooleanConfig, SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(DocGenUseDocGenDbForDocumentTracking, HomeEntityId, ""), "Y"))
 				};
 			}
 			catch (Exception e)
