@@ -45,9 +45,9 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
                 // Only the tag-library procedure follows this setting; the insert below always
                 // goes to the common database.
                 if (OCommonVariables.OConfigDataList.UseDocGenDbForStoredProcAndFunction)
-                    return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DocGen_DB);
+                    return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 else
-                    return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                    return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
             }
@@ -88,7 +88,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
                 StParams = new StoredProcedureParameters(OLogMessages, OCommonVariables);
                // Returns whatever the accessor reports for the insert procedure, with parameters
                // built from the same request.
-               return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB).ExecuteStoredProc(SP_Name_TemplateUsedTags, StParams.InitializeInsetUsedTagSpParameters(OUsedTagRequest));
+               return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteStoredProc(SP_Name_TemplateUsedTags, StParams.InitializeInsetUsedTagSpParameters(OUsedTagRequest));
             }
             catch (Exception)
             {
@@ -107,7 +107,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
             {
                 OSqlQueries = new SqlQueries(OLogMessages, OCommonVariables);
                 return PELRORIO_DB_FACTORY.CreateFactory()
-                            .GetAccessor(DBN.COMMON_DB)
+                            .GetAccessor(DBN.CommonDBName)
                                 .GetDataTable(OSqlQueries.GetUsedTagsInfoFromDbQuery
                                     (OUsedTagRequest,OCommonVariables.TemplateTagsDatabseColumns)
                                     );
@@ -130,7 +130,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
             {
                 OSqlQueries = new SqlQueries(OLogMessages, OCommonVariables);
                 return PELRORIO_DB_FACTORY.CreateFactory()
-                            .GetAccessor(DBN.COMMON_DB)
+                            .GetAccessor(DBN.CommonDBName)
                                 .GetDataTable(OSqlQueries.GetUdfTagsInfoFromDbQuery(UdfTags));
             }
             catch (Exception)
@@ -153,7 +153,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
 
 
                 return PELRORIO_DB_FACTORY.CreateFactory()
-                            .GetAccessor(DBN.COMMON_DB)
+                            .GetAccessor(DBN.CommonDBName)
                                 .ExecuteScalar(OSqlQueries.GetBookmarkTypeFromDbQuery(BookMarkName), "").ToString();
             }
             catch (Exception)
@@ -175,7 +175,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
             {
                 OSqlQueries = new SqlQueries(OLogMessages, OCommonVariables);
                 return PELRORIO_DB_FACTORY.CreateFactory()
-                            .GetAccessor(DBN.COMMON_DB)
+                            .GetAccessor(DBN.CommonDBName)
                                 .GetDataTable(OSqlQueries.GetUsedTagDetailsFromDbQuery());
             }
             catch (Exception)
@@ -198,7 +198,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
             {
                 OSqlQueries = new SqlQueries(OLogMessages, OCommonVariables);
                 return PELRORIO_DB_FACTORY.CreateFactory()
-                            .GetAccessor(DBN.COMMON_DB)
+                            .GetAccessor(DBN.CommonDBName)
                                 .GetDataTable(OSqlQueries.GetTemplateDetailsFromDbQuery());
             }
             catch (Exception)
@@ -221,7 +221,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
             {
                 OSqlQueries = new SqlQueries(OLogMessages, OCommonVariables);
                 return PELRORIO_DB_FACTORY.CreateFactory()
-                            .GetAccessor(DBN.COMMON_DB)
+                            .GetAccessor(DBN.CommonDBName)
                                 .GetDataTable(OSqlQueries.GetEventDetailsFromDbQuery());
             }
             catch (Exception)
@@ -243,7 +243,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
             {
                 OSqlQueries = new SqlQueries(OLogMessages, OCommonVariables);
                 return PELRORIO_DB_FACTORY.CreateFactory()
-                            .GetAccessor(DBN.COMMON_DB)
+                            .GetAccessor(DBN.CommonDBName)
                                 .GetDataTable(OSqlQueries.GetTagLibraryFromDBQuery(templateCode));
             }
             catch (Exception)
@@ -266,7 +266,7 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
             StringBuilder QrySb = null;
             try
             {
-                var oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                var oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 QrySb = new StringBuilder();
                 QrySb.AppendLine("  SELECT ");
                 QrySb.AppendLine("  ENM.entity_id, ");

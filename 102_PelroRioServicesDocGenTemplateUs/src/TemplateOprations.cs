@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
-using DCFIQT56 = PelroRio.SVCLib.Core.V47.DataContracts;
+using DCFIQT56 = PelroRio.Services.DocGen.TemplateUsedTags;
 namespace PelroRio.Services.DocGen.TemplateUsedTags
 {
 

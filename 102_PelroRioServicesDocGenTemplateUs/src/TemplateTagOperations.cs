@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.V47;
 using System;
 using System.Collections.Generic;
 using System.Data;

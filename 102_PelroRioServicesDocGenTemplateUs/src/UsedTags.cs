@@ -1,14 +1,10 @@
 using System;
 using System.ServiceModel;
 using System.IO;
-using PelroRio.NDLib.Core.DocOperations;
 using System.Data;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Exceptions;
-using PelroRio.NDLib.Core.Utils;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Diagnostics;
-using PelroRio.NDLib.Common.Msg;
 using PelroRio.SVCLib.Core.Util;
 
 namespace PelroRio.Services.DocGen.TemplateUsedTags
