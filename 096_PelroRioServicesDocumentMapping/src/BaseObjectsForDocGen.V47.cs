@@ -6,13 +6,9 @@ namespace PelroRio.Services.DocumentMapping
     using System.Reflection;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using OpenXmlReplacePro;
     using System.Data.SqlClient;
     using Aspose.Words;
     using Aspose.Words.Tables;
-    using Aspose.Words.Saving;
-    using Aspose.Words.Reporting;
-    using PelroRio.NDLib.Common.V47;
 
     /// <summary>
     /// The DataContract Name and Namespace are the wire identity. Changing either breaks clients

@@ -39,7 +39,7 @@ namespace PelroRio.Services.DocumentMapping
             StringBuilder odbStringBuilder = null;
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
 
@@ -79,7 +79,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine(" SELECT LM.Language_Id, ");
@@ -116,7 +116,7 @@ namespace PelroRio.Services.DocumentMapping
             StringBuilder odbStringBuilder = null;
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
 
@@ -153,7 +153,7 @@ namespace PelroRio.Services.DocumentMapping
             StringBuilder odbStringBuilder = null;
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
 
@@ -200,8 +200,8 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                EnableSchemeFilter = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocMap_EnableSchemeFilter");
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                EnableSchemeFilter = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocMap_EnableSchemeFilter", 0L, "");
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
 
@@ -256,7 +256,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine(" SELECT EM.Event_Id,");
@@ -289,7 +289,7 @@ namespace PelroRio.Services.DocumentMapping
             try
             {
 
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return odbAccess.GetDataTableFromStProc("Usp_Get_DocMap_Details", InitializeGetMappedTemplateDetailsStordProcedureParameters(ObjRequestTemplateDocumentMap));
             }
@@ -355,7 +355,7 @@ namespace PelroRio.Services.DocumentMapping
             IFINIQDBAccess odbAccess = null;
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return odbAccess.ExecuteStoredProc("Usp_Insert_Update_Bulk_Templates", InitializeStordProcedureParametersBulk(ObjTemplateDocumentMap));
             }
             catch (Exception oexception)
@@ -376,7 +376,7 @@ namespace PelroRio.Services.DocumentMapping
             IFINIQDBAccess odbAccess = null;
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return odbAccess.ExecuteStoredProc("Usp_Insert_Update_Delete_DocMap", InitializeStordProcedureParameters(ObjTemplateDocumentMap));
             }
             catch (Exception oexception)
@@ -608,7 +608,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine("  SELECT EM.ENTITY_NAME ");
@@ -698,7 +698,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine("  SELECT EM.ENTITY_NAME ");
@@ -768,7 +768,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
 
@@ -799,7 +799,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
 
@@ -831,7 +831,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine(" SELECT '0' AS SubProductId ");
@@ -871,7 +871,7 @@ namespace PelroRio.Services.DocumentMapping
             StringBuilder odbStringBuilder = null;
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine("SELECT '0' AS IssuerId ");//PP_ID
@@ -907,7 +907,7 @@ namespace PelroRio.Services.DocumentMapping
             try
             {
 
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine(" SELECT TDM.Source_File_Extension, ");
@@ -977,7 +977,7 @@ namespace PelroRio.Services.DocumentMapping
                 odbParameter[2] = new SqlParameter("@unverified_comment", unverifiedTemplate.UnverifiedComment);
                 odbParameter[3] = new SqlParameter("@Unverified_File_Image", unverifiedTemplate.Unverified_File_Image);
                 odbParameter[4] = new SqlParameter("@EffectiveFromDate", unverifiedTemplate.EffectiveFromDate);
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return odbAccess.ExecuteSQL(odbStringBuilder.ToString(), odbParameter);
             }
             catch (Exception oexception)
@@ -1163,7 +1163,7 @@ namespace PelroRio.Services.DocumentMapping
                 // A SqlParameter whose Value is null is not sent at all, and the batch would then
                 // fail on an undeclared @verified_by. Empty string keeps the parameter present.
                 odbParameter[2] = new SqlParameter("@verified_by", verifyTemplate.VerifiedOrRejectedBy ?? string.Empty);
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return odbAccess.ExecuteSQL(odbStringBuilder.ToString(), odbParameter);
             }
             catch (Exception oexception)
@@ -1189,8 +1189,8 @@ namespace PelroRio.Services.DocumentMapping
             string CheckRejectionSetting = string.Empty;
             try
             {
-                CheckRejectionSetting = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocMap_UseEffectiveFromDate");
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                CheckRejectionSetting = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocMap_UseEffectiveFromDate", 0L, "");
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 // No IF EXISTS guard, unlike verify. For an unknown id, the INSERT…SELECT copies
@@ -1368,12 +1368,12 @@ namespace PelroRio.Services.DocumentMapping
                 odbParameter[0] = new SqlParameter("@tdp_id", verifyTemplate.TDP_Id);
                 odbParameter[1] = new SqlParameter("@RejectionComment", verifyTemplate.Comment);
                 odbParameter[2] = new SqlParameter("@rejected_by", verifyTemplate.VerifiedOrRejectedBy ?? string.Empty);
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The notification is attempted only when the SQL batch reports success.
                 if(odbAccess.ExecuteSQL(odbStringBuilder.ToString(), odbParameter))
                 {
                     OLogger.LogDebugMessage("Config: DocMap_EnableRejectedMappingMailSending");
-                    string RejectedTemplateEmailSending = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocMap_EnableRejectedMappingMailSending");
+                    string RejectedTemplateEmailSending = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DocMap_EnableRejectedMappingMailSending", 0L, "");
                     // Any value starting with Y, in any case ("Y", "yes", "YES"), turns mail on.
                     // Anything else, empty included, turns it off. After this step the value is
                     // always exactly "Y" or "N".
@@ -1438,7 +1438,7 @@ namespace PelroRio.Services.DocumentMapping
             IDbDataParameter[] odbParameter = new IDbDataParameter[3];
             try
             {
-                         odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                         odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
               
@@ -1491,7 +1491,7 @@ namespace PelroRio.Services.DocumentMapping
             try
             {
 
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine("  SELECT EM.ENTITY_NAME ");
@@ -1569,7 +1569,7 @@ namespace PelroRio.Services.DocumentMapping
             try
             {
 
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine("  SELECT EM.ENTITY_NAME ");
@@ -1730,7 +1730,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine(" ");
@@ -1785,7 +1785,7 @@ namespace PelroRio.Services.DocumentMapping
             StringBuilder odbStringBuilder = null;
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine(" ");
@@ -1836,7 +1836,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
 
@@ -1874,7 +1874,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine("  SELECT ");
@@ -1924,7 +1924,7 @@ namespace PelroRio.Services.DocumentMapping
 
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
 
@@ -1960,7 +1960,7 @@ namespace PelroRio.Services.DocumentMapping
             IDbDataParameter[] odbParameter = new IDbDataParameter[1];
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine(" SELECT '0' AS Segment_Id ");
@@ -1997,7 +1997,7 @@ namespace PelroRio.Services.DocumentMapping
             IDbDataParameter[] odbParameter = new IDbDataParameter[1];
             try
             {
-                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                odbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 odbStringBuilder = new StringBuilder();
                 odbStringBuilder.AppendLine(" SELECT '0' AS SubTemplateId ");

@@ -6,7 +6,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Aspose.Words
 {
-    public class Document
+    public partial class Document
     {
         public Document(Stream stream)
         {
