@@ -13,6 +13,7 @@ using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
 using System.Threading;
+using TextSearchAndTextReplacer = PelroRio.Services.DocumentGeneration.TextSearchAndTextReplacer;
 
 namespace PelroRio.Services.DocumentMapping
 {
