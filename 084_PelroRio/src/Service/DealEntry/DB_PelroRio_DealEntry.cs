@@ -32,7 +32,7 @@ namespace PelroRio.Service.DealEntry
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("SELECT ");
                 strSQL.AppendLine("  Product_Description ");
@@ -71,7 +71,7 @@ namespace PelroRio.Service.DealEntry
                 IDbDataParameter[] oPrms = new IDbDataParameter[1];
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("Select	Product_Code  From " + PELRORIO_DBN.Instance().CommonDBName + ".PelroRioApp.Product_Maintenance WHERE Product_Description like '%" + ToLikeLiteral(Product_Description) + "%'");
 
@@ -98,7 +98,7 @@ namespace PelroRio.Service.DealEntry
                 IDbDataParameter[] oPrms = new IDbDataParameter[1];
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CoreDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("Select	Currency_Code  From " + PELRORIO_DBN.Instance().CommonDBName + ".PelroRioApp.Product_Maintenance WHERE Product_Description like '%" + ToLikeLiteral(Product_Description) + "%'");
 

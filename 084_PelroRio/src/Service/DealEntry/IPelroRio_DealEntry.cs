@@ -1,4 +1,3 @@
-using PelroRio.SVCLib.Core.V47;
 using System.Data;
 using System.ServiceModel;
 using System.ServiceModel.Web;

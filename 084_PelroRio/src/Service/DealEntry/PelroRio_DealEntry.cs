@@ -3,13 +3,8 @@ using System.Data;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Service.Workflow.WorkflowManagementService;
-using PelroRio.DataContracts.Core.DealEntry;
-using PelroRio.NDLib.Common;
 using PelroRio.Services.DB_Provider;
 using PelroRio.Services.GlobalCommonMethods;
-using PelroRio.Service.Message;
-using WorkflowThresholdAmountService = PelroRio.DataContracts.Core.DealEntry.WorkflowThresholdAmountService;
 
 
 namespace PelroRio.Service.DealEntry
@@ -40,7 +35,7 @@ namespace PelroRio.Service.DealEntry
             catch (Exception Ex)
             {
 
-                throw new PelroRioServiceException(Ex, LogDestination.File);
+                throw new PelroRioServiceException(Ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -64,7 +59,7 @@ namespace PelroRio.Service.DealEntry
             catch (Exception Ex)
             {
 
-                throw new PelroRioServiceException(Ex, LogDestination.File);
+                throw new PelroRioServiceException(Ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -88,7 +83,7 @@ namespace PelroRio.Service.DealEntry
             catch (Exception Ex)
             {
 
-                throw new PelroRioServiceException(Ex, LogDestination.File);
+                throw new PelroRioServiceException(Ex, LogDestination.DISKFILE);
             }
             finally
             {

@@ -1,6 +1,5 @@
 using PelroRio.DataContracts.PFESTD;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.V47;
 using System.ServiceModel;
 namespace PelroRio.Services.CCF
 {

@@ -1,6 +1,5 @@
 namespace PelroRio.Services.DateCalculation
 {
-    using PelroRio.SVCLib.WCF.Service;
     using PelroRio.Services.GlobalCommonMethods;
 
     using System;

@@ -1,5 +1,4 @@
 using PelroRio.Services.DealEntry.FX;
-using PelroRio.SVCLib.Core.V47;
 using System.ServiceModel;
 
 namespace PelroRio.Services.DateCalculation

@@ -21,7 +21,7 @@ namespace PelroRio.Services.GlobalCommonMethods
                 string Lst;
                 double intLHS = 0;
                 double Result = 0;
-                if (isnumeric(Amount))
+                if (Microsoft.VisualBasic.Information.IsNumeric(Amount))
                 {
                     if (Convert.ToDouble(Amount) > 0)
                     {

@@ -976,8 +976,8 @@ namespace PelroRio.Services.LimitSetupService
 				// The home entity name for the login is looked up before anything is read, and it
 				// is passed to the log.
 				InitializeLog(LoginID, "LimitExposureBatch", new PelroRio_Login_Entity_Manager(LoginID).HomeEntity().EntityName);
-				this.oLogger.WriteLog(Core_Log.LogType.Informational, "-----------------------------------");
-				this.oLogger.WriteLog(Core_Log.LogType.Informational, "Calculating Limit Exposure start");
+				this.oLogger.WriteLog(Core_Log.LogType.Info_Log, "-----------------------------------");
+				this.oLogger.WriteLog(Core_Log.LogType.Info_Log, "Calculating Limit Exposure start");
 
 				LimitTradeData = oDB.DB_GetBatchLimitDetails().ToList<LimitTradeData>().ToArray();
 
@@ -992,7 +992,7 @@ namespace PelroRio.Services.LimitSetupService
 					// then limit 9 with MTM 0 and add-on 3, gives 7 → 115 and 9 → 3.
 					for (int i = 0; i <= LimitTradeData.Length - 1; i++)
 					{
-						oLogger.WriteLog(Core_Log.LogType.Informational, "Starting calculation for Deal " + LimitTradeData[i].Transaction_Id);
+						oLogger.WriteLog(Core_Log.LogType.Info_Log, "Starting calculation for Deal " + LimitTradeData[i].Transaction_Id);
 						// Limit_Id must convert to Int32, because Convert.ToInt32 throws on
 						// non-numeric text and stops the whole batch.
 						limitID = Convert.ToInt32(LimitTradeData[i].Limit_Id);
@@ -1010,7 +1010,7 @@ namespace PelroRio.Services.LimitSetupService
 							Addon = 0.0;
 						}
 						// The parsed or defaulted add-on is logged at debug level for each deal.
-						oLogger.WriteLog(Core_Log.LogType.Debug, "Addon " + Addon);
+						oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Addon " + Addon);
 
 						// MTM is parsed under the same rules as Add_On: commas are removed, the
 						// invariant culture is used, and a failed parse leaves 0.
@@ -1019,7 +1019,7 @@ namespace PelroRio.Services.LimitSetupService
 						{
 							MTM = 0.0;
 						}
-						oLogger.WriteLog(Core_Log.LogType.Debug, "MTM " + MTM);
+						oLogger.WriteLog(Core_Log.LogType.Debug_Log, "MTM " + MTM);
 
 
 						// Only a positive MTM adds to exposure. A zero or negative MTM contributes
@@ -1037,19 +1037,19 @@ namespace PelroRio.Services.LimitSetupService
 						{
 							Exposure = Exposure + Addon;
 						}
-						oLogger.WriteLog(Core_Log.LogType.Debug, "End calculation for Deal " + LimitTradeData[i].Transaction_Id);
+						oLogger.WriteLog(Core_Log.LogType.Debug_Log, "End calculation for Deal " + LimitTradeData[i].Transaction_Id);
 
 
 						// A limit is closed when the next row carries a different Limit_Id.
 						// Exposure is then reset so the next limit starts from 0.
 						if (i < LimitTradeData.Length - 1 && limitID != Convert.ToInt32(LimitTradeData[i + 1].Limit_Id))
 						{
-							oLogger.WriteLog(Core_Log.LogType.Informational, "Limit Exposure Updation START:");
+							oLogger.WriteLog(Core_Log.LogType.Info_Log, "Limit Exposure Updation START:");
 							DataRow dr = resultdt.NewRow();
 							dr["LimitID"] = limitID;
 							dr["Exposure"] = Exposure;
 							resultdt.Rows.Add(dr);
-							oLogger.WriteLog(Core_Log.LogType.Informational, "Exposure for limitID " + limitID + " is " + Exposure);
+							oLogger.WriteLog(Core_Log.LogType.Info_Log, "Exposure for limitID " + limitID + " is " + Exposure);
 							Exposure = 0.0;
 						}
 						// The last row always closes the current limit, because no following row
@@ -1062,9 +1062,9 @@ namespace PelroRio.Services.LimitSetupService
 							dr["LimitID"] = limitID;
 							dr["Exposure"] = Exposure;
 							resultdt.Rows.Add(dr);
-							oLogger.WriteLog(Core_Log.LogType.Informational, "Exposure for limitID " + limitID + " is " + Exposure);
+							oLogger.WriteLog(Core_Log.LogType.Info_Log, "Exposure for limitID " + limitID + " is " + Exposure);
 							Exposure = 0.0;
-							oLogger.WriteLog(Core_Log.LogType.Informational, "Limit Exposure Updation END:");
+							oLogger.WriteLog(Core_Log.LogType.Info_Log, "Limit Exposure Updation END:");
 						}
 						// Addon and MTM are reset before the next row. This keeps a failed parse
 						// on the next row from reusing this row's value.
@@ -1077,15 +1077,15 @@ namespace PelroRio.Services.LimitSetupService
 				// both columns but no rows.
 				if (oDB.DB_UpdateLimitExposure(resultdt))
 				{
-					oLogger.WriteLog(Core_Log.LogType.Informational, "Calculating Limit Exposure end");
-					oLogger.WriteLog(Core_Log.LogType.Informational, "-----------------------------------");
+					oLogger.WriteLog(Core_Log.LogType.Info_Log, "Calculating Limit Exposure end");
+					oLogger.WriteLog(Core_Log.LogType.Info_Log, "-----------------------------------");
 					return true;
 				}
 				else
 				{
-					oLogger.WriteLog(Core_Log.LogType.Informational, "Limit Exposure Updation failed");
-					oLogger.WriteLog(Core_Log.LogType.Informational, "Calculating Limit Exposure end");
-					oLogger.WriteLog(Core_Log.LogType.Informational, "-----------------------------------");
+					oLogger.WriteLog(Core_Log.LogType.Info_Log, "Limit Exposure Updation failed");
+					oLogger.WriteLog(Core_Log.LogType.Info_Log, "Calculating Limit Exposure end");
+					oLogger.WriteLog(Core_Log.LogType.Info_Log, "-----------------------------------");
 					return false;
 				}
 			}
@@ -1098,8 +1098,8 @@ namespace PelroRio.Services.LimitSetupService
 				oLogger.LogErrorMessage("Error occured in function ExposureBatch() " + Ex.Message);
 				oLogger.LogErrorMessage(Ex.GetBaseException().Message.ToString());
 				oLogger.LogErrorMessage(Ex.StackTrace);
-				oLogger.WriteLog(Core_Log.LogType.Informational, "Calculating Limit Exposure end");
-				oLogger.WriteLog(Core_Log.LogType.Informational, "-----------------------------------");
+				oLogger.WriteLog(Core_Log.LogType.Info_Log, "Calculating Limit Exposure end");
+				oLogger.WriteLog(Core_Log.LogType.Info_Log, "-----------------------------------");
 				throw new PelroRioServiceException(Ex);
 			}
 		}

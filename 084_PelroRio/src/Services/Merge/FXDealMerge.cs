@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using PelroRio.DataContracts.Merge;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.Utility;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data.SqlClient;
 using PelroRio.DataContracts.DealEntry.FX;
@@ -172,7 +171,7 @@ namespace PelroRio.Services.Merge
         /// The return type is fully qualified to pin it to the FX DealDetails contract, since the
         /// name alone could be ambiguous across the imported namespaces.
         /// </summary>
-        PelroRio.DataContracts.DealEntry.FX.DealDetails[] PelroRio.Services.Merge.IFXMerge.GetLogDealData(string ChildDealID)
+        PelroRio.DataContracts.FXCash.DealDetailsDTO[] PelroRio.Services.Merge.IFXMerge.GetLogDealData(string ChildDealID)
         {
             DataTable dt = null;
             try
@@ -184,7 +183,7 @@ namespace PelroRio.Services.Merge
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return dt.ToList<PelroRio.DataContracts.DealEntry.FX.DealDetails>().ToArray();
+                        return dt.ToList<PelroRio.DataContracts.FXCash.DealDetailsDTO>().ToArray();
                     }
                     else
                     {

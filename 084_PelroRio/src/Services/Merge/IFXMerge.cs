@@ -37,7 +37,7 @@ namespace PelroRio.Services.Merge
         bool VerifyDeal_ForMerge(string MergeVerifyAt, string MergeVerifyBy, string childDealNo, DealInsertionMode Mode);
 
         [OperationContract()]
-        DealDetails[] GetLogDealData(string ChildDealID);
+        PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetLogDealData(string ChildDealID);
 
         [OperationContract()]
         bool DeactivateChild(string childDealNo);

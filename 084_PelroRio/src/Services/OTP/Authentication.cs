@@ -138,7 +138,7 @@ namespace PelroRio.Services.OTP
                 OTPResp objOTPRes = new OTPResp();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NONE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Genrating an OTP
                 string strOneTimePassword = GenerateOTPNumber().ToString().PadLeft(4, Convert.ToChar("0"));
@@ -179,7 +179,7 @@ namespace PelroRio.Services.OTP
                     NotificationService ns = new NotificationService();
                     string errMsg = "";
                     if (ns.SendNotification(OTPRequestIN.EntityID, OTPRequestIN.LoginID, OTPRequestIN.AllocationCode,
-                        OTPRequestIN.OTPMethod, emailSubject, emailBody, OTPRequestIN.checkAllocationcodeYN, out errMsg))
+                        OTPRequestIN.OTPMethod, emailSubject, emailBody, OTPRequestIN.checkAllocationcodeYN, ref errMsg))
                     {
                         objOTPRes.ErrMsg = errMsg;
                         objOTPRes.Success = true;

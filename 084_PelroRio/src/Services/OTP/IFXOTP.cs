@@ -1,7 +1,6 @@
 using System.ServiceModel;
 using System.Data.SqlClient;
 
-using DL = PelroRio.SVCLib.Core.DL;
 using PelroRio.SVCLib.Core;
 
 

@@ -1,17 +1,11 @@
 using System;
 using System.Net.Mail;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Trace;
-using PelroRio.SVCLib.OP;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using PelroRio.DataContracts.Core;
 using System.Security.Cryptography;
-using PelroRio.SVCLib.Core.UtilityFactory;
-using PelroRio.NDLib.Core.IPC;
 using PelroRio.NDLib.Core.Com;
 
 namespace PelroRio.Services.OTP
@@ -229,7 +223,7 @@ namespace PelroRio.Services.OTP
                 // Open Data access for Application
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDLib);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -285,7 +279,7 @@ namespace PelroRio.Services.OTP
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDLib);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL = new StringBuilder("");

@@ -1,17 +1,11 @@
 using System;
 using System.Net.Mail;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Trace;
-using PelroRio.SVCLib.OP;
 using System.Text;
 using System.Data.SqlClient;
-using PelroRio.DataContracts.Core;
 using System.Security.Cryptography;
-using PelroRio.SVCLib.Core.UtilityFactory;
 using System.Net.NetworkInformation;
-using PelroRio.NDLib.Core.IPC;
 
 namespace PelroRio.Services.OTP
 {

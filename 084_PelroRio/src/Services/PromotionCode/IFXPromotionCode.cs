@@ -3,7 +3,6 @@ using System.ServiceModel;
 using PelroRio.DataContracts.PromotionCode;
 
 
-using DL = PelroRio.SVCLib.Core.DL;
 using PelroRio.SVCLib.Core;
 
 

@@ -8,6 +8,7 @@ using System.ServiceModel;
 using System.Reflection;
 using PelroRio.Services.DealEntry.FX.DB_Provider;
 using PelroRio.DataContracts.DealEntry.FX;
+using DealDetails = PelroRio.DataContracts.FXCash.DealDetailsDTO;
 
 namespace PelroRio.Services.Split
 {
@@ -200,7 +201,7 @@ namespace PelroRio.Services.Split
 
                     // All rows go to the database in one table, and the SPLIT mode decides how
                     // each row is treated by its GU_ID.
-                    dt = ((Array)poSplittedDeals).ToDataTable<DealDetails>();
+                    dt = poSplittedDeals.ToDataTable<DealDetails>();
 
                     dtResult = oDealEntry.DB_InsertUpdateFXDeal(dt, DealInsertionMode.SPLIT.ToString());
 
@@ -285,7 +286,7 @@ namespace PelroRio.Services.Split
                 DataTable dt = null;
                 DataTable dtResult = null;
 
-                dt = ((Array)poDeals).ToDataTable<DealDetails>();
+                dt = poDeals.ToDataTable<DealDetails>();
 
                 dtResult = oDealEntry.DB_InsertUpdateFXDeal(dt, DealInsertionMode.REMOVESPLIT.ToString());
 

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
-using ND.Data;
-using ND.Util;
-using PelroRio.DataContracts.Core.Model;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.TakeUp.DataContract;

@@ -4,22 +4,17 @@ using System.Data.SqlClient;
 using System.Data;
 using PelroRio.Services.UCPQEN.DB_Provider;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Common;
-using PelroRio.NDLib.DataContracts.Applications;
 using System.ServiceModel.Description;
 using System.ServiceModel.Configuration;
-using PelroRio.User.DataContracts.UPSECURITYAS;
-using PelroRio.NDLib.Function;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.UCPQEN
 {
     public class SrvUCPQEN : ISrvUCPQEN
     {
-        UCPQEN oDBUCP;
+        DB_Provider.UCPQEN oDBUCP;
         public SrvUCPQEN()
         {
-            oDBUCP = new UCPQEN();
+            oDBUCP = new DB_Provider.UCPQEN();
         }
 
         Database_Transaction_Response ISrvUCPQEN.DB_ChkLike_Dislike_Products(string Note_Master_Id, string I_Login_Id, ref DataTable dtLikes)

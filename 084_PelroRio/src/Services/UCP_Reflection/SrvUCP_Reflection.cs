@@ -1,7 +1,6 @@
 using System;
 using PelroRio.Services.UCP_Reflection.DB_Provider;
 using System.ServiceModel;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.UCP_Reflection

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.Core;
 using PelroRio.DataContracts.PFESTD;
 using System.ServiceModel;
 
@@ -36,7 +35,7 @@ namespace PelroRio.Services.CCF.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DealEntryDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 SQL.Append(" select ID,ccyPair,Direction,Tenor_Days,CCF,CCF_Type from ")
@@ -118,7 +117,7 @@ namespace PelroRio.Services.CCF.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DealEntryDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 // IsNullOrWhiteSpace alone covers both checks; a whitespace-only ID is treated as
                 // a new entry.
@@ -241,7 +240,7 @@ namespace PelroRio.Services.CCF.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DealEntryDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 SQL.Append(" Delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..PFESTD  ");

@@ -21,7 +21,7 @@ namespace PelroRio.Services.DB_Provider.DB_VerifyCode
             try
             {
                 StringBuilder SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Executior);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT PRODUCT_CODE ,PRODUCT_NAME FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..PRODUCT_CLASS ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE Internal_Product_Class = 'FX' ");
                 return oConn.GetDataTable(SQL.ToString());
@@ -45,7 +45,7 @@ namespace PelroRio.Services.DB_Provider.DB_VerifyCode
                 IDbDataParameter[] oParam = new IDbDataParameter[1];
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 SQL.AppendLine(" SELECT ID,Product_Type " +
                                 ",Tenor_Check = CASE Tenor_Check " +
@@ -90,8 +90,8 @@ namespace PelroRio.Services.DB_Provider.DB_VerifyCode
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
-                oConn.BeginTransaction(OnErrorAction.ThrowExceptionImmediately);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 for (int i = 0; i <= SaveData.Rows.Count - 1; i++)
                 {
@@ -131,7 +131,7 @@ namespace PelroRio.Services.DB_Provider.DB_VerifyCode
                 }
                     if (oConn.ExecuteSQL(SQL.ToString()) == true)
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowExceptionImmediately);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing);
                         return true;
                     }
                     else
@@ -162,14 +162,14 @@ namespace PelroRio.Services.DB_Provider.DB_VerifyCode
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowExceptionImmediately);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 SQL.AppendLine(" DELETE FROM VerifyCodeNotificationDetails WITH (ROWLOCK) ");
                 SQL.AppendLine(" Where ID = '" + SqlText(Verifyid) + "' ");
                 if (oConn.ExecuteSQL(SQL.ToString()) == true) 
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowExceptionImmediately);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing);
                     return true;
                 }
                 else

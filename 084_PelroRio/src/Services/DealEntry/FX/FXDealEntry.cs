@@ -1,4 +1,3 @@
-using PelroRio.DataContracts.DealEntry.Common;
 using PelroRio.DataContracts.DealEntry.FX;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -90,7 +89,7 @@ namespace PelroRio.Services.DealEntry.FX
                 throw new PelroRioServiceException(ex);
             }
         }
-        public PelroRio.DataContracts.DealEntry.FX.DealDetails[] GetDealData(string dealno)
+        public PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetDealData(string dealno)
         {
             DataTable dt = null;
             try
@@ -100,7 +99,7 @@ namespace PelroRio.Services.DealEntry.FX
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return dt.ToList<PelroRio.DataContracts.DealEntry.FX.DealDetails>().ToArray();
+                        return dt.ToList<PelroRio.DataContracts.FXCash.DealDetailsDTO>().ToArray();
                     }
                     else { return null; }
                 }
@@ -112,7 +111,7 @@ namespace PelroRio.Services.DealEntry.FX
             }
         }
 
-        public DealDetails[] GetRelatedDealData(string DealID, string RelatedFieldName)
+        public PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetRelatedDealData(string DealID, string RelatedFieldName)
         {
             DataTable dt = null;
             try
@@ -122,7 +121,7 @@ namespace PelroRio.Services.DealEntry.FX
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return dt.ToList<PelroRio.DataContracts.DealEntry.FX.DealDetails>().ToArray();
+                        return dt.ToList<PelroRio.DataContracts.FXCash.DealDetailsDTO>().ToArray();
                     }
                     else { return null; }
                 }
@@ -904,7 +903,7 @@ namespace PelroRio.Services.DealEntry.FX
             }
         }
 
-        public bool Update_DealDetails(bool OnlyCosts, PelroRio.DataContracts.DealEntry.FX.DealDetails DealData)
+        public bool Update_DealDetails(bool OnlyCosts, PelroRio.DataContracts.FXCash.DealDetailsDTO DealData)
         {
             try
             {
@@ -916,7 +915,7 @@ namespace PelroRio.Services.DealEntry.FX
             }
         }
 
-        public PelroRio.DataContracts.DealEntry.FX.DealDetails[] GetDealRequestData(string Deal_No)
+        public PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetDealRequestData(string Deal_No)
         {
             DataTable dt = null;
             try
@@ -926,7 +925,7 @@ namespace PelroRio.Services.DealEntry.FX
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return dt.ToList<PelroRio.DataContracts.DealEntry.FX.DealDetails>().ToArray();
+                        return dt.ToList<PelroRio.DataContracts.FXCash.DealDetailsDTO>().ToArray();
                     }
                     else { return null; }
                 }
@@ -1434,7 +1433,7 @@ namespace PelroRio.Services.DealEntry.FX
 
         #region " Deal Insertion,Updation "
         public PelroRio.DataContracts.DealEntry.FX.DealInsertResponse[] InsertUpdateFXDeal(
-            PelroRio.DataContracts.DealEntry.FX.DealDetails[] DealData,
+            PelroRio.DataContracts.FXCash.DealDetailsDTO[] DealData,
             DealInsertionMode InsertUpdateMode)
         {
             DataTable dt = null;
@@ -1444,7 +1443,7 @@ namespace PelroRio.Services.DealEntry.FX
             {
                 if (ValidateEntryData(DealData, InsertUpdateMode))
                 {
-                    dt = DealData.ToDataTable<PelroRio.DataContracts.DealEntry.FX.DealDetails>();
+                    dt = DealData.ToDataTable<PelroRio.DataContracts.FXCash.DealDetailsDTO>();
                     dt1 = oDB.DB_InsertUpdateFXDeal(dt, InsertUpdateMode.ToString());
                     if (dt1 != null)
                     {
@@ -1466,7 +1465,7 @@ namespace PelroRio.Services.DealEntry.FX
                 throw new PelroRioServiceException(oE);
             }
         }
-        private bool ValidateEntryData(PelroRio.DataContracts.DealEntry.FX.DealDetails[] odeal, DealInsertionMode IMode)
+        private bool ValidateEntryData(PelroRio.DataContracts.FXCash.DealDetailsDTO[] odeal, DealInsertionMode IMode)
         {
             try
             {
@@ -2274,7 +2273,7 @@ namespace PelroRio.Services.DealEntry.FX
                 throw new PelroRioServiceException(e);
             }
         }
-        public DealDetails[] GetPastDueTrades(long LoadId)
+        public PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetPastDueTrades(long LoadId)
         {
             DataTable dt = null;
 
@@ -2286,7 +2285,7 @@ namespace PelroRio.Services.DealEntry.FX
                 {
                     if (dt.Rows.Count > 0)
                     {
-                        return dt.ToList<PelroRio.DataContracts.DealEntry.FX.DealDetails>().ToArray();
+                        return dt.ToList<PelroRio.DataContracts.FXCash.DealDetailsDTO>().ToArray();
 
                     }
                     else { return null; }

@@ -1,7 +1,5 @@
 using PelroRio.DataContracts.DealEntry.FX;
-using PelroRio.DataContracts.Organization;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.V47;
 using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
@@ -39,10 +37,10 @@ namespace PelroRio.Services.DealEntry.FX
         #region Deal
 
         [OperationContract]
-        DealDetails[] GetDealData(string DealNo);
+        PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetDealData(string DealNo);
 
         [OperationContract]
-        DealDetails[] GetRelatedDealData(string DealID, string RelatedFieldName);
+        PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetRelatedDealData(string DealID, string RelatedFieldName);
 
         [OperationContract]
         UnderlyingDetails[] GetUnderlyingDetails(string TemplateCodeType);
@@ -52,7 +50,7 @@ namespace PelroRio.Services.DealEntry.FX
         /// related legs. The mode picks which workflow applies to all of them.
         /// </summary>
         [OperationContract]
-        DealInsertResponse[] InsertUpdateFXDeal(DealDetails[] DealDetails, DealInsertionMode InsertUpdateMode);
+        DealInsertResponse[] InsertUpdateFXDeal(PelroRio.DataContracts.FXCash.DealDetailsDTO[] DealDetails, DealInsertionMode InsertUpdateMode);
 
         #endregion
 
@@ -223,10 +221,10 @@ namespace PelroRio.Services.DealEntry.FX
         /// applied.
         /// </summary>
         [OperationContract]
-        bool Update_DealDetails(bool OnlyCosts, DealDetails DealData);
+        bool Update_DealDetails(bool OnlyCosts, PelroRio.DataContracts.FXCash.DealDetailsDTO DealData);
 
         [OperationContract]
-        DealDetails[] GetDealRequestData(string Deal_No);
+        PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetDealRequestData(string Deal_No);
 
         [OperationContract]
         TenorCodes[] GetTenorCodes(string EntityID);
@@ -363,7 +361,7 @@ namespace PelroRio.Services.DealEntry.FX
           /// together with the bool result.
           /// </summary>
           [OperationContract]
-        bool Update_ReleaseDetails(UpdateReleasedetails UpdateReldetails,out string Reason);
+        bool Update_ReleaseDetails(UpdateReleasedetails UpdateReldetails,ref string Reason);
 
         [OperationContract]
         bool Check_Cancel_Status(string DealNo);
@@ -481,10 +479,10 @@ namespace PelroRio.Services.DealEntry.FX
         /// reports only whether the fetch succeeded.
         /// </summary>
         [OperationContract]
-        bool FetchUpdatedLimitAmountForDeal(Int64 LoadId, out string Limit_AfterDeal, out string Limit_BeforeDeal);
+        bool FetchUpdatedLimitAmountForDeal(Int64 LoadId, ref string Limit_AfterDeal, ref string Limit_BeforeDeal);
 
         [OperationContract]
-        DealDetails[] GetPastDueTrades(Int64 LoadId);
+        PelroRio.DataContracts.FXCash.DealDetailsDTO[] GetPastDueTrades(Int64 LoadId);
 
         [OperationContract]
         Entity_System_StateDetails Get_Entity_System_StateActionDetails(Entity_System_StateReq oEntity_System_StateReq);
@@ -518,7 +516,7 @@ namespace PelroRio.Services.DealEntry.FX
         /// The answer travels in the out string, while the bool reports whether the lookup ran.
         /// </summary>
         [OperationContract]
-        bool IsTakeUpPendingforVerification(Int64 DealNo, out string IsTakeUpPending);
+        bool IsTakeUpPendingforVerification(Int64 DealNo, ref string IsTakeUpPending);
 
         [OperationContract]
         string GetReverseDealNo(Int64 DealNo);
@@ -540,7 +538,7 @@ namespace PelroRio.Services.DealEntry.FX
         /// the call returns true.
         /// </summary>
         [OperationContract]
-        bool Get_VerCodeStatus(Int64 DealNo, out string Pending_VerCode_YN, out string Pending_VerCode_Reason);
+        bool Get_VerCodeStatus(Int64 DealNo, ref string Pending_VerCode_YN, ref string Pending_VerCode_Reason);
 
         [OperationContract]
         bool UpdatePartialUnwindSequence(Int64 DealNo);
@@ -549,7 +547,7 @@ namespace PelroRio.Services.DealEntry.FX
         /// The sequence comes back through the out parameter as a string, not as a number.
         /// </summary>
         [OperationContract]
-        bool GetPartialUnwind_Sequence(Int64 DealNo, out string PartialUnwind_Sequence);
+        bool GetPartialUnwind_Sequence(Int64 DealNo, ref string PartialUnwind_Sequence);
 
         [OperationContract]
         bool VerifyAndUpdatePerBotFields(Int64 DealNo, UpdateperBOTFieldsONVerify _UpdateperBOTFieldsONVerify);
@@ -558,7 +556,7 @@ namespace PelroRio.Services.DealEntry.FX
         /// say whether any overdue trades exist.
         /// </summary>
         [OperationContract]
-        bool GetOverDueTradeForTOD(string Bank_Direction, string DealPair, Int64 CustId, out Int64 OverduetradesCount);
+        bool GetOverDueTradeForTOD(string Bank_Direction, string DealPair, Int64 CustId, ref Int64 OverduetradesCount);
 
         [OperationContract]
         bool Update_RFQ_SubscibedYN(bool SubscribeRFQ, Int64 RFQID, Int64 EntityID);

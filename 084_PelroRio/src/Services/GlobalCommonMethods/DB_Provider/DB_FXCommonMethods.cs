@@ -33,7 +33,7 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 this.SQL.Append("select * ");
                 this.SQL.Append("From ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..VW_SplitDeal ").AppendLine(DB_Com_Methods.WNLC());
@@ -41,14 +41,14 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
                 parms[0] = oConn.GetINParameter("@strdealno", strdealno, System.Data.DbType.String);
                 dtmergedeal = this.oConn.GetDataTable(this.SQL.ToString(), parms);
                 if ((dtmergedeal != null)) {
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else {
-                    return Database_Transaction_Response.NODATA;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch {
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally {
                 // Clearing the accessor here means the next call on this instance creates its own.
@@ -68,21 +68,21 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 parms[0] = new SqlParameter("@CS_dealNo", strdealno);
                 parms[1] = new SqlParameter("@login_Id", strloginID);
                 parms[2] = new SqlParameter("@Action_Button_Name", strbtname);
                 parms[3] = new SqlParameter("@CS_TokenID", strTokenID);
                 if (oConn.ExecuteStoredProc("USP_MoveMergeTransactions", parms)) {
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else {
-                    return Database_Transaction_Response.ERROR;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch {
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally {
                 oConn = null;
@@ -101,7 +101,7 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 this.SQL.AppendLine(" update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").AppendLine(DB_Com_Methods.WRLC());
                 this.SQL.AppendLine(" set Ccy1_Amt=@CCYAmt1  ");
@@ -146,24 +146,24 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 this.SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx_misc ").Append(DB_Com_Methods.WRLC()).AppendLine(" set ");
                 this.SQL.AppendLine(" Child_Ref_DealsFX= @strdealno ");
                 this.SQL.AppendLine(" where DFM_Deal_No =@strparentdealno ");
                 parms[0] = oConn.GetINParameter("@strdealno", strdealno, System.Data.DbType.String);
                 parms[1] = oConn.GetINParameter("@strparentdealno", strparentdealno, System.Data.DbType.String);
                 if (this.oConn.ExecuteSQL(this.SQL.ToString(), parms)) {
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
-                    return Database_Transaction_Response.SUCCESS;
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                    return Database_Transaction_Response.Success;
                 }
                 else {
-                    return Database_Transaction_Response.NODATA;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch {
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally {
                 oConn = null;
@@ -181,15 +181,15 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 parms[0] = new SqlParameter("@ChildTradeid", strChldID);
                 parms[1] = new SqlParameter("@ParentTradeid", strParentID);
                 parms[2] = new SqlParameter("@Action_BY", strUserId);
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 bool val = oConn.ExecuteStoredProc("USP_RemoveFxDeals", parms);
                 if (val) {
-                    this.oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else {
@@ -220,7 +220,7 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 // Direction is shown with 'S' labelled as 'Buy' and 'B' labelled as 'Sell'. Any
                 // other code comes out as NULL.
@@ -244,14 +244,14 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
                 parms[6] = this.oConn.GetINParameter("@strsett", strsett, System.Data.DbType.String);
                 dtdealmergepopup = this.oConn.GetDataTable(this.SQL.ToString(), parms);
                 if ((dtdealmergepopup != null)) {
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else {
-                    return Database_Transaction_Response.NODATA;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch {
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally {
                 oConn = null;
@@ -270,7 +270,7 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 this.SQL.AppendLine(" select distinct(Trade_id) from ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..fxtradehistory ").AppendLine(DB_Com_Methods.WNLC());
                 this.SQL.AppendLine(" Where Child_Trade_ID= @ChildDeal ");
@@ -299,9 +299,9 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (strpartialmergeyn.ToString().ToUpper() == "Y") {
                     this.SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").AppendLine(DB_Com_Methods.WRLC()).AppendLine("  set Reason_code =\'PARTMERGE\'");
                     this.SQL.AppendLine(" where Deal_No =@strdealno ");
@@ -344,26 +344,26 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
                         parms[0] = oConn.GetINParameter("@strmergedby", strmergedby, System.Data.DbType.String);
                         parms[1] = oConn.GetINParameter("@strdealno", strdealno, System.Data.DbType.String);
                         if (this.oConn.ExecuteSQL(this.SQL.ToString(), parms)) {
-                            oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
-                            return Database_Transaction_Response.SUCCESS;
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                            return Database_Transaction_Response.Success;
                         }
                         else {
                             oConn.RollBackTransaction(true);
-                            return Database_Transaction_Response.ERROR;
+                            return Database_Transaction_Response.Db_Error;
                         }
                     }
                     else {
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
                 }
                 else {
                     oConn.RollBackTransaction(true);
-                    return Database_Transaction_Response.ERROR;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch {
                 oConn.RollBackTransaction(true);
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally {
                 oConn = null;
@@ -381,14 +381,14 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 this.SQL.AppendLine(" select * FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..vw_splitdeal ").Append(DB_Com_Methods.WNLC()).AppendLine(" where Deal_No = @strdealno ");
                 parms[0] = oConn.GetINParameter("@strdealno", strdealno, System.Data.DbType.String);
                 if (this.oConn.ExecuteSQL(this.SQL.ToString(), parms)) {
                     this.SQL = new StringBuilder();
                     // The transaction starts only after the lookup, so the read is not part of it.
-                    oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     this.SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").Append(DB_Com_Methods.WRLC()).AppendLine("  set FX_Deal_Type = \'To verify\'");
                     this.SQL.AppendLine(" where Deal_NO = @strdealno ");
                     parms[0] = oConn.GetINParameter("@strdealno", strdealno, System.Data.DbType.String);
@@ -398,26 +398,26 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
                         this.SQL.AppendLine(" where DFM_Deal_No =@strdealno ");
                         parms[0] = oConn.GetINParameter("@strdealno", strdealno, System.Data.DbType.String);
                         if (this.oConn.ExecuteSQL(this.SQL.ToString(), parms)) {
-                            oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
-                            return Database_Transaction_Response.SUCCESS;
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                            return Database_Transaction_Response.Success;
                         }
                         else {
                             oConn.RollBackTransaction(true);
-                            return Database_Transaction_Response.ERROR;
+                            return Database_Transaction_Response.Db_Error;
                         }
                     }
                     else {
                         oConn.RollBackTransaction(true);
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
                 }
                 else {
-                    return Database_Transaction_Response.ERROR;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch {
                 oConn.RollBackTransaction(true);
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally {
                 oConn = null;
@@ -436,7 +436,7 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDEAL_8100);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 this.SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").Append(DB_Com_Methods.WRLC()).AppendLine(" set FX_Deal_Type = \'Verified\'");
                 this.SQL.AppendLine(" , BO_Verified_YN = \'Y\' where Deal_NO =@strchild ");
@@ -460,22 +460,22 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
                         parms[0] = oConn.GetINParameter("@strchild", strchild, System.Data.DbType.String);
                         dtmerge = this.oConn.GetDataTable(this.SQL.ToString(), parms);
                         if ((dtmerge.Rows.Count > 0)) {
-                            return Database_Transaction_Response.SUCCESS;
+                            return Database_Transaction_Response.Success;
                         }
                         else {
-                            return Database_Transaction_Response.NORECORDS;
+                            return Database_Transaction_Response.NodataFound;
                         }
                     }
                     else {
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
                 }
                 else {
-                    return Database_Transaction_Response.ERROR;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch {
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally {
                 oConn = null;
@@ -491,19 +491,19 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 this.SQL = new StringBuilder();
                 if ((this.oConn == null)) {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DEF_8600);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 this.SQL.AppendLine(" Select HolidayCcy,HolidayDate, HolidayName, HolidayType FROM  ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WRLC());
                 _dtHolidayCcyPairsDetails = this.oConn.GetDataTable(this.SQL.ToString());
                 if ((_dtHolidayCcyPairsDetails.Rows.Count > 0)) {
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else {
-                    return Database_Transaction_Response.NORECORDS;
+                    return Database_Transaction_Response.NodataFound;
                 }
             }
             catch {
-                return Database_Transaction_Response.FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally {
                 oConn = null;
@@ -524,7 +524,7 @@ namespace PelroRio.Services.GlobalCommonMethods.DB_Provider {
             try {
                 // Uses the market-data accessor directly, and this method does not reset oConn
                 // afterwards.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_MD_8300);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 IDbDataParameter[] parms = new IDbDataParameter[3];
                 parms[0] = oConn.GetINParameter("@PairCSV", PairCSV, System.Data.DbType.String);
                 parms[1] = oConn.GetINParameter("@Code", TenorCodeCSV, System.Data.DbType.String);

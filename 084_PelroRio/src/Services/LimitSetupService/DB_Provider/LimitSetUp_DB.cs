@@ -6,8 +6,6 @@ using System.Linq;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.BaseObjects;
-using PelroRio.NDLib.Core.LOG;
 using PelroRio.DataContracts.LimitServices;
 
 namespace PelroRio.Services.LimitSetupService.DB_Provider
@@ -50,7 +48,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             {
                 // Credit officers live in the Common database, so this accessor is Common and not
                 // Definition.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine("Select Officer_ID as [AllocationID],Officer_Code as [AllocationCode],Eng_Name as Name,officer_employee_id as [EmployeeID] ");
@@ -76,7 +74,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
                 // USD comes first and TRY second, then all other active FX assets. DISTINCT
@@ -116,7 +114,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -171,7 +169,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -208,7 +206,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -253,7 +251,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -288,7 +286,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             {
 
                 // Customer names are read from the DealCaptureDashboard database.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DealCaptureDashboard);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -320,7 +318,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -370,7 +368,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Trade);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new System.Text.StringBuilder();
                
@@ -410,7 +408,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Trade);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -445,7 +443,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
                 // The accessor returned here is not kept; the callers open their own.
-                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Trade);
+                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQLs = new System.Text.StringBuilder();
 
@@ -487,7 +485,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -526,7 +524,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 
                 SQL = new System.Text.StringBuilder();
@@ -583,7 +581,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -618,7 +616,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             IDbDataParameter[] SqlParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DealCaptureDashboard);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -653,7 +651,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             IDbDataParameter[] SqlParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -684,7 +682,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             IDbDataParameter[] SqlParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -726,7 +724,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
                 if (objLimitLogDetails.FilterID != null)
                     if (!string.IsNullOrEmpty(objLimitLogDetails.FilterID))
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                         // The filter value is also written into the query text as a LIKE pattern
                         // by GetSQLForLimitDEtails.
@@ -772,7 +770,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
                 if (FilterID != null)
                     if (!string.IsNullOrEmpty(FilterID))
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         SQL = GetSQLForLimitDEtails(FilterID,FilterVal,OrderYN);
 
                         SqlParam[0] = oConn.GetINParameter("@FilterVal", FilterVal, DbType.String);
@@ -846,7 +844,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
                 if (FilterID != null)
                     if (!string.IsNullOrEmpty(FilterID))
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                        
                         SQL.AppendLine(" select   [Transaction Id] [transactionID] ,[Customer Id] [CustomerID] ,[Transaction Date] [TransactionDate],[Limit Id] [LimitId],[Buy Ccy] [BuyCcy],[Buy Amount] [BuyAmount] ,[Limit Amount] [LimitAmount] ,");
                         SQL.AppendLine(" [Limit CCY]  [LimitCCY],[Pre Deal Usage] [PreDealUsage] ,[Pre Deal Available] [PreDealAvailable],[Current Deal Usage] [CurrentDealUsage],[Post Deal Usage] [PostDealUsage] ,[Post Deal Available] [PostDealAvailable], ");
@@ -892,7 +890,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -938,13 +936,13 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
                 // The update runs inside a transaction. Any failure, or a false result from
                 // ExecuteSQL, rolls it back, and the method returns false instead of throwing.
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL.AppendLine(" Update ..Settlement_Limits ");
                 SQL.AppendLine(" Set Verified_yn='" + SqlText(objVerifiedData.Verified_YN) + "', Verified_By= '" + SqlText(objVerifiedData.Verified_By)+ "',Verified_At=GETDATE(),");
@@ -956,7 +954,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
 
                     return true;
@@ -986,7 +984,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             IDbDataParameter[] SqlParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1021,7 +1019,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             IDbDataParameter[] SqlParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1056,7 +1054,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             string WhereCaluse = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine("SELECT [Limit ID] as LimitID,[Limit_Ccy],[Limit Amount] as Limit_Amount,[CA_Number],[Facility_ID],[Project_Code],");
                 SQL.AppendLine(" [Special_Lending_Code],[Active Y/N] as Active_YN,[Verified Y/N] as Verified_YN,[Dormant_YN],[Blocked_YN],[Commited_YN]");
@@ -1110,7 +1108,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
                   //To Get data from definition
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                   
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine("SELECT CustomerID,Limit_Ccy,Limit_Amount,ISNULL(Limit_Usage,0) AS [Limit_Usage] ,ISNULL(Accumulated_Usage,0) AS Accumulated_Usage");
@@ -1136,7 +1134,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             IDbDataParameter[] SqlParam = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine(" SELECT AH.AH_Parent_Company");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Account_Holder AH WITH (NOLOCK)");
@@ -1169,7 +1167,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1197,7 +1195,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new System.Text.StringBuilder();
                 SqlParam[0] = new SqlParameter("@CustomerID", strCustomerID);
@@ -1220,7 +1218,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine("SELECT *");
@@ -1251,7 +1249,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new System.Text.StringBuilder();
 
                 SQL.AppendLine(" SELECT * FROM");
@@ -1286,7 +1284,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1331,7 +1329,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1373,7 +1371,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1423,7 +1421,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1458,7 +1456,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new System.Text.StringBuilder();
                 SQL.AppendLine("SELECT *,COUNT(1) OVER() [RowCount]");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..VW_LimitLogAuditTrailData WITH(NOLOCK) ");
@@ -1500,7 +1498,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1530,7 +1528,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Trade);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1561,7 +1559,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -1597,7 +1595,7 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new System.Text.StringBuilder();
 

@@ -6,10 +6,8 @@ namespace PelroRio.Services.Merge.DB_Provider
     using System.Linq;
     using System.Text;
     using System.Web;
-    using PelroRio.NDLib.Data;
     using PelroRio.SVCLib.Core;
     using PelroRio.SVCLib.Core.DB;
-    using PelroRio.DataContracts.DealEntry.FX.DBStructure;
     using System.ServiceModel;
     using PelroRio.DataContracts.DealEntry.FX;
     using PelroRio.DataContracts.Merge;
@@ -37,7 +35,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 objPara[0] = new SqlParameter("@CS_dealNo", DealNo);
                 objPara[1] = new SqlParameter("@login_Id", LoginID);
@@ -69,7 +67,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").AppendLine(DB_Com_Methods.WRLC());
@@ -104,10 +102,10 @@ namespace PelroRio.Services.Merge.DB_Provider
                 objPara[4] = oConn.GetINParameter("@book_id", Request.book_id, DbType.String);
                 objPara[5] = oConn.GetINParameter("@Product_Acronym", Request.Product_Acronym, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 if (oConn.ExecuteSQL(SQL.ToString(), objPara))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return TransactionAuditResponse(Request.ChildDealNo, Request.Mode);
                 }
                 return false;
@@ -125,7 +123,7 @@ namespace PelroRio.Services.Merge.DB_Provider
         /// rolled back and returned as false instead of being rethrown. The audit key is
         /// "child,parent".
         /// </summary>
-        internal bool RemoveMergedDealFromParent(string ChildDealNo, string ParentDealNo, string UserId, DataContracts.DealEntry.FX.DealInsertionMode Mode)
+        internal bool RemoveMergedDealFromParent(string ChildDealNo, string ParentDealNo, string UserId, PelroRio.DataContracts.DealEntry.FX.DealInsertionMode Mode)
         {
             IDbDataParameter[] objPara = new IDbDataParameter[3];
             try
@@ -134,16 +132,16 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 objPara[0] = new SqlParameter("@ChildTradeid", ChildDealNo);
                 objPara[1] = new SqlParameter("@ParentTradeid", ParentDealNo);
                 objPara[2] = new SqlParameter("@Action_BY", UserId);
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 if (oConn.ExecuteStoredProc("USP_RemoveFxDeals", objPara))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return TransactionAuditResponse(ChildDealNo + "," + ParentDealNo, Mode);
                 }
                 return false;
@@ -170,7 +168,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The displayed direction is inverted: 'S' is shown as Buy and 'B' as Sell. The
                 // filter below compares the raw Deal_Dir code, not this label.
@@ -218,9 +216,9 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").AppendLine(DB_Com_Methods.WRLC()).AppendLine("  set BO_Verified_At = GetDATE() ");
                 SQL.AppendLine(" ,BO_Verified_By = @VerifiedBy ,BO_Verified_YN = @VerifiedYN ");
                 // The two fixed parameters sit at indexes 0 and 1, so the deal parameters start at
@@ -235,7 +233,7 @@ namespace PelroRio.Services.Merge.DB_Provider
                     // left as they are. In every other mode the listed deals have their dealsfx
                     // and dealsfx_misc amounts zeroed in the same transaction.
                     if ((strMode ?? string.Empty).Trim().ToUpper().Equals("DISCARD")) {
-                        oConn.CommitTransaction(OnErrorAction.LogException, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                         return true;
                     }
 
@@ -256,7 +254,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                         if (oConn.ExecuteSQL(SQL.ToString(), objPara))
                         {
-                            oConn.CommitTransaction(OnErrorAction.LogException, true);
+                            oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                             return true;
                         }
                         else
@@ -302,9 +300,9 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 // Each branch leaves SQL holding the dealsfx_misc update text. That update runs
                 // with the shared eight parameters set below, after the branch.
                 if (!(UpdatedMergeInput.Mode == DealInsertionMode.MERGE))
@@ -436,7 +434,7 @@ namespace PelroRio.Services.Merge.DB_Provider
                                     objPara[3] = oConn.GetDoubleParameter("@strCcy1_Amt ", Convert.ToDouble(_dtchild.Rows[0]["Ccy1_Amt"]));
                                     objPara[4] = oConn.GetDoubleParameter("@strCcy2_Amt ", Convert.ToDouble(_dtchild.Rows[0]["Ccy2_Amt"]));
                                     if (oConn.ExecuteSQL(SQL.ToString(), objPara)){
-                                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                                         return TransactionAuditResponse(UpdatedMergeInput.ParentDealNo, UpdatedMergeInput.Mode);
                                     }
                                     else {
@@ -448,7 +446,7 @@ namespace PelroRio.Services.Merge.DB_Provider
                                     oConn.RollBackTransaction(true);
                                 }
                             }
-                            else { oConn.CommitTransaction(OnErrorAction.ThrowException, true); }
+                            else { oConn.CommitTransaction(OnErrorAction.DoNothing, true); }
                             // This line is also reached after a rollback on the nested failure
                             // paths. The audit result is returned even though the amount updates
                             // were undone.
@@ -456,7 +454,7 @@ namespace PelroRio.Services.Merge.DB_Provider
                         }
                         else
                         {
-                            oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                            oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                             return TransactionAuditResponse(UpdatedMergeInput.ParentDealNo, UpdatedMergeInput.Mode);
                         }
 
@@ -486,7 +484,7 @@ namespace PelroRio.Services.Merge.DB_Provider
         /// a select, and its boolean result decides whether the transaction is started. If that
         /// check returns false, the method returns false without touching the deal.
         /// </summary>
-        internal bool SaveAndSendMerge(String DealNo, DataContracts.DealEntry.FX.DealInsertionMode Mode)
+        internal bool SaveAndSendMerge(String DealNo, PelroRio.DataContracts.DealEntry.FX.DealInsertionMode Mode)
         {
             IDbDataParameter[] objPara = new IDbDataParameter[1];
             try
@@ -495,7 +493,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" select * FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..vw_splitdeal ").Append(DB_Com_Methods.WNLC()).AppendLine(" where Deal_No = @strdealno ");
                 objPara[0] = oConn.GetINParameter("@strdealno", DealNo, DbType.String);
@@ -503,7 +501,7 @@ namespace PelroRio.Services.Merge.DB_Provider
                 if (oConn.ExecuteSQL(SQL.ToString(), objPara))
                 {
                     SQL = new StringBuilder();
-                    oConn.BeginTransaction(OnErrorAction.ThrowException);
+                    oConn.BeginTransaction(OnErrorAction.DoNothing);
                     SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").Append(DB_Com_Methods.WRLC()).AppendLine("  set FX_Deal_Type = 'Pending Verify'");
                     SQL.AppendLine(" where Deal_NO = @strdealno ");
                     objPara[0] = oConn.GetINParameter("@strdealno", DealNo, DbType.String);
@@ -517,7 +515,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                         if (oConn.ExecuteSQL(SQL.ToString(), objPara))
                         {
-                            oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                            oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                             return TransactionAuditResponse(DealNo, Mode);
                         }
                         else
@@ -543,7 +541,7 @@ namespace PelroRio.Services.Merge.DB_Provider
         /// Sets the child to 'Verified' and records who verified the merge and when. MergeVerifyAt
         /// is stored as the string the caller passes.
         /// </summary>
-        internal bool VerifyDeal_ForMerge(String MergeVerifyAt, String MergeVerifyBy, String childDealNo, DataContracts.DealEntry.FX.DealInsertionMode Mode)
+        internal bool VerifyDeal_ForMerge(String MergeVerifyAt, String MergeVerifyBy, String childDealNo, PelroRio.DataContracts.DealEntry.FX.DealInsertionMode Mode)
         {
             IDbDataParameter[] objPara = new IDbDataParameter[1];
             try
@@ -552,9 +550,9 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").Append(DB_Com_Methods.WRLC()).AppendLine(" set FX_Deal_Type = 'Verified'");
                 SQL.AppendLine(" , BO_Verified_YN = 'Y' where Deal_NO =@strchild ");
                 objPara[0] = oConn.GetINParameter("@strchild", childDealNo, DbType.String);
@@ -571,7 +569,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                     if (oConn.ExecuteSQL(SQL.ToString(), objPara))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                     }
                     else {
@@ -606,7 +604,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 // A new accessor is always created here, unlike the other methods, which reuse one
                 // only when it is already set.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("DECLARE @UDT_FXDeal UDT_FXDeal;");
                 SQL.AppendLine("INSERT INTO @UDT_FXDeal (");
@@ -1295,7 +1293,7 @@ namespace PelroRio.Services.Merge.DB_Provider
         /// through. Callers use it after they have already committed, so a false result does not
         /// roll anything back.
         /// </summary>
-        internal bool TransactionAuditResponse(string DealNo, DataContracts.DealEntry.FX.DealInsertionMode Mode)
+        internal bool TransactionAuditResponse(string DealNo, PelroRio.DataContracts.DealEntry.FX.DealInsertionMode Mode)
         {
             FXCommonData swappts = new FXCommonData();
 
@@ -1329,9 +1327,9 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").Append(DB_Com_Methods.WRLC()).AppendLine(" set ActiveYN_Flag = 'N'");
                 SQL.AppendLine(" where Deal_NO =@strchild ");
                 objPara[0] = oConn.GetINParameter("@strchild", childDealNo, DbType.String);
@@ -1378,7 +1376,7 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                             if (oConn.ExecuteSQL(SQL.ToString(), objPara))
                             {
-                                oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                                oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                                 return true;
                             }
                             else
@@ -1428,9 +1426,9 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 SQL.AppendLine(" Select QM_Name from ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").Append(DB_Com_Methods.WNLC()).AppendLine(" INNER JOIN ");
                 SQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName).Append("..TokenInstance ").Append(DB_Com_Methods.WNLC()).AppendLine(" on Deal_No = TI_DealNO INNER JOIN ");
@@ -1473,9 +1471,9 @@ namespace PelroRio.Services.Merge.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 SQL.AppendLine(" Select Ccy1_Amt,Ccy2_Amt,SM_SPOTMargin,DFM_RollbackMargin,SM_SBMargin,SM_NearSwapMargin,SM_FarSwapMargin from  ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").Append(DB_Com_Methods.WRLC()).AppendLine(" INNER JOIN ");
                 SQL.AppendLine(PELRORIO_DBN.Instance().DCDDBName).Append("..Dealsfx_Misc ").Append(DB_Com_Methods.WRLC()).AppendLine(" on Deal_No = DFM_Deal_no ");

@@ -24,7 +24,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 
                SQL.AppendLine("   select  CD.DecimalAmount,CD.DecimalRate,CD.Code,"); 
                 SQL.AppendLine(" BCFX_Deal_NO,Pc.Trade_Date,Bank_Dir,Customer_Id,Customer_Name,Pc.Deal_Pair,Amount_CCY1,DFM.OrgAmtCCY1,Pc.Product_Type, ");

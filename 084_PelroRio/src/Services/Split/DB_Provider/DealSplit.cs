@@ -23,7 +23,7 @@ namespace PelroRio.Services.Split.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 IDbDataParameter[] DBPara = new IDbDataParameter[1];
 
@@ -67,7 +67,7 @@ namespace PelroRio.Services.Split.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 IDbDataParameter[] DBPara = new IDbDataParameter[1];
 
@@ -84,7 +84,7 @@ namespace PelroRio.Services.Split.DB_Provider
 
                     // The three updates run as one batch, so the deal type, the misc flag and the
                     // log flag change together or not at all.
-                    oConn.BeginTransaction(OnErrorAction.IGNORE);
+                    oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                     SQL = new StringBuilder();
                     DBPara[0] = oConn.GetINParameter("@DealNo", DealNo, DbType.String);
@@ -107,7 +107,7 @@ namespace PelroRio.Services.Split.DB_Provider
 
                     if (oConn.ExecuteSQL(SQL.ToString(), DBPara))
                     {
-                        oConn.CommitTransaction(OnErrorAction.IGNORE, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                         return true;
                     }
                     else
@@ -142,7 +142,7 @@ namespace PelroRio.Services.Split.DB_Provider
              {
                 // This call uses the B2DDD database, unlike the other methods here, which use CDD.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.B2DDD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] DBPara = new IDbDataParameter[4];
@@ -172,11 +172,11 @@ namespace PelroRio.Services.Split.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 IDbDataParameter[] DBPara = new IDbDataParameter[4];
 
-                oConn.BeginTransaction(OnErrorAction.IGNORE);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 SQL = new StringBuilder();
                 DBPara[0] = oConn.GetINParameter("@DealNo", ParentDealNo, DbType.String);
@@ -203,7 +203,7 @@ namespace PelroRio.Services.Split.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString(), DBPara))
                 {
-                    oConn.CommitTransaction(OnErrorAction.IGNORE, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     return true;
                 }
                 else
@@ -237,11 +237,11 @@ namespace PelroRio.Services.Split.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 IDbDataParameter[] DBPara = new IDbDataParameter[3];
 
-                oConn.BeginTransaction(OnErrorAction.IGNORE);
+                oConn.BeginTransaction(OnErrorAction.DoNothing);
 
                 SQL = new StringBuilder();
                 DBPara[0] = oConn.GetINParameter("@DealNo", ParentDealNo.ToString(), DbType.String);
@@ -270,7 +270,7 @@ namespace PelroRio.Services.Split.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString(), DBPara))
                 {
-                    oConn.CommitTransaction(OnErrorAction.IGNORE, true);
+                    oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                 }
                 else
                 {
@@ -302,7 +302,7 @@ namespace PelroRio.Services.Split.DB_Provider
 
                     if (oConn.ExecuteSQL(SQL.ToString(), DBPara))
                     {
-                        oConn.CommitTransaction(OnErrorAction.IGNORE, true);
+                        oConn.CommitTransaction(OnErrorAction.DoNothing, true);
                     }
                     else
                     {
@@ -344,7 +344,7 @@ namespace PelroRio.Services.Split.DB_Provider
 
                 IDbDataParameter[] DBPara = new IDbDataParameter[1];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 SQL.AppendLine("SELECT DF.Deal_No" 
                 + ",Deal_Pair" 
@@ -411,7 +411,7 @@ namespace PelroRio.Services.Split.DB_Provider
 
                 IDbDataParameter[] DBPara = new IDbDataParameter[1];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 SQL.AppendLine("SELECT SC.Scheme_Code"
                     + ",TM.Template_id"
@@ -450,7 +450,7 @@ namespace PelroRio.Services.Split.DB_Provider
 
                 IDbDataParameter[] DBPara = new IDbDataParameter[1];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 SQL.AppendLine("select BO_Verified_YN  from " + PELRORIO_DBN.Instance().DCDDBName + "..dealsfx where Deal_No =@DealNo");
 

@@ -5,11 +5,7 @@ using System.Data;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.InitApp;
-using PelroRio.Services.TakeUp.Common;
 using PelroRio.SVCLib.Core.Util;
-using NameSpace_AssemblyLoader;
-using PelroRio.NDLib.V47.Common;
 using PelroRio.Services.TakeUp.DataContract;
 
 namespace PelroRio.Services.Takeup.DB_Provider
@@ -30,7 +26,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable GetSingleTakeupSchedule(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[1];
             try
@@ -67,7 +63,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable GetDealDetailsForTakeup(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[2];
             try
@@ -102,7 +98,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal bool DB_Save_FXFlexiFWDTakeup(PelroRio.Services.TakeUp.DataContract.UpdateTakeUpReq TakeupUpdateDetailsReq)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] SqlParameterRec = new IDbDataParameter[15];
             try
             {
@@ -150,7 +146,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable GetSingleTakeupHistory(string DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[2];
             try
@@ -204,7 +200,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal bool DB_Release_Credit_Limit(string Deal_no, string TakeupAmt, string L_ID, string Mode = "")
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] SqlParameterRec = new IDbDataParameter[5];
             try
             {
@@ -243,7 +239,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable DB_GetTkupPurposeBy_DealDirOrPurposeCode(string Purpose_Code,string Deal_Dir)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[2];
             try
@@ -282,7 +278,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable DB_GetTakeuppurposeBydealDirAndUser(string DealDir, string LoginID, string UserGroup)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[3];
             try
@@ -316,7 +312,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal string DB_Get_SubDealNo(string TkupDate, string DFD_DealNo)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] SqlParameterRec = new IDbDataParameter[2];
 
             try
@@ -331,7 +327,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
                 SqlParameterRec[0] = ObjCon.GetINParameter("@DFD_DealNo", DFD_DealNo, DbType.String);
                 SqlParameterRec[1] = ObjCon.GetINParameter("@TkupDate", TkupDate, DbType.String);
 
-                return ObjCon.ExecuteStringScalar(SQL.ToString(), SqlParameterRec);
+                return ObjCon.ExecuteStringScalar(SQL.ToString(), SqlParameterRec, "");
             }
             catch (Exception ex)
             {
@@ -346,7 +342,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable DB_GetOutstandingForwardContracts(PelroRio.Services.TakeUp.DataContract.OutstandingForwardContractsReq OutstandingForwardContractsReq)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[5];
 
@@ -408,7 +404,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable DB_GetOutstandingForwardContracts_ForSingleTakeup(PelroRio.Services.TakeUp.DataContract.OutstandingForwardContractsReq OutstandingForwardContractsReq)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             
                         
             IDbDataParameter[] sqlParam = new IDbDataParameter[4];
@@ -443,7 +439,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable DB_GetOutstandingForwardContracts_Viewer(PelroRio.Services.TakeUp.DataContract.OutstandingForwardContractsReq OutstandingForwardContractsReq, int PageSize, int PageNumber)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[4];
 
@@ -507,7 +503,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal int DB_GetTakeupCount(string dealno)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD_Enuma);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[1];
             DataTable dt = null;
@@ -544,7 +540,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal string DB_Get_SchemaID(string TemplateID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             string Scheme_ID = "";
             IDbDataParameter[] sqlParam = new IDbDataParameter[1];
@@ -554,7 +550,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
                 SQL.AppendLine("SELECT ST_Scheme_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Template (NOLOCK)");
                 SQL.AppendLine("WHERE ST_Template_ID = @TemplateID ");
                 sqlParam[0] = ObjCon.GetINParameter("@TemplateID", TemplateID, DbType.String);
-                Scheme_ID = ObjCon.ExecuteScalar(SQL.ToString(), sqlParam).ToString();
+                Scheme_ID = ObjCon.ExecuteScalar(SQL.ToString(), sqlParam, "").ToString();
                 return Scheme_ID;
             }
             catch (Exception ex)
@@ -572,7 +568,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable DB_GetNewSrNo(string TemplateID, string sr_no)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] sqlParam = new IDbDataParameter[3];
             try
             {
@@ -596,7 +592,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable GetBookDetailsfromEntityID(long EntityID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] sqlParam = new IDbDataParameter[1];
 
@@ -627,7 +623,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         internal DataTable DB_Get_UDFSchemeName(string productCode)
         {
 
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] sqlParam = new IDbDataParameter[1];
             try
             {
@@ -655,7 +651,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable DB_Get_UDFTemplates(string Scheme_Code)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] sqlParam = new IDbDataParameter[1];
             try
             {
@@ -685,7 +681,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal DataTable DB_Get_UDFTemplatesForWorkflow(string Scheme_Code, string LoginID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] sqlParam = new IDbDataParameter[2];
             try
             {
@@ -713,7 +709,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// <returns>Boolean</returns>
         internal bool DB_Release_Regulatory_Limit(PelroRio.Services.TakeUp.DataContract.ReleaseRegulatoryLimit_Req ReleaseRegulatoryLimit_Req)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] SqlParameterRec = new IDbDataParameter[8];
 
             try
@@ -754,7 +750,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
         /// </summary>
         internal PelroRio.Services.TakeUp.DataContract.UpdateSwapFlagResp DB_USP_Update_SwapFlag(PelroRio.Services.TakeUp.DataContract.UpdateSwapFlagReq UpdateSwapFlagReq)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ADM_2);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] SqlParameterRec = new IDbDataParameter[5];
 
             try

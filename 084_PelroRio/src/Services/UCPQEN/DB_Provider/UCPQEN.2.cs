@@ -16,7 +16,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
 
             try
@@ -58,7 +58,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] prs = new IDbDataParameter[1];
@@ -122,12 +122,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Error;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch(Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -145,7 +145,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 IDbDataParameter[] prs = new IDbDataParameter[1];
                 #region Row save
@@ -211,12 +211,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Error;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -234,7 +234,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 SQL.AppendLine("SELECT * FROM ")
@@ -251,12 +251,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Exists;
+                    return Database_Transaction_Response.Data_Exists;
                 }
             }
             catch(Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -275,7 +275,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 switch (I_strType.ToUpper())
@@ -488,7 +488,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 SQL.AppendLine("SELECT top 1 SpotBidQuote" + "  " + "FROM ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..ratesspotbidask ").Append(DB_Com_Methods.WNLC());
@@ -503,12 +503,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Exists;
+                    return Database_Transaction_Response.Data_Exists;
                 }
             }
             catch(Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -526,7 +526,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 SQL.AppendLine(" SELECT * FROM ")
                     .Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UCP_Intersection_Mapping ")
@@ -540,12 +540,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Exists;
+                    return Database_Transaction_Response.Data_Exists;
                 }
             }
             catch(Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -563,7 +563,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 SQL.AppendLine("UPDATE ")
                     .Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_master ")
@@ -578,12 +578,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Error;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch(Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -599,7 +599,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 arrParams[0] = oConn.GetINParameter("@template_id", intTemplate_id.ToString(), DbType.String);
@@ -613,12 +613,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Error;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch(Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -633,7 +633,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 arrParams[0] = oConn.GetINParameter("@Note_Master_ID", I_strNoteMasterID.ToString(), DbType.String);
@@ -655,13 +655,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 else
                 {
                     O_StrTemplate_Name = "";
-                    return Database_Transaction_Response.Error;
+                    return Database_Transaction_Response.Db_Error;
                 }
 
             }
             catch(Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -676,7 +676,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 SQL.AppendLine(" Update ")
                     .Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Master ")
@@ -694,12 +694,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Error;
+                    return Database_Transaction_Response.Db_Error;
                 }
             }
             catch(Exception)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {

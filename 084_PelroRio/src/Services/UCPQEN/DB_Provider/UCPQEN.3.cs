@@ -4,10 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Validation;
-using PelroRio.SVCLib.Core.Validation.ERRORSTRING;
-using PelroRio.SVCLib.Core.Miscellaneous;
-using PelroRio.Description;
 using System.Data.SqlTypes;
 
 
@@ -26,7 +22,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" Select Template_ID  from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Master ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Note_Master_Id=@I_strNote_Master_ID");
@@ -82,11 +78,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     return Database_Transaction_Response.Success;
                 }
                 else
-                    return Database_Transaction_Response.Failure;
+                    return Database_Transaction_Response.DB_Unsuccessful;
             }
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -101,7 +97,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 foreach (DataRow row in dtInsertData.Rows)
                 {
@@ -132,18 +128,18 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     }
 
                     else
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
 
                 }
 
                 if (dtInsertData.Rows.Count > 0)
                     return Database_Transaction_Response.Success;
 
-                return Database_Transaction_Response.Failure;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -160,7 +156,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select rm_id, RM_Action_Class as EventName, RM_Description as Description, RM_Frequency as Freq, RM_Pre_Days as Offset_Days, RM_Start_Date as StartDate, RM_End_Date as EndDate, RM_Active_YN ");
                 SQL.AppendLine("from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Rule_Master ").AppendLine(DB_Com_Methods.WNLC());
@@ -186,14 +182,14 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     if (dtSchedule.Rows.Count > 0 && dtRuleMaster.Rows.Count > 0)
                         return Database_Transaction_Response.Success;
                     else
-                        return Database_Transaction_Response.Data_Not_Found;
+                        return Database_Transaction_Response.NodataFound;
                 }
                 else
-                    return Database_Transaction_Response.Data_Not_Found;
+                    return Database_Transaction_Response.NodataFound;
             }
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -213,22 +209,22 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     switch (strDBName)
                     {
                         case "CUSTOMER":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                             break;
                         case "DCD":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                             break;
                         case "DEFINITION":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                             break;
                         case "PELRORIO COMMON":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                         case "RATES":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Price);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             break;
                         default:
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                     }
                 }
@@ -250,12 +246,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 if (dtData.Rows.Count > 0)
                     return Database_Transaction_Response.Success;
                 else
-                    return Database_Transaction_Response.Data_Not_Found;
+                    return Database_Transaction_Response.NodataFound;
             }
 
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -271,7 +267,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".finiqapp.ELN ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Sr_No=@strQuote_ID ");
@@ -280,11 +276,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 if (dtcheckprice.Rows.Count > 0)
                     return Database_Transaction_Response.Success;
                 else
-                    return Database_Transaction_Response.Data_Not_Found;
+                    return Database_Transaction_Response.NodataFound;
             }
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -299,7 +295,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select distinct PP_ID,UPPER( PP_CODE )PP_CODE ");
                 SQL.AppendLine("  from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".. Price_provider PP ").AppendLine(DB_Com_Methods.WNLC());
@@ -307,11 +303,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 if (o_dtPairCode.Rows.Count > 0)
                     return Database_Transaction_Response.Success;
                 else
-                    return Database_Transaction_Response.Data_Not_Found;
+                    return Database_Transaction_Response.NodataFound;
             }
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -329,7 +325,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                  SQL.AppendLine(" SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master ").AppendLine(DB_Com_Methods.WNLC());
                  SQL.AppendLine(" WHERE Template_ID = @TemplateID ");
@@ -338,11 +334,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 if (dt.Rows.Count > 0)
                     return Database_Transaction_Response.Success;
                 else
-                    return Database_Transaction_Response.Data_Not_Found;
+                    return Database_Transaction_Response.NodataFound;
             }
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -359,7 +355,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT FX1,* FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_master ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE Note_Master_Id = @Note_ID ");
@@ -368,11 +364,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 if (dtShow_XML.Rows.Count > 0)
                     return Database_Transaction_Response.Success;
                 else
-                    return Database_Transaction_Response.Data_Not_Found;
+                    return Database_Transaction_Response.NodataFound;
             }
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -391,7 +387,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" Select PL.Number_Of_Likes,* from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Likes PL ").AppendLine(DB_Com_Methods.WNLC());
@@ -440,7 +436,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                             }
                             else
                             {
-                                return Database_Transaction_Response.Failure;
+                                return Database_Transaction_Response.DB_Unsuccessful;
                             }
                         }
                         else
@@ -460,7 +456,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                             }
                             else
                             {
-                                return Database_Transaction_Response.Failure;
+                                return Database_Transaction_Response.DB_Unsuccessful;
                             }
                         
                         }                         
@@ -501,20 +497,20 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         }
                         else
                         {
-                            return Database_Transaction_Response.Failure;
+                            return Database_Transaction_Response.DB_Unsuccessful;
                         }
                     }
                     else
                     {
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                    
                 }
-                return Database_Transaction_Response.Failure;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             catch (Exception oEx)
             {
-                return Database_Transaction_Response.Server_Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {

@@ -4,11 +4,8 @@ using System.Security;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using System.Data;
-using PelroRio.Services.NoteEntryLib.Common;
-using PelroRio.NDLib.Common.DataManager;
 using System.Xml.Serialization;
 using System.Web;
-using PelroRio.Services.UCPQEN.DataContacts;
 
 namespace PelroRio.Services.UCPQEN.DB_Provider
 {
@@ -28,7 +25,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Cn4);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Joins the like header to its per-login details, so a row comes back only when
                 // this login already has a detail row for this note.
@@ -78,11 +75,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                             objParams[1] = oConn.GetINParameter("@PL_Id", DLType.Rows[0]["PL_Id"].ToString().Trim(), DbType.String);                            
                             if (oConn.ExecuteSQL(SQL.ToString(), objParams))
                             {
-                                return Database_Transaction_Response.Done;
+                                return Database_Transaction_Response.Success;
                             }
                             else
                             {
-                                return Database_Transaction_Response.Not_Updated;
+                                return Database_Transaction_Response.No_Records_Effected;
                             }
                         }
                         else
@@ -94,17 +91,17 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                             objParams[1] = oConn.GetINParameter("@I_Login_Id", I_Login_Id.Trim(), DbType.String);
                             if (oConn.ExecuteSQL(SQL.ToString(), objParams))
                             {
-                                return Database_Transaction_Response.Done;
+                                return Database_Transaction_Response.Success;
                             }
                             else
                             {
-                                return Database_Transaction_Response.Not_Updated;
+                                return Database_Transaction_Response.No_Records_Effected;
                             }
                         }
                     }
                     else
                     {
-                        return Database_Transaction_Response.Not_Updated;
+                        return Database_Transaction_Response.No_Records_Effected;
                     }
                 }
                 else
@@ -127,22 +124,22 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         objParams[1] = oConn.GetINParameter("@I_Login_Id", I_Login_Id.Trim(), DbType.String);
                         if (oConn.ExecuteSQL(SQL.ToString(), objParams))
                         {
-                            return Database_Transaction_Response.Done;
+                            return Database_Transaction_Response.Success;
                         }
                         else
                         {
-                            return Database_Transaction_Response.Not_Updated;
+                            return Database_Transaction_Response.No_Records_Effected;
                         }
                     }
                     else
                     {
-                        return Database_Transaction_Response.Not_Updated;
+                        return Database_Transaction_Response.No_Records_Effected;
                     }
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DB_Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -161,7 +158,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Cn4);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("update ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_Master ").AppendLine(DB_Com_Methods.WRLC());
                 SQL.AppendLine(" set Recommend_YN =@recommend");
@@ -171,14 +168,14 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 // Success here means only that ExecuteSQL returned true. This method does not
                 // check whether a note row with this id exists.
                 if (oConn.ExecuteSQL(SQL.ToString(), objParams))
-                { return Database_Transaction_Response.Done; }
+                { return Database_Transaction_Response.Success; }
                 else
-                { return Database_Transaction_Response.Not_Updated; }
+                { return Database_Transaction_Response.No_Records_Effected; }
 
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DB_Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -199,7 +196,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Cn4);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select Recommend_YN from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_Master ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine("where Note_Master_Id= @notemasteriad ");
@@ -208,13 +205,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 // is discarded.
                 dt_ChkRecommend = oConn.GetDataTable(SQL.ToString(), objParams);
                 if (dt_ChkRecommend.Rows.Count > 0)
-                { return Database_Transaction_Response.Done; }
+                { return Database_Transaction_Response.Success; }
                 else
-                { return Database_Transaction_Response.Not_Exist; }
+                { return Database_Transaction_Response.NodataFound; }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DB_Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -251,11 +248,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Cn4);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Any result other than Done, including Not_Exist for an unknown note, ends at the
                 // Not_Updated return below without building an order.
-                if (DB_Get_NMDetails(sNoteMasterId, ref dtNm) == Database_Transaction_Response.Done)
+                if (DB_Get_NMDetails(sNoteMasterId, ref dtNm) == Database_Transaction_Response.Success)
                 {
                     SQL.Append("select Note_Master_Id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Order_Product ").Append(DB_Com_Methods.WNLC()).AppendLine(" where Note_Master_Id=@sNoteMasterId");
                     objParams[0] = oConn.GetINParameter("@sNoteMasterId", sNoteMasterId.Trim(), DbType.String);
@@ -270,7 +267,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         sOrderType = "NEW_SP";
                     }
 
-                    if ((SetOrderXML(ref StrXML, dtNm, sCustId, sCustName, dblNotional, sLogin, sServerDate)) == Database_Transaction_Response.Done)
+                    if ((SetOrderXML(ref StrXML, dtNm, sCustId, sCustName, dblNotional, sLogin, sServerDate)) == Database_Transaction_Response.Success)
                     {
                         // Template_SR_No and Type come from the same note row that was used to
                         // build the XML, so the saved order and its document describe the same
@@ -280,22 +277,22 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                             // Only these three results are passed through. Any other result from
                             // DB_Save_Order falls out of the switch and is reported as
                             // Not_Updated.
-                            case Database_Transaction_Response.Done:
-                                return Database_Transaction_Response.Done;
-                            case Database_Transaction_Response.Not_Updated:
-                                return Database_Transaction_Response.Not_Updated;
-                            case Database_Transaction_Response.DB_Exception:
-                                return Database_Transaction_Response.DB_Exception;
+                            case Database_Transaction_Response.Success:
+                                return Database_Transaction_Response.Success;
+                            case Database_Transaction_Response.No_Records_Effected:
+                                return Database_Transaction_Response.No_Records_Effected;
+                            case Database_Transaction_Response.dtrUnknownError:
+                                return Database_Transaction_Response.dtrUnknownError;
                         }
                     }
                 }
                 // Reached when the note is not found, the XML build fails, or DB_Save_Order
                 // returns a result the switch does not list.
-                return Database_Transaction_Response.Not_Updated;
+                return Database_Transaction_Response.No_Records_Effected;
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DB_Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -316,7 +313,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Cn4);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..NOte_MAster ").AppendLine(DB_Com_Methods.WNLC()).Append(" where Note_Master_ID= @sNMID");
                 objParams[0] = oConn.GetINParameter("@sNMID", sNMID.Trim(), DbType.String);
@@ -327,19 +324,19 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 {
                     if (dtRec.Rows.Count > 0)
                     {
-                        return Database_Transaction_Response.Done;
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
-                        return Database_Transaction_Response.Not_Exist;
+                        return Database_Transaction_Response.NodataFound;
                     }
                 }
-                return Database_Transaction_Response.Not_Updated;
+                return Database_Transaction_Response.No_Records_Effected;
             }
             catch (Exception)
             {
 
-                return Database_Transaction_Response.DB_Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -524,11 +521,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 strXMLNOP.AppendLine(" RM_Group_Name = \"\"");
                 strXMLNOP.AppendLine(" />");
                 strXMLNOP.AppendLine(" </ROOT>");
-                return Database_Transaction_Response.Done;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DB_Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
         }
 

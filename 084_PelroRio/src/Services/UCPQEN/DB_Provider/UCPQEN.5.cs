@@ -12,10 +12,8 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
     /// Every method clears SQL and oConn in its finally block. Later calls therefore open a fresh
     /// accessor rather than reusing one across calls.
     /// </summary>
-    class UCPQEN
+    partial class UCPQEN
     {
-        private StringBuilder SQL;
-        private IFINIQDBAccess oConn;
         /// <summary>
         /// Saves an order through USP_MultiProductOrderEntry_Save on the caller's connection. On
         /// success strOrderNo holds the new order ID. It is empty when the procedure fails.
@@ -53,7 +51,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     // treated as NotAcceptable, not Success.
                     if (strOrderNo == "")
                     {
-                        return Database_Transaction_Response.NotAcceptable;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                     else
                         return Database_Transaction_Response.Success;
@@ -64,14 +62,14 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     // order number is cleared.
                     oConnn.RollBackTransaction(true);
                     strOrderNo = "";
-                    return Database_Transaction_Response.NotAcceptable;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ex)
             {
                 // Any exception, including a null output value at the ToString call, maps to
                 // Error. strOrderNo is left unchanged in that case.
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -98,7 +96,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Only row 0 is used below. If several order rows share the note ID, the others
                 // are ignored.
@@ -141,9 +139,9 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 {
                     // Only NotAcceptable stops here. NotFound (no active mapping rows) and Error
                     // let token insertion go ahead.
-                    if (DB_UpdateIntersectionNoteDeals(strNoteMasterID, dtNoteOrder.Rows[0]["Template_ID"].ToString()) == Database_Transaction_Response.NotAcceptable)
+                    if (DB_UpdateIntersectionNoteDeals(strNoteMasterID, dtNoteOrder.Rows[0]["Template_ID"].ToString()) == Database_Transaction_Response.DB_Unsuccessful)
                     {
-                        return Database_Transaction_Response.NotAcceptable;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                     // Product tokens are inserted before deal tokens, and the deal tokens are
                     // tried only when the product step succeeds. Success, Error and NotAcceptable
@@ -154,18 +152,18 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         case Database_Transaction_Response.Success: switch (DB_TokenInsertion_Deal(strNoteMasterID, strLoginId))
                             {
                                 case Database_Transaction_Response.Success: return Database_Transaction_Response.Success;
-                                case Database_Transaction_Response.Error:
-                                case Database_Transaction_Response.NotAcceptable:
-                                    return Database_Transaction_Response.NotAcceptable;
+                                case Database_Transaction_Response.Db_Error:
+                                case Database_Transaction_Response.DB_Unsuccessful:
+                                    return Database_Transaction_Response.DB_Unsuccessful;
                             }
                             break;
-                        case Database_Transaction_Response.Error:
-                        case Database_Transaction_Response.NotAcceptable:
-                            return Database_Transaction_Response.NotAcceptable;
+                        case Database_Transaction_Response.Db_Error:
+                        case Database_Transaction_Response.DB_Unsuccessful:
+                            return Database_Transaction_Response.DB_Unsuccessful;
                     }
-                    if (DB_Update_NoteMaster_OnProductCreation(strProductName, strNoteMasterID) == Database_Transaction_Response.NotAcceptable)
+                    if (DB_Update_NoteMaster_OnProductCreation(strProductName, strNoteMasterID) == Database_Transaction_Response.DB_Unsuccessful)
                     {
-                        return Database_Transaction_Response.NotAcceptable;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
 
 
@@ -173,12 +171,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.NotAcceptable;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -253,7 +251,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@DealCreationMode", DealCreationMode, DbType.String);
                 oParam[1] = oConn.GetINParameter("@xmlNote_Order_Details", xmlNote_Order_Details.ToString(), DbType.String);
@@ -287,12 +285,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.NotAcceptable;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -316,7 +314,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strFields = "";
                 strValues = "";
@@ -330,7 +328,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 // A fresh accessor is taken after each query, so the scalar read and the update
                 // each run on a new one.
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPr = new IDbDataParameter[1];
                 oPr[0] = oConn.GetINParameter("@STRtEMPLATEid", STRtEMPLATEid, DbType.String);
                 // Template_Code is the name of the table in the PelroRioApp schema that holds this
@@ -338,7 +336,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 Template_Code = oConn.ExecuteScalar("select Template_Code  from " + PELRORIO_DBN.Instance().CommonDBName + " ..Template_Master " +
                                 "" + DB_Com_Methods.WNLC() + " where Template_id = @STRtEMPLATEid ", oPr, "").ToString().Trim();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (dtData.Rows.Count > 0)
                 {
                     for (int i = 0; i <= dtData.Rows.Count - 1; i++)
@@ -407,14 +405,14 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     }
                     else
                     {
-                        return Database_Transaction_Response.NotAcceptable;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
-                return Database_Transaction_Response.NotFound;
+                return Database_Transaction_Response.NodataFound;
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -433,7 +431,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = oConn.GetINParameter("@note_master_id", strNoteMasterId, DbType.String);
                 oParam[1] = oConn.GetINParameter("@login_id", strLoginId, DbType.String);
 
@@ -443,12 +441,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.NotAcceptable;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -467,7 +465,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = oConn.GetINParameter("@note_master_id", strNoteMasterId, DbType.String);
                 oParam[1] = oConn.GetINParameter("@login_id", strLoginId, DbType.String);
 
@@ -477,12 +475,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.NotAcceptable;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -502,7 +500,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParam[0] = oConn.GetINParameter("@strNoteMasterId", strNoteMasterId.ToString(), DbType.String);
                 oParam[1] = oConn.GetINParameter("@strProductName", strProductName.ToString(), DbType.String);
@@ -538,11 +536,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 if (oConn.ExecuteSQL(SQL.ToString(), oParam))
                     return Database_Transaction_Response.Success;
                 else
-                    return Database_Transaction_Response.Error;
+                    return Database_Transaction_Response.Db_Error;
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -560,7 +558,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT entity_name, entity_code, entity_id FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Master ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE entity_code NOT LIKE '%Sys%' ORDER BY entity_name");
@@ -572,12 +570,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.NotFound;
+                    return Database_Transaction_Response.NodataFound;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -595,7 +593,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Product_Name ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_master ").AppendLine(DB_Com_Methods.WNLC());
@@ -610,12 +608,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.NotFound;
+                    return Database_Transaction_Response.NodataFound;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -634,7 +632,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT PM_ID ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Plan_Master ").AppendLine(DB_Com_Methods.WNLC());
@@ -649,12 +647,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.NotFound;
+                    return Database_Transaction_Response.NodataFound;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {
@@ -673,7 +671,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINANCIQ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Reference_Number,* ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_master ").AppendLine(DB_Com_Methods.WNLC());
@@ -690,12 +688,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.NotFound;
+                    return Database_Transaction_Response.NodataFound;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.Error;
+                return Database_Transaction_Response.Db_Error;
             }
             finally
             {

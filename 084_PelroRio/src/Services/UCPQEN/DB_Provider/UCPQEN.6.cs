@@ -1,10 +1,6 @@
 using System;
 using System.Data;
-using ND.Data;
 using System.Text;
-using ND.Factory;
-using ND.Util;
-using PelroRio.DataContracts.Core.Model;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.UCPQEN.DB_Provider
@@ -15,10 +11,8 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
     /// so every call starts fresh. Because SQL and oConn are instance fields, one instance must not
     /// run two calls at the same time.
     /// </summary>
-    internal class UCPQEN
+    internal partial class UCPQEN
     {
-        StringBuilder SQL;
-        IFINIQDBAccess oConn;
         public string g_strMode = string.Empty;
 
         /// <summary>
@@ -34,7 +28,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT Series_No,*");
@@ -50,12 +44,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Extinct;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -78,7 +72,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT Sr_No,*");
@@ -95,12 +89,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Extinct;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -124,7 +118,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // WRLC, used here in place of WNLC, is placed after the target table and before
@@ -146,12 +140,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Failure;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -173,7 +167,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // UNION removes duplicates across both parts, and the row order is not fixed
@@ -193,12 +187,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Failure;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -222,7 +216,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA ").AppendLine(DB_Com_Methods.WNLC());
@@ -307,7 +301,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -325,12 +319,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Extinct;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Failure;
+                return Database_Transaction_Response.DB_Unsuccessful;
             }
             finally
             {
@@ -354,7 +348,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                
                 param[0] = oConn.GetINParameter("@CustIds", Customer_Id.ToString(), DbType.String);
@@ -369,12 +363,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Failure;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -398,7 +392,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Both names are bracket-quoted part by part, so a dotted name such as db.dbo.T
@@ -461,7 +455,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT PM_ID ,PM_Plan_Name");
@@ -476,12 +470,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Extinct;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -503,7 +497,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -522,12 +516,12 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
-                    return Database_Transaction_Response.Extinct;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -547,7 +541,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Only reads the note_Master row for the id, even though the method name says
@@ -571,16 +565,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     }
                     else
                     {
-                        return Database_Transaction_Response.Extinct;
+                        return Database_Transaction_Response.Db_No_Data;
                     }
                 }
                 else
-                    return Database_Transaction_Response.Failure;
+                    return Database_Transaction_Response.DB_Unsuccessful;
 
             }
             catch (Exception ce)
             {
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {

@@ -11,7 +11,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
     /// between calls. Because these are instance fields, one instance must not run two calls at
     /// once.
     /// </summary>
-    class UCPQEN
+    partial class UCPQEN
     {
         StringBuilder SQL;
         IFINIQDBAccess oConn;
@@ -35,7 +35,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 this.SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //To check whether the user has already visited
                 SQL.Append("SELECT PLD.Type_VL,PL.Number_Of_Visits [Total Visits],PL.Number_Of_Likes [Total Likes] ");
@@ -57,7 +57,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                     if (strval1 != "")
                     {
-                        return Database_Transaction_Response.DB_ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
                     else
                     {
@@ -92,13 +92,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                                 // DB_RECORD_INSERTED is returned only after both inserts report
                                 // success. If the second insert fails, the Product_Likes row stays
                                 // written.
-                                return Database_Transaction_Response.DB_RECORD_INSERTED;
+                                return Database_Transaction_Response.Success;
                             }
                             else
-                                return Database_Transaction_Response.DB_ERROR;
+                                return Database_Transaction_Response.Db_Error;
                         }
                         else
-                            return Database_Transaction_Response.DB_ERROR;
+                            return Database_Transaction_Response.Db_Error;
                     }
                 }
                 else
@@ -120,18 +120,18 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         if (this.oConn.ExecuteSQL(this.SQL.ToString(), arrDBParams))
                         {
                             SQL.Remove(0, SQL.Length);
-                            return Database_Transaction_Response.DB_RECORD_INSERTED;
+                            return Database_Transaction_Response.Success;
                         }
                         else
-                            return Database_Transaction_Response.DB_ERROR;
+                            return Database_Transaction_Response.Db_Error;
                     }
                     else
-                        return Database_Transaction_Response.DB_ERROR;
+                        return Database_Transaction_Response.Db_Error;
                 }
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -152,7 +152,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             // This reuses the caller's open accessor when there is one, so the MAX read runs on
             // the same accessor as the insert that came just before it. Otherwise it opens its own
             // accessor, which this method never clears.
-            IFINIQDBAccess oMaxConn = this.oConn ?? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            IFINIQDBAccess oMaxConn = this.oConn ?? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // Doubling "]" keeps a name inside its [..] quoting as one identifier. The table
@@ -199,7 +199,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             SQL = new StringBuilder();
             if (this.oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             IDbDataParameter[] arrDBParams = new IDbDataParameter[2];
             try
@@ -226,20 +226,20 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         dtLikes.Rows[0]["Like/Dislike"] = "Alreday Liked";
                         // DB_RECORD_INSERTED here means a row was found, not that anything was
                         // written. Both branches return it.
-                        return Database_Transaction_Response.DB_RECORD_INSERTED; //already liked this product
+                        return Database_Transaction_Response.Success; //already liked this product
                     }
                     else
                     {
                         dtLikes.Columns.Add("Like/Dislike");
                         dtLikes.Rows[0]["Like/Dislike"] = "Not Liked Yet";
-                        return Database_Transaction_Response.DB_RECORD_INSERTED;
+                        return Database_Transaction_Response.Success;
                     }
                 }
                 else
-                    return Database_Transaction_Response.DB_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
-            { return Database_Transaction_Response.DB_EXCEPTION; }
+            { return Database_Transaction_Response.dtrUnknownError; }
             finally
             {
                 SQL = null;
@@ -265,7 +265,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // An aggregate with no GROUP BY always returns exactly one row. When no
@@ -278,13 +278,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtGetVistorsCount = oConn.GetDataTable(SQL.ToString(), arrDBParams);
                 if (dtGetVistorsCount.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -308,7 +308,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Note_Master_Id is listed before *, so column 0 is always the id, whatever
                 // columns note_Master holds.
@@ -323,13 +323,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dt_Note_ID = oConn.GetDataTable(SQL.ToString(), arrDBParams);
                 if (dt_Note_ID.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -356,7 +356,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT Reference_Number,Note_Master_Id,Template_Sr_No ,ISIN");
@@ -369,13 +369,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtUDF = oConn.GetDataTable(SQL.ToString(), arrDBParams);
                 if (dtUDF.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -399,7 +399,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //QueryToGetSchemeCode -- To get Scheme_Code based on Template_Id
 
@@ -417,16 +417,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 // A null table is treated as no records, just like an empty one.
                 if (dtSchemeData != null && dtSchemeData.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.DB_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -448,7 +448,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT Scheme_Code,Scheme_Alias,Scheme_Name ,Product_Name,Product_Id,PC_Misc1,Strategy_Prefix");
@@ -458,15 +458,15 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtScheme = oConn.GetDataTable(SQL.ToString());
                 if (dtScheme.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
 
             }
 
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -490,7 +490,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("select  NM.Strategy_Code,NM.Reference_Number,NM.Series_No,NM.Secret_Key1,SC.Scheme_Alias, SC.Scheme_Name, TM.Template_Code, TM.Template_Id, NM.Template_Sr_No ,  NM.Series_No as Investment_Code, NM.Value_Date as start_Date, NM.Maturity_Date,NM.GFM_Distributors,");
                 SQL.AppendLine("NM.Product_Name, NM.Open_Date as Offer_Start_Date, NM.Close_Date as Offer_End_Date , NM.denomination_Ccy, NULL as Share_Settlement, NM.CutOff_Time,");
@@ -511,14 +511,14 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtScheme_View = oConn.GetDataTable(SQL.ToString(), arrDBParams);
                 if (dtScheme_View.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
 
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -540,7 +540,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT PGM_Product_Group_Code,PGM_Product_Group_Name,PGM_Product_Group_Rating,PGM_Product_Group__Soft_Rating");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Group_Master " + Environment.NewLine + DB_Com_Methods.WNLC());
@@ -550,13 +550,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dt_Productgrp = oConn.GetDataTable(SQL.ToString());
                 if (dt_Productgrp.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -581,7 +581,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // ISIN is listed first so column 0 is the ISIN, followed by every note_master
                 // column.
@@ -594,13 +594,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dt_ISIN = oConn.GetDataTable(SQL.ToString(), arDBParameters);
                 if (dt_ISIN.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -624,7 +624,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Overwrites Remarks on every note_Master row with this id. A null Remark is
@@ -641,13 +641,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtRemark = oConn.GetDataTable(SQL.ToString(), arDBParameters);
                 if (dtRemark.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -672,7 +672,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Despite the method name, this writes note_Master.Product_Name, not a template
@@ -688,13 +688,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (dt_TemplateName.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -718,7 +718,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT * ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Group_Master " + DB_Com_Methods.WNLC());
@@ -731,14 +731,14 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dt_Rating = oConn.GetDataTable(SQL.ToString(), arDBParameters);
                 if (dt_Rating.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
 
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -759,7 +759,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("update " + PELRORIO_DBN.Instance().CommonDBName + "..note_Master " + DB_Com_Methods.WRLC());
@@ -777,13 +777,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtRemark = oConn.GetDataTable(SQL.ToString(), arDBParameters);
                 if (dtRemark.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DB_RECORD_INSERTED;
+                    return Database_Transaction_Response.Success;
                 }
-                else return Database_Transaction_Response.DB_NO_RECORDS;
+                else return Database_Transaction_Response.Db_No_Data;
             }
             catch (Exception e)
             {
-                return Database_Transaction_Response.DB_EXCEPTION;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Resources;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Common;
 
 
 namespace PelroRio.Services.UCPQEN.DB_Provider
@@ -25,7 +24,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The database name comes from PELRORIO_DBN at run time and is joined into the
@@ -39,16 +38,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtUDF = oConn.GetDataTable(SQL.ToString(), p);
                 if (dtUDF.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.EXECUTE_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -73,7 +72,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Only string.Empty selects insert mode. A null mode takes the other branch.
@@ -119,19 +118,19 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                     {
                         I_strNoteMasterID = System.Convert.ToInt32(p[4].Value);
                     }
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
 
                 else
                 {
                     O_strError = "";
                     I_strNoteMasterID = System.Convert.ToInt32("");
-                    return Database_Transaction_Response.EXECUTE_UNSUCCESSFUL;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -151,7 +150,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Override_Master ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE TOM_Template_ID=@strTemplateId");
@@ -163,16 +162,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtSubTemplate = oConn.GetDataTable(SQL.ToString(), p);
                 if (dtSubTemplate.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.EXECUTE_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -193,7 +192,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.Append("SELECT TM.Template_Id, TM.Template_Code, TM.Template_Name, TM.Misc1,TM.Template_Asset_Class,TM.Price_Yield_Calc_YN,Pricelist_YN,TM.Beneficiary ");
                 SQL.AppendLine(",TM.Layout_Style,TM.Layout_Size");
@@ -206,16 +205,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtTemplate = oConn.GetDataTable(SQL.ToString(), p);
                 if (dtTemplate.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.EXECUTE_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -234,7 +233,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT Code, ID from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..AssetDef ").AppendLine(DB_Com_Methods.WNLC());
@@ -244,16 +243,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtTemplate = oConn.GetDataTable(SQL.ToString());
                 if (dtTemplate.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.EXECUTE_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -277,7 +276,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT NTD_Currency, NTD_PerUnit_Equivalent_Amount ,NTD_Minimum_Issue_Size,");
@@ -291,17 +290,17 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (dt.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.EXECUTE_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
 
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -339,7 +338,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -443,7 +442,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 dtMetaData = oConn.GetDataTable(SQL.ToString(), p);
 
                 //Fill Function Definition Table
-                if (DB_GetFunctionDescription(intTemplateID.ToString(), ref dtFunctionDefinition) == Database_Transaction_Response.EXECUTE_SUCCESSFUL)
+                if (DB_GetFunctionDescription(intTemplateID.ToString(), ref dtFunctionDefinition) == Database_Transaction_Response.Success)
                 {
                     dtTemp = new DataTable("Temp");
                     // Definitions with no UFD_Event are treated as functions. Only these are
@@ -491,7 +490,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 else
                 {
                     // With no metadata rows the data query is never run.
-                    return Database_Transaction_Response.EXECUTE_UNSUCCESSFUL;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
 
@@ -511,7 +510,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Only @intSerialNo is used from here on, so p is cut back to one entry. The
                 // parameter is supplied even when the WHERE clause was not added.
@@ -602,11 +601,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         }
                     }
                 }
-                return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -624,7 +623,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UCP_Function_Definition ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine("where  UFD_Template_ID= @strTemplateId");
@@ -642,16 +641,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (dtFunDesc.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.EXECUTE_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -674,7 +673,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT Field_Name,Field_PelroRio_Type,Field_Display_Name ,Report_Sequence,Image_Data");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA ").AppendLine(DB_Com_Methods.WNLC());
@@ -687,16 +686,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (dt_Price_Provider.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.EXECUTE_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -716,7 +715,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT Field_Name,Field_PelroRio_Type,Field_Visible_YN,Field_Display_Name ,Report_Sequence,Image_Data");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA ").AppendLine(DB_Com_Methods.WNLC());
@@ -732,16 +731,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                 if (dt_image.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.EXECUTE_SUCCESSFUL;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.EXECUTE_NO_RECORDS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception ex)
             {
-                return Database_Transaction_Response.EXECUTE_FAIL;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -766,7 +765,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if (oConn.IsIdentitySet(PELRORIO_DBN.Instance().CommonDBName, tablename, fieldname))
                 {

@@ -37,14 +37,14 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 // every later query depends on.
                 switch (DB_GetDealDetails(sNoteMasterId, ref dtDetail))
                 {
-                    case Database_Transaction_Response.DBF_SUCCESS:
+                    case Database_Transaction_Response.Success:
                         // Its result is ignored; on failure strTemplateCode keeps its earlier
                         // value, which may be empty, and later table names are built from it.
                         DB_GetTemplateCode();
                         dtFunDesc = new DataTable("dtFunDesc");
                         switch (DB_GetFunctionDescription(ref dtFunDesc))
                         {
-                            case Database_Transaction_Response.DBF_SUCCESS:
+                            case Database_Transaction_Response.Success:
                                 // A function whose invocation fails or returns no rows is skipped
                                 // and the next one is tried.
                                 for (int iCnt = 0; iCnt <= objRefData.Length - 1; iCnt++)
@@ -61,21 +61,21 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                                 }
                                 break;
 
-                            case Database_Transaction_Response.DBF_NO_DATA:
-                                return Database_Transaction_Response.DBF_NO_DATA;
+                            case Database_Transaction_Response.Db_No_Data:
+                                return Database_Transaction_Response.Db_No_Data;
                             
                         }
                         break;
-                    case Database_Transaction_Response.DBF_NO_DATA:
-                        return Database_Transaction_Response.DBF_NO_DATA;
+                    case Database_Transaction_Response.Db_No_Data:
+                        return Database_Transaction_Response.Db_No_Data;
                 }
                 // Also reached when every function was skipped, and when a lookup returned an
                 // exception code rather than no data.
-                return Database_Transaction_Response.DBF_FAILED;
+                return Database_Transaction_Response.DB_FAIL;
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DBF_GENERAL_EXCEP;
+                return Database_Transaction_Response.dtrUnknownError;
             }
         }
         /// <summary>
@@ -92,7 +92,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 {
                     // The accessor is created lazily and dropped in finally, so each call opens a
                     // fresh one.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT * FROM ")
@@ -109,16 +109,16 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 {
                     strTemplateID = dtDetails.Rows[0]["Template_Id"].ToString();
                     strSr_No = dtDetails.Rows[0]["Template_Sr_NO"].ToString(); 
-                    return Database_Transaction_Response.DBF_SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.DBF_NO_DATA;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DBF_GENERAL_EXCEP;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -140,7 +140,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT Template_Code FROM ")
@@ -157,16 +157,16 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 if (dtDetails.Rows.Count > 0)
                 {
                     strTemplateCode = dtDetails.Rows[0]["Template_Code"].ToString();
-                    return Database_Transaction_Response.DBF_SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.DBF_NO_DATA;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DBF_GENERAL_EXCEP;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -186,7 +186,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT * FROM ")
@@ -230,16 +230,16 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                         }
                         
                     }
-                    return Database_Transaction_Response.DBF_SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.DBF_NO_DATA;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DBF_GENERAL_EXCEP;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -435,7 +435,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The column list and template code are put straight into the SQL text, so they
@@ -496,7 +496,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("Update  ")
@@ -512,16 +512,16 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString(), oParameters) == true)
                 {
-                    return Database_Transaction_Response.DBF_SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.DBF_FAILED;
+                    return Database_Transaction_Response.DB_FAIL;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DBF_GENERAL_EXCEP;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {
@@ -541,7 +541,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("UPDATE ")
@@ -593,7 +593,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Each call clears oConn in its finally, which is why the accessor is checked
                 // again after these calls.
@@ -604,7 +604,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("Update ")
                    .Append(PELRORIO_DBN.Instance().CommonDBName)
@@ -618,16 +618,16 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString(), oParameters) == true)
                 {
-                    return Database_Transaction_Response.DBF_SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.DBF_FAILED;
+                    return Database_Transaction_Response.DB_FAIL;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.DBF_GENERAL_EXCEP;
+                return Database_Transaction_Response.dtrUnknownError;
             }
             finally
             {

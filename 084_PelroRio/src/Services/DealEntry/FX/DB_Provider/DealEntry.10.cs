@@ -22,7 +22,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Mode is compared upper-cased, so any casing matches. Each mode writes the note
                 // to its own column and stamps Misc_short2 with a one-letter state: V for verify,
@@ -140,7 +140,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 this.SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX_Misc ")
                                    .AppendLine(DB_Com_Methods.WRLC())
@@ -174,7 +174,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 this.SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX_Misc ")
                                    .AppendLine(DB_Com_Methods.WRLC())
@@ -206,7 +206,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQL.Append("SELECT BOTMAP_Scheme_Code FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..ucp_botmap ").AppendLine(DB_Com_Methods.WNLC());
                 this.SQL.Append("WHERE BOTMAP_Product_Id=@Product_ID AND BOTMAP_Product_Code=@Product_Code AND BOTMAP_Product_Name = @Praduct_Name");
                 oParms[0] = this.oConn.GetINParameter("@Product_ID", Product_ID.ToString(), DbType.String);
@@ -244,7 +244,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Template_ID is a long, so concatenating it into the statement can only produce
                 // digits and a sign.
                 this.SQL.AppendLine("SELECT dbo.Get_scheme_from_template (" + Template_ID.ToString() + ")");
@@ -268,7 +268,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CommonDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The next package id is the current maximum plus one. When the table is empty,
                 // MAX returns NULL and the fixed seed is returned instead. The same seed is also
@@ -302,7 +302,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // only opened when the seeding call returns true.
                 if (InsertintoPairCarrycost(LoginId))
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Definition_Static);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 this.SQL = new StringBuilder();
 
@@ -340,7 +340,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 List<IDbDataParameter> oParms = new List<IDbDataParameter>();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Definition_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 this.SQL = new StringBuilder();
                 this.SQL.Append(" INSERT INTO " + PELRORIO_DBN.Instance().DefinitionDBName + "..PAIROVERNIGHTCARRY ");
                 this.SQL.Append(" (PAIR,CarryCost,UpdatedBy,UpdatedAt,Active_YN ) ");
@@ -385,7 +385,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 IDbDataParameter[] oParms = new IDbDataParameter[1];
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Definition_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 this.SQL = new StringBuilder();
 
                 this.SQL.Append("SELECT POH.Pair as [PAIR_History],POH.CarryCost as [CARRYCOST_History],POH.Firm_Rate,POH.UPDATEDBY as [UPDATEDBY_History],POH.UPDATEDAT as [UPDATEDAT_History],POH.Firm_YN FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..PAIROVERNIGHTHISTORY POH ").AppendLine(DB_Com_Methods.WNLC());
@@ -420,7 +420,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 List<IDbDataParameter> oParms = new List<IDbDataParameter>();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Definition_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 this.SQL = new StringBuilder();
                 this.SQL.Append(" INSERT INTO " + PELRORIO_DBN.Instance().DefinitionDBName + "..PAIROVERNIGHTHISTORY ");
                 this.SQL.Append(" (PAIR, CarryCost, UpdatedBy, UpdatedAt, Firm_YN, Firm_Rate ) ");
@@ -459,7 +459,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         internal bool DB_UpdateFirmRate_FirmYN(PastDueCostResp PastDueReq)
         {
             List<IDbDataParameter> oParms = new List<IDbDataParameter>();
-            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Definition_Static);
+            this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             this.SQL = new StringBuilder();
             this.SQL.Append(" Update " + PELRORIO_DBN.Instance().DefinitionDBName + "..PAIROVERNIGHTHISTORY").AppendLine(DB_Com_Methods.WRLC());
             this.SQL.Append(" SET Firm_YN = 'N' ");
@@ -485,7 +485,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 List <IDbDataParameter> oParms = new List<IDbDataParameter>();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Definition_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 this.SQL = new StringBuilder();
                 this.SQL.Append(" Update " + PELRORIO_DBN.Instance().DefinitionDBName + "..PAIROVERNIGHTCARRY").AppendLine(DB_Com_Methods.WRLC());
                 this.SQL.Append(" SET Carrycost = @Rate");
@@ -541,7 +541,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] oParms;
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQL = new StringBuilder();
                 this.SQL.AppendLine("SELECT dbo.GetUserGroupByLogin(@LoginID)");
                 
@@ -574,7 +574,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 IDbDataParameter[] oParms = new IDbDataParameter[1];
 
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQL = new StringBuilder();
 
                 this.SQL.AppendLine(" SELECT SSI  FROM " + PELRORIO_DBN.Instance().CommonDBName + ".[dbo].Get_SSI_PAN (@dealno) ");
@@ -603,7 +603,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 IDbDataParameter[] oParms = new IDbDataParameter[1];
 
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQL = new StringBuilder();
 
                 this.SQL.AppendLine(" SELECT DelayFX_YN  FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX_Misc" ).AppendLine(DB_Com_Methods.WRLC());
@@ -633,7 +633,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 IDbDataParameter[] oParms = new IDbDataParameter[2];
 
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQL = new StringBuilder();
 
                 this.SQL.AppendLine(" SELECT " + PELRORIO_DBN.Instance().CommonDBName + ".[dbo].GetTraderGroup (@CustID,@LoginID) ");
@@ -664,7 +664,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.SQL.Append("SELECT Alternate_Remark5 FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master ").AppendLine(DB_Com_Methods.WNLC());
                 this.SQL.Append("WHERE Template_id =  @Template_ID");
                 
@@ -705,7 +705,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common_Static);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 this.SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX ")
                                    .AppendLine(DB_Com_Methods.WRLC())

@@ -6,11 +6,7 @@ using System.Text;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Common.Exceptions;
-using PelroRio.NDLib.Common.Logging;
 using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Core;
 using PelroRio.DataContracts.DealEntry.FX;
 
 namespace PelroRio.Services.DealEntry.FX.DB_Provider
@@ -32,7 +28,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX ").AppendLine(DB_Com_Methods.WRLC())
                     .Append(" SET Threshold_ID = @SequenceID where Deal_No = @Deal_No ");
                 // Numbers are sent as strings and converted by SQL Server when it compares them
@@ -67,7 +63,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             long TransactionNumber = 0;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[3];
                 full_dbparams[0] = new SqlParameter("@PRODUCTTYPE", "FXPKG");
@@ -107,7 +103,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL.Append("SELECT [dbo].[CheckDealSplitMergeStatus](@Deal_No)");
                 full_dbparams[0] = oConn.GetINParameter("@Deal_No", Deal_No.ToString(), DbType.String);
@@ -142,7 +138,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             bool succeess = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[5];
                 full_dbparams[0] = new SqlParameter("@CS_dealNo", moveDiscardedTransactionsdetails.CS_dealNo);
                 full_dbparams[1] = new SqlParameter("@login_Id", moveDiscardedTransactionsdetails.login_Id);
@@ -180,7 +176,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 // Parameters are added only for the filters that are applied, so the list always
                 // matches the placeholders in the text.
@@ -237,7 +233,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 List<IDbDataParameter> vParams = new List<IDbDataParameter>();
                 vParams.Add(oConn.GetINParameter("@DealNo", LoadId.ToString(), System.Data.DbType.String));
@@ -280,7 +276,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 DataTable udtDealsFx;
 
@@ -333,7 +329,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 List<IDbDataParameter> vParams = new List<IDbDataParameter>();
                 vParams.Add(oConn.GetINParameter("@DealNo", LoadId.ToString(), System.Data.DbType.String));
@@ -378,7 +374,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             Entity_System_StateDetails oEntity_System_StateDetails = new Entity_System_StateDetails();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 paramCollection[0] = oConn.GetINParameter("@Source_System", oEntity_System_StateReq.Source_System, DbType.String);
                 paramCollection[1] = oConn.GetINParameter("@Product", oEntity_System_StateReq.Product, DbType.String);
@@ -432,7 +428,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[1];
                 SQL.Append(" SELECT AvailableAmtCCY1,AvailableAmtCCY2 ");
@@ -468,7 +464,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[1];
@@ -507,7 +503,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[1];
@@ -545,7 +541,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
 
@@ -581,7 +577,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 SQL.Append(" SELECT Data_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Common_Data " + DB_Com_Methods.WNLC());
@@ -612,7 +608,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[1];
 
@@ -649,7 +645,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[1];
@@ -687,7 +683,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[2];
@@ -733,7 +729,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[3];
@@ -779,7 +775,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[1];
@@ -825,7 +821,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             // Returns the reverse deal number as text.
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXDE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[1];
@@ -868,7 +864,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // Every dealer response row for the RFQ is marked not live. A later check on the
                 // same RFQ then no longer sees it as live.
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..FX_RFQ_Dealer_Response ").AppendLine(DB_Com_Methods.WRLC())
@@ -899,7 +895,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             // Returns the live flag of the RFQ.
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[1];

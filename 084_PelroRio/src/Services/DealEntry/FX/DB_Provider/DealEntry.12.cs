@@ -23,7 +23,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] arrParam = new IDbDataParameter[3];
                 IDbDataParameter[] arrParam1 = new IDbDataParameter[3];
@@ -80,7 +80,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Updated_At is set only on DealsFX. The log row below gets the flag and reason
                 // without a timestamp.
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX ")
@@ -101,7 +101,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
                     // A fresh accessor is taken for the log statement, and the same parameter
                     // array is refilled with the same three values.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX_log ");
                     SQL.AppendLine(DB_Com_Methods.WRLC())
                        .Append(" SET Pending_VerCode_YN = @Pending_VerCode_YN," +
@@ -140,7 +140,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // For MIGRATION deals a NULL flag reads as 'N' and a NULL reason as 'VERIFY'. For
                 // every other deal both read as empty strings, so callers never get DBNull.
                 SQL.AppendLine(" Select CASE Deal_Creation_Purpose WHEN 'MIGRATION' THEN ISNULL(Pending_VerCode_YN,'N') ELSE ISNULL(Pending_VerCode_YN,'') END Pending_VerCode_YN,CASE Deal_Creation_Purpose WHEN 'MIGRATION' THEN " +
@@ -177,7 +177,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The new sequence is the deal's current PartialUnwind_Sequence plus one, read
                 // from the same row. For example, 2 becomes 3, and NULL becomes 1 through
                 // ISNULL(...,0)+1. Each call bumps the value again.
@@ -216,7 +216,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select PartialUnwind_Sequence FROM ")
                     .Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX ").AppendLine(DB_Com_Methods.WNLC())
                     .Append(" where Deal_No = @Deal_No ");
@@ -247,7 +247,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX_Misc ").Append(DB_Com_Methods.WRLC())
                     .Append(" SET " +
                     "Perbot=@PerBOT, " +
@@ -288,7 +288,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 DataTable dt = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select COUNT(*) FROM ")
                 .Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX DF ")
                     .AppendLine(DB_Com_Methods.WNLC())
@@ -338,7 +338,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" update ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..FX_RFQ_Dealer_Response  ");
                 SQL.Append(" set Subscribed_YN = ");
                 // The flag is written as a literal 'Y' or 'N' chosen from the boolean, so it needs
@@ -379,7 +379,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Every penalty transaction linked to this deal is marked verified, with the
                 // current server time and the given user.
@@ -412,7 +412,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 USDTHBEquivalentResp _USDTHBEquivalent = new USDTHBEquivalentResp();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 IDbDataParameter[] arrParam = new IDbDataParameter[9];
@@ -475,7 +475,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 string strDealRef = "";
                 int _cntSettled = 0;
                 ParentRefSettledCountResponse _ParentRefSettledCountResponse = new ParentRefSettledCountResponse();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AAADB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 IDbDataParameter[] arrParam = new IDbDataParameter[1];
@@ -570,7 +570,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             // This method has no finally, so oConn and SQL stay set after it returns.
             SQL = new StringBuilder();
             IDbDataParameter[] arrParam = new IDbDataParameter[2];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // The account numbers come from the table-valued function Get_SSI_PAN_Net_Settle,
@@ -590,7 +590,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 // Rows of type 'CounterParty' come back in a single column named Code.
@@ -617,7 +617,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] arrParam = new IDbDataParameter[4];
 
@@ -660,7 +660,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // null, so the next call opens a new one.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT  DISTINCT PP.PP_ID, PP.PP_CODE, PP.PP_Name ,PP_Type [Type]");
@@ -690,7 +690,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // the definition database.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT ID ,Code ");

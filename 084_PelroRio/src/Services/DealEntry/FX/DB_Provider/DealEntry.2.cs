@@ -1,16 +1,8 @@
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using System.Data.Entity;
 using System.Text;
-using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
-using PelroRio.Services.DataContracts.Core.DG_FxSwap;
-using PelroRio.Services.DataContracts.Core.DG_FxCurrencyPair;
-using PelroRio.Services.DataContracts.Core.DG_Customer;
-using PelroRio.Services.DataContracts.Core.DG_Books;
-using PelroRio.Services.DataContracts.Core.DG_FXHolidayCalendar;
-using FinLib.Connection;
 
 namespace PelroRio.Services.DealEntry.FX.DB_Provider
 {

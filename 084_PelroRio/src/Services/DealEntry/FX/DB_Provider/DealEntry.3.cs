@@ -234,7 +234,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)PELRORIO_DDBN.RATESDATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 SQL = new StringBuilder();
                 // Trader spreads are always read from the FXTP rate set.
@@ -289,7 +289,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)PELRORIO_DDBN.RATESDATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 SQL = new StringBuilder();
                 // The checks run in order, so a name containing both COUNTER and COVER maps to
@@ -377,7 +377,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)PELRORIO_DDBN.RATESDATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 SQL = new StringBuilder();
                 oDBParams[1] = oConn.GetINParameter("@RateSet_Name", RateSet_Name, DbType.String);
@@ -479,7 +479,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                  StringBuilder sb = new StringBuilder();
-                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)PELRORIO_DDBN.REFDATA);
+                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                  sb.AppendLine(" SELECT DISTINCT CD.Code [Pair], CD.Asset1 [Pair_Asset1], CD.Asset2 [Pair_Asset2],");
                  sb.AppendLine(" CASE CD.AssetOrder WHEN 'Standard' THEN 'Y' ELSE 'N' END [Pair_GoodorderYN], CD.DecimalRate, CD.PointShift,");
@@ -515,7 +515,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                  StringBuilder sb = new StringBuilder();
-                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)PELRORIO_DDBN.COMMONPARAMETER);
+                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                  sb.AppendLine("SELECT Product_name,Product_Code,Product_Id ");
                  sb.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..product_class ");
@@ -534,7 +534,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)PELRORIO_DDBN.COMMONPARAMETER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // These are named SqlParameters, so the stored procedure binds them by name and
                 // their array order does not matter.
@@ -565,7 +565,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             UtiliseLimitResp oUtiliseresp = new UtiliseLimitResp();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)PELRORIO_DDBN.COMMONPARAMETER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> OParameter = new List<IDbDataParameter>();
 
                 OParameter.Add(oConn.GetINParameter("@Limit_Id", UtiliseInputs.LimitID, DbType.String));
@@ -676,7 +676,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)PELRORIO_DDBN.REFDATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@Bank_Direction", UtiliseInputs.BankDirection, DbType.String));

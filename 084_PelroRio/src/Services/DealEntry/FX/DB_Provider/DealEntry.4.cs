@@ -25,7 +25,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             DataTable dt = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKETDATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("Select HolidayCcy,\tHolidayDate, HolidayName,HolidayType From ")
                     .Append(PELRORIO_DBN.Instance().DefinitionDBName)
@@ -69,7 +69,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             string _ActiveStatus = "Y";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
                 
                 SQL.Append("SELECT DISTINCT CPR.Product_acrynm, CPR.PRODUCT, CPR.DESCRIPTION, CPR.SIDE, CPR.CODE, CPR.SUB_PRODUCT, CPR.RATE_TYPE, CPR.CHANNEL_ACRYNM FROM ")
@@ -118,7 +118,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" select QM_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..TokenInstance TI ")
                     .Append(DB_Com_Methods.WNLC()).Append(" inner join ").Append(PELRORIO_DBN.Instance().CommonDBName)
@@ -158,7 +158,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine(" select AH.AH_Customer_Segment,ISNULL(AH.AH_Tax_3,'') AS AH_Tax_3,AH.AH_RESIDENT_YN, CD.LongName ,CD.Building ,CD.Street ,CD.Address As [Full_Address] ,CD.Address2 ,CD.Address3 ,CD.City ,CD.STATE ,CD.Zipcode ,CD.Country ");
@@ -231,7 +231,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKETDATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine("SELECT FX_Spot_Factor FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName)
@@ -264,7 +264,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine(" Select Template_Name from ")
@@ -301,7 +301,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
 
 
@@ -339,7 +339,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine(" Select B.BookID, B.BookName FROM ")
@@ -380,7 +380,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Select DealerName from ")
                     .Append(PELRORIO_DBN.Instance().DCDDBName)
@@ -413,7 +413,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine(" Select Host from ")
@@ -451,7 +451,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 prmCollection[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 // A null industry code becomes empty, and LIKE '%' then matches every officer of
                 // the entity.
@@ -490,7 +490,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 prmCollection[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT CO.Officer_Code\t");
@@ -536,7 +536,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 prmCollection[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 prmCollection[1] = oConn.GetINParameter("@Group", UserGroupName, DbType.String);
                 SQL = new StringBuilder();
@@ -576,7 +576,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             DataTable dt = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 // Tenor, FWC rate and take-up rate are blank placeholders for the caller to fill.
                 SQL.Append(" SELECT DF.ActiveYN_Flag,DF.Deal_Status,DF.Cust_name,DF.Deal_Pair [CCY Pair],DF.Deal_No,'' [Tenor],DF.Deal_Type_Code [Type],DFM.RemainingAmtCCY1, DF.FWD_Contract_No ");
@@ -628,7 +628,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The table name has no database part, so it resolves in the DEFINITION accessor's
                 // database. Only active reasons are returned, with spaces trimmed.
                 SQL.AppendLine(" Select ID,Rtrim(Ltrim(Cancel_Reason)) [Cancel_Reason] from Cancellation_Reason where Applicable = @Mode and ActiveYN = 'Y' ");
@@ -662,7 +662,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // oConn, so the next call builds a new one.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] prmCollection = null;
@@ -708,7 +708,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 prmCollection[0] = oConn.GetINParameter("@ACTIONTYPE", ThresholdCheckReq.ACTIONTYPE, DbType.String);
                 prmCollection[1] = oConn.GetINParameter("@PRODUCT", ThresholdCheckReq.PRODUCT, DbType.String);
@@ -776,7 +776,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 DataTable oRslt = new DataTable("dt");
 
@@ -833,7 +833,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] prmCollection = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 // The table name has no database part here either, and the query reads without
                 // taking locks.

@@ -39,7 +39,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                     market_CoverPlainSwapPointCode = "CoverPlain";
                 }
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQL = new StringBuilder();
                 // This is a plain substring test, so any pair whose text includes the base
                 // currency code takes the single lookup path.
@@ -189,7 +189,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // another database. A fresh one is created only when the field is null.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer_WO);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
 
                 SQL.AppendLine(" select DealType,SpotRate_ValidityTime,SwapPoints_ValidityTime,Channel,RFQ_Time ");
@@ -236,7 +236,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT [Spread] as [Suggested_Spread]");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().DCDDBName + "..CustDash_SuggestedSpread WITH(NOLOCK)");
                 SQL.AppendLine("WHERE CcyPair = @CcyPair");
@@ -264,12 +264,12 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         ///Date          : 24/04/2017
         ///Description   : INC000002354549
         
-        internal bool DB_Update_DealDetails(bool OnlyCosts, PelroRio.DataContracts.DealEntry.FX.DealDetails DealData)
+        internal bool DB_Update_DealDetails(bool OnlyCosts, PelroRio.DataContracts.FXCash.DealDetailsDTO DealData)
         {
             try
             {
                 List<IDbDataParameter> Param = new List<IDbDataParameter>();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Text.StringBuilder SQL = new System.Text.StringBuilder();
                 // Cost-only mode touches DealsFX_Misc alone and leaves the deal rate and margins
                 // unchanged.
@@ -510,7 +510,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer_WO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 IDbDataParameter[] Parms = new IDbDataParameter[]
                 {
                     oConn.GetINParameter("@EntityId",EntityID,DbType.String) 
@@ -543,7 +543,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             IDbDataParameter[] parms = new IDbDataParameter[16];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer_WO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 parms[0] = oConn.GetINParameter("@Deal_No", string.IsNullOrEmpty(VerificationInfo.Deal_No) ? string.Empty : VerificationInfo.Deal_No, DbType.String);                
                 parms[1] = oConn.GetINParameter("@BO_Verified_YN", string.IsNullOrEmpty(VerificationInfo.BO_Verified_YN) ? string.Empty : VerificationInfo.BO_Verified_YN, DbType.String);
                 parms[3] = oConn.GetINParameter("@BO_Verified_Reason", string.IsNullOrEmpty(VerificationInfo.BO_Verified_Reason) ? string.Empty : VerificationInfo.BO_Verified_Reason, DbType.String);
@@ -587,7 +587,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" SELECT * ");

@@ -22,7 +22,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
 
                 SQL.Append("UPDATE ")
@@ -134,7 +134,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             {
                 SQL = new StringBuilder();
                 IDbDataParameter[] oP = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TMD_WORKFLOW_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Rows join on AssetDef by the limit currency code, so a limit whose currency has
                 // no AssetDef row returns nothing.
@@ -163,7 +163,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TMD_TOKEN_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oP = new IDbDataParameter[1];
 
                 SQL.Append("SELECT QM_Name FROM TokenInstance ").Append(DB_Com_Methods.WNLC());
@@ -175,7 +175,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
                 // This takes the current queue name of the deal's TRADE workflow token. If the
                 // query finds no row, what is returned depends on ExecuteStringScalar.
-                return oConn.ExecuteStringScalar(SQL.ToString(), oP).ToString();
+                return oConn.ExecuteStringScalar(SQL.ToString(), oP, "").ToString();
             }
             catch (Exception ex)
             {
@@ -193,7 +193,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ACD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oP = new IDbDataParameter[1];
                 
                 SQL.Append("SELECT CustomerName FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails ").Append(DB_Com_Methods.WNLC());
@@ -201,7 +201,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // The Int64 ID is passed as text, and the server converts it for the comparison.
                 oP[0] = oConn.GetINParameter("@CustID", CustID.ToString());
 
-                return oConn.ExecuteStringScalar(SQL.ToString(), oP).ToString();
+                return oConn.ExecuteStringScalar(SQL.ToString(), oP, "").ToString();
             }
             catch (Exception ex)
             {
@@ -221,7 +221,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             // unset. This method has no try block, so exceptions reach the caller with their stack
             // trace intact.
             RegulatoryLimit_Resp regLimit = new RegulatoryLimit_Resp();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TMD_WORKFLOW_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> oP = new List<IDbDataParameter>();
 
             oP.Add(oConn.GetINParameter("@Bank_Direction", RegLimitIns.BankDirection.ToString()));
@@ -341,7 +341,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         internal OutstandingContractsResponse CheckOutstandingContracts(OutstandingContractsRequest OutContReq)
         {
             OutstandingContractsResponse OutContResp = new OutstandingContractsResponse();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TMD_WORKFLOW_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             // The array has 9 slots but only 8 are filled. The trailing slot stays null when it is
             // passed to the procedure.
             IDbDataParameter[] oP = new IDbDataParameter[9];
@@ -401,7 +401,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // A local SQL builder hides the shared field here, so this method does not
                 // overwrite SQL for the other methods in the class.
                 StringBuilder SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.Append("select SICurrency ,Product ,Direction ,AccountNo ,AccountType ,AvailableBalance from ")
                 .Append(PELRORIO_DBN.Instance().DCDDBName)
                 .Append(".dbo.SSIDefinition ")
@@ -426,7 +426,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 StringBuilder SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Only active currencies whose asset and market type are both FX are returned, one
                 // row per distinct code.
@@ -453,7 +453,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TMD_WORKFLOW_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oP = new List<IDbDataParameter>();
 
                 SQL.AppendLine("SELECT RFQ.FX_RFQ_ID");
@@ -559,7 +559,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TMD_WORKFLOW_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oP = new List<IDbDataParameter>();
                 SQL.Append("UPDATE FX_RFQ_Dealer_Response")
                    .AppendLine(DB_Com_Methods.WRLC());
@@ -639,7 +639,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             ds.Tables.Add("SwapUSD");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] oP = new IDbDataParameter[2];
                 SqlCommand cmd = new SqlCommand();
 

@@ -20,7 +20,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             // oConn is a shared field. Each method opens its own accessor and clears the field in
             // finally, so calls on one instance must not overlap.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FICT);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -39,7 +39,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         /// </summary>
         internal DataTable Get_AuditDetails(string strDealAudit)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FICT);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL = new StringBuilder();
@@ -74,12 +74,12 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         /// </summary>
         internal DataTable GetAuditData(string LoginID, DateTime StartDate, DateTime EndDate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FICT);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
                 // The accessor is created again here, replacing the one opened before try.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FICT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.Append(" Select DFM_Deal_No as Deal_No ");
                 SQL.Append(" ,FR_Login_ID as Login_ID ");
@@ -149,7 +149,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EXTP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The template code found here becomes the table name for the second query.
                 SQL.AppendLine(" select Template_Code from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master").AppendLine(DB_Com_Methods.WNLC()).Append(" where Template_ID = @Template_ID");
                 TempParams[0] = oConn.GetINParameter("@Template_ID", Template_ID, DbType.String);
@@ -199,7 +199,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EXTP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..[FX_RFQ_Dealer_Response] ").AppendLine(DB_Com_Methods.WRLC());
                 SQL.AppendLine("([FX_RFQ_Request] ");
@@ -307,7 +307,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EXTP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT ess.key_Value AS code FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append( "..crossdef CD ").AppendLine(DB_Com_Methods.WNLC()).Append(" LEFT OUTER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_System_State ESS ").AppendLine(DB_Com_Methods.WNLC()).Append(" ON CD.Code = ESS.Key_Value,").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..FX_RateSet_Master rst ").AppendLine(DB_Com_Methods.WNLC());
                 // Rows come back only for codes that have a state row for this entity whose
                 // current value is COUNTER and whose rate set exists in FX_RateSet_Master. Results
@@ -332,7 +332,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FICT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // This marks every request row with this deal number inactive; rows are not
                 // deleted. The result is whatever ExecuteSQL reports.
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX_Request ").AppendLine(DB_Com_Methods.WRLC()).Append(" Set ActiveYN_Flag = 'N' where Deal_No = @DealID ");
@@ -360,7 +360,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EXTP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 TempParams[0] = oConn.GetINParameter("@CustomerId", PromoCodeReq.CustomerId.ToString(), DbType.Int64);
                 TempParams[1] = oConn.GetINParameter("@Product", PromoCodeReq.Product, DbType.String);
                 TempParams[2] = oConn.GetINParameter("@CCY_Pair", PromoCodeReq.CCY_Pair, DbType.String);
@@ -425,7 +425,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             RateSetCodeNotionalResp RateSetCodeNotionalResp = new RateSetCodeNotionalResp();
             IDbDataParameter[] TempParams = new IDbDataParameter[12];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 TempParams[0] = oConn.GetINParameter("@Currency", RateSetCodeNotionalReq.Currency, DbType.String);

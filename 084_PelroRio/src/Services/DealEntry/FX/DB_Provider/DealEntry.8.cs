@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Collections.Generic;
-using PelroRio.SVCLib.Core.FN;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using System.Linq;
@@ -36,7 +35,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 {
                     swapPointsCode = "CoverPlain";
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_RATES);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 // The direction is compared case-insensitively. A direction other than BUY or SELL
                 // runs no query and returns 0.
                 if (Direction.ToUpper() == "BUY")
@@ -114,7 +113,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT * FROM  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..[FX_RFQ_Dealer_Response] ").AppendLine(DB_Com_Methods.WNLC()); 
                 if(ByRFQOrDealNo.ToUpper() == "RFQ") 
                     SQL.AppendLine(" WHERE FX_RFQ_ID IN (SELECT Value from ").Append(PELRORIO_DBN.Instance().DCDDBName).AppendLine(".[dbo].ParmsToList(@RFQID,','))");
@@ -146,7 +145,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..FX_RFQ_Dealer_Response ").AppendLine(DB_Com_Methods.WRLC());
                 SQL.Append(" Set FX_RFQ_Misc2 = 'TIME ELAPSED' where FX_RFQ_ID = @RFQID ");
                 parm[0] = oConn.GetINParameter("@RFQID", RFQID.ToString(), DbType.String);
@@ -172,7 +171,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("UPDATE ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".dbo.FX_RFQ_Dealer_Response ").AppendLine(DB_Com_Methods.WRLC()).Append(" SET Deal_No = @DealNo WHERE FX_RFQ_ID = @RFQID ");
                 parm[0] = oConn.GetINParameter("@DealNo", Deal_No.ToString(), DbType.String);
                 parm[1] = oConn.GetINParameter("@RFQID", RFQID.ToString(), DbType.String);
@@ -210,7 +209,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.Append(" SELECT ISNULL(TextSetting1,'') [DepoCcy], ISNULL(TextSetting2,'') [AltCcy], ISNULL(TextSetting3,'') [Tenor], ");
                 SQL.AppendLine(" ISNULL(TextSetting4,'') [Notional], ISNULL(TextSetting5,'') [CustomerName], ");
                 SQL.AppendLine(" ISNULL(CustomerId,0) [Pan],");
@@ -431,7 +430,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX_Misc ").AppendLine(DB_Com_Methods.WRLC());
                 SQL.Append(" SET Customer_SettlementCcy = NULL ,  Cover_SettlementCcy = NULL , Standard_SettlementCcy = NULL , Customer_SettlementDate = NULL, ");
                 SQL.AppendLine(" Cover_SettlementDate = NULL ,  Standard_SettlementDate = NULL , Customer_SettlementCost = NULL ,Cover_SettlementCost = NULL, Standard_SettlementCost = NULL, ");
@@ -491,7 +490,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select Underlying_YN from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Purpose_Code ").AppendLine(DB_Com_Methods.WNLC()); 
                 SQL.Append(" where Purpose_Code = @Purpose_code ");
                 parm[0] = oConn.GetINParameter("@Purpose_code", Purpose_code, DbType.String);
@@ -515,7 +514,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine(" Select BO_Verified_At from ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX ").AppendLine(DB_Com_Methods.WNLC()); 
                 SQL.Append(" where Deal_No = @Deal_No ");
                 parm[0] = oConn.GetINParameter("@Deal_No", Deal_No, DbType.String);
@@ -542,7 +541,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             System.Data.IDbDataParameter[] parm = new System.Data.IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Select FXRateSet_DisplayName,FXRateSet_Name,CASE LTRIM(RTRIM(COALESCE(ParentRatesetName, ''))) WHEN '' THEN FXRateSet_Name WHEN 'DEFAULT' THEN FXRateSet_Name ELSE ParentRatesetName END [ParentRatesetName] from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..FX_RateSet_Master ").AppendLine(DB_Com_Methods.WNLC()); 
                 SQL.Append(" where FXRateSet_Id = @Rate_SetID ");
@@ -574,7 +573,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_ETL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //USD to be included when either Lhs or Rhs is not USD.
 
@@ -621,7 +620,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             System.Data.IDbDataParameter[] parm = new System.Data.IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parm[0] = oConn.GetINParameter("@LOGINID", GeneratePaymentTokensReq.LOGINID, DbType.String);
                 parm[1] = oConn.GetINParameter("@ACTIONTYPE", GeneratePaymentTokensReq.ACTIONTYPE, DbType.String);
                 parm[2] = oConn.GetINParameter("@DEALNO", GeneratePaymentTokensReq.DEALNO.ToString(), DbType.Int64);
@@ -649,7 +648,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             System.Data.IDbDataParameter[] parm = new System.Data.IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Select FXRateSet_Id,FXRateSet_DisplayName,RateType from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..FX_RateSet_Master ").AppendLine(DB_Com_Methods.WNLC()); 
                 SQL.Append(" where FXRateSet_Name = @RateSetName ");
@@ -687,7 +686,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // scalar result is used.
                 SQL.Append("WHERE Data_Type like '%Past_Due_Charges%' AND Misc1 = @PairCode");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIOCommon_FX);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Data.IDbDataParameter[] parm = new System.Data.IDbDataParameter[1];
                 parm[0] = oConn.GetINParameter("@PairCode", PairCode.Trim(), DbType.String);
                 // The empty string is passed as the default, so a pair with no configured charge

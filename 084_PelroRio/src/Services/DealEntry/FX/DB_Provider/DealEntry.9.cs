@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using PelroRio.DataContracts.DealEntry.CashDeposit;
 using PelroRio.DataContracts.DealEntry.FX;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
@@ -17,7 +16,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 OffMarketResp response = new OffMarketResp();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RISKLOG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> Param = new List<IDbDataParameter>();
 
                 Param.Add(oConn.GetINParameter("@ccy_pair", OffMarketLimit_Req.Ccy_Pair, DbType.String));
@@ -98,7 +97,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 FXExceptionResp response = new FXExceptionResp();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> Param = new List<IDbDataParameter>();
 
                 Param.Add(oConn.GetINParameter("@DepositCcy", oReq.DepositCcy, DbType.String));
@@ -159,7 +158,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
 
                 oParams.Add(oConn.GetINParameter("@DealNo", DealNo, DbType.String));
@@ -188,7 +187,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RISKLOG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
 
                 oParams.Add(oConn.GetINParameter("@DealNo", DealNo, DbType.String));
@@ -218,7 +217,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX_Misc WITH(ROWLOCK) SET Package_ID=@PackageNo");
                 SQL.AppendLine(" WHERE DFM_Deal_No = @DealNo");
@@ -249,7 +248,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Released_YN FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX_Misc WITH(NOLOCK) ");
                 SQL.AppendLine(" WHERE DFM_Deal_No = @DealNo");
                 oParms[0] = oConn.GetINParameter("@DealNo", ReleaseData.DealNo, DbType.String);
@@ -336,7 +335,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // First check: any split child of this deal (Parent_Ref_DealsFX with reason
                 // 'Split') whose ActiveYN_Flag is "Y" sets the result.
                 SQL.AppendLine(" select ActiveYN_Flag,Deal_Status from ")
@@ -423,7 +422,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             DealLockResponse dealLockResponse = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 Oparam = new IDbDataParameter[6];
                 dealLockResponse = new DealLockResponse();
                 Oparam[0] = oConn.GetINParameter("@DealNo", IDealLock.Deal_No.ToString(), DbType.String);
@@ -465,7 +464,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("Select Deal_LockID ,Deal_No ,Deal_Status ,Deal_Remark ,Deal_Lock_By ,Deal_Lock_At ");
                 // Reads every row of the lock table with no filter.
@@ -491,7 +490,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // EntityID is always bound, because both branches end with the same EntityID
                 // condition.
                 oParms.Add(oConn.GetINParameter("@EntityID", EntityID, DbType.String));
@@ -543,7 +542,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // One batch: the ON and TN values of the greater deal are read into variables and

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Text;
 namespace PelroRio.Services.DealEntry.FX.DB_Provider
 {
-    class DealEntry
+    partial class DealEntry
     {
         /// <summary>
         /// Shared per-instance state. Every method overwrites both fields and clears them in
@@ -53,7 +53,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.FINIQDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] Params = new IDbDataParameter[2];
                 Params[0] = new SqlParameter("@UDT_FXDealData", dtUDT_FXDeal);
@@ -80,7 +80,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.FINIQDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] Params = new IDbDataParameter[2];               
                 Params[0] = new SqlParameter("@Mode", Mode.ToString());
@@ -111,7 +111,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select Distinct Book_ID  ,BookName,BookNameDivCode from " + PELRORIO_DBN.Instance().CommonDBName + "..View_User_RM_Branch (NOLOCK)");
                 SQL.AppendLine(" where L_Id = @LoginID and Book_ID IS NOT NULL and BookName IS NOT NULL order by BookName ");
@@ -141,7 +141,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select Tenor_Days,CCF from " + PELRORIO_DBN.Instance().CommonDBName + "..PFESTD ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where CCYPAIR = @Pair and CCF_Type = 'PFE' and Direction = @Direction Order by Tenor_Days ");
@@ -173,7 +173,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.MANRISK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine($"WITH CTE AS (SELECT DISTINCT RSD_Bid_Rate,RSD_Ask_Rate,"
                 + $"FORMAT(RSD_Uploaded_At, 'dd-MMM-yyyy') AS Uploaded_Date FROM RatesSpotRate_DailyHistory WITH (NOLOCK) "
@@ -204,9 +204,9 @@ internal DataTable GetBranch(string LoginID)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select distinct RM_ID, DEALERNAME from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..View_User_RM_Branch ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine("where L_Id=@Login");
 
@@ -229,7 +229,7 @@ internal DataTable GetBranch(string LoginID)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.MANRISK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine("Select [dbo].GetMidCoverRate(@Pair)");
@@ -259,7 +259,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select distinct(Cust_Name),PAN from vw_Product_RM_Branch_Custtomer");
                 SQL.AppendLine("where product_Acrynm = @Product");
@@ -295,7 +295,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.FINIQDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT [Avg. Sales Margin] as [Suggested_Spread]");
                 SQL.AppendLine("FROM [dbo].[View_Suggested_Spread] VSS");
@@ -329,7 +329,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine("Update TI SET QI_ID_Current = 1043");
@@ -358,7 +358,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 // CONVERT to VARCHAR is needed because adding a numeric code to ' - ' would
@@ -393,7 +393,7 @@ internal DataTable GetBranch(string LoginID)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] Param = new IDbDataParameter[1];
                 Param[0] = oConn.GetINParameter("@Product_Acronym", Product_Acronym, DbType.String);
@@ -423,7 +423,7 @@ internal DataTable GetBranch(string LoginID)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 // Output sizes bound what the procedure can return. Each leg is up to 9 characters
@@ -477,7 +477,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT ST_Scheme_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Template (NOLOCK)");
                 SQL.AppendLine("WHERE ST_Template_ID = @TemplateID");
@@ -507,7 +507,7 @@ internal DataTable GetBranch(string LoginID)
             {
                 SQL = new StringBuilder();
                 IDbDataParameter[] Params = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.FINIQDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Reason_Code FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX WITH(NOLOCK)");
                 SQL.AppendLine("WHERE Deal_No = @DealID ");
@@ -550,7 +550,7 @@ internal DataTable GetBranch(string LoginID)
                 if (dtGetTI.Rows.Count > 0)
                     return dtGetTI.Rows[0]["TI_ID"].ToString();
                 else
-                    return Database_Transaction_Response.NOROWS_FOUND.ToString();
+                    return Database_Transaction_Response.DB_FAIL_NO_ROWS_RETURN.ToString();
             }
             catch (Exception Ex)
             {
@@ -601,7 +601,7 @@ internal DataTable GetBranch(string LoginID)
         /// </summary>
         internal PelroRio.SVCLib.Core.DB. Database_Transaction_Response DB_Insert_Update_Product_Eligibility_Mapping(DataTable dtEligibility, string CustomerId, string IPAddress, string LoginUser, string DealNo, string KYCStatus, ref string AssessmentNo)
         {
-            PelroRio.SVCLib.Core.DB.Database_Transaction_Response DBRetVal = Database_Transaction_Response.TRANSACTION_NOT_ABORTED;
+            PelroRio.SVCLib.Core.DB.Database_Transaction_Response DBRetVal = Database_Transaction_Response.Db_Error;
             string sEligibility = "";
             DataSet dsKYC = null;
             DataRow[] dr = null;
@@ -610,11 +610,11 @@ internal DataTable GetBranch(string LoginID)
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 if (dtEligibility == null)
                 {
-                    DBRetVal = Database_Transaction_Response.SUCCESS;
+                    DBRetVal = Database_Transaction_Response.Success;
                     return DBRetVal;
                 }
 
@@ -658,16 +658,16 @@ internal DataTable GetBranch(string LoginID)
 
                     if (oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..USP_Insert_Update_CSC_CustomerDetails", oParams))
                     {
-                        DBRetVal = Database_Transaction_Response.SUCCESS;
+                        DBRetVal = Database_Transaction_Response.Success;
                     }
                     else
                     {
-                        DBRetVal = Database_Transaction_Response.FAIL;
+                        DBRetVal = Database_Transaction_Response.DB_FAIL;
                     }
                 }
                 else
                 {
-                    DBRetVal = Database_Transaction_Response.SUCCESS;
+                    DBRetVal = Database_Transaction_Response.Success;
                 }
             }
             catch (Exception Ex)
@@ -678,7 +678,7 @@ internal DataTable GetBranch(string LoginID)
                 if (dsKYC != null)
                     dsKYC.Tables.Remove("CustomerKYC");
 
-                DBRetVal = Database_Transaction_Response.TRANSACTION_NOT_ABORTED;
+                DBRetVal = Database_Transaction_Response.Db_Error;
                 throw new Exception("Error occurred at DB_Insert_Update_Product_Eligibility_Mapping : " + Ex.Message.ToString(), Ex);
             }
             finally
@@ -702,7 +702,7 @@ internal DataTable GetBranch(string LoginID)
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.MANRISK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 System.Collections.Generic.List<IDbDataParameter> Params = new System.Collections.Generic.List<IDbDataParameter>();
 
                 SQL.AppendLine("SELECT FRS_Bid_Spread ,FRS_Bid_Spread_2 ,FRS_Offer_Spread , FRS_Offer_Spread_2 FROM " + PELRORIO_DBN.Instance().RatesDBName + "..FX_Rateset_Spread WITH(NOLOCK)");
@@ -736,7 +736,7 @@ internal DataTable GetBranch(string LoginID)
         {
             try
             {           
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.FINIQDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 System.Collections.Generic.List<IDbDataParameter> Params = new System.Collections.Generic.List<IDbDataParameter>();
                 Params.Add(oConn.GetINParameter("@CustomerID", CustomerID.ToString(), DbType.String));
                 Params.Add(oConn.GetINParameter("@Value", Value.ToString(), DbType.String));
@@ -765,7 +765,7 @@ internal DataTable GetBranch(string LoginID)
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.FINIQDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT Template_Name,Template_Code,Template_Id FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master ").Append(DB_Com_Methods.WNLC());
@@ -802,7 +802,7 @@ internal DataTable GetBranch(string LoginID)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] Params = new IDbDataParameter[5];
 
@@ -841,7 +841,7 @@ internal DataTable GetBranch(string LoginID)
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] Params = new IDbDataParameter[5];
 
@@ -880,7 +880,7 @@ internal DataTable GetBranch(string LoginID)
             {
                 IDbDataParameter[] Params = new IDbDataParameter[1];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.LITE_COMMONDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory(). GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.Append("Select Product_Id From  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Product_Code= @productcode");

@@ -11,13 +11,11 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
     /// Saves a customer's settlement currency and limit to FX_Customer_Scheme, inserting the row
     /// when none exists and updating it otherwise.
     /// </summary>
-    class DealEntry
+    partial class DealEntry
     {
         #region Local Variables
         
-        StringBuilder SQL;
 
-        IFINIQDBAccess oConn;
         #endregion
 
 
@@ -31,7 +29,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // instance.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 SQL = new StringBuilder();

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Text;
-using PelroRio.DataContracts.Common.Message;
 using PelroRio.DataContracts.DealEntry.Schedule;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
@@ -56,7 +55,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             try
             {
 
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DealEntryDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 SQL = new StringBuilder();
 
@@ -573,7 +572,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             StringBuilder Query = new StringBuilder("");
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DealEntryDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 Query.AppendLine(" SELECT distinct HolidayDate ");
                 Query.AppendLine(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar");
                 Query.AppendLine(" WHERE HolidayCcy in ('" + SqlInList(curr) + "')");
@@ -587,17 +586,17 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // ignore it and use whatever table I_dt holds.
                 if (I_dt.Rows.Count > 0)
                 {
-                    dbr = Database_Transaction_Response.DB_ExportSucessful;
+                    dbr = Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    dbr = Database_Transaction_Response.DB_NoRecordFound;
+                    dbr = Database_Transaction_Response.Db_No_Data;
                 }
                 // Return flag response sucessful
             }
             catch (System.Exception ex)
             {
-                dbr = Database_Transaction_Response.DB_FatalError;
+                dbr = Database_Transaction_Response.Db_Error;
             }
             return dbr;
         }
@@ -619,7 +618,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
             string sqlstring = null;
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DealEntryDB);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 sqlstring = "";
                 // MAX across the currencies means a weekday counts as weekend if any listed
                 // currency marks it.
@@ -631,18 +630,18 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 I_dt = objCon.GetDataTable(sqlstring.ToString());
                 if (I_dt.Rows.Count > 0)
                 {
-                    dbr = Database_Transaction_Response.DB_ExportSucessful;
+                    dbr = Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    dbr = Database_Transaction_Response.DB_NoRecordFound;
+                    dbr = Database_Transaction_Response.Db_No_Data;
                 }
                 // Return no record response
 
             }
             catch (System.Exception ex)
             {
-                dbr = Database_Transaction_Response.DB_FatalError;
+                dbr = Database_Transaction_Response.Db_Error;
             }
             return dbr;
         }
