@@ -1,0 +1,225 @@
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>084_PelroRio: the FX deal entry services (SOAP), as the host hosts them.</summary>
+    [Collection("BackEnd")]
+    public class PelroRioFXDealEntryTests
+    {
+        private const string Part = "084_PelroRio";
+        private readonly BackEndFixture _b;
+
+        public PelroRioFXDealEntryTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (int Status, string Body) Call(string service, string contract, string operation, string body)
+        {
+            var (status, answer) = _b.Soap(_b.Address(Part, service), contract, operation, body);
+            return ((int)status, answer);
+        }
+
+        private static string Dc(string ns) => "xmlns:d='http://schemas.datacontract.org/2004/07/" + ns + "'";
+
+        // PelroRio_DealEntry: the product list, a product's code and its currency (LIKE on the description).
+        [Fact]
+        public void ProductMaintenance_ListCodeAndCurrency()
+        {
+            _b.Rows("Product_Maintenance", "Product_Description,Product_Code,Currency_Code", "FX Forward,FXF,USD");
+
+            var (s1, list) = Call("PelroRio_DealEntry", "IPelroRio_DealEntry", "GetProductname", "");
+            _b.Rows("Product_Maintenance", "Product_Code", "FXF");
+            var (s2, code) = Call("PelroRio_DealEntry", "IPelroRio_DealEntry", "GetProductCode", "<Product_Description>Forward</Product_Description>");
+            _b.Rows("Product_Maintenance", "Currency_Code", "USD");
+            var (s3, ccy) = Call("PelroRio_DealEntry", "IPelroRio_DealEntry", "GetCurrency", "<Product_Description>50%_x</Product_Description>");
+
+            Assert.True(s1 == 200 && s2 == 200 && s3 == 200, list + code + ccy);
+            Assert.Contains("FX Forward", list);
+            Assert.Contains("GetProductCodeResult>FXF<", code);
+            Assert.Contains("GetCurrencyResult>USD<", ccy);
+            Assert.Contains("Product_Description like '%Forward%'", _b.SqlOutput);
+            Assert.Contains("like '%50[%][_]x%'", _b.SqlOutput);
+        }
+
+        // PFESTDCCF: the grid by type (pair "ALL" adds no filter), insert, duplicate and update, delete.
+        [Fact]
+        public void PFESTDGrid_FiltersByTypeAndOptionalPairAndDirection()
+        {
+            _b.Rows("PFESTD", "ID:bigint,ccyPair,Direction,Tenor_Days,CCF,CCF_Type", "4,USD - THB,BUY,30,1.5,PFE", "5,EUR - USD,BUY,30,2,PFE");
+
+            var (status, body) = Call("PFESTDCCF", "IFXPFESTDCCF", "web_FillPFESTDGrid", "<CCFType>PFE</CCFType><CCYPair>all</CCYPair><Direction>BUY</Direction>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("ccyPair>EUR - USD<", body);
+            Assert.Contains("where CCF_Type=@StrCCFType AND Direction=@Direction order by  id asc", _b.SqlOutput);
+        }
+
+        private (int, string) InsertPFE(string id) => Call("PFESTDCCF", "IFXPFESTDCCF", "web_InsertPFESTD",
+            "<PFEData " + Dc("PelroRio.DataContracts.PFESTD") + "><d:BankDirection>SELL</d:BankDirection><d:CCF>1.2</d:CCF><d:CCFType>STD</d:CCFType>"
+            + "<d:CurrencyPair>USD - JPY</d:CurrencyPair><d:ID>" + id + "</d:ID><d:TenorInDays>90</d:TenorInDays></PFEData>");
+
+        [Fact]
+        public void InsertPFESTD_InsertsWhenNoDuplicate_UpdatesById_RefusesADuplicate()
+        {
+            var (s1, inserted) = InsertPFE(" ");
+            Assert.True(s1 == 200, inserted);
+            Assert.Contains("DBResponse>Successful<", inserted);
+            Assert.Contains("..PFESTD (CCYPair,Direction,CCF_Type ,Tenor_Days ,CCF )", _b.SqlOutput);
+            Assert.Contains("@strPFESTDCCF=1.2", _b.SqlOutput);
+
+            var (_, updated) = InsertPFE("7");
+            Assert.Contains("DBResponse>Successful<", updated);
+            Assert.Contains("set ccyPair=@strCurrencyPair", _b.SqlOutput);
+
+            _b.Rows("PFESTD", "ID,ccyPair,Direction,Tenor_Days,CCF,CCF_Type", "8,USD - JPY,SELL,90,1,STD");
+            var (_, duplicate) = InsertPFE("");
+            Assert.Contains("DBResponse>Duplicate<", duplicate);
+        }
+
+        [Fact]
+        public void DeletePFESTD_DeletesTheRowOfIdAndKey()
+        {
+            var (status, body) = Call("PFESTDCCF", "IFXPFESTDCCF", "web_DeletePFESTD",
+                "<PFEDataDelete " + Dc("PelroRio.DataContracts.PFESTD") + "><d:BankDirection>BUY</d:BankDirection><d:CCFType>PFE</d:CCFType>"
+                + "<d:CurrencyPair>USD - THB</d:CurrencyPair><d:ID>4</d:ID><d:TenorInDays>30</d:TenorInDays></PFEDataDelete>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("web_DeletePFESTDResult>true<", body);
+            Assert.Contains("@strID=4", _b.SqlOutput);
+        }
+
+        // FXPromotionCode: the promotion log of a trade date range.
+        [Fact]
+        public void GetPromotionLogData_ReadsThePromotionViewOfTheRange()
+        {
+            _b.Rows("VW_Promotion_Code", "BCFX_Deal_NO:bigint,Promotion_Code,Customer_Name", "901,SUMMER,Acme");
+
+            var (status, body) = Call("FXPromotionCode", "IFXPromotionCode", "GetPromotionLogData", "<FromDate>2026-01-01</FromDate><ToDate>2026-01-31</ToDate>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Promotion_Code>SUMMER<", body);
+            Assert.Contains("NOT LIKE '%SYSTEM GENERATED%'", _b.SqlOutput);
+        }
+
+        // FXCommonData: notional shorthand (K, M, B, L, P); a number stays as it is; a trailing digit of a non-number is refused.
+        [Theory]
+        [InlineData("2.5M", "2500000", "")]
+        [InlineData(".5K", "500", "")]
+        [InlineData("3L", "300000", "")]
+        [InlineData("150", "150", "")]
+        [InlineData("1K5", "0", "Please enter valid amount")]
+        public void FormatNotional_ReadsTheShorthand(string amount, string result, string error)
+        {
+            var (status, body) = Call("FXCommonData", "IFXCommonMethods", "PELRORIO_CLSFUN_FormatNotional", "<Amount>" + amount + "</Amount><errMsg></errMsg>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("FormatNotionalResult>" + result + "<", body);
+            Assert.Contains(error, body);
+        }
+
+        // FXOTP: the one-time password is stored, then sent by the notification method.
+        [Fact]
+        public void GetlimitOTP_StoresThePasswordAndRefusesNoNotificationMethod()
+        {
+            var (status, body) = Call("FXOTP", "IFXOTP", "GetlimitOTP", "<OTPRequestIN " + Dc("PelroRio.Services.OTP")
+                + "><d:EntityID>3</d:EntityID><d:LoginID>ann</d:LoginID><d:OTPMethod>NONE</d:OTPMethod><d:OTPValidityPeriod>60</d:OTPValidityPeriod></OTPRequestIN>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Invalid notification method", body);
+            Assert.Contains("Success>false<", body);
+            Assert.Matches("OneTimePassword>[0-9]{4}<", body);
+            Assert.Contains("..OneTimePasswords", _b.SqlOutput);
+            Assert.Contains("@I_LoginId=ann", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetlimitOTP_ByMailNeedsTheLoginsPrimaryEmail()
+        {
+            _b.Rows("Login", "Primary_Email_Address,Primary_Phone_Number,L_Id", ",555,bob");
+
+            var (status, body) = Call("FXOTP", "IFXOTP", "GetlimitOTP", "<OTPRequestIN " + Dc("PelroRio.Services.OTP")
+                + "><d:EntityID>3</d:EntityID><d:LoginID>bob</d:LoginID><d:OTPMethod>MAIL</d:OTPMethod><d:OTPValidityPeriod>60</d:OTPValidityPeriod></OTPRequestIN>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Primary email address not set for bob", body);
+        }
+            // FXDealSplit: a parent's child deals (active only on "Y").
+        [Fact]
+        public void GetChildDeals_ReadsTheParentsChildren()
+        {
+            _b.Rows("DealsFX", "Deal_No:bigint,Parent_Ref_DealsFX", "1201,1200");
+
+            var (status, body) = Call("FXDealSplit", "IFXSplit", "GetChildDeals", "<ParentDealNumber>1200</ParentDealNumber><ActiveYN>Y</ActiveYN>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Deal_No>1201<", body);
+            Assert.Contains("where Parent_Ref_DealsFX =@ParentDealNo  and ActiveYN_Flag= 'Y'", _b.SqlOutput);
+        }
+
+        // CheckSaveSend sends a split deal only from the queues SPLIT PENDING SEND and VERIFY REJECTED.
+        [Theory]
+        [InlineData("Split Pending Send", "true")]
+        [InlineData("To Verify", "false")]
+        public void CheckSaveSend_SendsOnlyFromItsQueues(string queue, string result)
+        {
+            _b.Rows("TokenInstance", "QM_Name,TI_DealNo", queue + ",1300");
+
+            var (status, body) = Call("FXDealSplit", "IFXSplit", "CheckSaveSend", "<DealNo>1300</DealNo>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("CheckSaveSendResult>" + result + "<", body);
+            Assert.Equal(result == "true", _b.SqlOutput.Contains("set FX_Deal_Type = 'To Verify'"));
+        }
+
+        // MoveSplitTransactions and UpdateParentDetails: the procedure and the parent's split columns.
+        [Fact]
+        public void MoveSplitTransactions_AndUpdateParentDetails()
+        {
+            var (s1, moved) = Call("FXDealSplit", "IFXSplit", "MoveSplitTransactions", "<strdealno>1400</strdealno><strloginID>ann</strloginID><strbtname>Send</strbtname><strTokenID>77</strTokenID>");
+            var (s2, updated) = Call("FXDealSplit", "IFXSplit", "UpdateParentDetails", "<ParentDealNo>1400</ParentDealNo><Splitted_By>ann</Splitted_By><Splitted_YN>Y</Splitted_YN><Data_Input>web</Data_Input>");
+
+            Assert.True(s1 == 200 && s2 == 200, moved + updated);
+            Assert.Contains("MoveSplitTransactionsResult>true<", moved);
+            Assert.Contains("UpdateParentDetailsResult>true<", updated);
+            Assert.Contains("USP_MoveSplitTransactions @CS_dealNo=1400 @login_Id=ann @Action_Button_Name=Send @CS_TokenID=77", _b.SqlOutput);
+            Assert.Contains("@Splitted_YN=Y @Data_Input=web", _b.SqlOutput);
+        }
+
+        // VerifyCodeNotification: FX products, the notification rows of an event (all for ALL), save (insert for id 0, else update), delete.
+        [Fact]
+        public void VerifyCode_ProductsAndDetailsOfAnEvent()
+        {
+            _b.Rows("PRODUCT_CLASS", "PRODUCT_CODE,PRODUCT_NAME", "FXF,FX Forward");
+            _b.Rows("VerifyCodeNotificationDetails", "ID:bigint,Product_Type,Event,BS_Direction", "3,FXF,BOOK,Buy");
+
+            var (_, products) = Call("VerifyCodeNotification", "IVerifyCodeNotification", "Read_Product_Name", "");
+            var (_, all) = Call("VerifyCodeNotification", "IVerifyCodeNotification", "Read_VerifyCodeNotification_Details", "<Event>ALL</Event>");
+
+            Assert.Contains("Product_Name>FX Forward<", products);
+            Assert.Contains("Event>BOOK<", all);
+            Assert.Contains("WHERE Internal_Product_Class = 'FX'", _b.SqlOutput);
+            Assert.DoesNotContain("WHERE Event =@Event", _b.SqlOutput);
+            Call("VerifyCodeNotification", "IVerifyCodeNotification", "Read_VerifyCodeNotification_Details", "<Event>BOOK</Event>");
+            Assert.Contains("WHERE Event =@Event", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void VerifyCode_SaveInsertsNewRowsAndUpdatesOthers_DeleteById()
+        {
+            string Row(int id, string ev) => "<d:VerifyCodeNotificationDetails><d:BS_Direction>B</d:BS_Direction><d:Created_By>ann</d:Created_By><d:Event>" + ev
+                + "</d:Event><d:ID>" + id + "</d:ID><d:Product_Type>FXF</d:Product_Type></d:VerifyCodeNotificationDetails>";
+
+            var (status, saved) = Call("VerifyCodeNotification", "IVerifyCodeNotification", "Save_VerifyCodeNotification_Details",
+                "<objDetails " + Dc("PelroRio.DataContract.VerifyCode") + ">" + Row(0, "O'NEW") + Row(5, "OLD") + "</objDetails>");
+            var (_, deleted) = Call("VerifyCodeNotification", "IVerifyCodeNotification", "Delete_VerifyCodeNotificationDtls", "<Verifyid>5</Verifyid>");
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("Save_VerifyCodeNotification_DetailsResult>true<", saved);
+            Assert.Contains("Delete_VerifyCodeNotificationDtlsResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("'FXF', '', '', 'O''NEW',", sql);
+            Assert.Contains("WHERE ID = '5'", sql);
+        }
+    }
+}
