@@ -221,5 +221,151 @@ namespace BackEnd.Tests
             Assert.Contains("'FXF', '', '', 'O''NEW',", sql);
             Assert.Contains("WHERE ID = '5'", sql);
         }
+
+        // FXTakeup reads that pass their argument to one query and map its rows: Get_SchemaID (Scheme_Template),
+        // Get_SubDealNo (dealsfx_drawdown), GetBookDetailsfromEntityID (BookDetails), Get_UDFSchemeName and
+        // Get_UDFTemplates (scheme_codes), GenerateSrNoForWorkflow (USP_generateDuplicateSr_No).
+        [Fact]
+        public void TakeupReads_PassTheirArgumentAndMapTheRows()
+        {
+            _b.Rows("Scheme_Template", "ST_Scheme_Code", "SC9");
+            _b.Rows("dealsfx_drawdown", "DFD_Sub_Deal_No", "1601");
+            _b.Rows("BookDetails", "BookName", "FX Book");
+            _b.Rows("scheme_codes", "Scheme_Code:bigint,Scheme_Name,st_Template_id:bigint,template_name", "12,Flexi,44,Flexi T");
+            _b.Rows("USP_generateDuplicateSr_No", "primary_key:bigint", "88");
+            string T(string op, string body) => Call("FXTakeup", "IFXTakeup", op, body).Body;
+
+            Assert.Contains("Get_SchemaIDResult>SC9<", T("Get_SchemaID", "<TemplateID>44</TemplateID>"));
+            Assert.Contains("Get_SubDealNoResult>1601<", T("Get_SubDealNo", "<TkupDate>2026-02-01</TkupDate><DFD_DealNo>1600</DFD_DealNo>"));
+            Assert.Contains("BookName>FX Book<", T("GetBookDetailsfromEntityID", "<EntityID>3</EntityID>"));
+            Assert.Contains("Scheme_Name>Flexi<", T("Get_UDFSchemeName", "<ProductCode>FXF</ProductCode>"));
+            Assert.Contains("template_name>Flexi T<", T("Get_UDFTemplates", "<SchemeCode>12</SchemeCode>"));
+            Assert.Contains("primary_key>88<", T("GenerateSrNoForWorkflow", "<TemplateID>44</TemplateID><sr_no>5</sr_no>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@TemplateID=44", sql);
+            Assert.Contains("@DFD_DealNo=1600 @TkupDate=2026-02-01", sql);
+            Assert.Contains("@EntityID=3", sql);
+            Assert.Contains("@productCode=FXF", sql);
+            Assert.Contains("@Scheme_Code=12", sql);
+            Assert.Contains("USP_generateDuplicateSr_No @template_id=44 @sr_no=5", sql);
+        }
+
+        // Save_FXFlexiFWDTakeup and Release_Credit_Limit: their procedures with the request's values.
+        [Fact]
+        public void TakeupSaveAndCreditLimitRelease_CallTheirProcedures()
+        {
+            var (s1, saved) = Call("FXTakeup", "IFXTakeup", "Save_FXFlexiFWDTakeup", "<TakeupDetailsReq " + Dc("PelroRio.Services.TakeUp.DataContract")
+                + "><d:DealNo>1700</d:DealNo><d:Mode>SAVE</d:Mode><d:SubDealNo>1701</d:SubDealNo><d:TakeUpAmt>5000</d:TakeUpAmt></TakeupDetailsReq>");
+            var (s2, released) = Call("FXTakeup", "IFXTakeup", "Release_Credit_Limit", "<Deal_no>1700</Deal_no><TakeupAmt>5000</TakeupAmt><L_ID>ann</L_ID><Mode>TAKEUP</Mode>");
+
+            Assert.True(s1 == 200 && s2 == 200, saved + released);
+            Assert.Contains("Save_FXFlexiFWDTakeupResult>true<", saved);
+            Assert.Contains("Release_Credit_LimitResult>true<", released);
+            Assert.Contains("usp_Save_FXFlexiFWDTakeup @Deal_No=1700 @Sub_Deal_No=1701 @Takeup_Amount=5000", _b.SqlOutput);
+            Assert.Contains("USP_Release_Credit_Limit @TransactionId=1700 @Notional=5000 @Login_Id=ann @Mode=TAKEUP", _b.SqlOutput);
+        }
+            // FXDealMerge: the merge procedure; the child's amounts and its audit row; the deals check (each deal one row in a merge queue).
+        [Fact]
+        public void MoveMergeTransactions_CallsTheProcedure()
+        {
+            var (status, body) = Call("FXDealMerge", "IFXMerge", "MoveMergeTransactions", "<DealNo>1800</DealNo><LoginID>ann</LoginID><ButtonName>Merge</ButtonName><TokenID>9</TokenID>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("MoveMergeTransactionsResult>true<", body);
+            Assert.Contains("USP_MoveMergeTransactions @CS_dealNo=1800 @login_Id=ann @Action_Button_Name=Merge @CS_TokenID=9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateChildMerge_SetsTheChildsAmountsAndWritesTheAudit()
+        {
+            var (status, body) = Call("FXDealMerge", "IFXMerge", "UpdateChildMerge", "<Request " + Dc("PelroRio.DataContracts.Merge") + " xmlns:f='http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.DealEntry.FX'>"
+                + "<d:CCYAmt1>100</d:CCYAmt1><d:CCYAmt2>3500</d:CCYAmt2><d:ChildDealNo>1801</d:ChildDealNo><d:MergedBy>ann</d:MergedBy><d:Mode>MERGE</d:Mode></Request>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("UpdateChildMergeResult>true<", body);
+            Assert.Contains("set Ccy1_Amt=@CCYAmt1", _b.SqlOutput);
+            Assert.Contains("@strChldID=1801", _b.SqlOutput);
+            Assert.Contains("usp_InsertFXAuditTransactionDeals @Mode=MERGE @DealNos=1801", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckDeals_PassesOnlyWhenEachDealHasItsRow()
+        {
+            _b.Rows("dealsfx", "QM_Name", "Pending Merge", "Split Outstanding");
+            var (_, both) = Call("FXDealMerge", "IFXMerge", "CheckDeals", "<strDealNos>'1901', 1902</strDealNos>");
+            _b.Rows("dealsfx", "QM_Name", "Pending Merge");
+            var (_, one) = Call("FXDealMerge", "IFXMerge", "CheckDeals", "<strDealNos>1901,1902</strDealNos>");
+
+            Assert.Contains("CheckDealsResult>true<", both);
+            Assert.Contains("CheckDealsResult>false<", one);
+            Assert.Contains("Deal_No IN (@InDealNo0,@InDealNo1)", _b.SqlOutput);
+            Assert.Contains("@InDealNo0=1901 @InDealNo1=1902", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_EarlyTakeup_ReverseDeal_ReadsTheDealsAmountsAndMargins()
+        {
+            _b.Rows("dealsfx", "Ccy1_Amt:decimal,Ccy2_Amt:decimal", "250,8750");
+
+            var (status, body) = Call("FXDealMerge", "IFXMerge", "Get_EarlyTakeup_ReverseDeal", "<Parent_Ref_DealNo>2000</Parent_Ref_DealNo>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Ccy2_Amt>8750<", body);
+            Assert.Contains("@DealNo=2000", _b.SqlOutput);
+        }
+            // FXDealEntry: the deal save by table-valued rows (DealDetails: 008's DealDetailsDTO), the verify-code state (ref values).
+        [Fact]
+        public void InsertUpdateFXDeal_SendsTheDealsAsTableRows()
+        {
+            _b.Rows("usp_FXDeal_Insert_Update", "DealNo:bigint,EnteredBy", "2200,ann");
+
+            var (status, body) = Call("FXDealEntry", "IFXDealEntry", "InsertUpdateFXDeal", "<DealDetails xmlns:d='http://PelroRio/DataContracts/09/MAR/2018/DealDetailsDTO'>"
+                + "<d:DealDetailsDTO><d:Deal_No>0</d:Deal_No><d:Deal_Pair>EUR - USD</d:Deal_Pair></d:DealDetailsDTO></DealDetails><InsertUpdateMode>NEWTRADE</InsertUpdateMode>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("DealNo>2200<", body);
+            Assert.Contains("EUR - USD", _b.SqlOutput);
+            Assert.Contains("@Mode=NEWTRADE", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Get_VerCodeStatus_AnswersTheDealsPendingStateInItsRefValues()
+        {
+            _b.Rows("DealsFX", "Pending_VerCode_YN,Pending_VerCode_Reason", "Y,AMOUNT");
+
+            var (status, body) = Call("FXDealEntry", "IFXDealEntry", "Get_VerCodeStatus", "<DealNo>2300</DealNo><Pending_VerCode_YN/><Pending_VerCode_Reason/>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Get_VerCodeStatusResult>true<", body);
+            Assert.Contains("Pending_VerCode_YN>Y<", body);
+            Assert.Contains("Pending_VerCode_Reason>AMOUNT<", body);
+        }
+            // LimitSetup: a customer's facility has a limit (other than the one being edited).
+        [Fact]
+        public void LimitExistsWithCustomerAndFacility_LooksForAnotherLimitOfTheFacility()
+        {
+            _b.Rows("Settlement_Limits", "LimitID,Limit_CustomerID,Facility_ID", "5,C1,F1");
+            string Exists(string customer, string limit) => Call("LimitSetup", "ILimit", "LimitExistsWithCustomerAndFacility",
+                "<Limit_CustomerID>" + customer + "</Limit_CustomerID><Facility_ID>F1</Facility_ID><LimitID>" + limit + "</LimitID>").Body;
+
+            Assert.Contains("Result>true<", Exists("C1", "0"));
+            Assert.DoesNotContain("LimitID <>", _b.SqlOutput);
+            Assert.Contains("Result>false<", Exists("C2", "9"));
+            Assert.Contains("Limit_CustomerID = 'C2' AND Facility_ID = 'F1' AND LimitID <> '9'", _b.SqlOutput);
+        }
+            // SrvUCPQEN: a template's scheme rows come back only when the read reports Success; none gives no table.
+        [Fact]
+        public void Get_Scheme_Code_From_Template_ID_AnswersTheRowsOnlyWhenFound()
+        {
+            _b.Rows("Scheme_Template", "Scheme_Code,Template_Name", "SC1,Forward T");
+            var (status, found) = Call("SrvUCPQEN", "ISrvUCPQEN", "Get_Scheme_Code_From_Template_ID", "<Template_ID>31</Template_ID>");
+            _b.Rows("Scheme_Template", "Scheme_Code,Template_Name");
+            var (_, none) = Call("SrvUCPQEN", "ISrvUCPQEN", "Get_Scheme_Code_From_Template_ID", "<Template_ID>32</Template_ID>");
+
+            Assert.True(status == 200, found);
+            Assert.Contains("Forward T", found);
+            Assert.DoesNotContain("Template_Name", none);
+            Assert.Contains("@Template_ID=31", _b.SqlOutput);
+        }
     }
 }
