@@ -186,6 +186,23 @@ namespace BackEnd.Tests
             Assert.Contains("@Splitted_YN=Y @Data_Input=web", _b.SqlOutput);
         }
 
+        // GetSplitDealData, GetSchemeforTemplate, GetVerifiedYN: reads of a deal, a template's scheme and the verified flag.
+        [Fact]
+        public void SplitReads_DealDataSchemeAndVerifiedFlag()
+        {
+            _b.Rows("DealsFX", "BO_Verified_YN,Deal_No:bigint,Deal_Pair", "Y,1500,USD - THB");
+            _b.Rows("Scheme_Codes", "Scheme_Code:bigint,Template_id:bigint,Template_Code", "61,8,TPL8");
+
+            var (_, deal) = Call("FXDealSplit", "IFXSplit", "GetSplitDealData", "<DealNo>1500</DealNo>");
+            var (_, scheme) = Call("FXDealSplit", "IFXSplit", "GetSchemeforTemplate", "<TemplateID>8</TemplateID>");
+            var (_, verified) = Call("FXDealSplit", "IFXSplit", "GetVerifiedYN", "<DealNo>1500</DealNo>");
+
+            Assert.Contains("Deal_Pair>USD - THB<", deal);
+            Assert.Contains("Template_Code>TPL8<", scheme);
+            Assert.Contains("GetVerifiedYNResult>true<", verified);
+            Assert.Contains("ParmsToList(@Deal_No,','))", _b.SqlOutput);
+        }
+
         // VerifyCodeNotification: FX products, the notification rows of an event (all for ALL), save (insert for id 0, else update), delete.
         [Fact]
         public void VerifyCode_ProductsAndDetailsOfAnEvent()
@@ -366,6 +383,51 @@ namespace BackEnd.Tests
             Assert.Contains("Forward T", found);
             Assert.DoesNotContain("Template_Name", none);
             Assert.Contains("@Template_ID=31", _b.SqlOutput);
+        }
+            // FXScheduleGeneration: a deal's drawdown schedule read, deleted and saved (table-valued rows).
+        [Fact]
+        public void Schedule_ReadDeleteAndSaveOfADealsDrawdowns()
+        {
+            _b.Rows("DealsFX_DrawDown", "DFD_Deal_No:bigint,DFD_Sub_Deal_No:bigint,DFD_Method", "2400,2401,FLEXI");
+            string S(string op, string body) => Call("FXScheduleGeneration", "IFXScheduleGeneration", op, body).Body;
+
+            Assert.Contains("DFD_Sub_Deal_No>2401<", S("GetScheduleFromDeal", "<DealNo>2400</DealNo>"));
+            Assert.Contains("DeleteScheduleResult>true<", S("DeleteSchedule", "<DealNo>2400</DealNo>"));
+            Assert.Contains("USP_Save_DealsFX_DrawdownResult>true<", S("USP_Save_DealsFX_Drawdown", "<SCH " + Dc("PelroRio.DataContracts.DealEntry.Schedule")
+                + "><d:ScheduleDetails><d:DFD_Deal_No>2400</d:DFD_Deal_No><d:DFD_Method>FLEXI</d:DFD_Method></d:ScheduleDetails></SCH><DealNo>2400</DealNo>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE DFD_Deal_No = '2400'", sql);
+            Assert.Contains("dealsfx_drawdown", sql);
+            Assert.Contains("USP_DealsFX_DrawDown", sql);
+            Assert.Contains("FLEXI", sql.Substring(sql.IndexOf("USP_DealsFX_DrawDown")));
+        }
+            // FXDealEntry reads that pass their argument to one query and answer its value: Get_RM_Name (DealerDetails),
+        // Get_Login_Name (Login's Host), GetCustName (CustomerDetails), Get_Template_Name (Template_Master),
+        // Get_UnderlyingYN (Purpose_Code), Get_Verified_At (DealsFX).
+        [Fact]
+        public void DealEntryScalarReads_PassTheirArgumentAndAnswerTheValue()
+        {
+            _b.Rows("DealerDetails", "DealerName", "Rita");
+            _b.Rows("Login", "Host", "desk7");
+            _b.Rows("CustomerDetails", "CustomerName", "Acme");
+            _b.Rows("Template_Master", "Template_Name", "FX Fwd");
+            _b.Rows("Purpose_Code", "Underlying_YN", "Y");
+            _b.Rows("DealsFX", "BO_Verified_At", "2026-03-01");
+            string D(string op, string body) => Call("FXDealEntry", "IFXDealEntry", op, body).Body;
+
+            Assert.Contains("Get_RM_NameResult>Rita<", D("Get_RM_Name", "<RM_ID>4</RM_ID>"));
+            Assert.Contains("Get_Login_NameResult>desk7<", D("Get_Login_Name", "<Login_ID>ann</Login_ID>"));
+            Assert.Contains("GetCustNameResult>Acme<", D("GetCustName", "<CustID>77</CustID>"));
+            Assert.Contains("Get_Template_NameResult>FX Fwd<", D("Get_Template_Name", "<Template_ID>31</Template_ID>"));
+            Assert.Contains("Get_UnderlyingYNResult>Y<", D("Get_UnderlyingYN", "<Purpose_Code>P1</Purpose_Code>"));
+            Assert.Contains("Get_Verified_AtResult>2026-03-01<", D("Get_Verified_At", "<Deal_No>2500</Deal_No>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@RM_ID=4", sql);
+            Assert.Contains("@Login_ID=ann", sql);
+            Assert.Contains("@CustID=77", sql);
+            Assert.Contains("@Template_ID=31", sql);
+            Assert.Contains("@Purpose_code=P1", sql);
+            Assert.Contains("@Deal_No=2500", sql);
         }
     }
 }
