@@ -429,5 +429,19 @@ namespace BackEnd.Tests
             Assert.Contains("@Purpose_code=P1", sql);
             Assert.Contains("@Deal_No=2500", sql);
         }
+            // GetTkupPurposeBy_DealDirOrPurposeCode: by direction (with "BS" purposes; sells in descending order) or by purpose code.
+        [Fact]
+        public void TakeupPurposes_ByDirectionOrByCode()
+        {
+            _b.Rows("purpose_code", "Purpose_Code:bigint,Description,Misc2", "12,Import,T1");
+
+            var (status, body) = Call("FXTakeup", "IFXTakeup", "GetTkupPurposeBy_DealDirOrPurposeCode", "<Purpose_Code></Purpose_Code><Deal_Dir>S</Deal_Dir>");
+            Call("FXTakeup", "IFXTakeup", "GetTkupPurposeBy_DealDirOrPurposeCode", "<Purpose_Code>12</Purpose_Code><Deal_Dir></Deal_Dir>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Description>Import<", body);
+            Assert.Contains("PC.Buy_sell_Purpose IN (@Deal_Dir ,'BS')   order by Buy_sell_Purpose DESC", _b.SqlOutput);
+            Assert.Contains("AND PC.Purpose_Code = @Purpose_Code order by Purpose_Code", _b.SqlOutput);
+        }
     }
 }
