@@ -10,12 +10,8 @@ using System.Diagnostics;
 
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DataProvider;
 
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.QueryManager;
-using PelroRio.SVCLib.Core.DataProvider;
-using PelroRio.SVCLib.Core.ErrorHelper;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 
@@ -407,7 +403,7 @@ namespace PelroRio.Services.HolidayCalenderSetup
                 {
                     oLogger.LogInformationMessage(" Service CalculateSwapDays executed successfully .");
                     oLogger.LogDebugMessage("Start of function RegisterServiceEnd.");
-                    RegisterServiceEnd(JobStatus.Success);
+                    RegisterServiceEnd(JobStatus.Successful);
                     oLogger.LogDebugMessage("End of function RegisterServiceEnd.");
                 }
                 else
@@ -421,10 +417,10 @@ namespace PelroRio.Services.HolidayCalenderSetup
             {
                 oLogger.LogErrorMessage("Exception :" + ex.Message + " Stack Trace " + ex.StackTrace.ToString());
                 oLogger.LogDebugMessage("Start of function RegisterServiceEnd.");
-                RegisterServiceEnd(JobStatus.Failed);
+                RegisterServiceEnd(JobStatus.Unsuccessful);
 
                 oLogger.LogDebugMessage("End of function RegisterServiceEnd.");
-                throw (new PelroRioServiceException(ex, LogDestination.ErrorLog));
+                throw (new PelroRioServiceException(ex, LogDestination.DISKFILE));
             }
         }
         #region "File Register"

@@ -46,10 +46,10 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
         {
             try
             {
-                // Only the FIQ_AD accessor is used to connect. The database names are put into the
+                // Only the definition database's accessor is used to connect. The database names are put into the
                 // SQL text explicitly, so one connection reaches both the definition and common
                 // databases.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 StringBuilder SQLSelectHolidayType = new StringBuilder();
                 // FX currencies come from assetdef and exchanges from Note_Exchange. UNION removes
@@ -81,7 +81,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 StringBuilder SQLExchange = new StringBuilder();
              
                 // Only active exchanges are listed. The alias "code" gives every dropdown source
@@ -110,7 +110,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 
                 StringBuilder SQLCurrencyOrAsset = new StringBuilder();
@@ -143,7 +143,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 StringBuilder SQLOptionCut = new StringBuilder();
                 // Only active option cuts, aliased to "code" like the other dropdown sources.
@@ -170,9 +170,9 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
         {
             try
             {
-                // This is the only lookup that connects with FIQ_DEF. The query still names
+                // It connects with the definition database, as the others do. The query still names
                 // DefinitionDBName explicitly.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_DEF);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 StringBuilder SQLCustomCalendar = new StringBuilder();
                 // Custom calendars are AssetDef rows with market and asset type both 'HC'.
@@ -210,7 +210,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
             try
             {
                 //Connect to DB
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // Normalised once so the later "I"/"U" checks and the audit type all compare an
                 // upper-case, trimmed code.
@@ -444,7 +444,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                 }
 
                 //Begin Transaction
-                I_dbConn.BeginTransaction(OnErrorAction.Rollback);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                 // Precedence again: (ALL and insert) OR (WEEKEND and insert). For these bulk
                 // inserts, existing rows of the same type on the same dates and currencies are
                 // deleted inside the transaction before the new rows go in.
@@ -523,7 +523,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                 if (I_dbConn.ExecuteSQL(strSQL.ToString(), dbParamall))
                 {
                     //Commit Transaction
-                    I_dbConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     // The audit runs after the commit, with I_dbConn still set. It therefore
                     // reuses this accessor instead of opening its own transaction, and it clears
@@ -576,7 +576,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
             try
             {
                 //Connect to DB
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQLSelect.AppendLine("SELECT distinct  HC.Id,HC.HolidayCcy AS Currency,HC.HolidayDate,HC.HolidayName,HC.Misc,HC.HolidayType FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..holidaycalendar HC with(nolock)");
 
@@ -716,7 +716,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
             try
             {
                 //Connect to DB
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 
                 // Main Sql
@@ -823,7 +823,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
             try
             {
                 //Connect to DB
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQLStringDelete.AppendLine("Delete from " + PELRORIO_DBN.Instance().DefinitionDBName + "..holidaycalendar where ID= @ID ");
 
@@ -863,13 +863,13 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                 }
 
                 //Begin Transaction
-                I_dbConn.BeginTransaction(OnErrorAction.Rollback);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (I_dbConn.ExecuteSQL(SQLStringDelete.ToString(), dbParam))
 
                 {
                     //Commit Transaction
-                    I_dbConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     // The audit runs after the commit and reuses I_dbConn, as in the save path.
                     // Its result is returned.
                     return DB_Holiday_Calendar_AuditTrail("D", Convert.ToInt64(strid), holccy, holtype, holdate, holname , misc, AppUserName, I_StrIPAddress);
@@ -912,7 +912,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
             object[] dbparam = new IDataParameter[3];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 dt = new DataTable("DUMMY");
                 oLogger.LogInformationMessage("Import Started.");
@@ -920,7 +920,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                 // copies rows into the matching schema.
                 DB_GetUDTSchema("udtHolidayCalender", ref dt);
                 DataTable dataSource = new DataTable();
-                dataSource = ((Array)ds).ToDataTable<UDTSchema_DTO>();
+                dataSource = ds.ToDataTable<UDTSchema_DTO>();
                 // 1-based record number, used only in log messages. It counts every row, including
                 // skipped ones.
                 int counter = 1;
@@ -984,16 +984,16 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                     // Its columns must match the udtHolidayCalender type in order and type.
                     dbparam[0] = new SqlParameter("@udtFileData", dt);
                     dbparam[1] = I_dbConn.GetINParameter("@UserID", AppUser, DbType.String);
-                    I_dbConn.BeginTransaction(OnErrorAction.Rollback);
+                    I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                     if (I_dbConn.ExecuteStoredProc(PELRORIO_DBN.Instance().DefinitionDBName + "..uspHolidayImport", dbparam))
                     {
-                        I_dbConn.CommitTransaction(OnErrorAction.Rollback, hasDeferredRetry: true);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, CloseConnection: true);
                         oLogger.LogInformationMessage("Import completed successfully.");
                         return true;
                     }
                     else
                     {
-                        I_dbConn.RollBackTransaction(hasDeferredRetry: true);
+                        I_dbConn.RollBackTransaction(CloseConnection: true);
                         oLogger.LogInformationMessage("Failed to import records.");
                         return false;
                     }
@@ -1045,7 +1045,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                 if (I_dbConn == null)
                 {
                     blnCloseConWhenQueryDone = true;
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 // When AuditId is not an identity column, IDs are handed out from MAX(AuditId)+1,
@@ -1113,7 +1113,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                     //Start Transaction
                     if (blnCloseConWhenQueryDone)
                     {
-                        I_dbConn.BeginTransaction(OnErrorAction.Rollback);
+                        I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                     }
                     int i = 0;
                     SQLStr.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().DefinitionDBName + "..holidaycalendar_log (HolidayCal_ID,HolidayCcy,HolidayDate,HolidayName,Misc,HolidayType");
@@ -1307,7 +1307,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                     if (I_dbConn.ExecuteSQL(SQLStr.ToString(), dbParam))
                     {
                         //Commit Transaction
-                        I_dbConn.CommitTransaction(OnErrorAction.Rollback, true);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -1356,7 +1356,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
             try
             {
                 //Connect to DB
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 SQLStr = new StringBuilder();
                 // The type name is placed inside [ ] with any ] doubled, so the name cannot close
@@ -1433,7 +1433,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
 				 strSQL = new StringBuilder();
 				StringBuilder sbSQL = new StringBuilder();
 				IDbDataParameter[] dbparam = new IDbDataParameter[7];
-				I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+				I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				strSQL.Append("INSERT INTO " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar (");
 				strSQL.Append("HolidayCcy,HolidayType,HolidayDate,HolidayName,Misc,Updated_At,Updated_By) Values(");
 				strSQL.Append("@Currency");
@@ -1456,7 +1456,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
 				if (I_dbConn.ExecuteSQL(strSQL.ToString(), dbparam))
 				{
 					//Commit Transaction
-					I_dbConn.CommitTransaction(OnErrorAction.Rollback, true);
+					I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
 					strSQL.Clear();
 
 						return true;
@@ -1500,7 +1500,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
 			bool Sts = false;
 			// The accessor is created outside the try, so a factory failure reaches the caller
 			// without the log entry.
-			I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+			I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 			DataTable dt = new DataTable();
 			IDbDataParameter[] dbParam = new IDbDataParameter[1000];
 
@@ -1518,9 +1518,10 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
 				{
 					for (int i = 0; i <= list.Length - 1; i++)
 					{
-						// insertData clears I_dbConn in its finally block.
+						// insertData clears I_dbConn in its finally block, so it is taken again below.
 						insertData(lstHolidayCalendarImport_All, i, Updated_By, Updated_At);
 					}
+					I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 					Sts = true;
 				}
 				DataTable dtHolidayCalendarImport_All = new DataTable();
@@ -1618,13 +1619,13 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
 		public bool DB_SaveImportDataForWeb(UDTSchema_WebDTO[] list, string Updated_By, DateTime Updated_At)
 		{
 			// The accessor is created twice. The second one, inside the try, is the one used.
-			I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+			I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 			DataTable dt = new DataTable();
 			try
 			{
-				I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
-				I_dbConn.BeginTransaction(OnErrorAction.Rollback);
-				dt = ((Array)list).ToDataTable<UDTSchema_WebDTO>();
+				I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+				I_dbConn.BeginTransaction(OnErrorAction.RollBack);
+				dt = list.ToDataTable<UDTSchema_WebDTO>();
 				IDbDataParameter[] dbparam = new IDbDataParameter[2];
 				dbparam[0] = new SqlParameter("@UDT_Holiday_Import", dt);
 				dbparam[1] = new SqlParameter("@LoginID", Updated_By);
@@ -1634,12 +1635,12 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
 				// accessor's default database.
 				if (I_dbConn.ExecuteStoredProc("USP_Holiday_WebImport", param))
 				{
-					I_dbConn.CommitTransaction(OnErrorAction.Rollback, hasDeferredRetry: true);
+					I_dbConn.CommitTransaction(OnErrorAction.RollBack, CloseConnection: true);
 					return true;
 				}
 				else
 				{
-					I_dbConn.RollBackTransaction(hasDeferredRetry: true);
+					I_dbConn.RollBackTransaction(CloseConnection: true);
 					return false;
 				}
 
@@ -1680,7 +1681,7 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
                 // Reuses an accessor already held by this instance and clears it when done.
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_AD);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 strSQL.AppendLine("SELECT HC.HolidayCcy ,HC.HolidayDate FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..holidaycalendar HC with(nolock)");
@@ -1738,9 +1739,9 @@ namespace PelroRio.Services.HolidayCalenderSetup.DB_Provider
 
                 if (I_dbConn == null)
                 {
-                    // Unlike the other methods, this one connects to FIQ_CM. The procedure names
+                    // Unlike the other methods, this one connects to the common database. The procedure names
                     // are unqualified, so they resolve in that database.
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_CM);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
