@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.TPS;
 using System;
 using System.Linq;
 using System.ServiceModel;

@@ -37,8 +37,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[2];
                 sbSQL.AppendLine("SELECT TELVODEX_Template_Id, TELVODEX_Template_Code, TELVODEX_Template_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Template_Master WITH (NOLOCK) " +
                                  " where TELVODEX_Template_Code in ('NEW_TRADE','ADDON_TRADE','CANCEL_TRADE','FIXING_TRADE','KO','UNWIND_TRADE','SCTRSC') " +
@@ -67,8 +67,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[2];
                 sbSQL.AppendLine("SELECT TELVODEX_Template_Id, TELVODEX_Template_Code, TELVODEX_Template_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Template_Master WITH (NOLOCK) " +
                                  " where TELVODEX_Template_Code in ('NEW_TRADE','INSTRUMENT_STATIC_DATA') " +
@@ -93,8 +93,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[2];
 
                 sbSQL.AppendLine("SELECT Template_Id, Template_Code, Template_Name");
@@ -125,8 +125,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
 
                 sbSQL.AppendLine("SELECT Product_Id, Product_Name");
                 sbSQL.AppendLine("FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class WITH(nolock)  Order By Product_Name");
@@ -157,8 +157,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[2];
                 sbSQL.AppendLine(" SELECT EMM.Entity_Id,em.entity_name, em.entity_code ");
                 sbSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map EMM WITH(NOLOCK) INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM WITH(NOLOCK) " +
@@ -188,8 +188,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 sbSQL.AppendLine(" SELECT EM.Entity_Id,em.entity_name, em.entity_code ");
                 // Excludes the three named entities from the full entity list.
                 sbSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM WITH(NOLOCK) WHERE entity_name Not In ('SysAdm','SysAut','SysReg') Order By entity_name");
@@ -214,8 +214,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[1];
                 sbSQL.AppendLine(" SELECT EM.Entity_Id,EM.entity_name, EM.entity_code ");
                 sbSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM WITH(NOLOCK) WHERE EM.Entity_Id = @entityID");
@@ -252,8 +252,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
                 // oAccess was just set to null, so this branch always runs.
                 if (oAccess == null)
                 {
-                    PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                    IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 }
                 sbSQL = new StringBuilder();
                 oParam = new List<IDbDataParameter>();
@@ -321,8 +321,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
                 oLogger.WriteMethodBeginDebugSymbol();
                 if (oAccess == null)
                 {
-                    PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                    IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 }
                 sbSQL = new StringBuilder();
                 oParam = new List<IDbDataParameter>();
@@ -380,8 +380,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
                 oLogger.WriteMethodBeginDebugSymbol();
                 if (oAccess == null)
                 {
-                    PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                    IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 }
                 sbSQL = new StringBuilder();
                 oParam = new List<IDbDataParameter>();
@@ -449,8 +449,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
                 // errors through the oLogger field, so the two can differ.
                 ologger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
 
                 // Only rows still active (FIM_Active_YN = 'Y') in the EQD monitor are touched; an
@@ -544,8 +544,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
 
                 // Resolving the note master throws a FaultException when FIMID is blank, so the
@@ -596,8 +596,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 // Only index 0 of this three-slot array is filled; the remaining slots stay null.
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[3];
 
@@ -648,8 +648,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[3];
 
                 if (DB_GetFIMIDFX(noteDealId))
@@ -702,8 +702,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[2];
 
                 sbSQL.AppendLine("SELECT * ");
@@ -737,8 +737,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[2];
 
                 sbSQL.AppendLine("SELECT * ");
@@ -777,8 +777,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 sbSQL.AppendLine("SELECT * ");
                 sbSQL.AppendLine("FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..EQD_TELVODEX_INTERFACE_FILE_MONITOR WITH(nolock) Where FIM_id =@FIMID and FIM_Active_YN ='Y' ");
@@ -817,8 +817,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 // This may throw for a blank FIMID before any SQL is built.
                 noteMasterID = DB_GetNoteMasterID(FIMID);
@@ -884,9 +884,9 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
 
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
 
                 sbSQL.AppendLine("SELECT DISTINCT(D.Note_Master_ID) ");
@@ -937,8 +937,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[2];
 
                 sbSQL.AppendLine("SELECT * ");
@@ -980,8 +980,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new IDbDataParameter[4];
                 sbSQL.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..EQD_TELVODEX_INTERFACE_FILE_MONITOR with (rowlock)");
                 sbSQL.AppendLine("SET FIM_Manual_Process_YN = 'Y', FIM_Manual_Remark = @remark,FIM_DEAL_BOOK_ID = @FIM_Deal_Book_ID");
@@ -1043,8 +1043,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParam = new List<IDbDataParameter>();
                 List<string> idNames = new List<string>();
                 // Splits a comma-separated id list; empty entries are dropped, and each id is
@@ -1101,8 +1101,8 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 sbSQL = new StringBuilder();
-                PELRORIO_DB_FACTORY dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.PELRORIO_COMMON);
+                IFinIQDBFactory dbFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                IFINIQDBAccess oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[2];
                 sbSQL.AppendLine("SELECT TELVODEX_Template_Id, TELVODEX_Template_Code, TELVODEX_Template_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Template_Master WITH (NOLOCK) where TELVODEX_Template_Code ='NEW_TRADE_MIFID' ");
                 return oAccess.GetDataTable(sbSQL.ToString(), dbParameter);
