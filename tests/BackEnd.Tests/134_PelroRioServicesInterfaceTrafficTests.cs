@@ -48,5 +48,17 @@ namespace BackEnd.Tests
             Assert.Contains("FIM_Leg_Deal_No>D1<", body);
             Assert.Contains("EXEC USP_EQD_Traffic_Monitor @DateType=TRADE @intEntityID=5 @FromDt=2026-01-01 @ToDt=2026-01-31 @Interface_ID= @intProductID= @strStatus=ALL", _b.SqlOutput);
         }
+
+        [Fact]
+        public void GetSingleEntityDetails_AsksForTheEntityByParameter()
+        {
+            _b.Rows("Entity_Master", "Entity_Id,entity_name,entity_code", "9,Main entity,MAIN");
+
+            var (status, body) = Call("GetSingleEntityDetails", "<entityID>9</entityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("entity_code>MAIN<", body);
+            Assert.Contains("WHERE EM.Entity_Id = @entityID", _b.SqlOutput);
+        }
     }
 }
