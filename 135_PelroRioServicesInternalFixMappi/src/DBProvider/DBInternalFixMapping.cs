@@ -14,7 +14,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPrm[0] = oCon.GetINParameter("@Buyer", Buyer, DbType.String);
                 oPrm[1] = oCon.GetINParameter("@Asset", Asset, DbType.String);
                 return oCon.GetDataTableFromStProc("USP_GetFixMappingDetailsSetup", oPrm);
@@ -33,7 +33,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL;
                 strSQL = " ";
                 strSQL = strSQL + " SELECT Data_Value FROM PELRORIO_COMMON..Common_Data WITH (NOLOCK) WHERE data_type='Assetclass' ";
@@ -53,7 +53,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL;
                 strSQL = " ";
                 strSQL = strSQL + "SELECT Entity_ID, Entity_Code FROM PelroRio_Common..Entity_Master WITH (NOLOCK) WHERE Entity_Alias = 'BUYER' ";
@@ -77,7 +77,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = " ";
                 strSQL = strSQL + "SELECT *";
                 strSQL = strSQL + " INTO #TempBuyerCode";
@@ -107,7 +107,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL;
                 strSQL = " ";
                 strSQL = strSQL + " SELECT PP_ID, PP_CODE FROM PELRORIO_COMMON..Price_Provider WITH (NOLOCK) WHERE PP_ActiveYN = 'Y' ";
@@ -130,7 +130,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = " ";
                 strSQL = " ";
                 strSQL = strSQL + "SELECT *";
@@ -160,7 +160,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL;
                 strSQL = " ";
                 strSQL = strSQL + " SELECT Data_Value FROM PELRORIO_COMMON..Common_Data WHERE Data_Type = 'InternalFIXPriceOrder' ";
@@ -181,7 +181,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL;
                 strSQL = " ";
                 strSQL = strSQL + " SELECT Data_Value FROM PELRORIO_COMMON..Common_Data WHERE Data_Type = 'InternalFIXPayoff' ";
@@ -202,7 +202,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL;
                 strSQL = " ";
                 strSQL = strSQL + " SELECT Data_Value FROM PELRORIO_COMMON..Common_Data WHERE Data_Type = 'InternalFIXIntegrationMode' ";
@@ -223,7 +223,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string strSQL;
                 strSQL = " ";
                 strSQL = strSQL + " SELECT Data_Value FROM PELRORIO_COMMON..Common_Data WHERE Data_Type = 'InternalFIXPasswordType' ";
@@ -246,7 +246,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPrm[0] = oCon.GetINParameter("@BuySideCode", arrInternalFixMappingDetails.BuysideCode, DbType.String);
                 oPrm[1] = oCon.GetINParameter("@BuySideEntityID", arrInternalFixMappingDetails.BuysideEntityID, DbType.String);
                 oPrm[2] = oCon.GetINParameter("@SellSideCode", arrInternalFixMappingDetails.SellsideCode, DbType.String);
@@ -302,7 +302,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oPrm[0] = oCon.GetINParameter("@Secret", arrInternalFixMappingDetails.SV_ID_C, DbType.String);
                 oPrm[1] = oCon.GetINParameter("@CredentialType", arrInternalFixMappingDetails.SV_Credential_Type, DbType.String);
                 oPrm[2] = oCon.GetINParameter("@ID5Key", arrInternalFixMappingDetails.SV_ID_K, DbType.String);
@@ -338,7 +338,7 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
             try
             {
                 if (oCon == null)
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = " ";
                 strSQL = strSQL + " SELECT SV_ID_S, SV_ID_K FROM PELRORIO_COMMON..Secret_Vault WHERE SV_Map_Id = @ID and SV_Credential_Type = @CredentialType ";
                 oPrm[0] = oCon.GetINParameter("@ID", ID, DbType.String);
