@@ -27,7 +27,7 @@ namespace PelroRio.Service.Intersection_Field_Master.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT * ");
                 // with(nolock) reads without waiting on writers, so rows from uncommitted inserts
                 // or updates can appear.
@@ -49,7 +49,7 @@ namespace PelroRio.Service.Intersection_Field_Master.DB_Provider
         {
             try{
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The blank first row gives callers an empty choice at the top. UNION also removes
                 // duplicate rows and does not promise any order.
                 strSQL.AppendLine("select '' as  Field_Name,'' as UCIF_Display_Name union");
@@ -74,7 +74,7 @@ namespace PelroRio.Service.Intersection_Field_Master.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 bool fncResult = false;
                 int i = 0;
                 DataTable dt = new DataTable();
@@ -157,7 +157,7 @@ namespace PelroRio.Service.Intersection_Field_Master.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Intersection_Field_Master  WITH (NOLOCK) ");
                 // The id is quoted, and SQL Server converts the quoted value back for the
                 // comparison. The value comes from a long, so it can only hold digits and a sign.
@@ -184,7 +184,7 @@ namespace PelroRio.Service.Intersection_Field_Master.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 bool Result = false;
                 List<string> lstIds = new List<string>();
                 // The input is a comma list of ids, even though the parameter is named
@@ -229,7 +229,7 @@ namespace PelroRio.Service.Intersection_Field_Master.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT Data_Value");
                 strSQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK)");
                 // Only this value reaches the SQL as text, so it goes through SqlText. A null type
