@@ -27,9 +27,6 @@ namespace PelroRio.SVCLib.Core.DB
         /// Diagnostics sits after the archive block, so adding a live database means choosing a new
         /// number.
         /// </summary>
-        DiagnosticsDBName = 15,
-
-        /// <summary>The FinanceX metadata database (the login records that the logout capture updates).</summary>
-        DBFINANCEX_METADATA = 16
+        DiagnosticsDBName = 15
     }
 }

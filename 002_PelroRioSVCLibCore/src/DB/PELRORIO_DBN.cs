@@ -109,7 +109,6 @@ namespace PelroRio.SVCLib.Core.DB
         ///     Diagnostics Database
         /// </summary>
         private string _DIAGDBName;
-        private string _FinanceXMetadataDBName;
 
 
         /// <summary>
@@ -137,7 +136,6 @@ namespace PelroRio.SVCLib.Core.DB
             _Archive_CollateralDBName = "";
             _Archive_DOCGenDBName = "";
             _DIAGDBName = "";
-            _FinanceXMetadataDBName = "";
 
             //Initialize the Database names
             InitializeDBNames();
@@ -195,7 +193,6 @@ namespace PelroRio.SVCLib.Core.DB
                     // The diagnostics name is read only for SQL Server/Sybase, so it stays empty
                     // for ACCESS.
                     _DIAGDBName = ini.Read("BackEnd", "DiagnosticsDBName", "");
-                    _FinanceXMetadataDBName = ini.Read("BackEnd", "FinanceXMetadataDBName", "");
                 }
 
                 ini = null;
@@ -338,9 +335,6 @@ namespace PelroRio.SVCLib.Core.DB
         ///     Property to retrieve the DiagDB Database Name
         /// </summary>
         public string DiagnosticsDBName => _DIAGDBName;
-
-        /// <summary>The FinanceX metadata database name (DBN.DBFINANCEX_METADATA).</summary>
-        public string FinanceXMetadataDBName => _FinanceXMetadataDBName;
 
         #endregion
     }

@@ -62,8 +62,6 @@ namespace PelroRio.SVCLib.Core.DB
           return PELRORIO_DBN.Instance().DOCGENDBName;
         case DBN.DiagnosticsDBName:
           return PELRORIO_DBN.Instance().DiagnosticsDBName;
-        case DBN.DBFINANCEX_METADATA:
-          return PELRORIO_DBN.Instance().FinanceXMetadataDBName;
         default:
           // Enum values with no matching branch fail here rather than falling back to a default
           // database.

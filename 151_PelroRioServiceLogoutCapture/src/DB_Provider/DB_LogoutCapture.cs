@@ -28,7 +28,7 @@ namespace PelroRio.Service.LogoutCapture.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBFINANCEX_METADATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
                 // Convert.ToString turns null into an empty string, so null and "" both skip the
