@@ -30,6 +30,9 @@ namespace PelroRio.SVCLib.Core.DB
         DiagnosticsDBName = 15,
 
         /// <summary>The application's own (common) database, as the services name it.</summary>
-        PELRORIO = CommonDBName
+        PELRORIO = CommonDBName,
+
+        /// <summary>The user management (login) database.</summary>
+        USERMGM_DB = LoginDBName
     }
 }
