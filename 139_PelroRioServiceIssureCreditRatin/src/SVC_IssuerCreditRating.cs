@@ -148,7 +148,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
         #endregion
         public DataTable DB_Fill_DataGrid(string strIssuerbuyerEntity, string strAppUser)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable("MoodysRating");
             try
@@ -183,7 +183,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public DataTable DB_GetMoodysRating()
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable();
             try
@@ -207,7 +207,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public DataTable DB_GetSnPRating()
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable();
             try
@@ -233,7 +233,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public DataTable DB_GetFitchRating()
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable();
             try
@@ -257,7 +257,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public DataTable DB_GetProviders()
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable();
             try
@@ -280,7 +280,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public DataTable CheckDuplicate(IssuerCreditRatingDef objDBIssuerCreditRating, String I_StrAppUser, string operationType)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable("RatingData");
             try
@@ -326,7 +326,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public DataTable DB_Get_LoginEntity(String LoginId, String LoginName)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable("RatingData");
             try
@@ -358,7 +358,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public bool DB_Delete(string ID)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable("RatingData");
             try
@@ -392,7 +392,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public bool DB_Insert_IssuerCreditRating(IssuerCreditRatingDef objIssuerCreditRatingDB, String I_StrAppUser)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable("RatingData");
             try
@@ -451,7 +451,7 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
         public bool DB_Update_IssuerCreditRating(IssuerCreditRatingDef objDBIssuerCreditRating, String I_StrAppUser)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             DataTable objDataTable = new DataTable("RatingData");
             try

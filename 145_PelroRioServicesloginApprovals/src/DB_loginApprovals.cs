@@ -22,7 +22,7 @@ namespace PelroRio.Services.loginApprovals
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USERMGM_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 return oConn.GetDataTableFromStProc("USP_GetGroupID", null);
 
             }
@@ -46,7 +46,7 @@ namespace PelroRio.Services.loginApprovals
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USERMGM_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LoginDBName);
                 // The array already holds one slot, so this resize leaves its length at 1.
                 Array.Resize(ref arrPar, 1);
                 // The group ID is passed as a typed string parameter, not spliced into SQL text.

@@ -27,12 +27,6 @@ namespace PelroRio.SVCLib.Core.DB
         /// Diagnostics sits after the archive block, so adding a live database means choosing a new
         /// number.
         /// </summary>
-        DiagnosticsDBName = 15,
-
-        /// <summary>The application's own (common) database, as the services name it.</summary>
-        PELRORIO = CommonDBName,
-
-        /// <summary>The user management (login) database.</summary>
-        USERMGM_DB = LoginDBName
+        DiagnosticsDBName = 15
     }
 }
