@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using PelroRio.DataContract.CommonData;
 
 
 namespace PelroRio.DataContract.LoginCustomer

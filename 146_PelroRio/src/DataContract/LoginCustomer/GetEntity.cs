@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using PelroRio.DataContract.CommonData;
 
 
 namespace PelroRio.DataContract.LoginCustomer

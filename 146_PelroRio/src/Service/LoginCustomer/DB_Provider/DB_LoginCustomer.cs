@@ -46,7 +46,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 oParams = new List<IDbDataParameter>();
 
@@ -94,7 +94,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 oParams = new List<IDbDataParameter>();
 
@@ -140,7 +140,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine(" SELECT entity_id ");
@@ -173,7 +173,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 oParams = new List<IDbDataParameter>();
 
@@ -215,7 +215,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine(" SELECT count(cast(ssTime AS DATE)) as Count ");
@@ -250,7 +250,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 oParams = new List<IDbDataParameter>();
 
@@ -286,7 +286,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 oParams = new List<IDbDataParameter>();
 
@@ -322,7 +322,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 oParams = new List<IDbDataParameter>();
 
@@ -381,7 +381,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         {
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 oParams = new List<IDbDataParameter>();
 
@@ -416,7 +416,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         /// </summary>
         internal DataTable DBGetLoginGroupRM(string entityID, string UID = "")
         {
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -462,7 +462,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         /// </summary>
         internal DataTable DBGetLoginInfoRM(string entityID, string UID = "")
         {
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -509,7 +509,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         /// </summary>
         internal DataTable DBGetMappingRM(string LoginID, int PageNumber, int PageSize, int expflag, string exp = "", string dir = "")
         {
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -589,7 +589,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         /// </summary>
         internal DataTable DBGetMappingRMSearch(string LoginID, string RMID, int PageNumber, int PageSize, int expflag, string exp = "", string dir = "")
         {
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -728,7 +728,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         /// </summary>
         internal DataTable DBGetDealDetailsLID(string LoginID)
         {
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
 
@@ -771,7 +771,7 @@ namespace PelroRio.Service.LoginCustomer.DB_Provider
         /// </summary>
         internal DataTable DBGetUserStatus(string EntityID)
         {        
-            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SPP_DB_1);
+            objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
             
