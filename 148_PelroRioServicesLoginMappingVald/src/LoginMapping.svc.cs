@@ -4,7 +4,6 @@ using System.ServiceModel;
 using PelroRio.Services.LoginMapping_Valdanix.DataContract;
 using System.Data;
 using PelroRio.Services.LoginMapping_Valdanix.DB_Provider;
-using PelroRio.NDLib.Core.Generic;
 using System.Data.SqlClient;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;

@@ -25,7 +25,7 @@ namespace PelroRio.Services.LoginDealerMapping.DB_Provider
             {
                 query = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 p = new IDbDataParameter[1];
                 // The entity id is sent as a string parameter, so the view column is compared
@@ -57,11 +57,11 @@ namespace PelroRio.Services.LoginDealerMapping.DB_Provider
                 // table type.
                 oDT_LoginDealerMapping = objLoginDealerMapping_DTO.ToDataTable<LoginDealerMapping_DTO>();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // The transaction must begin before the procedure runs so a false return or an
                 // exception can roll back every row.
-                oConn.BeginTransaction(OnErrorAction.ThrowApp);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 p = new IDbDataParameter[1];
                 p[0] = new SqlParameter("@UDT_LoginDealerMapping", oDT_LoginDealerMapping);
@@ -75,7 +75,7 @@ namespace PelroRio.Services.LoginDealerMapping.DB_Provider
 
                 if (oResult)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowApp, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -108,10 +108,10 @@ namespace PelroRio.Services.LoginDealerMapping.DB_Provider
             {
                 oDT_LoginDealerMapping = objLoginDealerMapping_DTO.ToDataTable<LoginDealerMapping_DTO>();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // Same transaction pattern as mapping: the whole batch is removed or nothing is.
-                oConn.BeginTransaction(OnErrorAction.ThrowApp);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 p = new IDbDataParameter[1];
                 p[0] = new SqlParameter("@UDT_LoginDealerMapping", oDT_LoginDealerMapping);
@@ -123,7 +123,7 @@ namespace PelroRio.Services.LoginDealerMapping.DB_Provider
 
                 if (oResult)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowApp, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -152,7 +152,7 @@ namespace PelroRio.Services.LoginDealerMapping.DB_Provider
             {
                 oDT_LoginDealerMapping = objLoginDealerMapping_DTO.ToDataTable<LoginDealerMapping_DTO>();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 p = new IDbDataParameter[3];
                 p[0] = new SqlParameter("@UDT_LoginDealerMapping", oDT_LoginDealerMapping);
@@ -204,7 +204,7 @@ namespace PelroRio.Services.LoginDealerMapping.DB_Provider
             {
                 query = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 p = new IDbDataParameter[1];
                 query.AppendLine(" select L_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..[Login] ").Append(DB_Com_Methods.WNLC());

@@ -20,7 +20,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb.Append("select distinct(L_Id),U_Id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..Login with(nolock) where Active=1 order by L_Id ");
                 dt = oCon.GetDataTable(sb.ToString());
                 return dt;
@@ -42,7 +42,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append("SELECT  LoginID,Rel_Manager_Name,RM_Group_Key,RM_Parent_Group_Key,LRM_Id,MainRM_YN,RM_GS_Type ,RM_ID FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append(" ..Login_RM_Map with(nolock) where LoginID =@LoginID ");
 
@@ -67,7 +67,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append(" SELECT LBM_ID ,LBM_LoginID,bd.BookName,em.entity_name,lbm.Misc1,lbm.Misc2,lbm.Misc3 FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName)
                     .Append(" ..Login_Book_Map lbm with(nolock) join ").Append(PELRORIO_DBN.Instance().CommonDBName)
@@ -95,7 +95,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append("SELECT  PSId,ObjectName,LoginName,FieldCode1,TextSetting1,FieldCode2,TextSetting2,FieldCode3,TextSetting3 ")
                     .Append(",FieldCode4,TextSetting4,FieldCode5,TextSetting5 ")
@@ -125,7 +125,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append("SELECT  Entity_MemberMap_Id,em.entity_name,Member_Id,Member_Type,emm.Misc1,emm.Misc2,emm.Misc3,emm.Misc4,emm.Misc5")
                     .Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..Entity_Member_Map emm  with(nolock) join ").Append(PELRORIO_DBN.Instance().CommonDBName)
@@ -152,7 +152,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[2];
                 sb.Append("SELECT U_Id,L_Id,App_Id,Application_Access,Createdby,Createdat,AuthorisedBy,AuthorisedAt,New_Application_Access,Revokedby,RevokeAutby from  ")
                     .Append(PELRORIO_DBN.Instance().CommonDBName)
@@ -189,7 +189,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
 
                     // insert  
                     param = new IDbDataParameter[1];
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     param[0] = oCon.GetINParameter("@InputXML", xml, DbType.Xml);
                     oCon.ExecuteStoredProc("usp_MapEMMData", param);
@@ -204,7 +204,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
 
                     // insert  
                     param = new IDbDataParameter[1];
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                     param[0] = oCon.GetINParameter("@InputXML", xml, DbType.Xml);
                     oCon.ExecuteStoredProc("usp_MapLRMData", param);
@@ -219,7 +219,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
 
                     // insert  
                     param = new IDbDataParameter[1];
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                     param[0] = oCon.GetINParameter("@InputXML", xml, DbType.Xml);
                     oCon.ExecuteStoredProc("usp_MapLBMData", param);
@@ -234,7 +234,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
 
                     // insert  
                     param = new IDbDataParameter[1];
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     param[0] = oCon.GetINParameter("@InputXML", xml, DbType.Xml);
                     oCon.ExecuteStoredProc("usp_MapPersonalSettingsData", param);
@@ -249,7 +249,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
 
                     // insert  
                     param = new IDbDataParameter[1];
-                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                    oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     param[0] = oCon.GetINParameter("@InputXML", xml, DbType.Xml);
                     oCon.ExecuteStoredProc("usp_MapAppAccessData", param);
@@ -270,7 +270,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append("delete   FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..Entity_Member_Map  where Member_Id =@LoginID ");
 
@@ -297,7 +297,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append("delete   FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append(" ..Login_RM_Map where LoginID =@LoginID ");
 
@@ -324,7 +324,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append(" delete FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append(" ..Login_Book_Map  where LBM_LoginID =@LoginID ");
 
@@ -351,7 +351,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append("delete FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..PersonalSettings where LoginName =@LoginID ");
 
@@ -377,7 +377,7 @@ namespace PelroRio.Services.LoginMapping_Valdanix.DB_Provider
             StringBuilder sb = new StringBuilder();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Auth);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 sb.Append("delete from  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..ApplicationAccess where L_Id =@LoginID  ");
 

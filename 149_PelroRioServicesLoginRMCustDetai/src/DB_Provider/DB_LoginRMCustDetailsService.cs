@@ -20,7 +20,7 @@ namespace PelroRio.Services.LoginRMCustDetailsService.V47.DB_Provider
             {
                 StringBuilder strSQLStmt = new StringBuilder();
 
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.PELRORIO_DBN);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor( DBN.CommonDBName);
 
                 List<System.Data.IDbDataParameter> IDBParams = new List<IDbDataParameter>();
 
@@ -45,7 +45,7 @@ namespace PelroRio.Services.LoginRMCustDetailsService.V47.DB_Provider
             {
                 StringBuilder strSQLStmt = new StringBuilder();
 
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DBN);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<System.Data.IDbDataParameter> IDBParams = new List<IDbDataParameter>();
 
