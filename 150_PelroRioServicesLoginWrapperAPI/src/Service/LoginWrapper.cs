@@ -83,7 +83,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
 
                     PelroRioAuditRequest oPelroRioAuditInfo = new PelroRioAuditRequest();
                     oPelroRioAuditInfo.ApplicationMode = oRequest.pelroRioAuditRequest.ApplicationMode;
-                    oPelroRioAuditInfo.ClientIP = oRequest.pelroRioAuditRequest.ApplicationMode;
+                    oPelroRioAuditInfo.ClientIP = oRequest.pelroRioAuditRequest.ClientIP;
                     oPelroRioAuditInfo.ClientMachineName = oRequest.pelroRioAuditRequest.ClientMachineName;
                     oPelroRioAuditInfo.ClientOperatingSystem = oRequest.pelroRioAuditRequest.ClientOperatingSystem;
                     oPelroRioAuditInfo.ApplicationStartupPath = oRequest.pelroRioAuditRequest.ApplicationStartupPath;
@@ -107,7 +107,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
                             oResult.ResponseMessage = "User [" + oRequest.pelroRioUserInfoDTO.UserID + "] creation failed!";
                             oResult.Status = DataContract.PelroRioProcessStatus.Failed;
                             break;
-                        case PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.NotApplicable:
+                        case PelroRio.DataContracts.Enums.Com.PelroRioProcessStatus.NONE:
                             oResult.Status = DataContract.PelroRioProcessStatus.None;
                             break;
                         default:
@@ -157,7 +157,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
 
                 #region Validate User Blocked
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppDatabase);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam = new List<IDbDataParameter>();
                 oSB = new StringBuilder();
                 
@@ -277,7 +277,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
                 {
                     #region Get Email ID
 
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppDatabase);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     arrParam = new List<IDbDataParameter>();
                     oSB = new StringBuilder();
 
@@ -407,7 +407,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
                 oPelroRioLogoutRequest.LoginSessionStartedDateTime = pelroRioLogoutRequest.pelroRioLogoutRequest.LoginSessionStartedDateTime;
                 #region Audit
                 oPelroRioAuditInfo.ApplicationMode = pelroRioLogoutRequest.pelroRioLogoutRequest.AuditInfo.ApplicationMode;
-                oPelroRioAuditInfo.ClientIP = pelroRioLogoutRequest.pelroRioLogoutRequest.AuditInfo.ApplicationMode;
+                oPelroRioAuditInfo.ClientIP = pelroRioLogoutRequest.pelroRioLogoutRequest.AuditInfo.ClientIP;
                 oPelroRioAuditInfo.ClientMachineName = pelroRioLogoutRequest.pelroRioLogoutRequest.AuditInfo.ClientMachineName;
                 oPelroRioAuditInfo.ClientOperatingSystem = pelroRioLogoutRequest.pelroRioLogoutRequest.AuditInfo.ClientOperatingSystem;
                 oPelroRioAuditInfo.ApplicationStartupPath = pelroRioLogoutRequest.pelroRioLogoutRequest.AuditInfo.ApplicationStartupPath;
@@ -443,7 +443,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
             string sUserStatus = string.Empty;
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppDatabase);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam = new List<IDbDataParameter>();
 
                 VerifyUserResponse oResult = new VerifyUserResponse();
@@ -511,7 +511,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
                 oPasswordOverrideRequest.SessionSecurityToken = pelroRioPasswordOverrideRequest.passwordOverrideRequest.SessionSecurityToken;
                 PelroRioAuditRequest oPelroRioAuditInfo = new PelroRioAuditRequest();
                 oPelroRioAuditInfo.ApplicationMode = "WEB_PWD_OVRDE";
-                oPelroRioAuditInfo.ClientIP = pelroRioPasswordOverrideRequest.passwordOverrideRequest.AuditInfo.ApplicationMode;
+                oPelroRioAuditInfo.ClientIP = pelroRioPasswordOverrideRequest.passwordOverrideRequest.AuditInfo.ClientIP;
                 oPelroRioAuditInfo.ClientMachineName = pelroRioPasswordOverrideRequest.passwordOverrideRequest.AuditInfo.ClientMachineName;
                 oPelroRioAuditInfo.ClientOperatingSystem = pelroRioPasswordOverrideRequest.passwordOverrideRequest.AuditInfo.ClientOperatingSystem;
                 oPelroRioAuditInfo.ApplicationStartupPath = pelroRioPasswordOverrideRequest.passwordOverrideRequest.AuditInfo.ApplicationStartupPath;
@@ -531,7 +531,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
                             oResult.Status = PasswordChangeStatus.PasswordModified;
                             oSB = new StringBuilder();
                             arrParam = new List<IDbDataParameter>();
-                            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppDatabase);
+                            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                             oSB.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Login with (ROWLOCK) ");
                             oSB.AppendLine(" Set L_Status = 'E' Where L_Id = @L_ID ");
@@ -597,7 +597,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
                 LSSAdministrationService oLSSAdministrationService = new LSSAdministrationService();
 
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppDatabase);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrParam = new List<IDbDataParameter>();
                 oSB = new StringBuilder();
                 oSB.AppendLine(" SELECT ISNULL((Select Default_Value From Config_Settings  with (nolock) where Setting_Name = @Config),'') Default_Value ");
@@ -640,7 +640,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
             string sTokenExpiryTime = "";
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppDatabase);               
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);               
                 arrParam = new List<IDbDataParameter>();
                 oSB = new StringBuilder();
                 
@@ -728,7 +728,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
                 }
                 else if (sKeyGenerationMethod == "MSDN")
                 {
-                    PELRORIO_CRYPARAM_KVPAIR oCryptoParams = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(UserID, password, default(PelroRioCyptoContext));
+                    PELRORIO_CRYPARAMS_BASE oCryptoParams = PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(UserID, password, default(PelroRioCyptoContext));
                     PELRORIO_ED_PROCESSOR prcessor = new PELRORIO_ED_PROCESSOR(oCryptoParams);
                     Password = prcessor.Get_Encrypted_Val();//This will be the value to be stored in tables as encrypted password
                 }
@@ -748,7 +748,7 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
 
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AppDatabase);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 arrParam = new List<IDbDataParameter>();
                 arrParam.Add(oDBAccessor.GetINParameter("@loginid", struser, DbType.String));

@@ -15,5 +15,7 @@ namespace PelroRio.DataContracts.Enums.Com
         Web = 2,
         [EnumMember]
         SOLAR = 3,
+        [EnumMember]
+        PelroRioWork = 4,
     }
 }
