@@ -33,7 +33,7 @@ namespace PelroRio.Services.LRMMapImport.V47
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinOD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] pars = new IDbDataParameter[1];
                 pars[0] = I_dbConn.GetINParameter("@strStaffId", strStaffId, DbType.String);
                 DataTable table = I_dbConn.GetDataTableFromStProc("USP_LRMMapImport_CheckExistRM", pars);
@@ -58,7 +58,7 @@ namespace PelroRio.Services.LRMMapImport.V47
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinOD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] pars = new IDbDataParameter[1];
                 pars[0] = I_dbConn.GetINParameter("@strLogin", strLogin, DbType.String);
                 DataTable table = I_dbConn.GetDataTableFromStProc("USP_LRMMapImport_CheckExistLogin", pars);
@@ -83,7 +83,7 @@ namespace PelroRio.Services.LRMMapImport.V47
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinOD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] pars = new IDbDataParameter[2];
                 pars[0] = I_dbConn.GetINParameter("@strLogin", strLogin, DbType.String);
                 pars[1] = I_dbConn.GetINParameter("@strStaffId", strStaffId, DbType.String);
@@ -110,7 +110,7 @@ namespace PelroRio.Services.LRMMapImport.V47
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinOD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] pars = new IDbDataParameter[2];
                 pars[0] = I_dbConn.GetINParameter("@strLogin", strLogin, DbType.String);
                 pars[1] = I_dbConn.GetINParameter("@strRM", strRM, DbType.String);
