@@ -11,7 +11,7 @@ namespace PelroRio.Services.LTransAPI.V47 {
             try
             {
                 //open database connection
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MYSQL);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 spParams = new List<IDbDataParameter>();
                 spParams.Add(I_dbConn.GetINParameter("@CutomerID", CustomerId, DbType.String));
