@@ -81,7 +81,7 @@ namespace PelroRio.Services.MarketWiseFV
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // CommonDBName followed by ".." addresses the table in that database under its
                 // default schema. NOLOCK lets the read see rows from transactions that have not
                 // yet committed.
@@ -106,7 +106,7 @@ namespace PelroRio.Services.MarketWiseFV
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Returns only the Exchange_Name column, which maps onto DC_getExchangeName by
                 // name.
                 SQL.AppendLine(" select Exchange_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Exchange  WITH(NOLOCK) ");
@@ -133,15 +133,15 @@ namespace PelroRio.Services.MarketWiseFV
                 // This is cleared first so that any accessor left over from an earlier call on
                 // this instance is never reused here.
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
-                oConn.BeginTransaction(OnErrorAction.EXCEPTION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MarketWiseForecastAndVol  with (rowlock) ");
                 SQL.AppendLine(" where MWFV_ID=@MWFV_ID ");
                 IDbDataParameter[] paramaters = new IDbDataParameter[1];
                 paramaters[0] = oConn.GetINParameter("@MWFV_ID", Id, System.Data.DbType.String);
                 if (oConn.ExecuteSQL(SQL.ToString(), paramaters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.EXCEPTION, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -176,13 +176,13 @@ namespace PelroRio.Services.MarketWiseFV
                 // each call normally starts with a fresh accessor from the factory.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] paramaters = new IDbDataParameter[3];
                 IDbDataParameter[] paramaters1 = new IDbDataParameter[4];
                 // The transaction is opened before the null check, so the null branch below still
                 // has a transaction to commit.
-                oConn.BeginTransaction(OnErrorAction.EXCEPTION);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (InsertRecord != null)
                 {
                     foreach (var oRec in InsertRecord)
@@ -205,7 +205,7 @@ namespace PelroRio.Services.MarketWiseFV
 
                             if (oConn.ExecuteSQL(SQL.ToString(), paramaters))
                             {
-                                oConn.CommitTransaction(OnErrorAction.EXCEPTION, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 blnOutput = true;
                             }
                             else
@@ -226,7 +226,7 @@ namespace PelroRio.Services.MarketWiseFV
 
                             if (oConn.ExecuteSQL(SQL.ToString(), paramaters1))
                             {
-                                oConn.CommitTransaction(OnErrorAction.EXCEPTION, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 blnOutput = true;
                             }
                             else
@@ -241,7 +241,7 @@ namespace PelroRio.Services.MarketWiseFV
                 {
                     // A null array commits the empty transaction and returns false. An empty array
                     // skips the loop and also returns false.
-                    oConn.CommitTransaction(OnErrorAction.EXCEPTION, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     blnOutput = false;
                 }
             }
@@ -306,7 +306,7 @@ namespace PelroRio.Services.MarketWiseFV
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -331,7 +331,7 @@ namespace PelroRio.Services.MarketWiseFV
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -348,7 +348,7 @@ namespace PelroRio.Services.MarketWiseFV
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
