@@ -4,7 +4,6 @@ using System.ServiceModel;
 using PelroRio.Services.MDICFGVW.DataContract;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.BuildingBlock.ExceptionHandling;
 namespace PelroRio.Services.MDICFGVW
 {
     public class MDICFGVW : IMDICFGVW

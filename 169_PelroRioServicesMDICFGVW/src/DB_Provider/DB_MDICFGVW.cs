@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using PelroRio.NDLib.BuildingBlock.ExceptionHandling;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.MDICFGVW.DB_Provider
@@ -17,7 +16,7 @@ namespace PelroRio.Services.MDICFGVW.DB_Provider
             try
             {
 
-                IFINIQDBAccess IFINIQ_DB_Accessor_CFG = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.PELRORIO_CFG__DB);
+                IFINIQDBAccess IFINIQ_DB_Accessor_CFG = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
 
                 O_DT_DBReturnedData = IFINIQ_DB_Accessor_CFG.GetDataTableFromStProc(string.Concat(PELRORIO_DBN.Instance().DiagnosticsDBName, ".dbo.USP_DBGetConfigSystem"), null);
 
@@ -46,7 +45,7 @@ namespace PelroRio.Services.MDICFGVW.DB_Provider
             try
             {
 
-                IFINIQ_DB_Accessor_CFG = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.PELRORIO_CFG__DB);
+                IFINIQ_DB_Accessor_CFG = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
                 Para_List[0] = IFINIQ_DB_Accessor_CFG.GetINParameter("@I_Criteria", I_Criteria.ToString().Trim(), DbType.String);
                 O_DT_DBReturnedData = IFINIQ_DB_Accessor_CFG.GetDataTableFromStProc(string.Concat(PELRORIO_DBN.Instance().DiagnosticsDBName, ".dbo." + CONS_PROC_NO_OF_REC), Para_List);
 
@@ -83,7 +82,7 @@ namespace PelroRio.Services.MDICFGVW.DB_Provider
             try
             {
 
-                IFINIQ_DB_Accessor = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.PELRORIO_CFG__DB);
+                IFINIQ_DB_Accessor = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
                 Para_List[0] = IFINIQ_DB_Accessor.GetINParameter("@Setting_Id", I_Setting_Id, System.Data.DbType.String);
                 Para_List[1] = IFINIQ_DB_Accessor.GetINParameter("@Config_Value", I_Config_Value, System.Data.DbType.String);
                 Para_List[2] = IFINIQ_DB_Accessor.GetINParameter("@Updated_By", I_Updated_By, System.Data.DbType.String);

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using PelroRio.NDLib.BuildingBlock.ExceptionHandling;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.MDICFGVW.DataContract {

@@ -14,8 +14,8 @@ namespace PelroRio.Services.MDIEmailSettings.DB_Provider
 
             try
             {
-                ODB = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.Accessory);
-                ODB.BeginTransaction(OnErrorAction.RollBackTransaction);
+                ODB = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
+                ODB.BeginTransaction(OnErrorAction.RollBack);
 
                 //Return the required recordset
                 return ODB.GetDataTableFromStProc(PELRORIO_DBN.Instance().DiagnosticsDBName + ".dbo.Get_EmailSettingsData", null);
@@ -34,7 +34,7 @@ namespace PelroRio.Services.MDIEmailSettings.DB_Provider
             var stproc_Params = new IDbDataParameter[1];
             try
             {
-                ODB = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.Accessory);
+                ODB = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
 
                 stproc_Params[0] = ODB.GetINParameter("@I_Criteria", I_Criteria.ToString().Trim(), DbType.String);
 
@@ -60,7 +60,7 @@ namespace PelroRio.Services.MDIEmailSettings.DB_Provider
 
             try
             {
-                ODB = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.Accessory);
+                ODB = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
 
                 stproc_Params[0] = ODB.GetINParameter("@EmailAlertName", EmailAlertName, DbType.String);
                 stproc_Params[1] = ODB.GetINParameter("@SMTPServerName", SMTPServerName, DbType.String);
@@ -96,12 +96,12 @@ namespace PelroRio.Services.MDIEmailSettings.DB_Provider
             string pwd;
             try
             {
-                ODB = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.Accessory);
+                ODB = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
 
                 //Encrypt Password
                 sql = new StringBuilder();
                 sql.AppendLine("SELECT SMTPServerName AS SaltValue FROM " + PELRORIO_DBN.Instance().DiagnosticsDBName + "..EmailSettings WITH(NOLOCK) WHERE SenderEmail = ").Append("'").Append(EscapeSql(userName)).Append("'");
-                pwd = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Convert.ToString(ODB.GetDataTable(sql.ToString()).Rows[0]["SaltValue"]), password.Trim(), PelroRioCyptoContext.LoModeEncrypt)).Get_Encrypted_Val();
+                pwd = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Convert.ToString(ODB.GetDataTable(sql.ToString()).Rows[0]["SaltValue"]), password.Trim(), PelroRioCyptoContext.Other)).Get_Encrypted_Val();
 
                 //Update the encrypted password
                 sql = new StringBuilder();                
