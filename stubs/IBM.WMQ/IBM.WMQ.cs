@@ -53,7 +53,8 @@ namespace IBM.WMQ
         public const int MQRC_NOT_OPEN_FOR_OUTPUT = 2039;
     }
 
-    public static class MQEnvironment
+    // A class with static fields (as IBM's is), so that a caller may also hold a field of its type.
+    public class MQEnvironment
     {
         public static string Hostname;
         public static int Port = 1414;

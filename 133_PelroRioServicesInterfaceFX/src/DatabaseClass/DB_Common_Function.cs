@@ -50,7 +50,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 strSQL.AppendLine(" SELECT DATEDIFF(SECOND, ISNULL(IHB_Last_EXE_Updated_At, GETDATE()),  GETDATE()) ");
                 strSQL.AppendLine(" FROM Interface_HeartBeat WITH(READPAST)");
                 strSQL.AppendLine(" WHERE IHB_Interface_Name = @Interface_Name ");
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Interface_Name", interface_name, DbType.String));
                 return_dTable = oDBAccessor.GetDataTable(strSQL.ToString(), oParam.ToArray());
@@ -89,7 +89,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 strSQL.AppendLine(" SELECT DATEDIFF(SECOND,ISNULL(IHB_Last_Updated_At,GETDATE()),GETDATE())  ");
                 strSQL.AppendLine(" FROM Interface_HeartBeat WITH (READPAST)");
                 strSQL.AppendLine(" WHERE IHB_Interface_Name = @Interface_Name ");
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Interface_Name", interface_name, DbType.String));
                 return_dTable = oDBAccessor.GetDataTable(strSQL.ToString(), oParam.ToArray());
@@ -148,7 +148,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 strSQL.AppendLine("	WHERE IHB_Interface_Name = @Interface_Name ");
                 strSQL.AppendLine("END ");
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Interface_Name", interface_name, DbType.String));
                 oParam.Add(oDBAccessor.GetINParameter("@Last_Updated_By", updatedby, DbType.String));
@@ -209,7 +209,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 strSQL.AppendLine("	WHERE IHB_Interface_Name = @Interface_Name ");
                 strSQL.AppendLine("END ");
 
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBAccessor.BeginTransaction(OnErrorAction.Commit);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Interface_Name", interface_name, DbType.String));
@@ -250,7 +250,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             int _spExecutionTime = 0;
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Template_Code", otemplate_Code, DbType.String));
                 oParam.Add(oDBAccessor.GetINParameter("@Product_Code", oproduct_Code, DbType.String));
@@ -315,7 +315,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
         {
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@UDF_Tags", udfTags, DbType.String));
                 return oDBAccessor.GetDataTableFromStProc("USP_Interface_Get_UDFTags_Info", oParam.ToArray());
@@ -340,7 +340,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
         {
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Tags", tags, DbType.String));
                 return oDBAccessor.GetDataTableFromStProc("USP_Interface_Get_Tags_Info", oParam.ToArray());
@@ -364,7 +364,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
         {
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@EntityIds", EntityIDs, DbType.String));
                 oParam.Add(oDBAccessor.GetINParameter("@ProductCode", ProductCode, DbType.String));
@@ -393,7 +393,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             try
             {
                 dtResult = new DataTable();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
 
                 _spname = "USP_FXC_INTERFACE_GET_DEAL_INFO_FILGEN";
@@ -406,16 +406,16 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
 
                 if (dtResult != null && dtResult.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.RECORDSFOUND;
+                    return Database_Transaction_Response.DB_SUCCESS;
                 }
                 else
                 {
-                    return Database_Transaction_Response.RECORDSNOTFOUND;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.FAILURE;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -433,27 +433,27 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             try
             {
                 DataTable dTable;
-                Database_Transaction_Response i_Return_Result = Database_Transaction_Response.FAILURE;
+                Database_Transaction_Response i_Return_Result = Database_Transaction_Response.DB_FAIL;
                 dTable = new DataTable(spName);
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Deal_No", deal_no, DbType.String));
                 dTable = oDBAccessor.GetDataTableFromStProc(spName, oParam.ToArray());
                 if (dTable != null && dTable.Rows.Count > 0)
                 {
-                    i_Return_Result = Database_Transaction_Response.RECORDSFOUND;
+                    i_Return_Result = Database_Transaction_Response.DB_SUCCESS;
                     ds.Tables.Add(dTable);
                 }
                 else
                 {
-                    i_Return_Result = Database_Transaction_Response.RECORDSNOTFOUND;
+                    i_Return_Result = Database_Transaction_Response.Db_No_Data;
                 }
                 return i_Return_Result;
             }
             catch (Exception)
             {
 
-                return Database_Transaction_Response.FAILURE;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -474,14 +474,14 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             {
                 if (!IsSafeObjectName(functionName))
                 {
-                    return Database_Transaction_Response.FAILURE;
+                    return Database_Transaction_Response.DB_FAIL;
                 }
                 DataTable dTable;
-                Database_Transaction_Response i_Return_Result = Database_Transaction_Response.FAILURE;
+                Database_Transaction_Response i_Return_Result = Database_Transaction_Response.DB_FAIL;
                 dTable = new DataTable(functionName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM DBO." + functionName + "(@Deal_No)");
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Deal_No", deal_no, DbType.String));
                 dTable = oDBAccessor.GetDataTable(strSQL.ToString(), oParam.ToArray());
@@ -490,13 +490,13 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 if (dTable != null && dTable.Rows.Count > 0)
                 {
                     ds.Tables.Add(dTable);
-                    i_Return_Result = Database_Transaction_Response.RECORDSFOUND;
+                    i_Return_Result = Database_Transaction_Response.DB_SUCCESS;
 
                 }
                 if (dTable != null && dTable.Rows.Count == 0)
                 {
 
-                    i_Return_Result = Database_Transaction_Response.RECORDSNOTFOUND;
+                    i_Return_Result = Database_Transaction_Response.Db_No_Data;
                 }
 
                 return i_Return_Result;
@@ -504,7 +504,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             catch (Exception)
             {
 
-                return Database_Transaction_Response.FAILURE;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -525,14 +525,14 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             {
                 if (!IsSafeObjectName(viewName))
                 {
-                    return Database_Transaction_Response.FAILURE;
+                    return Database_Transaction_Response.DB_FAIL;
                 }
                 DataTable dTable;
-                Database_Transaction_Response i_Return_Result = Database_Transaction_Response.FAILURE;
+                Database_Transaction_Response i_Return_Result = Database_Transaction_Response.DB_FAIL;
                 dTable = new DataTable("viewName");
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM " + viewName + " WHERE DEAL_NO = @Deal_No");
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Deal_No", deal_no.ToString(), DbType.String));
 
@@ -540,19 +540,19 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
 
                 if (dTable != null && dTable.Rows.Count > 0)
                 {
-                    i_Return_Result = Database_Transaction_Response.RECORDSFOUND;
+                    i_Return_Result = Database_Transaction_Response.DB_SUCCESS;
                     ds.Tables.Add(dTable);
                 }
                 else
                 {
-                    i_Return_Result = Database_Transaction_Response.RECORDSNOTFOUND;
+                    i_Return_Result = Database_Transaction_Response.Db_No_Data;
                 }
 
                 return i_Return_Result;
             }
             catch (Exception)
             {
-                return Database_Transaction_Response.FAILURE;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -575,7 +575,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 string strResult = "";
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT *  (" + formula + ")");
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtResult = oDBAccessor.GetDataTableFromStProc(strSQL.ToString(), null);
                 if (dtResult.Rows.Count > 0)
                 {
@@ -611,7 +611,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 string strResult = "";
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT *  (" + formula + ")");
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtResult = oDBAccessor.GetDataTableFromStProc(strSQL.ToString(), null);
                 if (dtResult.Rows.Count > 0)
                 {
@@ -645,7 +645,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 oDT = new DataTable();
                 lstItems.Add(oFXC_Monitor);
                 oDT = lstItems.ToDataTable();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _spName = "USP_FXC_Interface_File_Monitor";
                 oParam.Add(oDBAccessor.GetUdtParameter("@Udt", oDT, ParameterDirection.Input));
                 oParam.Add(oDBAccessor.GetINParameter("@UserID", oUserid, DbType.String));
@@ -658,13 +658,13 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                     oFXC_Monitor.FIM_ID = Convert.ToInt32(oParam[3].Value);
                 }
                 oDBAccessor.CommitTransaction(OnErrorAction.Commit, true);
-                return Database_Transaction_Response.RECORDSFOUND;
+                return Database_Transaction_Response.DB_SUCCESS;
             }
             catch (Exception e)
             {
-                oLogger.WriteLog(Core_Log.LogType.Error, "Error while DB_File_Monitor : " + e.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while DB_File_Monitor : " + e.ToString());
                 oDBAccessor.RollBackTransaction(true);
-                return Database_Transaction_Response.FAILURE;
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -681,7 +681,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 dtResult = new DataTable();
                 dtResult.TableName = "MyTable";
@@ -729,7 +729,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             }
             catch (Exception e)
             {
-                oLogger.WriteLog(Core_Log.LogType.Error, e.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, e.ToString());
                 oDBAccessor.RollBackTransaction(true);
                 return false;
             }
@@ -740,7 +740,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
         {
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam = new List<IDbDataParameter>();
                 DataTable dtTable = new DataTable();
                 dtTable.TableName = "MyTable";
@@ -760,7 +760,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                     {
                         if (Convert.ToString(DbRow[0].ToString()) != "")
                         {
-                            oLogger.WriteLog(Core_Log.LogType.Information, DbRow[0].ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, DbRow[0].ToString());
                         }
                     }
                 }
@@ -770,7 +770,7 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.Error, ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, ex.ToString());
                 oDBAccessor.RollBackTransaction(true);                
                 return false;
             }

@@ -44,12 +44,12 @@ namespace PelroRio.Services.InterfaceFX.Service
                  // run together on one line.
                  oStringBuilder.Append("This is an automated message from the PelroRio Application. Please do not reply.");
 
-                // The stored sender password is decrypted using the sender address and the GMAIL
+                // The stored sender password is decrypted using the sender address and the Other (GMAIL)
                 // crypto context as the key pair; the plain value is only passed to the
                 // credential.
                 ed_processor = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address,
                                                                                          oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Password.ToString(),
-                                                                                         PelroRioCyptoContext.GMAIL));
+                                                                                         PelroRioCyptoContext.Other));
                              
 
                                 oSmtpClient.Credentials = new System.Net.NetworkCredential(

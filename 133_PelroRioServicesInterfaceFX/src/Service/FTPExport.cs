@@ -40,7 +40,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                                                                oIntMap.PelroRio_FTP_Settings.UserName,
                                                                new PELRORIO_ED_PROCESSOR( PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject (oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address, 
                                                                                                          oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Password.ToString() , 
-                                                                                                         PelroRioCyptoContext.GMAIL)).Get_Decrypted_Val()
+                                                                                                         PelroRioCyptoContext.Other)).Get_Decrypted_Val()
                                                            );
 
                 using (System.IO.FileStream stream = System.IO.File.OpenRead(targetFileName))

@@ -158,7 +158,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 // config is read again just after.
                 Init_CommonVariable();
                 oConfig_Data = Get_Config_Data(I_InterfaceParams);
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "INTMAP setting read...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "INTMAP setting read...");
                 string[] Product_Codes = I_InterfaceParams.Product_Code.Split(':');
 
                 // Settings for every product code are added to one list, so FTDP ids are expected
@@ -167,7 +167,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 {
                     Initialize_INTMAP_Settings(I_InterfaceParams.CSVMappedEntityIDs.ToString(), Product_Code, I_InterfaceParams.Template_Code);
                 }
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "INTMAP setting reading done.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "INTMAP setting reading done.");
                 return oLstIntMap_Settings;
             }
             catch (Exception ex)
@@ -179,22 +179,22 @@ namespace PelroRio.Services.InterfaceFX.Service
         {
             switch (ologType)
             {
-                case Core_Log.LogType.LOG_ERROR:
+                case Core_Log.LogType.Error_log:
                     oLogger.WriteLog(ologType, messageText);
                     break;
-                case Core_Log.LogType.LOG_FAILURE:
+                case Core_Log.LogType.Critical_log:
                     oLogger.WriteLog(ologType, messageText);
                     break;
-                case Core_Log.LogType.LOG_INFO:
+                case Core_Log.LogType.Info_Log:
                     oLogger.WriteLog(ologType, messageText);
                     break;
-                case Core_Log.LogType.LOG_WARNING:
+                case Core_Log.LogType.Warning_Log:
                     oLogger.WriteLog(ologType, messageText);
                     break;
-                case Core_Log.LogType.LOG_DEBUG:
+                case Core_Log.LogType.Debug_Log:
                     // Debug lines are written only when the setting's flag is "Y", in any case.
                     // Other levels are always written.
-                    if (ologType == Core_Log.LogType.LOG_DEBUG && oDebugFlag.ToUpper() == "Y")
+                    if (ologType == Core_Log.LogType.Debug_Log && oDebugFlag.ToUpper() == "Y")
                     {
                         oLogger.WriteLog(ologType, messageText);
                     }
@@ -474,7 +474,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 InitializeClassObject(I_InterfaceParams.Interface_Method, I_InterfaceParams.Product_Code.Replace(":", "_"),
                         I_InterfaceParams.Template_Code, I_InterfaceParams.App_UID);
                 Config_Data configdata = new Config_Data();
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Config Settings read start...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Config Settings read start...");
 
                 configdata.ENABLETIMEZONE = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(FilegenEnabletimezone, I_InterfaceParams.Home_Entity_ID));
                 configdata.FXC_EXPORT_TRADE_MESSAGE_FROM_FILEGEN = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(FXC_EXPORT_TRADE_MESSAGE_FROM_FILEGEN, I_InterfaceParams.Home_Entity_ID));
@@ -490,7 +490,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 // Defaults are applied after all reads, so every flag holds exactly "Y" or "N" and
                 // the method holds one of the five known names.
                 SetDefaultConfigValues(ref configdata);
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Config Settings read end...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Config Settings read end...");
                 return configdata;
             }
             catch (Exception ex)
@@ -667,7 +667,7 @@ namespace PelroRio.Services.InterfaceFX.Service
             catch (Exception ex)
             {
                 // An error here is only logged, so the values may stay partly unnormalised.
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while   SetDefaultConfigValues " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while   SetDefaultConfigValues " + ex.ToString());
             }
         }
         private void Init_CommonVariable()
@@ -915,7 +915,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                             }
                             catch (Exception ex)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while product code : " + Product_Code + " error - " + ex.ToString());
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while product code : " + Product_Code + " error - " + ex.ToString());
                             }
                             finally
                             {
@@ -928,7 +928,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                         // service run.
                         if (oDBHelper.DB_Get_Binary_Service_Time_Diff(oInterface_Name) > Convert.ToInt32(oConfig_Data.FXC_HEART_BEAT_EXE_INTERVAL))
                         {
-                            oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Caller binary not responding from last " + oDBHelper.DB_Get_Binary_Service_Time_Diff(oInterface_Name) + " seconds.");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Caller binary not responding from last " + oDBHelper.DB_Get_Binary_Service_Time_Diff(oInterface_Name) + " seconds.");
                             break;
                         }
                         // Interval is in seconds. For example, 30 gives a 30000 ms pause between
@@ -950,15 +950,15 @@ namespace PelroRio.Services.InterfaceFX.Service
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while product code : " + Product_Code + " error - " + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while product code : " + Product_Code + " error - " + ex.ToString());
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while " + ex.ToString());
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while " + ex.GetBaseException());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while " + ex.GetBaseException());
             }
         }
         public string ConvertDatatableToXML(DataTable dt)
@@ -991,12 +991,12 @@ namespace PelroRio.Services.InterfaceFX.Service
         {
             try
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Start the GenerateDocument.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Start the GenerateDocument.");
                 DataTable dtDealInfo = new DataTable();
                 bool result = oDBHelper.GetDealNosForFileGeneration(oInterfaceParams.Template_Code, oInterfaceParams.CSVMappedEntityIDs, oInterfaceParams.Export_Pending_Flag, oInterfaceParams.Product_Code, oInterfaceParams.Deal_No, ref dtDealInfo);
                 if (result)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.LOG_INFO, dtDealInfo.Rows.Count.ToString() + "  deals found. ");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, dtDealInfo.Rows.Count.ToString() + "  deals found. ");
                     foreach (DataRow dr in dtDealInfo.Rows)
                     {
                         try
@@ -1012,23 +1012,23 @@ namespace PelroRio.Services.InterfaceFX.Service
                             STP_Deal_No = DB_Com_Methods.Get_Record_Value(dr, "STP_Deal_No");
                             if (oIntMap_Settings == null)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "START -> Deal no : " + STP_Deal_No);
-                                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code"));
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "END -> Deal no : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "START -> Deal no : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code"));
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "END -> Deal no : " + STP_Deal_No);
                                 continue;
                             }
-                            Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Config 'USE_FXC_INTERFACE_LOGPATH_FROM_INTMAP' Value : " + oConfig_Data.FXC_USE_FXC_INTERFACE_LOGPATH_FROM_INTMAP.ToUpper(), oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Config 'USE_FXC_INTERFACE_LOGPATH_FROM_INTMAP' Value : " + oConfig_Data.FXC_USE_FXC_INTERFACE_LOGPATH_FROM_INTMAP.ToUpper(), oIntMap_Settings.Debug_Flag_YN);
                             if (oConfig_Data.FXC_USE_FXC_INTERFACE_LOGPATH_FROM_INTMAP.ToUpper() == Core_Com.BOOLEAN_Y)
                             {
                                 // The logger is rebuilt per deal so the log goes to the INTMAP log
                                 // path. A missing directory falls back to the ServiceLogPath from
                                 // the INI file.
                                 InitializeClassObject(oInterfaceParams.Interface_Method, oInterfaceParams.Product_Code, oInterfaceParams.Template_Code, oInterfaceParams.App_UID, oIntMap_Settings.Log_File_Path);
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "START -> Deal : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "START -> Deal : " + STP_Deal_No);
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "START -> Deal : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "START -> Deal : " + STP_Deal_No);
                             }
                             Option_ID = DB_Com_Methods.Get_Record_Value(dr, "Option_ID");
                             Leg_Deal_No = DB_Com_Methods.Get_Record_Value(dr, "Leg_Deal_No");
@@ -1040,32 +1040,32 @@ namespace PelroRio.Services.InterfaceFX.Service
                             // The file name is built before the directory check. TargetFileName
                             // must be set before ExportFile and the monitor record read it.
                             TargetFileName = oIntMap_Settings.Output_Directory_Path + "\\" + (Get_Target_FileName());
-                            Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Output file name : " + TargetFileName, oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Output file name : " + TargetFileName, oIntMap_Settings.Debug_Flag_YN);
                             if ((Directory.Exists(oIntMap_Settings.Output_Directory_Path) == false))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_FAILURE, "Output directory path '" + oIntMap_Settings.Output_Directory_Path + "' not exists.");
+                                oLogger.WriteLog(Core_Log.LogType.Critical_log, "Output directory path '" + oIntMap_Settings.Output_Directory_Path + "' not exists.");
                                 continue;
                             }
                             #endregion
-                            Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Before Interface message generation validation.", oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Before Interface message generation validation.", oIntMap_Settings.Debug_Flag_YN);
                             // A message already recorded for this deal, template, entity, product
                             // and event is skipped. This stops duplicates when a deal is returned
                             // again on a later pass.
                             if (oDBHelper.DB_Get_Message_Status(System.Convert.ToInt32(STP_Deal_No), oIntMap_Settings.Template_Id, oIntMap_Settings.Entity_Id, oIntMap_Settings.Product_Id, oIntMap_Settings.Event_Id, oIntMap_Settings.Product_Code))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_WARNING, "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .");
+                                oLogger.WriteLog(Core_Log.LogType.Warning_Log, "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .");
                                 continue;
                             }
                             dtTags_Info = oIntMap_Settings.Tags_Info.ToDataTable();
                             if (dtTags_Info == null)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Tag Info Blank.");
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Tag Info Blank.");
                                 continue;
                             }
-                            Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Tags Lib Info : " + ConvertDatatableToXML(dtTags_Info), oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Tags Lib Info : " + ConvertDatatableToXML(dtTags_Info), oIntMap_Settings.Debug_Flag_YN);
                             GetTagValues();
                             #region This is to evaluate functions, formulas and formatting of the tags
-                            Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Evaluate Function,Formula,Formatting etc ", oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Evaluate Function,Formula,Formatting etc ", oIntMap_Settings.Debug_Flag_YN);
                             EvaluateUdfTags();
                             #endregion
                             InsertTagNotFoundMessageInTagsInfoDt();
@@ -1075,12 +1075,12 @@ namespace PelroRio.Services.InterfaceFX.Service
                             #region This is to export file on specific channel
                             ExportFile();
                             #endregion
-                            oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "END -> Deal : " + STP_Deal_No);
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "END -> Deal : " + STP_Deal_No);
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Processing end with error for Deal : " + STP_Deal_No);
-                            oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while generate document : " + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Processing end with error for Deal : " + STP_Deal_No);
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while generate document : " + ex.ToString());
                         }
                         finally
                         {
@@ -1092,7 +1092,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "No deals found.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "No deals found.");
                     Update_HeartBeat_Status(interface_name);
                 }
             }
@@ -1102,7 +1102,7 @@ namespace PelroRio.Services.InterfaceFX.Service
             }
             finally
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "End the GenerateDocument.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "End the GenerateDocument.");
             }
         }
         public List<QUEUE_TABLE> Get_Deals_For_Message_Generation(InterfaceParams I_InterfaceParams)
@@ -1124,7 +1124,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                             product_code, I_InterfaceParams.Deal_No, ref dtDealInfo);
                     if (result == true)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.LOG_INFO, dtDealInfo.Rows.Count.ToString() + "  deals found. ");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, dtDealInfo.Rows.Count.ToString() + "  deals found. ");
                         List<QUEUE_TABLE> reslist = dtDealInfo.ToList<QUEUE_TABLE>().ToList();
                         foreach (QUEUE_TABLE item in reslist)
                         {
@@ -1133,13 +1133,13 @@ namespace PelroRio.Services.InterfaceFX.Service
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "No deals found.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "No deals found.");
                     }
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while Get_Deals_For_Message_Generation : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while Get_Deals_For_Message_Generation : " + ex.ToString());
             }
             finally
             {
@@ -1170,14 +1170,14 @@ namespace PelroRio.Services.InterfaceFX.Service
                     //Added to Update TargetFileContent
                     TargetFileContent = strFileContent;
                     #endregion
-                    Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Document Generation type : " + Documnet_Generation_Type, oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Document Generation type : " + Documnet_Generation_Type, oIntMap_Settings.Debug_Flag_YN);
                     switch (Documnet_Generation_Type)
                     {
                         // In per-deal mode each deal gets its own file. An existing file with the
                         // same name is overwritten.
                         case Core_Com.BOOLEAN_N:
                             File.WriteAllText(TargetFileName, strFileContent);
-                            oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "File generated '" + TargetFileName + "' successfully.");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "File generated '" + TargetFileName + "' successfully.");
                             break;
                         case Core_Com.BOOLEAN_Y:
                             //Check previous file exist or not
@@ -1186,7 +1186,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                                 //If File already exist
                                 File.AppendAllText(TargetFileName, strFileContent);
                                 File.AppendAllText(TargetFileName, Environment.NewLine);
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                             }
                             else
                             {
@@ -1197,19 +1197,19 @@ namespace PelroRio.Services.InterfaceFX.Service
                                     //If previous file doesn't exists and strFileContent(content structure) is empty
                                     File.WriteAllText(TargetFileName, strFileContent);
                                     File.AppendAllText(TargetFileName, Environment.NewLine);
-                                    oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                                 }
                                 else
                                 {
                                     //If previous file doesn't exists and strFileContent(content structure) is not empty
                                     File.WriteAllText(TargetFileName, strFileContent);
                                     File.AppendAllText(TargetFileName, Environment.NewLine);
-                                    oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                                 }
                             }
                             break;
                     }
-                    Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Output interface message : " + TargetFileContent, oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Output interface message : " + TargetFileContent, oIntMap_Settings.Debug_Flag_YN);
                 }
             }
             catch (Exception ex)
@@ -1292,17 +1292,17 @@ namespace PelroRio.Services.InterfaceFX.Service
                 {
                     if (oDBHelper.DB_Update_Heart_Beat_Status(InterfaceName, oInterfaceParams.App_UID))
                     {
-                        oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Heart beat staus updated at " + DateTime.Now.ToString());
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Heart beat staus updated at " + DateTime.Now.ToString());
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Heart beat staus failed to update :  " + DateTime.Now.ToString());
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Heart beat staus failed to update :  " + DateTime.Now.ToString());
                     }
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error While updating heart beat status . " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error While updating heart beat status . " + ex.ToString());
             }
         }
         public void InsertCcyRoundingInDatatable()
@@ -1327,7 +1327,7 @@ namespace PelroRio.Services.InterfaceFX.Service
         {
             try
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Export Channel : " + oIntMap_Settings.Export_Channel_Id.ToString().ToUpper());
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Export Channel : " + oIntMap_Settings.Export_Channel_Id.ToString().ToUpper());
 
                 bool result = false;
 
@@ -1356,19 +1356,19 @@ namespace PelroRio.Services.InterfaceFX.Service
                             webSphere.ServerPortNumber = oIntMap_Settings.PelroRio_MQSeries_Settings.Export_Port_Number;
                             if (webSphere.ASynchronousMessagePush())
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Message put sucessfully on MQ.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Message put sucessfully on MQ.");
                                 result = true;
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Failed to put message on MQ.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Failed to put message on MQ.");
                             }
                             return result;
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Error while connecting to Queue Manager Name : " + oIntMap_Settings.PelroRio_MQSeries_Settings.Export_Queue_Manager + " & Queue name : " + oIntMap_Settings.PelroRio_MQSeries_Settings.Export_Queue_Name);
-                            oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while put message on queue " + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Error while connecting to Queue Manager Name : " + oIntMap_Settings.PelroRio_MQSeries_Settings.Export_Queue_Manager + " & Queue name : " + oIntMap_Settings.PelroRio_MQSeries_Settings.Export_Queue_Name);
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while put message on queue " + ex.ToString());
                             return false;
                         }
                     case "E-MAIL": // Email
@@ -1378,7 +1378,7 @@ namespace PelroRio.Services.InterfaceFX.Service
 
                             if (oExp.Export(oIntMap_Settings, TargetFileContent, TargetFileName))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Email sent sucessfully.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email sent sucessfully.");
                                 return true;
                             }
                             // A false result from the channel falls through to return the default
@@ -1387,7 +1387,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while email sending...." + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while email sending...." + ex.ToString());
                             return false;
                         }
 
@@ -1398,14 +1398,14 @@ namespace PelroRio.Services.InterfaceFX.Service
 
                             if (oExp.Export(oIntMap_Settings, TargetFileContent, TargetFileName))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Email sent sucessfully.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email sent sucessfully.");
                                 return true;
                             }
                             break;
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while email sending...." + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while email sending...." + ex.ToString());
                             return false;
                         }
                     case "HARDDRIVE": // Hard Drive
@@ -1419,26 +1419,26 @@ namespace PelroRio.Services.InterfaceFX.Service
                                 File.Copy(TargetFileName, oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName), true);
                                 if ((File.Exists(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName)) == true))
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName) + "' export successfully.");
+                                    oLogger.WriteLog(Core_Log.LogType.Error_log, "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName) + "' export successfully.");
                                     result = true;
                                 }
                                 else
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName) + "' export failed.");
+                                    oLogger.WriteLog(Core_Log.LogType.Error_log, "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName) + "' export failed.");
                                     result = false;
                                 }
                                 break;
                             }
                             catch (Exception ex)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while export file to harddrive  : " + ex.ToString());
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while export file to harddrive  : " + ex.ToString());
                                 result = false;
                                 break;
                             }
                         }
                         else
                         {
-                            oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Export directory '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path.ToString() + "' does not exists.");
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Export directory '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path.ToString() + "' does not exists.");
                             result = false;
                         }
                         break;
@@ -1456,7 +1456,7 @@ namespace PelroRio.Services.InterfaceFX.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error While Export_File to channel : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error While Export_File to channel : " + ex.ToString());
 
                 return false;
             }
@@ -1506,19 +1506,19 @@ namespace PelroRio.Services.InterfaceFX.Service
         {
             try
             {
-                Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Inside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
+                Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Inside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
                 FXC_TELVODEX_Interface_File_Monitor file_monitor = new FXC_TELVODEX_Interface_File_Monitor();
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Export process start for file " + TargetFileName + ".");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Export process start for file " + TargetFileName + ".");
                 if (File.Exists(TargetFileName))
                 {
                     file_monitor = new FXC_TELVODEX_Interface_File_Monitor();
                     file_monitor = Fill_FXC_File_Monitor();
                     if (file_monitor == null)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "File Monitor structure blank.");
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "File Monitor structure blank.");
                         return;
                     }
-                    Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Monitor table insert update structure : " + SerializeToString(file_monitor), oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Monitor table insert update structure : " + SerializeToString(file_monitor), oIntMap_Settings.Debug_Flag_YN);
 
                     // The FILEGENERATED monitor row must be saved before any export. If it fails,
                     // no export is tried and the deal is only logged.
@@ -1540,12 +1540,12 @@ namespace PelroRio.Services.InterfaceFX.Service
                                 // error at any flag step stops the rest of this deal's export.
                                 file_monitor.FIM_Misc3 = Core_Com.BOOLEAN_Y;
                                 Database_Transaction_Response Tstate_res = oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref file_monitor, oInterfaceParams.Product_Code, oInterfaceParams.App_UID);
-                                if (Tstate_res == Database_Transaction_Response.DB_ERROR)
+                                if (Tstate_res == Database_Transaction_Response.DB_FAIL)
                                 {
                                     return;
                                 }
                             }
-                            oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Deal no '" + STP_Deal_No + "' exporting to " + oIntMap_Settings.Export_Channel_Id + " Start...");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to " + oIntMap_Settings.Export_Channel_Id + " Start...");
 
                             if (Export_File())
                             {
@@ -1560,7 +1560,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                                 {
                                     file_monitor.FIM_Misc3 = "P";
                                     Database_Transaction_Response Tstate_res2 = oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref file_monitor, oInterfaceParams.Product_Code, oInterfaceParams.App_UID);
-                                    if (Tstate_res2 == Database_Transaction_Response.DB_ERROR)
+                                    if (Tstate_res2 == Database_Transaction_Response.DB_FAIL)
                                     {
                                         return;
                                     }
@@ -1572,36 +1572,36 @@ namespace PelroRio.Services.InterfaceFX.Service
                                 {
                                     file_monitor.FIM_Misc3 = "N";
                                     Database_Transaction_Response Tstate_res2 = oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref file_monitor, oInterfaceParams.Product_Code, oInterfaceParams.App_UID);
-                                    if (Tstate_res2 == Database_Transaction_Response.DB_ERROR)
+                                    if (Tstate_res2 == Database_Transaction_Response.DB_FAIL)
                                     {
                                         return;
                                     }
                                 }
                             }
-                            oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End...");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End...");
 
                         }
                         #endregion
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "File Monitor Entry Failed.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "File Monitor Entry Failed.");
                     }
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.LOG_WARNING, "Output file '" + TargetFileName + "' does not exists.");
+                    oLogger.WriteLog(Core_Log.LogType.Warning_Log, "Output file '" + TargetFileName + "' does not exists.");
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_INFO, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End with error...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End with error...");
 
                 throw ex;
             }
             finally
             {
-                Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "Outside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
+                Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Outside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
             }
         }
         /// <summary>
@@ -2111,7 +2111,7 @@ namespace PelroRio.Services.InterfaceFX.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while evaluating formula tag - " + FilegenTag + "\\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating formula tag - " + FilegenTag + "\\N" + ex.ToString());
                 return "";
             }
         }
@@ -2183,13 +2183,13 @@ namespace PelroRio.Services.InterfaceFX.Service
                         // values never carry over between deals.
                         switch (oDBHelper.DB_GetFunctionDataFromDb(ref FunctionDtSet, functionName, STP_Deal_No))
                         {
-                            case Database_Transaction_Response.DB_FAILED:
+                            case Database_Transaction_Response.DB_FAIL:
                                 //there is a error while reading from the database
                                 break;
                             case Database_Transaction_Response.DB_SUCCESS:
                                 //resolved Tags with data as read from db
                                 return Convert.ToString(FunctionDtSet.Tables[functionName].Rows[0][column]);
-                            case Database_Transaction_Response.DB_NO_DATA:
+                            case Database_Transaction_Response.Db_No_Data:
                                 //if there are nO tags read from the database
                                 return "";
                         }
@@ -2201,12 +2201,12 @@ namespace PelroRio.Services.InterfaceFX.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Incorrect Function Format :" + functionTag + " Function Tag Format Should Be <FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Incorrect Function Format :" + functionTag + " Function Tag Format Should Be <FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while evaluating function  " + functionName);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating function  " + functionName);
                 throw ex;
             }
             return result;
@@ -2342,7 +2342,7 @@ namespace PelroRio.Services.InterfaceFX.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while evaluating view  " + viewName);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating view  " + viewName);
                 throw ex;
             }
         }
@@ -2507,12 +2507,12 @@ namespace PelroRio.Services.InterfaceFX.Service
                     return GetCompareValue(comparisionOperator, leftCondition, rightCondition, conditionTrueValue, conditionFalseValue);
 
                 }
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Invalid condition Tag - " + FilegenTag);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Invalid condition Tag - " + FilegenTag);
                 return "";
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while evaluating condition tag :- " + FilegenTag + "\\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating condition tag :- " + FilegenTag + "\\N" + ex.ToString());
                 return "";
             }
         }
@@ -2545,7 +2545,7 @@ namespace PelroRio.Services.InterfaceFX.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while formatting tag " + FilegenTag + " with value " + tagFormattingValue + " \\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while formatting tag " + FilegenTag + " with value " + tagFormattingValue + " \\N" + ex.ToString());
                 return "";
             }
         }
@@ -2613,13 +2613,13 @@ namespace PelroRio.Services.InterfaceFX.Service
                     {
                         switch (oDBHelper.DB_GetSpDataFromDb(ref SpDataSet, spName, STP_Deal_No))
                         {
-                            case Database_Transaction_Response.DB_FAILED:
+                            case Database_Transaction_Response.DB_FAIL:
                                 //there is a error while reading from the database
                                 break;
                             case Database_Transaction_Response.DB_SUCCESS:
                                 //resolved SP with data as read from db
                                 return Convert.ToString(SpDataSet.Tables[spName].Rows[0][column]);
-                            case Database_Transaction_Response.DB_NO_DATA:
+                            case Database_Transaction_Response.Db_No_Data:
                                 //if there are no Sp read from the database
                                 return "";
                         }
@@ -2631,12 +2631,12 @@ namespace PelroRio.Services.InterfaceFX.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Incorrect Stored procedure format :" + spTag + " Procedure tag format should Be <SP:SP_NAME:SP_Output_Column> ");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Incorrect Stored procedure format :" + spTag + " Procedure tag format should Be <SP:SP_NAME:SP_Output_Column> ");
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "Error while evaluating Stored procedure   " + spName + " \\n" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating Stored procedure   " + spName + " \\n" + ex.ToString());
                 return "";
             }
             return result;
@@ -2712,17 +2712,17 @@ namespace PelroRio.Services.InterfaceFX.Service
                     {
                         return Strings.Format(args[1], args[2]);
                     }
-                    oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Database Tag " + args[1] + " not found.");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Database Tag " + args[1] + " not found.");
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Invalid UDF Tag Format for tag -" + FilegenTag);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Invalid UDF Tag Format for tag -" + FilegenTag);
                 }
                 return "";
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Error While Evalauting UDF Date Tag - " + FilegenTag + "\\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Error While Evalauting UDF Date Tag - " + FilegenTag + "\\N" + ex.ToString());
                 return "";
             }
         }
@@ -2799,7 +2799,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 Sql_Query = GetTagsSql();
                 if (Sql_Query.Length > 0)
                 {
-                    Write_Log(oLogger, Core_Log.LogType.LOG_DEBUG, "SQL : " + Sql_Query, oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "SQL : " + Sql_Query, oIntMap_Settings.Debug_Flag_YN);
                     // STP_Deal_No must be a whole number string, or Convert.ToInt32 throws and
                     // ends this deal. NO_DATA is also treated as failure, so a deal missing from
                     // the source views produces no file.
@@ -2809,9 +2809,9 @@ namespace PelroRio.Services.InterfaceFX.Service
                         case Database_Transaction_Response.DB_SUCCESS:
                             InsertTagValuesinTagsDt(dtDealInfo);
                             break;
-                        case Database_Transaction_Response.DB_FAILED:
+                        case Database_Transaction_Response.DB_FAIL:
                             throw new Exception("Error While Getting Tag values from Database");
-                        case Database_Transaction_Response.DB_NO_DATA:
+                        case Database_Transaction_Response.Db_No_Data:
                             throw new Exception(" No data found.");
                     }
                 }
@@ -2898,12 +2898,12 @@ namespace PelroRio.Services.InterfaceFX.Service
             {
                 if (oConfig_Data.FXC_FILEGENDETAILSLOG.ToUpper() == Core_Com.BOOLEAN_Y)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Tags read from document - " + I_Intmap_Settings.Source_File_Path);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Tags read from document - " + I_Intmap_Settings.Source_File_Path);
                     foreach (DataRow dr in dtTags_Info.Rows)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, GetFormattedString(dr["TAGS"]));
+                        oLogger.WriteLog(Core_Log.LogType.Debug_Log, GetFormattedString(dr["TAGS"]));
                     }
-                    oLogger.WriteLog(Core_Log.LogType.LOG_DEBUG, "Tags reading from document finished.");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Tags reading from document finished.");
                 }
             }
             catch (Exception ex)
@@ -2956,7 +2956,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.LOG_ERROR, "No Tags found in source file - " + I_Intmap_Settings.Source_File_Path);
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "No Tags found in source file - " + I_Intmap_Settings.Source_File_Path);
                     // A template with no bracketed tags is rejected. The exception goes up to
                     // Initialize_INTMAP_Settings, which wraps it and stops reading any further
                     // INTMAP rows.
