@@ -24,7 +24,7 @@ namespace PelroRio.Service.MutatingSchedule
          public DataTable DB_FillFieldDdl(int noteMasterId)
         {
             DataTable dt = new DataTable();
-            dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SCF);
+            dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = null;
             parameters = new IDbDataParameter[1];
             try
@@ -44,7 +44,7 @@ namespace PelroRio.Service.MutatingSchedule
          public DataTable DB_FillGridMutationSchedule(int noteMasterID,string fieldName)
          {
              DataTable dt = new DataTable();
-             dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SCF);
+             dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
              IDbDataParameter[] parameters = null;
              parameters = new IDbDataParameter[2];
              try
@@ -65,7 +65,7 @@ namespace PelroRio.Service.MutatingSchedule
          public bool DB_UpdateMutatingScheduleTable(int UML_ID,double newValue, string updatedBy)
          {
 
-             dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SCF);
+             dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
              IDbDataParameter[] parameters = null;
              parameters = new IDbDataParameter[3];
              try

@@ -5,12 +5,8 @@ using System.Net.NetworkInformation;
 
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Util;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Common.ExtensionMethods;
 
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Policies;
 using PelroRio.SVCLib.Core.DB;
 
 
@@ -39,9 +35,9 @@ namespace PelroRio.Service.MutatingSchedule
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                // Rows are mapped onto DC_FieldDropDown by modExtensions.ToList and returned as an
+                // Rows are mapped onto DC_FieldDropDown by DataExtendedMethods.ToList and returned as an
                 // array for the contract.
-                return modExtensions.ToList<DC_FieldDropDown>(db.DB_FillFieldDdl(noteMasterId)).ToArray();
+                return DataExtendedMethods.ToList<DC_FieldDropDown>(db.DB_FillFieldDdl(noteMasterId)).ToArray();
             }
             catch (Exception exp)
             {
@@ -64,7 +60,7 @@ namespace PelroRio.Service.MutatingSchedule
                 oLogger.WriteMethodBeginDebugSymbol();
                 // Both the database layer and this layer log and wrap a failure, so one error is
                 // logged twice and wrapped twice.
-                return modExtensions.ToList<DC_MutatingSchedule>(db.DB_FillGridMutationSchedule(noteMasterID,fieldName)).ToArray();
+                return DataExtendedMethods.ToList<DC_MutatingSchedule>(db.DB_FillGridMutationSchedule(noteMasterID,fieldName)).ToArray();
             }
             catch (Exception exp)
             {

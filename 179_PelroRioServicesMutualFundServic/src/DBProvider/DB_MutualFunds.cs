@@ -2,7 +2,6 @@ using System;
 
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.OO;
 using PelroRio.Services.MutualFundService.DataContract;
 using System.Data;
 
@@ -19,8 +18,8 @@ namespace PelroRio.Services.MutualFundService.DBProvider
             // The stored procedure is named as {database}..[USP_MF_GetMutualFunds], using the
             // database's default schema; e.g. a CommonDBName of X gives
             // "X..[USP_MF_GetMutualFunds]".
-            PELRORIO_DB_FACTORY br = PELRORIO_DB_FACTORY.CreateFactory();
-            DBACCESSOR accessor;
+            IFinIQDBFactory br = PELRORIO_DB_FACTORY.CreateFactory();
+            IFINIQDBAccess accessor;
 
             try
             {
@@ -33,7 +32,7 @@ namespace PelroRio.Services.MutualFundService.DBProvider
 
                 // The accessor must point at the same common database whose name was placed in the
                 // procedure name above.
-                accessor = br.GetAccessor(DBN_NAMES.CMN_DB);
+                accessor = br.GetAccessor(DBN.CommonDBName);
 
                 // The procedure is called with no parameters.
                 return accessor.GetDataTableFromStProc(storedProcedure, null);
