@@ -67,7 +67,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 // this instance.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.Append("");
@@ -133,7 +133,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 DataTable dtAuditTrail = new DataTable("Data");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 }
                 // The exact string "All" turns the user filter off. Any other value, including an
@@ -317,7 +317,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 }
                 if (I_strLogin == "All")
@@ -556,7 +556,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 }
                 if (I_strLogin == "All")
@@ -763,7 +763,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MARKET);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 }
                 if (I_strLogin == "All")

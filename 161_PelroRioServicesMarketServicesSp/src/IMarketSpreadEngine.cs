@@ -1,8 +1,9 @@
 using PelroRio.DataContracts.CVP;
 using PelroRio.Services.MarketData.SpreadEngine.DataContract;
+using PelroRio.Services.MarketData.DataContract;
 using PelroRio.Services.MarketServices.SpreadEngine;
-using PelroRio.Services.MarketServices.SpreadEngine.Bussiness;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using System;
 using System.Data;
 using System.Runtime.Serialization;
@@ -40,10 +41,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         bool IsValueExistForAliasDCDDBName(String I_strDBName, String I_strTableName, String I_strFieldName, String I_strFieldValue, String I_strFieldIdValue);
         [OperationContract]
         bool IsValueExistForAliasDefinitionDBName(String I_strDBName, String I_strTableName, String I_strFieldName, String I_strFieldValue, String I_strFieldIdValue);
+#if MISSING_IN_CODE // its data layer takes another contract (DCAssetDef_Temp_EQC) and more arguments than it passes (see README)
         [OperationContract]
         bool InsertUpdateAssetDefDeatis_AssetDef(string ShowExtraFieldforChineasesupport, string strUseNDFField, String I_InsertUpdateType, DCAssetDef_EQC IUdt_AssetDef, Int64 _EntityID);
+#endif
+#if MISSING_IN_CODE // its data layer takes another contract (DCAssetDef_Temp_EQC) and more arguments than it passes (see README)
         [OperationContract]
         bool InsertUpdateAssetDefDetails_Collateral_AssetDef(string ShowExtraFieldforChineasesupport, string strUseNDFField, String I_InsertUpdateType, DCAssetDef_EQC IUdt_AssetDef, string Global_Server_Date, string userID, string strLendingRatioYN_VALBETRO);
+#endif
         [OperationContract]
         bool DB_Update_AssetDef_Log(string ID, string strIUDType = "", string strCurrentHostIPAddress = "", string StrUserID = "", string StrNowDate = "");
         [OperationContract]
@@ -484,8 +489,10 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         DB_GETCcyPairSpreadsDTO[] DB_GETCcyPairSpreads_Commodity(bool blnMultiEntityFlag, Boolean blnSoft_Maturity_MODE, string strYieldcurvetenorcodereference);
         [OperationContract]
         Boolean ChkDuplicate(string RateSetName, string Rate_ID);
+#if MISSING_IN_CODE // its data layer DB_RateSetMasterSetUp.DB_GetAuditTrail_LogRpt is nowhere in the code (see README)
         [OperationContract]
         DCFXRateSetMaster_LOG[] GetAudtiTrail_Log(Int64 I_lngEntity, string I_strLogin, string I_From_Date, string I_To_Date, Boolean I_blnDateFlag, Boolean I_blnInsertFlag, Boolean I_blnDeleteFlag, Boolean I_blnUpdateOldFlag, Boolean I_blnUpdateNewFlag);
+#endif
         [OperationContract]
         BRT_DB_AssetDefCcyDTO[] BRT_DB_CcyCodeCount();
         [OperationContract]
@@ -681,8 +688,10 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         [OperationContract]
         PelroRio.Services.MarketData.SpreadEngine.DataContract.SpecialRatesDTO[] GetSpecialRates();
 
+#if MISSING_IN_CODE // its data layer DB_SpotRates.DB_GetSegments is nowhere in the code (see README)
         [OperationContract]
         DCGetSegments[] GetSegments(string I_LoginGroup, string I_EntityId);
+#endif
 
         [OperationContract]
         DCGetCcyPairsMappedToSegments[] GetCcyPairsMappedToSegment(string I_LoginGroup,string I_Segment, string I_LoginId);

@@ -18,7 +18,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			return fullPath;
 		}
 
-		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.FixingCrossRate_NonUSD_ImportContracts[] GenerateFilesFromByteNonUSD(long ientity, byte[] FileData, string name)
+		public PelroRio.Services.MarketServices.DataContract.FixingCrossRate_NonUSD_ImportContracts[] GenerateFilesFromByteNonUSD(long ientity, byte[] FileData, string name)
 		{
 			try
 			{
@@ -48,7 +48,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 				dataTable.Columns["Rounding"].ColumnName = "DecimalRate";
 				dataTable.Columns["Fixing Rate"].ColumnName = "fixingRate";
 				dataTable.Columns["New Date-Time"].ColumnName = "newDateTime";
-				return dataTable.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.FixingCrossRate_NonUSD_ImportContracts>().ToArray();
+				return dataTable.ToList<PelroRio.Services.MarketServices.DataContract.FixingCrossRate_NonUSD_ImportContracts>().ToArray();
 			}
 			catch (Exception ex)
 			{
@@ -56,7 +56,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCRead_HolidayData[] GenerateFilesFromByteHolidayImp(long ientity, byte[] FileData, string name)
+		public PelroRio.Services.MarketServices.DataContract.DCRead_HolidayData[] GenerateFilesFromByteHolidayImp(long ientity, byte[] FileData, string name)
 		{
 			try
 			{
@@ -85,7 +85,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 				dataTable.Columns["HolidayName"].ColumnName = "HolidayName";
 				dataTable.Columns["HolidayType"].ColumnName = "HolidayType";
 				dataTable.Columns["Misc"].ColumnName = "Misc";
-				return dataTable.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCRead_HolidayData>().ToArray();
+				return dataTable.ToList<PelroRio.Services.MarketServices.DataContract.DCRead_HolidayData>().ToArray();
 			}
 			catch (Exception ex)
 			{
@@ -93,12 +93,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public PelroRio.Services.MarketData.SpreadEngine.DataContract.GetQuotedDaysNDTO[] DB_Get_QuotedDays()
+		public PelroRio.Services.MarketData.DataContract.GetQuotedDaysNDTO[] DB_Get_QuotedDays()
 		{
 			try
 			{
-				DataTable datatable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_MoneyYieldSpread.GetInstance().DB_Get_QuotedDays();
-				return datatable.ToList<PelroRio.Services.MarketData.SpreadEngine.DataContract.GetQuotedDaysNDTO>().ToArray();
+				DataTable datatable = PelroRio.Services.MarketServices.DB.DB_MoneyYieldSpread.GetInstance().DB_Get_QuotedDays();
+				return datatable.ToList<PelroRio.Services.MarketData.DataContract.GetQuotedDaysNDTO>().ToArray();
 			}
 			catch (Exception ex)
 			{
@@ -106,12 +106,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public PelroRio.Services.MarketData.SpreadEngine.DataContract.AssetDefCcyDTO[] DB_Get_MissingCurrencyFrom_AssetDef(string RMY_Entity_ID)
+		public PelroRio.Services.MarketData.DataContract.AssetDefCcyDTO[] DB_Get_MissingCurrencyFrom_AssetDef(string RMY_Entity_ID)
 		{
 			try
 			{
-				DataTable datatable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_MoneyYieldSpread.GetInstance().DB_Get_MissingCurrencyFrom_AssetDef(RMY_Entity_ID);
-				return datatable.ToList<PelroRio.Services.MarketData.SpreadEngine.DataContract.AssetDefCcyDTO>().ToArray();
+				DataTable datatable = PelroRio.Services.MarketServices.DB.DB_MoneyYieldSpread.GetInstance().DB_Get_MissingCurrencyFrom_AssetDef(RMY_Entity_ID);
+				return datatable.ToList<PelroRio.Services.MarketData.DataContract.AssetDefCcyDTO>().ToArray();
 			}
 			catch (Exception ex)
 			{
@@ -119,11 +119,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public bool DB_Insert_MissingCurrency_In_RateSet_RateMoney(PelroRio.Services.MarketData.SpreadEngine.DataContract.getrateSetRateMoneyDTO arrgetrateSetRateMoney, PelroRio.Services.MarketData.SpreadEngine.DataContract.AssetDefCcyDTO[] arrAssetDefCcyDTO, PelroRio.Services.MarketData.SpreadEngine.DataContract.GetQuotedDaysNDTO[] arrGetQuotedDaysNDTO)
+		public bool DB_Insert_MissingCurrency_In_RateSet_RateMoney(PelroRio.Services.MarketData.DataContract.getrateSetRateMoneyDTO arrgetrateSetRateMoney, PelroRio.Services.MarketData.DataContract.AssetDefCcyDTO[] arrAssetDefCcyDTO, PelroRio.Services.MarketData.DataContract.GetQuotedDaysNDTO[] arrGetQuotedDaysNDTO)
 		{
 			try
 			{
-				return (PelroRio.Services.MarketServices.SpreadEngine.DB.DB_MoneyYieldSpread.GetInstance().DB_Insert_MissingCurrency_In_RateSet_RateMoney(arrgetrateSetRateMoney, arrAssetDefCcyDTO, arrGetQuotedDaysNDTO));
+				return (PelroRio.Services.MarketServices.DB.DB_MoneyYieldSpread.GetInstance().DB_Insert_MissingCurrency_In_RateSet_RateMoney(arrgetrateSetRateMoney, arrAssetDefCcyDTO, arrGetQuotedDaysNDTO));
 			}
 			catch (Exception ex)
 			{
@@ -136,7 +136,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			try
 			{
 				var dataTable = new DataTable();
-				dataTable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_Volatility_Editor.GetInstance().DB_Get_Vol_Exchange_Filter();
+				dataTable = PelroRio.Services.MarketServices.DB.DB_Volatility_Editor.GetInstance().DB_Get_Vol_Exchange_Filter();
 				if (dataTable.Rows.Count > 0)
 				{
 					return dataTable.ToList<PelroRio.DataContracts.CVP.CVPair>().ToArray();
@@ -157,7 +157,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			try
 			{
 				var dataTable = new DataTable();
-				dataTable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_Volatility_Editor.GetInstance().DB_Get_Vol_Underlying_Filter(strExchange);
+				dataTable = PelroRio.Services.MarketServices.DB.DB_Volatility_Editor.GetInstance().DB_Get_Vol_Underlying_Filter(strExchange);
 				if (dataTable.Rows.Count > 0)
 				{
 					return dataTable.ToList<PelroRio.DataContracts.CVP.CVPair>().ToArray();
@@ -173,11 +173,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetVolatility[] GetVolatility(string strCode, string strExchange)
+		public PelroRio.Services.MarketServices.DataContract.DCGetVolatility[] GetVolatility(string strCode, string strExchange)
 		{
 			try
 			{
-				return PelroRio.Services.MarketServices.SpreadEngine.DB.DB_Volatility_Editor.GetInstance().DB_GetVolatility(strCode, strExchange).ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetVolatility>().ToArray();
+				return PelroRio.Services.MarketServices.DB.DB_Volatility_Editor.GetInstance().DB_GetVolatility(strCode, strExchange).ToList<PelroRio.Services.MarketServices.DataContract.DCGetVolatility>().ToArray();
 			}
 			catch (Exception ex)
 			{
@@ -185,11 +185,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public int Save_Volatility(PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetVolatility[] I_Udt_Volatility)
+		public int Save_Volatility(PelroRio.Services.MarketServices.DataContract.DCGetVolatility[] I_Udt_Volatility)
 		{
 			try
 			{
-				return PelroRio.Services.MarketServices.SpreadEngine.DB.DB_Volatility_Editor.GetInstance().DB_Save_Volatility(I_Udt_Volatility);
+				return PelroRio.Services.MarketServices.DB.DB_Volatility_Editor.GetInstance().DB_Save_Volatility(I_Udt_Volatility);
 			}
 			catch (Exception ex)
 			{
@@ -201,7 +201,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 		{
 			try
 			{
-				return PelroRio.Services.MarketServices.SpreadEngine.DB.DB_Volatility_Editor.GetInstance().DB_Delete_Volatility(I_EVS_Id, strUserID, StrCurrentHostIPAddress, strExchange, strCode, FlagChkYN);
+				return PelroRio.Services.MarketServices.DB.DB_Volatility_Editor.GetInstance().DB_Delete_Volatility(I_EVS_Id, strUserID, StrCurrentHostIPAddress, strExchange, strCode, FlagChkYN);
 			}
 			catch (Exception ex)
 			{
@@ -209,7 +209,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public bool VerifyRecordsByChecker(PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCVerifyByChecker VerifyRecord)
+		public bool VerifyRecordsByChecker(PelroRio.Services.MarketServices.DataContract.DCVerifyByChecker VerifyRecord)
 		{
 			try
 			{
@@ -221,7 +221,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public bool RejectRecordsByChecker_EQC_MIDENO(PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCVerifyByChecker RejectRecord)
+		public bool RejectRecordsByChecker_EQC_MIDENO(PelroRio.Services.MarketServices.DataContract.DCVerifyByChecker RejectRecord)
 		{
 			try
 			{
@@ -245,11 +245,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
-		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCLeftRightPair[] GetLeftRightPair(string code)
+		public PelroRio.Services.MarketServices.DataContract.DCLeftRightPair[] GetLeftRightPair(string code)
 		{
 			try
 			{
-				return PelroRio.Services.MarketServices.SpreadEngine.DB.DB_PairCrosses.GetInstance().DB_GetLeftRightPair(code).ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCLeftRightPair>().ToArray();
+				return PelroRio.Services.MarketServices.SpreadEngine.DB.DB_PairCrosses.GetInstance().DB_GetLeftRightPair(code).ToList<PelroRio.Services.MarketServices.DataContract.DCLeftRightPair>().ToArray();
 			}
 			catch (Exception ex)
 			{
@@ -389,6 +389,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			}
 		}
 
+#if MISSING_IN_CODE // its data layer DB_SpotRates.DB_GetSegments is nowhere in the code (see README)
 		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetSegments[] GetSegments(string I_LoginGroup, string I_EntityId)
 		{
 			var obj = new DataTable();
@@ -413,6 +414,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 throw new PelroRioServiceException(ex);
             }
 		}
+#endif
 
 		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetCcyPairsMappedToSegments[] GetCcyPairsMappedToSegment(string I_LoginGroup, string I_Segment, string I_LoginId)
 		{
@@ -532,23 +534,6 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			{
 				obj = null;
 			}
-		}
-	}
-
-	public class MarketHolidayImport : IMarketHolidayImport
-	{
-		public bool Delete_HolidayCalender_ImportDataFromExcel_By_SP(PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCSelectIDHolidayCalender[] _oDB_SelectIDHolidayCalender)
-		{
-			var dS_SelectID_HolidayCalender = new DataTable();
-			dS_SelectID_HolidayCalender = _oDB_SelectIDHolidayCalender.ToDataTable<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCSelectIDHolidayCalender>();
-			try
-			{
-				return (PelroRio.Services.MarketServices.SpreadEngine.DB.DB_PelroRioCalenderFunction.GetInstance().DB_Delete_HolidayCalender_ImportDataFromExcel_By_SP(dS_SelectID_HolidayCalender));
-			}
-			catch (Exception ex)
-			{
-                throw new PelroRioServiceException(ex);
-            }
 		}
 	}
 }

@@ -3,6 +3,7 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.Services.MarketServices.SpreadEngine.DB;
 using System;
 using System.Collections.Generic;
@@ -915,7 +916,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 DataTable _dt = null;
-                _dt = DB_SpotRates.GetInstance().DB_GetRateSetCodeDetails();
+                _dt = MarketServices.DB.DB_SpotRates.GetInstance().DB_GetRateSetCodeDetails();
                 // Null and empty tables are tested separately, but both lead to a null result.
                 if (_dt != null)
                 {
@@ -952,7 +953,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 DataTable _dt = null;
                 // The seven arguments go in the order the data layer declares, with the rate set
                 // code last.
-                _dt = DB_SpotRates.GetInstance().DB_SpotRatesTHBDetails(I_SearchString,
+                _dt = MarketServices.DB.DB_SpotRates.GetInstance().DB_SpotRatesTHBDetails(I_SearchString,
                                             P_strAssetFilterType, P_strPairFilterType, strUseAdditionalColumnsInRealTimeSpotRate,
                                                  strShowSubstactedBidAskOnSpotRate, UseSpotTwoWayQuote, strrateset);
                 if (_dt == null)
@@ -989,7 +990,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 DataTable _dt = null;
                 // The argument order matches the THB listing, so both listings can be driven by
                 // the same set of values.
-                _dt = DB_SpotRates.GetInstance().DB_SpotRatesDetails(I_SearchString,
+                _dt = MarketServices.DB.DB_SpotRates.GetInstance().DB_SpotRatesDetails(I_SearchString,
                                             P_strAssetFilterType, P_strPairFilterType,
                                             strUseAdditionalColumnsInRealTimeSpotRate,
                                             strShowSubstactedBidAskOnSpotRate, UseSpotTwoWayQuote, strrateset);
@@ -1028,7 +1029,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 DataTable _dt = null;
                 // There is no asset filter argument here; the pair filter directly follows the
                 // search string.
-                _dt = DB_SpotRates.GetInstance().DB_SpotRatesDetails_Fund(I_SearchString,
+                _dt = MarketServices.DB.DB_SpotRates.GetInstance().DB_SpotRatesDetails_Fund(I_SearchString,
                                             P_strPairFilterType,
                                             strUseAdditionalColumnsInRealTimeSpotRate,
                                             strShowSubstactedBidAskOnSpotRate, UseSpotTwoWayQuote, strrateset);

@@ -3,6 +3,7 @@ using System.Data;
 using System.ServiceModel;
 
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.Services.MarketServices.SpreadEngine.DB;
 using PelroRio.NDLib.Core;
 using PelroRio.DataContracts.CVP;
@@ -10,6 +11,8 @@ using PelroRio.DataContracts.CVP;
 using PelroRio.SVCLib.Core.Com;
 using System.Linq;
 using PelroRio.NDLib.Core.ExtendedMethods;
+
+using DB_YieldCurve = PelroRio.Services.MarketServices.DB.DB_YieldCurve;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine
 {
@@ -187,7 +190,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         {
             try
             {
-                return DB_SpotRates.GetInstance().DB_UpdateIndexTableTHBDetails(strShareName, strCloseRate, strUserName);
+                return MarketServices.DB.DB_SpotRates.GetInstance().DB_UpdateIndexTableTHBDetails(strShareName, strCloseRate, strUserName);
             }
             catch (Exception ex)
             {
@@ -205,7 +208,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             {
                 //' This function is used to modify the rates
 
-                return DB_SpotRates.GetInstance().DB_InsertUpdateSpotRatesTHBDetails(OA_udfSpotRate, intCount, strRatesetName, strEntityID, strUserID);
+                return MarketServices.DB.DB_SpotRates.GetInstance().DB_InsertUpdateSpotRatesTHBDetails(OA_udfSpotRate, intCount, strRatesetName, strEntityID, strUserID);
             }
             catch (Exception ex)
             {
@@ -223,7 +226,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             {
                 //' This function is used to modify the rates
 
-                return DB_SpotRates.GetInstance().DB_InsertUpdateSpotRatesDetails(OA_udfSpotRate, intCount, strRatesetName, strEntityID, strUserID, strUseAdditionalColumnsInRealTimeSpotRate, StrCurrentHostIPAddress);
+                return MarketServices.DB.DB_SpotRates.GetInstance().DB_InsertUpdateSpotRatesDetails(OA_udfSpotRate, intCount, strRatesetName, strEntityID, strUserID, strUseAdditionalColumnsInRealTimeSpotRate, StrCurrentHostIPAddress);
             }
             catch (Exception ex)
             {
@@ -236,7 +239,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 //' This function is used to modify the rates
-                return DB_SpotRates.GetInstance().DB_InsertUpdateSpotRatesDetails_Fund(OA_udfSpotRate, intCount, strRatesetName, strEntityID, strUserID, strUseAdditionalColumnsInRealTimeSpotRate, StrCurrentHostIPAddress);
+                return MarketServices.DB.DB_SpotRates.GetInstance().DB_InsertUpdateSpotRatesDetails_Fund(OA_udfSpotRate, intCount, strRatesetName, strEntityID, strUserID, strUseAdditionalColumnsInRealTimeSpotRate, StrCurrentHostIPAddress);
             }
             catch (Exception ex)
             {
@@ -249,7 +252,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 //' This function is used to modify the rates
-                return DB_SpotRates.GetInstance().DB_InsertUpdateSpotRatesDetails_Collateral(OA_udfSpotRate, intCount, strRatesetName, strEntityID, strUserID, strUseAdditionalColumnsInRealTimeSpotRate, StrCurrentHostIPAddress);
+                return MarketServices.DB.DB_SpotRates.GetInstance().DB_InsertUpdateSpotRatesDetails_Collateral(OA_udfSpotRate, intCount, strRatesetName, strEntityID, strUserID, strUseAdditionalColumnsInRealTimeSpotRate, StrCurrentHostIPAddress);
             }
             catch (Exception ex)
             {
@@ -826,7 +829,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             {
                 DataTable OA_drAuditTrail = new DataTable();
 
-                OA_drAuditTrail = DB_PelroRioCalenderFunction.GetInstance().DB_GetDateLookUpAuditTrail(strEntityID);
+                OA_drAuditTrail = MarketServices.DB.DB_PelroRioCalenderFunction.GetInstance().DB_GetDateLookUpAuditTrail(strEntityID);
 
                 // No null check on the audit table, so a null result faults while an empty one
                 // returns null.
@@ -851,7 +854,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             {
                 DataTable OA_dtGetCurrency = new DataTable();
 
-                OA_dtGetCurrency = DB_PelroRioCalenderFunction.GetInstance().DB_FillCurrency();
+                OA_dtGetCurrency = MarketServices.DB.DB_PelroRioCalenderFunction.GetInstance().DB_FillCurrency();
 
                 // Rows is read without a null check; a null currency table faults, an empty one
                 // returns null.
@@ -876,7 +879,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             {
                 // No null guard on the table; an empty date range yields an empty array and a null
                 // table becomes a service fault.
-                return DB_PelroRioCalenderFunction.GetInstance().DB_FillDaysHoliday(strStartDate, strEndDate, strccy, strHolidayType).ToList<DCFillDaysHoliday>().ToArray();
+                return MarketServices.DB.DB_PelroRioCalenderFunction.GetInstance().DB_FillDaysHoliday(strStartDate, strEndDate, strccy, strHolidayType).ToList<DCFillDaysHoliday>().ToArray();
             }
             catch (Exception ex)
             {

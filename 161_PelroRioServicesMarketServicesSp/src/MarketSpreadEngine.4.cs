@@ -4,11 +4,14 @@ using System.ServiceModel;
 using System.Linq;
 using PelroRio.Services.MarketServices.SpreadEngine.DB;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.CVP;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
 using System.Data.SqlClient;
+
+using DB_RateSetMasterSetUp = PelroRio.Services.MarketServices.DB.DB_RateSetMasterSetUp;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine
 {
@@ -33,7 +36,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             {
                 // The data-layer object comes from GetInstance on every call, so this service
                 // keeps no connection or state of its own between calls.
-                var DB = DB_PelroRioCalenderFunction.GetInstance();
+                var DB = MarketServices.DB.DB_PelroRioCalenderFunction.GetInstance();
                 return DB.DB_InsertUpdateHolidayCalander(array, strStartDate, strEndDate, strCCy, strHolidayType, strUserID, strCurrentHostIPAddress, lngEntityID);
             }
             catch (Exception ex)
@@ -48,7 +51,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         {
             try
             {
-                var DB = DB_PelroRioCalenderFunction.GetInstance();
+                var DB = MarketServices.DB.DB_PelroRioCalenderFunction.GetInstance();
                 DataTable _dt = DB.DB_FillPairDaysHoliday(strStartDate, strEndDate, strccy, strHolidayType);
                 // Zero rows give an empty array here, not null, because there is no row-count
                 // check before mapping.
@@ -80,7 +83,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         {
             try
             {
-                var DB = DB_PelroRioCalenderFunction.GetInstance();
+                var DB = MarketServices.DB.DB_PelroRioCalenderFunction.GetInstance();
                 DataTable _dt = DB.DB_ReadCurrencyDefinition(I_strFromDate, I_strToDate, Ccy_Pair);
                 return _dt.ToList<DCReadCurrencyDefinition>().ToArray();
             }
@@ -131,7 +134,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         {
             try
             {
-                var DB = DB_PelroRioCalenderFunction.GetInstance();
+                var DB = MarketServices.DB.DB_PelroRioCalenderFunction.GetInstance();
                 DataTable _dt = DB.DB_ReadCurrencyDefinition(I_strFromDate, I_strToDate, Ccy_Pair);
                 return _dt.ToList<DCReadHolidayDefinitionDetailsCcyPair>().ToArray();
             }

@@ -1,6 +1,13 @@
+using DB_RateSetMasterSetUp = PelroRio.Services.MarketServices.DB.DB_RateSetMasterSetUp;
+using DB_RatesetSpreadSetup = PelroRio.Services.MarketServices.DB.DB_RatesetSpreadSetup;
+using ExpRuleForOffMktContl = PelroRio.Services.MarketServices.DB.ExpRuleForOffMktContl;
+using DB_Market_Parameter_Update = PelroRio.Services.MarketServices.DB.DB_Market_Parameter_Update;
+using DB_Volatility_Editor = PelroRio.Services.MarketServices.DB.DB_Volatility_Editor;
+
 namespace PelroRio.Services.MarketServices.SpreadEngine;
 
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.Services.MarketServices.SpreadEngine.DB;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.DataContracts.CVP;
@@ -11,6 +18,7 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 public partial class MarketSpreadEngine : IMarketSpreadEngine
 {
     #region RateSetMasterSetUp Service
+#if MISSING_IN_CODE // its data layer DB_RateSetMasterSetUp.DB_GetAuditTrail_LogRpt is nowhere in the code (see README)
     /// <summary>
     /// Returns the rate-set master audit rows for the entity, login and date window. The five flags
     /// are forwarded as-is to pick which kinds of change appear. An empty result gives null, not an
@@ -46,6 +54,7 @@ public partial class MarketSpreadEngine : IMarketSpreadEngine
             throw new PelroRioServiceException(ex);
         }
     }
+#endif
     /// <summary>
     /// Code/value pairs for the rate-set master screen. Null means no rows. A null table is not
     /// checked here and ends up as a service error.

@@ -5,9 +5,16 @@ using PelroRio.Services.MarketServices.SpreadEngine.DB;
 using System.Data.SqlClient;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.DataContracts.CVP;
+
+using DB_Volatility_Editor = PelroRio.Services.MarketServices.DB.DB_Volatility_Editor;
+using DB_Fixing_Exer_Spot_Non_USD_Based = PelroRio.Services.MarketServices.DB.DB_Fixing_Exer_Spot_Non_USD_Based;
+using DB_OptionSpread = PelroRio.Services.MarketServices.DB.DB_OptionSpread;
+using DB_YieldCurveEXE = PelroRio.Services.MarketServices.DB.DB_YieldCurveEXE;
+using DB_OnlinePublish = PelroRio.Services.MarketServices.DB.DB_OnlinePublish;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine
 {
@@ -21,7 +28,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         /// strAddEdit is passed by reference so the database layer can report back whether the save
         /// was an add or an edit.
         /// </summary>
-        public int DB_Insert_Voleditor(string strpair, string Todate, ref string strAddEdit, DataTable I_Dt, string StrVolUseBidAskPremiumSpread, PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetVolsWithSmile[] I_datagrid, string TimeStampBy, string AppMode, string strUserID, string strCurrentHostIPAddress, int strEntityID, string Global_Server_Date, string strSaveDefaultValueInBidAskSpread)
+        public int DB_Insert_Voleditor(string strpair, string Todate, ref string strAddEdit, DataTable I_Dt, string StrVolUseBidAskPremiumSpread, PelroRio.Services.MarketServices.DataContract.DCGetVolsWithSmile[] I_datagrid, string TimeStampBy, string AppMode, string strUserID, string strCurrentHostIPAddress, int strEntityID, string Global_Server_Date, string strSaveDefaultValueInBidAskSpread)
         {
 
             try
@@ -187,7 +194,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         /// layer as given, so their expected values are set there; the last two defaults match
         /// those of Read_FixingRate_Data.
         /// </summary>
-        public bool DB_Save_FSR_Data(PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCFixingSpotRate[] IA_udtFixingSpotRate, string I_strOCL, long l_PP_ID, string I_strAllowUserToSaveFixingDate, string strAllowMultipleOptionCut, string strEnableAuditTrailFunctionalityForRatesImport, string StrUserID, string Global_Server_Date, string strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen, string StrCurrentHostIPAddress, string AllowFixingRateUpdateInIndexTables, string strShowPriceProvider = "N", bool p_blnIs_PriceProvider_ID_Exists = false)
+        public bool DB_Save_FSR_Data(PelroRio.Services.MarketServices.DataContract.DCFixingSpotRate[] IA_udtFixingSpotRate, string I_strOCL, long l_PP_ID, string I_strAllowUserToSaveFixingDate, string strAllowMultipleOptionCut, string strEnableAuditTrailFunctionalityForRatesImport, string StrUserID, string Global_Server_Date, string strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen, string StrCurrentHostIPAddress, string AllowFixingRateUpdateInIndexTables, string strShowPriceProvider = "N", bool p_blnIs_PriceProvider_ID_Exists = false)
         {
 
             try
@@ -447,7 +454,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         /// Non-USD save. Its argument order differs from DB_Save_FSR_Data and it adds
         /// strBusinessDate, so check the order when moving calls between the two.
         /// </summary>
-        public bool Save_FSRData(PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCFixingSpotRate[] IA_udtFixingSpotRate, string I_strOCL, long l_PP_Id, string I_AllowUserToSaveFixingDate, string strAllowMultipleOptionCut, string strEnableAuditTrailFunctionalityForRatesImport, string StrUserID, string StrCurrentHostIPAddress, string AllowFixingRateUpdateInIndexTables, string strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen, string strBusinessDate, string Global_Server_Date, string strShowPriceProvider, bool p_blnIs_PriceProvider_ID_Exists)
+        public bool Save_FSRData(PelroRio.Services.MarketServices.DataContract.DCFixingSpotRate[] IA_udtFixingSpotRate, string I_strOCL, long l_PP_Id, string I_AllowUserToSaveFixingDate, string strAllowMultipleOptionCut, string strEnableAuditTrailFunctionalityForRatesImport, string StrUserID, string StrCurrentHostIPAddress, string AllowFixingRateUpdateInIndexTables, string strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen, string strBusinessDate, string Global_Server_Date, string strShowPriceProvider, bool p_blnIs_PriceProvider_ID_Exists)
         {
 
             try

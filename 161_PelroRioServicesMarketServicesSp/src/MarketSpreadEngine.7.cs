@@ -1,9 +1,14 @@
+using DB_YieldCurveEXE = PelroRio.Services.MarketServices.DB.DB_YieldCurveEXE;
+using DB_MoneyYieldSpread = PelroRio.Services.MarketServices.DB.DB_MoneyYieldSpread;
+
 namespace PelroRio.Services.MarketServices.SpreadEngine
 {
     using PelroRio.NDLib.Core.Com;
     using PelroRio.NDLib.Core.ExtendedMethods;
     using PelroRio.Services.MarketData.SpreadEngine.DataContract;
+    using PelroRio.Services.MarketData.DataContract;
     using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+    using PelroRio.Services.MarketServices.DataContract;
     using PelroRio.DataContracts.CVP;
     using PelroRio.SVCLib.Core;
     using PelroRio.SVCLib.Core.Com;
@@ -36,7 +41,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 objDBYieldCurve = new DB_YieldCurveEXE();
                 // A table with no rows gives an empty array, not null, unlike the methods further
                 // down that use DB_MoneyYieldSpread.
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_AssetDefCcyDTO>(objDBYieldCurve.BRT_DB_AssetDefCcy()).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_AssetDefCcyDTO>(objDBYieldCurve.BRT_DB_AssetDefCcy()).ToArray();
             }
             catch (Exception ex)
             {
@@ -57,7 +62,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.BRT_DB_Get_Missing_QuotedDays(strYield_Curve_Diff_Common_Data_Value)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.BRT_DB_Get_Missing_QuotedDays(strYield_Curve_Diff_Common_Data_Value)).ToArray();
             }
             catch (Exception ex)
             {
@@ -76,7 +81,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_RateSet_RatesMoneyCcyDTO>(objDBYieldCurve.BRT_DB_RateSet_RatesMoneyCcy()).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_RateSet_RatesMoneyCcyDTO>(objDBYieldCurve.BRT_DB_RateSet_RatesMoneyCcy()).ToArray();
             }
             catch (Exception ex)
             {
@@ -95,7 +100,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.BRT_DB_GetQuotedDays_ALL(strYield_Curve_Diff_Common_Data_Value, strYieldcurvetenorcodereference)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.BRT_DB_GetQuotedDays_ALL(strYield_Curve_Diff_Common_Data_Value, strYieldcurvetenorcodereference)).ToArray();
             }
             catch (Exception ex)
             {
@@ -132,7 +137,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.DB_GetQuotedDays_YieldCurve(blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.DB_GetQuotedDays_YieldCurve(blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
             }
             catch (Exception ex)
             {
@@ -151,7 +156,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DB_GETCcyPairSpreadsDTO>(objDBYieldCurve.DB_GETCcyPairSpreads(blnMultiEntityFlag, blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DB_GETCcyPairSpreadsDTO>(objDBYieldCurve.DB_GETCcyPairSpreads(blnMultiEntityFlag, blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
             }
             catch (Exception ex)
             {
@@ -170,7 +175,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DB_GETCcyPairSpreadsDTO>(objDBYieldCurve.DB_GETCcyPairSpreads_Commodity(blnMultiEntityFlag, blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DB_GETCcyPairSpreadsDTO>(objDBYieldCurve.DB_GETCcyPairSpreads_Commodity(blnMultiEntityFlag, blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
             }
             catch (Exception ex)
             {
@@ -191,7 +196,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_AssetDefCcyDTO>(objDBYieldCurve.BRT_DB_CcyCodeCount()).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_AssetDefCcyDTO>(objDBYieldCurve.BRT_DB_CcyCodeCount()).ToArray();
             }
             catch (Exception ex)
             {
@@ -246,7 +251,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.DB_GetQuotedDays(blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.DB_GetQuotedDays(blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
             }
             catch (Exception ex)
             {
@@ -266,7 +271,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<dtImportBoardRateDTO>(objDBYieldCurve.DB_GETCcyPair_Spreads_DuringImport(blnSoft_Maturity_MODE, g_EnableMultiEntity, strCurrency)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<dtImportBoardRateDTO>(objDBYieldCurve.DB_GETCcyPair_Spreads_DuringImport(blnSoft_Maturity_MODE, g_EnableMultiEntity, strCurrency)).ToArray();
             }
             catch (Exception ex)
             {
@@ -285,7 +290,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<dtEntrateDTO>(objDBYieldCurve.DB_Get_Entity_Rate_Details(EntityID, strLoginId)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<dtEntrateDTO>(objDBYieldCurve.DB_Get_Entity_Rate_Details(EntityID, strLoginId)).ToArray();
             }
             catch (Exception ex)
             {
@@ -304,7 +309,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DB_Check_For_Common_DataDTO>(objDBYieldCurve.DB_GetQuotedDays_UpdateDayCount(blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DB_Check_For_Common_DataDTO>(objDBYieldCurve.DB_GetQuotedDays_UpdateDayCount(blnSoft_Maturity_MODE, strYieldcurvetenorcodereference)).ToArray();
             }
             catch (Exception ex)
             {
@@ -359,7 +364,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.DB_GetQuoted_Days(condition, blnSoft_Maturity_MODE)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_Get_Missing_QuotedDaysDTO>(objDBYieldCurve.DB_GetQuoted_Days(condition, blnSoft_Maturity_MODE)).ToArray();
             }
             catch (Exception ex)
             {
@@ -378,7 +383,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<BRT_DB_AssetDefCcyDTO>(objDBYieldCurve.DB_Get_CCyCount()).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<BRT_DB_AssetDefCcyDTO>(objDBYieldCurve.DB_Get_CCyCount()).ToArray();
             }
             catch (Exception ex)
             {
@@ -397,7 +402,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             try
             {
                 objDBYieldCurve = new DB_YieldCurveEXE();
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DB_Display_HistoryDTO>(objDBYieldCurve.DB_Display_History(blnSoft_Maturity_MODE, strMaturitTOHistory, strCCyTOHistory, ServerDate)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DB_Display_HistoryDTO>(objDBYieldCurve.DB_Display_History(blnSoft_Maturity_MODE, strMaturitTOHistory, strCCyTOHistory, ServerDate)).ToArray();
             }
             catch (Exception ex)
             {
@@ -421,13 +426,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 // An empty result maps to null rather than to an empty array.
                 if (dt.Rows.Count > 0)
                 {
-                    return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<getGetEntityRateDetailsDTO>(dt).ToArray();
+                    return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<getGetEntityRateDetailsDTO>(dt).ToArray();
                 }
                     return null;
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -442,7 +447,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 DataTable dt = DB_MoneyYieldSpread.GetInstance().DB_Get_FXFP_RateSet_Details(strRateSetName, strLoginId);
                 if (dt != null)
                 {
-                    return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<CVPair>(dt).ToArray();
+                    return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<CVPair>(dt).ToArray();
                 }
                 return null;
             }
@@ -464,13 +469,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 dt = DB_MoneyYieldSpread.GetInstance().DB_GetQuotedDays(blnSoft_Maturity_MODE);
                 if (dt.Rows.Count > 0)
                 {
-                    return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<getQuotedDaysDTO>(dt).ToArray();
+                    return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<getQuotedDaysDTO>(dt).ToArray();
                 }
                 return null;
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -483,16 +488,16 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             DataTable dt = new DataTable();
             try
             {
-                dt = DB_MoneyYieldSpread.GetInstance().DB_GETCcyPair_Spreads(blnSoft_Maturity_MODE, g_EnableMultiEntity, I_vntROS_Entity_ID, strCmdLoanRate_IS_Clicked);
+                dt = DB_MoneyYieldSpread.GetInstance().DB_GETCcyPair_Spreads(blnSoft_Maturity_MODE, g_EnableMultiEntity, I_vntROS_Entity_ID.ToString(), strCmdLoanRate_IS_Clicked);
                 if (dt.Rows.Count > 0)
                 {
-                    return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<getCcyPair_SpreadsDTO>(dt).ToArray();
+                    return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<getCcyPair_SpreadsDTO>(dt).ToArray();
                 }
                 return null;
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -508,13 +513,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 dt = DB_MoneyYieldSpread.GetInstance().DB_GETCcyPair_Spreads_Commodity(blnSoft_Maturity_MODE, g_EnableMultiEntity, I_vntROS_Entity_ID, strCmdLoanRate_IS_Clicked);
                 if (dt.Rows.Count > 0)
                 {
-                    return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<getCcyPair_SpreadsDTO>(dt).ToArray();
+                    return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<getCcyPair_SpreadsDTO>(dt).ToArray();
                 }
                 return null;
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -535,7 +540,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -564,7 +569,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -579,13 +584,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 dt = DB_MoneyYieldSpread.GetInstance().DB_AssetDefCcy(I_RMY_Entity_ID);
                 if (dt.Rows.Count > 0)
                 {
-                    return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<AssetDefCcyDTO>(dt).ToArray();
+                    return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<AssetDefCcyDTO>(dt).ToArray();
                 }
                 return null;
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -600,13 +605,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 dt = DB_MoneyYieldSpread.GetInstance().DB_GETCcyPair_Spreads_DuringImport(strCurrency);
                 if (dt.Rows.Count > 0)
                 {
-                    return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<AssetDefCcyDTO>(dt).ToArray();
+                    return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<AssetDefCcyDTO>(dt).ToArray();
                 }
                 return null;
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -621,13 +626,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 dt = DB_MoneyYieldSpread.GetInstance().DB_GetQuotedDaysN(I_RMY_Entity_ID);
                 if (dt.Rows.Count > 0)
                 {
-                    return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<GetQuotedDaysNDTO>(dt).ToArray();
+                    return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<GetQuotedDaysNDTO>(dt).ToArray();
                 }
                 return null;
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -652,7 +657,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -677,7 +682,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -687,7 +692,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         /// column renames must match the contract members, because the mapping into contracts goes
         /// by column name.
         /// </summary>
-        public PelroRio.Services.MarketServices.SpreadEngine.DataContract.FixingSpotRate_USD_ImportContracts[] GenerateFilesFromByteUSD(long ientity, byte[] FileData, string name)
+        public PelroRio.Services.MarketServices.DataContract.FixingSpotRate_USD_ImportContracts[] GenerateFilesFromByteUSD(long ientity, byte[] FileData, string name)
         {
             try
             {
@@ -754,7 +759,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 dtFixingSpotRate_USD.Columns["New Date-Time"].ColumnName = "newDateTime";
                 dtFixingSpotRate_USD.Columns["% Diff"].ColumnName = "Diff";
 
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.FixingSpotRate_USD_ImportContracts>(dtFixingSpotRate_USD).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<PelroRio.Services.MarketServices.DataContract.FixingSpotRate_USD_ImportContracts>(dtFixingSpotRate_USD).ToArray();
             }
             catch (Exception ex)
             {

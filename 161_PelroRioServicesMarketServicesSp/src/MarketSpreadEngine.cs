@@ -4,33 +4,33 @@ using System.Linq;
 using System.IO;
 
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Core.FXBOS_NW;
-using PelroRio.DataContracts.Core;
 using PelroRio.DataContracts.CVP;
-using PelroRio.DataContracts.EntityDetails;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 
 using PelroRio.Services.MarketServices.SpreadEngine.DB;
 using PelroRio.Services.MarketData.SpreadEngine.DataContract;
+using PelroRio.Services.MarketData.DataContract;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 
 using PelroRio.NDLib.Core.ExtendedMethods;
 
 
 
-using PelroRio.Services.MarketData.SpreadEngine.Helpers;
 
 
+
+using DB_YieldCurve = PelroRio.Services.MarketServices.DB.DB_YieldCurve;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine
 {
     public partial class MarketSpreadEngine : IMarketSpreadEngine
     {
         private Logger oLogger = null;
-        private DB.DB_OptionSpread objDbOptionSpread = null;
+        private MarketServices.DB.DB_OptionSpread objDbOptionSpread = null;
         private DB.DB_SalesSpread objDbSalesSpread = null;
-        private DB.DB_YieldCurveEXE objDBYieldCurve = null;
+        private MarketServices.DB.DB_YieldCurveEXE objDBYieldCurve = null;
         DCPairCrossesReq obj = new DCPairCrossesReq();
         public MarketSpreadEngine()
         {
@@ -212,7 +212,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
             try
             {
-                dt = DB_AssetDef.GetInstance().DB_GetVolTheme(StrEntityID);
+                dt = MarketServices.DB.DB_AssetDef.GetInstance().DB_GetVolTheme(StrEntityID);
 
                 if (dt.Rows.Count > 0)
                 {
@@ -374,11 +374,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             }
         }
 
+#if MISSING_IN_CODE // its data layer takes another contract (DCAssetDef_Temp_EQC) and more arguments than it passes (see README)
         public bool InsertUpdateAssetDefDeatis_AssetDef(string ShowExtraFieldforChineasesupport, string strUseNDFField, string I_InsertUpdateType, DCAssetDef_EQC IUdt_AssetDef, long _EntityID)
         {
             try
             {
-                return DB_AssetDef.GetInstance().DB_InsertUpdateAssetDefDetails(ShowExtraFieldforChineasesupport, strUseNDFField, I_InsertUpdateType, IUdt_AssetDef, null);
+                return MarketServices.DB.DB_AssetDef.GetInstance().DB_InsertUpdateAssetDefDetails(ShowExtraFieldforChineasesupport, strUseNDFField, I_InsertUpdateType, IUdt_AssetDef, null);
             }
             catch (System.Exception Ex)
             {
@@ -386,12 +387,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 throw new PelroRioServiceException(Ex);
             }
         }
+#endif
 
+#if MISSING_IN_CODE // its data layer takes another contract (DCAssetDef_Temp_EQC) and more arguments than it passes (see README)
         public bool InsertUpdateAssetDefDetails_Collateral_AssetDef(string ShowExtraFieldforChineasesupport, string strUseNDFField, string I_InsertUpdateType, DCAssetDef_EQC IUdt_AssetDef, string Global_Server_Date, string userID, string strLendingRatioYN_VALBETRO)
         {
             try
             {
-                return DB_AssetDef.GetInstance().DB_InsertUpdateAssetDefDetails_Collateral(ShowExtraFieldforChineasesupport, strUseNDFField, I_InsertUpdateType, IUdt_AssetDef, Global_Server_Date, userID, strLendingRatioYN_VALBETRO, null);
+                return MarketServices.DB.DB_AssetDef.GetInstance().DB_InsertUpdateAssetDefDetails_Collateral(ShowExtraFieldforChineasesupport, strUseNDFField, I_InsertUpdateType, IUdt_AssetDef, Global_Server_Date, userID, strLendingRatioYN_VALBETRO, null);
             }
             catch (System.Exception Ex)
             {
@@ -399,6 +402,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 throw new PelroRioServiceException(Ex);
             }
         }
+#endif
 
         public CVPair[] DB_getBloombergandISINCode(string Id)
         {
@@ -427,7 +431,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         {
             try
             {
-                return DB_AssetDef.GetInstance().DB_Update_AssetDef_Log(ID, strIUDType, strCurrentHostIPAddress, StrUserID, StrNowDate);
+                return MarketServices.DB.DB_AssetDef.GetInstance().DB_Update_AssetDef_Log(ID, strIUDType, strCurrentHostIPAddress, StrUserID, StrNowDate);
             }
             catch (System.Exception Ex)
             {
@@ -443,7 +447,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
             try
             {
-                dt = DB_AssetDef.GetInstance().DB_Get_AssetDef_CcyPair_Id(strAssetDef);
+                dt = MarketServices.DB.DB_AssetDef.GetInstance().DB_Get_AssetDef_CcyPair_Id(strAssetDef);
 
                 if (dt.Rows.Count > 0)
                 {
@@ -468,7 +472,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
             try
             {
-                dt = DB_AssetDef.GetInstance().DB_Get_CrossDef_CcyPair_Id(I_strCcyPair);
+                dt = MarketServices.DB.DB_AssetDef.GetInstance().DB_Get_CrossDef_CcyPair_Id(I_strCcyPair);
 
                 if (dt == null) { return null; }
                 if (dt.Rows.Count > 0)
@@ -490,7 +494,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
             try
             {
-                return DB_AssetDef.GetInstance().DB_GetVolThemeCodeForCrossdef(strAsset1, StrAsset2).ToList<CVPair>().ToArray();
+                return MarketServices.DB.DB_AssetDef.GetInstance().DB_GetVolThemeCodeForCrossdef(strAsset1, StrAsset2).ToList<CVPair>().ToArray();
 
             }
             catch (System.Exception Ex)
@@ -873,7 +877,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
         {
             try
             {
-                return DB_AssetDef.GetInstance().DB_InsertUpdateAssetDefDetails_EQC(ShowExtraFieldforChineasesupport, strUseNDFField, I_InsertUpdateType, IUdt_AssetDef, StrUseMakerCheckerInAssetDef, userID, null);                
+                return MarketServices.DB.DB_AssetDef.GetInstance().DB_InsertUpdateAssetDefDetails_EQC(ShowExtraFieldforChineasesupport, strUseNDFField, I_InsertUpdateType, IUdt_AssetDef, StrUseMakerCheckerInAssetDef, userID, null);                
             }
             catch (System.Exception Ex)
             {

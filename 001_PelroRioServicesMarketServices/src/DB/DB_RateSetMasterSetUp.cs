@@ -173,6 +173,12 @@ namespace PelroRio.Services.MarketServices.DB
             }
         }
 
+        /// <summary>True when another rate set than Rate_ID has the name RateSetName (161's ChkDuplicate).</summary>
+        internal bool DB_CHKDuplicate(string RateSetName, string Rate_ID)
+        {
+            return Exists("FXRateSet_Name = @Min AND FXRateSet_Id <> @Other", RateSetName, null, Rate_ID);
+        }
+
         internal bool DB_Delete_FX_Rateset_Master(string I_FXRateset_Id, string strUserID, string StrCurrentHostIPAddress)
         {
             return Conn.ExecuteSQL("DELETE FROM " + Table + "WHERE FXRateSet_Id = @FXRateSet_Id",

@@ -187,6 +187,10 @@ namespace PelroRio.Services.MarketServices.DataContract
 
         [DataMember]
         public string IsPending { get; set; }
+        [DataMember]
+        public string Rejected_YN { get; set; }
+        [DataMember]
+        public string IUDFlag { get; set; }
 
         [DataMember]
         public string CD_OP_Global_Portfolio { get; set; }
@@ -433,6 +437,10 @@ namespace PelroRio.Services.MarketServices.DataContract
         public DateTime Verified_At { get; set; }
         [DataMember]
         public string IsPending { get; set; }
+        [DataMember]
+        public string Rejected_YN { get; set; }
+        [DataMember]
+        public string Rejected_By { get; set; }
         [DataMember]
         public int ActivationFlag { get; set; }
     }

@@ -402,7 +402,7 @@ namespace PelroRio.Services.MarketServices.DataContract
     /// instead of yielding a default.
     /// </summary>
     [DataContract]
-    internal class GetSpreadTableDTO
+    public class GetSpreadTableDTO
     {
         [DataMember(IsRequired = true, Order = 1)]
         public string Code { get; set; }
@@ -442,7 +442,7 @@ namespace PelroRio.Services.MarketServices.DataContract
     /// tables cannot be deserialized into each other's type.
     /// </summary>
     [DataContract]
-    internal class GetSalesSpreadTableDTO
+    public class GetSalesSpreadTableDTO
     {
         [DataMember(IsRequired = true, Order = 1)]
         public string Code { get; set; }

@@ -287,7 +287,7 @@ namespace PelroRio.Services.MarketServices.DataContract{
     }
     
     [System.Runtime.Serialization.DataContractAttribute()]
-    internal class Update_RatesSet_OptionSpread_DetailsDTO
+    public class Update_RatesSet_OptionSpread_DetailsDTO
     {
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=1)]
         public string CurrencyPairMnemonic { get; set; }

@@ -561,6 +561,10 @@ namespace PelroRio.Services.MarketServices.DataContract
         public String TreasuryYN{ get; set; }
         [DataMember]
         public String NonTreasuryYN{ get; set; }
+        [DataMember]
+        public String TraderSpreadGroup { get; set; }
+        [DataMember]
+        public String Entity_ID { get; set; }
 }
     
     /// <summary>

@@ -11,12 +11,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
     internal partial class DB_AssetDef
     {
         #region "Start of Functions"
-        internal long DB_InsertUpdate_RatesSpotBidAsk(string I_InsertUpdateType, DataContract.DCPairCrossesReq mUdf_CrossDef)
+        internal long DB_InsertUpdate_RatesSpotBidAsk(string I_InsertUpdateType, MarketServices.DataContract.DCPairCrossesReq mUdf_CrossDef)
         {
             string strSQL = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFTN_RATES_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             IDbDataParameter[] mAraParam = new IDbDataParameter[3];
 
@@ -104,7 +104,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 int IvarNextID = 0;
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
              
                 if (I_InsertUpdateType == "I")
@@ -169,7 +169,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable dt = new DataTable("Dt");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             string strSQL = "";
             try
@@ -206,7 +206,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable dt = new DataTable("Dt");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string strSQL = "";
             IDbDataParameter[] MAraParam = new IDbDataParameter[1];
@@ -241,7 +241,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable dt = new DataTable("Dt");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string strSQL = "";
             IDbDataParameter[] MAraParam = new IDbDataParameter[1];
@@ -280,7 +280,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
                 strNextID = DB_Com_Methods.GetNextValueString(oConn, "CurrencyDetails", "CurrencyID");
 
@@ -348,7 +348,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             string strSQL = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             IDbDataParameter[] mAraParam = new IDbDataParameter[4];
             try
@@ -391,7 +391,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             string strSQL = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             IDbDataParameter[] mAraParam = new IDbDataParameter[4];
             try
@@ -434,7 +434,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             string strSQL = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
             IDbDataParameter[] mAraParam = new IDbDataParameter[5];
             try
@@ -477,7 +477,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             string strSQL = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             IDbDataParameter[] mAraParam = new IDbDataParameter[4];
             try
@@ -515,7 +515,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             string strSQL = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
             IDbDataParameter[] mAraParam = new IDbDataParameter[4];
             try
@@ -552,7 +552,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             string strSQL = "";
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             IDbDataParameter[] mAraParam = new IDbDataParameter[4];
             try
@@ -597,7 +597,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 varIsExist = IsCurrencyPairExistDCDDBName(strCurrencyDeposit, strCurrencyAlternate);
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_DEFINITION);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 strNextID = DB_Com_Methods.GetNextValueString(oConn, "CurrencyPair", "CurrencyPairId");
@@ -654,7 +654,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_MAIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             }
             IDbDataParameter[] mAraParam = new IDbDataParameter[2];
             try
@@ -676,7 +676,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append(" select Data_Value as Code ,1 as [Value] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ");
                 sql.Append(" where Data_Type = 'Market_Type'");
@@ -694,7 +694,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append(" select Data_Value as Code ,1 as [Value] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ");
                 sql.Append(" where Data_Type = 'Asset_Class'");
@@ -714,7 +714,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_DEFINITION);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 if (oConn.IsTableExists("assetdef"))
                 {
@@ -743,7 +743,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if (oConn.IsTableExists("Common_Data"))
                 {
@@ -772,7 +772,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYBASE_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if (oConn.IsTableExists("Common_Data"))
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
@@ -22,14 +21,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 {
                     // The accessor is created once and kept in oConn, so later calls on this
                     // instance reuse it.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_EQNVD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (oConn.IsTableExists("Common_Data"))
                 {
                     // The common database name is prefixed with ".." so the query reaches
                     // Common_Data in that database through the connection opened on
-                    // DBN.PELRORIO_EQNVD.
+                    // DBN.CommonDBName.
                     sql.Append("SELECT DISTINCT Data_Value  as Code,'' as Value  FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("" + ".." + "Common_Data with(nolock) ");
                     // Value is always an empty string here, so callers get the city name only in
                     // Code; DISTINCT collapses repeated entries of the same city.
@@ -60,7 +59,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_EQNVD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // When the table is absent the method returns the empty DataTable created above,
@@ -95,7 +94,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_EQNVD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (oConn.IsTableExists("Common_Data"))
@@ -126,7 +125,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_EQNVD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (oConn.IsTableExists("Common_Data"))

@@ -4,25 +4,12 @@ using System.Linq;
 using System.Text;
 using System.Data.Common;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Security.NT;
-using PelroRio.VDLib.APP;
-using PelroRio.VDLib.SEC;
-using PelroRio.NDLib.Net;
-using PelroRio.NDLib.Net.Request;
-using PelroRio.NDLib.Net.Response;
 using PelroRio.NDLib.Core;
-using Core.DB;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Microsoft.VisualBasic;
 
-using PelroRio.DM;
-using PelroRio.DM.Core_Common_V3;
 
-using NDLib.Core.Com;
-using NDLib.Security.NT;
-using NDLib.Core.Net;
 
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
@@ -50,7 +37,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // The existing connection is reused when there is one, so the log insert can join a
             // transaction the caller has already opened on oConn.
             if (oConn == null)
-               oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Security_OPTIQ);
+               oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
 
             // An insert logs the newest AssetDef row, the one with max(id), not the row for the ID
             // argument. So the new asset must already be inserted on a connection that can see it
@@ -606,8 +593,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             IDbDataParameter[] oSQLParam = new IDbDataParameter[2];
             // A new accessor always replaces oConn, discarding any connection a caller had set,
             // and opens its own transaction.
-            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Security_OPTIQ);
-            oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RaiseException);
+            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
+            oConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
 
             SQL = new StringBuilder();
             SQL.Append(" Update ").Append(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").AppendLine(PelroRio.SVCLib.Core.DB.DB_Com_Methods.WRLC());
@@ -641,7 +628,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // The finally block also runs after a rollback, so the commit call here follows both
             // success and failure. oConn is cleared afterwards, which means the next
             // DB_Update_AssetDef_Log_EQC call builds a fresh connection.
-            oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RaiseException, true);
+            oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
             oConn = null;
          }
       }

@@ -4,10 +4,7 @@ using System.Data;
 
 using PelroRio.SVCLib.Core.DB;
 
-using PelroRio.NDLib.Common.Log;
-using PelroRio.NDLib.Common.Exception;
 using System.Data.SqlClient;
-using PelroRio.DataContracts.SQLCatalog.Afa;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
@@ -26,7 +23,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Financial);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
                 // Only the exact value "N" leaves the row pending ("P"); any other value,
                 // including null or lowercase "n", marks it verified ("V").
@@ -89,7 +86,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Financial);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
                 SQL.Append("Update ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").AppendLine(DB_Com_Methods.WRLC());
                 SQL.Append(" SET Reject_YN= @strRejectFlag");
@@ -129,7 +126,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Financial);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
                 SQL.Append("Update ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").AppendLine(DB_Com_Methods.WRLC());
                 SQL.Append(" SET Rejected_YN= @Rejected_YN");

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using Microsoft.VisualBasic;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.XEngine;
 using PelroRio.SVCLib.Core;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
@@ -29,7 +28,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SpreadEngine);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 SQL.AppendLine("Select ID ,Code,LongName,QuotedAgainst, ");
                 SQL.AppendLine(" TypeMarket,TypeAsset ,DecimalAmount,DecimalRate,SettlementMode,QuoteType, ");
@@ -148,7 +147,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SpreadEngine);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 SQL.Append("Select ID ,Code,LongName,QuotedAgainst, ");
                 SQL.Append(" TypeMarket,TypeAsset ,DecimalAmount,DecimalRate,SettlementMode,QuoteType, ");

@@ -47,7 +47,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RateCollectionAndDefinition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // This method and DB_GetAssetDeatils_EQC never reset oConn. An accessor left by an
                 // earlier call is reused, whichever database it points to.
@@ -72,7 +72,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RateCollectionAndDefinition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // The backslash is escaped for C#, so the column name sent is [Industry\Sector].
                 // The alias exposes it under a name without the backslash.
@@ -95,7 +95,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PublicDefinition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 SQL.Append("Select ID ,Code,LongName,QuotedAgainst, ");
                 SQL.Append(" TypeMarket,TypeAsset ,DecimalAmount,DecimalRate,SettlementMode,QuoteType, ");
@@ -167,7 +167,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 {
                     // This reads from the UAT definition accessor, yet the table comes from the
                     // common database named by PELRORIO_DBN.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UATDefinition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.Append("Select DISTINCT Exchange_Name as Code ");
                 // Rows are ordered by the first select column, the distinct exchange name.
@@ -202,7 +202,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PublicDefinition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 }
 
@@ -291,7 +291,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 IDbDataParameter[] IPara = new IDbDataParameter[2];
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RateCollectionAndDefinition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -311,7 +311,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // change oConn.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RateCollectionAndDefinition);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if (oConn.ExecuteSQL(SQL.ToString(), IPara))
                 {
@@ -361,7 +361,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             string strSQL = "";
             // A new accessor is always created here and replaces any existing one. Unlike the
             // other methods, this one does not clear it afterwards.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RateCollectionAndDefinition);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oIDbDataParameter = new IDbDataParameter[2];
             System.Data.DataTable tbl = null;
             try
@@ -400,7 +400,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             string strSQL = "";
             // This is the same check as DB_IsColumnExists, run against the report database
             // accessor.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEV47ReportDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oIDbDataParameter = new IDbDataParameter[2];
             System.Data.DataTable tbl = null;
             try

@@ -4,7 +4,7 @@ using System.Data;
 using System.Text;
 using Microsoft.VisualBasic;
 using PelroRio.SVCLib.Core.DB;
-using DC = PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using DC = PelroRio.Services.MarketServices.DataContract;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
@@ -41,7 +41,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 DataTable oData = new DataTable("OptionCut");
                 string sql = "";
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 parameters = new List<IDbDataParameter>();
                 if (oConn.IsTableExists(Strings.Trim("CrossDef")))
                 {
@@ -143,7 +143,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         parameters.Add(oConn.GetINParameter("@I_strPair_Like", Strings.Trim(I_strPair_Like), DbType.String));
                     }
 
-                    oData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).GetDataTable(sql.ToString(), parameters.ToArray());
+                    oData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(sql.ToString(), parameters.ToArray());
                     if (oData != null)
                     {
                         if (oData.Rows.Count > 0)
@@ -180,7 +180,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 string strSql = "";
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 if (!(string.IsNullOrEmpty(strCcy1)) & !(string.IsNullOrEmpty(strCcy2)))
                 {
                     if (strCcy1 == strCcy2)
@@ -272,7 +272,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     parameters = new List<IDbDataParameter>();
 
                     if (oConn == null)
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                     sql = "Select * From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                     sql += " Where A.DepositCurrency =@strCcy1 And B.AlternateCurrency =@strCcy2";
@@ -287,7 +287,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     if (oData.Rows.Count > 0)
                     {
 
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                         sql = "";
                         sql = sql + "Select A.CurrencySpotRate as ASpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
@@ -309,7 +309,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql = "";
                         parameters = new List<IDbDataParameter>();
 
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         sql = "Select B.CurrencySpotRate as BSpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                         sql += " Where A.DepositCurrency =@strCcy1  And B.AlternateCurrency =@strCcy2 ";
                         sql += " And A.AlternateCurrency = B.DepositCurrency";
@@ -365,7 +365,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 rate1 = rate1;
                             }
                             sql = "";
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             sql = "Select B.CurrencySpotRate as BSpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + ", " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                             sql += " Where A.DepositCurrency =@strCcy1  And B.DepositCurrency =@strCcy2";
                             sql += " And A.AlternateCurrency = B.AlternateCurrency";
@@ -470,7 +470,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 DataTable odata = new DataTable("CrossDefData");
                 string sql = "";
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sql = "Select code As Code FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef WITH(NOLOCK)";
                 odata = oConn.GetDataTable(sql);
                 if (odata.Rows.Count > 0)
@@ -513,7 +513,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 updtSB = new StringBuilder();
                 tmp_sb = new StringBuilder();
                 fixhist = new StringBuilder();
@@ -582,7 +582,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                             fixhist = new StringBuilder();
                             sbParameters = new StringBuilder();
                             if (oConn == null)
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                             DC.DCFixingSpotRate udtFixingSpotRate = IA_udtFixingSpotRate[i];
                             if ((Boolean)(IsRatesRecordExist(IA_udtFixingSpotRate[i].CurrencyPairMnemonic, l_PP_ID, Convert.ToString(I_strOCL), strAllowMultipleOptionCut, strShowPriceProvider, p_blnIs_PriceProvider_ID_Exists)) == true)
@@ -627,7 +627,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                         }
 
                                         if (oConn == null)
-                                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                                         StringBuilder s_1 = null;
                                         List<IDbDataParameter> p_1 = new List<IDbDataParameter>();
@@ -1240,7 +1240,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                             }
 
                             if (oConn == null)
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             if (oConn.ExecuteSQL(updtSB.ToString(), iParams.ToArray()))
                             {
                                 if (strEnableAuditTrailFunctionalityForRatesImport == "Y" && plog.ToString().Length > 0)
@@ -1302,7 +1302,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 sb = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
@@ -1357,7 +1357,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 parameters = new List<IDbDataParameter>();
                 if (oConn == null)
                     reset = true;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 if (!string.IsNullOrEmpty(IPair))
                 {
@@ -1448,7 +1448,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 parameters = new List<IDbDataParameter>();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VOLATILITY);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (udtVolsSave[IntCount].CurrencySpotRate != "")
                 {
@@ -1701,7 +1701,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 identitySet = oConn.IsIdentitySet("RatesFixingSpotRates", "SpotRateId");
 
@@ -1773,7 +1773,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         if (SbQry.Length > 0)
                         {
                             if (oConn == null)
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPLATE);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             if (oConn.ExecuteSQL(SbQry.ToString(), sParams.ToArray()))
                             {
                                 return true;
@@ -1891,7 +1891,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             parameters = new List<IDbDataParameter>();
 
             if (oConn == null)
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VOLATILITY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 DataTable oResultTable = new DataTable("EOPC");
@@ -1936,7 +1936,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 DataTable oDataTable = new DataTable("Priceprovider");
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VOLATILITY);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sSQL.AppendLine(" SELECT PP_ID as Value ,PP_CODE as Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider " + DB_Com_Methods.WNLC());
                 sSQL.AppendLine(" ORDER BY PP_Code DESC");
 
@@ -1976,7 +1976,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 sb = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (!oConn.IsTableExists("CrossDef"))
                 {
 

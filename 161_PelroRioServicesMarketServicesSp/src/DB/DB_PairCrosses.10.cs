@@ -17,7 +17,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // class.
             if (oConn == null)
             {
-                oConn = global::PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(global::PelroRio.SVCLib.Core.DB.DBN.DEFINITIONDB);
+                oConn = global::PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(global::PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
             }
 
             try
@@ -104,7 +104,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             var pSQL = "";
             if (oConn == null)
             {
-                oConn = global::PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(global::PelroRio.SVCLib.Core.DB.DBN.DEFINITIONDB);
+                oConn = global::PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(global::PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
             }
 
             IDbDataParameter[] array = new IDbDataParameter[1];
@@ -140,7 +140,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             var pSQL = "";
             if (oConn == null)
             {
-                oConn = global::PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(global::PelroRio.SVCLib.Core.DB.DBN.DEFINITIONDB);
+                oConn = global::PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(global::PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
             }
 
             IDbDataParameter[] array = new IDbDataParameter[1];

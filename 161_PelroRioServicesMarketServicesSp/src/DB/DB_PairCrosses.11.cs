@@ -14,12 +14,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		/// "Y"/"YES" or when the column exists in the database. Returns the ExecuteSQL result, and
 		/// wraps any exception after rolling back.
 		/// </summary>
-		public bool DB_InsertUpdateCrossDefDetails_EQC_Checker(string strFXBOS_ShowAdditional_Fields_For_EQ_AssetType, string strCaptureExternalOptionPositionSystemStaticField1, string strShowCutOffTimeOnCrodssDef, string strUsePairLevelDeltaHedgeSpotSpread, string strCaptureExternalCodeForYearBasis, string I_InsertUpdateType, PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCPairCrossesReq IUdt_CrossDef, long lngCDId, string UseSpotTwoWayQuote, string strUseNDFField)
+		public bool DB_InsertUpdateCrossDefDetails_EQC_Checker(string strFXBOS_ShowAdditional_Fields_For_EQ_AssetType, string strCaptureExternalOptionPositionSystemStaticField1, string strShowCutOffTimeOnCrodssDef, string strUsePairLevelDeltaHedgeSpotSpread, string strCaptureExternalCodeForYearBasis, string I_InsertUpdateType, PelroRio.Services.MarketServices.DataContract.DCPairCrossesReq IUdt_CrossDef, long lngCDId, string UseSpotTwoWayQuote, string strUseNDFField)
 		{
 			string strSql = "";
 			// The accessor is created on first use and reused by later calls on this instance.
 			if (oConn == null)
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Market);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 			try {
 				// The array has a fixed size of 100. Unused slots stay null, and slot 1 is filled
 				// only for a non-identity insert. The accessor must tolerate null entries and
@@ -182,7 +182,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				}
 
 				if (oConn == null)
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Market);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				bool isIdentity = false;
 				// For an insert, the column list and the VALUES list are built separately under
 				// identical conditions. Any column added to or removed from one list must be

@@ -19,7 +19,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // instance.
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RMDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try
@@ -409,7 +409,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RMDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try

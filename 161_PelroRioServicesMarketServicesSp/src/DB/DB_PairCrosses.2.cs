@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using Microsoft.VisualBasic;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
 using System.Text.RegularExpressions;
 
@@ -24,7 +23,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BUSINESSDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oDBParameters = new IDbDataParameter[1];
                 oDBParameters[0] = oConn.GetINParameter("@I_ColumnName", I_ColumnName, DbType.String);
@@ -67,7 +66,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable oDt = new DataTable("AssetIDMnemonic");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BUSINESSDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string strSQLStmnt = "";
             try
@@ -111,7 +110,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BUSINESSDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {

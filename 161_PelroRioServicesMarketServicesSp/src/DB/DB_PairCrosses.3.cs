@@ -3,7 +3,6 @@ using System.Data;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using Microsoft.VisualBasic;
-using PelroRio.DataContracts.Core.TradingDatacontracts.BaseStructures;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
@@ -15,14 +14,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         /// and update column lists are built from the same tests and must agree. Returns the
         /// ExecuteSQL result and throws a wrapped exception on any error.
         /// </summary>
-        public bool DB_InsertUpdateCrossDefDetails(string strShowCutOffTimeOnCrodssDef, string strFXBOS_ShowAdditional_Fields_For_EQ_AssetType, string strCaptureExternalOptionPositionSystemStaticField1, string strCaptureExternalCodeForYearBasis, string strUsePairLevelDeltaHedgeSpotSpread, string I_InsertUpdateType, PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCPairCrossesReq IUdt_CrossDef, long lngCDId, string UseSpotTwoWayQuote, string strUseNDFField)
+        public bool DB_InsertUpdateCrossDefDetails(string strShowCutOffTimeOnCrodssDef, string strFXBOS_ShowAdditional_Fields_For_EQ_AssetType, string strCaptureExternalOptionPositionSystemStaticField1, string strCaptureExternalCodeForYearBasis, string strUsePairLevelDeltaHedgeSpotSpread, string I_InsertUpdateType, PelroRio.Services.MarketServices.DataContract.DCPairCrossesReq IUdt_CrossDef, long lngCDId, string UseSpotTwoWayQuote, string strUseNDFField)
         {
             string strQuery = "";
             // The accessor is created on first use and kept on the class. The catch block clears
             // it, so the call after a failure starts with a new one.
             if (((oConn == null)))
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Add_MD_SpreadEngine);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try
@@ -170,7 +169,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Add_MD_SpreadEngine);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 bool bIsIdentity = false;

@@ -14,12 +14,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         /// whatever ExecuteSQL reports.
         /// </summary>
         public bool DB_InsertUpdateCrossDefDetails_Checker(string strShowCutOffTimeOnCrodssDef, string strFXBOS_ShowAdditional_Fields_For_EQ_AssetType, string strCaptureExternalOptionPositionSystemStaticField1, string strCaptureExternalCodeForYearBasis
-    , string strUsePairLevelDeltaHedgeSpotSpread, string I_InsertUpdateType, PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCPairCrossesReq IUdt_CrossDef, long lngCDId, string UseSpotTwoWayQuote, string strUseNDFField)
+    , string strUsePairLevelDeltaHedgeSpotSpread, string I_InsertUpdateType, PelroRio.Services.MarketServices.DataContract.DCPairCrossesReq IUdt_CrossDef, long lngCDId, string UseSpotTwoWayQuote, string strUseNDFField)
         {
             string strSQLStatment = "";
             string strMaxIDSql = "";
             if (oConn == null)
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
             try
             {
                 DataTable drdMaxCrossDefId = new DataTable();
@@ -191,7 +191,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     FX_Swap_Factor = false;
                 }
                 if (oConn == null)
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 bool IsChecker_IsTempCheckerIDSet = false;
                 // In the insert branch, the column list and the VALUES list are built by two
                 // parallel sequences of conditions. Any column added, removed or reordered in one

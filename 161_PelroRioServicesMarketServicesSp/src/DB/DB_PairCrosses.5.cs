@@ -4,6 +4,7 @@ using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
@@ -26,11 +27,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable dt = new DataTable();
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             try
             {
-                dt = modExtensions.ToDataTable<DCPairCrossesReq>(IUdt_CrossDef);
+                dt = DataExtendedMethods.ToDataTable<DCPairCrossesReq>(IUdt_CrossDef);
 
                 for (int iLoopCount = 0; iLoopCount <= dt.Rows.Count - 1; iLoopCount++)
                 {
@@ -153,14 +154,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable dt = new DataTable();
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             string strSQL = "";
             bool bResult = false;
 
             try
             {
-                dt = modExtensions.ToDataTable<DCPairCrossesReq>(IUdt_CrossDef);
+                dt = DataExtendedMethods.ToDataTable<DCPairCrossesReq>(IUdt_CrossDef);
 
                 for (int iLoopCount = 0; iLoopCount <= dt.Rows.Count - 1; iLoopCount++)
                 {

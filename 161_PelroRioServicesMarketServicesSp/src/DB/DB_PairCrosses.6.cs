@@ -15,7 +15,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		/// "Y" or "YES". Returns the result of ExecuteSQL, and wraps any exception after rolling
 		/// back.
 		/// </summary>
-		public bool DB_InsertUpdateCrossDefDetails_EQC(String strFXBOS_ShowAdditional_Fields_For_EQ_AssetType, String strCaptureExternalOptionPositionSystemStaticField1, String strShowCutOffTimeOnCrodssDef, String strUsePairLevelDeltaHedgeSpotSpread, String strCaptureExternalCodeForYearBasis, String I_InsertUpdateType, PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCPairCrossesReq IUdt_CrossDef, Int64 lngCDId, String UseSpotTwoWayQuote, String strUseNDFField)
+		public bool DB_InsertUpdateCrossDefDetails_EQC(String strFXBOS_ShowAdditional_Fields_For_EQ_AssetType, String strCaptureExternalOptionPositionSystemStaticField1, String strShowCutOffTimeOnCrodssDef, String strUsePairLevelDeltaHedgeSpotSpread, String strCaptureExternalCodeForYearBasis, String I_InsertUpdateType, PelroRio.Services.MarketServices.DataContract.DCPairCrossesReq IUdt_CrossDef, Int64 lngCDId, String UseSpotTwoWayQuote, String strUseNDFField)
 		{
 			string SQL;
 			int i;
@@ -24,7 +24,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			
 			// Creates the Intranet accessor on first use, or again after the catch block has
 			// cleared it.
-			if (oConn == null) oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Intranet);
+			if (oConn == null) oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
 			
 			try
 			{
@@ -201,7 +201,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				}
 				
 				
-				if (oConn == null) oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Intranet);
+				if (oConn == null) oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
 				
 				Boolean bIdentitySet = false;
 				// The identity check only runs for inserts. When ID is an identity column, ID is

@@ -18,7 +18,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // instance reuse it.
             if (oConn == null)
             {
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Definition);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
             }
 
             try
@@ -270,7 +270,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // oConn.
             if (oConn == null)
             {
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Definition);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
             }
 
             try

@@ -18,7 +18,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // accessor opened earlier by another method, on another database, is reused here.
             if ((oConn == null))
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAudit);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             
             string strSQL = "";
@@ -53,7 +53,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     SQLStatement2 = Core_String.gFixSQLString(SQLStatement2);
                 }
                 IFINIQDBAccess newconn = null;
-                newconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAudit);
+                newconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The identity check runs on its own accessor, and its result decides whether the
                 // ID column is listed and filled in explicitly.
                 blnIdentitySet = newconn.IsIdentitySet("AuditInsert", "ID");
@@ -181,7 +181,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         /// Only I_InsertUpdateType "I", exact and case-sensitive, inserts a new rate row; any other
         /// value runs the update.
         /// </summary>
-        public bool DB_InsertUpdate_RatesSpotRatePairCrosses(string I_InsertUpdateType, PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCPairCrossesReq mUdf_CrossDef)
+        public bool DB_InsertUpdate_RatesSpotRatePairCrosses(string I_InsertUpdateType, PelroRio.Services.MarketServices.DataContract.DCPairCrossesReq mUdf_CrossDef)
         {
 
             try
@@ -189,7 +189,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 SQL = new StringBuilder();
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioRates);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 System.Data.IDbDataParameter[] Parameter;
                 if (I_InsertUpdateType == "I")
@@ -296,7 +296,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             if ((oConn == null))
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioMaster);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             string strSQL = "";
             try
@@ -349,7 +349,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
             if ((oConn == null))
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioRates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
             string strSQL = "";
 
@@ -459,7 +459,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if ((oConn == null))
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioRates);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 System.Data.IDbDataParameter[] Parameter = new System.Data.IDbDataParameter[2];

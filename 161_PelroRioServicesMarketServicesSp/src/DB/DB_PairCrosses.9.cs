@@ -5,6 +5,7 @@ using System.Text;
 using System.Linq;
 using Microsoft.VisualBasic;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
   partial class DB_PairCrosses
@@ -36,7 +37,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
           if(oConn == null)
             {
-              oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+              oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
     
           IDbDataParameter[] InSqlParams = new IDbDataParameter[5];
@@ -306,7 +307,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
       {
         if (oConn == null)
         {
-          oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+          oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
         }
         IDbDataParameter[] InSqlParams = new IDbDataParameter[5];
         if (strSelOption == "I")
@@ -508,11 +509,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         /// Marks the given CrossDef IDs as verified by the checker. Returns false on invalid IDs,
         /// on a failed update or on any exception; errors are not rethrown.
         /// </summary>
-        public bool DB_VerifyRecordsByChecker_EQC(DataContract.DCVerifyByChecker VerifyRecord)
+        public bool DB_VerifyRecordsByChecker_EQC(MarketServices.DataContract.DCVerifyByChecker VerifyRecord)
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             StringBuilder oSBQuery = new StringBuilder();
             IDbDataParameter[] oSQLParams = new IDbDataParameter[5];
@@ -547,7 +548,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // On success the shared connection is released so the finally block does not roll
@@ -582,11 +583,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         /// Marks the given CrossDef IDs as rejected, with the same ID rule and commit/rollback
         /// handling as verification.
         /// </summary>
-        public bool DB_RejectRecordsByChecker_EQC_MIDENO(DataContract.DCVerifyByChecker RejectRecord)
+        public bool DB_RejectRecordsByChecker_EQC_MIDENO(MarketServices.DataContract.DCVerifyByChecker RejectRecord)
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             StringBuilder oSBQuery = new StringBuilder();
             IDbDataParameter[] oSQLParams = new IDbDataParameter[5];
@@ -613,7 +614,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (oConn.ExecuteSQL(oSBQuery.ToString(), oSQLParams))
@@ -649,7 +650,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             StringBuilder oSBQuery = new StringBuilder();
             IDbDataParameter[] oSQLParams = new IDbDataParameter[1];
@@ -663,7 +664,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 DataTable dt = oConn.GetDataTable(oSBQuery.ToString(), oSQLParams);
@@ -700,7 +701,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             StringBuilder oSBQuery = new StringBuilder();
             try
@@ -712,7 +713,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 return oConn.GetDataTable(oSBQuery.ToString(), InSqlParams);
@@ -738,7 +739,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
       DataTable dt = new DataTable("AllAssetCrossPrioOrderDetails");
       if (oConn == null)
       {
-        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CFEOD);
+        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
       }
       string strSqlCrs = "";
       try

@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.Core;
 using PelroRio.Services.MarketServices.SpreadEngine;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
@@ -14,7 +12,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
     /// </summary>
 
     [Serializable()]
-    internal class DB_PairCrosses
+    internal partial class DB_PairCrosses
     {
         StringBuilder SQL;
         IFINIQDBAccess oConn = null;
@@ -76,7 +74,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // instance.
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             string strSQL = "";
@@ -185,7 +183,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable myDT = new DataTable("AssetCrossPrioOrderDetails");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 
             }
@@ -307,7 +305,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable myDT = new DataTable("AssetCrossPrioOrderDetails");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 
             }
@@ -351,7 +349,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable myDT = new DataTable("AllAssetCrossPrioOrderDetails");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             }
 
@@ -574,7 +572,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable myDT = new DataTable("AllAssetCrossPrioOrderDetails");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             }
 
@@ -812,7 +810,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable myDT = new DataTable("AllAssetCrossPrioOrderDetails");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             }
 
@@ -1038,7 +1036,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             DataTable myDT = new DataTable("AssetGrpDeatils");
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
             }
@@ -1092,7 +1090,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 DataTable myDT = new DataTable("StaticFieldDataDetails");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 }
                 string strSQL = "";

@@ -2,15 +2,13 @@ using System;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core;
 using System.Data;
-using PelroRio.NDLib.Common.V47; 
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
     /// <summary>
     /// Holiday calendar DB access (this is DBAccess based)
     /// </summary>
-    [Serializable]
-    internal class DB_PelroRioCalenderFunction
+    internal partial class DB_PelroRioCalenderFunction
     {
         /// <summary>
         /// DatabaseAccessor connection member
@@ -49,7 +47,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 if (oConn == null)
                 {
                     // The accessor is created on the first call and reused by later calls.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinSysDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sqlHolidayCcyPairs = "Select HolidayCcy,HolidayDate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar " + DB_Com_Methods.WNLC();   // BUF-22394

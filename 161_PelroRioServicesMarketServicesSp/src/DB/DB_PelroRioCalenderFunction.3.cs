@@ -13,15 +13,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
     /// Writes holiday and volatility rows for a fixed pair key over a date range, logging every
     /// insert and update with before and after images.
     /// </summary>
-    [Serializable()]
-    internal class DB_PelroRioCalenderFunction
+    internal partial class DB_PelroRioCalenderFunction
     {
         /// <summary>
         /// Rebuilt before each statement. Because it is an instance field, one object must not run
         /// two calls at the same time.
         /// </summary>
         private List<IDbDataParameter> parameters;
-        private IFINIQDBAccess oConn;
         /// <summary>
         /// For each day from strStartDate to strEndDate, every input row whose first column equals
         /// that day's weekday name either inserts a new record or updates the existing one, with
@@ -67,15 +65,15 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // on the same object reuse it unless a failed run cleared it.
             if (ReferenceEquals(oConn, null))
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CORE_DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try
             {
                 strBusinessDate = "";
-                // With OnErrorAction.THROW a failure to begin raises an exception that lands in
+                // With OnErrorAction.RollBack a failure to begin raises an exception that lands in
                 // the catch below.
-                oConn.BeginTransaction(OnErrorAction.THROW);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // Both ref arguments are the same variable, so it ends up holding whatever
                 // GetBusinessDate writes last. The value is used only as AuditActionAt in log
                 // rows.
@@ -220,7 +218,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                     // The commit comes only after both the record and its log row
                                     // are written. If the log insert fails, RollBackTransaction is
                                     // called instead and the row loop is left.
-                                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                                 }
                                 else
@@ -677,7 +675,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                     // This commit follows the after-image log row, so the
                                     // before-image, the update and the after-image are all
                                     // committed by one call.
-                                    oConn.CommitTransaction(OnErrorAction.THROW, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {

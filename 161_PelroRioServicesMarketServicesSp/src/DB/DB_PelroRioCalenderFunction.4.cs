@@ -17,7 +17,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             StringBuilder m_strBld = new StringBuilder();
             try

@@ -7,6 +7,7 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Timezone;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
     partial class DB_PelroRioCalenderFunction
@@ -53,7 +54,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 string StrTime2 = DT_Now.ToString("HH:mm:ss.fff");
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // All inserts and updates below run inside this transaction. The catch block rolls
                 // it back on any exception.
@@ -618,7 +619,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // reuse it.
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sql.Append(" SELECT Code,1 as [ID] FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").Append(DB_Com_Methods.WNLC()).Append(" Where ActivationFlag=1");
                 sql.Append(" AND (TypeMarket ='FX' AND TypeAsset ='FX')");
@@ -640,7 +641,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             if (this.oConn == null)
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             try
             {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Timezone;
@@ -28,7 +29,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // The accessor is created lazily and kept in the shared oConn for later calls.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sql.Append(" SELECT Code as Code ,1 as [Value] FROM ")
                     .Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").Append(DB_Com_Methods.WNLC())
@@ -58,7 +59,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // Every row gets the constant Value 1, so the lists built from it carry only the
                 // Code.
@@ -84,7 +85,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // Each settlement mode appears once. Empty modes are excluded, and NULL modes drop
                 // out as well because the <> comparison is never true for NULL.
@@ -113,7 +114,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
               sql = new StringBuilder();
               // Code is what the list shows and ID is what it returns. Only active crossdef rows
@@ -144,7 +145,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 parameters = new List<IDbDataParameter>();
                 sql.Append("SELECT *");
@@ -222,7 +223,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // The audit queries run on their own accessor, separate from the shared oConn that
                 // the caller uses for the change itself.
                 IFINIQDBAccess mobjDataSetAccessor = PELRORIO_DB_FACTORY.CreateFactory()
-                    .GetAccessor(DBN.DefinitionDB);
+                    .GetAccessor(DBN.DefinitionDBName);
                 PelroRioBusinessDate.GetBusinessDate(EntityID, ref mstrClientDate);
                 mstrClientDate = string.Empty;
                 mstrIUD = "";
@@ -472,7 +473,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         // This is needed after the validation loop, which leaves oConn null.
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         }
                         // When blnCheck_IU is false, only rows whose Selection is "True" are
                         // updated, matched by their ID. When it is true, the loop below inserts
@@ -878,10 +879,10 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 {
                     // A new accessor is always taken here, whatever oConn held before.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                     parameters = new List<IDbDataParameter>();
-                    oConn.BeginTransaction(OnErrorAction.Abort);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     string sql = "";
                     sql = "Delete FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility " + DB_Com_Methods.WRLC() + " Where Id = @PairHolId";
                     // The delete audit has to run while the row still exists. The audit method
@@ -890,13 +891,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     // attempted.
                     if (DB_Insert_Update_PairHolidayVolatility_AuditTrail(strCurrentHostIPAddress, strUserID, EntityID, PairHolId, "D"))
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         parameters.Add(oConn.GetINParameter("@PairHolId", PairHolId, DbType.String));
                         // Commit happens only when both the audit row and the delete succeed. A
                         // failed delete is rolled back.
                         if (oConn.ExecuteSQL(sql, parameters.ToArray()))
                         {
-                            oConn.CommitTransaction(OnErrorAction.Abort, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -942,7 +943,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sql = "";
                 // Value is the asset Id, and Code is shown as "<code> - ANY" to match the pair
@@ -965,7 +966,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 sql = "";
                 // This is the mirror of FillCCY_ANYControl: Code is shown as "ANY - <code>", Value

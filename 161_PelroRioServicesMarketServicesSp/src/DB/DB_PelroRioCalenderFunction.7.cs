@@ -3,10 +3,9 @@ using System.Text;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Trace;
-using PelroRio.Services.MarketServices.SpreadEngine.Common;
 using System.Collections.Generic;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using Microsoft.VisualBasic;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
@@ -18,7 +17,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			try
 			{
 				if (oConn == null)
-					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				string strSQL = "";
 				// Only FX, F and C asset types are listed here, unlike GetCurrencyPairs, which
@@ -41,7 +40,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			try
 			{
 				if (oConn == null)
-					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				string strSQL = "";
 				strSQL = "SELECT ID ,CODE ,Activationflag,TypeAsset FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef " + DB_Com_Methods.WNLC();
@@ -62,7 +61,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			// The connection is built outside the try, so a factory failure escapes without the
 			// method-name wrapper added below.
 			if (oConn == null)
-				oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+				oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			try
 			{
 				sql.Append(" SELECT SETTING_NAME, SOLVEDVALUE, ENTITY_ID, DEFAULT_VALUE FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..VU_PELRORIO_CONFIGS WITH (NOLOCK)");
@@ -95,10 +94,10 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				// GetDataTable below replaces this table, so this name does not reach the caller.
 				dt.TableName = "RecData";
 				if (oConn == null)
-					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				// This read runs inside a transaction that is committed only when rows come back.
 				// With no active assets the method returns null.
-				oConn.BeginTransaction(OnErrorAction.SilentExit);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 				sql = new StringBuilder();
 				sql.Append("");
 				sql.Append("SELECT Code as Code FROM ").Append(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef with(Nolock) Where ActivationFlag=1 ");
@@ -106,7 +105,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				dt = oConn.GetDataTable(sql.ToString());
 				if (dt.Rows.Count > 0)
 				{
-					oConn.CommitTransaction(OnErrorAction.SilentExit, true);
+					oConn.CommitTransaction(OnErrorAction.RollBack, true);
 					return dt;
 				}
 				else
@@ -128,13 +127,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			try
 			{
 				if (oConn == null)
-					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
 				strSeqID = "";
 
 				// The sequence read and the insert share this transaction, which is committed only
 				// when the insert succeeds.
-				oConn.BeginTransaction(OnErrorAction.SilentExit);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
 				// "D" logs the row as old ("O") and "I" as new ("N"). "U" takes the caller's flag,
 				// so an update is logged once per side. Any other type leaves the flag empty.
@@ -217,7 +216,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				// of throwing.
 				if (oConn.ExecuteSQL(sql.ToString(), parameters.ToArray()))
 				{
-					oConn.CommitTransaction(OnErrorAction.SilentExit, true);
+					oConn.CommitTransaction(OnErrorAction.RollBack, true);
 				}
 				else
 				{
@@ -275,7 +274,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				// This also rebuilds the accessor after the catch below clears oConn.
 				if (oConn == null)
-					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+					oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				iLoop = 0;
 				for (; iLoop <= structDB.Length - 1; iLoop++)
 				{
@@ -464,7 +463,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 					}
 					// Each element gets its own transaction, so elements committed earlier stay in
 					// place when a later one fails.
-					oConn.BeginTransaction(OnErrorAction.SilentExit);
+					oConn.BeginTransaction(OnErrorAction.RollBack);
 
 					str_List = "";
 
@@ -536,7 +535,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 						//if record exist do a commit
 						if (blnNoRecExist)
 						{
-							oConn.CommitTransaction(OnErrorAction.SilentExit, true); //commit the changes done in DB
+							oConn.CommitTransaction(OnErrorAction.RollBack, true); //commit the changes done in DB
 							unDone = true;
 						}
 					}

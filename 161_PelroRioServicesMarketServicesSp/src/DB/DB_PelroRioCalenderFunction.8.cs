@@ -5,6 +5,7 @@ using Microsoft.VisualBasic;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
@@ -67,7 +68,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         // The accessor is created lazily on the transactional database. The finally block sets
         // oConn to null, so every call starts with a fresh accessor.
         if (oConn == null)
-          oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HIGH_AVAILABLE_TRANSACTION_DB);
+          oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         for (Xi = 0; Xi <= dgvDataLookUp.Length - 1; Xi++)
         {
           // A transaction is opened per row, so a commit or rollback at the end of this pass
@@ -327,7 +328,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
               // path.
               if (!oConn.IsIdentitySet("Date_LookUp", "DL_ID"))
               {
-                NxtUId = DB_Com_Methods.GetNextValue(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HIGH_AVAILABLE_DB), "Date_LookUp", "DL_ID").ToString();
+                NxtUId = DB_Com_Methods.GetNextValue(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName), "Date_LookUp", "DL_ID").ToString();
                 blnIsIdentity = false;
               }
               else
@@ -783,7 +784,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         // oConn is shared with the save method. When this method runs on its own, it creates the
         // accessor if it is missing.
         if (oConn == null)
-          oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.HIGH_AVAILABLE_TRANSACTION_DB);
+          oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         strSql = "Select dl_id from " + PELRORIO_DBN.Instance().CommonDBName + "..Date_LookUp " + DB_Com_Methods.WNLC() + " where ";
         strSql = strSql + "  Pair_Type = @strPairType and Pair_Code =@strPairCode";
         strSql = strSql + "  AND";

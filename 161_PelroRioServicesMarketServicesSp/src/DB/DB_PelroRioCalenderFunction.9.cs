@@ -41,7 +41,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				strAuditMisc2 = "";
@@ -107,7 +107,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				// explicitly; otherwise the database assigns it.
 				if (!(bool)oConn.IsIdentitySet("Date_LookUp_Log", "Audit_ID"))
 				{
-					strAuditID = PelroRio.SVCLib.Core.DB.DB_Com_Methods.GetNextValue(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common), "Date_LookUp", "dl_id").ToString();
+					strAuditID = PelroRio.SVCLib.Core.DB.DB_Com_Methods.GetNextValue(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName), "Date_LookUp", "dl_id").ToString();
 					bln_Identity = false;
 				}
 				else
@@ -218,7 +218,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
 
 				sql = new StringBuilder();
@@ -274,7 +274,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				sql = new System.Text.StringBuilder();
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
 				sql.Append("Select ID as Value,HolidayCcy,HolidayDate,HolidayName,Misc,HolidayType from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar " + DB_Com_Methods.WNLC());
 
@@ -303,7 +303,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				sql = new System.Text.StringBuilder();
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
 				// RowCount is the total count for the whole table, computed before OFFSET/FETCH
 				// and repeated on every row of the page.
@@ -338,9 +338,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
-				oConn.BeginTransaction(OnErrorAction.Throw);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
 				sql = new StringBuilder();
 				parameters = new List<System.Data.IDbDataParameter>();
@@ -354,7 +354,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				parameters.Add(oConn.GetINParameter("@holiday_date", holiday_date, DbType.String));
 
 				oConn.ExecuteSQL(sql.ToString(), parameters.ToArray());
-				oConn.CommitTransaction(OnErrorAction.Throw, true);
+				oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
 
 				// True means no exception was raised, not that a row matched.
@@ -375,9 +375,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
-				oConn.BeginTransaction(OnErrorAction.Throw);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
 				sql = new StringBuilder();
 				// One row always comes back, and Value is DBNull when the table is empty.
@@ -401,7 +401,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
 
 				sql = new StringBuilder();
@@ -428,9 +428,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
-				oConn.BeginTransaction(OnErrorAction.Throw);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
 
 				sql = new StringBuilder();
@@ -459,7 +459,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				// false.
 				if (oConn.ExecuteSQL(sql.ToString(), parameters.ToArray()))
 				{
-					oConn.CommitTransaction(OnErrorAction.Throw, true);
+					oConn.CommitTransaction(OnErrorAction.RollBack, true);
 					return true;
 				}
 				else
@@ -482,9 +482,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
-				oConn.BeginTransaction(OnErrorAction.Throw);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
 				sql = new StringBuilder();
 				sql.Append(" select ID as Value,holidayType as Code From ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar WITH(NOLOCK)");
@@ -510,9 +510,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
-				oConn.BeginTransaction(OnErrorAction.Throw);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
 				sql = new StringBuilder();
 				parameters = new List<System.Data.IDbDataParameter>();
@@ -529,7 +529,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				// the table.
 				if ((Convert.ToBoolean(dt.Rows.Count) != false))
 				{
-					oConn.CommitTransaction(OnErrorAction.Throw, true);
+					oConn.CommitTransaction(OnErrorAction.RollBack, true);
 					return dt;
 				}
 				else
@@ -551,7 +551,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		/// Looks up PairHolidayVolatility rows that equal an input row on all fourteen listed
 		/// columns.
 		/// </summary>
-		public bool IsValueExistPairHolidayDBName(DataContract.DCHolidaySetup[] dt)
+		public bool IsValueExistPairHolidayDBName(MarketServices.DataContract.DCHolidaySetup[] dt)
 		{
 			string sql = "";
 			DataTable dtPairHoliday = new DataTable("ds");
@@ -563,7 +563,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
 			if (((oConn == null)))
 			{
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			}
 			try
 			{
@@ -829,9 +829,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
-				oConn.BeginTransaction(OnErrorAction.Throw);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
 				string strsql = "";
 				parameters = new List<System.Data.IDbDataParameter>();
@@ -866,7 +866,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				// false.
 				if (((bool)oConn.ExecuteSQL(strsql, parameters.ToArray())))
 				{
-					oConn.CommitTransaction(OnErrorAction.Throw, true);
+					oConn.CommitTransaction(OnErrorAction.RollBack, true);
 					return true;
 				}
 				else
@@ -889,7 +889,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 
 				IDbDataParameter[] Params = new IDbDataParameter[1];
@@ -913,9 +913,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			{
 				if (((oConn == null)))
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
-				oConn.BeginTransaction(OnErrorAction.Throw);
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 
 				sql = new StringBuilder();
 				// There is no WHERE clause, so this removes every row in HolidayCalendar and
@@ -925,7 +925,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				// false.
 				if ((Convert.ToBoolean(oConn.ExecuteSQL(sql.ToString())) != false))
 				{
-					oConn.CommitTransaction(OnErrorAction.Throw, true);
+					oConn.CommitTransaction(OnErrorAction.RollBack, true);
 					return true;
 				}
 				else

@@ -7,6 +7,7 @@ using System.Runtime.Remoting;
 using Microsoft.VisualBasic;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using Core_Date = PelroRio.NDLib.Core.Com.Core_Date;
 using Core_String = PelroRio.NDLib.Core.Com.Core_String;
 
@@ -36,7 +37,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 DataTable dt = new DataTable("DateLookupDetails");
                 sql = new StringBuilder();
 
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_VOLATLITY);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Every row gets a constant 'False' Selection column, so all rows start
                 // unselected.
@@ -131,7 +132,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 DataTable dt = new DataTable("Entity_dt");
                 //Initialize sql
                 sql = new StringBuilder();
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_VOLATLITY);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql.Append("select entity_name as Code ,entity_id as Value  ,* ");
                 sql.Append("from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Master EM with(NOLOCK) where ActiveYN='y' and entity_alias not in ('Adm','Aut','Reg') order by EM.entity_name ASC ");
                 dt = oConn.GetDataTable(sql.ToString());
@@ -163,7 +164,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 //Initialize sql
                 sql = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_VOLATLITY);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sql.Append(@"SELECT HolidayCcy,DAY(HolidayDate) As 'Day',MONTH(HolidayDate) As 'Month',HolidayName as 'Holiday' ");
                 sql.Append(@"FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WNLC());
                 sql.Append(@" WHERE MONTH(HolidayDate)= ").Append("@month").Append(@" And Year(HolidayDate) = ").Append("@year").Append(@" ORDER BY DAY(HolidayDate) , HolidayCcy");
@@ -195,7 +196,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 DataTable dt = new DataTable("ReadAllPairCurrency");
 
                 sql = new StringBuilder();
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_VOLATLITY);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 sql.Append("SELECT day(Holiday_date) as 'Day', ");
                 // Missing flags show as N; a pair with only the value flag set reads
                 // Code(Val=Y,Fix=N,Vol=N).
@@ -233,7 +234,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     // This method replaces the instance's oConn, sql and parameters, which are
                     // shared with the caller; DB_UpdateInsertHolidayDef calls it in the middle of
                     // its loop and rebuilds sql and parameters before using them again.
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DEFINITION);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     sql.Append("Select * FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WNLC());
                     sql.Append(@" where Convert(smalldatetime, HolidayDate)= Convert(smalldatetime, ").Append("@strHolidayDate").Append(@") and holidayccy=").Append("@strCcy").Append(@"");
                     // An int never formats as an empty string, so the ID filter is always added.
@@ -301,7 +302,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     // clears it so the next call starts over.
                     if (oConn == null)
                     {
-                        oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DEFINITION);
+                        oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     }
 
                     //Initialize sql variable
@@ -736,7 +737,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DEFINITION);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 sql.Append(" SELECT HolidayCal_ID,AuditID,HolidayCcy,HolidayDate,HolidayName,Misc,HolidayType, case when  IUDType = 'I' then 'Insert' when  IUDType = 'D'  then 'Delete' when IUDType ='U' then 'Update' End IUDType ,AuditActionBy,");

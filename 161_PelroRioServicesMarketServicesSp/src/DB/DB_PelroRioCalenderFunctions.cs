@@ -14,8 +14,6 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
     [Serializable()]
     internal partial class DB_PelroRioCalenderFunction
     {
-        List<IDbDataParameter> parameters;
-        private IFINIQDBAccess oConn;
         StringBuilder sql;
         private static DB_PelroRioCalenderFunction _Instance;
         /// <summary>
@@ -37,8 +35,6 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
         }
 
-        private DataTable _dtHolidayCcyPairsDetails;
-        private bool _blnHolidayLoadedIntoCache;
 
 
         #region HOLIDAYCALENDAR
@@ -55,7 +51,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // method clears it.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.meta);//--- Get the DB Configured for the Time      
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);//--- Get the DB Configured for the Time      
                 }
 
                 // strweekend is matched case-insensitively against ONLY, EXCLUDE and INCLUDE, and
@@ -174,7 +170,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.meta);//--- Get the DB Configured for the Time      
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);//--- Get the DB Configured for the Time      
                 }
 
                 if (strweekend.ToUpper() == "Only".ToUpper())
@@ -309,14 +305,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql = new StringBuilder();
                 String phyDate = string.Empty;
 
-                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.meta);
+                dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 PelroRioBusinessDate.GetBusinessDate(EntityID, ref phyDate);
 
                 Next_Value = "";
                 // The transaction starts before the sequence read, so that read, the log insert
                 // and the delete all run on the same accessor inside it.
-                dbAccess.BeginTransaction(OnErrorAction.ContinueOnError);//---transaction is started
+                dbAccess.BeginTransaction(OnErrorAction.RollBack);//---transaction is started
 
                 sql1.Append(" SELECT MAX(sequenceID) as 'cnt' from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar_Log ").Append(DB_Com_Methods.WNLC()).Append(" where HolidayCal_ID in (" + "@calendarIDs".Trim() + " )");
                 parameters.Add(dbAccess.GetINParameter("@calendarIDs", calendarIDs, DbType.String));
@@ -378,7 +374,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 if (dbAccess.ExecuteSQL(delsql.ToString(), parameters.ToArray()) == true)
                 {
-                    dbAccess.CommitTransaction(OnErrorAction.ContinueOnError, true);
+                    dbAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -419,7 +415,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 String checkQry = "";
 
                 //----Create DB Object
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.meta);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The type is matched case-insensitively against OTHER and WEEKEND; any other
                 // value, including an empty one, adds no type filter. A null strHolidayType throws
                 // and yields null.
@@ -509,7 +505,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 String checkQry = "";
 
                 //----Create DB Object
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.meta);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (strHolidayType.ToUpper() == "OTHER")
                 {
                     checkQry = "AND Holiday_Type = 'Other'";

@@ -7,6 +7,7 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
@@ -32,7 +33,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oDBAccess == null)// Create DBAccess object
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT Data_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data  " + DB_Com_Methods.WNLC()); // WITH (NOLOCK)
@@ -68,7 +69,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oDBAccess == null)// Create DBAccess object
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strSQL = new StringBuilder();
 
@@ -135,7 +136,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oDBAccess == null) // Create DBAccess object
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef  " + DB_Com_Methods.WNLC() + " WHERE code not in ("); // WITH (NOLOCK)
@@ -176,7 +177,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 tmpWrkCurrentDateTimeString = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
                 if (oDBAccess == null) // Create DBAccess object
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 string[] arrStr;
                 arrStr = I_strCcyPair.Split(char.Parse("-"));
@@ -279,7 +280,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 tmpWrkCurrentDateTimeString = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
                 if (oDBAccess == null) // Create DBAccess object
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
                 string[] arrStr;
                 arrStr = I_strCcyPair.Split(char.Parse("-"));
@@ -365,7 +366,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         /// transaction. Each row is keyed by pair, maturity, pair ID and entity. It returns false
         /// instead of throwing; any exception rolls the whole batch back.
         /// </summary>
-        public bool DB_Update_RatesSet_SalesSpread_Details(PelroRio.Services.MarketServices.SpreadEngine.DataContract.Update_RatesSet_OptionSpread_DetailsDTO[] arrayobj, System.DateTime currentDateTime)
+        public bool DB_Update_RatesSet_SalesSpread_Details(PelroRio.Services.MarketServices.DataContract.Update_RatesSet_OptionSpread_DetailsDTO[] arrayobj, System.DateTime currentDateTime)
         {
             bool status = false;
             int msOptionId;
@@ -380,9 +381,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oDBAccess == null) // Create DBAccess object
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
-                dtInsert = arrayobj.ToDataTable<PelroRio.Services.MarketServices.SpreadEngine.DataContract.Update_RatesSet_OptionSpread_DetailsDTO>();
+                dtInsert = arrayobj.ToDataTable<PelroRio.Services.MarketServices.DataContract.Update_RatesSet_OptionSpread_DetailsDTO>();
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("select max(SalesId)+1 as SalesId from " + PELRORIO_DBN.Instance().RatesDBName + "..Rateset_Salesspread with(nolock)");
                 // int.Parse throws if the scalar is not an integer string. The catch below turns
@@ -392,7 +393,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 string tmpWrkCurrentDateTimeString = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
                 // Every lookup and write below runs inside this transaction, so a partly applied
                 // batch is never committed.
-                oDBAccess.BeginTransaction(OnErrorAction.RETURN);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 // status is overwritten on every pass, so after the loop it holds the result of
                 // the final statement only. An empty arrayobj never enters the loop, leaves status
                 // false and ends in a rollback that returns false.
@@ -550,7 +551,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 {
                     // Passing true commits and also clears the accessor, per the inline note. The
                     // finally block nulls the field anyway.
-                    oDBAccess.CommitTransaction(OnErrorAction.RETURN, true); // Commit transaction & clear DBaccess object
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true); // Commit transaction & clear DBaccess object
                     return true;
                 }
                 else
@@ -577,7 +578,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         /// or filter, and inserts do not write SalesId. The empty-input, last-status and rollback
         /// rules match the method above.
         /// </summary>
-        public bool DB_Update_SalesSpread_Details(PelroRio.Services.MarketServices.SpreadEngine.DataContract.Update_RatesSet_OptionSpread_DetailsDTO[] arrayobj, System.DateTime currentDateTime)
+        public bool DB_Update_SalesSpread_Details(PelroRio.Services.MarketServices.DataContract.Update_RatesSet_OptionSpread_DetailsDTO[] arrayobj, System.DateTime currentDateTime)
         {
             bool status = false;
             int msOptionId;
@@ -590,15 +591,15 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oDBAccess == null) // Create DBAccess object
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
-                dtInsert = arrayobj.ToDataTable<PelroRio.Services.MarketServices.SpreadEngine.DataContract.Update_RatesSet_OptionSpread_DetailsDTO>();
+                dtInsert = arrayobj.ToDataTable<PelroRio.Services.MarketServices.DataContract.Update_RatesSet_OptionSpread_DetailsDTO>();
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("select max(SalesId)+1 as SalesId from " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSalesspread  with(nolock)");
                 msOptionId = int.Parse(oDBAccess.ExecuteStringScalar(strSQL.ToString(), "0"));
                 string currentDateTimeString = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
                 string tmpWrkCurrentDateTimeString = currentDateTime.ToString("dd-MMM-yyyy HH:mm:ss");
-                oDBAccess.BeginTransaction(OnErrorAction.RETURN);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 for (int i = 0; i < dtInsert.Rows.Count; i++)
                 {
                     CurrencyPairMnemonic = dtInsert.Rows[i]["CurrencyPairMnemonic"]?.ToString();
@@ -709,7 +710,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 }
                 if (status)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.RETURN, true); // Commit transaction & clear DBaccess object
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true); // Commit transaction & clear DBaccess object
                     return true;
                 }
                 else

@@ -5,6 +5,7 @@ using System.Data;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
@@ -53,7 +54,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                 // Currency pairs come from the definition database. Every other method here uses
                 // the rates database.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_Definition);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sb.Append("SELECT Code,PointShift FROM " + PELRORIO_DBN.Instance().DefinitionDBName + ".." + "CrossDef").AppendLine(DB_Com_Methods.WNLC());
                 // Only active FX/FX cross definitions are returned, ordered by Code, along with
@@ -76,7 +77,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 StringBuilder sb = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 sb.Append("SELECT * FROM " + PELRORIO_DBN.Instance().RatesDBName + ".." + "SpecialDateSwapPoints").AppendLine(DB_Com_Methods.WNLC());
                 return oConn.GetDataTable(sb.ToString());
@@ -98,7 +99,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // The array size must match the number of parameters filled in below. An unfilled
                 // slot stays null and is handed to ExecuteSQL as such.
                 IDbDataParameter[] parms = new IDbDataParameter[20];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 parms[0] = oConn.GetINParameter("@Ccy_Pair", SpecialSwapSetup.Ccy_Pair, DbType.String);
                 parms[1] = oConn.GetINParameter("@Bid_Points", SpecialSwapSetup.Bid_Points, DbType.String);
                 parms[2] = oConn.GetINParameter("@Ask_Points", SpecialSwapSetup.Ask_Points, DbType.String);
@@ -165,7 +166,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 StringBuilder sb = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 sb.Append("select Count(*) from " + PELRORIO_DBN.Instance().RatesDBName + ".." + "SpecialDateSwapPoints ");
                 // This count query builds its SQL by concatenation instead of parameters. SqlText
@@ -199,7 +200,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 StringBuilder sb = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[2];
                 parms[0] = oConn.GetINParameter("@Ccy_Pair", CurrencyPair, DbType.String);
@@ -228,7 +229,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 StringBuilder sb = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[4];
                 parms[0] = oConn.GetINParameter("@Verified_YN", Verified_YN, DbType.String);
@@ -260,7 +261,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 StringBuilder sb = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[5];
                 parms[0] = oConn.GetINParameter("@Rejected_YN", Rejected_YN, DbType.String);
@@ -290,7 +291,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 StringBuilder sb = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIQ_Rates);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[4];
                 parms[0] = oConn.GetINParameter("@Deleted_YN", Deleted_YN, DbType.String);

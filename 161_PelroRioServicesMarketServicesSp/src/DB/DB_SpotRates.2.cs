@@ -9,7 +9,7 @@ using Microsoft.SqlServer.Server;
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
 	[Serializable()]
-	internal class DB_SpotRates
+	internal partial class DB_SpotRates
 	{
 		private static DB_SpotRates _Instance = null;
 		private static string strShowSubstactedBidAskOnSpotRate = string.Empty;
@@ -17,6 +17,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		private StringBuilder SQL;
 		private IFINIQDBAccess oConn;
 		private List<IDbDataParameter> parameters;
+
+		/// <summary>A new instance each call, as the other data classes of this part give it.</summary>
+		internal static DB_SpotRates GetInstance()
+		{
+			_Instance = new DB_SpotRates();
+			return _Instance;
+		}
 
 		#region "Enquiry"
 
@@ -32,7 +39,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				/* ---- Purpose : Gets the Selected Currency Pair list in Segment wise ---- */
 
 				SQL = new StringBuilder();
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPREADONLY);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parameters = new List<IDbDataParameter>();
 				if ((I_LoginGroup.Trim() !="")) {
 					this.SQL.AppendLine(" Select CUD_Max_Pair_Count from " + PELRORIO_DBN.Instance().CommonDBName + "..Channel_User_Division CUD WITH(NOLOCK) INNER JOIN ");
@@ -118,7 +125,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		{
 			try {
 				SQL = new StringBuilder();
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPREADONLY);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parameters = new List<IDbDataParameter>();
 				//'Delete the Selected Currency Pair corresponding to the Customer Segment
 				SQL.AppendLine(" DELETE from " + PELRORIO_DBN.Instance().CommonDBName + "..User_Segment_Currency_Pair_Map WITH(ROWLOCK) ");
@@ -198,7 +205,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		{
 			try {
 				SQL = new StringBuilder();
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPREADONLY);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parameters = new List<IDbDataParameter>();
 				SQL.AppendLine(" Select Streaming_Time from " + PELRORIO_DBN.Instance().CommonDBName + "..SegmentSettings_RFQ SSR WITH(NOLOCK) ");
 				SQL.AppendLine(" WHERE SSR.Entity_ID=@I_EntityId ");
@@ -223,7 +230,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		{
 			try {
 				SQL = new StringBuilder();
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPREADONLY);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parameters = new List<IDbDataParameter>();
 								
 				parameters.Add(oConn.GetINParameter("@EntityId", I_EntityId.Trim(), System.Data.DbType.String));
@@ -243,7 +250,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		{
 			try {
 				SQL = new StringBuilder();
-				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPREADONLY);
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parameters = new List<IDbDataParameter>();
 
 				parameters.Add(oConn.GetINParameter("@EntityId", I_EntityId.Trim(), System.Data.DbType.String));

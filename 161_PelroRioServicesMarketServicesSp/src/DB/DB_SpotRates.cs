@@ -5,7 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.BL;
 using Microsoft.VisualBasic;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
@@ -29,7 +28,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 DataTable DT = new DataTable("ds");
                 // Each call replaces the shared oConn and parameters fields, so concurrent calls
                 // on one instance would overwrite each other's connection and parameter list.
-                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_RISKSERVICES);
+                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 parameters = new List<IDbDataParameter>();
                 strQuery = "";
                 strQuery = "SELECT\r\n";
@@ -281,7 +280,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 System.Text.StringBuilder sbSelect = new System.Text.StringBuilder();
                 DataTable DT = new DataTable("ds");
-                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_RISKSERVICES);
+                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 parameters = new List<IDbDataParameter>();
 
 
@@ -392,7 +391,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 System.Text.StringBuilder sbSelect = new System.Text.StringBuilder();
                 DataTable DT = new DataTable("ds");
-                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_RISKSERVICES);
+                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 parameters = new List<IDbDataParameter>();
 
                 sbSelect.AppendLine("SELECT  CD.DecimalRate, VWSBARH.Code, VWSBARH.ID, VWSBARH.QuoteType,VWSBARH.PairBidRate,VWSBARH.PairAskRate,VWSBARH.PairMidRate,VWSBARH.PairPreviousBidRate,");
@@ -481,7 +480,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 DataTable DT = new DataTable("ds");
-                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_RISKSERVICES);
+                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
                 strQuery = "";
                 strQuery = "SELECT\r\n";
@@ -528,7 +527,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 DataTable DT = new DataTable("ds");
-                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_RISKSERVICES);
+                oConn = (IFINIQDBAccess)PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 parameters = new List<IDbDataParameter>();
                 strQuery = "";
                 strQuery = "SELECT * FROM ( SELECT RSL.paircode AS [PairCode],RSL.openrate AS [NAV],RSL.Audit_Misc3 AS [UpdatedAt],RSL.Audit_Action_By AS [UpdatedBy] \r\n";

@@ -44,7 +44,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			StringBuilder strSQL = new StringBuilder("");
 			this.parameters = new List<IDbDataParameter>();
 			if (this.oConn == null)
-				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPDATA);
+				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			try {
 				System.Data.DataTable dtMainSQL = new System.Data.DataTable("MainSQL");
 				strSQL.AppendLine("SELECT  DISTINCT RSP_SwapPointsCode as Code ");
@@ -74,9 +74,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			try {
 				this.parameters = new List<IDbDataParameter>();
 				if (this.oConn == null) {
-					this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPDATA);
+					this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 				}
-				this.oConn.BeginTransaction(OnErrorAction.ThrowException);
+				this.oConn.BeginTransaction(OnErrorAction.RollBack);
 				strSqlCommand = "";
 				strSqlCommand += " SELECT RSP.RSP_ID, RSP.RSP_Ccy_Pair, RSP.RSP_TenorCode ";
 				strSqlCommand += " FROM ";
@@ -116,7 +116,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 						blnStatus = false;
 					}
 					if (blnStatus == true) {
-						this.oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+						this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
 						return true;
 					} else {
 						this.oConn.RollBackTransaction(true);
@@ -159,7 +159,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 					}
 
 					if (blnStatus == true) {
-						this.oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+						this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
 						blnStatus = true;
 					} else {
 						this.oConn.RollBackTransaction(true);
@@ -182,7 +182,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 			StringBuilder strSQL = new StringBuilder("");
 			this.parameters = new List<IDbDataParameter>();
 			if (this.oConn == null)
-				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPDATA);
+				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			try {
 				System.Data.DataTable dtMainSQL = new System.Data.DataTable("dtMainSQL");
 				strSQL.AppendLine("SELECT AD.Code as[YCCurrency] ,");
@@ -220,7 +220,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		{
 			string strSQL = "";
 			if (this.oConn == null) {
-				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPREADONLY);
+				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			}
 			try {
 				System.Data.DataTable dtMainSQL = new System.Data.DataTable("MainSQL");
@@ -253,16 +253,16 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		/// statement stops the loop and rolls everything back. An empty array returns true without
 		/// touching the database.
 		/// </summary>
-		public bool DB_InsertTenureINRatesSwapPointDetails(PelroRio.Services.MarketServices.SpreadEngine.DataContract.RatesSwapPoint[] I_RatesSwapPoint)
+		public bool DB_InsertTenureINRatesSwapPointDetails(PelroRio.Services.MarketServices.DataContract.RatesSwapPoint[] I_RatesSwapPoint)
 		{
 			string strSQL = "";
 			if (this.oConn == null) {
-				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPDATA);
+				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			}
 			try {
 				bool boolStatus = true;
 				if (I_RatesSwapPoint.Length > 0) {
-					oConn.BeginTransaction(OnErrorAction.ThrowException);
+					oConn.BeginTransaction(OnErrorAction.RollBack);
 					int count = 0;
 					for (count = 0; count <= I_RatesSwapPoint.Length - 1; count++) {
 						strSQL = "";
@@ -319,7 +319,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 						}
 					}
 					if (boolStatus == true) {
-						this.oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+						this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
 						return true;
 					} else {
 						this.oConn.RollBackTransaction(true);
@@ -344,7 +344,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 		public bool DB_UpdateDayCountNewDetails(string strUserID)
 		{
 			if (this.oConn == null) {
-				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.WPDATA);
+				this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			}
 			try {
 				IDbDataParameter[] arParameters = new IDbDataParameter[1];

@@ -7,9 +7,8 @@ using System.Linq;
 using System.Text;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Utility;
-using PelroRio.SVCLib.Core.Utility.Common;
 using PelroRio.Services.MarketServices.SpreadEngine.DataContract;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.SVCLib.Core;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
@@ -36,7 +35,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 SQL = new StringBuilder();
                 // Each spread is the sum of its two legs, for example a bid of 0.0002 and a bid_2
                 // of 0.0003 give an RBR_Bid_Spread of 0.0005.
@@ -65,7 +64,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             // opened for another database than the definition one.
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
             
             try
@@ -96,7 +95,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 oParams = new List<IDbDataParameter>();
                 oParams.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Convert.ToString(CurrencyPairMnemonic), DbType.String));
                 // Every value goes in as a string, so doubles and the timestamp take the text form
@@ -153,7 +152,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt;
                 // Trim runs on every argument, so a null argument throws here even where its
                 // filter would be skipped.
@@ -246,7 +245,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT ID as Value ,Code as Code");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef WITH (NOLOCK)");
@@ -283,7 +282,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT TM.Template_Code as Code ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..template_master TM WITH (NOLOCK)");
@@ -322,11 +321,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] arrParams ={  oConn.GetINParameter("@I_Limit_Id", I_Limit_Id, DbType.String)
                 };
                 SQL = new StringBuilder();
-                oConn.BeginTransaction(OnErrorAction.ThrowExceptionNow);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL = new StringBuilder();
                 SQL.Append("DELETE ");
@@ -335,7 +334,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // "3,7" deletes limits 3 and 7 in one statement.
                 SQL.Append("Where Limit_ID IN (").Append("SELECT Value FROM [dbo].[ParmsToList] (").Append("@I_Limit_Id").Append(",',')").AppendLine(")");
                 oConn.ExecuteSQL(SQL.ToString(), arrParams);
-                oConn.CommitTransaction(OnErrorAction.ThrowExceptionNow, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
             }
             catch (Exception)
@@ -361,7 +360,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         {
             int I_N1,I_N2;
             try {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 int Data_Count;
                 DataTable dt = new DataTable();
@@ -500,7 +499,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // afterwards.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 arrParams[0] = oConn.GetINParameter("@Agg_ID", Agg_ID, DbType.String);
                 // The amounts are converted to decimal(23,5), so every value comes back with five
@@ -547,7 +546,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             StringBuilder SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select * ");
                 if (blnIsLog)
                 {
@@ -587,7 +586,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 arrParams[0] = oConn.GetINParameter("@Agg_ID", Agg_ID, DbType.String);
                 SQL.AppendLine("SELECT  Deal_Id,Customer_Id,Transaction_Date,Limit_Id,Limit_CCY,Convert(decimal(23,5),Limit_Amount) As Limit_Amount,Convert(decimal(23,5),Pre_Deal_Limit_Usage) As Pre_Deal_Limit_Usage,Convert(decimal(23,5),Pre_Deal_Limit_Available) As Pre_Deal_Limit_Available,Convert(decimal(23,5),Current_Deal_Limit_Usge) As Current_Deal_Limit_Usge, Convert(decimal(23,5),Post_Deal_Limit_Usge) AS Post_Deal_Limit_Usge,Convert(decimal(23,5),Post_Deal_Limit_Available) As Post_Deal_Limit_Available,Product,Bank_Direction,Limit_Type,UserId,Misc1,Misc2,Misc3,Misc4,Agg_Id,Trade_Type,Limit_Released,Limit_Released_By,Limit_Released_At,Orig_Deal_Limit_Usage,Initial_Notional_CCY1,Initial_Notional_CCY2,Deal_Event,Limit_Event");
@@ -630,7 +629,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             StringBuilder SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RDB_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select * ");
                 SQL.Append(" from  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Regulatory_Consol_Type ").AppendLine(DB_Com_Methods.WNLC());
 
