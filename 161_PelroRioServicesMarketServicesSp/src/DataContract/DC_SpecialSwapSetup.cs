@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace PelroRio.Services.MarketServices.SpreadEngine.DataContract
 {
     /// <summary>
-    /// A special date swap point row (SpecialDateSwapPoints): what GetSpecialSwapSetupDetail reads and Insert_UpdateSpecialSwapSetupDetail saves.
+    /// A special date swap point row (SpecialDateSwapPoints): what GetSpecialSwapSetupDetail reads and Insert_UpdateSpecialSwapSetupDetail saves; Created_At is a date (the save writes it as text in the current culture's format).
     /// </summary>
     [DataContract]
     public class DC_SpecialSwapSetup
@@ -22,7 +22,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DataContract
         [DataMember]
         public string Entity_ID { get; set; }
         [DataMember]
-        public string Created_At { get; set; }
+        public DateTime Created_At { get; set; }
         [DataMember]
         public string Created_By { get; set; }
         [DataMember]
