@@ -189,5 +189,56 @@ namespace BackEnd.Tests
             Assert.Contains(">true<", body);
             Assert.Contains("FXRateSet_Name = @Min AND FXRateSet_Id <> @Other @Min=Gold @Max=NULL @Other=9", _b.SqlOutput);
         }
+        /// <summary>Family: the special swap point status writes, each passing its arguments to one statement of SpecialDateSwapPoints.</summary>
+        [Theory]
+        [InlineData("DeleteSpecialSwapSetupDetail", "<CurrencyPair>EURUSD</CurrencyPair><SwapPointDate>2026-03-31</SwapPointDate>", "@Ccy_Pair=EURUSD @SwapPointDate=2026-03-31")]
+        [InlineData("VerifySpecialSwapSetupDetail", "<Verfied_At>d</Verfied_At><Verfied_By>chk</Verfied_By><Verified_YN>Y</Verified_YN><SDSP_ID>9</SDSP_ID>", "@Verified_YN=Y @Verfied_At=d @Verfied_By=chk @SDSP_ID=9")]
+        [InlineData("RejectSpecialSwapSetupDetail", "<Rejected_At>d</Rejected_At><Rejected_By>chk</Rejected_By><Rejected_YN>Y</Rejected_YN><SDSP_ID>9</SDSP_ID><DeleteFlag>N</DeleteFlag>", "@Rejected_YN=Y @Rejected_At=d @Rejected_By=chk @Deleted_YN=N @SDSP_ID=9")]
+        [InlineData("DeleteYNSpecialSwapSetupDetail", "<Deleted_YN>Y</Deleted_YN><SDSP_ID>9</SDSP_ID><UpdatedAt>d</UpdatedAt><UpdatedBy>ops</UpdatedBy>", "@Deleted_YN=Y @Updated_At=d @Updated_By=ops @SDSP_ID=9")]
+        public void SpecialSwapStatusWrites_SendTheirArguments(string operation, string body, string parameters)
+        {
+            var (_, answer) = Call(operation, body);
+
+            Assert.Contains(">true<", answer);
+            Assert.Contains("PelroRioRates..SpecialDateSwapPoints", _b.SqlOutput);
+            Assert.Contains(parameters, _b.SqlOutput);
+        }
+
+        /// <summary>With a login group the pairs are limited to the group's count (Channel_User_Division).</summary>
+        [Fact]
+        public void GetCcyPairsMappedToSegment_LimitsToTheLoginGroupsCount()
+        {
+            _b.Rows("Channel_User_Division", "CUD_Max_Pair_Count:int", "2");
+
+            Call("GetCcyPairsMappedToSegment", "<I_LoginGroup>G1</I_LoginGroup><I_Segment>GOLD</I_Segment><I_LoginId>u1</I_LoginId>");
+
+            Assert.Contains("@I_LoginGroup=G1", _b.SqlOutput);
+            Assert.Contains("SELECT TOP (2) Currency_code", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FillPairDaysHoliday_ReadsThroughTheCalendarDataLayer()
+        {
+            _b.Rows("PairHolidayVolatility", "Holiday_Pair,Holiday_Type,Holiday_Date:datetime", "EURUSD,OTHER,2026-04-03 00:00:00");
+
+            var (_, body) = Call("FillPairDaysHoliday_CalenderFunctions",
+                "<strStartDate>2026-04-01</strStartDate><strEndDate>2026-04-30</strEndDate><strccy>EURUSD</strccy><strHolidayType>OTHER</strHolidayType>");
+
+            Assert.Contains("Holiday_Pair>EURUSD<", body);
+        }
+
+        /// <summary>The entity id (a number in this contract, text in the data layer) filters the rate set money rows in multi-entity mode.</summary>
+        [Fact]
+        public void GetCcyPair_Spreads_FiltersByTheEntity()
+        {
+            _b.Rows("AssetDef", "Currency,MoneyYield:float", "EUR,1.25");
+
+            var (_, body) = Call("GetCcyPair_Spreads", "<blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE><g_EnableMultiEntity>Y</g_EnableMultiEntity>"
+                + "<I_vntROS_Entity_ID>3</I_vntROS_Entity_ID><strCmdLoanRate_IS_Clicked>NO</strCmdLoanRate_IS_Clicked>");
+
+            Assert.Contains("MoneyYield>1.25<", body);
+            Assert.Contains("Rateset_RatesMoney RM", _b.SqlOutput);
+            Assert.Contains("@I_vntROS_Entity_ID=3", _b.SqlOutput);
+        }
     }
 }
