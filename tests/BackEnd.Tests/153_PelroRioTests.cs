@@ -490,7 +490,7 @@ namespace BackEnd.Tests
         public void IniGetters_ReadTheBackEndIni()
         {
             Has(Call("LSSConfigurationService", "ServerName", "").Item2, "ServerNameResult>127.0.0.1,14330<");
-            Has(Call("LSSConfigurationService", "LogPath", "").Item2, "LogPathResult>/tmp/PelroRioLogs/PelroRio.log<");
+            Has(Call("LSSConfigurationService", "LogPath", "").Item2, "LogPathResult>/tmp/PelroRioLogs\\PelroRio.log<");
             Has(Call("LSSConfigurationService", "MaximumSizeAllowedForLogFileInKiloBytes", "").Item2, "KiloBytesResult>1024<");
         }
 

@@ -81,7 +81,7 @@ namespace PelroRio.Services.LogBrowsing.DB_Provider
                     var fileModifyDate = fileInfo.LastWriteTime;
                     // Values are placed by column position, so their order must follow the
                     // Columns.Add order above.
-                    dtServiceLogs.Rows.Add(fileName, files, fileSize, fileCreationDate, fileModifyDate);
+                    dtServiceLogs.Rows.Add(files, fileName, fileSize, fileCreationDate, fileModifyDate);
                 }
                 return dtServiceLogs;
             }
@@ -146,7 +146,7 @@ namespace PelroRio.Services.LogBrowsing.DB_Provider
                     var fileName = fileInfo.Name;
                     var fileCreationDate = fileInfo.CreationTime;
                     var fileModifyDate = fileInfo.LastWriteTime;
-                    dtServiceLogs.Rows.Add(fileName, files, fileSize, fileCreationDate, fileModifyDate);
+                    dtServiceLogs.Rows.Add(files, fileName, fileSize, fileCreationDate, fileModifyDate);
                 }
                 return dtServiceLogs;
             }
