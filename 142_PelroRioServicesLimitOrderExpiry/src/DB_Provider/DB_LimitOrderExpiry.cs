@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using PelroRio.NDLib.Core.Util;
 using PelroRio.SVCLib.Core.DB;
 
 
@@ -28,7 +27,7 @@ namespace PelroRio.Services.LimitOrderExpiry.DB_Provider
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             DataTable dtRetValue = new DataTable("dt");
 
