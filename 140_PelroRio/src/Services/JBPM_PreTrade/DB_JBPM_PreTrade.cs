@@ -26,7 +26,7 @@ namespace PelroRio.Services.JBPM_PreTrade
                 oLogger.WriteMethodBeginDebugSymbol();
                 DataTable dtData = new DataTable();
                 this.oConn = PELRORIO_DB_FACTORY.CreateFactory()
-                        .GetAccessor(DBN.CONTRP);
+                        .GetAccessor(DBN.CommonDBName);
 
                 this.ParamList = new List<IDbDataParameter>();
                 ParamList.Add(new SqlParameter("@TemplateCode", TemplateCode));
@@ -59,7 +59,7 @@ namespace PelroRio.Services.JBPM_PreTrade
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 this.oConn = PELRORIO_DB_FACTORY.CreateFactory()
-                        .GetAccessor(DBN.CONTRP);
+                        .GetAccessor(DBN.CommonDBName);
 
                 this.ParamList = new List<IDbDataParameter>();
                 ParamList.Add(new SqlParameter("@AgreementType", preTradeResponse.typeOfAgreement));
@@ -98,7 +98,7 @@ namespace PelroRio.Services.JBPM_PreTrade
 
                 dtData = new DataTable();
                 this.oConn = PELRORIO_DB_FACTORY.CreateFactory()
-                       .GetAccessor(DBN.CONTRP);
+                       .GetAccessor(DBN.CommonDBName);
 
                 dtData = this.oConn.GetDataTableFromStProc("USP_GetCounterpartyDetails", null);
                 if (dtData != null && dtData.Rows.Count > 0)
@@ -132,7 +132,7 @@ namespace PelroRio.Services.JBPM_PreTrade
             {
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONTRP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder strSQL = new StringBuilder();
 

@@ -190,7 +190,7 @@ namespace PelroRio.Services.JBPM_PreTrade
                 if (DebugIsON)
                 {
                     if (oNewLogger != null)
-                    { oNewLogger.SystemDefinedLogLevel = Core_Log.LogType.EXTENDED; }
+                    { oNewLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug_Log; }
                 }
             }
 
