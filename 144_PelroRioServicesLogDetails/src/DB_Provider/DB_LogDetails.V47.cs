@@ -29,9 +29,9 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
             DataTable dt = new DataTable();
             try
             {
-                // Deal, deletion and amendment lookups read NAV_CORE_DB; rounding and
-                // relationship-manager lookups read DEFINITIONDB.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NAV_CORE_DB);
+                // Deal, deletion and amendment lookups read the common database; rounding and
+                // relationship-manager lookups read the definition database.
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt_GetData = new DataTable("dt_GetData");
 
                 // Parameter names must match usp_DealDetails exactly, including the "@Deleated"
@@ -53,9 +53,9 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
                 
                 // The read runs inside a transaction that is committed on success and rolled back
                 // before the exception is rethrown on failure.
-                oConn.BeginTransaction(OnErrorAction.THROW_MANUAL);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dt = oConn.GetDataTableFromStProc("usp_DealDetails", sqlParams);
-                oConn.CommitTransaction(OnErrorAction.THROW_MANUAL, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return dt;
             }
             catch (Exception)
@@ -80,7 +80,7 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
             try
             {
                 dt = new DataTable("dt");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The database name is spliced into the text from configuration, while the
                 // currency code travels only as a parameter. NOLOCK reads may see uncommitted
                 // rows.
@@ -125,7 +125,7 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
             DataTable dtDeletionViewer = new DataTable("dtDeletionViewer");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NAV_CORE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The order of this array does not matter to the call; the names bind to the
                 // usp_DeletionViewer parameters.
@@ -141,9 +141,9 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
                 sqlParams[8] = new System.Data.SqlClient.SqlParameter("@rdVal", IDCDeletionViewerParams.rdVal);
                 sqlParams[9] = new System.Data.SqlClient.SqlParameter("@EnableMultiProductFunctionality", IDCDeletionViewerParams.EnableMultiProductFunctionality);
                 sqlParams[10] = new System.Data.SqlClient.SqlParameter("@DealId", IDCDeletionViewerParams.DealId);
-                oConn.BeginTransaction(OnErrorAction.THROW_MANUAL);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtDeletionViewer = oConn.GetDataTableFromStProc("usp_DeletionViewer", sqlParams);
-                oConn.CommitTransaction(OnErrorAction.THROW_MANUAL, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 // The three columns are added empty after the procedure returns so that the mapped
                 // rows carry those fields; they are always present for this call.
                 dtDeletionViewer.Columns.Add("Reason");
@@ -167,7 +167,7 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
             DataTable dtDelDueToAmendment = new DataTable("dtDelDueToAmendment");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NAV_CORE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] sqlParams = new IDbDataParameter[10];
                 sqlParams[0] = new System.Data.SqlClient.SqlParameter("@EnableMultiEntity", IDCDeletionViewerParams.EnableMultiEntity);
@@ -184,9 +184,9 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
                 sqlParams[8] = new System.Data.SqlClient.SqlParameter("@AutogenOptionExportDetails", IDCDeletionViewerParams.AutogenOptionExportDetails);
                 sqlParams[9] = new System.Data.SqlClient.SqlParameter("@OverdraftFeatureEnabled", IDCDeletionViewerParams.OverdraftFeatureEnabled);
 
-                oConn.BeginTransaction(OnErrorAction.THROW_MANUAL);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtDelDueToAmendment = oConn.GetDataTableFromStProc("usp_DeletionDueToAmendment", sqlParams);
-                oConn.CommitTransaction(OnErrorAction.THROW_MANUAL, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                 // The comparison is case-sensitive, so only the exact value "Pending" adds the
                 // three columns; for any other status the mapped members stay unset.
@@ -219,7 +219,7 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
             DataTable dtDeletionDueToCancellation = new DataTable("dtDelDueToCancellation");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NAV_CORE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Eleven slots with DealId last; usp_DeletionDueToCancellation must accept every
                 // name passed.
@@ -236,9 +236,9 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
                 sqlParams[9] = new System.Data.SqlClient.SqlParameter("@DealStatus", IDCDeletionViewerParams.DealStatus);
 
                 sqlParams[10] = new System.Data.SqlClient.SqlParameter("@DealId", IDCDeletionViewerParams.DealId);
-                oConn.BeginTransaction(OnErrorAction.THROW_MANUAL);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtDeletionDueToCancellation = oConn.GetDataTableFromStProc("usp_DeletionDueToCancellation", sqlParams);
-                oConn.CommitTransaction(OnErrorAction.THROW_MANUAL, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                 return dtDeletionDueToCancellation;
             }
@@ -259,7 +259,7 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
             DataTable dtDeletionDueToWrongEntry = new DataTable("dtDelDueToWrongEntry");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NAV_CORE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Unlike the cancellation lookup, DealId is not sent to
                 // usp_DeletionDueToWrongEntry.
@@ -277,9 +277,9 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
                 sqlParams[8] = new System.Data.SqlClient.SqlParameter("@OverdraftFeatureEnabled", IDCDeletionViewerParams.OverdraftFeatureEnabled);
                 sqlParams[9] = new System.Data.SqlClient.SqlParameter("@DealStatus", IDCDeletionViewerParams.DealStatus);
 
-                oConn.BeginTransaction(OnErrorAction.THROW_MANUAL);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtDeletionDueToWrongEntry = oConn.GetDataTableFromStProc("usp_DeletionDueToWrongEntry", sqlParams);
-                oConn.CommitTransaction(OnErrorAction.THROW_MANUAL, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                 return dtDeletionDueToWrongEntry;
             }
@@ -305,7 +305,7 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
             try
             {
                 dt = new DataTable("dt");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 
                 // WNLC is appended after each table alias and adds its table hint to every joined
                 // table.
