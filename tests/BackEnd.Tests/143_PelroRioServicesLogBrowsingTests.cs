@@ -49,6 +49,7 @@ namespace BackEnd.Tests
             Assert.Equal(2, entries.Length);
             Assert.All(entries, e => Assert.Contains("\"fileLocation\":\"/tmp/PelroRioLogs/u143/" + name + "\"", e));
             Assert.All(entries, e => Assert.Contains("\"fileSize\":2", e));
+            System.IO.File.Delete("/tmp/PelroRioLogs/u143/" + name);
         }
 
         [Fact]
@@ -61,6 +62,8 @@ namespace BackEnd.Tests
             Assert.Contains("\"fileLocation\":\"/tmp/PelroRioLogs/SQL/" + exact + "\"", Assert.Single(entries));
             Assert.Contains("\"fileSize\":1", entries[0]);
             Assert.Contains("\"fileSize\":0", Assert.Single(Entries("SQLLogs", empty)));
+            System.IO.File.Delete("/tmp/PelroRioLogs/SQL/" + exact);
+            System.IO.File.Delete("/tmp/PelroRioLogs/SQL/" + empty);
         }
     }
 }
