@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.IndexMaster.DataContract;
@@ -24,7 +23,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParam = new IDbDataParameter[2];
 
                 SQL.AppendLine("SELECT IM_ID,IM_Index_Code, IM_Fixing_Source, IM_Fixing_Lookup ");
@@ -98,7 +97,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParam = new IDbDataParameter[1];
@@ -120,33 +119,33 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParam = new IDbDataParameter[1];
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine(" DELETE ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Index_Master ");
                 SQL.AppendLine(" WHERE IM_ID IN(@strIM_ID)");
                 oParam[0] = oConn.GetINParameter("@strIM_ID", strIM_ID.ToString(), DbType.String);
                 if (oConn.ExecuteSQL(SQL.ToString(), oParam) == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                     SQL = new StringBuilder();
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
-                    oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     SQL.AppendLine(" DELETE ");
                     SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Index_History ");
                     SQL.AppendLine(" WHERE IH_IM_ID IN(@strIM_ID)");
                     oParam[0] = oConn.GetINParameter("@strIM_ID", strIM_ID.ToString(), DbType.String);
                     if (oConn.ExecuteSQL(SQL.ToString(), oParam) == true)
                     {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -174,7 +173,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT IM_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..INDEX_MASTER WITH(NOLOCK) ");
@@ -203,7 +202,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT IH_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..INDEX_HISTORY WITH(NOLOCK) ");
@@ -225,7 +224,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT  ISNULL(MAX(IM_ID),0) + 1 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..INDEX_MASTER WITH(NOLOCK) ");
@@ -245,7 +244,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParam = new IDbDataParameter[14];
@@ -253,7 +252,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
 
                 for (int q = 0; q <= oIndexMasterSaveContracts.Length - 1; q++)
                 {
-                    oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     int IndexID;
                     if (BlbChkd)
                     {
@@ -386,7 +385,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
 
                     if (oConn.ExecuteSQL(SQL.ToString(), oParam) == true)
                     {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         oRes = true;
                     }
                     else
@@ -410,7 +409,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParam = new IDbDataParameter[3];
 
@@ -435,18 +434,18 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oParam = new IDbDataParameter[1];
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine(" DELETE ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Index_History ");
                 SQL.AppendLine(" Where IH_ID IN(@strIH_ID)");
                 oParam[0] = oConn.GetINParameter("@strIH_ID", strIH_ID.ToString(), DbType.String);
                 if (oConn.ExecuteSQL(SQL.ToString(), oParam) == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -465,7 +464,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam = new IDbDataParameter[3];
 
@@ -495,7 +494,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam = new IDbDataParameter[3];
 
@@ -520,7 +519,7 @@ namespace PelroRio.Services.IndexMaster.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParam = new IDbDataParameter[2];
 

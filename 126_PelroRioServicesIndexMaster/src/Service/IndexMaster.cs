@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
 using PelroRio.Services.IndexMaster.DataContract;
-using PelroRio.SVCLib.Core.Conn;
 using System.Data;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.SVCLib.Core.Log;
-using PelroRio.SVCLib.Core.Exceptions;
-using PelroRio.SVCLib.Core.RecordSet;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data.OleDb;
 using PelroRio.SVCLib.Core.LSS;
@@ -283,7 +279,7 @@ public IndexHistoryImportContracts[] GenerateFilesFromByteIndHst(long ientity, b
         {
             // The trailing separator makes the prefix test match whole folder names only. Without
             // it, a base of C:\temp would also accept C:\temp2\x.xlsx.
-            string baseFull = System.IO.Path.GetFullPath(basePath).TrimEnd('\\', '/') + "\\";
+            string baseFull = System.IO.Path.GetFullPath(basePath).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
             // GetFullPath collapses any ".." segments in name before the check. For example, name
             // "..\a" under C:\temp resolves to C:\a.xlsx, which fails the prefix test and is
             // rejected.
