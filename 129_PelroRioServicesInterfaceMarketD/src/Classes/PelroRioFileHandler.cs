@@ -125,23 +125,23 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Classes
 				}
 			    }
 			    logger.LogInformationMessage("Previous file archived at " + ObjDirectoryInfoDestination.FullName);
-			    return (PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus)(Core_Const.ProcessStatus.SUCCESS);
+			    return (PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus)(Core_Const.ProcessStatus.PS_Successful);
 			}
 		    }
 		    else
 		    {
 			logger.LogErrorMessage("Archive process failed.");
-			return (PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus)(Core_Const.ProcessStatus.FAILED);
+			return (PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus)(Core_Const.ProcessStatus.PS_Unsuccessful);
 		    }
 		    logger.LogErrorMessage("Archive process failed. Source or destination directory not found.");
 		    logger.LogInformationMessage("In function MoveTo_ArchiveFile: Archive process failed. Source Path: " + ObjDirectoryInfoSource.FullName + Environment.NewLine + "Destination Path:" + ObjDirectoryInfoDestination.FullName);
-		    return (PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus)(Core_Const.ProcessStatus.FAILED);
+		    return (PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus)(Core_Const.ProcessStatus.PS_Unsuccessful);
 		}
 		catch (Exception oEx)
 		{
 		    logger.LogErrorMessage("Archive process failed. ");
 		    logger.LogCriticalMessage("In function MoveTo_ArchiveFile: Archive process failed. Error: " + oEx.ToString());
-		    return (PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus)(Core_Const.ProcessStatus.FAILED);
+		    return (PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus)(Core_Const.ProcessStatus.PS_Unsuccessful);
 		}
 		finally
 		{

@@ -18,7 +18,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Classes
 	    logger.LogDebugMessage("in DownloadFile()");
 	    try
 	    {
-		var oFTPProcessor = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oFTPTemplateDetails.FTPUserName, oFTPTemplateDetails.FTPUserPassword, PelroRioCyptoContext.FTP));
+		var oFTPProcessor = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oFTPTemplateDetails.FTPUserName, oFTPTemplateDetails.FTPUserPassword, PelroRioCyptoContext.Other));
 		PelroRio.SVCLib.INTMap.PelroRio_FTPFunction objPelroRio_FTP = new SVCLib.INTMap.PelroRio_FTPFunction();
 		objPelroRio_FTP.LocalFolderName = oFTPTemplateDetails.OutPutDocumentPath;
 		objPelroRio_FTP.LocalFileName = oFTPTemplateDetails.FTPTargetFileName;
@@ -61,7 +61,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Classes
 		    logger.LogDebugMessage("Before calling GetFile() function");
 		    PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus status = objPelroRio_FTP.GetFile();
 		    logger.LogDebugMessage("After calling GetFile() function");
-		    if (status == (Core_Const.ProcessStatus.SUCCESS))
+		    if (status == (Core_Const.ProcessStatus.PS_Successful))
 		    {
 			objRes.isFileDownloaded = true;
 			objRes.downloadedFileName = objPelroRio_FTP.LocalFolderName + oFTPTemplateDetails.FTPTargetFileName;

@@ -98,7 +98,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Classes
 			if (!string.IsNullOrEmpty(tousers[i].ToString()))
 			{
 			    message.To.Add(new System.Net.Mail.MailAddress(tousers[i].Trim()));
-			    logger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INFORMATION, "tmpTouser : " + tousers[i].Trim());
+			    logger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "tmpTouser : " + tousers[i].Trim());
 			}
 		    }
 		}
@@ -111,7 +111,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Classes
 			if (!string.IsNullOrEmpty(ccusers[i].ToString()))
 			{
 			    message.CC.Add(new System.Net.Mail.MailAddress(ccusers[i].Trim()));
-			    logger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INFORMATION, "tmpCCuser : " + ccusers[i].Trim());
+			    logger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "tmpCCuser : " + ccusers[i].Trim());
 			}
 		    }
 		}
@@ -124,7 +124,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Classes
 			if (!string.IsNullOrEmpty(bccusers[i].ToString()))
 			{
 			    message.Bcc.Add(new System.Net.Mail.MailAddress(bccusers[i].Trim()));
-			    logger.WriteLog(NDLib.Core.Com.Core_Log.LogType.INFORMATION, "tmpBCCuser : " + bccusers[i].Trim());
+			    logger.WriteLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "tmpBCCuser : " + bccusers[i].Trim());
 			}
 		    }
 		}

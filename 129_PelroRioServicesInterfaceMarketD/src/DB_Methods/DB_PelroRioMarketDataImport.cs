@@ -39,7 +39,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 		{
 			try
 			{
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCore);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				return objDBAcc.GetDataTableFromStProc("USP_Get_ActiveCcy", null);
 			}
 			catch (Exception ex)
@@ -98,7 +98,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 				}
 				sActiveAndPriceFound = ActiveAndPriceFound.Rows.Count.ToString();
 
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityInBox);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				StrResult = new StringBuilder();
 				SuccessfullyUpdatedPrices = dtUnderlyingData.Clone();
 
@@ -246,7 +246,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 				}
 				sActiveAndPriceFound = ActiveAndPriceFound.Rows.Count.ToString();
 
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityInBox);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				StrResult = new StringBuilder();
 				SuccessfullyUpdatedPrices = dtUnderlyingData.Clone();
 
@@ -375,7 +375,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 				}
 				sActiveAndPriceFound = ActiveAndPriceFound.Rows.Count.ToString();
 
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityInBox);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				StrResult = new StringBuilder();
 				SuccessfullyUpdatedPrices = dtUnderlyingData.Clone();
 
@@ -453,7 +453,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 		{
 			try
 			{
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCore);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
 
@@ -490,7 +490,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 			IDbDataParameter[] parArray = new IDbDataParameter[10];
 			try
 			{
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCore);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 				strLogMsg = "";
 				parArray[0] = new System.Data.SqlClient.SqlParameter("@UDT_TRDSS_SHORT_TECH", dtTRDSS_SHORT_TECH);
@@ -541,7 +541,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 			IDbDataParameter[] parArray = new IDbDataParameter[5];
 			try
 			{
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCoreBN);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parArray[0] = new System.Data.SqlClient.SqlParameter("@configName", configName);
 				// int.Parse throws FormatException for a non-numeric EntityID and
 				// ArgumentNullException for null, before the database is reached.
@@ -591,7 +591,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 		{
 			try
 			{
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCore);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				return objDBAcc.GetDataTableFromStProc("USP_Get_ActiveUnderlyings", null);
 			}
 			catch (Exception ex)
@@ -608,7 +608,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 			IDbDataParameter[] parArray = new IDbDataParameter[5];
 			try
 			{
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCoreBN);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				parArray[0] = new System.Data.SqlClient.SqlParameter("@UnderlyingCode", UnderlyingCode);
 				parArray[1] = new System.Data.SqlClient.SqlParameter("@EntityID", EntityID);
 				parArray[2] = objDBAcc.GetOUTParameter("@LogMsg", 500, DbType.String);
@@ -629,7 +629,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
 			DataTable SuccessfullyUpdatedPrices = new DataTable();
 			try
 			{
-				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCoreBN);
+				objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strLogMsg = "";
 				parArray[0] = new System.Data.SqlClient.SqlParameter("@UnderlyingData", dtUnderlyingData);
 				parArray[1] = objDBAcc.GetOUTParameter("@LogMsg", 500, DbType.String);
@@ -670,7 +670,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
             IDbDataParameter[] parArray = null;
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCoreBN);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parArray = new IDbDataParameter[3];
                 parArray[0] = new System.Data.SqlClient.SqlParameter("@EntityID", EntityID);
                 parArray[1] = new System.Data.SqlClient.SqlParameter("@TRUserID", TRUserID);
@@ -700,7 +700,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods
             try
             {
                 parArray = new IDbDataParameter[4];
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBLEAUP2016VMSQL1EquityCoreBN);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parArray[0] = new System.Data.SqlClient.SqlParameter("@EntityID", EntityID);
                 parArray[1] = new System.Data.SqlClient.SqlParameter("@TRUserID", TRUserID);
                 parArray[2] = new System.Data.SqlClient.SqlParameter("@TRPassword", TRPassword);

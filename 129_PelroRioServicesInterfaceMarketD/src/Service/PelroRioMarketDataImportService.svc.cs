@@ -172,7 +172,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Service
                     }
 
                     string sUDTName = get_UDT_Name(objFXRatesFileDetails.templateCode);
-                    DBN oDBN = DBN.DBN_N;
+                    DBN oDBN = DBN.CommonDBName;
                     logger.LogDebugMessage("Before ReadCSVFile_FXRates");
                     dtFXRateData = pelroRio_FTP.ReadCSVFile(objFXRatesFileDetails.downloadedFileName, sUDTName, oDBN, logger);
                     logger.LogDebugMessage("After ReadCSVFile_FXRates");
@@ -375,7 +375,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Service
                     }
 
                     string sUDTName = get_UDT_Name(objIntradayRatesFileDetails.templateCode);
-                    DBN oDBN = DBN.DBN_N;
+                    DBN oDBN = DBN.CommonDBName;
                     logger.LogDebugMessage("Before ReadCSVFile_IntradayRates");
                     dtIntradayRatesData = pelroRio_FTP.ReadCSVFile(objIntradayRatesFileDetails.downloadedFileName, sUDTName, oDBN, logger);
                     logger.LogDebugMessage("After ReadCSVFile_IntradayRates");
@@ -581,7 +581,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Service
                     }
 
                     string sUDTName = get_UDT_Name(objEODRatesFileDetails.templateCode);
-                    DBN oDBN = DBN.DBN_N;
+                    DBN oDBN = DBN.CommonDBName;
                     logger.LogDebugMessage("Before ReadCSVFile_EODRates");
                     dtEODRatesData = pelroRio_FTP.ReadCSVFile(objEODRatesFileDetails.downloadedFileName, sUDTName, oDBN, logger);
                     logger.LogDebugMessage("After ReadCSVFile_EODRates");
@@ -810,11 +810,11 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Service
                 try
                 {
                     DB_PelroRioMarketDataImport clsDBEODImport = new DB_PelroRioMarketDataImport();
-                    oDT_TRDSShortTech = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_SHORT_TECH"), DBN.DBN_D);
-                    oDT_TRDSIntrday = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_INTRADAY"), DBN.DBN_D);
-                    oDT_TRDSDivident = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_DIVIDENDS"), DBN.DBN_D);
-                    oDT_TRDSActualMultiEstim = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_ACTUAL_MULTI_ESTIM"), DBN.DBN_D);
-                    oDT_TRDSCompositie = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_COMPOSITE"), DBN.DBN_D);
+                    oDT_TRDSShortTech = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_SHORT_TECH"), DBN.CommonDBName);
+                    oDT_TRDSIntrday = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_INTRADAY"), DBN.CommonDBName);
+                    oDT_TRDSDivident = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_DIVIDENDS"), DBN.CommonDBName);
+                    oDT_TRDSActualMultiEstim = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_ACTUAL_MULTI_ESTIM"), DBN.CommonDBName);
+                    oDT_TRDSCompositie = clsDBEODImport.DB_GetUDTSchema(get_UDT_Name("TRDSS_COMPOSITE"), DBN.CommonDBName);
                 }
                 catch (Exception)
                 {
@@ -874,7 +874,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Service
                             try
                             {
                                 string sUDTName = get_UDT_Name(objInstrumentFileDetails.DownlodedFileDetails[i].templateCode);
-                                DBN oDBN = DBN.DBN_D;
+                                DBN oDBN = DBN.CommonDBName;
                                 logger.LogDebugMessage("Before ReadCSVFile_InstrumentInfo");
                                 dtEODRatesData = pelroRio_FTP.ReadCSVFile(objInstrumentFileDetails.DownlodedFileDetails[i].downloadedFileName, sUDTName, oDBN, logger);
                                 logger.LogDebugMessage("After ReadCSVFile_InstrumentInfo");
@@ -1240,7 +1240,7 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Service
                 {
                     DB_PelroRioMarketDataImport clsDBEODImport = new DB_PelroRioMarketDataImport();
                     DataTable oDT_UDTShareInfo = new DataTable();
-                    oDT_UDTShareInfo = clsDBEODImport.DB_GetUDTSchema("udtShareInfo", DBN.DBN_D);
+                    oDT_UDTShareInfo = clsDBEODImport.DB_GetUDTSchema("udtShareInfo", DBN.CommonDBName);
                     oDT_UDTShareInfo.Rows.Add();
                     oDT_UDTShareInfo.Rows[0]["RIC"] = UnderlyingCode;
                     oDT_UDTShareInfo.Rows[0]["Exchange_Code"] = "";

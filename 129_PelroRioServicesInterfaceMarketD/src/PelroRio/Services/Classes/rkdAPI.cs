@@ -27,7 +27,6 @@ using PelroRio.SVCLib.INTMap;
 using PelroRio.Services.Interface.MarketDataImport.V47;
 using PelroRio.Services.Interface.MarketDataImport.V47.DB_Methods;
 using System.Data.SqlClient;
-using PelroRio.SVCLib.Core.GracefulException;
 
 
 namespace PelroRio.Services.Classes
@@ -51,7 +50,7 @@ namespace PelroRio.Services.Classes
                 // just below, so the auth endpoint always comes from "EQC_RKD_AuthURL".
                 _TRCredentils = getTRCredentialsFromINTMAP(int.Parse(EntityID), ref rkdAuthURL, logger);
 
-                rkdAuthURL = PelroRio_ENTITY_CONFIG.Instance()
+                rkdAuthURL = PELRORIO_ENTITY_CONFIG.Instance()
                                                 .GetConfigValue("EQC_RKD_AuthURL", int.Parse(EntityID));
                 // The credential string is SentBy:UserName:Password, so at least three parts are
                 // required; a password that itself contains ':' is cut at its first colon.
@@ -79,7 +78,7 @@ namespace PelroRio.Services.Classes
                 rkdHttpWebRequest.Method = "POST";
                 rkdHttpWebRequest.ContentType = mediaType;
 
-                string httpRequestUseProxy = PelroRio_ENTITY_CONFIG.Instance()
+                string httpRequestUseProxy = PELRORIO_ENTITY_CONFIG.Instance()
                                                                 .GetConfigValue("EQC_UseRKDProxy", int.Parse(EntityID));
 
                 // Only "YES" or "Y", any case and surrounding spaces ignored, turns the proxy on;
@@ -154,7 +153,7 @@ namespace PelroRio.Services.Classes
 
                 configVariable = "EQC_RKD_Credentials";
 
-                string[] INTMAPDetails = PelroRio_ENTITY_CONFIG.
+                string[] INTMAPDetails = PELRORIO_ENTITY_CONFIG.
                                             Instance().
                                             GetConfigValue(configVariable, EntityID).
                                             Split(':');
@@ -248,7 +247,7 @@ namespace PelroRio.Services.Classes
 
                 dtRkdresult = new DataTable("Dummy");
 
-                string rkdHttpsUrl = PelroRio_ENTITY_CONFIG.Instance().GetConfigValue("EQC_RKDCompanyInfoAPIURL", int.Parse(EntityID));
+                string rkdHttpsUrl = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EQC_RKDCompanyInfoAPIURL", int.Parse(EntityID));
 
                 // underlying is sent as a RIC and is joined in without escaping, so a quote in it
                 // breaks the JSON.
@@ -265,7 +264,7 @@ namespace PelroRio.Services.Classes
                 rkdHttpWebRequest.Headers.Add("X-Trkd-Auth-ApplicationID", ApplicationID);
 
 
-                string httpRequestUseProxy = PelroRio_ENTITY_CONFIG.Instance()
+                string httpRequestUseProxy = PELRORIO_ENTITY_CONFIG.Instance()
                                                                 .GetConfigValue("EQC_UseRKDProxy", int.Parse(EntityID));
 
                 if (httpRequestUseProxy.Trim().ToUpper() == "YES" || httpRequestUseProxy.Trim().ToUpper() == "Y")
@@ -380,7 +379,7 @@ namespace PelroRio.Services.Classes
                 string DSProxyIntMapTemplate = string.Empty;
                 string DSProxyIntMapEvent = string.Empty;
 
-                string[] INTMAPDetails = PelroRio_ENTITY_CONFIG.
+                string[] INTMAPDetails = PELRORIO_ENTITY_CONFIG.
                                             Instance().
                                             GetConfigValue(EQC_DataScopeProxy_INTMAPDetails,
                                                                                             int.Parse(EntityID)).
@@ -467,7 +466,7 @@ namespace PelroRio.Services.Classes
                     EnPassword = new PELRORIO_ED_PROCESSOR
                                             (PELRORIO_CRYPARAM_FACTORY.
                                                 CreateKVPairObject(I_key, I_PlainText,
-                                                                PelroRioCyptoContext.AUTHENTICATEDB_USER)).
+                                                                PelroRioCyptoContext.Other)).
                                                                 Get_Decrypted_Val();
                 }
 
