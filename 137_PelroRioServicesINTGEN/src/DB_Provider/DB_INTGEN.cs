@@ -36,7 +36,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.AppendLine(" SELECT FTD_Transaction_Date ");
@@ -53,8 +53,8 @@ namespace PelroRio.Services.INTGEN.DB_Provider
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
-                return (oDBAccess.ExecuteStoredProc(SPName, new SqlParameter("@LoginID", strLoginId), new SqlParameter("@Mode", sMode), new SqlParameter("@EntityId", sEntityId), new SqlParameter("@O_errOut", 500)));
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                return (oDBAccess.ExecuteStoredProc(SPName, new object[] { new SqlParameter("@LoginID", strLoginId), new SqlParameter("@Mode", sMode), new SqlParameter("@EntityId", sEntityId), new SqlParameter("@O_errOut", 500) }));
             }
             catch (Exception e) { throw e; }
         }
@@ -62,8 +62,8 @@ namespace PelroRio.Services.INTGEN.DB_Provider
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
-                return (oDBAccess.ExecuteStoredProc("USP_Report_generation", new SqlParameter("@template_code", Template_Code), new SqlParameter("@O_errOut", 500), null));
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                return (oDBAccess.ExecuteStoredProc("USP_Report_generation", new object[] { new SqlParameter("@template_code", Template_Code), new SqlParameter("@O_errOut", 500), null }));
             }
             catch (Exception e) { throw e; }
         }
@@ -72,8 +72,8 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
-                oDBAccess.BeginTransaction(OnErrorAction.RollbackAndLog);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("SELECT count(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" where Validate_YN='N' ");
@@ -96,7 +96,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                 for (int i = 0; i < arrcolSum.Length; i++)
                 {
                     strSQL = new StringBuilder();
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL.AppendLine("SELECT isnull(sum(isnull(" + arrcolSum[i] + ",0)),0) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
                    
                     strSQL.AppendLine(" where Validate_YN='N' ");
@@ -115,7 +115,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] arrParams = new IDbDataParameter[]
                 {
@@ -139,7 +139,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] arrParams = new IDbDataParameter[]
                 {
@@ -168,12 +168,12 @@ namespace PelroRio.Services.INTGEN.DB_Provider
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
-                oDBAccess.BeginTransaction(OnErrorAction.RollbackAndLog);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 //Insert Into UCP main Table
                 if (oDBAccess.BulkCopyFromDataTable(dt_UCP, I_TableName.ToString().Trim(), columnMapping))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.RollbackAndLog, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -202,7 +202,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Deletes From UCP main Table     
 
                 if (I_TableName.ToUpper().Contains("[FINIQAPP]."))
@@ -236,7 +236,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("delete Top(" + loopCount + ") from " + PELRORIO_DBN.Instance().CommonDBName + ".." + I_TableName.ToString().Trim());
                 if (oDBAccess.ExecuteSQL(strSQL.ToString()))
                 {
@@ -262,7 +262,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (I_TableName.ToUpper().Contains("[FINIQAPP]."))
                 {
                     strSQL.AppendLine("Select Count(*) from " + PELRORIO_DBN.Instance().CommonDBName + "." + I_TableName.ToString().Trim() + "  WITH(NOLOCK) ");
@@ -290,7 +290,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("Select Count(*) from " + PELRORIO_DBN.Instance().CommonDBName + ".." + I_TableName.ToString().Trim() + "  WITH(NOLOCK) ");
                 return oDBAccess.ExecuteStringScalar(strSQL.ToString(), "");
             }
@@ -314,7 +314,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 lstParams.Add(oDBAccess.GetINParameter("@str_Template_Code", str_Template_Code, DbType.String));
@@ -354,7 +354,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                
                 strSQL = new StringBuilder();
                 lstParams = new List<IDbDataParameter>();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 lstParams.Add(oDBAccess.GetINParameter("@TemplateCode", TemplateCode, DbType.String));
                 strSQL.AppendLine(" select count(*) from tokeninstance with(nolock) where ti_template_id = (select template_id from template_master with(nolock) where template_code = @TemplateCode)");   
    
@@ -387,15 +387,15 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             {
                 strSQL = new StringBuilder();
                 lstParams = new List<IDbDataParameter>();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 lstParams.Add(oDBAccess.GetINParameter("@TemplateCode", TemplateCode, DbType.String));
-                oDBAccess.BeginTransaction(OnErrorAction.RollbackAndLog);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.AppendLine("	DELETE TOP (100000)");
                 strSQL.AppendLine("	FROM tokeninstance where ti_template_id = (select template_id from template_master with(nolock) where template_code = @TemplateCode)");
 
                 if (oDBAccess.ExecuteSQL(strSQL.ToString(),lstParams.ToArray()))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.RollbackAndLog, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -425,7 +425,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             {
 
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 lstParams = new List<IDbDataParameter>();
                 lstParams.Add(oDBAccess.GetINParameter("@TemplateCode", TemplateCode, DbType.String));
@@ -454,7 +454,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             {
 
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 lstParams = new List<IDbDataParameter>();
                 lstParams.Add(oDBAccess.GetINParameter("@TemplateCode", TemplateCode, DbType.String));
@@ -484,8 +484,8 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             {
 
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
-                oDBAccess.BeginTransaction(OnErrorAction.RollbackAndLog);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 lstParams = new List<IDbDataParameter>();
                 lstParams.Add(oDBAccess.GetINParameter("@TemplateCode", TemplateCode, DbType.String));
@@ -494,7 +494,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
 
                 if (oDBAccess.ExecuteSQL(strSQL.ToString(), lstParams.ToArray()))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.RollbackAndLog, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -523,8 +523,8 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
-                oDBAccess.BeginTransaction(OnErrorAction.RollbackAndLog);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 lstParams = new List<IDbDataParameter>();
                 lstParams.Add(oDBAccess.GetINParameter("@TemplateCode", TemplateCode, DbType.String));
@@ -533,7 +533,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
 
                 if (oDBAccess.ExecuteSQL(strSQL.ToString(), lstParams.ToArray()))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.RollbackAndLog, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -563,7 +563,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 arrParams = new IDbDataParameter[]
                                {
@@ -600,7 +600,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 StringBuilder strSQL = new StringBuilder();
                 // Deletes From table_for_FR 
@@ -626,9 +626,9 @@ namespace PelroRio.Services.INTGEN.DB_Provider
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
-                oDBAccess.BeginTransaction(OnErrorAction.RollbackAndLog);
-                if (oDBAccess.ExecuteStoredProc(SPName,
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
+                if (oDBAccess.ExecuteStoredProc(SPName, new object[] {
                         new SqlParameter("@LoginID", UserID),
                         new SqlParameter("@UDT_ExcelImport", dt_Body),
                         new SqlParameter("@Mode", R_Mode),
@@ -639,9 +639,9 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                         new SqlParameter("@Misc4", ""),
                         new SqlParameter("@Misc5", ""),
                         new SqlParameter("@O_errOut",500)
-                        ))
+                        }))
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.RollbackAndLog, true);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -661,7 +661,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 lstParams = new List<IDbDataParameter> {
                 oDBAccess.GetIntParameter("@template_id", TemplateId),
             };
@@ -687,7 +687,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 lstParams = new List<IDbDataParameter>();
                 lstParams.Add(new SqlParameter("@template_id", Template));
                 
@@ -712,8 +712,8 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
-                oDBAccess.BeginTransaction(OnErrorAction.RollbackAndLog);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.AppendLine("SELECT count(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" where Validate_YN <> 'N' ");
                 return oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
@@ -735,7 +735,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             {
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine(" select dbo.GetCustomFileName(@INTMAPFilename,@EVENT,@TEMPLATE,@Product)");
                 arrParams[0] = oDBAccess.GetINParameter("@INTMAPFilename", INTMAPFilename, DbType.String);

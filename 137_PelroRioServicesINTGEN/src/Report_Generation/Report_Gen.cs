@@ -4,14 +4,11 @@ using System;
 using System.Data;
 using System.Text;
 using PelroRio.DataContracts.INTMap;
-using PelroRio.DataContracts.INTMap.Enums;
-using PelroRio.DataContracts.UCP;
 using PelroRio.DataContracts.UCPCTL;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.IO.File_Bulk;
 using PelroRio.Services.INTGEN.DB_Provider;
 using PelroRio.Services.INTGEN.FixedLength.Structure;
-using PelroRio.Services.Common.Cache;
 using PelroRio.Services.UCP;
 using PelroRio.Services.UCPCTL;
 using PelroRio.SVCLib.Core.Com;
@@ -204,9 +201,9 @@ namespace PelroRio.Services.INTGEN.Report_Generation
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                oDBAccess.BeginTransaction(OnErrorAction.Throw);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_MGR_control_Summary");
                 strSQL.AppendLine("SET UMCS_Active_YN = 'N'");
@@ -216,7 +213,7 @@ namespace PelroRio.Services.INTGEN.Report_Generation
 
                 if (blnRetVal)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Throw);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack);
                     return true;
                 }
                 else
@@ -254,9 +251,9 @@ namespace PelroRio.Services.INTGEN.Report_Generation
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                oDBAccess.BeginTransaction(OnErrorAction.Throw);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_MGR_Control_Summary_breakdown");
                 strSQL.AppendLine(" SET UMCSB_Active_YN = 'N'");
@@ -266,7 +263,7 @@ namespace PelroRio.Services.INTGEN.Report_Generation
 
                 if (blnRetVal)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Throw);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack);
                     return true;
                 }
                 else
@@ -302,9 +299,9 @@ namespace PelroRio.Services.INTGEN.Report_Generation
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                oDBAccess.BeginTransaction(OnErrorAction.Throw);
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_MGR_Failed_Summary");
                 strSQL.AppendLine(" SET UMFC_Active_YN = 'N'");
@@ -317,7 +314,7 @@ namespace PelroRio.Services.INTGEN.Report_Generation
 
                 if (blnRetVal)
                 {
-                    oDBAccess.CommitTransaction(OnErrorAction.Throw);
+                    oDBAccess.CommitTransaction(OnErrorAction.RollBack);
                     return true;
                 }
                 else
@@ -556,7 +553,7 @@ namespace PelroRio.Services.INTGEN.Report_Generation
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // ReportCols and strTable are placed into the SQL unescaped, so they must be
                 // schema names.
                 strSQL.AppendLine("SELECT " + ReportCols + ",Reason" + " FROM " +
@@ -591,7 +588,7 @@ namespace PelroRio.Services.INTGEN.Report_Generation
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT " + ReportCols + ",Reason,Validate_YN " + " FROM " +
                                   PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " +
                                   DB_Com_Methods.WNLC());

@@ -1,3 +1,4 @@
+using PelroRio.DataContracts.Enums;
 using PelroRio.DataContracts.INTMap;
 using PelroRio.DataContracts.UCPCTL;
 using PelroRio.NDLib.Core.Com;
@@ -147,7 +148,7 @@ namespace PelroRio.Services.INTGEN.Service
 				// template's log file.
 				this.oLogger = null;
 				this.oLogger = INTGEN.InitializeClassObject(this.oLogger, this.oFTPINTMAP.LogFilePath, Template);
-				this.ExportChannel = ExportChannelType.HARD_DRIVE;
+				this.ExportChannel = ExportChannelType.HardDrive;
 				this.oFixedLengthFile = new FixedLengthFile(Convert.ToInt64(EntityId));
 				this.oLogger.LogInformationMessage("Service calling start.");
 				this.oLogger.LogInformationMessage("Calling Mode: " + P_Mode);
@@ -163,7 +164,7 @@ namespace PelroRio.Services.INTGEN.Service
 				// pelroRioHardDriveTemplateDetailsDTO as the empty default.
 				if (this.oINTMAPSetting.GetType() == typeof(PelroRioHardDriveTemplateDetailsDTO))
 				{
-					this.ExportChannel = ExportChannelType.HARD_DRIVE;
+					this.ExportChannel = ExportChannelType.HardDrive;
 					pelroRioHardDriveTemplateDetailsDTO = (PelroRioHardDriveTemplateDetailsDTO)Convert.ChangeType(this.oINTMAPSetting, typeof(PelroRioHardDriveTemplateDetailsDTO));
 				}
 				this.oLogger.LogInformationMessage("End of function for Getting INTMapping Setting in Readfile service function");
@@ -181,7 +182,7 @@ namespace PelroRio.Services.INTGEN.Service
 					return result;
 				}
 				this.oLogger.LogInformationMessage("End of function for FileSchema in ReadFile Service Function");
-				if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+				if (this.ExportChannel == ExportChannelType.HardDrive)
 				{
 					if (string.IsNullOrEmpty(this.oINTMAPSetting.LocalFileName))
 					{
@@ -806,7 +807,7 @@ namespace PelroRio.Services.INTGEN.Service
 								}
 								if (text3.Trim().ToUpper() == "SUCCESS")
 								{
-									if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+									if (this.ExportChannel == ExportChannelType.HardDrive)
 									{
 										// With no archive path, or a missing archive folder, the
 										// data is already loaded but the file is left in place and
@@ -1101,7 +1102,7 @@ namespace PelroRio.Services.INTGEN.Service
 				this.oLogger = INTGEN.InitializeClassObject(this.oLogger, this.oFTPINTMAP.LogFilePath, Template);
 				// A new DB_INTGEN is created so database logging goes to this template's logger.
 				this.oDB_INTGEN = new DB_INTGEN(this.oLogger);
-				this.ExportChannel = ExportChannelType.HARD_DRIVE;
+				this.ExportChannel = ExportChannelType.HardDrive;
 				this.oFixedLengthFile = new FixedLengthFile(Convert.ToInt64(EntityId));
 				this.oLogger.LogInformationMessage("Service calling start.");
 				this.oLogger.LogInformationMessage("Calling Mode: " + P_Mode);
@@ -1115,7 +1116,7 @@ namespace PelroRio.Services.INTGEN.Service
 				this.oINTMAPSetting = this.GetINTMAPSetting(Template, Event, Product, Convert.ToInt64(EntityId));
 				if (this.oINTMAPSetting.GetType() == typeof(PelroRioHardDriveTemplateDetailsDTO))
 				{
-					this.ExportChannel = ExportChannelType.HARD_DRIVE;
+					this.ExportChannel = ExportChannelType.HardDrive;
 					pelroRioHardDriveTemplateDetailsDTO = (PelroRioHardDriveTemplateDetailsDTO)Convert.ChangeType(this.oINTMAPSetting, typeof(PelroRioHardDriveTemplateDetailsDTO));
 				}
 				this.oLogger.LogInformationMessage("End of function for Getting INTMapping Setting in Readfile service function");
@@ -1133,7 +1134,7 @@ namespace PelroRio.Services.INTGEN.Service
 					return result;
 				}
 				this.oLogger.LogInformationMessage("End of function for FileSchema in ReadFile Service Function");
-				if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+				if (this.ExportChannel == ExportChannelType.HardDrive)
 				{
 					if (string.IsNullOrEmpty(this.oINTMAPSetting.LocalFileName))
 					{
@@ -1818,7 +1819,7 @@ namespace PelroRio.Services.INTGEN.Service
 					}
 					if (text7.Trim().ToUpper() == "SUCCESS")
 					{
-						if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+						if (this.ExportChannel == ExportChannelType.HardDrive)
 						{
 							if (!(this.oINTMAPSetting.ArchiveFilePath != ""))
 							{
@@ -1914,7 +1915,7 @@ namespace PelroRio.Services.INTGEN.Service
 				this.oINTMAPSetting = this.GetINTMAPSetting(str_Template_Code, str_Event, str_Product, Convert.ToInt64(EntityId));
 				if (this.oINTMAPSetting.GetType() == typeof(PelroRioHardDriveTemplateDetailsDTO))
 				{
-					this.ExportChannel = ExportChannelType.HARD_DRIVE;
+					this.ExportChannel = ExportChannelType.HardDrive;
 				}
 				this.oFileSchema = fixedLengthFile.GetFileSchema(File.ReadAllText(this.oINTMAPSetting.TemplateDocumentPath));
 				text3 = this.oFileSchema.Body.dataSource.dbOperationSourceName;
@@ -1948,7 +1949,7 @@ namespace PelroRio.Services.INTGEN.Service
 				{
 					throw ex;
 				}
-				if (this.ExportChannel == ExportChannelType.HARD_DRIVE)
+				if (this.ExportChannel == ExportChannelType.HardDrive)
 				{
 					if (this.oINTMAPSetting.ArchiveFilePath != "")
 					{
@@ -2259,7 +2260,7 @@ namespace PelroRio.Services.INTGEN.Service
 				{
 					try
 					{
-						BusinessDateTemp = Core_Date.PelroRioDate(new PelroRioTimeZoneService().GetBusinessDate((long)EntityId).BusinessDate);
+						BusinessDateTemp = Core_Date.PelroRioDate(new PelroRioTimeZoneService().GetBusinessDate(EntityId).BusinessDate);
 					}
 					catch (Exception ex)
 					{
