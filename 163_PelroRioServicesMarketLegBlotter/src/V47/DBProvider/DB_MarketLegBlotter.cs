@@ -20,7 +20,7 @@ namespace PelroRio.Services.MarketLegBlotter.V47.DBProvider
             {
                 // The accessor is taken inside the try block so that a failure to create it goes
                 // through the same catch and finally path.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SYTAREL);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 I_Param = new List<IDbDataParameter>();
 
                 // Parameter names must match the procedure's declared names exactly, since they
@@ -46,7 +46,7 @@ namespace PelroRio.Services.MarketLegBlotter.V47.DBProvider
             List<IDbDataParameter> I_Param;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SYTAREL);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 I_Param = new List<IDbDataParameter>();
 
                 // Sent as a string parameter whatever format the deal ID has, so the procedure
