@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.NDLib.Core.Utility;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.NDLib.Core.Com;
 

@@ -22,7 +22,7 @@ namespace PelroRio.Services.MarketDataViewer
             this.oLogger = oLogger1;
             // The accessor is created once here, and every method recreates it if it is null
             // before use.
-            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         }
 
         internal DataTable DB_GetCurrencyListHolidayCalendarDate(DateTime strDate)
@@ -36,7 +36,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine("select HolidayCcy ,HolidayDate from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar with(NOLOCK) ");
                 // Both sides are reduced to the day, so every holiday on that calendar date
@@ -71,7 +71,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine("SELECT Code FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef with(NOLOCK)");
                 StrBuild.AppendLine(" where TypeMarket='Fx' and TypeAsset='FX' and ActivationFlag='1' ");
@@ -104,7 +104,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine("SELECT Code as 'Code' FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef with(NOLOCK)");
                 StrBuild.AppendLine(" where ActivationFlag = 1  AND UPPER(TypeMarket) = 'FX'  AND UPPER(TypeAsset) = 'FX' ");
@@ -137,7 +137,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 currentSpotDate = funcShowSpotDate(Code, getfromTodayOrlastMonth);
                 StrBuild.AppendLine("select YearBasisShortTerm as [Day Basis], DecimalAmount as [Amt Round] from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef with(NOLOCK)");
@@ -252,7 +252,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine("SELECT ECB.Basis, ECB.Entity_Id, AD.Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_CCY_Basis ECB with(NOLOCK), " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef AD with(NOLOCK)");
                 // The stored code is trimmed but the argument is not, so Asset1 must be passed
@@ -295,7 +295,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine("SELECT yearbasisshortterm FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef with(NOLOCK)");
                 StrBuild.AppendLine(" WHERE Code=@Asset1");
@@ -422,7 +422,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine("SELECT HolidayDate as 'HolidayDate', HolidayName as 'HolidayName' FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar ");
                 StrBuild.AppendLine(" where HolidayCcy=@Code ");
@@ -472,7 +472,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The label joins the tenor code and its day count, e.g. "1M  (30)". ISNULL keeps
                 // the code visible when YCTenorDays is NULL. Rows are sorted by days, not by label
@@ -513,7 +513,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine(" SELECT MoneyMaturity as 'MoneyMaturity', Round(MoneyYield,2) as 'MoneyYield', Round(MoneySpread,2) as 'MoneySpread' ");
                 StrBuild.AppendLine(" FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RateSet_RatesMoney with(NOLOCK) ");
@@ -551,7 +551,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine(" SELECT RateSet_Name, Map_Type FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master with (NOLOCK) ");
                 // The inner select must return at most one entity_id. Two entities whose names
@@ -592,7 +592,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The outer select renames PAIR_BID_RATE and PAIR_ASK_RATE and rounds DecimalRate,
                 // PointShift, Misc2 and Misc3 to 2 places. Only these columns reach the caller;
@@ -665,7 +665,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // "2005", "CUBICSPLINE" and "LINEAR" all read the same smile-shaped table, rounded
                 // to 2 places. The source mode chooses which table is used.
@@ -745,7 +745,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine(" SELECT SalesMaturity as 'SalesMaturity', Round(SalesSpread,2) as 'SalesSpread' ");
                 StrBuild.AppendLine(" FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RateSet_SalesSpread with(NOLOCK) ");
@@ -781,7 +781,7 @@ namespace PelroRio.Services.MarketDataViewer
                 StrBuild = new StringBuilder();
                 if (Con == null)
                 {
-                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 StrBuild.AppendLine(" SELECT OptionMaturity as 'OptionMaturity',Round(OptionSpread,2) as 'OptionSpread' ");
                 StrBuild.AppendLine(" FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RateSet_OptionSpread with(NOLOCK) ");
