@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Utility;
-using PelroRio.Services.LSSReportUserAudit.Definitions;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
 
@@ -39,7 +37,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
                 dtAuditdata = new DataTable("GetUserAuditData");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // A list with a comma is returned unchanged by EntityFilterString, so only a
                 // single entity, or an empty one, goes through the role rules.
@@ -99,7 +97,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
                 dtAuditdata = new DataTable("GetApplicationAccessAudit");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Only "NO", after trimming and upper-casing, selects the inline query. Any other
                 // value uses the stored procedure.
@@ -288,7 +286,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
         public DataTable DBGetGroupAdminReportData(string LoginId, string LoginUserRole, int HomeEntityID, string MappedEntityCSVList, string SelectedEntity, DateTime fromdate,
             DateTime todate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtLoginHistory = new DataTable();
             IDbDataParameter[] dbParams = new IDbDataParameter[6];
             string strEntity = "";
@@ -342,7 +340,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = oConn.GetINParameter("@FlagActive", FlagActive, DbType.String);
                 dbParams[1] = oConn.GetINParameter("@EntityID", SelectedEntityID, DbType.String);
                 dbParams[2] = oConn.GetINParameter("@HomeEntityName", HomeEntityName, DbType.String);
@@ -369,7 +367,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 // The outer DISTINCT over the UNION removes rows that were matched both by login
@@ -515,7 +513,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strQry.Append("SELECT DISTINCT * FROM ( ");
                 strQry.Append(" SELECT EM.entity_name As [Entity_Name], ");
@@ -631,8 +629,8 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
             string strEntitys = string.Empty;
             try
             {
-                IFINIQDBAccess oConnCommon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_CommonDB);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                IFINIQDBAccess oConnCommon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strQry.Append(" SELECT count(*) as Exist from INFORMATION_SCHEMA.TABLES where table_name = 'Login_Segment_Group_Map' ");
                 // Exist is the count of tables named Login_Segment_Group_Map, read through the
                 // common DB accessor. A nonzero count adds both the segment column and the
@@ -744,7 +742,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
                 dtAuditdata = new DataTable("GetApplicationAccessAudit");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 lock (objLock)
                 {
@@ -782,7 +780,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
                 dtAuditdata = new DataTable("GetUserAuditTrail");
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 lock (objLock)
                 {
@@ -815,7 +813,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
             object objLock = new object();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 lock (objLock)
                 {
 
@@ -843,7 +841,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
             IDbDataParameter[] dbParams = new IDbDataParameter[4];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dbParams[0] = oConn.GetINParameter("@FromDate", strFromDate, DbType.String);
                 dbParams[1] = oConn.GetINParameter("@ToDate", strToDate, DbType.String);
                 dbParams[2] = oConn.GetINParameter("@Entity_Ids", csvEntityIds, DbType.String);
@@ -1005,7 +1003,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
                 sQry += " FROM  PELRORIO_Common..Entity_Member_Map EMM,  PELRORIO_Common..Entity_Master EM";
                 sQry += " WHERE EMM.Member_Type = 'L' AND EM.Entity_Id = EMM.Entity_Id AND EM.ActiveYN='Y' AND 1=1 ORDER BY EM.Entity_Name";
 
-                oConnection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_LSSReportsDB);
+                oConnection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDT = oConnection.GetDataTable(sQry);
                 // A null table leaves the builder empty, so an empty string is returned.
                 if (oDT != null)

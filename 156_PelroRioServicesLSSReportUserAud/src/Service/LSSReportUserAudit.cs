@@ -4,7 +4,6 @@ using System.Linq;
 using System.ServiceModel;
 using PelroRio.SVCLib;
 using PelroRio.NDLib;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.LSSReportUserAudit.DBProvider;
@@ -109,7 +108,7 @@ namespace PelroRio.Services.LSSReportUserAudit.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.Service);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
