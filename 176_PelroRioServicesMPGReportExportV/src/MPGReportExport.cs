@@ -288,9 +288,9 @@ namespace PelroRio.Services.MPGReportExport.V47
             
             // The template's EnableDebugLog flag overrides the configured log level.
             if (oFTPINTMAP.EnableDebugLog)
-                oLogger.SystemDefinedLogLevel = Core_Log.LogType.DEBUG;
+                oLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug_Log;
             else
-                oLogger.SystemDefinedLogLevel = Core_Log.LogType.INFO;
+                oLogger.SystemDefinedLogLevel = Core_Log.LogType.Info_Log;
         }
         #endregion
     }

@@ -33,7 +33,7 @@ namespace PelroRio.Services.MPGReportExport.V47.Class
         {
             DataTable oDt = new DataTable();
         
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTCOMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] oParams = new IDbDataParameter[9];
@@ -64,7 +64,7 @@ namespace PelroRio.Services.MPGReportExport.V47.Class
             DataTable oDt = new DataTable();
                       
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTCOMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL.AppendLine(" select Data_type,Data_value,Misc1,Misc3 ");
@@ -85,7 +85,7 @@ namespace PelroRio.Services.MPGReportExport.V47.Class
             
             strSQL = new StringBuilder();
             IDbDataParameter[] oParams = new IDbDataParameter[1];
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTCOMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL.AppendLine(" select *  ");
