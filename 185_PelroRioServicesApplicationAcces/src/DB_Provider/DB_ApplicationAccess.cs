@@ -27,7 +27,7 @@ namespace PelroRio.Services.ApplicationAccess.DB_Provider
                   List<IDbDataParameter> prms = new List<IDbDataParameter>();
 
                 if (objDBAccessor == null)
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                   prms.Add(objDBAccessor.GetINParameter("@LoginID", LoginID, DbType.String));
                   prms.Add(objDBAccessor.GetINParameter("@GroupID", GroupID, DbType.String));
@@ -52,7 +52,7 @@ namespace PelroRio.Services.ApplicationAccess.DB_Provider
                 IDbDataParameter[] prms = new IDbDataParameter[2];
                
                 if (objDBAccessor == null)
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 prms[0] = new SqlParameter("@LoginID", LoginID);
                 prms[1] = new SqlParameter("@GroupID", GroupID);
@@ -79,7 +79,7 @@ namespace PelroRio.Services.ApplicationAccess.DB_Provider
 
 
                    if (objDBAccessor == null)
-                       objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                       objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                    prms[0] = objDBAccessor.GetINParameter("@App_Name", App_name, DbType.String);
                    prms[1] = objDBAccessor.GetINParameter("@U_Id", strLoginID, DbType.String);
@@ -113,7 +113,7 @@ namespace PelroRio.Services.ApplicationAccess.DB_Provider
                  
 
                    if (objDBAccessor == null)
-                       objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                       objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                    prms[0] = objDBAccessor.GetINParameter("@App_Id", strAppID, DbType.String);
@@ -153,7 +153,7 @@ namespace PelroRio.Services.ApplicationAccess.DB_Provider
             {
 
                 if (objDBAccessor == null)
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" select Distinct  App_MenuHeader_Caption from ");
@@ -181,7 +181,7 @@ namespace PelroRio.Services.ApplicationAccess.DB_Provider
             {
 
                 if (objDBAccessor == null)
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" SELECT DISTINCT R.App_Name, CASE WHEN U_Id = @LoginId Then (CASE When LPG.Application_Access='1' Then 'Y' Else 'N' End) Else 'N' End Application_Access, R.App_Id ");
@@ -221,7 +221,7 @@ namespace PelroRio.Services.ApplicationAccess.DB_Provider
             {
 
                 if (objDBAccessor == null)
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" SELECT DISTINCT APP_ID,Application_Access ");
@@ -254,7 +254,7 @@ namespace PelroRio.Services.ApplicationAccess.DB_Provider
             {
 
                 if (objDBAccessor == null)
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" select u_id,L_Id from ");
