@@ -19,7 +19,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
         internal System.Data.DataTable DB_GetMenuHeaders()
         {
             const string CS_METHOD_NAME = "DB_Provider::DB_MenuBarSetup::DB_GetMenuHeaders()";
-            IFINIQDBAccess iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            IFINIQDBAccess iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             try
             {
@@ -27,7 +27,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
                 strSQL = new StringBuilder();
                 strSQL.Append(" select  App_MenuHeader_Caption from ( SELECT App_MenuHeader_Caption, min(app_menu_order) AS app_menu_order from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Registeration").Append(DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" where App_MenuHeader_Caption <>'' and App_Path like '%.aspx' group by App_MenuHeader_Caption ) t  order by app_menu_order asc ");
-                IFINIQDBAccess iPelroRio_Accessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess iPelroRio_Accessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
                 return iPelroRio_Accessor1.GetDataTable(strSQL.ToString(), lstParams.ToArray());
             }
@@ -45,7 +45,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
         internal System.Data.DataTable DB_GetAllPageNames()
         {
             const string CS_METHOD_NAME = "DB_Provider::DB_MenuBarSetup::DB_GetAllPageNames()";
-            IFINIQDBAccess iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            IFINIQDBAccess iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             try
             {
@@ -53,7 +53,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
                 strSQL = new StringBuilder();
                 strSQL.Append(" select  distinct App_Name + '|' + Convert(NVarchar(10),App_Menu_Order) As App_Name  from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Registeration").Append(DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" Where App_Path like '%.aspx'  order by App_Name  ");
-                IFINIQDBAccess iPelroRio_Accessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess iPelroRio_Accessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
                 return iPelroRio_Accessor1.GetDataTable(strSQL.ToString(), lstParams.ToArray());
             }
@@ -71,7 +71,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
         internal System.Data.DataTable DB_GetPageInfo()
         {
             const string CS_METHOD_NAME = "DB_Provider::DB_MenuBarSetup::DB_GetPageInfo()";
-            IFINIQDBAccess iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            IFINIQDBAccess iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             try
             {
@@ -79,7 +79,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
                 strSQL = new StringBuilder();
                 strSQL.Append(" select App_Name + '|' + Convert(NVarchar(10),App_Menu_Order) as App_Name, App_MenuHeader_Caption, app_menu_order,App_Id  from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Registeration").Append(DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" where App_MenuHeader_Caption <>'' and App_Path like '%.aspx' order by app_menu_order,App_Name ");
-                IFINIQDBAccess iPelroRio_Accessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess iPelroRio_Accessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
                 
                 return iPelroRio_Accessor1.GetDataTable(strSQL.ToString(), lstParams.ToArray());
@@ -99,7 +99,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
         {
             const string CS_METHOD_NAME = "DB_Provider::DB_MenuBarSetup::DB_UpdateMenuHeaders()";
             IFINIQDBAccess iPelroRio_Accessor = null;
-            iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             strSQL = new StringBuilder();
             bool bIsTranSuccessFinal = false;
@@ -114,13 +114,13 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
                     return true;
                 }
 
-                iPelroRio_Accessor.BeginTransaction(OnErrorAction.ROLLBACK);
+                iPelroRio_Accessor.BeginTransaction(OnErrorAction.RollBack);
 
                 for (int cs = 0; cs <= oChangedHeadersList.Length - 1; cs++)
                 {
                     strSQL.Append(" Update ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Registeration").Append(DB_Com_Methods.WRLC());
                     strSQL.AppendLine(" set App_MenuHeader_Caption ='" + oChangedHeadersList[cs].New_App_MenuHeader_Caption.ToString().Replace("'", "''") + "' where App_MenuHeader_Caption = '" + oChangedHeadersList[cs].Old_App_MenuHeader_Caption.ToString().Replace("'", "''") + "' ");
-                    iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     bool bIsTranSuccess = iPelroRio_Accessor.ExecuteSQL(strSQL.ToString());
 
@@ -133,7 +133,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
 
                 if (bIsTranSuccessFinal)
                 {
-                    iPelroRio_Accessor.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    iPelroRio_Accessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -157,7 +157,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
         {
             const string CS_METHOD_NAME = "DB_Provider::DB_MenuBarSetup::DB_UpdatePageInfo()";
             IFINIQDBAccess iPelroRio_Accessor = null;
-            iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             StringBuilder strdelSQL = new StringBuilder();
             bool bIsTranSuccessFinal = false;
@@ -174,10 +174,10 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
 
                 dtResult = oChangedPagesList.ToDataTable<UDT_PageInfoData>();
 
-                iPelroRio_Accessor.BeginTransaction(OnErrorAction.ROLLBACK);
+                iPelroRio_Accessor.BeginTransaction(OnErrorAction.RollBack);
 
                 IDbDataParameter[] oParams = new IDbDataParameter[2];
-                iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = new SqlParameter("@UDT_PageInfoData", dtResult);
                 if (iPelroRio_Accessor.ExecuteStoredProc("USP_MenuSetUpPageInfo", oParams))
                 {
@@ -192,7 +192,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
 
                 if (bIsTranSuccessFinal)
                 {
-                    iPelroRio_Accessor.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    iPelroRio_Accessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
 
                 }
@@ -215,7 +215,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
         internal System.Data.DataTable DB_GetFilteredPageNames(string strmenu)
         {
             const string CS_METHOD_NAME = "DB_Provider::DB_GetFilteredPageNames::DB_GetFilteredPageNames()";
-            IFINIQDBAccess iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+            IFINIQDBAccess iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder strSQL = new StringBuilder();
             try
             {
@@ -223,7 +223,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
                 strSQL = new StringBuilder();
                 strSQL.Append(" select  distinct App_Id, App_Menu_Order  from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Registeration").Append(DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" Where App_Path like '%.aspx' AND App_MenuHeader_Caption = @strmenu order by 2  ");
-                IFINIQDBAccess iPelroRio_Accessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess iPelroRio_Accessor1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParams = new List<IDbDataParameter>();
                 lstParams.Add(new SqlParameter("@strmenu", strmenu ?? string.Empty));
 

@@ -1,4 +1,3 @@
-using PelroRio.SVCLib.Core.Diagnostics;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.MenuBarSetup.DataContract
