@@ -30,7 +30,7 @@ namespace PelroRio.Service.MPG_Email_Notification.DB_Provider
                 {
                     // The accessor is created lazily and released in the finally block, so every
                     // call gets a new one.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 #endregion
 
