@@ -5,9 +5,6 @@ using System.Text;
 using System.Data;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Anun;
-using PelroRio.SVCLib.Core.Anun.RTPost;
-using PelroRio.SVCLib.Core.Anun.RTRead;
 
 namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
 {
@@ -26,7 +23,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                sbSQL.Append(" SELECT DISTINCT(Data_Type) FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK) WHERE Data_Type in ('NOTES','AQ_DQ','OPTION', 'SWAPS')"
                              );
 
@@ -42,7 +39,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                IDbDataParameter[] para = new IDbDataParameter[6];
                para[0] = oDBAccess.GetINParameter("@LoginID", LoginID	, DbType.String);
@@ -95,7 +92,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                IDbDataParameter[] para = new IDbDataParameter[1];
                para[0] = oDBAccess.GetINParameter("@Product", Product.Trim().ToUpper(), DbType.String);
                sbSQL.Append("SELECT DISTINCT(Data_Type),Data_Value,Misc1 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK) WHERE UPPER(Data_Type)  =@Product ");
@@ -112,7 +109,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                sbSQL.Append(" select CODE from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef with(nolock) ");
                sbSQL.Append(" where TypeMarket = 'FX' and TypeAsset = 'FX' and ActivationFlag = '1'");
                sbSQL.Append(" order by code ASC ");
@@ -129,7 +126,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                IDbDataParameter[] para = new IDbDataParameter[1];
                para[0] = oDBAccess.GetINParameter("@EntityID", EntityID, DbType.String);
 
@@ -150,7 +147,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                if (MinLimit.Contains(","))
                { MinLimit = MinLimit.Replace(",", ""); }
                if (Denom.Contains(","))
@@ -208,7 +205,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
                    UserID = "";
                }
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                IDbDataParameter[] para = new IDbDataParameter[4];
                para[0] = oDBAccess.GetINParameter("@EntityID", EntityID, DbType.String);
                para[1] = oDBAccess.GetINParameter("@Product_Code", Product_Code.Trim().ToUpper(), DbType.String);
@@ -239,7 +236,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                if (MinLimit.Contains(","))
                { MinLimit = MinLimit.Replace(",", ""); }
                if (Denom.Contains(","))
@@ -260,7 +257,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                sbSQL.AppendLine(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PERCIFLOGINLIMIT ");
                sbSQL.AppendLine(" WHERE ID = '" + SqlText(ID) + "'");
                return oDBAccess.ExecuteSQL(sbSQL.ToString());
@@ -276,7 +273,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                IDbDataParameter[] para = new IDbDataParameter[2];
                para[0] = oDBAccess.GetINParameter("@LoginID", LoginID	, DbType.String);
                sbSQL.Append("Select EM.Entity_Name As Entity from  " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM Join " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map EMM WITH(NOLOCK)");
@@ -295,7 +292,7 @@ namespace PelroRio.Services.PerCIFTradeLimitV45.DBProvider
            try
            {
                sbSQL = new StringBuilder();
-               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+               oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                List<IDbDataParameter> dbParms = new List<IDbDataParameter>();
                sbSQL.Append(" Select Entity_id from  " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EMM WITH(NOLOCK) where Entity_Name =@EntityName");
                dbParms.Add(oDBAccess.GetINParameter("@EntityName", EntityName, DbType.String));

@@ -3,8 +3,6 @@ using System.ServiceModel;
 
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Anun;
-using PelroRio.SVCLib.Core.Anun.RTPost;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.PerCIFTradeLimitV45.ServiceContract;
 using PelroRio.Services.PerCIFTradeLimitV45.DataContract;
