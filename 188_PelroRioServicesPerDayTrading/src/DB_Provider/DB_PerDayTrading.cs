@@ -3,17 +3,12 @@ using System;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
 
-using PelroRio.NDLib.Core.Logger;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Exceptions;
-using PelroRio.SVCLib.Core.CacheHandler;
-using PelroRio.SVCLib.Core.Handler;
 
 using System.Data;
 using System.Text;
 using System.Linq;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.DALHelper.SqlHelper;
 using PelroRio.Services.PerDayTrading.DataContract;
 
 namespace PelroRio.Services.PerDayTrading.DB_Provider
@@ -33,7 +28,7 @@ namespace PelroRio.Services.PerDayTrading.DB_Provider
 
             try
             {
-                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO2);
+                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 sbQuery = new StringBuilder();
@@ -91,7 +86,7 @@ namespace PelroRio.Services.PerDayTrading.DB_Provider
 
             try
             {
-                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO2);
+                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 sbQuery = new StringBuilder();
@@ -158,7 +153,7 @@ namespace PelroRio.Services.PerDayTrading.DB_Provider
 
             try
             {
-                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO2);
+                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbQuery1 = new StringBuilder();
                 sbQuery = new StringBuilder();
@@ -269,7 +264,7 @@ namespace PelroRio.Services.PerDayTrading.DB_Provider
             {
 
 
-                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO2);
+                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 param = new IDbDataParameter[7];
@@ -313,7 +308,7 @@ namespace PelroRio.Services.PerDayTrading.DB_Provider
 
             try
             {
-                IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO2);
+                IFINIQDBAccess oDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 _sbQuery = new StringBuilder();
 
@@ -353,7 +348,7 @@ namespace PelroRio.Services.PerDayTrading.DB_Provider
             {
                 sbQuery = new StringBuilder();
 
-                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO2);
+                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbQuery.AppendLine(" Select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..VW_Entity_Mapped_To_Login with(NOLOCK) ");
                 sbQuery.AppendLine(" WHERE Member_Id = @LoginId ");
                 // This entity name is always left out of the list. The remaining entities are
@@ -398,7 +393,7 @@ namespace PelroRio.Services.PerDayTrading.DB_Provider
 
             try
             {
-                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO2);
+                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 dParameter = new IDataParameter[6];
@@ -445,7 +440,7 @@ namespace PelroRio.Services.PerDayTrading.DB_Provider
 
             try
             {
-                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO2);
+                DB_PELRORIO = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 dParameter = new IDataParameter[7];

@@ -1,11 +1,7 @@
 using System.Runtime.Serialization;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Exceptions;
-using PelroRio.NDLib.Common.Com;
-using PelroRio.SVCLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Com.ExtendedMethods;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.PerDayTrading.DataContract;

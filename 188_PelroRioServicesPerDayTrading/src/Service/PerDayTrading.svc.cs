@@ -10,15 +10,9 @@ using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.PerDayTrading.DB_Provider;
 using PelroRio.Services.PerDayTrading.DataContract;
 using PelroRio.Services.PerDayTrading.ServiceContract;
-using PelroRio.NDLib.Core.Exceptions;
-using PelroRio.NDLib.Core.Logger.Log4NetLogger;
-using PelroRio.SVCLib.Core.Handler;
 using PelroRio.SVCLib.Core.DB;
 
-using PelroRio.NDLib.DALHelper.SqlHelper;
 
-using PelroRio.SVCLib.Core.Error;
-using PelroRio.SVCLib.Core.ExceptionHandling;
 
 
 namespace PelroRio.Services.PerDayTrading.Service
