@@ -17,8 +17,8 @@ namespace PelroRio.Services.PriceProvider
       DB_priceProvider dbPriceProvider = new DB_priceProvider();
       try
       {
-        // Maps the table's columns onto FieldforProductCode by name through modExtensions.ToList.
-        return modExtensions.ToList<FieldforProductCode>(dbPriceProvider.GetProductCode()).ToArray();
+        // Maps the table's columns onto FieldforProductCode by name through DataExtendedMethods.ToList.
+        return DataExtendedMethods.ToList<FieldforProductCode>(dbPriceProvider.GetProductCode()).ToArray();
       }
       catch (System.Exception ex)
       {
@@ -31,7 +31,7 @@ namespace PelroRio.Services.PriceProvider
       DB_priceProvider dbPriceProvider = new DB_priceProvider();
       try
       {
-        return modExtensions.ToList<FieldforPriceProvider>(dbPriceProvider.GetPriceProvider()).ToArray();
+        return DataExtendedMethods.ToList<FieldforPriceProvider>(dbPriceProvider.GetPriceProvider()).ToArray();
       }
       catch (System.Exception ex)
       {
@@ -81,7 +81,7 @@ namespace PelroRio.Services.PriceProvider
       {
         data = dbPriceProvider.Get_GridDataValue(Entity, strPriceProvider);
         // The table is disposed in finally, so the DTO array must be fully built before returning.
-        return modExtensions.ToList<DC_PriceProvider>(data).ToArray();
+        return DataExtendedMethods.ToList<DC_PriceProvider>(data).ToArray();
       }
       catch (System.Exception ex)
       {
@@ -147,7 +147,7 @@ namespace PelroRio.Services.PriceProvider
         if (dataTable != null)
         {
           if (dataTable.Rows.Count > 0)
-            return modExtensions.ToList<PriceProviderLog_DTO>(dataTable).ToArray();
+            return DataExtendedMethods.ToList<PriceProviderLog_DTO>(dataTable).ToArray();
           else
             return (PriceProviderLog_DTO[]) null;
         }
