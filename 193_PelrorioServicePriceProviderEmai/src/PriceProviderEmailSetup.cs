@@ -152,7 +152,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 // with(nolock) reads without taking shared locks, so rows that are still being
                 // written can be returned.
@@ -170,7 +170,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 sbSql.Append("SELECT PP_ID, PP_CODE, PP_Name, PP_Email_From, PP_Email_To, PP_Email_CC, PP_Email_Bcc, PP_Type, PP_Priority, PP_ConsiderForBestPriceYN, Code, ResponseMethod,PP_ActiveYN , PP_Created_By, PP_Created_At, PP_Updated_By , PP_Updated_At,PP_QueueToRead,PP_QueueToWrite FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider with(nolock)");
                 // Only rows flagged 'Y' are returned. The deactivated list below uses 'N' in the
@@ -189,7 +189,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 sbSql.Append("SELECT PP_ID, PP_CODE, PP_Name, PP_Email_From, PP_Email_To, PP_Email_CC, PP_Email_Bcc, PP_Type, PP_Priority, PP_ConsiderForBestPriceYN, Code, ResponseMethod,PP_ActiveYN , PP_Created_By, PP_Created_At, PP_Updated_By ,  PP_Updated_At,PP_QueueToRead,PP_QueueToWrite FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider with(nolock)");
                 sbSql.AppendLine(" WHERE PP_ActiveYN = 'N' ");
@@ -214,7 +214,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 IDbDataParameter[] sqlParams = new IDbDataParameter[17];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 sqlParams[0] = oConn.GetINParameter("@PP_ID", PriceSetup.PP_ID, DbType.String);
                 sqlParams[1] = oConn.GetINParameter("@PP_CODE", PriceSetup.PP_CODE, DbType.String);
@@ -262,7 +262,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 IDbDataParameter[] sqlParams = new IDbDataParameter[18];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 sqlParams[0] = oConn.GetINParameter("@PP_ID", PriceSetup.PP_ID, DbType.String);
                 sqlParams[1] = oConn.GetINParameter("@PP_CODE", PriceSetup.PP_CODE, DbType.String);
@@ -309,7 +309,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 IDbDataParameter[] sqlParams = new IDbDataParameter[3];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 StringBuilder sb_Sql = new StringBuilder();
 
                 sqlParams[0] = oConn.GetINParameter("@PP_Updated_By", PP_Updated_By, DbType.String);
@@ -346,7 +346,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 IDbDataParameter[] sqlParams = new IDbDataParameter[1];
                 sqlParams[0] = oConn.GetINParameter("@PP_ID", PP_ID, DbType.String);
@@ -382,7 +382,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 IDbDataParameter[] sqlParams = new IDbDataParameter[3];
                 sqlParams[0] = oConn.GetINParameter("@PP_Updated_At", PP_Updated_At, DbType.String);
@@ -420,7 +420,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 IDbDataParameter[] sqlParams = new IDbDataParameter[3];
                 sqlParams[0] = oConn.GetINParameter("@PP_Updated_At", PP_Updated_At, DbType.String);
@@ -470,7 +470,7 @@ namespace Pelrorio.Service.PriceProviderEmailSetup
                 StringBuilder sbSql = new StringBuilder();
                 IDbDataParameter[] sqlParams = new IDbDataParameter[3];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 sqlParams[0] = oConn.GetINParameter("@PP_ID", PP_ID.Trim(), DbType.String);
                 sqlParams[1] = oConn.GetINParameter("@PP_CODE", PP_CODE.Trim(), DbType.String);
