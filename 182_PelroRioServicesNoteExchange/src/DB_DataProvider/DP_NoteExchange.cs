@@ -4,7 +4,6 @@ using PelroRio.SVCLib.Core.DB;
 using System.Text;
 using System.Data;
 using PelroRio.Services.NoteExchange.DataContract;
-using PelroRio.NDLib.Common;
 using System.ServiceModel;
 namespace PelroRio.Services.NoteExchange.DB_DataProvider
 {

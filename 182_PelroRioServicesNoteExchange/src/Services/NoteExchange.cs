@@ -32,7 +32,7 @@ namespace PelroRio.Services.NoteExchange.Services
             DataTable dt = new DataTable();
             try
             {
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DC_Read_AssetDef>(oDB.DB_Read_AssetDef(strCompatiblityCfg)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DC_Read_AssetDef>(oDB.DB_Read_AssetDef(strCompatiblityCfg)).ToArray();
             }
             catch (Exception ex)
             {
@@ -49,7 +49,7 @@ namespace PelroRio.Services.NoteExchange.Services
             DataTable dt = new DataTable();
             try
             {
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DC_Fill_Exchange_SN>(oDB.DB_Fill_Exchange_SN(I_ExName, I_ExCCy)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DC_Fill_Exchange_SN>(oDB.DB_Fill_Exchange_SN(I_ExName, I_ExCCy)).ToArray();
             }
             catch (Exception ex)
             {
@@ -80,7 +80,7 @@ namespace PelroRio.Services.NoteExchange.Services
             DataTable dt = new DataTable();
             try
             {
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DC_Fill_Exchange_SN>(oDB.DB_Read_DocTemplate(I_Template_Id)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DC_Fill_Exchange_SN>(oDB.DB_Read_DocTemplate(I_Template_Id)).ToArray();
             }
             catch (Exception ex)
             {
@@ -111,7 +111,7 @@ namespace PelroRio.Services.NoteExchange.Services
             DataTable dt = new DataTable();
             try
             {
-                return PelroRio.NDLib.Core.ExtendedMethods.modExtensions.ToList<DC_Fill_Exchange_SN>(oDB.DB_Find_Duplicate(I_DC_Delete_Exchange)).ToArray();
+                return PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<DC_Fill_Exchange_SN>(oDB.DB_Find_Duplicate(I_DC_Delete_Exchange)).ToArray();
             }
             catch (Exception ex)
             {
