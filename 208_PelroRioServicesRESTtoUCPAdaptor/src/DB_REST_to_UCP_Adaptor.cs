@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Exceptions;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Collections.Generic;
@@ -23,7 +22,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
 
         /// <summary>
         /// Runs a SQL table-valued function called by name and adds its rows to ds only when there
-        /// is at least one row. Returns OK_RESULTS, NO_RESULTS, or QUERY_EXECUTION_FAILURE when the
+        /// is at least one row. Returns DB_SUCCESS, Db_No_Data, or DB_FAIL when the
         /// result table is null.
         /// </summary>
         internal Database_Transaction_Response DB_GetFunctionDataFromDb(ref DataSet ds, String functionName, String deal_no, String Type)
@@ -35,11 +34,11 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             StringBuilder sbQuery = null;
             try
             {
-                loReturn = Database_Transaction_Response.QUERY_EXECUTION_FAILURE;
+                loReturn = Database_Transaction_Response.DB_FAIL;
                 dt = new DataTable(functionName);
                 sbQuery = new StringBuilder();
                 parameters = new List<IDbDataParameter>();
-                iDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                iDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The function name cannot be sent as a parameter, so it is wrapped in brackets
                 // and any closing bracket is doubled. For example, a]b becomes [a]]b]. A null name
                 // becomes [], which the query then fails on.
@@ -67,12 +66,12 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     ds.Tables.Add(dt);
-                    loReturn = Database_Transaction_Response.OK_RESULTS;
+                    loReturn = Database_Transaction_Response.DB_SUCCESS;
                 }
 
                 if (dt != null && dt.Rows.Count == 0)
                 {
-                    loReturn = Database_Transaction_Response.NO_RESULTS;
+                    loReturn = Database_Transaction_Response.Db_No_Data;
                 }
 
                 return loReturn;
@@ -108,7 +107,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             {
                 dtResult = new DataTable();
 
-                oIDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oIDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
                 if (Config_UseProductWiseStoredProcedure)
@@ -142,18 +141,18 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
                 dtResult = oIDB.GetDataTableFromStProc(spName, parameters.ToArray());
                 if (dtResult != null && dtResult.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.OK_RESULTS;
+                    return Database_Transaction_Response.DB_SUCCESS;
                 }
                 else
                 {
-                    return Database_Transaction_Response.NO_RESULTS;
+                    return Database_Transaction_Response.Db_No_Data;
                 }
 
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, " Error while executing sp : " + ex.ToString());
-                return Database_Transaction_Response.QUERY_EXECUTION_FAILURE;
+                oLogger.WriteLog(Core_Log.LogType.Error_log, " Error while executing sp : " + ex.ToString());
+                return Database_Transaction_Response.DB_FAIL;
             }
             finally
             {
@@ -171,7 +170,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             List<System.Data.IDbDataParameter> parameters = null;
             try
             {
-                oAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.FINIQDB);
+                oAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 parameters = new List<System.Data.IDbDataParameter>();
                 parameters.Add(oAccessor.GetINParameter("@Tags", tags, System.Data.DbType.String));
                 return oAccessor.GetDataTableFromStProc("USP_Interface_Get_Tags_Info", parameters.ToArray());
@@ -193,7 +192,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             List<System.Data.IDbDataParameter> parameters = null;
             try
             {
-                oAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.FINIQDB);
+                oAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 parameters = new List<System.Data.IDbDataParameter>();
                 parameters.Add(oAccessor.GetINParameter("@UDF_Tags", udfTags, System.Data.DbType.String));
                 return oAccessor.GetDataTableFromStProc("USP_Interface_Get_UDFTags_Info", parameters.ToArray());
@@ -217,7 +216,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             {
 
 
-                oAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.FINIQDB);
+                oAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 parameters = new List<System.Data.IDbDataParameter>();
 
                 parameters.Add(oAccessor.GetINParameter("@TicketID", TicketID, System.Data.DbType.String));
@@ -256,7 +255,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             IFINIQDBAccess oAccessor = null;
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtResult = oAccessor.GetDataTableFromStProc("USP_FetchRFQIDFromNoteDealID_SOLAR", new IDbDataParameter[] { oAccessor.GetINParameter("@DealID", TicketID.ToString(), DbType.String) });
                 if (dtResult != null && dtResult.Rows.Count > 0)
                 {
@@ -290,7 +289,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             IFINIQDBAccess oAccessor = null;
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
                 parameters[0] = oAccessor.GetINParameter("@OnbehalfOf", OnbehalfOf.ToString(), DbType.String);
                 parameters[1] = oAccessor.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
@@ -321,7 +320,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             IDbDataParameter[] parameters = null;
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[3];
                 parameters[0] = oAccessor.GetINParameter("@QuoteID", QuoteID.ToString(), DbType.String);
                 parameters[1] = oAccessor.GetINParameter("@Source", Source, DbType.String);
@@ -352,7 +351,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             IDbDataParameter[] parameters = null;
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[2];
                 parameters[0] = oAccessor.GetINParameter("@Rfqid", QuoteID.ToString(), DbType.String);
                 parameters[1] = oAccessor.GetINParameter("@source", Source.ToString(), DbType.String);
@@ -376,7 +375,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             IDbDataParameter[] parameters = null;
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[1];
                 parameters[0] = oAccessor.GetINParameter("@QuoteId", QuoteId.ToString(), DbType.String);
                 return oAccessor.GetDataTableFromStProc("USP_SOLAR_GetFieldsForTicketRequestFromRFQID", parameters);
@@ -403,7 +402,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             IDbDataParameter[] parameters = null;
             try
             {
-                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[2];
                 parameters[0] = oAccessor.GetINParameter("@QuoteID", QuoteID.ToString(), DbType.String);
                 parameters[1] = oAccessor.GetOUTParameter("@OBOClientName", 500, DbType.String);
@@ -436,7 +435,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             try
             {
                 System.Data.IDbDataParameter[] parameters;
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[2];
                 parameters[0] = oAccessor.GetINParameter("@EventCode", EventCode, System.Data.DbType.String);
                 parameters[1] = oAccessor.GetINParameter("@App_UID", App_UID, System.Data.DbType.String);
@@ -459,7 +458,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             try
             {
                 System.Data.IDbDataParameter[] parameters;
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[4];
                 parameters[0] = oAccessor.GetINParameter("@productName", productName, System.Data.DbType.String);
                 parameters[1] = oAccessor.GetINParameter("@Message_Type", MessageType, System.Data.DbType.String);
@@ -479,7 +478,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             try
             {
                 System.Data.IDbDataParameter[] parameters;
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[10];
                 parameters[0] = oAccessor.GetINParameter("@externalJSONreqbody", externalJSONreqbody, System.Data.DbType.String);
                 parameters[1] = oAccessor.GetINParameter("@EventCode", EventCode, System.Data.DbType.String);
@@ -514,7 +513,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             try
             {
                 System.Data.IDbDataParameter[] parameters;
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new IDbDataParameter[6];
                 parameters[0] = oAccessor.GetINParameter("@ID", ID, System.Data.DbType.String);
                 parameters[1] = oAccessor.GetINParameter("@RFQID", RFQID, System.Data.DbType.String);
@@ -544,7 +543,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
         {
             try
             {
-                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                IFINIQDBAccess oAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = oAccessor.GetINParameter("@QuoteID", QuoteID.ToString(), DbType.String);
                 parameters[1] = oAccessor.GetOUTParameter("@ReturnVal", 500, DbType.String);

@@ -740,14 +740,14 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
                         {
                             // On failure the switch falls through to the final return, so the tag
                             // comes out as "".
-                            case Database_Transaction_Response.TRANSACTION_FAILURE:
+                            case Database_Transaction_Response.DB_FAIL:
                                 break;
-                            case Database_Transaction_Response.TRANSACTION_SUCCESSFULL:
+                            case Database_Transaction_Response.DB_SUCCESS:
                                 // Reads row 0 only. The result table must be named after the
                                 // function and contain the requested column, otherwise the lookup
                                 // throws.
                                 return Convert.ToString(FunctionDtSet.Tables[functionName].Rows[0][functionColumn]);
-                            case Database_Transaction_Response.DATA_NOT_FOUND:
+                            case Database_Transaction_Response.Db_No_Data:
                                 return "";
                         }
                     }
@@ -1241,7 +1241,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR_LOG, "Error while evaluating date tag - " + tagRow["Tag_Value"] + "\\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating date tag - " + tagRow["Tag_Value"] + "\\N" + ex.ToString());
                 throw new PelroRioServiceException(ex, "FormatDateTag()");
             }
             finally
@@ -1397,14 +1397,14 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
                     // adaptor.
                     switch (objDb.DB_GetDealInfoFilGen(ref dtTagsFilGenInput, DealNo, Product_CodeFromParameter, tagsSql,"RFQELN",false,"RFQELN"))
                     {
-                        case Database_Transaction_Response.TRANSACTION_SUCCESSFULL:          //Data Found
-                            oLogger.WriteLog(Core_Log.LogType.TRANSACTION_LOG, " Data found for deal no " + DealNo);
+                        case Database_Transaction_Response.DB_SUCCESS:          //Data Found
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, " Data found for deal no " + DealNo);
 
                             InsertTagValuesinTagsDt(dtTagsFilGenInput);
                             break;
-                        case Database_Transaction_Response.TRANSACTION_FAILURE:              //Error
+                        case Database_Transaction_Response.DB_FAIL:              //Error
                             throw new Exception("Error While Getting Tag values from Database");
-                        case Database_Transaction_Response.DATA_NOT_FOUND:                  //No Data
+                        case Database_Transaction_Response.Db_No_Data:                  //No Data
                             // A missing deal row aborts the whole response instead of producing
                             // blank tags.
                             throw new Exception(" No data found.");
