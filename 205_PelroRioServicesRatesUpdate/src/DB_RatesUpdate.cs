@@ -25,7 +25,7 @@ namespace PelroRio.Services.RatesUpdate
 
             try
             {
-                dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Config);
+                dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 this.strSQL.AppendLine("select RBR_Id,CurrencyPairMnemonic,RBR_Bid,RBR_Ask,ROund((RBR_Bid+RBR_Ask)/2,RBR_Decimal) as RBR_Mid,RBR_Decimal,Quote_Unit,RBR_Updated_At,RBR_Updated_By ");
                 this.strSQL.AppendLine("FROM " + PELRORIO_DBN.Instance().RatesDBName + "..ratesboardrates WITH (NOLOCK)");
@@ -67,7 +67,7 @@ namespace PelroRio.Services.RatesUpdate
             this.ParamList = new List<IDbDataParameter>();
             try
             {
-                IFINIQDBAccess dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Config);
+                IFINIQDBAccess dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 this.strSQL.AppendLine("select distinct(CurrencyPairMnemonic) ");
                 this.strSQL.AppendLine("FROM " + PELRORIO_DBN.Instance().RatesDBName + "..ratesboardrates WITH (NOLOCK)");
@@ -98,7 +98,7 @@ namespace PelroRio.Services.RatesUpdate
         internal bool DB_UpdateRates(string RBR_Bid, string RBR_Ask, string RBR_Mid, string RBR_Id, string strDecimal, string Unit, string RBR_Updated_By)
         {
             IFINIQDBAccess dbAccessor = null;
-            dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Config);
+            dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SqlParameter[] sqlParam = new SqlParameter[7];
             try
             {
@@ -132,7 +132,7 @@ namespace PelroRio.Services.RatesUpdate
         internal bool DB_UpdateAllData(string RBR_Updated_By)
         {
             IFINIQDBAccess dbAccessor = null;
-            dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_St_Chartink);
+            dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SqlParameter[] sqlParam = new SqlParameter[1];
             try
             {
@@ -160,7 +160,7 @@ namespace PelroRio.Services.RatesUpdate
         {
             try
             {
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Config);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> pm = new List<IDbDataParameter>();
                 pm.Add(new SqlParameter("@udt_RatesUpdate", rates.ToDataTable<DC_RatesUpdate>()));
 
