@@ -17,7 +17,7 @@ namespace PelroRio.Services.Registration_Favourites
             try
             {
                 //Opening connection...
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USRLIST);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable objProdDT = new DataTable("dt");
                 IDbDataParameter[] objparam = new IDbDataParameter[2];
 

@@ -33,7 +33,7 @@ namespace PelroRio.Services.Registration_Favourites
                 DataTable objRegFavDT = new DataTable("RegFav");
                 objRegFavDT = objDC_Registration_Favourites.ToDataTable<DC_Registration_Favourites>();
                 bool bInsert = false;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USRLIST);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 if (objRegFavDT.Rows.Count > 0)
@@ -88,7 +88,7 @@ namespace PelroRio.Services.Registration_Favourites
             try
             {
                 string strSQL = " Delete From " + PELRORIO_DBN.Instance().CommonDBName + "..Registration_Favourites where AppId= '" + (AppID ?? "").Replace("'", "''") + "'";
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.USRLIST);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oConn.ExecuteSQL(strSQL);
             }
