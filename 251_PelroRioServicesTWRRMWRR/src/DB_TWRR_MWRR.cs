@@ -66,7 +66,7 @@ namespace PelroRio.Services.TWRR_MWRR
             {
                 InitializeLog("", "TWRR-MWRR", "");
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 ParamList.Add(I_dbConn.GetINParameter("@customerid", strCustID, DbType.String));
@@ -213,7 +213,7 @@ namespace PelroRio.Services.TWRR_MWRR
             {
                 InitializeLog("", "TWRR-MWRR", "");
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(I_dbConn.GetINParameter("@customerid", strCustID, DbType.String));
 
@@ -614,7 +614,7 @@ namespace PelroRio.Services.TWRR_MWRR
 
             try
             {
-                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 // Any failure is rethrown to the insert loop, whose catch logs it and returns
@@ -652,7 +652,7 @@ namespace PelroRio.Services.TWRR_MWRR
             DateTime str2ndBal_Date = DateTime.Now;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 ParamList.Add(I_dbConn.GetINParameter("@customerid", strCustID, DbType.String));
@@ -774,7 +774,7 @@ namespace PelroRio.Services.TWRR_MWRR
             try
             {
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(I_dbConn.GetINParameter("@customerid", strCustID, DbType.String));
                 ParamList.Add(I_dbConn.GetINParameter("@FacilityCode", strPortfolio, DbType.String));
@@ -903,7 +903,7 @@ namespace PelroRio.Services.TWRR_MWRR
 
             try
             {
-                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 DataTable dt = I_dbConn.GetDataTableFromStProc("USP_Get_TWRRMWRR_CustomerPorfolio", null);
@@ -952,7 +952,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         Res_MWRR = DB_GET_MWRR_Facility(dt.Rows[i]["customer_id"].ToString(), dt.Rows[i]["Facility_Code"].ToString());
                      
 
-                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         ParamList = new List<IDbDataParameter>();
 
                         ParamList.Add(I_dbConn.GetINParameter("@TWRRValue", Res, DbType.String));
@@ -1042,7 +1042,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         }
                         else
                         {
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             ParamList = new List<IDbDataParameter>();
 
                             ParamList.Add(I_dbConn.GetINParameter("@TWRRValue", Res, DbType.String));
@@ -1113,7 +1113,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         Res_MWRR = DB_GET_MWRR_Facility_Monthly(dt.Rows[i]["customer_id"].ToString(), dt.Rows[i]["Facility_Code"].ToString(), dt.Rows[i]["Date_Year"].ToString(), dt.Rows[i]["Date_Month"].ToString());
 
 
-                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                        I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         ParamList = new List<IDbDataParameter>();
 
                         ParamList.Add(I_dbConn.GetINParameter("@TWRRValue", Res, DbType.String));
@@ -1193,7 +1193,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         }
                         else
                         {
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             ParamList = new List<IDbDataParameter>();
 
                             ParamList.Add(I_dbConn.GetINParameter("@TWRRValue", Res, DbType.String));
@@ -1254,7 +1254,7 @@ namespace PelroRio.Services.TWRR_MWRR
             {
                 InitializeLog("", "TWRR-MWRR", "");
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 ParamList.Add(I_dbConn.GetINParameter("@customerid", strCustID, DbType.String));
@@ -1379,7 +1379,7 @@ namespace PelroRio.Services.TWRR_MWRR
             {
                 InitializeLog("", "TWRR-MWRR", "");
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(I_dbConn.GetINParameter("@customerid", strCustID, DbType.String));
                 ParamList.Add(I_dbConn.GetINParameter("@Year", strYear, DbType.String));
@@ -1505,7 +1505,7 @@ namespace PelroRio.Services.TWRR_MWRR
 
             try
             {
-                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 DataTable dt = I_dbConn.GetDataTableFromStProc("USP_Get_TWRRMWRR_GroupByCustomerMonth", null);
@@ -1529,7 +1529,7 @@ namespace PelroRio.Services.TWRR_MWRR
 
             try
             {
-                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 DataTable dt = I_dbConn.GetDataTableFromStProc("USP_Get_TWRRMWRR_CustomerPorfolioMonth", null);
@@ -1562,7 +1562,7 @@ namespace PelroRio.Services.TWRR_MWRR
             DateTime str2ndBal_Date = DateTime.Now;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 ParamList.Add(I_dbConn.GetINParameter("@customerid", strCustID, DbType.String));
@@ -1685,7 +1685,7 @@ namespace PelroRio.Services.TWRR_MWRR
             try
             {
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(I_dbConn.GetINParameter("@customerid", strCustID, DbType.String));
                 ParamList.Add(I_dbConn.GetINParameter("@FacilityCode", strPortfolio, DbType.String));
@@ -1829,7 +1829,7 @@ namespace PelroRio.Services.TWRR_MWRR
             {
                 InitializeLog("", "TWRR-MWRR", "");
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
 
@@ -1893,7 +1893,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         }
                         else
                         {
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             ParamList = new List<IDbDataParameter>();
                             dt = new DataTable();
 
@@ -1956,7 +1956,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         else
                         {
 
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             ParamList = new List<IDbDataParameter>();
                             dt = new DataTable();
 
@@ -2076,7 +2076,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         else
                         {
 
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             ParamList = new List<IDbDataParameter>();
                             dt = new DataTable();
 
@@ -2133,7 +2133,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         }
                         else
                         {
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             ParamList = new List<IDbDataParameter>();
                             dt = new DataTable();
 
@@ -2192,7 +2192,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         }
                         else
                         {
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             ParamList = new List<IDbDataParameter>();
                             dt = new DataTable();
 
@@ -2251,7 +2251,7 @@ namespace PelroRio.Services.TWRR_MWRR
                         }
                         else
                         {
-                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FIN);
+                            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             ParamList = new List<IDbDataParameter>();
                             dt = new DataTable();
 
