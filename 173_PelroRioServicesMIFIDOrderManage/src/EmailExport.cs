@@ -62,7 +62,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 // processor just before it is handed to the SMTP credentials.
                 oED = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address
                                                                                         , oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Password.ToString()
-                                                                                        , PelroRioCyptoContext.SERVICE));
+                                                                                        , PelroRioCyptoContext.Other));
                 mailclient.Credentials = new System.Net.NetworkCredential(oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address, oED.Get_Decrypted_Val());
                 mailclient.Host = oIntMap.PelroRio_Email_Settings.Outgoing_Mail_Server_Name;
                 // Convert.ToInt32 throws on a non-numeric port and returns 0 for null, which makes
@@ -114,14 +114,14 @@ namespace PelroRio.ServicesMIFID.OrderManagement
             // The logger is kept in a field, so later use of this instance writes to the caller's
             // log.
             oLogger = logger;
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "Inside Notify_ToDealerDeskGroupEmailID..");
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "Parameters : I_EntityId : " + I_EntityId);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "I_LoginId : " + I_LoginId);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "sFromEmailId : " + sFromEmailId);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "sToEmailId : " + sToEmailId);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "NotifyMessage : " + NotifyMessage);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "sNotifySubject : " + sNotifySubject);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "sCCEmailId : " + sCCEmailId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Inside Notify_ToDealerDeskGroupEmailID..");
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Parameters : I_EntityId : " + I_EntityId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "I_LoginId : " + I_LoginId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "sFromEmailId : " + sFromEmailId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "sToEmailId : " + sToEmailId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "NotifyMessage : " + NotifyMessage);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "sNotifySubject : " + sNotifySubject);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "sCCEmailId : " + sCCEmailId);
 
             DataContract.ErrorDetailsDC errDc = new DataContract.ErrorDetailsDC();
             try

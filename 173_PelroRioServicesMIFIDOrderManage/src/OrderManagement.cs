@@ -217,7 +217,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
             try
             {
                 Config_Data oLocaL_Congif_Data = new Config_Data();
-                oLogger.WriteLog(Core_Log.LogType.INFO, "Config Settings read start...");                 
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Config Settings read start...");                 
 
                 // Each value is looked up per entity with "" as fallback, and Convert.ToString
                 // turns null into "".
@@ -231,7 +231,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 // fields are always on non-null strings.
                 SetDefaultConfigValues(ref oLocaL_Congif_Data);
 
-                oLogger.WriteLog(Core_Log.LogType.INFO, "Config Settings read end...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Config Settings read end...");
                 return oLocaL_Congif_Data;
             }
             catch (Exception ex)
@@ -278,7 +278,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while   SetDefaultConfigValues " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while   SetDefaultConfigValues " + ex.ToString());
             }
         }
         /// <summary>
@@ -308,7 +308,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
 
                 strSFrom = objConfig.EQC_MIFIDOrderManagement_FromEmailID.ToString();
                 strSToEmail = objConfig.EQC_MIFIDOrderManagement_ToEmailID.ToString();
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "ToEmailId : " + strSToEmail);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "ToEmailId : " + strSToEmail);
                 strCCEmailID = objConfig.EQC_MIFIDOrderManagement_CCEmailID.ToString();
                 // Example: subject "MIFID Report", FileGenerated "2024-01-05", entity "ABC" gives
                 // "MIFID Report file generated for  2024-01-05 for ABC" with a double space kept.
@@ -339,24 +339,24 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                     strBody = objConfig.EQC_MIFIDOrderManagement_EmailBody.ToString();
                     strBody = strBody + "\r\n";
                 }
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "EmailBody : " + strBody);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "EmailBody : " + strBody);
 
                 EmailExport objEmailExport = new EmailExport();
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Start objEmailExport.Notify_ToDealerDeskGroupEmailID..");
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Start objEmailExport.Notify_ToDealerDeskGroupEmailID..");
                 // The login id is passed empty and no attachment is sent from here.
                 DataContract.ErrorDetailsDC objError = objEmailExport.Notify_ToDealerDeskGroupEmailID(oLogger, home_entity_id.ToString(), "", strSFrom, strSToEmail, strBody, strSubject, strCCEmailID);
-                 oLogger.WriteLog(Core_Log.LogType.DEBUG, "Outside objEmailExport.Notify_ToDealerDeskGroupEmailID..");
+                 oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Outside objEmailExport.Notify_ToDealerDeskGroupEmailID..");
                 // An UNSUCCESSFUL result is not logged, so a failed send leaves only the earlier
                 // debug lines.
                 if (objError.oErrorResponse == ErrorResponse.SUCCESSFUL)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Email send successfully "  );
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Email send successfully "  );
                 }
 
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while sending email." + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while sending email." + ex.ToString());
             }
 
         }

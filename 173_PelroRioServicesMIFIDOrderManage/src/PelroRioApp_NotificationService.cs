@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Data;
 using System;
 using System.Linq;
 using PelroRio.Services.Configuration;
@@ -265,7 +264,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
             {
                 // The error is logged before wrapping, so the original detail survives even if
                 // callers see only the service exception.
-                oLogger.WriteLog(Core_Log.LogType.Error_Log, "Error Notify_ToDealerDeskGroupEmailID : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error Notify_ToDealerDeskGroupEmailID : " + ex.ToString());
                 throw new PelroRioServiceException(ex);
             }
         }

@@ -34,28 +34,28 @@ namespace PelroRio.ServicesMIFID.OrderManagement
 
                 if (string.IsNullOrEmpty(MailServerName.Trim()))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Mail server name not found : ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Mail server name not found : ");
                     retval = false;
                     throw new Exception("Mail server name not found");
                 }
 
                 if (string.IsNullOrEmpty(MailServerPort.Trim()))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Mail server port not found : ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Mail server port not found : ");
                     retval = false;
                     throw new Exception("Mail server port not found");
                 }
 
                 if (string.IsNullOrEmpty(ToUser.Trim()))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Receiver not found : ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Receiver not found : ");
                     retval = false;
                     throw new Exception("Receiver not found");
                 }
 
                 if (string.IsNullOrEmpty(FromUser.Trim()))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Sender not found : ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Sender not found : ");
                     retval = false;
                     throw new Exception("Sender not found");
                 }
@@ -116,7 +116,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                     var bDefaultCred = new PelroRio.Services.Configuration.PelroRioConfigurationProviderService();
                     System.String tmpSMTPAnonAuthentication = "";
                     tmpSMTPAnonAuthentication = bDefaultCred.GetTextValue("MIFID_SMTP_Anonymous_Authentication_YN", Convert.ToInt32(EntityID));
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "MIFID_SMTP_Anonymous_Authentication_YN : " + tmpSMTPAnonAuthentication);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "MIFID_SMTP_Anonymous_Authentication_YN : " + tmpSMTPAnonAuthentication);
                     if (tmpSMTPAnonAuthentication.ToUpper() == "Y" | tmpSMTPAnonAuthentication.ToUpper() == "YES")
                     {
                         SmtpMail.UseDefaultCredentials = true;// indicating anonymous authentication
@@ -137,20 +137,20 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                         SmtpMail.Port = Convert.ToInt32(MailServerPort.Trim());
                     }
 
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Trying mail sending...");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Trying mail sending...");
                     SmtpMail.Send(oMail);
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "Mail sent successfully.");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Mail sent successfully.");
                     retval = true;
                 }
                 catch (SmtpException ex)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "SendEmail smtpex exception : " + Environment.NewLine + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SendEmail smtpex exception : " + Environment.NewLine + ex.ToString());
                     retval = false;
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.Debug, "SendToolEmail exception : " + Environment.NewLine + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SendToolEmail exception : " + Environment.NewLine + ex.ToString());
                 retval = false;
             }
 
@@ -166,7 +166,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
             {
                 retval = false;
                 //Get Default eMail Setup
-                oLogger.WriteLog(Core_Log.LogType.Debug, "Inside SendeMail..");
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Inside SendeMail..");
                 string tmpMailServerName = "";
 
                 string tmpMailServerUser = "";
@@ -177,24 +177,24 @@ namespace PelroRio.ServicesMIFID.OrderManagement
 
                 switch (Check_eMailSetup(oLogger, EntityId, ref tmpMailServerName, ref tmpMailServerUser, ref tmpMailServerPassword, ref tmpMailServerPort, ref tmpSMTPEnabledSSLBool, ref tmpSMTPAnonAuthentication, oErr))
                 {
-                    case Database_Transaction_Response.Succeeded:
-                        oLogger.WriteLog(Core_Log.LogType.Debug, "Check_eMailSetup successful!");
+                    case Database_Transaction_Response.Db_Successful:
+                        oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Check_eMailSetup successful!");
                         break;
-                    case Database_Transaction_Response.Failed:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         retval = false;
                         return retval;
-                    case Database_Transaction_Response.InternalException:
+                    case Database_Transaction_Response.Db_Error:
                         retval = false;
                         return retval;
                 }
 
                 string oSenderMailID = null;
                 oSenderMailID = tmpMailServerUser;
-                oLogger.WriteLog(Core_Log.LogType.Debug, "oSenderMailID : " + oSenderMailID);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "oSenderMailID : " + oSenderMailID);
 
                 string oSenderMailPwd = null;
                 oSenderMailPwd = tmpMailServerPassword;
-                oLogger.WriteLog(Core_Log.LogType.Debug, "oSenderMailPwd : " + (string.IsNullOrEmpty(oSenderMailPwd) ? "" : "****"));
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "oSenderMailPwd : " + (string.IsNullOrEmpty(oSenderMailPwd) ? "" : "****"));
 
                 //Compose eMail
 
@@ -204,7 +204,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 oMail.Subject = MailSubject;
                 if (AsAttachment == true)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "AsAttachment : TRUE");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "AsAttachment : TRUE");
                     oMail.Body = MailMessage;
                     oMail.IsBodyHtml = false;
                     if (!string.IsNullOrEmpty(FilePath))
@@ -222,7 +222,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "AsAttachment : FALSE");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "AsAttachment : FALSE");
                     oMail.IsBodyHtml = IsBodyHtml;
                     if (IsBodyHtml == true)
                     {
@@ -245,7 +245,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                         if (!string.IsNullOrEmpty(toUsers[i].ToString()))
                         {
                             oMail.To.Add(new MailAddress(toUsers[i].Trim()));
-                            oLogger.WriteLog(Core_Log.LogType.Debug, "tmpTouser : " + toUsers[i].Trim());
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "tmpTouser : " + toUsers[i].Trim());
                         }
                     }
                 }
@@ -259,7 +259,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                         if (!string.IsNullOrEmpty(ccUsers[i].ToString()))
                         {
                             oMail.CC.Add(new MailAddress(ccUsers[i].Trim()));
-                            oLogger.WriteLog(Core_Log.LogType.Debug, "tmpCCuser : " + ccUsers[i].Trim());
+                            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "tmpCCuser : " + ccUsers[i].Trim());
                         }
                     }
                 }
@@ -268,7 +268,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 {
                     string[] bccUsers = null;
                     bccUsers = BCCUser.Replace(Convert.ToChar(","), Convert.ToChar(";")).Split(Convert.ToChar(";"));
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "tmpBCCuser : " + bccUsers?.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "tmpBCCuser : " + bccUsers?.ToString());
                     for (int i = 0; i <= bccUsers.Length - 1; i++)
                     {
                         if (!string.IsNullOrEmpty(bccUsers[i].ToString()))
@@ -283,7 +283,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 try
                 {
                     SmtpClient SmtpMail = new SmtpClient();
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "isSMTP_Anonymous_Authentication_YN : " + tmpSMTPAnonAuthentication);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "isSMTP_Anonymous_Authentication_YN : " + tmpSMTPAnonAuthentication);
                     if (tmpSMTPAnonAuthentication.ToUpper() == "Y" | tmpSMTPAnonAuthentication.ToUpper() == "YES")
                     {
                         SmtpMail.UseDefaultCredentials = true;// indicating anonymous authentication
@@ -294,25 +294,25 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                     }
 
                     SmtpMail.Host = tmpMailServerName;
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "SmtpMail.Host : " + tmpMailServerName);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SmtpMail.Host : " + tmpMailServerName);
                     SmtpMail.EnableSsl = tmpSMTPEnabledSSLBool;
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "SmtpMail.EnableSsl : " + tmpSMTPEnabledSSLBool.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SmtpMail.EnableSsl : " + tmpSMTPEnabledSSLBool.ToString());
                     SmtpMail.Port = Convert.ToInt32(tmpMailServerPort);
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "SmtpMail.Port : " + Convert.ToInt32(tmpMailServerPort).ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SmtpMail.Port : " + Convert.ToInt32(tmpMailServerPort).ToString());
 
                     SmtpMail.Send(oMail);
                     retval = true;
                 }
                 catch (SmtpException ex)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.Debug, "SendEmail smtpex exception : " + Environment.NewLine + ex.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SendEmail smtpex exception : " + Environment.NewLine + ex.ToString());
                     oErr.ErrMsg = "Exception: Cannot send mail. Check email setup." + Environment.NewLine + ex.ToString();
                     retval = false;
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.Debug, "SendEmail exception : " + Environment.NewLine + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SendEmail exception : " + Environment.NewLine + ex.ToString());
                 oErr.ErrMsg = "Exception: Cannot send mail. Check email setup. " + Environment.NewLine + ex.ToString();
                 retval = false;
             }
@@ -337,10 +337,10 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 string tmpSMTPAnonAuthentication = "";
                 switch (Check_eMailSetup(null, EntityId, ref tmpMailServerName, ref tmpMailServerUser, ref tmpMailServerPassword, ref tmpMailServerPort, ref tmpSMTPEnabledSSLBool, ref tmpSMTPAnonAuthentication, oErr))
                 {
-                    case Database_Transaction_Response.Failed:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         retval = false;
                         return retval;
-                    case Database_Transaction_Response.InternalException:
+                    case Database_Transaction_Response.Db_Error:
                         retval = false;
                         return retval;
                 }
@@ -427,7 +427,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
 
                     if (oImageDetails is object)
                     {
-                        foreach (DataRow oRow in modExtensions.ToDataTable<MailImageDetailsDC>(oImageDetails).Rows)
+                        foreach (DataRow oRow in DataExtendedMethods.ToDataTable<MailImageDetailsDC>(oImageDetails).Rows)
                         {
                             var strID = oRow["imageID"];
                             dynamic o = new Attachment(oRow["imagePath"].ToString());
@@ -477,7 +477,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
         public Database_Transaction_Response Check_eMailSetup(Logger logger, string EntityID, ref string oSMTP_Mail_Server, ref string oSMTP_Mail_User, ref string oSMTP_Mail_Password, ref string oSMTP_Mail_Port, ref bool oSMTP_Enable_SSL_Bool, ref string oSMTPAnonAuthentication, ErrorDetailsDC oErr)
         {
             this.oLogger = logger;
-            Database_Transaction_Response retval = Database_Transaction_Response.InternalException;
+            Database_Transaction_Response retval = Database_Transaction_Response.Db_Error;
             try
             {
                 string tmpSMTPEnabledSSL = "";
@@ -486,25 +486,25 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 var bDefaultCred = new PelroRio.Services.Configuration.PelroRioConfigurationProviderService();
                 // SMTPAnonymousAuthentication
                 oSMTPAnonAuthentication = bDefaultCred.GetTextValue("MIFID_SMTP_Anonymous_Authentication_YN", Convert.ToInt32(EntityID));
-                oLogger.WriteLog(Core_Log.LogType.Debug, "isSMTP_Anonymous_Authentication_YN : " + oSMTPAnonAuthentication);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "isSMTP_Anonymous_Authentication_YN : " + oSMTPAnonAuthentication);
 
                 // get entity mail server
                 oSMTP_Mail_Server = bDefaultCred.GetTextValue("MIFID_SMTP_Mail_Server", Convert.ToInt32(EntityID));
-                oLogger.WriteLog(Core_Log.LogType.Debug, "MIFID_SMTP_Mail_Server : " + oSMTP_Mail_Server);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "MIFID_SMTP_Mail_Server : " + oSMTP_Mail_Server);
                 if (oSMTP_Mail_Server == null | oSMTP_Mail_Server == "")
                 {
                     oErr.ErrMsg = "Incomplete eMail setup.";
                 }
 
                 oSMTP_Mail_User = bDefaultCred.GetTextValue("MIFID_SMTP_Mail_User", Convert.ToInt32(EntityID));
-                oLogger.WriteLog(Core_Log.LogType.Debug, "MIFID_SMTP_Mail_User : " + oSMTP_Mail_User);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "MIFID_SMTP_Mail_User : " + oSMTP_Mail_User);
                 oSMTP_Mail_Password = bDefaultCred.GetTextValue("MIFID_SMTP_Mail_Password", Convert.ToInt32(EntityID));
-                oLogger.WriteLog(Core_Log.LogType.Debug, "MIFID_SMTP_Mail_Password : " + (string.IsNullOrEmpty(oSMTP_Mail_Password) ? "" : "****"));
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "MIFID_SMTP_Mail_Password : " + (string.IsNullOrEmpty(oSMTP_Mail_Password) ? "" : "****"));
                 oSMTP_Mail_Port = bDefaultCred.GetTextValue("MIFID_SMTP_Mail_Port", Convert.ToInt32(EntityID));
-                oLogger.WriteLog(Core_Log.LogType.Debug, "MIFID_SMTP_Mail_Port : " + oSMTP_Mail_Port);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "MIFID_SMTP_Mail_Port : " + oSMTP_Mail_Port);
 
                 tmpSMTPEnabledSSL = bDefaultCred.GetTextValue("MIFID_SMTP_Enable_SSL", Convert.ToInt32(EntityID));
-                oLogger.WriteLog(Core_Log.LogType.Debug, "MIFID_SMTP_Enable_SSL : " + tmpSMTPEnabledSSL);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "MIFID_SMTP_Enable_SSL : " + tmpSMTPEnabledSSL);
                 if (string.IsNullOrEmpty(tmpSMTPEnabledSSL))
                 {
                     oSMTP_Enable_SSL_Bool = false;
@@ -554,19 +554,19 @@ namespace PelroRio.ServicesMIFID.OrderManagement
 
                 if (string.IsNullOrEmpty(oErr.ErrMsg))
                 {
-                    retval = Database_Transaction_Response.Succeeded;
+                    retval = Database_Transaction_Response.Db_Successful;
                 }
                 else
                 {
                     oErr.ErrMsg = oErr.ErrMsg + " not set.";
                     oErr.ErrMsg = oErr.ErrMsg + " not set.";
-                    retval = Database_Transaction_Response.Failed;
+                    retval = Database_Transaction_Response.DB_Unsuccessful;
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.Debug, "Exception in check setup : " + Environment.NewLine + ex.ToString());
-                retval = Database_Transaction_Response.InternalException;
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Exception in check setup : " + Environment.NewLine + ex.ToString());
+                retval = Database_Transaction_Response.Db_Error;
                 throw new PelroRioServiceException(ex);
             }
 
@@ -590,10 +590,10 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 string tmpSMTPAnonAuthentication = "";
                 switch (Check_eMailSetup(null, EntityId, ref tmpMailServerName, ref tmpMailServerUser, ref tmpMailServerPassword, ref tmpMailServerPort, ref tmpSMTPEnabledSSLBool, ref tmpSMTPAnonAuthentication, oErr))
                 {
-                    case Database_Transaction_Response.Failed:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         retval = false;
                         return retval;
-                    case Database_Transaction_Response.InternalException:
+                    case Database_Transaction_Response.Db_Error:
                         retval = false;
                         return retval;
                 }
@@ -658,7 +658,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                     // Create the embedded image.
 
 
-                    foreach (DataRow oRow in modExtensions.ToDataTable<MailImageDetailsDC>(oImageDetails).Rows)
+                    foreach (DataRow oRow in DataExtendedMethods.ToDataTable<MailImageDetailsDC>(oImageDetails).Rows)
                     {
                         var strID = oRow["imageID"];
                         dynamic o = new Attachment(oRow["imagePath"].ToString());
@@ -723,10 +723,10 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 string tmpSMTPAnonAuthentication = "";
                 switch (Check_eMailSetup(null, EntityId, ref tmpMailServerName, ref tmpMailServerUser, ref tmpMailServerPassword, ref tmpMailServerPort, ref tmpSMTPEnabledSSLBool, ref tmpSMTPAnonAuthentication, oErr))
                 {
-                    case Database_Transaction_Response.Failed:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         retval = false;
                         return retval;
-                    case Database_Transaction_Response.InternalException:
+                    case Database_Transaction_Response.Db_Error:
                         retval = false;
                         return retval;
                 }

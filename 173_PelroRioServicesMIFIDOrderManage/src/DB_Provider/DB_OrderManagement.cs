@@ -33,7 +33,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtrslt = new DataTable("OrderDetails");
                 List<IDbDataParameter> IN_param = new List<IDbDataParameter>();
                 IN_param.Add(I_dbConn.GetINParameter("@Product", strProduct, DbType.String));
@@ -75,7 +75,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONFIG);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] IN_param = new IDbDataParameter[3];
                 IN_param[0] = I_dbConn.GetINParameter("@Event", strEvent, DbType.String);
@@ -111,7 +111,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The array has two slots but only the first is set; the accessor receives a
                 // trailing null entry.
@@ -144,7 +144,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] IN_param = new IDbDataParameter[2];
                 IN_param[0] = I_dbConn.GetINParameter("@Setting_Name", Setting_Name, DbType.String);
@@ -177,14 +177,14 @@ namespace PelroRio.ServicesMIFID.OrderManagement.DB_Provider
         public DataContract.ErrorDetailsDC Notify_ToDealerDeskGroupEmailID(Logger logger, string I_EntityId, string I_LoginId, string sFromEmailId, string sToEmailId, string NotifyMessage, string sNotifySubject, string sCCEmailId, bool isAttachment = false, string filePath = "")
         {
             oLogger = logger;
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "Inside Notify_ToDealerDeskGroupEmailID..");
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "Parameters : I_EntityId : " + I_EntityId);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "I_LoginId : " + I_LoginId);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "sFromEmailId : " + sFromEmailId);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "sToEmailId : " + sToEmailId);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "NotifyMessage : " + NotifyMessage);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "sNotifySubject : " + sNotifySubject);
-            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.DEBUG, "sCCEmailId : " + sCCEmailId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Inside Notify_ToDealerDeskGroupEmailID..");
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Parameters : I_EntityId : " + I_EntityId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "I_LoginId : " + I_LoginId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "sFromEmailId : " + sFromEmailId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "sToEmailId : " + sToEmailId);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "NotifyMessage : " + NotifyMessage);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "sNotifySubject : " + sNotifySubject);
+            oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "sCCEmailId : " + sCCEmailId);
 
             PelroRio.ServicesMIFID.OrderManagement.DataContract.ErrorDetailsDC errDc = new PelroRio.ServicesMIFID.OrderManagement.DataContract.ErrorDetailsDC();
             try
