@@ -36,7 +36,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("select WTM_ID,WTM_Code");
                 strSQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Workflow_Type_Master  with(nolock) ");
@@ -59,7 +59,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("select BPLM_Id,BPLM_Long_Name");
                 strSQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Blotter_Parent_Level_Master  with(nolock) WHERE BPLM_Active_YN = 'Y'");
@@ -92,7 +92,7 @@ namespace PelroRio.Service.MPG_Master
             IDbDataParameter[] parameters = new IDbDataParameter[31];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 string BlotterCode;
 
@@ -361,7 +361,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("select BWCM.BCM_ID,BWCM.BCM_Code, BWCM.BCM_LONG_NAME, WTM.WTM_code , BPLM.BPLM_Long_Name,BWCM.BCM_Remark, BWCM.Natural_Sort_Key1, BWCM.Sort_Key_AscDsc1, BWCM.Natural_Sort_Key2, BWCM.Sort_Key_AscDsc2, BWCM.Natural_Sort_Key3, BWCM.Sort_Key_AscDsc3");
                 strSQL.AppendLine(",BWCM.Natural_Sort_Key4, BWCM.Sort_Key_AscDsc4, BWCM.Natural_Sort_Key5, BWCM.Sort_Key_AscDsc5, BWCM.Natural_Sort_Key6, BWCM.Sort_Key_AscDsc6, BWCM.Natural_Sort_Key7, BWCM.Sort_Key_AscDsc7, BWCM.Natural_Sort_Key8, BWCM.Sort_Key_AscDsc8, BWCM.Natural_Sort_Key9, BWCM.Sort_Key_AscDsc9");
@@ -408,7 +408,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine( " SELECT BCM_Code FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..blotter_workflow_Code_Master WITH(NOLOCK) WHERE BCM_Code = @BCMCode" );
 
                 parameters[0] = oConn.GetINParameter("@BCMCode", BCMCode, DbType.String);
@@ -443,7 +443,7 @@ namespace PelroRio.Service.MPG_Master
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..blotter_workflow_Code_Master WITH(ROWLOCK) ");
                 // The whole string is bound as one parameter, so IN compares BCM_ID against that
@@ -506,7 +506,7 @@ namespace PelroRio.Service.MPG_Master
             {
                
                 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("SELECT BPLM_ViewName from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Blotter_Parent_Level_Master WITH(NOLOCK) ");
                 strSQL.Append("where BPLM_Id= @parent_Id");
@@ -514,7 +514,7 @@ namespace PelroRio.Service.MPG_Master
                 // The view name comes from the master table and is sent as a parameter value,
                 // never joined into the SQL text, so a name containing odd characters only affects
                 // the match.
-                viewName = oConn.ExecuteStringScalar(strSQL.ToString(),parameters);
+                viewName = oConn.ExecuteStringScalar(strSQL.ToString(),parameters, "");
 
                 strSQL = new StringBuilder();
                 // Only TABLE_NAME is compared, so objects with the same name under different
@@ -556,7 +556,7 @@ namespace PelroRio.Service.MPG_Master
                 // methods here clear it in finally, so in practice a new one is usually created.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append(" Select U_Id, Name ");
                 strSQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Users" + DB_Com_Methods.WNLC());
@@ -611,7 +611,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append(" Select U_Id, Name ");
                 strSQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Users" + DB_Com_Methods.WNLC());
@@ -665,7 +665,7 @@ namespace PelroRio.Service.MPG_Master
                 IDbDataParameter[] parameter = new IDbDataParameter[1];
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine(" SELECT Name + ',' [text()]");
                 strSQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Users WITH(NOLOCK) ");
@@ -685,7 +685,7 @@ namespace PelroRio.Service.MPG_Master
 
                 // ToString is called on the scalar result, so the null check below only catches a
                 // null string returned by ToString.
-                CSVIDs = oConn.ExecuteScalar(strSQL.ToString(), parameter).ToString();
+                CSVIDs = oConn.ExecuteScalar(strSQL.ToString(), parameter, "").ToString();
 
                 if (CSVIDs != null)
                 {
@@ -726,7 +726,7 @@ namespace PelroRio.Service.MPG_Master
                 IDbDataParameter[] parameter = new IDbDataParameter[1];
                 if ((object)oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The plus operator joins U_ID with ',' as strings only when U_ID is a character
                 // column; for a numeric column, SQL Server would try to convert ',' to a number
@@ -741,7 +741,7 @@ namespace PelroRio.Service.MPG_Master
 
                 parameter[0] = oConn.GetINParameter("@Blotter_code_id", BlotterCodeID, DbType.Int64);
 
-                CSVIDs = oConn.ExecuteScalar(strSQL.ToString(), parameter).ToString();
+                CSVIDs = oConn.ExecuteScalar(strSQL.ToString(), parameter, "").ToString();
 
                 if (CSVIDs != null)
                 {
@@ -778,7 +778,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine( "");
                 // OBJECT_ID is given only the bare name, so it resolves against the connection's
@@ -824,7 +824,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -838,7 +838,7 @@ namespace PelroRio.Service.MPG_Master
                 // accessor has to be obtained here before inserting.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (oTable.Rows.Count > 0)
@@ -905,7 +905,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MPG_Code_User_Group_Mapping " + DB_Com_Methods.WRLC());
@@ -965,7 +965,7 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         public bool DB_ActivateDeactivateRecords(DC_MPGActiveYN_BWCM[] activate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             // Two parameters per entry: with 3 entries the array has 6 slots.
@@ -1019,7 +1019,7 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         public DataTable DB_GetDateTypeColumns(string BlotterCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             DataTable oTable = new DataTable();
             // Only slot 0 is filled. The remaining slots stay null.
@@ -1058,7 +1058,7 @@ namespace PelroRio.Service.MPG_Master
             IDbDataParameter[] msgparameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = oConn.GetINParameter("@BCMCode", BCMCode, DbType.String);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select BCM_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..Blotter_Workflow_Code_Master WITH(NOLOCK) Where BCM_Code = @BCMCode");
@@ -1100,7 +1100,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("");
                 strSQL.AppendLine("SELECT Name From " + PELRORIO_DBN.Instance().CommonDBName + ".sys.sysobjects").Append(DB_Com_Methods.WNLC()).Append(" WHERE id = OBJECT_ID('MPG_Partner_Mapping') ");
@@ -1141,7 +1141,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.AppendLine("select BCM_ID,BCM_Code,BCM_long_name ");
@@ -1188,7 +1188,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append(" Select BPLM_Id, BPLM_Long_Name,BPLM_Code ");
@@ -1242,7 +1242,7 @@ namespace PelroRio.Service.MPG_Master
                 IDbDataParameter[] parameter = new IDbDataParameter[1];
                 if ((object)oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine(" SELECT  BCM_long_name + ',' [text()] ");
                 strSQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Blotter_Workflow_Code_Master WITH(NOLOCK) ");
@@ -1254,7 +1254,7 @@ namespace PelroRio.Service.MPG_Master
 
                 parameter[0] = oConn.GetINParameter("@Blotter_code_id", BlotterCodeID, DbType.Int64);
 
-                CSVIDs = oConn.ExecuteScalar(strSQL.ToString(), parameter).ToString();
+                CSVIDs = oConn.ExecuteScalar(strSQL.ToString(), parameter, "").ToString();
 
                 if (CSVIDs != null)
                 {
@@ -1294,7 +1294,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -1305,7 +1305,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (oTable.Rows.Count > 0)
@@ -1371,7 +1371,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NMZ);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MPG_Partner_Mapping " + DB_Com_Methods.WRLC());

@@ -34,7 +34,7 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal DataTable DB_Get_MPG_ButtonDetails(string Button_Caption)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] oParams = new IDbDataParameter[1];
             DataTable dt = new DataTable();
@@ -65,7 +65,7 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal int DB_Insert_Update_MPG_ButtonDetails(DC_MPG_ButtonMaster[] ButtonMaster, string login)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -115,7 +115,7 @@ namespace PelroRio.Service.MPG_Master
                     oParams[4] = oConn.GetINParameter("@Button_Active_YN", ButtonMaster[0].Button_Active_YN, DbType.String);
                     if (oConn.ExecuteSQL(strSQL.ToString(), oParams))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return 1;
                     }
                     else
@@ -143,7 +143,7 @@ namespace PelroRio.Service.MPG_Master
                     oParams[4] = oConn.GetINParameter("@Button_Code", ButtonMaster[0].Button_Code, DbType.String);
                     if (oConn.ExecuteSQL(strSQL.ToString(), oParams))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return 1;
                     }
                     else
@@ -170,7 +170,7 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal bool DB_Delete_MPG_ButtonDetails(DC_MPG_ButtonMaster[] ButtonMaster)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             bool flag = false;
             IDbDataParameter[] oParams = new IDbDataParameter[2];
@@ -197,13 +197,13 @@ namespace PelroRio.Service.MPG_Master
                         oParams[0] = oConn.GetINParameter("@Button_Id", ButtonMaster[i].Button_Id.ToString(), DbType.Int64);
                         if (oConn.ExecuteSQL(strSQL.ToString(), oParams))
                         {
-                            oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
                             oConn.RollBackTransaction(true);
                         }
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         flag = true;
                     }
                     else
@@ -246,7 +246,7 @@ namespace PelroRio.Service.MPG_Master
                 // public call normally obtains a fresh accessor from the factory.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] parm = new IDbDataParameter[1];
                 parm[0] = new SqlParameter("@EntityID", EntityID);
@@ -288,7 +288,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append(" Select U_Id, Name ");
@@ -341,7 +341,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append(" Select Button_id,U_ID From " + PELRORIO_DBN.Instance().CommonDBName);
                 strSQL.AppendLine("..MPG_Button_User_Group_Mapping").Append(DB_Com_Methods.WNLC());
@@ -377,7 +377,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("");
                 // OBJECT_ID returns a row id only when the mapping table exists, so this reports
@@ -414,11 +414,11 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The transaction is begun before the button id is checked, so both the empty-id
                 // path and the execute path have to end it.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MPG_Button_User_Group_Mapping ").Append(DB_Com_Methods.WRLC());
                 strSQL.AppendLine(" Where Button_id = @ButtonID");
                 oParams[0] = oConn.GetINParameter("@ButtonID", ButtonID, DbType.String);
@@ -436,7 +436,7 @@ namespace PelroRio.Service.MPG_Master
                 {
                     if (oConn.ExecuteSQL(strSQL.ToString(), oParams))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -472,7 +472,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oDt = usergrpID.ToDataTable<UserGrpID>();
                 // Every existing mapping for the button is removed before the new set is inserted,
@@ -483,7 +483,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // An empty array, or MappingFlag false, leaves the button with no mapped users and
                 // still returns true, because only the delete above has run.
@@ -542,7 +542,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oDBParams = new IDbDataParameter[1];
                 oDBParams[0] = new SqlParameter("@Button_ID", Button_ID);
@@ -581,7 +581,7 @@ namespace PelroRio.Service.MPG_Master
                 IDbDataParameter[] pTab = new IDbDataParameter[1];
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Uses the same FOR XML PATH('') joining as the name list, but over U_ID with a
                 // bare comma. Two mapped users give "u1,u2,", ordered by Name rather than by U_ID.
@@ -625,7 +625,7 @@ namespace PelroRio.Service.MPG_Master
         {
             if (oConn == null)
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MPG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             strSQL = new StringBuilder();
             // Two parameters are needed per button, so the array holds twice as many entries as

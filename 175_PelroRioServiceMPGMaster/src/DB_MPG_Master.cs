@@ -36,7 +36,7 @@ namespace PelroRio.Service.MPG_Master
         // Get Blotter Code for passing in Metadata
         public DataTable DB_get_blottercode(String BCMLevelSpec, String User_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             DataTable dt = new DataTable();
             try
@@ -81,7 +81,7 @@ namespace PelroRio.Service.MPG_Master
 
         public string DB_fillGrid_AllTemplate_UsingSP_Gen(string entityId, string UserId, string BlotterCode, string from, string to, string DealFacing, string WhereClause, string RowsPerPage, string PageNo, string ExcelFlag)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             DataTable dt = new DataTable();
             DataTable dt1 = new DataTable();
@@ -136,7 +136,7 @@ namespace PelroRio.Service.MPG_Master
 
                     parameters[7] = new SqlParameter("@RowsPerPage", RowsPerPage);
                     parameters[8] = new SqlParameter("@PageNo", PageNo);
-                    cmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB).FINIQDBConnection();
+                    cmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                     cmd.CommandText = ProName;
                     cmd.CommandTimeout = Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("BackEnd", "ConnectionCommandTimeOut", "30"));
                     cmd.CommandType = CommandType.StoredProcedure;
@@ -190,7 +190,7 @@ namespace PelroRio.Service.MPG_Master
 
         public string DB_fillGrid_RowCount(string entityId, string UserId, string BlotterCode, string from, string to, string DealFacing, string WhereClause, string RowsPerPage, string ExcelFlag)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             DataTable dt = new DataTable();
             DataTable dt1 = new DataTable();
@@ -243,7 +243,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public DataTable DB_Fill_Grid_Meta_Data(string Blottercode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -269,7 +269,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public DataTable DB_ZoomButtonDetails(string Blottercode, string User_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[3];
@@ -301,7 +301,7 @@ namespace PelroRio.Service.MPG_Master
 
         public DataTable DB_ZoomViewDetails(string Blottercode, string zoomBtnID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[2];
@@ -327,7 +327,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public string DB_Get_MPGPAG_QueryString(string FunctionParam, string BCMID, string SessionVarID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             DataTable dt = new DataTable();
@@ -389,7 +389,7 @@ namespace PelroRio.Service.MPG_Master
         // MDS DB_Get_CombineColumns_For_ColumnID
         public DataTable DB_Get_CombineColumns_For_ColumnID(string columnIdList)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -415,7 +415,7 @@ namespace PelroRio.Service.MPG_Master
 
         public DataTable DB_Get_SortKeys(string BlotterCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -439,7 +439,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public string DB_Get_BCMLevelSpec(string BlotterCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -471,7 +471,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public string DB_Get_DateFilterOn_ColumnName(string BlotterCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -505,7 +505,7 @@ namespace PelroRio.Service.MPG_Master
         public string DB_Get_BCM_ID(String BCMLevelSpec, String User_ID, String BCM_Code)
         {
             String BCM_ID = "";
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             DataTable dt = new DataTable();
             try
@@ -560,7 +560,7 @@ namespace PelroRio.Service.MPG_Master
         // DB_Get_GraphDetails
         internal DataTable DB_Get_GraphDetails(string BlotterCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -584,7 +584,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public bool DB_UpdateToggleRow(string ToggleKey, string ToggleSP, string RowIndex)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[2];
@@ -1598,7 +1598,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public DataTable DB_Get_ProductSearchEngine_Meta_Data(String strBlotterCode, string blotterHeader)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[2];
 
@@ -1637,7 +1637,7 @@ namespace PelroRio.Service.MPG_Master
 
         public bool DB_Update_ProductSearchEngine_Meta_Data(DC_GetProductSearchEngineMetaData[] obj)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[obj.Length * 15];
             int j = 0;
@@ -1701,7 +1701,7 @@ namespace PelroRio.Service.MPG_Master
         // MPG_Admin
         internal bool DB_Insert_Update_MPG_Combine_ColumnDetails(string ColumnID, DC_InsertCombineColumn[] CombineColumn)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
@@ -1719,7 +1719,7 @@ namespace PelroRio.Service.MPG_Master
                     strSQL.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..MPG_Combine_Column_Search_Mapping WITH(ROWLOCK) WHERE ColumnId = @ColumnID");
                     if (oConn.ExecuteSQL(strSQL.ToString(), parameters))
                     {
-                        oConn.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         flag = true;
                     }
                     else
@@ -1757,7 +1757,7 @@ namespace PelroRio.Service.MPG_Master
                         strSQL.AppendLine(" , @Created_by )");
                         if (oConn.ExecuteSQL(strSQL.ToString(), parameters))
                         {
-                            oConn.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             flag = true;
                         }
                         else
@@ -1784,7 +1784,7 @@ namespace PelroRio.Service.MPG_Master
         //MPG_Admin
         public DataTable DB_Get_CombineColumn()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             try
             {
@@ -1808,7 +1808,7 @@ namespace PelroRio.Service.MPG_Master
         //MPG_Admin
         public bool DB_ActivateDeactivateMPGMetadataRecords(DC_MPGMetadataActiveYN[] activate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[(activate.Length) * 2];
             int j = 0;
@@ -1844,7 +1844,7 @@ namespace PelroRio.Service.MPG_Master
         //MPG_Admin
         public bool DB_ActivateDeactivate_RepeatableYN_MPGMetadataRecords(DC_MPGMetadataRepeatableYN[] activate1)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[(activate1.Length) * 2];
             int j = 0;
@@ -1879,7 +1879,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public DataTable DB_Get_FilterMetadata(string BlotterCode, string BlotterColumn)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[2];
@@ -1907,7 +1907,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public bool DB_Update_FilterMetadata(DC_FilterMetadata[] obj)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             try
@@ -1941,7 +1941,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public string DB_ExecuteFunction_Get_DropDownData(string FunctionName)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             try
@@ -1988,7 +1988,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if (CheckDupLoginID(arr.MCS_Login_ID))
                 {
@@ -2074,7 +2074,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }             
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = new SqlParameter("@strMCS_Login_ID", strMCS_Login_ID);
@@ -2111,7 +2111,7 @@ namespace PelroRio.Service.MPG_Master
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = new SqlParameter("@Login_ID", Login_ID ?? string.Empty);
@@ -2139,7 +2139,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@ObjectName", ObjectName, DbType.String));
                 parameters.Add(oConn.GetINParameter("@ObjectType", ObjectType, DbType.String));
@@ -2164,7 +2164,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@BPLM_CODE", sBPLMCode, DbType.String));
                 parameters.Add(oConn.GetOUTParameter("@deleteSQL", int.MaxValue, DbType.String));
@@ -2230,7 +2230,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public DataTable DB_Get_PartnerMPG_Data(string entityId, string UserId, string BlotterCode, string from, string to, string DealFacing, string WhereClause, string RowsPerPage, string PageNo, string ExcelFlag)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
@@ -2271,7 +2271,7 @@ namespace PelroRio.Service.MPG_Master
                         parameters1[7] = new SqlParameter("@RowsPerPage", RowsPerPage);
                         parameters1[8] = new SqlParameter("@PageNo", PageNo);
                         IDbCommand cmd = new SqlCommand();
-                        cmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB).FINIQDBConnection();
+                        cmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                         cmd.CommandText = dt.Rows[i]["BPLM_Primary_Exec_Code"].ToString();
                         cmd.CommandType = CommandType.StoredProcedure;
                         oConn.FillDataSet(ds, cmd, parameters1, "Table");
@@ -2306,7 +2306,7 @@ namespace PelroRio.Service.MPG_Master
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             DataTable dtIn = null;
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -2331,7 +2331,7 @@ namespace PelroRio.Service.MPG_Master
                     strSQL.Append("(@LinkText,@BlotterCode,@UserID,@EntityId)");
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     IDbDataParameter[] linkParameters = new IDbDataParameter[4];
                     linkParameters[0] = oConn.GetINParameter("@LinkText", linkText ?? string.Empty, DbType.String);
@@ -2354,7 +2354,7 @@ namespace PelroRio.Service.MPG_Master
 
         public bool DB_Check_Function_Exists(string strFunction)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             DataTable dt = new DataTable();
@@ -2389,7 +2389,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public string DB_ReadINTMAPExportChannel(string template_code, int entity_id, string product_code, string event_code)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             DataTable dt = new DataTable();
@@ -2421,7 +2421,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public string DB_ReadINTMAPTemplateContent(string template_code, int entity_id, string product_code, string event_code)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             DataTable dt = new DataTable();
@@ -2458,7 +2458,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
 
@@ -2489,7 +2489,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
 
@@ -2522,7 +2522,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
 
@@ -2574,7 +2574,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
 
@@ -2605,7 +2605,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
 
@@ -2615,7 +2615,7 @@ namespace PelroRio.Service.MPG_Master
 
                 if (oConn.ExecuteSQL(strSQL.ToString(), parameters.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.THROW_EXCEPTION, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -2647,7 +2647,7 @@ namespace PelroRio.Service.MPG_Master
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 parameters[0] = new SqlParameter("@ENS_Action_Name", ENS_Action_Name);
                 parameters[1] = new SqlParameter("@ENS_Deal_Ref", ENS_Deal_Ref);
@@ -2684,7 +2684,7 @@ namespace PelroRio.Service.MPG_Master
         }
         public string DB_GetIdFromMPGCode(String uniqueCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             DataTable dt = new DataTable();
@@ -2728,7 +2728,7 @@ namespace PelroRio.Service.MPG_Master
 
         internal string DB_GetMappedUserIdForMPGCode(string userId, string blotterCode)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUST_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             List<IDbDataParameter> parameters = new List<IDbDataParameter>();
             try

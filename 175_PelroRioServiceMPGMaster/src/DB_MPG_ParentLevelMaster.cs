@@ -33,7 +33,7 @@ namespace PelroRio.Service.MPG_Master
         public DataTable DB_GetParentLevelData(string BPLM_Long_Name)
         {
             //Create factory to get Data Access
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             strSQL = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
@@ -77,7 +77,7 @@ namespace PelroRio.Service.MPG_Master
         /// <returns>Boolean value, whether the result was successfully Updated or Not.</returns>
         public bool DB_UpdateParentLevelMaster(DC_MPGParentLevelMaster objUpdate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             DataTable dtResult = new DataTable();
             IDbDataParameter[] parms = new IDbDataParameter[6];
@@ -124,7 +124,7 @@ namespace PelroRio.Service.MPG_Master
         /// <returns>Boolean value, whether the result was successfully Inserted or Not.</returns>
         public bool DB_InsertParentLevelMaster(DC_MPGParentLevelMaster objUpdate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             try
             {
@@ -164,7 +164,7 @@ namespace PelroRio.Service.MPG_Master
         /// <returns>Boolean value, whether the result was successfully Deleted or Not.</returns>
         public bool DB_DeleteParentLevelMaster(int BPLM_id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
             try
@@ -198,7 +198,7 @@ namespace PelroRio.Service.MPG_Master
         /// <returns>Boolean value, whether any children were found or Not.</returns>
         public bool DB_CheckIfChildrenExists(int BCM_Parent_level_id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
             DataTable dt = new DataTable();
@@ -239,7 +239,7 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         public bool DB_CheckIfChildrenActiveN(int BCM_Parent_level_id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
             try
@@ -281,7 +281,7 @@ namespace PelroRio.Service.MPG_Master
         /// <returns>Boolean value, whether the result was successfully Updated or Not.</returns>
         public bool DB_ActivateDeactivateParent(DC_MPGActiveYN[] activate)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             // Two parameters per entry, so the array length is always twice the number of entries.
             // An empty array builds no statement text at all.
@@ -336,7 +336,7 @@ namespace PelroRio.Service.MPG_Master
         /// <returns>Boolean value, whether the code already exists or Not.</returns>
         public bool DB_CheckDuplicate(string code)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
             DataTable dtResult = new DataTable();
@@ -377,7 +377,7 @@ namespace PelroRio.Service.MPG_Master
         /// <returns>Boolean value, whether the view exists or Not.</returns>
         public bool DB_Check_View_Exists(string View)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
             DataTable dt = new DataTable();
@@ -417,7 +417,7 @@ namespace PelroRio.Service.MPG_Master
 
         public bool DB_Check_SP_Exists(string SP)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
             DataTable dt = new DataTable();
@@ -455,7 +455,7 @@ namespace PelroRio.Service.MPG_Master
 
         public bool DB_Check_Function_Exists(string strFunction)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             IDbDataParameter[] parms = new IDbDataParameter[1];
             DataTable dt = new DataTable();
@@ -498,7 +498,7 @@ namespace PelroRio.Service.MPG_Master
         {
             //Create factory to get Data Access
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BLOTTER);//> using blotter
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);//> using blotter
 
             strSQL = new StringBuilder();
 

@@ -32,14 +32,14 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal DataTable DB_GetMPGZoomMasterDetails(string blotterLeft, string blotterRight, string Button_Caption)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[3];
             try
             {
                 // oConn is fetched a second time inside the try, so a failure in the factory here
                 // is logged and rethrown like any other query error.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(@" Select  ZM.Zoom_Id, bm.Button_Caption, ZM.Zoom_Button_Id, ZM.Left_Blotter_BCM_Id, ZM.Left_Blotter_Column, ZM.Left_Blotter_Column_DataType, ZM.New_Object,");
@@ -100,11 +100,11 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal DataTable DB_GetZoomBtnId()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine(@" Select  Button_Id, Button_Caption");
@@ -131,11 +131,11 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal DataTable DB_GetBlotterBCMId()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine(@" select BWCM.BCM_ID as BCM_ID, BWCM.BCM_LONG_NAME as BCM_long_name ");
@@ -165,12 +165,12 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal DataTable DB_GetBlotterColumnFromBCMId(string BCM_Id)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(@" Select  Blotter_Column, DataType ");
                 strSQL.AppendLine(" from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..MPG_MetaData WITH(NOLOCK) ");
@@ -199,12 +199,12 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal bool DB_SaveMPGZoomMasterDetails(DC_MPGZoomMasterDetails[] MPGZoomMasterDetails)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[14];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(@"Insert into " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..MPG_Zoom_Master WITH(ROWLOCK) ");
                 strSQL.AppendLine(@"( Zoom_Button_Id, Left_Blotter_BCM_Id, Left_Blotter_Column, Left_Blotter_Column_DataType, New_Object,");
@@ -274,12 +274,12 @@ namespace PelroRio.Service.MPG_Master
         /// </summary>
         internal bool DB_UpdateMPGZoomMasterDetails(DC_MPGZoomMasterDetails[] MPGZoomMasterDetails)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[14];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(@"Update " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..MPG_Zoom_Master WITH(ROWLOCK) ");
                 strSQL.AppendLine(@" Set Zoom_Button_Id = @Zoom_Button_Id , ");
@@ -341,12 +341,12 @@ namespace PelroRio.Service.MPG_Master
         }
         internal bool DB_DeleteMPGZoomMasterDetails(string zoomIDs, string zoomBtnID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(@" Delete from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..MPG_Zoom_Master WITH(ROWLOCK) ");
                 strSQL.AppendLine(@" where Zoom_Id in ( @zoomIDs ) ");
@@ -389,7 +389,7 @@ namespace PelroRio.Service.MPG_Master
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parms = new IDbDataParameter[1];

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.NDLib.Common.V47;
 
 namespace PelroRio.Service.MPG_Master
 {

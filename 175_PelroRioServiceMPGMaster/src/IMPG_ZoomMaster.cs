@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using PelroRio.NDLib.Common.V47;
 
 namespace PelroRio.Service.MPG_Master
 {

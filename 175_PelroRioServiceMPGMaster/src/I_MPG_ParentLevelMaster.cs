@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.V47;
 using PelroRio.Service;
 using System.ServiceModel;
 

@@ -1,5 +1,3 @@
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Core.Dataaccess;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core;
@@ -40,7 +38,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_get_blottercode(BCMLevelSpec, User_ID).ToList().ToArray();
+                return oDB.DB_get_blottercode(BCMLevelSpec, User_ID).ToList<DC_get_blottercode>().ToArray();
             }
             catch (Exception Ex)
             {
@@ -86,7 +84,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_Fill_Grid_Meta_Data(Blottercode).ToList().ToArray();
+                return oDB.DB_Fill_Grid_Meta_Data(Blottercode).ToList<DC_Fill_Grid_Meta_Data>().ToArray();
 
             }
             catch (Exception Ex)
@@ -108,7 +106,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_ZoomButtonDetails(Blottercode, UserId).ToList().ToArray();
+                return oDB.DB_ZoomButtonDetails(Blottercode, UserId).ToList<DC_ZoomButtonDetails>().ToArray();
 
             }
             catch (Exception Ex)
@@ -130,7 +128,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_ZoomViewDetails(Blottercode, zoomBtnID).ToList().ToArray();
+                return oDB.DB_ZoomViewDetails(Blottercode, zoomBtnID).ToList<DC_ZoomViewDetails>().ToArray();
 
             }
             catch (Exception Ex)
@@ -171,7 +169,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_Get_CombineColumns_For_ColumnID(columnIdList).ToList().ToArray();
+                return oDB.DB_Get_CombineColumns_For_ColumnID(columnIdList).ToList<DC_CombineColumns>().ToArray();
 
             }
             catch (Exception Ex)
@@ -193,7 +191,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_Get_SortKeys(BlotterCode).ToList().ToArray();
+                return oDB.DB_Get_SortKeys(BlotterCode).ToList<DC_SortKeys>().ToArray();
 
             }
             catch (Exception Ex)
@@ -272,7 +270,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_Get_GraphDetails(BlotterCode).ToList().ToArray();
+                return oDB.DB_Get_GraphDetails(BlotterCode).ToList<DC_MPGGraphDetails_BWCM>().ToArray();
 
             }
             catch (Exception Ex)
@@ -354,7 +352,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_Get_ProductSearchEngine_Meta_Data(strBlotterCode, blotterHeader).ToList().ToArray();
+                return oDB.DB_Get_ProductSearchEngine_Meta_Data(strBlotterCode, blotterHeader).ToList<DC_GetProductSearchEngineMetaData>().ToArray();
             }
             catch (Exception Ex)
             {
@@ -413,7 +411,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_Get_CombineColumn().ToList().ToArray();
+                return oDB.DB_Get_CombineColumn().ToList<DC_InsertCombineColumn>().ToArray();
             }
             catch (Exception Ex)
             {
@@ -512,7 +510,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_Get_FilterMetadata(BlotterCode, BlotterColumn).ToList().ToArray();
+                return oDB.DB_Get_FilterMetadata(BlotterCode, BlotterColumn).ToList<DC_FilterMetadata>().ToArray();
 
             }
             catch (Exception Ex)
@@ -541,7 +539,7 @@ namespace PelroRio.Service.MPG_Master
 
             try
             {
-                return oDB.DB_GetMPGCustomSettings(Login_Id).ToList().ToArray();
+                return oDB.DB_GetMPGCustomSettings(Login_Id).ToList<DCMPG_Custom_Settings>().ToArray();
             }
             catch (Exception Ex)
             {
@@ -595,7 +593,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_Get_PartnerMPG_Data(entityId, UserId, BlotterCode, from, to, DealFacing, WhereClause, RowsPerPage, PageNo, ExcelFlag).ToList().ToArray();
+                return oDB.DB_Get_PartnerMPG_Data(entityId, UserId, BlotterCode, from, to, DealFacing, WhereClause, RowsPerPage, PageNo, ExcelFlag).ToList<DC_Partner_MPG>().ToArray();
 
             }
             catch (Exception Ex)
@@ -616,7 +614,7 @@ namespace PelroRio.Service.MPG_Master
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                return oDB.DB_LinkClickAction(functionName, linkText, blotterCode, entityid,UserID).ToList().ToArray();
+                return oDB.DB_LinkClickAction(functionName, linkText, blotterCode, entityid,UserID).ToList<DC_ExeParam>().ToArray();
 
             }
             catch (Exception Ex)
@@ -772,7 +770,7 @@ namespace PelroRio.Service.MPG_Master
                         oLogger.LogDebugMessage("Sesssion opened");
 
                     TransferOptions transferOption = new TransferOptions();
-                    transferOption.TransferMode = TransferMode.Binary;
+                    transferOption.TransferMode = WinSCP.TransferMode.Binary;
                     if (this.oLogger != null)
                         oLogger.LogDebugMessage("TransferOptions.TransferMode = " + transferOption.TransferMode.ToString());
                     if (!FQPathOfRemoteFile.StartsWith("/"))
@@ -841,9 +839,9 @@ namespace PelroRio.Service.MPG_Master
         {
             try
             {
-                PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_CRYPARAM atparam = PelroRio.SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.MailSettings);
+                PelroRio.SVCLib.Core.Cryptography.PELRORIO_CRYPARAMS_BASE atparam = PelroRio.SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other);
                 PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR atp = new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(atparam);
-                return atp.Get_Decrypted_Val(PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.MailSettings);
+                return atp.Get_Decrypted_Val(PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other);
             }
             catch (Exception)
             {
@@ -857,7 +855,7 @@ namespace PelroRio.Service.MPG_Master
             oLogger.WriteMethodBeginDebugSymbol();
             try
             {
-                return oDB.DB_Get_Saved_Filters(I_strLoginID, I_strFileName, I_BlotterCode).ToList().ToArray();
+                return oDB.DB_Get_Saved_Filters(I_strLoginID, I_strFileName, I_BlotterCode).ToList<GetSavedFilters>().ToArray();
             }
             catch (Exception Ex)
             {
@@ -917,7 +915,7 @@ namespace PelroRio.Service.MPG_Master
             oLogger.WriteMethodBeginDebugSymbol();
             try
             {
-                return oDB.DB_Get_Filters_Value(I_strLoginID, I_strFileName, I_BlotterCode).ToList().ToArray();
+                return oDB.DB_Get_Filters_Value(I_strLoginID, I_strFileName, I_BlotterCode).ToList<GetFiltersValue>().ToArray();
             }
             catch (Exception Ex)
             {

@@ -1,6 +1,5 @@
 using System;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Core.CommonLibrary;
 using PelroRio.NDLib.Core.ExtendedMethods;
 
 namespace PelroRio.Service.MPG_Master

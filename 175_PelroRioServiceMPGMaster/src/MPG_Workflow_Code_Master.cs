@@ -1,6 +1,5 @@
 using System;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Core.CommonLibrary;
 using System.Data;
 using PelroRio.NDLib.Core.ExtendedMethods;
 

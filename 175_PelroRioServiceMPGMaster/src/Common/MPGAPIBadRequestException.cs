@@ -3,7 +3,6 @@ using System;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
 using Newtonsoft.Json;
-using PelroRio.NDLib.Core.CommonLibrary;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json.Linq;
 

@@ -1,0 +1,229 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// 175_PelroRioServiceMPGMaster: the MPG (multi-purpose grid) setup services, as the host hosts them: MPG_Master (webHttp,
+    /// JSON), MPG_ZoomMaster, MPG_ParentLevelMaster, MPG_ButtonMaster (SOAP); the report upload through the SFTP server
+    /// that .ci/sftp starts (SftpServer).
+    /// </summary>
+    [Collection("BackEnd")]
+    public class MPGMasterTests
+    {
+        private const string Part = "175_PelroRioServiceMPGMaster";
+        private const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Service.MPG_Master\"";
+        private readonly BackEndFixture _b;
+
+        public MPGMasterTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (System.Net.HttpStatusCode, string) Master(string path, string json)
+        {
+            return _b.PostJson(_b.Address(Part, "MPG_Master") + "/" + path, json);
+        }
+
+        private (System.Net.HttpStatusCode, string) Soap(string service, string contract, string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, service), contract, operation, body);
+        }
+
+        // A user's settings are updated where a row of the login stands, else inserted; and read back.
+        [Fact]
+        public void MPGCustomSettings_InsertOrUpdateByLoginAndRead()
+        {
+            var (status, body) = Master("SetMPGCustomSettings", "{\"arr\":{\"MCS_Login_ID\":\"trader1\",\"MCS_BCM_ID\":\"11\",\"MCS_BCM_Long_Name\":\"FX Blotter\",\"MCS_Page_Size\":\"50\"}}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("true", body);
+            Assert.Contains("INSERT INTO", _b.SqlOutput);
+
+            _b.Rows("MPG_Custom_Settings", "MCS_Login_ID,MCS_BCM_ID,MCS_BCM_Long_Name,MCS_Page_Size,MCS_From_Date:datetime,MCS_To_Date:datetime",
+                "trader1,11,FX Blotter,50,2026-12-01,2026-12-11");
+            Master("SetMPGCustomSettings", "{\"arr\":{\"MCS_Login_ID\":\"trader1\",\"MCS_BCM_ID\":\"12\",\"MCS_BCM_Long_Name\":\"Equity Blotter\",\"MCS_Page_Size\":\"20\"}}");
+            Assert.Contains("UPDATE", _b.SqlOutput);
+
+            (status, body) = Master("GetMPGCustomSettings", "{\"Login_Id\":\"trader1\"}");
+            Assert.Contains("\"MCS_Page_Size\":\"50\"", body);
+            Assert.Contains("\"MCS_BCM_Long_Name\":\"FX Blotter\"", body);
+        }
+
+        private static string Upload(string local, string remote, string fingerprint)
+        {
+            return "{\"FTPServerName\":\"" + SftpServer.Host + "\",\"PortNum\":" + SftpServer.Port + ",\"FTPUserName\":\"" + SftpServer.User + "\",\"FTPUserPasswordCipher\":\""
+                + SftpServer.PasswordCipher() + "\",\"HostKey\":\"" + fingerprint + "\",\"PrivateKeyFilePath\":\"\",\"FQPathOfRemoteFile\":\"" + remote + "\",\"FQPathOfLocalFile\":\"" + local + "\"}";
+        }
+
+        [Fact]
+        public void UploadMPGReportToSFTP_PutsTheReportOnTheSite()
+        {
+            string local = Path.Combine(Path.GetTempPath(), "MPG175_" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(local, "Deal,Amount\nD1,100\n");
+            string remote = SftpServer.Folder + "/" + Path.GetFileName(local);
+
+            var (status, body) = Master("UploadMPGReportToSFTP", Upload(local, remote, SftpServer.Fingerprint()));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("true", body);
+            Assert.Equal("Deal,Amount\nD1,100\n", File.ReadAllText(remote));
+            File.Delete(remote);
+        }
+
+        // A host key other than the site's: no session, the call faults and nothing is put.
+        [Fact]
+        public void UploadMPGReportToSFTP_WithAnotherHostKey_Faults()
+        {
+            string local = Path.Combine(Path.GetTempPath(), "MPG175_" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(local, "x");
+            string remote = SftpServer.Folder + "/" + Path.GetFileName(local);
+            SftpServer.Fingerprint();
+
+            var (status, body) = Master("UploadMPGReportToSFTP", Upload(local, remote, "ssh-ed25519 255 AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA="));
+
+            Assert.Equal(500, (int)status);
+            Assert.False(File.Exists(remote));
+        }
+
+        // Family: the zoom setup's look-ups, each the rows of its query: GetZoomBtnId GetBlotterBCMId GetBlotterColumnFromBCMId BOProcessing_CommonData
+        [Fact]
+        public void ZoomLookups_AnswerTheRowsOfTheirQueries()
+        {
+            _b.Rows("MPG_Button_Master", "Button_Id,Button_Caption", "3,Zoom Deals");
+            _b.Rows("workflow_type_master", "BCM_ID,BCM_long_name", "11,FX Blotter");
+            _b.Rows("MPG_MetaData", "Blotter_Column,DataType,BlotterCode:bigint", "Deal_No,varchar,11", "Trade_Date,datetime,12");
+            _b.Rows("Common_Data", "Data_Type,Data_Value,Misc1,Misc2,Misc3", "MPG_EXP,CSV,a,b,c", "OTHER,X,,,");
+
+            Assert.Contains("Button_Caption>Zoom Deals<", Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "GetZoomBtnId", "").Item2);
+            Assert.Contains("BCM_long_name>FX Blotter<", Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "GetBlotterBCMId", "").Item2);
+            string columns = Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "GetBlotterColumnFromBCMId", "<BCM_Id>11</BCM_Id>").Item2;
+            Assert.Contains("Blotter_Column>Deal_No<", columns);
+            Assert.DoesNotContain("Trade_Date", columns);
+            string common = Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "BOProcessing_CommonData", "<template_code>MPG_EXP</template_code>").Item2;
+            Assert.Contains("Data_Value>CSV<", common);
+            Assert.DoesNotContain("OTHER", common);
+        }
+
+        [Fact]
+        public void GetMPGZoomMasterDetails_AnswersTheRulesOfTheCaption()
+        {
+            _b.Rows("MPG_Zoom_Master", "Zoom_Id:bigint,Button_Caption,Zoom_Button_Id,Left_Blotter_BCM_Id:bigint,Left_Blotter_Column,Right_Blotter_BCM_Id:bigint,Right_Blotter_Column,Priority:int,Zoom_Master_Active_YN",
+                "5,Zoom Deals,3,11,Deal_No,12,Ref_No,1,Y");
+
+            var (status, body) = Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "GetMPGZoomMasterDetails", "<blotterLeft>11</blotterLeft><blotterRight>12</blotterRight><Button_Caption>Zoom</Button_Caption>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Right_Blotter_Column>Ref_No<", body);
+            Assert.Contains("Priority>1<", body);
+            Assert.Contains("@Button_Caption=%Zoom%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SaveMPGZoomMasterDetails_InsertsTheFirstRule()
+        {
+            var (status, body) = Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "SaveMPGZoomMasterDetails", "<MPGZoomMasterDetails " + Dc + "><a:DC_MPGZoomMasterDetails>"
+                + "<a:Left_Blotter_BCM_Id>11</a:Left_Blotter_BCM_Id><a:Left_Blotter_Column>Deal_No</a:Left_Blotter_Column><a:Priority>2</a:Priority><a:Right_Blotter_BCM_Id>12</a:Right_Blotter_BCM_Id>"
+                + "<a:Right_Blotter_Column>Ref_No</a:Right_Blotter_Column><a:Zoom_Button_Id>3</a:Zoom_Button_Id><a:Zoom_Master_Active_YN>Y</a:Zoom_Master_Active_YN></a:DC_MPGZoomMasterDetails></MPGZoomMasterDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveMPGZoomMasterDetailsResult>true<", body);
+            Assert.Contains("@Zoom_Button_Id=3 @Left_Blotter_BCM_Id=11 @Left_Blotter_Column=Deal_No", _b.SqlOutput);
+            Assert.Contains("@Right_Blotter_BCM_Id=12 @Right_Blotter_Column=Ref_No", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetParentLevelData_AnswersTheLevelsOfTheName()
+        {
+            _b.Rows("Blotter_Parent_Level_Master", "BPLM_Id:bigint,BPLM_Code,BPLM_Long_Name,BPLM_ViewName,BPLM_Primary_Exec_Code,BPLM_Active_YN", "7,FXL,FX Level,vw_FX,usp_FX,Y");
+
+            var (status, body) = Soap("MPG_ParentLevelMaster", "I_MPG_ParentLevelMaster", "GetParentLevelData", "<BPLM_Long_Name>FX</BPLM_Long_Name>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("BPLM_Primary_Exec_Code>usp_FX<", body);
+            Assert.Contains("BPLM_Id>7<", body);
+            Assert.Contains("@BPLM_Long_Name=FX", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertParentLevelMaster_InsertsTheLevel()
+        {
+            var (status, body) = Soap("MPG_ParentLevelMaster", "I_MPG_ParentLevelMaster", "InsertParentLevelMaster", "<objUpdate " + Dc + "><a:BPLM_Active_YN>Y</a:BPLM_Active_YN>"
+                + "<a:BPLM_Code>EQL</a:BPLM_Code><a:BPLM_Created_By>admin</a:BPLM_Created_By><a:BPLM_Long_Name>Equity Level</a:BPLM_Long_Name><a:BPLM_Primary_Exec_Code>usp_EQ</a:BPLM_Primary_Exec_Code>"
+                + "<a:BPLM_ViewName>vw_EQ</a:BPLM_ViewName></objUpdate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertParentLevelMasterResult>true<", body);
+            Assert.Contains("@BPLM_Code=EQL @BPLM_Long_Name=Equity Level @BPLM_Primary_Exec_Code=usp_EQ @BPLM_Created_By=admin @BPLM_ViewName=vw_EQ @BPLM_Active_YN=Y", _b.SqlOutput);
+        }
+
+        // Family: a blotter's settings, each the row of its code: Get_SortKeys (getSortKeys) Get_DateFilterOn_ColumnName (getDateFilterOnColumnName)
+        [Fact]
+        public void BlotterSettings_AnswerTheRowOfTheCode()
+        {
+            _b.Rows("Blotter_Workflow_Code_Master", "BCM_ID,Natural_Sort_Key1,Sort_Key_AscDsc1,BCM_datefilteron", "11,Trade_Date,DESC,Trade_Date", "12,Deal_No,ASC,Value_Date");
+
+            var (status, body) = Master("getSortKeys", "{\"BlotterCode\":\"12\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Natural_Sort_Key1\":\"Deal_No\"", body);
+            Assert.DoesNotContain("Trade_Date", body);
+            Assert.Contains("Value_Date", Master("getDateFilterOnColumnName", "{\"BlotterCode\":\"12\"}").Item2);
+        }
+
+        [Fact]
+        public void ReadINTMAPExportChannel_AnswersTheChannelOfTheProcedure()
+        {
+            _b.Rows("USP_Read_INTMAP_Export_Channel", "FTDP_Export_Channel_ID", "SFTP_7");
+
+            var (status, body) = Master("ReadINTMAPExportChannel", "{\"template_code\":\"MPG_RPT\",\"entity_id\":4,\"product_code\":\"FXO\",\"event_code\":\"EOD\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SFTP_7", body);
+            Assert.Contains("@Product_Code=FXO @TELVODEX_Event_Code=EOD @TELVODEX_Template_Code=MPG_RPT", _b.SqlOutput);
+        }
+
+        private static string Button(long id, string code)
+        {
+            return "<ButtonMaster " + Dc + "><a:DC_MPG_ButtonMaster><a:Button_Active_YN>Y</a:Button_Active_YN><a:Button_Caption>Zoom Deals</a:Button_Caption><a:Button_Code>" + code
+                + "</a:Button_Code><a:Button_Id>" + id + "</a:Button_Id><a:Display_Priority>2</a:Display_Priority></a:DC_MPG_ButtonMaster></ButtonMaster>";
+        }
+
+        [Fact]
+        public void Get_MPG_ButtonDetails_AnswersTheButtonsOfTheCaption()
+        {
+            _b.Rows("MPG_Button_Master", "Button_Id:bigint,Button_Code,Display_Priority:int,Button_Caption,Button_Active_YN", "3,ZD,1,Zoom Deals,Y");
+
+            var (status, body) = Soap("MPG_ButtonMaster", "IMPG_ButtonMaster", "Get_MPG_ButtonDetails", "<Button_Caption>Zoom</Button_Caption>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Button_Code>ZD<", body);
+            Assert.Contains("@Button_Caption=Zoom", _b.SqlOutput);
+        }
+
+        // A button of no id is inserted unless its code stands (-1); one with an id is updated by its code.
+        [Fact]
+        public void Insert_Update_MPG_ButtonDetails_InsertsNewCodesAndUpdatesById()
+        {
+            var (status, body) = Soap("MPG_ButtonMaster", "IMPG_ButtonMaster", "DB_Insert_Update_MPG_ButtonDetails", Button(0, "ZN") + "<login>admin</login>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_MPG_ButtonDetailsResult>1<", body);
+            Assert.Contains("@Button_Code=ZN @Button_Caption=Zoom Deals @Display_Priority=2 @Created_By=admin @Button_Active_YN=Y", _b.SqlOutput);
+
+            _b.Rows("MPG_Button_Master", "Button_Id:bigint,Button_Code", "3,ZD");
+            Assert.Contains("Result>-1<", Soap("MPG_ButtonMaster", "IMPG_ButtonMaster", "DB_Insert_Update_MPG_ButtonDetails", Button(0, "ZD") + "<login>admin</login>").Item2);
+            Assert.Contains("Result>1<", Soap("MPG_ButtonMaster", "IMPG_ButtonMaster", "DB_Insert_Update_MPG_ButtonDetails", Button(3, "ZD") + "<login>admin</login>").Item2);
+            Assert.Contains("UPDATE", _b.SqlOutput);
+        }
+
+        // A button's delete takes its zoom rules with it.
+        [Fact]
+        public void Delete_MPG_ButtonDetails_DeletesTheButtonAndItsZoomRules()
+        {
+            var (status, body) = Soap("MPG_ButtonMaster", "IMPG_ButtonMaster", "DB_Delete_MPG_ButtonDetails", Button(3, "ZD"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("@Button_Id=3 @Button_Code=ZD", _b.SqlOutput);
+            Assert.Contains("MPG_Zoom_Master", _b.SqlOutput);
+        }
+    }
+}
