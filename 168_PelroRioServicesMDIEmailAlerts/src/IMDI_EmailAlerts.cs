@@ -3,16 +3,13 @@ namespace PelroRio.Services.MDI_EmailAlerts {
     using System.Linq;
     using System.ServiceModel.Channels;
     using System.ServiceModel.Web;
-    using PelroRio.NDLib.Common.V47.StructuredException;
     using System.Data.OleDb;
     using System.Data.SqlClient;
     using System.Net.Mail;
-    using PelroRio.SVCLib.Core.V47.Utilities;
     using System.ServiceModel;
     using System.Security.Cryptography;
     using PelroRio.Services.MDI_EmailAlerts.V47.ConfigurationService;
     using PelroRio.Services.MDI_EmailAlerts.V47.LSSLibrary;
-    using PelroRio.Services.MDI_EmailAlerts.V47.MDIService;
 
     /// <summary>
     /// Each operation's UriTemplate is its public route, so changing a template breaks clients that

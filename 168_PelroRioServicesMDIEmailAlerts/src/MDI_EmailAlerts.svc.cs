@@ -1,6 +1,5 @@
 using System;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Exceptions;
 namespace PelroRio.Services.MDI_EmailAlerts
 {
     public class MDI_EmailAlerts : IMDI_EmailAlerts

@@ -5,7 +5,6 @@ using System.Text;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Exceptions;
 using PelroRio.SVCLib.Core.Cryptography;
 using System.Net.Mail;
 using System.Net;
@@ -24,7 +23,7 @@ namespace PelroRio.Services.MDI_EmailAlerts.DB_Provider
             bool blnEnableSsl;
             try
             {
-                objDbAccessr = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.EmailConfig);
+                objDbAccessr = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
                 sqlCmd = new StringBuilder();
                 str = new StringBuilder();
 
@@ -93,7 +92,7 @@ namespace PelroRio.Services.MDI_EmailAlerts.DB_Provider
 
             try
             {
-                objDbAccessr = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.EmailConfig);
+                objDbAccessr = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
 
                 sqlCmd = new StringBuilder();
                 dtMail = new DataTable();
@@ -201,7 +200,7 @@ namespace PelroRio.Services.MDI_EmailAlerts.DB_Provider
 
             try
             {
-                objDbAccessr = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.EmailConfig);
+                objDbAccessr = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
                 sqlCmd = new StringBuilder();
                 dtMail = new DataTable();
                 sqlCmd.AppendLine("EXEC " + PELRORIO_DBN.Instance().DiagnosticsDBName + ".dbo.USP_BottleneckAlerts ");
@@ -285,7 +284,7 @@ namespace PelroRio.Services.MDI_EmailAlerts.DB_Provider
             StringBuilder sqlCmd = null;
             try
             {
-                objDbAccessr = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.EmailConfig);
+                objDbAccessr = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
                 sqlCmd = new StringBuilder();
                 DataTable dtXMLQuery_ = new DataTable();
                 dtMail = new DataTable();
@@ -349,8 +348,8 @@ namespace PelroRio.Services.MDI_EmailAlerts.DB_Provider
             StringBuilder sbQuery = null;
             string strKey = "smtp.gmail.com";
             string encryptedPassword = "";
-            encryptedPassword = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(strKey, password.Trim(), PelroRioCyptoContext.Comman)).Get_Encrypted_Val();
-            IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.EmailConfig);
+            encryptedPassword = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(strKey, password.Trim(), PelroRioCyptoContext.Other)).Get_Encrypted_Val();
+            IFINIQDBAccess objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
             sbQuery = new StringBuilder();
             sbQuery.AppendLine("UPDATE EmailSettings WITH (ROWLOCK) SET UserPassword = '").Append((encryptedPassword ?? string.Empty).Replace("'", "''")).Append("' WHERE SenderEmail = '").Append((userName ?? string.Empty).Replace("'", "''")).Append("'");
             objDBAccess.ExecuteSQL(sbQuery.ToString());
@@ -362,7 +361,7 @@ namespace PelroRio.Services.MDI_EmailAlerts.DB_Provider
         #region PasswordDecryption
         internal string PasswordDecryption(string encryptedPassword)
         {
-            return new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("smtp.gmail.com", encryptedPassword.Trim(), PelroRioCyptoContext.Comman)).Get_Decrypted_Val();            
+            return new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("smtp.gmail.com", encryptedPassword.Trim(), PelroRioCyptoContext.Other)).Get_Decrypted_Val();            
         }
         #endregion
     }

@@ -4,6 +4,7 @@ namespace PelroRio.Services.MDI_EmailAlerts.V47.LSSLibrary {
     using System.Diagnostics;
     using System.ServiceModel;
     using System.Threading.Tasks;
+    using PelroRio.Services.MDI_EmailAlerts.V47.ContractTypes;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
