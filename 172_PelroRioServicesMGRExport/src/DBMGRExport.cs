@@ -7,7 +7,6 @@ using PelroRio.NDLib.Core.Com;
 
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Core.FMWK;
 
 
 namespace PelroRio.Services.MGRExport
@@ -47,7 +46,7 @@ namespace PelroRio.Services.MGRExport
             DataTable dtData = new DataTable();
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 // Table names are built as CommonDBName..Object, so the view is read from the
@@ -77,7 +76,7 @@ namespace PelroRio.Services.MGRExport
             DataTable dtData = new DataTable();
             try
             {
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..VW_EQC_Migration WIth(NOLOCK)");
@@ -107,7 +106,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDbParam = new IDbDataParameter[3];
                 oDbParam[0] = objDBAcc.GetINParameter("@I_Template_Code", I_Template_Code, DbType.String);
@@ -145,7 +144,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDbParam = new IDbDataParameter[3];
                 oDbParam[0] = objDBAcc.GetINParameter("@RH_ID", RH_ID, DbType.String);
@@ -177,7 +176,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDbParam = new IDbDataParameter[3];
                 oDbParam[0] = objDBAcc.GetINParameter("@noteMasterId", noteMasterId, DbType.String);
@@ -211,7 +210,7 @@ namespace PelroRio.Services.MGRExport
                 // not clear it afterwards. The next call of either lookup method shares it.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 builder.Append("SELECT Data_Type ,Data_Value");
@@ -245,7 +244,7 @@ namespace PelroRio.Services.MGRExport
             {
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] objParam = new IDbDataParameter[1];
@@ -281,7 +280,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDbParam = new IDbDataParameter[3];
                 oDbParam[0] = objDBAcc.GetINParameter("@PaymentType", PaymentType, DbType.String);
@@ -313,7 +312,7 @@ namespace PelroRio.Services.MGRExport
             DataTable dtData = new DataTable();
             try
             {
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..VW_FI_Migration WIth(NOLOCK)");
@@ -336,7 +335,7 @@ namespace PelroRio.Services.MGRExport
            try
            {
                this.strSQL = new StringBuilder();
-               this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+               this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                oDbParam = new IDbDataParameter[1];
                oDbParam[0] = objDBAcc.GetINParameter("@I_Template_Code", I_Template_Code,DbType.String);
 
@@ -364,7 +363,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDbParam = new IDbDataParameter[1];
                 oDbParam[0] = objDBAcc.GetINParameter("@Note_Deal_Ids", Note_Deal_Ids, DbType.String);
@@ -403,7 +402,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oDbParam = new IDbDataParameter[1];
                 oDbParam[0] = objDBAcc.GetINParameter("@Note_Master_Ids", Note_Master_Ids, DbType.String);
@@ -432,7 +431,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDbParam = new IDbDataParameter[1];
                 oDbParam[0] = objDBAcc.GetINParameter("@Note_Deal_Id", Note_Deal_Id, DbType.String);
@@ -473,7 +472,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDbParam = new IDbDataParameter[1];
                 oDbParam[0] = objDBAcc.GetINParameter("@Note_Master_Id", Note_Master_Id, DbType.String);
@@ -501,7 +500,7 @@ namespace PelroRio.Services.MGRExport
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The accessor's success result is passed straight through. No parameters are
                 // sent, so the procedure decides the AUM date itself.
@@ -525,7 +524,7 @@ namespace PelroRio.Services.MGRExport
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oDbParam = new IDbDataParameter[2];
                 // The record date comes from the application's business date (Core_Date), not the
                 // server clock. It is sent as text, so the procedure must accept that string form.
@@ -552,7 +551,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDbParam = new IDbDataParameter[1];
                 oDbParam[0] = objDBAcc.GetINParameter("@Note_Deal_Id", Note_Deal_Id, DbType.String);
@@ -588,7 +587,7 @@ namespace PelroRio.Services.MGRExport
             DataTable dtData = new DataTable();
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..VW_Migration_SW_OUT WIth(NOLOCK)");
@@ -609,7 +608,7 @@ namespace PelroRio.Services.MGRExport
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
                 oParams.Add(objDBAcc.GetINParameter("@CustomerID", sCustomerId, DbType.String));
                 oParams.Add(objDBAcc.GetINParameter("@Portfolio_Name", sFacilityType, DbType.String)); 
@@ -637,7 +636,7 @@ namespace PelroRio.Services.MGRExport
         {
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
                 oParams.Add(objDBAcc.GetINParameter("@Transaction_Code", sTransactionCode, DbType.String));
                 oParams.Add(objDBAcc.GetINParameter("@Mode", sMode, DbType.String));
@@ -677,7 +676,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 this.strSQL = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
                 oParams.Add(objDBAcc.GetINParameter("@ObjectName", ObjectName, DbType.String));
@@ -712,7 +711,7 @@ namespace PelroRio.Services.MGRExport
             {
                 this.strSQL = new StringBuilder();
                 StringBuilder strLoggData = new StringBuilder();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
                 oParams.Add(objDBAcc.GetINParameter("@BPLM_CODE", sBPLMCode, DbType.String));
@@ -804,7 +803,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 DataTable dt = new DataTable();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();   
                 oParams.Add(objDBAcc.GetINParameter("@login", UserID, DbType.String));  
                 return objDBAcc.GetDataTableFromStProc("USP_RIS_CD_Migration", oParams.ToArray());                
@@ -827,7 +826,7 @@ namespace PelroRio.Services.MGRExport
         {
             try
             {
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
                 oParams.Add(objDBAcc.GetINParameter("@Note_master_Id", Note_master_ID, DbType.String));
                 oParams.Add(objDBAcc.GetINParameter("@login", UserID, DbType.String));
@@ -853,7 +852,7 @@ namespace PelroRio.Services.MGRExport
             try
             {
                 DataTable dt = new DataTable();
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
                 oParams.Add(objDBAcc.GetINParameter("@login", UserID, DbType.String));
                 return objDBAcc.GetDataTableFromStProc("USP_RIS_TBills_Migration", oParams.ToArray());
@@ -876,7 +875,7 @@ namespace PelroRio.Services.MGRExport
         {
             try
             {
-                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT_CONNECTION);
+                this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
                 oParams.Add(objDBAcc.GetINParameter("@Note_Deal_ID", Note_Deal_ID, DbType.String));
                 oParams.Add(objDBAcc.GetINParameter("@login", UserID, DbType.String));

@@ -3,12 +3,11 @@ namespace PelroRio.Services.MGRExport
     using DocumentFormat.OpenXml;
     using DocumentFormat.OpenXml.Packaging;
     using DocumentFormat.OpenXml.Spreadsheet;
-    using PelroRio.DataContracts.BackOffice;
     using PelroRio.DataContracts.INTMap;
+    using PelroRio.DataContracts.Enums;
     using PelroRio.DataContracts.UCPCTL;
     using PelroRio.NDLib.Core.Com;
     using PelroRio.NDLib.Core.ExtendedMethods;
-    using PelroRio.NDLib.Core.Serialization.XML;
     using PelroRio.NDLib.IO.File;
     using PelroRio.NDLib.IO.File.FixedLength.Structure;
     using PelroRio.Services.INTMAP;
@@ -387,7 +386,7 @@ namespace PelroRio.Services.MGRExport
                 string ArchiveFilePath = string.Empty;
 
                 oLogger.WriteMethodBeginDebugSymbol();
-                eExportChannel = ExportChannelType.HARD_DRIVE;
+                eExportChannel = ExportChannelType.HardDrive;
                 fLFile = new FixedLengthFile(Convert.ToInt64(EntityId));
                 oFileSchema = new FileSchema();
 
@@ -397,7 +396,7 @@ namespace PelroRio.Services.MGRExport
 
                 if (oINTMAPSetting.GetType() == typeof(PelroRioHardDriveTemplateDetailsDTO))
                 {
-                    eExportChannel = ExportChannelType.HARD_DRIVE;
+                    eExportChannel = ExportChannelType.HardDrive;
                     hardDriveTemplateSettingDTO = (PelroRioHardDriveTemplateDetailsDTO)Convert.ChangeType(oINTMAPSetting, typeof(PelroRioHardDriveTemplateDetailsDTO));
                 }
 
@@ -497,7 +496,7 @@ namespace PelroRio.Services.MGRExport
 
                 switch (eExportChannel)
                 {
-                    case ExportChannelType.HARD_DRIVE:
+                    case ExportChannelType.HardDrive:
                         // Archiving copies the processed file into the archive folder under a
                         // timestamped name. The 12-hour "hh" pattern with "tt" keeps morning and
                         // evening runs from producing the same name.
@@ -569,7 +568,7 @@ namespace PelroRio.Services.MGRExport
                 string ArchiveFilePath = string.Empty;
 
                 oLogger.WriteMethodBeginDebugSymbol();
-                eExportChannel = ExportChannelType.HARD_DRIVE;
+                eExportChannel = ExportChannelType.HardDrive;
                 fLFile = new FixedLengthFile(Convert.ToInt64(EntityId));
                 oFileSchema = new FileSchema();
 
@@ -579,7 +578,7 @@ namespace PelroRio.Services.MGRExport
 
                 if (oINTMAPSetting.GetType() == typeof(PelroRioHardDriveTemplateDetailsDTO))
                 {
-                    eExportChannel = ExportChannelType.HARD_DRIVE;
+                    eExportChannel = ExportChannelType.HardDrive;
                     hardDriveTemplateSettingDTO = (PelroRioHardDriveTemplateDetailsDTO)Convert.ChangeType(oINTMAPSetting, typeof(PelroRioHardDriveTemplateDetailsDTO));
                 }
 
@@ -668,7 +667,7 @@ namespace PelroRio.Services.MGRExport
 
                 switch (eExportChannel)
                 {
-                    case ExportChannelType.HARD_DRIVE:
+                    case ExportChannelType.HardDrive:
                         // The processed file stays in the local folder after archiving.
                         if (oINTMAPSetting.ArchiveFilePath != string.Empty)
                         {
@@ -1339,11 +1338,11 @@ namespace PelroRio.Services.MGRExport
 
             if (oFTPINTMAP.EnableDebugLog)
             {
-                oLogger.SystemDefinedLogLevel = Core_Log.LogType.DEBUG;
+                oLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug_Log;
             }
             else
             {
-                oLogger.SystemDefinedLogLevel = Core_Log.LogType.INFO;
+                oLogger.SystemDefinedLogLevel = Core_Log.LogType.Info_Log;
             }
         }
 
