@@ -115,6 +115,22 @@ namespace BackEnd.Tests
             Assert.Contains("USP_SOLAR_CheckifTermsheetExists", _b.SqlOutput);
         }
 
+        // An order needs the quote's product fields, a quote forwarded to the client and no earlier ticket.
+        [Fact]
+        public void PlaceOrder_RefusesAnOrderTheQuoteDoesNotAllow()
+        {
+            const string order = "{\"QuoteId\":\"Q9\",\"ClientTicketId\":\"C1\",\"OrderType\":\"Market\",\"TradeType\":\"Buy\"";
+            Quote("APP1", "OPEN");
+            _b.Rows("USP_SOLAR_GetFieldsForTicketRequestFromRFQID", "ER_CashCurrency,ER_Product", "USD,Accumulator");
+            Assert.Contains("NoOfSharesPerDay not found.", Call("PlaceOrder", order + "}"));
+
+            Assert.Contains("Action not allowed at this stage of the quote", Call("PlaceOrder", order + ",\"NoOfSharesPerDay\":\"100\"}"));
+
+            _b.Rows("USP_SOLAR_RESTAPI_CheckIfRFQIsResponded", "ReturnVal", "FORWARDED");
+            _b.Rows("USP_SOLAR_RESTAPI_FetchTicketIDFromRFQID", "ReturnVal", "T5");
+            Assert.Contains("Order has already been placed for this quote!", Call("PlaceOrder", order + ",\"NoOfSharesPerDay\":\"100\"}"));
+        }
+
         // A client-format request: its product found by the mapped script, turned into the adaptor's JSON by the request
         // mapping, refused for want of a user and the failure answered through the sync-fail mapping (the stand-in gives one for both).
         [Fact]
