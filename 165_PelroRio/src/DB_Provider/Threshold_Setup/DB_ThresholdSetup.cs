@@ -32,7 +32,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] ip = new IDbDataParameter[1];
 
                 SQL.AppendLine("select * From ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..ThresholdRule ")
@@ -103,7 +103,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
             try
             {
                 StringBuilder strQuery = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] ip = new IDbDataParameter[1];
 
 
@@ -143,7 +143,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.AppendLine(" Select RateType as FXRateSet_Name ");
                 SQL.AppendLine(",FXRateSet_ID ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..FX_RateSet_Master " + DB_Com_Methods.WNLC());
@@ -212,7 +212,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
             try
             {
                 StringBuilder strQuery = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strQuery.AppendLine(" Select * ");
                 strQuery.AppendLine(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..Threshold_RuleID_Setup ").Append(DB_Com_Methods.WNLC()).Append(" Order by THR_RuleID ");
@@ -244,10 +244,10 @@ namespace PelroRio.DB_Provider.Threshold_Setup
             {
 
                 StringBuilder strQuery = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 List<IDbDataParameter> ip = new List<IDbDataParameter>();
-                oConn.BeginTransaction(OnErrorAction.Raise);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
 
                 // Each row's parameters carry the loop index as a suffix, for example @Unit0 and
@@ -333,7 +333,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
                 // returned. An exception is rethrown with no rollback in this method.
                 if (oConn.ExecuteSQL(strQuery.ToString(), ip.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -360,7 +360,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
             try
             {
                 DataTable dtThreshold_RuleID = new DataTable("dtThreshold_RuleID");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 DataRow[] dr = null;
                 if (Check_DuplicateRecords(GetDBString(objThresholdRule.THR_RuleID)))
@@ -424,7 +424,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] ip = new IDbDataParameter[1];
 
@@ -438,7 +438,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
                 // BeginTransaction.
                 if (oConn.ExecuteSQL(SQL.ToString(), ip))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -461,7 +461,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine(" SELECT U_ID ");
@@ -487,7 +487,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
                 IDbDataParameter[] ip = new IDbDataParameter[1];
 
@@ -498,7 +498,7 @@ namespace PelroRio.DB_Provider.Threshold_Setup
                 ip[0] = oConn.GetINParameter("@ID", RuleID, DbType.String);
                 if (oConn.ExecuteSQL(SQL.ToString(), ip))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Raise, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

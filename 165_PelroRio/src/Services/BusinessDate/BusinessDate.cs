@@ -87,9 +87,9 @@ namespace PelroRio.Services.BusinessDate
                                                               FTD, null);
                 switch (oDatabase_Transaction_Response)
                 {
-                    case Database_Transaction_Response.SuccessfullyUpdated:
+                    case Database_Transaction_Response.Db_Successful:
                         return (true);
-                    case Database_Transaction_Response.NotUpdated:
+                    case Database_Transaction_Response.DB_Unsuccessful:
                         return (false);
                     default:
                         return (false);

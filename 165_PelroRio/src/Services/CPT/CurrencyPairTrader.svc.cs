@@ -7,15 +7,10 @@ using System.ServiceProcess;  // need to add reference of System.ServiceProcess
 
 
 
-using PelroRio.DataContracts.Account;
 using PelroRio.DataContracts.CurrencyPairTraderMapping;
 using PelroRio.DataContracts.Common;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.Messages.Log;
-using PelroRio.Services.CCT.DB_Provider;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Services.Script_Processing.DB_Provider;
-using PelroRio.Services.Script_Processing;
 using PelroRio.Services.CPT.DB_Provider;
 using PelroRio.DataContracts;
 

@@ -8,7 +8,6 @@ using PelroRio.SVCLib.Core.DB;
 
 
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Messages.Log;
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.CounterPartySetup;
 using PelroRio.Services.CounterPartySetup.DB_Provider;

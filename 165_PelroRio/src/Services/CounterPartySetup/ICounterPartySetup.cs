@@ -1,5 +1,3 @@
-using PelroRio.DataLayer;
-using PelroRio.NDLib.Common;
 using PelroRio.DataContracts.CounterPartySetup;
 using System.ServiceModel;
 

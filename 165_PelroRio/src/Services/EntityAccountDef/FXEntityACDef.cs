@@ -47,7 +47,7 @@ namespace PelroRio.Services.EntityAccountDef
                 else if (dtblTemp.Rows.Count > 0)
                 {
                     // Rows are mapped to the data contract by the ToList extension.
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<EntityAccount_Get_Entity_Account_Data>(dtblTemp).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<EntityAccount_Get_Entity_Account_Data>(dtblTemp).ToArray();
                 }
                 else
                 {
@@ -85,7 +85,7 @@ namespace PelroRio.Services.EntityAccountDef
                 }
                 else if (dtblTemp.Rows.Count > 0)
                 {
-                    return NDLib.Core.ExtendedMethods.modExtensions.ToList<EntityAccount_Get_AC_Category>(dtblTemp).ToArray();
+                    return NDLib.Core.ExtendedMethods.DataExtendedMethods.ToList<EntityAccount_Get_AC_Category>(dtblTemp).ToArray();
                 }
                 else
                 {

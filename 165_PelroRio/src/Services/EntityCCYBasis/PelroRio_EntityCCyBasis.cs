@@ -1,5 +1,4 @@
 using PelroRio.DataContracts.EntityCCYBasis;
-using PelroRio.DataContracts.Subscription;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.EntityCCYBasis.DB_Provider;
 using PelroRio.SVCLib.Core.LSS;

@@ -25,10 +25,10 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                ISSUER_TYPE_EXISTS = objDBAccessor.ColumnExists(DBN.AXADB.ToString() + "..Template_Document_Map", "Issuer_Type");
+                ISSUER_TYPE_EXISTS = objDBAccessor.ColumnExists(DBN.CommonDBName.ToString() + "..Template_Document_Map", "Issuer_Type");
 
                 if (ISSUER_TYPE_EXISTS)
                 {
@@ -63,7 +63,7 @@ namespace PelroRio.Services.EntityLanguageEvent
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -105,7 +105,7 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -133,7 +133,7 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -165,7 +165,7 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -205,7 +205,7 @@ namespace PelroRio.Services.EntityLanguageEvent
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -291,7 +291,7 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
 
@@ -358,7 +358,7 @@ namespace PelroRio.Services.EntityLanguageEvent
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] Parm = new IDbDataParameter[22];
 
@@ -437,7 +437,7 @@ namespace PelroRio.Services.EntityLanguageEvent
 
                         // Only mode 0 (add) and mode 1 (edit) are handled. Any other mode opens no
                         // transaction and returns false.
-                        objDBAccessor.BeginTransaction(OnErrorAction.Conditional);
+                        objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                         strSQL.Append("Insert Into " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Document_Map with (rowlock) ( ");
                         strSQL.Append("TDP_Entity_Id,TDP_Language_Id,TDP_Template_Id,TDP_Event_Id,TDP_Product_ID,");
@@ -570,7 +570,7 @@ namespace PelroRio.Services.EntityLanguageEvent
                             // record.
                             if (check)
                             {
-                                objDBAccessor.CommitTransaction(OnErrorAction.Conditional, true);
+                                objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                 check = true;
                             }
                             else
@@ -594,7 +594,7 @@ namespace PelroRio.Services.EntityLanguageEvent
 
                     case 1:
 
-                        objDBAccessor.BeginTransaction(OnErrorAction.Conditional);
+                        objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                         strSQL = new StringBuilder();
                         strSQL.Append(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Document_Map with (rowlock) Set ");
@@ -679,7 +679,7 @@ namespace PelroRio.Services.EntityLanguageEvent
 
                                 if (check)
                                 {
-                                    objDBAccessor.CommitTransaction(OnErrorAction.Conditional, true);
+                                    objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                     check = true;
                                 }
                                 else
@@ -959,7 +959,7 @@ namespace PelroRio.Services.EntityLanguageEvent
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 I = 0;
                 // Each id is audited and deleted on its own; no transaction is begun here, so a
@@ -1020,7 +1020,7 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // "SysAdm".ToUpper() evaluates to "SYSADM", so only an EntityName exactly in upper
                 // case takes this branch; "SysAdm" itself goes to the mapped-entity list.
@@ -1076,7 +1076,7 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.Append("Select * From ");
@@ -1111,7 +1111,7 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.Append("Select * From ");
@@ -1150,7 +1150,7 @@ namespace PelroRio.Services.EntityLanguageEvent
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -1193,7 +1193,7 @@ namespace PelroRio.Services.EntityLanguageEvent
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AXADB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new StringBuilder();

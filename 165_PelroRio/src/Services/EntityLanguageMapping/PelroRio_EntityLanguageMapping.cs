@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using PelroRio.Services.EntityLanguageMapping.DB_Provider;
 using PelroRio.DataContracts;
-using static PelroRio.NDLib.Core.ExtendedMethods.modExtensions;
+using static PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods;
 namespace PelroRio.Services.EntityLanguageMapping
 {
     public class PelroRio_EntityLanguageMapping : IPelroRio_EntityLanguageMapping

@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using PelroRio.Services.EntityLoginMapping.DB_Provider;
 using PelroRio.DataContracts;
-using static PelroRio.NDLib.Core.ExtendedMethods.modExtensions;
+using static PelroRio.NDLib.Core.ExtendedMethods.DataExtendedMethods;
 namespace PelroRio.Services.EntityLoginMapping
 {
     public class PelroRio_EntityLoginMapping : IPelroRio_EntityLoginMapping

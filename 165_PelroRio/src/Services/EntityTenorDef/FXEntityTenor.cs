@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.Data;
 using System.Linq;
-using PelroRio.NDLib.Core.Common;
 using PelroRio.DataContracts.EntityMapping.FX;
 using PelroRio.SVCLib.Core;
 using System.Data.SqlClient;

@@ -36,7 +36,7 @@ namespace PelroRio.Services.FX_CustomerBookDeal
             SQL = new StringBuilder();
             try
             {
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL.AppendLine(" SELECT Data_Value ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data").Append(DB_Com_Methods.WNLC());
@@ -60,7 +60,7 @@ namespace PelroRio.Services.FX_CustomerBookDeal
             SQL = new StringBuilder();
             try
             {
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); }
 
                 SQL.AppendLine(" SELECT * ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..FX_CustomerBookDeal_Setup").Append(DB_Com_Methods.WNLC());
@@ -84,7 +84,7 @@ namespace PelroRio.Services.FX_CustomerBookDeal
             StringBuilder SQL = new StringBuilder();
             try
             {
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); }
 
                 SQL.AppendLine(" SELECT * ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..FX_CustomerBookDeal_Setup").Append(DB_Com_Methods.WNLC());
@@ -131,7 +131,7 @@ namespace PelroRio.Services.FX_CustomerBookDeal
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); }
 
                 // The statements for all rows are collected into one batch and executed together
                 // after the loop.
@@ -194,7 +194,7 @@ namespace PelroRio.Services.FX_CustomerBookDeal
             SQL = new StringBuilder();
             try
             {
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName); }
 
                 SQL.AppendLine(" Delete ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..FX_CustomerBookDeal_Setup");

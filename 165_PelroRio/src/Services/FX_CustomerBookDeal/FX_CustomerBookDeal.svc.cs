@@ -9,9 +9,7 @@ using System.ServiceProcess;  // need to add reference of System.ServiceProcess
 using PelroRio.DataContract;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContract.CustomerBookDeal;
-using PelroRio.Messages.Log;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Services.FX_CustomerBookDeal.Data_Provider;
 
 namespace PelroRio.Services.FX_CustomerBookDeal
 {
@@ -96,9 +94,9 @@ namespace PelroRio.Services.FX_CustomerBookDeal
         public Database_Transaction_Response Save_CustomerBookDealDetails(DataTable dtSavedetails)
         {
             if (oDB.DB_Save_CustomerBookDealDetails(dtSavedetails) == true)
-                return Database_Transaction_Response.Commit;
+                return Database_Transaction_Response.Db_Successful;
             else
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.Db_Error;
         }
         /// <summary>
         /// Deletelist is handed to the provider as is; its format is set there.
@@ -106,9 +104,9 @@ namespace PelroRio.Services.FX_CustomerBookDeal
         public Database_Transaction_Response Delete_Details(string Deletelist)
         {
             if (oDB.DB_Delete_Details(Deletelist) == true)
-                return Database_Transaction_Response.Commit;
+                return Database_Transaction_Response.Db_Successful;
             else
-                return Database_Transaction_Response.Exception;
+                return Database_Transaction_Response.Db_Error;
         }
         #endregion
 

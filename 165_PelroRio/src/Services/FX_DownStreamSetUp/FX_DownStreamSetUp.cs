@@ -40,12 +40,12 @@ namespace PelroRio.Services.FX_DownStreamSetUp
 
                         break;
 
-                    case Database_Transaction_Response.Fail_Record_Exist:
+                    case Database_Transaction_Response.ALREADY_EXISTS:
 
                         message = "Record Already Exist";
 
                         break;
-                    case Database_Transaction_Response.Fail:
+                    case Database_Transaction_Response.DB_Unsuccessful:
 
                         message = "Error in Saving Data";
                         break;
@@ -77,12 +77,12 @@ namespace PelroRio.Services.FX_DownStreamSetUp
 
                         break;
 
-                    case Database_Transaction_Response.Fail_Record_Exist:
+                    case Database_Transaction_Response.ALREADY_EXISTS:
 
                         message = "Record Already Exist";
 
                         break;
-                    case Database_Transaction_Response.Fail:
+                    case Database_Transaction_Response.DB_Unsuccessful:
 
                         message = "Error in Saving Data";
                         break;
@@ -303,11 +303,11 @@ namespace PelroRio.Services.FX_DownStreamSetUp
 
                                     break;
 
-                                case Database_Transaction_Response.Fail_Record_Exist:
+                                case Database_Transaction_Response.ALREADY_EXISTS:
 
                                     message = "Record Already Exist";
                                     return message;
-                                case Database_Transaction_Response.Fail:
+                                case Database_Transaction_Response.DB_Unsuccessful:
 
                                     message = "Error in Saving Data";
                                     return message;
@@ -323,11 +323,11 @@ namespace PelroRio.Services.FX_DownStreamSetUp
 
                                 break;
 
-                            case Database_Transaction_Response.Fail_Record_Exist:
+                            case Database_Transaction_Response.ALREADY_EXISTS:
 
                                 message = "Record Already Exist";
                                 return message;
-                            case Database_Transaction_Response.Fail:
+                            case Database_Transaction_Response.DB_Unsuccessful:
 
                                 message = "Error in Saving Data";
                                 return message;

@@ -1,8 +1,6 @@
 using PelroRio.DataContracts.EntityMaster;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.ExceptionHandling;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.ServiceHelper;
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Activation;

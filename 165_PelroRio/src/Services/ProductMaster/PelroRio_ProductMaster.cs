@@ -4,7 +4,6 @@ using System.Linq;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.ProductMaster;
-using PelroRio.NDLib.Core.Logging;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Service.ProductMaster;

@@ -1,8 +1,5 @@
-using PelroRio.DataContracts.Session;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.AutoIDGen;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Handler;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -30,7 +27,7 @@ namespace PelroRio.Services.PurposeCode_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // WNLC() is appended straight after the table name, so whatever it returns has to
                 // be valid SQL in that position, before the WHERE.
                 SQL.AppendLine("select * From ").
@@ -53,7 +50,7 @@ namespace PelroRio.Services.PurposeCode_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select * From " + PELRORIO_DBN.Instance().CommonDBName + "..Purpose_code with(Nolock) ");
                 return (oConn.GetDataTable(SQL.ToString()));
             }
@@ -74,7 +71,7 @@ namespace PelroRio.Services.PurposeCode_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 foreach (DataRow row in dtSavedetails.Rows)
                 {
  
@@ -256,7 +253,7 @@ namespace PelroRio.Services.PurposeCode_Setup
             StringBuilder SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt = new DataTable();
                 IDbDataParameter[] _udtIDbDataParameter = new IDbDataParameter[3];
 
@@ -295,7 +292,7 @@ namespace PelroRio.Services.PurposeCode_Setup
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> _udtIDbDataParameter = new List<IDbDataParameter>();
                 StringBuilder idList = new StringBuilder();
                 string[] ids = (olist ?? string.Empty).Split(',');
@@ -343,7 +340,7 @@ namespace PelroRio.Services.PurposeCode_Setup
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Template_Name From ").
                 Append(PELRORIO_DBN.Instance().CommonDBName).
                 Append("..Scheme_Codes SC").

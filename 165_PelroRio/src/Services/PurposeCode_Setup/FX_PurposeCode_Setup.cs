@@ -87,7 +87,7 @@ namespace PelroRio.Services.PurposeCode_Setup
             try
             {
                 DataTable dtsavedetails = new DataTable();
-                dtsavedetails = ((Array)objSavedata).ToDataTable<PurposeCode_Data>();               
+                dtsavedetails = objSavedata.ToDataTable<PurposeCode_Data>();               
                 if (oDB.DB_Save_PuposeCodeDetails(dtsavedetails, UserID))
                 {
                     return (true);

@@ -1,9 +1,7 @@
 using PelroRio.DataContracts.EntityMaster;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.AutoIDGen;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Handler;
 using System;
 using System.Data;
 

@@ -41,12 +41,12 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_START);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The insert runs inside its own transaction so it can be rolled back when
                 // ExecuteSQL reports failure.
-                oConn.BeginTransaction(OnErrorAction.Resume_Next);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // The table lives in the common database, whose name is resolved at run time, so
                 // it cannot be a parameter.
@@ -78,7 +78,7 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                 // A false return and an exception both end in a rollback; only success commits.
                 if (oConn.ExecuteSQL(SQL.ToString(), oParamL.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Resume_Next);
+                    oConn.CommitTransaction(OnErrorAction.RollBack);
                     return true;
                 }
                 else
@@ -116,10 +116,10 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_START);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                oConn.BeginTransaction(OnErrorAction.Resume_Next);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // Every column except officer_code is overwritten, so the caller must send all
                 // values, not only the changed ones.
@@ -149,7 +149,7 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString(), oParamL.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Resume_Next);
+                    oConn.CommitTransaction(OnErrorAction.RollBack);
                     return true;
                 }
                 else
@@ -184,7 +184,7 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_START);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" Select Officer_ID [OfficerID], Officer_Code [OfficerCode], Officer_Employee_Id [OfficerEmployeeId],");
@@ -228,11 +228,11 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_START);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // On a false result no rollback is called here, unlike insert and update.
-                oConn.BeginTransaction(OnErrorAction.Resume_Next);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL.AppendLine(" Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Credit_Officer  ").Append(DB_Com_Methods.WRLC());              
                 SQL.AppendLine(" where Officer_Code=@Officer_Code");
@@ -242,7 +242,7 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString(), oParamL.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Resume_Next);
+                    oConn.CommitTransaction(OnErrorAction.RollBack);
                     return true;
                 }
                 else
@@ -274,7 +274,7 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_START);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The count is taken on the officer code even though the parameter is named
@@ -320,7 +320,7 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                 SQL = new StringBuilder();               
                 // Unlike the other methods, this always opens a new accessor, even if one is
                 // already set.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_START);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // EntityID is passed as given, so null is not turned into empty text here.
                 oParamL.Add(oConn.GetINParameter("@Entity_Id", EntityID, DbType.String));

@@ -40,7 +40,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 StringBuilder oSBSQL = new StringBuilder();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ClntSQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (oDBAccess.IsTableExists("Entity_Master".Trim()))
@@ -91,7 +91,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 StringBuilder oSBSQL = new StringBuilder();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ClntSQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (oDBAccess.IsTableExists("Entity_Member_Map".Trim()))
@@ -181,7 +181,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 StringBuilder oSBSQL2 = new StringBuilder();
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ClntSQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Any other member type runs no SQL at all and the method returns false.
                 switch (strMemeberType)
@@ -251,7 +251,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
 
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ClntSQL);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] sqlparamcheck = new IDbDataParameter[2];

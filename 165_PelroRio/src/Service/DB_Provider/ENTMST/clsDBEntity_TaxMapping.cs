@@ -83,7 +83,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 //Create Access to Database
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 //Check conditions for table existance
@@ -147,7 +147,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 //Create Access to Database
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Check conditions for table existance
                 if (oDBAccess.IsTableExists("Tax_UnderLined_Type".Trim()))
@@ -194,7 +194,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 if (oDBAccess == null)
                 {
                     // The currency list comes from the definition database, not the common one.
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFN);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 StringBuilder sbQuery = new StringBuilder();
                 //Check conditions for table existance
@@ -242,7 +242,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 //Create Access to Database
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Check conditions for table existance
                 if (oDBAccess.IsTableExists("AssetDef".Trim()))
@@ -308,7 +308,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 //Create Access to Database
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                     foreach (DataRow dr in dtValueData.Rows)
@@ -594,7 +594,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                 //Create Access to Database
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMM);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Create Query
                 sbQuery.Append("delete from Entity_Tax_Master where TaxID in(" + ToIdList(delTaxID) + ")");

@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Common;
 using PelroRio.Service.DataContract.Source_System_Master;
 using PelroRio.SVCLib.Core.DB;
 using System;
@@ -38,7 +37,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
                 strSQL = new StringBuilder();
                 // This is the only query in the class that uses the MASTERSETUP accessor; the
                 // tables are still qualified with CommonDBName.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MASTERSETUP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[1];
                 // EntityID.ToString() throws on null before the query runs; the exception is
                 // turned into a FaultException.
@@ -75,7 +74,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method get_Id");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Returns the highest SSM_Id as a one-row table, or an empty table when the master
                 // has no rows.
                 strSQL.Append("SELECT TOP 1 SSM_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..source_system_master ORDER BY SSM_Id DESC ");
@@ -99,7 +98,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method Get_UserApplication");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[2];
                 inputParameters[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 // Name.ToString() throws on null even though the filter below allows an empty
@@ -130,7 +129,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method Get_UserApplication");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[3];
                 inputParameters[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 inputParameters[1] = oConn.GetINParameter("@Name", Name.ToString(), DbType.String);
@@ -190,7 +189,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method Get_AllUnmappedUserApplication");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[3];
                 inputParameters[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
                 inputParameters[1] = oConn.GetINParameter("@Name", Name.ToString(), DbType.String);
@@ -236,7 +235,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method delete_data");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[1];
                 inputParameters[0] = oConn.GetINParameter("@SID", Sid, DbType.String);
                 strSQL.AppendLine("delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Source_System_Master where ");
@@ -274,7 +273,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method Update_delete_YN_Field");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[4];
                 inputParameters[0] = oConn.GetINParameter("@SID", Sid, DbType.String);
                 inputParameters[1] = oConn.GetINParameter("@User", User, DbType.String);
@@ -319,7 +318,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method Update_Verify_YN_Field");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[4];
                 inputParameters[0] = oConn.GetINParameter("@SID", Sid, DbType.String);
                 inputParameters[1] = oConn.GetINParameter("@User", User, DbType.String);
@@ -362,7 +361,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method Update_Rejected_YN_Field");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[4];
                 inputParameters[0] = oConn.GetINParameter("@SID", Sid, DbType.String);
                 inputParameters[1] = oConn.GetINParameter("@User", User, DbType.String);
@@ -425,7 +424,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
                 dt = new DataTable();
                 ////Connecting to the DataBase
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[3];
                 inputParameters[0] = oConn.GetINParameter("@scode", scode, DbType.String);
                 inputParameters[1] = oConn.GetINParameter("@ssm_entity_id", entity_ID, DbType.String);
@@ -476,7 +475,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method insert_data");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] inputParameters = new IDbDataParameter[7];
                 inputParameters[0] = oConn.GetINParameter("@scode", scode, DbType.String);
                 inputParameters[1] = oConn.GetINParameter("@sname", sname, DbType.String);
@@ -520,11 +519,11 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
                 strSQL = new StringBuilder();
                 StringBuilder DelStrSQL = new StringBuilder();
                 ////Connecting to the DataBase
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[3];
                 // Removing the old mappings and inserting the new ones happen in one transaction,
                 // so a failed insert rolls back the delete and the earlier mapping stays intact.
-                oConn.BeginTransaction(OnErrorAction.ABORT);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 IDbDataParameter[] delParameters = new IDbDataParameter[2];
                 // ID and EntityID are taken from the first element only, so all elements must
@@ -564,7 +563,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
                             return false;
                         }
                     }
-                    oConn.CommitTransaction(OnErrorAction.ABORT, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -591,7 +590,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
             {
                 OLogger.LogDebugMessage("Start of method Unmapped_AllMapping");
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] inputParameters = new IDbDataParameter[2];
                 // This removes every user mapped to the source system in this entity and leaves
                 // the master row's approval flags unchanged.
@@ -634,7 +633,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
                 // exception is turned into a FaultException.
                 dt = new DataView(dt, " SSM_ID = " + sid + " ", "", DataViewRowState.CurrentRows).ToTable();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 inputParameters = new IDbDataParameter[12];
                 inputParameters[0] = oConn.GetINParameter("@scode", scode, DbType.String);
                 inputParameters[1] = oConn.GetINParameter("@sname", sname, DbType.String);
@@ -723,12 +722,12 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
                 try
                 {
                     OLogger.LogDebugMessage("Start of method DB_Source_System_Master_Rpt");
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // The accessor is fetched a second time if the first call returned null; if it
                     // is still null, the next call fails and is reported through the catch.
                     if (oDBAccessor == null)
                     {
-                        oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                        oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
                     // The text "All" disables the login filter; any other value is matched exactly

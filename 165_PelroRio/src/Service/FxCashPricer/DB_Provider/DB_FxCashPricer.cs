@@ -39,7 +39,7 @@ namespace PelroRio.Service.FxCashPricer.DB_Provider
             {
                 StringBuilder SQL = new StringBuilder();
                 List<IDbDataParameter> oParamL = new List<IDbDataParameter>();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // COUNT(1) OVER () is evaluated before OFFSET/FETCH, so every row carries the
                 // total match count, not the page count.
                 SQL.Append("SELECT COUNT(1) OVER () [Records], * FROM " + PELRORIO_DBN.Instance().DCDDBName + "..FXCASHPricerMetaDATA").AppendLine(DB_Com_Methods.WNLC());
@@ -81,7 +81,7 @@ namespace PelroRio.Service.FxCashPricer.DB_Provider
             {
                 IDbDataParameter[] oDbPara = new IDbDataParameter[15];
                 // Writes use the DCD_START accessor, while reads use DCD.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_START);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 oDbPara[0] = oConn.GetINParameter("@FieldName", FxCashPricerContracts.FieldName, DbType.String);
                 oDbPara[1] = oConn.GetINParameter("@Mode", FxCashPricerContracts.Mode, DbType.String);
                 oDbPara[2] = oConn.GetINParameter("@ForeColor", FxCashPricerContracts.ForeColor, DbType.String);
@@ -133,7 +133,7 @@ namespace PelroRio.Service.FxCashPricer.DB_Provider
             {
                 StringBuilder SQL = new StringBuilder();
                 IDbDataParameter[] oDbPara = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 oDbPara[0] = oConn.GetINParameter("@ID", ID ?? string.Empty, DbType.String);
                 SQL.Append("select Count(*) from " + PELRORIO_DBN.Instance().DCDDBName + "..FXCASHPricerMetaDATA ");
                 SQL.AppendLine("where ID = @ID");
@@ -160,7 +160,7 @@ namespace PelroRio.Service.FxCashPricer.DB_Provider
             {
                 StringBuilder SQL = new StringBuilder();
                 List<IDbDataParameter> oParamL = new List<IDbDataParameter>();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL.Append("select Count(*) from " + PELRORIO_DBN.Instance().DCDDBName + "..FXCASHPricerMetaDATA ");
                 SQL.AppendLine("where FieldName = @FieldName and Mode = @Mode and EntityID= "+EntityID+"");
                 oParamL.Add(oConn.GetINParameter("@FieldName", FieldName ?? string.Empty, DbType.String));
@@ -195,7 +195,7 @@ namespace PelroRio.Service.FxCashPricer.DB_Provider
             {
                 StringBuilder SQL = new StringBuilder();
                 IDbDataParameter[] oDbPara = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // A null ID becomes empty text and so matches only rows whose ID is ''.
                 oDbPara[0] = oConn.GetINParameter("@ID", ID ?? string.Empty, DbType.String);
                 SQL.Append("Delete from " + PELRORIO_DBN.Instance().DCDDBName + "..FXCASHPricerMetaDATA ");

@@ -28,7 +28,7 @@ namespace PelroRio.Service.RateSetCustSegment.DB_Provider
                 //STEP 1 : Create the DB Accessor
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ClntSQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //STEP 2 : Get the Promotion Code data
                 SQL.AppendLine(" SELECT  row_number() over(order by [End_Date]) as [ROWNUMBER], [ID], [Code], [Desc] as [Description], [Start_Date], [End_Date], [Amt_Ccy], convert(nvarchar,Min_Amt) [Min_Amt], convert(nvarchar,Max_Amt) [Max_Amt], [Customer_Id]");
@@ -68,17 +68,17 @@ namespace PelroRio.Service.RateSetCustSegment.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ClntSQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The delete runs in its own transaction; commit happens only when ExecuteSQL
                 // reports success.
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Promotion_Code  ").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine(" where ID='" + (Promo_ID == null ? "" : Promo_ID.Replace("'", "''")) + "'");
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

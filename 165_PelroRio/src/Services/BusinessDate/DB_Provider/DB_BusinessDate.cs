@@ -21,7 +21,7 @@ namespace PelroRio.Services.BusinessDate.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }               
 
                 SQL.AppendLine(" SELECT FTD_ID, FTD_Product_ID, FTD_Entity_ID, FTD_Sub_Entity_ID, FTD_UnverifiedTransaction_Date, FTD_Transaction_Date, FTD_Previous_Date, FTD_Remark, FTD_Verified_Remark, FTD_ActiveYN, FTD_VerifiedYN, FTD_Created_By, FTD_Created_At, FTD_Updated_By, FTD_Updated_At, FTD_Verified_By, FTD_Verified_At");
@@ -55,7 +55,7 @@ namespace PelroRio.Services.BusinessDate.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" SELECT COUNT(FTD_ID) as Count ");
@@ -104,7 +104,7 @@ namespace PelroRio.Services.BusinessDate.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" UPDATE ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Timezone_Master ");

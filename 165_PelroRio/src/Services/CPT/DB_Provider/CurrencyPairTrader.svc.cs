@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using PelroRio.Messages.Log;
 using PelroRio.SVCLib.Core.DB;
 using System.Security.Cryptography;
 
@@ -23,7 +22,7 @@ namespace PelroRio.Services.CPT.DB_Provider
             StringBuilder strQuery = null;
             IFINIQDBAccess oDB = null;
             DataTable dt = new DataTable("dtlogin");
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SETUP);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] vcParms = new IDbDataParameter[1] { null };
 
@@ -70,7 +69,7 @@ namespace PelroRio.Services.CPT.DB_Provider
             DataTable dt = new DataTable("dtEntity");
             try
             {
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SETUP);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // strEntityName must not be null, because ToUpper would throw here.
                 if (strEntityName.ToUpper().Trim() == "SYSADM")
                 {
@@ -117,7 +116,7 @@ namespace PelroRio.Services.CPT.DB_Provider
             StringBuilder strQuery = null;
             IFINIQDBAccess oDB = null;
             DataTable dt = new DataTable("dtlogin");
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
 
             try
@@ -152,7 +151,7 @@ namespace PelroRio.Services.CPT.DB_Provider
             StringBuilder strQuery = null;
             IFINIQDBAccess oDB = null;
             DataTable dt = new DataTable("dtlogin");
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SETUP);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] vcParms = new IDbDataParameter[2] { null, null };
 
@@ -198,13 +197,13 @@ namespace PelroRio.Services.CPT.DB_Provider
             try
             {
 
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SETUP);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] vcParms = new IDbDataParameter[4] { null, null, null, null };
 
                 // The delete commits on its own before any insert starts, so a failed insert
                 // leaves the trader with fewer pairs than requested, or with none.
-                oDB.BeginTransaction(OnErrorAction.Exception);
+                oDB.BeginTransaction(OnErrorAction.RollBack);
 
                 strQuery = new StringBuilder();
                 strQuery.AppendLine("DELETE From " + PELRORIO_DBN.Instance().CommonDBName + "..Asset_Pair_Trader_Map WITH(ROWLOCK) ");
@@ -217,7 +216,7 @@ namespace PelroRio.Services.CPT.DB_Provider
 
                 if (oDB.ExecuteSQL(strQuery.ToString(), vcParms) == true)
                 {
-                    oDB.CommitTransaction(OnErrorAction.Exception, true);
+                    oDB.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -236,7 +235,7 @@ namespace PelroRio.Services.CPT.DB_Provider
                     {
                         // Each pair is inserted and committed in its own transaction, so an
                         // earlier row stays even if a later one fails.
-                        oDB.BeginTransaction(OnErrorAction.Exception);
+                        oDB.BeginTransaction(OnErrorAction.RollBack);
 
                         strQuery = new StringBuilder();
                         strQuery.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Asset_Pair_Trader_Map with (ROWLOCK) ");
@@ -270,7 +269,7 @@ namespace PelroRio.Services.CPT.DB_Provider
 
                         if (oDB.ExecuteSQL(strQuery.ToString(), vcParms) == true)
                         {
-                            oDB.CommitTransaction(OnErrorAction.Exception, true);
+                            oDB.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -308,11 +307,11 @@ namespace PelroRio.Services.CPT.DB_Provider
             try
             {
 
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SETUP);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] vcParms = new IDbDataParameter[4] { null, null, null, null };
 
-                oDB.BeginTransaction(OnErrorAction.Exception);
+                oDB.BeginTransaction(OnErrorAction.RollBack);
 
                 strQuery = new StringBuilder();
 
@@ -335,7 +334,7 @@ namespace PelroRio.Services.CPT.DB_Provider
                 // pair named in both lists ends up deleted and then inserted again.
                 if (oDB.ExecuteSQL(strQuery.ToString(), vcParms) == true)
                 {
-                    oDB.CommitTransaction(OnErrorAction.Exception, true);
+                    oDB.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -350,7 +349,7 @@ namespace PelroRio.Services.CPT.DB_Provider
                     arrRec = PairIDAdd.Split(',');
                     foreach (string recxx in arrRec)
                     {
-                        oDB.BeginTransaction(OnErrorAction.Exception);
+                        oDB.BeginTransaction(OnErrorAction.RollBack);
 
                         strQuery = new StringBuilder();
                         strQuery.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Asset_Pair_Trader_Map with (ROWLOCK) ");
@@ -378,7 +377,7 @@ namespace PelroRio.Services.CPT.DB_Provider
 
                         if (oDB.ExecuteSQL(strQuery.ToString(), vcParms) == true)
                         {
-                            oDB.CommitTransaction(OnErrorAction.Exception, true);
+                            oDB.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -430,7 +429,7 @@ namespace PelroRio.Services.CPT.DB_Provider
             {
                 if (oDB == null)
                 {
-                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SETUP);
+                    oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // "All" is an exact, case-sensitive match. Any other value filters on AL_Audit_By.

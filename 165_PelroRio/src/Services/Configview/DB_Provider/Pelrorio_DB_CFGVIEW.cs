@@ -28,7 +28,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 
 			try
 			{
-				objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+				objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 				// The SYSADM login sees every entity. Any other name sees only the IDs listed in
 				// CSV_MappedEntities, a comma-separated list split by ParmsToList, for example
@@ -91,7 +91,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 			IDbDataParameter[] oParam = new IDbDataParameter[1];
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 				// CONFIG_NAME shows the default next to the name, for example "MaxLimit (100)". A
 				// null default shows as "MaxLimit ()".
@@ -146,7 +146,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 			IDbDataParameter[] oParam = new IDbDataParameter[1];
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 				strSQL.AppendLine("select Setting_ID, CS.setting_name + ' (' + IsNull(CS.Default_Value,'') + ')' as [CONFIG_NAME], Default_Value as [Current_Value] ");
 				strSQL.AppendLine("from " + PELRORIO_DBN.Instance().CommonDBName + "..Config_Settings CS " + DB_Com_Methods.WNLC() + "  Where ");
@@ -198,7 +198,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 
 				strSQL.AppendLine(" Select CONFIG_NAME");
@@ -276,7 +276,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 
 				strSQL.AppendLine(" select entity_id from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master " + DB_Com_Methods.WNLC());
@@ -323,7 +323,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 			IDbDataParameter[] oParam = new IDbDataParameter[1];
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 
 				strSQL.AppendLine(" select setting_id from " + PELRORIO_DBN.Instance().CommonDBName + "..config_settings " + DB_Com_Methods.WNLC());
@@ -372,7 +372,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 			StringBuilder strSQL = null;
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objDBObj.BeginTransaction(OnErrorAction.RollBack);
 				strSQL = new StringBuilder();
 				strSQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Config_Settings  " + DB_Com_Methods.WRLC() +" Set ");
@@ -392,7 +392,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 						PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
 						if (blnStatus)
 						{
-							objDBObj.CommitTransaction(OnErrorAction.Continue, true);
+							objDBObj.CommitTransaction(OnErrorAction.RollBack, true);
 							return true;
 						}
 						else
@@ -442,7 +442,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 			 
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 				strSQL.AppendLine(" select * from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_config " + DB_Com_Methods.WNLC() +"  Where ");
 				strSQL.AppendLine(" Entity_Id=@I_Entity_Id  and ");
@@ -486,7 +486,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL1 = new StringBuilder();
 
 				if (I_Mode.ToUpper() == "GUI_INSERT")
@@ -568,7 +568,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 							PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
 							if (Flag)
 							{
-								objDBObj.CommitTransaction(OnErrorAction.Continue, true);
+								objDBObj.CommitTransaction(OnErrorAction.RollBack, true);
 								return Flag;
 							}
 							else
@@ -612,7 +612,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 			StringBuilder ostrSQL = null;
 			IFINIQDBAccess DB_OBJ;
 			IDbDataParameter[] oParam = new IDbDataParameter[5];
-            DB_OBJ = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+            DB_OBJ = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 			try
 			{
@@ -701,7 +701,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 		{
 			IFINIQDBAccess DB_OBJ;
 			IDbDataParameter[] oParam = new IDbDataParameter[6];
-            DB_OBJ = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+            DB_OBJ = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 			try
 			{
@@ -797,7 +797,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 
 			try
 			{
-                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDBN);
+                objDBObj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL = new StringBuilder();
 
 				// COUNT(1) OVER () is evaluated before OFFSET/FETCH, so it gives the full number

@@ -18,7 +18,7 @@ namespace PelroRio.Services.CounterPartySetup.DB_Provider
             DataTable lobjDataTable = new DataTable("O_dtEntity");
             StringBuilder lobjSb = null;
             IFINIQDBAccess IDAL = null;
-            IDAL = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+            IDAL = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] paramSel = new IDbDataParameter[1];
 
             paramSel[0] = IDAL.GetINParameter("@I_strUser", I_strUser, DbType.String);
@@ -55,7 +55,7 @@ namespace PelroRio.Services.CounterPartySetup.DB_Provider
             DataTable lobjDataTable = new DataTable("dtCounterParty");
             StringBuilder lobjSb = null;
             IFINIQDBAccess IDAL = null;
-            IDAL = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+            IDAL = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] paramSel = new IDbDataParameter[1];
 
             paramSel[0] = IDAL.GetINParameter("@strEntityId", strEntityId, DbType.String);
@@ -94,7 +94,7 @@ namespace PelroRio.Services.CounterPartySetup.DB_Provider
             StringBuilder lobjSb = null;
             IFINIQDBAccess IDAL = null;
             DataTable lobjCounterDataTable = new DataTable("dtCounterParty");
-            IDAL = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQL);
+            IDAL = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] paramSel = new IDbDataParameter[4];
             IDbDataParameter[] paramInsUp = new IDbDataParameter[9];
                     
@@ -180,7 +180,7 @@ namespace PelroRio.Services.CounterPartySetup.DB_Provider
 
                 if (IDAL.ExecuteSQL(lobjSb.ToString(), paramInsUp))
                 {
-                    IDAL.CommitTransaction(OnErrorAction.Abort,true);
+                    IDAL.CommitTransaction(OnErrorAction.RollBack,true);
                     return ("Saved");
                 }
 

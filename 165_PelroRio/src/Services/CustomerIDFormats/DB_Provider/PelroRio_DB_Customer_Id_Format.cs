@@ -6,7 +6,6 @@ using System.Text;
 
 
 using PelroRio.DataContracts;
-using PelroRio.Services.EntityStructure.DataContracts;
 using System.ServiceModel;
 
 using PelroRio.SVCLib.Core;
@@ -21,7 +20,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
 {
     /// <summary>
     /// Data access for the identity document types each entity accepts. Every method opens its own
-    /// accessor on DBN.SYSADM, and most wrap failures in a plain Exception whose message names the
+    /// accessor on DBN.CommonDBName, and most wrap failures in a plain Exception whose message names the
     /// method, so the original stack trace is lost to callers.
     /// </summary>
     internal class PelroRio_DB_Customer_Id_Format
@@ -56,7 +55,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
                 // Rows come back ordered by Entity_Id only, so the order of types within one
                 // entity is not fixed.
                 strSQL.AppendLine(" ORDER BY d.Entity_Id");                
-                objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYSADM);
+                objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrPara[0] = objData.GetINParameter("@I_Entity_Id", I_Entity_Id, DbType.String);
                 dtDoc_format_data = objData.GetDataTable(strSQL.ToString(), arrPara);
                 return dtDoc_format_data;
@@ -84,7 +83,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
             DataTable dtEventMC = new DataTable("dtEntity");
             try
             {                
-                objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYSADM);
+                objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // EntityName must not be null. Calling ToString on a null reference throws before
                 // any query runs, and the error comes back wrapped as a DB_Get_Entity error.
                 if (EntityName.ToString().ToUpper() == ("SYSADM"))
@@ -143,7 +142,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
             DataTable dtDocCode = new DataTable("dtDocCode");
             try
             {                
-                objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYSADM);
+                objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine(" SELECT DISTINCT (d.Misc2) AS Doc_Code ");
@@ -185,7 +184,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
         {
             bool isExist = false;
             StringBuilder strSQL = null;
-            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYSADM);
+            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] arrPara = new IDbDataParameter[3];
             DataTable dtIsExist = new DataTable("dtrecExists");
             try
@@ -193,14 +192,14 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
                 // The check runs inside a transaction that is rolled back when a row is found and
                 // committed otherwise. Nothing is written, so the two outcomes differ only in how
                 // the transaction ends.
-                objData.BeginTransaction(OnErrorAction.Rollback);
+                objData.BeginTransaction(OnErrorAction.RollBack);
                 arrPara[0] = objData.GetINParameter("@entity_id", I_udtCustomer_Id_Format.Entity_Id.ToString(), DbType.String);
                 arrPara[1] = objData.GetINParameter("@Id_Doc_Type", I_udtCustomer_Id_Format.Document_Type, DbType.String);
                 // @Doc_Code is bound but no query text below uses it, so the document code plays
                 // no part in the check.
                 arrPara[2] = objData.GetINParameter("@Doc_Code", I_udtCustomer_Id_Format.Document_Code, DbType.String);
                 
-                if (I_AppMode == AppMode.Add)
+                if (I_AppMode == AppMode.Insert)
                 {
                     strSQL = new StringBuilder();                    
                     strSQL.AppendLine(" SELECT Id_Doc_Type FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Identity_Document_Types "+ DB_Com_Methods.WNLC());
@@ -270,7 +269,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
                     else
                     {
                         isExist = false;
-                        objData.CommitTransaction(OnErrorAction.Rollback, true);
+                        objData.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 return isExist;
@@ -297,7 +296,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
         {
             bool isValid = false;
             StringBuilder strSQL = null;
-            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYSADM);
+            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] arrPara = new IDbDataParameter[2];
             DataTable dtIsValid = new DataTable();
            
@@ -308,7 +307,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
                 // ToUpper throw inside the transaction, which the catch then rolls back.
                 strValue = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableCustomerSignatories", I_udtCustomer_Id_Format.Entity_Id, "");
 
-                objData.BeginTransaction(OnErrorAction.Rollback);
+                objData.BeginTransaction(OnErrorAction.RollBack);
                 arrPara[0] = objData.GetINParameter("@entity_id", I_udtCustomer_Id_Format.Entity_Id.ToString(), DbType.String);
                 arrPara[1] = objData.GetINParameter("@Id_Doc_Type", I_udtCustomer_Id_Format.Document_Type, DbType.String);
 
@@ -358,7 +357,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
                     else
                     {
                         isValid = true;
-                        objData.CommitTransaction(OnErrorAction.Rollback, true);
+                        objData.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 return isValid;
@@ -383,7 +382,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
         internal void DB_InsertUpdateDelete_Customer_Id_Format_Data(AppMode I_AppMode, CustomerIDFormat I_udtCustomer_Id_Format, string UserID, string ipaddress)
         {
             
-            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYSADM);
+            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             // The arrays are sized for the largest statement. Slots for optional Misc columns stay
             // null when their value is absent, and the accessor is handed the array with those
             // null slots left in place.
@@ -399,11 +398,11 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
             try
             {
 
-                if (I_AppMode == AppMode.Add)
+                if (I_AppMode == AppMode.Insert)
                 {
                     // Add begins with ThrowException while Update and Delete use Rollback. If
                     // anything fails, the catch rolls back all writes made so far.
-                    objData.BeginTransaction(OnErrorAction.ThrowException);
+                    objData.BeginTransaction(OnErrorAction.RollBack);
 
                     strSQL = new StringBuilder();
                     // The next id is MAX+1, computed inside the transaction. For example, with ids
@@ -518,13 +517,13 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
 
                     Get_Audit_Trail_Entity_Login_Map("I", Convert.ToString(intEntMemberMap_Id), ipaddress, UserID);
 
-                    objData.CommitTransaction(OnErrorAction.Rollback, true);
+                    objData.CommitTransaction(OnErrorAction.RollBack, true);
                 }
 
                 else if (I_AppMode == AppMode.Update)
                 {
 
-                    objData.BeginTransaction(OnErrorAction.Rollback);
+                    objData.BeginTransaction(OnErrorAction.RollBack);
                         // The "UO" snapshots are taken before the updates so that the log holds
                         // the old values. The "UN" calls afterwards record the new values.
                         Get_Audit_Trail_Customer_Id_Format("UO", Convert.ToString(I_udtCustomer_Id_Format.Identity_Doc_Id), ipaddress,UserID);
@@ -588,13 +587,13 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
 
                         Get_Audit_Trail_Entity_Login_Map("UN", Convert.ToString(I_udtCustomer_Id_Format.Entity_MemberMap_Id), ipaddress, UserID);
                                     
-                    objData.CommitTransaction(OnErrorAction.Rollback, true);
+                    objData.CommitTransaction(OnErrorAction.RollBack, true);
 
                 }
                 else if (I_AppMode == AppMode.Delete)
                 {
 
-                    objData.BeginTransaction(OnErrorAction.Rollback);
+                    objData.BeginTransaction(OnErrorAction.RollBack);
                         // Delete audits first because the log rows are copied from the live rows,
                         // and there is nothing left to copy after the DELETE.
                         Get_Audit_Trail_Customer_Id_Format("D", Convert.ToString(I_udtCustomer_Id_Format.Identity_Doc_Id), ipaddress,UserID);
@@ -614,7 +613,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
                         objData.ExecuteSQL(strSQL.ToString(), arrPara4);
                         // On delete, both rows are removed together inside this transaction, so a
                         // type and its map row are only removed as a pair.
-                        objData.CommitTransaction(OnErrorAction.Rollback, true);
+                        objData.CommitTransaction(OnErrorAction.RollBack, true);
 
                 }
                 
@@ -632,7 +631,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
        
         internal bool Get_Audit_Trail_Customer_Id_Format(string I_strOperation, string I_Identity_Id, string ipaddress, string strUserID)
         {            
-            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYSADM);
+            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] arrPara = new IDbDataParameter[6];
             try
             {
@@ -747,7 +746,7 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
         /// </summary>
         internal bool Get_Audit_Trail_Entity_Login_Map(string I_strOperation, string I_EntityMemberMap_Id, string ipaddress, string strUserID)
         {
-            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SYSADM);
+            IFINIQDBAccess objData = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] arrPara = new IDbDataParameter[6];
             try
             {

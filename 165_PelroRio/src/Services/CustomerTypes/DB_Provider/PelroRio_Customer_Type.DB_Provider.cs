@@ -29,7 +29,7 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
             System.Text.StringBuilder strSQL = null;
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess objdb = null;
             DataTable dt = new DataTable("dtCustomerType");
-            objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.SQLDataBase);
+            objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
             IDbDataParameter[] pms = new IDbDataParameter[1];
 
             try
@@ -114,12 +114,12 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
             try
             {
                
-                objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.SQLDataBase);
+                objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
                 if (I_AppMode == PelroRio.DataContracts.EntityMaster.AppMode.Insert)
                 {
                     //Begin Transaction
-                    objdb.BeginTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction);
+                    objdb.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollBack);
 
                     strSQL = new System.Text.StringBuilder();
                     // The next Customer_Type_Id is MAX+1 read inside the transaction opened above.
@@ -223,12 +223,12 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
                     // The entity-map audit looks the row up by the MemberMap_Id computed above.
                     Get_Audit_Trail_Entity_Login_Map("I", Convert.ToString(MemberMap_Id), strUserID, ip_address);
                     //Commiting the Transaction
-                    objdb.CommitTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction, true);
+                    objdb.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollBack, true);
                 }
                 else if (I_AppMode == PelroRio.DataContracts.EntityMaster.AppMode.Update)
                 {
                     //Begin Transaction
-                    objdb.BeginTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction);
+                    objdb.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollBack);
                      // The update rewrites Customer_Type, Type_Description and Misc1
                      // unconditionally. Misc2 to Misc4 change only when their flags are on;
                      // otherwise the stored values are kept.
@@ -286,17 +286,17 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
                     objdb.ExecuteSQL(strSQL.ToString(), pmsMemberMapUpdate);
 
                     //Commiting the Transaction
-                    objdb.CommitTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction, true);
+                    objdb.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollBack, true);
 
                     //Begin Transaction
-                    objdb.BeginTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction);
+                    objdb.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollBack);
 
                     //Log
                     Get_Audit_Trail_Customer_Type("UN", Convert.ToString(I_udtCustomer_Type.mCustomer_Type_Id.ToString()), strUserID, ip_address);
                     Get_Audit_Trail_Entity_Login_Map("UN", Convert.ToString(I_udtCustomer_Type.mEntity_MemberMap_Id.ToString()), strUserID, ip_address);
 
                     //Commiting the Transaction
-                    objdb.CommitTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction, true);
+                    objdb.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollBack, true);
                 }
                 else if (I_AppMode == PelroRio.DataContracts.EntityMaster.AppMode.Delete)
                 {
@@ -337,7 +337,7 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
         /// </summary>
         internal bool Get_Audit_Trail_Customer_Type(string I_strOperation, string I_Customer_Type_Id, string strUserID, string ip_address)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.SQLDataBase);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
             IDbDataParameter[] pms = new IDbDataParameter[6];
 
             try
@@ -432,7 +432,7 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
         /// </summary>
         internal bool Get_Audit_Trail_Entity_Login_Map(string I_strOperation, string I_EntityMemberMap_Id, string strUserID, string ip_address)
         {
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.SQLDataBase);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
             IDbDataParameter[] pms = new IDbDataParameter[6];
 
             try
@@ -534,10 +534,10 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
             DataTable dtrecExists = new DataTable("dtrecExists");
             try
             {
-                objDB = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.SQLDataBase);
+                objDB = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
                 //Begin Transaction
-                objDB.BeginTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction);
+                objDB.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollBack);
 
                 stringSQL = new System.Text.StringBuilder();
                 stringSQL.AppendLine(" SELECT Customer_Type FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Types CT" + DB_Com_Methods.WNLC() + "" );
@@ -564,7 +564,7 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
                     else
                     {
                         IsValueExist = false;
-                        objDB.CommitTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction, true);
+                        objDB.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollBack, true);
                     }
                 }
                 return IsValueExist;
@@ -596,10 +596,10 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
 
             try
             {
-                objDB = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.SQLDataBase);
+                objDB = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
                 //Begin Transaction
-                objDB.BeginTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction);
+                objDB.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollBack);
 
                 stringSQL = new System.Text.StringBuilder();
                 stringSQL.AppendLine(" SELECT CustomerID FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WNLC() + "");
@@ -621,7 +621,7 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
                     else
                     {
                         IsValidForDelete = true;
-                        objDB.CommitTransaction(SVCLib.Core.DB.OnErrorAction.CommitTransaction, true);
+                        objDB.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollBack, true);
                     }
                 }
                 return IsValidForDelete;
@@ -654,7 +654,7 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
             try
             {
 
-                objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.SQLDataBase);
+                objdb = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
 
                 if (strEntityName.ToUpper().Trim() == "SYSADM")

@@ -35,7 +35,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_REPOSITORY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // A null or empty risk book is sent as an empty string, so it matches only rows
                 // whose stored book is an empty string.
                 oParameter[0] = oConn.GetINParameter("@Risk_book", (string.IsNullOrEmpty(Risk_book) ? string.Empty : Risk_book), DbType.String);
@@ -91,7 +91,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             strSQl2 = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_REPOSITORY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // Fifteen slots, of which 0-12 are filled.
                 IDbDataParameter[] Iparameter1 = new IDbDataParameter[15];
                 DataTable dtResult;
@@ -116,7 +116,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
                 "", "", "", "");
                 if (dtResult.Rows.Count > 0)
                 {
-                    return Database_Transaction_Response.DUPLICATERECORD;
+                    return Database_Transaction_Response.ALREADY_EXISTS;
                 }
                 // The next FCS_ID is MAX(FCS_ID)+1 read outside any transaction, so two concurrent
                 // saves can compute the same ID.
@@ -143,18 +143,18 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
                 }
                 else
                 {
-                    return Database_Transaction_Response.FAILED;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (oConn.ExecuteSQL(strSQl2.ToString(), Iparameter1))
                 {
                     resultFlag = true;
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
                     resultFlag = false;
-                    return Database_Transaction_Response.FAILED;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
             }
@@ -185,7 +185,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             strSQl2 = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_REPOSITORY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] Iparameter = new IDbDataParameter[13];
                 // A separate one-element array holds only @FCS_ID for the existence lookup.
                 IDbDataParameter[] Iparameter2 = new IDbDataParameter[1];
@@ -218,7 +218,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
                         "", "", "", "", ""))
                     {
                         updateResult = false;
-                        return Database_Transaction_Response.DUPLICATERECORD;
+                        return Database_Transaction_Response.ALREADY_EXISTS;
                     }
                 }
                 strSQl2.AppendLine("Update " + PELRORIO_DBN.Instance().DCDDBName + "..FX_Counterparty_Pair_Scheme SET");
@@ -229,13 +229,13 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
                 if (oConn.ExecuteSQL(strSQl2.ToString(), Iparameter))
                 {
                     updateResult = true;
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
 
                 else
                 {
                     updateResult = false;
-                    return Database_Transaction_Response.FAILED;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
             }
@@ -243,7 +243,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             {
                 // The rollback is on a fresh accessor for CYBEVEX_USERLOGIN, not the repository
                 // connection used for the update.
-                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_USERLOGIN).RollBackTransaction(true);
+                PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).RollBackTransaction(true);
                 throw new FaultException(exp.GetBaseException().Message);
             }
             finally
@@ -264,7 +264,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             try
             {
                 IDbDataParameter[] oParameter = new IDbDataParameter[8];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_REPOSITORY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 oParameter[0] = oConn.GetINParameter("@Risk_Book", (string.IsNullOrEmpty(Risk_Book)?string.Empty:Risk_Book), DbType.String);
                 oParameter[1] = oConn.GetINParameter("@currencyPair", currencyPair, DbType.String);
                 oParameter[2] = oConn.GetINParameter("@FCS_ID", FCS_ID.ToString(), DbType.String);
@@ -316,7 +316,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             try
             {
                 String product = "Flexi Swap";
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] oParameter = new IDbDataParameter[1];
                 // A null base currency becomes an empty string, and then LIKE '%%' matches every
                 // active standard FX code.
@@ -376,7 +376,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_USERLOGIN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // The parameter name has no '@' prefix, unlike the other methods, while the SQL
                 // refers to @EntityID.
                 oParameter[0] = oConn.GetINParameter("EntityID",EntityID.ToString() , DbType.String);
@@ -408,7 +408,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             strSQl = new StringBuilder();
             // The accessor is created outside the try, so a failure here is not wrapped in a
             // FaultException.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_REPOSITORY);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             try
             {
                 IDbDataParameter[] oParameter = new IDbDataParameter[2];
@@ -419,11 +419,11 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
 
                 if (oConn.ExecuteSQL(strSQl.ToString(), oParameter))
                 {
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.FAILED;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
             }
@@ -446,7 +446,7 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             strSQl = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_REPOSITORY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] oParameter = new IDbDataParameter[1];
                 oParameter[0] = oConn.GetINParameter("@EntityId", EntityId.ToString(), DbType.String);
                 // The stored text is converted to TIME so sorting is by time of day rather than as
@@ -480,18 +480,18 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             strSQl = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_REPOSITORY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] oParameter = new IDbDataParameter[1];
                 oParameter[0] = oConn.GetINParameter("@Time_Interval", Time_Interval, DbType.String);
                 strSQl.AppendLine("delete  from " + PELRORIO_DBN.Instance().DCDDBName + "..FX_CPS_Time_Interval ");
                 strSQl.AppendLine(" where FCS_Time_AMPM=@Time_Interval");
                 if (oConn.ExecuteSQL(strSQl.ToString(), oParameter))
                 {
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.FAILED;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
             }
@@ -511,18 +511,18 @@ namespace PelroRio.Services.DB_Provider.DownStreamSetUp
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CYBEVEX_REPOSITORY);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] oParameter = new IDbDataParameter[1];
                 oParameter[0] = oConn.GetINParameter("@SpecifiedTime", SpecifiedTime, DbType.String);
                 strSQl.AppendLine("Update  " + PELRORIO_DBN.Instance().DCDDBName + "..FX_Counterparty_Pair_Scheme ");
                 strSQl.AppendLine(" set  FCS_Specified_Time=@SpecifiedTime");
                 if (oConn.ExecuteSQL(strSQl.ToString(), oParameter))
                 {
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                 else
                 {
-                    return Database_Transaction_Response.FAILED;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
             }

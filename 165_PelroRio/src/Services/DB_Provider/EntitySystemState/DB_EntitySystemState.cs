@@ -41,7 +41,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] objParams = new IDbDataParameter[6];
                 objParams[0] = new SqlParameter("@EntityID", ESSData.Entity_Id);
@@ -86,7 +86,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] objParams = new IDbDataParameter[6];
                 objParams[0] = new SqlParameter("@EntityID", ESSData.Entity_Id);
@@ -133,7 +133,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
         {
             IFINIQDBAccess oConn = null;
             if (oConn == null)
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] objParams = new IDbDataParameter[19];
@@ -160,7 +160,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                 objParams[17] = new SqlParameter("@config", config.strEnableBackwardCompatiblityForENTSYS.Substring(0, 1).ToUpper());
                 objParams[18] = new SqlParameter("@ManualPriority", ESSReq.ManualPriority);
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.ExecuteStoredProc("USP_InsertUpdateEntitySystemState", objParams);
             }
             catch (Exception exc)
@@ -211,7 +211,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                     objParams[14] = new SqlParameter("@System_State_Manual_YN", ESSReq.System_State_Manual_YN);
 
                     if (oConn == null)
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // bResult is overwritten on every pass, so the value returned reflects only
                     // the last entity.
                     bResult = oConn.ExecuteStoredProc("USP_InsertUpdateEntitySystemState", objParams);
@@ -238,7 +238,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
         {
             SQL = new StringBuilder();
             if (oConn == null)
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParams = new IDbDataParameter[2];
             objParams[0] = new SqlParameter("@EntityID", EntityID);
             objParams[1] = new SqlParameter("@FromDate", FromDate.Date);
@@ -272,7 +272,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("Select fxRateSet_ID[RatesetID], FXRateSet_DisplayName[RatesetDisplayName] from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..FX_RateSet_Master").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where FXActiveYN='Y'  Order By FXRateSet_DisplayName");
                 dtRateSet = oConn.GetDataTable(SQL.ToString());
@@ -295,7 +295,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Entity_Name ,EM.Entity_Id");
                 // The extra columns exist only in Entity_TimeZone_Master, so this check must stay
@@ -338,7 +338,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] objParams = new IDbDataParameter[1];
                 objParams[0] = new SqlParameter("@UserID", (object)UserID ?? string.Empty);
@@ -391,7 +391,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT ETM_EntityID,ETM_OffSet_TimeHr,ETM_Trading_StartTime,ETM_Trading_EndTime ,Biz_Date_Rollover_Local_Time ,Next_Local_Rollover_Date ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_TimeZone_Master ").Append(DB_Com_Methods.WNLC());
@@ -422,7 +422,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT FTD_Transaction_Date ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..PelroRio_Trade_Date ").Append(DB_Com_Methods.WNLC());
@@ -516,7 +516,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Whether ID is an identity column decides how the ID column is handled in the
                 // INSERT built below.
@@ -564,7 +564,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                     bResult = true;
                     // The commit is made only after the statement succeeds. A false result is
                     // returned as false with no commit.
-                    oConn.CommitTransaction(OnErrorAction.Inform, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -596,7 +596,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Entity_Id,System_State_Manual_YN ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_System_State ").Append(DB_Com_Methods.WNLC());
@@ -718,7 +718,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT FTD_Verified_At ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..PelroRio_Trade_Date ").Append(DB_Com_Methods.WNLC());
@@ -788,7 +788,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                 SQLFx = new StringBuilder();
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT FTD_Transaction_Date ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..PelroRio_Trade_Date ").Append(DB_Com_Methods.WNLC());
@@ -850,7 +850,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
 
                     if (I_strAutoVerifyBusinessDateRollover == "Y")
                     {
-                        DCDCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.DCD_DB);
+                        DCDCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         // The DCD Fx_Trade_Date copy is kept in step only for the home entity, and
                         // only when that table exists.
                         if (DCDCon.IsTableExists("Fx_Trade_Date") && homeEntity == EntityId)
@@ -879,7 +879,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                 {
                     // Any step that fails rolls back the whole batch, so the date never changes
                     // without its log row.
-                    oConn.BeginTransaction(OnErrorAction.Inform);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     if (oConn.ExecuteSQL(SQL.ToString()))
                     {
                         if (SQLFx.ToString() != "" && homeEntity == EntityId)
@@ -888,7 +888,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                             {
                                 if (oConn.ExecuteSQL(SQLAudit.ToString()))
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.Inform, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
@@ -905,7 +905,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                         {
                             if (oConn.ExecuteSQL(SQLAudit.ToString()))
                             {
-                                oConn.CommitTransaction(OnErrorAction.Inform, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
@@ -1000,7 +1000,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Timezone_Master WITH(ROWLOCK) ");
                 SQL.AppendLine(" SET ");
@@ -1033,7 +1033,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
         internal DataTable DB_GetESSData(PelroRio.DataContracts.EntitySystemState.EntitySystemStateData ESSData)
         {
             StringBuilder SQL = new StringBuilder();
-            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
             try
@@ -1118,7 +1118,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Product_ID, Product_Name, Internal_Product_Class,Product_Code ");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class " + DB_Com_Methods.WNLC());
@@ -1147,7 +1147,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
         internal bool DB_DeleteRecords(PelroRio.DataContracts.EntitySystemState.EntitySystemStateData ESSData)
         {
             StringBuilder SQL = new StringBuilder();
-            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objParams = new IDbDataParameter[5];
 
             try
@@ -1190,7 +1190,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DataAccessFactory.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] objParams = new IDbDataParameter[3];
                 objParams[0] = oConn.GetINParameter("@ProductCode", CheckParameter.Product_Code, DbType.String);
                 objParams[1] = oConn.GetINParameter("@Entity", CheckParameter.Entity_Id, DbType.String);

@@ -26,7 +26,7 @@ namespace PelroRio.Services.DB_Provider.IndustryDescription
                 SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEW_CDB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] parameter = new IDbDataParameter[] { new SqlParameter("@EntityID", EntityID) };
                 // EXEmode picks the table. "IND" reads Industry_Description and "DIV" reads
@@ -65,11 +65,11 @@ namespace PelroRio.Services.DB_Provider.IndustryDescription
                 this.SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEW_CDB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The insert runs in a transaction. It is committed only when ExecuteSQL reports
                 // success and rolled back otherwise.
-                this.oConn.BeginTransaction(OnErrorAction.PreserveNothing);
+                this.oConn.BeginTransaction(OnErrorAction.RollBack);
                 int i = 0; bool bResult;
                 IDbDataParameter[] parameter = new IDbDataParameter[] {
                 new SqlParameter("@Created_By", indReq.Created_By),
@@ -108,7 +108,7 @@ namespace PelroRio.Services.DB_Provider.IndustryDescription
                 bResult = this.oConn.ExecuteSQL(this.SQL.ToString(), parameter, ref i);
                 if (bResult)
                 {
-                    this.oConn.CommitTransaction(OnErrorAction.PreserveNothing, true);
+                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -133,12 +133,12 @@ namespace PelroRio.Services.DB_Provider.IndustryDescription
                 this.SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEW_CDB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The update runs in a transaction. It is committed when ExecuteSQL reports
                 // success and rolled back otherwise. A false result is returned to the caller, not
                 // thrown.
-                this.oConn.BeginTransaction(OnErrorAction.PreserveNothing);
+                this.oConn.BeginTransaction(OnErrorAction.RollBack);
                bool bResult;
                 IDbDataParameter[] parameter = new IDbDataParameter[] {
                     new SqlParameter("@Updated_By", indReq.Updated_By),
@@ -177,7 +177,7 @@ namespace PelroRio.Services.DB_Provider.IndustryDescription
                 bResult = this.oConn.ExecuteSQL(this.SQL.ToString(), parameter);
                 if (bResult)
                 {
-                    this.oConn.CommitTransaction(OnErrorAction.PreserveNothing, true);
+                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -202,7 +202,7 @@ namespace PelroRio.Services.DB_Provider.IndustryDescription
                 this.SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEW_CDB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] parameter = new IDbDataParameter[] { new SqlParameter("@Code", Code),
                 new SqlParameter("@EntityID",EntityID)};
@@ -237,7 +237,7 @@ namespace PelroRio.Services.DB_Provider.IndustryDescription
                 this.SQL = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NEW_CDB);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> parameter = new List<IDbDataParameter> { new SqlParameter("@Code", code),
                 new SqlParameter("@EntityID",EntityID)};

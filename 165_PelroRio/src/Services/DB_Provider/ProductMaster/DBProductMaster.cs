@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using PelroRio.DataContracts.ProductMaster;
-using PelroRio.DataContracts.LoginMaster;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.DB_Provider.ProductMaster
@@ -53,7 +52,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Product_Id, Product_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class " + DB_Com_Methods.WNLC());
 
@@ -81,7 +80,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
             {
                 dtbEntity = new DataTable("Dummy");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder("");
 
                 SQL.AppendLine("SELECT EMM.Member_ID,EMM.Entity_ID,EM.Entity_Name, EM.Entity_Code,EM.Rateset_Name ");
@@ -112,7 +111,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT EM.Entity_Name As [Entity_Name], PC.Product_Name As [Product_Name], EPM_AutoSubscribeYN As [Auto_Subscribe_YN], ");
                 SQL.AppendLine(" EPM_ActiveYN As [Active_YN], EPM.EPM_ProductId, EPM.EPM_ID");
@@ -154,7 +153,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
             string strSQL = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oConn.BeginTransaction();
 
                 // The loop starts at index 1, so the element at index 0 is never written or
@@ -194,7 +193,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
                             // The accessor is replaced after the log call because that call clears
                             // the shared oConn field in its finally block. The statement therefore
                             // runs on a fresh accessor, not on the one that began the transaction.
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                             if (oConn.ExecuteSQL(strSQL.ToString()))
                             {
@@ -226,7 +225,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
                             // functionReturnValue unchanged for this row.
                             if (DB_IU_EPM_Log(I_udtEntityProduct, ip_address, strUserID, "I", i, "", oConn))
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                                 if (oConn.ExecuteSQL(strSQL))
                                 {
@@ -290,7 +289,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
                 // The audit call opens its own accessor and stores it in the shared oConn field,
                 // replacing the caller's. The finally block nulls it, which forces the caller to
                 // reopen one.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // When the log table is absent, auditing is skipped and reported as success, so
                 // mapping writes still go ahead.
@@ -460,7 +459,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
             StringBuilder SQL = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 // Any value other than 'I', including NULL, is shown as EXCLUDE.
@@ -494,7 +493,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (oConn.ColumnExists("Product_Class", "Product_Document_Type"))
                 {
                     return true;
@@ -529,7 +528,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
                 dtbProductCode = new DataTable("Dummy");
                 SQL = new StringBuilder("");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT Data_Value FROM Common_Data WHERE Data_Type = 'Internal_Product_Class'");
 
@@ -555,7 +554,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
             StringBuilder SQL = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder("");
 
@@ -602,7 +601,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
             {
                 SQL = new StringBuilder("");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The column check runs once per call and sets a field, so the update and insert
                 // statements below include Product_Document_Type only on schemas that have it.
@@ -722,7 +721,7 @@ namespace PelroRio.Services.DB_Provider.ProductMaster
             {
                 SQL = new StringBuilder("");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT COUNT(Product_Id) AS Total FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class " + DB_Com_Methods.WNLC());
                 // Both name and code must match together; the same name with a different code is

@@ -26,7 +26,7 @@ namespace PelroRio.Services.DB_Provider.QuoteValidityTimer
                  SQL = new StringBuilder();                 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParams = new IDbDataParameter[2];
                 oParams[0] = new SqlParameter("@EntityID", EntityID);
@@ -65,9 +65,9 @@ namespace PelroRio.Services.DB_Provider.QuoteValidityTimer
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.RollbackAndThrow);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 bool zblnSetData;
                 
                 IDbDataParameter[] oParams = new IDbDataParameter[7];
@@ -86,7 +86,7 @@ namespace PelroRio.Services.DB_Provider.QuoteValidityTimer
                 zblnSetData = oConn.ExecuteSQL(SQL.ToString(), oParams);
                 if (zblnSetData == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.RollbackAndThrow, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -119,9 +119,9 @@ namespace PelroRio.Services.DB_Provider.QuoteValidityTimer
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.RollbackAndThrow);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 bool zblnSetData;
                 IDbDataParameter[] oParams = new IDbDataParameter[7];
                 oParams[0] = new SqlParameter( "@EntityID", QVTData.EntityID);
@@ -145,7 +145,7 @@ namespace PelroRio.Services.DB_Provider.QuoteValidityTimer
                 zblnSetData = oConn.ExecuteSQL(SQL.ToString(), oParams);
                 if (zblnSetData == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.RollbackAndThrow, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -172,7 +172,7 @@ namespace PelroRio.Services.DB_Provider.QuoteValidityTimer
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 string[] dealTypes = SplitDealTypes(QVTData.DealType);
                 // Two fixed parameters come first, then one per deal type, so the names and slots
@@ -259,7 +259,7 @@ namespace PelroRio.Services.DB_Provider.QuoteValidityTimer
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParams = new IDbDataParameter[3];
                 oParams[0] = new SqlParameter( "@EntityID", QVTData.EntityID);
@@ -299,7 +299,7 @@ namespace PelroRio.Services.DB_Provider.QuoteValidityTimer
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }                
                 // Product shows as the code followed by the name in parentheses. The unary plus
                 // before the string literal has no effect.

@@ -30,7 +30,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
 
             try
             {
-                objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.INDEFINITION);
+                objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 SQL = new System.Text.StringBuilder();
 
@@ -84,7 +84,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
 
                 if (odbMasterData == null)
                 {
-                    odbMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.INDEFINITION);
+                    odbMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 }
 
                 return odbMasterData.GetDataTable(SQL.ToString(), objParams);
@@ -123,7 +123,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
             {
                 if (objMasterData == null)
                 {
-                    objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.INCOMMON);
+                    objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 odsSettlementEGEntityRelationship = new System.Text.StringBuilder();
@@ -169,7 +169,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
 
                 if (objMasterData == null)
                 {
-                    objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.INCOMMON);
+                    objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
 
@@ -245,7 +245,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
 
             if (objMasterData == null)
             {
-                objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.INCOMMON);
+                objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             }
 
             try
@@ -253,14 +253,14 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
                 strconfig_Show_Thick_Thin_Client_Visibilty = objAccDef.strConfig_Show_Thick_Thin_Client_Visibilty;
                 SJ_strAC_Category_name = objAccDef.strConfig_EnableACCategoryInACCDEF;
                
-                if (I_AppMode == PelroRio.DataContracts.EntityMaster.AppMode.New)
+                if (I_AppMode == PelroRio.DataContracts.EntityMaster.AppMode.Insert)
                 {
                     // Whether AC_Type_ID is an identity column decides two things: whether the
                     // column is listed in the insert, and whether a value is produced for it by
                     // GetNextValue.
                     blnIsIdentity = objMasterData.IsIdentitySet("ACTypeDefinition", "AC_Type_ID");
 
-                    objMasterData.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.Rollback);
+                    objMasterData.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
 
                     SQL = new System.Text.StringBuilder();
 
@@ -296,7 +296,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
                         // The next ID is written into the SQL text rather than passed as a
                         // parameter. It must stay in the same position as the AC_Type_ID column
                         // added to the column list above.
-                        SQL.AppendLine("" + objMasterData.GetNextValue("ACTypeDefinition", "AC_Type_ID") + ",");
+                        SQL.AppendLine("" + DB_Com_Methods.GetNextValue(objMasterData, "ACTypeDefinition", "AC_Type_ID") + ",");
                     }
 
                     SQL.AppendLine("@entity_id,@AC_Type_Code ,@AC_Type_Desc, ");
@@ -347,7 +347,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
                    
                     if (objMasterData.ExecuteSQL(SQL.ToString(), objParams))
                     {
-                        objMasterData.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.Rollback, true);
+                        objMasterData.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                     }
                     else
                     {
@@ -356,7 +356,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
                     }
 
 
-                    objMasterData.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.Rollback, true);
+                    objMasterData.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                 }
                 else if (I_AppMode == PelroRio.DataContracts.EntityMaster.AppMode.Update)
                 {
@@ -425,7 +425,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
                         {
                             SQL = new System.Text.StringBuilder();
 
-                            objMasterData.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.Rollback);
+                            objMasterData.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
 
                             System.Data.IDbDataParameter[] objParams1 = new System.Data.IDbDataParameter[19];
 
@@ -485,7 +485,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
                                  
                             objMasterData.ExecuteSQL(SQL.ToString(), objParams1);
 
-                            objMasterData.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.Rollback, true);
+                            objMasterData.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                         }
                     }
                 }
@@ -540,7 +540,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
             {
                 // This accessor is opened on the deal database, while the account type tables are
                 // reached through database-qualified names.
-                objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.INDCD);
+                objMasterData = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
             }
 
 	        try
@@ -582,7 +582,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
 
                         // Each delete runs in its own transaction, so deletes before a failing row
                         // remain committed.
-                        objMasterData.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.Rollback);
+                        objMasterData.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
 
                         objParams = new System.Data.IDbDataParameter[2];
 
@@ -591,7 +591,7 @@ namespace PelroRio.Services.EntityAccountDef.DB_Provider
 
                         objMasterData.ExecuteSQL(SQL.ToString(), objParams);
 
-                        objMasterData.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.Rollback, true);
+                        objMasterData.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                     }
                 }
 

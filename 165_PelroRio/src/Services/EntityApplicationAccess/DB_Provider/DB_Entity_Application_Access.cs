@@ -29,7 +29,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
 
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The caller's name is compared to this case-insensitively. A null entityName
                 // throws here and comes back as a wrapped exception.
@@ -80,7 +80,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
             {
                 StringBuilder strSQL = new StringBuilder();
 
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[2];
                 oParams[0] = oDBAccess.GetINParameter("@EntityID", I_Entity_Id.ToString(), DbType.String);
                 // The search is bound even when unused, so a null must become an empty string to
@@ -122,7 +122,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                IFINIQDBAccess oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 oParams[0] = oDBAccess.GetINParameter("@appId", appId.ToString().Trim(), DbType.String);
 
@@ -156,7 +156,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
             #region Insert/Update
             if (oDBAccess == null)
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             // The mode's numeric value picks the branch. 0 means insert and 1 means update.
             Int32 AppMode = Convert.ToInt16(I_AppMode);
@@ -166,7 +166,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
                 {
                     case 0:
 
-                        oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                        oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                         strSQL = new StringBuilder();
                         // The next id is fetched inside the transaction. It is written explicitly
                         // only when eaa_id is not an identity column, and otherwise the database
@@ -196,7 +196,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
 
                         if (zblnSetData == true)
                         {
-                            oDBAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                            oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -212,7 +212,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
                         // the method after the first row is committed or rolled back.
                         for (zIntCount = 0; zIntCount <= I_udtEntity_Application_Access.Length - 1; zIntCount++)
                         {
-                            oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                            oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                             strSQL = new StringBuilder();
 
                             strSQL.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..entity_application_access" + " Set ");
@@ -233,7 +233,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
                             zblnSetData = oDBAccess.ExecuteSQL(strSQL.ToString(), onParams);
                             if (zblnSetData == true)
                             {
-                                oDBAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                                oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                                 // This returns after the first element, so later rows in the array
                                 // are not updated.
                                 return true;
@@ -277,11 +277,11 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
                 strArray = I_EAA_Id.Split(new Char[] { ',' });
                 if (oDBAccess == null)
                 {
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 for (zIntCount = 0; zIntCount <= strArray.Length - 1; zIntCount++)
                 {
-                    oDBAccess.BeginTransaction(OnErrorAction.Rollback);
+                    oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                     strSQL = new StringBuilder();
                     strSQL.Append("Delete From " + PELRORIO_DBN.Instance().CommonDBName + "..entity_application_access where EAA_Id = @delArray ");
 
@@ -292,7 +292,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
 
                     if (zblnSetData == true)
                     {
-                        oDBAccess.CommitTransaction(OnErrorAction.Rollback, true);
+                        oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     else
                     {

@@ -33,7 +33,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                 {
                     // This method reads from the Common database, while the listing and save
                     // methods use the Secured one.
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Fills ENTITY_ID and CCY_ID on each element in place and returns the same array,
@@ -80,7 +80,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Secured);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 g_EntityName = UserName;
                 // Any value other than exactly "Y" takes the newer query; the test is
@@ -153,7 +153,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // DISTINCT is used because the same code can appear on more than one AssetDef row.
                 strSQL.Append("SELECT DISTINCT Code FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef " + DB_Com_Methods.WNLC() + " WHERE Typeasset = 'FX' and TypeMarket = 'FX'");
@@ -178,7 +178,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Secured);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 g_EntityName = UserName;
                 // The newer query drops inactive entities and the system entities SysAdm, SysAut
@@ -235,7 +235,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Secured);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // An empty array skips the loop, and the final return reports no duplicate.
@@ -289,7 +289,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
             IDbDataParameter[] arrParms5 = new IDbDataParameter[5];
             if ((objDBAccessor == null))
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Secured);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -308,7 +308,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                     // check to Identity Column in database
                     blnCount = objDBAccessor.IsIdentitySet("Entity_CCY_Basis", "EntCCY_Id");
                     // SKM2 : Start Transaction.
-                    objDBAccessor.BeginTransaction(OnErrorAction.ERR_CONTINUE);
+                    objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                     // If IsIdentitySet is false, the key column is written explicitly from
                     // GetNextValue, so the column list and the VALUES list must both add or both
@@ -355,7 +355,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                         // fails, the insert is rolled back and the method returns false.
                         if (blnSucess)
                         {
-                            objDBAccessor.CommitTransaction(OnErrorAction.ERR_CONTINUE, true);
+                            objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             blnSucess = true;
                         }
                         else
@@ -376,14 +376,14 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                         Entccy_Id = 0;
                         strSQL = new StringBuilder();
                         // SKM2 : Start Transaction.
-                        objDBAccessor.BeginTransaction(OnErrorAction.ERR_CONTINUE);
+                        objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                         Entccy_Id = objAarray_ECB[i].EntCcy_Id;
                         // The old-values row has to be logged before the UPDATE changes the row it
                         // copies from.
                         blnSucess = Get_Audit_Trail_EntityCCYBasis("UO", Entccy_Id.ToString(), UserID, IP);
                         if (blnSucess)
                         {
-                            objDBAccessor.CommitTransaction(OnErrorAction.ERR_CONTINUE, true);
+                            objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -412,7 +412,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                             blnSucess = Get_Audit_Trail_EntityCCYBasis("UN", Entccy_Id.ToString(), UserID, IP);
                             if (blnSucess)
                             {
-                                objDBAccessor.CommitTransaction(OnErrorAction.ERR_CONTINUE, true);
+                                objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                 blnSucess = true;
                             }
                             else
@@ -423,7 +423,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                         }
                         // This commit runs whether or not the update succeeded, and after any
                         // commit or rollback made just above.
-                        objDBAccessor.CommitTransaction(OnErrorAction.ERR_CONTINUE, true);
+                        objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                 }
                 return blnSucess;
@@ -453,7 +453,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                 if (objDBAccessor == null)
                 {
                     // Pass Database
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Secured);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (i = 0; i <= objAarray_ECB.Length - 1; i++)
@@ -466,7 +466,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                     strSQL.Append(" Delete FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_CCY_Basis" + DB_Com_Methods.WRLC() + " WHERE EntCCY_Id = @Entity_CCY_Id");
                     // SKM2 : Start Transaction.
                     //' begin auditrail
-                    objDBAccessor.BeginTransaction(OnErrorAction.ERR_CONTINUE);
+                    objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                     IDbDataParameter[] arrParms7 = { objDBAccessor.GetINParameter("@Entity_CCY_Id", Entccy_Id.ToString(), DbType.String) };
 
                     // The audit copy is written before the delete, because it is read from the row
@@ -479,7 +479,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                         // execute SQL statment
                         if (objDBAccessor.ExecuteSQL(strSQL.ToString(), arrParms7))
                         {
-                            objDBAccessor.CommitTransaction(OnErrorAction.ERR_CONTINUE, true);
+                            objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             blnSucess = true;
                         }
                         else
@@ -520,7 +520,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
             try
             {
                 //  Insert into Entity_Ccy_Basis_Log Table 
-                ODB_Secured = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Secured);
+                ODB_Secured = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // *****For Audit Trail 
                 strSQL_Audit = "";

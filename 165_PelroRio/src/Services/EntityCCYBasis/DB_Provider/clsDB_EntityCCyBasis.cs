@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.DataContracts.EntityCCYBasis;
-using PelroRio.DataContracts.Subscription;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using System;
@@ -18,7 +17,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
     {
         internal ECB[] Get_Entity_CCY_IDs(PelroRio.DataContracts.EntityCCYBasis.ECB[] ecb_struct_array)
         {
-            IFINIQDBAccess objiDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objiDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder objStrBuilder = new StringBuilder();
             IDbDataParameter[] objIDataParameters;
             objStrBuilder.AppendLine("Execute GetCCYForCalculateDynamicCurrencyParametersData @UserName, @Workflow_Id");
@@ -43,7 +42,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
         internal DataTable GetEntityCurrencyBasisData(string UserName, string UserId, string entityid, CcyBasisenablebackwardcompatibility strCcyBasisenablebackwardcompatibility)
         {
             string strQuery;
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strQuery = "";
@@ -67,7 +66,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
 
         internal DataTable GetComboCollectionForCCY()
         {
-            IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder objQuery = new StringBuilder();
             try
             {
@@ -88,7 +87,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
 
         internal DataTable GetComboCollectionForEntity(string UserName, CcyBasisenablebackwardcompatibility strCcyBasisenablebackwardcompatibility, string CSV_MappedEntities)
         {
-            IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder objQuery = new StringBuilder();
             try
             {
@@ -142,7 +141,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
             IDbDataParameter[] objParams = null;
             try
             {
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder objSql = new StringBuilder();
                 objSql.AppendLine("SELECT Entity_id From " + PELRORIO_DBN.Instance().CommonDBName + "..EntityCCyBasis with (Nolock) Where CCY1_Id = @Workflow_Id1 And CCY2_Id = @Workflow_Id2 and Rounding_Required=@Rounding_Required and Basis_Id=@Basis_Id and Entity_id=@Entity_id And Financial_Year=@FinOption");
                 objParams = new IDbDataParameter[7];
@@ -177,7 +176,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
         internal bool Save_Row_ECB(Mode Mode_AddEdit, string UserID, string IP, ECB[] objAarray_ECB, Config_CalculateSplitInterestWihtSpecialLeapyearBasis strConfig_CalculateSplitInterestWihtSpecialLeapyearBasis)
         {
             bool boolvalue = false;
-            IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             StringBuilder objSQL = new StringBuilder();
             IDbDataParameter[] objParams = null;
@@ -345,7 +344,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
         }
         internal bool Delete_Row_ECB(string UserID, string IP, ECB[] objAarray_ECB)
         {
-            IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             bool boolvalue = false;
             IDbDataParameter[] objParams = null;
             StringBuilder objSQL = new StringBuilder();
@@ -404,7 +403,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
             // Insert into the audit log
 
             IDbDataParameter[] objIDataParameters = new IDbDataParameter[14];
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Text.StringBuilder objQuery = new System.Text.StringBuilder();
 
             try

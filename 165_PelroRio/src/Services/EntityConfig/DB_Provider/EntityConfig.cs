@@ -25,7 +25,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
             // Insert into the audit log
 
             IDbDataParameter[] objIDataParameters = new IDbDataParameter[6];
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Text.StringBuilder objQuery = new System.Text.StringBuilder();
 
             try
@@ -116,7 +116,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
         }
         internal bool DB_Delete_Entity_Config_Data(string I_Entity_Id, string I_Setting_Id, string User_ID, string IP_Address)
         {
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Flux);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             string[] vDelEntityId = new string[I_Entity_Id.Split(',').Length];
             string[] vDelSettingId = new string[I_Setting_Id.Split(',').Length];
 
@@ -170,7 +170,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
 
         internal DataTable DB_Get_Entity_Config_Data(string I_Entity_Id, string I_Criteria, string CSV_MappedEntities, string EntityName)
         {
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Text.StringBuilder objQuery = new System.Text.StringBuilder();
             IDbDataParameter[] objIDataParameters = new IDbDataParameter[1];
             try
@@ -216,7 +216,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
         }
         internal bool DB_Check_Duplicate(string I_Entity_Id, string I_Setting_Id)
         {
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable objDt = new DataTable("I_dsData");
             System.Text.StringBuilder objQuery = new System.Text.StringBuilder();
             IDbDataParameter[] objIDataParameters = new IDbDataParameter[2];
@@ -249,7 +249,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
 
         internal DataTable DB_Get_Entity(string EntityName, string CSV_MappedEntities)
         {
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Text.StringBuilder objQuery = new System.Text.StringBuilder();
             IDbDataParameter[] objIDataParameters = new IDbDataParameter[1];
             try
@@ -287,7 +287,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
         internal DataTable DB_Get_Entity_Config_Settings_Data(string I_strSearch, string I_strLevel)
         {
             System.Text.StringBuilder objQuery = new System.Text.StringBuilder();
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> objIDataParameters = new List<IDbDataParameter>();
             try
             {
@@ -324,7 +324,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
 
         internal bool DB_InsertUpdate_Entity_Config(AppMode I_AppMode, PelroRio.DataContracts.EntityConfig.Entity_Config[] I_udtEntity_Config, string UserID, string IP_Address)
         {
-            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Instance);
+            IFINIQDBAccess objDb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Text.StringBuilder objQuery = new System.Text.StringBuilder();
             DataTable objDT = new DataTable("dt");
             IDbDataParameter[] objIDataParameters = new IDbDataParameter[2];

@@ -28,7 +28,7 @@ namespace PelroRio.Services.EntityLanguageMapping.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LocalCommon);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Entity ids 0 to 3 set flag, which turns off the entity_id filter below, so those
@@ -121,7 +121,7 @@ namespace PelroRio.Services.EntityLanguageMapping.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LocalCommon);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new System.Text.StringBuilder();
@@ -155,7 +155,7 @@ namespace PelroRio.Services.EntityLanguageMapping.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LocalCommon);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 switch (Ext)
@@ -233,7 +233,7 @@ namespace PelroRio.Services.EntityLanguageMapping.DB_Provider
                                          result = Get_Audit_Trail_EntityLanguageMap(UserID, "UN", IP, I_udtEntity_Language_Map[I].New_Entity_Id, I_udtEntity_Language_Map[I].New_Language_Id, "UO", I_udtEntity_Language_Map[I].Entity_Id, Convert.ToInt16(I_udtEntity_Language_Map[I].Language_Id));
                                          if (result)
                                          {
-                                             objDBAccessor.CommitTransaction(OnErrorAction.Ignore, true);
+                                             objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                          }
                                          else
                                          {
@@ -288,7 +288,7 @@ namespace PelroRio.Services.EntityLanguageMapping.DB_Provider
                
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LocalCommon);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // Each pair is deleted in its own transaction. A failure stops the loop but keeps
@@ -357,7 +357,7 @@ namespace PelroRio.Services.EntityLanguageMapping.DB_Provider
 
                 string strQuery2;
 
-                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.LocalCommon);
+                objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strIUDType = "";
                 strOldNewFlag = "";

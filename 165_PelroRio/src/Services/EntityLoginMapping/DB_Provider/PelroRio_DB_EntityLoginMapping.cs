@@ -24,7 +24,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (AdmBasedEntityMaster.strNonAdmBasedEntityMaster == "YES" || AdmBasedEntityMaster.strNonAdmBasedEntityMaster == "Y")
@@ -122,7 +122,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL = new System.Text.StringBuilder();
@@ -166,7 +166,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new System.Text.StringBuilder();
                 if (EntityName.ToUpper() == "sysadm".ToUpper())
@@ -220,14 +220,14 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
                 strIUD = Convert.ToInt16(I_AppMode);
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 switch (strIUD)
                 {
                     case (int)PelroRio.DataContracts.EntityMaster.AppMode.Insert:
                         {
-                            objDBAccessor.BeginTransaction(OnErrorAction.Break);
+                            objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                             l = DB_Com_Methods.GetNextValue(objDBAccessor, PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map", "Entity_MemberMap_Id");
                             strSQL = new System.Text.StringBuilder();
                             strSQL.Append("Insert InTo ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Member_Map with (rowlock) ");
@@ -255,7 +255,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
                                 Result = Get_Audit_Trail_Entity_Login_Map("I", Convert.ToString(l), CurrentHostIPAddress, UserID);
                                 if (Result)
                                 {
-                                    objDBAccessor.CommitTransaction(OnErrorAction.Continue, true);
+                                    objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                     break;
                                 }
                                 else
@@ -275,7 +275,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
                             i = 0;
                             for (i = 0; (i <= (I_udtEntity_Login_Map.Length - 1)); i++)
                             {
-                                objDBAccessor.BeginTransaction(OnErrorAction.Break);
+                                objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                                 strSQL = new System.Text.StringBuilder();
                                 strSQL.Append("Update " + PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Member_Map with (rowlock) Set ");
                                 strSQL.Append("Entity_Id = ").Append("@Entity_Id").Append(", ");
@@ -296,7 +296,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
                                         Result = Get_Audit_Trail_Entity_Login_Map("UN", I_udtEntity_Login_Map[i].EntityMemberMap_Id.ToString(), CurrentHostIPAddress, UserID);
                                         if (Result)
                                         {
-                                            objDBAccessor.CommitTransaction(OnErrorAction.Break, true);
+                                            objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                         }
                                         else
                                         {
@@ -347,12 +347,12 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 m_array = I_EntityMemberMap_Id.Split(',');
                 for (i = 0; (i <= (m_array.Length - 1)); i++)
                 {
-                    objDBAccessor.BeginTransaction(OnErrorAction.Break);
+                    objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                     strSQL = new System.Text.StringBuilder();
                     strSQL.Append("Delete From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Member_Map with (rowlock)");
                     strSQL.Append(" Where Entity_MemberMap_Id = ").Append("@myarray");
@@ -369,7 +369,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
 
                         if (objDBAccessor.ExecuteSQL(strSQL.ToString(), objParammeters))
                         {
-                            objDBAccessor.CommitTransaction(OnErrorAction.Break, true);
+                            objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -413,7 +413,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
                 IFINIQDBAccess objDBAccessorAudit;
                 System.Data.IDbDataParameter[] objParam = new System.Data.IDbDataParameter[5];
 
-                objDBAccessorAudit = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                objDBAccessorAudit = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 switch (I_strOperation.Trim().ToUpper())
                 {

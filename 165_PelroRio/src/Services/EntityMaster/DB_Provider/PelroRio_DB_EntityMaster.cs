@@ -32,7 +32,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 // The query reads with nolock, so the list can include rows from transactions that
@@ -63,7 +63,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT volset_name,volset_id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..volset_master with (nolock)");
@@ -89,7 +89,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.Append("SELECT Code FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef  with (nolock) ");
@@ -114,7 +114,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.Append("select entity_name,entity_id from "+ PELRORIO_DBN.Instance().CommonDBName + "..entity_master  with (nolock) ");
@@ -145,7 +145,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = new StringBuilder();
                 strSQL.Append("Select entity_code,entity_name,Rateset_name,entity_home_ccy,entity_alias,map_type,parent_entity, ");
@@ -165,8 +165,8 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 // Both parameters are always supplied, even when the SQL text does not refer to
                 // them.
-                return objDBAccessor.GetDataTable(strSQL.ToString(),
-                        objDBAccessor.GetINParameter("@I_Code", I_Code, DbType.String), objDBAccessor.GetINParameter("@I_Name", I_Name, DbType.String));
+                return objDBAccessor.GetDataTable(strSQL.ToString(), new IDbDataParameter[] {
+                        objDBAccessor.GetINParameter("@I_Code", I_Code, DbType.String), objDBAccessor.GetINParameter("@I_Name", I_Name, DbType.String) });
                       
             }
             catch (Exception)
@@ -198,7 +198,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                 AppActionMode = Convert.ToInt16(I_AppMode);
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 switch (AppActionMode)
@@ -210,7 +210,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                       
                             // The insert and its audit row share one transaction, so a failed
                             // audit undoes the insert.
-                            objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                            objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                             // The next value is taken inside the transaction and is also used as
                             // the audit key. The audit can then find the new row by Entity_Id.
@@ -252,7 +252,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                             strSQL.Append("@Misc13,");
                             strSQL.Append("@Volset_Name");
                             strSQL.Append(")");
-                            if (objDBAccessor.ExecuteSQL(strSQL.ToString(),
+                            if (objDBAccessor.ExecuteSQL(strSQL.ToString(), new IDbDataParameter[] {
                                 objDBAccessor.GetINParameter("@Code", I_udtEntity_Master[intLoopCounter].Code.Trim(), DbType.String),
                                 objDBAccessor.GetINParameter("@Name", I_udtEntity_Master[intLoopCounter].Name.Trim(), DbType.String),
                                 objDBAccessor.GetINParameter("@Rateset", I_udtEntity_Master[intLoopCounter].Rateset.Trim(), DbType.String),
@@ -265,14 +265,14 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                                 objDBAccessor.GetINParameter("@Misc12", I_udtEntity_Master[intLoopCounter].Misc12.Trim(), DbType.String),
                                 objDBAccessor.GetINParameter("@Misc13", I_udtEntity_Master[intLoopCounter].Misc13.Trim(), DbType.String),
                                 objDBAccessor.GetINParameter("@UserID", UserID.Trim(), DbType.String),
-                                objDBAccessor.GetINParameter("@Volset_Name", I_udtEntity_Master[intLoopCounter].Volset_Name.Trim(), DbType.String)))
+                                objDBAccessor.GetINParameter("@Volset_Name", I_udtEntity_Master[intLoopCounter].Volset_Name.Trim(), DbType.String) }))
                             {
                                 // The audit runs after the insert because it copies the row from
                                 // Entity_Master. Run earlier, it would find no row to log.
                                 chkOk = Get_Audit_Trail_Entity_Master("I", Convert.ToString(lngNextID), CurrentHostIPAddress, UserID);
                                 if (chkOk)
                                 {
-                                    objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                                    objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                     chkOk = true;
                                 }
                                 else
@@ -296,7 +296,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                         intLoopCounter = 0;
                         while (intLoopCounter <= I_udtEntity_Master.Length - 1)
                         {
-                            objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                            objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                             strSQL = new StringBuilder();
                             strSQL.Append("update " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master with (rowlock) set ");
@@ -318,7 +318,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                             chkOk = Get_Audit_Trail_Entity_Master("UO", I_udtEntity_Master[intLoopCounter].Entity_ID, CurrentHostIPAddress, UserID);
                             if (chkOk)
                             {
-                                if (objDBAccessor.ExecuteSQL(strSQL.ToString(),
+                                if (objDBAccessor.ExecuteSQL(strSQL.ToString(), new IDbDataParameter[] {
                                     objDBAccessor.GetINParameter("@Code", I_udtEntity_Master[intLoopCounter].Code.Trim(), DbType.String),
                                     objDBAccessor.GetINParameter("@Name", I_udtEntity_Master[intLoopCounter].Name.Trim(), DbType.String),
                                     objDBAccessor.GetINParameter("@Rateset", I_udtEntity_Master[intLoopCounter].Rateset.Trim(), DbType.String),
@@ -331,7 +331,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                                     objDBAccessor.GetINParameter("@Misc12", I_udtEntity_Master[intLoopCounter].Misc12.Trim(), DbType.String),
                                     objDBAccessor.GetINParameter("@Misc13", I_udtEntity_Master[intLoopCounter].Misc13.Trim(), DbType.String),
                                     objDBAccessor.GetINParameter("@Entity_ID", I_udtEntity_Master[intLoopCounter].Entity_ID.Trim(), DbType.String),
-                                    objDBAccessor.GetINParameter("@Volset_Name", I_udtEntity_Master[intLoopCounter].Volset_Name.Trim(), DbType.String)))
+                                    objDBAccessor.GetINParameter("@Volset_Name", I_udtEntity_Master[intLoopCounter].Volset_Name.Trim(), DbType.String) }))
                                 {
                                     // The new-values row reuses the SequenceId of the old-values
                                     // row just written. Together they form an old/new pair.
@@ -339,7 +339,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                                     if (chkOk)
                                     {
                                         chkOk = true;
-                                        objDBAccessor.CommitTransaction(OnErrorAction.Throw, true);
+                                        objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                     }
                                     else
                                     {
@@ -528,7 +528,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strArray = I_Entity_Id.Split(',');
@@ -536,7 +536,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                 
                 for (; intLoopCounter <= strArray.Length - 1; intLoopCounter++)
                 {
-                    objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                    objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                     strSQL = new StringBuilder();
                     strSQL.Append("Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master with (rowlock) Where Entity_Id = @myarray");
@@ -551,7 +551,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                         if (objDBAccessor.ExecuteSQL(strSQL.ToString(), para))
                         {
                             chkOk = true;
-                            objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                            objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -604,7 +604,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strArray = I_Entity_Id.Split(',');
@@ -614,7 +614,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                 for (; intLoopCounter <=strArray.Length - 1; intLoopCounter++)
                 {
 
-                    objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                    objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                     // The flag is the entity's current state, and it is flipped. "Y" sets ActiveYN
                     // to 'N', and "N" sets it to 'Y'. Both directions stamp DeactivatedBy and
@@ -644,7 +644,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                             chkOk = Get_Audit_Trail_Entity_Master("UN", strArray[intLoopCounter].ToString(), CurrentHostIPAddress, UserID);
                         if (chkOk)
                         {
-                            objDBAccessor.CommitTransaction(OnErrorAction.Throw, true);
+                            objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             chkOk = true;
                         }
                         else
@@ -692,7 +692,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
             if(objDBAccessor == null)
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
           
             try
@@ -704,7 +704,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
                 strSQL = new StringBuilder();
                 // The accessor is always replaced here, whatever the null check above did.
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The query reads dbo.Entity_master in the accessor's database rather than using
                 // CommonDBName.
@@ -771,7 +771,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
 
             if (objDBAccessor == null)
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             try
@@ -782,7 +782,7 @@ namespace PelroRio.Services.EntityMaster.DB_Provider
                 strOrder = "entity_id";
 
                 strSQL = new StringBuilder();
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDatabase__MasterDb);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.Append("SELECT ").Append(strMandatory).Append
                        (" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Tax_Master ").

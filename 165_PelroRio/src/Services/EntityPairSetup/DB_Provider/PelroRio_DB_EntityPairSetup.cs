@@ -24,7 +24,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
 
             if (objdbaccessor == null)
             {
-                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -65,7 +65,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
             sSQL = new StringBuilder();
             if (objdbaccessor == null)
             {
-                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -89,7 +89,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
             sSQL = new StringBuilder();
             if (objdbaccessor == null)
             {
-                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -117,7 +117,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
             sSQL = new StringBuilder();
             if (objdbaccessor == null)
             {
-                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -146,7 +146,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
             sSQL = new StringBuilder();
             if (objdbaccessor == null)
             {
-                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -193,7 +193,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
         {
             StringBuilder sSQL = new StringBuilder();
             IFINIQDBAccess obFIQDBAccessor = null;
-            obFIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+            obFIQDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 sSQL.AppendLine("");
@@ -227,7 +227,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
             {
                 if (objdbaccessor == null)
                 {
-                    objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                    objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 sSQL.Append("SELECT Entity_Name,Pair_Type,Cross_Pair,Priority,Allowed_YN ");
@@ -300,7 +300,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
             // Get dbaccessor
             if (objdbaccessor == null)
             {
-                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -405,7 +405,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
             // Get dbaccessor
             if (objdbaccessor == null)
             {
-                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             }
             try
@@ -488,7 +488,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
             // Get dbaccessor
             if (objdbaccessor == null)
             {
-                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_PRIMARY);
+                objdbaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {

@@ -97,7 +97,7 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
             StringBuilder sbl = null;
             IFINIQDBAccess oDB = null;
 
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
 
@@ -163,7 +163,7 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
 
             IFINIQDBAccess oDB = null;
 
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -203,9 +203,9 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
             DataTable functionReturnValue = new DataTable("functionReturnValue");
             IDbDataParameter[] parameters = new IDbDataParameter[2];
             StringBuilder sbl = null;
-            IFINIQDBAccess oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            IFINIQDBAccess oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
 
@@ -270,7 +270,7 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
             try
             {
 
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbl = new StringBuilder();
 
@@ -360,9 +360,9 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
 
             try
             {
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                oDB.BeginTransaction(OnErrorAction.ROLLBACK);
+                oDB.BeginTransaction(OnErrorAction.RollBack);
 
                 // When the key column is an identity the database assigns it and the column is
                 // left out of the insert; otherwise the next value is taken inside the same
@@ -452,7 +452,7 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
                     {
                         result = true;
 
-                        oDB.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oDB.CommitTransaction(OnErrorAction.RollBack, true);
                     }
 
                     else
@@ -512,12 +512,12 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
             IFINIQDBAccess oDB = null;
             StringBuilder oStringBuilder = new StringBuilder();
 
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
 
-                oDB.BeginTransaction(OnErrorAction.ROLLBACK);
+                oDB.BeginTransaction(OnErrorAction.RollBack);
 
                 sbl = new StringBuilder();
 
@@ -570,7 +570,7 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
                     {
                         result = true;
 
-                        oDB.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        oDB.CommitTransaction(OnErrorAction.RollBack, true);
 
                     }
                     else
@@ -627,7 +627,7 @@ namespace PelroRio.Services.EntityTenorDef.DB_Provider
 
             // This accessor is separate from the caller's and no transaction is begun on it, so
             // whether the audit shares the caller's transaction depends on the factory.
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {

@@ -38,7 +38,7 @@ namespace PelroRio.Services.EntityValueDay.DB_Provider
             System.Text.StringBuilder Sqlstr = null;
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess ODB = null;
 
-            ODB = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+            ODB = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             try {
                 if (strEntityName.ToUpper() == "SYSADM") {
@@ -76,7 +76,7 @@ namespace PelroRio.Services.EntityValueDay.DB_Provider
             System.Text.StringBuilder Sqlstr = null;
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess ODB = null;
 
-            ODB = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+            ODB = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             try {
                 Sqlstr = new System.Text.StringBuilder();
@@ -115,7 +115,7 @@ namespace PelroRio.Services.EntityValueDay.DB_Provider
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess ODB = null;
 
             try {
-                ODB = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+                ODB = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 Sqlstr = new System.Text.StringBuilder();
                 Sqlstr.AppendLine("SELECT Member_Id ");
@@ -159,9 +159,9 @@ namespace PelroRio.Services.EntityValueDay.DB_Provider
             System.Data.IDbDataParameter[] ODbParam = new IDbDataParameter[3];
 
             try {
-                odb = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+                odb = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
-                odb.BeginTransaction(OnErrorAction.Throw);
+                odb.BeginTransaction(OnErrorAction.RollBack);
 
                 //Check if Identity is set for Member_Id
                 ISColExists = odb.IsIdentitySet("entity_member_map", "entity_membermap_ID");
@@ -219,7 +219,7 @@ namespace PelroRio.Services.EntityValueDay.DB_Provider
                         strUserID);
 
                     if (o_Result_Audit) {
-                        odb.CommitTransaction(OnErrorAction.Throw, true);
+                        odb.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     } else {
                         odb.RollBackTransaction(true);
@@ -243,10 +243,10 @@ namespace PelroRio.Services.EntityValueDay.DB_Provider
             System.Text.StringBuilder o_strSQLAudit = null;
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess odb = null;
 
-            odb = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+            odb = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             try {
-                odb.BeginTransaction(OnErrorAction.Throw);
+                odb.BeginTransaction(OnErrorAction.RollBack);
 
                 Sqlstr = new System.Text.StringBuilder();
                 Sqlstr.AppendLine(" DELETE FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map " + DB_Com_Methods.WRLC());
@@ -286,7 +286,7 @@ namespace PelroRio.Services.EntityValueDay.DB_Provider
 
                 if (o_Result_Audit) {
                     if (odb.ExecuteSQL(Sqlstr.ToString(), ODbParam)) {
-                        odb.CommitTransaction(OnErrorAction.Throw, true);
+                        odb.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     } else {
                         odb.RollBackTransaction(true);
@@ -308,7 +308,7 @@ namespace PelroRio.Services.EntityValueDay.DB_Provider
         internal bool Get_Audit_Trail_ValDay(string I_strOperation, string _VD_Mem_Id, ref System.Text.StringBuilder o_strSQLAudit, string ip_address, string strUserID)
         {
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess ODB = null;
-            ODB = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+            ODB = (PelroRio.SVCLib.Core.DB.IFINIQDBAccess)PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             try {
                 bool RetVal;
                 string strIUDFlag = string.Empty;

@@ -29,7 +29,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
             {
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Marketview);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine(" SELECT Event_Code,Event_Name,EVENT_id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Master WITH(NOLOCK) Where Event_Code Like '%" + EscapeSqlValue(I_strSearch.Trim()) + "%' order by Event_Code");
 
@@ -49,10 +49,10 @@ namespace PelroRio.Services.EventMaster.DB_Provider
             {
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Marketview);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                oDBAccessor.BeginTransaction(OnErrorAction.Throw);
+                oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 strSQL = new StringBuilder();
                 if (!string.IsNullOrEmpty(I_strWhereCond.ToString().Trim()))
                 {
@@ -95,7 +95,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
                     {
                         #region If Value Exist
                         blnExist = true;
-                        oDBAccessor.CommitTransaction(OnErrorAction.Throw);
+                        oDBAccessor.CommitTransaction(OnErrorAction.RollBack);
                         #endregion
                     }
                     else
@@ -129,7 +129,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
             {
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Marketview);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 PelroRio_EventMasterContract udtEvent_Master = new PelroRio_EventMasterContract();
@@ -139,7 +139,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
 
                         udtEvent_Master = I_udtEvent_Master[0];
 
-                        oDBAccessor.BeginTransaction(OnErrorAction.Throw);
+                        oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                         strSQL.Append("SELECT ISNULL(MAX(Event_Id),0)+1 FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Event_Master  with (nolock) ");
 
@@ -168,7 +168,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
                         bln = Get_Audit_Trail_Event_Master("I", Convert.ToString(intMaxId), UserID, IP);
                         if (bln == true)
                         {
-                            oDBAccessor.CommitTransaction(OnErrorAction.Throw);
+                            oDBAccessor.CommitTransaction(OnErrorAction.RollBack);
                         }
 
 
@@ -178,12 +178,12 @@ namespace PelroRio.Services.EventMaster.DB_Provider
 
                         foreach (PelroRio_EventMasterContract udtEvent_Master2 in I_udtEvent_Master)
                         {
-                            oDBAccessor.BeginTransaction(OnErrorAction.Throw);
+                            oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                             bln = Get_Audit_Trail_Event_Master("UO", Convert.ToString(udtEvent_Master2.EventId), UserID, IP);
                             if (bln == true)
                             {
-                                oDBAccessor.CommitTransaction(OnErrorAction.Throw);
+                                oDBAccessor.CommitTransaction(OnErrorAction.RollBack);
                             }
                             strSQL = new StringBuilder();
                             strSQL.Append("Update ").Append(PELRORIO_DBN.Instance().CommonDBName)
@@ -200,7 +200,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
 
                             if (bln == true)
                             {
-                                oDBAccessor.CommitTransaction(OnErrorAction.Throw);
+                                oDBAccessor.CommitTransaction(OnErrorAction.RollBack);
                             }
                         }
                         break;
@@ -209,12 +209,12 @@ namespace PelroRio.Services.EventMaster.DB_Provider
 
                         foreach (PelroRio_EventMasterContract udtEvent_Master1 in I_udtEvent_Master)
                         {
-                            oDBAccessor.BeginTransaction(OnErrorAction.Throw);
+                            oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                             bln = Get_Audit_Trail_Event_Master("D", Convert.ToString(udtEvent_Master1.EventId), UserID, IP);
                             if (bln == true)
                             {
-                                oDBAccessor.CommitTransaction(OnErrorAction.Throw);
+                                oDBAccessor.CommitTransaction(OnErrorAction.RollBack);
                             }
 
                             strSQL = new StringBuilder();
@@ -224,7 +224,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
 
                             oDBAccessor.ExecuteSQL(strSQL.ToString());
 
-                            oDBAccessor.CommitTransaction(OnErrorAction.Throw);
+                            oDBAccessor.CommitTransaction(OnErrorAction.RollBack);
                         }
                         break;
                 }
@@ -244,7 +244,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
         {
             IFINIQDBAccess oDBAccessor;
             IDbDataParameter[] IDp = new IDbDataParameter[6];
-            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Marketview);
+            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 string strIUDFlag = "";

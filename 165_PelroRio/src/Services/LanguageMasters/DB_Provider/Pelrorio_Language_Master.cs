@@ -28,7 +28,7 @@ namespace PelroRio.Services.LanguageMasters.DB_Provider
             try
             {
                 // A fresh accessor is taken on each call; it is nulled again in the finally block.
-                ODBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioOmega);
+                ODBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strbldr.AppendLine(" SELECT language_id,language_name,misc1,misc2,misc3 ");
                 strbldr.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Language_Master ").Append(DB_Com_Methods.WNLC());
@@ -66,7 +66,7 @@ namespace PelroRio.Services.LanguageMasters.DB_Provider
             {
                 bool _IsIdentity = false;
 
-                ODBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioOmega);
+                ODBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (I_AppMode == DataContracts.EntityMaster.AppMode.Insert)
                 {
@@ -320,7 +320,7 @@ namespace PelroRio.Services.LanguageMasters.DB_Provider
 
             try
             {
-                ODBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioOmega);
+                ODBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The table name is not prefixed with the common database name, unlike the other
                 // statements in this class.
@@ -362,7 +362,7 @@ namespace PelroRio.Services.LanguageMasters.DB_Provider
             IDbDataParameter[] objDbParam = new IDbDataParameter[2];
             try
             {
-                ODBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioOmega);
+                ODBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 strbldr.AppendLine("SELECT Language_Id,Language_Name");

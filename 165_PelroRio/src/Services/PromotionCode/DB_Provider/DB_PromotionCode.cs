@@ -48,10 +48,10 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 // A transaction is begun even for this single statement, so a failed insert is
                 // rolled back before false is returned.
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Promotion_Code ").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine("([Code], [Desc], [Start_Date], [End_Date], [Amt_Ccy], [Min_Amt], [Max_Amt], [Customer_Id], [Cust_Type],");
@@ -81,7 +81,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -112,8 +112,8 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); }
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Promotion_Code WITH (ROWLOCK) ");
                 SQL.AppendLine("SET ");
@@ -140,7 +140,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -167,7 +167,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 // ROWNUMBER follows End_Date order, while the rows themselves come back in ID
                 // order, so the two orders can differ. Amounts are converted to nvarchar, so they
@@ -203,8 +203,8 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); }
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Promotion_Code  ").Append(DB_Com_Methods.WRLC());
@@ -212,7 +212,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -239,7 +239,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL = new StringBuilder();
                 // The join ignores LoginID, and only the active-flag filter on CPR narrows the
@@ -273,7 +273,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 SQL = new StringBuilder();
                 SQL.Append("SELECT Code, ID From " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef " + DB_Com_Methods.WNLC());
@@ -306,7 +306,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); };
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); };
 
                 SQL.AppendLine("SELECT ID, PCC_ID, PC_ID, CCY_Pair");
                 SQL.AppendLine("From  " + PELRORIO_DBN.Instance().CommonDBName + "..Promotion_Code PC ").Append(DB_Com_Methods.WNLC());
@@ -364,7 +364,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); };
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); };
 
                 SQL.AppendLine("  SELECT COUNT(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Promotion_Code_Ccy PCC ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine("  WHERE PC_ID ='" + SqlText(PC_ID) + "'");
@@ -404,7 +404,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); };
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); };
 
                 SQL.AppendLine(" DELETE from " + PELRORIO_DBN.Instance().CommonDBName + "..Promotion_Code_Ccy ").Append(DB_Com_Methods.WRLC());
                 // This delete runs without a transaction; its result is returned as is.
@@ -436,8 +436,8 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterDB); }
-                oConn.BeginTransaction(OnErrorAction.Rollback);
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // An empty array skips the loop; the count then equals the length at zero, so it
                 // commits and returns true.
@@ -467,7 +467,7 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
                 }
                 if (intSucessTransaction == CcyInput.Length)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
-using PelroRio.SVCLib.Core.ExceptionHandling;
 using PelroRio.SVCLib.Core.DB;
 using System.Data.SqlTypes;
 using PelroRio.DataContracts.EntityMaster;
@@ -17,7 +16,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
             System.Data.DataTable dt1 = new System.Data.DataTable("Get_All_RateSet_Data");
             System.Text.StringBuilder strSQLCommand = new System.Text.StringBuilder();
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess objFDB = null;
-            objFDB = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBSchemaList.EntityMaster);
+            objFDB = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             try
             {
                 strSQLCommand.AppendLine(" SELECT RateSet_Name,");
@@ -58,7 +57,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
 
             try
             {
-                objFDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBSchemaList.EntityMaster);
+                objFDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 obj_DbPara[0] = objFDB.GetINParameter("@RateSet_Name", I_RateSet._rsName.ToString(), DbType.String);
 
@@ -107,13 +106,13 @@ namespace PelroRio.Services.Rateset.DB_Provider
             long RateSet_Id = 0;
             bool tmpIsIdentityCol = false;
             IFINIQDBAccess objFDB;
-            objFDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBSchemaList.EntityMaster);
+            objFDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] obj_DbPara = new IDbDataParameter[4];
 
             try
             {
-                objFDB.BeginTransaction(OnErrorAction.ThrowException);
+                objFDB.BeginTransaction(OnErrorAction.RollBack);
 
                 tmpIsIdentityCol = objFDB.IsIdentitySet("RateSet_Master", "RateSet_ID");
                 RateSet_Id = DB_Com_Methods.GetNextValue(objFDB, "RateSet_Master", "RateSet_Id ");
@@ -148,7 +147,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
                     isInsert = Get_Audit_Trail_Rateset_Master("I", Convert.ToString(RateSet_Id), ip_address, I_RateSet);
                     if (isInsert)
                     {
-                        objFDB.CommitTransaction(OnErrorAction.ThrowException, true);
+                        objFDB.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -188,14 +187,14 @@ namespace PelroRio.Services.Rateset.DB_Provider
             IFINIQDBAccess objFDB;
             IDbDataParameter[] obj_DbPara = new IDbDataParameter[2];
 
-            objFDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBSchemaList.EntityMaster);
+            objFDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
                 obj_DbPara[0] = objFDB.GetINParameter("@Name", I_RateSet._rsName.ToString(), DbType.String);
                 obj_DbPara[1] = objFDB.GetINParameter("@RateSet_Id", I_RateSet._RS_Id.ToString(), DbType.String);
 
-                objFDB.BeginTransaction(OnErrorAction.ThrowException);
+                objFDB.BeginTransaction(OnErrorAction.RollBack);
                 Sqlcmd.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..RATESET_MASTER ").Append(DB_Com_Methods.WRLC()).Append("  Set ");
                 Sqlcmd.AppendLine(" RateSet_Name = @Name");
                 Sqlcmd.AppendLine(" WHERE RateSet_ID = @RateSet_Id");
@@ -209,7 +208,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
                         isUpdate = Get_Audit_Trail_Rateset_Master("UN", I_RateSet._RS_Id.ToString(), ip_address, I_RateSet);
                         if (isUpdate)
                         {
-                            objFDB.CommitTransaction(OnErrorAction.ThrowException, true);
+                            objFDB.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -251,13 +250,13 @@ namespace PelroRio.Services.Rateset.DB_Provider
         {
             StringBuilder Sqlcmd = new StringBuilder();
             StringBuilder strSQLUpdate = new StringBuilder();
-            IFINIQDBAccess objFDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBSchemaList.EntityMaster);
+            IFINIQDBAccess objFDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] obj_DbPara = new IDbDataParameter[1];
             try
             {
                 obj_DbPara[0] = objFDB.GetINParameter("@RateSet_Id", I_RateSet._RS_Id.ToString(), DbType.String);
 
-                objFDB.BeginTransaction(OnErrorAction.ThrowException);
+                objFDB.BeginTransaction(OnErrorAction.RollBack);
 
                 Sqlcmd.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..RATESET_MASTER ").Append(DB_Com_Methods.WRLC()).Append("  Set ");
                 Sqlcmd.AppendLine(" ACTIVEYN = 'N'");
@@ -268,7 +267,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
                     bool audit_trail_flg = Get_Audit_Trail_Rateset_Master("D", I_RateSet._RS_Id.ToString(), ip_address, I_RateSet);
                     if (audit_trail_flg)
                     {
-                        objFDB.CommitTransaction(OnErrorAction.ThrowException, true);
+                        objFDB.CommitTransaction(OnErrorAction.RollBack, true);
                         return true;
                     }
                     else
@@ -310,7 +309,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
 
             try
             {
-                objDBAcces = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBSchemaList.EntityMaster);
+                objDBAcces = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string strOperation = null;
                 string strOldNew = null;
@@ -407,7 +406,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
 
             try
             {
-                obDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBSchemaList.EntityMaster);
+                obDbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQLCommand = "SELECT * ";
                 strSQLCommand = strSQLCommand + " FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rateset_Master With (NOLOCK) WHERE ActiveYN = 'Y' ORDER BY RateSet_Name " ;
                 dtDetails = obDbAccess.GetDataTable(strSQLCommand);
@@ -433,7 +432,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
         {
             StringBuilder sbCmdText = new StringBuilder();
             IFINIQDBAccess objDBAcces = null;
-            objDBAcces = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBSchemaList.EntityMaster);
+            objDBAcces = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] obj_DbPara = new IDbDataParameter[1];
 
             try
@@ -470,7 +469,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
         internal DataTable GetRateSetInfo()
         {
             IFINIQDBAccess objDBAcces = null;
-            objDBAcces = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBSchemaList.EntityMaster);
+            objDBAcces = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
 

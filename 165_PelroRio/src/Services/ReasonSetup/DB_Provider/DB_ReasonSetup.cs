@@ -43,8 +43,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 if (mode.ToUpper() == "CANCELLATION")
                 {
@@ -82,10 +82,10 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (mode.ToUpper() == "CANCELLATION")
                 {
                     SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..[Cancellation_Reason] ").Append(DB_Com_Methods.WRLC());
@@ -112,7 +112,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 {
                     // The commit happens only when ExecuteSQL reports success. On a false result
                     // the method returns false without an explicit rollback.
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 } 
                 else
@@ -139,8 +139,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" select [ID],[Unverified_Cancel_Reason] from " + PELRORIO_DBN.Instance().CommonDBName + "..[Cancellation_Reason] ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where id = @CR_Id AND DeletedYN = 'Y'");
@@ -173,8 +173,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 if (mode.ToUpper() == "CANCELLATION")
                 {
@@ -217,10 +217,10 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             {
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (cnt = 0; cnt <= strAddQueue.Length - 1; cnt++)
                 {
                     // CheckReason's finally block sets the shared oConn field to null. That is why
@@ -229,8 +229,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                     SQL = new StringBuilder();
                     if (oConn == null)
                     {
-                        IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                        oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                        IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                        oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                     }
                     if (!dat)
                     {
@@ -319,7 +319,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 // prevent the commit.
                 if (flag == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -348,8 +348,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 // WNLC output is appended directly before "Where". The clause relies on that
                 // helper ending with whitespace.
@@ -379,15 +379,15 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             {
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 if(mode.ToUpper() == "CANCELLATION")
                 {
@@ -424,7 +424,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString(), IParam))
                 { 
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true); return true; 
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true); return true; 
                 }
                 else
                 { 
@@ -449,8 +449,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             {
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 // Split keeps empty parts. A trailing comma therefore yields an ID of "" that gets
@@ -510,14 +510,14 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             {
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" update " + PELRORIO_DBN.Instance().CommonDBName + "..Cancellation_Reason with (rowlock)");
                 // VerifiedYN is set to 'N' along with RejectedYN = 'Y'. This removes the rows from
@@ -554,18 +554,18 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             {
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (cnt = 0; cnt <= strAddQueue.Length - 1; cnt++)
                 {
                     dat = CheckReason(mode, strAddQueue[cnt].CR_id, strAddQueue[cnt].Unverified_Applicable, strAddQueue[cnt].Unverified_Cancel_Reason);
                     SQL = new StringBuilder();
                     if (oConn == null)
                     {
-                        IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                        oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                        IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                        oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                     }
                     // Only CANCELLATION builds an INSERT head. In any other mode the statement
                     // starts directly at "Values".
@@ -645,7 +645,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 }
                 if (flag == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -680,8 +680,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
                 if (mode.ToUpper() == "CHECKER")
                 {
@@ -766,8 +766,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             {
                 if (oConn == null)
                 {
-                    IFINIQDBAccessFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.Control_Environment);
+                    IFinIQDBFactory FinIQDBAccessFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                    oConn = FinIQDBAccessFactory.GetAccessor(DBN.CommonDBName);
                 }
 
                 if (I_strLogin == "All")

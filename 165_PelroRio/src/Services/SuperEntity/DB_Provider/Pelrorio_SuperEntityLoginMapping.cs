@@ -29,7 +29,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
             IDbDataParameter[] oP = new IDbDataParameter[2];
             try
             {
-                oSDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SuperEntity);
+                oSDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSQ = new StringBuilder();
                 oSQ.AppendLine("select d.l_id, a.entity_name, b.entity_id,b.member_id,b.entity_membermap_id, ");
                 // The flag is Home only when the link's entity is the one stored on the login row
@@ -86,7 +86,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
             StringBuilder oSQ = new StringBuilder();
             try
             {
-                oSDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SuperEntity);
+                oSDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSQ.AppendLine(" select L.L_Id " );
                 oSQ.AppendLine(" From " + PELRORIO_DBN.Instance().CommonDBName + "..Login L ").Append(DB_Com_Methods.WNLC()).Append(" , " + PELRORIO_DBN.Instance().CommonDBName + "..Users U  ").Append(DB_Com_Methods.WNLC());
                 oSQ.AppendLine(" Where L.U_Id=U.U_Id And U.Role IN ('SupAdm','SupAut','SysAdm','SysAut') ");
@@ -115,7 +115,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
             StringBuilder oSQ = new StringBuilder();
             try
             {
-                oSDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SuperEntity);
+                oSDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSQ.AppendLine(" select entity_id,entity_name from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master ").Append(DB_Com_Methods.WNLC());
                 oSQ.AppendLine("  where activeyn='y' and verifyyn='y' ");
                 oSQ.AppendLine(" AND Entity_Name NOT IN ('SysAdm','SysAut','EntAdm','EntAut','SupAdm','SupAut','SysReg') ");
@@ -147,13 +147,13 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
             bool ISAudit = false;
             try
             {
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SuperEntity);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 lst = I_EntityMemberMap_Id.Split(',');
                 // Ids that are already deleted stay deleted if a later id fails, because each id
                 // commits on its own.
                 for (i = 0; i <= lst.Length - 1; i++)
                 {
-                    oDB.BeginTransaction(OnErrorAction.SafeTryCatchThrow);
+                    oDB.BeginTransaction(OnErrorAction.RollBack);
                     oQry = new StringBuilder();
                     oQry.AppendLine(" Delete From " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map ");
                     oQry.AppendLine(" Where Entity_MemberMap_Id = @Entity_MemberMap_Id ");
@@ -166,7 +166,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
                     {
                         if (oDB.ExecuteSQL(oQry.ToString(), oParam))
                         {
-                            oDB.CommitTransaction(OnErrorAction.SafeTryCatchThrow, true);
+                            oDB.CommitTransaction(OnErrorAction.RollBack, true);
                             ISAudit = true;
                         }
                         else
@@ -202,7 +202,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
             IDbDataParameter[] oP = new IDbDataParameter[6];
             try
             {
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SuperEntity);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string IUDType = "";
                 string Old_New_Flag = "";
                 // Call this before a delete with "D" or before an update with "UO", and after an
@@ -315,12 +315,12 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
             IDbDataParameter[] oParam = new IDbDataParameter[2];
             try
             {
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SuperEntity);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //For Insertion : Add
-                if (I_AppMode == AppMode.Add)
+                if (I_AppMode == AppMode.Insert)
                 {
-                    oDB.BeginTransaction(OnErrorAction.SafeTryCatchThrow);
+                    oDB.BeginTransaction(OnErrorAction.RollBack);
 
                     // The next id is computed before the insert. It is written explicitly only
                     // when the column is not an identity column. Otherwise the database assigns
@@ -351,7 +351,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
                         {
                             // This commit uses the no-throw option, unlike the update path, so a
                             // failed commit can still return true.
-                            oDB.CommitTransaction(OnErrorAction.SafeTryCatchNoThrow, true);
+                            oDB.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -374,7 +374,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
                     // that committed are not rolled back.
                     for (v = 0; v <= I_udtSuperEntity_Login_Map.Length - 1; v++)
                     {
-                        oDB.BeginTransaction(OnErrorAction.SafeTryCatchThrow);
+                        oDB.BeginTransaction(OnErrorAction.RollBack);
 
                         oQry1 = new StringBuilder();
                         IDbDataParameter[] oUpdParam = new IDbDataParameter[3];
@@ -395,7 +395,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
                                 oQry = new StringBuilder();
                                 if (isAudit)
                                 {
-                                    oDB.CommitTransaction(OnErrorAction.SafeTryCatchThrow, true);
+                                    oDB.CommitTransaction(OnErrorAction.RollBack, true);
                                     isAudit = true;
                                 }
                                 else
@@ -445,7 +445,7 @@ namespace PelroRio.Services.SuperEntity.DB_Provider
             IDbDataParameter[] oP = new IDbDataParameter[2];
             try
             {
-                oSDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SuperEntity);
+                oSDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSQ = new StringBuilder();
                 oSQ.AppendLine("SELECT b.entity_id,b.member_id,b.entity_membermap_id from");
                 oSQ.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..entity_member_map b  ").Append(DB_Com_Methods.WNLC());

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using PelroRio.DataContracts.EntityMaster;
-using PelroRio.DataContracts.EntityCommon;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.TemplateMasterNew.DB_Provider
@@ -36,7 +35,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                 // Get the Factory instance
                 if (DBAccessor == null)
                 {
-                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ITERM);
+                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 /* PBLY1010085|Query Modified to fetch both Common_Data only */
@@ -87,7 +86,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                 // Get the Factory instance
                 if (DBAccessor == null)
                 {
-                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ITERM);
+                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 /* PBK4009 | Changes based on Config Value TempString.ShowAssetClassInTemplateMaster */
@@ -154,7 +153,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                 // Get the Factory instance
                 if (DBAccessor == null)
                 {
-                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ITERM);
+                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strBld = new StringBuilder();
 
@@ -190,7 +189,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
             {
                 if (DBAccessor == null)
                 {
-                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ITERM);
+                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strBld = new StringBuilder();
 
@@ -232,13 +231,13 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
             {
                 if (DBAccessor == null)
                 {
-                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ITERM);
+                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 switch (I_AppMode)
                 {
                     case AppMode.Insert:
 
-                        DBAccessor.BeginTransaction(OnErrorAction.Throw);
+                        DBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                         // The next id is computed inside the transaction, before the insert. It is
                         // used only when the column is not an identity, but it is always passed to
@@ -361,7 +360,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                         {
                             if (booRetVal == true)
                             {
-                                DBAccessor.CommitTransaction(OnErrorAction.Throw, true);
+                                DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             }
                             else
                             {
@@ -383,7 +382,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                         // reflects only the last element.
                         for (i = 0; i <= I_udtTemplate_Master.Length - 1; i++)
                         {
-                            DBAccessor.BeginTransaction(OnErrorAction.Throw);
+                            DBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                             // A fresh array per element, so values from the previous element are
                             // not reused. Slots 4 to 23 stay null when the extended columns are
@@ -482,7 +481,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                                         // This commit logs errors and carries on instead of
                                         // throwing. A failed commit can still leave booRetVal as
                                         // true.
-                                        DBAccessor.CommitTransaction(OnErrorAction.LogAndProceed, true);
+                                        DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                     }
                                     else
                                     {
@@ -536,7 +535,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
             try
             {
                 // Get the Factory instance
-                DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ITERM);
+                DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strOldNewFlag = string.Empty;
                 strIUDFlag = string.Empty;
@@ -701,7 +700,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
             {
                 if (DBAccessor == null)
                 {
-                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ITERM);
+                    DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The ids are not trimmed, so "1, 2" binds " 2". Empty entries such as a trailing
@@ -712,7 +711,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                 {
                     for (i = 0; i <= Template_Id.Length - 1; i++)
                     {
-                        DBAccessor.BeginTransaction(OnErrorAction.Throw);
+                        DBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                         strBld = new StringBuilder();
                         strBld.AppendLine("Delete From " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master");
@@ -722,7 +721,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
 
                         if (DBAccessor.ExecuteSQL(strBld.ToString(), parameter))
                         {
-                            DBAccessor.CommitTransaction(OnErrorAction.Throw, true);
+                            DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                             booRetVal = true;
                         }
                         else
@@ -739,7 +738,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                 {
                     for (i = 0; i <= Template_Id.Length - 1; i++)
                     {
-                        DBAccessor.BeginTransaction(OnErrorAction.Throw);
+                        DBAccessor.BeginTransaction(OnErrorAction.RollBack);
 
                         // Only templates that Note_Master references are processed. An
                         // unreferenced id rolls back and ends the whole call with false, and the
@@ -814,7 +813,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                                     // When the template has no data table, the master row is
                                     // deleted, committed, and true is returned at once. The
                                     // remaining ids in the list are not processed.
-                                    DBAccessor.CommitTransaction(OnErrorAction.Throw, true);
+                                    DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                                     return true;
                                 }
                                 else
@@ -834,7 +833,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
                 }
                 // Reached after the YES loop, and also when the setting is neither "NO" nor "YES".
                 // In that case it commits without any transaction having been started here.
-                DBAccessor.CommitTransaction(OnErrorAction.Throw, true);
+                DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
             }
             catch (Exception)
@@ -869,7 +868,7 @@ namespace PelroRio.Services.TemplateMasterNew.DB_Provider
             IDbDataParameter[] parameter = new IDbDataParameter[3];
             try
             {
-                DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ITERM);
+                DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbuSelQuery.AppendLine("SELECT Template_Id,Template_Code,Template_Name ");
                 // Not prefixed with the common database name, unlike the other queries, so it
