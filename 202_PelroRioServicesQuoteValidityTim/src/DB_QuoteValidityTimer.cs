@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using PelroRio.SVCLib.Core.DBN;
 using PelroRio.SVCLib.Core.DB;
 using System.Data;
 
@@ -23,7 +22,7 @@ namespace PelroRio.Services.Quote_Validity_Timer
             {
                 sbSql = new StringBuilder();
                 if (I_dbConn == null)
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 I_InPar = new IDbDataParameter[1];
 
                 sbSql.AppendLine(" Select ID,Entity_Id,Customer_Segment,Quote_Validity_Times,Created_At,Created_By,Updated_At,Updated_By  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..[QuoteValidityTimer]").Append(DB_Com_Methods.WNLC());
@@ -60,10 +59,10 @@ namespace PelroRio.Services.Quote_Validity_Timer
             try
             {
                 if (I_dbConn == null)
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 I_InPar = new IDbDataParameter[6];
 
-                I_dbConn.BeginTransaction(OnErrorAction.Throw);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                 // The loop does not stop on a false result, so flgEx keeps only the last row's
                 // outcome. For example, with results false, true the flag ends true and the batch
                 // commits.
@@ -92,7 +91,7 @@ namespace PelroRio.Services.Quote_Validity_Timer
                 // back and returns false.
                 if (flgEx)
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.Throw, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -128,7 +127,7 @@ namespace PelroRio.Services.Quote_Validity_Timer
             try
             {
                 if (I_dbConn == null)
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (Count = 0; Count <= strAddQueue.Length - 1; Count++)
                 {
                     // The SQL is rebuilt on every pass but never changes, and only the parameter
@@ -155,7 +154,7 @@ namespace PelroRio.Services.Quote_Validity_Timer
                 // The commit and rollback here run without a BeginTransaction call in this method.
                 if (flgEx)
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.Throw, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -189,7 +188,7 @@ namespace PelroRio.Services.Quote_Validity_Timer
             {
                 sbSql = new StringBuilder();
                 if (I_dbConn == null)
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbSql.AppendLine(" Select Customer_Segment, Quote_Validity_Times  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..[QuoteValidityTimer] ").Append(DB_Com_Methods.WNLC());
                 sbSql.AppendLine(" WHERE [Customer_Segment] = @Customer_Segment ");

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Security.Cryptography;
-using PelroRio.SVCLib.Core.DBN;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
 

@@ -5,7 +5,6 @@ using System.ServiceModel.Web;
 using System.Security.Cryptography;
 using System.Data;
 
-using PelroRio.SVCLib.Core.DBN;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.ExtendedMethods;
 

@@ -28,7 +28,7 @@ namespace PelroRio.Services.QuoteCancel
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketData);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("SELECT DISTINCT TWP.Price_Provider,PP.PP_ID FROM  ");
                 // CommonDBName is used as a database prefix. "db..table" resolves to that
@@ -64,7 +64,7 @@ namespace PelroRio.Services.QuoteCancel
             IDbDataParameter[] arrParams = new IDbDataParameter[3];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketData);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // PP_ID arrives as text but is bound as Int64, so a non-numeric value fails when
                 // the procedure is called. A null argument throws on ToString before any call is
                 // made.
@@ -97,7 +97,7 @@ namespace PelroRio.Services.QuoteCancel
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MarketData);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The CancelBy comparison ignores case because of ToUpper. Any value other than
                 // QUOTEID or UNDERLYING, including an empty string, is treated as an exchange
