@@ -33,7 +33,7 @@ namespace PelroRio.Services.PublishNews
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // NOLOCK lets this read run without waiting on writers, so rows being changed at
                 // the same moment can appear in either state.
@@ -64,7 +64,7 @@ namespace PelroRio.Services.PublishNews
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
                 // The news id is bound as text, and an unknown id returns an empty table, not
@@ -97,7 +97,7 @@ namespace PelroRio.Services.PublishNews
 
             try
             {
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 o_dbParam = new IDbDataParameter[1];
 
                 SQL.AppendLine(" Select Document_path from " + PELRORIO_DBN.Instance().CommonDBName + "..News_Ticker_Documents " + DB_Com_Methods.WNLC() + " ");
@@ -147,7 +147,7 @@ namespace PelroRio.Services.PublishNews
 
             try
             {
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 o_dbParam = new IDbDataParameter[1];
 
                 SQL.AppendLine(" Select Document_Id, Document_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..News_Ticker_Documents " + DB_Com_Methods.WNLC() + " ");
@@ -185,7 +185,7 @@ namespace PelroRio.Services.PublishNews
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The validity dates come back as text already formatted by SQL as dd-MMM-yyyy
                 // hh:mm:ss, so callers receive strings, not datetime values. This list ignores
@@ -205,7 +205,7 @@ namespace PelroRio.Services.PublishNews
         {
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[18];
 
@@ -255,7 +255,7 @@ namespace PelroRio.Services.PublishNews
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Ids are separated by commas only. A trailing comma produces an empty id, which
                 // is still bound and matched.
@@ -289,7 +289,7 @@ namespace PelroRio.Services.PublishNews
         {
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[18];
 
@@ -335,7 +335,7 @@ namespace PelroRio.Services.PublishNews
         {
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
 
@@ -364,7 +364,7 @@ namespace PelroRio.Services.PublishNews
             try
             {
                 this.SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dt = new DataTable("dt");
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
@@ -385,7 +385,7 @@ namespace PelroRio.Services.PublishNews
         {
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
 
@@ -416,7 +416,7 @@ namespace PelroRio.Services.PublishNews
             IDbDataParameter[] o_dbParam = new IDbDataParameter[13];
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 o_dbParam[0] = oConn.GetINParameter("@ValidFrom", ValidFrom, DbType.String);
                 o_dbParam[1] = oConn.GetINParameter("@ValidTill", ValidTill, DbType.String);
                 o_dbParam[2] = oConn.GetINParameter("@publishedAt", publishedAt, DbType.String);
@@ -495,7 +495,7 @@ namespace PelroRio.Services.PublishNews
             {
                 loginID = loginID.Replace("\\\\", "\\");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
                 sbuilder.AppendLine(" select * from  ");
                 sbuilder.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Login " + DB_Com_Methods.WNLC());
@@ -537,7 +537,7 @@ namespace PelroRio.Services.PublishNews
                 // checks look up the same l_id.
                 loginID = loginID.Replace("\\\\", "\\");
 
-                IFINIQDBAccess o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
                 sbuilder.AppendLine(" select entity_code from  ");
                 sbuilder.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master " + DB_Com_Methods.WNLC());
@@ -594,7 +594,7 @@ namespace PelroRio.Services.PublishNews
             IFINIQDBAccess o_dbAccess;
             try
             {
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[6];
 
                 // An empty watch list name returns false before any query runs. A null name
@@ -660,7 +660,7 @@ namespace PelroRio.Services.PublishNews
             IFINIQDBAccess o_dbAccess;
             try
             {
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[5];
                 DataTable o_dataTable = new DataTable();
@@ -716,7 +716,7 @@ namespace PelroRio.Services.PublishNews
             IFINIQDBAccess o_dbAccess;
             try
             {
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[4];
 
                 // Every call inserts a new row, and the same file name can be attached to a news
@@ -762,7 +762,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[3];
 
                 o_dbParam[0] = o_dbAccess.GetINParameter("@WatchListName", WatchListName, DbType.String);
@@ -797,7 +797,7 @@ namespace PelroRio.Services.PublishNews
             try
             {
                 System.Data.DataTable o_ProductsTable = new System.Data.DataTable();
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
 
@@ -840,7 +840,7 @@ namespace PelroRio.Services.PublishNews
             IFINIQDBAccess o_dbAccess;
             try
             {
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[2];
 
                 // The delete matches on folder name and note id only, so it removes every matching
@@ -883,7 +883,7 @@ namespace PelroRio.Services.PublishNews
             IDbDataParameter[] o_dbParam = new IDbDataParameter[2];
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 o_dbParam[0] = oConn.GetINParameter("@News_ID", News_ID.ToString(), DbType.String);
                 o_dbParam[1] = oConn.GetINParameter("@Login_ID", Login_ID, DbType.String);
 
@@ -913,7 +913,7 @@ namespace PelroRio.Services.PublishNews
         {
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[3];
 
@@ -945,7 +945,7 @@ namespace PelroRio.Services.PublishNews
             IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 o_dbParam[0] = oConn.GetINParameter("@News_ID", News_ID.ToString(), DbType.String);
 
                 // Like counts for an item with no result rows come back as null.
@@ -980,7 +980,7 @@ namespace PelroRio.Services.PublishNews
             IFINIQDBAccess o_dbAccess;
             try
             {
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[2];
 
                 // An empty news id returns false without touching the database.
@@ -1039,7 +1039,7 @@ namespace PelroRio.Services.PublishNews
                 // Backslashes are collapsed here the same way as in IF_LoginID_Exists, so the same
                 // l_id is looked up.
                 login = login.Replace("\\\\", "\\");
-                IFINIQDBAccess o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
                 sbuilder.AppendLine(" select entity_code from  ");
                 sbuilder.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master " + DB_Com_Methods.WNLC());
@@ -1080,7 +1080,7 @@ namespace PelroRio.Services.PublishNews
 
             try
             {
-                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 IDbDataParameter[] o_dbParam = new IDbDataParameter[5];
 
@@ -1127,7 +1127,7 @@ namespace PelroRio.Services.PublishNews
 
             try
             {
-                IFINIQDBAccess o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                IFINIQDBAccess o_dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable o_dataTable = new DataTable();
 
                 // count(*) always returns exactly one row, so the caller receives a one-cell table
@@ -1168,7 +1168,7 @@ namespace PelroRio.Services.PublishNews
             IDbDataParameter[] o_dbParam = new IDbDataParameter[1];
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // A null list name throws before the procedure is called.
                 o_dbParam[0] = oConn.GetINParameter("@ListName", listName.ToString(), DbType.String);
 
@@ -1201,7 +1201,7 @@ namespace PelroRio.Services.PublishNews
             IDbDataParameter[] o_dbParam = new IDbDataParameter[6];
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 o_dbParam[0] = oConn.GetINParameter("@ValidFrom", fromDate, DbType.String);
                 o_dbParam[1] = oConn.GetINParameter("@ValidTill", tillDate, DbType.String);
                 o_dbParam[2] = oConn.GetINParameter("@publishedAt", publishedAt, DbType.String);

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using System.Collections.Generic;
 using System.Data.Common;
 
-using PelroRio.NDLib.Common;
 
 namespace PelroRio.Services.PublishNews
 {

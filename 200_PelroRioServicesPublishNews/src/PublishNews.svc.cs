@@ -2,6 +2,9 @@ using PelroRio.DataContracts.APIBonds;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.PublishNews.DataContract;
+using PelroRioRequestHeaderDTO = PelroRio.Services.PublishNews.DataContract.PelroRioRequestHeaderDTO;
+using PelroRioResponseHeaderDTO = PelroRio.Services.PublishNews.DataContract.PelroRioResponseHeaderDTO;
+using ResponseDetailsDTO = PelroRio.Services.PublishNews.DataContract.ResponseDetailsDTO;
 using PelroRio.Services.WSCallback;
 using PelroRio.DataContracts.WSCallback;
 using System;
@@ -373,7 +376,8 @@ namespace PelroRio.Services.PublishNews
             }
         }
 
-        [AspNetCacheProfile("ImgCache")]
+        // [AspNetCacheProfile("ImgCache")]: an IIS output-cache profile of a Web.config that is not here; Mono lacks the
+        // attribute and would not open the service with it.
         public Stream GetNewsImage(string newsId)
         {
             try
@@ -421,15 +425,15 @@ namespace PelroRio.Services.PublishNews
                 oPelroRioGetNewsResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(FetchNewsRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateTradeWorkflowAPIRequestParameters(FetchNewsRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(FetchNewsRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = GetNewsDetailsInfo(ref oPelroRioGetNewsResponse, FetchNewsRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oPelroRioGetNewsResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oPelroRioGetNewsResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -471,7 +475,7 @@ namespace PelroRio.Services.PublishNews
                 oPelroRioGetNewsResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -494,9 +498,9 @@ namespace PelroRio.Services.PublishNews
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 FinIQAPIResponse oFinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, oLogger);
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY);
                 }
 
                 return oFinIQAPIResponse;
@@ -520,9 +524,9 @@ namespace PelroRio.Services.PublishNews
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 FinIQAPIResponse oFinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, oLogger);
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY);
                 }
 
                 return oFinIQAPIResponse;
@@ -547,48 +551,48 @@ namespace PelroRio.Services.PublishNews
 
                 if (iReq == null)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Empty request header.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Empty request header.");
                 }
                 if ((iReq.EntityCode == null) || (string.IsNullOrEmpty(iReq.EntityCode.Trim())) || (iReq.EntityCode == " "))
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Entity Code is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Entity Code is missing.");
                 }
                 if ((iReq.LoginID == null) || (string.IsNullOrEmpty(iReq.LoginID.Trim())) || (iReq.LoginID == " "))
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Login ID is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Login ID is missing.");
                 }
                 if (ODB.IF_LoginID_Exists(iReq.LoginID.Trim()) == false)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Login ID is invalid. ");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Login ID is invalid. ");
                 }
                 if (ODB.IF_EntityCode_Exists(iReq.LoginID.Trim(), iReq.EntityCode.Trim()) == false)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Entity Code is invalid.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Entity Code is invalid.");
                 }
                 if ((iReq.SourceSystem == null) || (string.IsNullOrEmpty(iReq.SourceSystem.Trim())) || (iReq.SourceSystem == " "))
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Source System is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Source System is missing.");
                 }
                 if ((iReq.MachineIP == null) || (string.IsNullOrEmpty(iReq.MachineIP.Trim())) || (iReq.MachineIP == " "))
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Machine IP is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Machine IP is missing.");
                 }
                 if ((iReq.RequestID == null) || (string.IsNullOrEmpty(iReq.RequestID.Trim())) || (iReq.RequestID == " "))
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Request Id is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Request Id is missing.");
                 }
                 if ((iReq.RequestAt == null) || (string.IsNullOrEmpty(iReq.RequestAt.Trim())) || (iReq.RequestAt == " "))
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, "Request Header : Request At is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Request At is missing.");
                 }
 
-                return new FinIQAPIResponse(PelroRioProcessStatus.Success);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Succeed);
             }
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error while ValidateRequestHeader : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.HeaderFieldsRequired, ex.GetBaseException().Message, ex.StackTrace);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, ex.GetBaseException().Message, ex.StackTrace);
             }
             finally
             {
@@ -625,7 +629,7 @@ namespace PelroRio.Services.PublishNews
                     if (tags != "")
                     {
                         oRes.ListFetchNewsDetailsResponse.items = dtNews.ToList<DC_FetchNewsDetailsResponse>().ToArray();
-                        return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "News Details Info Request processed successfully.");
+                        return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "News Details Info Request processed successfully.");
                     }
                     oRes.ListFetchNewsDetailsResponse.items = dtNews.ToList<DC_FetchNewsDetailsResponse>().ToArray();
 
@@ -640,11 +644,11 @@ namespace PelroRio.Services.PublishNews
                         item.GetNewsLikeResponseDetails.no_of_likes = (dtGetLike != null && dtGetLike.Rows.Count > 0) ? dtNoOfLikes.Rows[0][0].ToString() : null;
                         item.GetContentProductResponseDetails = ((dtContentProduct != null) && (dtContentProduct.Rows.Count > 0)) ? dtContentProduct.ToList<GetContentProductResponse>().ToArray() : null;
                     }
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "News Details Info Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "News Details Info Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -652,7 +656,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while GetNewsDetailsInfo : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
             finally
             {
@@ -690,9 +694,9 @@ namespace PelroRio.Services.PublishNews
                 GlobalInternalStaticMethods.GetLoginGV(AddWatchListAPIRequest.PelroRioRequestHeader.LoginID);
 
                 FinIQAPIResponse oApiResponse = AddShare(ref oPelroRioAddtoWatchListAPIResponse, AddWatchListAPIRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    oPelroRioAddtoWatchListAPIResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                    oPelroRioAddtoWatchListAPIResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                     if (oApiResponse.ResponseMessage == "Rejected")
                     {
                         oResponseDetails = new ResponseDetailsDTO
@@ -748,11 +752,11 @@ namespace PelroRio.Services.PublishNews
                 {
                     oRes.AddtoWatchListAPIResponse.Added = "TRUE";
 
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "Workflow Info Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Workflow Info Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -760,7 +764,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while AddShare : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
         }
 
@@ -790,9 +794,9 @@ namespace PelroRio.Services.PublishNews
                 GlobalInternalStaticMethods.GetLoginGV(GetWatchListDataAPIRequest.PelroRioRequestHeader.LoginID);
 
                 FinIQAPIResponse oApiResponse = GetData(ref oPelroRioDeletefromWatchListAPIResponse, GetWatchListDataAPIRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    oPelroRioDeletefromWatchListAPIResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                    oPelroRioDeletefromWatchListAPIResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                     if (oApiResponse.ResponseMessage == "Rejected")
                     {
                         oResponseDetails = new ResponseDetailsDTO
@@ -830,7 +834,7 @@ namespace PelroRio.Services.PublishNews
                 oPelroRioDeletefromWatchListAPIResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -855,11 +859,11 @@ namespace PelroRio.Services.PublishNews
                 {
 
                     oRes.GetWatchListDataAPIResponse.items = dt.ToList<GetWatchListDataAPIResponse>().ToArray();
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "Get Watchlist Data Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Get Watchlist Data Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -867,7 +871,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while GetData : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
         }
 
@@ -886,11 +890,11 @@ namespace PelroRio.Services.PublishNews
 
                 oProductResponse.PelroRioResponseHeader = new PelroRioResponseHeaderDTO();
 
-                if (oFinIQIDTrackerAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQIDTrackerAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
                     oProductResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(ProductInfo.PelroRioRequestHeader);
                     oFinIQIDTrackerAPIResponse = sFindProduct(ref oProductResponse, ProductInfo.ProductRequest.ProductName);
-                    oProductResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                    oProductResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
 
                     oResponseDetails = new ResponseDetailsDTO
                     {
@@ -918,7 +922,7 @@ namespace PelroRio.Services.PublishNews
                 oProductResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = ((int)PelroRioResponseCode.ProcessingError).ToString(),
+                    Code = ((int)PelroRioResponseCode.REQUEST_PROCESSING_FAILED).ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -1007,11 +1011,11 @@ namespace PelroRio.Services.PublishNews
                         });
                     }
                     oRes.ListProduct = oListProduct;
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "Product Fetched Successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Product Fetched Successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1019,7 +1023,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while sFindProduct : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
         }
 
@@ -1030,11 +1034,11 @@ namespace PelroRio.Services.PublishNews
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 FinIQAPIResponse oFinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, oLogger);
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
                     if (iReq.ProductRequest.ProductName == null)
                     {
-                        return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ParameterValuesInvalid, "Product search Request : Product name empty.");
+                        return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_BODY, "Product search Request : Product name empty.");
                     }
 
                 }
@@ -1043,7 +1047,7 @@ namespace PelroRio.Services.PublishNews
                     return oFinIQAPIResponse;
                 }
 
-                return new FinIQAPIResponse(PelroRioProcessStatus.Success);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Succeed);
             }
             catch (Exception ex)
             {
@@ -1084,9 +1088,9 @@ namespace PelroRio.Services.PublishNews
                 GlobalInternalStaticMethods.GetLoginGV(DeleteWatchListAPIRequest.PelroRioRequestHeader.LoginID);
 
                 FinIQAPIResponse oApiResponse = DeleteShare(ref oPelroRioDeletefromWatchListAPIResponse, DeleteWatchListAPIRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    oPelroRioDeletefromWatchListAPIResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                    oPelroRioDeletefromWatchListAPIResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                     if (oApiResponse.ResponseMessage == "Rejected")
                     {
                         oResponseDetails = new ResponseDetailsDTO
@@ -1124,7 +1128,7 @@ namespace PelroRio.Services.PublishNews
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
                 oPelroRioDeletefromWatchListAPIResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 ResponseDetailsDTO oResponseDetails = new ResponseDetailsDTO();
-                oResponseDetails.Code = PelroRioResponseCode.ProcessingError.ToString();
+                oResponseDetails.Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString();
                 oResponseDetails.Description = ex.GetBaseException().Message;
                 oResponseDetails.Remark = ex.StackTrace;
             }
@@ -1145,11 +1149,11 @@ namespace PelroRio.Services.PublishNews
                 {
                     oRes.DeletefromWatchListAPIResponse.Deleted = "True";
 
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "Delete Share Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Delete Share Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1157,7 +1161,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while DeleteShare : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
         }
 
@@ -1180,15 +1184,15 @@ namespace PelroRio.Services.PublishNews
                 oNotificationCountResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(GetNotificationCountRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateGetNewsNotificationCountAPIParameters(GetNotificationCountRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(GetNotificationCountRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = GetNotificationCountAPI(ref oNotificationCountResponse, GetNotificationCountRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -1230,7 +1234,7 @@ namespace PelroRio.Services.PublishNews
                 oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -1253,9 +1257,9 @@ namespace PelroRio.Services.PublishNews
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 FinIQAPIResponse oFinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, oLogger);
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY);
                 }
 
                 return oFinIQAPIResponse;
@@ -1279,11 +1283,11 @@ namespace PelroRio.Services.PublishNews
                 if (ODB.getNewsNotificationCount(iReq.PelroRioRequestHeader.LoginID))
                 {
                     oRes.NotificationCountResponseDetails.Status = "Success";
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "GetNotificationCount Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "GetNotificationCount Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1291,7 +1295,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while GetNotificationCount : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
         }
 
@@ -1314,15 +1318,15 @@ namespace PelroRio.Services.PublishNews
                 oNotificationCountResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(GetNotificationCountRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateGetNewsNotificationCountAPIParameters(GetNotificationCountRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(GetNotificationCountRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = GetNotificationCount_ForUserAPI(ref oNotificationCountResponse, GetNotificationCountRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -1364,7 +1368,7 @@ namespace PelroRio.Services.PublishNews
                 oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -1389,11 +1393,11 @@ namespace PelroRio.Services.PublishNews
                 if (dt.Rows.Count > 0)
                 {
                     oRes.NotificationCountResponseDetails.Status = dt.Rows[0][0].ToString();
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "GetNotificationCount_ForUserAPI Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "GetNotificationCount_ForUserAPI Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1401,7 +1405,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while GetNotificationCount_ForUserAPI : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
             finally
             {
@@ -1428,15 +1432,15 @@ namespace PelroRio.Services.PublishNews
                 oNotificationCountResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(GetNotificationCountRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateGetNewsNotificationCountAPIParameters(GetNotificationCountRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(GetNotificationCountRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = clearNewsNotificationCount(ref oNotificationCountResponse, GetNotificationCountRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -1478,7 +1482,7 @@ namespace PelroRio.Services.PublishNews
                 oNotificationCountResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -1501,11 +1505,11 @@ namespace PelroRio.Services.PublishNews
                 if (ODB.clearNewsNotificationCount(iReq.PelroRioRequestHeader.LoginID))
                 {
                     oRes.NotificationCountResponseDetails.Status = "Success";
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "clearNewsNotificationCountAPI Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "clearNewsNotificationCountAPI Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1513,7 +1517,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while clearNewsNotificationCountAPI : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
         }
 
@@ -1536,15 +1540,15 @@ namespace PelroRio.Services.PublishNews
                 oNewsLikeResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(GetNewsLikeRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateGetNewsLikeAPIParameters(GetNewsLikeRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(GetNewsLikeRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = getNewsLike(ref oNewsLikeResponse, GetNewsLikeRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -1586,7 +1590,7 @@ namespace PelroRio.Services.PublishNews
                 oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -1609,9 +1613,9 @@ namespace PelroRio.Services.PublishNews
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 FinIQAPIResponse oFinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, oLogger);
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY);
                 }
 
                 return oFinIQAPIResponse;
@@ -1639,11 +1643,11 @@ namespace PelroRio.Services.PublishNews
                 {
                     oRes.GetNewsLikeResponseDetails.Like_Value = dt.Rows[0][0].ToString();
                     oRes.GetNewsLikeResponseDetails.no_of_likes = dt2.Rows[0][0].ToString();
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "getNewsLikeTP Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "getNewsLikeTP Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1651,7 +1655,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while getNewsLikeTP : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
             finally
             {
@@ -1678,11 +1682,11 @@ namespace PelroRio.Services.PublishNews
                     {
                         oRes.GetContentProductResponseDetails = dt3.ToList<GetContentProductResponse>().ToArray();
                     }
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "Get News Info. Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Get News Info. Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1690,7 +1694,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while getNewsLike : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
             finally
             {
@@ -1714,15 +1718,15 @@ namespace PelroRio.Services.PublishNews
                 oSetNewsLikeResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(SetNewsLikeRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateSetNewsLikeAPIParameters(SetNewsLikeRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(SetNewsLikeRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = setNewsLike(ref oSetNewsLikeResponse, SetNewsLikeRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oSetNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oSetNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -1764,7 +1768,7 @@ namespace PelroRio.Services.PublishNews
                 oSetNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -1787,9 +1791,9 @@ namespace PelroRio.Services.PublishNews
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 FinIQAPIResponse oFinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, oLogger);
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY);
                 }
 
                 return oFinIQAPIResponse;
@@ -1813,11 +1817,11 @@ namespace PelroRio.Services.PublishNews
                 if (ODB.DB_setNewsLikeAPI(iReq.SetNewsLikeRequestDetails.News_ID, iReq.PelroRioRequestHeader.LoginID, iReq.SetNewsLikeRequestDetails.Like_Value))
                 {
                     oRes.SetNewsLikeResponseDetails.Status = "Success";
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "setNewsLike Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "setNewsLike Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1825,7 +1829,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while setNewsLike : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
         }
 
@@ -1844,15 +1848,15 @@ namespace PelroRio.Services.PublishNews
                 oNewsLikeResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(GetNewsLikeRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateGetNewsLikeAPIParameters(GetNewsLikeRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(GetNewsLikeRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = getNoOfNewsLikes(ref oNewsLikeResponse, GetNewsLikeRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -1894,7 +1898,7 @@ namespace PelroRio.Services.PublishNews
                 oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -1919,11 +1923,11 @@ namespace PelroRio.Services.PublishNews
                 if (dt.Rows.Count > 0)
                 {
                     oRes.GetNewsLikeResponseDetails.Like_Value = dt.Rows[0][0].ToString();
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "getNoOfNewsLikes Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "getNoOfNewsLikes Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -1931,7 +1935,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while getNoOfNewsLikes : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
             finally
             {
@@ -1965,9 +1969,9 @@ namespace PelroRio.Services.PublishNews
                 GlobalInternalStaticMethods.GetLoginGV(SaveProductListNameRequest.PelroRioRequestHeader.LoginID);
 
                 FinIQAPIResponse oApiResponse = AddProduct(ref oSaveProductListNameResponse, SaveProductListNameRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    oSaveProductListNameResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                    oSaveProductListNameResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                     if (oApiResponse.ResponseMessage == "Rejected")
                     {
                         oResponseDetails = new ResponseDetailsDTO
@@ -2023,11 +2027,11 @@ namespace PelroRio.Services.PublishNews
                 {
                     oRes.SaveProductListName.Added = "TRUE";
 
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "Product List Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Product List Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -2035,7 +2039,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while AddProduct : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
         }
 
@@ -2078,9 +2082,9 @@ namespace PelroRio.Services.PublishNews
                 GlobalInternalStaticMethods.GetLoginGV(getUsersRequest.PelroRioRequestHeader.LoginID);
 
                 FinIQAPIResponse oApiResponse = GetUsersData(ref oGetUsersResponse, getUsersRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    oGetUsersResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                    oGetUsersResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                     if (oApiResponse.ResponseMessage == "Rejected")
                     {
                         oResponseDetails = new ResponseDetailsDTO
@@ -2116,7 +2120,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oGetUsersResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 ResponseDetailsDTO oResponseDetails = new ResponseDetailsDTO();
-                oResponseDetails.Code = PelroRioResponseCode.ProcessingError.ToString();
+                oResponseDetails.Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString();
                 oResponseDetails.Description = ex.GetBaseException().Message;
                 oResponseDetails.Remark = ex.StackTrace;
             }
@@ -2133,11 +2137,11 @@ namespace PelroRio.Services.PublishNews
                 {
 
                     oRes.GetUsersResponseDTO = dt.ToList<GetUsersResponseDTO>().ToArray();
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "Get GetUsersData Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Get GetUsersData Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -2145,7 +2149,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while GetUsersData : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
             finally
             {
@@ -2191,15 +2195,15 @@ namespace PelroRio.Services.PublishNews
                 oPelroRioGetNewsResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(FetchNewsRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateTradeWorkflowAPIRequestParametersTP(FetchNewsRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(FetchNewsRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = GetNewsDetailsInfoTP(ref oPelroRioGetNewsResponse, FetchNewsRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oPelroRioGetNewsResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oPelroRioGetNewsResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -2241,7 +2245,7 @@ namespace PelroRio.Services.PublishNews
                 oPelroRioGetNewsResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -2275,11 +2279,11 @@ namespace PelroRio.Services.PublishNews
                 {
 
                     oRes.ListFetchNewsDetailsResponse.items = dt.ToList<DC_FetchNewsDetailsResponseTP>().ToArray();
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK, "News Details Info Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "News Details Info Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
 
             }
@@ -2287,7 +2291,7 @@ namespace PelroRio.Services.PublishNews
             {
                 oLogger.LogErrorMessage("Error while GetNewsDetailsInfoTP : " + ex.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + ex.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.ProcessingError, ex.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, ex.GetBaseException().Message);
             }
             finally
             {
@@ -2315,15 +2319,15 @@ namespace PelroRio.Services.PublishNews
                 oNewsLikeResponse.PelroRioResponseHeader = ODB.GetResponseHeaderFromRequest(GetNewsLikeRequest.PelroRioRequestHeader);
 
                 FinIQAPIResponse oApiResponse = ValidateGetNewsLikeAPIParameters(GetNewsLikeRequest);
-                if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                 {
 
                     GlobalInternalStaticMethods.GetLoginGV(GetNewsLikeRequest.PelroRioRequestHeader.LoginID);
 
                     oApiResponse = getNewsLikeTP(ref oNewsLikeResponse, GetNewsLikeRequest);
-                    if (oApiResponse.Status == PelroRioProcessStatus.Success)
+                    if (oApiResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
                         if (oApiResponse.ResponseMessage == "Rejected")
                         {
                             oResponseDetails = new ResponseDetailsDTO
@@ -2365,7 +2369,7 @@ namespace PelroRio.Services.PublishNews
                 oNewsLikeResponse.PelroRioResponseHeader.Status = PelroRioProcessStatus.Failed.ToString();
                 oResponseDetails = new ResponseDetailsDTO
                 {
-                    Code = PelroRioResponseCode.ProcessingError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = ex.GetBaseException().Message,
                     Remark = ex.StackTrace
                 };
@@ -2389,9 +2393,9 @@ namespace PelroRio.Services.PublishNews
                 oLogger.WriteMethodBeginDebugSymbol();
 
                 FinIQAPIResponse oFinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, oLogger);
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.OK);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY);
                 }
 
                 return oFinIQAPIResponse;

@@ -1,4 +1,3 @@
-using PelroRio.SVCLib.Core.Com.DataContract;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.PublishNews.DataContract
