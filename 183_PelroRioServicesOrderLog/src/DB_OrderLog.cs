@@ -38,7 +38,7 @@ namespace PelroRio.Services.OrderLog
                 // The accessor is created only when missing. Every finally block nulls it, so in
                 // practice each call gets a fresh accessor.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objDbParameters = new IDbDataParameter[4];
                  
@@ -141,7 +141,7 @@ namespace PelroRio.Services.OrderLog
             // This table is disposed in finally and never returned; the caller gets the table
             // produced by GetDataTable.
             DataTable dt = new DataTable("DtFillGridDetail");
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] objDbParameters = null;
             objDbParameters = new IDbDataParameter[5];
             SQL = new StringBuilder();
@@ -260,7 +260,7 @@ namespace PelroRio.Services.OrderLog
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioDefinitions);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // Only active FX crosses with AssetOrder 'Standard' are listed, sorted by code for
                 // display.
@@ -303,7 +303,7 @@ namespace PelroRio.Services.OrderLog
                 SQL = new StringBuilder();
                 objDbParameters = new IDbDataParameter[4];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Select * means the returned columns follow the FX_Order_Log table definition.
                 SQL.AppendLine(" Select *  from " + PELRORIO_DBN.Instance().CommonDBName + "..[FX_Order_Log] ");
@@ -350,7 +350,7 @@ namespace PelroRio.Services.OrderLog
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 
                 objDbParameters = new IDbDataParameter[7];
@@ -406,11 +406,11 @@ namespace PelroRio.Services.OrderLog
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The update runs in a transaction. It is committed only when ExecuteSQL reports
                 // success and rolled back otherwise. An exception rethrows the base exception.
-                oConn.BeginTransaction(OnErrorAction.RollBackTransaction);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 objDbParameters = new IDbDataParameter[7];
                
                 // The write uses the WRLC hint; reads in this file use WNLC.
@@ -450,7 +450,7 @@ namespace PelroRio.Services.OrderLog
 
                 if (status == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.RollBackTransaction, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -490,7 +490,7 @@ namespace PelroRio.Services.OrderLog
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDCD);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 objDbParameters = new IDbDataParameter[2];
 
@@ -542,7 +542,7 @@ namespace PelroRio.Services.OrderLog
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objDbParameters = new IDbDataParameter[2];
 
@@ -591,7 +591,7 @@ namespace PelroRio.Services.OrderLog
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objDbParameters = new IDbDataParameter[1];
 
@@ -638,7 +638,7 @@ namespace PelroRio.Services.OrderLog
             
                 // oConn must be assigned before the parameters are built, because
                 // InitializeTokenInstancePushSpParameters creates them through oConn.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return oConn.ExecuteStoredProc("USP_PUSH_NEXT_Wrapper", InitializeTokenInstancePushSpParameters(loginid, tokenid, buttonid));
               
@@ -702,7 +702,7 @@ namespace PelroRio.Services.OrderLog
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objDbParameters = new IDbDataParameter[6];
 
@@ -781,7 +781,7 @@ namespace PelroRio.Services.OrderLog
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objDbParameters = new IDbDataParameter[7];
             
@@ -852,7 +852,7 @@ namespace PelroRio.Services.OrderLog
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objDbParameters = new IDbDataParameter[5];
 
@@ -912,7 +912,7 @@ namespace PelroRio.Services.OrderLog
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objDbParameters = new IDbDataParameter[1];
            
@@ -977,7 +977,7 @@ namespace PelroRio.Services.OrderLog
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 objDbParameters = new IDbDataParameter[2];
                 
                 // Moves the order master to the given entity. The legs keep their own
@@ -1047,7 +1047,7 @@ namespace PelroRio.Services.OrderLog
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 objDbParameters = new IDbDataParameter[7];
 
@@ -1119,11 +1119,11 @@ namespace PelroRio.Services.OrderLog
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Both amounts are written together inside a transaction: commit on success,
                 // rollback otherwise.
-                oConn.BeginTransaction(OnErrorAction.RollBackTransaction);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 objDbParameters = new IDbDataParameter[6];
                 
                 SQL.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..[Order_Details]" + DB_Com_Methods.WRLC());
@@ -1155,7 +1155,7 @@ namespace PelroRio.Services.OrderLog
 
                 if (status == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.RollBackTransaction, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1196,7 +1196,7 @@ namespace PelroRio.Services.OrderLog
                 SQL = new StringBuilder();
                 objDbParameters = new IDbDataParameter[3];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                  
 
                 // SL is the Stop-loss rate of leg 2 when one exists, otherwise the Stop-loss rate
@@ -1275,7 +1275,7 @@ namespace PelroRio.Services.OrderLog
                 SQL = new StringBuilder();
                 objDbParameters = new IDbDataParameter[3];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 
                 // The inner join keeps only log rows whose Trade_ID matches a cash deal. Executed
@@ -1336,7 +1336,7 @@ namespace PelroRio.Services.OrderLog
                 SQL = new StringBuilder();
                 objDbParameters = new IDbDataParameter[2];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioAdmin);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" select * ");

@@ -1,19 +1,12 @@
-using PelroRio.SVCLib.DALObjects;
-using PelroRio.SVCLib.log4NetHelper;
 using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.SVCLib.Common2;
 
-using PelroRio.NDLib.Common;
 using System.Data.SqlTypes;
 
 
 
-using PelroRio.SVCLib.CommonDefs;
-using static PelroRio.SVCLib.SecurityServiceObjects.DC_LDAP;
-using PelroRio.SVCLib.SecurityServiceObjects;
 
 namespace PelroRio.Services.OrderLog
 {
