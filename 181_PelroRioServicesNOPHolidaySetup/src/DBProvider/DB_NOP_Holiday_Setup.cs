@@ -25,7 +25,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Times are returned as text in style 100 (for example "9:30AM"), not as time
                 // values. The other listing queries use the same column list and format.
                 strSQL.AppendLine("select Holiday_ID, Holiday,Holiday_Priority, NOP_Start_Date, CONVERT(varchar(15),CAST(NOP_Start_Time AS TIME),100)  As NOP_Start_Time, NOP_Start_TimeZone,NOP_End_Date, CONVERT(varchar(15),CAST(NOP_End_Time AS TIME),100)  As NOP_End_Time, NOP_End_TimeZone, Type,NOP_End_Day,Active, Updated_At, Updated_By,Verify_YN,Verified_At,Verified_By,Rejected_YN,Rejected_At,Rejected_By from ");
@@ -46,7 +46,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("select MAX(holiday_priority) from ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..NOP_Holiday_Setup ");
                 return oDBAccessor.GetDataTable(strSQL.ToString());
@@ -60,14 +60,14 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
         internal DataTable DB_get_NOP_Holiday_Setup_weekday(String startday, String endday, String strMode)
         {
             DataTable dt = new DataTable();
-            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = oDBAccessor.GetINParameter("@startday", startday, System.Data.DbType.String);
                 parm[1] = oDBAccessor.GetINParameter("@endday", endday, System.Data.DbType.String);
                 strSQL1 = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL1.AppendLine("select Holiday_ID, Holiday,Holiday_Priority, NOP_Start_Date, CONVERT(varchar(15),CAST(NOP_Start_Time AS TIME),100)  As NOP_Start_Time, NOP_Start_TimeZone,NOP_End_Date, CONVERT(varchar(15),CAST(NOP_End_Time AS TIME),100)  As NOP_End_Time, NOP_End_TimeZone, Type,NOP_End_Day,Active, Updated_At, Updated_By,Verify_YN,Verified_At,Verified_By,Rejected_YN,Rejected_At,Rejected_By from ");
                 // strMode is compared after ToUpper, so "checker" and "Checker" also select the
                 // pending-only query. A null strMode throws NullReferenceException here.
@@ -102,14 +102,14 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
         internal DataTable DB_get_NOP_Holiday_Setup_weekend(String startdayweekend, String enddayweekend, String strMode)
         {
             DataTable dt = new DataTable();
-            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = oDBAccessor.GetINParameter("@startdayweekend", startdayweekend, System.Data.DbType.String);
                 parm[1] = oDBAccessor.GetINParameter("@enddayweekend", enddayweekend, System.Data.DbType.String);
                 strSQL2 = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL2.AppendLine("select Holiday_ID, Holiday,Holiday_Priority, NOP_Start_Date, CONVERT(varchar(15),CAST(NOP_Start_Time AS TIME),100)  As NOP_Start_Time, NOP_Start_TimeZone,NOP_End_Date, CONVERT(varchar(15),CAST(NOP_End_Time AS TIME),100)  As NOP_End_Time, NOP_End_TimeZone, Type,NOP_End_Day,Active, Updated_At, Updated_By,Verify_YN,Verified_At,Verified_By,Rejected_YN,Rejected_At,Rejected_By from ");
                 if (strMode.ToUpper() == "CHECKER")
                 {
@@ -137,14 +137,14 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
         internal DataTable DB_get_NOP_Holiday_Setup(String fromdate, String enddate, String strMode)
         {
             DataTable dt = new DataTable();
-            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = oDBAccessor.GetINParameter("@fromdate", fromdate, System.Data.DbType.String);
                 parm[1] = oDBAccessor.GetINParameter("@enddate", enddate, System.Data.DbType.String);
                 strSQL = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("select Holiday_ID, Holiday,Holiday_Priority, NOP_Start_Date, CONVERT(varchar(15),CAST(NOP_Start_Time AS TIME),100)  As NOP_Start_Time, NOP_Start_TimeZone,NOP_End_Date, CONVERT(varchar(15),CAST(NOP_End_Time AS TIME),100)  As NOP_End_Time, NOP_End_TimeZone, Type,NOP_End_Day,Active, Updated_At, Updated_By,Verify_YN,Verified_At,Verified_By,Rejected_YN,Rejected_At,Rejected_By from ");
                 if (strMode.ToUpper() == "CHECKER")
                 {
@@ -186,7 +186,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
                 DataTable dt = new DataTable();
                 strSQL = new StringBuilder();
                 strSQL1 = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[2];
                 parm[0] = oDBAccessor.GetINParameter("@holiday_id", holiday_id, System.Data.DbType.String);
                 parm[1] = oDBAccessor.GetINParameter("@priority", priority, System.Data.DbType.String);
@@ -256,7 +256,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
             try
             {
                 DataTable dt = new DataTable();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL3 = new StringBuilder();
 
@@ -335,7 +335,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[23];
                 parm[0] = oDBAccessor.GetINParameter("@Holiday_Priority", Holiday_Priority, System.Data.DbType.String);
                 parm[1] = oDBAccessor.GetINParameter("@Holiday", Holiday, System.Data.DbType.String);
@@ -386,7 +386,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
         {
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[24];
                 parm[0] = oDBAccessor.GetINParameter("@Holiday_ID", Holiday_ID, System.Data.DbType.String);
 
@@ -494,7 +494,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
         {
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The array holds five slots but only four are filled. The last slot stays null
                 // when it is handed to ExecuteSQL. The same layout appears in DB_Reject_Data.
                 IDbDataParameter[] parm = new IDbDataParameter[5];
@@ -536,7 +536,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
         {
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parm = new IDbDataParameter[5];
                 parm[0] = oDBAccessor.GetINParameter("@Holiday_ID", Holiday_ID, System.Data.DbType.String);
 
@@ -593,10 +593,10 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
             IDbDataParameter[] parm = new IDbDataParameter[14];
             try
             {
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (oDBAccessor == null)
                 {
-                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                    oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The literal "All" turns off the user filter. The @I_strLogin parameter is still
                 // bound, and because I_strLogin.ToString() runs later, a null login throws even
@@ -755,11 +755,11 @@ namespace PelroRio.Services.NOP_Holiday_Setup.DBProvider
         internal DataTable DB_GetAllHolidayTypes()
         {
             DataTable dt = new DataTable();
-            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+            oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
-                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ADMIN_NON_AUDIT);
+                oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("select Holiday_ID, Holiday,Holiday_Priority, NOP_Start_Date, CONVERT(varchar(15),CAST(NOP_Start_Time AS TIME),100)  As NOP_Start_Time, NOP_Start_TimeZone,NOP_End_Date, CONVERT(varchar(15),CAST(NOP_End_Time AS TIME),100)  As NOP_End_Time, NOP_End_TimeZone, Type,NOP_End_Day,Active, Updated_At, Updated_By,Verify_YN,Verified_At,Verified_By,Rejected_YN,Rejected_At,Rejected_By from ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..NOP_Holiday_Setup  where Holiday in ('Date','Day of Week','Weekend')  AND (Verify_YN = 'N' OR Verify_YN is null)  and (Rejected_YN ='N'  OR Rejected_YN is null) order by Holiday_Priority desc");
 

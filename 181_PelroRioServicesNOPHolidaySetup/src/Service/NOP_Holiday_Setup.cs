@@ -374,7 +374,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.Service
                 MaximumSizeAllowedForLogFileInKiloBytes = 1024;
             }
             oLogger.SetLogSizeControlParams(ControlLogFileGrowth, MaximumSizeAllowedForLogFileInKiloBytes);
-            oLogger.SystemDefinedLogLevel = Core_Log.LogType.LT_INFO;
+            oLogger.SystemDefinedLogLevel = Core_Log.LogType.Info_Log;
         }
         public DC_NOP_Holiday_Setup[] GetAllHolidayTypes()
         {
