@@ -443,7 +443,7 @@ namespace PelroRio.Services.OrderEntry
                 }
                 // SUCCESS is reported even when the deleted count is lower than the number of
                 // zones requested, including zero.
-                return new PelroRioCommonResponse() { Status = PelroRioProcessStatus.SUCCESS , ResponseMessage = string.Format("{0} of {1} zones deleted successfully!",DeletedZoneCount,ZonesToDelete.Length)};
+                return new PelroRioCommonResponse() { Status = PelroRioProcessStatus.Success , ResponseMessage = string.Format("{0} of {1} zones deleted successfully!",DeletedZoneCount,ZonesToDelete.Length)};
             }
             catch (Exception e)
             {

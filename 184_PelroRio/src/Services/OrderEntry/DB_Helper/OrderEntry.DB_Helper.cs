@@ -5,7 +5,6 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.DataContracts.Enums.Com;
 using System.Text;
 using PelroRio.DataContracts.OrderEntry;
-using NDLib.Common.Utilities;
 
 namespace PelroRio.Services.OrderEntry.DB_Helper
 {
@@ -26,7 +25,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             // accessor from the factory.
             if (oDbAccessor == null)
             {
-                oDbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.QuickFinDB);
+                oDbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             try

@@ -24,7 +24,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = {
                     new SqlParameter("@ccypair", pair),
@@ -58,12 +58,12 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = {
                     new SqlParameter("@UDT_FXOrderData", dtUDT_FXOrder) 
                 };
-                if (Mode == OrderInsertionModes.BOOK)
+                if (Mode == OrderInsertionModes.NEWORDER)
                     return oConn.GetDataTableFromStProc("BookFXOrders", parms);
                 else if(Mode == OrderInsertionModes.AMEND)
                     return oConn.GetDataTableFromStProc("AmendFXOrders", parms);
@@ -85,7 +85,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = { 
                     new SqlParameter("@UDT_FXOrderData", dtUDT_FXOrderRFQ) 
@@ -118,7 +118,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
                 new SqlParameter("@CustID", CustID)};
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The '+' Expand column is a constant for the caller's row expander. COUNT(1)
                 // OVER() is evaluated before OFFSET/FETCH, so every row carries the total match
                 // count rather than the page size. For example, 95 matches with page 3 of 20 rows
@@ -171,7 +171,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             {
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = {
                     oConn.GetINParameter("@CurrencyPair", CurrencyPair, System.Data.DbType.String),
@@ -228,7 +228,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
                  new SqlParameter("@entityId", entityId)};
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" Select '+' as Expand, [Order Status] Order_Status,[Target Spot] Target_Spot,[FX Type] FXType , [Ccy Pair] CcyPair, Bank ");
                 SQL.AppendLine(" , COUNT(1) OVER() [RowCount]");
@@ -292,7 +292,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             {
                 SQL = new System.Text.StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine("SELECT * FROM");
@@ -331,7 +331,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
 
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("Select '+' as Expand, [Order Status] Order_Status,[Target Spot] Target_Spot,[FX Type] FXType");
                 SQL.AppendLine(",* from ");
@@ -371,7 +371,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
                 new SqlParameter("@orderID", orderID) };
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.Append("Select '' as Expand,OD.OrderID,OD.CustomerName,OD.Order_Pair,OD.Bank,convert(float,Ccy1_Amt ) as Amount1,OD.[Target Spot] Targert_Spot ")
                     .Append(" ,OD.[Spot_Ref] ,OD.[FX_product_Code],od.Order_rate,OD.SM_SPOTMargin,OD.[Order Status] Order_Status,od.Order_Fill_Status  ")
@@ -408,7 +408,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             bool bReturn = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parms ={
                     new SqlParameter("@OrderID", OrderID),
                     new SqlParameter("@LoginID", LoginID),
@@ -439,7 +439,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms ={
                 oConn.GetINParameter("@OrderNO",OrderNO,System.Data.DbType.String),
@@ -484,7 +484,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
 
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.Append(" Select ");
                 SQL.AppendLine(PELRORIO_DBN.Instance().DefinitionDBName).Append(".dbo.GetPANCSVForLogin(@strLoginID)");
@@ -514,7 +514,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
                 SQL = new System.Text.StringBuilder();
                 OrderProximityResp oResp = new OrderProximityResp();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms ={
                     new SqlParameter("@Bank_Direction", Req.Bank_Dir),
@@ -569,7 +569,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
 
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.Append(" Select EPM_ActiveYN,EPM_AutoExecuteYN from ");
                 SQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName).Append(".dbo.Product_Class PC ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Inner Join ");
@@ -601,7 +601,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             try
             {
                 SQL = new System.Text.StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parms ={
                     oConn.GetINParameter("@OrderId", OrderId, System.Data.DbType.String)};
 
@@ -714,7 +714,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // OrderId arrives as a string but is typed Int64, so it must hold a whole number.
                 IDbDataParameter[] parms ={
@@ -756,7 +756,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
 
                 List<IDbDataParameter> Parameterlst = new List<IDbDataParameter>();
 
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 Parameterlst.Add(oConn.GetINParameter("@PairCode", PairCode, DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), Parameterlst.ToArray());
@@ -782,7 +782,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
                 SQL.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..OrderZones WITH(ROWLOCK)");
                 SQL.Append(" WHERE OZ_ZoneID = @OZ_ZoneID AND OZ_ZoneName = @OZ_ZoneName AND OZ_LowerZoneLimit = @OZ_LowerZoneLimit AND OZ_PairCode =  @OZ_PairCode");
                 List<IDbDataParameter> Parameterlst = new List<IDbDataParameter>();
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 Parameterlst.Add(oConn.GetIntParameter("@OZ_ZoneID", ZoneID));
                 Parameterlst.Add(oConn.GetINParameter("@OZ_ZoneName", ZoneName, DbType.String));
@@ -843,7 +843,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             IFINIQDBAccess oConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (int i = 0; i < ModifiedZones.Length; i++)
                 {
@@ -863,7 +863,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
 
                 oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
-                PelroRioCommonResponse PelroRioResp = new PelroRioCommonResponse() { Status = DataContracts.Enums.Com.PelroRioProcessStatus.FAILURE }; 
+                PelroRioCommonResponse PelroRioResp = new PelroRioCommonResponse() { Status = DataContracts.Enums.Com.PelroRioProcessStatus.Failed }; 
                 System.Text.StringBuilder CommonRespMsg = new System.Text.StringBuilder();
                 // Each message reports affected rows against the number requested, for example "2
                 // of 3 zones updated successfully!". When nothing changed, the message is empty.
@@ -931,7 +931,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             {
                 SQL = new System.Text.StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select verified_Cancel_Reason from ");
                 SQL.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Cancellation_Reason WITH (NOLOCK)");
                 SQL.Append(" where verified_Applicable ='CANCEL' and ActiveYN ='Y' and verifiedYN='Y'"); 

@@ -1,5 +1,3 @@
-using PelroRio.DataContracts.Core.V47.OrderMgmt;
-using PelroRio.NDLib.Ctrl_Common.V47;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
@@ -24,7 +22,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             IFINIQDBAccess objDBAccessor = null;
             try
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 // The database names are passed as parameters because the stored procedure builds
                 // cross-database references from them.
@@ -52,7 +50,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             {
                 SQL = new StringBuilder(); ;
                 DataTable dtOrder = new DataTable("OrderPairs");
-                IFINIQDBAccess DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                IFINIQDBAccess DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.Append(" SELECT ");
                 SQL.Append(" [Pair]");
@@ -136,7 +134,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             {
                 IDbDataParameter[] Params = new IDbDataParameter[5];
                 DataTable Result = new DataTable("FX_Order");
-                DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 Params[0] = DBAccessor.GetINParameter("@OrderID", OrderID, DbType.String);
                 Params[1] = DBAccessor.GetINParameter("@DealNo", DealNo, DbType.String);
@@ -173,7 +171,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             // would share and null the same accessor.
             if (objDBAccessor == null)
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
@@ -209,7 +207,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
 
             if (objDBAccessor == null)
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             try
@@ -217,7 +215,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
 
                 // The transaction wraps both reading the next ID and the insert, so the ID that
                 // was read and the new row are committed or rolled back together.
-                objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 // When ID is an identity column, the database assigns it, and both the ID column
                 // and its value are left out of the statement. The @CCYThreshold_ID parameter is
                 // still added but is not referenced.
@@ -249,7 +247,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
                 {
                     // Commit passes true, the same flag that rollback passes, which the shared
                     // accessor API expects for these single-statement transactions.
-                    objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                    objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -280,11 +278,11 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             IDbDataParameter[] _aParams = new IDbDataParameter[4];
             if (objDBAccessor == null)
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
-                objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 SQL.Append(" UPDATE ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..OrderWatch_Ccy_ThresholdSetup with (rowlock) SET ");
                 SQL.Append("Ccy_Pair =@CCYPair,");
                 SQL.Append(" Near_Threshold =@NearThreshold,");
@@ -296,7 +294,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
                 _aParams[3] = objDBAccessor.GetINParameter("@CCYThresholdID", CCYThresholdID.ToString(), DbType.String);
                 if (objDBAccessor.ExecuteSQL(SQL.ToString(), _aParams))
                 {
-                    objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                    objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -326,17 +324,17 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             IDbDataParameter[] _aParams = new IDbDataParameter[1];
             if (objDBAccessor == null)
             {
-                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
             try
             {
-                objDBAccessor.BeginTransaction(OnErrorAction.Rollback);
+                objDBAccessor.BeginTransaction(OnErrorAction.RollBack);
                 SQL.Append(" Delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..OrderWatch_Ccy_ThresholdSetup");
                 SQL.Append(" where ID =@CCYThresholdID");
                 _aParams[0] = objDBAccessor.GetINParameter("@CCYThresholdID", CCYThresholdID.ToString(), DbType.String);
                 if (objDBAccessor.ExecuteSQL(SQL.ToString(), _aParams))
                 {
-                    objDBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                    objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -375,7 +373,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
             {
                 if (objDBAccessor == null)
                 {
-                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.Append("SELECT Ccy_Pair, Near_Threshold, Far_Threshold ");
