@@ -153,7 +153,7 @@ namespace PelroRio.Service.Product_Schedule
                 strSQLStmt += PELRORIO_DBN.Instance().CommonDBName + "..Note_Master as nm with (NOLOCK)";
                 strSQLStmt += " where nm.Template_ID = tm.Template_Id and nm.Note_Master_Id = @productID";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = dbConn.GetINParameter("@productID", productID.ToString(), DbType.Int32);
                 dt = dbConn.GetDataTable(strSQLStmt.ToString(), parameters);
 
@@ -187,7 +187,7 @@ namespace PelroRio.Service.Product_Schedule
             {
                 strSQLStmt = " select distinct(Template_Name) from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master with (NOLOCK) order by Template_Name ";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = dbConn.GetDataTable(strSQLStmt.ToString());
 
                 if (dt.Rows.Count < 0)
@@ -227,7 +227,7 @@ namespace PelroRio.Service.Product_Schedule
                 }
                 strSQLStmt += " order by PS_TSM_Code";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = dbConn.GetINParameter("@productID", productID.ToString(), DbType.Int32);
                 dt = dbConn.GetDataTable(strSQLStmt.ToString(), parameters);
 
@@ -260,7 +260,7 @@ namespace PelroRio.Service.Product_Schedule
 
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = dbConn.GetINParameter("@NMID", NMID.ToString(), DbType.Int64);
                 parameters[1] = dbConn.GetINParameter("@fromDateFixing", fromDateFixing, DbType.String);
@@ -336,7 +336,7 @@ namespace PelroRio.Service.Product_Schedule
 
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = dbConn.GetINParameter("@NMID", NMID.ToString(), DbType.Int64);
                 parameters[1] = dbConn.GetINParameter("@fromDateFixing", fromDateFixing, DbType.String);
@@ -407,7 +407,7 @@ namespace PelroRio.Service.Product_Schedule
                 strSQLStmt = " Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Schedule with (rowlock) ";
                 strSQLStmt += " Where PS_Id = @PS_ID";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = dbConn.GetINParameter("@PS_ID", PS_ID.ToString(), DbType.Int32);
 
@@ -462,7 +462,7 @@ namespace PelroRio.Service.Product_Schedule
                 strSQLStmt += " Where PS_Id = @PS_ID";
 
                 //Creating a IFINIQDBAccess object
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Creating the parameters
                 parameters[0] = dbConn.GetINParameter("@PS_ID", PS_ID.ToString(), DbType.Int32);
@@ -503,12 +503,12 @@ namespace PelroRio.Service.Product_Schedule
             try
             {
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oLogger.LogInformationMessage("Import Started");
                 DataTable dt2 = new DataTable();
                 DataTable dataTable1 = new DataTable();
-                dataTable1 = modExtensions.ToDataTable<UDT_Schema>(ds);
+                dataTable1 = DataExtendedMethods.ToDataTable<UDT_Schema>(ds);
                 if (dataTable1.Rows.Count > 0)
                 {
                     parameters[0] = new SqlParameter("@NoteMasterID", productID);
@@ -516,11 +516,11 @@ namespace PelroRio.Service.Product_Schedule
                     parameters[2] = dbConn.GetINParameter("@CreatedBy", AppUser, DbType.String);
                     parameters[3] = dbConn.GetINParameter("@InsertUpdateMode", "SCHAMD", DbType.String);
 
-                    dbConn.BeginTransaction(OnErrorAction.Continue);
+                    dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                     if (dbConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..UCP_InsertProductSchedule_CSharpRuleEngine", parameters))
                     {
-                        dbConn.CommitTransaction(OnErrorAction.Continue, true);
+                        dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                         oLogger.LogInformationMessage("Import Completed Successfully");
                         return true;
                     }
@@ -565,7 +565,7 @@ namespace PelroRio.Service.Product_Schedule
                     strSQLStmt += " where Note_Master_Id = @productID";
                 }
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters[0] = dbConn.GetINParameter("@productID", productID.ToString(), DbType.Int32);
                 dt = dbConn.GetDataTable(strSQLStmt.ToString(), parameters);
 
