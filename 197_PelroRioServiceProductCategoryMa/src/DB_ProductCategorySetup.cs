@@ -1,11 +1,6 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.EI.Com;
-using PelroRio.NDLib.Core.EI.EO;
-using PelroRio.NDLib.Core.EI.EO.ResponseWrapper;
-using PelroRio.NDLib.Core.Ext.Cache;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.ComponentModel;
@@ -36,7 +31,7 @@ namespace PelroRio.Service.ProductCategoryMapping
 
                 // Reads go through the FinIQV2 accessor; DB_DeleteProduct and
                 // DB_GetProductVariationList use FinIQPROD instead.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQV2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtproductCategory = oConn.GetDataTableFromStProc(PELRORIO_DBN.Instance().CommonDBName + "..USP_Get_Product_Category_Mapping");
 
                 // Rows.Count is never negative, so this branch does not run.
@@ -91,7 +86,7 @@ namespace PelroRio.Service.ProductCategoryMapping
                 // ExecuteSQL reports zero affected rows.
                 sqlCommand += " WHERE PCM_Id = @PCM_Id ";
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQV2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = oConn.GetINParameter("@PCM_Id", PCM_Id.ToString().Trim(), DbType.String);
                 parameters[1] = oConn.GetINParameter("@PCM_Entity_Id", PCM_Entity_Id.ToString().Trim(), DbType.String);
@@ -147,7 +142,7 @@ namespace PelroRio.Service.ProductCategoryMapping
                 sqlCommand += "@PCM_Misc3, ";
                 sqlCommand += "@PCM_Template_Code) ";
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQV2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameters[0] = oConn.GetINParameter("@PCM_Entity_Id", PCM_Entity_Id.ToString().Trim(), DbType.String);
                 parameters[1] = oConn.GetINParameter("@PCM_ProductCategory", PCM_ProductCategory.ToString().Trim(), DbType.String);
@@ -190,7 +185,7 @@ namespace PelroRio.Service.ProductCategoryMapping
 
                 sqlCommand += "Select Category_Code, Category_Name From " + PELRORIO_DBN.Instance().CommonDBName + "..Category_Master with(NOLOCK) ";
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQV2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return oConn.GetDataTable(sqlCommand.ToString());
 
@@ -221,7 +216,7 @@ namespace PelroRio.Service.ProductCategoryMapping
 
                 sqlCommand += "Select Template_Code, Template_Name From " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master with(NOLOCK)";
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQV2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return oConn.GetDataTable(sqlCommand.ToString());
 
@@ -251,7 +246,7 @@ namespace PelroRio.Service.ProductCategoryMapping
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQV2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtEntities = new DataTable();
 
                 sqlCommand += "Select distinct entity_id, entity_name from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master order by entity_id";
@@ -276,7 +271,7 @@ namespace PelroRio.Service.ProductCategoryMapping
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQV2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtEntities = new DataTable();
                 IDbDataParameter[] parameters = null;
                 parameters = new IDbDataParameter[1];
@@ -301,7 +296,7 @@ namespace PelroRio.Service.ProductCategoryMapping
             String sqlCommand = String.Empty;
             // The accessor is created outside the try, so a failure here is neither logged nor
             // wrapped.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQPROD);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] parameters = null;
@@ -343,7 +338,7 @@ namespace PelroRio.Service.ProductCategoryMapping
 
                 sqlCommand += "Select  PCM_Template_Name as Template_Code From " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Category_Mapping with(NOLOCK) order by PCM_ID";
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQV2);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return oConn.GetDataTable(sqlCommand.ToString());
 
@@ -370,7 +365,7 @@ namespace PelroRio.Service.ProductCategoryMapping
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQPROD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = new SqlParameter("@Template_Code", (object)TemplateCode);
 

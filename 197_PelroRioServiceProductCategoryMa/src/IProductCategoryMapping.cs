@@ -1,12 +1,6 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.EI.Com;
-using PelroRio.NDLib.Core.EI.EO;
-using PelroRio.NDLib.Core.EI.EO.ResponseWrapper;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.EI.Com;
-using PelroRio.SVCLib.Core.EI.EO;
-using PelroRio.SVCLib.Core.Security;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.ServiceModel;

@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Core.EI.EO;
 using System;
 using System.Runtime.Serialization;
 
