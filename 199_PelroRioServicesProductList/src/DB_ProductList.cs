@@ -15,7 +15,7 @@ namespace PelroRio.Services.ProductList
         {
             try
             {
-                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Booster);
+                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] ProductParam = { obj.GetINParameter("@Mode", "SELECT", DbType.String) };
                 return obj.GetDataTableFromStProc("USP_RecommendedProductList", ProductParam);
             }
@@ -33,7 +33,7 @@ namespace PelroRio.Services.ProductList
         {
             try
             {
-                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Booster);
+                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // An empty or null PSL_ID selects INSERT and sends @Created_By; any other value
                 // selects UPDATE with @Updated_By, so only one audit parameter is ever passed.
                 IDbDataParameter[] ProductParam = {
@@ -66,7 +66,7 @@ namespace PelroRio.Services.ProductList
         {
             try
             {
-                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Booster);
+                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Only the ID and mode are sent; every other field on the product is ignored for a
                 // delete.
                 IDbDataParameter[] ProductParam = { obj.GetINParameter("@ID", Product.PSL_ID, DbType.String), obj.GetINParameter("@Mode", "DELETE", DbType.String) };

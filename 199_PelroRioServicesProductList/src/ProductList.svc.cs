@@ -19,7 +19,7 @@ namespace PelroRio.Services.ProductList
             {
                 // Maps each row of the returned table to a DC_ProductList; an empty table gives an
                 // empty array.
-                return modExtensions.ToList<DC_ProductList>(DBObject.DB_GetProductList()).ToArray();
+                return DataExtendedMethods.ToList<DC_ProductList>(DBObject.DB_GetProductList()).ToArray();
             }
             catch (Exception exe)
             {
