@@ -27,7 +27,7 @@ namespace PelroRio.Service.DealEntry
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT ");
                 strSQL.AppendLine(" LTRIM(RTRIM(Product_Description)) Product_Description ");
                 strSQL.AppendLine("FROM ");
@@ -63,7 +63,7 @@ namespace PelroRio.Service.DealEntry
             {
                 IDbDataParameter[] oPrm = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The search text is wrapped in '%' on the server side, so "Gold" also matches
                 // "Gold Plus"; with several matches, only the first row returned is used.
                 strSQL.AppendLine("Select" + "\t" + "Product_Code" + "  From " + PELRORIO_DBN.Instance().CommonDBName + ".PelroRioApp.Product_Maintenance WHERE Product_Description like" + " '%' + @Product_Description + '%'");
@@ -96,7 +96,7 @@ namespace PelroRio.Service.DealEntry
             {
                 IDbDataParameter[] oPrm = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("Select" + "\t" + "Currency_Code" + "  From " + PELRORIO_DBN.Instance().CommonDBName + ".PelroRioApp.Product_Maintenance WHERE Product_Description like" + " '%' + @Product_Description + '%'");
                 oPrm[0] = oConn.GetINParameter("@Product_Description", EscapeLikeValue(Product_Description.ToString()), System.Data.DbType.String);
                 result = FirstValueOrDefault(oConn.GetDataTable(strSQL.ToString(), oPrm), "");
@@ -120,7 +120,7 @@ namespace PelroRio.Service.DealEntry
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT ");
                 strSQL.AppendLine("  data_value ");
                 strSQL.AppendLine("FROM ");
@@ -153,7 +153,7 @@ namespace PelroRio.Service.DealEntry
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				strSQL.AppendLine("SELECT ");
                 strSQL.AppendLine("  AH.AH_Doc_ID, ");
                 strSQL.AppendLine("  AH.AH_Doc_Type, ");
@@ -196,7 +196,7 @@ namespace PelroRio.Service.DealEntry
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(oConn.GetINParameter("@CustId", CustId, DbType.String));
                 ParamList.Add(oConn.GetINParameter("@Ccy", Ccy, DbType.String));
@@ -225,7 +225,7 @@ namespace PelroRio.Service.DealEntry
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT [dbo].[GetLatestNoteDealNumber] ()");
                 return oConn.ExecuteStringScalar(strSQL.ToString(), string.Empty);
             }
@@ -251,7 +251,7 @@ namespace PelroRio.Service.DealEntry
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(oConn.GetINParameter("@sProductDescription", sProductDescription, System.Data.DbType.String));
                 strSQL.AppendLine("select sc.scheme_alias, pc.product_id, nm.note_master_id ");

@@ -44,7 +44,7 @@ namespace PelroRio.Service.DealEntry
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.File);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -61,7 +61,7 @@ namespace PelroRio.Service.DealEntry
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.File);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -78,7 +78,7 @@ namespace PelroRio.Service.DealEntry
 			}
 			catch (Exception ex)
 			{
-				throw new PelroRioServiceException(ex, LogDestination.File);
+				throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 			}
 			finally
 			{
@@ -108,7 +108,7 @@ namespace PelroRio.Service.DealEntry
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -137,7 +137,7 @@ namespace PelroRio.Service.DealEntry
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -158,7 +158,7 @@ namespace PelroRio.Service.DealEntry
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -175,7 +175,7 @@ namespace PelroRio.Service.DealEntry
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -195,7 +195,7 @@ namespace PelroRio.Service.DealEntry
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
