@@ -33,7 +33,7 @@ namespace PelroRio.Services.PreTradeAPIWrapper
             {
                 // Defaults to the common database. The switch below always replaces it, so this
                 // first accessor is never used for the call.
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON));
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName));
                 oLogger.LogInformationMessage("Control is in the function DB_ExecuteStoredProc ");
                 oLogger.LogInformationMessage("DBName is " + strDBName);
 
@@ -44,28 +44,28 @@ namespace PelroRio.Services.PreTradeAPIWrapper
                 switch (strDBName.ToUpper())
                 {
                     case "COLLATERAL":
-                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COLLATERAL));
+                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CollateralDBName));
                         break;
                     case "CUSTOMER":
-                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CUSTOMER));
+                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CustomerDbName));
                         break;
                     case "DCD":
-                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCD));
+                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName));
                         break;
                     case "DEFINITION":
-                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DEFINITION));
+                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName));
                         break;
                     case "DOCGEN":
-                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DOCGEN));
+                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DOCGenDBName));
                         break;
                     case "PELRORIO COMMON":
-                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON));
+                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName));
                         break;
                     case "RATES":
-                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RATES));
+                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName));
                         break;
                     default:
-                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON));
+                        sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName));
                         break;
                 }
                 
@@ -114,7 +114,7 @@ namespace PelroRio.Services.PreTradeAPIWrapper
             {
                 oLogger.LogInformationMessage("Control is in the function DB_UpdateConnectivityStatus");
 
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON));
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName));
                 sbSQL = new StringBuilder();
                             
                 oLogger.LogInformationMessage("SQL string is " + sbSQL.ToString());
@@ -151,7 +151,7 @@ namespace PelroRio.Services.PreTradeAPIWrapper
                 // NOLOCK reads without taking shared locks, so a status being switched at the same
                 // moment may be read before the switch commits.
                 sbSQL.AppendLine("SELECT STATUS FROM INTERFACEONLINESTATUS WITH(NOLOCK) WHERE SYSTEMNAME = @SystemName");
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON));
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess sqlBuilder = (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName));
                 // The system name is sent as given, with no upper-casing, unlike the update path.
                 // Whether rows written upper-case match then depends on the column's collation. A
                 // missing row yields the empty-string default.

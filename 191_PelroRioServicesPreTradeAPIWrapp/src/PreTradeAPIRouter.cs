@@ -208,7 +208,7 @@ namespace PelroRio.Services.PreTradeAPIWrapper
                 input_urls = APIReqParams;
                 parsedparamsvalues = new List<string>();
                 parsedparams = new List<string>();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DEFINE.DB_INFODYN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (!string.IsNullOrEmpty(input_urls))
                 {
                     URLStrings = ParseTheInput(input_urls, '|');        //StoredProc:Argument|StoredProc:Argument
@@ -510,7 +510,7 @@ namespace PelroRio.Services.PreTradeAPIWrapper
                                     StoredProcedureName = parsedjsonstring[parsedjsonindex];        //Next line is the SP name
                                     StoredProcedureName = StoredProcedureName.Replace("\r", "");
 
-                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DEFINE.DB_INFODYN);
+                                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                                     localparams = new IDbDataParameter[localparams1.Length];
 
                                     for (int k = 0; k < ArgumentstoSP.Length; k++)
@@ -1112,7 +1112,7 @@ namespace PelroRio.Services.PreTradeAPIWrapper
             HttpClient client;
             if (Method.Trim().ToUpper() == "GET")
             {
-                client = new HttpClient(new HTTPGetHandler(handler));
+                client = new HttpClient(new PelroRio.Services.Interface.HTTPGetHandler(handler));
             }
             else
             {

@@ -269,7 +269,7 @@ namespace PelroRio.Services.PricingHolidays
                 // to null, so a later call builds a fresh accessor.
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPUSDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oParam = new IDbDataParameter[1];
@@ -310,7 +310,7 @@ namespace PelroRio.Services.PricingHolidays
         {
 
             DataTable dtEmpDetails = new DataTable("DtFillGridDetail");
-            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPUSDB);
+            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParam = null;
 
             strSQL = new StringBuilder();
@@ -384,7 +384,7 @@ namespace PelroRio.Services.PricingHolidays
             Boolean res = false;
 
             IDbDataParameter[] oParam = null;
-            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPUSDB);
+            oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable PricingHolidaysData = new DataTable();
 
@@ -392,7 +392,7 @@ namespace PelroRio.Services.PricingHolidays
             {
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPUSDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The array becomes the table-valued parameter for the stored procedure. The
@@ -446,7 +446,7 @@ namespace PelroRio.Services.PricingHolidays
             {
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPUSDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 PricingHolidaysData = strAddQueue.ToDataTable<DC_PricingHolidaysDetails>();
@@ -498,7 +498,7 @@ namespace PelroRio.Services.PricingHolidays
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPUSDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.AppendLine(" select *  from " + PELRORIO_DBN.Instance().CommonDBName + "..[PricingHolidays] ").Append(DB_Com_Methods.WNLC());
@@ -564,7 +564,7 @@ namespace PelroRio.Services.PricingHolidays
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPUSDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
 
@@ -598,7 +598,7 @@ namespace PelroRio.Services.PricingHolidays
                     // Commit or rollback depends only on the result of the last statement run,
                     // because each pass overwrites result. With an empty array the loop never
                     // runs, result stays false, and the rollback path is taken.
-                    oConn.CommitTransaction(OnErrorAction.LogAndContinue, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -639,7 +639,7 @@ namespace PelroRio.Services.PricingHolidays
             {
                 if (oConn == null)
                 {
-                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TEMPUSDB);
+                    oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The literal "All" turns off the user filter; any other value, an empty string

@@ -25,7 +25,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
             try
             {
                 sbSQLCmd = new StringBuilder();
-                IFINIQDBAccess dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NATURAL_LANGUAGE);
+                IFINIQDBAccess dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbSQLCmd.Append(" Select [Product_Id], [Product_Name]");
                 // Reads are built with WNLC() and writes with WRLC(); both are appended directly
@@ -35,7 +35,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
                 return dbaccess.GetDataTable(sbSQLCmd.ToString());
             }
             catch (Exception ex)
-            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG); }
+            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE); }
             finally
             {               
                 sbSQLCmd = null;
@@ -54,7 +54,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
             {
                 sbSQLCmd = new StringBuilder();
                 arrIDataParameter = new IDbDataParameter[2];
-                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NATURAL_LANGUAGE);
+                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSQLCmd.Append(" SELECT [DateMode],[DCY_HOL],[ACY_HOL],[LCY_HOL],[GCY_HOL],[DCD_HOL],[Direction],[LCY_WeekEnd_HOL],[WeekEnd_Direction],[HCY_HOL],[USD_HOL],[GCY_IN_Deal_Pair_HOL], PC.Product_Name, PC.Product_Id, [DCY_NDF_HOL], [ACY_NDF_HOL], HO.Updated_At, HO.Updated_By ");
                 sbSQLCmd.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..NetQEN_HolidaySettings HO " + DB_Com_Methods.WNLC());
                 // A LEFT JOIN keeps holiday rows whose product has no product_class match;
@@ -92,7 +92,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
                 return dt;
             }
             catch (Exception ex)
-            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG); }
+            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE); }
             finally
             {
                 dbaccess = null;
@@ -113,7 +113,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
             try
             {
                 sbSQLCmd = new StringBuilder();
-                IFINIQDBAccess dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NATURAL_LANGUAGE);
+                IFINIQDBAccess dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSQLCmd.Append("SELECT DISTINCT data_value ,upper(data_value) AS DataValue");
                 sbSQLCmd.Append(" From " + PELRORIO_DBN.Instance().CommonDBName + "..common_data " + DB_Com_Methods.WNLC());
                 // This string has no leading space, so it runs straight on from whatever WNLC()
@@ -126,7 +126,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
                 return dt;
             }
             catch (Exception ex)
-            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG); }
+            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE); }
             finally
             {
                 sbSQLCmd = null;
@@ -147,7 +147,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
             try
             {
                 sbSQLCmd = new StringBuilder();
-                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NATURAL_LANGUAGE);
+                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrIDataParameter = new IDbDataParameter[18];
                 arrIDataParametercnt = new IDbDataParameter[3];
                 // Checks for an existing row with the same key first. Between this check and the
@@ -223,7 +223,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
                 return blnResult.ToString();
             }
             catch (Exception ex)
-            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG); }
+            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE); }
             finally
             {
                 dbaccess = null;
@@ -245,7 +245,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
             try
             {
                 sbSQLCmd = new StringBuilder();
-                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NATURAL_LANGUAGE);
+                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrIDataParameter = new IDbDataParameter[3];
                 // Writes use the WRLC() hint where reads use WNLC().
                 sbSQLCmd.Append(" Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..NetQEN_HolidaySettings " + DB_Com_Methods.WRLC());
@@ -264,7 +264,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
 
             }
             catch (Exception ex)
-            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG); }
+            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE); }
             finally
             {
                 dbaccess = null;
@@ -284,7 +284,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
             try
             {
                 sbSQLCmd = new StringBuilder();
-                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NATURAL_LANGUAGE);
+                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrIDataParameter = new IDbDataParameter[17];
 
                 // Only the rule columns and the Updated columns are set; the key columns and the
@@ -336,7 +336,7 @@ namespace PelroRio.Services.PricerHolidaySetting.DB_DataProvider
 
             }
             catch (Exception ex)
-            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG); }
+            { throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE); }
             finally
             {
                 dbaccess = null;

@@ -65,7 +65,7 @@ namespace PelroRio.Services.PricerHolidaySetting.Services
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally
             {
@@ -87,7 +87,7 @@ namespace PelroRio.Services.PricerHolidaySetting.Services
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally
             {
@@ -124,7 +124,7 @@ namespace PelroRio.Services.PricerHolidaySetting.Services
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally
             {
@@ -143,7 +143,7 @@ namespace PelroRio.Services.PricerHolidaySetting.Services
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
         }
 
@@ -158,7 +158,7 @@ namespace PelroRio.Services.PricerHolidaySetting.Services
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
         }
 
@@ -176,7 +176,7 @@ namespace PelroRio.Services.PricerHolidaySetting.Services
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.GLB_AUDIT_LOG);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, PelroRio.SVCLib.Core.Com.LogDestination.DISKFILE);
             }
         }
 
