@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -115,6 +116,22 @@ namespace BackEnd.Tests
             Assert.Contains("USP_PreTrade_Deals @ProductCode=FXD @TemplateCode=PTW @EventCode=NEW @EntityId=45", sql);
             Assert.Contains("@LoginId=alice @TokenId=T-2 @ButtonId= @ResponseJSON=got POST /deals/D2", sql);
             Assert.Contains("@APIURL=" + Api + "deals/[DealNo]", sql);
+        }
+
+        // The ~-separated request: eleven fields carry the method, ten mean POST, fewer send nothing.
+        [Fact]
+        public void PreTradeRequestWF_RoutesTheEncodedRequest()
+        {
+            Template(JsonFile());
+            var seen = Serve(() =>
+            {
+                Assert.Equal("{\"PreTradeRequestWFResult\":\"\"}", Call("PreTradeRequestWF", "{\"InputParams\":\"FXD~PTW~NEW~UCP~alice~45~Book:FX1~T1~B1~RESP~PUT\"}").Body);
+                Call("PreTradeRequestWF", "{\"InputParams\":\"FXD~PTW~NEW~UCP~alice~45~Book:FX1~T1~B1~RESP\"}");
+                Call("PreTradeRequestWF", "{\"InputParams\":\"FXD~PTW~NEW~UCP~alice~45~Book:FX2~T1~B1\"}");
+            });
+
+            Assert.Equal(new[] { "PUT /deals/D1", "PUT /deals/D2", "POST /deals/D1", "POST /deals/D2" }, seen.Select(s => s.Substring(0, s.IndexOf(" {"))).ToArray());
+            Assert.DoesNotContain("FX2", _b.SqlOutput);
         }
 
         // The token of the template's authentication (BASIC: the client id and decrypted secret), by 028's service.
