@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 using System;
 using System.Runtime.Serialization;
 

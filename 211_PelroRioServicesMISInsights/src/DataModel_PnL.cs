@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 using System.Runtime.Serialization;
 
 namespace PelroRio.Services.MISInsights

@@ -46,7 +46,7 @@ namespace PelroRio.Services.MISInsights
             DataRow dtrow;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dtDetails = new DataTable();
 
                 IDbDataParameter[] param = new IDbDataParameter[8];
@@ -422,7 +422,7 @@ namespace PelroRio.Services.MISInsights
             DataRow dtrow;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dtDetails = new DataTable();
 
                 IDbDataParameter[] param = new IDbDataParameter[6];
@@ -756,7 +756,7 @@ namespace PelroRio.Services.MISInsights
             DataRow dtrow;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dtDetails = new DataTable();
 
                 IDbDataParameter[] param = new IDbDataParameter[7];
@@ -1087,7 +1087,7 @@ namespace PelroRio.Services.MISInsights
             DataRow dtrow;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dtDetails = new DataTable();
 
                 IDbDataParameter[] param = new IDbDataParameter[5];
@@ -1412,7 +1412,7 @@ namespace PelroRio.Services.MISInsights
             DataRow dtrow;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dtDetails = new DataTable();
 
                 IDbDataParameter[] param = new IDbDataParameter[5];
@@ -1739,7 +1739,7 @@ namespace PelroRio.Services.MISInsights
             DataRow dtrow;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dtDetails = new DataTable();
 
                 IDbDataParameter[] param = new IDbDataParameter[4];
@@ -2063,7 +2063,7 @@ namespace PelroRio.Services.MISInsights
             DataRow dtrow;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dtDetails = new DataTable();
 
                 IDbDataParameter[] param = new IDbDataParameter[4];
@@ -2385,7 +2385,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[8];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 // For TOD, timespan arrives as a slot label of the form the padding builds and is
@@ -2428,7 +2428,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[9];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 if(timeline.Equals("TOD"))
@@ -2468,7 +2468,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[6];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 if(timeline.Equals("TOD"))
@@ -2504,7 +2504,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[6];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 if(timeline.Equals("TOD"))
@@ -2540,7 +2540,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 if (timeline.Equals("TOD"))
@@ -2577,7 +2577,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[7];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 if(timeline.Equals("TOD"))
@@ -2615,7 +2615,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[5];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 if (timeline.Equals("TOD"))
@@ -2651,7 +2651,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 // Dates pass through as text with no parsing here, so their format must be one the
@@ -2679,7 +2679,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 // ccy_pair is sent as @dealPair.
@@ -2707,7 +2707,7 @@ namespace PelroRio.Services.MISInsights
             DataRow dtrow;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dtDetails = new DataTable();
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
@@ -2800,7 +2800,7 @@ namespace PelroRio.Services.MISInsights
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
                 // Called with a null parameter list.
                 return oConn.GetDataTableFromStProc("USP_Get_Assets_For_Funds", null);
@@ -2822,7 +2822,7 @@ namespace PelroRio.Services.MISInsights
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
                 return oConn.GetDataTableFromStProc("USP_Get_Revenue_Plot", null);
             }
@@ -2843,7 +2843,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 // The long id is sent as a string parameter.
@@ -2869,7 +2869,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 param[0] = oConn.GetINParameter("@custid", customerID.ToString(), DbType.String);
@@ -2894,7 +2894,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 param[0] = oConn.GetINParameter("@CustomerID", customerID.ToString(), DbType.String);
@@ -2920,7 +2920,7 @@ namespace PelroRio.Services.MISInsights
             IDbDataParameter[] param = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dtDetails = new DataTable();
 
                 param[0] = oConn.GetINParameter("@CustomerID", customerID.ToString(), DbType.String);
@@ -2954,8 +2954,8 @@ namespace PelroRio.Services.MISInsights
 
             try
             {
-                objITWRRMWRR = new TWRR_MWRR();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                objITWRRMWRR = new PelroRio.Services.TWRR_MWRR.TWRR_MWRR();
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 strSQL = new StringBuilder();
                 // The earliest Date for this customer is the fixed start of every cumulative
@@ -3149,7 +3149,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                
                 strSQL = new StringBuilder();
                 // Distinct facility codes that have return history for this customer, ordered by
@@ -3179,7 +3179,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 DataTable dtDetails = new DataTable();
 
@@ -3204,7 +3204,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] param = new IDbDataParameter[3];
                 DataTable dtDetails = new DataTable();
 
@@ -3230,7 +3230,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 
                 strSQL = new StringBuilder();
                 // Inner joins keep only products with at least one RFQ in both FXO_RFQ and
@@ -3257,7 +3257,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" select distinct PP_ID, PP_Code from  " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider  WITH (NOLOCK) ");
@@ -3282,7 +3282,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
 
                 param[0] = oConn.GetINParameter("@Issuer", Issuer, DbType.String);
@@ -3305,7 +3305,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 param[0] = oConn.GetINParameter("@Issuer", Issuer, DbType.String);
@@ -3328,7 +3328,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 param[0] = oConn.GetINParameter("@Issuer", Issuer, DbType.String);
@@ -3351,7 +3351,7 @@ PnLCumulative = Convert.IsDBNull(dtDetails.Rows[i]["PnlCumulative"]) ? 0 : Conve
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
 
                 param[0] = oConn.GetINParameter("@Issuer", Issuer, DbType.String);

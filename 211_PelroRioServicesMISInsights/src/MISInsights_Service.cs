@@ -3,16 +3,7 @@ using System.IO;
 using System.Data;
 using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Common.Base;
-using PelroRio.SVCLib.Core.Base.Client;
-using PelroRio.SVCLib.Core.Base.Proxies.TestClient;
-using PelroRio.SVCLib.Core.Service;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Base.Proxies;
-using PelroRio.SVCLib.Core.Base.Proxies.ErrorHandling;
-using PelroRio.SVCLib.Core.Base.Service;
-using PelroRio.SVCLib.Core.Base.Client.Tpo;
-using PelroRio.SVCLib.Core.Constants;
 
 namespace PelroRio.Services.MISInsights
 {
