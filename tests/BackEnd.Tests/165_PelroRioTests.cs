@@ -414,6 +414,23 @@ namespace BackEnd.Tests
             Assert.Contains("SetBusinessDateResult>true<", set);
         }
 
+        // Customer book deals: the FX customer types (Common_Data) and the delete of a list of ids, answered as success.
+        [Fact]
+        public void CustomerBookDeal_TypesAndDelete()
+        {
+            _b.Rows("Common_Data", "Data_Value,Data_Type", "RETAIL,FX_Customer_Type", "X,Other");
+
+            var (status, types) = Call("FX_CustomerBookDeal", "IFX_CustomerBookDeal", "Get_FX_CustomerType", "");
+            var (_, deleted) = Call("FX_CustomerBookDeal", "IFX_CustomerBookDeal", "Delete_Details", "<Deletelist>4,8</Deletelist>");
+
+            Assert.True(status == 200, types);
+            Assert.Contains("Data_Value>RETAIL<", types);
+            Assert.DoesNotContain(">X<", types);
+            Assert.Contains("Delete_DetailsResult>Db_Successful<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("PelroRioDefinition..FX_CustomerBookDeal_Setup Where CBD_ID in ('4','8')", sql);
+        }
+
         // Customer id formats: on insert, a document type that the entity already holds exists; another does not.
         [Fact]
         public void CustomerIdFormat_IsValueExist_OnInsertLooksUpTheEntitysType()
@@ -480,6 +497,48 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("CNF", none);
             Assert.Contains(">Cancelled<", events);
             Assert.DoesNotContain("Booked", events);
+        }
+
+        // The currency basis's entity list: with backward compatibility on, SysAdm sees every active verified entity and
+        // another user the entities mapped to it; off, the active mapped entities.
+        [Fact]
+        public void CcyBasis_EntityList_ByCompatibilityAndUser()
+        {
+            _b.Rows("Entity_Master", "Entity_ID:bigint,Entity_Name,activeyn,verifyyn", "5,Bank1,Y,Y", "6,Bank2,Y,N");
+            string Body(string user, string flag) => "<UserName>" + user + "</UserName><strCcyBasisenablebackwardcompatibility xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityCCYBasis\">"
+                + "<d:strCcyBasisenablebackwardcompatibility>" + flag + "</d:strCcyBasisenablebackwardcompatibility></strCcyBasisenablebackwardcompatibility><CSV_MappedEntities>5,6</CSV_MappedEntities>";
+
+            var (status, admin) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "GetComboCollectionForEntity", Body("sysadm", "Y"));
+            string adminSql = _b.SqlOutput;
+            var (_, user) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "GetComboCollectionForEntity", Body("ops", "Y"));
+            var (_, off) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "GetComboCollectionForEntity", Body("ops", "N"));
+
+            Assert.True(status == 200, admin);
+            Assert.Contains(">Bank1<", admin);
+            Assert.DoesNotContain("Bank2", admin);
+            Assert.Contains("where activeyn='y' and verifyyn='y'", adminSql);
+            Assert.Contains(">Bank2<", user);
+            Assert.Contains(">Bank2<", off);
+            Assert.Contains("WHERE ActiveYN = 'Y' and entity_code not in", _b.SqlOutput);
+        }
+
+        // The FX cash pricer (DCD database): an entity's fields of a mode, and the duplicate check that answers true
+        // (free to save) only when no other row of the entity and mode has the field name.
+        [Fact]
+        public void FxCashPricer_DetailAndDuplicateCheck()
+        {
+            _b.Rows("FXCASHPricerMetaDATA", "ID:int,FieldName,Mode,EntityID:bigint", "1,Spot,M,5", "2,Fwd,A,5");
+
+            var (status, detail) = Call("FxCashPricer", "IFxCashPricer", "GetFxCashPricerDetail", "<EntityId>5</EntityId><Mode>M</Mode><PageNumber>1</PageNumber><PageSize>20</PageSize><SearchText></SearchText>");
+            var (_, taken) = Call("FxCashPricer", "IFxCashPricer", "CheckDuplicateRecords", "<FieldName>Spot</FieldName><Mode>M</Mode><EntityID>5</EntityID><ID></ID>");
+            var (_, free) = Call("FxCashPricer", "IFxCashPricer", "CheckDuplicateRecords", "<FieldName>Swap</FieldName><Mode>M</Mode><EntityID>5</EntityID><ID></ID>");
+
+            Assert.True(status == 200, detail);
+            Assert.Contains(">Spot<", detail);
+            Assert.DoesNotContain("Fwd", detail);
+            Assert.Contains("CheckDuplicateRecordsResult>false<", taken);
+            Assert.Contains("CheckDuplicateRecordsResult>true<", free);
+            Assert.Contains("FROM PelroRioDCD..FXCASHPricerMetaDATA", _b.SqlOutput);
         }
     }
 }

@@ -31,6 +31,55 @@ namespace BackEnd.Tests
             return _b.Soap(_b.Address(Part, service), contract, operation, body);
         }
 
+        [Fact]
+        public void Get_blottercode_AnswersTheUsersActiveBlotters_PrimaryOnlyWhenAsked()
+        {
+            _b.Rows("workflow_type_master", "BCM_ID,BCM_Code,BCM_LONG_NAME", "11,FXB,FX Blotter", "12,EQB,Equity Blotter");
+
+            var (status, body) = Master("GetBlotterCode", "{\"BCMLevelSpec\":\"Primary\",\"User_ID\":\"trader1\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"BCM_Code\":\"FXB\"", body);
+            Assert.Contains("Equity Blotter", body);
+            Assert.Contains("BWCM.BCM_Level_Specifier = 'Primary'", _b.SqlOutput);
+            Assert.Contains("@User_Id=trader1", _b.SqlOutput);
+
+            Master("GetBlotterCode", "{\"BCMLevelSpec\":\"All\",\"User_ID\":\"trader1\"}");
+            Assert.Equal(2, _b.SqlOutput.Split(new[] { "BCM_Level_Specifier" }, StringSplitOptions.None).Length);
+        }
+
+        // The saved filters of a blotter: saved (the old one of the name replaced), found as a duplicate, listed, read and deleted.
+        // (No web attribute: they answer XML.)
+        [Fact]
+        public void SavedFilters_SaveListReadCheckAndDelete()
+        {
+            var (status, body) = Master("Save_Where_Clause", "{\"I_EntityID\":\"4\",\"I_LoginID\":\"trader1\",\"I_BlotterCode\":\"11\",\"I_From\":\"01-Dec-2026\",\"I_To\":\"11-Dec-2026\","
+                + "\"I_DealFacing\":\"ALL\",\"I_WhereClause\":\" Ccy='EUR' \",\"I_RowsPerPage\":\"50\",\"I_strFilterName\":\"EUR deals\",\"I_JsonStr\":\"{}\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("true", body);
+            Assert.Contains("Delete from", _b.SqlOutput);
+            Assert.Contains("@EntityID=4 @LoginID=trader1 @BlotterCode=11 @From=01-Dec-2026 @To=11-Dec-2026 @DealFacing=ALL @WhereClause=Ccy='EUR' @RowsPerPage=50 @strFilterName=EUR deals", _b.SqlOutput);
+
+            _b.Rows("Get_Filters_MPG", "GF_ID:int,GF_Entity_ID,GF_Login_ID,GF_BlotterCode,GF_From,GF_To,GF_DealFacing,GF_WhereClause,GF_RowsPerPage,GF_Filter_Name,GF_JsonStr",
+                "1,4,trader1,11,01-Dec-2026,11-Dec-2026,ALL,Ccy='EUR',50,EUR deals,{}", "2,4,trader2,11,,,ALL,Ccy='USD',20,USD deals,{}");
+            (status, body) = Master("Check_Duplicate_Filters", "{\"I_strFileName\":\"EUR deals\",\"I_BlotterCode\":\"11\"}");
+            Assert.Contains("true", body);
+            (status, body) = Master("Check_Duplicate_Filters", "{\"I_strFileName\":\"GBP deals\",\"I_BlotterCode\":\"11\"}");
+            Assert.Contains("false", body);
+
+            (status, body) = Master("Get_Saved_Filters", "{\"I_strLoginID\":\"trader1\",\"I_strFileName\":\"\",\"I_BlotterCode\":\"11\"}");
+            Assert.Contains("GF_WhereClause>Ccy='EUR'<", body);
+            Assert.DoesNotContain("USD", body);
+
+            (status, body) = Master("Get_Filters_Value", "{\"I_strLoginID\":\"trader2\",\"I_strFileName\":\"USD deals\",\"I_BlotterCode\":\"11\"}");
+            Assert.Contains("GF_RowsPerPage>20<", body);
+            Assert.DoesNotContain("EUR", body);
+
+            (status, body) = Master("Delete_Saved_Filters", "{\"I_strFileName\":\"EUR deals\",\"I_strLoginID\":\"trader1\"}");
+            Assert.Contains("true", body);
+            Assert.Contains("@FileName=EUR deals @I_strLoginID=trader1", _b.SqlOutput);
+        }
+
         // A user's settings are updated where a row of the login stands, else inserted; and read back.
         [Fact]
         public void MPGCustomSettings_InsertOrUpdateByLoginAndRead()
@@ -224,6 +273,74 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("@Button_Id=3 @Button_Code=ZD", _b.SqlOutput);
             Assert.Contains("MPG_Zoom_Master", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateParentLevelMaster_UpdatesTheLevelOfTheId()
+        {
+            var (status, body) = Soap("MPG_ParentLevelMaster", "I_MPG_ParentLevelMaster", "UpdateParentLevelMaster", "<objUpdate " + Dc + "><a:BPLM_Active_YN>N</a:BPLM_Active_YN>"
+                + "<a:BPLM_Code>FXL</a:BPLM_Code><a:BPLM_Id>7</a:BPLM_Id><a:BPLM_Long_Name>FX Level</a:BPLM_Long_Name><a:BPLM_Primary_Exec_Code>usp_FX2</a:BPLM_Primary_Exec_Code>"
+                + "<a:BPLM_ViewName>vw_FX</a:BPLM_ViewName></objUpdate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateParentLevelMasterResult>true<", body);
+            Assert.Contains("@BPLM_Primary_Exec_Code=usp_FX2 @BPLM_ViewName=vw_FX @BPLM_Id=7 @BPLM_Active_YN=N", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckDuplicate_Parent_IsTrueOnlyForAStandingCode()
+        {
+            _b.Rows("Blotter_Parent_Level_Master", "BPLM_Code", "FXL");
+
+            Assert.Contains("CheckDuplicate_ParentResult>true<", Soap("MPG_ParentLevelMaster", "I_MPG_ParentLevelMaster", "CheckDuplicate_Parent", "<code>FXL</code>").Item2);
+            Assert.Contains("CheckDuplicate_ParentResult>false<", Soap("MPG_ParentLevelMaster", "I_MPG_ParentLevelMaster", "CheckDuplicate_Parent", "<code>EQL</code>").Item2);
+        }
+
+        [Fact]
+        public void UpdateMPGZoomMasterDetails_UpdatesTheRuleOfTheId()
+        {
+            var (status, body) = Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "UpdateMPGZoomMasterDetails", "<MPGZoomMasterDetails " + Dc + "><a:DC_MPGZoomMasterDetails>"
+                + "<a:Left_Blotter_BCM_Id>11</a:Left_Blotter_BCM_Id><a:Right_Blotter_BCM_Id>12</a:Right_Blotter_BCM_Id><a:Right_Blotter_Column>Ref_No</a:Right_Blotter_Column>"
+                + "<a:Zoom_Button_Id>3</a:Zoom_Button_Id><a:Zoom_Id>5</a:Zoom_Id></a:DC_MPGZoomMasterDetails></MPGZoomMasterDetails>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateMPGZoomMasterDetailsResult>true<", body);
+            Assert.Contains("@Zoom_Id=5", _b.SqlOutput);
+            Assert.Contains("@Right_Blotter_Column=Ref_No", _b.SqlOutput);
+        }
+
+        private (System.Net.HttpStatusCode, string) Workflow(string path, string json)
+        {
+            return _b.PostJson(_b.Address(Part, "MPG_Workflow_Code_Master") + "/" + path, json);
+        }
+
+        // The graph columns are read only where the graph setting asks for them. (No web attribute: it answers XML.)
+        [Fact]
+        public void Get_MPG_Workflow_Code_Master_AnswersTheCodesOfTheName_WithGraphColumnsOnY()
+        {
+            _b.Rows("workflow_type_master", "BCM_ID,BCM_Code,BCM_long_name,WTM_code,BPLM_Long_Name,BCM_ActiveYN", "11,FXB,FX Blotter,WF1,FX Level,Y");
+
+            var (status, body) = Workflow("Get_MPG_Workflow_Code_Master", "{\"configShowGraph\":\"Y\",\"Longname\":\"FX\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("BCM_Code>FXB<", body);
+            Assert.Contains("BCM_GraphYN", _b.SqlOutput);
+            Assert.Contains("@Longname=FX", _b.SqlOutput);
+            _b.ClearRows();
+
+            Workflow("Get_MPG_Workflow_Code_Master", "{\"configShowGraph\":\"N\",\"Longname\":\"FX\"}");
+            Assert.DoesNotContain("BCM_GraphYN", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetDateTypeColumns_AnswersTheDateColumnsOfTheBlotter()
+        {
+            _b.Rows("MPG_Metadata", "Column_id:bigint,Blotter_Column,DataType,Sequence,Width:int,Active_YN,BlotterCode", "1,Trade_Date,DATE,1,80,Y,11");
+
+            var (status, body) = Workflow("getDateTypeColumns", "{\"BlotterCode\":\"11\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"Blotter_Column\":\"Trade_Date\"", body);
+            Assert.Contains("Datatype IN ('DATE','DATETIME')", _b.SqlOutput);
         }
     }
 }
