@@ -8,7 +8,9 @@ using System.Data;
 using System.Text;
 using System.Data.Common;
 using System.Linq;
+#if MISSING_IN_CODE // the UCP control service's client (src/V47) is out of the build: its contract is not in the code
 using PelroRio.Services.RDRInterface.V47.Common;
+#endif
 
 namespace PelroRio.Services.RDRInterface
 {
@@ -17,6 +19,7 @@ namespace PelroRio.Services.RDRInterface
         List<IDbDataParameter> ParamList;
         IFINIQDBAccess oConn;
 
+#if MISSING_IN_CODE
         private UCPControlServiceProvider uCPControlService;
         public UCPControlServiceProvider ServiceProvider
         {
@@ -30,6 +33,7 @@ namespace PelroRio.Services.RDRInterface
                 return uCPControlService;
             }
         }
+#endif
 
         /// <summary>
         /// Sends all records in one table-valued parameter; any failure is logged and rethrown, so
@@ -46,7 +50,7 @@ namespace PelroRio.Services.RDRInterface
             try
             {
                 tableCPTYData = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<System.Data.IDbDataParameter>();
 
                 // The column order of the table comes from the extension and must match the table

@@ -315,7 +315,7 @@ namespace PelroRio.Services.RDRInterface
         {
             try
             {
-                return (new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret))).Get_Decrypted_Val();
+                return (new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, PelroRioCyptoContext.Other))).Get_Decrypted_Val();
             }
             catch (Exception)
             {

@@ -102,7 +102,7 @@ namespace PelroRio.Services.RDRInterface
                             strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Assetdef WITH(NOLOCK) ");
                             strSQL.AppendLine(" WHERE MurexCode IN (" + Underlying + ") AND ISNULL(Variation,'') <> '1' ");
 
-                            oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCDB);
+                            oConn1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             // A null underlying is bound as an empty string.
                             for (int Arrcounter = 0; Arrcounter < f.UNDERLYINGS.Length; Arrcounter++)
                             {
@@ -163,7 +163,7 @@ namespace PelroRio.Services.RDRInterface
                 }
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] procParams;
                 procParams = new IDbDataParameter[1];
@@ -172,13 +172,13 @@ namespace PelroRio.Services.RDRInterface
 
                 // The transaction only covers the single procedure call; the asset lookups above
                 // run outside it.
-                oTransaction = oConn.BeginTransaction(OnErrorAction.ContinueOnError);
+                oTransaction = oConn.BeginTransaction(OnErrorAction.RollBack);
                 oConn.ExecuteStoredProc("SP_SaveBasketArrayData", procParams);
-                oConn.CommitTransaction(OnErrorAction.ContinueOnError, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                 return new PelroRioActionResponse()
                 {
-                    Status = NDLib.Core.Com.Core_Const.ProcessStatus.Success,
+                    Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful,
                     ResponseMessage = string.Empty
                 };
             }

@@ -7,7 +7,6 @@ namespace PelroRio.Services.RDRInterface
 {
     using PelroRio.DataContracts.Events;
     using PelroRio.NDLib.Core.Com;
-    using PelroRio.NDLib.Core.Log;
     using PelroRio.SVCLib.Core.Com;
     using PelroRio.SVCLib.Core.LSS;
     using PelroRio.SVCLib.Core.Util;
@@ -273,7 +272,7 @@ namespace PelroRio.Services.RDRInterface
                     if (oLogger != null) oLogger.LogErrorMessage("Failed to save the data in the table. Action response is null!");
                     return false;
                 }
-                if (response.Status != PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.Success)
+                if (response.Status != PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Successful)
                 {
                     if (oLogger != null) oLogger.LogErrorMessage("Failed to save the data in the table. " + "Error Msg - " + response.ResponseMessage);
                     return false;
@@ -340,7 +339,7 @@ namespace PelroRio.Services.RDRInterface
             {
                 // Runs on both the normal and fallback paths, so the template's debug flag always
                 // overrides the configured level.
-                if (DebugFlagIsON && oLogger != null) oLogger.SystemDefinedLogLevel = PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug;
+                if (DebugFlagIsON && oLogger != null) oLogger.SystemDefinedLogLevel = PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log;
             }
         }
 

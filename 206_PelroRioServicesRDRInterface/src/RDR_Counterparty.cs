@@ -7,7 +7,6 @@ namespace PelroRio.Services.RDRInterface
     using PelroRio.DataContracts.Events;
     using PelroRio.DataContracts.RDRInterface;
     using PelroRio.NDLib.Core.Com;
-    using PelroRio.NDLib.Core.Log;
     using PelroRio.SVCLib.Core.Com;
     using PelroRio.SVCLib.Core.LSS;
     using PelroRio.SVCLib.Core.Util;
@@ -292,7 +291,7 @@ namespace PelroRio.Services.RDRInterface
             }
             finally
             {
-                if (DebugIsON && oLogger != null) oLogger.SystemDefinedLogLevel = PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug;
+                if (DebugIsON && oLogger != null) oLogger.SystemDefinedLogLevel = PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log;
             }
         }
 

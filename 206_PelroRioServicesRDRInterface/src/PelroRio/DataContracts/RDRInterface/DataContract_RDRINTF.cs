@@ -78,7 +78,7 @@ namespace PelroRio.DataContracts.RDRInterface
         internal PelroRioActionResponse()
         {
             ResponseMessage = string.Empty;
-            Status = NDLib.Core.Com.Core_Const.ProcessStatus.Unknown;
+            Status = NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
         }
 
         [DataMember]
