@@ -1,5 +1,6 @@
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 using PelroRio.Services.RestAPIWorkflowWrapper.WorkflowBlotterService;
+using PelroRio.DataContracts.Workflow.Blotter;
 using PelroRio.Services.WorkflowSetup.Common;
 using System;
 using System.ServiceModel;
@@ -33,9 +34,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             {
                 // The start and end entries bracket the remote call. A start entry with no
                 // matching end means the call threw.
-                MyLog.writelog(LogType.EXCEPTION, "calling getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) sp from RestAPIWorkflowWrapper start");
+                MyLog.writelog(LogType.Error_log, "calling getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) sp from RestAPIWorkflowWrapper start");
                 myobj = serPvd.WorkflowBlotterService().getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate);
-                MyLog.writelog(LogType.EXCEPTION, "calling getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) sp from RestAPIWorkflowWrapper end");
+                MyLog.writelog(LogType.Error_log, "calling getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) sp from RestAPIWorkflowWrapper end");
             }
             catch (Exception ex)
             {                
@@ -68,9 +69,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getDataFromUSPCustomFilter(filter, login, rowsPerPage, pageNo, customFilter, datefilterName, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getDataFromUSPCustomFilter(filter, login, rowsPerPage, pageNo, customFilter, datefilterName, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getDataFromUSPCustomFilter(filter, login, rowsPerPage, pageNo, customFilter, datefilterName, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate);
-                MyLog.writelog(LogType.EXCEPTION, "calling getDataFromUSPCustomFilter(filter, login, rowsPerPage, pageNo, customFilter, datefilterName, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getDataFromUSPCustomFilter(filter, login, rowsPerPage, pageNo, customFilter, datefilterName, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -93,9 +94,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getLeftClickOperationFunctionNameIfExists(workflowId, userId) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getLeftClickOperationFunctionNameIfExists(workflowId, userId) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getLeftClickOperationFunctionNameIfExists(workflowId, userId);
-                MyLog.writelog(LogType.EXCEPTION, "calling getLeftClickOperationFunctionNameIfExists(workflowId, userId) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getLeftClickOperationFunctionNameIfExists(workflowId, userId) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -118,9 +119,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             ButtonDetails[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getButtonDetail(queueId, workflowTypeId, mode, userId, callingMode) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getButtonDetail(queueId, workflowTypeId, mode, userId, callingMode) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getButtonDetail(queueId, workflowTypeId, mode, userId, callingMode);
-                MyLog.writelog(LogType.EXCEPTION, "calling getButtonDetail(queueId, workflowTypeId, mode, userId, callingMode) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getButtonDetail(queueId, workflowTypeId, mode, userId, callingMode) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -144,9 +145,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             try
             {
                 // callidentifier is forwarded but left out of the log text.
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowBlotterMetaData(workflowId, loginid) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowBlotterMetaData(workflowId, loginid) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWorkflowBlotterMetaData(workflowId, loginid, callidentifier);
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowBlotterMetaData(workflowId, loginid) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowBlotterMetaData(workflowId, loginid) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -173,9 +174,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             ExeParam[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getModeButtonDetails(functionName, tokenid, entityid, buttonid, UserID) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getModeButtonDetails(functionName, tokenid, entityid, buttonid, UserID) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getModeButtonDetails(functionName, tokenid, entityid, buttonid, UserID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getModeButtonDetails(functionName, tokenid, entityid, buttonid, UserID) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getModeButtonDetails(functionName, tokenid, entityid, buttonid, UserID) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -198,9 +199,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             WorkflowDetails[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowTemplateMapping(workflowSuperType, userId, selectedEntityId) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowTemplateMapping(workflowSuperType, userId, selectedEntityId) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWorkflowTemplateMapping(workflowSuperType, userId, selectedEntityId);
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowTemplateMapping(workflowSuperType, userId, selectedEntityId) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowTemplateMapping(workflowSuperType, userId, selectedEntityId) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -223,9 +224,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getDataFromUSP(filter, login, rowsPerPage, pageNo) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getDataFromUSP(filter, login, rowsPerPage, pageNo) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getDataFromUSP(filter, login, rowsPerPage, pageNo);
-                MyLog.writelog(LogType.EXCEPTION, "calling getDataFromUSP(filter, login, rowsPerPage, pageNo) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getDataFromUSP(filter, login, rowsPerPage, pageNo) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -248,9 +249,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             SearchedTokensDetail[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getSearchedTokensDetail(filter, searchedValue, tokenid, userid) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getSearchedTokensDetail(filter, searchedValue, tokenid, userid) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getSearchedTokensDetail(filter, searchedValue, tokenid, userid);
-                MyLog.writelog(LogType.EXCEPTION, "calling getSearchedTokensDetail(filter, searchedValue, tokenid, userid) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getSearchedTokensDetail(filter, searchedValue, tokenid, userid) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -273,11 +274,11 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling processTokenonButtonClick(tokenid, dealRefNo, processName, userid, action, buttonId, remark) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling processTokenonButtonClick(tokenid, dealRefNo, processName, userid, action, buttonId, remark) from RestAPIWorkflowWrapper start ");
                 // tokenid and dealRefNo are forwarded as separate arrays. Any pairing between
                 // their elements is decided by the back end.
                 myobj = serPvd.WorkflowBlotterService().processTokenonButtonClick(tokenid, dealRefNo, processName, userid, action, buttonId, remark);
-                MyLog.writelog(LogType.EXCEPTION, "calling processTokenonButtonClick(tokenid, dealRefNo, processName, userid, action, buttonId, remark) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling processTokenonButtonClick(tokenid, dealRefNo, processName, userid, action, buttonId, remark) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -300,9 +301,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling GetProductName(noteMasterID) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling GetProductName(noteMasterID) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().GetProductName(noteMasterID);
-                MyLog.writelog(LogType.EXCEPTION, "calling GetProductName(noteMasterID) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling GetProductName(noteMasterID) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -325,9 +326,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowQueueTokenCount(workflowName) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowQueueTokenCount(workflowName) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWorkflowQueueTokenCount(workflowName);
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowQueueTokenCount(workflowName) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowQueueTokenCount(workflowName) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -350,9 +351,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowTokenMovement(noteMasterId) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowTokenMovement(noteMasterId) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWorkflowTokenMovement(noteMasterId);
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowTokenMovement(noteMasterId) from RestAPIWorkflowWrapper end");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowTokenMovement(noteMasterId) from RestAPIWorkflowWrapper end");
             }
             catch (Exception ex)
             {
@@ -375,9 +376,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             DCWorkflow_Custom_Settings[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowCustomSettings(Login_Id) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowCustomSettings(Login_Id) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWorkflowCustomSettings(Login_Id);
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowCustomSettings(Login_Id) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowCustomSettings(Login_Id) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -400,9 +401,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             DC_WCS_Default_Queue[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getQueueWFCustSettings(L_Id, wtm_id) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getQueueWFCustSettings(L_Id, wtm_id) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getQueueWFCustSettings(L_Id, wtm_id);
-                MyLog.writelog(LogType.EXCEPTION, "calling getQueueWFCustSettings(L_Id, wtm_id) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getQueueWFCustSettings(L_Id, wtm_id) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -425,9 +426,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Workflow_Sequence_Master[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowSequenceMasterData(workflowid) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowSequenceMasterData(workflowid) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWorkflowSequenceMasterData(workflowid);
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowSequenceMasterData(workflowid) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowSequenceMasterData(workflowid) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -450,11 +451,11 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             MenuDetails[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getMenuDetails(tokenid, userid,callingmode) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getMenuDetails(tokenid, userid,callingmode) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getMenuDetails(tokenid, userid, callingMode);
                 // The end entry lists filter while the start entry lists tokenid. Both entries
                 // belong to the same call.
-                MyLog.writelog(LogType.EXCEPTION, "calling getMenuDetails(filter,userid,callingmode) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getMenuDetails(filter,userid,callingmode) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -479,9 +480,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             {
                 // The log entries list only three of the six arguments. objType, sourceSystem and
                 // enityId are still forwarded.
-                MyLog.writelog(LogType.EXCEPTION, "calling NotifyBlotterONObjectCreation(objectRefNo, LoginID, message) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling NotifyBlotterONObjectCreation(objectRefNo, LoginID, message) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().NotifyBlotterONObjectCreation(objectRefNo, LoginID, message, objType, sourceSystem, enityId);
-                MyLog.writelog(LogType.EXCEPTION, "calling NotifyBlotterONObjectCreation(objectRefNo, LoginID, message) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling NotifyBlotterONObjectCreation(objectRefNo, LoginID, message) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -504,9 +505,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling checkNewReqestPopupViewExits() from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling checkNewReqestPopupViewExits() from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().checkNewReqestPopupViewExits();
-                MyLog.writelog(LogType.EXCEPTION, "calling checkNewReqestPopupViewExits() from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling checkNewReqestPopupViewExits() from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -529,9 +530,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling checkIfRightClickAllowed(tokenind,workflowTypeId,right_Click_Label,buttonId,userId) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling checkIfRightClickAllowed(tokenind,workflowTypeId,right_Click_Label,buttonId,userId) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().checkIfRightClickAllowed(tokenind, workflowTypeId, right_Click_Label, buttonId, userId);
-                MyLog.writelog(LogType.EXCEPTION, "calling checkIfRightClickAllowed(tokenind,workflowTypeId,right_Click_Label,buttonId,userId) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling checkIfRightClickAllowed(tokenind,workflowTypeId,right_Click_Label,buttonId,userId) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -554,9 +555,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling ispopupPropForButtonEnabled(buttonId) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling ispopupPropForButtonEnabled(buttonId) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().ispopupPropForButtonEnabled(buttonId);
-                MyLog.writelog(LogType.EXCEPTION, "calling ispopupPropForButtonEnabled(buttonId) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling ispopupPropForButtonEnabled(buttonId) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -579,9 +580,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling showButtonForThisWorkflowType(workflowid) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling showButtonForThisWorkflowType(workflowid) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().showButtonForThisWorkflowType(workflowid);
-                MyLog.writelog(LogType.EXCEPTION, "calling showButtonForThisWorkflowType(workflowid) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling showButtonForThisWorkflowType(workflowid) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -607,9 +608,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             DateTime myobj;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling checkLastModified(tokenid) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling checkLastModified(tokenid) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().checkLastModified(tokenid);
-                MyLog.writelog(LogType.EXCEPTION, "calling checkLastModified(tokenid) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling checkLastModified(tokenid) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -634,11 +635,11 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             DateTime myobj;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling serverTimeStamp() from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling serverTimeStamp() from RestAPIWorkflowWrapper start ");
                 // The timestamp comes from the back end's clock, not this host's clock. Callers
                 // that compare it with checkLastModified get values from the same source.
                 myobj = serPvd.WorkflowBlotterService().serverTimeStamp();
-                MyLog.writelog(LogType.EXCEPTION, "calling serverTimeStamp() from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling serverTimeStamp() from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -661,9 +662,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling isDateFilterApplicableForWorkflow(workflowTypeId) from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling isDateFilterApplicableForWorkflow(workflowTypeId) from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().isDateFilterApplicableForWorkflow(workflowTypeId);
-                MyLog.writelog(LogType.EXCEPTION, "calling isDateFilterApplicableForWorkflow(workflowTypeId) from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling isDateFilterApplicableForWorkflow(workflowTypeId) from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -689,9 +690,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
                 QueueDetails[] myobj = null;
                 try
                 {
-                    MyLog.writelog(LogType.EXCEPTION, "calling getQueuesArchivedData from RestAPIWorkflowWrapper start ");
+                    MyLog.writelog(LogType.Error_log, "calling getQueuesArchivedData from RestAPIWorkflowWrapper start ");
                     myobj = serPvd.WorkflowBlotterService().getQueuesArchivedData(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter);
-                    MyLog.writelog(LogType.EXCEPTION, "calling getQueuesArchivedData from RestAPIWorkflowWrapper end ");
+                    MyLog.writelog(LogType.Error_log, "calling getQueuesArchivedData from RestAPIWorkflowWrapper end ");
                 }
                 catch (Exception ex)
                 {
@@ -718,9 +719,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getArchivedDataFromUSPCustomFilter from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getArchivedDataFromUSPCustomFilter from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getArchivedDataFromUSPCustomFilter(filter, login, rowsPerPage, pageNo, customFilter, dateFilterName, product_Id, paymentType, I_strApplyDealCreatedByFilter);
-                MyLog.writelog(LogType.EXCEPTION, "calling getArchivedDataFromUSPCustomFilter from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getArchivedDataFromUSPCustomFilter from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -743,9 +744,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TemplateDetails[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTemplateDetails from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTemplateDetails from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTemplateDetails(workflowSuperType,wtmid,wtmCode,userId);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTemplateDetails from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTemplateDetails from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -768,9 +769,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             ChildToken[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getChildTokenDetails from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getChildTokenDetails from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getChildTokenDetails(parentTokenid);
-                MyLog.writelog(LogType.EXCEPTION, "calling getChildTokenDetails from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getChildTokenDetails from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -793,9 +794,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             NewRequest[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getNewRequest from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getNewRequest from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getNewRequest(userid,workflowid);
-                MyLog.writelog(LogType.EXCEPTION, "calling getNewRequest from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getNewRequest from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -818,9 +819,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             NewRequest[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getNewRequest_withoutwtmid from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getNewRequest_withoutwtmid from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getNewRequest_withoutwtmid(userid);
-                MyLog.writelog(LogType.EXCEPTION, "calling getNewRequest_withoutwtmid from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getNewRequest_withoutwtmid from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -844,9 +845,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             PaymentType[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getPaymentTypes from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getPaymentTypes from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getPaymentTypes();
-                MyLog.writelog(LogType.EXCEPTION, "calling getPaymentTypes from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getPaymentTypes from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -869,9 +870,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling ActiveYNCheck from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling ActiveYNCheck from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().ActiveYNCheck(noteDealID);
-                MyLog.writelog(LogType.EXCEPTION, "calling ActiveYNCheck from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling ActiveYNCheck from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -894,9 +895,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             DCButtonPopupMessage[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling PopupCheck from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling PopupCheck from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().PopupCheck(buttonID);
-                MyLog.writelog(LogType.EXCEPTION, "calling PopupCheck from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling PopupCheck from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -919,9 +920,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling UpdateProductName from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling UpdateProductName from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().UpdateProductName(noteMasterID, productName);
-                MyLog.writelog(LogType.EXCEPTION, "calling UpdateProductName from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling UpdateProductName from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -947,9 +948,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling SetWorkflowCustomSettings from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling SetWorkflowCustomSettings from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().SetWorkflowCustomSettings(arr);
-                MyLog.writelog(LogType.EXCEPTION, "calling SetWorkflowCustomSettings from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling SetWorkflowCustomSettings from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -972,9 +973,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling InsertWorkflowCustomSetting from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling InsertWorkflowCustomSetting from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().InsertWorkflowCustomSetting(wfID, L_Id);
-                MyLog.writelog(LogType.EXCEPTION, "calling InsertWorkflowCustomSetting from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling InsertWorkflowCustomSetting from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -997,9 +998,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling DeleteWorkflowCustomSetting from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling DeleteWorkflowCustomSetting from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().DeleteWorkflowCustomSetting(wfID, L_Id);
-                MyLog.writelog(LogType.EXCEPTION, "calling DeleteWorkflowCustomSetting from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling DeleteWorkflowCustomSetting from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1025,9 +1026,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling SetWorkflowSequenceSetting from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling SetWorkflowSequenceSetting from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().SetWorkflowSequenceSetting(arr);
-                MyLog.writelog(LogType.EXCEPTION, "calling SetWorkflowSequenceSetting from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling SetWorkflowSequenceSetting from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1050,9 +1051,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling DeleteWorkflowSequenceSetting from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling DeleteWorkflowSequenceSetting from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().DeleteWorkflowSequenceSetting(WSM_Id);
-                MyLog.writelog(LogType.EXCEPTION, "calling DeleteWorkflowSequenceSetting from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling DeleteWorkflowSequenceSetting from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1075,9 +1076,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Usergrp1[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling GetAllUsers from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling GetAllUsers from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().GetAllUsers(WorkflowCode, selection_level);
-                MyLog.writelog(LogType.EXCEPTION, "calling GetAllUsers from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling GetAllUsers from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1100,9 +1101,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             WSS_LoadWorkflow[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getWSSWorkflowNames from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWSSWorkflowNames from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWSSWorkflowNames(Selection_key, selection_level, wtm_id);
-                MyLog.writelog(LogType.EXCEPTION, "calling getWSSWorkflowNames from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getWSSWorkflowNames from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1128,9 +1129,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling InsertUpdateWorkflowSequenceSettings from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling InsertUpdateWorkflowSequenceSettings from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().InsertUpdateWorkflowSequenceSettings(wf_seq_settings_records);
-                MyLog.writelog(LogType.EXCEPTION, "calling InsertUpdateWorkflowSequenceSettings from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling InsertUpdateWorkflowSequenceSettings from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1153,9 +1154,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling GetUserId from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling GetUserId from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().GetUserId(LoginID);
-                MyLog.writelog(LogType.EXCEPTION, "calling GetUserId from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling GetUserId from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1178,9 +1179,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             WorkflowAdvRefSearch[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling GetSearchedRef from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling GetSearchedRef from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().GetSearchedRef(refNo, login);
-                MyLog.writelog(LogType.EXCEPTION, "calling GetSearchedRef from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling GetSearchedRef from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1207,9 +1208,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             String myobj = String.Empty;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getDataFromUSPCustomFilterExportToExcel from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getDataFromUSPCustomFilterExportToExcel from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getDataFromUSPCustomFilterExportToExcel(filter, login, rowsPerPage, pageNo, customFilter, dateFilterName, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate);
-                MyLog.writelog(LogType.EXCEPTION, "calling getDataFromUSPCustomFilterExportToExcel from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getDataFromUSPCustomFilterExportToExcel from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1237,9 +1238,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             ExeParam[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getModeButtonDetails_AddOn from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getModeButtonDetails_AddOn from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getModeButtonDetails_AddOn(functionName, tokenid, entityid, buttonid, noteMasterID, UserID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getModeButtonDetails_AddOn from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getModeButtonDetails_AddOn from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1262,9 +1263,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             WfIdCodeTitleCombo[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getFavWorkflowList from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getFavWorkflowList from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getFavWorkflowList(loginId);
-                MyLog.writelog(LogType.EXCEPTION, "calling getFavWorkflowList from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getFavWorkflowList from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1288,9 +1289,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             CommonData[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getWfPersDateRange from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWfPersDateRange from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWfPersDateRange();
-                MyLog.writelog(LogType.EXCEPTION, "calling getWfPersDateRange from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getWfPersDateRange from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1313,9 +1314,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Workflow_ID_Name_Combo[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling GetWorkflowNames from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling GetWorkflowNames from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().GetWorkflowNames();
-                MyLog.writelog(LogType.EXCEPTION, "calling GetWorkflowNames from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling GetWorkflowNames from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1338,9 +1339,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TokenQueueStatus[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getQueuesforToken from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getQueuesforToken from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getQueuesforToken(TokenId, loginID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getQueuesforToken from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getQueuesforToken from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1367,9 +1368,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TokenQueueStatus[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling pushTokenQueue from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling pushTokenQueue from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().pushTokenQueue(tokenId, QI_ID_Current, login, remark);
-                MyLog.writelog(LogType.EXCEPTION, "calling pushTokenQueue from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling pushTokenQueue from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1393,9 +1394,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             bool myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling CheckQueueDuplicate from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling CheckQueueDuplicate from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().CheckQueueDuplicate(strQueue, tokenid);
-                MyLog.writelog(LogType.EXCEPTION, "calling CheckQueueDuplicate from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling CheckQueueDuplicate from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1418,9 +1419,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             bool myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling deletePersonalSetting from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling deletePersonalSetting from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().deletePersonalSetting(loginID);
-                MyLog.writelog(LogType.EXCEPTION, "calling deletePersonalSetting from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling deletePersonalSetting from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1443,9 +1444,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Payoffs[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopPayoffs from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTopPayoffs from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTopPayoffs(EntityID, LoginID, DateFilter, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopPayoffs from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTopPayoffs from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1473,9 +1474,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             RFQSource[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getRfqBySource from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getRfqBySource from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getRfqBySource(EntityID, LoginID, FromDate, ToDate, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getRfqBySource from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getRfqBySource from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1499,9 +1500,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TopCurrencies[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopCurrencies from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTopCurrencies from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTopCurrencies(EntityID, LoginID, DateFilter, CustomerID, TemplateID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopCurrencies from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTopCurrencies from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1524,9 +1525,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TopUnderlyings[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopUnderlyings from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTopUnderlyings from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTopUnderlyings(EntityID, LoginID, DateFilter, TemplateID, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopUnderlyings from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTopUnderlyings from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1549,9 +1550,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             RfqsPerHour[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getRfqsPerHour from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getRfqsPerHour from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getRfqsPerHour(EntityID, LoginID, CurrentDate, CustomerID, TemplateID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getRfqsPerHour from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getRfqsPerHour from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1574,9 +1575,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             RfqsPerMin[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getRfqsPerMin from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getRfqsPerMin from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getRfqsPerMin(EntityID, LoginID, CurrentDate, WTM_Code);
-                MyLog.writelog(LogType.EXCEPTION, "calling getRfqsPerMin from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getRfqsPerMin from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1599,9 +1600,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             RfqOrderTicketCount[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getRfqOrderTicketCount from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getRfqOrderTicketCount from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getRfqOrderTicketCount(EntityID, LoginID, FromDate, ToDate, WTM_Code, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getRfqOrderTicketCount from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getRfqOrderTicketCount from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1624,9 +1625,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             FranchiseAmtDetails[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getFranchiseAmt from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getFranchiseAmt from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getFranchiseAmt(EntityID, LoginID, MonthOrWeekFilter, CustomerFilter);
-                MyLog.writelog(LogType.EXCEPTION, "calling getFranchiseAmt from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getFranchiseAmt from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1649,9 +1650,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             RecentActivitiesDetails[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getRecentActivities from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getRecentActivities from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getRecentActivities(LoginId, EntityId, DayFilter, TileName, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getRecentActivities from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getRecentActivities from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1674,9 +1675,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TilesList[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTileDetails from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTileDetails from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTileDetails(UserName, EntityId);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTileDetails from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTileDetails from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1699,9 +1700,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TilesUserMapping[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTileUserMapping from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTileUserMapping from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTileUserMapping(UserName, EntityId);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTileUserMapping from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTileUserMapping from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1724,9 +1725,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             Boolean myobj = false;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling mapTileToUser from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling mapTileToUser from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().mapTileToUser(UserName, Sequence, EntityId);
-                MyLog.writelog(LogType.EXCEPTION, "calling mapTileToUser from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling mapTileToUser from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1749,9 +1750,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             ClientDetails[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getClientDetails from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getClientDetails from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getClientDetails(EntityId, LoginID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getClientDetails from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getClientDetails from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1774,9 +1775,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             WorkflowStats[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getStatisticsData from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getStatisticsData from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getStatisticsData(EntityID, LoginID, FromDate, ToDate, TemplateID, TileName, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getStatisticsData from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getStatisticsData from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1799,9 +1800,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             ErrorsPerHour[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getErrorsPerHour from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getErrorsPerHour from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getErrorsPerHour(EntityID, LoginID, FromDate, ToDate, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getErrorsPerHour from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getErrorsPerHour from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1825,9 +1826,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TopBaskets[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopBasketsList from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTopBasketsList from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTopBasketsList(EntityID, LoginID, FromDate, ToDate, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopBasketsList from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTopBasketsList from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1851,9 +1852,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TopActiveClients[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopActiveClients from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTopActiveClients from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTopActiveClients(EntityID, LoginID, FromDate, ToDate, withError, CustomerID, TemplateID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopActiveClients from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTopActiveClients from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1880,9 +1881,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
                 serPvd = new ClientProvider();
                 // The log text names getWorkflowQueueCount, while the back-end method called is
                 // getWorkflowQueueCounts.
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowQueueCount from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowQueueCount from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getWorkflowQueueCounts(EntityID, LoginID, FromDate, ToDate, CustomerID,WTMCode);
-                MyLog.writelog(LogType.EXCEPTION, "calling getWorkflowQueueCount from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getWorkflowQueueCount from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1907,9 +1908,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TopBaskets[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopTradedBasketsList from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTopTradedBasketsList from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTopTradedBasketsList(EntityID, LoginID, FromDate, ToDate, CustomerID, TemplateID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopTradedBasketsList from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTopTradedBasketsList from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1932,9 +1933,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             TopUnderlyings[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopTradedUnderlyings from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getTopTradedUnderlyings from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getTopTradedUnderlyings(EntityID, LoginID, DateFilter, TemplateID, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getTopTradedUnderlyings from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getTopTradedUnderlyings from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {
@@ -1957,9 +1958,9 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
             StatisticsData_RFQ[] myobj = null;
             try
             {
-                MyLog.writelog(LogType.EXCEPTION, "calling getStatisticsData_RFQ from RestAPIWorkflowWrapper start ");
+                MyLog.writelog(LogType.Error_log, "calling getStatisticsData_RFQ from RestAPIWorkflowWrapper start ");
                 myobj = serPvd.WorkflowBlotterService().getStatisticsData_RFQ(EntityID, LoginID, FromDate, ToDate, TemplateID, CustomerID);
-                MyLog.writelog(LogType.EXCEPTION, "calling getStatisticsData_RFQ from RestAPIWorkflowWrapper end ");
+                MyLog.writelog(LogType.Error_log, "calling getStatisticsData_RFQ from RestAPIWorkflowWrapper end ");
             }
             catch (Exception ex)
             {

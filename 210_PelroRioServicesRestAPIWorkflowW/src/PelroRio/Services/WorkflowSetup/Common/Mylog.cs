@@ -48,14 +48,14 @@ namespace PelroRio.Services.WorkflowSetup.Common
 
             // Frame 1 is the caller of this method; calling it through another helper would log
             // that helper's name instead.
-            writelog(Core_Log.LogType.DEBUG, "Method '" + st.GetFrame(1).GetMethod().Name + "' Start");
+            writelog(Core_Log.LogType.Debug_Log, "Method '" + st.GetFrame(1).GetMethod().Name + "' Start");
         }
 
         public void writeMethodExit()
         {
             StackTrace st = new StackTrace();
 
-            writelog(Core_Log.LogType.DEBUG, "Method '" + st.GetFrame(1).GetMethod().Name + "' End");
+            writelog(Core_Log.LogType.Debug_Log, "Method '" + st.GetFrame(1).GetMethod().Name + "' End");
         }
 
         public void writeErrorToEventLog(String error)
