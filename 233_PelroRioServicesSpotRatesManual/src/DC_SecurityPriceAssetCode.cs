@@ -1,9 +1,7 @@
-using Oracle.ManagedDataAccess.Client;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.ServiceModel;
-using PelroRio.NDLib.Common.V47;
 
 
 namespace PelroRio.Services.SpotRatesManual

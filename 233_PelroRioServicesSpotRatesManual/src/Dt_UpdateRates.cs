@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Web;
-using PelroRio.NDLib.Common.V47;
-using Oracle.ManagedDataAccess.Client;
 
 namespace PelroRio.Services.SpotRatesManual
 {

@@ -22,7 +22,7 @@ namespace PelroRio.Services.TradeLimit_ELI
             
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[3];
                 param[0] = oDBAccess.GetINParameter("@ProductCode", Product_Code, DbType.String);
@@ -41,7 +41,7 @@ namespace PelroRio.Services.TradeLimit_ELI
             try
             {
                 sbSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbSQL.Append("SELECT DISTINCT(Data_Type),Data_Value, Misc1 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK) WHERE UPPER(Data_Type)  ='" + SqlQuote(Product.Trim().ToUpper()) + "' ");
 
@@ -58,7 +58,7 @@ namespace PelroRio.Services.TradeLimit_ELI
             try
             {
                 sbSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 sbSQL.Append(" SELECT CODE FROM "+PELRORIO_DBN.Instance().DefinitionDBName+"..AssetDef WITH(NOLOCK) ");
                 sbSQL.Append(" WHERE TypeMarket = 'FX' and TypeAsset = 'FX' and ActivationFlag = '1'");
@@ -77,7 +77,7 @@ namespace PelroRio.Services.TradeLimit_ELI
             try
             {
                 sbSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbSQL.Append("select  distinct( U_ID )  from "+PELRORIO_DBN.Instance().CommonDBName+"..Users with(nolock) WHERE Users_Entity_Id = '" + SqlQuote(EntityID) + "' and role ='Application' ");
 
@@ -95,7 +95,7 @@ namespace PelroRio.Services.TradeLimit_ELI
             {
                 sbSQL = new StringBuilder();
                 DataTable dtFeedDetails = new DataTable("Record");
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 PPCode = PPCode == null ? "" : PPCode;
                 if (MinLimit.Contains(","))
                 {
@@ -153,7 +153,7 @@ namespace PelroRio.Services.TradeLimit_ELI
             try
             {
                 sbSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 PPCode = PPCode == null ? "" : PPCode;
                 if (MinLimit.Contains(","))
                 {
@@ -212,7 +212,7 @@ namespace PelroRio.Services.TradeLimit_ELI
             try
             {
                 sbSQL = new StringBuilder();
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbSQL.AppendLine(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..EQC_Prd_Price_Limit ");
                 if (strConfigValue == "N" || strConfigValue == "NO")
                 {
@@ -234,7 +234,7 @@ namespace PelroRio.Services.TradeLimit_ELI
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[2];                
                 param[0] = oDBAccess.GetINParameter("@Entity_ID", EntityID, DbType.String);
@@ -251,7 +251,7 @@ namespace PelroRio.Services.TradeLimit_ELI
         {
             try
             {
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 sbSQL = new StringBuilder();
 

@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.Services;
 using PelroRio.SVCLib.Core.Com;
 
 namespace PelroRio.Services.TradeLimit_ELI

@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.Services;
 using PelroRio.SVCLib.Core.Com;
 using System.Runtime.Serialization;
 using System.ServiceModel;

@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Services;
 using System;
 using System.ServiceModel;
 

@@ -8,7 +8,7 @@ namespace PelroRio.Services.TicketExpiry.DBProvider
     {
         private IFINIQDBAccess GetDBAccessor(DBN database)
         {
-            PELRORIO_DB_FACTORY DBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+            IFinIQDBFactory DBFactory = PELRORIO_DB_FACTORY.CreateFactory();
             return DBFactory.GetAccessor(database);
         }
 
@@ -16,7 +16,7 @@ namespace PelroRio.Services.TicketExpiry.DBProvider
         {
             try
             {
-                IFINIQDBAccess DBAccessor = GetDBAccessor(DBN.VALIDATION_DB);
+                IFINIQDBAccess DBAccessor = GetDBAccessor(DBN.CommonDBName);
 
                 System.DateTime dt;
                 // Empty or unparsable dates silently become today; a valid one is normalised to
