@@ -1,11 +1,13 @@
-using PelroRio.Services.RestAPISetupWorkflow.AppContracts;
-using PelroRio.Services.RestAPISetupWorkflow.ContractTypes;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
+
+using Workflow_Sequence_Master = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master;
+using Workflow_Sequence_Master_Checker = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_Sequence_Master_Checker;
+using WorkflowObjectMapping = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WorkflowObjectMapping;
 
 namespace PelroRio.Services.RestAPISetupWorkflow
 {
@@ -31,7 +33,7 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling iudWEMdetails_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudWEMdetails_Checker  from RestAPISetUpWorkflow start");
                 // The channel is fetched on each call and closed in finally. No call ever sees a
                 // channel left open by an earlier one.
                 setupWorkflowService = serPvd.SetupWorkflowService();
@@ -41,7 +43,7 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 rslt = setupWorkflowService.iudWEMdetails_Checker(wemDetailslist.ToArray(), dbMode, user);
                 // The end marker is written only on success. A log with a start line and no end
                 // line points to a failed call.
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling iudWEMdetails_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudWEMdetails_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -85,10 +87,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling VerifyWEMDetails  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling VerifyWEMDetails  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.VerifyWEMDetails(wemDetailslist.ToArray(), DeleteFlag, user);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling VerifyWEMDetails  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling VerifyWEMDetails  from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -123,10 +125,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling VerifyWEMDetails_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling VerifyWEMDetails_Checker  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.VerifyWEMDetails_Checker(CheckerId, DeleteFlag, user);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling VerifyWEMDetails_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling VerifyWEMDetails_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -163,10 +165,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling RejectWEMDetails  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling RejectWEMDetails  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.RejectWEMDetails(CheckerID, deleteFlag, WEM_Id, Login);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling RejectWEMDetails  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling RejectWEMDetails  from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -203,10 +205,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Workflow_Sequence_Master_Checker[] rslt = null;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling getWorkflowSequenceMasterData_Checker from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getWorkflowSequenceMasterData_Checker from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.getWorkflowSequenceMasterData_Checker(workflowId, mode);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling getWorkflowSequenceMasterData_Checker from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getWorkflowSequenceMasterData_Checker from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -242,10 +244,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling SetWorkflowSequenceSetting_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SetWorkflowSequenceSetting_Checker  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.SetWorkflowSequenceSetting_Checker(arr, mode, user);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling SetWorkflowSequenceSetting_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SetWorkflowSequenceSetting_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -281,10 +283,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling VerifyRejectWSMData  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling VerifyRejectWSMData  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.VerifyRejectWSMData(CheckerId, actionName, user);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling VerifyRejectWSMData  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling VerifyRejectWSMData  from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -321,10 +323,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling DeleteQueueUserGroup  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteQueueUserGroup  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.DeleteQueueUserGroup(queueId);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling DeleteQueueUserGroup  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteQueueUserGroup  from RestAPISetUpWorkflow end");
                 // The value leaves here, after the finally block has run.
                 return rslt;
             }
@@ -361,10 +363,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling DeleteColumnUserGroup  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteColumnUserGroup  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.DeleteColumnUserGroup(columnId);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling DeleteColumnUserGroup  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteColumnUserGroup  from RestAPISetUpWorkflow end");
                 return rslt;
             }
             catch (Exception err)
@@ -402,10 +404,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling GetWorkflowObjectMapping  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetWorkflowObjectMapping  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 retVal = setupWorkflowService.GetWorkflowObjectMapping(mappingCode, workflowCode, rowFilter, columnFilter, rowsetno, rowsperpage, colSetNo, columnCount, visibilityFilter, isStandAlonePage);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling GetWorkflowObjectMapping  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetWorkflowObjectMapping  from RestAPISetUpWorkflow end");
             }
             catch (Exception)
             {
@@ -443,14 +445,14 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling MapUnmap  from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling MapUnmap  from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "Input:");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Input:");
                 // Records the inputs as one comma-joined line. Values that contain commas cannot
                 // be split apart again from the log.
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, pageIdentifier + "," + operation + "," + user + "," + rowIdentifier + "," + columnIdentifier);
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, pageIdentifier + "," + operation + "," + user + "," + rowIdentifier + "," + columnIdentifier);
                 rslt = setupWorkflowService.MapUnmap(workflowId, pageIdentifier, operation, user, rowIdentifier, columnIdentifier);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling MapUnmap  from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling MapUnmap  from RestAPISetUpWorkflow end");
             }
             catch (Exception)
             {
@@ -489,10 +491,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             MAPLEContractGetData[] rslt = null;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling GetMapleIconData from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetMapleIconData from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.GetMapleIconData(Wtm_code);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling GetMapleIconData from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetMapleIconData from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -526,10 +528,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WBPelriVoData[] rslt = null;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling GetWBPelriVoData from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetWBPelriVoData from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.GetWBPelriVoData(wbId);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling GetWBPelriVoData from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetWBPelriVoData from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {
@@ -564,10 +566,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool rslt = false;
             try
             {
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling SetWBPelriVoData from RestAPISetUpWorkflow start");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SetWBPelriVoData from RestAPISetUpWorkflow start");
                 setupWorkflowService = serPvd.SetupWorkflowService();
                 rslt = setupWorkflowService.SetWBPelriVoData(WbId, successpath, failPath, initExpression, pathExpression, outputExpression);
-                log.writelog(NDLib.Core.Com.Core_Log.LogType.InformationMessage, "calling SetWBPelriVoData from RestAPISetUpWorkflow end");
+                log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SetWBPelriVoData from RestAPISetUpWorkflow end");
             }
             catch (Exception err)
             {

@@ -7,6 +7,7 @@ using PelroRio.Services.RestAPISetupWorkflow.Common;
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
 
 
+
 namespace PelroRio.Services.RestAPISetupWorkflow
 {
     public partial class RestAPISetupWorkflow : IRestAPISetupWorkflow
@@ -35,14 +36,14 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  SaveQueueName from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  SaveQueueName from RestAPISetUpWorkflow start");
                 // The proxy is fetched inside the try, so a failure to open the backend channel is
                 // also turned into a FaultException. The finally block still closes the channel.
                 proxy = serPvd.SetupWorkflowService();
                 flag = proxy.SaveQueueName(I_StrQueueName, I_StrAliasCode, I_StrProductcode, intWFTypeId, Login);
                 // The end entry is written only when the backend call returns. A failed call
                 // leaves just the start entry in the log.
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  SaveQueueName  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  SaveQueueName  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -86,10 +87,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueUserGrp[] res = null;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling QueueUserGroupDetails  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling QueueUserGroupDetails  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                  res = proxy.QueueUserGroupDetails(I_strUserName, Int_QueueID, Export);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling QueueUserGroupDetails  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling QueueUserGroupDetails  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -122,12 +123,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag= false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling SaveQUserGroup  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling SaveQUserGroup  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
             // The whole array and the login are sent in one backend call. How a null or empty
             // array is treated is up to the backend.
             flag = proxy.SaveQUserGroup(Qusergrp, Login);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling SaveQUserGroup  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling SaveQUserGroup  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -158,12 +159,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling SaveAllowedQueue  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling SaveAllowedQueue  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The entire set of status rows is forwarded in a single call together with the
                 // login.
                 flag = proxy.SaveAllowedQueue(input, Login);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling SaveAllowedQueue  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling SaveAllowedQueue  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -197,12 +198,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling CheckDuplicate  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling CheckDuplicate  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // Identifiers arrive as strings and are passed through without parsing, so
                 // malformed values are detected only by the backend.
                 flag = proxy.CheckDuplicate(I_QID, I_UserID, chkONGrp, I_forAllowedQueue);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling CheckDuplicate  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling CheckDuplicate  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -234,12 +235,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling DeleteUncheckedQUserGrp  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling DeleteUncheckedQUserGrp  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The login comes first here, unlike most other operations where it is last. The
                 // order must match the backend signature.
                 flag = proxy.DeleteUncheckedQUserGrp(Login, I_UnchkedUser, I_QueueID, I_forAllowedQueue);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling DeleteUncheckedQUserGrp  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling DeleteUncheckedQUserGrp  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -275,12 +276,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling UpdateEditedQueueName  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling UpdateEditedQueueName  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // Both the current and the new name are forwarded, so the backend can locate the
                 // queue by its old name as well as by QID.
                 flag = proxy.UpdateEditedQueueName(QID, I_CurrentQName, I_NewQName, I_ProdID, I_SchemeId, I_WFtypeId, Login);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling UpdateEditedQueueName  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling UpdateEditedQueueName  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -310,12 +311,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling CheckQueueName  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling CheckQueueName  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The boolean answer is returned as is. Its meaning (exists or free) is defined by
                 // the backend.
                 flag = proxy.CheckQueueName(I_CurrentQName, I_ProdID, I_SchemeId, I_WFtypeId);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling CheckQueueName  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling CheckQueueName  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -352,12 +353,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             string strFlag = "";
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling InsertFromExcelQueue  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling InsertFromExcelQueue  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // Success and failure queue ids are passed along with the rows, so the backend can
                 // wire routing for the imported queues.
                 strFlag = proxy.InsertFromExcelQueue(import, intSchemeCode, intProdID, intWFTypeID, I_SuccessQId, I_FailQId);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling InsertFromExcelQueue  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling InsertFromExcelQueue  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -387,12 +388,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  UpdateFromExcelQueue from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  UpdateFromExcelQueue from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // Eleven arguments are passed by position. Reordering parameters here or in the
                 // backend contract silently swaps values.
                 flag = proxy.UpdateFromExcelQueue(import, intProdCode, intProdName, intWFTypeID, I_SuccessQId, I_FailQId, I_QueueNm, i_QID, i_BkClickQ, Login, I_Mode);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling UpdateFromExcelQueue  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling UpdateFromExcelQueue  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -425,12 +426,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueUserGrp[] datapackage = null;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  UserGroupDetailsForExport from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  UserGroupDetailsForExport from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The queue id is a string here but an int in QueueUserGroupDetails. Each follows
                 // its own backend signature.
                 datapackage = proxy.UserGroupDetailsForExport(Int_QueueID);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  UserGroupDetailsForExport from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  UserGroupDetailsForExport from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -462,12 +463,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueActionRC[] datapackage = null;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  RightClicklabelDetailsForExport from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  RightClicklabelDetailsForExport from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The right-click actions for one queue are returned for export, possibly null
                 // when the backend returns none.
                 datapackage = proxy.RightClicklabelDetailsForExport(QueueID);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  RightClicklabelDetailsForExport  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  RightClicklabelDetailsForExport  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -499,11 +500,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  ChkUserGroupExist from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  ChkUserGroupExist from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // This returns the backend's boolean for whether the user has a group.
                 flag = proxy.ChkUserGroupExist(StrUserNM);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  ChkUserGroupExist from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  ChkUserGroupExist from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -535,12 +536,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             RCADetails[] flag = null;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling ChkRCALabelExist  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling ChkRCALabelExist  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The result is an array of details rather than a boolean, so callers test it for
                 // null or emptiness instead of truth.
                 flag = proxy.ChkRCALabelExist(StrRCALabel);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling ChkRCALabelExist  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling ChkRCALabelExist  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -578,12 +579,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             string flag = "";
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling NextStepQID from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling NextStepQID from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The queue is identified by names, not ids, so renamed schemes, products or
                 // workflow types change the lookup.
                 flag = proxy.NextStepQID(StrUserNM, QName, I_SchemeNM, I_ProductNM, I_WorkFlowTypeNM);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling NextStepQID from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling NextStepQID from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -616,12 +617,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  ImportQUserGroup from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  ImportQUserGroup from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The user group arrives as a single string and is forwarded unchanged for the new
                 // queue.
                 flag = proxy.ImportQUserGroup(I_NewQ_ID, StrUserGrp, Login);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  ImportQUserGroup from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  ImportQUserGroup from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -657,12 +658,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  ImportButtonsDetails from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  ImportButtonsDetails from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The button's title, procedure name, target queue and next-step queue are
                 // forwarded as strings together with the mode.
                 flag = proxy.ImportButtonsDetails(Button_Title, Button_Execute_SP, I_NewQ_ID, I_NextStepQID, I_MODE);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  ImportButtonsDetails from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  ImportButtonsDetails from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -698,12 +699,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling ImportRCLDetails  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling ImportRCLDetails  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The display sequence stays a string while the action id is an int, matching the
                 // backend contract.
                 flag = proxy.ImportRCLDetails(RCA_Label, App_Name, QA_Display_Sequence, I_NewQ_ID, IntRCA_Id, Login);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling ImportRCLDetails  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling ImportRCLDetails  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -737,12 +738,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling ImportAllowedQDetails  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling ImportAllowedQDetails  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // IUFlag is forwarded untouched. It selects the backend's behaviour for this
                 // import.
                 flag = proxy.ImportAllowedQDetails(QM_ID, QCS_Allowed_Queue_ID, I_NewQ_ID, Login, IUFlag);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling ImportAllowedQDetails  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling ImportAllowedQDetails  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -774,12 +775,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling DeleteExstingData  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling DeleteExstingData  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // This removes the queue's existing data on the backend. It is used before
                 // re-importing so rows are not duplicated.
                 flag = proxy.DeleteExstingData(I_Q_ID, Login);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling DeleteExstingData  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling DeleteExstingData  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -806,12 +807,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool flag = false;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling CheckQMStatus  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling CheckQMStatus  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // Product code and name, workflow type and status are all strings, and they are
                 // checked against queue status in the backend.
                 flag = proxy.CheckQMStatus(intProdCode, intProdName, intWFTypeID, strStatus);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling CheckQMStatus  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling CheckQMStatus  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -842,12 +843,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             AllowedQueueDetails[] Qinfo = null;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling AllowQueueDetails  from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling AllowQueueDetails  from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // The queue is passed both by name and by numeric id along with the workflow type.
                 // Which one the backend uses is decided there.
                 Qinfo = proxy.AllowQueueDetails(I_strQName, Int_QueueID, I_StrWFType_Id_);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling AllowQueueDetails  from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling AllowQueueDetails  from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -878,12 +879,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             AllowedQueueDetails[] datapackage = null;
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  AllowedQueueDetailsForExport from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  AllowedQueueDetailsForExport from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // This is the export variant, taking the queue id as a string, unlike
                 // AllowQueueDetails which takes an int.
                 datapackage = proxy.AllowedQueueDetailsForExport(Int_QueueID);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  AllowedQueueDetailsForExport from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  AllowedQueueDetailsForExport from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {
@@ -916,12 +917,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             
             try
             {
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  UpdateQueueColour from RestAPISetUpWorkflow start");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  UpdateQueueColour from RestAPISetUpWorkflow start");
                 proxy = serPvd.SetupWorkflowService();
                 // Both values are longs and are forwarded unchanged. The colour encoding is
                 // defined by the backend.
                 flag = proxy.UpdateQueueColour(QueueID, QueueColourCode);
-                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug, "calling  UpdateQueueColour from RestAPISetUpWorkflow end");
+                objLog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling  UpdateQueueColour from RestAPISetUpWorkflow end");
             }
             catch (System.Exception exp)
             {

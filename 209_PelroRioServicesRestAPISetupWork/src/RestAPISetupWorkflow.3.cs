@@ -5,6 +5,8 @@ using System.ServiceModel.Web;
 using System.ServiceModel;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
+using WorkflowBlotterMetaData = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData;
+
 namespace PelroRio.Services.RestAPISetupWorkflow
 {
     public partial class RestAPISetupWorkflow : IRestAPISetupWorkflow
@@ -18,10 +20,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false ;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  UpdateQueueForeColour from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  UpdateQueueForeColour from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.UpdateQueueForeColour(QueueID, QueueForeColourCode);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  UpdateQueueForeColour  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  UpdateQueueForeColour  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -48,10 +50,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             CronSchedulerDetail[] detsils = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getCronSchedule  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getCronSchedule  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 detsils = _service.getCronSchedule(WorkflowID);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getCronSchedule  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getCronSchedule  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -78,10 +80,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {                
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling InsertCronEntry  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertCronEntry  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.InsertCronEntry(CronData, Mode);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling InsertCronEntry  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertCronEntry  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -108,10 +110,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling CheckDatainCron  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling CheckDatainCron  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.CheckDatainCron(CronID);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling CheckDatainCron  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling CheckDatainCron  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -138,10 +140,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  DeleteCronEntry from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  DeleteCronEntry from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result =  _service.DeleteCronEntry(CronID);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling DeleteCronEntry  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteCronEntry  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -168,10 +170,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ProcessMetaData[] pmd = null;            
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  GetCronMetaData from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  GetCronMetaData from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 pmd = _service.GetCronMetaData(loginID,  strBatchRunAt);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  GetCronMetaData from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  GetCronMetaData from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -197,10 +199,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ISetupWorkflow _service = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  ProcessData from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  ProcessData from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 _service.ProcessData(CSID, loginID, SPName);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  ProcessData from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  ProcessData from RestAPISetUpWorkflow end");
             }
             catch(Exception ex)
             {
@@ -226,10 +228,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WorkflowCombo[] wc = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getWorkflows  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getWorkflows  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 wc = _service.getWorkflows();
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  getWorkflows from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  getWorkflows from RestAPISetUpWorkflow end");
             }
             catch(Exception ex)
             {
@@ -256,10 +258,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Database[] wc = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  getDataBases from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  getDataBases from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 wc = _service.getDataBases();
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  getDataBases  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  getDataBases  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -286,10 +288,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Table[] wc = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getTable  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getTable  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 wc = _service.getTable(dbName);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getTable  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getTable  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -316,10 +318,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Column[] wc = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getColumns  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getColumns  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 wc = _service.getColumns(dbName, tableName);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getColumns  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getColumns  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -346,10 +348,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WorkflowBlotterMetaData[] wc = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getWorkflowSetupDetails  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getWorkflowSetupDetails  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 wc = _service.getWorkflowSetupDetails(workflowTypeId);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getWorkflowSetupDetails  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getWorkflowSetupDetails  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -376,10 +378,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             int wc = 0;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  deleteRowFromWorkflowSetup from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  deleteRowFromWorkflowSetup from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 wc = _service.deleteRowFromWorkflowSetup(workfolwSetup_Wbm_Id, Logins);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling deleteRowFromWorkflowSetup  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling deleteRowFromWorkflowSetup  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -406,10 +408,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ISetupWorkflow _service = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  insertMetaDatSetupRecord from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  insertMetaDatSetupRecord from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 _service.insertMetaDatSetupRecord(records,userId,worflowId);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling insertMetaDatSetupRecord  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling insertMetaDatSetupRecord  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -434,10 +436,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ISetupWorkflow _service = null;            
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  updateMetaDataRecords from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  updateMetaDataRecords from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 _service.updateMetaDataRecords(records, userId);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  updateMetaDataRecords from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  updateMetaDataRecords from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -464,10 +466,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             string result = "";
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  getViewForWorkflow from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  getViewForWorkflow from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.getViewForWorkflow(wtm_id);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  getViewForWorkflow  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  getViewForWorkflow  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -494,10 +496,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             int result = 0;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling get_Workflow_maxRecordCount from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling get_Workflow_maxRecordCount from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.get_Workflow_maxRecordCount(workflowId);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling get_Workflow_maxRecordCount  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling get_Workflow_maxRecordCount  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -524,10 +526,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ColumnUserGrp[] result = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  ColumnUserGroupDetails from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  ColumnUserGroupDetails from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.ColumnUserGroupDetails(I_strUserName, Int_QueueID, Export);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  ColumnUserGroupDetails from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  ColumnUserGroupDetails from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -554,10 +556,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  Check_DuplicateColumnUser from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  Check_DuplicateColumnUser from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.Check_DuplicateColumnUser(I_ColumnID, I_UserID,chkONGrp, I_forAllowedColumn);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  Check_DuplicateColumnUser from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  Check_DuplicateColumnUser from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -584,10 +586,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling DeleteUnchecked_ColumnUserGrp  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteUnchecked_ColumnUserGrp  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.DeleteUnchecked_ColumnUserGrp(I_UnchkedUser, I_ColumnID, I_forAllowedQueue);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling DeleteUnchecked_ColumnUserGrp  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteUnchecked_ColumnUserGrp  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -614,10 +616,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  Save_ColumnUserGroup from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  Save_ColumnUserGroup from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.Save_ColumnUserGroup(ColumnUsergrp, Login);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  Save_ColumnUserGroup from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  Save_ColumnUserGroup from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -644,10 +646,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueBackgroundActions[] result = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  getQBAdetails from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  getQBAdetails from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.getQBAdetails(workflowtypeid);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling getQBAdetails  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling getQBAdetails  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -674,10 +676,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  iudQBAdetails from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  iudQBAdetails from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.iudQBAdetails(qbaDetailslist.ToArray(), dbMode, user);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  iudQBAdetails from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  iudQBAdetails from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -705,10 +707,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WorkflowEntityMapping[] result = null;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  getWEMDetails from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  getWEMDetails from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.getWEMDetails();
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling  getWEMDetails from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  getWEMDetails from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -735,10 +737,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling iudWEMdetails  from RestAPISetUpWorkflow start");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudWEMdetails  from RestAPISetUpWorkflow start");
                 _service = serPvd.SetupWorkflowService();
                 result = _service.iudWEMdetails(wemDetailslist.ToArray(), dbMode, user);
-                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INFORMATION, "calling iudWEMdetails  from RestAPISetUpWorkflow end");
+                mlog.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudWEMdetails  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {

@@ -2,8 +2,8 @@ using System;
 using System.ServiceModel;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
-using PelroRio.NDLib.Core.Com.Core_Log;
-using PelroRio.NDLib.Core.Com.Core_Queue_Mgr;
+using static PelroRio.NDLib.Core.Com.Core_Log;
+
 
 namespace PelroRio.Services.RestAPISetupWorkflow
 {

@@ -4,9 +4,16 @@ using System.ServiceModel;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Web;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
+
+using BlotterMetaData = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.BlotterMetaData;
+using BlotterMetaDataWSS = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.BlotterMetaDataWSS;
+using Usergrp1 = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Usergrp1;
+using WSS_LoadWorkflow = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WSS_LoadWorkflow;
+using Workflow_ID_Name_Combo = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_ID_Name_Combo;
+using Workflow_Sequence_Master = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master;
 
 namespace PelroRio.Services.RestAPISetupWorkflow
 {
@@ -30,7 +37,7 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             long RowsCount = 0;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountWEM() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountWEM() from RestAPISetUpWorkflow start");
                 // The client is fetched inside the try block so that a failure to get it is also
                 // turned into a FaultException, and the finally block still runs
                 // CloseSetupWorkflowService.
@@ -38,7 +45,7 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 RowsCount = objISTransaction.getSetUpReport_RowsCountWEM();
                 // The end entry is written only when the backend call returns without throwing. A
                 // start entry with no matching end entry therefore marks a failed call.
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountWEM() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountWEM() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -75,10 +82,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             long RowsCount = 0;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountCUG() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountCUG() from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 RowsCount = objISTransaction.getSetUpReport_RowsCountCUG();
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountCUG() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountCUG() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -107,10 +114,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             long RowsCount = 0;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountBUG() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountBUG() from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 RowsCount = objISTransaction.getSetUpReport_RowsCountBUG();
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountBUG() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountBUG() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -139,10 +146,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             long RowsCount = 0;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountFAC() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountFAC() from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 RowsCount = objISTransaction.getSetUpReport_RowsCountFAC();
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountFAC() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountFAC() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -172,10 +179,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             long RowsCount = 0;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountAT() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountAT() from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 RowsCount = objISTransaction.getSetUpReport_RowsCountAT();
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getSetUpReport_RowsCountAT() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getSetUpReport_RowsCountAT() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -208,10 +215,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WorkflowEntityMappingLog[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_WEM_Log_Details(String selectedID) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling get_WEM_Log_Details(String selectedID) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.get_WEM_Log_Details(selectedID);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_WEM_Log_Details(String selectedID) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling get_WEM_Log_Details(String selectedID) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -240,10 +247,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WorkflowEntityMappingLog[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_WEM_Log_Details_ID() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling get_WEM_Log_Details_ID() from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.get_WEM_Log_Details_ID();
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_WEM_Log_Details_ID() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling get_WEM_Log_Details_ID() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -276,10 +283,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             String stringall = string.Empty;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_Log_tables(String tableName, String tableIdHeader, String selectedId) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling get_Log_tables(String tableName, String tableIdHeader, String selectedId) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.get_Log_tables(tableName, tableIdHeader, selectedId);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_Log_tables(String tableName, String tableIdHeader, String selectedId) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling get_Log_tables(String tableName, String tableIdHeader, String selectedId) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -312,10 +319,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             String stringall = string.Empty;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_uniqueID_Log_Tables(String tableName, String idHeaderColumn) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling get_uniqueID_Log_Tables(String tableName, String idHeaderColumn) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.get_uniqueID_Log_Tables(tableName, idHeaderColumn);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_uniqueID_Log_Tables(String tableName, String idHeaderColumn) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling get_uniqueID_Log_Tables(String tableName, String idHeaderColumn) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -348,10 +355,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             long stringall = 0;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_WorkflowQueueStatistics_WFPermissions(string loginID, Int32 workflowID) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling get_WorkflowQueueStatistics_WFPermissions(string loginID, Int32 workflowID) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.get_WorkflowQueueStatistics_WFPermissions(loginID, workflowID);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_WorkflowQueueStatistics_WFPermissions(string loginID, Int32 workflowID) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling get_WorkflowQueueStatistics_WFPermissions(string loginID, Int32 workflowID) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -386,10 +393,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             long stringall = 0;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_WorkflowQueueStatistics_Queue_Permissions(string loginID, Int32 queueID, Int32 workflowID) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling get_WorkflowQueueStatistics_Queue_Permissions(string loginID, Int32 queueID, Int32 workflowID) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.get_WorkflowQueueStatistics_Queue_Permissions(loginID, queueID, workflowID);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling get_WorkflowQueueStatistics_Queue_Permissions(string loginID, Int32 queueID, Int32 workflowID) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling get_WorkflowQueueStatistics_Queue_Permissions(string loginID, Int32 queueID, Int32 workflowID) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -420,10 +427,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WorkflowQueueStatistics[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling GetSearchedRef(String refNo) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling GetSearchedRef(String refNo) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.GetSearchedRef(refNo);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling GetSearchedRef(String refNo) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling GetSearchedRef(String refNo) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -454,10 +461,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Workflow_Sequence_Master[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWorkflowSequenceMasterData(long workflowId) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getWorkflowSequenceMasterData(long workflowId) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.getWorkflowSequenceMasterData(workflowId);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWorkflowSequenceMasterData(long workflowId) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getWorkflowSequenceMasterData(long workflowId) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -488,10 +495,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Workflow_Sequence_Master[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWorkflowSequenceMasterData_ALL() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getWorkflowSequenceMasterData_ALL() from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.getWorkflowSequenceMasterData_ALL();
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWorkflowSequenceMasterData_ALL() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getWorkflowSequenceMasterData_ALL() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -520,10 +527,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Workflow_ID_Name_Combo[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling GetWorkflowNames() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling GetWorkflowNames() from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.GetWorkflowNames();
-                mylog1.writelog(LogType.InnerMethodEntry, "calling GetWorkflowNames() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling GetWorkflowNames() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -557,10 +564,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Boolean stringall = false;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling SetWorkflowSequenceSetting(Workflow_Sequence_Master[] arr) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling SetWorkflowSequenceSetting(Workflow_Sequence_Master[] arr) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.SetWorkflowSequenceSetting(arr);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling SetWorkflowSequenceSetting(Workflow_Sequence_Master[] arr) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling SetWorkflowSequenceSetting(Workflow_Sequence_Master[] arr) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -591,10 +598,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Boolean stringall = false;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling DeleteWorkflowSequenceSetting(string WSM_Id) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling DeleteWorkflowSequenceSetting(string WSM_Id) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.DeleteWorkflowSequenceSetting(WSM_Id);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling DeleteWorkflowSequenceSetting(string WSM_Id) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling DeleteWorkflowSequenceSetting(string WSM_Id) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -625,10 +632,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Usergrp1[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling GetAllUsersWSS(string WorkflowCode, string selection_level) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling GetAllUsersWSS(string WorkflowCode, string selection_level) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.GetAllUsersWSS(WorkflowCode, selection_level);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling GetAllUsersWSS(string WorkflowCode, string selection_level) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling GetAllUsersWSS(string WorkflowCode, string selection_level) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -657,10 +664,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WSS_LoadWorkflow[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWSSWorkflowNames(long wtmid) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getWSSWorkflowNames(long wtmid) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.getWSSWorkflowNames(wtmid);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWSSWorkflowNames(long wtmid) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getWSSWorkflowNames(long wtmid) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -694,13 +701,13 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             {
                 // Unlike the other operations, the log text for this method does not list the
                 // parameters.
-                mylog1.writelog(LogType.InnerMethodEntry, "calling InsertUpdateWorkflowSequenceSettings() from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling InsertUpdateWorkflowSequenceSettings() from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 // The argument order here must match the backend parameter order exactly:
                 // column_name, display_Priority, wtm_Id, selection_Key, selection_Level,
                 // use_as_filter.
                 stringall = objISTransaction.InsertUpdateWorkflowSequenceSettings(column_name, display_Priority, wtm_Id, selection_Key, selection_Level, use_as_filter);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling InsertUpdateWorkflowSequenceSettings() from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling InsertUpdateWorkflowSequenceSettings() from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -729,10 +736,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             BlotterMetaDataWSS[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWorkflowBlotterMetaData_WSS(String workflowId, string Selection_level) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getWorkflowBlotterMetaData_WSS(String workflowId, string Selection_level) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.getWorkflowBlotterMetaData_WSS(workflowId, Selection_level);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWorkflowBlotterMetaData_WSS(String workflowId, string Selection_level) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getWorkflowBlotterMetaData_WSS(String workflowId, string Selection_level) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -762,10 +769,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             string stringall = string.Empty;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling GetUserId(string LoginID) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling GetUserId(string LoginID) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 stringall = objISTransaction.GetUserId(LoginID);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling GetUserId(string LoginID) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling GetUserId(string LoginID) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {
@@ -798,12 +805,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             BlotterMetaData[] stringall = null;
             try
             {
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWorkflowBlotterMetaData(String workflowId, string selectionlevel, string selectionkey) from RestAPISetUpWorkflow start");
+                mylog1.writelog(LogType.Debug_Log, "calling getWorkflowBlotterMetaData(String workflowId, string selectionlevel, string selectionkey) from RestAPISetUpWorkflow start");
                 objISTransaction = serPvd.SetupWorkflowService();
                 // The three-argument overload, which differs from getWorkflowBlotterMetaData_WSS
                 // because it also passes a selection key.
                 stringall = objISTransaction.getWorkflowBlotterMetaData(workflowId, selectionlevel, selectionkey);
-                mylog1.writelog(LogType.InnerMethodEntry, "calling getWorkflowBlotterMetaData(String workflowId, string selectionlevel, string selectionkey) from RestAPISetUpWorkflow end");
+                mylog1.writelog(LogType.Debug_Log, "calling getWorkflowBlotterMetaData(String workflowId, string selectionlevel, string selectionkey) from RestAPISetUpWorkflow end");
             }
             catch (Exception Ex)
             {

@@ -1,12 +1,9 @@
-using PelroRio.Services.RestAPISetupWorkflow.Constants;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
 using System;
 using System.Xml.Serialization;
 using System.ServiceModel;
-using PelroRio.NDLib.Core.Com.Core_Log;
-using FSCon = PelroRio.NDLib.Core.Com.Core_Constants.ConstantsForMain;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 
-using srvWFB = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.SetupWorkflow;
 using wfType = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WFTypeMaster_Checker;
 using wfTypeNA = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WFTypeMaster;
 using WFLTempMap = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WFLTempMap;
@@ -14,6 +11,7 @@ using WFLTempMap = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.W
 using SettingsService = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.ISetupWorkflow_MultiEdit;
 using SettingsServiceRuleType = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData;
 using SettingsServiceSequenceType = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master_MultiEdit;
+
 
 namespace PelroRio.Services.RestAPISetupWorkflow
 {
@@ -41,14 +39,14 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                ws.writelog(LogType.INFO, "calling  updateMetadataRecords_MultiEdit from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling  updateMetadataRecords_MultiEdit from RestAPISetUpWorkflow start");
                 // A client is requested from the provider on every call rather than kept between
                 // calls, because the finally block closes it each time.
                 oConObj = serPvd.SetupWorkflowService_MultiEdit();
                 oConObj.updateMetadataRecords_MultiEdit(records, userId, workflowId);
                 // The end entry is written only when the remote call returns normally. A start
                 // entry with no matching end entry in the log marks a call that failed.
-                ws.writelog(LogType.INFO, "calling  updateMetadataRecords_MultiEdit from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling  updateMetadataRecords_MultiEdit from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -93,10 +91,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                ws.writelog(LogType.INFO, "calling InsertUpdateWorkflowSequenceSettings_MultiEdit RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling InsertUpdateWorkflowSequenceSettings_MultiEdit RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService_MultiEdit();
                 updatedRow = oConObj.InsertUpdateWorkflowSequenceSettings_MultiEdit(Workflow_Sequence_Master_MultiEdit);
-                ws.writelog(LogType.INFO, "calling InsertUpdateWorkflowSequenceSettings_MultiEdit from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling InsertUpdateWorkflowSequenceSettings_MultiEdit from RestAPISetUpWorkflow end");
 
 
             }
@@ -139,10 +137,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             SetupWorkflowService.ButtonMasterDetail_Checker[] FMDButton_Checker = null;
             try
             {
-                ws.writelog(LogType.INFO, "calling FillButtonMstDetails_Checker from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling FillButtonMstDetails_Checker from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 FMDButton_Checker = oConObj.FillButtonMstDetails_Checker(WorkflowId, Mode);
-                ws.writelog(LogType.INFO, "calling FillButtonMstDetails_Checker from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling FillButtonMstDetails_Checker from RestAPISetUpWorkflow end");
 
 
 
@@ -182,10 +180,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling DeleteButtons_Checker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling DeleteButtons_Checker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.DeleteButtons_Checker(buttonmaster, WFId, Login);
-                ws.writelog(LogType.INFO, "calling DeleteButtons_Checker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling DeleteButtons_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -214,10 +212,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling SaveButtonDetailsWFB_Checker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling SaveButtonDetailsWFB_Checker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.SaveButtonDetailsWFB_Checker(buttonmaster, WFId, Login);
-                ws.writelog(LogType.INFO, "calling SaveButtonDetailsWFB_Checker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling SaveButtonDetailsWFB_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -247,10 +245,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling VerifyButtonDetails  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling VerifyButtonDetails  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.VerifyButtonDetails(buttonmaster, DeleteFlag, WFId, Login);
-                ws.writelog(LogType.INFO, "calling VerifyButtonDetails  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling VerifyButtonDetails  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -282,10 +280,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling VerifyButtonDetails_Checker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling VerifyButtonDetails_Checker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.VerifyButtonDetails_Checker(CheckerID, DeleteFlag, WFId, Login);
-                ws.writelog(LogType.INFO, "calling VerifyButtonDetails_Checker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling VerifyButtonDetails_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -314,10 +312,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling RejectButtonDetails  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling RejectButtonDetails  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.RejectButtonDetails(CheckerID, DeleteFlag, WFBID, Login);
-                ws.writelog(LogType.INFO, "calling RejectButtonDetails  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling RejectButtonDetails  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -346,10 +344,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             SetupWorkflowService.RequestedBy[] objretVal = null;
             try
             {
-                ws.writelog(LogType.INFO, "calling GetRequestedBy from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling GetRequestedBy from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 objretVal = oConObj.GetRequestedBy(checkerid);
-                ws.writelog(LogType.INFO, "calling GetRequestedBy from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling GetRequestedBy from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -378,10 +376,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             SetupWorkflowService.WFTypeMaster_Checker[] objretVal = null;
             try
             {
-                ws.writelog(LogType.INFO, "calling FetchWorkFlowTypeDetails_Checker from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling FetchWorkFlowTypeDetails_Checker from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 objretVal = oConObj.FetchWorkFlowTypeDetails_Checker(WTMSearch, mode);
-                ws.writelog(LogType.INFO, "calling FetchWorkFlowTypeDetails_Checker from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling FetchWorkFlowTypeDetails_Checker from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -410,10 +408,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling SaveWFTypeData_Checker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling SaveWFTypeData_Checker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.SaveWFTypeData_Checker(wftypemaster, Login);
-                ws.writelog(LogType.INFO, "calling SaveWFTypeData_Checker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling SaveWFTypeData_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -442,10 +440,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling CheckNameDuplicate_Checker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling CheckNameDuplicate_Checker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.CheckNameDuplicate_Checker(strName);
-                ws.writelog(LogType.INFO, "calling CheckNameDuplicate_Checker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling CheckNameDuplicate_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -474,10 +472,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling UpdateWFTypeData_Checker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling UpdateWFTypeData_Checker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.UpdateWFTypeData_Checker(wftypemaster, Login);
-                ws.writelog(LogType.INFO, "calling UpdateWFTypeData_Checker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling UpdateWFTypeData_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -508,10 +506,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling VerifyWFTypeData  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling VerifyWFTypeData  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.VerifyWFTypeData(CheckerId, Login);
-                ws.writelog(LogType.INFO, "calling VerifyWFTypeData  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling VerifyWFTypeData  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -538,10 +536,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling RejectWFTypeData  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling RejectWFTypeData  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.RejectWFTypeData(CheckerId, Login);
-                ws.writelog(LogType.INFO, "calling RejectWFTypeData  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling RejectWFTypeData  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -570,10 +568,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling DeleteTemplateWorkflowMapping  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling DeleteTemplateWorkflowMapping  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.DeleteTemplateWorkflowMapping(TemplateId, SuperType, Config, objectType);
-                ws.writelog(LogType.INFO, "calling DeleteTemplateWorkflowMapping  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling DeleteTemplateWorkflowMapping  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -602,10 +600,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WFLTempMap[] objretVal = null;
             try
             {
-                ws.writelog(LogType.INFO, "calling GetTemplateWorkflowDetails_Checker from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling GetTemplateWorkflowDetails_Checker from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 objretVal = oConObj.GetTemplateWorkflowDetails_Checker(Mode);
-                ws.writelog(LogType.INFO, "calling GetTemplateWorkflowDetails_Checker from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling GetTemplateWorkflowDetails_Checker from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -634,10 +632,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling SaveTemplateWorkFlowMapping_Checker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling SaveTemplateWorkFlowMapping_Checker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.SaveTemplateWorkFlowMapping_Checker(WTid, TemplateId, TemplateName, WorkflowTypeID, WorkflowName, SuperType, Config, Login, objectType, ActionFlag);
-                ws.writelog(LogType.INFO, "calling SaveTemplateWorkFlowMapping_Checker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling SaveTemplateWorkFlowMapping_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -667,10 +665,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling VerifyTemplateWorkFlowMapping  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling VerifyTemplateWorkFlowMapping  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.VerifyTemplateWorkFlowMapping(TemplateId, WorkflowTypeID, SuperType, Config, Login, objectType, ActionFlag, CheckerID, workflowName);
-                ws.writelog(LogType.INFO, "calling VerifyTemplateWorkFlowMapping  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling VerifyTemplateWorkFlowMapping  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -699,10 +697,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling RejectTemplateWorkFlowMapping  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling RejectTemplateWorkFlowMapping  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.RejectTemplateWorkFlowMapping(CheckerID,Login);
-                ws.writelog(LogType.INFO, "calling RejectTemplateWorkFlowMapping  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling RejectTemplateWorkFlowMapping  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -731,10 +729,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling DuplicateMapChecker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling DuplicateMapChecker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.DuplicateMapChecker(TemplateId, WorkflowTypeID, objectType, Action);
-                ws.writelog(LogType.INFO, "calling DuplicateMapChecker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling DuplicateMapChecker  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -763,10 +761,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WFLTempMap[] objretVal = null;
             try
             {
-                ws.writelog(LogType.INFO, "calling GetTemplateWorkflowDetails from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling GetTemplateWorkflowDetails from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 objretVal = oConObj.GetTemplateWorkflowDetails();
-                ws.writelog(LogType.INFO, "calling GetTemplateWorkflowDetails from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling GetTemplateWorkflowDetails from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -798,10 +796,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool b_RetVal = false;
             try
             {
-                ws.writelog(LogType.INFO, "calling FillAccessTypes_Checker  from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling FillAccessTypes_Checker  from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 b_RetVal = oConObj.FillAccessTypes_Checker(I_FillStruQueue, Login);
-                ws.writelog(LogType.INFO, "calling FillAccessTypes_Checker  from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling FillAccessTypes_Checker  from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -830,10 +828,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             SetupWorkflowService.FirstAccessDetail_Checker[] FAC_Checker = null;
             try
             {
-                ws.writelog(LogType.INFO, "calling FirstAccessControl_Checker from RestAPISetUpWorkflow start");
+                ws.writelog(LogType.Info_Log, "calling FirstAccessControl_Checker from RestAPISetUpWorkflow start");
                 oConObj = serPvd.SetupWorkflowService();
                 FAC_Checker = oConObj.FirstAccessControl_Checker(Mode);
-                ws.writelog(LogType.INFO, "calling FirstAccessControl_Checker from RestAPISetUpWorkflow end");
+                ws.writelog(LogType.Info_Log, "calling FirstAccessControl_Checker from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {

@@ -4,8 +4,11 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 
+
+using WorkflowBlotterMetaData = PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData;
+using WorkflowBlotterMetaData_Checker = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WorkflowBlotterMetaData_Checker;
 
 namespace PelroRio.Services.RestAPISetupWorkflow
 {
@@ -27,14 +30,14 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling FillAccessDetails_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling FillAccessDetails_Checker  from RestAPISetUpWorkflow start");
                 // The channel is opened inside try. If opening fails, the failure is still turned
                 // into a FaultException, and finally still calls CloseSetupWorkflowService.
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.FillAccessDetails_Checker(I_FillStruAddQueue, Login);
                 // This end line is written only when the back-end call returns normally. A start
                 // line with no matching end line in the log marks a call that threw.
-                log.writelog(LogType.Debug, "calling FillAccessDetails_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling FillAccessDetails_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -75,10 +78,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling DeleteFirstAccessControl_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling DeleteFirstAccessControl_Checker  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.DeleteFirstAccessControl_Checker(I_FillStruAddQueue, Login);
-                log.writelog(LogType.Debug, "calling DeleteFirstAccessControl_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling DeleteFirstAccessControl_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -108,10 +111,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling VerifyAccessTypeSetup  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling VerifyAccessTypeSetup  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.VerifyAccessTypeSetup(I_FillStruQueue, Login);
-                log.writelog(LogType.Debug, "calling VerifyAccessTypeSetup  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling VerifyAccessTypeSetup  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -142,10 +145,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling VerifyAccessTypeSetup_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling VerifyAccessTypeSetup_Checker  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.VerifyAccessTypeSetup_Checker(CheckerId, userId);
-                log.writelog(LogType.Debug, "calling VerifyAccessTypeSetup_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling VerifyAccessTypeSetup_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -176,10 +179,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling RejectAccessTypeSetup  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling RejectAccessTypeSetup  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.RejectAccessTypeSetup(CheckerID, Login);
-                log.writelog(LogType.Debug, "calling RejectAccessTypeSetup  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling RejectAccessTypeSetup  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -211,10 +214,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             RequestedBy[] result = null;
             try
             {
-                log.writelog(LogType.Debug, "calling GetAccessTypeSetupRequestedBy from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling GetAccessTypeSetupRequestedBy from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.GetAccessTypeSetupRequestedBy(checkerid);
-                log.writelog(LogType.Debug, "calling GetAccessTypeSetupRequestedBy from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling GetAccessTypeSetupRequestedBy from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -245,10 +248,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling VerifySecondAccessControl  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling VerifySecondAccessControl  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.VerifySecondAccessControl(I_FillStruAddQueue, DeleteFlag, Login);
-                log.writelog(LogType.Debug, "calling VerifySecondAccessControl  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling VerifySecondAccessControl  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -279,10 +282,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling VerifySecondAccessControl_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling VerifySecondAccessControl_Checker  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.VerifySecondAccessControl_Checker(CheckerID, DeleteFlag, Login);
-                log.writelog(LogType.Debug, "calling VerifySecondAccessControl_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling VerifySecondAccessControl_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -314,10 +317,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling RejectSecondAccessControl  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling RejectSecondAccessControl  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.RejectSecondAccessControl(CheckerID, DeleteFlag, FAC_ID, Login);
-                log.writelog(LogType.Debug, "calling RejectSecondAccessControl  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling RejectSecondAccessControl  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -348,10 +351,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             RequestedBy[] result = null;
             try
             {
-                log.writelog(LogType.Debug, "calling GetSecondAccessControlRequestedBy from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling GetSecondAccessControlRequestedBy from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.GetSecondAccessControlRequestedBy(checkerid);
-                log.writelog(LogType.Debug, "calling GetSecondAccessControlRequestedBy from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling GetSecondAccessControlRequestedBy from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -382,10 +385,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueDetails_Checker[] result = null;
             try
             {
-                log.writelog(LogType.Debug, "calling FillExistingQueue_Checker from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling FillExistingQueue_Checker from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.FillExistingQueue_Checker(intProdCode, intProdName, intWFTypeID, I_QueueNm, mode);
-                log.writelog(LogType.Debug, "calling FillExistingQueue_Checker from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling FillExistingQueue_Checker from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -415,10 +418,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling SaveQueueName_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling SaveQueueName_Checker  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.SaveQueueName_Checker(I_StrQueueName, I_StrAliasCode, I_StrProductcode, intWFTypeId, Login);
-                log.writelog(LogType.Debug, "calling SaveQueueName_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling SaveQueueName_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -449,10 +452,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling InsertQueue_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling InsertQueue_Checker  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.InsertQueue_Checker(I_FillStruAddQueue, strSchemeID, intProdid, intWFTypeID, QueueColourCode, QueueForeColourCode, Login, mode);
-                log.writelog(LogType.Debug, "calling InsertQueue_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling InsertQueue_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -483,10 +486,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling VerifyRejectQueueDesignerData  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling VerifyRejectQueueDesignerData  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.VerifyRejectQueueDesignerData(CheckerId, intWFTypeId, actionName, Login);
-                log.writelog(LogType.Debug, "calling VerifyRejectQueueDesignerData  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling VerifyRejectQueueDesignerData  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -516,10 +519,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WorkflowBlotterMetaData_Checker[] result = null;
             try
             {
-                log.writelog(LogType.Debug, "calling getWorkflowSetupDetails_Checker from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling getWorkflowSetupDetails_Checker from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.getWorkflowSetupDetails_Checker(workflowTypeId, Mode);
-                log.writelog(LogType.Debug, "calling getWorkflowSetupDetails_Checker from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling getWorkflowSetupDetails_Checker from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -549,10 +552,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ISetupWorkflow svcPvd = null;
             try
             {
-                log.writelog(LogType.Debug, "calling  insertMetaDatSetupRecord_Checker from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling  insertMetaDatSetupRecord_Checker from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 svcPvd.insertMetaDatSetupRecord_Checker(records, userId, worflowId);
-                log.writelog(LogType.Debug, "calling  insertMetaDatSetupRecord_Checker from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling  insertMetaDatSetupRecord_Checker from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -581,10 +584,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ISetupWorkflow svcPvd = null;
             try
             {
-                log.writelog(LogType.Debug, "calling  updateMetaDataRecords_Checker from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling  updateMetaDataRecords_Checker from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 svcPvd.updateMetaDataRecords_Checker(records, userId, workflowId);
-                log.writelog(LogType.Debug, "calling  updateMetaDataRecords_Checker from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling  updateMetaDataRecords_Checker from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -613,10 +616,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ISetupWorkflow svcPvd = null;
             try
             {
-                log.writelog(LogType.Debug, "calling  deleteRowFromWorkflowSetup_Checker from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling  deleteRowFromWorkflowSetup_Checker from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 svcPvd.deleteRowFromWorkflowSetup_Checker(records, userId, workflowId);
-                log.writelog(LogType.Debug, "calling  deleteRowFromWorkflowSetup_Checker from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling  deleteRowFromWorkflowSetup_Checker from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -646,10 +649,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling VerifyMetaDataRecord_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling VerifyMetaDataRecord_Checker  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.VerifyMetaDataRecord_Checker(CheckerId, deleteFlag, userId, workflowId);
-                log.writelog(LogType.Debug, "calling VerifyMetaDataRecord_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling VerifyMetaDataRecord_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -679,10 +682,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling RejectMetaDataRecord  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling RejectMetaDataRecord  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.RejectMetaDataRecord(CheckerID, deleteFlag, WBM_Id, Login);
-                log.writelog(LogType.Debug, "calling RejectMetaDataRecord  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling RejectMetaDataRecord  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -713,10 +716,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueBackgroundActions_Checker[] result = null;
             try
             {
-                log.writelog(LogType.Debug, "calling getQBAdetails_Checker from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling getQBAdetails_Checker from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.getQBAdetails_Checker(workflowtypeid, mode);
-                log.writelog(LogType.Debug, "calling getQBAdetails_Checker from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling getQBAdetails_Checker from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -749,13 +752,13 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling iudQBAdetails_Checker  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling iudQBAdetails_Checker  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 // A null qbaDetailslist makes ToArray throw inside the try. The caller then gets a
                 // FaultException carrying that exception's message, and no back-end call is made.
                 // An empty list is sent as an empty array.
                 result = svcPvd.iudQBAdetails_Checker(qbaDetailslist.ToArray(), dbMode, user);
-                log.writelog(LogType.Debug, "calling iudQBAdetails_Checker  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling iudQBAdetails_Checker  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -786,10 +789,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool result = false;
             try
             {
-                log.writelog(LogType.Debug, "calling VerifyRejectQBAData  from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling VerifyRejectQBAData  from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.VerifyRejectQBAData(CheckerId, actionName, user);
-                log.writelog(LogType.Debug, "calling VerifyRejectQBAData  from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling VerifyRejectQBAData  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -819,10 +822,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WorkflowEntityMapping_Checker[] result = null;
             try
             {
-                log.writelog(LogType.Debug, "calling getWEMDetails_Checker from RestAPISetUpWorkflow start");
+                log.writelog(LogType.Debug_Log, "calling getWEMDetails_Checker from RestAPISetUpWorkflow start");
                 svcPvd = serPvd.SetupWorkflowService();
                 result = svcPvd.getWEMDetails_Checker(Mode);
-                log.writelog(LogType.Debug, "calling getWEMDetails_Checker from RestAPISetUpWorkflow end");
+                log.writelog(LogType.Debug_Log, "calling getWEMDetails_Checker from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)

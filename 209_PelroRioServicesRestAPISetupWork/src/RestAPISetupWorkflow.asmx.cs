@@ -3,9 +3,10 @@ using System.Linq;
 using System.Web;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
+
 
 
 namespace PelroRio.Services.RestAPISetupWorkflow
@@ -32,10 +33,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             {
                 // The start and end log lines bracket the back-end call. If a start entry has no
                 // matching end entry, the call either threw or is still running.
-                objMyLog.writelog(LogType.Info, "calling SaveWFTypeData from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling SaveWFTypeData from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.SaveWFTypeData(wftypemaster, Login);
-                objMyLog.writelog(LogType.Info, "calling SaveWFTypeData from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling SaveWFTypeData from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -79,10 +80,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling CheckCodeDuplicate from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling CheckCodeDuplicate from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.CheckCodeDuplicate(strCode);
-                objMyLog.writelog(LogType.Info, "calling CheckCodeDuplicate from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling CheckCodeDuplicate from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -114,10 +115,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling ActivateWFType from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling ActivateWFType from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.ActivateWFType(WTMSelectedTypeID, ActiveYN, SuperType, Login);
-                objMyLog.writelog(LogType.Info, "calling ActivateWFType from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling ActivateWFType from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -149,10 +150,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling UpdateWorkflowUsergroupMap from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling UpdateWorkflowUsergroupMap from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.UpdateWorkflowUsergroupMap(WorkflowID, user, WorkflowCode, MappingFlag, Login);
-                objMyLog.writelog(LogType.Info, "calling UpdateWorkflowUsergroupMap from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling UpdateWorkflowUsergroupMap from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -184,10 +185,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling UpdatePartnerWorkflows from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling UpdatePartnerWorkflows from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.UpdatePartnerWorkflows(WorkflowID, mappedWorkflowIDs);
-                objMyLog.writelog(LogType.Info, "calling UpdatePartnerWorkflows from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling UpdatePartnerWorkflows from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -219,10 +220,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling UpdateWFTypeData from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling UpdateWFTypeData from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.UpdateWFTypeData(wftypemaster, Login);
-                objMyLog.writelog(LogType.Info, "calling UpdateWFTypeData from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling UpdateWFTypeData from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -254,10 +255,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling GetWFTypeSPData from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling GetWFTypeSPData from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.GetWFTypeSPData(workflowCode, Login);
-                objMyLog.writelog(LogType.Info, "calling GetWFTypeSPData from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling GetWFTypeSPData from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -289,10 +290,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling FetchTemplates from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling FetchTemplates from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.FetchTemplates(TemplateName);
-                objMyLog.writelog(LogType.Info, "calling FetchTemplates from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling FetchTemplates from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -325,10 +326,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling FetchWorkFlowTypesforTPLWFM from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling FetchWorkFlowTypesforTPLWFM from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.FetchWorkFlowTypesforTPLWFM(SuperType, Config);
-                objMyLog.writelog(LogType.Info, "calling FetchWorkFlowTypesforTPLWFM from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling FetchWorkFlowTypesforTPLWFM from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -360,10 +361,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling MappedTemplateWorkFlowTypes from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling MappedTemplateWorkFlowTypes from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.MappedTemplateWorkFlowTypes(TemplateId, objectType);
-                objMyLog.writelog(LogType.Info, "calling MappedTemplateWorkFlowTypes from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling MappedTemplateWorkFlowTypes from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -395,10 +396,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling CommonData from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling CommonData from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.CommonData(DataType);
-                objMyLog.writelog(LogType.Info, "calling CommonData from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling CommonData from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -430,12 +431,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling SaveTemplateWorkFlowMapping from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling SaveTemplateWorkFlowMapping from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 // objectType is placed before the fixed trailing argument. Swapping the two would
                 // still compile, because both are strings.
                 Output = objSetupWorkflowService.SaveTemplateWorkFlowMapping(TemplateId, WorkflowTypeID, SuperType, Config, Login, objectType,"");
-                objMyLog.writelog(LogType.Info, "calling SaveTemplateWorkFlowMapping from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling SaveTemplateWorkFlowMapping from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -466,10 +467,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling AccessTypes from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling AccessTypes from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.AccessTypes();
-                objMyLog.writelog(LogType.Info, "calling AccessTypes from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling AccessTypes from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -501,10 +502,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling AccessTypes_Checker from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling AccessTypes_Checker from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.AccessTypes_Checker(Mode);
-                objMyLog.writelog(LogType.Info, "calling AccessTypes_Checker from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling AccessTypes_Checker from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -536,10 +537,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling FillAccessTypes from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling FillAccessTypes from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.FillAccessTypes(I_FillStruQueue, Login);
-                objMyLog.writelog(LogType.Info, "calling FillAccessTypes from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling FillAccessTypes from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -570,10 +571,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling FirstAccessControl from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling FirstAccessControl from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.FirstAccessControl();
-                objMyLog.writelog(LogType.Info, "calling FirstAccessControl from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling FirstAccessControl from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -605,10 +606,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling DeleteAccessType from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling DeleteAccessType from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.DeleteAccessType(id);
-                objMyLog.writelog(LogType.Info, "calling DeleteAccessType from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling DeleteAccessType from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -640,10 +641,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling GetWorkflowType from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling GetWorkflowType from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.GetWorkflowType();
-                objMyLog.writelog(LogType.Info, "calling GetWorkflowType from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling GetWorkflowType from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -674,10 +675,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling FillAccessDetails from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling FillAccessDetails from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.FillAccessDetails(I_FillStruAddQueue, Login);
-                objMyLog.writelog(LogType.Info, "calling FillAccessDetails from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling FillAccessDetails from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -708,10 +709,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling SecondAccessControl from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling SecondAccessControl from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.SecondAccessControl();
-                objMyLog.writelog(LogType.Info, "calling SecondAccessControl from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling SecondAccessControl from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -742,10 +743,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling DeleteFirstAccessControl from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling DeleteFirstAccessControl from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.DeleteFirstAccessControl(id, Login);
-                objMyLog.writelog(LogType.Info, "calling DeleteFirstAccessControl from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling DeleteFirstAccessControl from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -777,10 +778,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling FillSecondAccessDetail from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling FillSecondAccessDetail from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.FillSecondAccessDetail(I_FillStruAddQueue);
-                objMyLog.writelog(LogType.Info, "calling FillSecondAccessDetail from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling FillSecondAccessDetail from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -812,10 +813,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling FourthAccessControl from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling FourthAccessControl from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.FourthAccessControl();
-                objMyLog.writelog(LogType.Info, "calling FourthAccessControl from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling FourthAccessControl from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -846,10 +847,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling DeleteSecondAccessControl from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling DeleteSecondAccessControl from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.DeleteSecondAccessControl(id);
-                objMyLog.writelog(LogType.Info, "calling DeleteSecondAccessControl from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling DeleteSecondAccessControl from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -881,10 +882,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                objMyLog.writelog(LogType.Info, "calling UpdateMapping from RestAPISetUpWorkflow start");
+                objMyLog.writelog(LogType.Info_Log, "calling UpdateMapping from RestAPISetUpWorkflow start");
                 objSetupWorkflowService = serPvd.SetupWorkflowService();
                 Output = objSetupWorkflowService.UpdateMapping(ID, U_Id, U_Id_Mapped);
-                objMyLog.writelog(LogType.Info, "calling UpdateMapping from RestAPISetUpWorkflow end");
+                objMyLog.writelog(LogType.Info_Log, "calling UpdateMapping from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {

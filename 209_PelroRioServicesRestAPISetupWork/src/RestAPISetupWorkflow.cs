@@ -10,8 +10,8 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
+
 
 namespace PelroRio.Services.RestAPISetupWorkflow
 {
@@ -57,12 +57,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 {
                     // The start and end log texts name getQueues and its parameters rather than
                     // this operation. Searches of the log for this call must use that text.
-                    objServerLog.writelog(LogType.Information , "calling getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) sp from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log , "calling getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) sp from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     WorkflowSearchAttributes = objCoreCommon.get_WorkflowQueueStatistics(fromDate, toDate, userGroup, entityID, searchText, refSearchText);
                     // The end entry is written only when the back-end call returns. A start entry
                     // with no matching end marks a call that threw.
-                    objServerLog.writelog(LogType.Information , "calling getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) sp from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log , "calling getQueues(filter, Login, customfilter, datefilterType, product_Id, paymentType, I_strApplyDealCreatedByFilter, IncludeAllDate) sp from RestAPISetUpWorkflow end");
                 }                
                 catch (Exception Ex)
                 {
@@ -103,10 +103,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 RCADetails[] dt = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling FetchRightActionData(string ModuleType) from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling FetchRightActionData(string ModuleType) from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     dt = objCoreCommon.FetchRightActionData(ModuleType);
-                    objServerLog.writelog(LogType.Information, "calling FetchRightActionData(string ModuleType) from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling FetchRightActionData(string ModuleType) from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -138,10 +138,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool isSuccess = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling InsertRightActionData from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling InsertRightActionData from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     isSuccess = objCoreCommon.InsertRightActionData(strlable, strid, LoginName,  ModuleType);
-                    objServerLog.writelog(LogType.Information, "calling InsertRightActionData from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling InsertRightActionData from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -172,10 +172,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool isSuccess = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling CheckDatainRCA from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling CheckDatainRCA from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     isSuccess = objCoreCommon.CheckDatainRCA(strid);
-                    objServerLog.writelog(LogType.Information, "calling CheckDatainRCA from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling CheckDatainRCA from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -206,10 +206,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 ModuleType[] dt = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling ModuleType from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling ModuleType from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     dt = objCoreCommon.ModuleType();
-                    objServerLog.writelog(LogType.Information, "calling ModuleType from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling ModuleType from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -240,10 +240,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool isSuccess = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling DeleteRightActionData from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling DeleteRightActionData from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     isSuccess = objCoreCommon.DeleteRightActionData(I_Id);
-                    objServerLog.writelog(LogType.Information, "calling DeleteRightActionData from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling DeleteRightActionData from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -274,10 +274,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 WFTypeMaster[] wftype = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling WFTypeMaster from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling WFTypeMaster from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     wftype = objCoreCommon.FillWFType(WFType);
-                    objServerLog.writelog(LogType.Information, "calling WFTypeMaster from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling WFTypeMaster from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -308,10 +308,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 QueueMDetail[] dt = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling FillQueue from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling FillQueue from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     dt = objCoreCommon.FillQueue(WFType_Id);
-                    objServerLog.writelog(LogType.Information, "calling FillQueue from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling FillQueue from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -342,10 +342,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 ButtonMasterDetail[] buttondetails = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling FillButtonMstDetails from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling FillButtonMstDetails from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     buttondetails = objCoreCommon.FillButtonMstDetails(WorkflowId);
-                    objServerLog.writelog(LogType.Information, "calling FillButtonMstDetails from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling FillButtonMstDetails from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -375,10 +375,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 UserGroup[] usergrp = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling GetUserGroup from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling GetUserGroup from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     usergrp = objCoreCommon.GetUserGroup(UserName);
-                    objServerLog.writelog(LogType.Information, "calling GetUserGroup from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling GetUserGroup from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -409,10 +409,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool isSuccess = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling DeleteButtons from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling DeleteButtons from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     isSuccess = objCoreCommon.DeleteButtons(DelID, Login);
-                    objServerLog.writelog(LogType.Information, "calling DeleteButtons from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling DeleteButtons from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -443,10 +443,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 CommonData[] gwftype = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling FillExecutionObjType from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling FillExecutionObjType from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     gwftype = objCoreCommon.FillExecutionObjType();
-                    objServerLog.writelog(LogType.Information, "calling FillExecutionObjType from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling FillExecutionObjType from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -477,10 +477,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool isSuccess = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling DeleteAllButtonsAndQueueMapping from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling DeleteAllButtonsAndQueueMapping from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     isSuccess = objCoreCommon.DeleteAllButtonsAndQueueMapping(WorkflowId, Login);
-                    objServerLog.writelog(LogType.Information, "calling DeleteAllButtonsAndQueueMapping from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling DeleteAllButtonsAndQueueMapping from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -511,10 +511,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool isSuccess = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling CheckMappingForButtons from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling CheckMappingForButtons from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     isSuccess = objCoreCommon.CheckMappingForButtons(ButtonID, Login);
-                    objServerLog.writelog(LogType.Information, "calling CheckMappingForButtons from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling CheckMappingForButtons from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -546,10 +546,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool isSuccess = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling InsertButtonUsersMap from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling InsertButtonUsersMap from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     isSuccess = objCoreCommon.InsertButtonUsersMap(CreatedBy, usergrpID, ButtonID, MappingFlag);
-                    objServerLog.writelog(LogType.Information, "calling InsertButtonUsersMap from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling InsertButtonUsersMap from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -580,10 +580,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool result = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling CheckButtonUserGroup from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling CheckButtonUserGroup from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     result = objCoreCommon.CheckButtonUserGroup();
-                    objServerLog.writelog(LogType.Information, "calling CheckButtonUserGroup from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling CheckButtonUserGroup from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -614,10 +614,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool result = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling UpdateTabButtonDetails from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling UpdateTabButtonDetails from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     result = objCoreCommon.UpdateTabButtonDetails(BtnID, ObjectType, ObjectSubType, ObjectSubTypeSec, Login);
-                    objServerLog.writelog(LogType.Information, "calling UpdateTabButtonDetails from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling UpdateTabButtonDetails from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -648,10 +648,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 bool result = false;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling SaveButtonDetailsWFB from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling SaveButtonDetailsWFB from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     result = objCoreCommon.SaveButtonDetailsWFB(buttonmaster, WFId, Login);
-                    objServerLog.writelog(LogType.Information, "calling SaveButtonDetailsWFB from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling SaveButtonDetailsWFB from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -682,10 +682,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 BUGMap[] alluserbug = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling AllUsersBUG from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling AllUsersBUG from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     alluserbug = objCoreCommon.AllUsersBUG(BtnID);
-                    objServerLog.writelog(LogType.Information, "calling AllUsersBUG from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling AllUsersBUG from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -715,10 +715,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 TabDetail[] tabdetail = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling TabDetails from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling TabDetails from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     tabdetail = objCoreCommon.TabDetails();
-                    objServerLog.writelog(LogType.Information, "calling TabDetails from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling TabDetails from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -748,10 +748,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 TabDetail[] tabdetail = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling TabButtonDetails from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling TabButtonDetails from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     tabdetail = objCoreCommon.TabButtonDetails(BtnId, TabId);
-                    objServerLog.writelog(LogType.Information, "calling TabButtonDetails from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling TabButtonDetails from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -782,10 +782,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 WFTypeMaster[] wftypeinfo = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling FetchWorkFlowTypeDetails from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling FetchWorkFlowTypeDetails from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     wftypeinfo = objCoreCommon.FetchWorkFlowTypeDetails(WTMSearch);
-                    objServerLog.writelog(LogType.Information, "calling FetchWorkFlowTypeDetails from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling FetchWorkFlowTypeDetails from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -815,10 +815,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 CommonData[] typeinfo = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling WorkflowSuperType from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling WorkflowSuperType from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();                    
                     typeinfo = objCoreCommon.WorkflowSuperType();
-                    objServerLog.writelog(LogType.Information, "calling WorkflowSuperType from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling WorkflowSuperType from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {
@@ -849,10 +849,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
                 Usergrp[] alluser = null;
                 try
                 {
-                    objServerLog.writelog(LogType.Information, "calling GetAllUsers from RestAPISetUpWorkflow start");
+                    objServerLog.writelog(LogType.Info_Log, "calling GetAllUsers from RestAPISetUpWorkflow start");
                     objCoreCommon = serPvd.SetupWorkflowService();
                     alluser = objCoreCommon.GetAllUsers(WorkflowCode);
-                    objServerLog.writelog(LogType.Information, "calling GetAllUsers from RestAPISetUpWorkflow end");
+                    objServerLog.writelog(LogType.Info_Log, "calling GetAllUsers from RestAPISetUpWorkflow end");
                 }
                 catch (Exception Ex)
                 {

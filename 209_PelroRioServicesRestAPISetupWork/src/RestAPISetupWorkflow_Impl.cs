@@ -5,6 +5,16 @@ using System.ServiceModel;
 using PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService;
 using PelroRio.Services.RestAPISetupWorkflow.Common;
 
+using AllProducts = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.AllProducts;
+using DC_Logins = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.DC_Logins;
+using QueueDensityDC = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.QueueDensityDC;
+using QueueDensityInputDC = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.QueueDensityInputDC;
+using Queue_ID_Name_Combo = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Queue_ID_Name_Combo;
+using Setup_rpt_Workflow_Actions_Time_Stamp = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Setup_rpt_Workflow_Actions_Time_Stamp;
+using UserAccessLogDC = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.UserAccessLogDC;
+using WFTransactionLog = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WFTransactionLog;
+using Workflow_ID_Name_Combo = PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_ID_Name_Combo;
+
 namespace PelroRio.Services.RestAPISetupWorkflow
 {
     public partial class RestAPISetupWorkflow : IRestAPISetupWorkflow
@@ -32,12 +42,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             {
                 // The end entry is written only when the backend call returns. A start entry with
                 // no end entry in the log marks a call that threw.
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_Rpt_Workflow_Actions_TimeStamp() from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_Rpt_Workflow_Actions_TimeStamp() from RestAPISetUpWorkflow start");
                 // This is inside try, so a failure to create the client also becomes a
                 // FaultException. The close in finally still runs in that case.
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.Get_Rpt_Workflow_Actions_TimeStamp(DealNo, LoginID, FromDateTime, ToDateTime, QueueID, AllQueuesYN, AllLoginsYN);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_Rpt_Workflow_Actions_TimeStamp() from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_Rpt_Workflow_Actions_TimeStamp() from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -78,10 +88,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Queue_ID_Name_Combo[] listResult = null;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_Queue_ID_Name_Combo() from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_Queue_ID_Name_Combo() from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.Get_Queue_ID_Name_Combo();
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_Queue_ID_Name_Combo() from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_Queue_ID_Name_Combo() from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -111,10 +121,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             DC_Logins[] listResult = null;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_LoginIds()from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_LoginIds()from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.Get_LoginIds();
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_LoginIds() from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_LoginIds() from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -145,10 +155,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueDensityDC[] listResult = null;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling GetQueueDensity(QueueDensityInputDC qd) from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetQueueDensity(QueueDensityInputDC qd) from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.GetQueueDensity(qd);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling GetQueueDensity(QueueDensityInputDC qd) from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetQueueDensity(QueueDensityInputDC qd) from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -179,10 +189,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             AllProducts[] listResult = null;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling GetAllTemplates() from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetAllTemplates() from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.GetAllTemplates();
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling GetAllTemplates() from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetAllTemplates() from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -212,10 +222,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             UserAccessLogDC[] listResult = null;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_User_Access_Log() from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_User_Access_Log() from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.Get_User_Access_Log();
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_User_Access_Log() from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_User_Access_Log() from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -249,10 +259,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Boolean listResult = false;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Update_User_Access_Log(UserAccessLogDC wfam) from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Update_User_Access_Log(UserAccessLogDC wfam) from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.Update_User_Access_Log(wfam);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Update_User_Access_Log(UserAccessLogDC wfam) from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Update_User_Access_Log(UserAccessLogDC wfam) from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -283,10 +293,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Workflow_ID_Name_Combo[] listResult = null;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling GetAllMappedWorkflows() from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetAllMappedWorkflows() from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.GetAllMappedWorkflows();
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling GetAllMappedWorkflows() from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetAllMappedWorkflows() from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -321,10 +331,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             WFTransactionLog[] listResult = null;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_WF_Transaction_Log(int workflowId) from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_WF_Transaction_Log(int workflowId) from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.Get_WF_Transaction_Log(workflowId);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling Get_WF_Transaction_Log(int workflowId) from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_WF_Transaction_Log(int workflowId) from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -357,10 +367,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Dictionary<int, Dictionary<string, string>> listResult = null;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling WorkflowExportScripts(string workflowCode) from RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling WorkflowExportScripts(string workflowCode) from RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.WorkflowExportScripts(workflowCode);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling WorkflowExportScripts(string workflowCode) from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling WorkflowExportScripts(string workflowCode) from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -393,10 +403,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Boolean listResult = false;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling DeleteButtonUsersMapfrom RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteButtonUsersMapfrom RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.DeleteButtonUsersMap(CreatedBy, ButtonID);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling DeleteButtonUsersMap from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteButtonUsersMap from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -429,10 +439,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Boolean listResult = false;
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling deleteWfUserGroupMap RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling deleteWfUserGroupMap RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService();
                 listResult = IDetail.deleteWfUserGroupMap(WorkflowID, Login);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling deleteWfUserGroupMap from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling deleteWfUserGroupMap from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -457,7 +467,7 @@ namespace PelroRio.Services.RestAPISetupWorkflow
         /// NullReferenceException inside try, and the caller receives that message as a fault. An
         /// empty list is sent as an empty array.
         /// </summary>
-        public long iudQBAdetails_multiEdit(List<SetupWorkflowService_MultiEdit.QueueBackgroundActions> qbaDetails, string user)
+        public long iudQBAdetails_multiEdit(List<SetupWorkflowService.QueueBackgroundActions> qbaDetails, string user)
         {
             MyLog mylog = new MyLog("Rest API Call");
             // The result starts at 0 and is only overwritten by the backend's answer. A failed
@@ -471,14 +481,14 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling iudQBAdetails_multiEdit RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudQBAdetails_multiEdit RestAPISetUpWorkflow start");
                 // Multi-edit operations use the separate multi-edit client. This is why finally
                 // calls CloseSetupWorkflowService_MultiEdit rather than CloseSetupWorkflowService.
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 // The list is copied to an array because the multi-edit contract takes arrays.
                 // Changes the caller makes to the list after this point do not reach the backend.
                 listResult = IDetail.iudQBAdetails_multiEdit(qbaDetails.ToArray(), user);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling iudQBAdetails_multiEdit from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudQBAdetails_multiEdit from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -502,7 +512,7 @@ namespace PelroRio.Services.RestAPISetupWorkflow
         /// The input is the same as for iudQBAdetails_multiEdit, but the backend delete operation
         /// is called. The same rule on a null list applies.
         /// </summary>
-        public long iudQBAdetails_multiDelete(List<SetupWorkflowService_MultiEdit.QueueBackgroundActions> qbaDetails, string user)
+        public long iudQBAdetails_multiDelete(List<SetupWorkflowService.QueueBackgroundActions> qbaDetails, string user)
         {
             MyLog mylog = new MyLog("Rest API Call");
             long listResult = 0;
@@ -513,12 +523,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling iudQBAdetails_multiDelete RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudQBAdetails_multiDelete RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 // The returned long comes straight from the backend. This layer gives it no
                 // meaning of its own.
                 listResult = IDetail.iudQBAdetails_multiDelete(qbaDetails.ToArray(), user);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling iudQBAdetails_multiDelete from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudQBAdetails_multiDelete from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -552,10 +562,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling DeleteQueue_MultiEdit RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteQueue_MultiEdit RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 listResult = IDetail.DeleteQueue_MultiEdit(I_FillStruAddQueue, Login);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling DeleteQueue_MultiEdit from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteQueue_MultiEdit from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -591,10 +601,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling InsertQueue_MultiEdit RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertQueue_MultiEdit RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 listResult = IDetail.InsertQueue_MultiEdit(I_FillStruAddQueue, strSchemeID, intProdid, intWFTypeID, Login);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling InsertQueue_MultiEdit from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertQueue_MultiEdit from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -628,10 +638,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling SaveButtonDetailsWFB_MultiEdit RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SaveButtonDetailsWFB_MultiEdit RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 listResult = IDetail.SaveButtonDetailsWFB_MultiEdit(buttonmaster, WFId, Login);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling SaveButtonDetailsWFB_MultiEdit from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SaveButtonDetailsWFB_MultiEdit from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -655,7 +665,7 @@ namespace PelroRio.Services.RestAPISetupWorkflow
         /// wemDetailslist must not be null, for the same ToArray reason as in
         /// iudQBAdetails_multiEdit.
         /// </summary>
-        public long iudWEMdetails_multiEdit(List<SetupWorkflowService_MultiEdit.WorkflowEntityMapping> wemDetailslist, string user)
+        public long iudWEMdetails_multiEdit(List<SetupWorkflowService.WorkflowEntityMapping> wemDetailslist, string user)
         {
             MyLog mylog = new MyLog("Rest API Call");
             long listResult = 0;
@@ -666,10 +676,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling iudWEMdetails_multiEdit RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudWEMdetails_multiEdit RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 listResult = IDetail.iudWEMdetails_multiEdit(wemDetailslist.ToArray(), user);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling iudWEMdetails_multiEdit from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudWEMdetails_multiEdit from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -692,7 +702,7 @@ namespace PelroRio.Services.RestAPISetupWorkflow
         /// This mirrors iudWEMdetails_multiEdit but calls the delete operation, and the same rules
         /// apply to the list.
         /// </summary>
-        public long iudWEMdetails_multiDelete(List<SetupWorkflowService_MultiEdit.WorkflowEntityMapping> wemDetailslist, string user)
+        public long iudWEMdetails_multiDelete(List<SetupWorkflowService.WorkflowEntityMapping> wemDetailslist, string user)
         {
             MyLog mylog = new MyLog("Rest API Call");
             long listResult = 0;
@@ -703,10 +713,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling iudWEMdetails_multiDelete RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudWEMdetails_multiDelete RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 listResult = IDetail.iudWEMdetails_multiDelete(wemDetailslist.ToArray(), user);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling iudWEMdetails_multiDelete from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling iudWEMdetails_multiDelete from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -740,10 +750,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling SetWorkflowSequenceSetting_multiEdit RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SetWorkflowSequenceSetting_multiEdit RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 listResult = IDetail.SetWorkflowSequenceSetting_multiEdit(arr);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling SetWorkflowSequenceSetting_multiEdit from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SetWorkflowSequenceSetting_multiEdit from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -779,10 +789,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling SaveWFTypeData_MultiEdit RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SaveWFTypeData_MultiEdit RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 listResult = IDetail.SaveWFTypeData_MultiEdit(arr, Login);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling SaveWFTypeData_MultiEdit from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SaveWFTypeData_MultiEdit from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -816,10 +826,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
 
             try
             {
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling UpdateWFTypeData_MultiEdit RestAPISetUpWorkflow start");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling UpdateWFTypeData_MultiEdit RestAPISetUpWorkflow start");
                 IDetail = serPvd.SetupWorkflowService_MultiEdit();
                 listResult = IDetail.UpdateWFTypeData_MultiEdit(arr, Login);
-                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Information, "calling UpdateWFTypeData_MultiEdit from RestAPISetUpWorkflow end");
+                mylog.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling UpdateWFTypeData_MultiEdit from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {

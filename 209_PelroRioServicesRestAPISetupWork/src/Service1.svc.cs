@@ -32,12 +32,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             {
                 // The start and end lines frame the back-end call. If the end line is missing from
                 // the log, the call failed or threw.
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling CheckForDuplicateUserGrpMap from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling CheckForDuplicateUserGrpMap from RestAPISetUpWorkflow start");
                 // The client is taken inside the try so that a failure to open it is also turned
                 // into a fault.
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.CheckForDuplicateUserGrpMap(U_Id, U_Id_Mapped);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling CheckForDuplicateUserGrpMap from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling CheckForDuplicateUserGrpMap from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -85,10 +85,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling InsertMapping from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertMapping from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.InsertMapping(U_Id, U_Id_Mapped);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling InsertMapping from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertMapping from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -122,10 +122,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteMapping from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteMapping from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.DeleteMapping(id);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteMapping from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteMapping from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -161,10 +161,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling InsertRightClickLabel from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertRightClickLabel from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.InsertRightClickLabel(QueueInput);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling InsertRightClickLabel from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertRightClickLabel from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -200,13 +200,13 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             RightClickLabel[] retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling LoadRightClickLabelDetails from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling LoadRightClickLabelDetails from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
 
                 // Whatever array the back end returns, including null or empty, is passed to the
                 // caller as is.
                 retVal = oMClient.LoadRightClickLabelDetails(QM_ID, StrRCLName);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling LoadRightClickLabelDetails from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling LoadRightClickLabelDetails from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -242,11 +242,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling CheckDuplicateQueueAction from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling CheckDuplicateQueueAction from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
 
                 retVal = oMClient.CheckDuplicateQueueAction(I_QBID, I_RCAID, chkONGrp);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling CheckDuplicateQueueAction from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling CheckDuplicateQueueAction from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -281,10 +281,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteRightClickLabel from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteRightClickLabel from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.DeleteRightClickLabel(_QAID);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteRightClickLabel from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteRightClickLabel from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -320,10 +320,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ProductDetail[] retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillProductName from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillProductName from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.FillProductName(I_ProdNm);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillProductName from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillProductName from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -357,10 +357,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteRCA from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteRCA from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.DeleteRCA(_QA_ID);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteRCA from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteRCA from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -394,10 +394,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             Queue_Button_Detail[] retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling ButtonDetails from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling ButtonDetails from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.ButtonDetails(QM_ID);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling ButtonDetails from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling ButtonDetails from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -432,10 +432,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling InsertUpdateButtonDetails from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertUpdateButtonDetails from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.InsertUpdateButtonDetails(input);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling InsertUpdateButtonDetails from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling InsertUpdateButtonDetails from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -471,10 +471,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling CheckDuplicateButton from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling CheckDuplicateButton from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.CheckDuplicateButton(I_QBID, I_QBQMID);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling CheckDuplicateButton from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling CheckDuplicateButton from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -509,10 +509,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteButtonDetails from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteButtonDetails from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.DeleteButtonDetails(_QBID);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteButtonDetails from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteButtonDetails from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -549,11 +549,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             ButtonDetail[] retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling ButtonDetailsCaption from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling ButtonDetailsCaption from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 
                 retVal = oMClient.ButtonDetailsCaption(QM_ID,  flag_sqfq,StrRCLName);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling ButtonDetailsCaption from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling ButtonDetailsCaption from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -586,10 +586,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling GET_Count from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GET_Count from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.GET_Count();
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling GET_Count from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GET_Count from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -625,10 +625,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling SaveButtonDetails from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SaveButtonDetails from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.SaveButtonDetails(SaveButtonMasterData, flag_sqfq, Login);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling SaveButtonDetails from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling SaveButtonDetails from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -663,10 +663,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             bool retVal = false;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteQueue from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteQueue from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.DeleteQueue(I_FillStruAddQueue,Login);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling DeleteQueue from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling DeleteQueue from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -703,11 +703,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueDetails[] retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillExistingQueue from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillExistingQueue from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
 
                 retVal = oMClient.FillExistingQueue(intProdCode, intProdName, intWFTypeID,I_QueueNm);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillExistingQueue from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillExistingQueue from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -743,11 +743,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             SchemeDetail[] retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillProductCode from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillProductCode from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
 
                 retVal = oMClient.FillProductCode(EntityID, I_SchemeNM);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillProductCode from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillProductCode from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -782,11 +782,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             string retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillProductIDSchemeID from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillProductIDSchemeID from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
 
                 retVal = oMClient.FillProductIDSchemeID(strProdName, strSchemeName);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillProductIDSchemeID from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillProductIDSchemeID from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -820,11 +820,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             string retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling  FillSuccessQueueName from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  FillSuccessQueueName from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
 
                 retVal = oMClient.FillSuccessQueueName(strSuccessQueue);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillSuccessQueueName  from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillSuccessQueueName  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -858,11 +858,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             string retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillFailQueueName from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillFailQueueName from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
 
                 retVal = oMClient.FillFailQueueName(strfailQueue);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillFailQueueName from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillFailQueueName from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)
@@ -898,10 +898,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             GL_Account_MasterDetail[] retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillGLAccountNo from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillGLAccountNo from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.FillGLAccountNo(intProdCode, EntityID);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillGLAccountNo from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillGLAccountNo from RestAPISetUpWorkflow end");
             }
             catch (Exception ex)
             {
@@ -941,10 +941,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             {
                 // Unlike the other methods, these log lines do not carry the usual "calling X from
                 // RestAPISetUpWorkflow" text.
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling   from InsertQueue start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling   from InsertQueue start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.InsertQueue(I_FillStruAddQueue, strSchemeID, intProdid,intWFTypeID,Login);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling   from InsertQueue end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling   from InsertQueue end");
 
             }
             catch (Exception ex)
@@ -984,10 +984,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow
             QueueDetails[] retVal;
             try
             {
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillQueueDesigner  from RestAPISetUpWorkflow start");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillQueueDesigner  from RestAPISetUpWorkflow start");
                 oMClient = serPvd.SetupWorkflowService();
                 retVal = oMClient.FillQueueDesigner(I_StrAliasCode, I_StrProductcode,I_StrWFType_Id,I_QmSuccessQueue,I_QmFailQueue,i_BkQueueName);
-                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.InfoLog, "calling FillQueueDesigner  from RestAPISetUpWorkflow end");
+                log.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling FillQueueDesigner  from RestAPISetUpWorkflow end");
 
             }
             catch (Exception ex)

@@ -46,12 +46,12 @@ namespace PelroRio.Services.RestAPISetupWorkflow.Common
         {
             // Frame 1 is the caller of writeMethodEntry; inlining of that caller can make the
             // reported name differ.
-            writelog(Core_Log.LogType.Debug, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' Start");
+            writelog(Core_Log.LogType.Debug_Log, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' Start");
         }
 
         public void writeMethodExit()
         {
-            writelog(Core_Log.LogType.Debug, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' End");
+            writelog(Core_Log.LogType.Debug_Log, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' End");
         }
         
         public void writeErrorToEventLog(string error)

@@ -27,19 +27,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
                 base(binding, remoteAddress) {
         }
         
-        public PelroRio.NDLib.Common.V47.AllowedQueueDetails[] AllowQueueDetails(string I_strQName, int Int_QueueID, string I_StrWFType_Id_) {
+        public AllowedQueueDetails[] AllowQueueDetails(string I_strQName, int Int_QueueID, string I_StrWFType_Id_) {
             return base.Channel.AllowQueueDetails(I_strQName, Int_QueueID, I_StrWFType_Id_);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.AllowedQueueDetails[]> AllowQueueDetailsAsync(string I_strQName, int Int_QueueID, string I_StrWFType_Id_) {
+        public System.Threading.Tasks.Task<AllowedQueueDetails[]> AllowQueueDetailsAsync(string I_strQName, int Int_QueueID, string I_StrWFType_Id_) {
             return base.Channel.AllowQueueDetailsAsync(I_strQName, Int_QueueID, I_StrWFType_Id_);
         }
         
-        public PelroRio.NDLib.Common.V47.AllowedQueueDetails[] AllowedQueueDetailsForExport(string Int_QueueID) {
+        public AllowedQueueDetails[] AllowedQueueDetailsForExport(string Int_QueueID) {
             return base.Channel.AllowedQueueDetailsForExport(Int_QueueID);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.AllowedQueueDetails[]> AllowedQueueDetailsForExportAsync(string Int_QueueID) {
+        public System.Threading.Tasks.Task<AllowedQueueDetails[]> AllowedQueueDetailsForExportAsync(string Int_QueueID) {
             return base.Channel.AllowedQueueDetailsForExportAsync(Int_QueueID);
         }
         
@@ -59,11 +59,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.UpdateQueueForeColourAsync(QueueID, QueueForeColourCode);
         }
         
-        public PelroRio.NDLib.Common.V47.QueueDetails_Checker[] FillExistingQueue_Checker(string intProdCode, string intProdName, string intWFTypeID, string I_QueueNm, string mode) {
+        public QueueDetails_Checker[] FillExistingQueue_Checker(string intProdCode, string intProdName, string intWFTypeID, string I_QueueNm, string mode) {
             return base.Channel.FillExistingQueue_Checker(intProdCode, intProdName, intWFTypeID, I_QueueNm, mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueDetails_Checker[]> FillExistingQueue_CheckerAsync(string intProdCode, string intProdName, string intWFTypeID, string I_QueueNm, string mode) {
+        public System.Threading.Tasks.Task<QueueDetails_Checker[]> FillExistingQueue_CheckerAsync(string intProdCode, string intProdName, string intWFTypeID, string I_QueueNm, string mode) {
             return base.Channel.FillExistingQueue_CheckerAsync(intProdCode, intProdName, intWFTypeID, I_QueueNm, mode);
         }
         
@@ -75,11 +75,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.SaveQueueName_CheckerAsync(I_StrQueueName, I_StrAliasCode, I_StrProductcode, intWFTypeId, Login);
         }
         
-        public bool InsertQueue_Checker(PelroRio.NDLib.Common.V47.AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, long QueueColourCode, long QueueForeColourCode, string Login, string mode) {
+        public bool InsertQueue_Checker(AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, long QueueColourCode, long QueueForeColourCode, string Login, string mode) {
             return base.Channel.InsertQueue_Checker(I_FillStruAddQueue, strSchemeID, intProdid, intWFTypeID, QueueColourCode, QueueForeColourCode, Login, mode);
         }
         
-        public System.Threading.Tasks.Task<bool> InsertQueue_CheckerAsync(PelroRio.NDLib.Common.V47.AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, long QueueColourCode, long QueueForeColourCode, string Login, string mode) {
+        public System.Threading.Tasks.Task<bool> InsertQueue_CheckerAsync(AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, long QueueColourCode, long QueueForeColourCode, string Login, string mode) {
             return base.Channel.InsertQueue_CheckerAsync(I_FillStruAddQueue, strSchemeID, intProdid, intWFTypeID, QueueColourCode, QueueForeColourCode, Login, mode);
         }
         
@@ -99,19 +99,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteQueueUserGroupAsync(queueId);
         }
         
-        public PelroRio.NDLib.Common.V47.CronSchedulerDetail[] getCronSchedule(string WorkflowID) {
+        public CronSchedulerDetail[] getCronSchedule(string WorkflowID) {
             return base.Channel.getCronSchedule(WorkflowID);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.CronSchedulerDetail[]> getCronScheduleAsync(string WorkflowID) {
+        public System.Threading.Tasks.Task<CronSchedulerDetail[]> getCronScheduleAsync(string WorkflowID) {
             return base.Channel.getCronScheduleAsync(WorkflowID);
         }
         
-        public bool InsertCronEntry(PelroRio.NDLib.Common.V47.CronSchedulerDetail[] CronData, string Mode) {
+        public bool InsertCronEntry(CronSchedulerDetail[] CronData, string Mode) {
             return base.Channel.InsertCronEntry(CronData, Mode);
         }
         
-        public System.Threading.Tasks.Task<bool> InsertCronEntryAsync(PelroRio.NDLib.Common.V47.CronSchedulerDetail[] CronData, string Mode) {
+        public System.Threading.Tasks.Task<bool> InsertCronEntryAsync(CronSchedulerDetail[] CronData, string Mode) {
             return base.Channel.InsertCronEntryAsync(CronData, Mode);
         }
         
@@ -131,11 +131,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteCronEntryAsync(CronID);
         }
         
-        public PelroRio.NDLib.Common.V47.ProcessMetaData[] GetCronMetaData(string loginID, string strBatchRunAt) {
+        public ProcessMetaData[] GetCronMetaData(string loginID, string strBatchRunAt) {
             return base.Channel.GetCronMetaData(loginID, strBatchRunAt);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.ProcessMetaData[]> GetCronMetaDataAsync(string loginID, string strBatchRunAt) {
+        public System.Threading.Tasks.Task<ProcessMetaData[]> GetCronMetaDataAsync(string loginID, string strBatchRunAt) {
             return base.Channel.GetCronMetaDataAsync(loginID, strBatchRunAt);
         }
         
@@ -147,51 +147,51 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.ProcessDataAsync(CSID, loginID, SPName);
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowCombo[] getWorkflows() {
+        public WorkflowCombo[] getWorkflows() {
             return base.Channel.getWorkflows();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowCombo[]> getWorkflowsAsync() {
+        public System.Threading.Tasks.Task<WorkflowCombo[]> getWorkflowsAsync() {
             return base.Channel.getWorkflowsAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.Database[] getDataBases() {
+        public Database[] getDataBases() {
             return base.Channel.getDataBases();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Database[]> getDataBasesAsync() {
+        public System.Threading.Tasks.Task<Database[]> getDataBasesAsync() {
             return base.Channel.getDataBasesAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.Table[] getTable(string dbName) {
+        public Table[] getTable(string dbName) {
             return base.Channel.getTable(dbName);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Table[]> getTableAsync(string dbName) {
+        public System.Threading.Tasks.Task<Table[]> getTableAsync(string dbName) {
             return base.Channel.getTableAsync(dbName);
         }
         
-        public PelroRio.NDLib.Common.V47.Column[] getColumns(string dbName, string tableName) {
+        public Column[] getColumns(string dbName, string tableName) {
             return base.Channel.getColumns(dbName, tableName);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Column[]> getColumnsAsync(string dbName, string tableName) {
+        public System.Threading.Tasks.Task<Column[]> getColumnsAsync(string dbName, string tableName) {
             return base.Channel.getColumnsAsync(dbName, tableName);
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] getWorkflowSetupDetails(string workflowTypeId) {
+        public PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] getWorkflowSetupDetails(string workflowTypeId) {
             return base.Channel.getWorkflowSetupDetails(workflowTypeId);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[]> getWorkflowSetupDetailsAsync(string workflowTypeId) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[]> getWorkflowSetupDetailsAsync(string workflowTypeId) {
             return base.Channel.getWorkflowSetupDetailsAsync(workflowTypeId);
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData_Checker[] getWorkflowSetupDetails_Checker(string workflowTypeId, string Mode) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WorkflowBlotterMetaData_Checker[] getWorkflowSetupDetails_Checker(string workflowTypeId, string Mode) {
             return base.Channel.getWorkflowSetupDetails_Checker(workflowTypeId, Mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData_Checker[]> getWorkflowSetupDetails_CheckerAsync(string workflowTypeId, string Mode) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WorkflowBlotterMetaData_Checker[]> getWorkflowSetupDetails_CheckerAsync(string workflowTypeId, string Mode) {
             return base.Channel.getWorkflowSetupDetails_CheckerAsync(workflowTypeId, Mode);
         }
         
@@ -203,35 +203,35 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.deleteRowFromWorkflowSetupAsync(workfolwSetup_Wbm_Id, Logins);
         }
         
-        public void insertMetaDatSetupRecord(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId, string worflowId) {
+        public void insertMetaDatSetupRecord(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId, string worflowId) {
             base.Channel.insertMetaDatSetupRecord(records, userId, worflowId);
         }
         
-        public System.Threading.Tasks.Task insertMetaDatSetupRecordAsync(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId, string worflowId) {
+        public System.Threading.Tasks.Task insertMetaDatSetupRecordAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId, string worflowId) {
             return base.Channel.insertMetaDatSetupRecordAsync(records, userId, worflowId);
         }
         
-        public void insertMetaDatSetupRecord_Checker(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId, string worflowId) {
+        public void insertMetaDatSetupRecord_Checker(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId, string worflowId) {
             base.Channel.insertMetaDatSetupRecord_Checker(records, userId, worflowId);
         }
         
-        public System.Threading.Tasks.Task insertMetaDatSetupRecord_CheckerAsync(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId, string worflowId) {
+        public System.Threading.Tasks.Task insertMetaDatSetupRecord_CheckerAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId, string worflowId) {
             return base.Channel.insertMetaDatSetupRecord_CheckerAsync(records, userId, worflowId);
         }
         
-        public void updateMetaDataRecords_Checker(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId, string workflowId) {
+        public void updateMetaDataRecords_Checker(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId, string workflowId) {
             base.Channel.updateMetaDataRecords_Checker(records, userId, workflowId);
         }
         
-        public System.Threading.Tasks.Task updateMetaDataRecords_CheckerAsync(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId, string workflowId) {
+        public System.Threading.Tasks.Task updateMetaDataRecords_CheckerAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId, string workflowId) {
             return base.Channel.updateMetaDataRecords_CheckerAsync(records, userId, workflowId);
         }
         
-        public void deleteRowFromWorkflowSetup_Checker(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId, string workflowId) {
+        public void deleteRowFromWorkflowSetup_Checker(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId, string workflowId) {
             base.Channel.deleteRowFromWorkflowSetup_Checker(records, userId, workflowId);
         }
         
-        public System.Threading.Tasks.Task deleteRowFromWorkflowSetup_CheckerAsync(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId, string workflowId) {
+        public System.Threading.Tasks.Task deleteRowFromWorkflowSetup_CheckerAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId, string workflowId) {
             return base.Channel.deleteRowFromWorkflowSetup_CheckerAsync(records, userId, workflowId);
         }
         
@@ -251,11 +251,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.RejectMetaDataRecordAsync(CheckerID, deleteFlag, WBM_Id, Login);
         }
         
-        public void updateMetaDataRecords(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId) {
+        public void updateMetaDataRecords(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId) {
             base.Channel.updateMetaDataRecords(records, userId);
         }
         
-        public System.Threading.Tasks.Task updateMetaDataRecordsAsync(PelroRio.NDLib.Common.V47.WorkflowBlotterMetaData[] records, string userId) {
+        public System.Threading.Tasks.Task updateMetaDataRecordsAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowBlotterMetaData[] records, string userId) {
             return base.Channel.updateMetaDataRecordsAsync(records, userId);
         }
         
@@ -275,11 +275,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.get_Workflow_maxRecordCountAsync(workflowId);
         }
         
-        public PelroRio.NDLib.Common.V47.ColumnUserGrp[] ColumnUserGroupDetails(string I_strUserName, int Int_QueueID, bool Export) {
+        public ColumnUserGrp[] ColumnUserGroupDetails(string I_strUserName, int Int_QueueID, bool Export) {
             return base.Channel.ColumnUserGroupDetails(I_strUserName, Int_QueueID, Export);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.ColumnUserGrp[]> ColumnUserGroupDetailsAsync(string I_strUserName, int Int_QueueID, bool Export) {
+        public System.Threading.Tasks.Task<ColumnUserGrp[]> ColumnUserGroupDetailsAsync(string I_strUserName, int Int_QueueID, bool Export) {
             return base.Channel.ColumnUserGroupDetailsAsync(I_strUserName, Int_QueueID, Export);
         }
         
@@ -299,11 +299,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteUnchecked_ColumnUserGrpAsync(I_UnchkedUser, I_ColumnID, I_forAllowedQueue);
         }
         
-        public bool Save_ColumnUserGroup(PelroRio.NDLib.Common.V47.ColumnUsrGrpInput[] ColumnUsergrp, string Login) {
+        public bool Save_ColumnUserGroup(ColumnUsrGrpInput[] ColumnUsergrp, string Login) {
             return base.Channel.Save_ColumnUserGroup(ColumnUsergrp, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> Save_ColumnUserGroupAsync(PelroRio.NDLib.Common.V47.ColumnUsrGrpInput[] ColumnUsergrp, string Login) {
+        public System.Threading.Tasks.Task<bool> Save_ColumnUserGroupAsync(ColumnUsrGrpInput[] ColumnUsergrp, string Login) {
             return base.Channel.Save_ColumnUserGroupAsync(ColumnUsergrp, Login);
         }
         
@@ -315,35 +315,35 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteColumnUserGroupAsync(columnId);
         }
         
-        public PelroRio.NDLib.Common.V47.QueueBackgroundActions[] getQBAdetails(string workflowtypeid) {
+        public QueueBackgroundActions[] getQBAdetails(string workflowtypeid) {
             return base.Channel.getQBAdetails(workflowtypeid);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueBackgroundActions[]> getQBAdetailsAsync(string workflowtypeid) {
+        public System.Threading.Tasks.Task<QueueBackgroundActions[]> getQBAdetailsAsync(string workflowtypeid) {
             return base.Channel.getQBAdetailsAsync(workflowtypeid);
         }
         
-        public bool iudQBAdetails(PelroRio.NDLib.Common.V47.QueueBackgroundActions[] qbaDetailslist, string dbMode, string user) {
+        public bool iudQBAdetails(QueueBackgroundActions[] qbaDetailslist, string dbMode, string user) {
             return base.Channel.iudQBAdetails(qbaDetailslist, dbMode, user);
         }
         
-        public System.Threading.Tasks.Task<bool> iudQBAdetailsAsync(PelroRio.NDLib.Common.V47.QueueBackgroundActions[] qbaDetailslist, string dbMode, string user) {
+        public System.Threading.Tasks.Task<bool> iudQBAdetailsAsync(QueueBackgroundActions[] qbaDetailslist, string dbMode, string user) {
             return base.Channel.iudQBAdetailsAsync(qbaDetailslist, dbMode, user);
         }
         
-        public PelroRio.NDLib.Common.V47.QueueBackgroundActions_Checker[] getQBAdetails_Checker(string workflowtypeid, string mode) {
+        public QueueBackgroundActions_Checker[] getQBAdetails_Checker(string workflowtypeid, string mode) {
             return base.Channel.getQBAdetails_Checker(workflowtypeid, mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueBackgroundActions_Checker[]> getQBAdetails_CheckerAsync(string workflowtypeid, string mode) {
+        public System.Threading.Tasks.Task<QueueBackgroundActions_Checker[]> getQBAdetails_CheckerAsync(string workflowtypeid, string mode) {
             return base.Channel.getQBAdetails_CheckerAsync(workflowtypeid, mode);
         }
         
-        public bool iudQBAdetails_Checker(PelroRio.NDLib.Common.V47.QueueBackgroundActions[] qbaDetailslist, string dbMode, string user) {
+        public bool iudQBAdetails_Checker(QueueBackgroundActions[] qbaDetailslist, string dbMode, string user) {
             return base.Channel.iudQBAdetails_Checker(qbaDetailslist, dbMode, user);
         }
         
-        public System.Threading.Tasks.Task<bool> iudQBAdetails_CheckerAsync(PelroRio.NDLib.Common.V47.QueueBackgroundActions[] qbaDetailslist, string dbMode, string user) {
+        public System.Threading.Tasks.Task<bool> iudQBAdetails_CheckerAsync(QueueBackgroundActions[] qbaDetailslist, string dbMode, string user) {
             return base.Channel.iudQBAdetails_CheckerAsync(qbaDetailslist, dbMode, user);
         }
         
@@ -355,43 +355,43 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.VerifyRejectQBADataAsync(CheckerId, actionName, user);
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowEntityMapping[] getWEMDetails() {
+        public WorkflowEntityMapping[] getWEMDetails() {
             return base.Channel.getWEMDetails();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowEntityMapping[]> getWEMDetailsAsync() {
+        public System.Threading.Tasks.Task<WorkflowEntityMapping[]> getWEMDetailsAsync() {
             return base.Channel.getWEMDetailsAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowEntityMapping_Checker[] getWEMDetails_Checker(string Mode) {
+        public WorkflowEntityMapping_Checker[] getWEMDetails_Checker(string Mode) {
             return base.Channel.getWEMDetails_Checker(Mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowEntityMapping_Checker[]> getWEMDetails_CheckerAsync(string Mode) {
+        public System.Threading.Tasks.Task<WorkflowEntityMapping_Checker[]> getWEMDetails_CheckerAsync(string Mode) {
             return base.Channel.getWEMDetails_CheckerAsync(Mode);
         }
         
-        public bool iudWEMdetails(PelroRio.NDLib.Common.V47.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
+        public bool iudWEMdetails(WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
             return base.Channel.iudWEMdetails(wemDetailslist, dbMode, user);
         }
         
-        public System.Threading.Tasks.Task<bool> iudWEMdetailsAsync(PelroRio.NDLib.Common.V47.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
+        public System.Threading.Tasks.Task<bool> iudWEMdetailsAsync(WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
             return base.Channel.iudWEMdetailsAsync(wemDetailslist, dbMode, user);
         }
         
-        public bool iudWEMdetails_Checker(PelroRio.NDLib.Common.V47.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
+        public bool iudWEMdetails_Checker(WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
             return base.Channel.iudWEMdetails_Checker(wemDetailslist, dbMode, user);
         }
         
-        public System.Threading.Tasks.Task<bool> iudWEMdetails_CheckerAsync(PelroRio.NDLib.Common.V47.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
+        public System.Threading.Tasks.Task<bool> iudWEMdetails_CheckerAsync(WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
             return base.Channel.iudWEMdetails_CheckerAsync(wemDetailslist, dbMode, user);
         }
         
-        public bool VerifyWEMDetails(PelroRio.NDLib.Common.V47.WorkflowEntityMapping[] wemDetailslist, bool DeleteFlag, string user) {
+        public bool VerifyWEMDetails(WorkflowEntityMapping[] wemDetailslist, bool DeleteFlag, string user) {
             return base.Channel.VerifyWEMDetails(wemDetailslist, DeleteFlag, user);
         }
         
-        public System.Threading.Tasks.Task<bool> VerifyWEMDetailsAsync(PelroRio.NDLib.Common.V47.WorkflowEntityMapping[] wemDetailslist, bool DeleteFlag, string user) {
+        public System.Threading.Tasks.Task<bool> VerifyWEMDetailsAsync(WorkflowEntityMapping[] wemDetailslist, bool DeleteFlag, string user) {
             return base.Channel.VerifyWEMDetailsAsync(wemDetailslist, DeleteFlag, user);
         }
         
@@ -411,123 +411,123 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.RejectWEMDetailsAsync(CheckerID, deleteFlag, WEM_Id, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.WEM_EntityNames[] get_WEM_EntityNames() {
+        public WEM_EntityNames[] get_WEM_EntityNames() {
             return base.Channel.get_WEM_EntityNames();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WEM_EntityNames[]> get_WEM_EntityNamesAsync() {
+        public System.Threading.Tasks.Task<WEM_EntityNames[]> get_WEM_EntityNamesAsync() {
             return base.Channel.get_WEM_EntityNamesAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowEntityMasterMapping[] getEMdetails() {
+        public WorkflowEntityMasterMapping[] getEMdetails() {
             return base.Channel.getEMdetails();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowEntityMasterMapping[]> getEMdetailsAsync() {
+        public System.Threading.Tasks.Task<WorkflowEntityMasterMapping[]> getEMdetailsAsync() {
             return base.Channel.getEMdetailsAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_WorkflowTypeMaster[] getSetup_WTMDetails(int pagenumber, int rowsperpage) {
+        public Setup_rpt_WorkflowTypeMaster[] getSetup_WTMDetails(int pagenumber, int rowsperpage) {
             return base.Channel.getSetup_WTMDetails(pagenumber, rowsperpage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_WorkflowTypeMaster[]> getSetup_WTMDetailsAsync(int pagenumber, int rowsperpage) {
+        public System.Threading.Tasks.Task<Setup_rpt_WorkflowTypeMaster[]> getSetup_WTMDetailsAsync(int pagenumber, int rowsperpage) {
             return base.Channel.getSetup_WTMDetailsAsync(pagenumber, rowsperpage);
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_QueueMaster[] getSetup_QMDetails(int pagenum, int rowsperpage) {
+        public Setup_rpt_QueueMaster[] getSetup_QMDetails(int pagenum, int rowsperpage) {
             return base.Channel.getSetup_QMDetails(pagenum, rowsperpage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_QueueMaster[]> getSetup_QMDetailsAsync(int pagenum, int rowsperpage) {
+        public System.Threading.Tasks.Task<Setup_rpt_QueueMaster[]> getSetup_QMDetailsAsync(int pagenum, int rowsperpage) {
             return base.Channel.getSetup_QMDetailsAsync(pagenum, rowsperpage);
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_WorkfowButtons[] getSetup_WBDetails(int pageno, int rowsperpage) {
+        public Setup_rpt_WorkfowButtons[] getSetup_WBDetails(int pageno, int rowsperpage) {
             return base.Channel.getSetup_WBDetails(pageno, rowsperpage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_WorkfowButtons[]> getSetup_WBDetailsAsync(int pageno, int rowsperpage) {
+        public System.Threading.Tasks.Task<Setup_rpt_WorkfowButtons[]> getSetup_WBDetailsAsync(int pageno, int rowsperpage) {
             return base.Channel.getSetup_WBDetailsAsync(pageno, rowsperpage);
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_WorkflowBlotterMetadata[] getSetup_WBMDtails(long pageNumber, long rowsPerPage) {
+        public Setup_rpt_WorkflowBlotterMetadata[] getSetup_WBMDtails(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetup_WBMDtails(pageNumber, rowsPerPage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_WorkflowBlotterMetadata[]> getSetup_WBMDtailsAsync(long pageNumber, long rowsPerPage) {
+        public System.Threading.Tasks.Task<Setup_rpt_WorkflowBlotterMetadata[]> getSetup_WBMDtailsAsync(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetup_WBMDtailsAsync(pageNumber, rowsPerPage);
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_WorkflowUsergroupMap[] getSetup_WUMDetails(int pageno, int rowsperpage) {
+        public Setup_rpt_WorkflowUsergroupMap[] getSetup_WUMDetails(int pageno, int rowsperpage) {
             return base.Channel.getSetup_WUMDetails(pageno, rowsperpage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_WorkflowUsergroupMap[]> getSetup_WUMDetailsAsync(int pageno, int rowsperpage) {
+        public System.Threading.Tasks.Task<Setup_rpt_WorkflowUsergroupMap[]> getSetup_WUMDetailsAsync(int pageno, int rowsperpage) {
             return base.Channel.getSetup_WUMDetailsAsync(pageno, rowsperpage);
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_QueueUserGroup[] getSetup_QUGDetails(int pageno, int rowsperpage) {
+        public Setup_rpt_QueueUserGroup[] getSetup_QUGDetails(int pageno, int rowsperpage) {
             return base.Channel.getSetup_QUGDetails(pageno, rowsperpage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_QueueUserGroup[]> getSetup_QUGDetailsAsync(int pageno, int rowsperpage) {
+        public System.Threading.Tasks.Task<Setup_rpt_QueueUserGroup[]> getSetup_QUGDetailsAsync(int pageno, int rowsperpage) {
             return base.Channel.getSetup_QUGDetailsAsync(pageno, rowsperpage);
         }
         
-        public PelroRio.NDLib.Common.V47.SetUp_Report_Queue_Button_Mapping[] getSetUpReport_QBMDeatils(long pageNumber, long rowsPerPage) {
+        public SetUp_Report_Queue_Button_Mapping[] getSetUpReport_QBMDeatils(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_QBMDeatils(pageNumber, rowsPerPage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.SetUp_Report_Queue_Button_Mapping[]> getSetUpReport_QBMDeatilsAsync(long pageNumber, long rowsPerPage) {
+        public System.Threading.Tasks.Task<SetUp_Report_Queue_Button_Mapping[]> getSetUpReport_QBMDeatilsAsync(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_QBMDeatilsAsync(pageNumber, rowsPerPage);
         }
         
-        public PelroRio.NDLib.Common.V47.SetUp_Report_Queue_Background_Actions[] getSetUpReport_QBADetails(long pageNumber, long rowsPerPage) {
+        public SetUp_Report_Queue_Background_Actions[] getSetUpReport_QBADetails(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_QBADetails(pageNumber, rowsPerPage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.SetUp_Report_Queue_Background_Actions[]> getSetUpReport_QBADetailsAsync(long pageNumber, long rowsPerPage) {
+        public System.Threading.Tasks.Task<SetUp_Report_Queue_Background_Actions[]> getSetUpReport_QBADetailsAsync(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_QBADetailsAsync(pageNumber, rowsPerPage);
         }
         
-        public PelroRio.NDLib.Common.V47.SetUp_Report_Workflow_Entity_Mapping[] getSetUpReport_WEMDetails(long pageNumber, long rowsPerPage) {
+        public SetUp_Report_Workflow_Entity_Mapping[] getSetUpReport_WEMDetails(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_WEMDetails(pageNumber, rowsPerPage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.SetUp_Report_Workflow_Entity_Mapping[]> getSetUpReport_WEMDetailsAsync(long pageNumber, long rowsPerPage) {
+        public System.Threading.Tasks.Task<SetUp_Report_Workflow_Entity_Mapping[]> getSetUpReport_WEMDetailsAsync(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_WEMDetailsAsync(pageNumber, rowsPerPage);
         }
         
-        public PelroRio.NDLib.Common.V47.SetUp_Report_Column_User_Group[] getSetUpReport_CUGDetails(long pageNumber, long rowsPerPage) {
+        public SetUp_Report_Column_User_Group[] getSetUpReport_CUGDetails(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_CUGDetails(pageNumber, rowsPerPage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.SetUp_Report_Column_User_Group[]> getSetUpReport_CUGDetailsAsync(long pageNumber, long rowsPerPage) {
+        public System.Threading.Tasks.Task<SetUp_Report_Column_User_Group[]> getSetUpReport_CUGDetailsAsync(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_CUGDetailsAsync(pageNumber, rowsPerPage);
         }
         
-        public PelroRio.NDLib.Common.V47.SetUp_Report_Workflow_Button_User_Group_Map[] getSetUpReport_BUGDetails(long pageNumber, long rowsPerPage) {
+        public SetUp_Report_Workflow_Button_User_Group_Map[] getSetUpReport_BUGDetails(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_BUGDetails(pageNumber, rowsPerPage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.SetUp_Report_Workflow_Button_User_Group_Map[]> getSetUpReport_BUGDetailsAsync(long pageNumber, long rowsPerPage) {
+        public System.Threading.Tasks.Task<SetUp_Report_Workflow_Button_User_Group_Map[]> getSetUpReport_BUGDetailsAsync(long pageNumber, long rowsPerPage) {
             return base.Channel.getSetUpReport_BUGDetailsAsync(pageNumber, rowsPerPage);
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_Access_type[] getSetup_ATDetails(int pageno, int rowsperpage) {
+        public Setup_rpt_Access_type[] getSetup_ATDetails(int pageno, int rowsperpage) {
             return base.Channel.getSetup_ATDetails(pageno, rowsperpage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_Access_type[]> getSetup_ATDetailsAsync(int pageno, int rowsperpage) {
+        public System.Threading.Tasks.Task<Setup_rpt_Access_type[]> getSetup_ATDetailsAsync(int pageno, int rowsperpage) {
             return base.Channel.getSetup_ATDetailsAsync(pageno, rowsperpage);
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_First_Access_Control[] getSetup_FACDetails(int pgeno, int rowsperpage) {
+        public Setup_rpt_First_Access_Control[] getSetup_FACDetails(int pgeno, int rowsperpage) {
             return base.Channel.getSetup_FACDetails(pgeno, rowsperpage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_First_Access_Control[]> getSetup_FACDetailsAsync(int pgeno, int rowsperpage) {
+        public System.Threading.Tasks.Task<Setup_rpt_First_Access_Control[]> getSetup_FACDetailsAsync(int pgeno, int rowsperpage) {
             return base.Channel.getSetup_FACDetailsAsync(pgeno, rowsperpage);
         }
         
@@ -635,19 +635,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.getSetUpReport_RowsCountATAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowEntityMappingLog[] get_WEM_Log_Details(string selectedID) {
+        public WorkflowEntityMappingLog[] get_WEM_Log_Details(string selectedID) {
             return base.Channel.get_WEM_Log_Details(selectedID);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowEntityMappingLog[]> get_WEM_Log_DetailsAsync(string selectedID) {
+        public System.Threading.Tasks.Task<WorkflowEntityMappingLog[]> get_WEM_Log_DetailsAsync(string selectedID) {
             return base.Channel.get_WEM_Log_DetailsAsync(selectedID);
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowEntityMappingLog[] get_WEM_Log_Details_ID() {
+        public WorkflowEntityMappingLog[] get_WEM_Log_Details_ID() {
             return base.Channel.get_WEM_Log_Details_ID();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowEntityMappingLog[]> get_WEM_Log_Details_IDAsync() {
+        public System.Threading.Tasks.Task<WorkflowEntityMappingLog[]> get_WEM_Log_Details_IDAsync() {
             return base.Channel.get_WEM_Log_Details_IDAsync();
         }
 
@@ -667,11 +667,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.get_uniqueID_Log_TablesAsync(tableName, idHeaderColumn);
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowQueueStatistics[] get_WorkflowQueueStatistics(string fromDate, string toDate, string userGroup, string entityID, string searchText, string refSearchText) {
+        public WorkflowQueueStatistics[] get_WorkflowQueueStatistics(string fromDate, string toDate, string userGroup, string entityID, string searchText, string refSearchText) {
             return base.Channel.get_WorkflowQueueStatistics(fromDate, toDate, userGroup, entityID, searchText, refSearchText);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowQueueStatistics[]> get_WorkflowQueueStatisticsAsync(string fromDate, string toDate, string userGroup, string entityID, string searchText, string refSearchText) {
+        public System.Threading.Tasks.Task<WorkflowQueueStatistics[]> get_WorkflowQueueStatisticsAsync(string fromDate, string toDate, string userGroup, string entityID, string searchText, string refSearchText) {
             return base.Channel.get_WorkflowQueueStatisticsAsync(fromDate, toDate, userGroup, entityID, searchText, refSearchText);
         }
         
@@ -691,43 +691,43 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.get_WorkflowQueueStatistics_Queue_PermissionsAsync(loginID, queueID, workflowID);
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowQueueStatistics[] GetSearchedRef(string refNo) {
+        public WorkflowQueueStatistics[] GetSearchedRef(string refNo) {
             return base.Channel.GetSearchedRef(refNo);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowQueueStatistics[]> GetSearchedRefAsync(string refNo) {
+        public System.Threading.Tasks.Task<WorkflowQueueStatistics[]> GetSearchedRefAsync(string refNo) {
             return base.Channel.GetSearchedRefAsync(refNo);
         }
         
-        public PelroRio.NDLib.Common.V47.Workflow_Sequence_Master[] getWorkflowSequenceMasterData(long workflowId) {
+        public PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[] getWorkflowSequenceMasterData(long workflowId) {
             return base.Channel.getWorkflowSequenceMasterData(workflowId);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Workflow_Sequence_Master[]> getWorkflowSequenceMasterDataAsync(long workflowId) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[]> getWorkflowSequenceMasterDataAsync(long workflowId) {
             return base.Channel.getWorkflowSequenceMasterDataAsync(workflowId);
         }
         
-        public PelroRio.NDLib.Common.V47.Workflow_Sequence_Master[] getWorkflowSequenceMasterData_ALL() {
+        public PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[] getWorkflowSequenceMasterData_ALL() {
             return base.Channel.getWorkflowSequenceMasterData_ALL();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Workflow_Sequence_Master[]> getWorkflowSequenceMasterData_ALLAsync() {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[]> getWorkflowSequenceMasterData_ALLAsync() {
             return base.Channel.getWorkflowSequenceMasterData_ALLAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.Workflow_Sequence_Master_Checker[] getWorkflowSequenceMasterData_Checker(long workflowId, string mode) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_Sequence_Master_Checker[] getWorkflowSequenceMasterData_Checker(long workflowId, string mode) {
             return base.Channel.getWorkflowSequenceMasterData_Checker(workflowId, mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Workflow_Sequence_Master_Checker[]> getWorkflowSequenceMasterData_CheckerAsync(long workflowId, string mode) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_Sequence_Master_Checker[]> getWorkflowSequenceMasterData_CheckerAsync(long workflowId, string mode) {
             return base.Channel.getWorkflowSequenceMasterData_CheckerAsync(workflowId, mode);
         }
         
-        public bool SetWorkflowSequenceSetting_Checker(PelroRio.NDLib.Common.V47.Workflow_Sequence_Master[] arr, string mode, string user) {
+        public bool SetWorkflowSequenceSetting_Checker(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[] arr, string mode, string user) {
             return base.Channel.SetWorkflowSequenceSetting_Checker(arr, mode, user);
         }
         
-        public System.Threading.Tasks.Task<bool> SetWorkflowSequenceSetting_CheckerAsync(PelroRio.NDLib.Common.V47.Workflow_Sequence_Master[] arr, string mode, string user) {
+        public System.Threading.Tasks.Task<bool> SetWorkflowSequenceSetting_CheckerAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[] arr, string mode, string user) {
             return base.Channel.SetWorkflowSequenceSetting_CheckerAsync(arr, mode, user);
         }
         
@@ -739,19 +739,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.VerifyRejectWSMDataAsync(CheckerId, actionName, user);
         }
         
-        public PelroRio.NDLib.Common.V47.Workflow_ID_Name_Combo[] GetWorkflowNames() {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_ID_Name_Combo[] GetWorkflowNames() {
             return base.Channel.GetWorkflowNames();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Workflow_ID_Name_Combo[]> GetWorkflowNamesAsync() {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_ID_Name_Combo[]> GetWorkflowNamesAsync() {
             return base.Channel.GetWorkflowNamesAsync();
         }
         
-        public bool SetWorkflowSequenceSetting(PelroRio.NDLib.Common.V47.Workflow_Sequence_Master[] arr) {
+        public bool SetWorkflowSequenceSetting(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[] arr) {
             return base.Channel.SetWorkflowSequenceSetting(arr);
         }
         
-        public System.Threading.Tasks.Task<bool> SetWorkflowSequenceSettingAsync(PelroRio.NDLib.Common.V47.Workflow_Sequence_Master[] arr) {
+        public System.Threading.Tasks.Task<bool> SetWorkflowSequenceSettingAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[] arr) {
             return base.Channel.SetWorkflowSequenceSettingAsync(arr);
         }
         
@@ -763,19 +763,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteWorkflowSequenceSettingAsync(WSM_Id);
         }
         
-        public PelroRio.NDLib.Common.V47.Usergrp1[] GetAllUsersWSS(string WorkflowCode, string selection_level) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Usergrp1[] GetAllUsersWSS(string WorkflowCode, string selection_level) {
             return base.Channel.GetAllUsersWSS(WorkflowCode, selection_level);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Usergrp1[]> GetAllUsersWSSAsync(string WorkflowCode, string selection_level) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Usergrp1[]> GetAllUsersWSSAsync(string WorkflowCode, string selection_level) {
             return base.Channel.GetAllUsersWSSAsync(WorkflowCode, selection_level);
         }
         
-        public PelroRio.NDLib.Common.V47.WSS_LoadWorkflow[] getWSSWorkflowNames(long wtmid) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WSS_LoadWorkflow[] getWSSWorkflowNames(long wtmid) {
             return base.Channel.getWSSWorkflowNames(wtmid);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WSS_LoadWorkflow[]> getWSSWorkflowNamesAsync(long wtmid) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WSS_LoadWorkflow[]> getWSSWorkflowNamesAsync(long wtmid) {
             return base.Channel.getWSSWorkflowNamesAsync(wtmid);
         }
         
@@ -787,11 +787,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.InsertUpdateWorkflowSequenceSettingsAsync(column_name, display_Priority, wtm_Id, selection_Key, selection_Level, use_as_filter);
         }
         
-        public PelroRio.NDLib.Common.V47.BlotterMetaDataWSS[] getWorkflowBlotterMetaData_WSS(string workflowId, string Selection_level) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.BlotterMetaDataWSS[] getWorkflowBlotterMetaData_WSS(string workflowId, string Selection_level) {
             return base.Channel.getWorkflowBlotterMetaData_WSS(workflowId, Selection_level);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.BlotterMetaDataWSS[]> getWorkflowBlotterMetaData_WSSAsync(string workflowId, string Selection_level) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.BlotterMetaDataWSS[]> getWorkflowBlotterMetaData_WSSAsync(string workflowId, string Selection_level) {
             return base.Channel.getWorkflowBlotterMetaData_WSSAsync(workflowId, Selection_level);
         }
         
@@ -803,83 +803,83 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.GetUserIdAsync(LoginID);
         }
         
-        public PelroRio.NDLib.Common.V47.BlotterMetaData[] getWorkflowBlotterMetaData(string workflowId, string selectionlevel, string selectionkey) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.BlotterMetaData[] getWorkflowBlotterMetaData(string workflowId, string selectionlevel, string selectionkey) {
             return base.Channel.getWorkflowBlotterMetaData(workflowId, selectionlevel, selectionkey);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.BlotterMetaData[]> getWorkflowBlotterMetaDataAsync(string workflowId, string selectionlevel, string selectionkey) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.BlotterMetaData[]> getWorkflowBlotterMetaDataAsync(string workflowId, string selectionlevel, string selectionkey) {
             return base.Channel.getWorkflowBlotterMetaDataAsync(workflowId, selectionlevel, selectionkey);
         }
         
-        public PelroRio.NDLib.Common.V47.Setup_rpt_Workflow_Actions_Time_Stamp[] Get_Rpt_Workflow_Actions_TimeStamp(string DealNo, string LoginID, string FromDateTime, string ToDateTime, string QueueID, string AllQueuesYN, string AllLoginsYN) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Setup_rpt_Workflow_Actions_Time_Stamp[] Get_Rpt_Workflow_Actions_TimeStamp(string DealNo, string LoginID, string FromDateTime, string ToDateTime, string QueueID, string AllQueuesYN, string AllLoginsYN) {
             return base.Channel.Get_Rpt_Workflow_Actions_TimeStamp(DealNo, LoginID, FromDateTime, ToDateTime, QueueID, AllQueuesYN, AllLoginsYN);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Setup_rpt_Workflow_Actions_Time_Stamp[]> Get_Rpt_Workflow_Actions_TimeStampAsync(string DealNo, string LoginID, string FromDateTime, string ToDateTime, string QueueID, string AllQueuesYN, string AllLoginsYN) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Setup_rpt_Workflow_Actions_Time_Stamp[]> Get_Rpt_Workflow_Actions_TimeStampAsync(string DealNo, string LoginID, string FromDateTime, string ToDateTime, string QueueID, string AllQueuesYN, string AllLoginsYN) {
             return base.Channel.Get_Rpt_Workflow_Actions_TimeStampAsync(DealNo, LoginID, FromDateTime, ToDateTime, QueueID, AllQueuesYN, AllLoginsYN);
         }
         
-        public PelroRio.NDLib.Common.V47.Queue_ID_Name_Combo[] Get_Queue_ID_Name_Combo() {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Queue_ID_Name_Combo[] Get_Queue_ID_Name_Combo() {
             return base.Channel.Get_Queue_ID_Name_Combo();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Queue_ID_Name_Combo[]> Get_Queue_ID_Name_ComboAsync() {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Queue_ID_Name_Combo[]> Get_Queue_ID_Name_ComboAsync() {
             return base.Channel.Get_Queue_ID_Name_ComboAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.DC_Logins[] Get_LoginIds() {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.DC_Logins[] Get_LoginIds() {
             return base.Channel.Get_LoginIds();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.DC_Logins[]> Get_LoginIdsAsync() {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.DC_Logins[]> Get_LoginIdsAsync() {
             return base.Channel.Get_LoginIdsAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.QueueDensityDC[] GetQueueDensity(PelroRio.NDLib.Common.V47.QueueDensityInputDC qd) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.QueueDensityDC[] GetQueueDensity(PelroRio.Services.RestAPISetupWorkflow.ContractTypes.QueueDensityInputDC qd) {
             return base.Channel.GetQueueDensity(qd);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueDensityDC[]> GetQueueDensityAsync(PelroRio.NDLib.Common.V47.QueueDensityInputDC qd) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.QueueDensityDC[]> GetQueueDensityAsync(PelroRio.Services.RestAPISetupWorkflow.ContractTypes.QueueDensityInputDC qd) {
             return base.Channel.GetQueueDensityAsync(qd);
         }
         
-        public PelroRio.NDLib.Common.V47.AllProducts[] GetAllTemplates() {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.AllProducts[] GetAllTemplates() {
             return base.Channel.GetAllTemplates();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.AllProducts[]> GetAllTemplatesAsync() {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.AllProducts[]> GetAllTemplatesAsync() {
             return base.Channel.GetAllTemplatesAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.UserAccessLogDC[] Get_User_Access_Log() {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.UserAccessLogDC[] Get_User_Access_Log() {
             return base.Channel.Get_User_Access_Log();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.UserAccessLogDC[]> Get_User_Access_LogAsync() {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.UserAccessLogDC[]> Get_User_Access_LogAsync() {
             return base.Channel.Get_User_Access_LogAsync();
         }
         
-        public bool Update_User_Access_Log(PelroRio.NDLib.Common.V47.UserAccessLogDC wfam) {
+        public bool Update_User_Access_Log(PelroRio.Services.RestAPISetupWorkflow.ContractTypes.UserAccessLogDC wfam) {
             return base.Channel.Update_User_Access_Log(wfam);
         }
         
-        public System.Threading.Tasks.Task<bool> Update_User_Access_LogAsync(PelroRio.NDLib.Common.V47.UserAccessLogDC wfam) {
+        public System.Threading.Tasks.Task<bool> Update_User_Access_LogAsync(PelroRio.Services.RestAPISetupWorkflow.ContractTypes.UserAccessLogDC wfam) {
             return base.Channel.Update_User_Access_LogAsync(wfam);
         }
         
-        public PelroRio.NDLib.Common.V47.Workflow_ID_Name_Combo[] GetAllMappedWorkflows() {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_ID_Name_Combo[] GetAllMappedWorkflows() {
             return base.Channel.GetAllMappedWorkflows();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Workflow_ID_Name_Combo[]> GetAllMappedWorkflowsAsync() {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.Workflow_ID_Name_Combo[]> GetAllMappedWorkflowsAsync() {
             return base.Channel.GetAllMappedWorkflowsAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.WFTransactionLog[] Get_WF_Transaction_Log(int workflowId) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WFTransactionLog[] Get_WF_Transaction_Log(int workflowId) {
             return base.Channel.Get_WF_Transaction_Log(workflowId);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFTransactionLog[]> Get_WF_Transaction_LogAsync(int workflowId) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WFTransactionLog[]> Get_WF_Transaction_LogAsync(int workflowId) {
             return base.Channel.Get_WF_Transaction_LogAsync(workflowId);
         }
         
@@ -891,11 +891,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.WorkflowExportScriptsAsync(workflowCode);
         }
         
-        public PelroRio.NDLib.Common.V47.WorkflowObjectMapping GetWorkflowObjectMapping(string mappingCode, string workflowCode, string rowFilter, string columnFilter, int rowsetno, int rowsperpage, int colSetNo, int columnCount, string visibilityFilter, string isStandAlonePage) {
+        public PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WorkflowObjectMapping GetWorkflowObjectMapping(string mappingCode, string workflowCode, string rowFilter, string columnFilter, int rowsetno, int rowsperpage, int colSetNo, int columnCount, string visibilityFilter, string isStandAlonePage) {
             return base.Channel.GetWorkflowObjectMapping(mappingCode, workflowCode, rowFilter, columnFilter, rowsetno, rowsperpage, colSetNo, columnCount, visibilityFilter, isStandAlonePage);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WorkflowObjectMapping> GetWorkflowObjectMappingAsync(string mappingCode, string workflowCode, string rowFilter, string columnFilter, int rowsetno, int rowsperpage, int colSetNo, int columnCount, string visibilityFilter, string isStandAlonePage) {
+        public System.Threading.Tasks.Task<PelroRio.Services.RestAPISetupWorkflow.ContractTypes.WorkflowObjectMapping> GetWorkflowObjectMappingAsync(string mappingCode, string workflowCode, string rowFilter, string columnFilter, int rowsetno, int rowsperpage, int colSetNo, int columnCount, string visibilityFilter, string isStandAlonePage) {
             return base.Channel.GetWorkflowObjectMappingAsync(mappingCode, workflowCode, rowFilter, columnFilter, rowsetno, rowsperpage, colSetNo, columnCount, visibilityFilter, isStandAlonePage);
         }
         
@@ -907,19 +907,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.MapUnmapAsync(workflowId, pageIdentifier, operation, user, rowIdentifier, columnIdentifier);
         }
         
-        public PelroRio.NDLib.Common.V47.MAPLEContractGetData[] GetMapleIconData(string Wtm_code) {
+        public MAPLEContractGetData[] GetMapleIconData(string Wtm_code) {
             return base.Channel.GetMapleIconData(Wtm_code);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.MAPLEContractGetData[]> GetMapleIconDataAsync(string Wtm_code) {
+        public System.Threading.Tasks.Task<MAPLEContractGetData[]> GetMapleIconDataAsync(string Wtm_code) {
             return base.Channel.GetMapleIconDataAsync(Wtm_code);
         }
         
-        public PelroRio.NDLib.Common.V47.WBPelriVoData[] GetWBPelriVoData(int wbId) {
+        public WBPelriVoData[] GetWBPelriVoData(int wbId) {
             return base.Channel.GetWBPelriVoData(wbId);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WBPelriVoData[]> GetWBPelriVoDataAsync(int wbId) {
+        public System.Threading.Tasks.Task<WBPelriVoData[]> GetWBPelriVoDataAsync(int wbId) {
             return base.Channel.GetWBPelriVoDataAsync(wbId);
         }
         
@@ -931,11 +931,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.SetWBPelriVoDataAsync(WbId, successpath, failPath, initExpression, pathExpression, outputExpression);
         }
         
-        public PelroRio.NDLib.Common.V47.RCADetails[] FetchRightActionData(string ModuleType) {
+        public RCADetails[] FetchRightActionData(string ModuleType) {
             return base.Channel.FetchRightActionData(ModuleType);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.RCADetails[]> FetchRightActionDataAsync(string ModuleType) {
+        public System.Threading.Tasks.Task<RCADetails[]> FetchRightActionDataAsync(string ModuleType) {
             return base.Channel.FetchRightActionDataAsync(ModuleType);
         }
         
@@ -955,11 +955,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.CheckDatainRCAAsync(strid);
         }
         
-        public PelroRio.NDLib.Common.V47.ModuleType[] ModuleType() {
+        public ModuleType[] ModuleType() {
             return base.Channel.ModuleType();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.ModuleType[]> ModuleTypeAsync() {
+        public System.Threading.Tasks.Task<ModuleType[]> ModuleTypeAsync() {
             return base.Channel.ModuleTypeAsync();
         }
         
@@ -971,43 +971,43 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteRightActionDataAsync(I_Id);
         }
         
-        public PelroRio.NDLib.Common.V47.WFTypeMaster[] FillWFType(string WFType) {
+        public WFTypeMaster[] FillWFType(string WFType) {
             return base.Channel.FillWFType(WFType);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFTypeMaster[]> FillWFTypeAsync(string WFType) {
+        public System.Threading.Tasks.Task<WFTypeMaster[]> FillWFTypeAsync(string WFType) {
             return base.Channel.FillWFTypeAsync(WFType);
         }
         
-        public PelroRio.NDLib.Common.V47.QueueMDetail[] FillQueue(string WFType_Id) {
+        public QueueMDetail[] FillQueue(string WFType_Id) {
             return base.Channel.FillQueue(WFType_Id);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueMDetail[]> FillQueueAsync(string WFType_Id) {
+        public System.Threading.Tasks.Task<QueueMDetail[]> FillQueueAsync(string WFType_Id) {
             return base.Channel.FillQueueAsync(WFType_Id);
         }
         
-        public PelroRio.NDLib.Common.V47.ButtonMasterDetail[] FillButtonMstDetails(long WorkflowId) {
+        public ButtonMasterDetail[] FillButtonMstDetails(long WorkflowId) {
             return base.Channel.FillButtonMstDetails(WorkflowId);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.ButtonMasterDetail[]> FillButtonMstDetailsAsync(long WorkflowId) {
+        public System.Threading.Tasks.Task<ButtonMasterDetail[]> FillButtonMstDetailsAsync(long WorkflowId) {
             return base.Channel.FillButtonMstDetailsAsync(WorkflowId);
         }
         
-        public PelroRio.NDLib.Common.V47.ButtonMasterDetail_Checker[] FillButtonMstDetails_Checker(long WorkflowId, string Mode) {
+        public ButtonMasterDetail_Checker[] FillButtonMstDetails_Checker(long WorkflowId, string Mode) {
             return base.Channel.FillButtonMstDetails_Checker(WorkflowId, Mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.ButtonMasterDetail_Checker[]> FillButtonMstDetails_CheckerAsync(long WorkflowId, string Mode) {
+        public System.Threading.Tasks.Task<ButtonMasterDetail_Checker[]> FillButtonMstDetails_CheckerAsync(long WorkflowId, string Mode) {
             return base.Channel.FillButtonMstDetails_CheckerAsync(WorkflowId, Mode);
         }
         
-        public PelroRio.NDLib.Common.V47.UserGroup[] GetUserGroup(string UserName) {
+        public UserGroup[] GetUserGroup(string UserName) {
             return base.Channel.GetUserGroup(UserName);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.UserGroup[]> GetUserGroupAsync(string UserName) {
+        public System.Threading.Tasks.Task<UserGroup[]> GetUserGroupAsync(string UserName) {
             return base.Channel.GetUserGroupAsync(UserName);
         }
         
@@ -1019,19 +1019,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteButtonsAsync(DelID, Login);
         }
 
-        public bool DeleteButtons_Checker(PelroRio.NDLib.Common.V47.ButtonMaster[] buttonmaster, string WFId, string Login) {
+        public bool DeleteButtons_Checker(ButtonMaster[] buttonmaster, string WFId, string Login) {
             return base.Channel.DeleteButtons_Checker(buttonmaster, WFId, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> DeleteButtons_CheckerAsync(PelroRio.NDLib.Common.V47.ButtonMaster[] buttonmaster, string WFId, string Login) {
+        public System.Threading.Tasks.Task<bool> DeleteButtons_CheckerAsync(ButtonMaster[] buttonmaster, string WFId, string Login) {
             return base.Channel.DeleteButtons_CheckerAsync(buttonmaster, WFId, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.CommonData[] FillExecutionObjType() {
+        public CommonData[] FillExecutionObjType() {
             return base.Channel.FillExecutionObjType();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.CommonData[]> FillExecutionObjTypeAsync() {
+        public System.Threading.Tasks.Task<CommonData[]> FillExecutionObjTypeAsync() {
             return base.Channel.FillExecutionObjTypeAsync();
         }
         
@@ -1051,11 +1051,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.CheckMappingForButtonsAsync(ButtonID, Login);
         }
         
-        public bool InsertButtonUsersMap(string CreatedBy, PelroRio.NDLib.Common.V47.UserGrpID[] usergrpID, string ButtonID, bool MappingFlag) {
+        public bool InsertButtonUsersMap(string CreatedBy, UserGrpID[] usergrpID, string ButtonID, bool MappingFlag) {
             return base.Channel.InsertButtonUsersMap(CreatedBy, usergrpID, ButtonID, MappingFlag);
         }
         
-        public System.Threading.Tasks.Task<bool> InsertButtonUsersMapAsync(string CreatedBy, PelroRio.NDLib.Common.V47.UserGrpID[] usergrpID, string ButtonID, bool MappingFlag) {
+        public System.Threading.Tasks.Task<bool> InsertButtonUsersMapAsync(string CreatedBy, UserGrpID[] usergrpID, string ButtonID, bool MappingFlag) {
             return base.Channel.InsertButtonUsersMapAsync(CreatedBy, usergrpID, ButtonID, MappingFlag);
         }
         
@@ -1083,51 +1083,51 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.UpdateTabButtonDetailsAsync(BtnID, ObjectType, ObjectSubType, ObjectSubTypeSec, Login);
         }
         
-        public bool SaveButtonDetailsWFB(PelroRio.NDLib.Common.V47.ButtonMaster[] buttonmaster, string WFId, string Login) {
+        public bool SaveButtonDetailsWFB(ButtonMaster[] buttonmaster, string WFId, string Login) {
             return base.Channel.SaveButtonDetailsWFB(buttonmaster, WFId, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> SaveButtonDetailsWFBAsync(PelroRio.NDLib.Common.V47.ButtonMaster[] buttonmaster, string WFId, string Login) {
+        public System.Threading.Tasks.Task<bool> SaveButtonDetailsWFBAsync(ButtonMaster[] buttonmaster, string WFId, string Login) {
             return base.Channel.SaveButtonDetailsWFBAsync(buttonmaster, WFId, Login);
         }
         
-        public bool SaveButtonDetailsWFB_Checker(PelroRio.NDLib.Common.V47.ButtonMaster[] buttonmaster, string WFId, string Login) {
+        public bool SaveButtonDetailsWFB_Checker(ButtonMaster[] buttonmaster, string WFId, string Login) {
             return base.Channel.SaveButtonDetailsWFB_Checker(buttonmaster, WFId, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> SaveButtonDetailsWFB_CheckerAsync(PelroRio.NDLib.Common.V47.ButtonMaster[] buttonmaster, string WFId, string Login) {
+        public System.Threading.Tasks.Task<bool> SaveButtonDetailsWFB_CheckerAsync(ButtonMaster[] buttonmaster, string WFId, string Login) {
             return base.Channel.SaveButtonDetailsWFB_CheckerAsync(buttonmaster, WFId, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.BUGMap[] AllUsersBUG(string BtnID) {
+        public BUGMap[] AllUsersBUG(string BtnID) {
             return base.Channel.AllUsersBUG(BtnID);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.BUGMap[]> AllUsersBUGAsync(string BtnID) {
+        public System.Threading.Tasks.Task<BUGMap[]> AllUsersBUGAsync(string BtnID) {
             return base.Channel.AllUsersBUGAsync(BtnID);
         }
         
-        public PelroRio.NDLib.Common.V47.TabDetail[] TabDetails() {
+        public TabDetail[] TabDetails() {
             return base.Channel.TabDetails();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.TabDetail[]> TabDetailsAsync() {
+        public System.Threading.Tasks.Task<TabDetail[]> TabDetailsAsync() {
             return base.Channel.TabDetailsAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.TabDetail[] TabButtonDetails(long BtnId, string TabId) {
+        public TabDetail[] TabButtonDetails(long BtnId, string TabId) {
             return base.Channel.TabButtonDetails(BtnId, TabId);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.TabDetail[]> TabButtonDetailsAsync(long BtnId, string TabId) {
+        public System.Threading.Tasks.Task<TabDetail[]> TabButtonDetailsAsync(long BtnId, string TabId) {
             return base.Channel.TabButtonDetailsAsync(BtnId, TabId);
         }
         
-        public bool VerifyButtonDetails(PelroRio.NDLib.Common.V47.ButtonMaster[] buttonmaster, bool DeleteFlag, string WFId, string Login) {
+        public bool VerifyButtonDetails(ButtonMaster[] buttonmaster, bool DeleteFlag, string WFId, string Login) {
             return base.Channel.VerifyButtonDetails(buttonmaster, DeleteFlag, WFId, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> VerifyButtonDetailsAsync(PelroRio.NDLib.Common.V47.ButtonMaster[] buttonmaster, bool DeleteFlag, string WFId, string Login) {
+        public System.Threading.Tasks.Task<bool> VerifyButtonDetailsAsync(ButtonMaster[] buttonmaster, bool DeleteFlag, string WFId, string Login) {
             return base.Channel.VerifyButtonDetailsAsync(buttonmaster, DeleteFlag, WFId, Login);
         }
         
@@ -1147,59 +1147,59 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.RejectButtonDetailsAsync(CheckerID, DeleteFlag, WFBID, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.RequestedBy[] GetRequestedBy(string checkerid) {
+        public RequestedBy[] GetRequestedBy(string checkerid) {
             return base.Channel.GetRequestedBy(checkerid);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.RequestedBy[]> GetRequestedByAsync(string checkerid) {
+        public System.Threading.Tasks.Task<RequestedBy[]> GetRequestedByAsync(string checkerid) {
             return base.Channel.GetRequestedByAsync(checkerid);
         }
         
-        public PelroRio.NDLib.Common.V47.WFTypeMaster[] FetchWorkFlowTypeDetails(string WTMSearch) {
+        public WFTypeMaster[] FetchWorkFlowTypeDetails(string WTMSearch) {
             return base.Channel.FetchWorkFlowTypeDetails(WTMSearch);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFTypeMaster[]> FetchWorkFlowTypeDetailsAsync(string WTMSearch) {
+        public System.Threading.Tasks.Task<WFTypeMaster[]> FetchWorkFlowTypeDetailsAsync(string WTMSearch) {
             return base.Channel.FetchWorkFlowTypeDetailsAsync(WTMSearch);
         }
         
-        public PelroRio.NDLib.Common.V47.WFTypeMaster_Checker[] FetchWorkFlowTypeDetails_Checker(string WTMSearch, string mode) {
+        public WFTypeMaster_Checker[] FetchWorkFlowTypeDetails_Checker(string WTMSearch, string mode) {
             return base.Channel.FetchWorkFlowTypeDetails_Checker(WTMSearch, mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFTypeMaster_Checker[]> FetchWorkFlowTypeDetails_CheckerAsync(string WTMSearch, string mode) {
+        public System.Threading.Tasks.Task<WFTypeMaster_Checker[]> FetchWorkFlowTypeDetails_CheckerAsync(string WTMSearch, string mode) {
             return base.Channel.FetchWorkFlowTypeDetails_CheckerAsync(WTMSearch, mode);
         }
         
-        public PelroRio.NDLib.Common.V47.CommonData[] WorkflowSuperType() {
+        public CommonData[] WorkflowSuperType() {
             return base.Channel.WorkflowSuperType();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.CommonData[]> WorkflowSuperTypeAsync() {
+        public System.Threading.Tasks.Task<CommonData[]> WorkflowSuperTypeAsync() {
             return base.Channel.WorkflowSuperTypeAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.Usergrp[] GetAllUsers(string WorkflowCode) {
+        public Usergrp[] GetAllUsers(string WorkflowCode) {
             return base.Channel.GetAllUsers(WorkflowCode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Usergrp[]> GetAllUsersAsync(string WorkflowCode) {
+        public System.Threading.Tasks.Task<Usergrp[]> GetAllUsersAsync(string WorkflowCode) {
             return base.Channel.GetAllUsersAsync(WorkflowCode);
         }
         
-        public bool SaveWFTypeData(PelroRio.NDLib.Common.V47.WFTypeMaster[] wftypemaster, string Login) {
+        public bool SaveWFTypeData(WFTypeMaster[] wftypemaster, string Login) {
             return base.Channel.SaveWFTypeData(wftypemaster, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> SaveWFTypeDataAsync(PelroRio.NDLib.Common.V47.WFTypeMaster[] wftypemaster, string Login) {
+        public System.Threading.Tasks.Task<bool> SaveWFTypeDataAsync(WFTypeMaster[] wftypemaster, string Login) {
             return base.Channel.SaveWFTypeDataAsync(wftypemaster, Login);
         }
         
-        public bool SaveWFTypeData_Checker(PelroRio.NDLib.Common.V47.WFTypeMaster[] wftypemaster, string Login) {
+        public bool SaveWFTypeData_Checker(WFTypeMaster[] wftypemaster, string Login) {
             return base.Channel.SaveWFTypeData_Checker(wftypemaster, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> SaveWFTypeData_CheckerAsync(PelroRio.NDLib.Common.V47.WFTypeMaster[] wftypemaster, string Login) {
+        public System.Threading.Tasks.Task<bool> SaveWFTypeData_CheckerAsync(WFTypeMaster[] wftypemaster, string Login) {
             return base.Channel.SaveWFTypeData_CheckerAsync(wftypemaster, Login);
         }
         
@@ -1227,11 +1227,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.ActivateWFTypeAsync(WTMSelectedTypeID, ActiveYN, SuperType, Login);
         }
         
-        public bool UpdateWorkflowUsergroupMap(string WorkflowID, PelroRio.NDLib.Common.V47.Usergrp[] user, string WorkflowCode, bool MappingFlag, string Login) {
+        public bool UpdateWorkflowUsergroupMap(string WorkflowID, Usergrp[] user, string WorkflowCode, bool MappingFlag, string Login) {
             return base.Channel.UpdateWorkflowUsergroupMap(WorkflowID, user, WorkflowCode, MappingFlag, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> UpdateWorkflowUsergroupMapAsync(string WorkflowID, PelroRio.NDLib.Common.V47.Usergrp[] user, string WorkflowCode, bool MappingFlag, string Login) {
+        public System.Threading.Tasks.Task<bool> UpdateWorkflowUsergroupMapAsync(string WorkflowID, Usergrp[] user, string WorkflowCode, bool MappingFlag, string Login) {
             return base.Channel.UpdateWorkflowUsergroupMapAsync(WorkflowID, user, WorkflowCode, MappingFlag, Login);
         }
         
@@ -1251,19 +1251,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.UpdatePartnerWorkflowsAsync(WorkflowID, mappedWorkflowIDs);
         }
         
-        public bool UpdateWFTypeData(PelroRio.NDLib.Common.V47.WFTypeMaster[] wftypemaster, string Login) {
+        public bool UpdateWFTypeData(WFTypeMaster[] wftypemaster, string Login) {
             return base.Channel.UpdateWFTypeData(wftypemaster, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> UpdateWFTypeDataAsync(PelroRio.NDLib.Common.V47.WFTypeMaster[] wftypemaster, string Login) {
+        public System.Threading.Tasks.Task<bool> UpdateWFTypeDataAsync(WFTypeMaster[] wftypemaster, string Login) {
             return base.Channel.UpdateWFTypeDataAsync(wftypemaster, Login);
         }
         
-        public bool UpdateWFTypeData_Checker(PelroRio.NDLib.Common.V47.WFTypeMaster[] wftypemaster, string Login) {
+        public bool UpdateWFTypeData_Checker(WFTypeMaster[] wftypemaster, string Login) {
             return base.Channel.UpdateWFTypeData_Checker(wftypemaster, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> UpdateWFTypeData_CheckerAsync(PelroRio.NDLib.Common.V47.WFTypeMaster[] wftypemaster, string Login) {
+        public System.Threading.Tasks.Task<bool> UpdateWFTypeData_CheckerAsync(WFTypeMaster[] wftypemaster, string Login) {
             return base.Channel.UpdateWFTypeData_CheckerAsync(wftypemaster, Login);
         }
         
@@ -1291,35 +1291,35 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.GetWFTypeSPDataAsync(workflowCode, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.TemplateDetail[] FetchTemplates(string TemplateName) {
+        public TemplateDetail[] FetchTemplates(string TemplateName) {
             return base.Channel.FetchTemplates(TemplateName);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.TemplateDetail[]> FetchTemplatesAsync(string TemplateName) {
+        public System.Threading.Tasks.Task<TemplateDetail[]> FetchTemplatesAsync(string TemplateName) {
             return base.Channel.FetchTemplatesAsync(TemplateName);
         }
         
-        public PelroRio.NDLib.Common.V47.WFTypeMaster[] FetchWorkFlowTypesforTPLWFM(string SuperType, string Config) {
+        public WFTypeMaster[] FetchWorkFlowTypesforTPLWFM(string SuperType, string Config) {
             return base.Channel.FetchWorkFlowTypesforTPLWFM(SuperType, Config);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFTypeMaster[]> FetchWorkFlowTypesforTPLWFMAsync(string SuperType, string Config) {
+        public System.Threading.Tasks.Task<WFTypeMaster[]> FetchWorkFlowTypesforTPLWFMAsync(string SuperType, string Config) {
             return base.Channel.FetchWorkFlowTypesforTPLWFMAsync(SuperType, Config);
         }
         
-        public PelroRio.NDLib.Common.V47.WFLTempMap[] MappedTemplateWorkFlowTypes(string TemplateId, string objectType) {
+        public WFLTempMap[] MappedTemplateWorkFlowTypes(string TemplateId, string objectType) {
             return base.Channel.MappedTemplateWorkFlowTypes(TemplateId, objectType);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFLTempMap[]> MappedTemplateWorkFlowTypesAsync(string TemplateId, string objectType) {
+        public System.Threading.Tasks.Task<WFLTempMap[]> MappedTemplateWorkFlowTypesAsync(string TemplateId, string objectType) {
             return base.Channel.MappedTemplateWorkFlowTypesAsync(TemplateId, objectType);
         }
         
-        public PelroRio.NDLib.Common.V47.CommonData[] CommonData(string DataType) {
+        public CommonData[] CommonData(string DataType) {
             return base.Channel.CommonData(DataType);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.CommonData[]> CommonDataAsync(string DataType) {
+        public System.Threading.Tasks.Task<CommonData[]> CommonDataAsync(string DataType) {
             return base.Channel.CommonDataAsync(DataType);
         }
         
@@ -1339,11 +1339,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteTemplateWorkflowMappingAsync(TemplateId, SuperType, Config, objectType);
         }
         
-        public PelroRio.NDLib.Common.V47.WFLTempMap[] GetTemplateWorkflowDetails_Checker(string Mode) {
+        public WFLTempMap[] GetTemplateWorkflowDetails_Checker(string Mode) {
             return base.Channel.GetTemplateWorkflowDetails_Checker(Mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFLTempMap[]> GetTemplateWorkflowDetails_CheckerAsync(string Mode) {
+        public System.Threading.Tasks.Task<WFLTempMap[]> GetTemplateWorkflowDetails_CheckerAsync(string Mode) {
             return base.Channel.GetTemplateWorkflowDetails_CheckerAsync(Mode);
         }
         
@@ -1379,59 +1379,59 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DuplicateMapCheckerAsync(TemplateId, WorkflowTypeID, objectType, Action);
         }
         
-        public PelroRio.NDLib.Common.V47.WFLTempMap[] GetTemplateWorkflowDetails() {
+        public WFLTempMap[] GetTemplateWorkflowDetails() {
             return base.Channel.GetTemplateWorkflowDetails();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFLTempMap[]> GetTemplateWorkflowDetailsAsync() {
+        public System.Threading.Tasks.Task<WFLTempMap[]> GetTemplateWorkflowDetailsAsync() {
             return base.Channel.GetTemplateWorkflowDetailsAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.AccessDetail[] AccessTypes() {
+        public AccessDetail[] AccessTypes() {
             return base.Channel.AccessTypes();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.AccessDetail[]> AccessTypesAsync() {
+        public System.Threading.Tasks.Task<AccessDetail[]> AccessTypesAsync() {
             return base.Channel.AccessTypesAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.AccessDetail_Checker[] AccessTypes_Checker(string Mode) {
+        public AccessDetail_Checker[] AccessTypes_Checker(string Mode) {
             return base.Channel.AccessTypes_Checker(Mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.AccessDetail_Checker[]> AccessTypes_CheckerAsync(string Mode) {
+        public System.Threading.Tasks.Task<AccessDetail_Checker[]> AccessTypes_CheckerAsync(string Mode) {
             return base.Channel.AccessTypes_CheckerAsync(Mode);
         }
         
-        public bool FillAccessTypes(PelroRio.NDLib.Common.V47.AccessType[] I_FillStruQueue, string Login) {
+        public bool FillAccessTypes(AccessType[] I_FillStruQueue, string Login) {
             return base.Channel.FillAccessTypes(I_FillStruQueue, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> FillAccessTypesAsync(PelroRio.NDLib.Common.V47.AccessType[] I_FillStruQueue, string Login) {
+        public System.Threading.Tasks.Task<bool> FillAccessTypesAsync(AccessType[] I_FillStruQueue, string Login) {
             return base.Channel.FillAccessTypesAsync(I_FillStruQueue, Login);
         }
         
-        public bool FillAccessTypes_Checker(PelroRio.NDLib.Common.V47.AccessType[] I_FillStruQueue, string Login) {
+        public bool FillAccessTypes_Checker(AccessType[] I_FillStruQueue, string Login) {
             return base.Channel.FillAccessTypes_Checker(I_FillStruQueue, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> FillAccessTypes_CheckerAsync(PelroRio.NDLib.Common.V47.AccessType[] I_FillStruQueue, string Login) {
+        public System.Threading.Tasks.Task<bool> FillAccessTypes_CheckerAsync(AccessType[] I_FillStruQueue, string Login) {
             return base.Channel.FillAccessTypes_CheckerAsync(I_FillStruQueue, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.FirstAccessDetail[] FirstAccessControl() {
+        public FirstAccessDetail[] FirstAccessControl() {
             return base.Channel.FirstAccessControl();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.FirstAccessDetail[]> FirstAccessControlAsync() {
+        public System.Threading.Tasks.Task<FirstAccessDetail[]> FirstAccessControlAsync() {
             return base.Channel.FirstAccessControlAsync();
         }
         
-        public PelroRio.NDLib.Common.V47.FirstAccessDetail_Checker[] FirstAccessControl_Checker(string Mode) {
+        public FirstAccessDetail_Checker[] FirstAccessControl_Checker(string Mode) {
             return base.Channel.FirstAccessControl_Checker(Mode);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.FirstAccessDetail_Checker[]> FirstAccessControl_CheckerAsync(string Mode) {
+        public System.Threading.Tasks.Task<FirstAccessDetail_Checker[]> FirstAccessControl_CheckerAsync(string Mode) {
             return base.Channel.FirstAccessControl_CheckerAsync(Mode);
         }
         
@@ -1443,35 +1443,35 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteAccessTypeAsync(id);
         }
         
-        public PelroRio.NDLib.Common.V47.WFTypeMaster[] GetWorkflowType() {
+        public WFTypeMaster[] GetWorkflowType() {
             return base.Channel.GetWorkflowType();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.WFTypeMaster[]> GetWorkflowTypeAsync() {
+        public System.Threading.Tasks.Task<WFTypeMaster[]> GetWorkflowTypeAsync() {
             return base.Channel.GetWorkflowTypeAsync();
         }
         
-        public bool FillAccessDetails(PelroRio.NDLib.Common.V47.FirstAccessControl[] I_FillStruAddQueue, string Login) {
+        public bool FillAccessDetails(FirstAccessControl[] I_FillStruAddQueue, string Login) {
             return base.Channel.FillAccessDetails(I_FillStruAddQueue, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> FillAccessDetailsAsync(PelroRio.NDLib.Common.V47.FirstAccessControl[] I_FillStruAddQueue, string Login) {
+        public System.Threading.Tasks.Task<bool> FillAccessDetailsAsync(FirstAccessControl[] I_FillStruAddQueue, string Login) {
             return base.Channel.FillAccessDetailsAsync(I_FillStruAddQueue, Login);
         }
         
-        public bool FillAccessDetails_Checker(PelroRio.NDLib.Common.V47.FirstAccessControl[] I_FillStruAddQueue, string Login) {
+        public bool FillAccessDetails_Checker(FirstAccessControl[] I_FillStruAddQueue, string Login) {
             return base.Channel.FillAccessDetails_Checker(I_FillStruAddQueue, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> FillAccessDetails_CheckerAsync(PelroRio.NDLib.Common.V47.FirstAccessControl[] I_FillStruAddQueue, string Login) {
+        public System.Threading.Tasks.Task<bool> FillAccessDetails_CheckerAsync(FirstAccessControl[] I_FillStruAddQueue, string Login) {
             return base.Channel.FillAccessDetails_CheckerAsync(I_FillStruAddQueue, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.SecondAccessDetail[] SecondAccessControl() {
+        public SecondAccessDetail[] SecondAccessControl() {
             return base.Channel.SecondAccessControl();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.SecondAccessDetail[]> SecondAccessControlAsync() {
+        public System.Threading.Tasks.Task<SecondAccessDetail[]> SecondAccessControlAsync() {
             return base.Channel.SecondAccessControlAsync();
         }
         
@@ -1483,27 +1483,27 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteFirstAccessControlAsync(id, Login);
         }
         
-        public bool DeleteFirstAccessControl_Checker(PelroRio.NDLib.Common.V47.FirstAccessControl[] I_FillStruAddQueue, string Login) {
+        public bool DeleteFirstAccessControl_Checker(FirstAccessControl[] I_FillStruAddQueue, string Login) {
             return base.Channel.DeleteFirstAccessControl_Checker(I_FillStruAddQueue, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> DeleteFirstAccessControl_CheckerAsync(PelroRio.NDLib.Common.V47.FirstAccessControl[] I_FillStruAddQueue, string Login) {
+        public System.Threading.Tasks.Task<bool> DeleteFirstAccessControl_CheckerAsync(FirstAccessControl[] I_FillStruAddQueue, string Login) {
             return base.Channel.DeleteFirstAccessControl_CheckerAsync(I_FillStruAddQueue, Login);
         }
         
-        public bool FillSecondAccessDetail(PelroRio.NDLib.Common.V47.SecondAccessControl[] I_FillStruAddQueue) {
+        public bool FillSecondAccessDetail(SecondAccessControl[] I_FillStruAddQueue) {
             return base.Channel.FillSecondAccessDetail(I_FillStruAddQueue);
         }
         
-        public System.Threading.Tasks.Task<bool> FillSecondAccessDetailAsync(PelroRio.NDLib.Common.V47.SecondAccessControl[] I_FillStruAddQueue) {
+        public System.Threading.Tasks.Task<bool> FillSecondAccessDetailAsync(SecondAccessControl[] I_FillStruAddQueue) {
             return base.Channel.FillSecondAccessDetailAsync(I_FillStruAddQueue);
         }
         
-        public PelroRio.NDLib.Common.V47.FourthAccessDetail[] FourthAccessControl() {
+        public FourthAccessDetail[] FourthAccessControl() {
             return base.Channel.FourthAccessControl();
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.FourthAccessDetail[]> FourthAccessControlAsync() {
+        public System.Threading.Tasks.Task<FourthAccessDetail[]> FourthAccessControlAsync() {
             return base.Channel.FourthAccessControlAsync();
         }
         
@@ -1547,11 +1547,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteMappingAsync(id);
         }
         
-        public bool VerifyAccessTypeSetup(PelroRio.NDLib.Common.V47.AccessType[] I_FillStruQueue, string Login) {
+        public bool VerifyAccessTypeSetup(AccessType[] I_FillStruQueue, string Login) {
             return base.Channel.VerifyAccessTypeSetup(I_FillStruQueue, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> VerifyAccessTypeSetupAsync(PelroRio.NDLib.Common.V47.AccessType[] I_FillStruQueue, string Login) {
+        public System.Threading.Tasks.Task<bool> VerifyAccessTypeSetupAsync(AccessType[] I_FillStruQueue, string Login) {
             return base.Channel.VerifyAccessTypeSetupAsync(I_FillStruQueue, Login);
         }
         
@@ -1571,19 +1571,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.RejectAccessTypeSetupAsync(CheckerID, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.RequestedBy[] GetAccessTypeSetupRequestedBy(string checkerid) {
+        public RequestedBy[] GetAccessTypeSetupRequestedBy(string checkerid) {
             return base.Channel.GetAccessTypeSetupRequestedBy(checkerid);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.RequestedBy[]> GetAccessTypeSetupRequestedByAsync(string checkerid) {
+        public System.Threading.Tasks.Task<RequestedBy[]> GetAccessTypeSetupRequestedByAsync(string checkerid) {
             return base.Channel.GetAccessTypeSetupRequestedByAsync(checkerid);
         }
         
-        public bool VerifySecondAccessControl(PelroRio.NDLib.Common.V47.FirstAccessControl[] I_FillStruAddQueue, bool DeleteFlag, string Login) {
+        public bool VerifySecondAccessControl(FirstAccessControl[] I_FillStruAddQueue, bool DeleteFlag, string Login) {
             return base.Channel.VerifySecondAccessControl(I_FillStruAddQueue, DeleteFlag, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> VerifySecondAccessControlAsync(PelroRio.NDLib.Common.V47.FirstAccessControl[] I_FillStruAddQueue, bool DeleteFlag, string Login) {
+        public System.Threading.Tasks.Task<bool> VerifySecondAccessControlAsync(FirstAccessControl[] I_FillStruAddQueue, bool DeleteFlag, string Login) {
             return base.Channel.VerifySecondAccessControlAsync(I_FillStruAddQueue, DeleteFlag, Login);
         }
         
@@ -1603,27 +1603,27 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.RejectSecondAccessControlAsync(CheckerID, DeleteFlag, FAC_ID, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.RequestedBy[] GetSecondAccessControlRequestedBy(string checkerid) {
+        public RequestedBy[] GetSecondAccessControlRequestedBy(string checkerid) {
             return base.Channel.GetSecondAccessControlRequestedBy(checkerid);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.RequestedBy[]> GetSecondAccessControlRequestedByAsync(string checkerid) {
+        public System.Threading.Tasks.Task<RequestedBy[]> GetSecondAccessControlRequestedByAsync(string checkerid) {
             return base.Channel.GetSecondAccessControlRequestedByAsync(checkerid);
         }
         
-        public bool InsertRightClickLabel(PelroRio.NDLib.Common.V47.InsertRightClick[] QueueInput) {
+        public bool InsertRightClickLabel(InsertRightClick[] QueueInput) {
             return base.Channel.InsertRightClickLabel(QueueInput);
         }
         
-        public System.Threading.Tasks.Task<bool> InsertRightClickLabelAsync(PelroRio.NDLib.Common.V47.InsertRightClick[] QueueInput) {
+        public System.Threading.Tasks.Task<bool> InsertRightClickLabelAsync(InsertRightClick[] QueueInput) {
             return base.Channel.InsertRightClickLabelAsync(QueueInput);
         }
 
-        public PelroRio.NDLib.Common.V47.RightClickLabel[] LoadRightClickLabelDetails(string QM_ID, string StrRCLName) {
+        public RightClickLabel[] LoadRightClickLabelDetails(string QM_ID, string StrRCLName) {
             return base.Channel.LoadRightClickLabelDetails(QM_ID, StrRCLName);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.RightClickLabel[]> LoadRightClickLabelDetailsAsync(string QM_ID, string StrRCLName) {
+        public System.Threading.Tasks.Task<RightClickLabel[]> LoadRightClickLabelDetailsAsync(string QM_ID, string StrRCLName) {
             return base.Channel.LoadRightClickLabelDetailsAsync(QM_ID, StrRCLName);
         }
         
@@ -1643,11 +1643,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteRightClickLabelAsync(_QAID);
         }
         
-        public PelroRio.NDLib.Common.V47.ProductDetail[] FillProductName(string I_ProdNm) {
+        public ProductDetail[] FillProductName(string I_ProdNm) {
             return base.Channel.FillProductName(I_ProdNm);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.ProductDetail[]> FillProductNameAsync(string I_ProdNm) {
+        public System.Threading.Tasks.Task<ProductDetail[]> FillProductNameAsync(string I_ProdNm) {
             return base.Channel.FillProductNameAsync(I_ProdNm);
         }
         
@@ -1659,19 +1659,19 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteRCAAsync(_QA_ID);
         }
         
-        public PelroRio.NDLib.Common.V47.Queue_Button_Detail[] ButtonDetails(string QM_ID) {
+        public Queue_Button_Detail[] ButtonDetails(string QM_ID) {
             return base.Channel.ButtonDetails(QM_ID);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.Queue_Button_Detail[]> ButtonDetailsAsync(string QM_ID) {
+        public System.Threading.Tasks.Task<Queue_Button_Detail[]> ButtonDetailsAsync(string QM_ID) {
             return base.Channel.ButtonDetailsAsync(QM_ID);
         }
         
-        public bool InsertUpdateButtonDetails(PelroRio.NDLib.Common.V47.Queue_Button_Detail[] input) {
+        public bool InsertUpdateButtonDetails(Queue_Button_Detail[] input) {
             return base.Channel.InsertUpdateButtonDetails(input);
         }
         
-        public System.Threading.Tasks.Task<bool> InsertUpdateButtonDetailsAsync(PelroRio.NDLib.Common.V47.Queue_Button_Detail[] input) {
+        public System.Threading.Tasks.Task<bool> InsertUpdateButtonDetailsAsync(Queue_Button_Detail[] input) {
             return base.Channel.InsertUpdateButtonDetailsAsync(input);
         }
         
@@ -1691,11 +1691,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.DeleteButtonDetailsAsync(_QBID);
         }
         
-        public PelroRio.NDLib.Common.V47.ButtonDetail[] ButtonDetailsCaption(string QM_ID, bool flag_sqfq, string StrRCLName) {
+        public ButtonDetail[] ButtonDetailsCaption(string QM_ID, bool flag_sqfq, string StrRCLName) {
             return base.Channel.ButtonDetailsCaption(QM_ID, flag_sqfq, StrRCLName);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.ButtonDetail[]> ButtonDetailsCaptionAsync(string QM_ID, bool flag_sqfq, string StrRCLName) {
+        public System.Threading.Tasks.Task<ButtonDetail[]> ButtonDetailsCaptionAsync(string QM_ID, bool flag_sqfq, string StrRCLName) {
             return base.Channel.ButtonDetailsCaptionAsync(QM_ID, flag_sqfq, StrRCLName);
         }
         
@@ -1707,35 +1707,35 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.GET_CountAsync();
         }
         
-        public bool SaveButtonDetails(PelroRio.NDLib.Common.V47.ButtonDetail[] SaveButtonMasterData, bool flag_sqfq, string Login) {
+        public bool SaveButtonDetails(ButtonDetail[] SaveButtonMasterData, bool flag_sqfq, string Login) {
             return base.Channel.SaveButtonDetails(SaveButtonMasterData, flag_sqfq, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> SaveButtonDetailsAsync(PelroRio.NDLib.Common.V47.ButtonDetail[] SaveButtonMasterData, bool flag_sqfq, string Login) {
+        public System.Threading.Tasks.Task<bool> SaveButtonDetailsAsync(ButtonDetail[] SaveButtonMasterData, bool flag_sqfq, string Login) {
             return base.Channel.SaveButtonDetailsAsync(SaveButtonMasterData, flag_sqfq, Login);
         }
         
-        public bool DeleteQueue(PelroRio.NDLib.Common.V47.AddQueueInput[] I_FillStruAddQueue, string Login) {
+        public bool DeleteQueue(AddQueueInput[] I_FillStruAddQueue, string Login) {
             return base.Channel.DeleteQueue(I_FillStruAddQueue, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> DeleteQueueAsync(PelroRio.NDLib.Common.V47.AddQueueInput[] I_FillStruAddQueue, string Login) {
+        public System.Threading.Tasks.Task<bool> DeleteQueueAsync(AddQueueInput[] I_FillStruAddQueue, string Login) {
             return base.Channel.DeleteQueueAsync(I_FillStruAddQueue, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.QueueDetails[] FillExistingQueue(string intProdCode, string intProdName, string intWFTypeID, string I_QueueNm) {
+        public QueueDetails[] FillExistingQueue(string intProdCode, string intProdName, string intWFTypeID, string I_QueueNm) {
             return base.Channel.FillExistingQueue(intProdCode, intProdName, intWFTypeID, I_QueueNm);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueDetails[]> FillExistingQueueAsync(string intProdCode, string intProdName, string intWFTypeID, string I_QueueNm) {
+        public System.Threading.Tasks.Task<QueueDetails[]> FillExistingQueueAsync(string intProdCode, string intProdName, string intWFTypeID, string I_QueueNm) {
             return base.Channel.FillExistingQueueAsync(intProdCode, intProdName, intWFTypeID, I_QueueNm);
         }
         
-        public PelroRio.NDLib.Common.V47.SchemeDetail[] FillProductCode(long EntityID, string I_SchemeNM) {
+        public SchemeDetail[] FillProductCode(long EntityID, string I_SchemeNM) {
             return base.Channel.FillProductCode(EntityID, I_SchemeNM);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.SchemeDetail[]> FillProductCodeAsync(long EntityID, string I_SchemeNM) {
+        public System.Threading.Tasks.Task<SchemeDetail[]> FillProductCodeAsync(long EntityID, string I_SchemeNM) {
             return base.Channel.FillProductCodeAsync(EntityID, I_SchemeNM);
         }
         
@@ -1763,27 +1763,27 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.FillFailQueueNameAsync(strfailQueue);
         }
         
-        public PelroRio.NDLib.Common.V47.GL_Account_MasterDetail[] FillGLAccountNo(int intProdCode, long EntityID) {
+        public GL_Account_MasterDetail[] FillGLAccountNo(int intProdCode, long EntityID) {
             return base.Channel.FillGLAccountNo(intProdCode, EntityID);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.GL_Account_MasterDetail[]> FillGLAccountNoAsync(int intProdCode, long EntityID) {
+        public System.Threading.Tasks.Task<GL_Account_MasterDetail[]> FillGLAccountNoAsync(int intProdCode, long EntityID) {
             return base.Channel.FillGLAccountNoAsync(intProdCode, EntityID);
         }
         
-        public bool InsertQueue(PelroRio.NDLib.Common.V47.AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, string Login) {
+        public bool InsertQueue(AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, string Login) {
             return base.Channel.InsertQueue(I_FillStruAddQueue, strSchemeID, intProdid, intWFTypeID, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> InsertQueueAsync(PelroRio.NDLib.Common.V47.AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, string Login) {
+        public System.Threading.Tasks.Task<bool> InsertQueueAsync(AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, string Login) {
             return base.Channel.InsertQueueAsync(I_FillStruAddQueue, strSchemeID, intProdid, intWFTypeID, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.QueueDetails[] FillQueueDesigner(string I_StrAliasCode, string I_StrProductcode, string I_StrWFType_Id, string I_QmSuccessQueue, string I_QmFailQueue, string i_BkQueueName) {
+        public QueueDetails[] FillQueueDesigner(string I_StrAliasCode, string I_StrProductcode, string I_StrWFType_Id, string I_QmSuccessQueue, string I_QmFailQueue, string i_BkQueueName) {
             return base.Channel.FillQueueDesigner(I_StrAliasCode, I_StrProductcode, I_StrWFType_Id, I_QmSuccessQueue, I_QmFailQueue, i_BkQueueName);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueDetails[]> FillQueueDesignerAsync(string I_StrAliasCode, string I_StrProductcode, string I_StrWFType_Id, string I_QmSuccessQueue, string I_QmFailQueue, string i_BkQueueName) {
+        public System.Threading.Tasks.Task<QueueDetails[]> FillQueueDesignerAsync(string I_StrAliasCode, string I_StrProductcode, string I_StrWFType_Id, string I_QmSuccessQueue, string I_QmFailQueue, string i_BkQueueName) {
             return base.Channel.FillQueueDesignerAsync(I_StrAliasCode, I_StrProductcode, I_StrWFType_Id, I_QmSuccessQueue, I_QmFailQueue, i_BkQueueName);
         }
         
@@ -1795,27 +1795,27 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.SaveQueueNameAsync(I_StrQueueName, I_StrAliasCode, I_StrProductcode, intWFTypeId, Login);
         }
         
-        public PelroRio.NDLib.Common.V47.QueueUserGrp[] QueueUserGroupDetails(string I_strUserName, int Int_QueueID, bool Export) {
+        public QueueUserGrp[] QueueUserGroupDetails(string I_strUserName, int Int_QueueID, bool Export) {
             return base.Channel.QueueUserGroupDetails(I_strUserName, Int_QueueID, Export);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueUserGrp[]> QueueUserGroupDetailsAsync(string I_strUserName, int Int_QueueID, bool Export) {
+        public System.Threading.Tasks.Task<QueueUserGrp[]> QueueUserGroupDetailsAsync(string I_strUserName, int Int_QueueID, bool Export) {
             return base.Channel.QueueUserGroupDetailsAsync(I_strUserName, Int_QueueID, Export);
         }
         
-        public bool SaveQUserGroup(PelroRio.NDLib.Common.V47.QUsrGrpInput[] Qusergrp, string Login) {
+        public bool SaveQUserGroup(QUsrGrpInput[] Qusergrp, string Login) {
             return base.Channel.SaveQUserGroup(Qusergrp, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> SaveQUserGroupAsync(PelroRio.NDLib.Common.V47.QUsrGrpInput[] Qusergrp, string Login) {
+        public System.Threading.Tasks.Task<bool> SaveQUserGroupAsync(QUsrGrpInput[] Qusergrp, string Login) {
             return base.Channel.SaveQUserGroupAsync(Qusergrp, Login);
         }
         
-        public bool SaveAllowedQueue(PelroRio.NDLib.Common.V47.Queue_Change_Status[] input, string Login) {
+        public bool SaveAllowedQueue(Queue_Change_Status[] input, string Login) {
             return base.Channel.SaveAllowedQueue(input, Login);
         }
         
-        public System.Threading.Tasks.Task<bool> SaveAllowedQueueAsync(PelroRio.NDLib.Common.V47.Queue_Change_Status[] input, string Login) {
+        public System.Threading.Tasks.Task<bool> SaveAllowedQueueAsync(Queue_Change_Status[] input, string Login) {
             return base.Channel.SaveAllowedQueueAsync(input, Login);
         }
         
@@ -1851,35 +1851,35 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.CheckQueueNameAsync(I_CurrentQName, I_ProdID, I_SchemeId, I_WFtypeId);
         }
         
-        public string InsertFromExcelQueue(PelroRio.NDLib.Common.V47.ImportFromExcel[] import, string intSchemeCode, string intProdID, int intWFTypeID, string I_SuccessQId, string I_FailQId) {
+        public string InsertFromExcelQueue(ImportFromExcel[] import, string intSchemeCode, string intProdID, int intWFTypeID, string I_SuccessQId, string I_FailQId) {
             return base.Channel.InsertFromExcelQueue(import, intSchemeCode, intProdID, intWFTypeID, I_SuccessQId, I_FailQId);
         }
         
-        public System.Threading.Tasks.Task<string> InsertFromExcelQueueAsync(PelroRio.NDLib.Common.V47.ImportFromExcel[] import, string intSchemeCode, string intProdID, int intWFTypeID, string I_SuccessQId, string I_FailQId) {
+        public System.Threading.Tasks.Task<string> InsertFromExcelQueueAsync(ImportFromExcel[] import, string intSchemeCode, string intProdID, int intWFTypeID, string I_SuccessQId, string I_FailQId) {
             return base.Channel.InsertFromExcelQueueAsync(import, intSchemeCode, intProdID, intWFTypeID, I_SuccessQId, I_FailQId);
         }
         
-        public bool UpdateFromExcelQueue(PelroRio.NDLib.Common.V47.ImportFromExcel[] import, string intProdCode, string intProdName, int intWFTypeID, string I_SuccessQId, string I_FailQId, string I_QueueNm, string i_QID, string i_BkClickQ, string Login, string I_Mode) {
+        public bool UpdateFromExcelQueue(ImportFromExcel[] import, string intProdCode, string intProdName, int intWFTypeID, string I_SuccessQId, string I_FailQId, string I_QueueNm, string i_QID, string i_BkClickQ, string Login, string I_Mode) {
             return base.Channel.UpdateFromExcelQueue(import, intProdCode, intProdName, intWFTypeID, I_SuccessQId, I_FailQId, I_QueueNm, i_QID, i_BkClickQ, Login, I_Mode);
         }
         
-        public System.Threading.Tasks.Task<bool> UpdateFromExcelQueueAsync(PelroRio.NDLib.Common.V47.ImportFromExcel[] import, string intProdCode, string intProdName, int intWFTypeID, string I_SuccessQId, string I_FailQId, string I_QueueNm, string i_QID, string i_BkClickQ, string Login, string I_Mode) {
+        public System.Threading.Tasks.Task<bool> UpdateFromExcelQueueAsync(ImportFromExcel[] import, string intProdCode, string intProdName, int intWFTypeID, string I_SuccessQId, string I_FailQId, string I_QueueNm, string i_QID, string i_BkClickQ, string Login, string I_Mode) {
             return base.Channel.UpdateFromExcelQueueAsync(import, intProdCode, intProdName, intWFTypeID, I_SuccessQId, I_FailQId, I_QueueNm, i_QID, i_BkClickQ, Login, I_Mode);
         }
         
-        public PelroRio.NDLib.Common.V47.QueueUserGrp[] UserGroupDetailsForExport(string Int_QueueID) {
+        public QueueUserGrp[] UserGroupDetailsForExport(string Int_QueueID) {
             return base.Channel.UserGroupDetailsForExport(Int_QueueID);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueUserGrp[]> UserGroupDetailsForExportAsync(string Int_QueueID) {
+        public System.Threading.Tasks.Task<QueueUserGrp[]> UserGroupDetailsForExportAsync(string Int_QueueID) {
             return base.Channel.UserGroupDetailsForExportAsync(Int_QueueID);
         }
 
-        public PelroRio.NDLib.Common.V47.QueueActionRC[] RightClicklabelDetailsForExport(string QueueID) {
+        public QueueActionRC[] RightClicklabelDetailsForExport(string QueueID) {
             return base.Channel.RightClicklabelDetailsForExport(QueueID);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.QueueActionRC[]> RightClicklabelDetailsForExportAsync(string QueueID) {
+        public System.Threading.Tasks.Task<QueueActionRC[]> RightClicklabelDetailsForExportAsync(string QueueID) {
             return base.Channel.RightClicklabelDetailsForExportAsync(QueueID);
         }
         
@@ -1891,11 +1891,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService {
             return base.Channel.ChkUserGroupExistAsync(StrUserNM);
         }
         
-        public PelroRio.NDLib.Common.V47.RCADetails[] ChkRCALabelExist(string StrRCALabel) {
+        public RCADetails[] ChkRCALabelExist(string StrRCALabel) {
             return base.Channel.ChkRCALabelExist(StrRCALabel);
         }
         
-        public System.Threading.Tasks.Task<PelroRio.NDLib.Common.V47.RCADetails[]> ChkRCALabelExistAsync(string StrRCALabel) {
+        public System.Threading.Tasks.Task<RCADetails[]> ChkRCALabelExistAsync(string StrRCALabel) {
             return base.Channel.ChkRCALabelExistAsync(StrRCALabel);
         }
         

@@ -6,40 +6,40 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit 
     public interface ISetupWorkflow_MultiEdit {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_multiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_multiEditResponse")]
-        long iudQBAdetails_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.QueueBackgroundActions[] qbaDetailslist, string user);
+        long iudQBAdetails_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_multiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_multiEditResponse")]
-        System.Threading.Tasks.Task<long> iudQBAdetails_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.QueueBackgroundActions[] qbaDetailslist, string user);
+        System.Threading.Tasks.Task<long> iudQBAdetails_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_multiDelete", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_multiDeleteResponse")]
-        long iudQBAdetails_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.QueueBackgroundActions[] qbaDetailslist, string user);
+        long iudQBAdetails_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_multiDelete", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_multiDeleteResponse")]
-        System.Threading.Tasks.Task<long> iudQBAdetails_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.QueueBackgroundActions[] qbaDetailslist, string user);
+        System.Threading.Tasks.Task<long> iudQBAdetails_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_Checker_multiDelete", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_Checker_multiDeleteResponse")]
-        long iudQBAdetails_Checker_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.QueueBackgroundActions[] qbaDetailslist, string user);
+        long iudQBAdetails_Checker_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_Checker_multiDelete", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_Checker_multiDeleteResponse")]
-        System.Threading.Tasks.Task<long> iudQBAdetails_Checker_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.QueueBackgroundActions[] qbaDetailslist, string user);
+        System.Threading.Tasks.Task<long> iudQBAdetails_Checker_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_Checker_multiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_Checker_multiEditResponse")]
-        long iudQBAdetails_Checker_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.QueueBackgroundActions[] qbaDetailslist, string user);
+        long iudQBAdetails_Checker_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_Checker_multiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudQBAdetails_Checker_multiEditResponse")]
-        System.Threading.Tasks.Task<long> iudQBAdetails_Checker_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.QueueBackgroundActions[] qbaDetailslist, string user);
+        System.Threading.Tasks.Task<long> iudQBAdetails_Checker_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_multiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_multiEditResponse")]
-        long iudWEMdetails_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowEntityMapping[] wemDetailslist, string user);
+        long iudWEMdetails_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_multiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_multiEditResponse")]
-        System.Threading.Tasks.Task<long> iudWEMdetails_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowEntityMapping[] wemDetailslist, string user);
+        System.Threading.Tasks.Task<long> iudWEMdetails_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_multiDelete", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_multiDeleteResponse")]
-        long iudWEMdetails_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowEntityMapping[] wemDetailslist, string user);
+        long iudWEMdetails_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_multiDelete", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_multiDeleteResponse")]
-        System.Threading.Tasks.Task<long> iudWEMdetails_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowEntityMapping[] wemDetailslist, string user);
+        System.Threading.Tasks.Task<long> iudWEMdetails_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/SaveButtonDetailsWFB_MultiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/SaveButtonDetailsWFB_MultiEditResponse")]
         int SaveButtonDetailsWFB_MultiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.ButtonMaster[] buttonmaster, string WFId, string Login);
@@ -118,10 +118,10 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit 
         System.Threading.Tasks.Task<bool> SetWorkflowSequenceSetting_Checker_MultiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.Workflow_Sequence_Master[] arr, string mode, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_Checker_MultiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_Checker_MultiEditResponse")]
-        bool iudWEMdetails_Checker_MultiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user);
+        bool iudWEMdetails_Checker_MultiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_Checker_MultiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/iudWEMdetails_Checker_MultiEditResponse")]
-        System.Threading.Tasks.Task<bool> iudWEMdetails_Checker_MultiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user);
+        System.Threading.Tasks.Task<bool> iudWEMdetails_Checker_MultiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISetupWorkflow_MultiEdit/InsertQueue_Checker_MultiEdit", ReplyAction="http://tempuri.org/ISetupWorkflow_MultiEdit/InsertQueue_Checker_MultiEditResponse")]
         bool InsertQueue_Checker_MultiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, long[] QueueColourCode, long[] QueueForeColourCode, string Login, string mode);

@@ -21,51 +21,51 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit 
                 base(binding, remoteAddress) {
         }
         
-        public long iudQBAdetails_multiEdit(QueueBackgroundActions[] qbaDetailslist, string user) {
+        public long iudQBAdetails_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user) {
             return base.Channel.iudQBAdetails_multiEdit(qbaDetailslist, user);
         }
         
-        public System.Threading.Tasks.Task<long> iudQBAdetails_multiEditAsync(QueueBackgroundActions[] qbaDetailslist, string user) {
+        public System.Threading.Tasks.Task<long> iudQBAdetails_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user) {
             return base.Channel.iudQBAdetails_multiEditAsync(qbaDetailslist, user);
         }
         
-        public long iudQBAdetails_multiDelete(QueueBackgroundActions[] qbaDetailslist, string user) {
+        public long iudQBAdetails_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user) {
             return base.Channel.iudQBAdetails_multiDelete(qbaDetailslist, user);
         }
         
-        public System.Threading.Tasks.Task<long> iudQBAdetails_multiDeleteAsync(QueueBackgroundActions[] qbaDetailslist, string user) {
+        public System.Threading.Tasks.Task<long> iudQBAdetails_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user) {
             return base.Channel.iudQBAdetails_multiDeleteAsync(qbaDetailslist, user);
         }
         
-        public long iudQBAdetails_Checker_multiDelete(QueueBackgroundActions[] qbaDetailslist, string user) {
+        public long iudQBAdetails_Checker_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user) {
             return base.Channel.iudQBAdetails_Checker_multiDelete(qbaDetailslist, user);
         }
         
-        public System.Threading.Tasks.Task<long> iudQBAdetails_Checker_multiDeleteAsync(QueueBackgroundActions[] qbaDetailslist, string user) {
+        public System.Threading.Tasks.Task<long> iudQBAdetails_Checker_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user) {
             return base.Channel.iudQBAdetails_Checker_multiDeleteAsync(qbaDetailslist, user);
         }
         
-        public long iudQBAdetails_Checker_multiEdit(QueueBackgroundActions[] qbaDetailslist, string user) {
+        public long iudQBAdetails_Checker_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user) {
             return base.Channel.iudQBAdetails_Checker_multiEdit(qbaDetailslist, user);
         }
         
-        public System.Threading.Tasks.Task<long> iudQBAdetails_Checker_multiEditAsync(QueueBackgroundActions[] qbaDetailslist, string user) {
+        public System.Threading.Tasks.Task<long> iudQBAdetails_Checker_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.QueueBackgroundActions[] qbaDetailslist, string user) {
             return base.Channel.iudQBAdetails_Checker_multiEditAsync(qbaDetailslist, user);
         }
         
-        public long iudWEMdetails_multiEdit(WorkflowEntityMapping[] wemDetailslist, string user) {
+        public long iudWEMdetails_multiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string user) {
             return base.Channel.iudWEMdetails_multiEdit(wemDetailslist, user);
         }
         
-        public System.Threading.Tasks.Task<long> iudWEMdetails_multiEditAsync(WorkflowEntityMapping[] wemDetailslist, string user) {
+        public System.Threading.Tasks.Task<long> iudWEMdetails_multiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string user) {
             return base.Channel.iudWEMdetails_multiEditAsync(wemDetailslist, user);
         }
         
-        public long iudWEMdetails_multiDelete(WorkflowEntityMapping[] wemDetailslist, string user) {
+        public long iudWEMdetails_multiDelete(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string user) {
             return base.Channel.iudWEMdetails_multiDelete(wemDetailslist, user);
         }
         
-        public System.Threading.Tasks.Task<long> iudWEMdetails_multiDeleteAsync(WorkflowEntityMapping[] wemDetailslist, string user) {
+        public System.Threading.Tasks.Task<long> iudWEMdetails_multiDeleteAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string user) {
             return base.Channel.iudWEMdetails_multiDeleteAsync(wemDetailslist, user);
         }
         
@@ -157,11 +157,11 @@ namespace PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit 
             return base.Channel.SetWorkflowSequenceSetting_Checker_MultiEditAsync(arr, mode, user);
         }
         
-        public bool iudWEMdetails_Checker_MultiEdit(WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
+        public bool iudWEMdetails_Checker_MultiEdit(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
             return base.Channel.iudWEMdetails_Checker_MultiEdit(wemDetailslist, dbMode, user);
         }
         
-        public System.Threading.Tasks.Task<bool> iudWEMdetails_Checker_MultiEditAsync(WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
+        public System.Threading.Tasks.Task<bool> iudWEMdetails_Checker_MultiEditAsync(PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.WorkflowEntityMapping[] wemDetailslist, string dbMode, string user) {
             return base.Channel.iudWEMdetails_Checker_MultiEditAsync(wemDetailslist, dbMode, user);
         }
         
