@@ -35,7 +35,7 @@ namespace PelroRio.Services.RFQLog.DB_Provider
             try
             {
                 dtbl_RM = new DataTable("dt_RMName");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 // The multi-entity flag is trimmed and case-insensitive. Only "YES" or "Y" switch
                 // to entity-scoped lists, and any other value uses the login mapping alone.
@@ -81,10 +81,10 @@ namespace PelroRio.Services.RFQLog.DB_Provider
                 Param[1] = oConn.GetINParameter("@strUserID", strUserID, DbType.String);
 
                 //Read data from DB....
-                oConn.BeginTransaction(OnErrorAction.Exception);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // DISTINCT with ORDER BY yields each RM name once, sorted, ready for a drop-down.
                 dtbl_RM = oConn.GetDataTable(strSQL.ToString(), Param);
-                oConn.CommitTransaction(OnErrorAction.Exception, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return dtbl_RM;
 
             }
@@ -120,7 +120,7 @@ namespace PelroRio.Services.RFQLog.DB_Provider
             try
             {
                 dtbl_Login = new DataTable("dt_login");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
                 // The logins come from the RFQ table itself, so only logins that have raised at
                 // least one RFQ are listed.
@@ -137,9 +137,9 @@ namespace PelroRio.Services.RFQLog.DB_Provider
                     Param[0] = oConn.GetINParameter("@strEntityID", strEntityID, DbType.String);
 
                     //Read data from DB....
-                    oConn.BeginTransaction(OnErrorAction.Exception);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     dtbl_Login = oConn.GetDataTable(strSQL.ToString(), Param);
-                    oConn.CommitTransaction(OnErrorAction.Exception, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -147,11 +147,11 @@ namespace PelroRio.Services.RFQLog.DB_Provider
                     strSQL.AppendLine(" ORDER BY Login_ID");
 
                     //Read data from DB....
-                    oConn.BeginTransaction(OnErrorAction.Exception);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     // Without multi-entity, the login list spans every entity and needs no
                     // parameters.
                     dtbl_Login = oConn.GetDataTable(strSQL.ToString());
-                    oConn.CommitTransaction(OnErrorAction.Exception, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 return dtbl_Login;
             }
@@ -194,7 +194,7 @@ namespace PelroRio.Services.RFQLog.DB_Provider
             try
             {
                 dtTable = new DataTable("dt_short");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
 
                 // Only the first character of the status decides "all". It is upper-cased and "ll"
@@ -426,9 +426,9 @@ namespace PelroRio.Services.RFQLog.DB_Provider
                 Param[5] = oConn.GetINParameter("@strloginid", strloginid, DbType.String);
                 Param[6] = oConn.GetINParameter("@strProductID", strProductID, DbType.String);
                 // Read data from DB....
-                oConn.BeginTransaction(OnErrorAction.Exception);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtTable = oConn.GetDataTable(strSQL.ToString(), Param);
-                oConn.CommitTransaction(OnErrorAction.Exception, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return dtTable;
 
             }
@@ -468,7 +468,7 @@ namespace PelroRio.Services.RFQLog.DB_Provider
             try
             {
                 dtTable = new DataTable("dt_short");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
 
                 // The same first-letter test as in the config variant applies here: any status
@@ -675,7 +675,7 @@ namespace PelroRio.Services.RFQLog.DB_Provider
                 strSQL.AppendLine(" order by RFQ_ID desc ");
 
                 //Input Param
-                IDbDataParameter[] Param = new IDbDataParameter[7];
+                IDbDataParameter[] Param = new IDbDataParameter[8];
 
                 Param[0] = oConn.GetINParameter("@I_strRM", I_strRM, DbType.String);
                 Param[1] = oConn.GetINParameter("@I_Record_Status", I_Record_Status, DbType.String);
@@ -683,15 +683,13 @@ namespace PelroRio.Services.RFQLog.DB_Provider
                 Param[3] = oConn.GetINParameter("@I_FromDate", I_FromDate, DbType.String);
                 Param[4] = oConn.GetINParameter("@I_ToDate", I_ToDate, DbType.String);
                 Param[5] = oConn.GetINParameter("@strEntity", strEntity, DbType.String);
-                // There is no product parameter in this list, although the filter branches
-                // reference @strProductID. The product name must be bound for those branches to
-                // run.
                 Param[6] = oConn.GetINParameter("@strDealNo", strDealNo, DbType.String);
+                Param[7] = oConn.GetINParameter("@strProductID", strProductID, DbType.String);
 
                 //Read data from DB....
-                oConn.BeginTransaction(OnErrorAction.Exception);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtTable = oConn.GetDataTable(strSQL.ToString(), Param);
-                oConn.CommitTransaction(OnErrorAction.Exception, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return dtTable;
 
             }
@@ -730,7 +728,7 @@ namespace PelroRio.Services.RFQLog.DB_Provider
             try
             {
                 dtTable = new DataTable("dt_Long");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
 
                 // A status starting with "a" or "A" clears the filter. An empty status throws
@@ -966,9 +964,9 @@ namespace PelroRio.Services.RFQLog.DB_Provider
                 Param[5] = oConn.GetINParameter("@I_ToDate", I_ToDate, DbType.String);
                 Param[6] = oConn.GetINParameter("@strProductID", strProductID, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Exception);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtTable = oConn.GetDataTable(strSQL.ToString(), Param);
-                oConn.CommitTransaction(OnErrorAction.Exception, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return dtTable;
             }
             catch (System.Exception e)
@@ -1011,7 +1009,7 @@ namespace PelroRio.Services.RFQLog.DB_Provider
             try
             {
                 dtTable = new DataTable("dt_Long");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = new StringBuilder();
 
                 // Status handling is the same here: any value beginning with "a" clears it, and an
@@ -1240,9 +1238,9 @@ namespace PelroRio.Services.RFQLog.DB_Provider
                 Param[6] = oConn.GetINParameter("@OptionID", strDealNo, DbType.String);
                 Param[7] = oConn.GetINParameter("@strProductID", strProductID, DbType.String);
 
-                oConn.BeginTransaction(OnErrorAction.Exception);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtTable = oConn.GetDataTable(strSQL.ToString(), Param);
-                oConn.CommitTransaction(OnErrorAction.Exception, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return dtTable;
             }
             catch (System.Exception e)
@@ -1273,7 +1271,7 @@ namespace PelroRio.Services.RFQLog.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Only tradable products of the listed internal classes are returned, ordered by
                 // name for display.
@@ -1286,9 +1284,9 @@ namespace PelroRio.Services.RFQLog.DB_Provider
 
 
                 //Read data from DB....
-                oConn.BeginTransaction(OnErrorAction.Exception);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 dtbl_RM = oConn.GetDataTable(strSQL.ToString());
-                oConn.CommitTransaction(OnErrorAction.Exception, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return dtbl_RM;
             }
             catch (System.Exception e)
