@@ -6,7 +6,9 @@
 // ending in '/' is a folder that keeps the file's name), records a failure instead of throwing, and
 // TransferOperationResult.Check throws the first failure; GetFiles downloads a remote file, or the files
 // matching a mask ('*', '?') in the remote file name, to a local file or folder (a path ending in '/' or
-// '\', or an existing folder), and removes the remote files when asked. PortNumber 0 means port 22.
+// '\', or an existing folder), and removes the remote files when asked; ListDirectory lists a remote folder
+// (228's SFTPHelper picks the newest file of it) and GetFileToDirectory downloads one remote file into a local
+// folder, throwing its failure. PortNumber 0 means port 22.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -72,6 +74,19 @@ namespace WinSCP
                 throw _failures[0];
             }
         }
+    }
+
+    public sealed class RemoteFileInfo
+    {
+        public string Name { get; internal set; }
+        public string FullName { get; internal set; }
+        public bool IsDirectory { get; internal set; }
+        public DateTime LastWriteTime { get; internal set; }
+    }
+
+    public sealed class RemoteDirectoryInfo
+    {
+        public List<RemoteFileInfo> Files { get; } = new List<RemoteFileInfo>();
     }
 
     public sealed class Session : IDisposable
@@ -184,6 +199,24 @@ namespace WinSCP
                 }
             }
             return result;
+        }
+
+        public RemoteDirectoryInfo ListDirectory(string path)
+        {
+            if (_sftp == null)
+                throw new InvalidOperationException("Session is not opened");
+
+            var info = new RemoteDirectoryInfo();
+            foreach (var file in _sftp.ListDirectory(path))
+                info.Files.Add(new RemoteFileInfo { Name = file.Name, FullName = file.FullName, IsDirectory = file.IsDirectory, LastWriteTime = file.LastWriteTime });
+            return info;
+        }
+
+        public TransferEventArgs GetFileToDirectory(string remoteFilePath, string localDirectory, bool remove = false, TransferOptions options = null)
+        {
+            TransferOperationResult result = GetFiles(remoteFilePath, localDirectory.TrimEnd('/', '\\') + "/", remove, options);
+            result.Check();
+            return result.Transfers[0];
         }
 
         public void Dispose()

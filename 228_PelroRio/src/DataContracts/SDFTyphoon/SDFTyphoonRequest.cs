@@ -38,7 +38,7 @@ namespace PelroRio.DataContracts.SDFTyphoon
         internal PelroRioActionResponse()
         {
             ResponseMessage = string.Empty;
-            Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.FAILURE;
+            Status = PelroRio.NDLib.Core.Com.Core_Const.ProcessStatus.PS_Unsuccessful;
         }
 
         [DataMember]

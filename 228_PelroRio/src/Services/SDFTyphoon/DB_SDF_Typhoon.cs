@@ -33,7 +33,7 @@ namespace PelroRio.Services.SDFTyphoon
             {
                 DataTable dt = new DataTable();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SDFTYPHOON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 dt = records.ToDataTable();
                 ParamList.Add(new SqlParameter("@udt_SDFTyphoonFXSpot", dt));
@@ -68,7 +68,7 @@ namespace PelroRio.Services.SDFTyphoon
             {
                 DataTable dt = new DataTable();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SDFTYPHOON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 dt = records.ToDataTable();
                 ParamList.Add(new SqlParameter("@udt_SDFTyphoonEquitySpot", dt));
@@ -99,7 +99,7 @@ namespace PelroRio.Services.SDFTyphoon
             {
                 DataTable dt = new DataTable();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SDFTYPHOON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 dt = records.ToDataTable();
                 ParamList.Add(new SqlParameter("@udt_SDFLiquidity", dt));
@@ -129,7 +129,7 @@ namespace PelroRio.Services.SDFTyphoon
             {
                 DataTable dt = new DataTable();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SDFTYPHOON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
                 dt = records.ToDataTable();
                 // The parameter name must match the one declared by USP_UpdateSDFVolatility; the

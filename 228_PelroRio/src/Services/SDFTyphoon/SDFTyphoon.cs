@@ -10,7 +10,6 @@ using PelroRio.DataContracts.SDFTyphoon;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.INTMap;
-using PelroRio.SVCLib.INTMap.Util;
 
 namespace PelroRio.Services.SDFTyphoon
 {
@@ -928,7 +927,7 @@ namespace PelroRio.Services.SDFTyphoon
             {
                 // The template's debug flag forces DEBUG level whichever logger was built,
                 // overriding the ini LogLevel.
-                if (DebugIsON && _InterfaceLogger != null) _InterfaceLogger.SystemDefinedLogLevel = Core_Log.LogType.DEBUG;
+                if (DebugIsON && _InterfaceLogger != null) _InterfaceLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug_Log;
             }
 
             return _InterfaceLogger;

@@ -257,7 +257,7 @@ namespace PelroRio.Services.SDFTyphoon
         {
             try
             {
-                return new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, PelroRioCyptoContext.PASSWORD)).Get_Decrypted_Val(PelroRioCyptoContext.PASSWORD);
+                return new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, PelroRioCyptoContext.Other)).Get_Decrypted_Val(PelroRioCyptoContext.Other);
             }
             catch (Exception)
             {
