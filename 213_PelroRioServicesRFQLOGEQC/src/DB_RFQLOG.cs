@@ -22,7 +22,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         internal bool DB_checkTTL(string sRFQID, ref string sTTLStatus)
         {
             IDataParameter[] paramer = new IDataParameter[2];
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -32,13 +32,13 @@ namespace PelroRio.Services.RFQLOG_EQC
                 paramer[1] = pelrorioDBAccess.GetOUTParameter("@ttlStatus", 24, DbType.String);
                 // The transaction opens before the procedure runs so that the commit on success
                 // and the rollback in the catch both apply to this one call.
-                pelrorioDBAccess.BeginTransaction(OnErrorAction.ReturnToApp);
+                pelrorioDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 if (pelrorioDBAccess.ExecuteStoredProc("usp_check_TTL", paramer))
                 {
                     // The output value is read before the commit, while the parameter still holds
                     // what the procedure returned.
                     sTTLStatus = paramer[1].Value.ToString();
-                    pelrorioDBAccess.CommitTransaction(OnErrorAction.ReturnToApp, true);
+                    pelrorioDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 
                     return true;
                 }
@@ -69,7 +69,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
                 PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess;
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sb = new StringBuilder();
 
                 // UNION, not UNION ALL, so a real provider row with code 'ALL' and id 0 would
@@ -104,7 +104,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess;
 
-            gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtelecParties = new DataTable();
 
             try
@@ -223,7 +223,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
                 PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess;
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 StringBuilder sb = new StringBuilder();
                 sb.Append("SELECT BookName, BookId FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails With(NOLOCK) ");
                 // An activation flag of '0' is the condition for a book to be listed here. The
@@ -252,7 +252,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
                 PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess;
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtelecParties = new DataTable();
 
                 StringBuilder sb = new StringBuilder();
@@ -284,7 +284,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameter[0] = gFinIQDBAccess.GetINParameter("@From_TradeDate", From_TradeDate, DbType.String);
                 parameter[1] = gFinIQDBAccess.GetINParameter("@To_TradeDate", To_TradeDate, DbType.String);
@@ -315,7 +315,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 parameter[0] = gFinIQDBAccess.GetINParameter("@From_TradeDate", From_TradeDate, DbType.String);
                 parameter[1] = gFinIQDBAccess.GetINParameter("@To_TradeDate", To_TradeDate, DbType.String);
@@ -345,7 +345,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
 
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameter[0] = gFinIQDBAccess.GetINParameter("@scheme_name", scheme_name, DbType.String);
                 parameter[1] = gFinIQDBAccess.GetINParameter("@From_TradeDate", From_TradeDate, DbType.String);
@@ -373,7 +373,7 @@ namespace PelroRio.Services.RFQLOG_EQC
                 PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess;
                 StringBuilder sqlBldr = new StringBuilder();
 
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dtelecParties = gFinIQDBAccess.GetDataTableFromStProc("Usp_get_OrderDisplayStatus", (IDbDataParameter[])null);
 
@@ -407,7 +407,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 paramer = new IDbDataParameter[5];
                 dt = new DataTable();
-                pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
                 sb.Append("SELECT SerializedState  ");
                 sb.Append("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..[Login_GUI_Display_Settings]  with (nolock) ");
@@ -525,7 +525,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Get_ALLRMList(String strEntityId, String strLoginName)
         {
             DataTable dtRMList = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder sqlBldr = new StringBuilder();
             try
             {
@@ -551,7 +551,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Get_RMList(String strEntityId, String strLoginName)
         {
             DataTable dtRMList = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             StringBuilder sqlBldr = new StringBuilder();
             try
             {
@@ -577,7 +577,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Fill_ELN_RFQ_ORDER_LOG_Best(String scheme_name, String fromDate, String toDate, String strLoginName, String RMName, String strMode, String branch)
         {
             DataTable dtelecParties = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = new StringBuilder();
 
             try
@@ -611,7 +611,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG_Best(String scheme_name, String fromDate, String toDate, String strLoginName, String RMName, String strMode, String strPrdCode, String branch)
         {
             DataTable dtelecParties = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = new StringBuilder();
 
             try
@@ -641,7 +641,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Fill_ProductBased_EQ_ORDER_LOG(String scheme_name, String From_TradeDate, String To_TradeDate, String username, String RMName, String strMode, String strPrdCode, String strOrderMode, String strOrderOrExport, String orderStatus, String branch,String UserRole)
         {
             DataTable dtelecParties = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sqlBldr = new StringBuilder();
 
             try
@@ -679,7 +679,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Fill_ProductBased_EQ_ORDER_LOG_EQD(String scheme_name, String From_TradeDate, String To_TradeDate, String username, String RMName, String strMode, String strPrdCode, String strOrderMode, String strOrderOrExport, String orderStatus, String branch, String CustomerID, String CustPortfolio, String CustSettleAcount, Int64 NoOfRecords, Int64 PageNo, String Underlying)
         {
             DataTable dtelecParties = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sqlBldr = new StringBuilder();
 
             try
@@ -722,7 +722,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Get_OrderFilledDetails(String OrderId)
         {
             DataTable dtelecParties = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sqlBldr = new StringBuilder();
 
             try
@@ -748,7 +748,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Fill_ELN_DailyRun(String scheme_name, String fromDate, String toDate, String strLoginName, String RMName, String strMode, String strPageMode)
         {
             DataTable dtelecParties = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = new StringBuilder();
 
             try
@@ -781,7 +781,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public bool DB_Reset_Login_GUI_Display_Settings(String Login_Id, String Application_ID, String Control_ID, String Mode)
         {
             DataTable dt = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = new StringBuilder();
 
             try
@@ -846,7 +846,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Get_EQO_RFQ_Log_Best(String strTemplateName, String strUserName, String strFromDate, String strToDate, String strProductID, String strMode, String branch)
         {
             DataTable dt = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = new StringBuilder();
             IDbDataParameter[] parameter = new IDbDataParameter[7];
 
@@ -875,7 +875,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Get_EQO_Order(String strTemplateName, String strSchemeName, String strUserName, String strFromDate, String strToDate, String strProductID, String strMode, String sOrderMode, String strOrderOrExport, String strOrderStatus, String branch, String UserRole)
         {
             DataTable dt = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sb = new StringBuilder();
             IDbDataParameter[] parameter = new IDbDataParameter[11];
             try
@@ -905,7 +905,7 @@ namespace PelroRio.Services.RFQLOG_EQC
         public DataTable DB_Fill_ELNORDER_LOG(String scheme_name, String From_TradeDate, String To_TradeDate, String username)
         {
             DataTable dtelecParties = new DataTable();
-            PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+            PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             StringBuilder sqlBldr = new StringBuilder();
             IDbDataParameter[] parameter = new IDbDataParameter[6];
 
@@ -940,7 +940,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sqlBldr = new StringBuilder();
 
                 IDbDataParameter[] parameter = new IDbDataParameter[7];
@@ -986,7 +986,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sqlBldr = new StringBuilder();
 
                 IDbDataParameter[] parameter = new IDbDataParameter[7];
@@ -1037,7 +1037,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
                 sqlBldr = new StringBuilder();
 
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sqlBldr.Append("SELECT EN.EP_ER_QuoteRequestId, EN.EP_ExternalQuoteId, EN.EP_InternalOrderID, EN.EP_ExternalOrderId, EN.EP_CashOrderQuantity ,");
                 sqlBldr.Append("EN.EP_UnderlyingCode, EN.EP_Price, EN.EP_Order_Requested_At, EN.EP_CummulativeQuantity , EN.EP_LeavesQuantity ,FP.Field_Name ");
@@ -1080,7 +1080,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
                 sqlBldr = new StringBuilder();
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB); ;
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
 
                 sqlBldr.Append("  select Field_DisplayAliasName, Field_DisplayName from " + PELRORIO_DBN.Instance().CommonDBName + "..FIX_Message_Status  With(NOLOCK) ");
                 sqlBldr.Append(" where(MessageID = 8)");
@@ -1107,7 +1107,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sqlBldr = new StringBuilder();
 
                 IDbDataParameter[] parameter = new IDbDataParameter[8];
@@ -1141,7 +1141,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sb = new StringBuilder();
 
                 IDbDataParameter[] parameter = new IDbDataParameter[7];
@@ -1172,7 +1172,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sb = new StringBuilder();
 
                 IDbDataParameter[] parameter = new IDbDataParameter[8];
@@ -1206,7 +1206,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sb = new StringBuilder();
 
                 IDbDataParameter[] parameter = new IDbDataParameter[7];
@@ -1241,7 +1241,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb = new StringBuilder();
 
                 sb.Append("SELECT SerializedState  ");
@@ -1320,7 +1320,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             StringBuilder sb = null;
             try
             {
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB); ;
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
                 sb = new StringBuilder();
                 sb.Append(" select distinct(PP.PP_CODE) ");
                 sb.Append(" from " + PELRORIO_DBN.Instance().CommonDBName + "..ELN_RFQ ER WITH(NOLOCK) ");
@@ -1350,7 +1350,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             StringBuilder sb = null;
             try
             {
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB); ;
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
                 sb = new StringBuilder();
                 sb.Append(" select distinct(ER_UnderlyingCode)  ");
                 sb.Append(" from " + PELRORIO_DBN.Instance().CommonDBName + "..ELN_RFQ ER WITH(NOLOCK) ");
@@ -1379,7 +1379,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             StringBuilder sb = null;
             try
             {
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB); ;
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
                 sb = new StringBuilder();
                 sb.Append(" select distinct(ER_CashCurrency)  ");
                 sb.Append(" from " + PELRORIO_DBN.Instance().CommonDBName + "..ELN_RFQ ER WITH(NOLOCK) ");
@@ -1408,7 +1408,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             StringBuilder sb = null;
             try
             {
-                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB); ;
+                PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); ;
                 sb = new StringBuilder();
                 sb.Append(" select distinct(ER_SolveFor)  ");
                 sb.Append(" from " + PELRORIO_DBN.Instance().CommonDBName + "..ELN_RFQ ER WITH(NOLOCK) ");
@@ -1439,7 +1439,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             IDbDataParameter[] parameter = new IDbDataParameter[7];
             try
             {
-                pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                pelrorioDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 parameter[0] = pelrorioDBAccess.GetINParameter("@From_TradeDate", strFromDate, DbType.String);
                 parameter[1] = pelrorioDBAccess.GetINParameter("@To_TradeDate", strToDate, DbType.String);
@@ -1468,7 +1468,7 @@ namespace PelroRio.Services.RFQLOG_EQC
 
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder sb = new StringBuilder();
 
                 IDbDataParameter[] param = new IDbDataParameter[3];
@@ -1496,7 +1496,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = null;
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[3];
                 param[0] = gFinIQDBAccess.GetINParameter("@strCode", strCode, DbType.String);
                 param[1] = gFinIQDBAccess.GetINParameter("@boolStatus", boolStatus.ToString(), DbType.String);
@@ -1522,7 +1522,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             PelroRio.SVCLib.Core.DB.IFINIQDBAccess gFinIQDBAccess = null;
             try
             {
-                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER_INTL_DB);
+                gFinIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 param[0] = gFinIQDBAccess.GetINParameter("@strCode", strCode, DbType.String);
                 param[1] = gFinIQDBAccess.GetINParameter("@boolStatus", boolStatus.ToString(), DbType.String);

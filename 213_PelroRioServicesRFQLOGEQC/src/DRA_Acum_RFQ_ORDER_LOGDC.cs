@@ -3,9 +3,6 @@ using System.Data.SqlClient;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.Runtime.Serialization;
-using PelroRio.SVCLib.Core.V47;
-using PelroRio.NDLib.Common.V47;
-using PelroRio.Services.FIXRFS.V47;
 
 namespace PelroRio.Services.RFQLOG_EQC
 {

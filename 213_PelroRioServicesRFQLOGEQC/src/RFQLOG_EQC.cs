@@ -50,7 +50,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_Entity().ToList().ToArray();
+                return db.DB_Fill_Entity().ToList<EntityDC>().ToArray();
             }
 
             catch (Exception WE_Fill_Entity)
@@ -67,7 +67,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ProviderName_Combo().ToList().ToArray();
+                return db.DB_Fill_ProviderName_Combo().ToList<ProviderNameDC>().ToArray();
             }
 
             catch (Exception WE_Fill_ProviderName_Combo)
@@ -83,7 +83,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
                 DB_RFQLOG db = new DB_RFQLOG();
-                return db.DB_Get_Entity_for_Login(strEntiyName).ToList().ToArray();
+                return db.DB_Get_Entity_for_Login(strEntiyName).ToList<EntityLoginDC>().ToArray();
             }
 
             catch (Exception WE_Get_Entity_for_Login)
@@ -98,7 +98,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ELNRFQ_LOG(From_TradeDate,To_TradeDate, csvEntity_IDs, csvProvider_IDs, ER_Type,strLoginUser).ToList().ToArray();
+                return db.DB_Fill_ELNRFQ_LOG(From_TradeDate,To_TradeDate, csvEntity_IDs, csvProvider_IDs, ER_Type,strLoginUser).ToList<ELNRFQ_LOGDC>().ToArray();
             }
 
             catch (Exception WE_Fill_ELNRFQ_LOG)
@@ -115,7 +115,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.Db_Get_Avail_Login_For_PP(strLoginName, strProductCode, bookingCenter, CBCheck).ToList().ToArray();
+                return db.Db_Get_Avail_Login_For_PP(strLoginName, strProductCode, bookingCenter, CBCheck).ToList<Avail_Login_For_PPDC>().ToArray();
             }
 
             catch (Exception WE_Get_Avail_Login_For_PP)
@@ -182,7 +182,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_Status().ToList().ToArray();
+                return db.DB_Fill_Status().ToList<StatusDC>().ToArray();
             }
 
             catch (Exception WE_Fill_Status)
@@ -199,7 +199,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ELNORDER_Cancel_LOG(scheme_name, fromDate, toDate,orderstatus,strLoginName,strMode,branch).ToList().ToArray();
+                return db.DB_Fill_ELNORDER_Cancel_LOG(scheme_name, fromDate, toDate,orderstatus,strLoginName,strMode,branch).ToList<ELNORDER_Cancel_LOGDC>().ToArray();
             }
 
             catch (Exception WE_Fill_ELNORDER_Cancel_LOG)
@@ -216,7 +216,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ELN_RFQ_ORDER_LOG(scheme_name, fromDate, toDate, strLoginName, RMName, strMode).ToList().ToArray();
+                return db.DB_Fill_ELN_RFQ_ORDER_LOG(scheme_name, fromDate, toDate, strLoginName, RMName, strMode).ToList<ProductBasedDRA_Acum_RFQ_ORDER_LOGDC>().ToArray();
             }
 
             catch (Exception WE_Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG)
@@ -233,7 +233,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_DRA_Acum_RFQ_ORDER_LOG(scheme_name, fromDate, toDate, strLoginName, RMName, strMode).ToList().ToArray();
+                return db.DB_Fill_DRA_Acum_RFQ_ORDER_LOG(scheme_name, fromDate, toDate, strLoginName, RMName, strMode).ToList<DRA_Acum_RFQ_ORDER_LOGDC>().ToArray();
             }
 
             catch (Exception WE_Fill_DRA_Acum_RFQ_ORDER_LOG)
@@ -265,7 +265,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Get_PPList().ToList().ToArray();
+                return db.DB_Get_PPList().ToList<PPListDC>().ToArray();
             }
 
             catch (Exception WE_Get_PPList)
@@ -280,7 +280,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
                 DB_RFQLOG db = new DB_RFQLOG();
-                return db.DB_Get_UnderlyingList().ToList().ToArray();
+                return db.DB_Get_UnderlyingList().ToList<UnderlyingListDC>().ToArray();
             }
 
             catch (Exception WE_Get_UnderlyingList)
@@ -295,7 +295,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
                 DB_RFQLOG db = new DB_RFQLOG();
-                return db.DB_Get_SolveFor().ToList().ToArray();
+                return db.DB_Get_SolveFor().ToList<SolveForDC>().ToArray();
             }
 
             catch (Exception WE_Get_SolveFor_1)
@@ -311,7 +311,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Get_EQO_RFQ_Log(strTemplateName, strUserName, strFromDate, strToDate, strProductID, strMode).ToList().ToArray();
+                return db.DB_Get_EQO_RFQ_Log(strTemplateName, strUserName, strFromDate, strToDate, strProductID, strMode).ToList<EQO_RFQ_LogDC>().ToArray();
             }
 
             catch (Exception WE_Get_EQO_RFQ_Log)
@@ -383,7 +383,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             try
             {
                 DB_RFQLOG db = new DB_RFQLOG();
-                return db.DB_Get_OrderDisplayStatus().ToList().ToArray();
+                return db.DB_Get_OrderDisplayStatus().ToList<OrderDisplayStatus_DC>().ToArray();
             }
 
             catch (Exception WE_Get_OrderDisplayStatus)
@@ -398,7 +398,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Get_ALLRMList(strEntityId, strLoginName).ToList().ToArray();
+                return db.DB_Get_ALLRMList(strEntityId, strLoginName).ToList<RMListDC>().ToArray();
             }
 
             catch (Exception WE_Get_RMList)
@@ -413,7 +413,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG_Best(scheme_name, fromDate, toDate, strLoginName, RMName, strMode, strPrdCode, branch).ToList().ToArray();
+                return db.DB_Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG_Best(scheme_name, fromDate, toDate, strLoginName, RMName, strMode, strPrdCode, branch).ToList<ProductBasedDRA_Acum_RFQ_ORDERBest_DC>().ToArray();
             }
 
             catch (Exception WE_Fill_ProductBasedDRA_Acum_RFQ_ORDER_LOG_Best)
@@ -429,7 +429,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ELN_RFQ_ORDER_LOG_Best(scheme_name, fromDate, toDate, strLoginName, RMName, strMode, branch).ToList().ToArray();
+                return db.DB_Fill_ELN_RFQ_ORDER_LOG_Best(scheme_name, fromDate, toDate, strLoginName, RMName, strMode, branch).ToList<ELN_RFQ_ORDER_DC>().ToArray();
             }
 
             catch (Exception WE_Fill_ELN_RFQ_ORDER_LOG_Best)
@@ -446,7 +446,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Get_RMList(strEntityId, strLoginName).ToList().ToArray();
+                return db.DB_Get_RMList(strEntityId, strLoginName).ToList<RMListDC>().ToArray();
             }
 
             catch (Exception WE_Get_RMList)
@@ -461,7 +461,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ProductBased_EQ_ORDER_LOG(scheme_name, From_TradeDate, To_TradeDate, username, RMName, strMode, strPrdCode, strOrderMode, strOrderOrExport, orderStatus,branch, UserRole).ToList().ToArray();
+                return db.DB_Fill_ProductBased_EQ_ORDER_LOG(scheme_name, From_TradeDate, To_TradeDate, username, RMName, strMode, strPrdCode, strOrderMode, strOrderOrExport, orderStatus,branch, UserRole).ToList<ProductBased_EQ_ORDERDC>().ToArray();
             }
 
             catch (Exception WE_Fill_ProductBased_EQ_ORDER_LOG)
@@ -478,7 +478,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ProductBased_EQ_ORDER_LOG_EQD(scheme_name, From_TradeDate, To_TradeDate, username, RMName, strMode, strPrdCode, strOrderMode, strOrderOrExport, orderStatus, branch,CustomerID,CustPortfolio,CustSettleAcount,NoOfRecords,PageNo, Underlying).ToList().ToArray();
+                return db.DB_Fill_ProductBased_EQ_ORDER_LOG_EQD(scheme_name, From_TradeDate, To_TradeDate, username, RMName, strMode, strPrdCode, strOrderMode, strOrderOrExport, orderStatus, branch,CustomerID,CustPortfolio,CustSettleAcount,NoOfRecords,PageNo, Underlying).ToList<ProductBased_EQ_ORDERDC>().ToArray();
             }
 
             catch (Exception WE_Fill_ProductBased_EQ_ORDER_LOG)
@@ -495,7 +495,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Get_OrderFilledDetails(OrderId).ToList().ToArray();
+                return db.DB_Get_OrderFilledDetails(OrderId).ToList<OrderFilledDetailsDC>().ToArray();
             }
 
             catch (Exception WE_Get_OrderFilledDetails)
@@ -511,7 +511,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Fill_ELN_DailyRun(scheme_name, fromDate, toDate, strLoginName, RMName, strMode, strPageMode).ToList().ToArray();
+                return db.DB_Fill_ELN_DailyRun(scheme_name, fromDate, toDate, strLoginName, RMName, strMode, strPageMode).ToList<ELN_DailyRunDC>().ToArray();
             }
 
             catch (Exception WE_Fill_ELN_DailyRun)
@@ -545,7 +545,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Get_EQO_Order(strTemplateName, strSchemeName, strUserName, strFromDate, strToDate, strProductID, strMode,sOrderMode,strOrderOrExport,strOrderStatus,branch,UserRole).ToList().ToArray();
+                return db.DB_Get_EQO_Order(strTemplateName, strSchemeName, strUserName, strFromDate, strToDate, strProductID, strMode,sOrderMode,strOrderOrExport,strOrderStatus,branch,UserRole).ToList<EQO_OrderDC>().ToArray();
             }
 
             catch (Exception WE_Get_EQO_Order)
@@ -562,7 +562,7 @@ namespace PelroRio.Services.RFQLOG_EQC
             {
                 DB_RFQLOG db = new DB_RFQLOG();
 
-                return db.DB_Get_EQO_RFQ_Log_Best(strTemplateName, strUserName, strFromDate, strToDate, strProductID, strMode,branch).ToList().ToArray();
+                return db.DB_Get_EQO_RFQ_Log_Best(strTemplateName, strUserName, strFromDate, strToDate, strProductID, strMode,branch).ToList<EQO_OrderDC>().ToArray();
             }
 
             catch (Exception WE_Get_EQO_RFQ_Log_Best)
