@@ -47,7 +47,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             {
                 IDbDataParameter[] INPParam = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" select Product_Name ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master" + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" where Note_Master_Id = @NM_Id");
@@ -70,7 +70,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT PTEM_Misc1 ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..PostTrade_Event_Mapping" + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" WHERE PTEM_Misc1 is not null and PTEM_Misc1 <> '' order by PTEM_Misc1");
@@ -92,7 +92,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT Template_Id,");
                 strSQL.AppendLine(" Template_Code, ");
                 strSQL.AppendLine(" Template_Name ");
@@ -119,7 +119,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT ");
                 strSQL.AppendLine(" Upper(TEM_LongName) as TEM_LongName,");
                 strSQL.AppendLine(" Upper(TEM_Code) as TEM_Code,");
@@ -147,8 +147,8 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                 bool RetVal = false;
                 IDbDataParameter[] INPParam = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
-                Con.BeginTransaction(OnErrorAction.RESUME);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                Con.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.Append(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master " + DB_Com_Methods.WRLC());
                 strSQL.Append(" SET RM_Active_YN = 'N' ");
                 if (!String.IsNullOrEmpty(I_ProductId))
@@ -159,7 +159,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                 if (Con.ExecuteSQL(strSQL.ToString(), INPParam))
                 {
                     RetVal = true;
-                    Con.CommitTransaction(OnErrorAction.RESUME, true);
+                    Con.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -185,7 +185,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT TM.Template_ID,");
                 strSQL.AppendLine(" TM.Template_Code,");
                 strSQL.AppendLine(" NM.Note_Master_ID,");
@@ -227,7 +227,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             {
                 IDbDataParameter[] INPParam = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT Active_YN_Flag");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master NM " + DB_Com_Methods.WNLC());
                 if (!string.IsNullOrEmpty(I_ProductId))
@@ -253,7 +253,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT GAM_AMOUNT_CODE ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..GL_Amount_Master" + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" ORDER BY GAM_AMOUNT_CODE");
@@ -276,7 +276,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             {
                 IDbDataParameter[] INPParam = new IDbDataParameter[3];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT cast(0 as bit) as Click,");
                 strSQL.AppendLine(" RM_Id,");
                 strSQL.AppendLine(" UA_Field_Name,");
@@ -375,7 +375,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             {
                 IDbDataParameter[] INPParam = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT TM.Template_ID,");
                 strSQL.AppendLine(" TM.Template_Code,");
                 strSQL.AppendLine(" NM.Note_Master_ID,");
@@ -414,7 +414,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             {
                 IDbDataParameter[] INPParam = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT UA_Field_Name");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes " + DB_Com_Methods.WNLC());
                 if (!string.IsNullOrEmpty(strTemplate_Code))
@@ -442,7 +442,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             {
                 IDbDataParameter[] INPParam = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT TEM_LONGNAME,");
                 strSQL.AppendLine(" TEM_Payment_YN ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Tranche_Event_Master " + DB_Com_Methods.WNLC());
@@ -468,7 +468,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (I_IsValueExist.MODE.Trim().Length > 0)
                 {
@@ -530,7 +530,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int cnt = 0; cnt <= I_Udt_RM_Master_Details.Length - 1; cnt++)
                 {
                     if (I_Save_Data.strUpdateInsertMode == "U")
@@ -852,7 +852,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                 }
                 if (RetVal)
                 {
-                    Con.CommitTransaction(OnErrorAction.RESUME, true);
+                    Con.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -885,8 +885,8 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
-                Con.BeginTransaction(OnErrorAction.RESUME);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                Con.BeginTransaction(OnErrorAction.RollBack);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" DELETE ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..RULE_DETAILS" + DB_Com_Methods.WRLC() + "");
@@ -1180,7 +1180,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                 }
                 if (RetVal)
                 {
-                    Con.CommitTransaction(OnErrorAction.RESUME, true);
+                    Con.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -1201,7 +1201,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
 
         public bool DB_CopyAll_RM_Master_Detail(string ProductIdMain, string ProductIdCopy)
         {
-            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
             strSQL.AppendLine("select top 1 RM_Template_ID  from " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master WITH (NOLOCK) where RM_Note_Master_ID ='" + Core_String.gFixSQLString(ProductIdMain) + "' ");
             string strProductIdMain = "";
@@ -1228,7 +1228,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
 
         public bool DB_Checkforsametemplate(string ProductIdMain, string ProductIdCopy)
         {
-            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -1264,7 +1264,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Product_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (I_strMode.Length > 0)
                 {
                     if (I_strMode.Trim().ToUpper() == "Cash".ToUpper())
@@ -1302,7 +1302,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT NM.Template_ID ,TM.Template_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Master NM" + DB_Com_Methods.WNLC() + ",");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM" + DB_Com_Methods.WNLC() + "");
                 strSQL.AppendLine(" WHERE NM.Template_ID = TM.Template_Id and Note_Master_Id = '" + Core_String.gFixSQLString(NoteMasterId ?? "") + "'");
@@ -1322,7 +1322,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
         public string DB_GetRM_OTHERWISE_TEXT(string Code)
         {
             strSQL = new StringBuilder();
-            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Product_DB);
+            Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             try
             {
                 strSQL.AppendLine("select Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WITH (NOLOCK) where code ='" + Core_String.gFixSQLString(Code) + "' ");

@@ -1,4 +1,3 @@
-using Pelrorio.NDLib.Common.Extensions;
 using System.ServiceModel;
 using Pelrorio.Services.RuleEngineMaster.DataContract;
 
