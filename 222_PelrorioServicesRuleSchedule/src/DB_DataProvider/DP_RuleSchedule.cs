@@ -21,7 +21,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 strSQL.AppendLine(" SELECT NM.Currency,");
@@ -85,7 +85,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
             {
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" SELECT ");
                 strSQL.AppendLine(" RS_Id,");
@@ -137,7 +137,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
                 IDbDataParameter[] param = new IDbDataParameter[1];
 
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" SELECT max(convert(smalldatetime,RS_Schedule_date,106)) as RS_Schedule_date");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule RS" + DB_Com_Methods.WNLC());
@@ -171,7 +171,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" select RM_ID ");
                 strSQL.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master" + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" where RM_note_Master_ID = @i_note_MAster_ID");
@@ -202,10 +202,10 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string[] RS_RM_IDarr = i_arr_Rule_Schedule.RS_RM_ID.Split(',');
-                Con.BeginTransaction(OnErrorAction.Rollback);
+                Con.BeginTransaction(OnErrorAction.RollBack);
                 //Update the Master Rule master table
                 for (int i = 0; i <= RS_RM_IDarr.Length - 1; i++)
                 {
@@ -327,7 +327,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
 
                 if (blnflag)
                 {
-                    Con.CommitTransaction(OnErrorAction.None, true);
+                    Con.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 return blnflag;
 
@@ -352,10 +352,10 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string[] RS_RM_IDarr = i_arr_Rule_Schedule.RS_RM_ID.Split(',');
-                Con.BeginTransaction(OnErrorAction.Rollback);
+                Con.BeginTransaction(OnErrorAction.RollBack);
                 //Update the Master Rule master table
                 for (int i = 0; i <= RS_RM_IDarr.Length - 1; i++)
                 {
@@ -395,7 +395,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
                                 strSQL.AppendLine("RS_Schedule_Date='" + SqlText(objSchedule_Details[cnt].SCHEDULE_DATE.ToString()) + "',");
                                 strSQL.AppendLine("RS_Accrual_StartDate=CONVERT(datetime,'" + SqlText(objSchedule_Details[cnt].RS_ACCRUAL_STARTDATE) + "',103),");
                                 strSQL.AppendLine("RS_Accrual_EndDate=CONVERT(datetime,'" + SqlText(objSchedule_Details[cnt].RS_ACCRUAL_ENDDATE) + "',103)");
-                                strSQL.AppendLine(" WHERE RS_Id = '" + SqlText(objSchedule_Details[i].RS_RM_ID) + "'");
+                                strSQL.AppendLine(" WHERE RS_Id = '" + SqlText(objSchedule_Details[cnt].RS_RM_ID) + "'");
                                 if (Con.ExecuteSQL(strSQL.ToString()))
                                     blnflag = true;
                                 else
@@ -414,7 +414,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
                 }
                 if (blnflag)
                 {
-                    Con.CommitTransaction(OnErrorAction.None, true);
+                    Con.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 return blnflag;
             }
@@ -441,7 +441,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strDealId = "";
                 UserAction = "N";
                 if (Con.IsTableExists("Rule_Schedule_Log"))
@@ -455,7 +455,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
                 if (blnexists)
                 {
 
-                    Con.BeginTransaction(OnErrorAction.Rollback);
+                    Con.BeginTransaction(OnErrorAction.RollBack);
                     if (I_IUDType.Trim() == "I")
                     {
                         audittrailid = "1";
@@ -533,7 +533,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
                                 }
                                 if (blnflag)
                                 {
-                                    Con.CommitTransaction(OnErrorAction.None, true);
+                                    Con.CommitTransaction(OnErrorAction.RollBack, true);
                                     blnflag = true;
                                 }
                                 else
@@ -565,7 +565,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
             {
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.Append("SELECT DISTINCT UPPER(Option_Cut) AS Option_Cut " + DB_Com_Methods.WNLC() + " FROM Option_Cut WHERE UPPER(Event_Type) = @I_EventType");
                 strSQL.Append(" AND Active_YN_Flag='Y' ORDER BY Option_Cut DESC");
                 param[0] = Con.GetINParameter("@I_EventType", I_EventType.ToUpper(), System.Data.DbType.String);
@@ -600,7 +600,7 @@ namespace Pelrorio.Services.RuleSchedule.DB_DataProvider
             {
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 strSQL = new System.Text.StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine("  select  min(RS_Schedule_Date ) as RS_Schedule_Date ,max( RS_Schedule_PreDate ) as RS_Schedule_PreDate  ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule RS " + DB_Com_Methods.WNLC());

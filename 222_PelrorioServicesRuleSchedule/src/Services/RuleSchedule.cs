@@ -1,12 +1,9 @@
 using Pelrorio.Services.RuleSchedule.DataContract;
-using Pelrorio.Services.RuleSchedule.Service_Manager;
 using System;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
-using PelroRio.NDLib.Core.Common;
 using Pelrorio.Services.RuleSchedule.DB_DataProvider;
-using PelroRio.NDLib.Common.V47.Model;
 using PelroRio.NDLib.Core.ExtendedMethods;
 
 namespace Pelrorio.Services.RuleSchedule.Services
