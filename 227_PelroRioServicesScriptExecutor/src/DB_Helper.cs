@@ -16,7 +16,7 @@ namespace PelroRio.Services.ScriptExecutor
             {
                 //make db ref.
 
-                DB_Access = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_NEWFLOW);
+                DB_Access = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //exec. SQL query..
                 PARAM = new IDbDataParameter[4];
@@ -49,7 +49,7 @@ namespace PelroRio.Services.ScriptExecutor
 
             try
             { 
-                DB_Access = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_NEWFLOW);
+                DB_Access = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 PARAM[0] = DB_Access.GetINParameter("@NoteMasterID", noteMasterID, DbType.String);
                 PARAM[1] = DB_Access.GetINParameter("@PelriVoType", PelriVoType, DbType.String);
