@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using PelroRio.Services.Common;
-using PelroRio.Services.Core;
 using System.ServiceModel;
 using System.Data.OleDb;
 using System.Data;
@@ -11,8 +10,6 @@ using System.Web;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.NDLib.Core.Core_DataContracts;
-using PelroRio.SVCLib.Core.Exceptions;
 using PelroRio.SVCLib.INTMap;
 using PelroRio.SVCLib.Core.Cryptography;
 using PelroRio.Services.INTMAP;
@@ -274,7 +271,7 @@ namespace PelroRio.Services.ScheduleImport
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error Occured"+ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error Occured"+ex.ToString());
                 throw new FaultException(ex.GetBaseException().Message);
             }
             finally
@@ -389,7 +386,7 @@ namespace PelroRio.Services.ScheduleImport
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error Occured" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error Occured" + ex.ToString());
                 throw new FaultException(ex.GetBaseException().Message);
             }
             finally
@@ -685,13 +682,13 @@ namespace PelroRio.Services.ScheduleImport
                 }
                 
                 #region Decryption of Password
-                oLogger.WriteLog(Core_Log.LogType.INFO, "Initialising Cryptography object.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Initialising Cryptography object.");
                 PELRORIO_ED_PROCESSOR crpytObj = new PELRORIO_ED_PROCESSOR(
-                    PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(objIntmapTemplateDetail.FTPUserName, objIntmapTemplateDetail.FTPUserPassword, PelroRioCyptoContext.INTMAP_TARGET_PASSWORD));
+                    PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(objIntmapTemplateDetail.FTPUserName, objIntmapTemplateDetail.FTPUserPassword, PelroRioCyptoContext.Other));
                                                                  
-                oLogger.WriteLog(Core_Log.LogType.INFO, " End of initialising Cryptography object.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, " End of initialising Cryptography object.");
 
-                oLogger.WriteLog(Core_Log.LogType.INFO, "Reading Remote server password.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Reading Remote server password.");
                 strDecryptedPassword = crpytObj.Get_Decrypted_Val();
                 // An empty decrypted value makes the stored password be used as it stands; Trim
                 // means a value of only spaces counts as empty too.
@@ -700,32 +697,32 @@ namespace PelroRio.Services.ScheduleImport
                     strDecryptedPassword = objIntmapTemplateDetail.FTPUserPassword;
                     if (objIntmapTemplateDetail.EnableDebugLog)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.ERROR, "Remote server password not defined in INTMAP settings.");
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "Remote server password not defined in INTMAP settings.");
                     }
                 }
-                oLogger.WriteLog(Core_Log.LogType.INFO, "End of reading Remote server password.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "End of reading Remote server password.");
                 #endregion
 
                 #region Import File From FTP To Local
-                oLogger.WriteLog(Core_Log.LogType.INFO, "Start of reading FTP GetFile() ");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Start of reading FTP GetFile() ");
                 ftpStatus = objIntmap.GetFile(objIntmapTemplateDetail.LocalFolderName + "\\", objIntmapTemplateDetail.LocalFileName,
                    objIntmapTemplateDetail.FTPTargetFolder + "\\", objIntmapTemplateDetail.FTPTargetFileName,
                    "ftp://" + objIntmapTemplateDetail.FTPServerName, objIntmapTemplateDetail.FTPUserName,
                    strDecryptedPassword, objIntmapTemplateDetail.PortNo + "\\");
 
-                oLogger.WriteLog(Core_Log.LogType.INFO, "End of reading FTP GetFile() ");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "End of reading FTP GetFile() ");
 
                 // A failed transfer is only logged; the method still returns Obj_Global with
                 // strImportFilePath unchanged, so callers cannot tell failure from success by the
                 // return value alone.
-                if (ftpStatus == Core_Const.ProcessStatus.FAILED)
+                if (ftpStatus == Core_Const.ProcessStatus.PS_Unsuccessful)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Error occurred while reading file from FTP location.");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Error occurred while reading file from FTP location.");
                 }
-                else if (ftpStatus == Core_Const.ProcessStatus.SUCCESSFUL)
+                else if (ftpStatus == Core_Const.ProcessStatus.PS_Successful)
                 {
                     Obj_Global.strImportFilePath = objIntmapTemplateDetail.LocalFolderName + "\\" + objIntmapTemplateDetail.LocalFileName;
-                    oLogger.WriteLog(Core_Log.LogType.SUCCESS, "File read process from FTP is successful.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "File read process from FTP is successful.");
                 }
                 #endregion
 
@@ -733,7 +730,7 @@ namespace PelroRio.Services.ScheduleImport
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error Occured" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error Occured" + ex.ToString());
                 return null;
             }
             finally

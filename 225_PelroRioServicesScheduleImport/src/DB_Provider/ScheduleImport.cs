@@ -14,7 +14,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal DataTable DB_GetProducts(string I_txtSearch)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[1];
             try
             {
@@ -46,14 +46,14 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal DataTable DB_Get_Product_Details_ForAllScheme(string strSchemeName, string strEntityId, string I_strLogin, string I_strServerDate)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] oDbParams = new IDbDataParameter[24];
 
             try
             {
-                oDbParams[0] = ObjCon.GetINParameter("@DefinitionDBName", PELRORIO_DB_FACTORY.CreateFactory().GetDBName(DBN.DefinationDB), DbType.String);
-                oDbParams[1] = ObjCon.GetINParameter("@CommonDBName", PELRORIO_DB_FACTORY.CreateFactory().GetDBName(DBN.CommonDB), DbType.String);
+                oDbParams[0] = ObjCon.GetINParameter("@DefinitionDBName", PELRORIO_DB_FACTORY.CreateFactory().GetDBName(DBN.DefinitionDBName), DbType.String);
+                oDbParams[1] = ObjCon.GetINParameter("@CommonDBName", PELRORIO_DB_FACTORY.CreateFactory().GetDBName(DBN.CommonDBName), DbType.String);
                 oDbParams[2] = ObjCon.GetINParameter("@Filter_FilledStatus", "ALL", DbType.String);
                 oDbParams[3] = ObjCon.GetINParameter("@Filter_Internal_Counterparty", "ALL", DbType.String);
                 if (strSchemeName == "ALL")
@@ -100,7 +100,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal DataTable DB_Get_Events()
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL = new StringBuilder();
@@ -123,7 +123,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal DataTable DB_Get_Frequency()
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL = new StringBuilder();
@@ -146,7 +146,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public bool DB_Insert_Rule_Master_Data(RuleMasterData_Req oRuleMasterData_Req)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[12];
             try
             {
@@ -239,7 +239,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public bool DB_Insert_Rule_Schedule_Data(RuleScheduleData_Req[] oRuleScheduleData_Req, string strNote_Master_ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams;
             try
             {
@@ -448,7 +448,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public DataTable DB_Get_Rule_Header_Details(string I_strProduct, string I_strEvent, string I_strISIN)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[3];
             try
             {
@@ -518,7 +518,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public DataTable DB_Get_Rule_Details(string I_strRMID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[2];
             try
             {
@@ -546,7 +546,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public bool DB_Update_Schedule_Import_Details(string strRS_ID, string strscheduledate, string I_strUser, string strdependentdate, string strActiveYN, string strRemark, string strCallPrice, string strStartDate, string strEndDate, string strCouponRate, string Frequency)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] oDbParams = new IDbDataParameter[10];
 
@@ -578,7 +578,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
                 oDbParams[9] = ObjCon.GetINParameter("@Frequency", Frequency, DbType.String);
                 if (ObjCon.ExecuteSQL(SQL.ToString(), oDbParams))
                 {
-                    ObjCon.CommitTransaction(OnErrorAction.ContinueTransactionIfFailed, true);
+                    ObjCon.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -597,7 +597,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public bool DB_Delete_ScheduleData(string ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] oDbParams = new IDbDataParameter[2];
 
@@ -605,7 +605,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                ObjCon.BeginTransaction(OnErrorAction.ContinueTransactionIfFailed);
+                ObjCon.BeginTransaction(OnErrorAction.RollBack);
                 SQL.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..rule_schedule  WITH(ROWLOCK) ");
                 SQL.Append(" WHERE RS_ID = @RS_ID ");
 
@@ -613,7 +613,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
                 if (ObjCon.ExecuteSQL(SQL.ToString(), oDbParams))
                 {
-                    ObjCon.CommitTransaction(OnErrorAction.ContinueTransactionIfFailed, true);
+                    ObjCon.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -637,7 +637,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public bool DB_Insert_ScheduleData(string str_ScheduleDate, string str_DependantDate, string str_Remark, string str_Exclude, string str_AccrualStartDate, string str_AccrualEndDate, string str_ActiveYN, string str_RS_RM_ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[10];
 
 
@@ -691,7 +691,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public DataTable DB_Check_Duplicate_Rule_Master_Data(string strNoreMasterID, string strEventName)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[2];
 
             try
@@ -720,7 +720,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public bool DB_SaveBulkSchedule(string StrUser, Rule_Details[] oRule_Details)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[14];
             bool bln = false;
 
@@ -749,7 +749,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
                     str_Prev_ISIN = str_ISIN;
 
-                    ObjCon.BeginTransaction(OnErrorAction.ContinueTransactionIfFailed);
+                    ObjCon.BeginTransaction(OnErrorAction.RollBack);
                     SQL = new StringBuilder();
                     SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule " + DB_Com_Methods.WRLC());
                     SQL.AppendLine(" (RS_RM_Id, RS_Schedule_PreDate, RS_Schedule_Date, RS_Exclude_YN, RS_Active_YN, ");
@@ -792,7 +792,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
                     if (bln)
                     {
-                        ObjCon.CommitTransaction(OnErrorAction.ContinueTransactionIfFailed, true);
+                        ObjCon.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     else
                     {
@@ -821,7 +821,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public string DB_SaveBulkScheduleData(string StrUser, string str_Event, Rule_Details[] oRule_Details)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[15];
             bool bln = false;
 
@@ -851,7 +851,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
                     str_Prev_ISIN = str_ISIN;
 
-                    ObjCon.BeginTransaction(OnErrorAction.ContinueTransactionIfFailed);
+                    ObjCon.BeginTransaction(OnErrorAction.RollBack);
                     SQL = new StringBuilder();
                     SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule " + DB_Com_Methods.WRLC());
                     SQL.AppendLine(" (RS_RM_Id, RS_Schedule_PreDate, RS_Schedule_Date, RS_Exclude_YN, RS_Active_YN, ");
@@ -899,7 +899,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
                     if (bln)
                     {
-                        ObjCon.CommitTransaction(OnErrorAction.ContinueTransactionIfFailed, true);
+                        ObjCon.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     else
                     {
@@ -923,7 +923,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public string CheckAndDeleteExistingScheduleAndGetRM_ID(string str_ISIN, string RM_Rule_Level)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[3];
 
             try
@@ -931,7 +931,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
                 SQL = new StringBuilder();
                 DataTable DT = new DataTable("dt");
 
-                ObjCon.BeginTransaction(OnErrorAction.ContinueTransactionIfFailed);
+                ObjCon.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine("DELETE ");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule " + DB_Com_Methods.WRLC());
                 SQL.AppendLine("WHERE RS_RM_Id IN ( ");
@@ -949,7 +949,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
                 if (ObjCon.ExecuteSQL(SQL.ToString(), oDbParams))
                 {
-                    ObjCon.CommitTransaction(OnErrorAction.ContinueTransactionIfFailed, true);
+                    ObjCon.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -988,7 +988,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public string CheckAndDeleteExistingScheduleAndGetRM_IDBulk(string str_ISIN, string RM_Rule_Level)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[3];
 
             try
@@ -997,7 +997,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
                 DataTable DT = new DataTable("dt");
 
 
-                ObjCon.BeginTransaction(OnErrorAction.ContinueTransactionIfFailed);
+                ObjCon.BeginTransaction(OnErrorAction.RollBack);
                 SQL.AppendLine("DELETE ");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule " + DB_Com_Methods.WRLC());
                 SQL.AppendLine("WHERE RS_RM_Id IN ( ");
@@ -1015,7 +1015,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
                 if (ObjCon.ExecuteSQL(SQL.ToString(), oDbParams))
                 {
-                    ObjCon.CommitTransaction(OnErrorAction.ContinueTransactionIfFailed, true);
+                    ObjCon.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -1053,7 +1053,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public string InsertRuleMasterData(string strISIN, string I_strFrequency, string I_startDate, string I_EndDate, string strUser, string I_strEvent)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[14];
             IDbDataParameter[] oDbParams1 = new IDbDataParameter[1];
             DataTable DT;
@@ -1165,7 +1165,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public string InsertRuleMasterDataBulk(string strISIN, string I_strFrequency, string I_startDate, string I_EndDate, string strUser, string I_strEvent)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[14];
             IDbDataParameter[] oDbParams1 = new IDbDataParameter[1];
             DataTable DT;
@@ -1277,7 +1277,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public bool DB_Delete_ScheduleData_All(string strNoreMasterID, string strEventName, string RMID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[3];
 
             try
@@ -1303,7 +1303,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal DataTable DB_Get_Note_Master_Data(string I_strNoteMasterID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[3];
             try
             {
@@ -1340,7 +1340,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
         {
             bool bln = false;
             StringBuilder SQL;
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] InParams = new IDbDataParameter[9];
             try
             {
@@ -1403,7 +1403,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Schedule WITH (ROWLOCK) ");
                 SQL.AppendLine(" SET RS_Schedule_PreDate=@strdependentdate, ");
@@ -1425,7 +1425,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
                 if (ObjCon.ExecuteSQL(SQL.ToString(), InParams))
                 {
-                    ObjCon.CommitTransaction(OnErrorAction.ContinueTransactionIfFailed, true);
+                    ObjCon.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1446,7 +1446,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
             {
                 StringBuilder SQL;
                 SQL = new StringBuilder();
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int i = 0; i <= oRuleScheduleData_Req.Length - 1; i++)
                 {
                     IDbDataParameter[] InParams = new IDbDataParameter[8];
@@ -1498,7 +1498,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal DataTable DB_Get_BondDetails(string I_strNoteMasterID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[3];
             try
             {
@@ -1525,7 +1525,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal string DB_GetRedem_Ccy(string I_strNoteMasterID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] InParam = new IDbDataParameter[1];
             try
             {
@@ -1551,7 +1551,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal bool DB_Delete_Product_Schedule(string I_strNoteMasterID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] InParam = new IDbDataParameter[1];
             try
             {
@@ -1580,7 +1580,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal string DB_Get_TSM_ID(string I_strNoteMasterID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] InParam = new IDbDataParameter[1];
             try
             {
@@ -1605,7 +1605,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal string DB_Get_RM_ID(string ISIN)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[3];
 
             try
@@ -1631,7 +1631,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         internal string Get_RM_ID(string strNote_Master_ID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             System.Data.DataTable Dt_Results = new System.Data.DataTable();
             IDbDataParameter[] oDBParams = new IDbDataParameter[3];
             StringBuilder SQL;
@@ -1665,7 +1665,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public int GetMaxValue(string I_strTable, string I_strField)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable DT = null;
             StringBuilder SQL;
             try
@@ -1701,7 +1701,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
 
         public DataTable DB_Get_Rule_DetailsBulk(string I_strRMID)
         {
-            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+            ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[2];
             try
             {
@@ -1735,7 +1735,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
         {
             try
             {
-                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oDbParams = new IDbDataParameter[1];
 
                 oDbParams[0] = ObjCon.GetINParameter("@RM_ID", RM_ID, System.Data.DbType.String);
