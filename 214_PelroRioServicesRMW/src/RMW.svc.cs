@@ -3,23 +3,15 @@ using System.Data.SqlClient;
 using System.ServiceModel; 
 using System.ServiceModel.Activation; 
 using System.IO.Compression;
-using PelroRio.NDLib.Common;
 using PelroRio.Services.RMW.DataContract;
 using PelroRio.SVCLib.Core;
-using System.Linq.Dynamic;
-using PelroRio.NDLib.RemoteAccessCommunication;
-using PelroRio.NDLib.Encryption;
 using System.Security;
-using SVC.Core.Collection;
 using System.Dynamic;
 using System.ServiceModel.Web;
 using System.Xml.Schema;
 
-using FailedOrdModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PelroRio.NDLib.Log;
-using PelroRio.SVCLib.Core.Services;
 using System.Net.Http;
 using System.Net.Http.Headers;
 

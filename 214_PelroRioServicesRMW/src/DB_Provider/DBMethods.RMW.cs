@@ -9,8 +9,6 @@ namespace PelroRio.Services.RMW.DB_Provider
     using System.Xml.Serialization;
     using System.Collections.Generic;
     using PelroRio.NDLib.Core.Com;
-    using PelroRio.DataProvider.Abstraction;
-    using PelroRio.SVCLib.Core.Exceptions;
 
     #endregion Using
 
@@ -26,7 +24,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable("DUMMY");
                 DataTable dt_Details1 = new DataTable("Dummy");
@@ -90,12 +88,12 @@ namespace PelroRio.Services.RMW.DB_Provider
                     // Each statement runs in its own transaction. This update is committed before
                     // Product_Like_Details is touched, so a later failure does not undo the reset
                     // count.
-                    I_dbConn.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollbackThrow);
+                    I_dbConn.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollBack);
                     if (I_dbConn.ExecuteSQL(strSQL.ToString(), oDBParams.ToArray()))
                     {
                         // From here, the count stays at 0 whether or not the detail change below
                         // succeeds.
-                        I_dbConn.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollbackThrow, true);
+                        I_dbConn.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollBack, true);
 
                         strSQL.Remove(0, strSQL.Length);
                         oDBParams.Clear();
@@ -121,10 +119,10 @@ namespace PelroRio.Services.RMW.DB_Provider
                             strSQL.AppendLine(" where PL_Id=@PL_Id AND Login_ID=@I_strLoginId");
                             oDBParams.Add(I_dbConn.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
                             oDBParams.Add(I_dbConn.GetINParameter("@PL_Id", dt_Details1.Rows[0]["PL_Id"].ToString(), DbType.String));
-                            I_dbConn.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollbackThrow);
+                            I_dbConn.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollBack);
                             if (I_dbConn.ExecuteSQL(strSQL.ToString(), oDBParams.ToArray()))
                             {
-                                I_dbConn.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollbackThrow, true);
+                                I_dbConn.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -147,10 +145,10 @@ namespace PelroRio.Services.RMW.DB_Provider
                             // above matched on, so both branches use the same id.
                             oDBParams.Add(I_dbConn.GetINParameter("@PL_Id", dt_Details.Rows[0]["PL_Id"].ToString(), DbType.String));
 
-                            I_dbConn.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollbackThrow);
+                            I_dbConn.BeginTransaction(SVCLib.Core.DB.OnErrorAction.RollBack);
                             if (I_dbConn.ExecuteSQL(strSQL.ToString(), oDBParams.ToArray()))
                             {
-                                I_dbConn.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollbackThrow, true);
+                                I_dbConn.CommitTransaction(SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -200,7 +198,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
 
@@ -240,7 +238,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
 
                 //Insert block of Code
@@ -283,7 +281,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
 
@@ -333,7 +331,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
 
@@ -370,7 +368,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
 
                 strSQL.AppendLine(" Insert into " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Product_Folders " + SVCLib.Core.DB.DB_Com_Methods.WRLC() + " (PF_Folder_Name,PFD_Note_Master_ID,PFD_Customer_ID,PFD_Active_YN,PFD_Created_At,PFD_Created_By,PF_Entity_ID) ");
@@ -416,7 +414,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
 
                 strSQL.AppendLine(" Insert into " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Product_Folders " + SVCLib.Core.DB.DB_Com_Methods.WRLC() + " (PF_Folder_Name,PFD_Note_Master_ID,PFD_Customer_ID,PFD_Active_YN,PFD_Created_At,PFD_Created_By,PF_Entity_ID,PFD_List_Type) ");
@@ -463,7 +461,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DOCGenDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
 
@@ -534,7 +532,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
 
@@ -571,7 +569,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CustomerDbName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
                 strSQL.AppendLine(" Select CD.AccountNo, CDM.CDM_External_Id_1 as CIFNumber,CD.CustomerName from " + SVCLib.Core.DB.PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD" + SVCLib.Core.DB.DB_Com_Methods.WNLC() + " ");
@@ -600,7 +598,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
                 // The table-valued function's output columns are passed through unchanged, because
@@ -636,7 +634,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
                 strSQL.AppendLine(" Select distinct top 100 SIRule  FROM " + SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..ssidefinition " + SVCLib.Core.DB.DB_Com_Methods.WNLC() + " ");
@@ -671,7 +669,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
                 List<IDbDataParameter> oDBParams = new List<IDbDataParameter>();
                 DataTable dt_Details = new DataTable();
                 strSQL.AppendLine(" Select TOP 250 AccountNo  FROM " + SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..ssidefinition " + SVCLib.Core.DB.DB_Com_Methods.WNLC() + " ");
@@ -707,7 +705,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             StringBuilder strSQL;
             try
             {
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MSSQL_PelroRioLight);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // to get the current Date of the Server
                 strSQL.AppendLine(" SELECT FORMAT(getdate(),'MM/dd/yyyy hh:mm:ss') ");

@@ -24,7 +24,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProdiataDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 List<IDbDataParameter> SPParameters = new List<IDbDataParameter>();
                 SPParameters.Add(I_dbConn.GetINParameter("@DefinitionDBName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String));
                 SPParameters.Add(I_dbConn.GetINParameter("@CommonDBName", PELRORIO_DBN.Instance().CommonDBName, DbType.String));
@@ -347,7 +347,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
                 oLogger.LogDebugMessage("For loop execution of RMW Action Links Metadata Fields is completed.");
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProdiataDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 {
                     List<IDbDataParameter> SPParameters = new List<IDbDataParameter>();
                     SPParameters.Add(I_dbConn.GetINParameter("@DefinitionDBName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String));
@@ -659,7 +659,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
                 oLogger.LogDebugMessage("For loop execution of RMW Action Links Metadata Fields is completed.");
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ProdiataDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 {
                     List<IDbDataParameter> SPParameters = new List<IDbDataParameter>();
                     SPParameters.Add(I_dbConn.GetINParameter("@DefinitionDBName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String));

@@ -24,7 +24,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB5);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
 
@@ -138,7 +138,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB5);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
 
@@ -211,7 +211,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB5);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> sqlParameters = new List<IDbDataParameter>();
 
                 // The database name is concatenated into the text because it cannot be bound as a
@@ -251,7 +251,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB5);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtChkPL_ID = new DataTable("DUMMY"), dtChkPLD_ID = new DataTable("Dummy"), dtMaxPL_Id = new DataTable("Dummy");
 
                 List<IDbDataParameter> sqlParameters = new List<IDbDataParameter>();
@@ -317,10 +317,10 @@ namespace PelroRio.Services.RMW.DB_Provider
                     sqlParameters.Add(I_dbConn.GetINParameter("@PL_Id", dtChkPL_ID.Rows[0]["PL_Id"].ToString(), DbType.String));
                     // Each write runs in its own transaction that is committed before the next
                     // step, so a failure in a later step does not undo earlier committed writes.
-                    I_dbConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                    I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                     if (I_dbConn.ExecuteSQL(strSQL.ToString(), sqlParameters.ToArray()))
                     {
-                        I_dbConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                         strSQL.Remove(0, strSQL.Length);
                         sqlParameters.Clear();
@@ -345,10 +345,10 @@ namespace PelroRio.Services.RMW.DB_Provider
                             strSQL.AppendLine(" where PL_Id=@PL_Id AND Login_ID=@I_strLoginId");
                             sqlParameters.Add(I_dbConn.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
                             sqlParameters.Add(I_dbConn.GetINParameter("@PL_Id", dtChkPLD_ID.Rows[0]["PL_Id"].ToString(), DbType.String));
-                            I_dbConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                            I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                             if (I_dbConn.ExecuteSQL(strSQL.ToString(), sqlParameters.ToArray()))
                             {
-                                I_dbConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -367,10 +367,10 @@ namespace PelroRio.Services.RMW.DB_Provider
                             strSQL.AppendLine(" values(@PL_Id,@I_strLoginId,'L',getdate()) ");
                             sqlParameters.Add(I_dbConn.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
                             sqlParameters.Add(I_dbConn.GetINParameter("@PL_Id", dtChkPL_ID.Rows[0]["PL_Id"].ToString(), DbType.String));
-                            I_dbConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                            I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                             if (I_dbConn.ExecuteSQL(strSQL.ToString(), sqlParameters.ToArray()))
                             {
-                                I_dbConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -395,10 +395,10 @@ namespace PelroRio.Services.RMW.DB_Provider
                     strSQL.AppendLine(" Insert into " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Likes " + DB_Com_Methods.WRLC() + " (Note_Master_ID,Number_Of_Visits,Number_Of_Likes) ");
                     strSQL.AppendLine(" values(@I_strNoteMasterId,NULL,'1')");
                     sqlParameters.Add(I_dbConn.GetINParameter("@I_strNoteMasterId", I_strNoteMasterId, DbType.String));
-                    I_dbConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                    I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                     if (I_dbConn.ExecuteSQL(strSQL.ToString(), sqlParameters.ToArray()))
                     {
-                        I_dbConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                         strSQL.Remove(0, strSQL.Length);
                         sqlParameters.Clear();
                         // Taking the highest PL_Id for the note is assumed to pick the row just
@@ -416,10 +416,10 @@ namespace PelroRio.Services.RMW.DB_Provider
                         // Rows[0] assumes the select returned the new row; an empty result throws
                         // here, after the Product_Likes insert has already been committed.
                         sqlParameters.Add(I_dbConn.GetINParameter("@PL_Id", dtMaxPL_Id.Rows[0]["PL_Id"].ToString(), DbType.String));
-                        I_dbConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                        I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                         if (I_dbConn.ExecuteSQL(strSQL.ToString(), sqlParameters.ToArray()))
                         {
-                            I_dbConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                            I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -464,7 +464,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB5);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtChkLike_DisLike = new DataTable("DUMMY");
                 List<IDbDataParameter> sqlParameters = new List<IDbDataParameter>();
                 strSQL.AppendLine(" SELECT PLD.Type_VL,PL.Number_Of_Visits [Total Visits],PL.Number_Of_Likes [Total Likes] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..[Product_Likes] PL " + DB_Com_Methods.WNLC() + " ");
@@ -521,7 +521,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB5);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> sqlParameters = new List<IDbDataParameter>();
                 strSQL.AppendLine(" SELECT SUM(ISNULL(PL.Number_Of_Visits,0)) [Total_Visits],SUM(ISNULL(PL.Number_Of_Likes,0)) [Total_Likes] FROM " + PELRORIO_DBN.Instance().CommonDBName + "..[Product_Likes] PL " + DB_Com_Methods.WNLC() + " ");
                 strSQL.AppendLine(" Where Note_Master_Id=@I_strNoteMasterId ");

@@ -13,7 +13,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             StringBuilder strSQL = null;
             try
             {
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
                 strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine(" SELECT Data_Value From " + (SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName) + "..Common_Data" + (SVCLib.Core.DB.DB_Com_Methods.WNLC()) + " Where Data_Type='timeout' ");
@@ -50,7 +50,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 string strCashBal = "";
                 string strCurrentHolding = "";
 
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
                 strSQL = new System.Text.StringBuilder();
                 l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
@@ -108,7 +108,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CustomerDbName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 DataTable dt = new DataTable();
 
@@ -138,7 +138,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine(" update " + (SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName) + "..Funds_Trade_Setup " + (SVCLib.Core.DB.DB_Com_Methods.WRLC()) + " ");
@@ -179,7 +179,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
@@ -212,7 +212,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine(" Select Remarks from " + (SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName) + "..Note_Master WITH (NOLOCK) ");
@@ -240,7 +240,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             DataTable dt = new DataTable("Dummy");         
             try
             {
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 l_arrMasterParams.Add(I_dbConn.GetINParameter("@NoteMasterId", (strNoteMasterId.Trim()), System.Data.DbType.String));
@@ -264,7 +264,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             DataTable dt = new DataTable("Dummy");       
             try
             {
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 l_arrMasterParams.Add(I_dbConn.GetINParameter("@WflNoteDealId", (strNoteDealId.Trim()), System.Data.DbType.String));
@@ -287,7 +287,7 @@ namespace PelroRio.Services.RMW.DB_Provider
           
             try
             {
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
                 IDbDataParameter[] l_arrMasterParams = new IDbDataParameter[1];
                 // This parameter is built directly as a SqlParameter instead of through
@@ -317,7 +317,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             DataTable dt = new DataTable("Dummy");   
             try
             {
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 l_arrMasterParams.Add(I_dbConn.GetINParameter("@RolloveredDealId", (strRolloverDealId.Trim()), System.Data.DbType.String));
@@ -338,7 +338,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         {
             try
             {
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 l_arrMasterParams.Add(I_dbConn.GetINParameter("@TemplateId", (strTemplateId.Trim()), System.Data.DbType.String));                
@@ -364,7 +364,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 // The rows match on CH_Misc1 as customer id and CH_Misc2 as note master id, the
@@ -401,7 +401,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine(" Insert into " + (SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName) + "..Call_History " + (SVCLib.Core.DB.DB_Com_Methods.WRLC()) + " ");
@@ -463,7 +463,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine(" Select CH_Phone_Number from " + (SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName) + "..Call_History WITH (NOLOCK) ");
@@ -492,7 +492,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 DataTable dt = new DataTable();
                
@@ -532,7 +532,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine(" delete from " + (SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName) + "..Get_Filters ");
@@ -570,7 +570,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 DataTable dt = new DataTable();
 
                 // An aggregate without GROUP BY always returns exactly one row. When no note
@@ -611,7 +611,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
                 DataTable dt = new DataTable();
 
@@ -657,7 +657,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 // ISNULL turns a null Settlement_Amount into 0, so a note that exists but has no
@@ -692,7 +692,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 // so the next call creates a fresh one.
                 if (I_dbConn == null)
                 {
-                    I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                    I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 DataTable dt = new DataTable();
                 l_objParam = new IDbDataParameter[1];
@@ -742,7 +742,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new System.Text.StringBuilder();
-                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.RMW);
+                I_dbConn = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> l_arrMasterParams = new System.Collections.Generic.List<System.Data.IDbDataParameter>();
 
                 // The aliases rename the stored columns, for example Minimum_Tolerence_Amount

@@ -19,7 +19,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@TemplateId", TemplateId.Trim(), DbType.String));
                 return I_dbConn.GetDataTableFromStProc("USP_GetRMWFiltersMetadataFields", iIDbDataParameter.ToArray());
             }
@@ -39,7 +39,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@TemplateId", TemplateId.Trim(), DbType.String));
                 return I_dbConn.GetDataTableFromStProc("USP_GetRMWSortingMetadataFields", iIDbDataParameter.ToArray());
             }
@@ -61,7 +61,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
                 StringBuilder strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT * from " + PELRORIO_DBN.Instance().CommonDBName + ".dbo." + QuoteSqlIdentifier(FunctionName) + "() ");
@@ -92,7 +92,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 oDataTable = new DataTable();
                 strSQL = new StringBuilder();
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
 
                 strSQL.AppendLine(" SELECT * ");
@@ -132,7 +132,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@TemplateId", TemplateId.Trim(), DbType.String));
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@ExcludeLikeButtonAndInfoFields", ExcludeLikeButtonAndInfoFields.Trim(), DbType.String));
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@LayoutCode", LayoutCode.Trim(), DbType.String));
@@ -156,7 +156,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT * from " + PELRORIO_DBN.Instance().CommonDBName + ".dbo." + FunctionName + " ");
                 return I_dbConn.GetDataTable(strSQL.ToString());
             }
@@ -176,7 +176,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@TemplateId", TemplateId.Trim(), DbType.String));
                 return I_dbConn.GetDataTableFromStProc("USP_GetRMWAdditionalDataTypeInfo", iIDbDataParameter.ToArray());
             }
@@ -199,7 +199,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
                 strSQL.AppendLine(" Select RFMD_Field_DataType AS ChartType, RFMD_TargetField AS TargetFunction, RFMD_CSS_Style AS CssStyle from " + PELRORIO_DBN.Instance().CommonDBName + "..RMW_Fields_Metadata WITH (NOLOCK) ");
                 strSQL.AppendLine(" Where RFMD_TemplateId=@TemplateId ");
@@ -227,7 +227,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             DataTable returnTable = new DataTable("Dummy");
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@Note_Master_ID", strNoteMasterId.Trim(), DbType.String));
                 return I_dbConn.GetDataTableFromStProc("Get_TimeLineDates", iIDbDataParameter.ToArray());
@@ -250,7 +250,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             List<IDbDataParameter> iIDbDataParameter = null;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iIDbDataParameter = new List<IDbDataParameter>();
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@NoteMasterID", I_strNoteMasterID.Trim(), DbType.String));
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@DocType", DocType.Trim(), DbType.String));
@@ -277,7 +277,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 pIDbDataParameters = new IDbDataParameter[1];
@@ -287,7 +287,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 string FPType = I_dbConn.ExecuteStringScalar(strSQL.ToString(), pIDbDataParameters, string.Empty);
 
                 I_dbConn = null;
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.Clear();
                 pIDbDataParameters = new IDbDataParameter[1];
@@ -349,7 +349,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 //**For Come user login id is coming with \\ and need to remove to compare with table
                 loginID = loginID.Replace("\\\\", "\\");
-                IFINIQDBAccess dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                IFINIQDBAccess dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Check Login_ID Exist or Not
                 str.AppendLine(" select * from  ");
                 str.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Login " + DB_Com_Methods.WNLC() + "");
@@ -379,7 +379,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 loginID = loginID.Replace("\\\\", "\\");
-                IFINIQDBAccess dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                IFINIQDBAccess dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Check EntityCode Exist or Not
                 str.AppendLine(" select entity_code from  ");
                 str.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master " + DB_Com_Methods.WNLC() + "");
@@ -413,7 +413,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             StringBuilder str = new StringBuilder();
             try
             {
-                IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 str.AppendLine(" select Login_Entity_Id from ");
                 str.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Login " + DB_Com_Methods.WNLC() + "");
                 str.AppendLine("  where l_id ='" + (loginID == null ? null : loginID.Replace("'", "''")) + "' ");
@@ -434,7 +434,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             StringBuilder str = new StringBuilder();
             try
             {
-                IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                IFINIQDBAccess dbAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 str.AppendLine(" select Template_Id from ");
                 str.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master " + DB_Com_Methods.WNLC() + "");
                 str.AppendLine("  where Template_Code = @TemplateCode ");
@@ -459,7 +459,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@DefinitionDBName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String));
                 iIDbDataParameter.Add(I_dbConn.GetINParameter("@CommonDBName", PELRORIO_DBN.Instance().CommonDBName, DbType.String));
@@ -522,7 +522,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             IDbDataParameter[] pParam = new IDbDataParameter[2];
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL.AppendLine(" select DD.BookName,BD.BookId from  ");
                 strSQL.AppendLine(" " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD " + DB_Com_Methods.WNLC() + "");
                 strSQL.AppendLine(" , " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails BD " + DB_Com_Methods.WNLC() + "");
@@ -557,7 +557,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
                 DataTable DT = new DataTable();
@@ -597,7 +597,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> iIDbDataParameter = new List<IDbDataParameter>();
                 oDataTable = new DataTable();
                 strSQL.AppendLine(" SELECT ISNULL(SC.Scheme_Name,'') AS Scheme_Name, TM.Template_Name ");
@@ -632,7 +632,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         public DataTable DB_getWBTGroupsFromLoginGroup(string login, string mode)
         {
             strSQL = new StringBuilder();
-            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
             DataTable dt_Result = null;
             try
@@ -655,7 +655,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         public DataTable DB_getWBTGroupMembers(string groupCode, string login)
         {
             strSQL = new StringBuilder();
-            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
             DataTable dt_Result = null;
             try
@@ -678,7 +678,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         public DataTable DB_GetRMWLayoutCodes()
         {
             strSQL = new StringBuilder();
-            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt_Result = null;
             try
             {

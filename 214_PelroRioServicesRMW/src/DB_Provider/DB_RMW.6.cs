@@ -18,7 +18,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             List<IDbDataParameter> _dbparams = null;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PMS_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 _dbparams = new List<IDbDataParameter>();
                 _dbparams.Add(I_dbConn.GetINParameter("@TemplateId", TemplateId.Trim(), DbType.String));
                 _dbparams.Add(I_dbConn.GetINParameter("@NoteMasterId", NoteMasterId.Trim(), DbType.String));
@@ -38,7 +38,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PMS_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return I_dbConn.GetDataTableFromStProc("USP_GetFolder_Reco", (IDbDataParameter[])null);
             }
             catch (Exception e)
@@ -55,7 +55,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PMS_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return I_dbConn.GetDataTableFromStProc("USP_GetFolder_Popular", (IDbDataParameter[])null);
             }
             catch (Exception e)
@@ -72,7 +72,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         {
             DataTable DT_Uploaded = new DataTable("DUMMY");
             IDbDataParameter[] _dbparams = new IDbDataParameter[2];
-            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PMS_DB);
+            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL = new StringBuilder();
@@ -126,7 +126,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             DataTable DT_File = new DataTable("Dummy");
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PMS_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DOCGenDBName);
                 strSQL = "SELECT Note_Ref_ID,Document_Output_Path,DGT_ID,DGT_File_Extension,DGT_Generated_BY_Application";
                 strSQL = strSQL + " FROM " + PELRORIO_DBN.Instance().DOCGENDBName + "..DocGen_Tracking " + DB_Com_Methods.WNLC() + " ";
                 strSQL = strSQL + "where Note_Ref_ID = @Note_Ref_Id ";
@@ -191,7 +191,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PMS_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" select * from  ");
                 strSQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Workbench_Template_Map_for_filter " + DB_Com_Methods.WNLC());
@@ -322,7 +322,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PMS_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" select * from  ");
                 strSQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..workbench_filter_fields_map_for_filter " + DB_Com_Methods.WNLC());

@@ -635,7 +635,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 // The connection and SQL builder are instance fields, cleared in finally. This
                 // means concurrent calls on the same instance would overwrite each other's state.
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQBM_FDB);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if( insert_update.ToUpper().Trim()=="U")
                 {
                     strSQL.AppendLine(" update  ");
@@ -703,7 +703,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
             try
             {
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQBM_FDB);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" select * from ");
                 // WNLC is appended after the table name, so whatever it returns has to be valid
                 // right after a table reference.
@@ -732,7 +732,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
             try
             {
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQBM_FDB);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" select * from ");
                 strSQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Workbench_Filter_Fields_Map_for_filter " + DB_Com_Methods.WNLC());
 
@@ -764,7 +764,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
             try
             {
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQBM_FDB);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (insert_update.ToUpper().Trim() == "U")
                 {
                     strSQL.AppendLine(" update  ");
@@ -826,7 +826,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
             try
             {
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQBM_FDB);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" select * from ");
                 strSQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Workbench_Template_And_Filter_Fields_Map_for_filter " + DB_Com_Methods.WNLC());
 

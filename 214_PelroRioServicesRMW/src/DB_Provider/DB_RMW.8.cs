@@ -25,7 +25,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 bool blnRes = false;
                 try
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // Only "U", in any case and with surrounding spaces, selects an update; every
                     // other value, including an empty string, falls through to an insert.
                     if (insert_update.ToUpper().Trim() == "U")
@@ -284,7 +284,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 bool blnRes = false;
                 try
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ls_prams = new IDbDataParameter[1];
                  
                     // The id is bound as Int32 though it arrives as a string, so a non numeric id
@@ -337,7 +337,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ls_prams = new List<IDbDataParameter>();
                 strSQL.AppendLine(" Select ftd_transaction_date AS BusinessDate From ");
                 strSQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..pelrorio_trade_date " + DB_Com_Methods.WNLC() + " where FTD_Entity_ID=@EntityId ");
@@ -370,7 +370,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             List<IDbDataParameter> ls_prams = null;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ls_prams = new List<IDbDataParameter>();
                 ls_prams.Add(I_dbConn.GetINParameter("@riskprofile", RiskProfile.Trim(), DbType.String));
                 ls_prams.Add(I_dbConn.GetINParameter("@Invobj", InvObj.Trim(), DbType.String));
@@ -398,7 +398,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             string retStr = "";
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 dtRes = new DataTable("DUMMY");
                 // An input with no commas yields a single name, and an empty input yields one
@@ -471,7 +471,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             List<IDbDataParameter> ls_prams = null;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ls_prams = new List<IDbDataParameter>();
                 ls_prams.Add(I_dbConn.GetINParameter("@riskprofile", RiskProfile.Trim(), DbType.String));
                 return I_dbConn.GetDataTableFromStProc("USP_GetRMWCustomerRiskRating", ls_prams.ToArray());
@@ -496,7 +496,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             IDbDataParameter[] pridx = null;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 pridx = new IDbDataParameter[2];
 
@@ -531,7 +531,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 // This accessor is a local that hides the class field, so the finally block has
                 // nothing to clear for it.
-                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.PELRORIO);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder();
                 prIds = new IDbDataParameter[1];
                 strSql.AppendLine(" Select NM.Product_Name,RS.SpotAskQuote AS CurrentPrice From ");

@@ -23,7 +23,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EXTERNAL);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 arrParams = new IDbDataParameter[2];
@@ -137,7 +137,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 IDbDataParameter[] select_InsertLikes_params = null;
                 strSQL = new StringBuilder();
                 string msg = "";
-                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EXTERNAL);
+                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //Build create folder Parms
                 createfolder_params = new IDataParameter[3];
@@ -228,7 +228,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             IFINIQDBAccess dbaccess;
             try
             {
-                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EXTERNAL);
+                dbaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //Build Parms
                 createfolder_params = new IDbDataParameter[1];
@@ -454,7 +454,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
                 #region DB CALL
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.EXTERNAL);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 List<IDbDataParameter> paraminfo = new List<IDbDataParameter>
                 {
                     I_dbConn.GetINParameter("@DefinitionDBName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String),

@@ -32,7 +32,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strQuery = new StringBuilder();
-                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pPrams = new List<IDbDataParameter>();
 
                 strQuery.AppendLine(" select distinct Entity_ID from ");
@@ -65,7 +65,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 // restricted to the entities of the user's own row in users; any other value of
                 // check, including null, takes the customer-based query below.
                 strQuery = new StringBuilder();
-                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pPrams = new List<IDbDataParameter>();
 
                 // The comparison is exact and case-sensitive, so "no" or "n" fall through to the
@@ -127,7 +127,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 str1 = new StringBuilder();
                 strQuery = new StringBuilder();
-                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pPrams = new List<IDbDataParameter>();
 
                 strQuery.AppendLine(" Select Misc1 from ");
@@ -182,7 +182,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 strQuery = new StringBuilder();
               
-                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pPrams = new List<IDbDataParameter>();
 
                 strQuery.AppendLine(" SELECT QM_Name,QM_Id FROM ");
@@ -244,7 +244,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 string template = "";
                 strQuery = new StringBuilder();
              
-                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                pDbacc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pPrams = new List<IDbDataParameter>();
 
                 strQuery.AppendLine(" SELECT Template_Document_Path From ");
@@ -302,7 +302,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 strSQL = new StringBuilder();
                 // This one reads through the UserDefinedDB_Int accessor, while the other methods
                 // use UserDefinedDB_BigInt.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_Int);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 System.Data.DataTable DUMMY = new System.Data.DataTable("DUMMY");
                 strSQL.AppendLine(" Select ID,Code,YearBasisShortTerm FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef" + DB_Com_Methods.WNLC() + "");
                 strSQL.AppendLine(" WHERE TypeMarket = 'FX' ");
@@ -338,7 +338,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<System.Data.IDbDataParameter> pPrams = new List<System.Data.IDbDataParameter>();
 
                 strSQL.AppendLine(" SELECT PC.Product_Code,PC.Product_Id  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes SC " + DB_Com_Methods.WNLC() + ",");
@@ -368,7 +368,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<System.Data.IDbDataParameter> pPrams = new List<System.Data.IDbDataParameter>();
 
                 // Only the favourites query has a parameter, so the "N" path runs with an empty
@@ -412,7 +412,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" Select Data_Value from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " where Data_Type='Customer_Tier'");
                 return I_dbConn.GetDataTable(strSQL.ToString());
 
@@ -433,7 +433,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // Distinct band codes come from the DCD database, not the common database used
                 // elsewhere; order is not set.
                 strSQL.AppendLine(" Select Distinct(BandCode) from " + PELRORIO_DBN.Instance().DCDDBName + "..BandNotional " + DB_Com_Methods.WNLC() + " ");
@@ -461,7 +461,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<System.Data.IDbDataParameter> pPrams = new List<System.Data.IDbDataParameter>();
 
                 if (strLoginFavourite == "N")
@@ -493,6 +493,8 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+        // DB_FillSchemes and DB_FillTemplates stand in 215's DB_RMW too, whose copies (with the favourites filter) are built.
+#if REPEAT_OF_215_DB_RMW
 
         internal System.Data.DataTable DB_FillSchemes(string strLoginID, string strLoginFavourite)
         {
@@ -530,12 +532,14 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// With "N" returns template names and ids that have at least one visible RMW field, across
         /// all schemes; otherwise returns active templates linked to the given scheme, with more
         /// columns.
         /// </summary>
+#if REPEAT_OF_215_DB_RMW
         internal System.Data.DataTable DB_FillTemplates(string strLoginID, string strLoginFavourite, string strSchemeID)
         {
             try
@@ -580,6 +584,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Returns the same result as DB_FillCustomerTiers.
@@ -589,7 +594,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" Select Data_Value from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() + " where Data_Type='Customer_Tier'");
                 return I_dbConn.GetDataTable(strSQL.ToString());
 
@@ -614,7 +619,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<System.Data.IDbDataParameter> pPrams = new List<System.Data.IDbDataParameter>();
 
                 if (strLoginFav == "N")
@@ -650,7 +655,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UserDefinedDB_BigInt);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("Select Data_Value From " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data" + DB_Com_Methods.WNLC() + "");
                 // LIKE with no wildcard acts as an exact match on 'Market_Type', ignoring trailing
                 // spaces.

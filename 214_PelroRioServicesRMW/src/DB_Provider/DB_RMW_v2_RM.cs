@@ -232,7 +232,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 oLogger.LogDebugMessage("For loop execution of RMW Action Links Metadata Fields is completed.");
 
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Web_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 {
                     List<IDbDataParameter> para = new List<IDbDataParameter>();
                     para.Add(I_dbConn.GetINParameter("@DefinitionDBName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String));
@@ -326,7 +326,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                IFINIQDBAccess DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Web_DB);
+                IFINIQDBAccess DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // STUFF with FOR XML PATH joins the matching IDs into one string such as "3, 7,
                 // 12"; STUFF drops the leading ", " of the first entry.
                 strSQL.AppendLine(" select distinct  STUFF((SELECT ', ' + convert(varchar(50), t2.Template_id) FROM  ");
@@ -369,7 +369,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 para = new IDbDataParameter[1];
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Web_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append(" Select RAM_UserAccess AS UserGroup From " + PELRORIO_DBN.Instance().CommonDBName);
                 strSQL.AppendLine(" ..RMW_Actions_Metadata ").Append(DB_Com_Methods.WNLC());
@@ -423,7 +423,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 para = new IDbDataParameter[3];
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Web_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The user group array is turned into a table so each Group_ID can be read by
                 // column name; an empty array returns false without touching any mapping.
@@ -509,7 +509,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 para = new IDbDataParameter[2];
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Web_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Workbench_ActionLinks_UserGroup_Map ").Append(DB_Com_Methods.WRLC());
 
@@ -558,7 +558,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 para = new IDbDataParameter[1];
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Web_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append(" Select RAM_QueueAccess AS QueueStatus From " + PELRORIO_DBN.Instance().CommonDBName);
                 strSQL.AppendLine(" ..RMW_Actions_Metadata ").Append(DB_Com_Methods.WNLC());
@@ -612,7 +612,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 para = new IDbDataParameter[QueueName.Trim() != "" ? 2 : 1];
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Web_DB);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append(" Select QM.QM_Name AS QueueName From " + PELRORIO_DBN.Instance().CommonDBName);
                 strSQL.AppendLine(" ..Workflow_Type_Master WTM ").Append(DB_Com_Methods.WNLC());

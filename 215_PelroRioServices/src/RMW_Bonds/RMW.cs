@@ -13,7 +13,8 @@ using PelroRio.Services.RMW.DB_Provider;
 
 namespace PelroRio.Services.RMW_Bonds
 {    
-    public class RMW : IRMW_Bonds
+    // Named RMW_Bonds (was RMW): 214's service class RMW builds in the same project, and the host opens a service at <part>/<class>.svc.
+    public class RMW_Bonds : IRMW_Bonds
     {
         public Currency[] FillCcy()
         {
@@ -21,7 +22,7 @@ namespace PelroRio.Services.RMW_Bonds
 
             try
             {
-                return objDB_RMW.DB_FillCcy().ToList().ToArray();
+                return objDB_RMW.DB_FillCcy().ToList<Currency>().ToArray();
             }
             catch (Exception exc)
             {
@@ -32,12 +33,14 @@ namespace PelroRio.Services.RMW_Bonds
                 objDB_RMW = null;
             }
         }
+        // prMonthGraph and prGraph stand nowhere, nor which columns usp_GetPriceGraphData answers with (see README).
+#if MISSING_IN_CODE
         public prMonthGraph[] MonthPriceGraph(String month_quarter_week, String note_master_id)
         {
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Month_PriceGraph(month_quarter_week, note_master_id).ToList().ToArray();
+                return objDB_RMW.DB_Month_PriceGraph(month_quarter_week, note_master_id).ToList<prMonthGraph>().ToArray();
             }
             catch (Exception exc)
             {
@@ -48,6 +51,7 @@ namespace PelroRio.Services.RMW_Bonds
                 objDB_RMW = null;
             }
         }
+#endif
 
         public smartSearchCount SmartSearch(String search_string, String entity_code)
         {
@@ -82,12 +86,13 @@ namespace PelroRio.Services.RMW_Bonds
                 objDB_RMW = null;
             }
         }
+#if MISSING_IN_CODE
         public prGraph[] PriceGraph(String note_master_id)
         {
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_PriceGraph(note_master_id).ToList().ToArray();
+                return objDB_RMW.DB_PriceGraph(note_master_id).ToList<prGraph>().ToArray();
             }
             catch (Exception exc)
             {
@@ -98,13 +103,14 @@ namespace PelroRio.Services.RMW_Bonds
                 objDB_RMW = null;
             }
         }
+#endif
 
         public Exchange[] FillExchange(String strLoginID, String strLoginFavourite)
         {
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_FillExchange(strLoginID, strLoginFavourite).ToList().ToArray();
+                return objDB_RMW.DB_FillExchange(strLoginID, strLoginFavourite).ToList<Exchange>().ToArray();
             }
             catch (Exception exc)
             {
@@ -121,7 +127,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_FillSchemes(strLoginID, strLoginFavourite).ToList().ToArray();
+                return objDB_RMW.DB_FillSchemes(strLoginID, strLoginFavourite).ToList<Scheme>().ToArray();
             }
             catch (Exception exc)
             {
@@ -138,7 +144,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_FillTemplates(strLoginID, strLoginFavourite, strSchemeID).ToList().ToArray();
+                return objDB_RMW.DB_FillTemplates(strLoginID, strLoginFavourite, strSchemeID).ToList<Templates>().ToArray();
             }
             catch (Exception exc)
             {
@@ -155,7 +161,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_FillCustomerTiers().ToList().ToArray();
+                return objDB_RMW.DB_FillCustomerTiers().ToList<CustomerTiers>().ToArray();
             }
             catch (Exception exc)
             {
@@ -172,7 +178,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Get_IssuerDetails(strLoginFav, strLoginID, strSearch, strRowsPerPage, strCurrentPage).ToList().ToArray();
+                return objDB_RMW.DB_Get_IssuerDetails(strLoginFav, strLoginID, strSearch, strRowsPerPage, strCurrentPage).ToList<Issuers>().ToArray();
             }
             catch (Exception exc)
             {
@@ -189,7 +195,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Get_AssetClasses().ToList().ToArray();
+                return objDB_RMW.DB_Get_AssetClasses().ToList<CustomerTiers>().ToArray();
             }
             catch (Exception exc)
             {
@@ -206,7 +212,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Get_Product_Details(strEntityID, strLogin, strShowMyLikes, strCustomerID, strProductFolder, strFilterCriteria, strPagingValue, strCurrentPage, WhereClause).ToList().ToArray();
+                return objDB_RMW.DB_Get_Product_Details(strEntityID, strLogin, strShowMyLikes, strCustomerID, strProductFolder, strFilterCriteria, strPagingValue, strCurrentPage, WhereClause).ToList<ProductDetails>().ToArray();
             }
             catch (Exception exc)
             {
@@ -223,7 +229,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Get_SelfLikes(strnotemasterid, strLoginId).ToList().ToArray();
+                return objDB_RMW.DB_Get_SelfLikes(strnotemasterid, strLoginId).ToList<SelfLikes>().ToArray();
             }
             catch (Exception exc)
             {
@@ -276,7 +282,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Get_Visit_Likes_Count(strnotemasterid).ToList().ToArray();
+                return objDB_RMW.DB_Get_Visit_Likes_Count(strnotemasterid).ToList<VisitLikesCount>().ToArray();
             }
             catch (Exception exc)
             {
@@ -293,7 +299,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_ChkLike_Dislike_Products(strnotemasterid, strLoginId).ToList().ToArray();
+                return objDB_RMW.DB_ChkLike_Dislike_Products(strnotemasterid, strLoginId).ToList<Check_AlreadyLiked_NotLiked_Products>().ToArray();
             }
             catch (Exception exc)
             {
@@ -310,7 +316,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_GetNotionalBands().ToList().ToArray();
+                return objDB_RMW.DB_GetNotionalBands().ToList<NotionalBands>().ToArray();
             }
             catch (Exception exc)
             {
@@ -329,7 +335,7 @@ namespace PelroRio.Services.RMW_Bonds
             try
             {
                 return objDB_RMW.DB_Get_Product_Details_ForAllScheme(strSchemeName, strEntityId, I_strLogin, I_strYieldfrom, I_strYieldTo, I_strPriceFrom, I_strPriceTo, I_strTenorDays, strIncludeUpsizedProducts_YN, I_strTemplateID, I_str_Customer_Tier,
-                    str_ShowMaturedProducts_YN, strPagingValue, strCurrentPage, strFilterCriteria, strFrom, strTo).ToList().ToArray();
+                    str_ShowMaturedProducts_YN, strPagingValue, strCurrentPage, strFilterCriteria, strFrom, strTo).ToList<PriceEnquiry>().ToArray();
             }
             catch (Exception exc)
             {
@@ -349,7 +355,7 @@ namespace PelroRio.Services.RMW_Bonds
             {
                 
                 return objDB_RMW.DB_Get_New_Product_Details_ELNRELN(strDate, strSchemeName, strEntityId, I_strYieldfrom, I_strYieldTo, I_strPriceFrom, I_strPriceTo, I_strTenorDays, strIncludeUpsizedProducts_YN,
-                    I_strTemplateID, I_str_Customer_Tier, strPagingValue, strCurrentPage, strFilterCriteria).ToList().ToArray();
+                    I_strTemplateID, I_str_Customer_Tier, strPagingValue, strCurrentPage, strFilterCriteria).ToList<PriceEnquiry>().ToArray();
             }
             catch (Exception exc)
             {
@@ -367,7 +373,7 @@ namespace PelroRio.Services.RMW_Bonds
 
             try
             {
-                return objDB_RMW.DB_Get_Saved_Filters(I_strLoginID, I_strFileName).ToList().ToArray();
+                return objDB_RMW.DB_Get_Saved_Filters(I_strLoginID, I_strFileName).ToList<GetSavedFilters>().ToArray();
             }
             catch (Exception exc)
             {
@@ -402,7 +408,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Get_Folders(I_strEntityID, I_strLoginId).ToList().ToArray();
+                return objDB_RMW.DB_Get_Folders(I_strEntityID, I_strLoginId).ToList<GetFolders>().ToArray();
             }
             catch (Exception exc)
             {
@@ -473,7 +479,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_GetBondList(I_strListName, I_strLoginId).ToList().ToArray();
+                return objDB_RMW.DB_GetBondList(I_strListName, I_strLoginId).ToList<GetBondList>().ToArray();
             }
             catch (Exception exc)
             {
@@ -508,7 +514,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_GetRatingCodes(I_strRatingCombination, I_strAgencyCode).ToList().ToArray();
+                return objDB_RMW.DB_GetRatingCodes(I_strRatingCombination, I_strAgencyCode).ToList<GetRatingCodes>().ToArray();
             }
             catch (Exception exc)
             {
@@ -525,7 +531,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_GetNews(I_strNoteMasterId).ToList().ToArray();
+                return objDB_RMW.DB_GetNews(I_strNoteMasterId).ToList<GetNews>().ToArray();
             }
             catch (Exception exc)
             {
@@ -542,7 +548,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Get_Max_Values().ToList().ToArray();
+                return objDB_RMW.DB_Get_Max_Values().ToList<Get_Max_Values>().ToArray();
             }
             catch (Exception exc)
             {
@@ -612,7 +618,7 @@ namespace PelroRio.Services.RMW_Bonds
 
             try
             {
-                return objDB_RMW.DB_Get_Product_Details_ForExcel(strEntityID, strLogin, strShowMyLikes, strCustomerID, strProductFolder, strFilterCriteria, strPagingValue, strCurrentPage, WhereClause).ToList().ToArray();
+                return objDB_RMW.DB_Get_Product_Details_ForExcel(strEntityID, strLogin, strShowMyLikes, strCustomerID, strProductFolder, strFilterCriteria, strPagingValue, strCurrentPage, WhereClause).ToList<ProductDetailsExcel>().ToArray();
             }
             catch (Exception exc)
             {
@@ -629,7 +635,7 @@ namespace PelroRio.Services.RMW_Bonds
             DB_RMW objDB_RMW = new DB_RMW();
             try
             {
-                return objDB_RMW.DB_Get_Product_Details_Count(strEntityID, strLogin, strShowMyLikes, strCustomerID, strProductFolder, strFilterCriteria, strPagingValue, strCurrentPage, WhereClause).ToList().ToArray();
+                return objDB_RMW.DB_Get_Product_Details_Count(strEntityID, strLogin, strShowMyLikes, strCustomerID, strProductFolder, strFilterCriteria, strPagingValue, strCurrentPage, WhereClause).ToList<ProductDetailsCount>().ToArray();
             }
             catch (Exception exc)
             {

@@ -141,11 +141,14 @@ namespace PelroRio.Services.RMW_Bonds
         [OperationContract]
         ProductDetailsCount[] Get_Product_Details_Count(string strEntityID, string strLogin, string strShowMyLikes, string strCustomerID, string strProductFolder, string strFilterCriteria, string strPagingValue, string strCurrentPage, string WhereClause);
 
+        // prMonthGraph and prGraph stand nowhere, nor which columns usp_GetPriceGraphData answers with (see README).
+#if MISSING_IN_CODE
         [OperationContract]
         prMonthGraph[] MonthPriceGraph(string month_quarter_week, string note_master_id);
 
         [OperationContract]
         prGraph[] PriceGraph(string note_master_id);
+#endif
 
         [OperationContract]
         bool PrimaryY_N(string I_strNoteMasterId);

@@ -11,7 +11,7 @@ namespace PelroRio.Services.RMW.DB_Provider
     /// <summary>
     /// Used to call the DataBase End points.
     /// </summary>
-    class DB_RMW
+    partial class DB_RMW
     {
         #region DECLARATION
         
@@ -19,8 +19,16 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// These fields are reset at the start of every method and cleared in every finally block.
         /// Concurrent calls on one instance would overwrite each other.
         /// </summary>
+        // The fields and the members under REPEAT_OF_214_DB_RMW stand in 214's DB_RMW too (the fuller copies, built).
+#if REPEAT_OF_214_DB_RMW
         StringBuilder strSQL;
         IFINIQDBAccess I_dbConn;
+#endif
+
+        // This copy of the class had only the default constructor, which its bond service (RMW_Bonds.RMW) calls.
+        internal DB_RMW()
+        {
+        }
 
         #endregion
 
@@ -37,7 +45,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[2];
 
@@ -114,7 +122,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
@@ -166,7 +174,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RMODB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 DataTable dt;
@@ -208,7 +216,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parms = new IDbDataParameter[2];
                 DataTable dt;
@@ -242,6 +250,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// Used to fill the Currency dropdown box
         /// </summary>
         /// <returns>It returns the Currency List</returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_FillCcy()
         {
             try
@@ -272,6 +281,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 strSQL = null;
             }
         }
+#endif
 
 
 
@@ -282,6 +292,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="strLoginID"></param>
         /// <param name="strLoginFavourite"></param>
         /// <returns>It returns the ISSUERS List</returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_FillIssuers(string strLoginID, string strLoginFavourite)
         {
             try
@@ -325,11 +336,13 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to fill the customer Tiers
         /// </summary>
         /// <returns>Returns the Customer Tiers</returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_FillCustomerTiers()
         {
             try
@@ -350,12 +363,14 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to get the Notional Bands for which the Note
         /// is available
         /// </summary>
         /// <returns>Returns the Notional Bands</returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_GetNotionalBands()
         {
             try
@@ -377,6 +392,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Fill the Exchange in the Exchange drop down
@@ -385,6 +401,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="strLoginID"></param>
         /// <param name="strLoginFavourite"></param>
         /// <returns>It returns the Exchange List</returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_FillExchange(string strLoginID, string strLoginFavourite)
         {
             try
@@ -425,6 +442,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
 
         /// <summary>
@@ -439,7 +457,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -489,7 +507,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -539,6 +557,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// Used to Get the Customer Tier list
         /// </summary>
         /// <returns>it returns the customer Tiers</returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_CustomerTierDetails()
         {
             try
@@ -560,6 +579,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Get the Issuer list for the Issuers Screen
@@ -572,7 +592,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -624,6 +644,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// Used to Get the asset Classes for the Watch list Screen
         /// </summary>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_AssetClasses()
         {
             try
@@ -649,6 +670,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Get the Product Details for the Multiorder Entry Screen,on the Open Tranches
@@ -668,7 +690,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -751,6 +773,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="strFrom"></param>
         /// <param name="strTo"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_Product_Details_ForAllScheme(string strSchemeName, string strEntityId, string I_strLogin, string I_strYieldfrom, string I_strYieldTo, string I_strPriceFrom, string I_strPriceTo, string I_strTenorDays, string strIncludeUpsizedProducts_YN, string I_strTemplateID, string I_str_Customer_Tier, string str_ShowMaturedProducts_YN, string strPagingValue, string strCurrentPage, string strFilterCriteria,string strFrom,string strTo)
         {
             try
@@ -831,6 +854,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         
         /// <summary>
@@ -851,6 +875,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="strCurrentPage"></param>
         /// <param name="strFilterCriteria"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_New_Product_Details_ELNRELN(string strDate, string strSchemeName, string strEntityId, string I_strYieldfrom, string I_strYieldTo, string I_strPriceFrom, string I_strPriceTo, string I_strTenorDays, string strIncludeUpsizedProducts_YN, string I_strTemplateID, string I_str_Customer_Tier, string strPagingValue, string strCurrentPage, string strFilterCriteria)
         {
             try
@@ -908,6 +933,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Get the Number of Visits and Likes for a Product
@@ -915,6 +941,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="strnotemasterid"></param>
         /// <param name="strLoginId"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_SelfLikes(string strnotemasterid,string strLoginId)
         {
             try
@@ -940,6 +967,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Like a Product
@@ -952,7 +980,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dt, dt1, dt2;
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
@@ -984,11 +1012,11 @@ namespace PelroRio.Services.RMW.DB_Provider
 
                     // Each write is committed in its own transaction. If a later step fails, the
                     // earlier Number_Of_Likes update stays committed.
-                    I_dbConn.BeginTransaction(OnErrorAction.RollbackTransaction);
+                    I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                     if (I_dbConn.ExecuteSQL(strSQL.ToString(), parms.ToArray()))
                     {
-                        I_dbConn.CommitTransaction(OnErrorAction.RollbackTransaction, true);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                         strSQL.Remove(0, strSQL.Length);
                         parms.Clear();
                         strSQL.AppendLine(" Select PLD.PL_Id from " + PELRORIO_DBN.Instance().CommonDBName + ".." + "Product_Like_Details PLD " + DB_Com_Methods.WNLC() + " ");
@@ -1010,11 +1038,11 @@ namespace PelroRio.Services.RMW.DB_Provider
                             parms.Add(I_dbConn.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
                             parms.Add(I_dbConn.GetINParameter("@PL_Id", dt1.Rows[0]["PL_Id"].ToString(), DbType.String));
 
-                            I_dbConn.BeginTransaction(OnErrorAction.RollbackTransaction);
+                            I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                             if (I_dbConn.ExecuteSQL(strSQL.ToString(), parms.ToArray()))
                             {
-                                I_dbConn.CommitTransaction(OnErrorAction.RollbackTransaction, true);
+                                I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -1032,11 +1060,11 @@ namespace PelroRio.Services.RMW.DB_Provider
                             parms.Add(I_dbConn.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
                             parms.Add(I_dbConn.GetINParameter("@PL_Id", dt.Rows[0]["PL_Id"].ToString(), DbType.String));
 
-                            I_dbConn.BeginTransaction(OnErrorAction.RollbackTransaction);
+                            I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                             if (I_dbConn.ExecuteSQL(strSQL.ToString(), parms.ToArray()))
                             {
-                                I_dbConn.CommitTransaction(OnErrorAction.RollbackTransaction, true);
+                                I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -1062,11 +1090,11 @@ namespace PelroRio.Services.RMW.DB_Provider
                     strSQL.AppendLine(" values(@I_strNoteMasterId,NULL,'1')");
                     parms.Add(I_dbConn.GetINParameter("@I_strNoteMasterId", I_strNoteMasterId, DbType.String));
 
-                    I_dbConn.BeginTransaction(OnErrorAction.RollbackTransaction);
+                    I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                     if (I_dbConn.ExecuteSQL(strSQL.ToString(), parms.ToArray()))
                     {
-                        I_dbConn.CommitTransaction(OnErrorAction.RollbackTransaction, true);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                         strSQL.Remove(0, strSQL.Length);
                         parms.Clear();
                         strSQL.AppendLine(" Select PL.PL_Id from " + PELRORIO_DBN.Instance().CommonDBName + ".." + "Product_Likes PL " + DB_Com_Methods.WNLC() + " ");
@@ -1085,11 +1113,11 @@ namespace PelroRio.Services.RMW.DB_Provider
                         // be visible to this query.
                         parms.Add(I_dbConn.GetINParameter("@PL_Id", dt2.Rows[0]["PL_Id"].ToString(), DbType.String));
 
-                        I_dbConn.BeginTransaction(OnErrorAction.RollbackTransaction);
+                        I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                         if (I_dbConn.ExecuteSQL(strSQL.ToString(), parms.ToArray()))
                         {
-                            I_dbConn.CommitTransaction(OnErrorAction.RollbackTransaction, true);
+                            I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -1122,6 +1150,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="I_strNoteMasterId"></param>
         /// <param name="I_strLoginId"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_ChkLike_Dislike_Products(string I_strNoteMasterId, string I_strLoginId)
         {
             try
@@ -1176,12 +1205,14 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Get the Total Visits and Likes for the Product
         /// </summary>
         /// <param name="I_strNoteMasterId"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_Visit_Likes_Count(string I_strNoteMasterId)
         {
             try
@@ -1209,6 +1240,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Disklike a Product
@@ -1221,7 +1253,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dt, dt1, dt2;
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
@@ -1251,11 +1283,11 @@ namespace PelroRio.Services.RMW.DB_Provider
                     parms.Add(I_dbConn.GetINParameter("@I_strNoteMasterId", I_strNoteMasterId, DbType.String));
                     parms.Add(I_dbConn.GetINParameter("@PL_Id", dt.Rows[0]["PL_Id"].ToString(), DbType.String));
 
-                    I_dbConn.BeginTransaction(OnErrorAction.RollbackTransaction);
+                    I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                     if (I_dbConn.ExecuteSQL(strSQL.ToString(), parms.ToArray()))
                     {
-                        I_dbConn.CommitTransaction(OnErrorAction.RollbackTransaction, true);
+                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                         strSQL.Remove(0, strSQL.Length);
                         parms.Clear();
                         strSQL.AppendLine(" Select PLD.PL_Id from " + PELRORIO_DBN.Instance().CommonDBName + ".." + "Product_Like_Details PLD " + DB_Com_Methods.WNLC() + " ");
@@ -1275,11 +1307,11 @@ namespace PelroRio.Services.RMW.DB_Provider
                             parms.Add(I_dbConn.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
                             parms.Add(I_dbConn.GetINParameter("@PL_Id", dt1.Rows[0]["PL_Id"].ToString(), DbType.String));
 
-                            I_dbConn.BeginTransaction(OnErrorAction.RollbackTransaction);
+                            I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                             if (I_dbConn.ExecuteSQL(strSQL.ToString(), parms.ToArray()))
                             {
-                                I_dbConn.CommitTransaction(OnErrorAction.RollbackTransaction, true);
+                                I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -1297,11 +1329,11 @@ namespace PelroRio.Services.RMW.DB_Provider
                             parms.Add(I_dbConn.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
                             parms.Add(I_dbConn.GetINParameter("@PL_Id", dt.Rows[0]["PL_Id"].ToString(), DbType.String));
 
-                            I_dbConn.BeginTransaction(OnErrorAction.RollbackTransaction);
+                            I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                             if (I_dbConn.ExecuteSQL(strSQL.ToString(), parms.ToArray()))
                             {
-                                I_dbConn.CommitTransaction(OnErrorAction.RollbackTransaction, true);
+                                I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                             else
@@ -1340,6 +1372,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="I_strLoginID"></param>
         /// <param name="I_strFileName"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_Saved_Filters(string I_strLoginID, string I_strFileName)
         {
             try
@@ -1372,6 +1405,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Save xml filters for a particular login
@@ -1380,6 +1414,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="I_strXMLFilters"></param>
         /// <param name="I_strFilterName"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal bool DB_Fill_Filters_XML(string I_strLoginID, string I_strXMLFilters, string I_strFilterName)
         {
             try
@@ -1418,6 +1453,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Get the Folders to show in the folders dropdown box at Multi order entry Screen
@@ -1425,6 +1461,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="I_strEntityID"></param>
         /// <param name="I_strLoginId"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_Folders(string I_strEntityID, string I_strLoginId)
         {
             try
@@ -1467,6 +1504,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
  /// <summary>
  ///  check product existing with list type public.
  /// </summary>
@@ -1482,7 +1520,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
@@ -1542,7 +1580,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -1625,6 +1663,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// </summary>
         /// <param name="I_strNoteMasterID"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_DocGen_PDFFiles(string I_strNoteMasterID)
         {
             try
@@ -1689,6 +1728,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Get the List of Bonds in a Particular folder to show at the WatchList Screen
@@ -1701,7 +1741,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
@@ -1749,7 +1789,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -1794,6 +1834,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// <param name="I_strRatingCombination"></param>
         /// <param name="I_strAgencyCode"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_GetRatingCodes(string I_strRatingCombination, string I_strAgencyCode)
         {
             try
@@ -1837,6 +1878,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Get the News to show in the News ticker
@@ -1848,7 +1890,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
@@ -1877,6 +1919,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// Used to Get the Max ranges of Each parameter to show at the Portfolio Analaysis
         /// </summary>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal DataTable DB_Get_Max_Values()
         {
             try
@@ -1914,12 +1957,14 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Delete the Saved Filters from the Database
         /// </summary>
         /// <param name="I_strFilterName"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal bool DB_Delete_Saved_Filters(string I_strFilterName)
         {
             try
@@ -1954,6 +1999,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
 
         /// <summary>
         /// Used to Get the User Id for a particular login id 
@@ -1966,7 +2012,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 DataTable dt = new DataTable();
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -1995,6 +2041,7 @@ namespace PelroRio.Services.RMW.DB_Provider
         /// </summary>
         /// <param name="I_strFileName"></param>
         /// <returns></returns>
+#if REPEAT_OF_214_DB_RMW
         internal bool DB_Check_Duplicate_Filters(string I_strFileName)
         {
             try
@@ -2028,6 +2075,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 I_dbConn = null;
             }
         }
+#endif
         
         #endregion
 
@@ -2050,7 +2098,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -2130,7 +2178,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -2207,7 +2255,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDDB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
                 DataTable dt = new DataTable();
