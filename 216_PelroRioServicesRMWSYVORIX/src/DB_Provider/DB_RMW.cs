@@ -34,7 +34,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine(" select distinct Entity_ID from ");
         oStrBld.Append(PELRORIO_DBN.Instance().CommonDBName);
@@ -71,7 +71,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         // "NO" or "N" reads branches from the login's own group mapping, limited to the user's
         // entity. Any other value derives branches from the login's customers' regions and
@@ -129,7 +129,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITIONDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
         oStrBld.AppendLine(" Select ID,Code,YearBasisShortTerm FROM ");
         oStrBld.Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef").AppendLine(DB_Com_Methods.WNLC());
         oStrBld.AppendLine(" WHERE TypeMarket = 'FX' ");
@@ -175,7 +175,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         // Only "N" lists every active issuer. Any other value, including empty, restricts the list
         // to the login's favourite issuers.
@@ -225,7 +225,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oStrBld.AppendLine(" Select Data_Value from ");
         oStrBld.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ").Append(DB_Com_Methods.WNLC()).AppendLine(" where Data_Type='Customer_Tier'");
 
@@ -251,7 +251,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
         oStrBld.AppendLine(" Select Distinct(BandCode) from ");
         oStrBld.Append(PELRORIO_DBN.Instance().DCDDBName).Append("..BandNotional ").AppendLine(DB_Com_Methods.WNLC());
 
@@ -281,7 +281,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
         if (strLoginFavourite == "N")
         {
@@ -330,7 +330,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
         // Schemes treat empty the same as "N", unlike issuers and exchanges. Only the full list
         // filters on Strategy_Prefix 'Tranche'.
@@ -386,7 +386,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
         if (strLoginFavourite == "N" || strLoginFavourite == string.Empty)
         {
@@ -486,7 +486,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oStrBld.AppendLine(" Select Data_Value from ");
         oStrBld.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ").Append(DB_Com_Methods.WNLC()).AppendLine(" where Data_Type='Customer_Tier'");
 
@@ -514,7 +514,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         // A blank product list returns every provider willing on both sides. A null strProd throws
         // at Trim.
         if (strProd.Trim() == "")
@@ -581,7 +581,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oStrBld.AppendLine("Select Data_Value From ");
         oStrBld.AppendLine(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data").Append(DB_Com_Methods.WNLC());
         oStrBld.AppendLine(" Where Data_Type like 'Market_Type' Order by 1 ");
@@ -623,7 +623,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         StringBuilder oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
         oCol = new List<IDbDataParameter>();
         // The procedure takes its parameters by name. Most filters are fixed at "ALL" or empty,
         // and only the listed arguments vary.
@@ -718,7 +718,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         StringBuilder oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
         oCol = new List<IDbDataParameter>();
         oCol.Add(IDBAccess.GetINParameter("@DefinitionDBName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String));
         oCol.Add(IDBAccess.GetINParameter("@CommonDBName", PELRORIO_DBN.Instance().CommonDBName, DbType.String));
@@ -817,7 +817,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         StringBuilder oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
         oCol = new List<IDbDataParameter>();
         oCol.Add(IDBAccess.GetINParameter("@DefinitionDBName", PELRORIO_DBN.Instance().DefinitionDBName, DbType.String));
         oCol.Add(IDBAccess.GetINParameter("@RatesDBName", PELRORIO_DBN.Instance().RatesDBName, DbType.String));
@@ -879,7 +879,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine("select PL.Number_Of_Likes,PLD.Login_ID from ");
         oStrBld.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Likes PL").Append(DB_Com_Methods.WNLC()).Append(",").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Like_Details PLD ").Append(DB_Com_Methods.WNLC()).AppendLine("  where PL.PL_ID = PLD.PL_ID AND PL.Note_Master_ID=@Note_Master_ID AND PLD.Login_ID =@LoginID");
@@ -917,7 +917,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine(" Select PL.PL_Id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Likes PL ").Append(DB_Com_Methods.WNLC());
         oStrBld.Append(" ,").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Like_Details PLD ").Append(DB_Com_Methods.WNLC()).AppendLine(" ");
@@ -940,10 +940,10 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
           oDbPara.Add(IDBAccess.GetINParameter("@PL_Id", oToChkProduct.Rows[0]["PL_Id"].ToString(), DbType.String));
           // Each statement runs in its own transaction and commits on its own. A failure in a
           // later step leaves the earlier commits in place.
-          IDBAccess.BeginTransaction(OnErrorAction.ThrowException);
+          IDBAccess.BeginTransaction(OnErrorAction.RollBack);
           if (IDBAccess.ExecuteSQL(oStrBld.ToString(), oDbPara.ToArray()))
           {
-            IDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+            IDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
           }
           else
           {
@@ -969,11 +969,11 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
             oStrBld.AppendLine(" where PL_Id=@PL_Id AND Login_ID=@I_strLoginId");
             oDbPara.Add(IDBAccess.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
             oDbPara.Add(IDBAccess.GetINParameter("@PL_Id", oChkLoginForProduct.Rows[0]["PL_Id"].ToString(), DbType.String));
-            IDBAccess.BeginTransaction(OnErrorAction.ThrowException);
+            IDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
             if (IDBAccess.ExecuteSQL(oStrBld.ToString(), oDbPara.ToArray()))
             {
-              IDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+              IDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
               return true;
             }
             else
@@ -990,10 +990,10 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
             oStrBld.AppendLine(" values(@PL_Id,@I_strLoginId,'L',getdate()) ");
             oDbPara.Add(IDBAccess.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
             oDbPara.Add(IDBAccess.GetINParameter("@PL_Id", oToChkProduct.Rows[0]["PL_Id"].ToString(), DbType.String));
-            IDBAccess.BeginTransaction(OnErrorAction.ThrowException);
+            IDBAccess.BeginTransaction(OnErrorAction.RollBack);
             if (IDBAccess.ExecuteSQL(oStrBld.ToString(), oDbPara.ToArray()))
             {
-              IDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+              IDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
               return true;
             }
             else
@@ -1013,10 +1013,10 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
           oStrBld.AppendLine(" Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Likes ").Append(DB_Com_Methods.WRLC()).Append(" (Note_Master_ID,Number_Of_Visits,Number_Of_Likes) ");
           oStrBld.AppendLine(" values(@I_strNoteMasterId,NULL,'1')");
           oDbPara.Add(IDBAccess.GetINParameter("@I_strNoteMasterId", I_strNoteMasterId, DbType.String));
-          IDBAccess.BeginTransaction(OnErrorAction.ThrowException);
+          IDBAccess.BeginTransaction(OnErrorAction.RollBack);
           if (IDBAccess.ExecuteSQL(oStrBld.ToString(), oDbPara.ToArray()))
           {
-            IDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+            IDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
             oStrBld.Remove(0, oStrBld.Length);
             oDbPara.Clear();
             oStrBld.AppendLine(" Select PL.PL_Id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Likes PL ").Append(DB_Com_Methods.WNLC()).Append(" ");
@@ -1032,10 +1032,10 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
             // rethrow, and the header insert stays committed.
             oDbPara.Add(IDBAccess.GetINParameter("@PL_Id", odtMaxPlId.Rows[0]["PL_Id"].ToString(), DbType.String));
 
-            IDBAccess.BeginTransaction(OnErrorAction.ThrowException);
+            IDBAccess.BeginTransaction(OnErrorAction.RollBack);
             if (IDBAccess.ExecuteSQL(oStrBld.ToString(), oDbPara.ToArray()))
             {
-              IDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+              IDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
               return true;
             }
             else
@@ -1091,7 +1091,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine(" SELECT PLD.Type_VL,PL.Number_Of_Visits [Total Visits],PL.Number_Of_Likes [Total Likes] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..[Product_Likes] PL ").Append(DB_Com_Methods.WNLC()).Append(" ");
         oStrBld.Append(" ,").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Like_Details PLD ").Append(DB_Com_Methods.WNLC()).AppendLine(" where PL.PL_ID=PLD.PL_ID ");
@@ -1155,7 +1155,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine(" SELECT SUM(ISNULL(PL.Number_Of_Visits,0)) [Total_Visits],SUM(ISNULL(PL.Number_Of_Likes,0)) [Total_Likes] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..[Product_Likes] PL ").Append(DB_Com_Methods.WNLC()).Append(" ");
         oStrBld.AppendLine(" Where Note_Master_Id=@I_strNoteMasterId ");
@@ -1193,7 +1193,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine(" Select PL.PL_Id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Likes PL ").Append(DB_Com_Methods.WNLC()).Append(" ");
         oStrBld.Append(" ,").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Like_Details PLD ").Append(DB_Com_Methods.WNLC()).AppendLine(" ");
@@ -1213,10 +1213,10 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
           oStrBld.AppendLine(" where Note_Master_Id=@I_strNoteMasterId AND PL_Id=@PL_Id ");
           oDbPara.Add(IDBAccess.GetINParameter("@I_strNoteMasterId", I_strNoteMasterId, DbType.String));
           oDbPara.Add(IDBAccess.GetINParameter("@PL_Id", oToChkProduct.Rows[0]["PL_Id"].ToString(), DbType.String));
-          IDBAccess.BeginTransaction(OnErrorAction.ThrowException);
+          IDBAccess.BeginTransaction(OnErrorAction.RollBack);
           if (IDBAccess.ExecuteSQL(oStrBld.ToString(), oDbPara.ToArray()))
           {
-            IDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+            IDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 
             oStrBld.Remove(0, oStrBld.Length);
             oDbPara.Clear();
@@ -1234,11 +1234,11 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
               oStrBld.AppendLine(" where PL_Id=@PL_Id AND Login_ID=@I_strLoginId");
               oDbPara.Add(IDBAccess.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
               oDbPara.Add(IDBAccess.GetINParameter("@PL_Id", oChkLoginForProduct.Rows[0]["PL_Id"].ToString(), DbType.String));
-              IDBAccess.BeginTransaction(OnErrorAction.ThrowException);
+              IDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
               if (IDBAccess.ExecuteSQL(oStrBld.ToString(), oDbPara.ToArray()))
               {
-                IDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                IDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
               }
               else
@@ -1255,11 +1255,11 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
               oStrBld.AppendLine(" values(@PL_Id,@I_strLoginId,'DL',getdate()) ");
               oDbPara.Add(IDBAccess.GetINParameter("@I_strLoginId", I_strLoginId, DbType.String));
               oDbPara.Add(IDBAccess.GetINParameter("@PL_Id", oToChkProduct.Rows[0]["PL_Id"].ToString(), DbType.String));
-              IDBAccess.BeginTransaction(OnErrorAction.ThrowException);
+              IDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
               if (IDBAccess.ExecuteSQL(oStrBld.ToString(), oDbPara.ToArray()))
               {
-                IDBAccess.CommitTransaction(OnErrorAction.ThrowException, true);
+                IDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
               }
               else
@@ -1325,7 +1325,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine(" Select GF_Filter_Name,GF_Filter_Cotent from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Get_Filters ").Append(DB_Com_Methods.WNLC()).Append(" where GF_Login_ID=@LoginID ");
         // A blank file name returns every saved filter for the login, newest GF_ID first. A name
@@ -1377,7 +1377,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         // No duplicate check is made. Saving the same filter name twice adds a second row, and
         // DB_Get_Saved_Filters lists the newest one first.
@@ -1425,7 +1425,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine(" Select DISTINCT PF_Folder_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Folders ").Append(DB_Com_Methods.WNLC()).Append(" ");
         oStrBld.AppendLine(" Where PF_Entity_ID=@EntityID ");
@@ -1466,7 +1466,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         oStrBld.AppendLine(" Select PFD_Note_Master_ID from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Folders ").Append(DB_Com_Methods.WNLC()).Append(" ");
         oStrBld.AppendLine(" Where PFD_Note_Master_ID=@NoteMasterID and PF_Folder_Name=@I_strFolderName ");
@@ -1519,7 +1519,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oDbPara = new List<IDbDataParameter>();
         // The row is always created active ('Y') and stamped with the server time from getdate().
         // Every string is trimmed, so a null argument throws NullReferenceException.
@@ -1576,7 +1576,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        oToAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        oToAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
         // Picks the newest document per event code. The inner query numbers rows per Event_Code by
         // DGT_ID descending, and the outer join keeps only row 1, so older generations of the same
@@ -1652,7 +1652,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
         oStrBld.AppendLine(" SELECT QM_Name,QM_Id FROM ");
         oStrBld.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..QueueMaster QM ").AppendLine(DB_Com_Methods.WNLC());
@@ -1705,7 +1705,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
         // An ELN note with a non-zero barrier percentage is reported as "KOELN". Every other note
         // returns its plain template code.
@@ -1741,7 +1741,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oStrBld.AppendLine(" Select * from ");
         // The template code goes into the table name inside square brackets. Any "]" is doubled so
         // it cannot close the bracket early, and null becomes an empty name.
@@ -1783,7 +1783,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       {
         oStrBld = new StringBuilder();
         oDSTables = new DataSet("AllAppTableRecords");
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oStrBld.AppendLine(" Select  Sr_No,SN1,LIMITPX1,DoneAt1,Strike,KO,ClientYield_perc,IB_Price_Perc,ActualTenor,MinOrderSize,MinIncrementSize from ");
         oStrBld.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".PelroRioApp.ELN WITH (NOLOCK) ");
         // The ELN table is the only one left with its default TableName. The rest are renamed so
@@ -1949,7 +1949,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       {
         oStrBld = new StringBuilder();
         oDSELI = new DataSet("AllAppTableRecords");
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         // ELI and ELICertPlus return a constant '' as LowCouponPerc, so all three tables share one
         // column layout with ELIDD.
         oStrBld.AppendLine(" Select Product, SN1, SN2, SN3, '' as LowCouponPerc, Sr_No, KO_Freq, KI_Freq from ");
@@ -2011,7 +2011,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
         oStrBld.AppendLine(" Select Remarks from ");
         oStrBld.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Note_Master WITH (NOLOCK) ");
@@ -2042,7 +2042,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
         oStrBld.AppendLine(" Select Code from ");
         oStrBld.Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..AssetDef WITH (NOLOCK) ");
         oStrBld.AppendLine(" where SettlementMode='HKG' ");
@@ -2073,7 +2073,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
         oStrBld.AppendLine(" Select Document_Output_Path from ");
         oStrBld.Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Docgen_Tracking DT WITH (NOLOCK) ");
@@ -2107,7 +2107,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IFINIQDBAccess IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
         // Ranges for the slider filters come only from active catalogue products on ELI templates.
         // With no such products, every column is NULL.
@@ -2156,7 +2156,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       {
         string strPath = "";
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
 
         oStrBld.AppendLine(" SELECT Template_Document_Path From ");
@@ -2216,7 +2216,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       {
         oStrBld2 = new StringBuilder();
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
 
         // These table names carry no database prefix, so they resolve in the accessor's default
@@ -2279,7 +2279,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       {
         oStrBld2 = new StringBuilder();
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
 
         oStrBld.AppendLine(" Select Misc1 from ");
@@ -2330,7 +2330,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();
 
         oStrBld.Append(" select NM.Misc3 BookingBranch, CD.Misc1 CentreCode, CD.Entity_Id Entity_id ");
@@ -2373,7 +2373,7 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
       try
       {
         oStrBld = new StringBuilder();
-        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COREDB);
+        IDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
         oCol = new List<IDbDataParameter>();        
         // ExecuteStringScalar returns only one value, so if several entities match, just one is
         // returned. The subquery has to produce a single Misc2.
