@@ -65,7 +65,7 @@ namespace PelroRio.Services.RMWMService
                 // null in finally. An instance should therefore serve one call at a time.
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oQuery.AppendLine(" SELECT LTRIM(RTRIM(Template_Name)) AS [Template_Name] ");
                 oQuery.AppendLine(" ,CONVERT(NVARCHAR, Template_id) AS [Id] ");
@@ -113,7 +113,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Setup parameters
                 oParam[0] = new SqlParameter("@Template_Id ", Template_Id);
@@ -155,7 +155,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Strips 'Label' and keeps the last two characters. For example, Label0305 gives
                 // 0305 and then 05. DB_GetRMWMFieldData also treats these last two digits as the
@@ -193,7 +193,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Same source as the X values, but keeps the first two characters. For example,
                 // Label0305 gives 03.
@@ -232,13 +232,13 @@ namespace PelroRio.Services.RMWMService
                 oLogger.WriteMethodBeginDebugSymbol();                
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParamInsert = new IDbDataParameter[30];
                 IDbDataParameter[] oParamUpdate = new IDbDataParameter[31];
                 // One transaction is opened for the whole batch, yet each row commits or rolls
                 // back on its own. Rows saved before a failure stay saved.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // A null array still closes the opened transaction and reports false.
                 if (null != I_udt)
@@ -356,7 +356,7 @@ namespace PelroRio.Services.RMWMService
                                 oLogger.LogDebugMessage("Before Calling of 'ExecuteSQL' inside FUNCTION: DB_Save_RMWMetadata");
                                 if (oConn.ExecuteSQL(oQuery.ToString(), oParamInsert))
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                     bResult = true;
                                 }
                                 else
@@ -447,7 +447,7 @@ namespace PelroRio.Services.RMWMService
                                 oLogger.LogDebugMessage("Before Calling of 'ExecuteSQL' inside FUNCTION: DB_Save_RMWMetadata");
                                 if (oConn.ExecuteSQL(oQuery.ToString(), oParamUpdate))
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                     bResult = true;
                                 }
                                 else
@@ -531,7 +531,7 @@ namespace PelroRio.Services.RMWMService
                                 oLogger.LogDebugMessage("Before Calling of 'ExecuteSQL' inside FUNCTION: DB_Save_RMWMetadata");
                                 if (oConn.ExecuteSQL(oQuery.ToString(), oParamUpdate))
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                     bResult = true;
                                 }
                                 else
@@ -546,7 +546,7 @@ namespace PelroRio.Services.RMWMService
                 }
                 else
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     bResult = false;
                 }
             }
@@ -585,7 +585,7 @@ namespace PelroRio.Services.RMWMService
                 // inside its transaction.
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 DataTable oDt = new DataTable();
@@ -630,18 +630,18 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // This delete runs in its own transaction. The outcome of ExecuteSQL decides
                 // whether it commits or rolls back.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 oQuery.AppendLine(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..RMW_Fields_Metadata  with (rowlock) ");
                 oQuery.AppendLine(" where RFMD_Field_Id = @RFMD_Field_Id ");
                 oParam[0] = oConn.GetINParameter("@RFMD_Field_Id", FieldId, DbType.String);
                 oLogger.LogDebugMessage("Before Calling of 'ExecuteSQL' inside FUNCTION: DB_DeleteRecord");
                 if (oConn.ExecuteSQL(oQuery.ToString(), oParam))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     bResult = true;
                 }
                 else
@@ -680,9 +680,9 @@ namespace PelroRio.Services.RMWMService
                 oLogger.WriteMethodBeginDebugSymbol();                
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 IDbDataParameter[] oParameters = new IDbDataParameter[1];
                 IDbDataParameter[] oParam = new IDbDataParameter[40];
@@ -777,7 +777,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParam = new IDbDataParameter[1];
                 oQuery.AppendLine(" SELECT misc1 ");
@@ -828,7 +828,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 // An Id of "-99" marks a new filter, and any other Id updates that RFM_ID. ToUpper
@@ -941,7 +941,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 // Same "-99" convention as DB_SaveRFM. A duplicate sorting name for the template
@@ -1016,7 +1016,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 DataTable oDt = new DataTable();
@@ -1066,7 +1066,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 // The filter name shown comes from Common_Data. Because the join is a LEFT join, a
@@ -1114,7 +1114,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine("SELECT RSM_ID,RSM_Template_ID,CD.Data_Value AS RSM_Sorting_Name,RSM_Visible_YN,RSM_Target_Field,RSM_Display_Name ");
@@ -1159,7 +1159,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> alParameters = new List<IDbDataParameter>();
                 // Only the mode "RMWDATATYPES" (case and spaces ignored) also narrows by Misc1.
@@ -1211,7 +1211,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine("SELECT RAM_Id, RAM_TemplateID, CD.Data_Value AS RAM_FieldName, RAM_DisplayName, RAM_TargetField, RAM_VisibleYN, RAM_CSS_Style, RAM_ApplyCssStyleTo, RAM_ScreenOpenMode, RAM_CSS_StyleTo_TargetField, RAM_Layout_Code, RAM_DataType, RAM_NumberFormat,RAM_UserAccess ");
@@ -1280,7 +1280,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> alParameters = new List<IDbDataParameter>();
                 // "-99" inserts after a duplicate check on field name, template and layout code. A
@@ -1394,7 +1394,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 DataTable oDt = new DataTable();
@@ -1439,7 +1439,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine("SELECT RADT_Id,RADT_TemplateId,RADT_DataType,RADT_SubDataType,RADT_SourceData,RADT_CSS_Style,RADT_DisplayPriority ");
@@ -1487,7 +1487,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> alParameters = new List<IDbDataParameter>();
                 // "-99" inserts. The pair of data type and sub data type must be unique per
@@ -1569,7 +1569,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine(" SELECT RADT_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..RMW_Additional_Data_Types " + DB_Com_Methods.WNLC() + " WHERE RADT_DataType=@RADT_DataType AND RADT_SubDataType=@RADT_SubDataType  AND RADT_TemplateId=@RADT_TemplateId ");
@@ -1609,7 +1609,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine(" SELECT RMWM_Id,RMWM_ColumnHeader,RMWM_DBColumnHeader,RMWM_Visibility  ");
@@ -1649,7 +1649,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 // Quotes in display name and remarks are doubled already in the result, e.g. It's
@@ -1694,7 +1694,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine(" SELECT RFM_Template_ID,RFM_Filter_Name,RFM_Visible_YN,RFM_Target_Field,RFM_Display_Name,RFM_Target_Function,RFM_Search_By,RFM_Search_By_ValueField, RFM_Comparator ");
@@ -1737,7 +1737,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine(" SELECT RSM_Template_ID,RSM_Sorting_Name,RSM_Visible_YN,RSM_Target_Field,RSM_Display_Name ");
@@ -1778,7 +1778,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 // The export leaves out RAM_Id and RAM_QueueAccess.
@@ -1816,7 +1816,7 @@ namespace PelroRio.Services.RMWMService
             {
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oqSQL = new StringBuilder();
                 //This Query Should Retrive all the fields from the Tables.
@@ -1869,7 +1869,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 // Same "-99" insert convention as DB_SaveRFM, checked against the common filter
@@ -1964,7 +1964,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 // Same "-99" convention, checked against the common sorting table.
@@ -2038,7 +2038,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 DataTable oDt = new DataTable();
@@ -2088,7 +2088,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine("SELECT RCFM_ID,RCFM_Template_ID,CD.Data_Value AS RCFM_Filter_Name,RCFM_Visible_YN,RCFM_Target_Field,RCFM_Display_Name,RCFM_Target_Function,RCFM_Search_By, RCFM_Search_By_ValueField ");
@@ -2135,7 +2135,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 oQuery.AppendLine("SELECT RCSM_ID,RCSM_Template_ID,CD.Data_Value AS RCSM_Sorting_Name,RCSM_Visible_YN,RCSM_Target_Field,RCSM_Display_Name ");
@@ -2182,7 +2182,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Setup parameters
                 oParam[0] = new SqlParameter("@Template_Id ", templateId);
@@ -2218,7 +2218,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters = new List<IDbDataParameter>();
                 alParameters.Add(oConn.GetINParameter("@TemplateID", TemplateID.Trim(), DbType.String));
@@ -2255,7 +2255,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oParam[0] = new SqlParameter("@sourceTemplateId ", sourceTemplateId);
                 oParam[1] = new SqlParameter("@targetTemplateId ", targetTemplateId);
@@ -2294,7 +2294,7 @@ namespace PelroRio.Services.RMWMService
                 alParameters = new List<IDbDataParameter>();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The query returns every column of the layout style table.
                 oQuery.AppendLine("SELECT * ");
@@ -2352,7 +2352,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> oParameters = new List<IDbDataParameter>();
                 // "-99" inserts without any duplicate check, so layout styles can repeat for a
@@ -2425,7 +2425,7 @@ namespace PelroRio.Services.RMWMService
                 alParameters = new List<IDbDataParameter>();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 alParameters.Add(oConn.GetINParameter("@TemplateId", sTemplateId, DbType.String));
                 oLogger.LogDebugMessage("Before Calling of 'ExecuteStringScalar' inside FUNCTION: DB_GetTemplateCode");
@@ -2471,7 +2471,7 @@ namespace PelroRio.Services.RMWMService
                 for (int i = 0; i < arrFunctionNames.Length; i++)
                 {
                     // A new accessor is created for each name.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     alParameters = new List<IDbDataParameter>();
                     // Only the part before '(' is looked up. For example,
                     // "dbo.GetTemplateCode(@Id)" becomes dbo.GetTemplateCode.
@@ -2526,7 +2526,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Setup parameters
                 oParam[0] = new SqlParameter("@TemplateId", TemplateId);
@@ -2558,7 +2558,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oLogger.LogDebugMessage("Before Calling of 'ExecuteStoredProc FROM SP : USP_GetRowColumnRMWFields' inside FUNCTION: DB_GetRMWRowsColumns");
                 // The procedure takes no parameters, so null is passed.
@@ -2592,7 +2592,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParameters = new IDbDataParameter[2];
                 oParameters[0] = new SqlParameter("@templateId", templateId);
@@ -2635,7 +2635,7 @@ namespace PelroRio.Services.RMWMService
                 StringBuilder oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Setup parameters
                 oParam[0] = new SqlParameter("@RMWMS_TemplateId", TemplateId);
@@ -2674,7 +2674,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParameters = new IDbDataParameter[2];
                 oQuery = new StringBuilder();
@@ -2726,12 +2726,12 @@ namespace PelroRio.Services.RMWMService
                 oLogger.WriteMethodBeginDebugSymbol();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 objRMWDataOutput = new DC_RMWDataOutput();
                 // A single transaction is begun for the whole call, but each field row commits or
                 // rolls back on its own.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // storing the field position data
                 if (null != fieldGridData && fieldGridData.Length > 0)
                 {
@@ -2759,7 +2759,7 @@ namespace PelroRio.Services.RMWMService
                             oLogger.LogDebugMessage("Before Calling of 'ExecuteSQL' inside FUNCTION: DB_UpdateFieldGridData");
                             if (oConn.ExecuteSQL(oQuery.ToString(), oParameters.ToArray()))
                             {
-                                oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 result = true;
                             }
                             else
@@ -2800,7 +2800,7 @@ namespace PelroRio.Services.RMWMService
                         DC_RMWActionsLinkData Link = actionData[loopInitiallize];
                         if (null == oConn)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         }
                         if (Link != null)
                         {
@@ -2852,7 +2852,7 @@ namespace PelroRio.Services.RMWMService
                                     // The new key is written back into the caller's object, so the
                                     // same array now carries ids for the later lookup.
                                     Link.RAM_Id = Id;
-                                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                     result = true;
                                 }
                                 else
@@ -2892,7 +2892,7 @@ namespace PelroRio.Services.RMWMService
                                 oParam[11] = new SqlParameter("@RAM_FieldPosition", Link.RAM_FieldPosition);
                                 if (oConn.ExecuteSQL(oQuery.ToString(), oParam))
                                 {
-                                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                     result = true;
                                 }
                                 else
@@ -2980,7 +2980,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParameters = new IDbDataParameter[4];
                 oQuery = new StringBuilder();
@@ -3032,7 +3032,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // A template is listed only when it has at least one visible field. DISTINCT
                 // covers the name and id pair.
@@ -3067,7 +3067,7 @@ namespace PelroRio.Services.RMWMService
                 oLogger.WriteMethodBeginDebugSymbol();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParam = new IDbDataParameter[2];
                 oParam[0] = oConn.GetINParameter("@TemplateId", TemplateId, DbType.String);
@@ -3100,7 +3100,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oQuery = new StringBuilder();
                 // TOP 1 from Common_Data gives a single row of both counts, but only if at least
@@ -3141,7 +3141,7 @@ namespace PelroRio.Services.RMWMService
                 oLogger.WriteMethodBeginDebugSymbol();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParam = new IDbDataParameter[2];
                 oParam[0] = oConn.GetINParameter("@TemplateId", TemplateId, DbType.String);
@@ -3177,7 +3177,7 @@ namespace PelroRio.Services.RMWMService
                 oQuery = new StringBuilder();
                 if (null == oConn)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] oParameters = new IDbDataParameter[3];
                 oParameters[0] = new SqlParameter("@templateId", templateId);
@@ -3242,7 +3242,7 @@ namespace PelroRio.Services.RMWMService
                         // has cleared it.
                         if (null == oConn)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         }
                         oParam[0] = new SqlParameter("@RAM_TemplateID", lInfo.RAM_TemplateID);
                         oParam[1] = new SqlParameter("@RAM_FieldName", lInfo.RAM_FieldName);

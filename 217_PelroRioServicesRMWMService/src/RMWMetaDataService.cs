@@ -93,7 +93,7 @@ namespace PelroRio.Services.RMWMService
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in 'getTemplateName' FUNCTION ");
                 // The exception is rethrown with the LogFile destination, unlike the Save/Get
                 // methods below, which use the single-argument constructor.
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -130,7 +130,7 @@ namespace PelroRio.Services.RMWMService
             catch (System.Exception ex)
             {
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in 'getRMWMdata' FUNCTION ");
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -163,7 +163,7 @@ namespace PelroRio.Services.RMWMService
             catch (System.Exception ex)
             {
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in 'getDesignLabelId_Xleft' FUNCTION ");
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -196,7 +196,7 @@ namespace PelroRio.Services.RMWMService
             catch (System.Exception ex)
             {
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in 'getDesignLabelId_Yright' FUNCTION ");
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -243,7 +243,7 @@ namespace PelroRio.Services.RMWMService
             catch (System.Exception ex)
             {
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in 'DeleteRecord' FUNCTION ");
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -279,7 +279,7 @@ namespace PelroRio.Services.RMWMService
             catch (System.Exception ex)
             {
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in 'RetrieveStoredProcSchema' FUNCTION ");
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -311,7 +311,7 @@ namespace PelroRio.Services.RMWMService
             catch (System.Exception ex)
             {
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in 'getRFMD_Field' FUNCTION ");
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
