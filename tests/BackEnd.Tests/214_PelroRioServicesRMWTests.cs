@@ -23,21 +23,26 @@ namespace BackEnd.Tests
         }
 
         // The reads that hand one procedure's rows on: getWBTGroupsForLogin, getWBTgroupMembers, GetRMWLayoutCodes,
-        // GetFolderInfo_Reco, GetFolderInfo_Popular.
+        // GetFolderInfo_Reco, GetFolderInfo_Popular, GetRMWFiltersMetadataFields, GetRMWSortingMetadataFields,
+        // GetRMWAdditionalDataTypeInfo (the template id trimmed), GetDocumentDetails.
         [Theory]
         [InlineData("getWBTGroupsForLogin", "<login>L1</login>", "usp_Get_WBTGroupsFromLoginGroup @login=L1", "Group_Code")]
         [InlineData("getWBTgroupMembers", "<groupCode>G1</groupCode><login>L1</login>", "usp_Get_WBTGroupMembers @groupCode=G1", "Template_Code")]
         [InlineData("GetRMWLayoutCodes", "", "USP_GetRMWLayoutCodes", "LayoutCode")]
         [InlineData("GetFolderInfo_Reco", "", "USP_GetFolder_Reco", "Folder_Name_Type")]
         [InlineData("GetFolderInfo_Popular", "", "USP_GetFolder_Popular", "Folder_Name_Type")]
+        [InlineData("GetRMWFiltersMetadataFields", "<TemplateId> 7 </TemplateId>", "USP_GetRMWFiltersMetadataFields @TemplateId=7", "RFM_Target_Field")]
+        [InlineData("GetRMWSortingMetadataFields", "<TemplateId> 7 </TemplateId>", "USP_GetRMWSortingMetadataFields @TemplateId=7", "RSM_Target_Field")]
+        [InlineData("GetRMWAdditionalDataTypeInfo", "<TemplateId> 7 </TemplateId>", "USP_GetRMWAdditionalDataTypeInfo @TemplateId=7", "RADT_DataType")]
+        [InlineData("GetDocumentDetails", "<NoteMasterID>N1</NoteMasterID><DocType>TS</DocType>", "USP_GetWorkbenchDocuments @NoteMasterID=N1 @DocType=TS", "DGT_ID")]
         public void ProcedureReads_HandTheRowsOn(string operation, string args, string sql, string member)
         {
-            _b.Rows(sql.Split(' ')[0], member, "X42");
+            _b.Rows(sql.Split(' ')[0], member, "42");
 
             var (status, body) = Call(operation, args);
 
             Assert.True(status == 200, body);
-            Assert.Contains(member + ">X42<", body);
+            Assert.Contains(member + ">42<", body);
             Assert.Contains(sql, _b.SqlOutput);
         }
 
