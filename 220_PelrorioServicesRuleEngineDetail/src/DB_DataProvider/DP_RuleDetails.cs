@@ -25,7 +25,7 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
             {
                 IDbDataParameter[] oDbDataParameter = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" SELECT convert(varchar,RM_ID) + '|' + RM_Description as [Name], RM_ID as [ID] ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master" + DB_Com_Methods.WNLC());
@@ -55,7 +55,7 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
             {
                 IDbDataParameter[] oDbDataParameter = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT ");
                 strSQL.AppendLine(" RD_ID ");
                 strSQL.AppendLine(" ,RD_RM_ID ");
@@ -95,7 +95,7 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
             {
                 IDbDataParameter[] oDbDataParameter;
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 #region Update
 
@@ -158,7 +158,7 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 for (int iRow = 0; iRow <= I_Udt_Rule_Engine_Details.Length - 1; iRow++)
                 {
@@ -261,7 +261,7 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
 
                 if (isSaved)
                 {
-                    Con.CommitTransaction(OnErrorAction.Rollback, true);
+                    Con.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 else
                 {
@@ -286,7 +286,7 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Cash);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 if (I_strMode.Length > 0)
                 {
@@ -327,8 +327,8 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
             try
             {
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
-                Con.BeginTransaction(OnErrorAction.Rollback);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                Con.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine(" Delete From " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Details" + DB_Com_Methods.WRLC());
                 strSQL.AppendLine("where RD_RM_ID = " + SqlText(I_Udt_Rule_Engine_Details[iRow].strRMID.ToString().Trim()) + " ");
@@ -387,7 +387,7 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
                         if (Con.ExecuteSQL(strSQL.ToString()))
                         {
                             isSaved = true;
-                            Con.CommitTransaction(OnErrorAction.Rollback, true);
+                            Con.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                         {
@@ -421,7 +421,7 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
             {
                 IDbDataParameter[] oDbDataParameter = new IDbDataParameter[1];
                 strSQL = new StringBuilder();
-                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.System);
+                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" SELECT ");
                 strSQL.AppendLine(" RM_Rule_Level ");

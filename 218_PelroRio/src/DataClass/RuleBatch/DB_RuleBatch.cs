@@ -25,7 +25,7 @@ namespace PelroRio.DataClass.RuleBatch
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RuleBatchService);//Use Accessor
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);//Use Accessor
 
                 SQLData = new StringBuilder();
                 
@@ -52,7 +52,7 @@ namespace PelroRio.DataClass.RuleBatch
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RuleBatchService);//Use Accessor
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);//Use Accessor
 
                 SQLData = new StringBuilder();
 
@@ -94,7 +94,7 @@ namespace PelroRio.DataClass.RuleBatch
                 // this instance already created.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RuleBatchService);//Use Accessor
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);//Use Accessor
                 }
 
                 SQLData = new StringBuilder();

@@ -172,7 +172,7 @@ namespace PelroRio.Services.ScheduleService
             }
             catch (System.Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 return 0;
             }
             finally
@@ -209,7 +209,7 @@ namespace PelroRio.Services.ScheduleService
             }
             catch (System.Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 return 0;
             }
             finally
@@ -397,7 +397,7 @@ namespace PelroRio.Services.ScheduleService
             }
             catch (System.Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.INTERNAL, ex.Message);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 return;
             }
             finally
@@ -451,7 +451,7 @@ namespace PelroRio.Services.ScheduleService
             }
             catch (System.Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 return;
             }
             finally
@@ -963,7 +963,7 @@ namespace PelroRio.Services.ScheduleService
             }
             catch (System.Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 return;
             }
             finally
@@ -1135,7 +1135,7 @@ namespace PelroRio.Services.ScheduleService
             }
             catch (System.Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 return;
             }
             finally
@@ -1380,7 +1380,7 @@ namespace PelroRio.Services.ScheduleService
             }
             catch (System.Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 return;
             }
             finally
@@ -1723,7 +1723,7 @@ namespace PelroRio.Services.ScheduleService
             }
             catch (System.Exception ex)
             {
-                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                oLogger.WriteLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 return tenor;
             }
             finally

@@ -43,9 +43,9 @@ namespace PelroRio.Services.ScheduleService
         {
             try
             {
-                objLogger.WriteLog(Core_Log.LogType.INFORMATION, "********************************************************************");
+                objLogger.WriteLog(Core_Log.LogType.Info_Log, "********************************************************************");
                 objLogger.WriteMethodBeginDebugSymbol();
-                objLogger.WriteLog(Core_Log.LogType.INFORMATION, "Input System Date : " + SystemDate.ToString() + ", Input EDF Flag : " + EDFFlag.ToString());
+                objLogger.WriteLog(Core_Log.LogType.Info_Log, "Input System Date : " + SystemDate.ToString() + ", Input EDF Flag : " + EDFFlag.ToString());
 
                 // Drops the time of day so every derived date starts from midnight.
                 SystemDate = SystemDate.Date;
@@ -64,8 +64,8 @@ namespace PelroRio.Services.ScheduleService
 
                 if (dtIRS != null && dtIRS.Rows.Count > 0)
                 {
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"Beginning IRS Section");
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"IRS Master Row Count in Database : " + dtIRS.Rows.Count);
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"Beginning IRS Section");
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"IRS Master Row Count in Database : " + dtIRS.Rows.Count);
 
                     //Calling GetIRSMaxTenor to get IRSMaxTenor & to calculate the rows that are to be created from IRS Master DB Table.
 
@@ -110,16 +110,16 @@ namespace PelroRio.Services.ScheduleService
                         strFlPaymentDate[i] = IRSFloatPaymentDate[i].ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                     }
 
-                    objDBFunctions.UpdateIRSscheduleInDB(strSystemDate, strTNDate, strFixedPaymentDate, strFlFixingEndDate, strFlPaymentDate);
+                    objDBFunctions.UpdateIRSscheduleInDB(strSystemDate, strTNDate, strFixedPaymentDate, strFlPaymentDate, strFlFixingEndDate);
                     objDBFunctions.UpdateIRSscheduleInIRSMaster(strTNDate, strFixedPaymentDate, tenorList, dtIRS);
 
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"End of IRS Section");
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"End of IRS Section");
                 }
 
                 if (dtEDF != null && dtEDF.Rows.Count > 0)
                 {
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"Beginning EDF Section");
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"EDF Row Count in Database : " + dtEDF.Rows.Count);
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"Beginning EDF Section");
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"EDF Row Count in Database : " + dtEDF.Rows.Count);
                     int EDFMaxLength = dtEDF.Rows.Count;
                     DateTime firstEDFExpDate = new DateTime();
                     DateTime[] EDFMaturityDate = new DateTime[EDFMaxLength];
@@ -158,13 +158,13 @@ namespace PelroRio.Services.ScheduleService
 
                     objDBFunctions.UpdateEDFscheduleInDB(strEDFMaturityDate, strEDFStartDate, strEDFEndDate, dtEDF);
 
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"End of EDF Section");
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"End of EDF Section");
                 }
 
                 if (dtLIBOR != null && dtLIBOR.Rows.Count > 0)
                 {
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"Beginning LIBOR Section");
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"LIBOR Row Count in Database : " + dtLIBOR.Rows.Count);
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"Beginning LIBOR Section");
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"LIBOR Row Count in Database : " + dtLIBOR.Rows.Count);
                     int LIBORMaxLength = dtLIBOR.Rows.Count;
                     DateTime T_N_Date1 = new DateTime();
                     DateTime O_N_Date1 = new DateTime();
@@ -198,19 +198,19 @@ namespace PelroRio.Services.ScheduleService
                     // Runs after the IRS master has been rebuilt earlier in this call.
                     objDBFunctions.UpDateIRSM_ID();
 
-                    objLogger.WriteLog(Core_Log.LogType.INFORMATION, @"Enf of LIBOR Section");
+                    objLogger.WriteLog(Core_Log.LogType.Info_Log, @"Enf of LIBOR Section");
                 }
                 return true;
             }
             catch (Exception ex)
             {
-                objLogger.WriteLog(Core_Log.LogType.ERROR, ex.Message);
+                objLogger.WriteLog(Core_Log.LogType.Error_log, ex.Message);
                 return false;
             }
             finally
             {
                 objLogger.WriteMethodEndDebugSymbol();
-                objLogger.WriteLog(Core_Log.LogType.INFORMATION, "********************************************************************");
+                objLogger.WriteLog(Core_Log.LogType.Info_Log, "********************************************************************");
                 // The fields are cleared here, so the same instance cannot serve a second call.
                 objLogger = null;
                 objFunctions = null;

@@ -35,7 +35,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
             strSQL = new StringBuilder("");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VALUATION_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The CONVERT to Date drops the time part, so DISTINCT leaves one row per calendar
                 // day.
                 strSQL.Append("Select distinct CONVERT(Date,HolidayDate) HolidayDate from " + PELRORIO_DBN.Instance().DefinitionDBName);
@@ -73,7 +73,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
             {
                 objLogger.WriteMethodBeginDebugSymbol();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.YIELDCURVE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 // The delete has no WHERE clause, so every existing schedule row goes. A failed
                 // delete is only logged and the inserts still run.
@@ -158,7 +158,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
             {
                 objLogger.WriteMethodBeginDebugSymbol();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.YIELDCURVE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 strSQL.Clear();
                 strSQL.Append("DELETE FROM ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesYieldCurve_IRS_Master");
@@ -236,7 +236,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
             {
                 objLogger.WriteMethodBeginDebugSymbol();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.YIELDCURVE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 strSQL.Clear();
                 strSQL.Append("DELETE FROM ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesYieldCurve_EDF");
@@ -337,7 +337,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
             {
                 objLogger.WriteMethodBeginDebugSymbol();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.YIELDCURVE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 strSQL.Clear();
                 strSQL.Append("DELETE FROM ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesYieldCurve_LIBOR");
@@ -453,7 +453,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
             try
             {
                 objLogger.WriteMethodBeginDebugSymbol();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.YIELDCURVE_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 DataTable dtIRSMasterID = new DataTable();
 
                 strSQL.Append("Select ID from ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesYieldCurve_IRS_Master where Maturity_Label = '20Y'");
@@ -503,7 +503,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
             {
                 objLogger.WriteMethodBeginDebugSymbol();
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.VALUATION_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 strSQL.Append("SELECT * FROM ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesYieldCurve_LIBOR order by Maturity_Date");
                 dtLIBOR = oConn.GetDataTable(strSQL.ToString());
