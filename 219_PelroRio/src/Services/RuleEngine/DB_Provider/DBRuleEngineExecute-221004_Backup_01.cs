@@ -3,15 +3,10 @@ using System.Data;
 using System.Collections.Generic;
 using System.Text;
 using PelroRio.DataContracts;
-using PelroRio.DataContracts.Companion;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.Logging;
 using PelroRio.DataContracts.RuleEngine;
 using PelroRio.SVCLib.Core;
-using PelroRio.DataContracts.Limits;
-using PelroRio.SVCLib.Core.Xml;
 
-using PelroRio.AUM;
 
 namespace PelroRio.Services.RuleEngine.DB_Provider
 {

@@ -9,8 +9,6 @@ using PelroRio.SVCLib.Core.DB;
 
 using PelroRio.DataContracts.Common;
 using PelroRio.DataContracts.RuleEngine;
-using PelroRio.ExceptionManagement.Interface;
-using PelroRio.SVCLib.Core.SVC.Config;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts;
 

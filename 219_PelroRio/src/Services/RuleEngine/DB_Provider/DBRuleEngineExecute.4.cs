@@ -29,29 +29,29 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     switch (DBname.Trim().ToUpper())
                     {
                         case "CUSTOMER":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                             break;
                         case "DCD":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                             break;
                         case "DEFINITION":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                             break;
                         case "PELRORIO_COMMON":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                         case "RATES":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             break;
                         default:
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                     }
                 }
                 else
                 {
                     // A null or empty DBname also reads from PELRORIO_COMMON.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL = null;
                 LstParams = null;

@@ -2,13 +2,9 @@
 
 using PelroRio;
 using PelroRio.DataContracts.RuleEngine;
-using PelroRio.NDLib.Common.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Log;
-using PelroRio.SVCLib.General;
-using PelroRio.SVCLib.ReferenceKey;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -17,7 +17,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             {
                 strSQL = new StringBuilder();
                 lstParams = new List<IDbDataParameter>();
-                var oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RuleEngine);
+                var oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 lstParams.Add(oCon.GetINParameter("@Record_Date", Record_Date.ToString(), DbType.String));
                 lstParams.Add(oCon.GetINParameter("@Share", Share.ToString(), DbType.String));

@@ -6,12 +6,7 @@ using System.Text;
 using System.Reflection;
 using System.CodeDom.Compiler;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.BS.PersistenceLayer.DAO;
-using PelroRio.SVCLib.Core.Host.SVCLibCoreSupport;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.BS.Com;
-using PelroRio.PelroRioCoreDTO.BS.CollateralRelease;
-using PelroRio.DataContracts.CollateralRelease;
 using PelroRio.DataContracts.RuleEngine;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -46,27 +41,27 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     switch (drfunction["UFD_DB_Name"].ToString().ToUpper())
                     {
                         case "CUSTOMER":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_CUST);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.CustomerDbName);
                             break;
 
                         case "DCD":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_DCD);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.DCDDBName);
                             break;
 
                         case "DEFINITION":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_DEFN);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.DefinitionDBName);
                             break;
 
                         case "PELRORIO COMMON":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_COMMON);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.CommonDBName);
                             break;
 
                         case "RATES":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_RATE);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.RatesDBName);
                             break;
 
                         default:
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_COMMON);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.CommonDBName);
                             break;
                     }
 
@@ -453,23 +448,23 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     switch (drfunction["UFD_DB_Name"].ToString().ToUpper())
                     {
                         case "CUSTOMER":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_CUST);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.CustomerDbName);
                             break;
 
                         case "DCD":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_DCD);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.DCDDBName);
                             break;
 
                         case "DEFINITION":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_DEFN);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.DefinitionDBName);
                             break;
 
                         case "PELRORIO COMMON":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_COMMON);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.CommonDBName);
                             break;
 
                         case "RATES":
-                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_RATE);
+                            creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.RatesDBName);
                             break;
                     }
 
@@ -702,7 +697,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                         paramList = new List<IDbDataParameter>();
                         // The write-back always uses the common database, whichever database ran
                         // the function.
-                        creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.PELRORIO_COMMON);
+                        creditAccessor = (PELRORIO_DB_FACTORY.CreateFactory()).GetAccessor(DBN.CommonDBName);
                         // The UPDATE names the template table from the rule and the target column
                         // from BAFD_Target_Field. Only the value, the template Id and the serial
                         // number are bound as parameters.

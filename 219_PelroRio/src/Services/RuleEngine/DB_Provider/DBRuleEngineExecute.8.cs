@@ -13,9 +13,6 @@ using System.ServiceModel.Description;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 
-using PelroRio.DataContracts.SecurityAdministration;
-using PelroRio.DataContracts.AppCore;
-using PelroRio.DataContracts.UserAdmin;
 using PelroRio.DataContracts.RuleEngine;
 
 using PelroRio.SVCLib.Core.DB;
@@ -23,7 +20,6 @@ using PelroRio.SVCLib.Core.DB;
 using System.Globalization;
 using System.Data.SqlClient;
 
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
 

@@ -6,9 +6,7 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts.RuleEngine;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Core.IEM;
 using System;
-using PelroRio.DataContracts.Pricing;
 using System.Diagnostics;
 
 
@@ -194,7 +192,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             {
                 strSQL = new StringBuilder();
                 // These methods open their own RULESENG accessor instead of using one passed in.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULESENG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iParam = new List<IDbDataParameter>();
 
                 #region Rule_Action_Class
@@ -320,7 +318,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULESENG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 iParam = new List<IDbDataParameter>();
 
                 foreach (RuleMaster iRuleMaster in RuleMaster)
@@ -386,7 +384,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             IFINIQDBAccess oConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULESENG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> iParam = new List<IDbDataParameter>();
 
                 foreach (RuleMaster Rule in RuleMaster)
@@ -561,14 +559,14 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             try
             {
                 DataTable dtTemp = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULESENG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = {
                 oConn.GetINParameter("@NoteMasterId",I_StrNoteMasterId.ToString(), DbType.String),
                 oConn.GetINParameter("@FromDate",I_strFromDate.ToString(),DbType.Date),
                 oConn.GetINParameter("@ToDate",I_strToDate.ToString(),DbType.Date),
                 };
 
-                if (oConn.ExecuteStoredProc("UCP_Insert_Aggregate_Payment_Token_EB", parameters: parameters) == true)
+                if (oConn.ExecuteStoredProc("UCP_Insert_Aggregate_Payment_Token_EB", aParams: parameters) == true)
                 {
                     // Insert Child Tokens
                     IDbDataParameter[] parameters1 = {
@@ -578,7 +576,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
 
                    };
 
-                    if (oConn.ExecuteStoredProc("UCP_Insert_Payment_Child_Token_EB", parameters: parameters1) == true)
+                    if (oConn.ExecuteStoredProc("UCP_Insert_Payment_Child_Token_EB", aParams: parameters1) == true)
                         return true;
                     else
                         return false;
@@ -604,14 +602,14 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             try
             {
                 DataTable dtTemp = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULESENG);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = {
                 oConn.GetINParameter("@NoteMasterId",I_StrNoteMasterId.ToString(), DbType.String),
                 oConn.GetINParameter("@FromDate",I_strFromDate.ToString(),DbType.Date),
                 oConn.GetINParameter("@ToDate",I_strToDate.ToString(),DbType.Date),
                 };
 
-                if (oConn.ExecuteStoredProc("UCP_Insert_Payment_Child_Token_EB", parameters: parameters) == true)
+                if (oConn.ExecuteStoredProc("UCP_Insert_Payment_Child_Token_EB", aParams: parameters) == true)
                     return true;
                 else
                     return false;

@@ -51,7 +51,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT RM.RM_ID, RM.RM_Description, RM.RM_Seq_No, RS.RS_ID, RM.RM_Rule_level,");
@@ -182,7 +182,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.ParamList = new List<IDbDataParameter>();
 
                 strSQL.AppendLine("SELECT  distinct RD_ID, RD_RM_ID, RD_Seq_No,");
@@ -435,7 +435,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.ParamList = new List<IDbDataParameter>();
 
                 //=============for old model
@@ -757,7 +757,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.ParamList = new List<IDbDataParameter>();
 
                 strSQL = new StringBuilder();
@@ -827,7 +827,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 this.ParamList = new List<IDbDataParameter>();
 
                 strSQL = new StringBuilder();
