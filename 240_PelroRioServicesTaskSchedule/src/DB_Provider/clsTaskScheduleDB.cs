@@ -36,7 +36,7 @@ namespace PelroRio.Services.TaskSchedule.DB_Provider
             {
                 oSQLString = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_MASTER);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // If the table does not exist the empty "Dummy" table is mapped instead, so the
                 // caller gets an empty array rather than an error.
@@ -98,7 +98,7 @@ namespace PelroRio.Services.TaskSchedule.DB_Provider
                 StringBuilder oSQLString = new StringBuilder();
 
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_MASTER);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (oDBAccess.IsTableExists("Task_Schedule".Trim()))
                 {
@@ -143,7 +143,7 @@ namespace PelroRio.Services.TaskSchedule.DB_Provider
                 // Convert array object into data table
                 dtTaskSchedule = arrayobj.ToDataTable();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_MASTER);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Shared by every inserted row and overwritten in full each time, since all 14
                 // slots are reassigned.
@@ -466,7 +466,7 @@ namespace PelroRio.Services.TaskSchedule.DB_Provider
                 IDbDataParameter[] DbParams = new IDbDataParameter[1];
                 oSQLString = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_MASTER);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Every Id in the list is deleted in one statement.
                 oSQLString.Append("delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Task_Schedule WITH(ROWLOCK) ");
@@ -518,7 +518,7 @@ namespace PelroRio.Services.TaskSchedule.DB_Provider
                 // Any further rows in the array are ignored.
                 DataRow row = dtTaskSchedule.Rows[0];
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_MASTER);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DateTime dttmSrvr = oDBAccess.GetServerDateTime();
 
@@ -645,7 +645,7 @@ namespace PelroRio.Services.TaskSchedule.DB_Provider
                 IDbDataParameter[] oDBParameter = new IDbDataParameter[2];
                 oSQLTable = new StringBuilder();
                 if (oDBAccess == null)
-                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oSQLTable.AppendLine(" select [Task_Name] from " + PELRORIO_DBN.Instance().CommonDBName + "..[Task_Schedule] ").Append(DB_Com_Methods.WNLC());
                 oSQLTable.AppendLine(" Where Task_Name = @strTaskName ");
