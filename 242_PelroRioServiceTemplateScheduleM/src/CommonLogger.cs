@@ -24,11 +24,11 @@ namespace PelroRio.Service.TemplateScheduleMaster
                     // Size control is turned on only for the exact values "YES" or "Y". Any other
                     // value, including lower case, leaves growth uncontrolled. The setting
                     // defaults to "NO".
-                    if (PELRORIO_INI_READER.Instance().Read<string>("LOG", "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read<string>("LOG", "ControlLogFileGrowth", "NO") == "Y")
+                    if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
                     {
                         // The limit is in kilobytes and defaults to 1024. A non-numeric value
                         // throws here, which lands in the fallback below.
-                        oLogger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read<string>("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                        oLogger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
                     }
 
                     return oLogger;

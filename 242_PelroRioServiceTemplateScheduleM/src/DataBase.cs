@@ -32,7 +32,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         public DataTable FilteredData(string Template_Name, string Scheme_Name)
         {
             #region " FilteredData() Method "
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable tblInFO = new DataTable();
             IDbDataParameter[] oParams = new IDbDataParameter[2];
 
@@ -68,7 +68,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         {
             #region " getSchemeCodes() Method "
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtbl_SchemeDetails = new DataTable();
             try
             {
@@ -98,7 +98,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         {
             #region " getTemplateName() Method "
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtbl_SchemeDetails = new DataTable();
             IDbDataParameter[] oParams = new IDbDataParameter[1];
             try
@@ -134,7 +134,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         public DataTable getFrequencySourceDisplayNames(long TemplateID)
         {
             #region " getFrequencySourceDisplayNames() Method "
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable tblInFO = new DataTable();
 
             IDbDataParameter[] oParams = null;
@@ -168,7 +168,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         {
             #region " getFrequencySource() Method "
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable tblInFO = new DataTable();
 
             IDbDataParameter[] oParams = null;
@@ -215,7 +215,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         {
             #region " getFrequencyCodes() Method "
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtbl_FrequencyMasterDetails = new DataTable();
             try
             {
@@ -242,7 +242,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         public DataTable getDateMapping(long TemplateID)
         {
             #region " getDateMapping() Method "
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable tblInFO = new DataTable();
 
             IDbDataParameter[] oParams = null;
@@ -272,7 +272,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         {
             #region " getTemplateID() Method "
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable tblInFO = new DataTable();
             string TemplateID = string.Empty;
             IDbDataParameter[] oParams = new IDbDataParameter[1];
@@ -310,7 +310,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         internal bool DB_InsertData_TSM(string Template_ID, string ScheduleCode, string Frequency, string Active_YN, string Entity_Id, string Frequency_Source, string FixingDate_Mapping, string SettlementDate_Mapping, string User_Facing_event, string Transaction_Code, string SettlementCurrency, string IntermediateCurrency, string ResetLag, string ScheduleConfig, string DayBasis, string Created_By, string Created_At, string DateVisibilityYN)
         {
             #region " DB_InsertData_TSM() Method "
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             // Parameters are placed by index into a 19-slot array. Keep the indexes matching the
             // slots used here when adding or moving a parameter.
             IDbDataParameter[] oParams = new IDbDataParameter[19];
@@ -365,7 +365,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         internal bool DB_UpdateData_TSM(string TSM_Id, string ScheduleCode, string Frequency, string Active_YN, string Entity_Id, string Frequency_Source, string FixingDate_Mapping, string SettlementDate_Mapping, string User_Facing_event, string Transaction_Code, string SettlementCurrency, string IntermediateCurrency, string ResetLag, string ScheduleConfig, string DayBasis, string UpdatedBy, string Updated_At, string DateVisibilityYN)
         {
             #region " DB_UpdateData_TSM() Method "
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             // Uses the same 19-slot index layout as insert. Slot 0 carries the record id here, not
             // the template id.
             IDbDataParameter[] oParams = new IDbDataParameter[19];
@@ -417,7 +417,7 @@ namespace PelroRio.Service.TemplateScheduleMaster
         {
             #region " DB_DeleteData_TSM() Method "
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB100);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {

@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.BP;
 using System.Data.SqlClient;
 using System.ServiceModel;
 
