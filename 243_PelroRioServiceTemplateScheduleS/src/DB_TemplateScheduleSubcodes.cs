@@ -26,7 +26,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         /// </summary>
         public DataTable DB_TemplateScheduleSubcodes_fillGrid(string Schedule_Code, string Template_name, string includeDeactive)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable(); string spName = String.Empty;
 
             IDbDataParameter[] oInputParameter = null;
@@ -59,7 +59,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         public DataTable getSchemeName()
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             try
             {
@@ -83,7 +83,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         public DataTable getTemplateName(string Scheme_Name)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             IDbDataParameter[] oInputParameter = new IDbDataParameter[1];
 
@@ -123,7 +123,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         public DataTable getScheduleCode(string Template_Name)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
 
             IDbDataParameter[] oInputParameter = null;
@@ -153,7 +153,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         public DataTable getSubCodes(Int64 Template_ID, string includeDeactive)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
 
             IDbDataParameter[] oInputParameter = null;
@@ -193,7 +193,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         public DataTable getUDFFieldDisplayNames(Int64 TemplateID)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             IDbDataParameter[] oInputParameter = null;
             oInputParameter = new IDbDataParameter[1];
@@ -222,7 +222,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         public string getFieldName(Int64 TemplateID, string Field_Display_Name)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             IDbDataParameter[] oInputParameter = null;
             oInputParameter = new IDbDataParameter[2];
@@ -265,7 +265,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         public Int64 getTemplateID(string Template_Name)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable(); string spName = String.Empty;
 
             IDbDataParameter[] oInputParameter = null;
@@ -303,7 +303,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
             string TSS_SaveDateScheduleYN, string TSS_Active_YN, string TSS_UDF_FieldName, int TSS_Fixing_Offset, int TSS_Settlement_Offset,
             string TSS_Subcode_Type, string TSS_MutationFactor, string TSS_MutationFloorLimit)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
 
             DataTable dt = new DataTable();
@@ -362,7 +362,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         {
             
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] oInputParameter = null;
             oInputParameter = new IDbDataParameter[12];
@@ -409,7 +409,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         internal bool DeleteData(Int32 TSS_Id)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             IDbDataParameter[] oInputParameter = null;
             oInputParameter = new IDbDataParameter[1];
@@ -446,7 +446,7 @@ namespace PelroRio.Service.TemplateScheduleSubcodes
         public DataTable DB_getMutationFactorUDFNames(Int64 TemplateID)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             IDbDataParameter[] oInputParameter = null;
             oInputParameter = new IDbDataParameter[1];

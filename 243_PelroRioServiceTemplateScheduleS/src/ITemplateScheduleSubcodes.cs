@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.DC;
 using System.ServiceModel;
 
 namespace PelroRio.Service.TemplateScheduleSubcodes
