@@ -26,7 +26,7 @@ namespace PelroRio.Services.Typhoon_SwapRate
                 oLogger.WriteMethodBeginDebugSymbol();
                 returnTable = new DataTable();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioApp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 ParamList = new List<IDbDataParameter>
                 {
@@ -58,7 +58,7 @@ namespace PelroRio.Services.Typhoon_SwapRate
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioApp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 ParamList = new List<IDbDataParameter>();
                 ParamList.Add(new SqlParameter("@udt_SwapRateInfo", swapRateResponses));
@@ -87,7 +87,7 @@ namespace PelroRio.Services.Typhoon_SwapRate
                 oLogger.WriteMethodBeginDebugSymbol();
                 dt = new DataTable();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioApp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dt = oConn.GetDataTableFromStProc("USP_GetCommonData_ForSwapRateGenerator", null);
 
@@ -121,7 +121,7 @@ namespace PelroRio.Services.Typhoon_SwapRate
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioApp);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM Get_Typhoon_Correlation_APIKey('')");

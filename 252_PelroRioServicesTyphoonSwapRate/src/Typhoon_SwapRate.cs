@@ -190,7 +190,7 @@ namespace PelroRio.Services.Typhoon_SwapRate
             }
             finally
             {
-                if (DebugIsON && oInterfaceLogger != null) oInterfaceLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug;
+                if (DebugIsON && oInterfaceLogger != null) oInterfaceLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug_Log;
             }
 
             return oInterfaceLogger;
