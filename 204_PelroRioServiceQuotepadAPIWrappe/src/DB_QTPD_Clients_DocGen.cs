@@ -5,7 +5,6 @@ using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts;
-using PelroRio.SVCLib.Engg;
 using PelroRio.DataContracts.UCPCTL;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
@@ -29,7 +28,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         internal DataTable DB_GetColumnsMappingCommonData(string dataType)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL.Append(" SELECT Data_Value, Misc1 FROM ")
@@ -56,7 +55,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         internal DataTable DB_GetNoteMastersForAlias(string templateCode, string aliases)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // The template code becomes a bracketed table name, with "]" doubled so it cannot
@@ -146,7 +145,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         /// </summary>
         internal bool DB_SaveBasketArrayData(DataTable dtDataContract)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SqlParameter[] arrParam = new SqlParameter[1];
             try
             {

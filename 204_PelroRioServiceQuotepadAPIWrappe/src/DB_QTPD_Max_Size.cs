@@ -5,7 +5,6 @@ using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts;
-using PelroRio.SVCLib.Engg;
 using PelroRio.DataContracts.UCPCTL;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
@@ -31,7 +30,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         internal DataTable DB_GetAppTableColumns(string template_Code)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL.AppendLine(" SELECT Field_Name, SUBSTRING(Field_Visible_YN, 2, 1) AS Mandatory ");
@@ -59,7 +58,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         internal DataTable DB_GetUnderlyingRulesData(string templateCode)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL.AppendLine(" SELECT Sr_No, MurexCode, Tenor_0M, Tenor_12M, Tenor_18M, Tenor_24M, Tenor_36M, Tenor_48M, Tenor_60M, Tenor_6M, Tenor_72M, Tenor_84M, Tenor_96M ");
@@ -82,14 +81,14 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         internal string DB_GetTemplateIDFromCode(string templateCode)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL.Append(" SELECT Template_Id FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master").AppendLine(DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" WHERE Template_Code = @templateCode");
 
                 // Returns "-1" when the template code is not found.
-                return oConn.ExecuteStringScalar(strSQL.ToString(), "-1", new IDbDataParameter[] { oConn.GetINParameter("@templateCode", templateCode, DbType.String) });
+                return oConn.ExecuteStringScalar(strSQL.ToString(), new IDbDataParameter[] { oConn.GetINParameter("@templateCode", templateCode, DbType.String) }, "-1");
             }
             catch (Exception ex)
             {
@@ -109,7 +108,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         internal DataTable DB_GetExistingMurexCodes(string underlyings)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 dbParams = new List<IDbDataParameter>();
@@ -180,7 +179,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         internal DataTable DB_GetNoteMasterIdsforSrNo(string templateID, string strSR_No)
         {
             strSQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 strSQL.AppendLine(" SELECT Template_Sr_No, Note_Master_Id ");

@@ -26,7 +26,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The JSON must be an array of flat objects, since each object becomes a row; a
                 // row without an Alias property makes the lookup below throw.

@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using PelroRio.Service.QuotepadAPIWrapper.UCPDocGenerationService;
 using PelroRio.NDLib.Core.ExtendedMethods;
 
 namespace PelroRio.Service.QuotepadAPIWrapper

@@ -1,6 +1,7 @@
 namespace PelroRio.Service.QuotepadAPIWrapper.ContractTypes {
   using System.Diagnostics;
   using System.Xml.Serialization;
+  using PelroRio.DataContracts.UCPCTL;
   using System;
   using System.ComponentModel;
 

@@ -1,4 +1,5 @@
 namespace PelroRio.Service.QuotepadAPIWrapper.ContractTypes {
+    using PelroRio.DataContracts.UCPCTL;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("MSBuild", "17.8.3+195e7f5a3a8e51c37d83cd9e54cb99dc3fc69c22")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
