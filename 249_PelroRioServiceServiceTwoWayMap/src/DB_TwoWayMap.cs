@@ -92,7 +92,7 @@ namespace PelroRio.Service.Service_TwoWayMap
                 }
                 qry = qry + " order by id";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtGrid = dbConn.GetDataTable(qry.ToString());
 
                 if (dtGrid.Rows.Count < 0)
@@ -122,7 +122,7 @@ namespace PelroRio.Service.Service_TwoWayMap
             {
                 qry = "select  distinct(Template_Name) As Product, template_code As Product_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master with (NOLOCK)";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtProductNames = dbConn.GetDataTable(qry.ToString());
 
                 if (dtProductNames.Rows.Count < 0)
@@ -152,7 +152,7 @@ namespace PelroRio.Service.Service_TwoWayMap
             {
                 qry = "select distinct(entity_name) as Buyer_Entity from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master with (NOLOCK) where entity_alias = 'Buyer' ";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtBuyerEntity = dbConn.GetDataTable(qry.ToString());
 
                 if (dtBuyerEntity.Rows.Count < 0)
@@ -182,7 +182,7 @@ namespace PelroRio.Service.Service_TwoWayMap
             {
                 qry = "select distinct(PP_Code) As Price_Provider from " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider with (NOLOCK)";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtPriceProvider = dbConn.GetDataTable(qry.ToString());
 
                 if (dtPriceProvider.Rows.Count < 0)
@@ -214,7 +214,7 @@ namespace PelroRio.Service.Service_TwoWayMap
                         " union " +
                         "Select  distinct(Template_Name) As Product, template_code As Product_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master with (NOLOCK)";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtProductNames = dbConn.GetDataTable(qry.ToString());
 
                 if (dtProductNames.Rows.Count < 0)
@@ -246,7 +246,7 @@ namespace PelroRio.Service.Service_TwoWayMap
                         " union " +
                         "select distinct(entity_name) as Buyer_Entity from " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master with (NOLOCK) where entity_alias = 'Buyer' ";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtBuyerEntity = dbConn.GetDataTable(qry.ToString());
 
                 if (dtBuyerEntity.Rows.Count < 0)
@@ -278,7 +278,7 @@ namespace PelroRio.Service.Service_TwoWayMap
                                     " union " +
                                     "select distinct(PP_Code) As Price_Provider from " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider with (NOLOCK)";
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtPriceProvider = dbConn.GetDataTable(qry.ToString());
 
                 if (dtPriceProvider.Rows.Count < 0)
@@ -305,7 +305,7 @@ namespace PelroRio.Service.Service_TwoWayMap
             
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dt = new DataTable();
                 List<IDbDataParameter> objDataParam = new List<IDbDataParameter>();
@@ -347,7 +347,7 @@ namespace PelroRio.Service.Service_TwoWayMap
 
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ONLINE);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dt = new DataTable();
                 List<IDbDataParameter> objDataParam = new List<IDbDataParameter>();
