@@ -2,10 +2,8 @@ using System;
 using System.ServiceModel;
 
 // InHouse Core
-using PelroRio.NDLib.Core.DB;
 
 // InHouse ServiceLib
-using PelroRio.SVCLib.Core.Security;
 
 namespace PelroRio.Service.TwoWayMapping
 {

@@ -4,15 +4,11 @@ using System;
 using System.Data;
 
 // InHouse Core
-using PelroRio.NDLib.Core.Caching;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Security;
 
 // InHouse Service Core
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Security;
 
 #endregion
 namespace PelroRio.Service.TwoWayMapping

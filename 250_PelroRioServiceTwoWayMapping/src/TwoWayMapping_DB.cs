@@ -38,7 +38,7 @@ namespace PelroRio.Service.TwoWayMapping
             Pars = new IDbDataParameter[3];
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.CDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Parameters are passed in the order Product, Buyer_Entity, Price_Provider, which
                 // is the reverse of the method's argument order.
@@ -88,7 +88,7 @@ namespace PelroRio.Service.TwoWayMapping
                 // NOLOCK reads without shared locks, so the list can include rows that are still
                 // uncommitted.
                 strSQL = "Select  TOM_ID As Product_ID, TOM_Sub_Template_Name As Product from " + PELRORIO_DBN.Instance().CommonDBName + "..template_override_master with (NOLOCK)";
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.CDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 odt = dbConn.GetDataTable(strSQL.ToString());
                 if (odt.Rows.Count < 0)
                 {
@@ -108,7 +108,7 @@ namespace PelroRio.Service.TwoWayMapping
             return odt;
         }
         /// <summary>
-        /// Uses the USP_DB accessor, not CDB like the other reads, although the procedure is named
+        /// Uses the common database's accessor, like the other reads; the procedure is named
         /// through the common database.
         /// </summary>
         public DataTable FillDdlBuyerEntity(string user, string CVPType)
@@ -122,7 +122,7 @@ namespace PelroRio.Service.TwoWayMapping
             int intParam = 1;
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.USP_DB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 Pars[intParam - 1] = dbConn.GetINParameter("@prmCVPType", CVPType, DbType.String);
                 Pars[intParam++] = dbConn.GetINParameter("@prmFILTER", user.ToString().Trim(), DbType.String);
@@ -163,7 +163,7 @@ namespace PelroRio.Service.TwoWayMapping
             try
             {
                 strSQL = "select distinct(PP_Code) As Price_Provider from " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider with (NOLOCK)";
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.CDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 odt = dbConn.GetDataTable(strSQL.ToString());
                 if (odt.Rows.Count < 0)
                 {
@@ -190,7 +190,7 @@ namespace PelroRio.Service.TwoWayMapping
             try
             {
                 strSQL = "Select  TOM_ID As Product_ID, TOM_Sub_Template_Name As Product from " + PELRORIO_DBN.Instance().CommonDBName + "..template_override_master with (NOLOCK)";
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.CDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 odt = dbConn.GetDataTable(strSQL.ToString());
                 if (odt.Rows.Count < 0)
                 {
@@ -221,7 +221,7 @@ namespace PelroRio.Service.TwoWayMapping
             int intParam = 1;
             try
             {
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.USP_DB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 Pars[intParam - 1] = dbConn.GetINParameter("@prmCVPType", CVPType, DbType.String);
                 Pars[intParam++] = dbConn.GetINParameter("@prmFILTER", user.ToString().Trim(), DbType.String);
@@ -254,7 +254,7 @@ namespace PelroRio.Service.TwoWayMapping
             try
             {
                 strSQL = "select distinct(PP_Code) As Price_Provider from " + PELRORIO_DBN.Instance().CommonDBName + "..Price_Provider with (NOLOCK)";
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.CDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 odt = dbConn.GetDataTable(strSQL.ToString());
                 if (odt.Rows.Count < 0)
                 {
@@ -285,7 +285,7 @@ namespace PelroRio.Service.TwoWayMapping
             try
             {
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.CDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt = new DataTable();
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -324,7 +324,7 @@ namespace PelroRio.Service.TwoWayMapping
             try
             {
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.CDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt = new DataTable();
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -361,7 +361,7 @@ namespace PelroRio.Service.TwoWayMapping
             try
             {
 
-                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PELRORIO_DBN.CDB);
+                dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 // A SqlParameter is built directly here, which ties this call to the SQL Server
                 // provider whatever accessor the factory returns.
