@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 
 //PelroRio Namespaces
-using PelroRio.ExtendedMethods;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.DB;
@@ -35,7 +34,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         /// </summary>
         public TwoWayMap_DTO[] DB_Fill_DataGrid(string strMode, string strIssuerbuyerEntity, string strAppUser)
         {
-            DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);           
+            DBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);           
 
             DataTable dtblResults = new DataTable();
             
@@ -105,7 +104,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         /// </summary>
         public DataTable DB_Fill_DataGrid_Buyer(string strMode ,string strIssuerbuyerEntity, string strAppUser, string strSelectedIssuer, string strSelectedProduct)
         {
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             
             try
             {
@@ -157,7 +156,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         /// </summary>
         public bool DB_Update_TwoWayMap_Buyer(TwoWayMap_DTO objDBTwoWayMap,string I_StrAppUser)
         {
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             try
             {
@@ -561,7 +560,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         /// </summary>
         public bool DB_Delete(string ID)
         {
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             try
             {
@@ -607,10 +606,10 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         /// </summary>
         public bool DB_Insert_TwoWayMap(TwoWayMap_DTO FillDataGridDTO, string I_StrAppUser)
         {
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             StringBuilder strSQLSel = null;
 
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             try
             {
@@ -706,7 +705,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         /// </summary>
         public bool DB_Update_TwoWayMap(TwoWayMap_DTO FillDataGridDTO, string I_StrAppUser)
         {
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             try
             {
@@ -797,7 +796,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         /// </summary>
         public TwoWayMap_DTO[] DB_CheckDuplicate(TwoWayMap_DTO FillDataGridDTO, string I_StrAppUser)
         {
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             StringBuilder strSQLSel = null;
 
             try
@@ -859,7 +858,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         public PelroRio.Services.TwoWayMap.DataContract.Entity_Master_DTO[] DB_GetProviders(string strMode)
         {
             DataTable MetaData = new DataTable();
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             StringBuilder strSQLSel = null;
 
             try
@@ -906,7 +905,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
                     // rolled back, then committed with the rollback option, before null is
                     // returned.
                     this.DBAccessor.RollBackTransaction(true);
-                    this.DBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                    this.DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return null;
                 }
 
@@ -929,7 +928,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         public PelroRio.Services.TwoWayMap.DataContract.Entity_Master_DTO[] DB_GetBuyerEntity(string strMode)
         {
             DataTable MetaData = new DataTable();
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             StringBuilder strSQLSel = null;
 
             try
@@ -965,7 +964,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
                 else
                 {
                     this.DBAccessor.RollBackTransaction(true);
-                    this.DBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                    this.DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return null;
                 }
 
@@ -987,7 +986,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         public PelroRio.Services.TwoWayMap.DataContract.Product_DTO[] DB_GetProduct(string strLoginId)
         {
             DataTable MetaData = new DataTable();
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             StringBuilder strSQLSel = null;
 
             try
@@ -1007,7 +1006,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
                 else
                 {
                     this.DBAccessor.RollBackTransaction(true);
-                    this.DBAccessor.CommitTransaction(OnErrorAction.Rollback, true);
+                    this.DBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
                     return null;
                 }
                
@@ -1033,7 +1032,7 @@ namespace PelroRio.Services.TwoWayMap.DB_Provider
         public PelroRio.Services.TwoWayMap.DataContract.LoginEntity_DTO[] DB_Get_LoginEntity(string LoginId, string LoginName)
         {
             DataTable dtblLoginEntity = new DataTable();
-            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+            DBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             try
             {

@@ -4,11 +4,8 @@ using PelroRio.Services.TwoWayMap.DataContract;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core;
-using PelroRio.Services.TwoWayMap.DataContract.DataContractExtensions;
-using PelroRio.Services.TwoWayMap.DataContract.EnumExtension;
 using System.ServiceModel;
 using PelroRio.Services.TwoWayMap.DB_Provider;
-using PelroRio.NDLib.Common;
 using System.Runtime.Serialization;
 
 
