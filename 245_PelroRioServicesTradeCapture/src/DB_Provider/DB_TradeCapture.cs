@@ -40,7 +40,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
             {
                 #region Initialization
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 DataTable dtTBToReturn = new DataTable("DUMMY");
                 #endregion
@@ -93,7 +93,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
               {
                 #region Initialization
                    strSQL = new StringBuilder();
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                     DataTable dtTBToReturn = new DataTable("DUMMY");
                 #endregion
@@ -133,7 +133,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
             {
                 #region Initialization
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 DataTable dtTBToReturn = new DataTable("DUMMY");
                 DataTable dtDetails = new DataTable("DUMMY");
@@ -191,7 +191,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
             try
             {
                 #region Initializatin...
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 DataTable dtToReturn = new DataTable("DUMMY");
@@ -230,7 +230,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 DataTable dtToreturn = new DataTable("DUMMY");
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
@@ -263,7 +263,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 DataTable dtToreturn = new DataTable("DUMMY");
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
@@ -301,7 +301,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 DataTable dtDummy = new DataTable("DUMMY");
                 DataTable dtDummy1 = new DataTable("DUMMY");
@@ -350,7 +350,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
          {
             try
             {
-            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
             strSQL = new StringBuilder();
             DataTable dtToReturn = new DataTable("DUMMY");
             List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
@@ -384,7 +384,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
             try
             {
                 #region initializations..
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 DataTable dtNoteMasterDetails = new DataTable("DUMMY");
@@ -613,7 +613,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
             try
             {
                 #region initializations..
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 DataTable dtNoteMasterDetails = new DataTable("DUMMY");
@@ -847,7 +847,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
             StringBuilder strModeSQL;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strModeSQL = new StringBuilder();
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 strModeSQL.AppendLine(" Select Order_Count ");
@@ -878,7 +878,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
             try
             {
                 #region initializations..
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 #endregion
                 #region Parameter_Declarations_and_vallue_Assigning..
@@ -955,7 +955,7 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_CORE_SERVICES_ACC);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParameters = new List<IDbDataParameter>();
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Accounts " + DB_Com_Methods.WRLC() + @" ");
