@@ -20,7 +20,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
             {
                
                 IDbDataParameter[] arrPara = new IDbDataParameter[] { null, null };
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable oDT = new DataTable("dt_VerifiedCusSSIDetails");
 
 
@@ -81,7 +81,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
             DataTable dt_AssType;
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dt_AssType = new DataTable("dt_Asset");
                 strSQL = null;
                 strSQL = new StringBuilder();
@@ -116,7 +116,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
             DataTable dt_ProductCode;
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dt_ProductCode = new DataTable("dt_ProductCode");
                 strSQL = null;
                 strSQL = new StringBuilder();
@@ -153,7 +153,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
             DataTable dt_ProductCode;
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dt_ProductCode = new DataTable("dt_ProductCode");
                 IDbDataParameter[] arrPara = new IDbDataParameter[] { null, null };
                 strSQL = null;
@@ -213,7 +213,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dt_SSIDetails = new DataTable("dt_SSIDetails");
                 IDbDataParameter[] arrPara = new IDbDataParameter[] { null, null, null, null,null,null };
                 
@@ -289,7 +289,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
             DataTable dt_cname;
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dt_cname = new DataTable("dt_CustomerName");
                 IDbDataParameter[] arrPara = new IDbDataParameter[] { null, null };
                 strSQL = null;
@@ -324,7 +324,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
             DataTable dt_ProductCode;
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 dt_ProductCode = new DataTable("dt_ProductCode");
 
                 strSQL = null;
@@ -359,7 +359,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = null;
                 strSQL = new StringBuilder();
                 IDbDataParameter[] arrPara = new IDbDataParameter[] { null, null, null, null };
@@ -399,7 +399,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 DataTable dt_CustomerDetails = new DataTable("dt_CusDetails");
                 IDbDataParameter[] arrPara = new IDbDataParameter[] { null, null };
 
@@ -432,7 +432,7 @@ namespace PelroRio.Services.SSIVerification.Class.DB_Class
         {
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL = null;
                 strSQL = new StringBuilder();
                 IDbDataParameter[] arrPara = new IDbDataParameter[] { null, null, null, null };

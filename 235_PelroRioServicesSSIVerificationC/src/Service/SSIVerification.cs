@@ -24,7 +24,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -38,7 +38,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public DC__Fill_ProductCode[] Fill_ProductCode()
@@ -51,7 +51,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public DC__Fill_AccType[] DB_Get_Account_Type(string I_Acc_Source, string I_EntityID)
@@ -64,7 +64,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public DC__Get_Verified_Unverified_SSI_Details[] DB_Get_Verified_Unverified_SSI_Details(string I_CustomerId, string I_Currency, string I_Product, string I_Direction, string I_Active, string I_VerifySI, string I_strVerifyFlag, bool Chk_Rejected)
@@ -77,7 +77,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public DC__Get_CustomerName[] DB_Get_CustomerName(string Customer_ID)
@@ -90,7 +90,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public DC__FillSecurities[] Get_Securities()
@@ -103,7 +103,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public bool Update_SSIVerify(string strID, string strAppUser, string strverify)
@@ -121,7 +121,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -141,7 +141,7 @@ namespace PelroRio.Services.SSIVerification.Class.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FlatFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 

@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Core.Container;
 using System;
 using System.Data;
 using PelroRio.SVCLib.Core.DB;
@@ -11,8 +10,8 @@ namespace PelroRio.DB_Provider.UCP_ProductSearch
         IFINIQDBAccess oConn;
         internal DataTable DB_GetProductDetails(string sSearch)
         {
-            // The accessor is fetched on every call and targets the shared database.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Shared);
+            // The accessor is fetched on every call.
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oParams = new IDbDataParameter[1];
 
             try

@@ -1,13 +1,8 @@
 using System;
 using PelroRio.Services.SSIVerification.Class.DataContract;
 using System.ServiceModel;
-using PelroRio.NDLib.Common.V47; 
   
-using PelroRio.SVCLib.Core.V47.Class.CommonDataContracts; 
 
-using PelroRio.SVCLib.Core.V47.Class.ClassHelper;
-using PelroRio.SVCLib.Core.V47.Interface.ILogger;
-using PelroRio.SVCLib.Core.V47.Interface.IConnectionFactory;
  
 namespace PelroRio.Services.SSIVerification
 {
