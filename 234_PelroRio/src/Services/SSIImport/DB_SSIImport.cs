@@ -25,7 +25,7 @@ namespace PelroRio.Services.SSIImport
         }
         public string H_Window()
         {
-            oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB_DW);
+            oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             DataTable dt = new DataTable();
             // The label is 'W' followed by the number of monitor rows exported today, so three

@@ -133,7 +133,7 @@ namespace PelroRio.Services.SSIImport
             DataTable dtExcel = new DataTable();
             try
             {
-                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQDB_DW);
+                oCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 
                 // The file is checked before opening because the folder can change between listing

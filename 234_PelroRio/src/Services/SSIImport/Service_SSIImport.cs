@@ -126,11 +126,11 @@ namespace PelroRio.Services.SSIImport
             // The template's debug flag overrides the ini log level.
             if (oFTPINTMAP.EnableDebugLog == true)
             {
-                oLogger.SystemDefinedLogLevel = PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug;
+                oLogger.SystemDefinedLogLevel = PelroRio.NDLib.Core.Com.Core_Log.LogType.Debug_Log;
             }
             else
             {
-                oLogger.SystemDefinedLogLevel = PelroRio.NDLib.Core.Com.Core_Log.LogType.Information;
+                oLogger.SystemDefinedLogLevel = PelroRio.NDLib.Core.Com.Core_Log.LogType.Info_Log;
             }
 
             
