@@ -41,7 +41,7 @@ namespace PelroRio.Services.UCP_RFQ
             {
                 OStoredProcParams = new StoredProcedureParameters(this.OLogMessages);
                 // A failure is logged with the procedure name and then rethrown.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTableFromStProc(this.SP_Name_GetBuyerIssuerMapping, OStoredProcParams.InitializeSpParam_GetBuyerIssuerMapping(EntityId, HomeEntityName, LoginId, ProductCode));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc(this.SP_Name_GetBuyerIssuerMapping, OStoredProcParams.InitializeSpParam_GetBuyerIssuerMapping(EntityId, HomeEntityName, LoginId, ProductCode));
             }
             catch (Exception ex)
             {
@@ -64,7 +64,7 @@ namespace PelroRio.Services.UCP_RFQ
 
                 // Param5 is the note master id, sent on the wire as Note_Master_Id. It is also
                 // used only in the error log.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTableFromStProc(this.SP_Name_GenerateRFQ, OStoredProcParams.InitializeSpParam_GenerateRFQ(OUcpRfqRequestParam));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc(this.SP_Name_GenerateRFQ, OStoredProcParams.InitializeSpParam_GenerateRFQ(OUcpRfqRequestParam));
             }
             catch (Exception ex)
             {
@@ -89,7 +89,7 @@ namespace PelroRio.Services.UCP_RFQ
             try
             {
                 OStoredProcParams = new StoredProcedureParameters(this.OLogMessages);
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTableFromStProc(this.SP_Name_GetProductDetails, OStoredProcParams.InitializeSpParam_GetProductDetails(EntityId, HomeEntityName, LoginId, NoteMasterId));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc(this.SP_Name_GetProductDetails, OStoredProcParams.InitializeSpParam_GetProductDetails(EntityId, HomeEntityName, LoginId, NoteMasterId));
             }
             catch (Exception ex)
             {
@@ -111,7 +111,7 @@ namespace PelroRio.Services.UCP_RFQ
             try
             {
                 OStoredProcParams = new StoredProcedureParameters(this.OLogMessages);
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTableFromStProc(this.SP_Name_GetBookingCenterDetails, OStoredProcParams.InitializeSpParam_InitializeGetBookingCenterDetails(EntityId, HomeEntityName, LoginId));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc(this.SP_Name_GetBookingCenterDetails, OStoredProcParams.InitializeSpParam_InitializeGetBookingCenterDetails(EntityId, HomeEntityName, LoginId));
             }
             catch (Exception ex)
             {
@@ -133,7 +133,7 @@ namespace PelroRio.Services.UCP_RFQ
             try
             {
                 OStoredProcParams = new StoredProcedureParameters(this.OLogMessages);
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTableFromStProc(this.SP_Name_GetCustomerMappedRMDetails, OStoredProcParams.InitializeSpParam_GetCustomerDetails(EntityId, HomeEntityName, LoginId, BookingBranch, CustomerName));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc(this.SP_Name_GetCustomerMappedRMDetails, OStoredProcParams.InitializeSpParam_GetCustomerDetails(EntityId, HomeEntityName, LoginId, BookingBranch, CustomerName));
             }
             catch (Exception ex)
             {
@@ -157,7 +157,7 @@ namespace PelroRio.Services.UCP_RFQ
                 OSqlQueries = new SqlQueries(this.OLogMessages);
                 // Runs a SQL string built by SqlQueries, not a stored procedure. Callers read only
                 // row 0.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTable(OSqlQueries.SQL_GetNoteMasterDetails(NoteMasterId));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(OSqlQueries.SQL_GetNoteMasterDetails(NoteMasterId));
             }
             catch (Exception ex)
             {
@@ -179,7 +179,7 @@ namespace PelroRio.Services.UCP_RFQ
                 OSqlQueries = new SqlQueries(this.OLogMessages);
                 // Returns the scalar as an int. Every leg, including the issuer, is looked up by
                 // name.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).ExecuteIntegerScalar(OSqlQueries.SQL_GetCustomerId(CustomerName));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName).ExecuteIntegerScalar(OSqlQueries.SQL_GetCustomerId(CustomerName));
             }
             catch (Exception ex)
             {
@@ -197,7 +197,7 @@ namespace PelroRio.Services.UCP_RFQ
             try
             {
                 OSqlQueries = new SqlQueries(this.OLogMessages);
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).ExecuteIntegerScalar(OSqlQueries.SQL_GetRMId(RMName));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ExecuteIntegerScalar(OSqlQueries.SQL_GetRMId(RMName));
             }
             catch (Exception ex)
             {
@@ -218,7 +218,7 @@ namespace PelroRio.Services.UCP_RFQ
                 OSqlQueries = new SqlQueries(this.OLogMessages);
                 // The current empty value is passed as the fallback, and Convert.ToString turns
                 // null into an empty string. Callers treat a blank result as no reference number.
-                value = Convert.ToString(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).ExecuteScalar(OSqlQueries.SQL_GetLatestReferenceNumber(NoteMasterId), value));
+                value = Convert.ToString(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteScalar(OSqlQueries.SQL_GetLatestReferenceNumber(NoteMasterId), value));
                 return value;
             }
             catch (Exception ex)
@@ -237,7 +237,7 @@ namespace PelroRio.Services.UCP_RFQ
             IDbDataParameter[] parms = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StoredProcedureParameters OStoredProcParams = new StoredProcedureParameters(this.OLogMessages);
 
                 // The parameter array is built against this same accessor so that output
@@ -270,7 +270,7 @@ namespace PelroRio.Services.UCP_RFQ
             IDbDataParameter[] parms = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StoredProcedureParameters OStoredProcParams = new StoredProcedureParameters(this.OLogMessages);
                 // NoteMasterId is not sent to the procedure; it is used only in the error log.
                 parms = OStoredProcParams.InitializeSpParam_PushNextQueue(accessor, LoginId, TokenId, ButtonId);
@@ -300,7 +300,7 @@ namespace PelroRio.Services.UCP_RFQ
                 OSqlQueries = new SqlQueries(this.OLogMessages);
                 // Returns the accessor's success flag. BookOrder logs a false result and does not
                 // throw on it.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).ExecuteSQL(OSqlQueries.SQL_UpdateTradeProcessFalg(NoteMasterId));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).ExecuteSQL(OSqlQueries.SQL_UpdateTradeProcessFalg(NoteMasterId));
             }
             catch (Exception ex)
             {
@@ -319,7 +319,7 @@ namespace PelroRio.Services.UCP_RFQ
             {
                 OSqlQueries = new SqlQueries(this.OLogMessages);
                 // Only LoginId reaches the query; the other arguments are unused.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTable(OSqlQueries.SQL_BookingCenterInfo(LoginId));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(OSqlQueries.SQL_BookingCenterInfo(LoginId));
             }
             catch (Exception ex)
             {
@@ -338,7 +338,7 @@ namespace PelroRio.Services.UCP_RFQ
             {
                 OSqlQueries = new SqlQueries(this.OLogMessages);
                 // Only Note_Master_ID reaches the query.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTable(OSqlQueries.SQL_TransactionShareInfo(Note_Master_ID));
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(OSqlQueries.SQL_TransactionShareInfo(Note_Master_ID));
             }
             catch (Exception ex)
             {
@@ -357,7 +357,7 @@ namespace PelroRio.Services.UCP_RFQ
             {
                 OSqlQueries = new SqlQueries(OLogMessages);
                 // The query takes no arguments, so the result is the same whatever is passed.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB).GetDataTable(OSqlQueries.SQL_OrderType());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(OSqlQueries.SQL_OrderType());
             }
             catch (Exception ex)
             {
@@ -375,7 +375,7 @@ namespace PelroRio.Services.UCP_RFQ
             IDbDataParameter[] parms = null;
             try
             {
-                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.OranDB);
+                accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StoredProcedureParameters OStoredProcParams = new StoredProcedureParameters(this.OLogMessages);
                 parms = OStoredProcParams.InitializeSpParam_OrderType(accessor, EntityId, HomeEntityName, LoginId, NoteMasterId, OrderType, Share, OrderTypeAmount);
                 // Returns the accessor's result from running the procedure.
