@@ -155,5 +155,35 @@ namespace BackEnd.Tests
             Assert.Contains("USP_PUSH_NEXT_Wrapper @tokenid=55 @button_id=6 @Remark=Book Building @login_ID=dealer1", sql);
             Assert.Contains("EP_Trade_Proceed_YN", sql);
         }
+
+        [Fact]
+        public void PlaceOrder_BooksTheIssuerAsCounterpartySellAndAnswersOnlyTheBuyersBookIds()
+        {
+            NoteRows();
+            string two = Orders.Replace("&lt;/Orders&gt;", "&lt;Order&gt;&lt;BookingCenter&gt;SG&lt;/BookingCenter&gt;&lt;CifPan&gt;BNPP&lt;/CifPan&gt;&lt;RMName/&gt;"
+                + "&lt;Notional&gt;1&lt;/Notional&gt;&lt;OriginalNotional&gt;300&lt;/OriginalNotional&gt;&lt;/Order&gt;&lt;/Orders&gt;");
+
+            var (status, body) = Call("PlaceOrder", Who + "<TokenId>56</TokenId><ButtonId>6</ButtonId><NoteMasterId>812</NoteMasterId><OrderDetailsXml>" + two + "</OrderDetailsXml>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("PlaceOrderResult>D-1,D-1<", body);
+            string sql = _b.SqlOutput;
+            Assert.True(sql.Contains("(CounterParty, Sell, BNPP, , , , 500000, 500000, 71"), sql);
+            Assert.True(sql.Contains("(Customer, Buy, ACME, Alice Wong, 9, , 1200, 1200, 72"), sql);
+            Assert.Contains("WHERE DD.DealerName ='Alice Wong'", sql);
+        }
+
+        [Fact]
+        public void PlaceOrder_AnswersEmptyAndBooksNothingWhenTheOrdersLackTheNotional()
+        {
+            NoteRows();
+
+            var (status, body) = Call("PlaceOrder", Who + "<TokenId>57</TokenId><ButtonId>6</ButtonId><NoteMasterId>812</NoteMasterId><OrderDetailsXml>"
+                + Orders.Replace("&lt;OriginalNotional&gt;1200&lt;/OriginalNotional&gt;", "") + "</OrderDetailsXml>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<PlaceOrderResult/>", body.Replace("<PlaceOrderResult></PlaceOrderResult>", "<PlaceOrderResult/>"));
+            Assert.DoesNotContain("UCP_InsertNoteDealsNoteOrders", _b.SqlOutput);
+        }
     }
 }
