@@ -20,6 +20,11 @@ namespace PelroRio.SVCLib.Core.Com
             Log(Message + Environment.NewLine + ex, LogDestination.DISKFILE);
         }
 
+        /// <summary>The failure written to the service log file, and to the event log too where asked.</summary>
+        public PelroRioServiceException(Exception ex, bool LogToEventLog) : this(ex, LogToEventLog ? LogDestination.DISKFILE | LogDestination.EVENTLOG : LogDestination.DISKFILE)
+        {
+        }
+
         public PelroRioServiceException(Exception ex, LogDestination Destination) : base(new FaultReason(ex.GetBaseException().Message))
         {
             Log(ex.ToString(), Destination);

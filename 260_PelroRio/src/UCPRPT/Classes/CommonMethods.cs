@@ -23,7 +23,7 @@ namespace PelroRio.UCPRPT.Classes
                 sb.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..NOTE_MASTER WITH(NOLOCK)");
                 sb.Append(" INNER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..TokenInstance WITH (NOLOCK) ");
                 sb.Append(" ON TI_Linked_Trade_ID = Note_Master_Id");
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.F4);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DBParams = new List<IDbDataParameter>();
                 string filter = string.Empty;
                 StringBuilder TokenIDString = new StringBuilder();
@@ -106,7 +106,7 @@ namespace PelroRio.UCPRPT.Classes
             /* COP-3703 End - Only Products should look for Tokens */
 
             List<IDbDataParameter> param = new List<IDbDataParameter>();
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.F4);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             param.Add(accessor.GetINParameter("@NoteMasterID", NoteMasterID, DbType.String));
             DataTable dtProductLaunchKey = accessor.GetDataTable(query.ToString(), param.ToArray());
 

@@ -642,7 +642,7 @@ namespace PelroRio.UCPRPT.Classes
             StringBuilder sbSQL;
             IFinIQDBFactory FACTORY = PELRORIO_DB_FACTORY.CreateFactory();
             IFINIQDBAccess oDB;
-            oDB = FACTORY.GetAccessor(DBN.DB1);
+            oDB = FACTORY.GetAccessor(DBN.CommonDBName);
             sbSQL = new StringBuilder();
             sbSQL.Append(" SELECT * FROM ");
             // Database and schema come from configuration. The serial number is bound as a
@@ -682,7 +682,7 @@ namespace PelroRio.UCPRPT.Classes
                 {
                     return null;
                 }
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB1).GetDataTable(SQL.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString());
             }
             catch (Exception ex)
             {
@@ -816,7 +816,7 @@ namespace PelroRio.UCPRPT.Classes
                 sbSQL.Append(" WHERE TI_ID = @TokenID ");
                 List<IDbDataParameter> oParams = new List<IDbDataParameter>();
                 IFINIQDBAccess oDB;
-                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB1);
+                oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams.Add(oDB.GetDateParameter("@ModifiedAt", BizDateTime));
                 oParams.Add(oDB.GetINParameter("@SessionUserID", SessionUserID, DbType.String));
                 oParams.Add(oDB.GetINParameter("@TokenID", TokenId, DbType.String));
@@ -849,7 +849,7 @@ namespace PelroRio.UCPRPT.Classes
             sbSQL.Append(" AND TI_Deal_Type = 'PRODUCT'");
             List<IDbDataParameter> oParams = new List<IDbDataParameter>();
             IFINIQDBAccess oDB;
-            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB1);
+            oDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             oParams.Add(oDB.GetINParameter("@NoteMasterID", NoteMasterID, DbType.String));
 
             DataTable dtKey = oDB.GetDataTable(sbSQL.ToString(), oParams.ToArray());
@@ -882,7 +882,7 @@ namespace PelroRio.UCPRPT.Classes
             try
             {
                 if (Logger != null)
-                    Logger.WriteLog(Core_Log.LogType.Debug, Message);
+                    Logger.WriteLog(Core_Log.LogType.Debug_Log, Message);
             }
             catch { }
         }
@@ -892,7 +892,7 @@ namespace PelroRio.UCPRPT.Classes
             try
             {
                 if (Logger != null)
-                    Logger.WriteLog(Core_Log.LogType.Info, Message);
+                    Logger.WriteLog(Core_Log.LogType.Info_Log, Message);
             }
             catch { }
         }
@@ -902,7 +902,7 @@ namespace PelroRio.UCPRPT.Classes
             try
             {
                 if (Logger != null)
-                    Logger.WriteLog(Core_Log.LogType.Error, Message);
+                    Logger.WriteLog(Core_Log.LogType.Error_log, Message);
             }
             catch { }
         }
