@@ -20,7 +20,7 @@ namespace PelroRio.Service.UserControls.DB_Provider
             
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APPREG_DB); 
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); 
 
                 parameters = new List<IDbDataParameter>();
                 // An empty App_Id skips the stored procedure and still returns true, so callers

@@ -1,14 +1,11 @@
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.SYS;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Channels;
 using System.Web;
 using System.Xml.Serialization;
-using System.Text.Json;
-using System.Text.Json.Serialization;
 
 namespace PelroRio.Service.UserControls.DataContract
 {
