@@ -5,7 +5,6 @@ using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Ent;
 
 
 namespace PelroRio.Services.UserAppAccessView
@@ -24,7 +23,7 @@ namespace PelroRio.Services.UserAppAccessView
             try
             {
                 DB =
-                    PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio);
+                    PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The search text is wrapped in percent signs, so "pay" becomes "%pay%"; an empty
                 // search becomes "%%".
                 IDbDataParameter[] arrParameters = new IDbDataParameter[] {

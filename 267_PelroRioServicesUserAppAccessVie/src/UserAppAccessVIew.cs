@@ -25,7 +25,7 @@ namespace PelroRio.Services.UserAppAccessView
 
                 // Every failure, including from the data layer, is logged to file and surfaced as
                 // a service exception.
-                throw new PelroRioServiceException(ex, LogDestination.LogFile);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
