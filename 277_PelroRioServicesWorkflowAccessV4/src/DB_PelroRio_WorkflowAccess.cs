@@ -9,7 +9,6 @@ namespace PelroRio.Services.WorkflowAccess.V47
 
 
     using PelroRio.SVCLib.Core.DB;
-    using PelroRio.SVCLib.Core.Res.V47;
 
     using System.Data.SqlClient;   
 
@@ -26,7 +25,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             {
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AM_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParms[0] = oConn.GetINParameter("@MatrixName", MatrixName, System.Data.DbType.String);
                 oParms[1] = oConn.GetINParameter("@filtergroup", filtergroup, System.Data.DbType.String);
@@ -71,7 +70,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             {
                 IDbDataParameter[] oParms = new IDbDataParameter[8];
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AM_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParms[0] = oConn.GetINParameter("@cellvalue", cellvalue, System.Data.DbType.String);
                 oParms[1] = oConn.GetINParameter("@loginname", loginname, System.Data.DbType.String);
                 oParms[2] = oConn.GetINParameter("@workflowname", workflowname, System.Data.DbType.String);
@@ -106,7 +105,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AM_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" Select WTM_Title,WTM_Code from ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master  WITH (NOLOCK) order by WTM_Title asc ");
                 oDT = oConn.GetDataTable(strSQL.ToString());
@@ -138,7 +137,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AM_DB);                
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);                
                 strSQL.AppendLine(" Select QM_Name from ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster WITH (NOLOCK) order by QM_Name asc ");
                 oDT = oConn.GetDataTable(strSQL.ToString());
@@ -170,7 +169,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             try
             {
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AM_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" Select U_Id from ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Users WITH (NOLOCK) order by U_Id asc ");
                 oDT = oConn.GetDataTable(strSQL.ToString());
@@ -203,7 +202,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             {
 
                 strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AM_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" Select WB_Caption from ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Buttons WITH (NOLOCK) order by WB_Caption asc");
                 oDT = oConn.GetDataTable(strSQL.ToString());

@@ -12,7 +12,6 @@ namespace PelroRio.Services.WorkflowAccess.V47
 
 
     using PelroRio.SVCLib.Core.Com;
-    using PelroRio.SVCLib.Core.Res.V47;
 
     using PelroRio.SVCLib.Core.DB;
 
@@ -38,7 +37,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -74,7 +73,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         
@@ -97,7 +96,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public DataTable GetUserName()
@@ -119,7 +118,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
         public DataTable GetButtonName()
@@ -141,7 +140,7 @@ namespace PelroRio.Services.WorkflowAccess.V47
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.File);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
     }
