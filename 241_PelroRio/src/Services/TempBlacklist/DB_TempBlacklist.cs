@@ -22,7 +22,7 @@ namespace PelroRio.Services.TempBlacklist
             bool blnSaveStatus = false;
             try
             {
-                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MP);
+                oConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ParamList = new List<IDbDataParameter>();
 
                 // All codes go in one comma-joined string, so a code containing a comma would be

@@ -1,4 +1,3 @@
-using PelroRio.SVCLib.Core.CaptureMethodVariables;
 using PelroRio.NDLib.Core.Com;
 using System;
 using System.Collections.Generic;
@@ -281,7 +280,7 @@ namespace PelroRio.Services.TempBlacklist
             finally
             {
                 if (DebugIsON && oLogger != null)
-                    oLogger.SystemDefinedLogLevel = Core_Log.LogType.DEBUG;
+                    oLogger.SystemDefinedLogLevel = Core_Log.LogType.Debug_Log;
             }
             return oLogger;
         }

@@ -136,7 +136,7 @@ namespace PelroRio.Services.TempBlacklist
             {
                 // The user name serves as the key of the key/value pair for decryption, so it must
                 // match the one used when the cipher was created.
-                return new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret)).Get_Decrypted_Val();
+                return new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(userID, secret, PelroRioCyptoContext.Other)).Get_Decrypted_Val();
             }
             catch (Exception)
             {
