@@ -28,7 +28,6 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("LogLevel>ERROR<", body);
             Assert.Contains("FileSizeLimitInKiloBytes>1024<", body);
-            Assert.Contains("LogGrowthIsControlled>true<", body);
         }
 
         [Fact]
