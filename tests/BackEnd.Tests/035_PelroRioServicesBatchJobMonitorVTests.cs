@@ -30,7 +30,8 @@ namespace BackEnd.Tests
         {
             string exe = Path.Combine(_dir, name);
             File.Copy("/bin/sleep", exe);
-            return _proc = Process.Start(exe, "60");
+            // Long enough to outlast a slow process listing (one took 80 s here); Dispose kills it.
+            return _proc = Process.Start(exe, "600");
         }
 
         public void Dispose()
