@@ -56,7 +56,8 @@ namespace BackEnd.Tests
 
             string body = Call("GetPreviousLocalBusinessDay", "<DateToCheck>15-Mar-2026</DateToCheck><bankLocalCurrency>SGD</bankLocalCurrency>");
 
-            Assert.Contains("GetPreviousLocalBusinessDayResult>03/12/2026 00:00:00<", body);
+            // Formatted by the thread's culture, which 024's and 137's jobs set to "en" on the pool threads they run on.
+            Assert.Matches("GetPreviousLocalBusinessDayResult>0?3/12/2026 (00:00:00|12:00:00 AM)<", body);
             Assert.Contains("@Currency=SGD @Date=03/15/2026 00:00:00", _b.SqlOutput);
         }
 
