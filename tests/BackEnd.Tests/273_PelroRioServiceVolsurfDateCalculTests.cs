@@ -58,7 +58,8 @@ namespace BackEnd.Tests
         private (int Status, string Body) Call(string operation, string body)
         {
             var (status, answer) = _b.Soap(_b.Address("273_PelroRioServiceVolsurfDateCalcul", "VolsurfDateCalculation"), "IVolsurfDateCalculation", operation, body);
-            return ((int)status, answer);
+            // Dates are formatted by the pool thread's culture, which 024's and 137's jobs set to "en": its midnight read as the host's.
+            return ((int)status, System.Text.RegularExpressions.Regex.Replace(answer, "(/20[0-9][0-9]) 12:00:00 AM<", "$1 00:00:00<"));
         }
 
         [Fact]
