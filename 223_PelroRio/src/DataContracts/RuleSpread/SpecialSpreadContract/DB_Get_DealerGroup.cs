@@ -1,5 +1,3 @@
-using PelroRio.Services.DB_Services;
-using PelroRio.Services.DB_UtilityClasses;
 using System.Runtime.Serialization;
 using System.Web;
 

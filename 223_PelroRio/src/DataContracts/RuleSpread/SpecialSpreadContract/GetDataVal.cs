@@ -1,4 +1,3 @@
-using PelroRio.Services.DB_UtilityClasses;
 using System.Web;
 using System.Runtime.Serialization;
 

@@ -180,7 +180,7 @@ namespace PelroRio.Service.RulesAndSpread.Rules_And_Spreads.DB_Provider
             StringBuilder strSQL = new StringBuilder();
             try
             {
-                IFINIQDBAccess objSpecialSpreadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_ACCESSOR);
+                IFINIQDBAccess objSpecialSpreadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL.AppendLine(" SELECT Code FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef " + DB_Com_Methods.WNLC() + "");
                 strSQL.AppendLine(" WHERE TypeMarket='FX' AND ActivationFlag=1");
                 strSQL.AppendLine(" GROUP By Code");
@@ -202,7 +202,7 @@ namespace PelroRio.Service.RulesAndSpread.Rules_And_Spreads.DB_Provider
             try
             {
 
-                objSpecialSpreadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_ACCESSOR);
+                objSpecialSpreadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT Product_Id,Product_Code FROM  "
                 + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class " + DB_Com_Methods.WNLC() + " order by product_id ");
                 return objSpecialSpreadDB.GetDataTable(strSQL.ToString());
@@ -225,7 +225,7 @@ namespace PelroRio.Service.RulesAndSpread.Rules_And_Spreads.DB_Provider
             try
             {
 
-                objSpecialSpreadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_ACCESSOR);
+                objSpecialSpreadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL.AppendLine("SELECT * FROM  "
                 + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef " + DB_Com_Methods.WNLC() + " ORDER BY Code ASC");
                 return objSpecialSpreadDB.GetDataTable(strSQL.ToString());
@@ -249,7 +249,7 @@ namespace PelroRio.Service.RulesAndSpread.Rules_And_Spreads.DB_Provider
             IFINIQDBAccess objMatDB = null;
             try
             {
-                objMatDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMERDB_ACCESSOR);
+                objMatDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
 
                 strSql = "SELECT CRM_Customer_Code,CRM_Customer_Type " +
@@ -269,7 +269,7 @@ namespace PelroRio.Service.RulesAndSpread.Rules_And_Spreads.DB_Provider
             IFINIQDBAccess objMatDB = null;
             try
             {
-                objMatDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_ACCESSOR);
+                objMatDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 strQuery.AppendLine("SELECT UPPER(LEFT(misc1,1))+SUBSTRING(misc1,2,LEN(misc1)) as misc1 FROM " + PELRORIO_DBN.Instance().CommonDBName +
@@ -291,7 +291,7 @@ namespace PelroRio.Service.RulesAndSpread.Rules_And_Spreads.DB_Provider
                 StringBuilder strQuery = new StringBuilder("");
                 try
                 {
-                    IFINIQDBAccess objSpecialSpreadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ATS_ACCESSOR);
+                    IFINIQDBAccess objSpecialSpreadDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     IDbDataParameter[] parameterList = new IDbDataParameter[3];
                     parameterList[0] = objSpecialSpreadDB.GetINParameter("@SalesSpread_Old", strSalesSpread_Old ?? "", DbType.String);
                     parameterList[1] = objSpecialSpreadDB.GetINParameter("@BidType_Old", strBidType_Old ?? "", DbType.String);
@@ -333,7 +333,7 @@ namespace PelroRio.Service.RulesAndSpread.Rules_And_Spreads.DB_Provider
 
             try
             {
-                objDCDDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ATS_ACCESSOR);
+                objDCDDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 switch (BandType)
                 {
                     case "DEL": //Delta BandDelta table name for deletion

@@ -29,7 +29,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 // The delete uses only the entity and row ID. The band fields for the log come
                 // from the caller's struct, not from the deleted row.
@@ -40,7 +40,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                     case PelroRio_BandType.BandType.BandMaturity:
                         // The delete and its log row share one transaction, so the log row is
                         // committed only together with the delete.
-                        oConn.BeginTransaction(OnErrorAction.Throw);
+                        oConn.BeginTransaction(OnErrorAction.RollBack);
                         // Matching on both entity and ID keeps a request for one entity from
                         // removing another entity's band that has the same ID.
                         strSQl.AppendLine(" DELETE FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BandMaturity WITH (ROWLOCK)  where BM_Entity_Id=@EntityID AND ID=@ID ");
@@ -95,7 +95,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                             // the values as the old ones, and the sequence is always '1'.
                             strSQl.AppendLine(")Values(" + maxID.ToString() + ",@BandCode,@BandDescription,@LowerBound,@UpperBound,@ProductCcy,@DenominationMat,@EntityID,'D',@UserID,getdate(),'O','1',@IpAdress,@productCode)");
                             if (oConn.ExecuteSQL(strSQl.ToString(), oMatParams)) {
-                                oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
                         }
@@ -148,7 +148,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                             strSQl.AppendLine(")Values(" + maxID.ToString() + ",@BandCode,@BandDescription,@LowerBound,@UpperBound,@ProductCcy,@DenominationCcy,@EntityID,'D',@UserID,getdate(),'O','1',@IpAdress,'')");
 
                             if (oConn.ExecuteSQL(strSQl.ToString(), oNotParams)) {
-                                oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 return true;
                             }
 
@@ -174,7 +174,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQl.AppendLine("SELECT Product_Name as [ProductName],Product_Code as [ProductCode], Internal_Product_Class as [IntProductClass], Product_Id as [ProductID] FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC With(NOLOCK)");
                 // Only products flagged 'Y' are offered, sorted by name for display.
@@ -207,7 +207,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
             {
                 IDbDataParameter[] oParams = new IDbDataParameter[2];
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // The entity ID is passed as a string to match how the other queries bind it.
                 oParams[0] = oConn.GetINParameter("@EntityID", I_entityID.ToString(), DbType.String);
                 oParams[1] = oConn.GetINParameter("@strProduct", strProduct, DbType.String);
@@ -274,7 +274,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                 strSQl = new StringBuilder();
                 strsql2 = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = oConn.GetINParameter("@EntityID", I_entityID.ToString(), DbType.String);
                 oParams[1] = oConn.GetINParameter("@strProduct", strProduct, DbType.String);
                 DataTable objTable;
@@ -363,7 +363,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                 IDbDataParameter[] oParams1 = new IDbDataParameter[1];
                 strSQl = new StringBuilder();
                 strsql2 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = oConn.GetINParameter("@EntityID", I_entityID.ToString(), DbType.String);
                 oParams[1] = oConn.GetINParameter("@strProduct", strProduct, DbType.String);
                 DataTable objTable;
@@ -447,7 +447,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
             try
             {
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strSQl.AppendLine("SELECT id,Code FROM  " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef With(NOLOCK) where TypeAsset ='FX' and ActivationFlag ='1' ORDER BY Code ASC");
 
@@ -470,7 +470,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
             {
                 IDbDataParameter[] oParams = new IDbDataParameter[12];
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // Missing values are bound as empty strings so every named parameter has a value.
                 if (oBand_Parameter.BandCode != null)
                     oParams[0] = oConn.GetINParameter("@Bancode", oBand_Parameter.BandCode, DbType.String);
@@ -683,7 +683,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] oParams = new IDbDataParameter[12];
                 strSQl = new StringBuilder();
                 oParams[0] = oConn.GetINParameter("@BandCode", stuctAllDeltaBand_Struct.BandCode, DbType.String);
@@ -772,13 +772,13 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
 
                                     if (oConn.ExecuteSQL(strSQl.ToString(), oBandAuditParams))
                                     {
-                                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         return true;
                                     }
                                 }
                                 return false;
 
-                            case PelroRio_Options.Insert_Update.Add:
+                            case PelroRio_Options.Insert_Update.Insert:
                                 // Adds take an explicit ID only when the column is not an
                                 // identity. The two IsIdentitySet checks below must agree so that
                                 // the column list and the value list line up.
@@ -851,7 +851,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                                     strSQl.AppendLine("@DenominationMat,@EntityID,'I',@UserID,getdate(),'N','1',@IpAdress,@ProductCode)");
 
                                     if (oConn.ExecuteSQL(strSQl.ToString(), oBandAuditParams)) {
-                                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         return true;
                                     }
                                 }
@@ -941,7 +941,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                                     strSQl.AppendLine(")Values('" + maxID.ToString() + "',@BandCode,@BandDescription,@LowerBound,@UpperBound,@ProductCcy,@DenominationCcy,@EntityID,'U',@UserID,getdate(),'O','1',@IpAdress,@ProductCode)");
                                     if (oConn.ExecuteSQL(strSQl.ToString(), oBnAuditParams))
                                     {
-                                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         return true;
                                     }
 
@@ -949,7 +949,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                                 return false;
 
 
-                            case PelroRio_Options.Insert_Update.Add:
+                            case PelroRio_Options.Insert_Update.Insert:
 
 
                                 // Notional adds follow the same identity rule as maturity adds:
@@ -1014,7 +1014,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
 
                                     if (oConn.ExecuteSQL(strSQl.ToString(), oBnAuditParams))
                                     {
-                                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         return true;
                                     }
 
@@ -1101,13 +1101,13 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
 
                                     if (oConn.ExecuteSQL(strSQl.ToString(), oBdAuditParams))
                                     {
-                                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         return true;
                                     }
 
                                 }
                                 return false;
-                            case PelroRio_Options.Insert_Update.Add:
+                            case PelroRio_Options.Insert_Update.Insert:
 
                                 // Delta adds follow the same identity rule for the ID column.
                                 strSQl.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().DCDDBName + "..BandDelta  (");
@@ -1190,7 +1190,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
 
                                     if (oConn.ExecuteSQL(strSQl.ToString(), oBdAuditParams))
                                     {
-                                        oConn.CommitTransaction(OnErrorAction.Throw, true);
+                                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                         return true;
                                     }
 
@@ -1224,7 +1224,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
             {
                 IDbDataParameter[] oParams = new IDbDataParameter[3];
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 oParams[0] = oConn.GetINParameter("@BandCode", BandCode, DbType.String);
                 oParams[1] = oConn.GetINParameter("@EntityID", EntityID, DbType.String);
                 oParams[2] = oConn.GetINParameter("@Product", Product, DbType.String);
@@ -1261,7 +1261,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
             {
                 IDbDataParameter[] oParams = new IDbDataParameter[2];
                 strSQl = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DATA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = oConn.GetINParameter("@Data_Type", strDataType.ToString(), DbType.String);
                 strSQl.AppendLine("SELECT Data_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC() );
                 strSQl.AppendLine(" WHERE Data_Type =@Data_Type " );

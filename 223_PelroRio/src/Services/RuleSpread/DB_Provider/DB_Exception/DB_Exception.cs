@@ -1201,7 +1201,7 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
 
                         if (MyDBAccess.ExecuteSQL(sbOrderExec.ToString(), p))
                         {
-                            MyDBAccess.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                            MyDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                     }
@@ -1541,7 +1541,7 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
 
                         if (MyDBAccess.ExecuteSQL(strSQLExceptionRoles.ToString(), p))
                         {
-                            MyDBAccess.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                            MyDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                     }
@@ -1721,7 +1721,7 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
                         strSQLExceptionRules.AppendLine(")");
                         if (MyDBAccess.ExecuteSQL(strSQLExceptionRules.ToString(), p))
                         {
-                            MyDBAccess.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                            MyDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using PelroRio.DataContracts.RuleSpread.StandardSpreadContract;
 using PelroRio.DataContracts.RuleSpread.SpecialSpreadContract;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;

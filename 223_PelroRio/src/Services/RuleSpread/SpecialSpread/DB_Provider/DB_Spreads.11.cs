@@ -3,24 +3,12 @@ using System.Data;
 using System.Security.Cryptography;
 using System.Text;
 
-using PelroRio.DC.Spread_Rule;
 using PelroRio.DataContracts;
-using PelroRio.SVCLib.Core.CacheManager;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Security;
-using PelroRio.SVCLib.Core.Services;
-using PelroRio.SVCLib.Core.Utilities;
-using PelroRio.SVCLib.Core.Encryption;
-using PelroRio.SVCLib.CoreBase.Interfaces.Tenant;
-using PelroRio.SVCLib.LoggerManager.EnterpriseLibrarySingleton;
-using PelroRio.NDLib.Common.V47.Misc;
 using DC = PelroRio.DataContracts;
-using PelroRio.DataContracts.EventControllerContract;
-using PelroRio.SVCLib.Core.Constants;
 using System.ServiceModel;
 using System.Collections.Concurrent;
 
-using PelroRio.SVCLib.Core.DatabaseRetry;
 
 namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
 {
@@ -46,7 +34,7 @@ string strRULSPR_ShowAdditionalColumn, string strRULSPR_ShowCustDirection, strin
 			{
 				if (dbAccessor == null)
 				{
-					dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PrimaryDB);
+					dbAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 				}
 
 				sqlSelectBuilder.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().DCDDBName + "..SpecialSpread WITH (NOLOCK)");

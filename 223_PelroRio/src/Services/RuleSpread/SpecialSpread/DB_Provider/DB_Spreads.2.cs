@@ -18,7 +18,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
         internal bool DB_Insert_SpecialSpread(Int64 l_EntityID, SpreadDetails drproduct, string strproductcode, string strEnableAdvancedSpreadRulesFeature, string strSpecialSpreadBasedOnType, string strValidateAccreditedInvestorStatusDuringDealBooking, string strUseSpecialSpreadForBankStaff, string strUser, string strIPAdd, string strRULSPR_ShowAdditionalColumn, string strRULSPR_ShowCustDirection, string strRULSPR_HideBidAskSpread)
         {
             StringBuilder sbInsert = new StringBuilder();
-            IFINIQDBAccess dba = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary);
+            IFINIQDBAccess dba = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtexist = new DataTable("dtSpecialSpread");
             DataTable dtB = new DataTable("dtLocationId");
             string strsql = "";
@@ -83,55 +83,55 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                     sbInsert.AppendLine(" ,Accredited_Investor_YN");
                 sbInsert.AppendLine(",Customer_Type ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Min_Deal_Notional"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Min_Deal_Notional"))
                         sbInsert.AppendLine(" ,Min_Deal_Notional");
 
                 if (strRULSPR_ShowAdditionalColumn.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Min_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Min_Spread_Amount"))
                         sbInsert.AppendLine(" ,Min_Spread_Amount");
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Max_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Max_Spread_Amount"))
                         sbInsert.AppendLine(" ,Max_Spread_Amount");
                 }
 
-                if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0,1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Bank_Staff_YN"))
+                if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0,1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Bank_Staff_YN"))
                     sbInsert.AppendLine(" ,Bank_Staff_YN");
 
 
-                if (strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0, 1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Direction"))
+                if (strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0, 1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Direction"))
                     sbInsert.AppendLine(" ,Direction");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Exchange_Name"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Exchange_Name"))
                     sbInsert.AppendLine(" ,Exchange_Name");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Fundclass"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Fundclass"))
                     sbInsert.AppendLine(", Fundclass ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Blocktype"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Blocktype"))
                     sbInsert.AppendLine(", Blocktype ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Pricethreshold"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Pricethreshold"))
                     sbInsert.AppendLine(", Pricethreshold ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "SpreadCcy"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "SpreadCcy"))
                     sbInsert.AppendLine(", SpreadCcy ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "PayOff"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "PayOff"))
                     sbInsert.AppendLine(", PayOff ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Isin_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Isin_List"))
                     sbInsert.AppendLine(", Isin_List ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Channel_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Channel_List"))
                     sbInsert.AppendLine(", Channel_List ");
 
-                 if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Location_List"))
+                 if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Location_List"))
                     sbInsert.AppendLine(", Location_List ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Cut_Off_Time_YN"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Cut_Off_Time_YN"))
                     sbInsert.AppendLine(", Cut_Off_Time_YN ");
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Holiday_YN"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Holiday_YN"))
                     sbInsert.AppendLine(", Holiday_YN ");
 
 
@@ -210,41 +210,41 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 if (strValidateAccreditedInvestorStatusDuringDealBooking.Trim().ToUpper().Substring(0,1) == "Y")
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.ColAccInvestYN==null ? "" :drproduct.ColAccInvestYN.ToString().Trim()) + "'");
                 sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.ColCustomerType==null ? "" :drproduct.ColCustomerType) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Min_Deal_Notional"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Min_Deal_Notional"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.colMinDN == null ? "" : drproduct.colMinDN).Replace(",","") + "'");
 
                 if (strRULSPR_ShowAdditionalColumn.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Min_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Min_Spread_Amount"))
                         sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.colMinSA==null ? "" :drproduct.colMinSA).Replace(",","") + "'");
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Max_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Max_Spread_Amount"))
                         sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.colMaxSA==null ? "" :drproduct.colMaxSA).Replace(",","") + "'");
                 }
-                if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0,1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Bank_Staff_YN"))
+                if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0,1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Bank_Staff_YN"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.colBankStaffYN_EditedFormattedValue==null ? "" :drproduct.colBankStaffYN_EditedFormattedValue ) + "'");
-                if (strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0, 1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Direction"))
+                if (strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0, 1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Direction"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.ColDirection_EditedFormattedValue==null ? "" :drproduct.ColDirection_EditedFormattedValue ) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Exchange_Name"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Exchange_Name"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Exchange_Name == null ? "" : drproduct.Exchange_Name.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Fundclass"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Fundclass"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Fundclass == null ? "" : drproduct.Fundclass.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Blocktype"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Blocktype"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Blocktype == null ? "" : drproduct.Blocktype.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Pricethreshold"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Pricethreshold"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Pricethreshold == null ? "" : drproduct.Pricethreshold.ToString().Trim().Replace(",","")) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "SpreadCcy"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "SpreadCcy"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.SpreadCcy == null ? "" : drproduct.SpreadCcy.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "PayOff"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "PayOff"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.PayOff == null ? "" : drproduct.PayOff.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Isin_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Isin_List"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Isin_List == null ? "" : drproduct.Isin_List.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Channel_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Channel_List"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Channel_List == null ? "" : drproduct.Channel_List.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Location_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Location_List"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Location_List == null ? "" : drproduct.Location_List.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Cut_Off_Time_YN"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Cut_Off_Time_YN"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Cut_Off_Time_YN == null ? "" : drproduct.Cut_Off_Time_YN.ToString().Trim()) + "'");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Primary).ColumnExists("SpecialSpread", "Holiday_YN"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Holiday_YN"))
                     sbInsert.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Holiday_YN == null ? "" : drproduct.Holiday_YN.ToString().Trim()) + "'");
                 sbInsert.AppendLine(")");
                 if (dba.ExecuteSQL(sbInsert.ToString()))

@@ -1,6 +1,5 @@
 #region Using Directives
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Log;
 using System;
 using System.Data;
 using System.ServiceModel;
@@ -28,7 +27,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                
                 // This accessor binds the parameters and runs the query. The column checks below
                 // each get their own accessor from the factory.
-                dnAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS);
+                dnAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 parameters[0] = dnAccess.GetINParameter("SpEntity", SpEntity, DbType.String);
                 parameters[1] = dnAccess.GetINParameter("Product", Product, DbType.String);
                 parameters[2] = dnAccess.GetINParameter("DepositCurrency", DepositCurrency, DbType.String);
@@ -87,39 +86,39 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // check can return true for a combination that a newer table would treat as
                 // distinct. The parameters for these criteria are always bound, whether or not
                 // their clause is added.
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "Exchange_Name"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Exchange_Name"))
                 {
                     strSql.Append(" And Exchange_Name=@Exchange_Name ");
                 }
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "Fundclass"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Fundclass"))
                 {
                     strSql.Append(" And Fundclass=@Fundclass ");
                 }
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "Blocktype"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Blocktype"))
                 {
                     strSql.Append(" And Blocktype=@Blocktype ");
                 }
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "SpreadCcy"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "SpreadCcy"))
                 {
                     strSql.Append(" And SpreadCcy=@SpreadCcy ");
                 }
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "PayOff"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "PayOff"))
                 {
                     strSql.Append(" And PayOff=@PayOff ");
                 }
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "Direction"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Direction"))
                 {
                     strSql.Append(" And Direction=@Direction ");
                 }
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "SpreadDefault"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "SpreadDefault"))
                 {
                     strSql.Append(" And SpreadDefault=@SpreadDefault ");
                 }
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "Pricethreshold"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Pricethreshold"))
                 {
                     strSql.Append(" And Pricethreshold=@Pricethreshold ");
                 }
-                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DNACCESS).ColumnExists("SpecialSpread", "Spread_Type"))
+                if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Spread_Type"))
                 {
                     strSql.Append(" And Spread_Type=@Spread_Type ");
                 }

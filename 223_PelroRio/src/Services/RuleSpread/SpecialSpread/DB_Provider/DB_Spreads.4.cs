@@ -7,12 +7,12 @@ using PelroRio.DataContracts.RuleSpread.SpecialSpreadContract;
 
 namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
 {
-    class DB_Spreads
+    partial class DB_Spreads
     {
         internal bool DB_AuditTrailSpecialSpread_Log(string strEntityID, string strOLDFlag, DataTable dtSpecialSpread, SpreadDetails drproduct, string strIUDType, string strSpecialSpreadBasedOnType, string strEnableAdvancedSpreadRulesFeature, string strValidateAccreditedInvestorStatusDuringDealBooking, string strUseSpecialSpreadForBankStaff, string strUser, string strIPAdd, long l_EntityId, string strRULSPR_ShowAdditionalColumn, string strRULSPR_ShowCustDirection, string strRULSPR_HideBidAskSpread)
         {
             StringBuilder query = null;
-            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);//Database Access
+            IFINIQDBAccess objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);//Database Access
             try
             {
 

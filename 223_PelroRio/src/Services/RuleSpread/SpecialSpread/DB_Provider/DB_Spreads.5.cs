@@ -1,6 +1,5 @@
 using PelroRio.DataContracts.RuleSpread.SpecialSpreadContract;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.DataContracts.Core.Tables;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Collections.Generic;
@@ -18,7 +17,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
         /// </summary>
         internal bool DB_Update_SpecialSpread(SpreadDetails drproduct, int I_SpreadID, long l_EntityId, string strproductCode, string strEnableAdvancedSpreadRulesFeature, string strSpecialSpreadBasedOnType, string strValidateAccreditedInvestorStatusDuringDealBooking, string strUseSpecialSpreadForBankStaff, string strUser, string strIPAdd, string strEntityID, string strRULSPR_ShowAdditionalColumn, string strRULSPR_ShowCustDirection, string strRULSPR_HideBidAskSpread)
         {
-            IFINIQDBAccess idbSpec = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING);
+            IFINIQDBAccess idbSpec = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dt = new DataTable("dtSpecialSpread");
             DataTable dtresults = new DataTable("dtspread");
             System.Text.StringBuilder strSqlCmd = new System.Text.StringBuilder();
@@ -152,7 +151,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // Optional columns are checked against the live schema, so one statement works on
                 // databases with or without them. Each clause is added together with its
                 // parameter, so the SQL and the parameter list always match.
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "SpreadDefault"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "SpreadDefault"))
                 {
                     strSqlCmd.AppendLine(" SpreadDefault =@SpreadDefault,");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@SpreadDefault", drproduct.SpreadDefault == null ? "" : drproduct.SpreadDefault, DbType.String));
@@ -232,7 +231,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 }
                 strSqlCmd.AppendLine(" ,Customer_Type = @Customer_Type");
                 lstUpdateParm.Add(idbSpec.GetINParameter("@Customer_Type", drproduct.ColCustomerType ?? "", DbType.String));
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Min_Deal_Notional"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Min_Deal_Notional"))
                 {
                     strSqlCmd.AppendLine(" ,Min_Deal_Notional =@Min_Deal_Notional");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Min_Deal_Notional", (drproduct.colMinDN == null ? "" : drproduct.colMinDN).Replace(",", ""), DbType.String));
@@ -241,78 +240,78 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // columns themselves to exist.
                 if (strRULSPR_ShowAdditionalColumn.ToUpper().Trim().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Min_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Min_Spread_Amount"))
                     {
                         strSqlCmd.AppendLine(" ,Min_Spread_Amount =@Min_Spread_Amount");
                         lstUpdateParm.Add(idbSpec.GetINParameter("@Min_Spread_Amount", (drproduct.colMinSA == null ? "" : drproduct.colMinSA).Replace(",", ""), DbType.String));
                     }
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Max_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Max_Spread_Amount"))
                     {
                         strSqlCmd.AppendLine(" ,Max_Spread_Amount =@Max_Spread_Amount");
                         lstUpdateParm.Add(idbSpec.GetINParameter("@Max_Spread_Amount", (drproduct.colMaxSA == null ? "" : drproduct.colMaxSA).Replace(",", ""), DbType.String));
                     }
                 }
-                if (strUseSpecialSpreadForBankStaff.ToUpper().Trim().Substring(0, 1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Bank_Staff_YN"))
+                if (strUseSpecialSpreadForBankStaff.ToUpper().Trim().Substring(0, 1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Bank_Staff_YN"))
                 {
                     strSqlCmd.AppendLine(" ,Bank_Staff_YN = @Bank_Staff_YN");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Bank_Staff_YN", drproduct.colBankStaffYN == null ? "" : drproduct.colBankStaffYN, DbType.String));
                 }
-                if (strRULSPR_ShowCustDirection.ToUpper().Trim().Substring(0, 1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Direction"))
+                if (strRULSPR_ShowCustDirection.ToUpper().Trim().Substring(0, 1) == "Y" && PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Direction"))
                 {
                     strSqlCmd.AppendLine(" ,Direction = @Direction");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Direction", drproduct.ColDirection_EditedFormattedValue == null ? "" : drproduct.ColDirection_EditedFormattedValue, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Exchange_Name"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Exchange_Name"))
                 {
                     strSqlCmd.AppendLine(" , Exchange_Name = @Exchange_Name");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Exchange_Name", drproduct.Exchange_Name == null ? "" : drproduct.Exchange_Name.ToString().Trim(), DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Fundclass"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Fundclass"))
                 {
                     strSqlCmd.AppendLine(" , FundClass = @FundClass");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@FundClass", drproduct.Fundclass == null ? "" : drproduct.Fundclass, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Blocktype"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Blocktype"))
                 {
                     strSqlCmd.AppendLine(" , Blocktype = @Blocktype");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Blocktype", drproduct.Blocktype == null ? "" : drproduct.Blocktype, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "Pricethreshold"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Pricethreshold"))
                 {
                     strSqlCmd.AppendLine(" , Pricethreshold = @Pricethreshold");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Pricethreshold", drproduct.Pricethreshold == null ? "" : drproduct.Pricethreshold.Replace(",", ""), DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread", "SpreadCcy"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "SpreadCcy"))
                 {
                     strSqlCmd.AppendLine(" , SpreadCcy = @SpreadCcy");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@SpreadCcy", drproduct.SpreadCcy == null ? "" : drproduct.SpreadCcy, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread_Log", "PayOff"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "PayOff"))
                 {
                     strSqlCmd.AppendLine(" , PayOff = @PayOff");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@PayOff", drproduct.PayOff == null ? "" : drproduct.PayOff, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread_Log", "Isin_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Isin_List"))
                 {
                     strSqlCmd.AppendLine(" , Isin_List = @Isin_List");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Isin_List", drproduct.Isin_List == null ? "" : drproduct.Isin_List, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread_Log", "Channel_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Channel_List"))
                 {
                     strSqlCmd.AppendLine(" , Channel_List = @Channel_List");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Channel_List", drproduct.Channel_List == null ? "" : drproduct.Channel_List, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread_Log", "Location_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Location_List"))
                 {
                     strSqlCmd.AppendLine(" , Location_List = @Location_List");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Location_List", drproduct.Location_List == null ? "" : drproduct.Location_List, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
                 {
                     strSqlCmd.AppendLine(" , Cut_Off_Time_YN = @Cut_Off_Time_YN");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Cut_Off_Time_YN", drproduct.Cut_Off_Time_YN == null ? "" : drproduct.Cut_Off_Time_YN, DbType.String));
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
                 {
                     strSqlCmd.AppendLine(" , Holiday_YN = @Holiday_YN");
                     lstUpdateParm.Add(idbSpec.GetINParameter("@Holiday_YN", drproduct.Holiday_YN == null ? "" : drproduct.Holiday_YN, DbType.String));
@@ -367,7 +366,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
             {
                 if (idbSpec == null)
                 {
-                    idbSpec = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING);
+                    idbSpec = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 strSqlCmd.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().DCDDBName + "..SpecialSpread WITH (NOLOCK)");
@@ -419,7 +418,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
         {
             System.Text.StringBuilder strSqlCmd = new System.Text.StringBuilder();
 
-            IFINIQDBAccess idb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING);
+            IFINIQDBAccess idb = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -464,7 +463,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 }
                 // This query runs on the DEFINITION accessor, not WORKING, because AssetDef lives
                 // in the definition database.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION).GetDataTable(strSqlCmd.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName).GetDataTable(strSqlCmd.ToString());
             }
             catch (Exception ex)
             {
@@ -485,7 +484,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
         {
             System.Text.StringBuilder strSqlCmd = new System.Text.StringBuilder();
             // The query runs on the CDDSALL accessor and reads from the common database.
-            IFINIQDBAccess idbCDDSALL = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDDSALL);
+            IFINIQDBAccess idbCDDSALL = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] param = new IDbDataParameter[1];
             try
             {

@@ -27,7 +27,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
             // This one accessor runs the location lookup, the identity check, the insert and the
             // audit. The column-existence checks below use fresh accessors from the factory
             // instead.
-            IFINIQDBAccess fnqaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+            IFINIQDBAccess fnqaccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
             // The audit call receives this table empty. Nothing in this method fills it.
             DataTable dtchkspread = new DataTable("dtSpecialSpread");
 
@@ -126,7 +126,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // same code runs against tables with or without them. Each check is a separate
                 // call and is repeated for the VALUES list. If a column is added or dropped
                 // between the two checks, the counts will no longer match.
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Min_Deal_Notional") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Min_Deal_Notional") == true)
                 {
                     strQuery.AppendLine(" ,Min_Deal_Notional");
                 }
@@ -134,83 +134,83 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // exist. Either one alone leaves them out.
                 if (strRULSPR_ShowAdditionalColumn.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Min_Spread_Amount") == true)
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Min_Spread_Amount") == true)
                     {
                         strQuery.AppendLine(" ,Min_Spread_Amount");
                     }
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Max_Spread_Amount") == true)
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Max_Spread_Amount") == true)
                     {
                         strQuery.AppendLine(" ,Max_Spread_Amount");
                     }
                 }
                 if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Bank_Staff_YN") == true)
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Bank_Staff_YN") == true)
                     {
                         strQuery.AppendLine(" ,Bank_Staff_YN");
                     }
                 }
                 if (strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Direction") == true)
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Direction") == true)
                     {
                         strQuery.AppendLine(" ,Direction");
                     }
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Exchange_Name") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Exchange_Name") == true)
                 {
                     strQuery.AppendLine(" ,Exchange_Name");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Fundclass") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Fundclass") == true)
                 {
                     strQuery.AppendLine(", Fundclass ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Blocktype") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Blocktype") == true)
                 {
                     strQuery.AppendLine(", Blocktype ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Pricethreshold") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Pricethreshold") == true)
                 {
                     strQuery.AppendLine(", Pricethreshold ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "SpreadCcy") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "SpreadCcy") == true)
                 {
                     strQuery.AppendLine(", SpreadCcy ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "PayOff") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "PayOff") == true)
                 {
                     strQuery.AppendLine(", PayOff ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Verification_status") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Verification_status") == true)
                 {
                     strQuery.AppendLine(", Verification_status ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Active_YN") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Active_YN") == true)
                 {
                     strQuery.AppendLine(", Active_YN ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Isin_List") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Isin_List") == true)
                 {
                     strQuery.AppendLine(" , Isin_List ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Channel_List") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Channel_List") == true)
                 {
                     strQuery.AppendLine(" , Channel_List ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Location_List") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Location_List") == true)
                 {
                     strQuery.AppendLine(" , Location_List ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Cut_Off_Time_YN") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Cut_Off_Time_YN") == true)
                 {
                     strQuery.AppendLine(" , Cut_Off_Time_YN ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Holiday_YN") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Holiday_YN") == true)
                 {
                     strQuery.AppendLine(" , Holiday_YN ");
                 }
@@ -302,92 +302,92 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                     strQuery.AppendLine(" ,@ColAccInvestYN ");
                 }
                 strQuery.AppendLine(" ,@ColCustomerType ");
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Min_Deal_Notional") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Min_Deal_Notional") == true)
                 {
                     strQuery.AppendLine(" ,@colMinDN ");
                 }
 
                 if (strRULSPR_ShowAdditionalColumn.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Min_Spread_Amount") == true)
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Min_Spread_Amount") == true)
                     {
                         strQuery.AppendLine(" ,@colMinSA ");
                     }
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Max_Spread_Amount") == true)
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Max_Spread_Amount") == true)
                     {
                         strQuery.AppendLine(" ,@colMaxSA ");
                     }
                 }
                 if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Bank_Staff_YN") == true)
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Bank_Staff_YN") == true)
                     {
                         strQuery.AppendLine(" ,@colBankStaffYN_EditedFormattedValue ");
                     }
                 }
                 if (strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Direction") == true)
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Direction") == true)
                     {
                         strQuery.AppendLine(" ,@ColDirection_EditedFormattedValue ");
                     }
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Exchange_Name") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Exchange_Name") == true)
                 {
                     strQuery.AppendLine(" ,@Exchange_Name ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Fundclass") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Fundclass") == true)
                 {
                     strQuery.AppendLine(" ,@Fundclass ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Blocktype") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Blocktype") == true)
                 {
                     strQuery.AppendLine(" ,@Blocktype ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Pricethreshold") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Pricethreshold") == true)
                 {
                     strQuery.AppendLine(" ,@Pricethreshold ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "SpreadCcy") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "SpreadCcy") == true)
                 {
                     strQuery.AppendLine(" ,@SpreadCcy ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "PayOff") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "PayOff") == true)
                 {
                     strQuery.AppendLine(" ,@PayOff ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Verification_status") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Verification_status") == true)
                 {
                     strQuery.AppendLine(" ,@Verification_status ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Active_YN") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Active_YN") == true)
                 {
                     strQuery.AppendLine(" ,@Active_YN ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Isin_List") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Isin_List") == true)
                 {
                     strQuery.AppendLine(" ,@Isin_List ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Channel_List") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Channel_List") == true)
                 {
                     strQuery.AppendLine(" ,@Channel_List ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Location_List") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Location_List") == true)
                 {
                     strQuery.AppendLine(" ,@Location_List ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Cut_Off_Time_YN") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Cut_Off_Time_YN") == true)
                 {
                     strQuery.AppendLine(" ,@Cut_Off_Time_YN ");
                 }
 
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON).ColumnExists("SpecialSpread", "Holiday_YN") == true)
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName).ColumnExists("SpecialSpread", "Holiday_YN") == true)
                 {
                     strQuery.AppendLine(" ,@Holiday_YN ");
                 }

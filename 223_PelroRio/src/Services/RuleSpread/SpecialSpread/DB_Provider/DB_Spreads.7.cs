@@ -1,6 +1,4 @@
-using CoreContract = PelroRio.SVCLib.Core.DataContract;
 using DataContracts=PelroRio.DataContracts;
-using PelroRio.GenericLib;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
@@ -18,7 +16,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
         /// </summary>
         internal bool DB_Update_SpecialSpread_MakerChecker(DataContracts.RuleSpread.SpecialSpreadContract.SpreadDetails drproduct, Int64 l_EntityId, string strproductCode, string strEnableAdvancedSpreadRulesFeature, string strSpecialSpreadBasedOnType, string strValidateAccreditedInvestorStatusDuringDealBooking, string strUseSpecialSpreadForBankStaff, string strUser, string strIPAdd, string strEntityID, string strRULSPR_ShowAdditionalColumn, string strRULSPR_ShowCustDirection, string strRULSPR_HideBidAskSpread)
         {
-            IFINIQDBAccess _objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+            IFINIQDBAccess _objAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             DataTable dtSpecialSpread = new DataTable("dtSpecialSpread");
             StringBuilder strSQL = new StringBuilder();
             IDbDataParameter[] spSpreadParms = new IDbDataParameter[5];
@@ -46,7 +44,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                     // The Verification_status assignment is added only when the SpecialSpread
                     // table has that column. The parameter for it is still built below either way,
                     // so the same five-parameter array serves both forms of the statement.
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL).ColumnExists("SpecialSpread", "Verification_status"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Verification_status"))
                     {
                         strSQL.AppendLine(" , Verification_status = @Verification_status ");
                     }

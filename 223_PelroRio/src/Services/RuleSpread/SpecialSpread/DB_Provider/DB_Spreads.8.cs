@@ -7,11 +7,11 @@ using System.Collections.Generic;
 using PelroRio.DataContracts;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
-using static PelroRio.DataContracts.RuleSpread.SpecialSpreadContract;
+using PelroRio.DataContracts.RuleSpread.SpecialSpreadContract;
 
 namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
 {
-    internal class DB_Spreads
+    internal partial class DB_Spreads
     {
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // this accessor, which is fetched once here. The ColumnExists calls further down
                 // get a fresh accessor from the factory each time but ask about the same log
                 // table.
-                IFINIQDBAccess objDBConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core);
+                IFINIQDBAccess objDBConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                  // Added for parameterized query 
                 List<IDbDataParameter> params_li = new List<IDbDataParameter>();
@@ -105,68 +105,68 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                     // has them, so the same code runs against log tables with or without the newer
                     // columns. Some are also gated by a feature flag. In that case both the flag
                     // and the column must be present, in this list and in the VALUES list alike.
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Min_Deal_Notional"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Min_Deal_Notional"))
                         sbQuery_MakerCheckerLog.AppendLine(" ,Min_Deal_Notional");
 
                     if (strRULSPR_ShowAdditionalColumn.Trim().ToUpper().Substring(0, 1) == "Y")
                     {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Min_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Min_Spread_Amount"))
                         sbQuery_MakerCheckerLog.AppendLine(" ,Min_Spread_Amount");
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Max_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Max_Spread_Amount"))
                         sbQuery_MakerCheckerLog.AppendLine(" ,Max_Spread_Amount");
                     }
                     if(strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0, 1) == "Y")
                     {
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Bank_Staff_YN"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Bank_Staff_YN"))
                             sbQuery_MakerCheckerLog.AppendLine(" ,Bank_Staff_YN");
                     }
 
                     if(strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0,1)=="Y")
                     {
-                        if(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Direction"))
+                        if(PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Direction"))
                             sbQuery_MakerCheckerLog.AppendLine(" ,Direction");
                     }
 
                     // These columns depend only on whether the column exists, not on any feature
                     // flag. Their order here fixes the order of the matching placeholders in both
                     // VALUES branches.
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Exchange_Name"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Exchange_Name"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Exchange_Name ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Fundclass"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Fundclass"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Fundclass ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Blocktype"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Blocktype"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Blocktype ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Pricethreshold"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Pricethreshold"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Pricethreshold ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "SpreadCcy"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "SpreadCcy"))
                         sbQuery_MakerCheckerLog.AppendLine(" , SpreadCcy ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "PayOff"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "PayOff"))
                         sbQuery_MakerCheckerLog.AppendLine(" , PayOff ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Verification_status"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Verification_status"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Verification_status ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Active_YN"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Active_YN"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Active_YN ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Isin_List"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Isin_List"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Isin_List ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Channel_List"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Channel_List"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Channel_List ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Location_List"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Location_List"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Location_List ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Cut_Off_Time_YN ");
 
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
                         sbQuery_MakerCheckerLog.AppendLine(" , Holiday_YN ");
 
                     // These trailing audit columns close the list. The VALUES lists end with the
@@ -302,65 +302,65 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
 
                             sbQuery_MakerCheckerLog.AppendLine(" @Customer_Type,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Min_Deal_Notional"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Min_Deal_Notional"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Min_Deal_Notional,");
 
                             if (strRULSPR_ShowAdditionalColumn.Trim().ToUpper().Substring(0, 1) == "Y")
                             {
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Min_Spread_Amount"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Min_Spread_Amount"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Min_Spread_Amount,");
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Max_Spread_Amount"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Max_Spread_Amount"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Max_Spread_Amount,");
                             }
                             if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0, 1) == "Y")
                             {
-                                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Bank_Staff_YN"))
+                                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Bank_Staff_YN"))
                                     sbQuery_MakerCheckerLog.AppendLine(" @Bank_Staff_YN,");
                             }
 
                             if (strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0,1)=="Y")
                             {
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Direction"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Direction"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Direction,");
                             }
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Exchange_Name"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Exchange_Name"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Exchange_Name,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Fundclass"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Fundclass"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Fundclass,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Blocktype"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Blocktype"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Blocktype,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Pricethreshold"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Pricethreshold"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Pricethreshold,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "SpreadCcy"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "SpreadCcy"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @SpreadCcy,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "PayOff"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "PayOff"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @PayOff,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Verification_status"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Verification_status"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Verification_status,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Active_YN"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Active_YN"))
                                 sbQuery_MakerCheckerLog.AppendLine(" @Active_YN,");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Isin_List"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Isin_List"))
                                 sbQuery_MakerCheckerLog.AppendLine("  @Isin_List , ");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Channel_List"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Channel_List"))
                                 sbQuery_MakerCheckerLog.AppendLine("  @Channel_List , ");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Location_List"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Location_List"))
                                 sbQuery_MakerCheckerLog.AppendLine("  @Location_List , ");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
                                 sbQuery_MakerCheckerLog.AppendLine("  @Cut_Off_Time_YN , ");
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
                                 sbQuery_MakerCheckerLog.AppendLine("  @Holiday_YN , ");
 
                             // Each placeholder above ends with its own trailing comma. So this
@@ -472,19 +472,19 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                             // the log table has them. This presumes the source row carries the
                             // same columns; a missing column throws ArgumentException from the
                             // DataRow indexer.
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Isin_List"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Isin_List"))
                                 params_li.Add(objDBConn.GetINParameter("@Isin_List", Core_String.gFixSQLString(dtSpecialSpread.Rows[0]["Isin_List"] == null ? "" : dtSpecialSpread.Rows[0]["Isin_List"].ToString()), DbType.String));
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Channel_List"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Channel_List"))
                                 params_li.Add(objDBConn.GetINParameter("@Channel_List", Core_String.gFixSQLString(dtSpecialSpread.Rows[0]["Channel_List"] == null ? "" : dtSpecialSpread.Rows[0]["Channel_List"].ToString()), DbType.String));
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Location_List"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Location_List"))
                                 params_li.Add(objDBConn.GetINParameter("@Location_List", Core_String.gFixSQLString(dtSpecialSpread.Rows[0]["Location_List"] == null ? "" : dtSpecialSpread.Rows[0]["Location_List"].ToString()), DbType.String));
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
                                 params_li.Add(objDBConn.GetINParameter("@Cut_Off_Time_YN", Core_String.gFixSQLString(dtSpecialSpread.Rows[0]["Cut_Off_Time_YN"] == null ? "" : dtSpecialSpread.Rows[0]["Cut_Off_Time_YN"].ToString()), DbType.String));
 
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
                                 params_li.Add(objDBConn.GetINParameter("@Holiday_YN", Core_String.gFixSQLString(dtSpecialSpread.Rows[0]["Holiday_YN"] == null ? "" : dtSpecialSpread.Rows[0]["Holiday_YN"].ToString()), DbType.String));
 
                             // The audit fields are bound raw, without gFixSQLString.
@@ -601,65 +601,65 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                         }
                         sbQuery_MakerCheckerLog.AppendLine(" , @ColCustomerType");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Min_Deal_Notional"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Min_Deal_Notional"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @colMinDN");
 
                         if (strRULSPR_ShowAdditionalColumn.Trim().ToUpper().Substring(0, 1) == "Y")
                         {
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Min_Spread_Amount"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Min_Spread_Amount"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @colMinSA");
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Max_Spread_Amount"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Max_Spread_Amount"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @colMaxSA");
                         }
                         if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0, 1) == "Y")
                         {
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Bank_Staff_YN"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Bank_Staff_YN"))
                                 sbQuery_MakerCheckerLog.AppendLine(" , @colBankStaffYN_EditedFormattedValue ");
                         }
 
                         if (strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0,1) == "Y")
                         {
-                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Direction"))
+                            if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Direction"))
                                 sbQuery_MakerCheckerLog.AppendLine(" , @ColDirection_EditedFormattedValue");
                         }
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Exchange_Name"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Exchange_Name"))
                             sbQuery_MakerCheckerLog.AppendLine(" ,  @Exchange_Name");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Fundclass"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Fundclass"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Fundclass");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Blocktype"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Blocktype"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Blocktype");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Pricethreshold"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Pricethreshold"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Pricethreshold");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "SpreadCcy"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "SpreadCcy"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @SpreadCcy");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "PayOff"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "PayOff"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @PayOff");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Verification_status"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Verification_status"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Verification_status ");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Active_YN"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Active_YN"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Active_YN");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Isin_List"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Isin_List"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Isin_List ");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Channel_List"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Channel_List"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Channel_List ");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Location_List"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Location_List"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Location_List ");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Cut_Off_Time_YN"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Cut_Off_Time_YN ");
 
-                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRioData_Core).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
+                        if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Holiday_YN"))
                             sbQuery_MakerCheckerLog.AppendLine(" , @Holiday_YN ");
 
                         sbQuery_MakerCheckerLog.AppendLine(" , @strIUDType,@strUser ,@CurrentDateTime,@strOLDFlag ");

@@ -1,16 +1,8 @@
 #region &quot;Namespace&quot;
 
 using PelroRio.DataContracts.RuleSpread.SpecialSpreadContract;
-using PelroRio.NDLib.Common.Base;
-using PelroRio.NDLib.Core.Audit;
-using PelroRio.NDLib.Core.Base;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.SystemParameter;
-using PelroRio.NDLib.Core.Types;
-using PelroRio.NDLib.Core.UCReference;
-using PelroRio.SVCLib.Core.Base;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.Services.RuleSpread.SpreadListing.SpreadListingController;
 using System;
 using System.Data;
 using System.ServiceModel;
@@ -40,7 +32,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
         {
             // Lists the latest log entry per spread for one entity and product, but only when that
             // entry is a new image ('N') still awaiting a checker ("Pending" or "New").
-            IFINIQDBAccess l_accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MySQL);
+            IFINIQDBAccess l_accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             StringBuilder l_strSQL = new StringBuilder();
             IDbDataParameter[] arr_parm = new IDbDataParameter[2];
 
@@ -58,19 +50,19 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // Optional columns are added only if they exist in SpecialSpread_Log, so the query
                 // runs against schemas with or without them. Each check asks a fresh accessor from
                 // the factory.
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MySQL).ColumnExists("SpecialSpread_Log", "Min_Deal_Notional"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Min_Deal_Notional"))
                 {
                     l_strSQL.AppendLine(", SS.Min_Deal_Notional as [MinDealNotional]");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MySQL).ColumnExists("SpecialSpread_Log", "Min_Spread_Amount"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Min_Spread_Amount"))
                 {
                     l_strSQL.AppendLine(", SS.Min_Spread_Amount as [MinimumSpreadAmount]");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MySQL).ColumnExists("SpecialSpread_Log", "Max_Spread_Amount"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Max_Spread_Amount"))
                 {
                     l_strSQL.AppendLine(", SS.Max_Spread_Amount as [MaximumSpreadAmount]");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MySQL).ColumnExists("SpecialSpread_Log", "Direction"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread_Log", "Direction"))
                 {
                     l_strSQL.AppendLine(", SS.Direction as [Direction]");
                 }
@@ -119,7 +111,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
         /// <returns></returns>
         internal bool DB_Reject_status_MakerChecker(SpreadDetails[] objupdate, long l_EntityId, string strproductCode, string strEnableAdvancedSpreadRulesFeature, string strSpecialSpreadBasedOnType, string strValidateAccreditedInvestorStatusDuringDealBooking, string strUseSpecialSpreadForBankStaff, string strUser, string strIPAdd, string strEntityID, string strRULSPR_ShowAdditionalColumn, string strRULSPR_ShowCustDirection, string strRULSPR_HideBidAskSpread)
         {
-            IFINIQDBAccess l_accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MySQL);
+            IFINIQDBAccess l_accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             StringBuilder l_strSQL = new StringBuilder();
             StringBuilder l_strSQL1 = new StringBuilder();
             long l_count = 0;

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
 {
-    internal class DB_Spreads
+    internal partial class DB_Spreads
     {
         /// <summary>
         /// To Get SplSpread Data
@@ -24,7 +24,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
             IDbDataParameter[] _Params_Product = new IDbDataParameter[1];
             IDbDataParameter[] _Params_DealerCode = new IDbDataParameter[1];
             DataTable _DATA = new DataTable();
-            IFINIQDBAccess _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            IFINIQDBAccess _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -131,65 +131,65 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // Each of these columns is added only when it exists in SpecialSpread on the deal
                 // database, so the result's shape depends on that schema. Each check builds a
                 // fresh accessor and makes its own call.
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Exchange_Name"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Exchange_Name"))
                 {
                     strSQL.AppendLine(", SS.Exchange_Name ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "SpreadDefault"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "SpreadDefault"))
                 {
                     strSQL.AppendLine(", SS.SpreadDefault ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Fundclass"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Fundclass"))
                 {
                     strSQL.AppendLine(", SS.Fundclass ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Blocktype"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Blocktype"))
                 {
                     strSQL.AppendLine(", SS.Blocktype ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Pricethreshold"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Pricethreshold"))
                 {
                     strSQL.AppendLine(", SS.Pricethreshold ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "SpreadCcy"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "SpreadCcy"))
                 {
                     strSQL.AppendLine(", SS.SpreadCcy ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "PayOff"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "PayOff"))
                 {
                     strSQL.AppendLine(", SS.PayOff ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Isin_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Isin_List"))
                 {
                     strSQL.AppendLine(", SS.Isin_List ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Channel_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Channel_List"))
                 {
                     strSQL.AppendLine(", SS.Channel_List ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Location_List"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Location_List"))
                 {
                     strSQL.AppendLine(", SS.Location_List ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Cut_Off_Time_YN"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Cut_Off_Time_YN"))
                 {
                     strSQL.AppendLine(", SS.Cut_Off_Time_YN ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Holiday_YN"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Holiday_YN"))
                 {
                     strSQL.AppendLine(", SS.Holiday_YN ");
                 }
-                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Min_Deal_Notional"))
+                if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Min_Deal_Notional"))
                 {
                     strSQL.AppendLine(", SS.Min_Deal_Notional as [MinDealNotional]");
                 }
                 if (strRULSPR_ShowAdditionalColumn.Trim().ToUpper().Substring(0,1)=="Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Min_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Min_Spread_Amount"))
                     {
                         strSQL.AppendLine(", SS.Min_Spread_Amount as [MinimumSpreadAmount]");
                     }
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Max_Spread_Amount"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Max_Spread_Amount"))
                     {
                         strSQL.AppendLine(", SS.Max_Spread_Amount as [MaximumSpreadAmount]");
                     }
@@ -198,14 +198,14 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 
                 if(strRULSPR_ShowCustDirection.Trim().ToUpper().Substring(0,1)=="Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Direction"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Direction"))
                     {
                         strSQL.AppendLine(", SS.Direction as [Direction]");
                     }
                 }
                 if (strUseSpecialSpreadForBankStaff.Trim().ToUpper().Substring(0, 1) == "Y")
                 {
-                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).ColumnExists("SpecialSpread", "Bank_Staff_YN"))
+                    if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).ColumnExists("SpecialSpread", "Bank_Staff_YN"))
                     {
                         strSQL.AppendLine(", SS.Bank_Staff_YN as [BankStaffYN]");
                     }
@@ -306,7 +306,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 // The lookups above run against the common database, but the main query runs on a
                 // separate deal-common accessor. The database names are added as prefixes from
                 // PELRORIO_DBN.
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEAL_COMMON).GetDataTable(strSQL.ToString(), Params);
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).GetDataTable(strSQL.ToString(), Params);
 
 
                 #endregion
@@ -333,7 +333,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
             {
                 if (_DBAccess == null)
                 {
-                    _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Only members of type 'DT' are returned. The entity id is bound as a string.
                 strSQL = "SELECT Distinct Member_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map with (NOLOCK) WHERE Member_Type ='DT' AND Entity_Id=@I_lngEntityId ";
@@ -360,7 +360,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
             {
                 if (_DBAccess == null)
                 {
-                    _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RULE_DEF);
+                    _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 strSQL = "SELECT Distinct RM_Group_Name FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Group_Master with (NOLOCK) WHERE RM_Entity_Id=@I_lngEntityId ";
                 Params[0] = _DBAccess.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(),DbType.String);
@@ -386,7 +386,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
             {
                 if (_DBAccess == null)
                 {
-                    _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CM_COMMON);
+                    _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 // Only active relationships are listed. The customer code and type go back as the
                 // relationship package list.
@@ -400,6 +400,27 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
             {
                 throw new Exception("Error in function DB_Get_RelPackageCode!.." + Ex.Message.ToString());
             }
+        }
+
+        /// <summary>
+        /// Product codes and names of the products whose internal product class is the given mode
+        /// (written from its caller Spreads.DB_ProductCode_Mode_based and the Product_code_name rows).
+        /// </summary>
+        internal DataTable DB_ProductCode_Mode_based(string mode)
+        {
+            IFINIQDBAccess _DBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            string strSQL = "SELECT Product_Name, Product_Code, Internal_Product_Class FROM " + PELRORIO_DBN.Instance().CommonDBName
+                + "..Product_Class " + DB_Com_Methods.WNLC() + " WHERE Internal_Product_Class = @Mode";
+            return _DBAccess.GetDataTable(strSQL, new IDbDataParameter[] { _DBAccess.GetINParameter("@Mode", mode, DbType.String) });
+        }
+
+        /// <summary>
+        /// The special spread rules with the same arguments and rows as DB_Get_SplSpread_Data (written from its
+        /// caller Spreads.DB_GetSpreadData_ModeBased_CommonData; the mode-based query was not among the files).
+        /// </summary>
+        internal DataTable DB_GetSpreadData_ModeBased_CommonData(string I_strEnableAdvancedSpreadRulesFeature, string strSpecialSpreadBasedOnType, string strValidateAccreditedInvestorStatusDuringDealBooking, string strUseSpecialSpreadForBankStaff, string I_EntityId, string I_ProductCode, string I_DealerCode, string I_DepCcy, string I_BkCode, string I_CustCode, string strRULSPR_ShowAdditionalColumn, string strRULSPR_ShowCustDirection, string strRULSPR_HideBidAskSpread)
+        {
+            return DB_Get_SplSpread_Data(I_strEnableAdvancedSpreadRulesFeature, strSpecialSpreadBasedOnType, strValidateAccreditedInvestorStatusDuringDealBooking, strUseSpecialSpreadForBankStaff, I_EntityId, I_ProductCode, I_DealerCode, I_DepCcy, I_BkCode, I_CustCode, strRULSPR_ShowAdditionalColumn, strRULSPR_ShowCustDirection, strRULSPR_HideBidAskSpread);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
                 IDbDataParameter[] Param = new IDbDataParameter[4];
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 ////Business code to check this two column exists in database
                 if (oConn.ColumnExists(PELRORIO_DBN.Instance().DCDDBName, "VolSpread", "Ask_Spread"))
@@ -209,7 +209,7 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
 
                 strSQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 strSQL.Append("SELECT CustomerName as [CustomerCode],  CustomerID FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WNLC() + " WHERE CustomerActivationFlag= '0'");
                 if (lngEntityID != 0)
                 {
@@ -258,7 +258,7 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
                 IDbDataParameter[] Param = new IDbDataParameter[30];
                 IDbDataParameter[] Param1 = new IDbDataParameter[3];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
 
                 ////Business code to check this two column exists in database
@@ -280,7 +280,7 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
 
                 // BeginTransaction is called here and again before the loop, before and after the
                 // VSP table choice.
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 // Only VSP sets the table name and the batch mode. In other modes tableName stays
                 // empty and lngEP_ID stays 0, so only the insert path is taken.
                 if (strexeMode.Trim().ToUpper() == "VSP")
@@ -289,7 +289,7 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
                     tableName = "VolSpread";
                 }
 
-                oConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (i = 0; i < structArray.Length; i++)
                 {
                     strSQL = new StringBuilder();
@@ -562,7 +562,7 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
                 // The commit or rollback applies to all rows saved in this call together.
                 if (bFlag == true)
                 {
-                    oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
