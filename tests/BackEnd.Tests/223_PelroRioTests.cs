@@ -446,6 +446,24 @@ namespace BackEnd.Tests
             Assert.Contains("@I_SpreadID=61", sql);
         }
 
+        [Fact]
+        public void Spreads_DB_GetSpreadData_ModeBased_CommonData_ReadsTheRulesOfTheEntity()
+        {
+            _b.Rows("SpecialSpread", "SSEId:int,Product,CustomerCode", "14,Default,CUST4");
+
+            string body = Call("Spreads", "ISpreads", "DB_GetSpreadData_ModeBased_CommonData",
+                "<I_strEnableAdvancedSpreadRulesFeature>Y</I_strEnableAdvancedSpreadRulesFeature><strSpecialSpreadBasedOnType>N</strSpecialSpreadBasedOnType>"
+                + "<strValidateAccreditedInvestorStatusDuringDealBooking>N</strValidateAccreditedInvestorStatusDuringDealBooking><strUseSpecialSpreadForBankStaff>N</strUseSpecialSpreadForBankStaff>"
+                + "<I_EntityId>8</I_EntityId><I_ProductCode>Default</I_ProductCode><I_DealerCode>ALL</I_DealerCode><I_DepCcy></I_DepCcy><I_BkCode></I_BkCode><I_CustCode>CUST4</I_CustCode>"
+                + "<strRULSPR_ShowAdditionalColumn>N</strRULSPR_ShowAdditionalColumn><strRULSPR_ShowCustDirection>N</strRULSPR_ShowCustDirection><strRULSPR_HideBidAskSpread>N</strRULSPR_HideBidAskSpread>");
+
+            Assert.Contains("SSEId>14<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND Product ='Default'", sql);
+            Assert.Contains("AND CustomerCode =@I_CustCode", sql);
+            Assert.Contains("Bid_Spread as [BidSpread]", sql);
+        }
+
         // Spreads' look-ups, each one SELECT whose rows it maps: DB_Get_CustomerIDType (Entity_Member_Map),
         // DB_Get_DealerGroup (RM_Group_Master), DB_Get_RelPackageCode, DB_GetAuthSign (Common_Data),
         // DB_FillAssetsControl (AssetDef), DB_Read_Customer_Types and DB_ProductCode_Mode_based (Product_Class).
@@ -492,6 +510,25 @@ namespace BackEnd.Tests
             Assert.Contains("BandCode>D1<", body);
             Assert.DoesNotContain("D2", body);
             Assert.Contains("AND BD.Product_code = @strProduct", _b.SqlOutput);
+        }
+
+        // Get_BandMaturity_Table and Get_BandNotional_Table (one path, their own tables) take the product's name and read the bands of its code.
+        [Fact]
+        public void MaturityBand_Get_BandMaturityAndNotional_Table_KeepTheBandsOfTheNamedProductsCode()
+        {
+            _b.Rows("Product_Class", "product_code", "FXO1");
+            _b.Rows("BandMaturity", "id:bigint,BandCode,Product_Code", "1,M1,FXO1", "2,M2,EQO");
+            _b.Rows("BandNotional", "id:bigint,BandCode,Product_Code", "3,N1,FXO1", "4,N2,EQO");
+            const string Args = "<I_entityID>5</I_entityID><strProduct>FX Option</strProduct><{0}>Y</{0}>";
+
+            string maturity = Call("MaturityBand", "IMaturityBand", "Get_BandMaturity_Table", string.Format(Args, "strUseProductBasedMaturityTier"));
+            string notional = Call("MaturityBand", "IMaturityBand", "Get_BandNotional_Table", string.Format(Args, "strUseProductBasedNotionalTier"));
+
+            Assert.Contains("BandCode>M1<", maturity);
+            Assert.DoesNotContain("M2", maturity);
+            Assert.Contains("BandCode>N1<", notional);
+            Assert.DoesNotContain("N2", notional);
+            Assert.Contains("@ProductCode=FXO1", _b.SqlOutput);
         }
 
         [Fact]
