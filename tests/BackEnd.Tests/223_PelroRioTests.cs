@@ -47,6 +47,15 @@ namespace BackEnd.Tests
                 "colCounterparty_Id=0", "ColStartDate=2026-01-05T00:00:00", "ColEndDate=2026-12-31T00:00:00", "ColFix=0" }.Concat(members).ToArray());
         }
 
+        /// <summary>The switches with the entity id as a string, as the updates and the maker-checker decisions take them.</summary>
+        private static readonly string EntitySwitches = Switches.Replace("<strRULSPR_ShowAdditionalColumn>", "<strEntityID>8</strEntityID><strRULSPR_ShowAdditionalColumn>");
+
+        /// <summary>The arguments that follow the rule in the special spread deletes (the same switches in another order).</summary>
+        private const string DeleteSwitches = "<strUser>ops</strUser><strIPAdd>10.0.0.1</strIPAdd><strSpecialSpreadBasedOnType>N</strSpecialSpreadBasedOnType>"
+            + "<strEnableAdvancedSpreadRulesFeature>N</strEnableAdvancedSpreadRulesFeature><strValidateAccreditedInvestorStatusDuringDealBooking>N</strValidateAccreditedInvestorStatusDuringDealBooking>"
+            + "<strUseSpecialSpreadForBankStaff>N</strUseSpecialSpreadForBankStaff><strRULSPR_ShowAdditionalColumn>N</strRULSPR_ShowAdditionalColumn>"
+            + "<strRULSPR_ShowCustDirection>N</strRULSPR_ShowCustDirection><strRULSPR_HideBidAskSpread>Y</strRULSPR_HideBidAskSpread>";
+
         private const string ExceptionSwitches = "<strEnableAdvancedSpreadRulesFeature>N</strEnableAdvancedSpreadRulesFeature>"
             + "<strValidateAccreditedInvestorStatusDuringDealBooking>N</strValidateAccreditedInvestorStatusDuringDealBooking>";
 
@@ -61,6 +70,12 @@ namespace BackEnd.Tests
         {
             _b.Rows("SpecialSpread", "SpreadID:int,Product,Spread_Entity_Id,BidValue:decimal,OfferValue:decimal," + AuditedColumns, id + ",FXO,8,1.5,2.5" + new string(',', AuditedColumns.Split(',').Length));
             _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+        }
+
+        private string InsertException()
+        {
+            return Call("RuleSpreadException", "IException", "ExceptionInsertQuoteValidityTimeData", ExceptionRow() + "<I_BandMode>ERS</I_BandMode><l_EntityID>6</l_EntityID>"
+                + "<strProductCode>FXO</strProductCode>" + ExceptionSwitches + "<strShowRoutetoDealerOnRuleException>N</strShowRoutetoDealerOnRuleException>");
         }
 
         private string Call(string service, string contract, string operation, string body)
@@ -189,8 +204,7 @@ namespace BackEnd.Tests
         {
             _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
 
-            string body = Call("RuleSpreadException", "IException", "ExceptionInsertQuoteValidityTimeData", ExceptionRow() + "<I_BandMode>ERS</I_BandMode><l_EntityID>6</l_EntityID>"
-                + "<strProductCode>FXO</strProductCode>" + ExceptionSwitches + "<strShowRoutetoDealerOnRuleException>N</strShowRoutetoDealerOnRuleException>");
+            string body = InsertException();
 
             Assert.Contains("ExceptionInsertQuoteValidityTimeDataResult>true<", body);
             string sql = _b.SqlOutput;
@@ -203,8 +217,7 @@ namespace BackEnd.Tests
         {
             _b.Rows("Exception_Rules", "ExceptionRuleID:int,Product", "7,FXO");
 
-            string body = Call("RuleSpreadException", "IException", "ExceptionInsertQuoteValidityTimeData", ExceptionRow() + "<I_BandMode>ERS</I_BandMode><l_EntityID>6</l_EntityID>"
-                + "<strProductCode>FXO</strProductCode>" + ExceptionSwitches + "<strShowRoutetoDealerOnRuleException>N</strShowRoutetoDealerOnRuleException>");
+            string body = InsertException();
 
             Assert.Contains("ExceptionInsertQuoteValidityTimeDataResult>false<", body);
             Assert.DoesNotContain("INSERT INTO", _b.SqlOutput);
@@ -318,7 +331,7 @@ namespace BackEnd.Tests
 
             string body = Call("Spreads", "ISpreads", "DB_Update_SpecialSpread", Spread("drproduct", "ColFix=21", "ColLocationName=Default")
                 + "<I_SpreadID>21</I_SpreadID><l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>"
-                + Switches.Replace("<strRULSPR_ShowAdditionalColumn>", "<strEntityID>8</strEntityID><strRULSPR_ShowAdditionalColumn>"));
+                + EntitySwitches);
 
             Assert.Contains("DB_Update_SpecialSpreadResult>true<", body);
             string sql = _b.SqlOutput;
@@ -334,9 +347,7 @@ namespace BackEnd.Tests
             _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
 
             string body = Call("Spreads", "ISpreads", "DB_Delete_SpecialSpread", "<I_SpreadID>31</I_SpreadID><l_EntityId>8</l_EntityId>" + Spread("drproduct")
-                + "<strUser>ops</strUser><strIPAdd>10.0.0.1</strIPAdd><strSpecialSpreadBasedOnType>N</strSpecialSpreadBasedOnType><strEnableAdvancedSpreadRulesFeature>N</strEnableAdvancedSpreadRulesFeature>"
-                + "<strValidateAccreditedInvestorStatusDuringDealBooking>N</strValidateAccreditedInvestorStatusDuringDealBooking><strUseSpecialSpreadForBankStaff>N</strUseSpecialSpreadForBankStaff>"
-                + "<strRULSPR_ShowAdditionalColumn>N</strRULSPR_ShowAdditionalColumn><strRULSPR_ShowCustDirection>N</strRULSPR_ShowCustDirection><strRULSPR_HideBidAskSpread>Y</strRULSPR_HideBidAskSpread>");
+                + DeleteSwitches);
 
             Assert.Contains("DB_Delete_SpecialSpreadResult>true<", body);
             string sql = _b.SqlOutput;
@@ -367,7 +378,7 @@ namespace BackEnd.Tests
 
             string body = Call("Spreads", "ISpreads", "DB_Reject_status_MakerChecker", "<drproduct>" + Spread("a:SpreadDetails", "ColFix=71", "Verification_status=Rejected")
                 + "</drproduct><l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>"
-                + Switches.Replace("<strRULSPR_ShowAdditionalColumn>", "<strEntityID>8</strEntityID><strRULSPR_ShowAdditionalColumn>"));
+                + EntitySwitches);
 
             Assert.Contains("DB_Reject_status_MakerCheckerResult>true<", body);
             string sql = _b.SqlOutput;
@@ -407,7 +418,7 @@ namespace BackEnd.Tests
             AuditedRule(41);
 
             string body = Call("Spreads", "ISpreads", "DB_Update_SpecialSpread_MakerChecker", Spread("drproduct", "ColFix=41", "Verification_status=Pending")
-                + "<l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>" + Switches.Replace("<strRULSPR_ShowAdditionalColumn>", "<strEntityID>8</strEntityID><strRULSPR_ShowAdditionalColumn>"));
+                + "<l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>" + EntitySwitches);
 
             Assert.Contains("DB_Update_SpecialSpread_MakerCheckerResult>true<", body);
             string sql = _b.SqlOutput;
@@ -422,7 +433,7 @@ namespace BackEnd.Tests
 
             string body = Call("Spreads", "ISpreads", "DB_Approve_Status_MakerChecker", "<drproduct>" + Spread("a:SpreadDetails", "ColFix=51", "Verification_status=Approved", "ColStartDate=05-Jan-2026", "ColEndDate=31-Dec-2026")
                 + "</drproduct><l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>"
-                + Switches.Replace("<strRULSPR_ShowAdditionalColumn>", "<strEntityID>8</strEntityID><strRULSPR_ShowAdditionalColumn>"));
+                + EntitySwitches);
 
             Assert.Contains("DB_Approve_Status_MakerCheckerResult>true<", body);
             string sql = _b.SqlOutput;
@@ -436,9 +447,7 @@ namespace BackEnd.Tests
             AuditedRule(61);
 
             string body = Call("Spreads", "ISpreads", "DB_Delete_SpecialSpread_MakerChecker", "<I_SpreadID>61</I_SpreadID><l_EntityId>8</l_EntityId>" + Spread("drproduct")
-                + "<strUser>ops</strUser><strIPAdd>10.0.0.1</strIPAdd><strSpecialSpreadBasedOnType>N</strSpecialSpreadBasedOnType><strEnableAdvancedSpreadRulesFeature>N</strEnableAdvancedSpreadRulesFeature>"
-                + "<strValidateAccreditedInvestorStatusDuringDealBooking>N</strValidateAccreditedInvestorStatusDuringDealBooking><strUseSpecialSpreadForBankStaff>N</strUseSpecialSpreadForBankStaff>"
-                + "<strRULSPR_ShowAdditionalColumn>N</strRULSPR_ShowAdditionalColumn><strRULSPR_ShowCustDirection>N</strRULSPR_ShowCustDirection><strRULSPR_HideBidAskSpread>Y</strRULSPR_HideBidAskSpread>");
+                + DeleteSwitches);
 
             Assert.Contains("DB_Delete_SpecialSpread_MakerCheckerResult>true<", body);
             string sql = _b.SqlOutput;
