@@ -40,7 +40,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 sbQuery.Append(" Select Field_Name , Field_Display_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA").Append(DB_Com_Methods.WNLC());
                 sbQuery.AppendLine(" Where Template_ID = @Template_ID AND ISNULL(Active_YN, 'Y')='Y' ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@Template_ID", strTempId, System.Data.DbType.String));
                 dt = oConn.GetDataTable(sbQuery.ToString(), param.ToArray());
@@ -68,7 +68,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.Append("select Field_Name,Field_Display_Name,Field_PelroRio_Type,Sr_No,Field_Default_Value,Report_Sequence,UDF_HelpText,tab_sequence,");
                 SQL.Append(" UMD_Log_Display_YN,Field_Visible_YN,misc1,misc2,misc3,misc4,misc5,Share_Ref, Template_ID, FPML_Identifier, Index_CoOrdinates,Reference,Copy_Direction,LHS_Shadow_Field,InterFace_Link,Report_Sequence_RFQ");
                 SQL.Append(",Report_Column_Width,Merge_YN ,Report_Header_Filter,UDF_Color,UDF_CustomTab_Reference");
@@ -108,7 +108,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL = new StringBuilder();
                 SQL.Append(" Select Product_Id,Product_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Product_Document_Type in ('UCPQEN','OPSTRP') order by Product_Name ");
-                IFINIQDBAccess Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                IFINIQDBAccess Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 return Conn.GetDataTable(SQL.ToString(), param.ToArray());
 
@@ -138,7 +138,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.AppendLine(" Inner Join").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class PC").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" ON SC.Misc2 = CONVERT(NVARCHAR, PC.Product_Id)");
                 SQL.AppendLine(" Where Active_YN = 'Y' AND SC.Misc2 = @ModuleID   ORDER  BY Scheme_Name ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@ModuleID", ModuleID, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -170,7 +170,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.Append(" Select TM.Template_Code,TM.Template_Id,TM.Template_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master TM").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" ,").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Template ST").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where TM.Template_ID = ST.ST_Template_ID  AND ST.ActiveYN_Flag = 'Y' AND TM.Beneficiary IN ( 'SNDOCG', 'PPDOCG' ) AND ST_Scheme_Code = @SchemeID  AND ISNULL(TM.ActiveYN_Flag, 'Y')='Y'  ORDER  BY template_name ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@SchemeID", SchemeID, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -267,7 +267,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 }
                 SQL.AppendLine(" ORDER BY Field_Display_Name ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@Template_ID", TemplateID, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -302,7 +302,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 sbQuery.Append(" Select UET_InterfaceTemplate from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UCP_ETL_TemplateMapping").Append(DB_Com_Methods.WNLC());
                 sbQuery.Append(" where UET_UCPTemplateID= @Template_ID ))");
 
-                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(Conn.GetINParameter("@Template_ID", TemplateID, System.Data.DbType.String));
                 return Conn.GetDataTable(sbQuery.ToString(), param.ToArray());
@@ -421,7 +421,7 @@ namespace PelroRio.DBClasses.UDFMetadata
 
                 }
                 SQL.AppendLine(" order by code");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@Commondatavalue", Commondatavalue, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -452,7 +452,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL = new StringBuilder();
                 SQL.Append(" Select FM_DisplayName , FM_Code from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Frequency_Master").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where FM_Active_YN = 'Y' AND Entity_Id = @EntityID ORDER by FM_DisplayName ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@EntityID", EntityID, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -490,7 +490,7 @@ namespace PelroRio.DBClasses.UDFMetadata
 
                 SQL.AppendLine(" ORDER by CustomerName ");
                 IFINIQDBAccess oConn;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
             }
@@ -519,7 +519,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.Append(" SELECT DealerName AS Rel_Manager_Name,DealerId   AS RM_ID from ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealerdetails").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Dealer_Entity_Id = @EntityID  AND DealerActivationFlag = '0'");
                 SQL.AppendLine(" ORDER by DealerName ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@EntityID", EntityID, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -552,7 +552,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.AppendLine(" Where LG.Login_Entity_Id = @EntityID  And LG.L_Status='E' And LG.Active=1  And US.role='Application'   ");
                 SQL.AppendLine(" ORDER BY L_ID");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@EntityID", EntityID, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -589,7 +589,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.AppendLine("and WB_Active_YN='Y' ");
                 SQL.AppendLine("and WT_Active_YN='Y' ");
                 SQL.AppendLine(" order by WB_Caption");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@TemplateID", TemplateID, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -622,7 +622,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.AppendLine(" WHERE  Template_Code = @TemplateName AND ISNULL(ActiveYN_Flag, 'Y')='Y' ) ");
                 SQL.AppendLine(" AND Index_CoOrdinates = 'Deal Entry' AND ISNULL(Active_YN, 'Y')='Y'  ORDER  BY Field_Name");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@TemplateName", TemplateName, System.Data.DbType.String));
 
@@ -664,7 +664,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                     SQL.AppendLine(" AND Field_Display_Name = @DispName ");
                 }
                 SQL.AppendLine(" AND Index_CoOrdinates = 'Deal Entry' ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@TemplateID", TemplateID, System.Data.DbType.String));
                 if (!string.IsNullOrEmpty(FieldName))
@@ -704,7 +704,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.Append(" Where Scheme_Id = @SchemeID  ");
                 SQL.AppendLine(" AND Template_Code = @TemplateCode ");
                 SQL.AppendLine(" ORDER by FPML_Identifier ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@SchemeID", SchemeID, System.Data.DbType.String));
                 param.Add(oConn.GetINParameter("@TemplateCode", TemplateCode, System.Data.DbType.String));
@@ -739,7 +739,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.Append(" AND ST.ActiveYN_Flag = 'Y'  AND TM.Beneficiary IN ( 'SNDOCG', 'PPDOCG' )");
                 SQL.AppendLine("  ORDER  BY template_name  ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@SchemeID", SchemeID, System.Data.DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), param.ToArray());
@@ -768,7 +768,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (IFExists(Inputs.FieldName, Inputs.TemplateID))
                 {
                     SQL = new StringBuilder();
@@ -891,7 +891,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 }
                 if (blnIdentityset)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -914,7 +914,7 @@ namespace PelroRio.DBClasses.UDFMetadata
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.Append("SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_Meta_Data").AppendLine(DB_Com_Methods.WNLC());
                 SQL.Append(" WHERE Field_Name ='").Append(Core_String.gFixSQLString(I_Name)).Append("' AND Template_Id = '" + Core_String.gFixSQLString(I_Template_ID) + "'");
@@ -942,7 +942,7 @@ namespace PelroRio.DBClasses.UDFMetadata
 
             SQL = new StringBuilder();
             string UserName = string.Empty;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 AutoCreateTable = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPDSN_Auto_Create_Table", entityid, "");
@@ -1062,7 +1062,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 sSql.Append(" Where  Template_ID in  (  SELECT Template_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master ").Append(DB_Com_Methods.WNLC());
                 sSql.Append(" where Template_Code = @TemplateName AND ISNULL(ActiveYN_Flag, 'Y')='Y' )");
                 sSql.Append(" and Index_Coordinates='Deal Entry' AND ISNULL(Active_YN, 'Y')='Y' ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@TemplateName", sTemplateCode, System.Data.DbType.String));
                 DataTable sBlankTemplate = oConn.GetDataTable(sSql.ToString(), param.ToArray());
@@ -1098,7 +1098,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             try
             {
                 string UserName = string.Empty;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 AutoCreateTable = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPDSN_Auto_Create_Table", sEntity, "");
                 UserName = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPAppUserName", sEntity, "");
@@ -1251,7 +1251,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                     {
                         if (oConn.ExecuteSQL(SQL.ToString()))
                         {
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -1296,7 +1296,7 @@ namespace PelroRio.DBClasses.UDFMetadata
         {
             String UserName = string.Empty;
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             AutoCreateTable = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPDSN_Auto_Create_Table", sEntityID, "");
             UserName = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPAppUserName", sEntityID, "");
@@ -1410,7 +1410,7 @@ namespace PelroRio.DBClasses.UDFMetadata
         internal bool DeleteTable(string TemplateCode, string TemplateID, UDFDetails[] Inputs, long sEntityID)
         {
             bool blnfl = false;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             SQL = new StringBuilder();
             string UserName = string.Empty;
@@ -1455,7 +1455,7 @@ namespace PelroRio.DBClasses.UDFMetadata
         internal bool DB_Insert_UDF_Meta_Data(UDFDetails[] Inputs, string TempID)
         {
             bool blnfl = false;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             SQL = new StringBuilder();
             SQL.Append(" DELETE FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA  WITH (ROWLOCK) ");
@@ -1531,7 +1531,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 sbQuery.Append(" Select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Override_Master").Append(DB_Com_Methods.WNLC());
                 sbQuery.AppendLine(" Where TOM_Template_ID = @TemplateID  and TOM_Active_YN='Y' order by TOM_Template_ID ");
 
-                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(Conn.GetINParameter("@TemplateID", TemplateID, System.Data.DbType.String));
                 return Conn.GetDataTable(sbQuery.ToString(), param.ToArray());
@@ -1560,7 +1560,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             IFINIQDBAccess oConn;
             bool blnflag = false;
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             if (Mode == "INSERT")
             {
@@ -1620,7 +1620,7 @@ namespace PelroRio.DBClasses.UDFMetadata
         public bool DB_KNOW_Records(string SubTemplate_LongName, string TemplateID, string subTemplate_Code)
         {
             SQL = new StringBuilder();
-            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -1652,7 +1652,7 @@ namespace PelroRio.DBClasses.UDFMetadata
         /// <returns>Bool</returns>
         internal bool DeleterecordsSubTemplate(string TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             SQL.Append(" UPDATE  ");
             SQL.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Override_Master  WITH (ROWLOCK) ");
@@ -1680,7 +1680,7 @@ namespace PelroRio.DBClasses.UDFMetadata
         internal bool SaveUDFdataforOverridemetadata(UDFDetails Inputs, string TemplateID)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             bool blnflag = false;
             if (DB_KNOW_Records(Inputs.FieldName, Inputs.TemplateID, Inputs.SubTemplateId))
             {
@@ -1757,7 +1757,7 @@ namespace PelroRio.DBClasses.UDFMetadata
         /// <returns>DT with all the columns of UDF MetaData</returns>
         internal DataTable GetSubTemplate(long TemplateID, string FieldName)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             try
             {
@@ -1835,7 +1835,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 SQL.AppendLine("WHERE UMD.Template_ID = @TemplateID ");
                 SQL.AppendLine("AND UMD.Field_Name = @FieldName ");
                 SQL.AppendLine("AND TOM_Active_YN = 'Y'");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@TemplateID", TemplateID.ToString(), System.Data.DbType.String));
                 param.Add(oConn.GetINParameter("@FieldName", FieldName, System.Data.DbType.String));
@@ -1860,14 +1860,14 @@ namespace PelroRio.DBClasses.UDFMetadata
         /// <returns>Bool</returns>
         internal bool KnowRecords(string FieldName, string TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             bool blnDup;
             try
             {
                 SQL.AppendLine(" select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_Meta_Data").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Field_Name = @FieldName  and Template_id = @TemplateID  AND ISNULL(Active_YN, 'Y')='Y' ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@FieldName", FieldName, System.Data.DbType.String));
                 param.Add(oConn.GetINParameter("@TemplateID", TemplateID, System.Data.DbType.String));
@@ -1904,14 +1904,14 @@ namespace PelroRio.DBClasses.UDFMetadata
         /// <returns>Bool</returns>
         internal bool KnowDisplay(string FieldDisplayName, string TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             bool blnDup;
             try
             {
                 SQL.AppendLine(" select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_Meta_Data").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where  Template_id = @TemplateID and Field_Display_Name = @FieldDisplayName AND ISNULL(Active_YN, 'Y')='Y' ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@TemplateID", TemplateID, System.Data.DbType.String));
                 param.Add(oConn.GetINParameter("@FieldDisplayName", FieldDisplayName, System.Data.DbType.String));
@@ -1951,7 +1951,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             List<IDbDataParameter> param;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT NAME,object_id from ").Append("sys.columns").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where object_id IN ( ").Append(" SELECT object_id FROM sys.objects ");
@@ -1997,7 +1997,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                     sbQuery.Append(" Where Template_ID = @TempID  AND ISNULL(Active_YN, 'Y')='Y' ");
                 }
 
-                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 if (!string.IsNullOrEmpty(TempID))
                 {
@@ -2032,7 +2032,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 sbQuery.Append(" Select Field_Name, Field_Display_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA ").Append(DB_Com_Methods.WNLC());
                 sbQuery.Append(" Where field_pelrorio_type='Share' And Template_ID = @TempID AND ISNULL(Active_YN, 'Y')='Y' ");
 
-                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(Conn.GetINParameter("@TempID", TempID, System.Data.DbType.String));
                 return Conn.GetDataTable(sbQuery.ToString(), param.ToArray());
@@ -2060,7 +2060,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             try
             {
                 string UserName = string.Empty;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 AutoCreateTable = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPDSN_Auto_Create_Table", sEntityID, "");
                 UserName = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPAppUserName", sEntityID, "");
@@ -2175,7 +2175,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                     {
                         if (oConn.ExecuteSQL(SQL.ToString()))
                         {
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -2225,7 +2225,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 sbQuery.Append(" Select REPORT_SEQUENCE from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA ").Append(DB_Com_Methods.WNLC());
                 sbQuery.Append(" Where Field_Name= @Fieldname And Template_ID = @TemplateID AND ISNULL(Active_YN, 'Y')='Y' ");
 
-                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(Conn.GetINParameter("@Fieldname", Fieldname, System.Data.DbType.String));
                 param.Add(Conn.GetINParameter("@TemplateID", TemplateID, System.Data.DbType.String));
@@ -2256,14 +2256,14 @@ namespace PelroRio.DBClasses.UDFMetadata
         /// <returns>Bool</returns>
         internal bool GetKNOWNOverrideMETADATA(string FieldDisplayName, string TemplateID, long SubTemplateId)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             bool blnDup = false;
             try
             {
                 SQL.Append(" select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_Override_META_DATA").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Field_Display_Name = @FieldDisplayName  and Template_id = @TemplateID and SubTemplate_Id = @SubTemplateId ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 param.Add(oConn.GetINParameter("@FieldDisplayName", FieldDisplayName, System.Data.DbType.String));
                 param.Add(oConn.GetINParameter("@TemplateID", TemplateID, System.Data.DbType.String));
@@ -2302,7 +2302,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             StringBuilder sbQuery;
             try
             {
-                var Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                var Conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbQuery = new StringBuilder();
                 sbQuery.Append(" select Data_Value,Misc1,Misc2,Misc3 from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ").Append(DB_Com_Methods.WNLC());
                 sbQuery.Append(" where Data_Type = 'UCP_Default_Field' order by CommonData_ID Asc ");
@@ -2331,7 +2331,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Sr_No ");
                 SQL.AppendLine("from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA with(nolock)");
                 SQL.AppendLine(" where Field_Name ='" + Core_String.gFixSQLString(sfield_name) + "' AND Template_ID = '" + Core_String.gFixSQLString(templateid) + "' AND ISNULL(Active_YN, 'Y')='Y' ");
@@ -2353,7 +2353,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select Sr_No ");
                 SQL.AppendLine("from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA with(nolock)");
                 SQL.AppendLine(" where Template_ID = '" + Core_String.gFixSQLString(templateid) + "' AND ISNULL(Active_YN, 'Y')='Y' ");
@@ -2378,8 +2378,8 @@ namespace PelroRio.DBClasses.UDFMetadata
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
-                return oConn.ExecuteStoredProc("UCP_InsertStaticCustomerGridMapping", oConn.GetINParameter("@TemplateId", TemplateId.ToString(), System.Data.DbType.String));
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                return oConn.ExecuteStoredProc("UCP_InsertStaticCustomerGridMapping", new object[] { oConn.GetINParameter("@TemplateId", TemplateId.ToString(), System.Data.DbType.String) });
             }
             catch (Exception ex)
             {

@@ -45,7 +45,7 @@ namespace PelroRio.DB_Provider.DSN_Report
                 // the next call creates a fresh one unless another method set it in between.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 List<IDbDataParameter> pars = new List<IDbDataParameter>();
                 SQL.AppendLine(" SELECT  UFD_ID,UFD_Mode as Mode ,UFD_Function_Type as Type,UFD_DB_Name as DB_Name,UFD_Function_Name as Function_Name ,UFD_Function_Output_Form as Output_Form,UFD_Target_Field as Target_Field,UFD_Execution as Execution,ufd_misc1 as Run_Seq,UFD_Event as Event,");
@@ -96,7 +96,7 @@ namespace PelroRio.DB_Provider.DSN_Report
                 DataTable DynamicProt = new DataTable();
                 SQL = new StringBuilder();
                 // The common accessor is the starting value. Every branch below overwrites it.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (DBname != null)
                 {
                     // The match ignores case through ToUpper. For example, "rates" and "RATES"
@@ -104,22 +104,22 @@ namespace PelroRio.DB_Provider.DSN_Report
                     switch (DBname.ToUpper())
                     {
                         case "CUSTOMER":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB03);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                             break;
                         case "DCD":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB00);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                             break;
                         case "DEFINITION":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB04);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                             break;
                         case "PELRORIO COMMON":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                         case "RATES":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB02);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             break;
                         default:
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                     }
                 }
@@ -127,7 +127,7 @@ namespace PelroRio.DB_Provider.DSN_Report
                 {
                     // When no database name is given, the lookup defaults to DB03, the same
                     // database as "CUSTOMER", not the common one.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB03);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 SQL.AppendLine(" SELECT PAR.name as Name ,PAR.is_output ,TYP.name as datatype FROM sys.objects OBJ WITH (NOLOCK) ");
                 SQL.AppendLine(" JOIN sys.parameters PAR WITH (NOLOCK) on OBJ.object_id = PAR.object_id ");
@@ -162,7 +162,7 @@ namespace PelroRio.DB_Provider.DSN_Report
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" select application as Application,Deal_Dir as Mode,Intersection_Field");
                 // If no 'Deal Entry' metadata row exists for the clone field, isnull falls back to
@@ -197,7 +197,7 @@ namespace PelroRio.DB_Provider.DSN_Report
                 // This table is not used; the result comes directly from GetDataTable.
                 DataTable dtCustodian = new DataTable("DUMMY");
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] pars = new IDbDataParameter[1];
                 pars[0] = Param("@ID", ID);
                 SQL.AppendLine(" SELECT tab.UTC_Group_Name as Group_Name ,wf.WTM_Title as Workflow_Type,queue.QM_Name as Queue,tab.UTC_Tab_Name as Tab_Display_Name,tab.UTC_Mode as UCP_Mode,tab.UTC_Active_YN as Active_YN FROM " + PELRORIO_DBN.Instance().CommonDBName + "..ucp_tabcontrol tab WITH (NOLOCK) ");
@@ -234,7 +234,7 @@ namespace PelroRio.DB_Provider.DSN_Report
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("select UDM_Mode as Grid ,UDM_Type as Type,UDM_UCPMode as UCP_Mode,UDM_FieldName as Field_Name,UDM_DisplayName as Display_Name,UDM_Active_YN as Active_YN  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_DealMapping  WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE UDM_Template_ID = @TemplateId and UDM_Active_YN='Y'");
@@ -259,7 +259,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             // Here the accessor is created before the try block, so a failure while creating it is
             // not wrapped in a FaultException.
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("select layout.ULOM_Application as Application,layout.ULOM_Level as Type,isnull(wf.WTM_Title,'All') as Worflow_Type,layout.ULOM_Target_Value as Target_Value,layout.ULOM_Layout_Code as Layout_Code,layout.ULOM_Active_YN as Active_YN from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_layout_Override_Mapping layout WITH(NOLOCK) ");
@@ -292,7 +292,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             IDbDataParameter[] pars = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pars[0] = Param("@TemplateId", strtemplateid);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" select cust.Tab_Type as Type,cust.CT_TabName as Tab_Name,cust.CT_Tab_Field_Name as Intersection_Field,met.Field_Display_Name as UCP_Clone_Inward,met.Field_Display_Name as UCP_Clone_Outward,cust.CT_ActiveYN as Active_YN,cust.CT_WebServicePath as Web_Service_Path from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomTab cust ");
@@ -326,7 +326,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             SQL = new StringBuilder(); IDbDataParameter[] pars = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pars[0] = Param("@TemplateID", sTemplateID);
                 SQL.AppendLine("select UCGM_Misc1 as Type,UCGM_Field_Name as Field_Name,UCGM_Display_Name as Display_Name,UCGM_Type as Data_Type,UCGM_Sourcing_Link as Sourcing_Link,");
                 SQL.AppendLine("UCGM_Default_value as Default_Type,UCGM_VisibleYN as Visibility,UCGM_MandatoryYN as Mandatory,UCGM_Column_Sequence as Column_Sequence,UCGM_Column_Width as Column_Width,UCGM_NoteDeal_Clmn as Note_Deals,UCGM_Active_YN as Active_YN");
@@ -358,7 +358,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             IDbDataParameter[] pars = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pars[0] = Param("@TemplateID", strTemplateID);
                 SQL = new StringBuilder();
                 SQL.AppendLine("select  UFTM_Field_Name as UDF_Field,UFTM_Tab_Display_Name as Tab_Name,UFTM_action as Action,UFTM_Buttons as Buttons,UFTM_Message_Text as Message_Box,UFTM_Active_YN as Active_YN FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Field_Tab_Mapping WITH (NOLOCK) ");
@@ -388,7 +388,7 @@ namespace PelroRio.DB_Provider.DSN_Report
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.Append("select Field_Name,Field_Display_Name,Field_PelroRio_Type as DataType,Reference as Sourcing_Link,Field_Default_Value,UDF_Feature1 as Validation_Type");
                 // Each flag is one character of Field_visible_YN, at positions 2, 4, 6, 7 and 8.
@@ -430,7 +430,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             // Returns the active custom arrays of a template with the display name of their
             // outward field. Arrays without metadata are kept, with a NULL name.
             SQL = new StringBuilder();    
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" select cust.CA_TabName as Tab_Name,cust.CA_MainCaption as Main_Caption_Name,cust.CA_TabSequence as Tab_Sequence,cust.CA_UCP_Clone_XML_Field as UCP_Clone_XML_Field,cust.CA_DB_Name as DB_Name,cust. CA_SP_Name as Stored_Proc,cust.CA_Primary_Key as Primary_Key,met.Field_Display_Name as Inter_Outward,cust.CA_MaxCustomRowCount as Max_Row_Count,cust.CA_ActiveYN as Active_YN from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomArray cust ");
@@ -457,7 +457,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             // Returns the active edit rights of a template. The three-character ER_Visible_YN is
             // split into Visible, Read_Only and Mandatory; for example, "YNY" gives Y, N, Y.
             SQL = new StringBuilder();    
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("select uer.ER_ID,uer.ER_Group_ID,uer.ER_GroupUDF,uer.ER_Group_Name as Group_Name,uer.ER_Group_Type as Type,uer.ER_UDF_Field as UDF_Pointer, SUBSTRING(uer.ER_Visible_YN, 1, 1) AS Visible,SUBSTRING(uer.ER_Visible_YN, 2, 1) AS Read_Only,");
@@ -494,7 +494,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             // UBB_Misc1.
             DataTable ProdSch = new DataTable();
             SQL = new StringBuilder();    
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT UBB_Scheme_Id as Scheme,UBB_BB_Template_Id as Template,UBB_Recipe_Type as Recipe_Type,UBB_UDF_Parent as Parent_Field,UBB_UDF_Pointer as Child_Field,UBB_Active_YN as Active_YN,UBB_Misc1,UBB_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks ");
@@ -524,7 +524,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             // Reads one template's master settings with its scheme. Code and Name narrow the
             // result only when both are given.
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" SELECT distinct Template_Code as Code,Template_Name as Name,Template_Id ,SC.Scheme_Name as Scheme,ST.ST_Scheme_Code , FX_YN ");
@@ -564,7 +564,7 @@ namespace PelroRio.DB_Provider.DSN_Report
                 
                 SQL.AppendLine(" ORDER BY Template_Name");
                 // This replaces the accessor created at the top of the method with a new one.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 var param = new System.Collections.Generic.List<IDbDataParameter>();
                 // The TemplateName argument is bound to @TemplateId and compared with Template_Id.
@@ -593,7 +593,7 @@ namespace PelroRio.DB_Provider.DSN_Report
         {
             // Returns all rule master rows of a template, active or not, ordered by ID.
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" select RM_ID, RM_Seq_No, RM_Description, RM_Active_YN, RM_Action_Class, RM_Message_Format, RM_Frequency, RM_Frequency_Source, RM_Misc2 As User_Facing_Seq , RM_Asset, RM_Payment_Type ");
@@ -620,7 +620,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             // Returns the rule details of every rule master row of the template, including
             // inactive rows. The inner join drops details whose master row is missing.
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" select RD_ID,RD_RM_ID,RD_Condition_Text,RD_Result_Text,RD_Active_YN,RD_Formula,RD_Asset,RD_Payment_Type");
@@ -648,7 +648,7 @@ namespace PelroRio.DB_Provider.DSN_Report
             // Returns the workflow mappings of a template with their workflow type code and title.
             // The inner join drops mappings whose type is not in Workflow_Type_Master.
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" select WTM_Code,WTM_Title, WT_ID,WT_Workflow_Type_ID,WT_Workflow_Name,WT_Hedging_Type,WT_Active_YN ");

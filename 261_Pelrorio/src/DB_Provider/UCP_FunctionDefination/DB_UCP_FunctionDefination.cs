@@ -1,11 +1,8 @@
 using System;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.EH;
 using System.Data;
 using System.Data.SqlClient;
 using System.ServiceModel;
-using Pelrorio.DataContract;
-using PelroRio.DataContract;
 using System.Text;
 using Pelrorio.DataContract.UCP_FunctionDefination;
 
@@ -36,7 +33,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" SELECT UFD_Function_Name,UFD_Function_Description,UFD_Function_Output_Form,UFD_Function_Prototype,UFD_Function_Type,UFD_Mode,");
@@ -75,7 +72,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 // A blank row plus active grid fields from the master, then union all with the
@@ -111,7 +108,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
                 SQL = new StringBuilder();
                 // Unlike the methods that check for null first, this always gets a new accessor
                 // and replaces the shared oConn.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
 
@@ -145,7 +142,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The blank row carries 'CUSTOMER' as its type so its columns line up with the UDF
@@ -184,24 +181,24 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
                     SQL = new StringBuilder();
                     // The accessor set here stays in use when DB_name matches no case or is null;
                     // a null DB_name falls through the switch without an error.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                   
                     switch (DB_name)
                     {
                         case "CUSTOMER":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                         case "DCD":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                             break;
                         case "DEFINITION":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                             break;
                         case "PELRORIO COMMON":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                         case "RATES":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             break;
                     }
 
@@ -238,7 +235,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
             try
             {
                 IDbDataParameter[] param = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT CT_TabName as  'Display_Name' , CT_TabId as 'Field_Name' FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomTab  WITH (NOLOCK)  ");
                 SQL.AppendLine(" Where CT_Template_Id=@sTemplateID");
@@ -267,36 +264,36 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 DataTable dtTargetFields = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // A null DBname picks CUSTOMER, while an unknown name picks PELRORIO_COMMON.
                 if (DBname != null)
                 {
                     switch (DBname.ToUpper())
                     {
                         case "CUSTOMER":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                             break;
                         case "DCD":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                             break;
                         case "DEFINITION":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                             break;
                         case "PELRORIO COMMON":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                         case "RATES":
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             break;
 
                         default:
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             break;
                     }
                 }
                 else
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
 
 
@@ -336,7 +333,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // With no UFD_ID the query is skipped and false comes back, so the caller treats
                 // the row as new and inserts it.
@@ -381,7 +378,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
             {
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select '' as Field_Name ,'' as Display_Name union ");
                 SQL.AppendLine("select COLUMN_NAME as Field_Name,COLUMN_NAME as Display_Name ");
                 SQL.AppendLine("FROM INFORMATION_SCHEMA.COLUMNS Where ");
@@ -408,7 +405,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Each row becomes one UPDATE or INSERT statement in one batch. Existence is
                 // checked with checkData one row at a time, before anything is written, so two new
                 // rows with the same id in one array both become INSERTs.
@@ -567,7 +564,7 @@ namespace Pelrorio.DB_Provider.UCP_FunctionDefination
                
                 // This query runs on the CUSTOMER accessor and not on the shared oConn, though its
                 // tables are named with the common database prefix.
-                IFINIQDBAccess oCustomerConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                IFINIQDBAccess oCustomerConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 param[0] = oCustomerConn.GetINParameter("@TemplateID", TemplateID ?? string.Empty, DbType.String);
                 return oCustomerConn.GetDataTable(SQL.ToString(), param);
             }

@@ -1,11 +1,9 @@
 using PelroRio.DataContracts;
 using PelroRio.DataContracts.UCPGeneralAuditTrail;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.UCP.UCPDataContracts;
 
 using System.Data;
 using System.Text;
-using PelroRio.SVCLib.Core.UCP;
 
 namespace PelroRio.DB_Provider.UCP_GeneralAuditTrail
 {
@@ -20,7 +18,7 @@ namespace PelroRio.DB_Provider.UCP_GeneralAuditTrail
        
         internal bool InsertData(DB_GeneralAuditTrail data)
         {           
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDABS);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder query = new StringBuilder();
@@ -49,7 +47,7 @@ namespace PelroRio.DB_Provider.UCP_GeneralAuditTrail
 
         internal DataTable RetrieveAllData(string fromDate, string toDate)
         {
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDABS);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder query = new StringBuilder();
@@ -73,7 +71,7 @@ namespace PelroRio.DB_Provider.UCP_GeneralAuditTrail
 
         internal DataTable RetrieveFd(string fromDate, string toDate)
         {
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDABS);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder query = new StringBuilder();
@@ -97,7 +95,7 @@ namespace PelroRio.DB_Provider.UCP_GeneralAuditTrail
 
         internal DataTable RetrieveLayout(string fromDate, string toDate)
         {
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDABS);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder query = new StringBuilder();
@@ -121,7 +119,7 @@ namespace PelroRio.DB_Provider.UCP_GeneralAuditTrail
 
         internal DataTable RetrieveNML(string fromDate, string toDate)
         {
-            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDABS);
+            IFINIQDBAccess accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 StringBuilder query = new StringBuilder();

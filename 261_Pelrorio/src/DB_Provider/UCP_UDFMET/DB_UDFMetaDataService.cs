@@ -48,7 +48,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 strQry.Append(" Select Field_Name , Field_Display_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA").Append(DB_Com_Methods.WNLC());
                 strQry.AppendLine(" Where Template_ID = @Template_ID ");
                 strQry.Append(" AND ISNULL(Active_YN, 'Y')='Y' ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@Template_ID", strTempId,DbType.String)); 
                 return oConn.GetDataTable(strQry.ToString(), parameters.ToArray());
@@ -68,7 +68,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 SQL = new StringBuilder();
                 SQL.Append(" Select Product_Id,Product_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Product_Document_Type in ('UCPQEN','OPSTRP') order by Product_Name ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 return oConn.GetDataTable(SQL.ToString(), parameters.ToArray());
             }
@@ -89,7 +89,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 SQL.AppendLine(" Inner Join" ).Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class PC").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" ON SC.Misc2 = CONVERT(NVARCHAR, PC.Product_Id)");
                 SQL.AppendLine(" Where Active_YN = 'Y' AND SC.Misc2 = @ModuleID   ORDER  BY Scheme_Name ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@ModuleID", ModuleID , DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), parameters.ToArray());
@@ -110,7 +110,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 SQL.Append(" Select TM.Template_Code,TM.Template_Id,TM.Template_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master TM").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" ,").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Template ST").Append(DB_Com_Methods.WNLC());  
                 SQL.AppendLine(" Where TM.Template_ID = ST.ST_Template_ID  AND ST.ActiveYN_Flag = 'Y' AND TM.Beneficiary IN ( 'SNDOCG', 'PPDOCG' ) AND ST_Scheme_Code = @SchemeID AND ISNULL(TM.ActiveYN_Flag, 'Y')='Y'  ORDER  BY template_name ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@SchemeID", SchemeID, DbType.String));
                 return oConn.GetDataTable(SQL.ToString(), parameters.ToArray());
@@ -129,8 +129,8 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);                
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);                
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 parameters[0] = new SqlParameter("@EntityID", iEntityId.ToString()); 
                 oData = (DataTable)oConn.GetDataTableFromStProc("UCP_Get_UDFFieldDropdownValues_UCPCTL", parameters);
@@ -157,7 +157,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("Select * from(");
                 SQL.AppendLine("select  Data_Value AS CODE,Data_Type AS Type ,Misc1 from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Common_Data WITH (NOLOCK))a");
@@ -183,7 +183,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL = new StringBuilder();
                 SQL.Append(" Select WB_ID as ID,WB_Code as CODE , WB_Caption + '-' + WB_Workflow_Type_Code as TYPE from " ).Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Buttons WB").Append(DB_Com_Methods.WNLC());
@@ -221,7 +221,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
             try
             {
                 string s_appuser = string.Empty;
-                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 DataTable Dt = new DataTable();
                 SQL.AppendLine("select TM_AppUserName from " + PELRORIO_DBN.Instance().CommonDBName + "..[Template_Master] WITH (NOLOCK) WHERE Template_Code='" + FixSQLValue(strTemplateCode) + "' AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -274,7 +274,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
             try
             {
                string s_appuser = string.Empty;              
-                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                obj = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 DataTable Dt = new DataTable();
                 SQL.AppendLine("select TM_AppUserName from "+PELRORIO_DBN.Instance().CommonDBName+"..[Template_Master] WITH (NOLOCK) WHERE Template_Code='" + FixSQLValue(strTemplateCode) + "' AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -441,7 +441,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 // Every query above aliases its display column as Code, so one ORDER BY serves all
                 // branches.
                 SQL.AppendLine(" order by code"); 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@Commondatavalue", Commondatavalue , DbType.String));
@@ -463,7 +463,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 SQL.Append(" AND ISNULL(Active_YN, 'Y')='Y' ");
                 SQL.AppendLine(" AND Index_CoOrdinates = 'Deal Entry'  ORDER  BY Field_Name");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_CH);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -497,7 +497,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 SQL.AppendLine(" order by WB_Caption");
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_CH);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@TemplateID", TemplateID, DbType.String));
@@ -528,7 +528,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                     SQL.AppendLine(" and CD.CustomerType not in ('Single','Joint')");
                 }
                 SQL.AppendLine(" ORDER by CustomerName ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_CH);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -553,7 +553,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 SQL.Append(" SELECT DealerName AS Rel_Manager_Name,DealerId   AS RM_ID from " ).Append(PELRORIO_DBN.Instance().DCDDBName ).Append("..dealerdetails").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Dealer_Entity_Id = @EntityID  AND DealerActivationFlag = '0'");
                 SQL.AppendLine(" ORDER by DealerName ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_CH);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -576,17 +576,17 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         {
             SQL = new StringBuilder();
             DataTable Dt = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common); 
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); 
                 }
 
 
@@ -594,7 +594,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 // A null array leaves Dt null; the procedure then receives a null table-valued
                 // parameter.
                 if (oChangedLayoutFields != null)
-                    Dt = ((Array)oChangedLayoutFields).ToDataTable<UDT_UDFMET>();
+                    Dt = oChangedLayoutFields.ToDataTable<UDT_UDFMET>();
 
                 string validsrno = "";
 
@@ -676,7 +676,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         /// </summary>
         internal bool DB_Insert_into_Metadata(Fieldforgrid[] oMetadata)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             try
             {
@@ -768,11 +768,11 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 }
 
                 // The transaction covers the whole batch, so either all rows change or none do.
-                oConn.BeginTransaction(OnErrorAction.RaiseErrorMsg);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.RaiseErrorMsg, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -808,7 +808,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
 
                 // This assigns the shared oConn field, not a local, so a caller that relies on
                 // oConn gets this accessor afterwards.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA  WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE Sr_No = '" + FixSQLValue(srNo) + "'");
@@ -841,7 +841,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 sqlString.Append(" Where field_pelrorio_type='Share' And Template_ID = @TempID  ");
                 sqlString.Append(" AND ISNULL(Active_YN, 'Y')='Y' ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@TempID", TempID, DbType.String));
@@ -870,7 +870,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 sqlString.Append(" Select UET_InterfaceTemplate from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UCP_ETL_TemplateMapping").Append(DB_Com_Methods.WNLC());
                 sqlString.Append( " where UET_UCPTemplateID= @Template_ID ))");
 
-                datableaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                datableaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(datableaccess.GetINParameter("@Template_ID", TemplateID, DbType.String));
@@ -898,7 +898,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 {
                     sqlString.Append(" Where Template_ID = @TempID  AND ISNULL(Active_YN, 'Y')='Y' ");
                 }
-                datableaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                datableaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
 
                 // The parameter is added only when the WHERE clause names it.
@@ -923,7 +923,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
             try
             {
                 string s_appuser = string.Empty;              
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 DataTable Dt = new DataTable();
                 SQL.AppendLine("select TM_AppUserName from "+PELRORIO_DBN.Instance().CommonDBName+"..[Template_Master] WITH (NOLOCK) WHERE Template_Code='" + FixSQLValue(TemplateCode) + "' AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -949,7 +949,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 //and the override meta data of the field is deleted as well
                 SQL.AppendLine("drop column " + QuoteIdentifier(Field_Name));
                 SQL.AppendLine("END");
-                oConn.BeginTransaction(OnErrorAction.RaiseErrorMsg);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters.ToArray()))
                 {
@@ -961,11 +961,11 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                     // The same Sr_No list is parsed again into a fresh parameter list, because
                     // parameters cannot be shared between commands.
                     SQL.AppendLine(" WHERE sr_no in(" + AddInListParameters(oConn, oSrNo, "@SrNo", overrideParameters) + ")");
-                     oConn.BeginTransaction(OnErrorAction.RaiseErrorMsg);
+                     oConn.BeginTransaction(OnErrorAction.RollBack);
                      if (oConn.ExecuteSQL(SQL.ToString(), overrideParameters.ToArray()))
                      {
 
-                         oConn.CommitTransaction(OnErrorAction.RaiseErrorMsg, true);
+                         oConn.CommitTransaction(OnErrorAction.RollBack, true);
                          return true;
                      }
                      else
@@ -1001,7 +1001,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 SQL = new StringBuilder();
                 SQL.Append(" Select FM_DisplayName , FM_Code from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Frequency_Master").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where FM_Active_YN = 'Y' AND Entity_Id = @EntityID ORDER by FM_DisplayName ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -1097,7 +1097,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
 
                 SQL.AppendLine(" ORDER BY Field_Display_Name ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -1120,7 +1120,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
             try
             {
                 string s_appuser = string.Empty;              
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 DataTable Dt = new DataTable();
                 SQL.AppendLine("select TM_AppUserName from "+PELRORIO_DBN.Instance().CommonDBName+"..[Template_Master] WITH (NOLOCK) WHERE Template_Code='" + FixSQLValue(TemplateCode) + "' AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -1162,7 +1162,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 SqlStr.Append(" Select * from " ).Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Override_Master").Append(DB_Com_Methods.WNLC());
                 SqlStr.AppendLine(" Where TOM_Template_ID = @TemplateID order by TOM_Sub_Template_Code,TOM_Sub_Template_Name ");
 
-                datableaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_CH);
+                datableaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 parameters.Add(datableaccess.GetINParameter("@TemplateID", TemplateID, DbType.String));
@@ -1184,14 +1184,14 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 bool bExists= false;
                 int iCount = 0;
                 DataTable dt = new DataTable();
                 if (Inputs != null)
                 {
-                    dt = ((Array)Inputs).ToDataTable<UDT_UDFMET>();
+                    dt = Inputs.ToDataTable<UDT_UDFMET>();
                     for (iCount = 0; iCount <= Inputs.Length - 1; iCount++)
                     {
                         // With an empty SubTemplateId this matches override rows of any
@@ -1458,7 +1458,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         public bool DB_KNOW_Records(string TemplateID, string subTemplate_Code, string Sr_No)
         {
             SQL = new StringBuilder();
-            IFINIQDBAccess datableaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+            IFINIQDBAccess datableaccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 //Allows the sub-template override while updating the udf metadata
@@ -1500,7 +1500,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.Append("select Field_Name,Field_Display_Name,Field_PelroRio_Type,Sr_No,Field_Default_Value,Report_Sequence,UDF_HelpText,tab_sequence,");
                 SQL.AppendLine(" UMD_Log_Display_YN,Field_Visible_YN,misc1,misc2,misc3,misc4,misc5,Share_Ref, Template_ID, FPML_Identifier, Index_CoOrdinates,Reference,Copy_Direction,LHS_Shadow_Field,InterFace_Link,Report_Sequence_RFQ");
@@ -1547,7 +1547,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         {
             try
             {   
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL = new StringBuilder();
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -1556,10 +1556,10 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                 if(SubTemplateCode!="")
                 SQL.AppendLine(" and SubTemplate_ID in(" + AddInListParameters(oConn, SubTemplateCode, "@SubTemplateID", parameters) + ")");
 
-                oConn.BeginTransaction(OnErrorAction.RaiseErrorMsg);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.RaiseErrorMsg, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1588,16 +1588,16 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 List<IDbDataParameter> parameters = new List<IDbDataParameter>();
                 SQL.Append("Delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Override_Master");
                 SQL.AppendLine(" where TOM_ID in(" + AddInListParameters(oConn, oTOM_ID, "@TOMID", parameters) + ")");
-                oConn.BeginTransaction(OnErrorAction.RaiseErrorMsg);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters.ToArray()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.RaiseErrorMsg, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1626,7 +1626,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL = new StringBuilder();
                 if (UpdateInsert.ToUpper() == "INSERT")
@@ -1698,7 +1698,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                     return false;
                 }
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 for (int i = 0; i <= subTemplateData.Length - 1; i++)
                 {
@@ -1748,13 +1748,13 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
 
                 }
 
-                oConn.BeginTransaction(OnErrorAction.RaiseErrorMsg);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // If every row was skipped the batch text is empty.
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
                  
-                    oConn.CommitTransaction(OnErrorAction.RaiseErrorMsg, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1786,7 +1786,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FTIL_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = new SqlParameter("@Template_ID", I_Template_Name);

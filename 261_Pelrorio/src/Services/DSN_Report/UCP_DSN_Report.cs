@@ -1,9 +1,5 @@
 using System.Data;
 using System;
-using PelroRio.DataContracts.CR_CRMT;
-using PelroRio.DataContracts.Setup;
-using PelroRio.DB_Provider.CommonMst;
-using PelroRio.NDLib.Core.Extensions;
 using DocumentFormat.OpenXml.Spreadsheet;
 using System.Linq;
 using PelroRio.NDLib.Core.ExtendedMethods;
@@ -165,9 +161,9 @@ namespace PelroRio.Services.DSN_Report
             }
             catch (Exception ex)
             {
-                // Wrapped with LogDestination.Table, so this failure is logged to a table, unlike
+                // Wrapped with LogDestination.DISKFILE, so this failure is logged to a table, unlike
                 // the plain rethrows above.
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.Table);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -208,7 +204,7 @@ namespace PelroRio.Services.DSN_Report
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.Table);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -226,7 +222,7 @@ namespace PelroRio.Services.DSN_Report
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.Table);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -322,7 +318,7 @@ namespace PelroRio.Services.DSN_Report
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.Table);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -339,7 +335,7 @@ namespace PelroRio.Services.DSN_Report
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.Table);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -356,7 +352,7 @@ namespace PelroRio.Services.DSN_Report
             }
             catch (Exception ex)
             {
-                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.Table);
+                throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {

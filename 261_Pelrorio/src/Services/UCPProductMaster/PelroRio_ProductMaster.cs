@@ -1,6 +1,5 @@
 using PelroRio.DataContracts.UCPProductMaster;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Service.UCPProductMaster;
 using PelroRio.Services.DB_Provider.UCPProductMaster;
 using System;
 using System.Data;

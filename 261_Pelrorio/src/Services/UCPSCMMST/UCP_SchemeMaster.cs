@@ -1,7 +1,5 @@
 using System;
-using Pelrorio.DataContracts.CommonMst;
 using Pelrorio.DataContracts.UCPSCMMST;
-using PelroRio.DB_Provider.CommonMst;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.DB_Provider.UCPSCMMST;
 using System.Data;

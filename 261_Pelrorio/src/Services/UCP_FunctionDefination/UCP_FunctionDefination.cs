@@ -1,9 +1,7 @@
 using System;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Linq;
-using PelroRio.Services.UCP_FunctionDefination;
 using Pelrorio.DB_Provider.UCP_FunctionDefination;
 
 using System.Data;

@@ -1,8 +1,5 @@
 using System;
-using Pelrorio.DataContracts.Scheme_Master;
-using PelroRio.DB_Provider.CommonMst;
 using PelroRio.DataContracts.UCPGeneralAuditTrail;
-using PelroRio.DataContracts.Security;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.DB_Provider.UCP_GeneralAuditTrail;
 

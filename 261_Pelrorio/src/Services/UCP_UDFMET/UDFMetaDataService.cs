@@ -5,10 +5,7 @@ using PelroRio.DataContract.UCP_UDFMET;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data;
-using PelroRio.DB_Provider.UCP_UDFMET.CompleteLayoutSchema;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.DataContract.Finforms.CompleteLayout;
-using PelroRio.DataContract.UBP_Common_Services;
 using PelroRio.SVCLib.Core.LSS;
 using System.Data.OleDb;
 using System.IO;
@@ -48,7 +45,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<fieldAcronyms>(odb.GetProductDetails(TemplateID)).ToArray();
+                return DataExtendedMethods.ToList<fieldAcronyms>(odb.GetProductDetails(TemplateID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -69,7 +66,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldforProduct>(odb.GetProductClass()).ToArray();
+                return DataExtendedMethods.ToList<FieldforProduct>(odb.GetProductClass()).ToArray();
             }
             catch (Exception ex)
             {
@@ -89,7 +86,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForScheme>(odb.GetSchemeCode(ModuleID)).ToArray();
+                return DataExtendedMethods.ToList<FieldForScheme>(odb.GetSchemeCode(ModuleID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -109,7 +106,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForTemplateName>(odb.GetTemplateNamebySchemeID(SchemeID)).ToArray();
+                return DataExtendedMethods.ToList<FieldForTemplateName>(odb.GetTemplateNamebySchemeID(SchemeID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -176,7 +173,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<Fieldforgrid>(odb.GetUDFMetaDatafordatagrid(TemplateName, EntityID, strTemplateCode)).ToArray();
+                return DataExtendedMethods.ToList<Fieldforgrid>(odb.GetUDFMetaDatafordatagrid(TemplateName, EntityID, strTemplateCode)).ToArray();
 
             }
             catch (Exception ex)
@@ -199,7 +196,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<Fieldforgrid>(odb.GetUDFMetaDatafordatagrid_tableExists(TemplateName, EntityID, strTemplateCode)).ToArray();
+                return DataExtendedMethods.ToList<Fieldforgrid>(odb.GetUDFMetaDatafordatagrid_tableExists(TemplateName, EntityID, strTemplateCode)).ToArray();
 
             }
             catch (Exception ex)
@@ -221,7 +218,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForDefaultCombo>(odb.FillDefaultCombo(Type, Commondatavalue)).ToArray();
+                return DataExtendedMethods.ToList<FieldForDefaultCombo>(odb.FillDefaultCombo(Type, Commondatavalue)).ToArray();
             }
             catch (Exception ex)
             {
@@ -242,7 +239,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForAnotherUCP>(odb.GetTemplatenameforAnotherUCP(TemplateName)).ToArray();
+                return DataExtendedMethods.ToList<FieldForAnotherUCP>(odb.GetTemplatenameforAnotherUCP(TemplateName)).ToArray();
 
             }
             catch (Exception ex)
@@ -263,7 +260,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForWFL>(odb.GetFillWFLButton(TemplateID)).ToArray();
+                return DataExtendedMethods.ToList<FieldForWFL>(odb.GetFillWFLButton(TemplateID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -286,7 +283,7 @@ namespace PelroRio.Services.UCP_UDFMET
                 // null.
                 if (dt.Rows.Count > 0)
                 {
-                    return modExtensions.ToList<UDFData>(dt).ToArray();
+                    return DataExtendedMethods.ToList<UDFData>(dt).ToArray();
                 }
                 else
                 {
@@ -314,7 +311,7 @@ namespace PelroRio.Services.UCP_UDFMET
                 // No WFL button rows gives null rather than an empty array.
                 if (dt.Rows.Count > 0)
                 {
-                    return modExtensions.ToList<UDFData>(dt).ToArray();
+                    return DataExtendedMethods.ToList<UDFData>(dt).ToArray();
                 }
                 else
                 {
@@ -340,7 +337,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForAccountData>(odb.GetAccountData(CustType)).ToArray();
+                return DataExtendedMethods.ToList<FieldForAccountData>(odb.GetAccountData(CustType)).ToArray();
             }
             catch (Exception ex)
             {
@@ -360,7 +357,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForRMdata>(odb.GetRMData(EnityID)).ToArray();
+                return DataExtendedMethods.ToList<FieldForRMdata>(odb.GetRMData(EnityID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -380,7 +377,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<fieldAcronyms>(odb.GetShareRef(TempID)).ToArray();
+                return DataExtendedMethods.ToList<fieldAcronyms>(odb.GetShareRef(TempID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -405,7 +402,7 @@ namespace PelroRio.Services.UCP_UDFMET
                 // No dropdown rows gives null rather than an empty array.
                 if (dt.Rows.Count > 0)
                 {
-                    return modExtensions.ToList<UDFData>(dt).ToArray();
+                    return DataExtendedMethods.ToList<UDFData>(dt).ToArray();
                 }
                 else
                 {
@@ -431,7 +428,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForFrequency>(odb.GetFrequencyData(EntityID)).ToArray();
+                return DataExtendedMethods.ToList<FieldForFrequency>(odb.GetFrequencyData(EntityID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -452,7 +449,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<fieldAcronyms>(odb.GetFillReferenceCombo(Type, TemplateID)).ToArray();
+                return DataExtendedMethods.ToList<fieldAcronyms>(odb.GetFillReferenceCombo(Type, TemplateID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -480,9 +477,9 @@ namespace PelroRio.Services.UCP_UDFMET
             }
             catch (Exception ex)
             {
-                // Wrapped with LogDestination.FAULT, unlike the lookup methods, which use the
+                // Wrapped with LogDestination.DISKFILE, unlike the lookup methods, which use the
                 // default destination.
-                throw new PelroRioServiceException(ex, LogDestination.FAULT);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
         }
@@ -513,7 +510,7 @@ namespace PelroRio.Services.UCP_UDFMET
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FAULT);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -542,7 +539,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForTemplateCode>(odb.GetTemplateCode(TemplateID)).ToArray();
+                return DataExtendedMethods.ToList<FieldForTemplateCode>(odb.GetTemplateCode(TemplateID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -562,7 +559,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForInterfaceLink>(odb.GETINTERFACELINK(TempID)).ToArray();
+                return DataExtendedMethods.ToList<FieldForInterfaceLink>(odb.GETINTERFACELINK(TempID)).ToArray();
             }
             catch (Exception ex)
             {
@@ -830,7 +827,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // parse the result to the array object(Contract Object).
-                return modExtensions.ToList<FieldForSubTemplateData>(odb.GetSubTemplateData(TemplateID)).ToArray();
+                return DataExtendedMethods.ToList<FieldForSubTemplateData>(odb.GetSubTemplateData(TemplateID)).ToArray();
 
             }
             catch (Exception ex)
@@ -873,7 +870,7 @@ namespace PelroRio.Services.UCP_UDFMET
             DB_UDFMetaDataService odb = new DB_UDFMetaDataService();
             try
             {                
-                return modExtensions.ToList<Fieldforgrid>(odb.DB_GetdataforOverrideMetadata(TemplateId, SubTemplateId)).ToArray();
+                return DataExtendedMethods.ToList<Fieldforgrid>(odb.DB_GetdataforOverrideMetadata(TemplateId, SubTemplateId)).ToArray();
             }
             catch (Exception ex)
             {
@@ -906,7 +903,7 @@ namespace PelroRio.Services.UCP_UDFMET
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FAULT);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -931,7 +928,7 @@ namespace PelroRio.Services.UCP_UDFMET
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FAULT);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -958,7 +955,7 @@ namespace PelroRio.Services.UCP_UDFMET
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FAULT);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -983,7 +980,7 @@ namespace PelroRio.Services.UCP_UDFMET
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.FAULT);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
 
         }
@@ -999,7 +996,7 @@ namespace PelroRio.Services.UCP_UDFMET
             try
             {
                 // The time argument is passed to the DB layer unchanged, as a string.
-                return modExtensions.ToList<FieldforAuditTrail>(odb.GetAuditTrailForUDfMetaData(TemplateName, time)).ToArray();
+                return DataExtendedMethods.ToList<FieldforAuditTrail>(odb.GetAuditTrailForUDfMetaData(TemplateName, time)).ToArray();
             }
             catch (Exception ex)
             {

@@ -25,7 +25,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             DataTable dtTemplateUDFData = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterEntryServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 // Group rows are read apart from the UDF rows. Each group is written first, and
                 // then the UDF rows that point to it.
@@ -187,7 +187,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 SQL = new StringBuilder();
                 IDbDataParameter[] oParam = new IDbDataParameter[3];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterEntryServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_DealMapping   WITH (ROWLOCK)");
                 SQL.AppendLine("Where " + "UDM_Template_ID=@nTemplateID");
 
@@ -228,7 +228,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 SQL = new StringBuilder();
                 IDbDataParameter[] oParam = new IDbDataParameter[2];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterEntryServices);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Field_Tab_Mapping WITH (ROWLOCK)  ");
                 SQL.AppendLine("(UFTM_Field_Name,UFTM_Tab_Display_Name,UFTM_Tab_Name,UFTM_Button_Id,UFTM_Buttons,UFTM_action,UFTM_Message_Text,UFTM_Created_At,UFTM_Template_Id,UFTM_Created_By,UFTM_Active_YN)");
@@ -238,10 +238,10 @@ namespace PelroRio.Services.UDFLayoutDesign
                 // ToString on it throws.
                 oParam[0] = oConn.GetINParameter("@newId", newid.ToString(), DbType.String);
                 oParam[1] = oConn.GetINParameter("@oldId", oldid.ToString(), DbType.String);
-                oConn.BeginTransaction(OnErrorAction.RAISE);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if ((oConn.ExecuteSQL(SQL.ToString(), oParam) == true))
                 {
-                    oConn.CommitTransaction(OnErrorAction.RAISE, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -268,7 +268,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_Get_Tabs()
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterEntryServices);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -290,7 +290,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_Get_BUTTONNAMES(string strTabName, string QueueID)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterEntryServices);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -342,7 +342,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_Get_MappingDetails(string strTemplateCode)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterEntryServices);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -377,7 +377,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             SQL = new StringBuilder();
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterEntryServices);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 int i;
                 List<IDbDataParameter> oParam = new List<IDbDataParameter>();
 
@@ -570,7 +570,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MasterEntryServices);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Queue_Button_Mapping WITH (NOLOCK)");
                 SQL.AppendLine("WHERE QBM_ID= @QueueID");

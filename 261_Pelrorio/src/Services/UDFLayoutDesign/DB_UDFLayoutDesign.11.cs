@@ -15,12 +15,6 @@ namespace PelroRio.Services.UDFLayoutDesign
     /// </summary>
     internal partial class DB_UDFLayoutDesign
     {
-        private static string EscapeSql(object value)
-        {
-            string text = Convert.ToString(value);
-            return text == null ? string.Empty : text.Replace("'", "''");
-        }
-
         public bool DB_CopyLayout(string oTemplateID, string nTemplateID, string sUserID, string sApplication, string oLayoutStyle, string nLayoutStyle, string nLayoutApplication, int sLayoutSequence)
         {
             DataTable dtUdfData = new DataTable("UDF Data");
@@ -28,7 +22,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             bool recordinsertAccess = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LAYOUTMAPPING");
                 SQL.AppendLine("Where ULM_Template_ID='" + EscapeSql(oTemplateID) + "' and ULM_Application ='" + EscapeSql(sApplication) + "' and ULM_LayoutStyle='" + EscapeSql(oLayoutStyle) + "' and ULM_LayoutSequence >= ' " + sLayoutSequence.ToString() + "'");
@@ -42,7 +36,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                     SQL1.Append(" AND ISNULL(Active_YN, 'Y')='Y' ");
                     SQL1.AppendLine("and Field_Name = (select Field_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA where template_id ='" + EscapeSql(oTemplateID) + "' and  Sr_No = '" + EscapeSql(dtlayoutMapping.Rows[i]["ULM_UDFSr_no"]) + "')");
                     dtUdfData = oConn.GetDataTable(SQL1.ToString());
-                    oConn.BeginTransaction(OnErrorAction.ThrowException);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     if (dtUdfData.Rows.Count > 0)
                     {
                         recordinsertAccess = true;
@@ -97,7 +91,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                     {
                         if (oConn.ExecuteSQL(SQL.ToString()))
                         {
-                            oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -130,7 +124,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("(select Field_Name as Field_Name,Field_Display_Name as Display_Name ");
                 SQL.AppendLine("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA WITH(NOLOCK) ");
                 SQL.AppendLine("where  Template_ID='" + EscapeSql(oTemplateID) + "' and (Field_PelroRio_Type='Currency' or Field_PelroRio_Type='Currency Pair') AND ISNULL(Active_YN, 'Y')='Y')");
@@ -155,7 +149,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT name As AppTable_Column FROM sys.columns WHERE OBJECT_ID = OBJECT_ID('pelrorioApp." + EscapeSql(oTemplateName) + "')");
                 return oConn.GetDataTable(SQL.ToString());
             }
@@ -173,7 +167,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_GetActionClass()
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT TEM_Id,TEM_LongName ");
@@ -196,7 +190,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_GetRuleLevel()
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("select Data_Value ");
@@ -220,7 +214,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_GetUCPDetails(string templateID, string display_name)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] inputSQLParams = new IDbDataParameter[2];
@@ -242,7 +236,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         internal DataTable DB_GetTemplate_ApplLayout_MappingDetails(string templateID,string sApplication,string sLayoutStyle)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT Application_Type, ColSize, RowSize, UDF_ColSize, UDF_RowSize, ColumnWidth, Orientation, BorderVisibility, LabelWidth, ShowPricingGrid, HideEmptyFields, Tab_Orientation, PricingMode, TabSeqMode, DealEntryControlsVisibility, FreshInputStyle ");
@@ -266,7 +260,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_GetTemplateID(string TemplateName)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("select Template_Id ");
@@ -289,7 +283,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_FillMaster(string Name)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("select * ");
@@ -312,7 +306,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
 
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] inputSQLParams = new IDbDataParameter[1];
             try
             {
@@ -339,7 +333,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Layout_Zone_Master  WITH (ROWLOCK) (ULZM_Layout_Mapping_ID, ULZM_Template_Id,ULZM_Zone_Code");
                 SQL.AppendLine(",ULZM_Zone_Title,ULZM_Start_Index,ULZM_End_Index,ULZM_ActiveYN,ULZM_Zone_Visibility,ULZM_ExpandedState");
                 SQL.AppendLine(")");
@@ -363,7 +357,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("UPDATE  " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Layout_Zone_Master  WITH (ROWLOCK)");
                 SQL.AppendLine("set ULZM_Layout_Mapping_ID= '" + EscapeSql(I_ZoneMaster.ULZM_Layout_Mapping_ID.ToString()) + "'");
                 SQL.AppendLine(",ULZM_Template_Id= '" + EscapeSql(I_ZoneMaster.ULZM_Template_Id.ToString()) + "'");
@@ -393,7 +387,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL.AppendLine("select distinct(ulzm_zone_code), ULZM_Zone_Title  from  UCP_Layout_Zone_Master with(nolock)  where ULZM_Template_Id='" + EscapeSql(templateid) + "' and isnull(ULZM_ActiveYN,'Y')='Y' ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 var _ = oConn.GetDataTable(SQL.ToString());
                 return _;
             }
@@ -413,7 +407,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("Select ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Template_ApplicationLayout_Mapping  WITH (NOLOCK) ");
                 SQL.AppendLine("Where Template_Id = '" + EscapeSql(Template_Id) + "' And ");
                 SQL.AppendLine("Application_Type = '" + EscapeSql(Application_Type) + "' And ");
@@ -433,7 +427,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 {
                     string UTC_Tab_Name = "MPG Master";
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQL.AppendLine("Select UTC_Mics4 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..ucp_tabcontrol  WITH (NOLOCK) ");
                     SQL.AppendLine("Where UTC_ID = '" + EscapeSql(Template_ID) + "' And ");
                     SQL.AppendLine("UTC_Tab_Name = '" + UTC_Tab_Name + "'");
@@ -451,7 +445,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 try
                 {
                     SQL = new StringBuilder();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQWEB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..ucp_tabcontrol WITH (ROWLOCK)  ");
                     SQL.AppendLine("(UTC_Mics4) VALUES (");
                     SQL.AppendLine("'" + EscapeSql(mappedMPGTabs) + "')");

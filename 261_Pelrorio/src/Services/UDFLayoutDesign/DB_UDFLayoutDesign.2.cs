@@ -17,17 +17,17 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             string strErrMsg = "";
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The array has ten slots, and only the ones assigned here carry parameters.
                 IDbDataParameter[] oParams = new IDbDataParameter[10];
@@ -60,19 +60,19 @@ namespace PelroRio.Services.UDFLayoutDesign
         internal bool DB_SaveTabIndexing(UDT_UCP_Layout[] oChangedLayoutFields)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             
             try
             {
                 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The changed fields are sent as one table-valued parameter, so the procedure
@@ -99,7 +99,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LayoutMapping WITH (ROWLOCK) ");
                 SQL.AppendLine(" SET TabIndex = 0 ");
                 // The integer id is written as a quoted literal, and SQL Server converts it when
@@ -134,7 +134,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 // clears the field, this normally creates a fresh one.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" SELECT UFD_Function_Name,UFD_Function_Description,UFD_Function_Output_Form,UFD_Function_Prototype,UFD_Function_Type,UFD_Mode,ISNULL(UFD_PageCycle,'Load') as UFD_PageCycle,");
                 SQL.AppendLine("UFD_Cascade_YN,UFD_Target_Field_Datatype,UFD_Active_YN,UFD_ID,UFD_DB_Name,UFD_Class_Name,UFD_Event,UFD_Tab_Type,UFD_Tab_Name,");
@@ -178,7 +178,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if (GridName == "Intersection")
                 {
@@ -252,7 +252,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (GridName == "Intersection")
                 {
                     // The first UNION removes duplicates between the blank row and the master
@@ -304,7 +304,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select '' as Field_Name,'' as Display_Name union ");
                 SQL.AppendLine("select COLUMN_NAME as Field_Name,COLUMN_NAME as Display_Name");
                 SQL.AppendLine("FROM INFORMATION_SCHEMA.COLUMNS Where ");
@@ -331,7 +331,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("select ER_ID,ER_Group_Name,ER_UDF_Field ,ER_Template_Id ,ER_Active_YN ,ER_GroupUDF ,ER_Queue ,ER_Group_ID ,ER_Group_Type ,ER_Visible_YN ,ER_Created_By ,ER_Created_At,ER_Type,ER_Target_Value ");
                 SQL.AppendLine(" from "+PELRORIO_DBN.Instance().CommonDBName+"..UCP_Edit_Rights UER WITH (NOLOCK) ");
@@ -372,7 +372,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA WITH (ROWLOCK) ");
                 // gFixSQLString prepares the visibility flag and field name for literals. The
                 // template id goes through SqlText.
@@ -404,7 +404,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA WITH (ROWLOCK) ");
                 // The display name is updated for every metadata row of this field in the
                 // template, whatever its index coordinates.
@@ -436,7 +436,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // A null or empty Field_Visible_YN is reported as 'NN'. A mode containing 'both'
                 // or 'all' anywhere, in any position, is expanded to the full four-mode list. Any
                 // other mode is passed through as stored.
@@ -471,7 +471,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             try
             {
-                oConn= PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn= PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Reports whether the column exists in the table, checked through the
                 // common-database accessor.
                 if (oConn.ColumnExists(sTable, sColumn))
@@ -499,7 +499,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 // The database name is compared case-insensitively. "Pelrorio Common" needs its
                 // space to match. Any unrecognised name falls back to the common database, while
@@ -507,24 +507,24 @@ namespace PelroRio.Services.UDFLayoutDesign
                 if (DBname != null)
                 {
                     if (DBname.ToUpper() == "CUSTOMER")
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                     else if (DBname.ToUpper() == "DCD")
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     else if (DBname.ToUpper() == "DEFINITION")
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     else if (DBname.ToUpper() == "PELRORIO COMMON")
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     else if (DBname.ToUpper() == "RATES")
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RATES);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                     else
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 }
                 else
                 {
                     // A null DBname uses the customer database, not the common one used for
                     // unrecognised names.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTOMER);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 }
                 
                 // Lists the parameters of the named procedure or function, with their SQL type
@@ -557,7 +557,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select '' as Field_Name ,'' as Display_Name  union ");
                 SQL.AppendLine("select COLUMN_NAME as Field_Name , COLUMN_NAME as Display_Name ");
                 SQL.AppendLine("FROM INFORMATION_SCHEMA.COLUMNS Where ");
@@ -582,7 +582,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // DISTINCT returns each tab sequence value only once, however many fields share
                 // it.
                 SQL.AppendLine("select distinct(Tab_Sequence)  ");
@@ -612,7 +612,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Field_Name ,Field_Display_Name as Display_Name");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA WITH(NOLOCK)");
                 SQL.AppendLine("Where ISNULL(Tab_Sequence, '') <> ''");
@@ -637,7 +637,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Sr_No,Field_Display_Name as Display_Name,Field_Name,Field_PelroRio_Type FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA UDF WITH (NOLOCK)  ");
                 // The join matches on display name, so a field only appears when a layout row has
                 // the same display name.
@@ -673,7 +673,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_Get_QueueName()
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT QM_ID, QM_Name, QM_Workflow_Type_ID ");

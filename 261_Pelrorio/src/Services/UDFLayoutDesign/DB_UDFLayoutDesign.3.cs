@@ -5,13 +5,10 @@ using System.Linq;
 using System.Text;
 using PelroRio.DataContracts.UDFLayoutDesign;
 using System.ServiceModel;
-using Microsoft.Practices.ServiceLocation;
 
 using System.ServiceModel.Activation;
 
 
-using PelroRio.SVCLib.Core.Security;
-using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Odbc;
 using System.Security.Permissions;
 
@@ -53,7 +50,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_Get_Worflow(string strTemplateId)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // The 'All' row is joined by UNION rather than UNION ALL, so duplicate rows are
@@ -104,7 +101,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 int len;
                 bool Exist = false;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (strMode.Equals("COPY") == true)
                 {
                     SQL.AppendLine("DELETE " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_intersection_mapping with(ROWLOCK) ");
@@ -185,7 +182,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 // transaction is opened.
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 oConn.RollBackTransaction(true);
@@ -216,11 +213,11 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable OutputTable = new DataTable();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_intersection_mapping  WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE Template_ID = '" + templateID.ToString() + "'");
                 SQL.AppendLine(" AND Inter_ID = '" + ID.ToString() + "'");
-                oConn.BeginTransaction(OnErrorAction.Throw);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 OutputTable = oConn.GetDataTable(SQL.ToString());
                 if (OutputTable != null && OutputTable.Rows.Count > 0)
                 {
@@ -255,7 +252,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 int len;
                 bool Exist = false;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 for (len = 0; len < objUCP_AddGroup.Length; len++)
                 {
@@ -366,7 +363,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 DataTable DT = new DataTable();
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParamList = new IDbDataParameter[2];
 
                 // Items are not trimmed, so "1, 2" matches ER_ID ' 2' for the second item. An
@@ -415,7 +412,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable DT = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select U_Id,U_Status,Name,[Group],Address,Mobile,Phone,Fax,Email,Role,Users_Entity_Id,U_LogonHoursBitmap ");
                 SQL.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..Users WITH (NOLOCK)");
@@ -456,7 +453,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 DataTable OutputTable = new DataTable();
 
                 SQL1 = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL1.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Edit_Rights WITH (NOLOCK)");
                 SQL1.AppendLine("WHERE ER_ID = '" + SqlLiteral(id) + "'");
                 OutputTable = oConn.GetDataTable(SQL1.ToString());
@@ -488,7 +485,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable DT = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select UTC_ID,UTC_Tab_Name,UTC_Tab_ID,UTC_Mode,UTC_Created_By,UTC_Created_At,UTC_Active_YN,UTC_Mics1,UTC_Mics2,UTC_Mics3,UTC_Mics4,UTC_Mics5,UTC_Group_Name,UTC_Template_Id,UTC_Type ");
                 SQL.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_TabControl WITH (NOLOCK) ");
@@ -516,7 +513,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable DT = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select UTC_ID,UTC_Tab_Name,UTC_Tab_ID,UTC_Mode,UTC_Created_By,UTC_Created_At,UTC_Active_YN,UTC_Mics1,");
                 SQL.AppendLine("UTC_Mics2,UTC_Mics3,UTC_Mics4,UTC_Mics5,UTC_Group_Name,UTC_Template_Id,UTC_Type,UTC_QM_ID,UTC_WFM_ID,UTC_Mapping_Type");
@@ -551,7 +548,7 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                 DataTable DT = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string usr;
                 string QueGroupName;
                 usr = string.Empty;
@@ -635,7 +632,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable DT = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] paramList = new IDbDataParameter[1];
 
                 SQL.AppendLine("Select '' as Field_Name,'' as Display_Name");
@@ -674,7 +671,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select distinct(TM.Template_Name)  from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Function_Definition UFD WITH (NOLOCK) join " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM WITH (NOLOCK)");
                 SQL.AppendLine(" on UFD.UFD_Template_ID=TM.Template_id");
                 SQL.AppendLine(" join "+PELRORIO_DBN.Instance().CommonDBName+"..Scheme_Template ST WITH (NOLOCK) on TM.Template_id=ST.ST_Template_ID");
@@ -713,7 +710,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable DT = new DataTable();
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DB_name = "PELRORIO COMMON";
                 SQL.AppendLine(" select '" + DB_name + "' as DB_Name,name,object_id,principal_id,schema_id,parent_object_id,type,type_desc,create_date,modify_date,is_ms_shipped,is_published,is_schema_published FROM sys.objects with (nolock) ");
@@ -756,7 +753,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             DataTable OutputTable = new DataTable();
 
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -786,7 +783,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_Get_ActionTypes()
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -815,7 +812,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_Get_ROH_Columns()
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
@@ -846,7 +843,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public DataTable DB_Get_Entity(string UserID)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {

@@ -26,7 +26,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             SQL = new StringBuilder();
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" Select ULOM_Template_Id,ULOM_Application,ULOM_Level,ULOM_WFM_ID,ULOM_Mode,ULOM_Target_Value,ULOM_Layout_Code,ULOM_Active_YN,ULOM_ID ,ULOM_Created_By,ULOM_Cretaed_At from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_layout_Override_Mapping WITH(NOLOCK) ");
@@ -51,7 +51,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             SQL = new StringBuilder();
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" SELECT CA_ID,CA_Template_ID,CA_TabName,CA_MainCaption,CA_TabSequence,CA_Inter_Inward,CA_Inter_Outward,CA_ActiveYN,CA_CreatedBy,CA_CreatedAt,CA_UpdatedBy,CA_UpdatedAt,CA_UCP_Clone_XML_Field,CA_DB_Name,CA_SP_Name,CA_Primary_Key ,CA_MaxCustomRowCount ");
@@ -80,7 +80,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             SQL = new StringBuilder();
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
-             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" SELECT Field_Name  ");
@@ -110,7 +110,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             StringBuilder SQL = new StringBuilder();
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" SELECT CA_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomArray  WITH (NOLOCK) ");
@@ -139,7 +139,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             SQL = new StringBuilder();
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
 
@@ -263,7 +263,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Lists login IDs for enabled, active logins whose user role is 'Application'. The
                 // same L_ID is returned as both Code and ID.
@@ -290,7 +290,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         public bool DB_Insert_login_defaults(ucp_LayoutOverrideMapping_GetDefaultLogins[] Struct_defaults)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 for (int i = 0; i <= Struct_defaults.Length - 1; i++)
@@ -380,7 +380,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 SQL = new StringBuilder();
                 List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_layout_Override_Mapping  WITH (NOLOCK) ");
                 SQL.AppendLine(" WHERE ULOM_ID = @ID ");
                 parameterList.Add(oConn.GetINParameter("@ID", ToSqlText(ID), DbType.String));
@@ -410,7 +410,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
                 SQL.AppendLine(" SELECT UDM_FieldName,UDM_DisplayName, UDM_ID,UDM_Template_ID,UDM_Type,UDM_Misc1,UDM_Active_YN,UDM_Created_At,UDM_Created_By,UDM_UCPMode,UDM_Mode,UDM_Updated_At,UDM_Updated_By");
@@ -443,7 +443,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
 
-                IFINIQDBAccess conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+                IFINIQDBAccess conn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] SP_parameters = new IDbDataParameter[3];
                 SQL = new StringBuilder();
                 if (GridName == "Intersection")
@@ -493,7 +493,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 }
                 // This query runs on a new accessor. The one assigned to conn is used only to
                 // build the parameters.
-                dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO).GetDataTable(SQL.ToString(), SP_parameters);
+                dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString(), SP_parameters);
             }
             catch (Exception Ex)
             {
@@ -517,7 +517,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             StringBuilder SQL;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_DealMapping  WITH (NOLOCK) ");
@@ -550,7 +550,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         /// </summary>
         internal bool DB_inset_intoCustGridMapping(CustomerGridMappingDTO[] insertDto, string sMsg, string sUser)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
             try
             {
@@ -655,7 +655,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             List<IDbDataParameter> parameterList = new List<IDbDataParameter>();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ePELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 // Field_Name and Display_Name are exposed as aliases so that the result matches
                 // the shape of the field lists above.

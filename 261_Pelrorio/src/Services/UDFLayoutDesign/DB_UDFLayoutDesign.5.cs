@@ -16,8 +16,8 @@ namespace PelroRio.Services.UDFLayoutDesign
         internal bool DB_Insert_into_CustomTabField(PelroRio.DataContracts.UDFLayoutDesign.CustomTabFieldDTO[] oCustomTab)
         {
             // oConn is a class field that the helper methods called in the loop also reassign.
-            // Every accessor here is built the same way, against DBN.AGGREGATE.
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+            // Every accessor here is built the same way, against DBN.CommonDBName.
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[1];
 
             try
@@ -85,10 +85,10 @@ namespace PelroRio.Services.UDFLayoutDesign
                 // All rows from the loop are sent as one batch in one transaction, so either every
                 // tab is saved or, on a false result, the whole batch is rolled back. An empty
                 // array still reaches here with an empty batch.
-                oConn.BeginTransaction(OnErrorAction.Resume);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Resume, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 oConn.RollBackTransaction(true);
@@ -122,7 +122,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             StringBuilder SQL1;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL1 = new StringBuilder();
                 SQL1.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomTab  WITH (NOLOCK) ");
@@ -160,7 +160,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             IDataParameter[] parameters = new IDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 // Returns every mapping row for the template, active and inactive.
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Field_Tab_Mapping WITH (NOLOCK) ");
@@ -188,7 +188,7 @@ namespace PelroRio.Services.UDFLayoutDesign
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 
                 SQL.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Intersection_Field_Master with(nolock)");
@@ -226,7 +226,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 // makes the caller insert a new row.
                 if (Id!=null)
                 {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL1 = new StringBuilder();
                 SQL1.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Field_Tab_Mapping  WITH (NOLOCK) ");
@@ -259,7 +259,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         /// <returns></returns>
         internal bool DB_Insert_Field_vs_Tab(PelroRio.DataContracts.UDFLayoutDesign.FieldvsTabdtoResponse[] insertDto,string sMsg)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] parameters = new IDbDataParameter[1];
             bool bExists = false;
 
@@ -419,10 +419,10 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                     }
 
-                    oConn.BeginTransaction(OnErrorAction.Resume);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     if (oConn.ExecuteSQL(SQL.ToString(), parameters))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Resume, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         sMsg = "Record inserted !";
                         // sMsg is overwritten on each item, so after a full run it holds the
                         // result for the last item only.
@@ -463,7 +463,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             IDataParameter[] parameters = new IDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // UCGM_DealDetailsFieldProperties is read as a string of Y/N flags, one per
                 // position: position 1 is visibility, 2 is mandatory and 3 is read-only. For
                 // example, "YNY" gives True, false, True. Any character other than 'Y', and also a
@@ -504,7 +504,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             string sColumnSequence = string.Empty;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The query returns the next free column sequence for the template. For example, a
                 // maximum of 7 gives 8. A template with no rows gives SQL NULL, which
                 // ExecuteStringScalar is given "" to fall back on.
@@ -528,7 +528,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 bool bExists = false;
                 bool bTransCompleted = false;
                 // An empty array returns true without touching the database. A null array throws,
@@ -669,7 +669,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AGGREGATE);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT * FROM ").AppendLine(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Customer_Grid_Mapping with(nolock) ");
                 SQL.AppendLine(" WHERE UCGM_Id = '" + EscapeSql(ID) + "' ");
                 DT_list = oConn.GetDataTable(SQL.ToString());

@@ -29,7 +29,7 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Tab ids are stored '~'-separated. Turning '~' into ',' here lets a single comma
                 // split in C# break them apart.
@@ -85,7 +85,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             SQL = new StringBuilder();
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);          
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);          
             try
             {
                
@@ -111,7 +111,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         /// </summary>
         public DataTable DB_GetIntersectionFieldSequence(string iTemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             try
             {
@@ -163,7 +163,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         /// </summary>
         public DataTable DB_GetUDFFieldSeq(string iTemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             string strFieldName;
             DataTable dt = new DataTable();
             try
@@ -251,7 +251,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         /// </summary>
         public DataTable DB_GetDynamicCustGrif_SourcingData(string Type, string TemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             SQL = new StringBuilder();
             try
@@ -278,7 +278,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 }
                 // A fresh accessor is taken just before running, replacing the one created on
                 // entry.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTable(SQL.ToString(), arlstParams.ToArray());
 
             }
@@ -300,7 +300,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         /// </summary>
         public DataTable Db_GetAllication(int iTemplateID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             SQL = new StringBuilder();
             try
@@ -331,7 +331,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         /// </summary>
         public DataTable DB_GetCommonDataValues(string sDatatype)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
             SQL = new StringBuilder();
             try
@@ -368,7 +368,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select '' as Field_Name,'' as  Display_Name union ");
                 SQL.AppendLine("select  UCIF_Field_Name as Field_Name,UCIF_Display_Name as Display_Name  from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Intersection_Field_Master WITH (NOLOCK) where UCIF_Misc1=@Type");
@@ -400,7 +400,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select '' as Field_Name union ");
                 SQL.AppendLine("select COLUMN_NAME as Field_Name");
                 SQL.AppendLine("FROM INFORMATION_SCHEMA.COLUMNS Where ");
@@ -424,14 +424,14 @@ namespace PelroRio.Services.UDFLayoutDesign
         internal DataTable DB_GetProductClass()
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL = new StringBuilder();
                 SQL.Append(" Select Product_Id,Product_Name,Tradable_Product,Product_Document_Type  from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Product_Document_Type in ('UCPQEN','OPSTRP') order by Product_Name ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> arlstParams = new List<IDbDataParameter>();
 
                 return oConn.GetDataTable(SQL.ToString(), arlstParams.ToArray());
@@ -455,17 +455,17 @@ namespace PelroRio.Services.UDFLayoutDesign
         internal bool DB_SaveDSNLayout(UDT_UCP_Layout[] oChangedLayoutFields, string templateID, string ApplicationType)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 }
@@ -498,17 +498,17 @@ namespace PelroRio.Services.UDFLayoutDesign
         internal bool DB_VerifyDSNLayout(string layoutStyle, string ApplicationType, string templateID, string sUser)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 }
@@ -592,7 +592,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 FreshInputStyle = EscapeSqlLiteral(FreshInputStyle);
 
                 SQLTemp = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);           
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);           
                 // @Temp keeps the ID of the row being replaced. When no row exists it stays NULL,
                 // and the final update then matches no zone rows.
                 SQLTemp.AppendLine("Declare @Temp As Varchar(100) ");
@@ -665,7 +665,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             DataTable dt = new DataTable();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // Returns the distinct 'Group' building-block rows whose parent template is the

@@ -20,7 +20,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             // calls on the same instance at once would share them.
             DataTable dt = new DataTable();
             SQL = new System.Text.StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 // An empty array runs no SQL and returns true. A null array throws inside the try
@@ -135,20 +135,6 @@ namespace PelroRio.Services.UDFLayoutDesign
         }
 
         /// <summary>
-        /// Values are placed inside single-quoted SQL literals, so embedded quotes are doubled. For
-        /// example, it's becomes it''s. Null becomes an empty string, so a null field is stored as
-        /// '' and never as NULL.
-        /// </summary>
-        private static string SqlLiteral(object value)
-        {
-            if (value == null)
-            {
-                return "";
-            }
-            return value.ToString().Replace("'", "''");
-        }
-
-        /// <summary>
         /// Gets the mapped fields of a Product Recipe template from the DB.
         /// </summary>
         /// <param name="strTemplateId">ID of the Product Recipe template.</param>
@@ -168,7 +154,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 // next call that finds it null creates a new one.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 List<IDbDataParameter> lstParam = new List<IDbDataParameter>();
@@ -223,7 +209,7 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT UBB_ID,UBB_UDF_Parent,UDF.Field_Display_Name as Field_Display_Name,UDF.Field_Name as Field_Name");
@@ -278,7 +264,7 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT UBB_ID,UBB_UDF_Pointer,UDF.Field_Display_Name as Field_Display_Name,UDF.Field_Name as Field_Name");
@@ -354,7 +340,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 // The sort applies to whichever query was chosen above. Both the currency queries
                 // and the common-data query expose a column named code.
                 SQL.AppendLine(" order by code");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParam = new List<IDbDataParameter>();
                 // The parameter is always supplied. Only the COMMON DATA query refers to it, and a
                 // null value has already become an empty string.
@@ -379,7 +365,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The union adds one blank choice ahead of the real columns. UNION also removes
                 // duplicate names.
                 SQL.AppendLine("select '' as Field_Name,'' as Display_Name union ");
@@ -411,7 +397,7 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The tab's intersection columns are stored as one '~'-separated string in
                 // UCIF_Misc2.
@@ -459,7 +445,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable dt = new DataTable("Dummy");
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT QM_ID,QM_Name,QM_Workflow_Type_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + "QueueMaster WITH (NOLOCK) ");
                 SQL.AppendLine("Order by QM_Name");
                 return oConn.GetDataTable(SQL.ToString());
@@ -483,7 +469,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable dt = new DataTable("Dummy");
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The blank row sorts first because an empty display name orders before any
                 // non-empty one. It gives the list an empty choice.
                 SQL.AppendLine("select '' as Field_Name,'' as Display_Name  union");
@@ -514,7 +500,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // TYPE joins queue and workflow names. For example, queue Q1 and workflow Approval
                 // give "Q1-Approval".
                 SQL.AppendLine("select WT_Workflow_Type_ID,wtm_title,QM_ID, QM_Name,QM_Name +'-'+ wtm_title as TYPE from " + PELRORIO_DBN.Instance().CommonDBName + ".." + "QueueMaster QM WITH(NOLOCK) ");
@@ -547,7 +533,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Same join as DB_Get_QueueNameWorkflow, narrowed to one workflow type and ordered
                 // by workflow type, then queue name.
                 SQL.AppendLine("select WT_Workflow_Type_ID,wtm_title,QM_ID, QM_Name from " + PELRORIO_DBN.Instance().CommonDBName + ".." + "QueueMaster QM WITH(NOLOCK) ");
@@ -582,7 +568,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 DataTable dt = new DataTable("DUMMY");
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] objParameters = new IDbDataParameter[1];
                 // Returns every tab-type control row of the given template, with all columns.
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + "ucp_tabcontrol WITH (NOLOCK) ");
@@ -612,7 +598,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] objParameters = new IDbDataParameter[3];
                 // A row counts as found only when both the control ID and the template ID match.
                 SQL.AppendLine(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + "ucp_tabcontrol WITH (NOLOCK)  ");

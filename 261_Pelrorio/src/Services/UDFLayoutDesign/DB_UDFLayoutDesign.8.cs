@@ -32,7 +32,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 Boolean bState = false;
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 ///-1 represents insertion else update
                 for (int i = 0; i <= TabMapping.Length - 1; i++)
                 {
@@ -218,23 +218,23 @@ namespace PelroRio.Services.UDFLayoutDesign
                 switch (DBName)
                 {
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
 
                     case "DCD":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD_DB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                         break;
 
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP_DEFINITION_DB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
 
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
 
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP_FULL_RATES_DB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
 
                     default:
@@ -353,7 +353,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 StringBuilder SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if (UFD_ID != null && !string.IsNullOrEmpty(UFD_ID))
                 {
@@ -388,7 +388,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 StringBuilder SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 if (UFD_ID != null && !string.IsNullOrEmpty(UFD_ID))
                 {
@@ -428,7 +428,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 for (index = 0; index <= objFunctionDetails.Length - 1; index++)
                 {
@@ -706,7 +706,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //add dummy row to for a blank selection of field name
                 SQL.AppendLine(@"select '' as Field_Name, '' as Display_Name union ");
@@ -735,7 +735,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //add dummy row to for a blank selection of field name
 
                 SQL.AppendLine(@"select '' as Field_Name ,'' as Display_Name union ");
@@ -755,7 +755,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             DataTable dtOutput = new DataTable();
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CUSTPROP_PEG_DB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 IDbDataParameter[] oParam = new IDbDataParameter[1];

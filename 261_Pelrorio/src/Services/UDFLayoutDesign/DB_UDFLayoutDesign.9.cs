@@ -107,7 +107,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL.AppendLine("and WT_Active_YN='Y' ");
                 SQL.AppendLine("AND WT_Hedging_Type IS NOT NULL ");
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Commdb).GetDataTable(SQL.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(SQL.ToString());
             }
             catch (Exception ex)
             {
@@ -137,7 +137,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Syndb);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 SQL.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_FUNCTION_DEFINITION  WITH (NOLOCK)");
@@ -245,7 +245,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             // Returns true when an active field of the template matches the given name or names. A
             // null Active_YN counts as active.
             StringBuilder ssqlquerychk = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Syndb);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dtOID = new DataTable("DUMMY");
             try
             {
@@ -297,7 +297,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             Boolean datafound = false;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Syndb);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("select * from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_intersection_mapping");
                 SQL.AppendLine(" Where Template_Id='" + QuoteSqlText(oTemplateID) + "'");
@@ -370,7 +370,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Syndb);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The delete runs before the insert. If oTemplateID equals nTemplateID, the rows
                 // are removed first and nothing is left to copy.
@@ -384,10 +384,10 @@ namespace PelroRio.Services.UDFLayoutDesign
                 
                 // The delete and insert share a transaction. A false from ExecuteSQL rolls both
                 // back, so the target keeps its old tabs.
-                oConn.BeginTransaction(OnErrorAction.Syndb);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Syndb, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
 
@@ -410,7 +410,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 // Replaces the custom tabs of nTemplateID from oTemplateID. Created-by is kept
                 // from the source and created-at is reset to now.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Syndb);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomTab   WITH (ROWLOCK) ");
                 SQL.AppendLine("Where CT_Template_Id='" + QuoteSqlText(nTemplateID) + "'");
@@ -442,7 +442,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 // Replaces the custom arrays of nTemplateID from oTemplateID. Unlike the other
                 // copies, created-by is set to sUserID and created-at to now.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Syndb);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomArray  WITH (ROWLOCK) ");
                 SQL.AppendLine("Where CA_Template_ID='" + QuoteSqlText(nTemplateID) + "'");
@@ -476,7 +476,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL = new StringBuilder();
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Syndb);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Customer_Grid_Mapping WITH (ROWLOCK)  ");
                 SQL.AppendLine("Where UCGM_Template_Id='" + QuoteSqlText(nTemplateID) + "'");
@@ -488,10 +488,10 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                 // The delete and insert commit or roll back together, the same as in
                 // DB_CopyTabMapping.
-                oConn.BeginTransaction(OnErrorAction.Syndb);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 if (oConn.ExecuteSQL(SQL.ToString(), parameters))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Syndb, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
 

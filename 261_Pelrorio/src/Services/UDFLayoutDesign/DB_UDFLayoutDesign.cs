@@ -1,6 +1,4 @@
-using PelroRio.NDLib.Common.Serializer;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.ServiceHelper;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -45,7 +43,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Upper(Data_Value) as Data_Value ");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH(NOLOCK)");
                 SQL.AppendLine("where Data_Type='UCPLayoutCode' ");
@@ -76,7 +74,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Scheme_Code,Scheme_Name ");
                 SQL.AppendLine("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Codes SC WITH(NOLOCK) inner join ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class PC  WITH(NOLOCK) on SC.Misc2=PC.Product_Id ");
                 SQL.AppendLine("where  Active_YN='Y' ");
@@ -111,7 +109,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT PC.Product_Id, PC.Product_Name, SC.Scheme_Alias,SC.Scheme_Code, SC.Scheme_Name, ST_Template_Id, TM.Template_Name ,TM.Template_Code");
                 SQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Product_Class PC WITH(NOLOCK)");
                 SQL.Append("join ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Scheme_Codes SC WITH(NOLOCK) on PC.Product_Id = SC.Misc2 ");
@@ -150,7 +148,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT  Convert(nvarchar, isnull(Application_Type,'')) +':' + 	Convert(nvarchar,isnull(RowSize,'')) 	+':' + Convert(nvarchar,isnull(ColSize,'')) +':' + Convert(nvarchar,isnull(UDF_RowSize,'')) +':' + Convert(nvarchar,isnull(UDF_ColSize,'')) +':' + 	Convert(nvarchar,isnull(Orientation,''))+':' +  Convert(nvarchar,isnull(ColumnWidth,'')) +':'+Convert(nvarchar,isnull(LabelWidth,''))  +':' + Convert(nvarchar,isnull(BorderVisibility,'')) + ':' + ShowPricingGrid + ':' + HideEmptyFields As Index_Coordinates ");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Template_ApplicationLayout_Mapping WITH (NOLOCK)");
                 SQL.AppendLine("where Template_ID='" + EscapeSql(strTemplateId) + "'");
@@ -198,7 +196,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select distinct(layoutSequence) from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master WITH (NOLOCK)");
                 SQL.AppendLine("where Template_ID='" + EscapeSql(strTemplateId) + "'");
                 SQL.Append(" AND ISNULL(ActiveYN_Flag, 'Y')='Y' ");
@@ -240,7 +238,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select Application_Type,ColSize,RowSize from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Template_ApplicationLayout_Mapping  WITH (NOLOCK)");
                 SQL.AppendLine("where Template_Id='" + iTemplateID.ToString() + "' and Application_Type='" + EscapeSql(sApplicationType) + "'");
 
@@ -268,7 +266,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         internal DataTable DB_GetTemplate(long sSchemeId)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT TM.Template_Id, TM.Template_Code, TM.Template_Name, TM.Misc1,TM.Template_Asset_Class,TM.Price_Yield_Calc_YN,Pricelist_YN ,TM.Beneficiary,TM.UCP_CollaterExposure");
@@ -322,7 +320,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select Template_Code from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Master  WITH (NOLOCK)  where Template_Id='" + EscapeSql(templateID) + "'");
                 strTemplateCode = oConn.ExecuteScalar(SQL.ToString(), "").ToString();
@@ -378,7 +376,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Field_Display_Name as Display_Name , Field_Name, Field_Visible_YN,Field_PelroRio_Type, Sr_No,SUBSTRING(Field_Visible_YN, 4, 1) AS DealEntry,SUBSTRING(Field_Visible_YN, 2, 1) AS Mandatory,");
                 SQL.AppendLine("  SUBSTRING(Field_Visible_YN, 6, 1) AS ReadOnly ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA WITH (NOLOCK) ");
@@ -414,7 +412,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT udf.Field_Display_Name,udf.Field_Name  ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LayoutMapping ULM WITH (NOLOCK) JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA UDF WITH (NOLOCK) on ULM.ULM_UDFSr_no=UDF.Sr_No  ");
                 SQL.AppendLine(" WHERE ULM_Application LIKE '%CustomTab%' ");
@@ -451,7 +449,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (sApplicationtype == "RESPONSE") /*FOR UCP QUOTE ENQUIRY UDF DATA*/
                 {
@@ -517,7 +515,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                         default:
                             SQL = new StringBuilder();
                             if (oConn == null)
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             SQL.AppendLine(" SELECT distinct(Sr_No),Field_Display_Name as Display_Name,Field_Name,Field_Visible_YN,Field_PelroRio_Type,SUBSTRING(Field_Visible_YN,4,1) as DealEntry,");
                             SQL.AppendLine(" SUBSTRING(Field_Visible_YN,2,1) as Mandatory,SUBSTRING(Field_Visible_YN,6,1) as ReadOnly ");
                             SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA UDF WITH (NOLOCK)  ");
@@ -554,7 +552,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 {
                     SQL = new StringBuilder();
                     if (oConn == null)
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQL.AppendLine(" SELECT distinct(Sr_No),Field_Display_Name as Display_Name,Field_Name,Field_Visible_YN,Field_PelroRio_Type,SUBSTRING(Field_Visible_YN,4,1) as DealEntry,");
                     SQL.AppendLine(" SUBSTRING(Field_Visible_YN,2,1) as Mandatory,SUBSTRING(Field_Visible_YN,6,1) as ReadOnly ");
                     SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA UDF WITH (NOLOCK)  ");
@@ -598,7 +596,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             try
             {
                 SQL = new StringBuilder();
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master WITH(ROWLOCK) ");
                 SQL.AppendLine(" SET ");
                 SQL.AppendLine(" layoutSequence='" + EscapeSql(layoutSequence) + "'");
@@ -640,16 +638,16 @@ namespace PelroRio.Services.UDFLayoutDesign
         {
             string Verified = "";
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 else
                 {
                     oConn = null;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CompanyConnection);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] oData = new IDbDataParameter[10];

@@ -1073,7 +1073,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex,SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex,SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -1096,7 +1096,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -1118,7 +1118,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -1141,7 +1141,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -1161,7 +1161,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -1183,7 +1183,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -1206,7 +1206,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -1227,7 +1227,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -1251,7 +1251,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2037,7 +2037,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2051,7 +2051,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2065,7 +2065,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2099,7 +2099,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2114,7 +2114,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
 
@@ -2133,7 +2133,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2147,7 +2147,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2166,7 +2166,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2181,7 +2181,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }
@@ -2336,7 +2336,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             }
             catch (Exception ex)
             {
-                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.File);
+                throw new SVCLib.Core.Com.PelroRioServiceException(ex, SVCLib.Core.Com.LogDestination.DISKFILE);
             }
             finally { oDB = null; }
         }

@@ -4,7 +4,7 @@ namespace PelroRio.Services.UDFMetadata
     using System;
     using System.ServiceModel;
 
-    using CommonData = PelroRio.DataContracts.COMMON;
+    using fieldAcronyms = PelroRio.DataContract.UCP_UDFMET.fieldAcronyms;
     using UDFConfigData = PelroRio.DataContracts.UDFMetadata;
     using PelroRio.DataContracts.UDFMetadata;
     using DocumentFormat.OpenXml.Packaging;

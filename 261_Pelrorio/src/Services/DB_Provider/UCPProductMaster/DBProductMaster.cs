@@ -63,7 +63,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
         {
             try
             {
-                SQL = new StringBuilder(); oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                SQL = new StringBuilder(); oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // WNLC is appended after each table name in this file, in the place where other
                 // queries write WITH (NOLOCK).
                 SQL.AppendLine("SELECT Product_Id, Product_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class " + DB_Com_Methods.WNLC());
@@ -83,7 +83,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
             DataTable dt = new DataTable("Dummy");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder("");
 
                 SQL.AppendLine("SELECT EMM.Member_ID,EMM.Entity_ID,EM.Entity_Name, EM.Entity_Code,EM.Rateset_Name ");
@@ -111,7 +111,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" SELECT EM.Entity_Name As [Entity_Name], PC.Product_Name As [Product_Name], EPM_AutoSubscribeYN As [Auto_Subscribe_YN], ");
@@ -146,8 +146,8 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
-                oConn.BeginTransaction(OnErrorAction.RaiseError);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 // The loop starts at index 1, so element 0 of the array is never saved or logged.
                 // An array of length 0 or 1 does no work and leads to a rollback with false.
@@ -178,7 +178,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
                         {
                             // The log call ran against its own accessor and cleared oConn in
                             // finally, so a new accessor is needed before the UPDATE can run.
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             if (oConn.ExecuteSQL(strSQL.ToString()))
                             {
                                 Is_Resultvalue = true;
@@ -210,7 +210,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
 
                             if (DB_IU_EPM_Log(I_udtEntityProduct, ip_address, strUserID, "I", intRowCnt, "", oConn))
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                                 if (oConn.ExecuteSQL(strSQL))
                                 {
                                     Is_Resultvalue = true;
@@ -233,7 +233,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
                     // The commit and rollback go through oConn, which by this point is the
                     // accessor fetched after the last log call, not the one that began the
                     // transaction.
-                    oConn.CommitTransaction(OnErrorAction.RaiseError, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -271,20 +271,20 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // If Log Table Not exists then Commit and Return 
                 if (!oConn.IsTableExists("Entity_Product_Mapping_Log"))
                 {
                     if (I_dbConn == null)
                     {
-                        oConn.CommitTransaction(OnErrorAction.RaiseError, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     }
                     return true;
                 }
                 if (oConn==null)
                 {
-                    oConn.BeginTransaction(OnErrorAction.RaiseError);                    
+                    oConn.BeginTransaction(OnErrorAction.RollBack);                    
                 }
                 
 
@@ -405,7 +405,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
                     {
                         if (I_dbConn == null)
                         {
-                            oConn.CommitTransaction(OnErrorAction.RaiseError, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         return true;
                     }
@@ -447,7 +447,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
             StringBuilder SQL = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder();
                 // Any Customer_Include_Exclude value other than 'I', including NULL, is shown as
@@ -479,7 +479,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (oConn.ColumnExists("Product_Class", "Product_Document_Type"))
                 {
@@ -514,7 +514,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
                 SQL = new StringBuilder("");
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Data_Value FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data WITH (NOLOCK) WHERE Data_Type = 'Internal_Product_Class'");
                 return oConn.GetDataTable(SQL.ToString());
             }
@@ -532,7 +532,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
             StringBuilder SQL = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL = new StringBuilder("");
                 // Every id is quoted and escaped by SqlIdList. A null or empty sProductIds
@@ -568,7 +568,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
             try
             {
                 sStrQuery = new StringBuilder("");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The column check runs once per call so that the UPDATE and INSERT lists match
                 // the table's schema.
@@ -711,7 +711,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
             {
                 SQL = new StringBuilder("");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT COUNT(Product_Id) AS Total FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class " + DB_Com_Methods.WNLC());
                 // A product counts as a duplicate only when both name and code match. Passing the
                 // product's own id excludes that record, so an edit does not match itself.
@@ -734,7 +734,7 @@ namespace PelroRio.Services.DB_Provider.UCPProductMaster
             {
                 SQL = new StringBuilder("");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The ids of users with the Application role are aliased as Data_Value, the column
                 // name DB_GetInternalProductClass also returns.
                 SQL.AppendLine("select U_Id as Data_Value from " + PELRORIO_DBN.Instance().CommonDBName + "..users WITH (NOLOCK) where Role='Application'");

@@ -46,7 +46,7 @@ namespace PelroRio.Services.DB_Provider.UCPSCMMST
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes  WITH (ROWLOCK) (Scheme_Code, Scheme_Name,Scheme_Alias");
                 SQL.AppendLine(",Strategy_Prefix,Active_YN,Visibility_Map,Offering,Security_No_Type,Flow_YN,WM_ActiveYN,WM_YN,Misc2");
@@ -80,7 +80,7 @@ namespace PelroRio.Services.DB_Provider.UCPSCMMST
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("select Product_Code,Product_Name,Product_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class WITH(NOLOCK) order by Product_Code");
 
@@ -101,7 +101,7 @@ namespace PelroRio.Services.DB_Provider.UCPSCMMST
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 switch (I_ColumnName.Trim().ToUpper().ToString())
                 {
                     case "FLOW_YN":
@@ -148,7 +148,7 @@ namespace PelroRio.Services.DB_Provider.UCPSCMMST
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT " + I_FieldName + " FROM " + I_TableName + " WHERE " + I_WhereCondition);
                 if (oConn.GetDataTable(SQL.ToString()).Rows.Count > 0)
@@ -168,7 +168,7 @@ namespace PelroRio.Services.DB_Provider.UCPSCMMST
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (ActiveYN == true)
                 {
                     SQL.AppendLine("select Scheme_Code,Scheme_Alias,Scheme_Name,Strategy_Prefix,Active_YN,Security_No_Type,Visibility_Map,Flow_YN,Offering,Misc2,");
@@ -207,7 +207,7 @@ namespace PelroRio.Services.DB_Provider.UCPSCMMST
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 switch (I_Tag.Trim().ToUpper())
                 {
                     case "DELETE":
@@ -276,7 +276,7 @@ namespace PelroRio.Services.DB_Provider.UCPSCMMST
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFAULT);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select * from  " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes " + DB_Com_Methods.WNLC() + "");
                 SQL.AppendLine(" WHERE Scheme_Alias = '" + SqlText(schemAlise) + "'");
 

@@ -9,7 +9,6 @@ namespace PelroRio.Services.Intersection.DB_Provider
     using System.Text;
     using PelroRio.SVCLib.Core.DB;
     using PelroRio.SVCLib.Core.Com;
-    using PelroRio.SVCLib.Core.DB.Data;
     using PelroRio.Services.Intersection.DataContract;
 
     #endregion
@@ -37,7 +36,7 @@ namespace PelroRio.Services.Intersection.DB_Provider
             {
                 this.strSQL = new StringBuilder();
 
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Explicit column list, so the result columns line up with
                 // DC_UCP_Intersection_Field_Master property names.
                 strSQL.AppendLine("select [UCIF_Id], [UCIF_Field_Name],[UCIF_Display_Name],[UCIF_Active_YN],[UCIF_Misc1],[UCIF_Misc2],[UCIF_Misc3],[UCIF_Misc4],[UCIF_Misc5],[UCIF_Docgen_YN],[UCIF_Docgen_Deal_Event],[UCIF_Docgen_Product_Event],[UCIF_Docgen_Event],[UCIF_Docgen_Level] from  ")
@@ -67,7 +66,7 @@ namespace PelroRio.Services.Intersection.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] pms ={
                                          new SqlParameter("@Misc1",Misc1),
@@ -117,12 +116,12 @@ namespace PelroRio.Services.Intersection.DB_Provider
                                          };
 
             IFINIQDBAccess oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
                 // The query runs on oConn, and this I_dbConn assignment goes unused.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (oConn.ExecuteStoredProc("UCP_InsertUpdateIntersectionRecords", pms))
                 {
                     return true;
@@ -166,7 +165,7 @@ namespace PelroRio.Services.Intersection.DB_Provider
                 if (ids.Count == 0)
                     return false;
 
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSql = new StringBuilder("");
                 // This is a soft delete: it sets UCIF_Active_YN to 'N' and leaves the rows in
                 // place. Duplicate ids in the list do no harm inside IN.

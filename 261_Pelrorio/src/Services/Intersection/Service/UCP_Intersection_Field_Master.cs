@@ -3,7 +3,6 @@ namespace PelroRio.Services.Intersection.Service
     #region Namespaces
     using System;
     using System.ServiceModel;
-    using PelroRio.SVCLib.Core.Security.Context;
     using PelroRio.SVCLib.Core.Com;
     using Intersection.ServiceContract;
     using DB_Provider;

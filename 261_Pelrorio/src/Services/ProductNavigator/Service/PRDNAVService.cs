@@ -4,7 +4,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.Security.Context;
 using PelroRio.Services.ProductNavigator.ServiceContract;
 using PelroRio.Services.ProductNavigator.DataContract;
 using PelroRio.Services.ProductNavigator.DB_Provider;

@@ -6,7 +6,6 @@ using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.Services.Troubleshoot.DataContract;
-using PelroRio.SVCLib.Core.DB.Data;
 
 #endregion
 
@@ -26,7 +25,7 @@ namespace PelroRio.Services.Troubleshoot.DB_Provider
 
                 // Opens the common database accessor on every call, and the finally block drops it
                 // again, so no accessor outlives a single query.
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Reads every column and every row of Troubleshoot_Helpdesk in the common
                 // database. NOLOCK lets the read run past rows that other sessions are still
                 // writing.
@@ -55,7 +54,7 @@ namespace PelroRio.Services.Troubleshoot.DB_Provider
             try
             {
                 this.strSQL = new StringBuilder();
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Name and Label go to the stored procedure as parameters and are never written
                 // into SQL text. A null value produces a parameter with no value set.
@@ -101,13 +100,13 @@ namespace PelroRio.Services.Troubleshoot.DB_Provider
                                          };
 
             IFINIQDBAccess oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
             try
             {
                 // This I_dbConn is opened but never used. The procedure runs on oConn, which is
                 // created before the try block.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (oConn.ExecuteStoredProc("UCP_InsertUpdateTroubleshootRecords", pms))
                     return true;
                 else
@@ -132,7 +131,7 @@ namespace PelroRio.Services.Troubleshoot.DB_Provider
         {
             try
             {
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 strSQL.AppendLine("select count(Issue_ID) from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Troubleshoot_Helpdesk ");
                 // Convert.ToInt32 turns a null scalar into 0, so an empty table gives a count of
@@ -155,7 +154,7 @@ namespace PelroRio.Services.Troubleshoot.DB_Provider
         {
             try
             {
-                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                this.I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSQL = new StringBuilder();
                 // An issue counts as unsolved only when Solution1 is NULL. An empty string in
                 // Solution1 still counts as solved.

@@ -7,8 +7,6 @@ using PelroRio.Services.Troubleshoot.DB_Provider;
 using PelroRio.Services.Troubleshoot.ServiceContract;
 using PelroRio.Services.Troubleshoot.DataContract;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.XMLUtils;
-using PelroRio.SVCLib.Core.Utils;
 using PelroRio.SVCLib.Core.DB;
 
 

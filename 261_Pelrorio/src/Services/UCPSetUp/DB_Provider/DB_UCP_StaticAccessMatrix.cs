@@ -24,7 +24,7 @@ namespace PelroRio.Services.UCPSetUp.DB_Provider
         internal DataTable DB_GetUserGroup()
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine(" SELECT distinct [U_Id],[Name] + ' - ' + [U_Id] as User_group, [Group] as Application_group FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Users WITH (NOLOCK) ");
@@ -49,7 +49,7 @@ namespace PelroRio.Services.UCPSetUp.DB_Provider
         internal DataTable DB_GetStaticData(string UserGroup, string sType)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> para_List = new List<IDbDataParameter>();
             try
             {
@@ -78,14 +78,14 @@ namespace PelroRio.Services.UCPSetUp.DB_Provider
         internal bool DB_UpdateStaticData(string UserGroup, string ApplicationGroup, string ButtonVisiblity, string HedgingTypeVisiblity, string DefaultHedgingType, string DraftButtonColor, string SaveButtonColor, string RepriceButtonColor, string SimulationButtonColor, string ModuleID, string SchemeCode, string TemplateID, string sButtonReadOnly, string sButtonDraftCation, string sButtonSaveCaption, string sButtonRepriceCaption, string sButtonSimulationCaption, string sLabelModuleText, string sLabelAssetClassText, string sLabelProductText, string sLabelSubTemplateText, string sLabelHedgingTypeText, string sShowRemark, string sDefaultModule, string sDefaultScheme, string sDefaultTemplate, string sLabelEntity, string sButtonSequence, string sLabelVisibility, string sLabelReadOnly, string sShowPayoffGraph, string sShowTabsVisiblity, string sButtonClearCaption, string sMultiUCP_TemplateID, string sDefaultMultiUCPTemplate, string sUserControlID, string sDefaultUserControl, string sPostcardID, string sDefaultPostcard, string sType, string sTarget_Value, string sShowPelroRioLogo)
         {
             SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> lstParam_Ucp = new List<IDbDataParameter>();
             try
             {
                 // The array length must match the 42 parameters filled below; if one is added
                 // without resizing, the next assignment throws IndexOutOfRangeException.
                 IDbDataParameter[] paraAllLookUpDetails = new IDbDataParameter[42];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 paraAllLookUpDetails[0] = oConn.GetINParameter("@UserGroup", UserGroup, DbType.String);
                 paraAllLookUpDetails[1] = oConn.GetINParameter("@ApplicationGroup", ApplicationGroup, DbType.String);
                 paraAllLookUpDetails[2] = oConn.GetINParameter("@ButtonVisiblity", ButtonVisiblity, DbType.String);
@@ -160,7 +160,7 @@ namespace PelroRio.Services.UCPSetUp.DB_Provider
                 SQL.Append(" Select Product_Id,Product_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where Product_Document_Type in ('UCPQEN','OPSTRP') order by Product_Name ");
 
-                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON);
+                IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> lstParam_Ucp = new List<IDbDataParameter>();
                 return oConn.GetDataTable(SQL.ToString(), lstParam_Ucp.ToArray());
 
@@ -185,7 +185,7 @@ namespace PelroRio.Services.UCPSetUp.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                
                 List<IDbDataParameter> paraAllLookUpDetails = new List<IDbDataParameter>();
 
@@ -228,7 +228,7 @@ namespace PelroRio.Services.UCPSetUp.DB_Provider
                 // for later calls on the same instance.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 List<IDbDataParameter> paraGetRecords = new List<IDbDataParameter>();
 
@@ -266,7 +266,7 @@ namespace PelroRio.Services.UCPSetUp.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 List<IDbDataParameter> paraGetRecords = new List<IDbDataParameter>();
 
@@ -300,7 +300,7 @@ namespace PelroRio.Services.UCPSetUp.DB_Provider
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 List<IDbDataParameter> paraGetRecords = new List<IDbDataParameter>();
 

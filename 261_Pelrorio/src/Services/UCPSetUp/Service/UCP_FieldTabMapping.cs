@@ -40,7 +40,7 @@ namespace PelroRio.Services.UCPSetUp.Service
                  return null;
             }
             catch (Exception ex)
-            { throw new PelroRioServiceException(ex, LogDestination.FSC); }
+            { throw new PelroRioServiceException(ex, LogDestination.DISKFILE); }
             finally 
             {
                 oDB = null;
