@@ -1,11 +1,4 @@
-using System.Data;
-using System;
-using DocumentFormat.OpenXml.Spreadsheet;
-using System.Linq;
-using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.DB_Provider.DSN_Report;
 using PelroRio.DataContracts.DSN_Report;
-using PelroRio.SVCLib.Core.Com;
 using System.ServiceModel;
 
 namespace PelroRio.Services.DSN_Report

@@ -1,10 +1,5 @@
 using PelroRio.DataContracts.UCPProductMaster;
-using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Services.DB_Provider.UCPProductMaster;
-using System;
-using System.Data;
 using System.ServiceModel;
-using System.ServiceModel.Activation;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.Services.UCPProductMaster

@@ -1,8 +1,4 @@
-using System;
 using Pelrorio.DataContracts.UCPSCMMST;
-using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.Services.DB_Provider.UCPSCMMST;
-using System.Data;
 using System.ServiceModel;
 
 namespace PelroRio.Services.UCPSCMMST

@@ -1,9 +1,3 @@
-using System;
-using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.ExtendedMethods;
-using System.Linq;
-using Pelrorio.DB_Provider.UCP_FunctionDefination;
-using System.Data;
 using System.ServiceModel;
 
 namespace Pelrorio.Services.UCP_FunctionDefination

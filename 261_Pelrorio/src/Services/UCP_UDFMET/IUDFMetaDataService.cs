@@ -1,17 +1,4 @@
-using System;
-using System.Linq;
-using PelroRio.DB_Provider.UCP_UDFMET;
 using PelroRio.DataContract.UCP_UDFMET;
-using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.ExtendedMethods;
-using System.Data;
-using PelroRio.SVCLib.Core.Com;
-using PelroRio.SVCLib.Core.LSS;
-using System.Data.OleDb;
-using System.IO;
-using DocumentFormat.OpenXml.Packaging;
-using System.Text.RegularExpressions;
-using DocumentFormat.OpenXml;
 using System.ServiceModel;
 
 namespace PelroRio.Services.UCP_UDFMET

@@ -1,9 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Linq;
 using PelroRio.DataContracts.UDFLayoutDesign;
-using PelroRio.NDLib.Core.ExtendedMethods;
 using System.ServiceModel;
 
 namespace PelroRio.Services.UDFLayoutDesign

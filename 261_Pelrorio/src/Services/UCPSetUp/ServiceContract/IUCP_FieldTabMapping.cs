@@ -1,11 +1,4 @@
-using System;
-using System.Linq;
-using System.Data;
-using PelroRio.Services.UCPSetUp.ServiceContract;
 using PelroRio.DataContracts.FieldTabMapping;
-using PelroRio.Services.UCPSetUp.DB_Provider;
-using PelroRio.SVCLib.Core.Com;
-using PelroRio.NDLib.Core.ExtendedMethods;
 using System.ServiceModel;
 
 namespace PelroRio.Services.UCPSetUp.ServiceContract

@@ -1,11 +1,4 @@
-using System;
-using System.Linq;
-using System.Data;
 using PelroRio.Services.UCPSetUp.DataContract;
-using PelroRio.Services.UCPSetUp.DB_Provider;
-using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.Com;
-using PelroRio.Services.UCP.ServiceContract;
 using System.ServiceModel;
 
 namespace PelroRio.Services.UCP.ServiceContract
