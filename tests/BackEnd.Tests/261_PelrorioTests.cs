@@ -62,6 +62,37 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void LayoutDesign_getVisibleRowColumnCount_TakesTheRowsColumnsLayoutSequence()
+        {
+            _b.Rows("Template_Master", "Template_ID,layoutSequence,ActiveYN_Flag", "12,5,Y", "12,3:4,Y", "13,6:2,Y");
+
+            Assert.Contains("getVisibleRowColumnCountResult>3:4<", Call("UCP_UDFLayoutDesign", "IUCP_UDFLayoutDesign", "getVisibleRowColumnCount", "<strTemplateId>12</strTemplateId>"));
+        }
+
+        [Fact]
+        public void LayoutDesign_Check_Building_Blocks_SaysWhetherTheBlockStands()
+        {
+            _b.Rows("UCP_Building_Blocks", "UBB_ID,UBB_Name", "40,Coupon");
+
+            Assert.Contains("Check_Building_BlocksResult>true<", Call("UCP_UDFLayoutDesign", "IUCP_UDFLayoutDesign", "Check_Building_Blocks", "<Id>40</Id>"));
+            Assert.Contains("Check_Building_BlocksResult>false<", Call("UCP_UDFLayoutDesign", "IUCP_UDFLayoutDesign", "Check_Building_Blocks", "<Id>41</Id>"));
+        }
+
+        [Fact]
+        public void ProductNavigator_GetSchemeTemplateDetails_NamesEachScriptOfTheVersion()
+        {
+            _b.Rows("UCP_ProductScripts_History", "StaticData_Script,AppTable_Script,TemplateDetails_Script,Functions_Script,Version_No", "insert s,create t,insert d,create f,V7");
+
+            string body = Call("PRDNAVService", "IPRDNAV", "GetSchemeTemplateDetails", "<Version_No>V7</Version_No>");
+
+            Assert.Contains("Key>1_Insert_Scheme_Template_V7.sql</d4p1:Key><d4p1:Value>insert s<", body);
+            Assert.Contains("Key>2_finiqapp.V7.Table.sql</d4p1:Key><d4p1:Value>create t<", body);
+            Assert.Contains("Key>3_Insert_UCP_Tables_DetailsV7.sql</d4p1:Key><d4p1:Value>insert d<", body);
+            Assert.Contains("Key>\\Function Scripts\\All Function Scripts.sql</d4p1:Key><d4p1:Value>create f<", body);
+            Assert.Contains("Key>DB_Response</d4p1:Key><d4p1:Value>Db_Successful<", body);
+        }
+
+        [Fact]
         public void MetaData_GetFrequencyData_ListsTheActiveFrequenciesOfTheEntity()
         {
             _b.Rows("Frequency_Master", "FM_DisplayName,FM_Code,FM_Active_YN,Entity_Id", "Monthly,1M,Y,21", "Weekly,1W,N,21", "Daily,1D,Y,22");
