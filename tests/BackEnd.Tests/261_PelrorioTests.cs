@@ -200,6 +200,32 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Intersection_DB_DeleteRecords_DeactivatesOnlyTheNumericIds()
+        {
+            string Delete(string ids) => Call("UCP_Intersection_Field_Master", "IUCP_Intersection_Field_Master", "DB_DeleteRecords", "<UCIF_Id>" + ids + "</UCIF_Id>");
+
+            Assert.Contains("DB_DeleteRecordsResult>false<", Delete("x"));
+            Assert.DoesNotContain("set UCIF_Active_YN", _b.SqlOutput);
+            Assert.Contains("DB_DeleteRecordsResult>true<", Delete("12, x,7"));
+            Assert.Contains("set UCIF_Active_YN ='N'  WHERE UCIF_Id IN (12,7)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SchemeMaster_Get_SchemeCode_Data_FindsActiveSchemesOrAllByName()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Code,Scheme_Name,Active_YN", "1,Equity Notes,Y", "2,Equity Old,N");
+            string Schemes(string active) => Call("UCP_SchemeMaster", "IUCP_SchemeMaster", "Get_SchemeCode_Data",
+                "<strScheme>Equity</strScheme><ActiveYN>" + active + "</ActiveYN><strategyCode></strategyCode><flowYN>N</flowYN>");
+
+            string body = Schemes("true");
+            Assert.Contains("Scheme_Name>Equity Notes<", body);
+            Assert.DoesNotContain("Equity Old", body);
+            Assert.Contains("where  Active_YN='Y'  and scheme_name like '%Equity%'", _b.SqlOutput);
+            Schemes("false");
+            Assert.Contains("where  (Active_YN='N' or Active_YN='Y')  and scheme_name like '%Equity%'", _b.SqlOutput);
+        }
+
+        [Fact]
         public void AuditTrail_RetrieveAllData_ReadsTheChangesBetweenTheDates()
         {
             _b.Rows("UCP_General_AuditTrail", "UserName,TemplateID:int,Tab_Name,Old_Field_Name,New_Field_Name", "ops,12,Main,Strike,Strike Price");
