@@ -105,6 +105,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void MetaData_DeleteMetadata_DropsTheFieldFromTheTemplatesAppUserTable()
+        {
+            string Delete(string srNos) => Call("UDFMetaDataService", "IUDFMetaDataService", "DeleteMetadata",
+                "<delDto>" + srNos + "</delDto><TemplateCode>EQN</TemplateCode><Field_Name>Strike</Field_Name><EntityID>21</EntityID>");
+            _b.Rows("Template_Master", "TM_AppUserName,Template_Code,ActiveYN_Flag", "appuser,EQN,Y");
+
+            Assert.Contains("DeleteMetadataResult>true<", Delete("4,5"));
+            Assert.Contains("DELETE from PelroRioCommon..UDF_Meta_Data WHERE sr_no in(@SrNo0,@SrNo1) BEGIN ALTER table PelroRioCommon.[appuser].[EQN] drop column [Strike] END @SrNo0=4 @SrNo1=5", _b.SqlOutput);
+            Assert.Contains("DELETE from PelroRioCommon..UDF_Override_META_DATA WHERE sr_no in(@SrNo0,@SrNo1)", _b.SqlOutput);
+
+            _b.Rows("Template_Master", "TM_AppUserName,Template_Code,ActiveYN_Flag", ",EQN,Y");
+            Delete("6");
+            Assert.Contains("ALTER table PelroRioCommon.[PelroRioApp].[EQN] drop column [Strike] END @SrNo0=6", _b.SqlOutput);
+        }
+
+        [Fact]
         public void MetaData_GetProductClass_MapsTheUcpProducts()
         {
             _b.Rows("Product_Class", "Product_Id:bigint,Product_Name", "3,Autocall");
@@ -223,6 +239,17 @@ namespace BackEnd.Tests
             Assert.Contains("where  Active_YN='Y'  and scheme_name like '%Equity%'", _b.SqlOutput);
             Schemes("false");
             Assert.Contains("where  (Active_YN='N' or Active_YN='Y')  and scheme_name like '%Equity%'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void AuditTrail_InsertData_RecordsTheChangeWithQuotesDoubled()
+        {
+            string body = Call("UCP_GeneralAuditTrail", "IUCP_GeneralAuditTrail", "InsertData",
+                "<data xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPGeneralAuditTrail\"><a:UserName>ops</a:UserName><a:TemplateID>12</a:TemplateID>"
+                + "<a:Tab_Name>Main</a:Tab_Name><a:Old_Field_Name>O'Strike</a:Old_Field_Name><a:New_Field_Name>Strike Price</a:New_Field_Name><a:IP_Address>10.0.0.1</a:IP_Address></data>");
+
+            Assert.Contains("InsertDataResult>true<", body);
+            Assert.Contains("VALUES ('ops',12,'O''Strike',GETDATE() ,'10.0.0.1','Main','Strike Price')", _b.SqlOutput);
         }
 
         [Fact]
