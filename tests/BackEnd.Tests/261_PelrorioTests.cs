@@ -69,6 +69,20 @@ namespace BackEnd.Tests
             Assert.Contains("getVisibleRowColumnCountResult>3:4<", Call("UCP_UDFLayoutDesign", "IUCP_UDFLayoutDesign", "getVisibleRowColumnCount", "<strTemplateId>12</strTemplateId>"));
         }
 
+        /// <summary>Get_Update_VisibleYN and Get_Update_DisplayName: each sets one column of a template's UDF field.</summary>
+        [Fact]
+        public void LayoutDesign_FieldUpdates_SetTheColumnOfTheTemplatesField()
+        {
+            Assert.Contains("Get_Update_DisplayNameResult>true<", Call("UCP_UDFLayoutDesign", "IUCP_UDFLayoutDesign", "Get_Update_DisplayName",
+                "<templateID>12</templateID><dispname>Strike's Level</dispname><fieldname>Strike</fieldname>"));
+            Assert.Contains("Get_Update_VisibleYNResult>true<", Call("UCP_UDFLayoutDesign", "IUCP_UDFLayoutDesign", "Get_Update_VisibleYN",
+                "<templateID>12</templateID><visibleYN>NYNY</visibleYN><fieldname>Barrier</fieldname>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET Field_Display_Name = 'Strike''s Level'  WHERE Field_Name ='Strike'  AND Template_ID = '12'", sql);
+            Assert.Contains("SET Field_Visible_YN = 'NYNY'  WHERE Field_Name ='Barrier'  AND Template_ID = '12'", sql);
+        }
+
         [Fact]
         public void LayoutDesign_Check_Building_Blocks_SaysWhetherTheBlockStands()
         {
@@ -276,6 +290,18 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("OldCalc", active);
             Assert.Contains("UFD_Function_Name>OldCalc<", Details("true"));
             Assert.Contains("@templateID=12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DsnReport_Get_Tab_Fields_MapsTheTemplatesActiveTabs()
+        {
+            _b.Rows("ucp_tabcontrol", "UTC_Template_Id,UTC_Active_YN,Group_Name,Workflow_Type,Queue", "12,Y,Pricing,RFQ,Desk", "12,N,Old,RFQ,Desk");
+
+            string body = Call("UCP_DSN_Report", "IUCP_DSN_Report", "Get_Tab_Fields", "<ID>12</ID>");
+
+            Assert.Contains("Group_Name>Pricing<", body);
+            Assert.Contains("Queue>Desk<", body);
+            Assert.DoesNotContain("Old", body);
         }
 
         [Fact]
