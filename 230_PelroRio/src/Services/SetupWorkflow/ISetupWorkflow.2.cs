@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ServiceModel;
 using PelroRio.DataContracts.Setup.Workflow;
+using PelroRio.Services.AutoProcess.DataContract;
 using PelroRio.DataContracts.WorkflowBlotterMetadata;
 
 using static System.Net.Mime.MediaTypeNames;
@@ -13,7 +14,7 @@ namespace PelroRio.Services.SetupWorkflow
 	/// is given its own OperationContract Name.
 	/// </summary>
 	[ServiceContract]
-	public interface ISetupWorkflow
+	public partial interface ISetupWorkflow
 	{
         #region RightClickAction
         /// <summary>

@@ -1,7 +1,8 @@
-using PelroRio.DataContracts.Setup.BackGroundJob;
+using PelroRio.Services.AutoProcess.DataContract;
 using PelroRio.DataContracts.Setup.Workflow;
 using PelroRio.DataContracts.WorkflowBlotterMetadata;
 using PelroRio.NDLib.Core.ExtendedMethods;
+using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.SetupWorkflow.Common;
 using PelroRio.Services.SetupWorkflow.DB_Helper;
 using System;
@@ -383,10 +384,10 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "QBA GetQBADATA Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "QBA GetQBADATA Starts");
 
                 QBAdata = oDB.getQBAdetails(workflowtypeid).ToList<QueueBackgroundActions>().ToArray();
-                objLog.writeLog(MyLog.LogType.none, "QBA GetQBADATA Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "QBA GetQBADATA Ends");
             }
             catch (Exception ex)
             {
@@ -411,7 +412,7 @@ namespace PelroRio.Services.SetupWorkflow
             int rowCount = 0;
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "QBA " + dbMode + "Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "QBA " + dbMode + "Starts");
                 if (dbMode != "DELETE")
                 {
                     DB_Success = oDB.iudQBAdetails(qbaDetails, dbMode, user);
@@ -432,7 +433,7 @@ namespace PelroRio.Services.SetupWorkflow
                         DB_Success = true;
                     }
                 }
-                objLog.writeLog(MyLog.LogType.none, "QBA " + dbMode + "Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "QBA " + dbMode + "Ends");
             }
             catch (Exception ex)
             {
@@ -455,10 +456,10 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "QBA GetQBADATA Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "QBA GetQBADATA Starts");
 
                 QBACheckerdata = oDB.getQBAdetails_Checker(workflowtypeid, mode).ToList<QueueBackgroundActions_Checker>().ToArray();
-                objLog.writeLog(MyLog.LogType.none, "QBA GetQBADATA Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "QBA GetQBADATA Ends");
             }
             catch (Exception ex)
             {
@@ -481,14 +482,14 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "QBA " + dbMode + "Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "QBA " + dbMode + "Starts");
 
                 
                 DB_Success = oDB.iudQBAdetails_Checker(qbaDetailslist, dbMode, user);
                 
 
 
-                objLog.writeLog(MyLog.LogType.none, "QBA " + dbMode + "Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "QBA " + dbMode + "Ends");
             }
             catch (Exception ex)
             {
@@ -610,10 +611,10 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "WEM Getdata Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM Getdata Starts");
 
                 WEMdata = oDB.getWEMdetails().ToList<WorkflowEntityMapping>().ToArray();
-                objLog.writeLog(MyLog.LogType.none, "WEM Getdata Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM Getdata Ends");
             }
             catch (Exception ex)
             {
@@ -636,10 +637,10 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "WEM Getdata Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM Getdata Starts");
 
                 WEMdataChecker = oDB.getWEMDetails_Checker(Mode).ToList<WorkflowEntityMapping_Checker>().ToArray();
-                objLog.writeLog(MyLog.LogType.none, "WEM Getdata Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM Getdata Ends");
             }
             catch (Exception ex)
             {
@@ -662,12 +663,12 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "WEM " + dbMode + "Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM " + dbMode + "Starts");
 
                 DB_Success = oDB.iudWEMdetails(wemDetails, dbMode, user);
 
 
-                objLog.writeLog(MyLog.LogType.none, "WEM " + dbMode + "Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM " + dbMode + "Ends");
             }
             catch (Exception ex)
             {
@@ -690,13 +691,13 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "WEM " + dbMode + "Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM " + dbMode + "Starts");
 
                 DB_Success = oDB.iudWEMdetails_Checker(wemDetails, dbMode, user);
 
 
 
-                objLog.writeLog(MyLog.LogType.none, "WEM " + dbMode + "Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM " + dbMode + "Ends");
             }
             catch (Exception ex)
             {
@@ -719,13 +720,13 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(MyLog.LogType.none, "WEM  Starts");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM  Starts");
 
                 DB_Success = oDB.DB_VerifyWEMDetails(wemDetails, DeleteFlag, user);
 
 
 
-                objLog.writeLog(MyLog.LogType.none, "WEM Ends");
+                objLog.writeLog(Core_Log.LogType.Debug_Log, "WEM Ends");
             }
             catch (Exception ex)
             {

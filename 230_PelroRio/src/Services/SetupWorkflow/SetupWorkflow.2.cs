@@ -33,9 +33,9 @@ namespace PelroRio.Services.SetupWorkflow
             bool SaveWFTypeData = false;
             try
             {
-                oLog.writeLog(NDLib.Core.Com.Core_Log.LogType.INFO, "calling Workflow Type Master insert START");
+                oLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Workflow Type Master insert START");
                 SaveWFTypeData = oDB.DB_SAVE_WFType_Data(wftypemaster, Login);
-                oLog.writeLog(NDLib.Core.Com.Core_Log.LogType.INFO, "calling Workflow Type Master insert END");
+                oLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Workflow Type Master insert END");
                 return SaveWFTypeData;
             }
             catch (Exception ex)
@@ -66,9 +66,9 @@ namespace PelroRio.Services.SetupWorkflow
             bool SaveWFTypeData_Checker = false;
             try
             {
-                oLog.writeLog(NDLib.Core.Com.Core_Log.LogType.INFO, "calling Workflow Type Master insert START");
+                oLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Workflow Type Master insert START");
                 SaveWFTypeData_Checker = oDB.DB_SAVE_WFType_Data_Checker(wftypemaster, Login);
-                oLog.writeLog(NDLib.Core.Com.Core_Log.LogType.INFO, "calling Workflow Type Master insert END");
+                oLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Workflow Type Master insert END");
                 return SaveWFTypeData_Checker;
             }
             catch (Exception ex)

@@ -5,12 +5,10 @@ using System.ServiceModel;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using PelroRio.DataContracts.Setup.MasterSetupMenu;
 using PelroRio.DataContracts.Setup.Workflow;
 using PelroRio.Services.SetupWorkflow.DB_Helper;
 using PelroRio.Services.SetupWorkflow.Common;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.V47.DataBase;
 
 namespace PelroRio.Services.SetupWorkflow
 {

@@ -9,9 +9,9 @@ using System.ServiceModel;
 using PelroRio.DataContracts.Setup;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.DataContracts.Credentials;
 using PelroRio.DataContracts;
 using PelroRio.DataContracts.Setup.Workflow;
+using PelroRio.Services.AutoProcess.DataContract;
 using PelroRio.DataContracts.WorkflowBlotterMetadata;
 namespace PelroRio.Services.SetupWorkflow
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Linq;
 using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Common.v47;
 using PelroRio.DataContracts.Setup.Workflow;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.SetupWorkflow.Common;
@@ -887,7 +886,7 @@ namespace PelroRio.Services.SetupWorkflow
             {
                 // The start and end marks are written at the Error log type, so they show up
                 // wherever Error-level entries are kept.
-                oLog.writeLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "WTM FetchWorkFlowTypeDetails Starts");
+                oLog.writeLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "WTM FetchWorkFlowTypeDetails Starts");
                 dt = oDB.GET_WorkFlowTypeDetails(WTMSearch);
                 if (dt != null)
                 {
@@ -896,7 +895,7 @@ namespace PelroRio.Services.SetupWorkflow
                         workflowTypes = dt.ToList<WFTypeMaster>().ToArray();
                     }
                 }
-                oLog.writeLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "WTM FetchWorkFlowTypeDetails Ends");
+                oLog.writeLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "WTM FetchWorkFlowTypeDetails Ends");
                 return workflowTypes;
             }
             catch (Exception ex)
@@ -922,7 +921,7 @@ namespace PelroRio.Services.SetupWorkflow
             oLog.writeMethodEntry();
             try
             {
-                oLog.writeLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "WTM FetchWorkFlowTypeDetails Starts");
+                oLog.writeLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "WTM FetchWorkFlowTypeDetails Starts");
                 // mode is passed to the data layer, and the result is returned as null when there
                 // are no rows.
                 dt = oDB.GET_WorkFlowTypeDetails_Checker(WTMSearch, mode);
@@ -933,7 +932,7 @@ namespace PelroRio.Services.SetupWorkflow
                         workflowTypes = dt.ToList<WFTypeMaster_Checker>().ToArray();
                     }
                 }
-                oLog.writeLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "WTM FetchWorkFlowTypeDetails Ends");
+                oLog.writeLog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "WTM FetchWorkFlowTypeDetails Ends");
                 return workflowTypes;
             }
             catch (Exception ex)

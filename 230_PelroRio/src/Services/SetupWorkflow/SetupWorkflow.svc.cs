@@ -50,7 +50,7 @@ namespace PelroRio.Services.SetupWorkflow
                 {
                     wfCode = oDB.GetWorkflowCode(Int32.Parse(workflowId));
                 }
-                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SqlAlchemy);
+                objDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParams[0] = new System.Data.SqlClient.SqlParameter("@workflowCode", wfCode);
                 oParams[1] = new System.Data.SqlClient.SqlParameter("@rowFilter", rowFilter);
                 oParams[2] = new System.Data.SqlClient.SqlParameter("@columnFilter", columnFilter);
@@ -167,9 +167,9 @@ namespace PelroRio.Services.SetupWorkflow
             bool isSuccess = false;//holds the final operation status to be returned back
             try
             {
-                oEventLog.writeLog(Core_Log.LogType.Information, "before update.");
-                oEventLog.writeLog(Core_Log.LogType.Information, "input received:");
-                oEventLog.writeLog(Core_Log.LogType.Information, pageIdentifier + "," + operation + "," + user + "," + rowIdentifier + "," + columnIdentifier);
+                oEventLog.writeLog(Core_Log.LogType.Info_Log, "before update.");
+                oEventLog.writeLog(Core_Log.LogType.Info_Log, "input received:");
+                oEventLog.writeLog(Core_Log.LogType.Info_Log, pageIdentifier + "," + operation + "," + user + "," + rowIdentifier + "," + columnIdentifier);
                 switch (pageIdentifier)
                 {
                     case "QUG":
@@ -188,7 +188,7 @@ namespace PelroRio.Services.SetupWorkflow
                         isSuccess = oDB.DB_MapUnmap_ColumnUserGroup(operation, columnIdentifier, rowIdentifier, workflowId, user);
                         break;
                 }
-                oEventLog.writeLog(Core_Log.LogType.Information, "after update.");
+                oEventLog.writeLog(Core_Log.LogType.Info_Log, "after update.");
                 return isSuccess;
             }
             catch (Exception ex)

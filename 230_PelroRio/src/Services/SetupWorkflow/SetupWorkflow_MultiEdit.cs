@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using PelroRio.DataContracts.Setup.Workflow;
-using PelroRio.DataContracts.SystemDataSetup;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.SetupWorkflow.Common;
 using PelroRio.Services.SetupWorkflow.DB_Helper;
@@ -37,7 +36,7 @@ namespace PelroRio.Services.SetupWorkflow
             List<QueueBackgroundActions> tempList = null;
             try
             {
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "QBA Starts");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "QBA Starts");
                
                 // A null or empty list does nothing and returns 0.
                 if (qbaDetails != null && qbaDetails.Count > 0)
@@ -74,7 +73,7 @@ namespace PelroRio.Services.SetupWorkflow
                         }
                     }
                 }
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "QBA Ends");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "QBA Ends");
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
             finally
@@ -99,7 +98,7 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "QBA Starts");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "QBA Starts");
              
                 if (qbaDetails != null && qbaDetails.Count > 0)
                 {
@@ -114,7 +113,7 @@ namespace PelroRio.Services.SetupWorkflow
                             iResult++;
                     }
                 }
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "QBA  Ends");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "QBA  Ends");
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
             finally
@@ -138,7 +137,7 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "QBA Starts");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "QBA Starts");
 
                 if (qbaDetails != null && qbaDetails.Count > 0)
                 {
@@ -146,7 +145,7 @@ namespace PelroRio.Services.SetupWorkflow
                         iResult = qbaDetails.Count;
                 }
 
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "QBA  Ends");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "QBA  Ends");
 
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
@@ -171,7 +170,7 @@ namespace PelroRio.Services.SetupWorkflow
             List<QueueBackgroundActions> tempList = null;
             try
             {
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "QBA Starts");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "QBA Starts");
 
                 //For saving the records
                 if (qbaDetails != null && qbaDetails.Count > 0)
@@ -206,7 +205,7 @@ namespace PelroRio.Services.SetupWorkflow
                     }
                 }
 
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "QBA Ends");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "QBA Ends");
 
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
@@ -230,7 +229,7 @@ namespace PelroRio.Services.SetupWorkflow
             List<WorkflowEntityMapping> tempList = null;
             try
             {
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "WEM Starts");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "WEM Starts");
 
                 //For saving the records
                 if (wemDetails != null && wemDetails.Count > 0)
@@ -274,7 +273,7 @@ namespace PelroRio.Services.SetupWorkflow
                         }
                     }
                 }
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "WEM Ends");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "WEM Ends");
 
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
@@ -298,7 +297,7 @@ namespace PelroRio.Services.SetupWorkflow
             objLog.writeMethodEntry();
             try
             {
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "WEM Starts");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "WEM Starts");
                
                 if (wemDetailslist != null && wemDetailslist.Count > 0)
                 {
@@ -316,7 +315,7 @@ namespace PelroRio.Services.SetupWorkflow
                             iResult++;
                     }
                 }
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "WEM Ends");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "WEM Ends");
 
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
@@ -345,7 +344,7 @@ namespace PelroRio.Services.SetupWorkflow
             {
                 if (buttonmaster != null && buttonmaster.Length > 0)
                 {
-                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "SaveButtonDetailsWFB_MultiEdit Starts");
+                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "SaveButtonDetailsWFB_MultiEdit Starts");
                     
                     {
                         // Codes are generated only when this check passes. Otherwise each button
@@ -396,7 +395,7 @@ namespace PelroRio.Services.SetupWorkflow
                         if (oDB.DB_SaveButtonDetails(btnmst, WFId, Login))
                             intLoopCount++;
                     }
-                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "SaveButtonDetailsWFB_MultiEdit  Ends");
+                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "SaveButtonDetailsWFB_MultiEdit  Ends");
                 }
                 return intLoopCount;
             }
@@ -594,7 +593,7 @@ namespace PelroRio.Services.SetupWorkflow
             {
                 if (arr != null && arr.Length > 0)
                 {
-                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "calling Workflow Type Master insert START");
+                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling Workflow Type Master insert START");
                     
                     for (int i = 0; i < arr.Length; i++)
                     {
@@ -603,7 +602,7 @@ namespace PelroRio.Services.SetupWorkflow
                         if (oDB.DB_SAVE_WFType_Data(wftypemst, Login))
                             intLoopCount++;
                     }
-                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "calling Workflow Type Master insert END");
+                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling Workflow Type Master insert END");
                 }
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
@@ -630,7 +629,7 @@ namespace PelroRio.Services.SetupWorkflow
             {
                 if (arr != null && arr.Length > 0)
                 {
-                    objLog.writeLog(Core_Log.LogType.DEBUG, "calling Workflow Type Master insert START");
+                    objLog.writeLog(Core_Log.LogType.Debug_Log, "calling Workflow Type Master insert START");
                    
                     for (int i = 0; i < arr.Length; i++)
                     {
@@ -639,7 +638,7 @@ namespace PelroRio.Services.SetupWorkflow
                         if (oDB.DB_UPDATE_WFType_Data(wftypemst, Login))
                             intLoopCount++;
                     }
-                    objLog.writeLog(Core_Log.LogType.DEBUG, "calling Workflow Type Master insert END");
+                    objLog.writeLog(Core_Log.LogType.Debug_Log, "calling Workflow Type Master insert END");
                 }
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
@@ -665,7 +664,7 @@ namespace PelroRio.Services.SetupWorkflow
             {
                 if (arr != null && arr.Length > 0)
                 {
-                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "calling Workflow Type Master insert START");
+                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling Workflow Type Master insert START");
                    
                     for (int i = 0; i < arr.Length; i++)
                     {
@@ -674,7 +673,7 @@ namespace PelroRio.Services.SetupWorkflow
                         if (oDB.DB_SAVE_WFType_Data_Checker(wftypemst, Login))
                             intLoopCount++;
                     }
-                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "calling Workflow Type Master insert END");
+                    objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "calling Workflow Type Master insert END");
                 }
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
@@ -700,7 +699,7 @@ namespace PelroRio.Services.SetupWorkflow
             {
                 if (arr != null && arr.Length > 0)
                 {
-                    objLog.writeLog(Core_Log.LogType.DEBUG, "calling Workflow Type Master insert START");
+                    objLog.writeLog(Core_Log.LogType.Debug_Log, "calling Workflow Type Master insert START");
                     
                     for (int i = 0; i < arr.Length; i++)
                     {
@@ -709,7 +708,7 @@ namespace PelroRio.Services.SetupWorkflow
                         if (oDB.DB_UPDATE_WFType_Data_Checker(wftypemst, Login))
                             intLoopCount++;
                     }
-                    objLog.writeLog(Core_Log.LogType.DEBUG, "calling Workflow Type Master insert END");
+                    objLog.writeLog(Core_Log.LogType.Debug_Log, "calling Workflow Type Master insert END");
                 }
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }
@@ -889,14 +888,14 @@ namespace PelroRio.Services.SetupWorkflow
             
             try
             {
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "WEM Starts");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "WEM Starts");
                
                 isSuccess = oDB.iudWEMdetails_Checker(wemDetailslist, dbMode, user);
                 // On success the method returns here and "WEM Ends" is not logged. The finally
                 // block still writes the method exit.
                 if (isSuccess)
                     return isSuccess;
-                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "WEM Ends");
+                objLog.writeLog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "WEM Ends");
 
             }
             catch (Exception ex) { throw new FaultException(ex.GetBaseException().Message); }

@@ -68,13 +68,13 @@ namespace PelroRio.Services.SetupWorkflow.Common
         {
             // Frame 1 is the method that called writeMethodEntry, so the caller's name is logged,
             // not this one's.
-            writeLog(Core_Log.LogType.GENERALINFO, "Method   '" + new StackTrace().GetFrame(1).GetMethod().Name + "'   Starts");
+            writeLog(Core_Log.LogType.Info_Log, "Method   '" + new StackTrace().GetFrame(1).GetMethod().Name + "'   Starts");
         }
 
         public void writeMethodExit()
         {
             // Frame 1 is the caller here too, so entry and exit lines name the same method.
-            writeLog(Core_Log.LogType.GENERALINFO, "Method   '" + new StackTrace().GetFrame(1).GetMethod().Name + "'   End");
+            writeLog(Core_Log.LogType.Info_Log, "Method   '" + new StackTrace().GetFrame(1).GetMethod().Name + "'   End");
         }
 
         public void writeErroToEventLog(string Error)

@@ -3,11 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.ServiceModel;
 using System.Text.RegularExpressions;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Common.Configuration.MetaDataServer;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Util;
-using PelroRio.SVCLib.Core.ND;
 using PelroRio.SVCLib.Core.Util;
 
 namespace PelroRio.Services.SetupWorkflow.Common

@@ -33,7 +33,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql.AppendLine("FROM ").Append(DB.PELRORIO_DBN.Instance().CommonDBName).Append("..WORKFLOW_TYPE_MASTER ").Append(DB.DB_Com_Methods.WNLC());
 
                 this.sql.AppendLine("ORDER By WTM_Title ASC");
-                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 tabeObj = this.oConn.GetDataTable(this.sql.ToString());
             }
             catch (Exception exception)
@@ -60,7 +60,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql.Append("SELECT NAME FROM Master..SYSDATABASES " + DB.DB_Com_Methods.WNLC() + "");
                 this.sql.Append("WHERE NAME IN ('PelroRio_Common')");
 
-                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 tabeObj = this.oConn.GetDataTable(this.sql.ToString());
             }
             catch (Exception exception)
@@ -87,7 +87,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql.Append(" WHERE NAME LIKE 'VU_WFBMET_%'");
                 this.sql.Append(" ORDER By NAME ASC");
 
-                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 tabeObj = this.oConn.GetDataTable(this.sql.ToString());
             }
             catch (Exception exception)
@@ -114,31 +114,31 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (dbName.IndexOf("PelroRio_Common", StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 else if (dbName.IndexOf("DOCGen", StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DOCGEN);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DOCGenDBName);
                 }
                 else if (dbName.IndexOf("Rates", StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RATES);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.RatesDBName);
                 }
                 else if (dbName.IndexOf("DCD", StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCD);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
                 }
                 else if (dbName.IndexOf("Definition", StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DEFINITION);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                 }
                 else if (dbName.IndexOf("Collateral", StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COLLATERAL);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CollateralDBName);
                 }
                 else if (dbName.IndexOf("Customer", StringComparison.CurrentCultureIgnoreCase) >= 0)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CUSTOMER);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CustomerDbName);
                 }
 
                 IDbDataParameter[] param = new IDbDataParameter[2];
@@ -180,7 +180,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql.Append(" where WBM_WTM_Id =@WorkflowTypeId");
 
                 this.sql.Append(" ORDER By WBM_Target_Value,WBM_Blotter_Header ");
-                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 tabeObj = this.oConn.GetDataTable(this.sql.ToString(), param);
             }
             catch (Exception exception)
@@ -311,7 +311,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         this.sql.Append(" AND ( C.WBM_VerifiedYN='N' AND C.WBM_RejectedYN IS NULL)  ");
                     this.sql.Append(" ORDER By C.WBM_Target_Value,C.WBM_Blotter_Header ");
                 }
-                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 tabeObj = this.oConn.GetDataTable(this.sql.ToString(), param);
             }
             catch (Exception exception)
@@ -340,7 +340,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (this.oConn == null)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 this.sql = new StringBuilder();
@@ -387,7 +387,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql.Append(" FROM " + DB.PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Blotter_Metadata ");
                 this.sql.Append(" where WBM_Id in (" + FormatIdList(workflowSetupWBM_ID) + ")");
 
-                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                 for (int j = 0; j < workflowSetupWBM_ID.Split(',').Length; j++)
                 {
@@ -404,7 +404,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                     this.oConn.ExecuteStoredProc("USP_AuditWorkflowTables", param);
                 }
-                this.oConn.ExecuteSQL(this.sql.ToString(), out l_iNoOfRowsAffected);
+                this.oConn.ExecuteSQL(this.sql.ToString(), ref l_iNoOfRowsAffected);
             }
             catch (Exception exception)
             {                
@@ -473,7 +473,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     this.sql.Append("'" + Core_String.gFixSQLString(record.WBM_Misc2) + "',");
                     this.sql.Append("'" + Core_String.gFixSQLString(record.WBM_Misc3) + "')");
 
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                     //Audit
                     if (this.oConn.ExecuteSQL(this.sql.ToString()))
@@ -567,7 +567,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     this.sql.Append("'INSERT',");
                     this.sql.Append("'" + Core_String.gFixSQLString(userId) + "')");
 
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                     this.oConn.ExecuteSQL(this.sql.ToString());
                 }
@@ -646,7 +646,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     this.sql.Append("'UPDATE',");
                     this.sql.Append("'" + Core_String.gFixSQLString(userId) + "')");
 
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                     this.oConn.ExecuteSQL(this.sql.ToString());
                 }
@@ -726,7 +726,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     this.sql.Append("'" + Core_String.gFixSQLString(userId) + "',");
                     this.sql.Append("'Y')");
 
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                     this.oConn.ExecuteSQL(this.sql.ToString());
                 }
@@ -757,7 +757,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 foreach (WorkflowBlotterMetaData record in records)
                 {
@@ -787,7 +787,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                         if (this.oConn == null)
                         {
-                            this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                            this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                         }
                         if (!this.oConn.ExecuteSQL(this.sql.ToString()))
                         {
@@ -816,7 +816,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                             if (this.oConn == null)
                             {
-                                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                             }
                             if (!this.oConn.ExecuteSQL(this.sql.ToString()))
                             {
@@ -849,7 +849,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 //Mark Checker Record as Rejectd
@@ -912,7 +912,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     this.sql.Append(" WBM_Misc3 = '" + Core_String.gFixSQLString(record.WBM_Misc3) + "'");
                     this.sql.Append(" WHERE WBM_ID=" + record.WBM_ID + ";");
 
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
                     //Audit
                     if (this.oConn.ExecuteSQL(this.sql.ToString()))
@@ -954,7 +954,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql.Append(" AND len(WBM_Target_Table) > 0");
                 this.sql.Append(" AND WBM_WTM_Id = " + FormatIdList(wtm_id));
 
-                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 oValue = this.oConn.ExecuteScalar(this.sql.ToString(), "").ToString();
             }
             catch (Exception exception)
@@ -980,7 +980,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql.Append(" WHERE 1 = 1");
                 this.sql.Append(" AND WBM_WTM_ID ='" + Core_String.gFixSQLString(workflowid) + "'");
 
-                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 oValue = int.Parse(this.oConn.ExecuteScalar(this.sql.ToString(), "1").ToString());
             }
             catch (Exception exception)
@@ -1007,7 +1007,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 this.sql.AppendLine("");
@@ -1065,7 +1065,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (this.oConn == null)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 if (I_forAllowedColumn == string.Empty)
@@ -1118,7 +1118,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (this.oConn == null)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 if (I_forAllowedQueue == string.Empty)
                 {
@@ -1183,7 +1183,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (this.oConn == null)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
 
                 for (int index = 0; index <= ColumnUsergrp.Length - 1; index++)
@@ -1229,7 +1229,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (iRowCount == ColumnUsergrp.Length)
                 {
-                    this.oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RESUME, true);
+                    this.oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -1256,7 +1256,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 this.sql = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+                    this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 }
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = new SqlParameter("@strID", WBMId);

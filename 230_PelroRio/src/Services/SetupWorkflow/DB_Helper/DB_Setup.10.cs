@@ -24,7 +24,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine(" SELECT AT_Requested_By from " + PELRORIO_DBN.Instance().CommonDBName + "..Access_type_Checker").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(@" Where AT_Checker_id ='" + FixSQLValue(checkerid) + "'");
                 oDT = oConn.GetDataTable(SQL.ToString());
@@ -61,7 +61,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 for (int iCnt = 0; iCnt <= I_FillStruAddQueue.Length - 1; iCnt++)
                 {
                     SQL = new StringBuilder();
@@ -81,11 +81,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             SQL.AppendLine(" SET ");
                             SQL.AppendLine(@"     FAC_Verified_YN='Y', ");
                             SQL.AppendLine(@"     FAC_Verified_At=getdate(),  ");
-                            SQL.AppendLine(@"     FAC_Verified_By='" + Login.gFixSQLString() + @"'  ");
+                            SQL.AppendLine(@"     FAC_Verified_By='" + Core_String.gFixSQLString(Login) + @"'  ");
                             SQL.AppendLine(" Where FAC_Checker_id = " + I_FillStruAddQueue[iCnt].FAC_Checker_id.ToString());
                             // Re-created because DB_Fill_AccessDetails, like the other helpers in
                             // this class, may null the shared oConn in its finally block.
-                            if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                            if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                             // A failed update stops the batch and returns false. Rows already
                             // processed earlier in the loop are not undone here.
                             if (!oConn.ExecuteSQL(SQL.ToString()))
@@ -100,14 +100,14 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             SQL = new StringBuilder();
                             SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control_Checker").Append(DB_Com_Methods.WRLC());
                             SQL.AppendLine(" SET ");
-                            SQL.AppendLine(@"     FAC_Verified_YN='" + I_FillStruAddQueue[iCnt].FAC_Verified_YN.gFixSQLString() + @"', ");
+                            SQL.AppendLine(@"     FAC_Verified_YN='" + Core_String.gFixSQLString(I_FillStruAddQueue[iCnt].FAC_Verified_YN) + @"', ");
                             SQL.AppendLine(@"     FAC_Verified_At=getdate(),  ");
-                            SQL.AppendLine(@"     FAC_Verified_By='" + Login.gFixSQLString() + @"',  ");
+                            SQL.AppendLine(@"     FAC_Verified_By='" + Core_String.gFixSQLString(Login) + @"',  ");
                             SQL.AppendLine(@"     FAC_Deleted_YN='Y',  ");
                             SQL.AppendLine(@"     FAC_Deleted_At=getdate(), ");
-                            SQL.AppendLine(@"     FAC_Deleted_By='" + Login.gFixSQLString() + @"'  ");
+                            SQL.AppendLine(@"     FAC_Deleted_By='" + Core_String.gFixSQLString(Login) + @"'  ");
                             SQL.AppendLine(" Where FAC_Checker_id = " + I_FillStruAddQueue[iCnt].FAC_Checker_id.ToString());
-                            if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                            if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                             // Returns right after the first DELETE row that is processed, so any
                             // later entries in the array are not examined.
                             if (oConn.ExecuteSQL(SQL.ToString()))
@@ -140,7 +140,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                
 
                     // This block runs unconditionally. Rejection has no action-specific path,
@@ -149,7 +149,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     SQL.AppendLine(" SET ");
                     SQL.AppendLine(@"     FAC_Rejected_YN='Y', ");
                     SQL.AppendLine(@"     FAC_Rejected_At=Getdate(),  ");
-                    SQL.AppendLine(@"     FAC_Rejected_By='" + Login.gFixSQLString() + @"'  ");
+                    SQL.AppendLine(@"     FAC_Rejected_By='" + Core_String.gFixSQLString(Login) + @"'  ");
                     SQL.AppendLine(" Where FAC_Checker_id = '" + FixSQLValue(CheckerID) + "'");
                     
                     if (oConn.ExecuteSQL(SQL.ToString()))
@@ -175,7 +175,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine(" SELECT FAC_Requested_By from " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control_Checker").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(@" Where FAC_Checker_id ='" + FixSQLValue(checkerid) + "'");
                 oDT = oConn.GetDataTable(SQL.ToString());
@@ -208,7 +208,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 RemoteEndpointMessageProperty endpoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL = new StringBuilder();
                 SQL.AppendLine(" Select AT_Checker_id,AT_id,AT_Code,AT_LongName,AT_Verified_YN, AT_Action,AT_Requested_By ");
                 SQL.AppendLine(" From " + PELRORIO_DBN.Instance().CommonDBName + "..Access_type_Checker").Append(DB_Com_Methods.WRLC());
@@ -242,7 +242,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 RemoteEndpointMessageProperty endpoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL = new StringBuilder();
                 SQL.AppendLine(@" select FAC_Checker_id,FAC_ID,FAC_WTM_id,FAC_Login_Group,FAC_Access_Type_ID,FAC_Verified_YN,FAC_Action ");
                 SQL.AppendLine(" From " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control_Checker").Append(DB_Com_Methods.WRLC());
@@ -280,7 +280,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL1.AppendLine(" SELECT RCA_ID, ");
                 SQL1.AppendLine(@"  RCA_Label, ");
                 SQL1.AppendLine(@"  QA_ID, ");
@@ -353,7 +353,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 for (int Cnt = 0; Cnt <= QueueInput.Length - 1; Cnt++)
                 {
                     // The duplicate check nulls oConn in its finally block, so the connection is
@@ -383,7 +383,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         SQL.AppendLine("   )");
                     }
 
-                    if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                    if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                     if (oConn.ExecuteSQL(SQL.ToString()))
                     {
                         // Each row is committed or rolled back on its own, so a failure midway
@@ -425,7 +425,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine(" SELECT QA_ID, QA_QM_ID ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_actions   ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE QA_QM_ID ='" + FixSQLValue(I_QBID) + "'");
@@ -463,7 +463,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine("  DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_actions ").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine("  WHERE  QA_ID in(" + ToSQLInList(_QAID) + ")");
                 if (oConn.ExecuteSQL(SQL.ToString()))
@@ -503,7 +503,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 // Reads product rows. An empty name returns all products ordered by code,
                 // otherwise only exact name matches. Null is returned when there are no rows.
                 SQL.AppendLine(" Select Product_Id, Product_Code, Product_Name, Internal_Product_Class, Customer_Include_Exclude, Created_By, Created_At FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class  ").Append(DB_Com_Methods.WNLC());
@@ -543,7 +543,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine("  DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_Actions ").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine("  WHERE  QA_ID in(" + ToSQLInList(_QA_ID) + ")");
                 if (oConn.ExecuteSQL(SQL.ToString()))
@@ -582,7 +582,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine(" SELECT QB_ID, QB_QM_ID, QB_Button_Title, QB_Execute_SP, QB_Next_Step FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_Button_Details ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE QB_QM_ID ='" + FixSQLValue(QM_ID) + "' ");
                 SQL.AppendLine(" ORDER BY QB_ID");
@@ -657,7 +657,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                         #endregion
                     }
-                    if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                    if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                     if (oConn.ExecuteSQL(SQL.ToString()))
                     {
                         oConn.CommitTransaction(OnErrorAction.DoNothing, true);
@@ -699,7 +699,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 // The extra * adds every column, but only the row count matters for the check.
                 SQL.AppendLine(" SELECT Qb_ID,QB_QM_ID ,* ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_Button_Details  ").Append(DB_Com_Methods.WNLC());
@@ -737,7 +737,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 SQL.AppendLine("  DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_Button_Details ").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine("  WHERE  QB_ID in(" + ToSQLInList(_QBID) + ")");
                 if (oConn.ExecuteSQL(SQL.ToString()))
@@ -775,7 +775,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                
                 SQL.AppendLine(" SELECT WB.Wb_Caption, ");
                 SQL.AppendLine(" WB.Wb_Active_YN, ");

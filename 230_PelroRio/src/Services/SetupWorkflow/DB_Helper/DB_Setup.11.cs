@@ -22,7 +22,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
               
@@ -65,7 +65,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 bool blnSucessfulYN = false;
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder blddbu = new StringBuilder();
                 #region Audit Log
@@ -167,7 +167,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 #endregion
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 for (int intRowCount = 0; intRowCount <= I_FillStruAddQueue.Length - 1; intRowCount++)
                 {
                     SQL.AppendLine(" Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster  ").Append(DB_Com_Methods.WRLC());
@@ -221,7 +221,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("");
 
@@ -280,7 +280,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" Select Scheme_Name, Scheme_Code  from " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes  ").Append(DB_Com_Methods.WNLC());
 
@@ -326,7 +326,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("");
                 SQL.AppendLine(" Select Product_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class  ").Append(DB_Com_Methods.WNLC());
@@ -370,7 +370,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" Select Qm_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..Queuemaster   ").Append(DB_Com_Methods.WNLC());
@@ -410,7 +410,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine("");
@@ -457,7 +457,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CENTRALDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT AM_ID, AM_Account_No FROM " + PELRORIO_DBN.Instance().CommonDBName + "..GL_Account_Master ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE AM_Misc5 = " + intProdCode.ToString() + " AND AM_Active_YN = 'Y' AND AM_Entity_Id = " + EntityID.ToString() + " ");
                 dt = oConn.GetDataTable(SQL.ToString());

@@ -12,11 +12,6 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
     internal partial class DB_Setup
     {
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
-
         #region To Insert Queue Details
         internal bool DB_Insert_Queue(AddQueueInput[] I_FillStruAddQueue, int strSchemeID, int intProdid, int intWFTypeID, string Login)
         {
@@ -48,7 +43,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (int intCnt = 0; intCnt <= I_FillStruAddQueue.Length - 1; intCnt++)
@@ -127,7 +122,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                             //******************************Audit End************************************//
 
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return true;
                         }
                         else
@@ -237,7 +232,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("Select QM_ID as ID,QM_Name As Name from " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster  ").Append(DB_Com_Methods.WNLC());
@@ -287,7 +282,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 
                 SQL.AppendLine(" select WTM_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_type_master with (NOLOCK) where WTM_ID = @workflowId ");
@@ -323,7 +318,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (QCode != string.Empty)
@@ -365,7 +360,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (WBCode != string.Empty)
@@ -431,7 +426,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster  ").Append(DB_Com_Methods.WRLC()).Append("(QM_Name,Scheme_Alias_Code,QM_Product_Id, QM_Permission");
@@ -470,7 +465,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     SQLAuditTrail.AppendLine("      ) ");
                     SQLAuditTrail.AppendLine("      Select  '" + SqlText(QM_ID) + "'");
                     SQLAuditTrail.AppendLine(" , WB_ID ");
-                    if(isConfigTrueOrFalse("WF_QBM_Default"))
+                    if(isConfigTrueOrFalse("WF_QBM_Default", 0))
                     SQLAuditTrail.AppendLine(" ,'Y'");                    
                     else
                     SQLAuditTrail.AppendLine(" ,'N'");
@@ -512,7 +507,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("");

@@ -1,20 +1,16 @@
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
 	using PelroRio.SVCLib.Core;
-	using PelroRio.NDLib.Core.Log;
-	using PelroRio.NDLib.Core.Con;
 	using System;
 	using System.Data;
 	using System.ServiceModel;
 	using System.Data.SqlClient;
 	using System.Data.OleDb;
 	using System.Text;
-	using PelroRio.NDLib.Common;
 
 	using PelroRio.NDLib.Core;
 	using System.Collections.Generic;
 	using System.Linq;
-	using PelroRio.NDLib.Common.Framework;
 	using PelroRio.NDLib.Core.Com;
 	using System.ServiceModel.Channels;
 	using PelroRio.SVCLib.Core.DB;
@@ -29,18 +25,6 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 		private static string SqlText(object value)
 		{
 			return Core_String.gFixSQLString(Convert.ToString(value));
-		}
-
-		private static string SqlInList(string values)
-		{
-			// Splits a comma-separated list and strips spaces and single quotes from each item.
-			// Empty items are dropped, and each item is escaped and quoted again. For example, "
-			// 'a', b,,'c' " becomes 'a','b','c'. An empty or null input gives an empty string,
-			// which leaves the calling IN() with nothing in it.
-			return string.Join(",", (values ?? string.Empty).Split(',')
-				.Select(v => v.Trim().Trim('\''))
-				.Where(v => v.Length > 0)
-				.Select(v => "'" + SqlText(v) + "'"));
 		}
 
 		/// <summary>
@@ -66,7 +50,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				{
 					// The connection is created on demand and cleared in finally. Each call
 					// therefore works on its own accessor, and a later call never reuses this one.
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				for (int i = 0; i <= Qusergrp.Length - 1; i++)
 				{
@@ -91,7 +75,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 						// Reads back the key of the row just inserted so that it can be audited.
 						// This relies on the Queue_ID and Group_ID pair finding that row. If the
 						// read returns null, ToString throws and the whole save fails.
-						objIdDataParam[3] = new SqlParameter("@tableUniColumnValueChanged", (oConn.ExecuteScalar(strBuilder.ToString())).ToString());
+						objIdDataParam[3] = new SqlParameter("@tableUniColumnValueChanged", (oConn.ExecuteScalar(strBuilder.ToString(), null)).ToString());
 						objIdDataParam[4] = new SqlParameter("@IUD_Type", "I");
 						objIdDataParam[5] = new SqlParameter("@old_new_flag", "N");
 						objIdDataParam[6] = new SqlParameter("@actionby", Core_String.gFixSQLString(Login));
@@ -109,7 +93,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				// gives 0 == 0 and still commits.
 				if (TransactionCount == Qusergrp.Length)
 				{
-					oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.CreateAndRollback, true);
+					oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
 					return true;
 				}
 				else
@@ -137,7 +121,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				SQL = new StringBuilder();
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				for (int i = 0; i <= input.Length - 1; i++)
 				{
@@ -169,7 +153,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				// == 0 commits and returns true.
 				if (TransactionCount == input.Length)
 				{
-					oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.CreateAndRollback, true);
+					oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
 					return true;
 				}
 				else
@@ -200,7 +184,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				SQL = new StringBuilder();
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				// An empty I_forAllowedQueue checks Queue_User_Group. Any other value checks
 				// Queue_Change_Status, and I_UserID is then read as the allowed queue ID.
@@ -266,7 +250,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				endpoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				// An empty I_forAllowedQueue deletes user-group rows by QUG_ID. Any other value
 				// deletes allowed-queue rows by allowed queue ID, limited to I_QueueID.
@@ -361,7 +345,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				endpoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				SQL.AppendLine("  UPDATE  " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster ").Append(DB_Com_Methods.WRLC());
 				SQL.AppendLine("  SET QM_Name='" + SqlText(I_NewQName) + "'");
@@ -378,7 +362,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 					objIdDataParam[0] = new SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
 					objIdDataParam[1] = new SqlParameter("@tableName", "QueueMaster");
 					objIdDataParam[2] = new SqlParameter("@tableUniColumnName", "QM_ID");
-					objIdDataParam[3] = new SqlParameter("@tableUniColumnValueChanged", (oConn.ExecuteScalar(SQL.ToString())).ToString());
+					objIdDataParam[3] = new SqlParameter("@tableUniColumnValueChanged", (oConn.ExecuteScalar(SQL.ToString(), null)).ToString());
 					objIdDataParam[4] = new SqlParameter("@IUD_Type", "U");
 					// The old/new flag is "O" here, while the insert and delete audits use "N".
 					objIdDataParam[5] = new SqlParameter("@old_new_flag", "O");
@@ -417,7 +401,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				SQL = new StringBuilder();
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				SQL.AppendLine("  SELECT count(*) from  " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster   ").Append(DB_Com_Methods.WNLC());
 				SQL.AppendLine("  WHERE Qm_Product_Id='" + SqlText(I_ProdID) + "'");
@@ -465,7 +449,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				SQL = new StringBuilder();
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				// Only import[0] is read, so one call creates one queue. An empty array throws
 				// IndexOutOfRangeException.
@@ -576,7 +560,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				SQL = new StringBuilder();
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				// I_Mode defaults to "", so it never throws here on the default, although a null
 				// passed explicitly would. Any value other than "UPDATE", compared without case,
@@ -651,7 +635,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				// leaves that to its caller.
 				if (oConn.ExecuteSQL(Convert.ToString(SQL)))
 				{
-					oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.CreateAndRollback, true);
+					oConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
 					return true;
 				}
 				else
@@ -683,7 +667,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				SQL = new StringBuilder();
 				if (oConn == null)
 				{
-					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INFORMIX_PELRORIO);
+					oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 				}
 				SQL.AppendLine(" Select QUG_ID ");
 				SQL.AppendLine(",QUG_Group_ID");

@@ -30,7 +30,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 
                 SQL.AppendLine(" SELECT RCA_ID,   ");
@@ -86,7 +86,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 
                 SQL.AppendLine(" SELECT COUNT(*) FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..USERS  ").Append(DB_Com_Methods.WNLC()).Append(" WHERE U_Id='" + SqlLiteral(StrUserNM) + "' ");
@@ -119,7 +119,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" Select RCA_Label ,RCA_ID from  " + PELRORIO_DBN.Instance().CommonDBName + "..Right_Click_Actions  ").Append(DB_Com_Methods.WNLC()).Append(" where RCA_Label='" + SqlLiteral(StrRCALabel) + "' ");
@@ -154,7 +154,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" SELECT QM_ID, QM_Code, Scheme_Alias_Code, Qm_Product_Id, QM_Workflow_Type_ID ");
                 SQL.AppendLine(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster ").Append(DB_Com_Methods.WNLC());
@@ -199,7 +199,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 endpoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" ");
                 SQL.AppendLine("  INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_User_Group  ").Append(DB_Com_Methods.WRLC());
@@ -238,7 +238,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     AuditSqlParameters[7] = new SqlParameter("@audit_ip", endpoint.Address);
 
                     oConn.ExecuteStoredProc("USP_AuditWorkflowTables", AuditSqlParameters);
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -272,7 +272,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (I_MODE.ToUpper() != "UPDATE")
@@ -302,7 +302,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // is not reported here as a failure by the shown code.
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -336,7 +336,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 
                 if (IntRCA_Id == 0) //Insert Right_Click_Actions
@@ -376,7 +376,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -411,7 +411,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (string.IsNullOrEmpty(IUFlag))
@@ -438,7 +438,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -481,7 +481,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" DELETE  " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_User_Group ").Append(DB_Com_Methods.WRLC());
@@ -575,7 +575,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("  SELECT  QM_Queue_Status , QM_Workflow_Type_ID ");
@@ -628,7 +628,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Default);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" SELECT QCS_ID, ");
                 SQL.AppendLine(" QCS_Allowed_Queue_ID, ");

@@ -23,7 +23,7 @@ namespace  PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_REPORTING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The comma list is cleaned before it is placed into the IN clause. Spaces and
                 // single quotes are stripped, and any token that does not parse as a long is
@@ -86,7 +86,7 @@ namespace  PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_REPORTING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster ").Append(DB_Com_Methods.WRLC());
@@ -117,7 +117,7 @@ namespace  PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_REPORTING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster ").Append(DB_Com_Methods.WRLC());
@@ -149,7 +149,7 @@ namespace  PelroRio.Services.SetupWorkflow.DB_Helper
                 RemoteEndpointMessageProperty clientEndpoint = OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty;
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_REPORTING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("");
                 SQL.AppendLine(" SELECT    ");
                 SQL.AppendLine(" QM.QM_Id AS [ID], ");
@@ -277,7 +277,7 @@ namespace  PelroRio.Services.SetupWorkflow.DB_Helper
                 RemoteEndpointMessageProperty clientEndpoint = OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty;
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_REPORTING);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster_Checker  ").Append(DB_Com_Methods.WRLC()).Append("(QM_Name,Scheme_Alias_Code,QM_Product_Id, QM_Permission");
                 SQL.AppendLine(" ,QM_Workflow_Type_ID , QM_Code ");
                 SQL.AppendLine(",   QM_Id");

@@ -6,6 +6,7 @@ using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.DataContracts.Setup.Workflow;
+using PelroRio.Services.AutoProcess.DataContract;
 using System.ServiceModel;
 using System.Data.SqlClient;
 using System.ServiceModel.Channels;
@@ -28,7 +29,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (int iRow = 0; iRow <= I_FillStruAddQueue.Length - 1; iRow++)
@@ -175,7 +176,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         }
                         if (oConn.ExecuteSQL(SQL.ToString(), param))
                         {
@@ -217,7 +218,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -276,7 +277,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" SELECT QM.QM_Id, QM.QM_Code , QM.QM_Name , ");
                 SQL.AppendLine(" QM_ProcessQuery, Qm_GL_Account_No,Qm_success_queue,qm_fail_queue,qm_pendingYN,Qm_AutoProcessYN,QM_Queue_Status,");
@@ -329,7 +330,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                                  "FROM " + PELRORIO_DBN.Instance().CommonDBName + "..CronScheduler  " + DB_Com_Methods.WNLC() + "WHERE CS_Workflow_ID = @WorkflowID");
                 strSql.Append("Order by CS_ID ASC");
 
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB).GetDataTable(strSql.ToString(), param);
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSql.ToString(), param);
             }
             catch (Exception oExpection)
             {
@@ -346,7 +347,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] param = new IDbDataParameter[1];
@@ -381,7 +382,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] param = new IDbDataParameter[18];
@@ -442,7 +443,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 try
                 {
@@ -472,7 +473,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 string[] cronIds = (CronID ?? string.Empty).Split(',');
@@ -512,7 +513,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 m_oPara[0] = oConn.GetINParameter("@login_id", loginID, DbType.String);
 
@@ -544,7 +545,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 lock (sLock)
@@ -575,7 +576,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 strSQl = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQl.AppendLine(" SELECT Data_Type,Data_Value FROM Common_Data With(NOLOCK) ");
@@ -606,7 +607,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
               
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQl = new StringBuilder();
@@ -634,7 +635,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQl = new StringBuilder();
                 strSQl.AppendLine(" SELECT Data_Type,Data_Value FROM Common_Data With(NOLOCK) ");
@@ -661,7 +662,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 strSQl = new StringBuilder();
                 IDbDataParameter[] m_ptarrDatabind = new IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRODUCT_FW_GB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 m_ptarrDatabind[0] = oConn.GetINParameter("@DeleteID", DeleteID.ToString(), DbType.String);
 

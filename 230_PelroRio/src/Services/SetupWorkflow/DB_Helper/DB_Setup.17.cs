@@ -14,19 +14,8 @@ using PelroRio.DataContracts.Setup.Workflow;
 
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
-    internal class DB_Setup
+    internal partial class DB_Setup
     {
-
-
-        private StringBuilder SQL;
-        private StringBuilder strSQl;
-
-        /// <summary>
-        /// Shared by all methods and set to null in most finally blocks. Concurrent calls on one
-        /// instance would overwrite each other's accessor and builder.
-        /// </summary>
-        private IFINIQDBAccess oConn;
-
         #region QueueBackgroundActions
         internal DataTable DB_Fill_QObjEventMapDeails(int workflowId)
         {
@@ -71,7 +60,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBatSEA);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
                 // Runs against the DCD database through the SEA accessor. Only distinct non-null
                 // statuses are returned.
@@ -345,7 +334,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             auditParams[6] = new SqlParameter("@actionby", Core_String.gFixSQLString(user));
                             auditParams[7] = new SqlParameter("@audit_ip", endpoint.Address);
                             oConn.ExecuteStoredProc("USP_AuditWorkflowTables", auditParams);
-                            oConn.CommitTransaction(OnErrorAction.Retry, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             retVal = true;
                             return (true);
                         }
@@ -395,7 +384,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             // QBA_Created_by is left unchanged.
                             insertParameter[5] = new SqlParameter("@createdBy", user);
                             oConn.ExecuteSQL(selectsqlquery.ToString(), insertParameter);
-                            oConn.CommitTransaction(OnErrorAction.Retry, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             return (true);
                         }
                         else

@@ -33,7 +33,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     IDbDataParameter[] para = new IDbDataParameter[12];
                     StringBuilder strSql = new StringBuilder();
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // Every request row starts unverified ('N'), with empty verifier, rejecter and
                     // deleter names; a checker fills these in later through
                     // DB_UPDATE_QueueBackgroundActions_Checker_Data.
@@ -82,7 +82,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     IDbDataParameter[] para = new IDbDataParameter[12];
                     StringBuilder strSql = new StringBuilder();
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSql.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Queue_Background_Actions_Checker (QBA_QM_ID,QBA_WB_ID,QBA_Execution_constraint,QBA_Execution_Priority,QBA_Created_at,QBA_Created_by, ");
                     strSql.Append("QBA_ID,QBA_VerifiedYN,  QBA_Verified_By, QBA_Rejected_By,QBA_Deleted_By,QBA_Action,QBA_Requested_By)");
                     strSql.Append(" VALUES (@queueid,@buttonid,@constraint,@priority,GETDATE(),@createdBy,");
@@ -121,7 +121,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     IDbDataParameter[] para = new IDbDataParameter[13];
                     StringBuilder strSql = new StringBuilder();
                     int Count = 0;
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSql.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Queue_Background_Actions_Checker (QBA_QM_ID,QBA_WB_ID,QBA_Execution_constraint,QBA_Execution_Priority,QBA_Created_at,QBA_Created_by, ");
                     strSql.Append("QBA_ID,QBA_VerifiedYN,  QBA_DeletedYN, QBA_Verified_By, QBA_Rejected_By,QBA_Deleted_By,QBA_Action,QBA_Requested_By)");
                     strSql.Append(" VALUES (@queueid,@buttonid,@constraint,@priority,GETDATE(),@createdBy,");
@@ -239,7 +239,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // the next call creates a new one.
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_Background_Actions_Checker").Append(DB_Com_Methods.WRLC());
 
@@ -298,7 +298,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 RemoteEndpointMessageProperty ep = (RemoteEndpointMessageProperty)System.ServiceModel.OperationContext.Current.IncomingMessageProperties[System.ServiceModel.Channels.RemoteEndpointMessageProperty.Name];
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -336,7 +336,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
                 strSQl.Append("SELECT WEM_ID, WEM_WTM_ID,WTM_Title, WEM_Entity_ID, EM.entity_name, WEM_Display_Priority");
                 strSQl.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Entity_Mapping WITH (NOLOCK) ");
@@ -369,7 +369,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQl = new StringBuilder();
 

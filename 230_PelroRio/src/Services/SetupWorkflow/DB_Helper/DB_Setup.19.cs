@@ -36,10 +36,10 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     dbInputParam1 = new IDbDataParameter[8];
                     strSQl = new StringBuilder();
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQl.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Entity_Mapping (WEM_WTM_ID,WEM_Entity_ID,WEM_Display_Priority,Created_At,Created_By,Updated_At,Updated_By)");
                     strSQl.Append(" VALUES (@workflowid,@entityid,@priority,GETDATE(),@createdBy,GETDATE(),@updatedBy)");
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // Only the first mapping in the list is processed, because every branch breaks
                     // or returns after one item. An empty list skips the loop and the method still
                     // returns true.
@@ -78,7 +78,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             dbInputParam1[7] = new SqlParameter("@audit_ip", endpointProperty.Address);
 
                             oConn.ExecuteStoredProc("USP_AuditWorkflowTables", dbInputParam1);
-                            oConn.CommitTransaction(OnErrorAction.Raise, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             result = true;
                             break;
                         }
@@ -97,7 +97,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     strUpdate = new StringBuilder();
                     strSQl = new StringBuilder();
                     strUpdate.Append("UPDATE ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Entity_Mapping SET WEM_WTM_ID = @workflowid,  WEM_Entity_ID = @entityid, WEM_Display_Priority = @priority , Updated_By = @updatedBy  WHERE WEM_ID = @wemid   ");
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     foreach (WorkflowEntityMapping wem in wemdetails)
                     {
                         // Updates need an existing WEM_ID. A first item with an id of zero or less
@@ -150,7 +150,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     strUpdate = new StringBuilder();
                     strUpdate.Append(" DELETE FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Entity_Mapping ");
                     strUpdate.Append("WHERE WEM_ID = @wemid");
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     foreach (WorkflowEntityMapping wem in wemdetails)
                     {
                         if (wem.WEM_ID > 0)
@@ -175,7 +175,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                             dbInputParam[0] = new SqlParameter("@wemid", wem.WEM_ID);
                             oConn.ExecuteSQL(strUpdate.ToString(), dbInputParam);
-                            oConn.CommitTransaction(OnErrorAction.Raise, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                             result = true;
                             break;
                         }
@@ -226,13 +226,13 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     _ = new IDbDataParameter[8];
                     strSQl = new StringBuilder();
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                     strSQl.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Entity_Mapping_Checker (WEM_WTM_ID,WEM_Entity_ID,WEM_Display_Priority,Created_At,Created_By,Updated_At,Updated_By,WEM_VerifiedYN,WEM_Action,WEM_Requested_By)");
                     strSQl.Append(" VALUES (@workflowid,@entityid,@priority,GETDATE(),@createdBy,GETDATE(),@updatedBy,@WEM_VerifiedYN,'INSERT',@WEM_Requested_By )");
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // Only the first item is queued in INSERT mode, because both outcomes break
                     // out of the loop.
                     foreach (WorkflowEntityMapping wem in wemdetails)
@@ -268,7 +268,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     strSQl.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Entity_Mapping_Checker (WEM_ID,WEM_WTM_ID,WEM_Entity_ID,WEM_Display_Priority,Created_At,Created_By,Updated_At,Updated_By,WEM_VerifiedYN,WEM_Action,WEM_Requested_By)");
                     strSQl.Append(" VALUES (@wemid,@workflowid,@entityid,@priority,GETDATE(),@createdBy,GETDATE(),@updatedBy,@WEM_VerifiedYN,'UPDATE',@WEM_Requested_By )");
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     // Unlike INSERT, UPDATE queues every item in the list. It returns false at the
                     // first item whose WEM_ID is zero or less, and items queued before that point
                     // stay queued.
@@ -313,7 +313,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     strSQl.Append(" VALUES (@wemid,@workflowid,@entityid,@priority,GETDATE(),@createdBy,GETDATE(),@updatedBy,@WEM_VerifiedYN,'DELETE',@WEM_Requested_By,@WEM_DeletedYN )");
 
 
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     foreach (WorkflowEntityMapping wem in wemdetails)
                     {
                         // In DELETE mode, items without a positive WEM_ID are skipped without
@@ -365,7 +365,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 foreach (WorkflowEntityMapping wem in wemDetails)
                 {
@@ -408,7 +408,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         }
                         // If marking the row verified fails, the next item is tried. The first
                         // success returns true immediately, so the remaining items are not
@@ -441,7 +441,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                             if (oConn == null)
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             }
                             if (oConn.ExecuteSQL(EntCheTabSql.ToString(), deleteParam))
                             {
@@ -478,7 +478,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 StringBuilder SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Entity_Mapping_Checker").Append(DB_Com_Methods.WRLC());
@@ -522,7 +522,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.Append("SELECT  WEM_ID FROM ");
                 SQL.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Entity_Mapping ").Append(DB_Com_Methods.WNLC());
@@ -556,7 +556,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.Append("SELECT WEM_ID FROM ");
                 SQL.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Entity_Mapping ").Append(DB_Com_Methods.WNLC());
@@ -612,7 +612,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 RemoteEndpointMessageProperty endpointProperty1 = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
 
@@ -647,7 +647,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             DataTable result;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
 
                 strSQl.Append("SELECT entity_id,entity_name");
@@ -711,7 +711,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 IDbDataParameter[] dbInputParam = new IDbDataParameter[1];
                 dbInputParam[0] = new SqlParameter("@selectedID", selectedID);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FinIQDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
 
                 strSQl.Append("SELECT * ");

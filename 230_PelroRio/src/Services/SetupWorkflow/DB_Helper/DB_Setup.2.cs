@@ -28,7 +28,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] arSP = new IDbDataParameter[1];
                 arSP[0] = new SqlParameter("@WorkflowId", WorkflowId);
@@ -195,7 +195,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 var arSP = new IDbDataParameter[1];
                 // The wildcards are added around the value inside the parameter, so the text is
@@ -253,7 +253,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<string> idList = new List<string>();
                 // The input is a comma-separated list of button ids. Empty entries, such as those

@@ -4,10 +4,7 @@ using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using System.Data;
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common.DTO.Workflow;
 using System.ServiceModel;
-using PelroRio.NDLib.Common.DTO;
-using PelroRio.NDLib.Common.Misc;
 
 
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
@@ -40,7 +37,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDT = new DataTable();
 
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT  Audit_id,Sequence_No,IUD_Type,Old_New_Audit,Audited_By,Audited_At,Audit_ip, CUG_ID, ");
@@ -66,7 +63,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     oDS_master = new DataSet();
                     oDT = new DataTable();
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append("SELECT  facl.Audit_id,facl.Sequence_No	,facl.IUD_Type	,facl.Old_New_Audit	,facl.Audited_By	,facl.Audited_At	,facl.Audit_ip	,FAC_id ");
@@ -88,7 +85,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT qbal.Audit_id ,qbal.Sequence_No,qbal.IUD_Type,qbal.Old_New_Audit,qbal.Audited_By,qbal.Audited_At,qbal.Audit_ip,qbal.QBA_ID");
@@ -108,7 +105,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT Audit_id,Sequence_No,IUD_Type,Old_New_Audit,Audited_By,Audited_At,Audit_ip,QBM_ID ");
@@ -132,7 +129,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT Audit_id,Sequence_No,IUD_Type,Old_New_Audit,Audited_By,Audited_At,Audit_ip,QUG_ID ");
@@ -152,7 +149,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT Audit_id,Sequence_No,IUD_Type,Old_New_Audit,Audited_By,Audited_At,Audit_ip, ");
@@ -175,7 +172,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT Audit_id,Sequence_No,IUD_Type,Old_New_Audit,Audited_By,Audited_At,Audit_ip, BUG_ID, ");
@@ -197,7 +194,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
 
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT Audit_id,Sequence_No,IUD_Type,Old_New_Audit,Audited_By,Audited_At,Audit_ip, ");
@@ -222,7 +219,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT Audit_id,Sequence_No,IUD_Type,Old_New_Audit, Audited_By,Audited_At,Audit_ip,WEM_ID, ");
@@ -244,7 +241,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT  Audit_id,Sequence_No,IUD_Type,Old_New_Audit,Audited_By,Audited_At,Audit_ip,ID, ");
@@ -268,7 +265,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT Audit_id,Sequence_No,IUD_Type,Old_New_Audit,Audited_By,Audited_At,Audit_ip,WT_ID, ");
@@ -289,7 +286,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oDS_master = new DataSet();
                     oDT = new DataTable();
 
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append("SELECT * ");
@@ -331,11 +328,6 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         /// Doubles each single quote so the value stays inside one T-SQL string literal. For
         /// example, O'Brien becomes O''Brien. Null passes through as null.
         /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// Wraps a name in brackets and doubles any closing bracket, so a]b becomes [a]]b]. This
         /// keeps the whole name a single identifier. Null passes through as null, and the caller

@@ -1,11 +1,9 @@
-using PelroRio.NDLib.Common;
 using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Common.Attachments;
 
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
@@ -29,7 +27,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     // The label is the title plus the ID in braces, for example title "Payments"
@@ -47,7 +45,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     // Queue labels carry the workflow title in front, for example "{Payments}
@@ -68,7 +66,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append("SELECT  distinct '{' + convert(NVARCHAR(255), WTM_Title) + '} ' + WB_Caption + '  {' +convert(nvarchar(255), WB_ID ) + '}' as column1 , WB_ID FROM ");
@@ -82,7 +80,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     // With no length given, convert(NVARCHAR, ...) defaults to 30 characters. This
@@ -101,7 +99,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQl = new StringBuilder();
                     strSQl.Append("SELECT  DISTINCT  WTM_Title  + '  {' +convert(nvarchar(255), WEM_ID ) + '}'  as column1, WEM_ID FROM ");
                     strSQl.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..").Append(tableName).Append("  WITH (NOLOCK) ");
@@ -114,7 +112,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     // A background action is labelled through its queue, so the join runs through
@@ -131,7 +129,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     strSQl = new StringBuilder();
                     strSQl.Append("SELECT  DISTINCT '{' + convert(NVARCHAR(255), WTM_Title) + '} ' +   QM_Name  + '  {' +convert(nvarchar(255), QBM_ID ) + '}'  as column1,QBM_ID FROM ");
@@ -147,7 +145,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQl = new StringBuilder();
                     // The label adds the user group after the ID inside the braces, for example
                     // "WF01  {5  Admins}", so mappings of one workflow to different groups each
@@ -162,7 +160,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQl = new StringBuilder();
                     // If QUG_Group_ID is not a character type, SQL Server tries to convert the
                     // whole string to its type and the query fails, so the label depends on that
@@ -180,7 +178,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQl = new StringBuilder();
                     strSQl.Append("SELECT  DISTINCT  '{' + convert(NVARCHAR(255), WTM_Title) + '} ' +  WB_Caption  + '  {' +convert(nvarchar(255), BUG_ID )+ '  ' +BUG_Group_ID + '}'  as column1,BUG_ID FROM ");
                     strSQl.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..").Append(tableName).Append("  WITH (NOLOCK) ");
@@ -199,7 +197,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQl = new StringBuilder();
                     strSQl.Append("SELECT  DISTINCT  WTM_Code  + '  {' +convert(nvarchar(255), FAC_ID )+  '}'  as column1,FAC_ID FROM ");
                     strSQl.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..").Append(tableName).Append("  WITH (NOLOCK) ");
@@ -212,7 +210,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQl = new StringBuilder();
                     // Access types have no workflow, so no join is needed and the label is just
                     // the code and the ID.
@@ -226,7 +224,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQl = new StringBuilder();
                     strSQl.Append(" SELECT DISTINCT '{' + convert(NVARCHAR(255), WTM_Title) + '} ' + convert(NVARCHAR(255), WBM_Blotter_Header) + '  {' + convert(NVARCHAR(255), CUG_ID) + '}' AS column1,CUG_ID FROM  ");
                     strSQl.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..").Append(tableName).Append("  WITH (NOLOCK) ");
@@ -242,7 +240,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
 					DT = new DataTable();
                     resultDS = new DataSet();
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 					strSQl = new StringBuilder();
                     // A template map has no name of its own, so its label is only the workflow
                     // title and the ID.
@@ -280,7 +278,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
                 strSQl.Append("SELECT  distinct(WEM_ID) ");
                 strSQl.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_ENtity_Mapping_Log WITH(NOLOCK)");
@@ -314,7 +312,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 resultDS = new DataTable();
 
                 StringBuilder strSQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Check for SP existence
                 DataTable dtCheckExistence = oConn.GetDataTable(@"SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[USP_WF_GetWorkflowQueueStatisticsData]') AND type IN (N'P',N'PC')");
@@ -360,7 +358,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // to null, a new one is made unless another caller has set it in the meantime.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append("SELECT COUNT(*) ");
@@ -399,7 +397,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append("SELECT COUNT(*) ");
                 strSQL.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + @"..Queue_User_Group ").Append(DB_Com_Methods.WNLC());
@@ -435,7 +433,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 strBuilder = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strBuilder.Append(" SELECT WTM_ID, ");
                 strBuilder.Append(" WTM_Title + ");
@@ -506,7 +504,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append(" SELECT Data_Value,Misc1 ");
@@ -548,7 +546,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 // This table is never returned; the procedure's result is returned instead.
                 DataTable resultDT = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oParams = new IDbDataParameter[1];
                 oParams[0] = new SqlParameter("@workflowId", workflowid);
@@ -582,7 +580,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 resultDT = new DataTable();
                 
                 //DB Connection
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WFBaseDBN);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // strSQL is not cleared in finally, but it is a local that goes out of scope when
                 // the method returns.
                 strSQL = new StringBuilder();

@@ -2,7 +2,6 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
     using PelroRio.DataContracts.Setup.Workflow;
     using PelroRio.NDLib.Core.Com;
-    using PelroRio.NDLib.Core.Logging;
     using PelroRio.SVCLib.Core.DB;
     using System;
     using System.Data;
@@ -26,7 +25,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 dOutput = new DataTable();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sqlDB = new StringBuilder();
                 sqlDB.AppendLine("SELECT ");
@@ -106,7 +105,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 dtWf = new DataTable();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbWf = new StringBuilder();
                 sbWf.AppendLine("SELECT WTM_ID, WTM_Code FROM ");
@@ -139,7 +138,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 sbBoth = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // An existing WSM_Id means this call updates that row in place. Otherwise it falls
@@ -147,12 +146,12 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 if (this.CheckWSSDup(arr[0].WSM_Id))
                 {
                     IDbDataParameter[] pUpdate = new IDbDataParameter[6];
-                    pUpdate[0] = new SqlParameter(name: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
-                    pUpdate[1] = new SqlParameter(name: "@" + "WSM_Selection_key", arr[0].WSM_Selection_key);
-                    pUpdate[2] = new SqlParameter(name: "@" + "WSM_Selection_level", arr[0].WSM_Selection_level);
-                    pUpdate[3] = new SqlParameter(name: "@" + "WSM_WTM_ID", arr[0].WSM_WTM_ID);
-                    pUpdate[4] = new SqlParameter(name: "@" + "WSM_Id", arr[0].WSM_Id);
-                    pUpdate[5] = new SqlParameter(name: "@" + "WSM_Display_Priority", arr[0].WSM_Display_Priority);
+                    pUpdate[0] = new SqlParameter(parameterName: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
+                    pUpdate[1] = new SqlParameter(parameterName: "@" + "WSM_Selection_key", arr[0].WSM_Selection_key);
+                    pUpdate[2] = new SqlParameter(parameterName: "@" + "WSM_Selection_level", arr[0].WSM_Selection_level);
+                    pUpdate[3] = new SqlParameter(parameterName: "@" + "WSM_WTM_ID", arr[0].WSM_WTM_ID);
+                    pUpdate[4] = new SqlParameter(parameterName: "@" + "WSM_Id", arr[0].WSM_Id);
+                    pUpdate[5] = new SqlParameter(parameterName: "@" + "WSM_Display_Priority", arr[0].WSM_Display_Priority);
 
                     // The update is refused when the same level, key and workflow type already
                     // exist. That check does not exclude this row. So an update that leaves level,
@@ -184,11 +183,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 }
 
                 IDbDataParameter[] p = new IDbDataParameter[5];
-                p[0] = new SqlParameter(name: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
-                p[1] = new SqlParameter(name: "@" + "WSM_Selection_key", value: arr[0].WSM_Selection_key);
-                p[2] = new SqlParameter(name: "@" + "WSM_Selection_level", value: arr[0].WSM_Selection_level);
-                p[3] = new SqlParameter(name: "@" + "WSM_WTM_ID", value: arr[0].WSM_WTM_ID);
-                p[4] = new SqlParameter(name: "@" + "WSM_Display_Priority", value: arr[0].WSM_Display_Priority);
+                p[0] = new SqlParameter(parameterName: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
+                p[1] = new SqlParameter(parameterName: "@" + "WSM_Selection_key", value: arr[0].WSM_Selection_key);
+                p[2] = new SqlParameter(parameterName: "@" + "WSM_Selection_level", value: arr[0].WSM_Selection_level);
+                p[3] = new SqlParameter(parameterName: "@" + "WSM_WTM_ID", value: arr[0].WSM_WTM_ID);
+                p[4] = new SqlParameter(parameterName: "@" + "WSM_Display_Priority", value: arr[0].WSM_Display_Priority);
 
                 // The same level, key and workflow type combination may not be inserted twice. A
                 // match returns false without writing anything.
@@ -242,11 +241,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] p = new IDbDataParameter[1];
-                p[0] = new SqlParameter(name: "@" + "WSM_Id", value: WSM_Id);
+                p[0] = new SqlParameter(parameterName: "@" + "WSM_Id", value: WSM_Id);
 
                 sbAll.Append("Select WSM_Id FROM ");
                 sbAll.AppendLine(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Sequenece_Master").Append(DB_Com_Methods.WNLC());
@@ -283,13 +282,13 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] p = new IDbDataParameter[3];
-                p[0] = new SqlParameter(name: "@" + "WSM_Selection_level", value: (object)selectionLevel ?? string.Empty);
-                p[1] = new SqlParameter(name: "@" + "WSM_Selection_key", value: (object)selectionKey ?? string.Empty);
-                p[2] = new SqlParameter(name: "@" + "WSM_WTM_ID", value: wtmId);
+                p[0] = new SqlParameter(parameterName: "@" + "WSM_Selection_level", value: (object)selectionLevel ?? string.Empty);
+                p[1] = new SqlParameter(parameterName: "@" + "WSM_Selection_key", value: (object)selectionKey ?? string.Empty);
+                p[2] = new SqlParameter(parameterName: "@" + "WSM_WTM_ID", value: wtmId);
 
                 sbAll.Append("SELECT WSM_Id FROM ");
                 sbAll.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Sequenece_Master").Append(DB_Com_Methods.WNLC());
@@ -320,11 +319,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 sbAll = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] p = new IDbDataParameter[1];
-                p[0] = new SqlParameter(name: "@" + "WSM_Id", value: (object)WSM_Id ?? string.Empty);
+                p[0] = new SqlParameter(parameterName: "@" + "WSM_Id", value: (object)WSM_Id ?? string.Empty);
 
                 sbAll.Append("DELETE ");
                 sbAll.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Sequenece_Master").Append(DB_Com_Methods.WRLC());
@@ -364,7 +363,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 sbBoth = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // A delete request is queued without the duplicate check, because it does not add
@@ -373,23 +372,23 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 if (mode == "Delete")
                 {
                     IDbDataParameter[] p = new IDbDataParameter[13];
-                    p[0] = new SqlParameter(name: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
-                    p[1] = new SqlParameter(name: "@" + "WSM_Selection_key", value: arr[0].WSM_Selection_key);
-                    p[2] = new SqlParameter(name: "@" + "WSM_Selection_level", value: arr[0].WSM_Selection_level);
-                    p[3] = new SqlParameter(name: "@" + "WSM_WTM_ID", value: arr[0].WSM_WTM_ID);
-                    p[4] = new SqlParameter(name: "@" + "WSM_Id", value: arr[0].WSM_Id);
-                    p[5] = new SqlParameter(name: "@" + "WSM_Display_Priority", value: arr[0].WSM_Display_Priority);
+                    p[0] = new SqlParameter(parameterName: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
+                    p[1] = new SqlParameter(parameterName: "@" + "WSM_Selection_key", value: arr[0].WSM_Selection_key);
+                    p[2] = new SqlParameter(parameterName: "@" + "WSM_Selection_level", value: arr[0].WSM_Selection_level);
+                    p[3] = new SqlParameter(parameterName: "@" + "WSM_WTM_ID", value: arr[0].WSM_WTM_ID);
+                    p[4] = new SqlParameter(parameterName: "@" + "WSM_Id", value: arr[0].WSM_Id);
+                    p[5] = new SqlParameter(parameterName: "@" + "WSM_Display_Priority", value: arr[0].WSM_Display_Priority);
                     // Each new request starts unverified, and its verified, rejected and deleted
                     // names are set to empty strings. The rejected flag is not written here. The
                     // Checker filter in DB_getWorkflowSequenceMasterData_Checker therefore treats
                     // a NULL rejected flag as not rejected.
-                    p[6] = new SqlParameter(name: "@" + "WSM_VerifiedYN", value: "N");
-                    p[7] = new SqlParameter(name: "@" + "WSM_DeletedYN", value: "Y");
-                    p[8] = new SqlParameter(name: "@" + "WSM_Verified_By", value: string.Empty);
-                    p[9] = new SqlParameter(name: "@" + "WSM_Rejected_By", value: string.Empty);
-                    p[10] = new SqlParameter(name: "@" + "WSM_Deleted_By", value: string.Empty);
-                    p[11] = new SqlParameter(name: "@" + "WSM_Action", value: "Delete");
-                    p[12] = new SqlParameter(name: "@" + "WSM_Requested_By", value: user);
+                    p[6] = new SqlParameter(parameterName: "@" + "WSM_VerifiedYN", value: "N");
+                    p[7] = new SqlParameter(parameterName: "@" + "WSM_DeletedYN", value: "Y");
+                    p[8] = new SqlParameter(parameterName: "@" + "WSM_Verified_By", value: string.Empty);
+                    p[9] = new SqlParameter(parameterName: "@" + "WSM_Rejected_By", value: string.Empty);
+                    p[10] = new SqlParameter(parameterName: "@" + "WSM_Deleted_By", value: string.Empty);
+                    p[11] = new SqlParameter(parameterName: "@" + "WSM_Action", value: "Delete");
+                    p[12] = new SqlParameter(parameterName: "@" + "WSM_Requested_By", value: user);
 
                     sbBoth.Append("INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Sequenece_Master_Checker");
                     sbBoth.Append("(WSM_Selection_rank,WSM_Selection_key,WSM_Selection_level,WSM_WTM_ID,WSM_Id,WSM_Display_Priority, ");
@@ -415,18 +414,18 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 if (this.CheckWSSDup(arr[0].WSM_Id))
                 {
                     IDbDataParameter[] pUpdate = new IDbDataParameter[12];
-                    pUpdate[0] = new SqlParameter(name: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
-                    pUpdate[1] = new SqlParameter(name: "@" + "WSM_Selection_key", arr[0].WSM_Selection_key);
-                    pUpdate[2] = new SqlParameter(name: "@" + "WSM_Selection_level", arr[0].WSM_Selection_level);
-                    pUpdate[3] = new SqlParameter(name: "@" + "WSM_WTM_ID", arr[0].WSM_WTM_ID);
-                    pUpdate[4] = new SqlParameter(name: "@" + "WSM_Id", arr[0].WSM_Id);
-                    pUpdate[5] = new SqlParameter(name: "@" + "WSM_Display_Priority", arr[0].WSM_Display_Priority);
-                    pUpdate[6] = new SqlParameter(name: "@" + "WSM_VerifiedYN", value: "N");
-                    pUpdate[7] = new SqlParameter(name: "@" + "WSM_Verified_By", value: string.Empty);
-                    pUpdate[8] = new SqlParameter(name: "@" + "WSM_Rejected_By", value: string.Empty);
-                    pUpdate[9] = new SqlParameter(name: "@" + "WSM_Deleted_By", value: string.Empty);
-                    pUpdate[10] = new SqlParameter(name: "@" + "WSM_Action", value: "Update");
-                    pUpdate[11] = new SqlParameter(name: "@" + "WSM_Requested_By", value: user);
+                    pUpdate[0] = new SqlParameter(parameterName: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
+                    pUpdate[1] = new SqlParameter(parameterName: "@" + "WSM_Selection_key", arr[0].WSM_Selection_key);
+                    pUpdate[2] = new SqlParameter(parameterName: "@" + "WSM_Selection_level", arr[0].WSM_Selection_level);
+                    pUpdate[3] = new SqlParameter(parameterName: "@" + "WSM_WTM_ID", arr[0].WSM_WTM_ID);
+                    pUpdate[4] = new SqlParameter(parameterName: "@" + "WSM_Id", arr[0].WSM_Id);
+                    pUpdate[5] = new SqlParameter(parameterName: "@" + "WSM_Display_Priority", arr[0].WSM_Display_Priority);
+                    pUpdate[6] = new SqlParameter(parameterName: "@" + "WSM_VerifiedYN", value: "N");
+                    pUpdate[7] = new SqlParameter(parameterName: "@" + "WSM_Verified_By", value: string.Empty);
+                    pUpdate[8] = new SqlParameter(parameterName: "@" + "WSM_Rejected_By", value: string.Empty);
+                    pUpdate[9] = new SqlParameter(parameterName: "@" + "WSM_Deleted_By", value: string.Empty);
+                    pUpdate[10] = new SqlParameter(parameterName: "@" + "WSM_Action", value: "Update");
+                    pUpdate[11] = new SqlParameter(parameterName: "@" + "WSM_Requested_By", value: user);
 
                     // The duplicate check reads only the live table. Requests still waiting in the
                     // checker table are not compared, so two pending requests can carry the same
@@ -458,18 +457,18 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // When the id is not in the live table, the request is queued as 'Insert' and
                 // carries the caller's WSM_Id as sent.
                 IDbDataParameter[] p1 = new IDbDataParameter[12];
-                p1[0] = new SqlParameter(name: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
-                p1[1] = new SqlParameter(name: "@" + "WSM_Selection_key", value: arr[0].WSM_Selection_key);
-                p1[2] = new SqlParameter(name: "@" + "WSM_Selection_level", value: arr[0].WSM_Selection_level);
-                p1[3] = new SqlParameter(name: "@" + "WSM_WTM_ID", value: arr[0].WSM_WTM_ID);
-                p1[4] = new SqlParameter(name: "@" + "WSM_Id", value: arr[0].WSM_Id);
-                p1[5] = new SqlParameter(name: "@" + "WSM_Display_Priority", value: arr[0].WSM_Display_Priority);
-                p1[6] = new SqlParameter(name: "@" + "WSM_VerifiedYN", value: "N");
-                p1[7] = new SqlParameter(name: "@" + "WSM_Verified_By", value: string.Empty);
-                p1[8] = new SqlParameter(name: "@" + "WSM_Rejected_By", value: string.Empty);
-                p1[9] = new SqlParameter(name: "@" + "WSM_Deleted_By", value: string.Empty);
-                p1[10] = new SqlParameter(name: "@" + "WSM_Action", value: "Insert");
-                p1[11] = new SqlParameter(name: "@" + "WSM_Requested_By", value: user);
+                p1[0] = new SqlParameter(parameterName: "@" + "WSM_Selection_rank", value: arr[0].WSM_Selection_rank);
+                p1[1] = new SqlParameter(parameterName: "@" + "WSM_Selection_key", value: arr[0].WSM_Selection_key);
+                p1[2] = new SqlParameter(parameterName: "@" + "WSM_Selection_level", value: arr[0].WSM_Selection_level);
+                p1[3] = new SqlParameter(parameterName: "@" + "WSM_WTM_ID", value: arr[0].WSM_WTM_ID);
+                p1[4] = new SqlParameter(parameterName: "@" + "WSM_Id", value: arr[0].WSM_Id);
+                p1[5] = new SqlParameter(parameterName: "@" + "WSM_Display_Priority", value: arr[0].WSM_Display_Priority);
+                p1[6] = new SqlParameter(parameterName: "@" + "WSM_VerifiedYN", value: "N");
+                p1[7] = new SqlParameter(parameterName: "@" + "WSM_Verified_By", value: string.Empty);
+                p1[8] = new SqlParameter(parameterName: "@" + "WSM_Rejected_By", value: string.Empty);
+                p1[9] = new SqlParameter(parameterName: "@" + "WSM_Deleted_By", value: string.Empty);
+                p1[10] = new SqlParameter(parameterName: "@" + "WSM_Action", value: "Insert");
+                p1[11] = new SqlParameter(parameterName: "@" + "WSM_Requested_By", value: user);
 
                 if (CheckInsertUpdateDuplicateRecords(arr[0].WSM_Selection_level, arr[0].WSM_Selection_key, arr[0].WSM_WTM_ID))
                 {
@@ -557,10 +556,10 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 clientEndpoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                p[0] = new SqlParameter(name: "@" + "Login", value: (object)Login ?? string.Empty);
+                p[0] = new SqlParameter(parameterName: "@" + "Login", value: (object)Login ?? string.Empty);
 
                 this.SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Sequenece_Master_Checker").Append(DB_Com_Methods.WRLC());
 
@@ -631,7 +630,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 clientEndpoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // SQL is recreated here, and this second StringBuilder replaces the one made
@@ -688,7 +687,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 sbEntity = new StringBuilder();
                 if (this.oConn == null)
                 {
-                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                    this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 sbAll.Append("SELECT L_id as Logingrp ");
@@ -702,14 +701,14 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 // A fresh accessor is taken before each further query, so every query in this
                 // method uses its own accessor.
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sbEntity.Append("SELECT  entity_name ");
                 sbEntity.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Master ").Append(DB_Com_Methods.WNLC());
 
                 dtEntity = this.oConn.GetDataTable(sbEntity.ToString());
 
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbEntity.Clear();
                 sbEntity.Append("SELECT  Usergrp");
                 sbEntity.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Usergroup_Map ").Append(DB_Com_Methods.WNLC());
@@ -718,11 +717,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 IDbDataParameter[] p = new IDbDataParameter[1];
                 // WorkflowCode is passed as the WorkflowID filter. A null value becomes DBNull,
                 // which matches no row under '=', so the user group table comes back empty.
-                p[0] = new SqlParameter(name: "@" + "WorkflowID", value: (object)WorkflowCode ?? DBNull.Value);
+                p[0] = new SqlParameter(parameterName: "@" + "WorkflowID", value: (object)WorkflowCode ?? DBNull.Value);
 
                 dtUserGrp = this.oConn.GetDataTable(sbEntity.ToString(), p);
 
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sbEntity.Clear();
                 // System level has a single fixed choice. TOP 1 over Login yields one row holding
                 // 'System' whenever the Login table has at least one row, and no rows when it is
@@ -776,7 +775,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 dOutput = new DataTable();
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_DB_PELRORIO);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sqlDB = new StringBuilder();
                 sqlDB.AppendLine("Select WTM_ID , WTM_title FROM ");

@@ -1,5 +1,4 @@
 using PelroRio.DataContracts.Setup.Workflow;
-using PelroRio.NDLib.Common.V47;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
@@ -26,7 +25,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.Append("SELECT COUNT(*) ")
@@ -96,7 +95,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.Append("SELECT COUNT(*) ")
@@ -184,7 +183,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                                         new SqlParameter("@selectionLevel",Selection_level ?? string.Empty)
                                             };
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(_sql.ToString(), oParam);
             }
             catch (Exception ex)
@@ -216,7 +215,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 IDbDataParameter[] oParam = {
                                         new SqlParameter("@LoginID",LoginID ?? string.Empty)
                                             };
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(SQL.ToString(), oParam);
                 if (dt.Rows.Count > 0)
                 {
@@ -246,7 +245,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             DataTable dt = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] oParam = {
                                         new SqlParameter("@wtmid",workflowId) ,
                                         new SqlParameter("@selectionlevel",selectionlevel),
@@ -278,7 +277,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 IDbDataParameter[] oParam;
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oParam = new IDbDataParameter[] {
                     new SqlParameter("@Workflow",qd.WTM_ID),
@@ -308,7 +307,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         public DataTable DB_GetAllTemplates()
         {
             StringBuilder SQL = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 SQL.AppendLine("SELECT PC.Product_Id ");
@@ -341,7 +340,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oParam = new IDbDataParameter[5];
                 return oConn.GetDataTableFromStProc("USP_WFGetUserAccessLog", oParam);
@@ -367,7 +366,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oParam = new IDbDataParameter[]{
                              new SqlParameter("@templateID",wf_accessLog.UAL_ID2), 
@@ -400,7 +399,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.Append(" SELECT DISTINCT(TWM.wt_workflow_type_id) AS WTM_ID , WTM.WTM_title, WTM.WTM_Code ");
                 SQL.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".. Template_Workflow_Map TWM ");
                 SQL.Append(" INNER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".. Workflow_Type_Master WTM ");
@@ -422,7 +421,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oParam = new IDbDataParameter[]{ 
                     new SqlParameter("@workflowID",workflowId) , 
@@ -457,7 +456,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 cmd = oConn.GetDBCommand("USP_CreateWorkflowSetupScripts_SP_FUNCTIONS", oParam);
                 cmd.CommandType = CommandType.StoredProcedure;
@@ -495,7 +494,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 returnStr = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // A plain SqlConnection is opened from the accessor's connection string because
@@ -552,7 +551,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" DELETE from " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_User_Group  ")
@@ -593,7 +592,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" DELETE from " + PELRORIO_DBN.Instance().CommonDBName + "..Column_User_Group  ")
@@ -638,7 +637,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oConn.ExecuteStoredProc("USP_MapUnmapQueueUserGroup", oParam);
             }
@@ -665,7 +664,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 oConn.ExecuteStoredProc("USP_MapUnmapWorkflowUserGroup", oParam);
@@ -693,7 +692,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                                              };
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oConn.ExecuteStoredProc("USP_MapUnmapQueueButton", oParam);
             }
@@ -719,7 +718,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oConn.ExecuteStoredProc("USP_MapUnmapButtonUserGroup", oParam);
             }
@@ -747,7 +746,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oConn.ExecuteStoredProc("USP_MapUnmapColumnUserGroup", oParam);
             }
@@ -772,7 +771,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.Append(" Select Product_Template_ID,License_Purchased,Products,Active_YN,Created_At,Created_By,ProductCode,Product_BG,Misc2 ");
                 SQL.Append(" From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".. MAPLE_Access_Control  where Misc2='WORKFLOW' AND License_Purchased=@Wtm_code AND Active_YN='Y'");
                 dt = oConn.GetDataTable(SQL.ToString(), oParam);
@@ -800,7 +799,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                                              };
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oConn.GetDataTableFromStProc("USP_GetWorkflowSourceSPScript", oParam);
             }
@@ -824,7 +823,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                                              };
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IntelliDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 return oConn.GetDataTableFromStProc("USP_WF_GetWBPelriVoData", oParam);
             }

@@ -18,7 +18,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // The accessor is created only when none is held, and always targets the metadata
                 // database.
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_META);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oRet = new IDbDataParameter[6];
 
                 // Parameter names must match the stored procedure's parameters exactly.

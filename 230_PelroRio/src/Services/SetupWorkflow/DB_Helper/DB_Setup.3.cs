@@ -18,7 +18,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 for (int i = 0; i <= buttonmaster.Length - 1; i++)
                 {
@@ -106,7 +106,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select Data_Value from").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Data_Type ='WFB_EXECUTION_TYPE' ");
                 SQL.AppendLine(" Order by Data_Value ASC ");
@@ -136,7 +136,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 context = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.Append("DELETE ");
                 SQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Buttons").Append(DB_Com_Methods.WRLC());
                 SQL.Append("WHERE WB_Workflow_Type_ID = ").Append(WorkflowId);
@@ -184,7 +184,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.Append(" Select BUG_Button_ID,BUG_Group_ID From " + PELRORIO_DBN.Instance().CommonDBName);
                 SQL.AppendLine("..Workflow_Button_User_Group_Map").Append(DB_Com_Methods.WNLC());
@@ -216,7 +216,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 strSQl = new StringBuilder();
                 parm = new IDbDataParameter[8];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (ButtonID != "")
                 {
@@ -263,7 +263,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 stbSQl = new StringBuilder();
                 context = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Button_User_Group_Map ").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine(" Where BUG_Button_ID = '" + Core_String.gFixSQLString(ButtonID) + "'");
                 SQL.AppendLine(" And BUG_Group_ID = '" + Core_String.gFixSQLString(GroupID) + "'");
@@ -315,7 +315,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 parm = new IDbDataParameter[8];
                 context = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dt = usergrpID.ToDataTable<DataContracts.Setup.Workflow.UserGrpID>();
                 if (dt.Rows.Count > 0)
@@ -327,7 +327,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 }
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (dt.Rows.Count > 0)
                 {
@@ -386,7 +386,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 stbSQl = new StringBuilder();
                 context = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.Append(" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Button_User_Group_Map ").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine(" Where BUG_Button_ID = '" + Core_String.gFixSQLString(ButtonID) + "'");
                 if (ButtonID != "")
@@ -427,7 +427,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("");
                 SQL.AppendLine("SELECT Name From " + PELRORIO_DBN.Instance().CommonDBName + ".sys.sysobjects").Append(DB_Com_Methods.WNLC()).Append(" WHERE id = OBJECT_ID('Workflow_button_User_Group_Map') ");
@@ -452,7 +452,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
 
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.GENERIC);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.Append("SELECT UCIF_Field_Name as Id ");
                 SQL.AppendLine(" ,UCIF_Display_Name as Name ");

@@ -8,11 +8,9 @@ using System.Text;
 
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
-	internal class DB_Setup
+	internal partial class DB_Setup
 	{
-		private StringBuilder SQL;
 
-        private IFINIQDBAccess oConn;
         /// <summary>
         /// To get the selected Tab Button name from the Workflow_Buttons table based on tab id and Id.
         /// </summary>
@@ -26,7 +24,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MainDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -107,7 +105,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MainDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.Append("	UPDATE  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Buttons ").Append(DB_Com_Methods.WRLC());

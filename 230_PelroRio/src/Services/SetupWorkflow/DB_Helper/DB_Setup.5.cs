@@ -11,10 +11,8 @@ using PelroRio.NDLib.Core.Com;
 
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
-    class DB_Setup
+    partial class DB_Setup
     {
-        StringBuilder SQL;
-        IFINIQDBAccess oConn;
 
         #region "WorkflowType"  
         /// <summary>
@@ -33,7 +31,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // Create DB object
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WorkFlowAndSetUp);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT 1 FROM sys.columns WHERE Name = 'WTM_Partner_Workflows' AND Object_ID = Object_ID('dbo.Workflow_Type_Master')");
 
@@ -185,7 +183,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // Create DB object
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WorkFlowAndSetUp);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT 1 FROM sys.columns WHERE Name = 'WTM_Partner_Workflows' AND Object_ID = Object_ID('dbo.Workflow_Type_Master')");
 
@@ -288,7 +286,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // Create DB object
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WorkFlowAndSetUp);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT 1 FROM sys.columns WHERE Name = 'WTM_Partner_Workflows' AND Object_ID = Object_ID('dbo.Workflow_Type_Master')");
 
@@ -387,7 +385,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // Create DB object
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WorkFlowAndSetUp);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Query formation
                 SQL.AppendLine("  SELECT  WTM_Code ");
@@ -425,7 +423,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // Create DB object
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WorkFlowAndSetUp);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Query formation
                 SQL.AppendLine("  SELECT  WTM_Title ");
@@ -477,7 +475,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // Create DB object
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WorkFlowAndSetUp);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 string safeTypeIDs = Regex.Replace(WTMSelectedTypeID ?? string.Empty, "[^0-9,]", string.Empty);

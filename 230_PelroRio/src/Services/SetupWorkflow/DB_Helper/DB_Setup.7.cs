@@ -11,7 +11,6 @@ using System.ServiceModel.Channels;
 
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
 #endregion
 
@@ -29,7 +28,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("SELECT 1 FROM sys.columns WHERE Name = 'WTM_Partner_Workflows' AND Object_ID = Object_ID('dbo.Workflow_Type_Master')");
@@ -75,7 +74,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine("select Template_id,('         '+Template_Name+ISNULL(' ('+SC.Scheme_Name+') ','')) AS Template_Name ");
@@ -119,7 +118,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("select WTM_ID , WTM_Title");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master").Append(DB_Com_Methods.WNLC());
@@ -159,7 +158,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("select WT_Template_ID, WT_Workflow_Type_ID");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Workflow_Map").Append(DB_Com_Methods.WNLC());
@@ -194,7 +193,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("select WT_ID");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Workflow_Map").Append(DB_Com_Methods.WNLC());
@@ -228,7 +227,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("Select Data_Value, Data_Type");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data").Append(DB_Com_Methods.WNLC());
@@ -277,7 +276,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 AuditSQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 foreach (string strID in WorkflowTypeID)
@@ -340,7 +339,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     if (Dt2.Rows.Count == 0)
                     {
@@ -415,7 +414,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                
@@ -483,7 +482,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
             
                 SQL.AppendLine("select WT_Checker_ID,WT_Template_ID,WT_Template_Name, WT_Workflow_Type_ID,WT_Workflow_Name,WT_Hedging_Type");
@@ -532,7 +531,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     SQL = new StringBuilder();
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     SQL.AppendLine("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map_Checker ").Append(DB_Com_Methods.WRLC()).Append(" (WT_Template_id,WT_Template_Name,WT_workflow_Type_id,WT_Workflow_Name,WT_Active_YN,WT_Created_At,WT_Created_By,WT_Hedging_Type,WT_Verified_YN,WT_Action,WT_Requested_By )");
                     SQL.AppendLine("values(");
@@ -559,7 +558,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         return false;
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     SQL_NW.AppendLine("Insert into ");
                     SQL_NW.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map_Checker ").Append(DB_Com_Methods.WRLC());
@@ -600,7 +599,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" Select WT_Action from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Workflow_Map_Checker").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where WT_Checker_id = '" + Core_String.gFixSQLString(CheckerID) + "'");
@@ -620,7 +619,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         }
                         oConn.ExecuteSQL(SQL.ToString());
 
@@ -644,7 +643,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                         if (oConn == null)
                         {
-                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         }
                         oConn.ExecuteSQL(SQL.ToString());
                     }
@@ -668,7 +667,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB_20);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Workflow_Map_Checker").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine(" SET ");

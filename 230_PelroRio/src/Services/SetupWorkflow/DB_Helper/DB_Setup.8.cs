@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using PelroRio.NDLib.Common.V47;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Sql;
 using System.Text;
 using System.Data.SqlClient;
 using System.ServiceModel.Channels;
@@ -27,7 +25,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 SQL.AppendLine(" Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Workflow_Map_Checker").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where wt_template_id='" + EscapeSqlLiteral(TemplateId) + "'");
@@ -67,7 +65,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("select WT_ID,WT_Template_ID, WT_Workflow_Type_ID,WT_Workflow_Name,WT_Hedging_Type,WT_Created_At,WT_Created_By,('         '+Template_Name+ISNULL(' ('+SC.Scheme_Name+') ','')) AS WT_Template_Name ");
                 SQL.AppendLine("  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Workflow_Map twm ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine("  JOIN  " + PELRORIO_DBN.Instance().CommonDBName + "..template_master tm WITH(NOLOCK) ON twm.wt_Template_id = tm.Template_Id ");
@@ -105,7 +103,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT ROW_NUMBER() OVER (ORDER BY AT_iD) as RowId, Convert(nvarchar, AT_id) as AT_id , AT_Code");
                 SQL.AppendLine(",AT_LongName");
@@ -140,7 +138,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (Mode.ToUpper() == "MAKER")
                 {
@@ -208,7 +206,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 vIntCnt = 0;
                 for (vIntCnt = 0; vIntCnt <= I_FillStruQueue.Length - 1; vIntCnt++)
                 {
@@ -271,7 +269,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             auditPmtrs[6] = new SqlParameter("@actionby", Core_String.gFixSQLString(Login));
                             auditPmtrs[7] = new SqlParameter("@audit_ip", remoteProperty.Address);
                             oConn.ExecuteStoredProc("USP_AuditWorkflowTables", auditPmtrs);
-                            oConn.CommitTransaction(OnErrorAction.Throw, true);
+                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
                             return true;
                         }
@@ -281,7 +279,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 }
                 if (vBlnStatus)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -315,7 +313,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 vIntCnt = 0;
                 for (vIntCnt = 0; vIntCnt <= I_FillStruQueue.Length - 1; vIntCnt++)
                 {
@@ -367,7 +365,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 }
                 if (vBlnStatus)
                 {
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -396,7 +394,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("DELETE");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Access_type").Append(DB_Com_Methods.WRLC());
@@ -406,7 +404,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn.ExecuteSQL(SQL.ToString()))
                 {
-                    oConn.CommitTransaction(OnErrorAction.Throw, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -440,7 +438,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine(" SELECT ROW_NUMBER() OVER (ORDER BY FAC_ID) as RowId, FAC_ID, WTM_id as FAC_WTM_id ");
                 SQL.AppendLine(" ,FAC_Login_Group, AT_ID as FAC_Access_Type_ID ");
@@ -484,7 +482,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (Mode.ToUpper() == "CHECKER" || (Mode.ToUpper() == "VIEWER"))
                 {
@@ -555,7 +553,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Workflow);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT WTM_Title as [WTM_Code],  WTM_ID ");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master ").Append(DB_Com_Methods.WNLC()).Append(" Order by WTM_Code asc");
 

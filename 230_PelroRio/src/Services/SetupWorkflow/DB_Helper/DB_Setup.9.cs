@@ -1,5 +1,4 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.IN;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,10 +9,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Data;
 using System.Data.SqlClient;
 using System.ServiceModel.Channels;
-using PelroRio.SVCLib.Core.TR;
-using PelroRio.NDLib.Core.APP;
 using PelroRio.NDLib.Core;
-using PelroRio.NDLib.Core.Exceptions;
 using PelroRio.DataContracts.Setup.Workflow;
 
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
@@ -40,7 +36,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (i = 0; i <= I_FillStruAddQueue.Length - 1; i++)
@@ -149,7 +145,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (i = 0; i <= I_FillStruAddQueue.Length - 1; i++)
@@ -237,7 +233,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("DELETE");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control").Append(DB_Com_Methods.WRLC());
@@ -287,7 +283,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (i = 0; i <= I_FillStruAddQueue.Length - 1; i++)
@@ -334,7 +330,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT ROW_NUMBER() OVER (ORDER BY SAC_ID) as RowId, SAC_ID ,SAC_RCA_id");
                 SQL.AppendLine(",SAC_Login_Group ,Convert(nVarchar, SAC_Access_Type_ID) as SAC_Access_Type_ID ");
@@ -372,7 +368,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (i = 0; i <= I_FillStruAddQueue.Length - 1; i++)
@@ -445,7 +441,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("DELETE");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Second_Access_Control").Append(DB_Com_Methods.WRLC());
@@ -476,7 +472,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" SELECT ROW_NUMBER() OVER (ORDER BY ID) as RowId , ID");
                 SQL.AppendLine(" ,U_Id");
@@ -510,7 +506,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" Select Id ");
                 SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UserGroupToUserGroupMap ").Append(DB_Com_Methods.WNLC());
@@ -542,7 +538,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..UserGroupToUserGroupMap ").Append(DB_Com_Methods.WRLC());
                 SQL.AppendLine(" Set u_id = '" + EscapeSqlValue(U_Id) + "'");
@@ -574,7 +570,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" Insert Into " + PELRORIO_DBN.Instance().CommonDBName + "..UserGroupToUserGroupMap").Append(DB_Com_Methods.WRLC()).Append("(u_id, u_id_mapped)");
                 SQL.AppendLine(" Values('" + EscapeSqlValue(U_Id) + "','" + EscapeSqlValue(U_Id_Mapped) + "')");
@@ -605,7 +601,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("DELETE");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UserGroupToUserGroupMap").Append(DB_Com_Methods.WRLC());
@@ -638,7 +634,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (int i = 0; i <= I_FillStruQueue.Length - 1; i++)
@@ -663,7 +659,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                             if (oConn == null)
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             }
                             if (!oConn.ExecuteSQL(SQL.ToString()))
                             {
@@ -695,7 +691,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.TransactionDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Access_type_Checker").Append(DB_Com_Methods.WRLC());

@@ -1,5 +1,4 @@
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.ExceptionHandling;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,7 +7,7 @@ using System.Text;
 
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
-    internal class DB_Setup
+    internal partial class DB_Setup
     {
         StringBuilder SQL;
         StringBuilder strSQl;
@@ -21,7 +20,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 // @ModuleType is bound even when "ALL" leaves it out of the query text.
                 IDbDataParameter[] param = new IDbDataParameter[] { new SqlParameter("@ModuleType", ModuleType) };
@@ -63,7 +62,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 IDbDataParameter[] param = new IDbDataParameter[] { new SqlParameter("@strID", strID) };
 
                 this.SQL.Append("Select RCA_ID From ");
@@ -96,7 +95,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 this.SQL.Append("Select Data_Type, Data_Value From ");
                 this.SQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName).Append("..COMMON_DATA ").Append(DB_Com_Methods.WNLC());
@@ -130,7 +129,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 StringBuilder insQuery = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 // @ModuleType and @LoginName are bound on both paths, even though the update never
                 // uses @LoginName and "ALL" leaves @ModuleType out of the text.
                 IDbDataParameter[] param = new IDbDataParameter[] { new SqlParameter("@RCALabel", strLabel), new SqlParameter("@RCAID", strID),
@@ -175,7 +174,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 // CheckData clears oConn in its finally block, so after the update check the
                 // accessor is null and has to be fetched again here before the statement runs.
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 b = oConn.ExecuteSQL(insQuery.ToString(), param);
                 return b;
@@ -196,7 +195,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 List<IDbDataParameter> param = new List<IDbDataParameter>();
                 List<string> names = new List<string>();
@@ -239,7 +238,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 IDbDataParameter[] param = new IDbDataParameter[] { new SqlParameter("@WFType", WFType) };
 
                 // WTM_Title is returned under the alias WTM_CODE and the id is converted to
@@ -283,7 +282,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 IDbDataParameter[] param = new IDbDataParameter[] { new SqlParameter("@WFType_Id", WFType_Id) };
 
                 this.SQL.AppendLine(" Select QM_ID as ID,QM_Name As Name from " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster").Append(DB_Com_Methods.WNLC());
@@ -318,7 +317,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 IDbDataParameter[] param = new IDbDataParameter[] { new SqlParameter("@WorkflowId", WorkflowId) };
 
                 this.SQL.AppendLine("  SELECT WB_ID,WB_Caption,WB_Process_SP_Name,WB_Process_Success_Queue_ID,WB_Process_Fail_Queue_ID,");
@@ -367,7 +366,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 // This reports on Workflow_Buttons only; Check_WB_Code_ExistsInChecker does the
                 // same test on the checker table, and the two results can differ.
@@ -391,7 +390,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 this.SQL = new StringBuilder();
-                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_ACEENTO); }
+                if (this.oConn == null) { this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
 
                 b = oConn.ColumnExists("Workflow_Buttons_Checker", "WB_Code");
                 return b;

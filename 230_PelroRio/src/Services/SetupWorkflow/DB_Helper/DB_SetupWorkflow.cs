@@ -1,7 +1,6 @@
 using PelroRio.DataContracts.Setup.Workflow;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Tel.esb;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -34,13 +33,13 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 sb_Temp = new StringBuilder();
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_WORKFLOW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oDT_Queues = DB_FillQueue(WFId);
 
                 SQL = new StringBuilder();
                 if (oConn == null)
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_WORKFLOW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 for (int i = 0; i <= buttonmaster.Length - 1; i++)
                 {
@@ -332,7 +331,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     }
                 }
 
-                oConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
             }
             catch (Exception)

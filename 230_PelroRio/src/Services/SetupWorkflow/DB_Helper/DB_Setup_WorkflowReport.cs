@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common.V47;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Collections.Generic;
@@ -41,7 +40,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             // the ORDER BY must stay ahead of the paging clauses.
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 strSQl = new StringBuilder();
@@ -92,7 +91,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 // This returns a single count for the pager. The value is produced by
                 // ExecuteIntegerScalar and widened to long.
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
                 strSQl.Append("SELECT COUNT(WTM_Title)");
                 strSQl.Append(" FROM ").Append("..Workflow_Type_Master  WITH (NOLOCK)");
@@ -118,7 +117,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 strSQl = new StringBuilder();
@@ -170,7 +169,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
                 // COUNT(WTM_Title) skips rows where WTM_Title is NULL, so the total may be lower
                 // than the number of joined rows if any title is NULL.
@@ -201,7 +200,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 strSQl = new StringBuilder();
@@ -246,7 +245,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
                 strSQl.Append("SELECT COUNT(WTM_Title)");
                 // The joins here match the data query's joins, so this total counts the same rows
@@ -276,7 +275,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // This overload takes int arguments; the overload with long arguments further down
                 // runs a similar query. Which one runs depends only on the static types of the
                 // arguments at the call site.
@@ -322,7 +321,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 strSQl = new StringBuilder();
@@ -363,7 +362,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQl = new StringBuilder();
                 strSQl.Append("SELECT COUNT(WTM_Title)");
@@ -393,7 +392,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 strSQl = new StringBuilder();
@@ -432,7 +431,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQl = new StringBuilder();
                 strSQl.Append("SELECT COUNT(WTM_Title)");
                 strSQl.Append(" FROM ").Append("..Queue_User_Group  WITH (NOLOCK)");
@@ -459,7 +458,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
 
                 strSQl = new StringBuilder();
@@ -493,7 +492,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 string_SQL_Query.Append("SELECT COUNT(AT_Code)");
                 string_SQL_Query.Append(" FROM ").Append("..Access_type  WITH (NOLOCK)");
@@ -517,7 +516,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 strSQl = new StringBuilder();
                 strSQl.Append("SELECT WTM_Title ,AT_Code,AT_LongName,FAC_ID,FAC_WTM_id,FAC_Login_Group,FAC_Access_Type_ID,FAC_Misc1,FAC_Misc2,FAC_Misc3,FAC_Misc4,FAC_Misc1_int,FAC_Misc2_int,FAC_Misc3_int,FAC_Misc4_int,FAC_View,FAC_Created_AT,FAC_Created_By");
@@ -562,7 +561,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 param[0] = new SqlParameter("@PageNumber", pageNumber);
                 param[1] = new SqlParameter("@RowspPage", rowsPerPage);
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQl = new StringBuilder();
                 strSQl.Append("SELECT replace(WTM_Title,'_',' ') WTM_Title, WBM_Id,WBM_WTM_Id,WBM_Workflow_SubType,WBM_Target_Database,WBM_Target_Value,WBM_Blotter_Header,WBM_Column_Data_Type,WBM_Format_Type,WBM_Sequence,WBM_UseForFilter,");
@@ -599,7 +598,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 string_SQL_Query.Append("SELECT COUNT(WTM_Title)");
                 string_SQL_Query.Append(" FROM ").Append("..Workflow_Blotter_Metadata  WITH (NOLOCK)");
@@ -622,7 +621,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string_SQL_Query = new StringBuilder();
                 string_SQL_Query.Append("SELECT COUNT(WTM_Title)");
@@ -650,7 +649,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 param = new IDbDataParameter[2]; param[0] = new SqlParameter("@PageNumber", pageNumber);
                 param[1] = new SqlParameter("@RowspPage", rowsPerPage);
@@ -691,7 +690,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 string_SQL_Query.Append("SELECT COUNT(WTM_Title)");
                 string_SQL_Query.Append(" FROM ").Append("..Queue_Button_Mapping  WITH (NOLOCK)");
@@ -721,7 +720,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 param = new IDbDataParameter[2]; param[0] = new SqlParameter("@PageNumber", pageNumber);
                 param[1] = new SqlParameter("@RowspPage", rowsPerPage);
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 string_SQL_Query = new StringBuilder();
                 // A background action is listed only if its queue, its button and the queue's
@@ -755,7 +754,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 // This counts QBA_ID over the queue and button joins.
                 string_SQL_Query.Append("SELECT count(QBA_ID)");
@@ -786,7 +785,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 param = new IDbDataParameter[2]; param[0] = new SqlParameter("@PageNumber", pageNumber);
                 param[1] = new SqlParameter("@RowspPage", rowsPerPage);
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 // entity_name and the audit columns are unqualified, so they must stay unique
                 // across the joined tables for the query to compile.
@@ -818,7 +817,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 string_SQL_Query.Append("SELECT COUNT(WEM_ID)");
                 string_SQL_Query.Append(" FROM ").Append("..Workflow_Entity_Mapping  WITH (NOLOCK)");
@@ -847,7 +846,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 param = new IDbDataParameter[2]; param[0] = new SqlParameter("@PageNumber", pageNumber);
                 param[1] = new SqlParameter("@RowspPage", rowsPerPage);
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 // Each column group row is repeated once for every Workflow_Usergroup_Map row of
                 // the column's workflow, because the join is on the workflow ID alone. Usergrp
@@ -880,7 +879,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 // The same joins as the data query, so the repeated rows from the usergroup map
                 // are counted the same way the pages show them.
@@ -911,7 +910,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 param = new IDbDataParameter[2]; param[0] = new SqlParameter("@PageNumber", pageNumber);
                 param[1] = new SqlParameter("@RowspPage", rowsPerPage);
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 // The button group ID is shown as the user name from Users under the column name
                 // BUG_Group_ID. The ORDER BY then resolves BUG_Group_ID to that aliased name, so
@@ -947,7 +946,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         {
             try
             {
-                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 string_SQL_Query = new StringBuilder();
                 // This counts only the map and button join. The workflow type and Users joins of
                 // the data query do not take part.
@@ -985,7 +984,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL.AppendLine("FROM").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..Entity_Master").Append(" WITH  (NOLOCK)");
                 SQL.AppendLine("ORDER BY entity_name ASC");
                 //Create DataAccess object with Common accessor
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(SQL.ToString());
 
             }
@@ -1026,11 +1025,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 param = new IDbDataParameter[7];
                 DataTable dt = new DataTable();
                 // An accessor already held in the field is reused; otherwise one is made for
-                // DBN.COMMON. Because the finally block clears the field, a new one is made on
+                // DBN.CommonDBName. Because the finally block clears the field, a new one is made on
                 // almost every call.
                 if (objConnectionDBAccess == null)
                 {
-                    objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                    objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param[0] = new SqlParameter("@DealNo", DealNo);
                 param[1] = new SqlParameter("@LoginID", LoginID);
@@ -1064,12 +1063,12 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // This empty DataTable is replaced by the query result before it is returned.
                 DataTable dt = new DataTable();
                 string_SQL_Query = new StringBuilder();
-                // A new accessor is made for DBN.MB3_COMMON only when the field is null, so an
+                // A new accessor is made for DBN.CommonDBName only when the field is null, so an
                 // accessor left in the field by another method on this instance is used instead.
                 // The table name is still built from CommonDBName.
                 if (objConnectionDBAccess == null)
                 {
-                    objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MB3_COMMON);
+                    objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 string_SQL_Query.Append(" SELECT QM_ID,QM_Name");
                 string_SQL_Query.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster WITH (NOLOCK) ");
@@ -1100,7 +1099,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 string_SQL_Query = new StringBuilder();
                 if (objConnectionDBAccess == null)
                 {
-                    objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MB3_COMMON);
+                    objConnectionDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 string_SQL_Query.Append(" SELECT L_id AS LoginId ");
                 string_SQL_Query.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Login WITH (NOLOCK) ");

@@ -9,7 +9,6 @@ using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using System.ServiceModel.Channels;
 using PelroRio.DataContracts.Setup.Workflow;
-using PelroRio.DataContracts.Misc;
 
 namespace PelroRio.Services.SetupWorkflow.DB_Helper
 {
@@ -26,14 +25,14 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 DB_FillQueue(WFId);
 
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 for (int icount = 0; icount <= buttonmaster.Length - 1; icount++)
@@ -191,7 +190,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     }
 
                 }
-                oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
             }
             catch (Exception)
@@ -215,7 +214,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 EndPoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("  SELECT WB_Checker_id,WB_ID,WB_Caption,WB_Process_SP_Name,WB_Process_Success_Queue_ID,WB_Process_Fail_Queue_ID,");
                 SQL.AppendLine("  WB_Display_Priority,WB_Active_YN,WB_WorkFlow_Type_ID,WB_Created_By,WB_Created_At ");
@@ -260,7 +259,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 for (int icount = 0; icount <= buttonmaster.Length - 1; icount++)
                 {
@@ -283,7 +282,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                             if (oConn == null)
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             }
                             if (oConn.ExecuteSQL(SQL.ToString()))
                             {
@@ -314,7 +313,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                             if (oConn == null)
                             {
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             }
                             if (oConn.ExecuteSQL(SQL.ToString()))
                             {
@@ -345,7 +344,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Buttons_Checker").Append(DB_Com_Methods.WRLC());
@@ -381,7 +380,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine(" SELECT WB_Requested_By from " + PELRORIO_DBN.Instance().CommonDBName + "..workflow_buttons_checker").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where WB_Checker_id ='" + Core_String.gFixSQLString(checkerid) + "'");
@@ -413,7 +412,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLNEW);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL.AppendLine("SELECT 1 FROM sys.columns WHERE Name = 'WTM_Partner_Workflows' AND Object_ID = Object_ID('dbo.Workflow_Type_Master')");
                 if (oConn.ExecuteScalar(SQL.ToString(), "").ToString() == "1")

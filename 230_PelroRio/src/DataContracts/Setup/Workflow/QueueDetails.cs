@@ -1,0 +1,90 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace PelroRio.DataContracts.Setup.Workflow
+{
+    // Written after the wire form of this contract that 209's client of the setup workflow service holds
+    // (209_PelroRioServicesRestAPISetupWork/src/SetupWorkflowService/QueueDetails.cs).
+    [DataContract]
+    public class QueueDetails
+    {
+        [DataMember]
+        public string Code { get; set; }
+        [DataMember]
+        public long ID { get; set; }
+        [DataMember]
+        public string Name { get; set; }
+        [DataMember]
+        public string QM_Accept_Document_Changes { get; set; }
+        [DataMember]
+        public string QM_Auto_Docgen_YN { get; set; }
+        [DataMember]
+        public string QM_BACK_Button_Caption { get; set; }
+        [DataMember]
+        public string QM_Back_Button_Enabled_YN { get; set; }
+        [DataMember]
+        public long QM_Back_Fail_Queue { get; set; }
+        [DataMember]
+        public string QM_Back_Query { get; set; }
+        [DataMember]
+        public long QM_Back_Success_Queue { get; set; }
+        [DataMember]
+        public string QM_Default_Queue_Type { get; set; }
+        [DataMember]
+        public string QM_DisplayOnDashboard { get; set; }
+        [DataMember]
+        public string QM_Exceptional_Queue_Type { get; set; }
+        [DataMember]
+        public string QM_Failure_Link_Label { get; set; }
+        [DataMember]
+        public long QM_ID { get; set; }
+        [DataMember]
+        public string QM_Name { get; set; }
+        [DataMember]
+        public string QM_Next_Button_Caption { get; set; }
+        [DataMember]
+        public string QM_Permission { get; set; }
+        [DataMember]
+        public long QM_Priority { get; set; }
+        [DataMember]
+        public string QM_ProcessQuery { get; set; }
+        [DataMember]
+        public string QM_Process_Button_Enabled_YN { get; set; }
+        [DataMember]
+        public string QM_Queue_Status { get; set; }
+        [DataMember]
+        public string QM_Read_Only_YN { get; set; }
+        [DataMember]
+        public string QM_SPDataBase_Name { get; set; }
+        [DataMember]
+        public string QM_Screen_Caption { get; set; }
+        [DataMember]
+        public string QM_Select_Multiple_Tokens { get; set; }
+        [DataMember]
+        public string QM_Success_Link_Label { get; set; }
+        [DataMember]
+        public string QM_Updated_At { get; set; }
+        [DataMember]
+        public string QM_Updated_By { get; set; }
+        [DataMember]
+        public long QM_Workflow_Type_ID { get; set; }
+        [DataMember]
+        public string Qm_AutoProcessYN { get; set; }
+        [DataMember]
+        public string Qm_GL_Account_No { get; set; }
+        [DataMember]
+        public long Qm_success_queue { get; set; }
+        [DataMember]
+        public long Queue_Colour { get; set; }
+        [DataMember]
+        public long Queue_Forecolor { get; set; }
+        [DataMember]
+        public double Time_Min { get; set; }
+        [DataMember]
+        public string WTM_Code { get; set; }
+        [DataMember]
+        public long qm_fail_queue { get; set; }
+        [DataMember]
+        public string qm_pendingYN { get; set; }
+    }
+}

@@ -1,0 +1,106 @@
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>230_PelroRio: the setup workflow services (SetupWorkflow and SetupWorkflow_MultiEdit, SOAP), as the host hosts them.</summary>
+    [Collection("BackEnd")]
+    public class SetupWorkflowTests
+    {
+        private const string Part = "230_PelroRio";
+        private const string Wf = "http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Setup.Workflow";
+        private readonly BackEndFixture _b;
+
+        public SetupWorkflowTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (System.Net.HttpStatusCode Status, string Body) Call(string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, "SetupWorkflow"), "ISetupWorkflow", operation, body);
+        }
+
+        private (System.Net.HttpStatusCode Status, string Body) MultiEdit(string operation, string body)
+        {
+            return _b.Soap(_b.Address(Part, "SetupWorkflow_MultiEdit"), "ISetupWorkflow_MultiEdit", operation, body);
+        }
+
+        [Fact]
+        public void TheHostOpensBothServices()
+        {
+            Assert.Contains(_b.Address(Part, "SetupWorkflow"), _b.HostOutput);
+            Assert.Contains(_b.Address(Part, "SetupWorkflow_MultiEdit"), _b.HostOutput);
+        }
+
+        [Fact]
+        public void getWEMDetails_AnswersTheWorkflowEntityMappingsRead()
+        {
+            _b.Rows("Workflow_Entity_Mapping", "WEM_ID:int,WEM_WTM_ID:bigint,WTM_Title,WEM_Entity_ID:bigint,entity_name,WEM_Display_Priority:int",
+                "7,3,FX Deals,2,Singapore,1", "8,4,Bonds,5,London,2");
+
+            var (status, body) = Call("getWEMDetails", "");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            var rows = XDocument.Parse(body).Descendants(a + "WorkflowEntityMapping")
+                .Select(m => (string)m.Element(a + "WEM_ID") + ":" + (string)m.Element(a + "WTM_Title") + ":" + (string)m.Element(a + "entity_name")).ToList();
+            Assert.Equal(new[] { "7:FX Deals:Singapore", "8:Bonds:London" }, rows);
+        }
+
+        [Fact]
+        public void getSetup_WTMDetails_AsksForThePageAndAnswersItsRows()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_ID:bigint,WTM_Code,WTM_Title", "11,FXD,FX Deals");
+
+            var (status, body) = Call("getSetup_WTMDetails", "<pagenumber>3</pagenumber><rowsperpage>25</rowsperpage>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("WTM_Code>FXD<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("FETCH NEXT 25 ROWS ONLY", sql);
+            Assert.Contains("@pagenumber=3", sql);
+        }
+
+        private (System.Net.HttpStatusCode Status, string Body) Mapping(string code)
+        {
+            return Call("GetWorkflowObjectMapping", "<mappingCode>" + code + "</mappingCode><workflowCode></workflowCode><rowFilter></rowFilter>"
+                + "<columnFilter></columnFilter><rowsetno>1</rowsetno><rowsperpage>50</rowsperpage><colSetNo>1</colSetNo><columnCount>10</columnCount>"
+                + "<visibilityFilter>ALL</visibilityFilter><isStandAlonePage>N</isStandAlonePage>");
+        }
+
+        [Fact]
+        public void GetWorkflowObjectMapping_PagesTheMappingOfItsCodesProcedure()
+        {
+            _b.Rows("USP_GetButtonUserObjectMapping", "Name,Code", "Approve,B1");
+            _b.Rows("USP_GetButtonUserObjectMapping.2", "Name,Code", "Ops,G1");
+            _b.Rows("USP_GetButtonUserObjectMapping.3", "RowCount:int,ColCount:int", "120,3");
+            _b.Rows("USP_GetButtonUserObjectMapping.4", "B1_G1", "Y");
+
+            var (status, body) = Mapping("BUG");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("TotalRowCount>120<", body);
+            Assert.Contains("IsLastRowSet>false<", body);
+            Assert.Contains("IsLastColSet>true<", body);
+            Assert.Contains("IsRequestSuccessfull>true<", body);
+            Assert.Contains("Code>B1<", body);
+            Assert.Contains("@rowsperpage=50", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetWorkflowObjectMapping_WithoutTheGridSetSaysNoDataFound()
+        {
+            _b.Rows("USP_GetWorkflowObjectMapping", "Name,Code", "Approval,Q1");
+            _b.Rows("USP_GetWorkflowObjectMapping.2", "Name,Code", "Ops,G1");
+            _b.Rows("USP_GetWorkflowObjectMapping.3", "RowCount:int,ColCount:int", "1,1");
+
+            var (status, body) = Mapping("QUG");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IsRequestSuccessfull>false<", body);
+            Assert.Contains("No Data Found.", body);
+        }
+    }
+}
