@@ -1,18 +1,18 @@
+using System;
+using System.Collections.Concurrent;
+using PelroRio.NDLib.BrarariaService;
 using Xunit;
 
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// 016_PelroRioNDLibBrarariaService, as the host hosts it. The messaging native library
-    /// (libtalvovio) is not on this machine, so its jobs reach their failure results only.
+    /// 016_PelroRioNDLibBrarariaService, as the host hosts it, on 294's client over the native library's stand-in
+    /// (stubs/libtalvovio: the broker in the process).
     /// </summary>
     [Collection("BackEnd")]
     public class BrarariaServiceTests
     {
         private const string Part = "016_PelroRioNDLibBrarariaService";
-        private const string Data = "<PropertyData xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.NDLib.BrarariaService\">"
-            + "<a:Destination>Queue</a:Destination><a:NumberOfRetry>1</a:NumberOfRetry><a:PortNo>55555</a:PortNo><a:QueueName>Q1</a:QueueName>"
-            + "<a:RequestMessageContent>hello</a:RequestMessageContent><a:STP_Deal_No>D1</a:STP_Deal_No><a:ServerAddress>127.0.0.1</a:ServerAddress></PropertyData>";
         private readonly BackEndFixture _b;
 
         public BrarariaServiceTests(BackEndFixture b)
@@ -20,23 +20,53 @@ namespace BackEnd.Tests
             _b = b;
         }
 
-        [Fact]
-        public void AsyncPutMessage_WithoutTheMessagingLibrary_AnswersNotExported()
+        private (int Status, string Body) Put(string queue, string correlationId, string content)
         {
-            var (status, body) = _b.Soap(_b.Address(Part, "BrarariaService"), "IBrarariaService", "AsyncPutMessage", Data);
-            Assert.True(200 == (int)status, body);
-            Assert.Contains("isPutSuccessful>false<", body);
-            Assert.Contains(">Failed to export message on brararia topic/queue.</Message>", body);
+            string data = "<PropertyData xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.NDLib.BrarariaService\">"
+                + "<a:CorrelationID>" + correlationId + "</a:CorrelationID><a:Destination>Queue</a:Destination>"
+                + "<a:MessageDeliveryMode>Persistent</a:MessageDeliveryMode><a:MessageID>M-" + correlationId + "</a:MessageID>"
+                + "<a:MsgDestination>Queue</a:MsgDestination><a:NumberOfRetry>1</a:NumberOfRetry><a:PortNo>55555</a:PortNo>"
+                + "<a:QueueName>" + queue + "</a:QueueName><a:RequestMessageContent>" + content + "</a:RequestMessageContent>"
+                + "<a:STP_Deal_No>D1</a:STP_Deal_No><a:ServerAddress>127.0.0.1</a:ServerAddress><a:VirtualPrivateNetworkName>vpn</a:VirtualPrivateNetworkName></PropertyData>";
+            var (status, body) = _b.Soap(_b.Address(Part, "BrarariaService"), "IBrarariaService", "AsyncPutMessage", data);
+            return ((int)status, body);
         }
 
         [Fact]
-        public void AsyncGetMessage_WithoutTheMessagingLibrary_FailsWithTheMessagingError()
+        public void AsyncPutMessage_TwoMessages_AreDeliveredInOrderByAsyncGetMessage()
         {
-            var (status, body) = _b.Soap(_b.Address(Part, "BrarariaService"), "IBrarariaService", "AsyncGetMessage", Data);
-            // The response carries the messaging library's FatalErrorException as exceptionDetails
-            // (declared System.Exception), which the serializer refuses: the caller gets a fault.
-            Assert.Equal(500, (int)status);
-            Assert.Contains("BrireRen.Talvovio.Messaging.FatalErrorException", body);
+            string queue = "Q" + Guid.NewGuid().ToString("N");
+
+            var first = Put(queue, "C1", "first");
+            var second = Put(queue, "C2", "second");
+            // A get hands what it receives to the service's EventCallBack, which only a caller in the process sets:
+            // the get is called so, on the broker that the host's puts reached.
+            var got = new BlockingCollection<BrarariaSyncResponse>();
+            IBrarariaService service = new BrarariaService { EventCallBack = got.Add };
+            var get = service.AsyncGetMessage(new BrarariaProperties
+            {
+                ServerAddress = "127.0.0.1", PortNo = "55555", VirtualPrivateNetworkName = "vpn", QueueName = queue, NumberOfRetry = 1,
+                Destination = MessageDestinationType.Queue, MessageSubscribedWay = MessageSubscribedWayType.Flow, FlowAckmode = MessageAckModeType.AutoAck
+            });
+
+            Assert.True(200 == first.Status, first.Body);
+            Assert.Contains("isPutSuccessful>true<", first.Body);
+            Assert.Contains("isPutSuccessful>true<", second.Body);
+            Assert.True(get.isGetSuccessful, Convert.ToString(get.exceptionDetails));
+            Assert.True(got.TryTake(out BrarariaSyncResponse one, 10000));
+            Assert.True(got.TryTake(out BrarariaSyncResponse two, 10000));
+            Assert.Equal(("first", "C1"), (one.ResponseMessage, one.CorrelationID));
+            Assert.Equal(("second", "C2"), (two.ResponseMessage, two.CorrelationID));
+        }
+
+        [Fact]
+        public void AsyncPutMessage_ToAQueueWithNoName_AnswersNotExported()
+        {
+            var (status, body) = Put("", "C1", "hello");
+
+            Assert.True(200 == status, body);
+            Assert.Contains("isPutSuccessful>false<", body);
+            Assert.Contains(">Failed to export message on brararia topic/queue.</Message>", body);
         }
     }
 }

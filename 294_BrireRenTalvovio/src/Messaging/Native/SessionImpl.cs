@@ -32,6 +32,8 @@ namespace BrireRen.Talvovio.Messaging.Native
         // Kept in a field so the delegates handed to native code are not collected.
         private Session_CreateFuncInfoV2 m_funcInfo = new Session_CreateFuncInfoV2();
         private readonly CorrelationKeyHelper m_correlationHelper = new CorrelationKeyHelper();
+        // A sent message's CorrelationKey, by the id that travels as its native correlation tag and comes back with its acknowledgement.
+        private readonly MessageManager m_messageManager = new MessageManager();
         private readonly SynchronizedObjectHashMap m_dispatchTargets = new SynchronizedObjectHashMap();
 
         private readonly List<IFlow> m_flows = new List<IFlow>();
@@ -93,6 +95,12 @@ namespace BrireRen.Talvovio.Messaging.Native
         private void OnSessionEvent(IntPtr opaqueSession, ref Session_EventCallbackInfo eventInfo, IntPtr user)
         {
             object correlationKey = m_correlationHelper.GetCorrelationKeyAndRelease(eventInfo);
+            if ((eventInfo.SessionEvent == SessionEvent.Acknowledgement || eventInfo.SessionEvent == SessionEvent.RejectedMessageError) && eventInfo.Correlation != IntPtr.Zero)
+            {
+                long messageId = Marshal.ReadInt64(eventInfo.Correlation);
+                correlationKey = m_messageManager.GetCorrelationKeyForMsgId(messageId);
+                m_messageManager.ReleaseMsg(messageId);
+            }
             string info = eventInfo.Info == IntPtr.Zero ? null : Utilities.PtrToStringUTF8(eventInfo.Info);
             if (m_sessionEventHandler == null)
             {
@@ -235,6 +243,7 @@ namespace BrireRen.Talvovio.Messaging.Native
         {
             CheckDisposed();
             if (message == null) throw new ArgumentNullException("message");
+            if (message.CorrelationKey != null) m_messageManager.TagMsgAtomically((BasicMessageImpl)message, message.CorrelationKey);
             ReturnCode rc = MAdapter.MSessionSend(m_opaque, HandleOf(message));
             Utilities.GuardAgainstFail(rc, "Failed to send message", true, logger);
             return rc;
