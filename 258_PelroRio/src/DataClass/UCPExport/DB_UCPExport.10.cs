@@ -28,7 +28,7 @@ namespace PelroRio.DataClass.UCPExport
                 this.strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTERPRISE);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 this.strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Intersection_Mapping ");
                 this.strSQL.AppendLine("(");
@@ -96,14 +96,14 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.RAISE_EXCEPTION);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(this.strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.RAISE_EXCEPTION, true);
-                        return Database_Transaction_Response.OK;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     _oDBTrans.RollBackTransaction(true);
-                    return Database_Transaction_Response.ROLLEDBACK;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 this.sUCPSetupScripts.AppendLine("");
                 this.sUCPSetupScripts.AppendLine("");
@@ -119,11 +119,11 @@ namespace PelroRio.DataClass.UCPExport
                 this.sUCPSetupScripts.AppendLine(this.strSQL.ToString());
                 this.sUCPSetupScripts.AppendLine("print 'Insert Intersection Mapping successful.'");
                 this.sUCPSetupScripts.AppendLine("End ");
-                return Database_Transaction_Response.OK;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception exception)
             {
-                this.logobj.writelog(Core_Log.LogType.DEBUG, "Error occured in Insert UCP Intersection Mapping: " + exception.ToString());
+                this.logobj.writelog(Core_Log.LogType.Debug_Log, "Error occured in Insert UCP Intersection Mapping: " + exception.ToString());
                 throw exception;
             }
         }
@@ -136,7 +136,7 @@ namespace PelroRio.DataClass.UCPExport
                 this.strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTERPRISE);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 this.strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_DealMapping ");
                 this.strSQL.AppendLine("(");
@@ -178,14 +178,14 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.RAISE_EXCEPTION);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(this.strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.RAISE_EXCEPTION, true);
-                        return Database_Transaction_Response.OK;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     _oDBTrans.RollBackTransaction(true);
-                    return Database_Transaction_Response.ROLLEDBACK;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 this.sUCPSetupScripts.AppendLine("");
                 this.sUCPSetupScripts.AppendLine("");
@@ -201,11 +201,11 @@ namespace PelroRio.DataClass.UCPExport
                 this.sUCPSetupScripts.AppendLine(this.strSQL.ToString());
                 this.sUCPSetupScripts.AppendLine("print 'Insert UCP Deal mapping successful.'");
                 this.sUCPSetupScripts.AppendLine("End ");
-                return Database_Transaction_Response.OK;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception exception)
             {
-                this.logobj.writelog(Core_Log.LogType.DEBUG, "Error occured in Insert UCP DealMapping: " + exception.ToString());
+                this.logobj.writelog(Core_Log.LogType.Debug_Log, "Error occured in Insert UCP DealMapping: " + exception.ToString());
                 throw exception;
             }
         }
@@ -218,7 +218,7 @@ namespace PelroRio.DataClass.UCPExport
                 this.strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ENTERPRISE);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 this.strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Tab_Master ");
                 this.strSQL.AppendLine("(");
@@ -260,14 +260,14 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.RAISE_EXCEPTION);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(this.strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.RAISE_EXCEPTION, true);
-                        return Database_Transaction_Response.OK;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     _oDBTrans.RollBackTransaction(true);
-                    return Database_Transaction_Response.ROLLEDBACK;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 this.sUCPSetupScripts.AppendLine("");
                 this.sUCPSetupScripts.AppendLine("");
@@ -283,11 +283,11 @@ namespace PelroRio.DataClass.UCPExport
                 this.sUCPSetupScripts.AppendLine(this.strSQL.ToString());
                 this.sUCPSetupScripts.AppendLine("print 'Insert UCP tab Master successful.'");
                 this.sUCPSetupScripts.AppendLine("End ");
-                return Database_Transaction_Response.OK;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception exception)
             {
-                this.logobj.writelog(Core_Log.LogType.DEBUG, "Error occured in Insert UCP Tab Master: " + exception.ToString());
+                this.logobj.writelog(Core_Log.LogType.Debug_Log, "Error occured in Insert UCP Tab Master: " + exception.ToString());
                 throw exception;
             }
         }

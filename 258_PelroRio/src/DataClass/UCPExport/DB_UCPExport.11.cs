@@ -27,7 +27,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLX);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //Get workflow type master into datatable
                 strSQL.AppendLine("select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Type_Master");
@@ -220,16 +220,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -254,7 +254,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert UCP Tab Control: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert UCP Tab Control: " + ex.ToString());
                 throw ex;
             }
         }
@@ -272,7 +272,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLX);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Filter ");
                 strSQL.AppendLine("(");
@@ -343,16 +343,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -376,7 +376,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert UCP Filter: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert UCP Filter: " + ex.ToString());
                 throw ex;
             }
         }
@@ -394,7 +394,7 @@ namespace PelroRio.DataClass.UCPExport
                 DataTable dtButton = new DataTable();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLX);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append("Select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UCP_Intersection_Field_Master  ").AppendLine(DB_Com_Methods.WNLC());
@@ -451,16 +451,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -485,7 +485,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert field tab mapping: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert field tab mapping: " + ex.ToString());
                 throw ex;
             }
         }
@@ -501,7 +501,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLX);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("BEGIN");
                 strSQL.AppendLine("Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..rule_details_source where RD_RM_ID in (select RM_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..rule_master_source with(nolock)  where RM_Template_ID=" + _sTemplateCode + " )");
@@ -512,16 +512,16 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL.AppendLine("End");
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -532,7 +532,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Delete Rules: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Delete Rules: " + ex.ToString());
                 throw ex;
             }
         }

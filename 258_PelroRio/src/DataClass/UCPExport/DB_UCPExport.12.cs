@@ -1,8 +1,5 @@
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Core.Com.Core_Exception;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Scheme;
 using System;
 using System.Data;
 using System.Linq;
@@ -27,7 +24,7 @@ namespace PelroRio.DataClass.UCPExport
                 int colindex = 0;
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDProd);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_CustomArray ");
@@ -76,16 +73,16 @@ namespace PelroRio.DataClass.UCPExport
 
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.DeclareError);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.DeclareError, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return (Database_Transaction_Response.Success);
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return (Database_Transaction_Response.FailToInsert);
+                        return (Database_Transaction_Response.DB_Unsuccessful);
                     }
                 }
                 else
@@ -110,7 +107,7 @@ namespace PelroRio.DataClass.UCPExport
 
             catch (Exception ex)
             {
-                logobj.writelog(LogType.Error, "Error occured in UCP Custom Array: " + ex.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in UCP Custom Array: " + ex.ToString());
                 throw ex;
             }
         }
@@ -126,7 +123,7 @@ namespace PelroRio.DataClass.UCPExport
 
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NDProd);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 //fetch tab fields
@@ -196,16 +193,16 @@ namespace PelroRio.DataClass.UCPExport
 
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.DeclareError);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.DeclareError, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return (Database_Transaction_Response.Success);
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return (Database_Transaction_Response.FailToInsert);
+                        return (Database_Transaction_Response.DB_Unsuccessful);
                     }
                 }
                 else
@@ -232,7 +229,7 @@ namespace PelroRio.DataClass.UCPExport
 
             catch (Exception ex)
             {
-                logobj.writelog(LogType.Error, "Error occured in Insert Custom tab: " + ex.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in Insert Custom tab: " + ex.ToString());
                 throw ex;
             }
         }

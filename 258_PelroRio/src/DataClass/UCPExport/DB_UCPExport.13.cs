@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using static PelroRio.NDLib.Core.Com.Core_Log;
 using PelroRio.DataClass.UCPExport;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
 using String = System.String;
 using PelroRio.Services.UCPExport.Common;
@@ -44,7 +43,7 @@ namespace PelroRio.DataClass.UCPExport
                 // transaction is managed below.
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_4EYES);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 //  pull Queuemaster data table
@@ -376,16 +375,16 @@ namespace PelroRio.DataClass.UCPExport
                     {
                         // The whole batch runs in one transaction. If the batch returns false, it
                         // is rolled back and nothing from any group stays.
-                        _oDBTrans.BeginTransaction(OnErrorAction.ROLLBACK_AND_RETRY_THRICE);
+                        _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                         if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
                         {
-                            _oDBTrans.CommitTransaction(OnErrorAction.ROLLBACK_AND_RETRY_THRICE, true);
-                            return Database_Transaction_Response.OK;
+                            _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                            return Database_Transaction_Response.Success;
                         }
                         else
                         {
                             _oDBTrans.RollBackTransaction(true);
-                            return Database_Transaction_Response.UPDATE_OR_INSERT_FAILED;
+                            return Database_Transaction_Response.DB_Unsuccessful;
                         }
                     }
                     else
@@ -407,12 +406,12 @@ namespace PelroRio.DataClass.UCPExport
             {
                 // The error is logged before it is rethrown to the caller, and no rollback happens
                 // in this method.
-                logobj.writelog(LogType.ERROR, "Error occured in Edit Rights Insertion: " + ex.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in Edit Rights Insertion: " + ex.ToString());
                 throw ex;
             }
 
             // Export mode and an empty group table both reach this point and report OK.
-            return Database_Transaction_Response.OK;
+            return Database_Transaction_Response.Success;
         }
 
         /// <summary>

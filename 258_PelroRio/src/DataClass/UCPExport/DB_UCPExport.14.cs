@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.UCPExport.Common;
-using PelroRio.Services.UCPExport.Entity;
 using System;
 using System.Data;
 using System.Linq;
@@ -29,7 +28,7 @@ namespace PelroRio.DataClass.UCPExport
 
                 if(_oDBTrans ==null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_SQLSERVER);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.AppendLine("select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Buttons With(NOLOCK)");
@@ -235,16 +234,16 @@ namespace PelroRio.DataClass.UCPExport
                     }
                     if (_mode.ToUpper() == "IMPORT")
                     {
-                        _oDBTrans.BeginTransaction(OnErrorAction.REVERT_CHANGES);
+                        _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                         if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                         {
-                            _oDBTrans.CommitTransaction(OnErrorAction.REVERT_CHANGES, true);
-                            return Database_Transaction_Response.DB_TRANSACTION_SUCCESS;
+                            _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                            return Database_Transaction_Response.Success;
                         }
                         else
                         {
                             _oDBTrans.RollBackTransaction(true);
-                            return Database_Transaction_Response.DB_TRANSACTION_FAILED;
+                            return Database_Transaction_Response.DB_Unsuccessful;
                         }
                     }
                     else
@@ -256,15 +255,15 @@ namespace PelroRio.DataClass.UCPExport
                         sUCPSetupScripts.AppendLine(strSQL.ToString());
                         sUCPSetupScripts.AppendLine("print 'Insert UCP Buildings Blocks Mapping Script successful.'");
                         sUCPSetupScripts.AppendLine("End ");
-                        return Database_Transaction_Response.DB_TRANSACTION_SUCCESS;
+                        return Database_Transaction_Response.Success;
                     }
                 }
 
-                return Database_Transaction_Response.DB_TRANSACTION_SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.ERROR, "Error occured in UCP_Building_Blocks: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in UCP_Building_Blocks: " + ex.ToString());
                 throw ex;
             }
         }
@@ -375,7 +374,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.ERROR, "Error occured in Updating Template Master: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Updating Template Master: " + ex.ToString());
                 throw ex;
             }
         }

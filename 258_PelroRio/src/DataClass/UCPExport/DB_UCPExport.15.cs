@@ -1,6 +1,5 @@
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.AppConstants;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
@@ -25,7 +24,7 @@ namespace PelroRio.DataClass.UCPExport
                 {
                     // When no accessor is passed in, a new one is created from the factory for
                     // DBN_DBTJ.
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DBTJ);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 foreach (DataRow drIntersectionFRow in dtIntersectionFM.Rows)
                 {
@@ -84,18 +83,18 @@ namespace PelroRio.DataClass.UCPExport
                 // directly. Any other value adds the SQL to the setup script instead.
                 if(_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.RAISE_ERROR);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     // All rows go to the server as one batch inside one transaction, so they are
                     // committed or rolled back together. ExecuteSQL returning false rolls back and
                     // reports FAIL; an exception is left for the catch block below.
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
                         //Commit the Trans
-                        _oDBTrans.CommitTransaction(OnErrorAction.RAISE_ERROR, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     _oDBTrans.RollBackTransaction(true);
-                    return Database_Transaction_Response.FAIL;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 // In script mode nothing touches the database. The SQL is only added between print
@@ -105,12 +104,12 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine("print 'Insert Intersection Field Master start.'");
                 sUCPSetupScripts.AppendLine(strSQL.ToString());
                 sUCPSetupScripts.AppendLine("print 'Insert Intersection Field Master successful.'");
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
                 //Write the Message to the Log File
-                logobj.writelog(Core_Log.LogType.LOG_EXCEPTION, "Error occured in UCP_Intersection_Field_Master: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in UCP_Intersection_Field_Master: " + ex.ToString());
                 // The exception is logged with its full text before being rethrown to the caller.
                 throw ex;
             }
@@ -137,7 +136,7 @@ namespace PelroRio.DataClass.UCPExport
                 {
                     // When no accessor is passed in, a new one is created from the factory for
                     // DBN_DBTJ.
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DBTJ);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The guard checks the template as a whole. If any grid mapping row already exists
                 // for this template, the entire batch of rows is skipped and the ELSE branch only
@@ -245,15 +244,15 @@ namespace PelroRio.DataClass.UCPExport
                 // the setup script.
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.RAISE_ERROR);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
                         //Commit the Trans
-                        _oDBTrans.CommitTransaction(OnErrorAction.RAISE_ERROR, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     _oDBTrans.RollBackTransaction(true);
-                    return Database_Transaction_Response.FAIL;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 sUCPSetupScripts.AppendLine("");
@@ -274,12 +273,12 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine(strSQL.ToString());
                 sUCPSetupScripts.AppendLine("print 'Insert UCP_Customer_Grid_Mapping successfull.'");
                 sUCPSetupScripts.AppendLine("End ");
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
                 //Write the Message to the Log File
-                logobj.writelog(Core_Log.LogType.LOG_EXCEPTION, "Error occured in Insert UCP_Customer_Grid_Mapping: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert UCP_Customer_Grid_Mapping: " + ex.ToString());
                 // The exception is logged with its full text before being rethrown to the caller.
                 throw ex;
             }
@@ -306,7 +305,7 @@ namespace PelroRio.DataClass.UCPExport
                 {
                     // When no accessor is passed in, a new one is created from the factory for
                     // DBN_DBTJ.
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_DBTJ);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Unlike the grid mapping SQL, this INSERT has no existence guard. In import mode
                 // it adds rows to whatever layout rows the template already has. In script mode
@@ -384,15 +383,15 @@ namespace PelroRio.DataClass.UCPExport
                 // the setup script.
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.RAISE_ERROR);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
                         //Commit the Trans
-                        _oDBTrans.CommitTransaction(OnErrorAction.RAISE_ERROR, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     _oDBTrans.RollBackTransaction(true);
-                    return Database_Transaction_Response.FAIL;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 sUCPSetupScripts.AppendLine("");
@@ -410,12 +409,12 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine(strSQL.ToString());
                 sUCPSetupScripts.AppendLine("print 'Insert UCP_Template_ApplicationLayout_Mapping successfull.'");
                 sUCPSetupScripts.AppendLine("End ");
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
                 //Write the Message to the Log File
-                logobj.writelog(Core_Log.LogType.LOG_EXCEPTION, "Error occured in Insert UCP_Template_ApplicationLayout_Mapping: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert UCP_Template_ApplicationLayout_Mapping: " + ex.ToString());
                 // The exception is logged with its full text before being rethrown to the caller.
                 throw ex;
             }

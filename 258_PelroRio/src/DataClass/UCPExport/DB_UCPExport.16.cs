@@ -1,31 +1,4 @@
-using Auth.DataClass.Request.Auth510_GenerateActivationKey;
-using BusinessClassLibrary.Common;
-using Com.Excel.Utilities;
-using PelroRio.BusinessClassLibrary.Common;
-using PelroRio.DataClass.BusinessContract;
-using PelroRio.DataClass.ConstantObjects;
-using PelroRio.DataClass.Entity;
-using PelroRio.NDLib.Core.DB;
-using PelroRio.NDLib.Core.DB.DynActivity;
-using PelroRio.NDLib.Core.DB.DynActivity;
-using PelroRio.NDLib.Core.Systems.Com;
-using PelroRio.NDLib.Core.Systems.Com.Core_DynParam;
-using PelroRio.NDLib.Core.Systems.Com.Core_JSForm;
-using PelroRio.NDLib.Core.Systems.DataActivity;
-using PelroRio.NDLib.Core.Systems.Util;
-using PelroRio.NDLib.Core.Systems.Util;
-using PelroRio.NDLib.Core.Systems.Util.Encrypt;
-using PelroRio.NDLib.Core.Systems.Util.Reflection;
-using PelroRio.NDLib.Util.Security;
-using PelroRio.NDLib.Util.XML;
-using PelroRio.SVCLib.Core.Common.Core_CommonUtility;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.SVC;
-using PelroRio.SVCLib.Core.SVCMethodExecuter;
-using PelroRio.SVCLib.Core.SVC.GenericClasses;
-using PelroRio.SVCLib.Core.SVCMethodExecuter;
-using PelroRio.SVCLib.NDClassLib.NinjadevData;
-using PelroRio.SVCLib.NDClassLib.NinjadevData;
 using PelroRio.Services.UCPExport.Common;
 using System;
 using System;
@@ -48,7 +21,7 @@ namespace PelroRio.DataClass.UCPExport
                 int iUCP_Collateral = 0;
                 strSQL = new StringBuilder();
                 if (_oDBTrans == null)
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BUSINESSDB);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("   INSERT INTO [dbo].[Basket_Array_Column_Metadata] ");
                 strSQL.AppendLine("   (  ");
                 // The identity check decides whether BACM_ID is listed as a column. The same check
@@ -192,17 +165,17 @@ namespace PelroRio.DataClass.UCPExport
                     // In import mode the insert runs in its own transaction. A false result from
                     // ExecuteSQL rolls it back and returns INSERT_FAILED, and a thrown error goes
                     // to the catch block.
-                    _oDBTrans.BeginTransaction(OnErrorAction.THROW);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
 
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.THROW, true);
-                        return Database_Transaction_Response.INSERT_SUCCESSFULL;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.INSERT_FAILED;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 // In script mode the generated INSERT is wrapped in a block that first deletes
@@ -226,13 +199,13 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine("End ");
                 // Script mode reports INSERT_SUCCESSFULL once the text is appended, because
                 // nothing has been executed against the database yet.
-                return Database_Transaction_Response.INSERT_SUCCESSFULL;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception exp)
             {
                 // The error is logged with the table name and then rethrown, so callers still see
                 // the failure.
-                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, "Error occured in Insert Basket_Array_Column_Metadata: " + exp.ToString());
+                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in Insert Basket_Array_Column_Metadata: " + exp.ToString());
                 throw exp;
             }
         }
@@ -246,7 +219,7 @@ namespace PelroRio.DataClass.UCPExport
                 // call never leaks into this statement.
                 strSQL = new StringBuilder();
                 if (_oDBTrans == null)
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.BUSINESSDB);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("   INSERT INTO [dbo].[Basket_Array_Function_Definition] ");
                 strSQL.AppendLine("   (  ");
                 // This mirrors the BACM handling. BAFD_ID is listed only when the column is not an
@@ -343,17 +316,17 @@ namespace PelroRio.DataClass.UCPExport
                 {
                     // The transaction is committed only when ExecuteSQL reports success. On a
                     // false result it is rolled back and INSERT_FAILED is returned.
-                    _oDBTrans.BeginTransaction(OnErrorAction.THROW);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
 
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.THROW, true);
-                        return Database_Transaction_Response.INSERT_SUCCESSFULL;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.INSERT_FAILED;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 // The setup script deletes this template's existing function definitions and then
@@ -373,12 +346,12 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine("End ");
                 // Nothing has been executed at this point, so success here only means the script
                 // text was appended.
-                return Database_Transaction_Response.INSERT_SUCCESSFULL;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception exp)
             {
                 // The error is logged with the table name and rethrown to the caller.
-                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR, "Error occured in Insert Basket_Array_Function_Definition: " + exp.ToString());
+                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in Insert Basket_Array_Function_Definition: " + exp.ToString());
                 throw exp;
             }
         }
@@ -386,10 +359,7 @@ namespace PelroRio.DataClass.UCPExport
         /// This quotes a value as a T-SQL string literal by doubling each single quote. For
         /// example, O'Neil becomes 'O''Neil'. A null argument throws NullReferenceException.
         /// </summary>
-        private static string ToSqlLiteral(string _value)
-        {
-            return "'" + _value.Replace("'", "''") + "'";
-        }
+        // ToSqlLiteral: one copy for the class stands in DB_UCPExport.15.cs (the fuller: null gives '')
         #endregion
     }
 }

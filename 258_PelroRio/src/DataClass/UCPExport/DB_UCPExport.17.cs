@@ -3,15 +3,12 @@ using System.Data;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.UCPExport.Common;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 namespace PelroRio.DataClass.UCPExport
 {
     partial class DB_UCPExport
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
 
         public Database_Transaction_Response DB_Insert_UCP_TO_Exposure_Mapping(DataTable _dtDocgenTagInfo, string _sOriginalTemplateCode, string newtemplatecode, string _strNewTemplateCode, IFINIQDBAccess _oDBTrans, string _mode)
         {
@@ -24,7 +21,7 @@ namespace PelroRio.DataClass.UCPExport
                 StringBuilder sUpdateSql = new StringBuilder();
 
                 if (_oDBTrans == null)
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING_SET_01);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtAlias = new DataTable();
                 sUpdateSql.AppendLine("select Product_Code ,Scheme_Alias,Template_Code");
                 sUpdateSql.AppendLine(" FROM "+ PELRORIO_DBN.Instance().CommonDBName+"..Product_Class PC ");
@@ -188,16 +185,16 @@ namespace PelroRio.DataClass.UCPExport
                     }
                     if (_mode.ToUpper() == "IMPORT")
                     {
-                        _oDBTrans.BeginTransaction(OnErrorAction.EndSession);
+                        _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                         if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
                         {
-                            _oDBTrans.CommitTransaction(OnErrorAction.EndSession, true);
-                            return Database_Transaction_Response.SUCCESS;
+                            _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                            return Database_Transaction_Response.Success;
                         }
                         else
                         {
                             _oDBTrans.RollBackTransaction(true);
-                            return Database_Transaction_Response.ERROR;
+                            return Database_Transaction_Response.Db_Error;
                         }
                     }
                     else
@@ -216,16 +213,16 @@ namespace PelroRio.DataClass.UCPExport
                         sUCPSetupScripts.AppendLine(strSQL.ToString());
                         sUCPSetupScripts.AppendLine("print 'Insert UCP_TO_Exposure_Mapping successfull.'");
                         sUCPSetupScripts.AppendLine("End ");
-                        return Database_Transaction_Response.SUCCESS;
+                        return Database_Transaction_Response.Success;
                     }
                 }
 
 
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception _eUp)
             {
-                logobj.writelog(LogType.ERROR, "Error occured in Insert UCP_TO_Exposure_Mapping: " + _eUp.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in Insert UCP_TO_Exposure_Mapping: " + _eUp.ToString());
                 throw _eUp;
             }
         }
@@ -242,7 +239,7 @@ namespace PelroRio.DataClass.UCPExport
                 StringBuilder sUpdateSql = new StringBuilder();
 
                 if (_oDBTrans == null)
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.WORKING_SET_01);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dtAlias = new DataTable();
                 sUpdateSql.AppendLine("select Product_Code ,Scheme_Alias,Template_Code");
                 sUpdateSql.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC ");
@@ -303,16 +300,16 @@ namespace PelroRio.DataClass.UCPExport
                     }
                     if (_mode.ToUpper() == "IMPORT")
                     {
-                        _oDBTrans.BeginTransaction(OnErrorAction.EndSession);
+                        _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                         if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
                         {
-                            _oDBTrans.CommitTransaction(OnErrorAction.EndSession, true);
-                            return Database_Transaction_Response.SUCCESS;
+                            _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                            return Database_Transaction_Response.Success;
                         }
                         else
                         {
                             _oDBTrans.RollBackTransaction(true);
-                            return Database_Transaction_Response.ERROR;
+                            return Database_Transaction_Response.Db_Error;
                         }
                     }
                     else
@@ -331,16 +328,16 @@ namespace PelroRio.DataClass.UCPExport
                         sUCPSetupScripts.AppendLine(strSQL.ToString());
                         sUCPSetupScripts.AppendLine("print 'Insert UCP_Layout_Zone_Master successfull.'");
                         sUCPSetupScripts.AppendLine("End ");
-                        return Database_Transaction_Response.SUCCESS;
+                        return Database_Transaction_Response.Success;
                     }
                 }
 
 
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception _eUp)
             {
-                logobj.writelog(LogType.ERROR, "Error occured in Insert UCP_Layout_Zone_Master: " + _eUp.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in Insert UCP_Layout_Zone_Master: " + _eUp.ToString());
                 throw _eUp;
             }
         }
@@ -396,7 +393,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception _eGetTag)
             {
-                logobj.writelog(LogType.ERROR, "Error occured in GetDataScript4: " + _eGetTag.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in GetDataScript4: " + _eGetTag.ToString());
                 throw _eGetTag;
             }
         }
@@ -416,10 +413,10 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine(" set @TemplateId=(Select Template_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master   WITH (NOLOCK)   where Template_Code='" + EscapeSqlLiteral(_strTemplateCode) + "')");
                 switch (DB_InsertRules(_dtUCPRMS, _dtUCPRDS, _dtUDFAttributes, strTemplateIDForUDFSRC, _strTemplateCode, _strNewSchemeAlias, oConn, _strNewSchemeName, _mode, UserID, EntityID, _dtTSM, _dtTSS, strTemplateIDForUDFSRC))
                 {
-                    case Database_Transaction_Response.ERROR:
-                        return Database_Transaction_Response.FAILED;
-                    case Database_Transaction_Response.FAILED:
-                        return Database_Transaction_Response.FAILED;
+                    case Database_Transaction_Response.Db_Error:
+                        return Database_Transaction_Response.DB_Unsuccessful;
+                    case Database_Transaction_Response.DB_Unsuccessful:
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     default:
                         sUCPSetupScripts.AppendLine("COMMIT TRANSACTION");
                         sUCPSetupScripts.AppendLine("END TRY");
@@ -428,12 +425,12 @@ namespace PelroRio.DataClass.UCPExport
                         sUCPSetupScripts.AppendLine("SELECT ERROR_MESSAGE() AS ErrorMessage");
                         sUCPSetupScripts.AppendLine("END CATCH");
                         _strSQLScript4 = sUCPSetupScripts.ToString();
-                        return Database_Transaction_Response.SUCCESS;
+                        return Database_Transaction_Response.Success;
                 }
             }
             catch (Exception _eGetTag)
             {
-                logobj.writelog(LogType.ERROR, "Error occured in GenerateScript4: " + _eGetTag.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in GenerateScript4: " + _eGetTag.ToString());
                 oConn.RollBackTransaction(true);
                 throw _eGetTag;
             }

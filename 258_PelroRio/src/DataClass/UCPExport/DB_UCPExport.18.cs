@@ -34,7 +34,7 @@ namespace PelroRio.DataClass.UCPExport
                 // With no accessor passed in, a new UCP accessor is created. The entity lookup and
                 // the identity checks then use that one.
                 if (_oDBTrans == null)
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 StringBuilder sb = new StringBuilder();
                  sb.AppendLine("select entity_code from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master WITH(NOLOCK) ");
@@ -48,8 +48,8 @@ namespace PelroRio.DataClass.UCPExport
               
                 // The target scheme's existing rules are removed before anything is built. If that
                 // fails, the method returns Failure and no script is produced or run.
-                if (DB_Delete_Rules(_sTemplateCodeNew, _sSchemeCode, _oDBTrans, _mode) != Database_Transaction_Response.Sucess)
-                    return Database_Transaction_Response.Failure;
+                if (DB_Delete_Rules(_sTemplateCodeNew, _sSchemeCode, _oDBTrans, _mode) != Database_Transaction_Response.Success)
+                    return Database_Transaction_Response.DB_Unsuccessful;
 
 
                 #region Tranche Event Master Script Initializing
@@ -718,16 +718,16 @@ namespace PelroRio.DataClass.UCPExport
                 // returned.
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Standard);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Standard, true);
-                        return Database_Transaction_Response.Sucess;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failure;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
             
@@ -741,13 +741,13 @@ namespace PelroRio.DataClass.UCPExport
               
                 sUCPSetupScripts.AppendLine("End ");
               
-                return Database_Transaction_Response.Sucess;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception e)
             {
                 // The error is logged with its details and the exception is raised again, so
                 // callers still see the failure.
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert Rules: " + e.ToString()); throw e;
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert Rules: " + e.ToString()); throw e;
             }
         }
     }

@@ -5,7 +5,6 @@ using PelroRio.SVCLib.Core.DB;
 using System.Data;
 using System.Data.SqlClient;
 using PelroRio.Services.UCPExport.Common;
-using PelroRio.SVCLib.Core.Utility;
 using PelroRio.SVCLib;
 using PelroRio.SVCLib.Core;
 using PelroRio.NDLib.Core.Com;
@@ -45,7 +44,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in GetDataScript5: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in GetDataScript5: " + ex.ToString());
                 throw ex;
             }
         }
@@ -71,13 +70,13 @@ namespace PelroRio.DataClass.UCPExport
                         Database_Transaction_Response _dbr = DB_Insert_DocgenTagInfo(_dtDocgenTagInfo, _strTemplateCode, _sOriginalTemplateCode, oConn, _mode, _dtDocgenTableAlias);
                         // ERROR and FailureToInsert both map to ERROR. In that case no footer is
                         // appended and _strSQLScript5 is left unchanged.
-                        if (_dbr == Database_Transaction_Response.ERROR)
+                        if (_dbr == Database_Transaction_Response.Db_Error)
                         {
-                            return Database_Transaction_Response.ERROR;
+                            return Database_Transaction_Response.Db_Error;
                         }
-                        else if (_dbr == Database_Transaction_Response.FailureToInsert)
+                        else if (_dbr == Database_Transaction_Response.DB_Unsuccessful)
                         {
-                            return Database_Transaction_Response.ERROR;
+                            return Database_Transaction_Response.Db_Error;
                         }
                     }
                 }
@@ -92,11 +91,11 @@ namespace PelroRio.DataClass.UCPExport
 
                 _strSQLScript5 = sUCPSetupScripts.ToString();
 
-                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in GenerateScript5: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in GenerateScript5: " + ex.ToString());
                 // This rolls back any transaction still open on oConn, such as one begun by an
                 // import-mode helper, before the exception is rethrown.
                 oConn.RollBackTransaction(true);
@@ -116,10 +115,10 @@ namespace PelroRio.DataClass.UCPExport
                 int EndofLoop = 0;
                 int _imaxStatus1 = 0;
                 strSQL = new StringBuilder();
-                // With no accessor passed in, a new one is taken from the factory for DBN.AMD.
+                // With no accessor passed in, a new one is taken from the factory for DBN.CommonDBName.
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AMD);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The incoming template code is replaced with the script variable name, so this
                 // argument has no effect on the SQL that is built.
@@ -199,17 +198,17 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Exit);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
 
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Exit, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.FailureToInsert;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -232,12 +231,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert DOCGEN_TABLE_ALIAS successfull.'");
                     sUCPSetupScripts.AppendLine("End ");
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert DOCGEN_TABLE_ALIAS: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert DOCGEN_TABLE_ALIAS: " + ex.ToString());
                 throw ex;
             }
         }
@@ -263,7 +262,7 @@ namespace PelroRio.DataClass.UCPExport
 
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.AMD);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("   INSERT INTO [dbo].[DOcGen_Tag_Info] ");
                 strSQL.AppendLine("   (  ");
@@ -400,19 +399,19 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Exit);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
 
                     // Both statements run on one transaction, and either failure rolls both back.
                     // The && operator skips the alias insert when the tag insert fails.
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true && _oDBTrans.ExecuteSQL(strSQL1.ToString()) == true)
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Exit, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.FailureToInsert;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -447,12 +446,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert DOcGen_Tag_Info successfull.'");
                     sUCPSetupScripts.AppendLine("End ");
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert DOcGen_Tag_Info: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert DOcGen_Tag_Info: " + ex.ToString());
                 throw ex;
             }
         }
@@ -490,7 +489,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in GetDataScript6: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in GetDataScript6: " + ex.ToString());
                 throw ex;
             }
         }
@@ -514,13 +513,13 @@ namespace PelroRio.DataClass.UCPExport
                     Database_Transaction_Response _dbr = DB_InserttemplateWorkflow(_dtworkflow, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
                     // Any failure returns before the footer is appended, so _strSQLScript6 is only
                     // assigned when every helper succeeds.
-                    if (_dbr == Database_Transaction_Response.ERROR)
+                    if (_dbr == Database_Transaction_Response.Db_Error)
                     {
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
-                    else if (_dbr == Database_Transaction_Response.FailureToInsert)
+                    else if (_dbr == Database_Transaction_Response.DB_Unsuccessful)
                     {
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
                 }
 
@@ -529,13 +528,13 @@ namespace PelroRio.DataClass.UCPExport
                     // The workflow rows are appended before the button rows. This sets the order
                     // of the blocks inside the generated transaction.
                     Database_Transaction_Response _dbr = DB_InsertQueueButtonMapping(_dtQueueButtonMapping, _strTemplateCode, oConn, _mode);
-                    if (_dbr == Database_Transaction_Response.ERROR)
+                    if (_dbr == Database_Transaction_Response.Db_Error)
                     {
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
-                    else if (_dbr == Database_Transaction_Response.FailureToInsert)
+                    else if (_dbr == Database_Transaction_Response.DB_Unsuccessful)
                     {
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
                 }
                 sUCPSetupScripts.AppendLine("COMMIT TRANSACTION");
@@ -547,11 +546,11 @@ namespace PelroRio.DataClass.UCPExport
 
                 _strSQLScript6 = sUCPSetupScripts.ToString();
 
-                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.SUCCESS;
+                return PelroRio.SVCLib.Core.DB.Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in GenerateScript6: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in GenerateScript6: " + ex.ToString());
                 oConn.RollBackTransaction(true);
                 throw ex;
             }
@@ -567,9 +566,6 @@ namespace PelroRio.DataClass.UCPExport
         /// empty text. Values used inside DataTable.Select filters are not passed through this
         /// method.
         /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
     }
 }

@@ -47,23 +47,23 @@ namespace PelroRio.DataClass.UCPExport
                 // filled even when an exception follows.
                 if (_dtScheme.Rows.Count <= 0)
                 {
-                    logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Scheme code passed is missing on database:" + _sSchemeCode);
+                    logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Scheme code passed is missing on database:" + _sSchemeCode);
                     throw new Exception("Scheme code passed is missing on database: " + _sSchemeCode); 
                 }
                 if (_dtTemplate.Rows.Count <= 0)
                 {
-                    logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Template code passed is missing on database:" + _sTemplateCode);
+                    logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Template code passed is missing on database:" + _sTemplateCode);
                     throw new Exception("Template code passed is missing on database: " + _sTemplateCode);
                 }
                 if (_dtSchemeTemplateMap.Rows.Count <= 0)
                 {
-                    logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Scheme Template mapping is missing on database:" + _sSchemeCode + "/" + _sTemplateCode);
+                    logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Scheme Template mapping is missing on database:" + _sSchemeCode + "/" + _sTemplateCode);
                     throw new Exception("Scheme Template mapping is missing on database: " + _sSchemeCode + "/" + _sTemplateCode);
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Error occured in GetDataScript1: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in GetDataScript1: " + ex.ToString());
                 throw ex;
             }
         }
@@ -87,7 +87,7 @@ namespace PelroRio.DataClass.UCPExport
 
                 // oConn is replaced here with a common-database accessor that all four insert
                 // steps share.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Common);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The USE line and the opening of the TRY and transaction must come before any
                 // step appends its SQL, because each step writes into the same sUCPSetupScripts.
@@ -106,8 +106,8 @@ namespace PelroRio.DataClass.UCPExport
                 // is left as it was.
                 switch (blnresult)
                 {
-                    case Database_Transaction_Response.EXECUTE_FAILED:
-                    case Database_Transaction_Response.TRANS_FAILED: return Database_Transaction_Response.TRANS_FAILED;
+                    case Database_Transaction_Response.Db_Error:
+                    case Database_Transaction_Response.DB_Unsuccessful: return Database_Transaction_Response.DB_Unsuccessful;
                 } 
 
                 //---------------------------------------------
@@ -117,8 +117,8 @@ namespace PelroRio.DataClass.UCPExport
 
                 switch (blnresult)
                 {
-                    case Database_Transaction_Response.EXECUTE_FAILED:
-                    case Database_Transaction_Response.TRANS_FAILED: return Database_Transaction_Response.TRANS_FAILED;
+                    case Database_Transaction_Response.Db_Error:
+                    case Database_Transaction_Response.DB_Unsuccessful: return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 //---------------------------------------------
@@ -128,8 +128,8 @@ namespace PelroRio.DataClass.UCPExport
 
                 switch (blnresult)
                 {
-                    case Database_Transaction_Response.EXECUTE_FAILED:
-                    case Database_Transaction_Response.TRANS_FAILED: return Database_Transaction_Response.TRANS_FAILED;
+                    case Database_Transaction_Response.Db_Error:
+                    case Database_Transaction_Response.DB_Unsuccessful: return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 //---------------------------------------------
@@ -139,8 +139,8 @@ namespace PelroRio.DataClass.UCPExport
 
                 switch (blnresult)
                 {
-                    case Database_Transaction_Response.EXECUTE_FAILED:
-                    case Database_Transaction_Response.TRANS_FAILED: return Database_Transaction_Response.TRANS_FAILED;
+                    case Database_Transaction_Response.Db_Error:
+                    case Database_Transaction_Response.DB_Unsuccessful: return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
 
@@ -165,11 +165,11 @@ namespace PelroRio.DataClass.UCPExport
                 
 
                 _strSQLScript1 = sUCPSetupScripts.ToString();
-                return Database_Transaction_Response.EXECUTE_SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Error occured in GenerateScript1: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in GenerateScript1: " + ex.ToString());
                 // On an exception any open transaction on oConn is rolled back before the
                 // exception is rethrown.
                 oConn.RollBackTransaction(true);
@@ -190,7 +190,7 @@ namespace PelroRio.DataClass.UCPExport
                 // method can also be called outside GenerateScript1.
                 if(_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PelroRio_Common);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 // The new code is escaped once here. Codes taken from the rows later are already
@@ -348,17 +348,17 @@ namespace PelroRio.DataClass.UCPExport
                 if (_mode.ToUpper() == "IMPORT")
                 {
 
-                    _oDBTrans.BeginTransaction(OnErrorAction.ROLLBACK);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
 
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.ROLLBACK, true);
-                        return Database_Transaction_Response.EXECUTE_SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.EXECUTE_FAILED;
+                        return Database_Transaction_Response.Db_Error;
                     }
 
                 }
@@ -376,12 +376,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("");
                     sUCPSetupScripts.AppendLine("");
-                    return Database_Transaction_Response.EXECUTE_SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Error occured in Insert Product Class: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in Insert Product Class: " + ex.ToString());
                 throw ex;
             }
         }
@@ -391,9 +391,6 @@ namespace PelroRio.DataClass.UCPExport
         /// Doubles each single quote so the value can sit inside a T-SQL '...' literal, for example
         /// O'Neil becomes O''Neil. A null input is returned as null rather than as an empty string.
         /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using PelroRio.NDLib.Common.Constants;
 using PelroRio.SVCLib.Core.DB;
 using System.Text;
 using System.Security.Cryptography;
@@ -35,7 +34,7 @@ namespace PelroRio.DataClass.UCPExport
                 {
                     // When no accessor is passed, the main-database accessor is used, so callers
                     // may pass null.
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)(int)DBN_STD.MAIN_DB);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("     INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Document_Map ");
                 strSQL.AppendLine("     ( ");
@@ -272,16 +271,16 @@ namespace PelroRio.DataClass.UCPExport
                     // The whole multi-row INSERT runs as a single statement inside this
                     // transaction, so either all rows are inserted or none are. A false result
                     // from ExecuteSQL rolls back.
-                    _oDBTrans.BeginTransaction(OnErrorAction.RaiseException);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.RaiseException, true);
-                        return Database_Transaction_Response.DB_RETURN_SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.DB_RETURN_ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     }
                 }
                 else
@@ -307,12 +306,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("print 'Insert Template_Document_Map successfull.'");
                     sUCPSetupScripts.AppendLine("End ");
                 }
-                return Database_Transaction_Response.DB_RETURN_SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
                 // The error is logged with full detail before being rethrown to the caller.
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Error occured in Insert DB_Insert_Template_Document_Map: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in Insert DB_Insert_Template_Document_Map: " + ex.ToString());
                 throw ex;
             }
         }
@@ -356,7 +355,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Error occurred in GetDataScript8: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occurred in GetDataScript8: " + ex.ToString());
             }
         }
         internal Database_Transaction_Response GenerateScript9(DataTable _dtEmailConfig, DataTable _dtEmailMapping, DataTable _dtPCM, string _sTemplateCode, bool _IncludeEmail, ref string _strSQLScript9, string _mode)
@@ -386,13 +385,13 @@ namespace PelroRio.DataClass.UCPExport
                         // left unchanged.
                         switch (DB_Insert_Email_Config(_dtEmailConfig, _strTemplateCode, _sTemplateCode, oConn, _mode))
                         {
-                            case Database_Transaction_Response.DB_RETURN_ERROR:
+                            case Database_Transaction_Response.Db_Error:
 
-                                return Database_Transaction_Response.DB_NORECORD_FOUND;
+                                return Database_Transaction_Response.Db_No_Data;
 
-                            case Database_Transaction_Response.DB_NORECORD_FOUND:
+                            case Database_Transaction_Response.Db_No_Data:
 
-                                return Database_Transaction_Response.DB_NORECORD_FOUND;
+                                return Database_Transaction_Response.Db_No_Data;
                         }
                     }
 
@@ -400,13 +399,13 @@ namespace PelroRio.DataClass.UCPExport
                     {
                         switch (DB_Insert_Email_Mapping(_dtEmailMapping, _strTemplateCode, _sTemplateCode, oConn, _mode))
                         {
-                            case Database_Transaction_Response.DB_RETURN_ERROR:
+                            case Database_Transaction_Response.Db_Error:
 
-                                return Database_Transaction_Response.DB_NORECORD_FOUND;
+                                return Database_Transaction_Response.Db_No_Data;
 
-                            case Database_Transaction_Response.DB_NORECORD_FOUND:
+                            case Database_Transaction_Response.Db_No_Data:
 
-                                return Database_Transaction_Response.DB_NORECORD_FOUND;
+                                return Database_Transaction_Response.Db_No_Data;
                         }
                     }
 
@@ -414,13 +413,13 @@ namespace PelroRio.DataClass.UCPExport
                     {
                         switch (DB_Insert_ProductCategoryMapping(_dtPCM, _strTemplateCode, _sTemplateCode, oConn, _mode))
                         {
-                            case Database_Transaction_Response.DB_RETURN_ERROR:
+                            case Database_Transaction_Response.Db_Error:
 
-                                return Database_Transaction_Response.DB_NORECORD_FOUND;
+                                return Database_Transaction_Response.Db_No_Data;
 
-                            case Database_Transaction_Response.DB_NORECORD_FOUND:
+                            case Database_Transaction_Response.Db_No_Data:
 
-                                return Database_Transaction_Response.DB_NORECORD_FOUND;
+                                return Database_Transaction_Response.Db_No_Data;
                         }
                     }
                 }
@@ -435,11 +434,11 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine("END CATCH");
 
                 _strSQLScript9 = sUCPSetupScripts.ToString();
-                return Database_Transaction_Response.DB_RETURN_SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, "Error occured in GenerateScript8: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in GenerateScript8: " + ex.ToString());
                 // Rolls back any transaction left open on oConn by a sub-insert in import mode
                 // before the exception is rethrown.
                 oConn.RollBackTransaction(true);
@@ -450,9 +449,6 @@ namespace PelroRio.DataClass.UCPExport
         /// Doubles single quotes so a value can sit inside a '...' literal; O'Neil becomes O''Neil.
         /// Null becomes an empty string, so the SQL gets '' and not NULL.
         /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
     }
 }

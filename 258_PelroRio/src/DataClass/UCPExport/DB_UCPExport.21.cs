@@ -42,7 +42,7 @@ namespace PelroRio.DataClass.UCPExport
                 // lookups below then go to that database.
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NA_FoundationReleaseV18);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 foreach (DataRow row in _dtEmailConfig.Rows)
                 {
@@ -52,7 +52,7 @@ namespace PelroRio.DataClass.UCPExport
                     // looked up here. The target id is then found again by code in the emitted
                     // SQL.
                     strSY.AppendLine(" WHERE TOM_ID = '" + EscapeSqlLiteral(row["SubTemplateId"].ToString()) + "'"); 
-                    strSubTemplateName = _oDBTrans.ExecuteStringScalar(strSY.ToString());
+                    strSubTemplateName = _oDBTrans.ExecuteStringScalar(strSY.ToString(), "");
                     // Rows whose sub-template code comes back empty emit no SQL at all. They are
                     // still counted in iCounter.
                     if(strSubTemplateName!="")
@@ -145,14 +145,14 @@ namespace PelroRio.DataClass.UCPExport
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
                         _oDBTrans.CommitTransaction();
-                        return Database_Transaction_Response.OPERATION_SUCCESS;
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         // If ExecuteSQL reports failure, everything this method sent is undone.
                         // The call returns a status and does not throw.
                         _oDBTrans.RollBackTransaction();
-                        return Database_Transaction_Response.OPERATION_FAILED;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -165,12 +165,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("print 'Insert XSL_Email_Config start.'");
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert XSL_Email_Config successfull.'");
-                    return Database_Transaction_Response.OPERATION_SUCCESS; ;
+                    return Database_Transaction_Response.Success; ;
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert DB_Insert_Email_Config: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert DB_Insert_Email_Config: " + ex.ToString());
                 // throw ex resets the stack trace to this line. The full original trace is only in
                 // the logged ex.ToString().
                 throw ex;
@@ -192,7 +192,7 @@ namespace PelroRio.DataClass.UCPExport
                 _strNewTemplateCode = "@TemplateId";
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NA_FoundationReleaseV18);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // The INSERT header and column list are written once, before the loop, and every
                 // SELECT branch below must list its values in this order.
@@ -228,7 +228,7 @@ namespace PelroRio.DataClass.UCPExport
                     strSY = new StringBuilder();
                     strSY.AppendLine(" SELECT TOM_Sub_Template_Code FROM Template_Override_Master").Append(DB_Com_Methods.WNLC());
                     strSY.AppendLine(" WHERE TOM_ID = '" + EscapeSqlLiteral(row["SubTemplateId"].ToString()) + "'");
-                    strSubTemplateName = _oDBTrans.ExecuteStringScalar(strSY.ToString());
+                    strSubTemplateName = _oDBTrans.ExecuteStringScalar(strSY.ToString(), "");
                     if(strSubTemplateName!="")
                     {
                         // iCounter only counts rows that produced a branch. UNION ALL is therefore
@@ -278,12 +278,12 @@ namespace PelroRio.DataClass.UCPExport
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
                         _oDBTrans.CommitTransaction();
-                        return Database_Transaction_Response.OPERATION_SUCCESS;
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction();
-                        return Database_Transaction_Response.OPERATION_FAILED;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -294,12 +294,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("print 'Insert xsl_email_mapping started.'");
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Inserted xsl_email_mapping successfully.'");
-                    return Database_Transaction_Response.OPERATION_SUCCESS; ;
+                    return Database_Transaction_Response.Success; ;
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert DB_Insert_Email_Mapping: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert DB_Insert_Email_Mapping: " + ex.ToString());
                 throw ex;
             }
         }
@@ -320,7 +320,7 @@ namespace PelroRio.DataClass.UCPExport
                 _strNewTemplateCode = "@TemplateId";
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NA_FoundationReleaseV18);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 foreach (DataRow row in _dtPCM.Rows)
                 {
@@ -330,11 +330,11 @@ namespace PelroRio.DataClass.UCPExport
                     // that code.
                     strSY.AppendLine(" SELECT entity_code FROM Entity_Master").Append(DB_Com_Methods.WNLC());
                     strSY.AppendLine(" WHERE entity_id = '" + EscapeSqlLiteral(row["PCM_Entity_ID"].ToString()) + "'"); 
-                    strSubEntityCode = _oDBTrans.ExecuteStringScalar(strSY.ToString());
+                    strSubEntityCode = _oDBTrans.ExecuteStringScalar(strSY.ToString(), "");
                     strSY = new StringBuilder();
                     strSY.AppendLine(" SELECT TOM_Sub_Template_Code FROM Template_Override_Master").Append(DB_Com_Methods.WNLC());
                     strSY.AppendLine(" WHERE TOM_ID = '" + EscapeSqlLiteral(row["SubTemplate_Id"].ToString()) + "'"); 
-                    strSubTemplateName = _oDBTrans.ExecuteStringScalar(strSY.ToString());
+                    strSubTemplateName = _oDBTrans.ExecuteStringScalar(strSY.ToString(), "");
                     // Matching is on template name, email subject and sub-template, so running the
                     // script again replaces rows with that key.
                     strSQL.AppendLine("IF  EXISTS (SELECT * FROM Product_Category_Mapping ").Append(DB_Com_Methods.WNLC()).AppendLine(" where PCM_Template_Name = '" + EscapeSqlLiteral(newtemplatecode) + "' AND PCM_Email_Subject='" + EscapeSqlLiteral(row["PCM_Email_Subject"].ToString()) + "' and SubTemplate_Id=(SELECT TOM_ID FROM Template_Override_Master " + DB_Com_Methods.WNLC() + " WHERE TOM_Sub_Template_Code = '" + EscapeSqlLiteral(strSubTemplateName) + "' and TOM_Template_Id = " + _strNewTemplateCode + "  ))");
@@ -400,12 +400,12 @@ namespace PelroRio.DataClass.UCPExport
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
                         _oDBTrans.CommitTransaction();
-                        return Database_Transaction_Response.OPERATION_SUCCESS;
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction();
-                        return Database_Transaction_Response.OPERATION_FAILED;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -416,12 +416,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("print 'Insert Product_Category_Mapping start.'");
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert Product_Category_Mapping successfull.'");
-                    return Database_Transaction_Response.OPERATION_SUCCESS; ;
+                    return Database_Transaction_Response.Success; ;
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert DB_Insert_Email_Config: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert DB_Insert_Email_Config: " + ex.ToString());
                 throw ex;
             }
         }
@@ -460,7 +460,7 @@ namespace PelroRio.DataClass.UCPExport
             {
                 // Errors are logged and swallowed, so the caller cannot tell a failure from the
                 // table being absent.
-                logobj.writelog(Core_Log.LogType.Error, "Error occurred in GetDataScript8: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occurred in GetDataScript8: " + ex.ToString());
             }
         }
         #endregion
@@ -498,10 +498,10 @@ namespace PelroRio.DataClass.UCPExport
                     {
                         // OPERATION_FAILED is reported to the caller as CONNECTION_ERROR. Any
                         // other result lets generation continue.
-                        case Database_Transaction_Response.OPERATION_FAILED:
-                            return Database_Transaction_Response.CONNECTION_ERROR;
-                        case Database_Transaction_Response.CONNECTION_ERROR:
-                            return Database_Transaction_Response.CONNECTION_ERROR;
+                        case Database_Transaction_Response.DB_Unsuccessful:
+                            return Database_Transaction_Response.Db_Error;
+                        case Database_Transaction_Response.Db_Error:
+                            return Database_Transaction_Response.Db_Error;
                     }
                 }
                 sUCPSetupScripts.AppendLine("COMMIT TRANSACTION");
@@ -513,11 +513,11 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine("SELECT ERROR_MESSAGE() AS ErrorMessage");
                 sUCPSetupScripts.AppendLine("END CATCH");
                 _strSQLScript10 = sUCPSetupScripts.ToString();
-                return Database_Transaction_Response.OPERATION_SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in GenerateScript8: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in GenerateScript8: " + ex.ToString());
                 // This rolls back whatever oConn has open before the exception is thrown again.
                 oConn.RollBackTransaction(true);
                 throw ex;

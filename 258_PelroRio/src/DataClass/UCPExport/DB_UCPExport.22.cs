@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
 
 namespace PelroRio.DataClass.UCPExport
@@ -233,18 +232,18 @@ namespace PelroRio.DataClass.UCPExport
                 // mode only appends the script to sUCPSetupScripts and touches no data.
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    oConn.BeginTransaction(OnErrorAction.Abort);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     // A false result rolls back everything sent in this batch and the failure is
                     // reported to the caller rather than thrown.
                     if (oConn.ExecuteSQL(strSQL.ToString()))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
-                        return Database_Transaction_Response.OperationSucceeded;
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         oConn.RollBackTransaction(true);
-                        return Database_Transaction_Response.OperationFailed;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -259,12 +258,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("print 'Insert Message details start.'");
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert Message details successfull.'");
-                    return Database_Transaction_Response.OperationSucceeded;
+                    return Database_Transaction_Response.Success;
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_Insert_CFIX_MessageDetails: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_Insert_CFIX_MessageDetails: " + ex.ToString());
                 // The rollback is also reached in export mode, where no transaction was begun by
                 // this method.
                 oConn.RollBackTransaction(true);
@@ -367,16 +366,16 @@ namespace PelroRio.DataClass.UCPExport
                 // IMPORT mode, otherwise the script is only appended.
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    oConn.BeginTransaction(OnErrorAction.Abort);
+                    oConn.BeginTransaction(OnErrorAction.RollBack);
                     if (oConn.ExecuteSQL(strSQL.ToString()))
                     {
-                        oConn.CommitTransaction(OnErrorAction.Abort, true);
-                        return Database_Transaction_Response.OperationSucceeded;
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         oConn.RollBackTransaction(true);
-                        return Database_Transaction_Response.OperationFailed;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -387,12 +386,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("print 'Insert Tag details start.'");
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert Tag details successfull.'");
-                    return Database_Transaction_Response.OperationSucceeded;
+                    return Database_Transaction_Response.Success;
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_Insert_CFIX_TagDetails: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_Insert_CFIX_TagDetails: " + ex.ToString());
                 oConn.RollBackTransaction(true);
                 throw ex;
             }
@@ -408,7 +407,7 @@ namespace PelroRio.DataClass.UCPExport
             {
                 // Replaces the shared oConn field with a common-database accessor, so later calls
                 // on this instance use this connection.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select SC.Scheme_Alias, SC.Scheme_Name, TM.Template_Name, TM.Template_Code, ST.ST_Scheme_Code, ST.ST_Template_ID, ST.ST_ID, ST.Created_At, ");
                 // Table names are prefixed with the common database name so the query works
@@ -426,7 +425,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_GetSchemeTemplateMapping: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_GetSchemeTemplateMapping: " + ex.ToString());
                 throw ex;
             }
         }
@@ -437,7 +436,7 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("Select Template_Code, Template_Id, Template_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName)
                     .Append("..Template_Master ").AppendLine(DB_Com_Methods.WNLC());
@@ -446,7 +445,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_GetTemplate: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_GetTemplate: " + ex.ToString());
                 throw ex;
             }
         }
@@ -465,16 +464,16 @@ namespace PelroRio.DataClass.UCPExport
                 switch (strDBName.ToUpper())
                 {
                     case "PELRORIO COMMON":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         break;
                     case "DEFINITION":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                         break;
                     case "RATES":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                         break;
                     case "CUSTOMER":
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Customer);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                         break;
                 }
 
@@ -485,7 +484,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in GetStoreProcedureDetails: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in GetStoreProcedureDetails: " + ex.ToString());
                 throw ex;
             }
         }

@@ -5,7 +5,6 @@ using System.Text;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.UCPExport.Common;
-using MyExtensions;
 using System.Data;
 
 namespace PelroRio.DataClass.UCPExport
@@ -18,7 +17,7 @@ namespace PelroRio.DataClass.UCPExport
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 string strDB;
                 DataTable dtSPDetail = new DataTable();
@@ -91,7 +90,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception e)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_CreateAlterFunctionScript: " + e.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_CreateAlterFunctionScript: " + e.ToString());
                 throw e;
             }
             return Database_Response;
@@ -105,7 +104,7 @@ namespace PelroRio.DataClass.UCPExport
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 string strDB;
                 DataTable dtSPDetail = new DataTable();
@@ -172,7 +171,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception e)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_CreateAlterSPScript: " + e.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_CreateAlterSPScript: " + e.ToString());
                 throw e;
             }
             return Database_Response;
@@ -184,7 +183,7 @@ namespace PelroRio.DataClass.UCPExport
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 // NOLOCK reads uncommitted rows, so a product class being edited at the same
@@ -200,7 +199,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception e)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_GetModule: " + e.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_GetModule: " + e.ToString());
                 throw e;
             }
 
@@ -210,7 +209,7 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.Append(" Select Scheme_Code, Scheme_Name, Scheme_Alias from " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes SC WITH(NOLOCK)");
@@ -231,7 +230,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception e)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_GetSchemeCodes: " + e.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_GetSchemeCodes: " + e.ToString());
                 throw e;
             }
 
@@ -242,7 +241,7 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.Append("SELECT Template_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM WITH(NOLOCK)");
                 // A null code is searched as an empty string rather than throwing.
@@ -264,7 +263,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception e)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_CheckTemplateExists: " + e.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_CheckTemplateExists: " + e.ToString());
                 throw e;
             }
         }
@@ -273,7 +272,7 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // The full table is returned with all columns, so callers depend on the column
                 // names as the table defines them.
@@ -283,7 +282,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception e)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_GetIntersectionData: " + e.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_GetIntersectionData: " + e.ToString());
                 throw e;
             }
         }
@@ -292,7 +291,7 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.UCP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 // The whole matrix is read without a filter. Every row and column reaches the
                 // caller.
@@ -302,7 +301,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception e)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in DB_GetStaticAccessData: " + e.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_GetStaticAccessData: " + e.ToString());
                 throw e;
             }
         }

@@ -23,7 +23,7 @@ namespace PelroRio.DataClass.UCPExport
                 DataTable dtExam = DB_GetStaticAccessData();
                 // Every lookup below uses this one accessor, so all code translation reads the
                 // source environment's tables.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 #region Local variable declaration
@@ -596,7 +596,7 @@ namespace PelroRio.DataClass.UCPExport
             {
                 // The full exception is logged before being rethrown, so the caller still sees the
                 // failure and no partial script is returned.
-                logobj.writelog(Core_Log.LogType.ERROR, "Error occured in DB_Insert_StaticAccessMatrix: " + exErrorDetails.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in DB_Insert_StaticAccessMatrix: " + exErrorDetails.ToString());
                 throw exErrorDetails;
             }
 
@@ -606,10 +606,7 @@ namespace PelroRio.DataClass.UCPExport
         /// Doubles single quotes so a value can sit inside a '...' literal, so O'Neil becomes
         /// O''Neil. Null and DBNull both become an empty string.
         /// </summary>
-        private static string EscapeSqlLiteral(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
+        // EscapeSqlLiteral(object): one copy for the class stands in DB_UCPExport.10.cs
 
         /// <summary>
         /// Builds a quoted IN list from a comma-separated value. Quotes are removed, each item is

@@ -27,7 +27,7 @@ namespace PelroRio.DataClass.UCPExport
                 // The DataTable is changed in place below by doubling quotes, so it must not be
                 // reused for anything that expects the raw values.
                 DataTable dsINTERSECTIONFIELDMASTER = DB_GetIntersectionData();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RECORDSET);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 StringBuilder finalScript = new StringBuilder();
                 strSQL.AppendLine("");
@@ -137,7 +137,7 @@ namespace PelroRio.DataClass.UCPExport
             
             catch (Exception e)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error, "Error occured in DB_IntersectionFieldMaster: " + e.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in DB_IntersectionFieldMaster: " + e.ToString());
                 // throw e resets the stack trace; the full trace is only kept in the log line
                 // above.
                 throw e;
@@ -168,11 +168,11 @@ namespace PelroRio.DataClass.UCPExport
                 // An empty table list is passed to the procedure; how it treats an empty list
                 // depends on the procedure.
                 param[0] = new SqlParameter("@TableNames", "");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RECORDSET).GetDataTableFromStProc("UCP_GenerateIndexScripts", param);
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc("UCP_GenerateIndexScripts", param);
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error, "Error occurred in DB_Insert_Index: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occurred in DB_Insert_Index: " + ex.ToString());
                 throw ex;
             }
         }
@@ -194,11 +194,11 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT UCP_Object_Name FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_TransactionDataList WITH (NOLOCK)");
                 strSQL.AppendLine(" WHERE UCP_Object_Type = 'Table' ");
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RECORDSET).GetDataTable(strSQL.ToString());
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL.ToString());
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error, "Error occirred in DB_GetTransactionData: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occirred in DB_GetTransactionData: " + ex.ToString());
                 throw ex;
 
             }
@@ -216,11 +216,11 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RECORDSET).GetDataTableFromStProc("UCP_GenerateTableScripts");
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc("UCP_GenerateTableScripts");
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error, "Error occurred in DB_GetTableScript: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occurred in DB_GetTableScript: " + ex.ToString());
                 throw ex;
             }
         }
@@ -229,11 +229,11 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RECORDSET).GetDataTableFromStProc("UCP_GenerateSPScripts");
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc("UCP_GenerateSPScripts");
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error, "Error occurred in DB_GetStoredProcedureScripts: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occurred in DB_GetStoredProcedureScripts: " + ex.ToString());
                 throw ex;
             }
         }
@@ -242,11 +242,11 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RECORDSET).GetDataTableFromStProc("UCP_GenerateUDTScripts");
+                return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTableFromStProc("UCP_GenerateUDTScripts");
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error, "Error occurred in DB_GetUDTScripts: " + ex.ToString());
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occurred in DB_GetUDTScripts: " + ex.ToString());
                 throw ex;
             }
         }

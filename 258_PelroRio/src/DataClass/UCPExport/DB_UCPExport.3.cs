@@ -26,7 +26,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
 
                 if (_oDBTrans == null)
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_FACTORY_PELRORIO);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (newProductCode == "")
                 {  
@@ -135,10 +135,10 @@ namespace PelroRio.DataClass.UCPExport
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
                         _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
-                        return Database_Transaction_Response.TXN_SUCESS;
+                        return Database_Transaction_Response.Success;
                     }
                     _oDBTrans.RollBackTransaction(true);
-                    return Database_Transaction_Response.TXN_FAIL;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 else
                 {
@@ -171,13 +171,13 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert Scheme Successful.'");
                     sUCPSetupScripts.AppendLine("END");
-                    return Database_Transaction_Response.TXN_SUCESS;
+                    return Database_Transaction_Response.Success;
                 }
 
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Debug, "Error occured in Insert Scheme: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Debug_Log, "Error occured in Insert Scheme: " + ex.ToString());
                 throw ex;
             }
         }
@@ -192,7 +192,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
 
                 if (_oDBTrans == null)
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_DB_FACTORY_PELRORIO);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 if (_strNewTempName == "")
                 {
@@ -384,10 +384,10 @@ namespace PelroRio.DataClass.UCPExport
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
                         _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
-                        return Database_Transaction_Response.TXN_SUCESS;
+                        return Database_Transaction_Response.Success;
                     }
                     _oDBTrans.RollBackTransaction(true);
-                    return Database_Transaction_Response.TXN_FAIL;
+                    return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 else
                 {
@@ -412,14 +412,14 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert Template successful.'");
                     sUCPSetupScripts.AppendLine("END");
-                    return Database_Transaction_Response.TXN_SUCESS;
+                    return Database_Transaction_Response.Success;
                 }
 
 
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Debug, "Error occured in Insert Template: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Debug_Log, "Error occured in Insert Template: " + ex.ToString());
                 throw ex;
             }
         }

@@ -20,7 +20,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();    
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_COMMON);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // A non-empty alias replaces the scheme code, so the mapping is attached to the
                 // renamed scheme. A null alias also counts as non-empty here and overwrites the
@@ -67,16 +67,16 @@ namespace PelroRio.DataClass.UCPExport
                 // it is appended to the setup script.
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Abort);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Abort, true);
-                        return SVCLib.Core.DB.Database_Transaction_Response.Successd;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return SVCLib.Core.DB.Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return SVCLib.Core.DB.Database_Transaction_Response.Failed;
+                        return SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -95,12 +95,12 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("print 'Insert Scheme Template mapping successful.'");
                     sUCPSetupScripts.AppendLine("END");
 
-                    return SVCLib.Core.DB.Database_Transaction_Response.Successd;
+                    return SVCLib.Core.DB.Database_Transaction_Response.Success;
                 }
             }
             catch (Exception ex)
             {
-                this.logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Exception, "Error occured in Insert Scheme Template Mapping: " + ex.ToString());
+                this.logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in Insert Scheme Template Mapping: " + ex.ToString());
                 throw ex;
             }
         }
@@ -146,7 +146,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                this.logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Exception, "Error occured in GetDataScript2: " + ex.ToString());
+                this.logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in GetDataScript2: " + ex.ToString());
                 throw ex;
             }
         }
@@ -168,10 +168,10 @@ namespace PelroRio.DataClass.UCPExport
                 // to ServerError, and the script is then left without its closing COMMIT/CATCH.
                 switch (DB_CreateUCPTable(_dtUCPTableData, _strTemplateCode, oConn, _mode, UserID, TableSchema))
                 {
-                    case SVCLib.Core.DB.Database_Transaction_Response.Failed:
-                        return SVCLib.Core.DB.Database_Transaction_Response.ServerError;
-                    case SVCLib.Core.DB.Database_Transaction_Response.ServerError:
-                        return SVCLib.Core.DB.Database_Transaction_Response.ServerError;
+                    case SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful:
+                        return SVCLib.Core.DB.Database_Transaction_Response.Db_Error;
+                    case SVCLib.Core.DB.Database_Transaction_Response.Db_Error:
+                        return SVCLib.Core.DB.Database_Transaction_Response.Db_Error;
                     default:
                         sUCPSetupScripts.AppendLine("COMMIT TRANSACTION");
                         sUCPSetupScripts.AppendLine("END TRY");
@@ -183,12 +183,12 @@ namespace PelroRio.DataClass.UCPExport
                         // text that still carries the raw -1 length. This also rewrites "(-1)"
                         // wherever it appears inside a literal or a default value in the script.
                         _strSQLScript2 = sUCPSetupScripts.ToString().Replace("(-1)", "(MAX)");
-                        return SVCLib.Core.DB.Database_Transaction_Response.Successd;
+                        return SVCLib.Core.DB.Database_Transaction_Response.Success;
                 }
             }
             catch (Exception ex)
             {
-                this.logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Exception, "Error occured in GenerateScript2: " + ex.ToString());
+                this.logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in GenerateScript2: " + ex.ToString());
                 oConn.RollBackTransaction(true);
                 throw ex;
             }
@@ -203,7 +203,7 @@ namespace PelroRio.DataClass.UCPExport
                 StringBuilder strSQL_Alter = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DB_COMMON);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 //Incase Table exists, alter the table to make over structure.. and finish the operation
@@ -309,15 +309,15 @@ namespace PelroRio.DataClass.UCPExport
 
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Abort);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     // In import mode the table is altered if it exists and created if it does not.
                     // On success no commit is issued here. On failure no rollback is issued here
                     // either.
                     if (_oDBTrans.ExecuteSQL(_oDBTrans.IsTableExists(_sTemplateCode) ? strSQL_Alter.ToString() : strSQL.ToString()))
                     {
-                        return SVCLib.Core.DB.Database_Transaction_Response.Successd;
+                        return SVCLib.Core.DB.Database_Transaction_Response.Success;
                     }
-                    else { return SVCLib.Core.DB.Database_Transaction_Response.Failed; }
+                    else { return SVCLib.Core.DB.Database_Transaction_Response.DB_Unsuccessful; }
                 }
                 else
                 {
@@ -349,22 +349,17 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine(strSQL_Alter.ToString());
                     sUCPSetupScripts.AppendLine("print '" + EscapeSqlLiteral(_sTemplateCode.ToUpper()) + " table altered successfully.'");
                     sUCPSetupScripts.AppendLine("END");
-                    return SVCLib.Core.DB.Database_Transaction_Response.Successd;
+                    return SVCLib.Core.DB.Database_Transaction_Response.Success;
                 }
             }
             catch (Exception ex)
             {
-                this.logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Exception, "Error occured in Create UCPTable: " + ex.ToString());
+                this.logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in Create UCPTable: " + ex.ToString());
                 throw ex;
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubles single quotes so the value can sit inside a '...' literal. Null stays null,
-            // and it then appends as an empty string.
-            return value == null ? null : value.Replace("'", "''");
-        }
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
 
         private static string QuoteSqlIdentifier(string value)
         {

@@ -282,7 +282,7 @@ namespace PelroRio.DataClass.UCPExport
             {
                 // The full exception text is logged under the method name and then rethrown, so
                 // callers still see the failure.
-                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error, "Error occured in GetDataScript3: " + ex.ToString());
+                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in GetDataScript3: " + ex.ToString());
                 throw ex;
             }
         }

@@ -6,20 +6,13 @@ using PelroRio.SVCLib.Core.DB;
 using PelroRio.Services.UCPExport;
 using PelroRio.DataClass.UCPExport;
 using PelroRio.Services.UCPExport.Common;
-using PelroRio.Services.UCPExport.Ent;
-using PelroRio.NDLib.Common.V47.Core.Com;
 
 namespace PelroRio.DataClass.UCPExport
 {
     internal partial class DB_UCPExport
     {
 
-        public string _strTemplateCode;
-        System.Text.StringBuilder sUCPSetupScripts;
-        System.Text.StringBuilder strSQL;
-
-        IFINIQDBAccess oConn;
-        MyLog logobj;
+        // _strTemplateCode, sUCPSetupScripts, strSQL, oConn, logobj: declared once for the class in DB_UCPExport.cs
 
         /// <summary>
         /// Appends one section per non-empty table to sUCPSetupScripts, in call order, and wraps
@@ -98,22 +91,22 @@ namespace PelroRio.DataClass.UCPExport
                 {
                     Database_Transaction_Response res = DB_InsertUCPMetadata(_dtUCPMetadata, _strTemplateCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 if (_dtUCPCommonMetadata.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertUCPCommonDataMetadata(_dtUCPCommonMetadata, _strTemplateCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 if (_dtUCPCommonDynamicCust.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertUCPCommonDataMetadata(_dtUCPCommonDynamicCust, _strTemplateCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 // Template override rows are exported only when sub-templates are requested. A
                 // non-empty table is skipped when _IncludeSubTemplate is false.
@@ -123,8 +116,8 @@ namespace PelroRio.DataClass.UCPExport
                     {
                         Database_Transaction_Response res = DB_InsertTemplateOverideMaster(_dtTemplateOverideMaster, _strTemplateCode, _sSchemeCode, oConn, _mode);
 
-                        if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                            return Database_Transaction_Response.FAILURE;
+                        if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                            return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 if (_dtUCPOverideMetaData.Rows.Count > 0)
@@ -136,53 +129,53 @@ namespace PelroRio.DataClass.UCPExport
                         // emitted above.
                         Database_Transaction_Response res = DB_InsertUCPOverideMetadata(_dtUCPOverideMetaData, _dtTemplateOverideMaster, _strTemplateCode, _sSchemeCode, oConn, _mode);
 
-                        if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                            return Database_Transaction_Response.FAILURE;
+                        if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                            return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 if (_dtLayoutOverrideMapping.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertLayoutOverrideMapping(_dtLayoutOverrideMapping, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 if (_dtLayoutMapping.Rows.Count > 0)
                 {
                     DataTable _dtLayoutEditRightsGroup = new DataTable();
                     Database_Transaction_Response res = DB_InsertLayoutMapping_Generic(_dtLayoutMapping, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 if (_dtUCPFuncDef.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertUCPFunctionDefinition(_dtUCPFuncDef, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
 
                 }
                 if (_dtUCPIntersectionMapping.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertUCPIntersectionMapping(_dtUCPIntersectionMapping, _strTemplateCode, _sSchemeCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 if (_dtUCPDealMapping.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertUCPDealMapping(_dtUCPDealMapping, _strTemplateCode, _sSchemeCode, oConn, _mode,UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 if (_dtUCPTabMaster.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertUCPTabMaster(_dtUCPTabMaster, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 if (_dtEditRights.Rows.Count > 0)
                 {
@@ -190,56 +183,56 @@ namespace PelroRio.DataClass.UCPExport
                     // so both sections are built from the same group set.
                     Database_Transaction_Response res = DB_EditRights(_dtEditRights, _dtEditRightsGroup, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtUCPTabControl.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertUCPTabControl(_dtUCPTabControl, _dtEditRightsGroup, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtUCPFilter.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertUCPFilter(_dtUCPFilter, _strTemplateCode, _sSchemeCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 
                 if (_dtUCPBBParent.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_BuildingBlocks(_dtUCPBBParent,_dtUCPBBChild, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
                 
                 if (_dtUCPFieldMapping.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertFieldTabMapping(_dtUCPFieldMapping, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtCustomArray.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_CustomArray(_dtCustomArray, _strTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtCustomTab.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_InsertCustomTab(_dtCustomTab, _strTemplateCode, _sOriginalTemplateCode, _sSchemeCode, oConn, _mode, UserID);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 // Only these later tables are checked for null, so callers may pass null for them.
@@ -248,32 +241,32 @@ namespace PelroRio.DataClass.UCPExport
                 {
                     Database_Transaction_Response res = DB_InsertDynamicCustGrid(_dtDynamicCustMapping, _strTemplateCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtApplicationLayoutMapping != null && _dtApplicationLayoutMapping.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_Insert_ApplicationLayoutMapping(_dtApplicationLayoutMapping, _strTemplateCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtBasketArrayColumnMetaData != null && _dtBasketArrayColumnMetaData.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_Insert_BasketArrayColumnMetaData(_dtBasketArrayColumnMetaData, _strTemplateCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtBasketArrayFunctionDefinition != null && _dtBasketArrayFunctionDefinition.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_Insert_BasketArrayFunctionDefinition(_dtBasketArrayFunctionDefinition, _strTemplateCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtUCPTOExposureMapping != null && _dtUCPTOExposureMapping.Rows.Count > 0)
@@ -283,16 +276,16 @@ namespace PelroRio.DataClass.UCPExport
                     // the target template.
                     Database_Transaction_Response res = DB_Insert_UCP_TO_Exposure_Mapping(_dtUCPTOExposureMapping, strTemplateIDForUDFSRC, _sOriginalTemplateCode, _strTemplateCode, oConn, _mode);
 
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
                 if (_dtUCPZoneMaster != null && _dtUCPZoneMaster.Rows.Count > 0)
                 {
                     Database_Transaction_Response res = DB_Insert_UCP_ZoneMaster(_dtUCPZoneMaster, strTemplateIDForUDFSRC, _sOriginalTemplateCode, _strTemplateCode, oConn, _mode);
                  
-                    if (res == Database_Transaction_Response.ERROR || res == Database_Transaction_Response.FAILURE)
-                        return Database_Transaction_Response.FAILURE;
+                    if (res == Database_Transaction_Response.Db_Error || res == Database_Transaction_Response.DB_Unsuccessful)
+                        return Database_Transaction_Response.DB_Unsuccessful;
                 }
 
 
@@ -306,11 +299,11 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine("SELECT ERROR_MESSAGE() AS ErrorMessage");
                 sUCPSetupScripts.AppendLine("END CATCH");
                 _strSQLScript3 = sUCPSetupScripts.ToString();
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception Ex)
             {
-                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR_LOG, "Error occured in GenerateScript3: " + Ex.ToString());
+                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in GenerateScript3: " + Ex.ToString());
                 throw Ex;
             }
         }
@@ -332,7 +325,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_COMMON);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_To_Exposure_Mapping ");
                 strSQL.AppendLine("(");
@@ -514,16 +507,16 @@ namespace PelroRio.DataClass.UCPExport
                     // The insert runs in its own transaction on _oDBTrans, separate from any
                     // generated script. On failure it is rolled back and ERROR is returned; no
                     // exception is thrown.
-                    _oDBTrans.BeginTransaction(OnErrorAction.CONTINUE_TRANSACTION);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.CONTINUE_TRANSACTION, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.ERROR;
+                        return Database_Transaction_Response.Db_Error;
                     } 
                 }
                 else
@@ -554,14 +547,14 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("End ");
 
                      
-                    return Database_Transaction_Response.SUCCESS;
+                    return Database_Transaction_Response.Success;
                 }
                
 
             }
             catch (Exception Ex)
             {
-                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.ERROR_LOG, "Error occured in Insert Exposure: " + Ex.ToString());
+                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in Insert Exposure: " + Ex.ToString());
                 throw Ex;
             }
         }

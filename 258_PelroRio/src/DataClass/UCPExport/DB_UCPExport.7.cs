@@ -8,11 +8,9 @@ using PelroRio.Services.UCPExport.Common;
 
 namespace PelroRio.DataClass.UCPExport
 {
-    class DB_UCPExport
+    partial class DB_UCPExport
     {
-        StringBuilder sUCPSetupScripts;
-        StringBuilder strSQL;
-        MyLog logobj;
+        // sUCPSetupScripts, strSQL, logobj: declared once for the class in DB_UCPExport.cs
 
          internal Database_Transaction_Response DB_InsertUCPMetadata(DataTable _dtUCPMetadata, string _sTemplateCode, 
             IFINIQDBAccess _oDBTrans, string _mode)
@@ -138,16 +136,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failed;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -172,7 +170,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.log, "Error occured in Insert UCP Metadata: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert UCP Metadata: " + ex.ToString());
                 throw ex;
             }
         }
@@ -229,16 +227,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failed;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -255,7 +253,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.log, "Error occured in Insert UCP Common data Metadata: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert UCP Common data Metadata: " + ex.ToString());
                 throw ex;
             }
         }
@@ -273,16 +271,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.Failed;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -319,7 +317,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.log, "Error occured in Insert Template Overide Master: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert Template Overide Master: " + ex.ToString());
                 throw ex;
             }
         }
@@ -339,7 +337,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.log, "Error occured in Updating Template Master: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Updating Template Master: " + ex.ToString());
                 throw ex;
             }
         }

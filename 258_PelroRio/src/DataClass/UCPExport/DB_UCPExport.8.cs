@@ -20,7 +20,7 @@ namespace PelroRio.DataClass.UCPExport
             try
             {
                 strSQL = new StringBuilder();
-                if (_oDBTrans == null) _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Com);
+                if (_oDBTrans == null) _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_Override_META_DATA ");
                 strSQL.AppendLine("(");
@@ -139,16 +139,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback_Throw);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback_Throw, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.FAIL;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 sUCPSetupScripts.AppendLine("");
@@ -166,11 +166,11 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine("print 'Insert UCP Override Data successful.'");
                 sUCPSetupScripts.AppendLine("End ");
 
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert UCP Overide Metadata: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert UCP Overide Metadata: " + ex.ToString());
                 throw ex;
             }
         }
@@ -189,7 +189,7 @@ namespace PelroRio.DataClass.UCPExport
 
                 string _strEntity = "", _strQueue = "",_strWorkflow="";
 
-                if (_oDBTrans == null) _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Com);
+                if (_oDBTrans == null) _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 //For Queue Name Instead ID
@@ -294,16 +294,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback_Throw);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback_Throw, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.FAIL;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 sUCPSetupScripts.AppendLine("");
@@ -321,11 +321,11 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine("print 'Insert Layout override mapping successful.'");
                 sUCPSetupScripts.AppendLine("End ");
 
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert Layout Overide mapping: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert Layout Overide mapping: " + ex.ToString());
                 throw ex;
             }
         }
@@ -345,7 +345,7 @@ namespace PelroRio.DataClass.UCPExport
 
                 object dtValue;
                 StringBuilder strSQLUDF = null;
-                if (_oDBTrans == null) _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Com);
+                if (_oDBTrans == null) _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.AppendLine(" Insert Into " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LayoutMapping (");
                 if (!_oDBTrans.IsIdentitySet("UCP_LayoutMapping", "ULM_ID"))
@@ -449,16 +449,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.Rollback_Throw);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.Rollback_Throw, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
+                        return Database_Transaction_Response.Success;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.FAIL;
+                        return Database_Transaction_Response.DB_Unsuccessful;
 
                     }
                 }
@@ -477,11 +477,11 @@ namespace PelroRio.DataClass.UCPExport
                 sUCPSetupScripts.AppendLine(strSQL.ToString());
                 sUCPSetupScripts.AppendLine("print 'Insert Layout Mapping successful.'");
                 sUCPSetupScripts.AppendLine("End ");
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(Core_Log.LogType.Error, "Error occured in Insert UCP Layout Mapping Generic: " + ex.ToString());
+                logobj.writelog(Core_Log.LogType.Error_log, "Error occured in Insert UCP Layout Mapping Generic: " + ex.ToString());
                 throw ex;
             }
         }

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 //External
 using PelroRio.SVCLib.Core.DB;
 //Internal
@@ -12,10 +12,7 @@ namespace PelroRio.DataClass.UCPExport
 {
     internal partial class DB_UCPExport
     {
-        private static string EscapeSqlLiteral(object value)
-        {
-            return value == null ? string.Empty : value.ToString().Replace("'", "''");
-        }
+        // EscapeSqlLiteral(object): one copy for the class stands in DB_UCPExport.10.cs
 
         internal Database_Transaction_Response DB_InsertLayoutMapping_DealEntry(DataTable _dtULM, string _sTemplateCode, string _sSchemeCode, IFINIQDBAccess _oDBTrans, string _mode, string UserID)
         {
@@ -30,7 +27,7 @@ namespace PelroRio.DataClass.UCPExport
                 StringBuilder sb = null;
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDBT_BORROWER_SCOPE);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.AppendLine(" Insert Into " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LayoutMapping (");
@@ -102,16 +99,16 @@ namespace PelroRio.DataClass.UCPExport
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.INVOKE_DEFAULT_ROLLBACK);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.INVOKE_DEFAULT_ROLLBACK, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.DB_SUCCESS;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.DB_FAILURE;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -136,7 +133,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(LogType.ERROR, "Error occured in Insert UCP Layout Mapping Deal Entry: " + ex.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in Insert UCP Layout Mapping Deal Entry: " + ex.ToString());
                 throw ex;
             }
         }
@@ -151,7 +148,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDBT_BORROWER_SCOPE);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.AppendLine(" Insert Into " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LayoutMapping (");
@@ -216,16 +213,16 @@ namespace PelroRio.DataClass.UCPExport
 
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.INVOKE_DEFAULT_ROLLBACK);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.INVOKE_DEFAULT_ROLLBACK, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.DB_SUCCESS;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.DB_FAILURE;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -249,7 +246,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(LogType.ERROR, "Error occured in UCP Layout mapping EVTFIX: " + ex.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in UCP Layout mapping EVTFIX: " + ex.ToString());
                 throw ex;
             }
         }
@@ -261,7 +258,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
-                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CDBT_BORROWER_SCOPE);
+                    _oDBTrans = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_Function_Definition ");
@@ -374,16 +371,16 @@ namespace PelroRio.DataClass.UCPExport
 
                 if (_mode.ToUpper() == "IMPORT")
                 {
-                    _oDBTrans.BeginTransaction(OnErrorAction.INVOKE_DEFAULT_ROLLBACK);
+                    _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
                     if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
                     {
-                        _oDBTrans.CommitTransaction(OnErrorAction.INVOKE_DEFAULT_ROLLBACK, true);
+                        _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.DB_SUCCESS;
                     }
                     else
                     {
                         _oDBTrans.RollBackTransaction(true);
-                        return Database_Transaction_Response.DB_FAILURE;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -407,7 +404,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(LogType.ERROR, "Error occured in Insert UCP FunctionDefinition: " + ex.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in Insert UCP FunctionDefinition: " + ex.ToString());
                 throw ex;
             }
         }

@@ -7,7 +7,7 @@ using  System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.Services.UCPExport.Common;
-using PelroRio.NDLib.Core.Com.Core_Log;
+using static PelroRio.NDLib.Core.Com.Core_Log;
 namespace PelroRio.DataClass.UCPExport
 {
 
@@ -97,7 +97,7 @@ namespace PelroRio.DataClass.UCPExport
             logobj = new MyLog(_UserID);
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //User schema name get
 
@@ -191,7 +191,7 @@ namespace PelroRio.DataClass.UCPExport
 
                         if (_mode.ToUpper() == "SAVEAS")
                         {
-                            oConn.BeginTransaction(OnErrorAction.Rollback);
+                            oConn.BeginTransaction(OnErrorAction.RollBack);
                             if (oConn.ExecuteSQL(_strSQLScripts1.ToString()))
                             {
                                 if (oConn.ExecuteSQL(_strSQLScripts2.ToString()))
@@ -205,14 +205,14 @@ namespace PelroRio.DataClass.UCPExport
                                                 if (oConn.ExecuteSQL(_strSQLScripts6.ToString()))
                                                 {
                                                     oConn.ExecuteSQL(_strSQLScripts7.ToString());
-                                                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                                     dictDBValue1.Add("DB_Response", "Db_Successful");
                                                     dictDBValue.Add(0, dictDBValue1);
                                                     return dictDBValue;
                                                 }
                                                 else
                                                 {
-                                                    oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                                     dictDBValue1.Add("DB_Response", "Db_Successful");
                                                     dictDBValue.Add(0, dictDBValue1);
                                                     return dictDBValue;
@@ -220,7 +220,7 @@ namespace PelroRio.DataClass.UCPExport
                                             }
                                             else
                                             {
-                                                oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                                                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                                 dictDBValue1.Add("DB_Response", "Db_Successful");
                                                 dictDBValue.Add(0, dictDBValue1);
                                                 return dictDBValue;
@@ -228,7 +228,7 @@ namespace PelroRio.DataClass.UCPExport
                                         }
                                         else
                                         {
-                                            oConn.CommitTransaction(OnErrorAction.Rollback, true);
+                                            oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                             dictDBValue1.Add("DB_Response", "Db_Successful");
                                             dictDBValue.Add(0, dictDBValue1);
                                             return dictDBValue;
@@ -394,8 +394,8 @@ namespace PelroRio.DataClass.UCPExport
                                 }
 
                                 SqlParameter[] _sqlparam = new SqlParameter[8];
-                                IFINIQDBAccess _oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
-                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_APP);
+                                IFINIQDBAccess _oconn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                                 string _FunSQLScript = StrFunction.ToString();
                                 _sqlparam[0] = new SqlParameter("@str_TemplateID", dtTemp.Rows[0][0]);
                                 _sqlparam[1] = new SqlParameter("@str_VersionNo", _mcont + 0.1);
@@ -438,7 +438,7 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(LogType.Error, "Error occured in DB_GetSchemeTemplateDetails: " + ex.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in DB_GetSchemeTemplateDetails: " + ex.ToString());
                 oConn.RollBackTransaction(true);
                 throw ex;
 
@@ -483,16 +483,13 @@ namespace PelroRio.DataClass.UCPExport
             }
             catch (Exception ex)
             {
-                logobj.writelog(LogType.Error, "Error occured in DB_ExportSQL: " + ex.ToString());
+                logobj.writelog(LogType.Error_log, "Error occured in DB_ExportSQL: " + ex.ToString());
                 throw ex;
             }
 
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
     }
 
 }

@@ -35,7 +35,7 @@ namespace PelroRio.DataClass.UCPExport
                     // instance.
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RuleDB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
 
                     // Each table is optional. If one is missing, its ref table is left as the
@@ -72,7 +72,7 @@ namespace PelroRio.DataClass.UCPExport
             {
                 // Errors are logged but not rethrown. The caller may get some tables filled and
                 // others unchanged.
-                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.WriteToFile, "Error occurred in GetDataScript8: " + ex.ToString());
+                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occurred in GetDataScript8: " + ex.ToString());
             }
         }
 
@@ -111,19 +111,19 @@ namespace PelroRio.DataClass.UCPExport
                     // previous value.
                     switch (_DTSessionDetails_Response)
                     {
-                        case Database_Transaction_Response.FAILED:
-                            return Database_Transaction_Response.ERROR;
-                        case Database_Transaction_Response.ERROR:
-                            return Database_Transaction_Response.ERROR;
+                        case Database_Transaction_Response.DB_Unsuccessful:
+                            return Database_Transaction_Response.Db_Error;
+                        case Database_Transaction_Response.Db_Error:
+                            return Database_Transaction_Response.Db_Error;
                         default:
                             //CFIX Message Details
                             Database_Transaction_Response _MessageTransaction_Response = DB_Insert_CFIX_MessageDetails(_dtCFIXMessageDetails, _dtCFIXTagDetails, oConn, _mode);
                             switch (_MessageTransaction_Response)
                             {
-                                case Database_Transaction_Response.FAILED:
-                                    return Database_Transaction_Response.ERROR;
-                                case Database_Transaction_Response.ERROR:
-                                    return Database_Transaction_Response.ERROR;
+                                case Database_Transaction_Response.DB_Unsuccessful:
+                                    return Database_Transaction_Response.Db_Error;
+                                case Database_Transaction_Response.Db_Error:
+                                    return Database_Transaction_Response.Db_Error;
                             }
                             break;
                     }
@@ -138,11 +138,11 @@ namespace PelroRio.DataClass.UCPExport
                 // The output script is assigned only on the success path.
                 _strSQLScript11 = sUCPSetupScripts.ToString();
 
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.WriteToFile, "Error occured in GenerateScript8: " + ex.ToString());
+                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in GenerateScript8: " + ex.ToString());
                 //Roll Back 
                 oConn.RollBackTransaction(true);
                 throw ex;
@@ -169,7 +169,7 @@ namespace PelroRio.DataClass.UCPExport
             {
                 // This replaces the accessor passed in with a new RuleDB accessor, which is also
                 // the one used for the import transaction.
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RuleDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 foreach (DataRow dr in _dtCFIXSessionDetails.Rows)
                 {
                     _strQuery = new StringBuilder();
@@ -279,14 +279,14 @@ namespace PelroRio.DataClass.UCPExport
                     if (oConn.ExecuteSQL(strSQL.ToString()) == true)
                     {
                         oConn.CommitTransaction(OnErrorAction.RollBack, true);
-                        return Database_Transaction_Response.SUCCESS;
+                        return Database_Transaction_Response.Success;
 
                     }
                     else
                     {
                         //Roll Back 
                         oConn.RollBackTransaction(true);
-                        return Database_Transaction_Response.FAILED;
+                        return Database_Transaction_Response.DB_Unsuccessful;
                     }
                 }
                 else
@@ -299,11 +299,11 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine(strSQL.ToString());
                     sUCPSetupScripts.AppendLine("print 'Insert Session details successfull.'");
                 }
-                return Database_Transaction_Response.SUCCESS;
+                return Database_Transaction_Response.Success;
             }
             catch (Exception ex)
             {
-                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.WriteToFile, "Error occured in DB_Insert_CFIX_SessionDetails: " + ex.ToString());
+                logobj.writelog(PelroRio.NDLib.Core.Com.Core_Log.LogType.Error_log, "Error occured in DB_Insert_CFIX_SessionDetails: " + ex.ToString());
                 //Roll Back 
                 oConn.RollBackTransaction(true);
                 throw ex;

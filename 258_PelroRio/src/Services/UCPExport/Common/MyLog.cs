@@ -20,12 +20,11 @@ namespace PelroRio.Services.UCPExport.Common
         /// </summary>
         public MyLog(string user)
 		{
-            logObj = new PelroRio.NDLib.Core.Com.Logger(userName: user, appName: System.Reflection.Assembly.GetExecutingAssembly().GetName().Name,
-                logFileName: "UCP_Service_Log" ,
-                logDirectory: (GetFilePath("UCPScriptGenerationPath",0)),
-                isWriteLog: true,
+            logObj = new PelroRio.NDLib.Core.Com.Logger(UserID: user, AppMode: System.Reflection.Assembly.GetExecutingAssembly().GetName().Name,
+                EntityName: "UCP_Service_Log" ,
+                LogDirectoryPath: (GetFilePath("UCPScriptGenerationPath",0)),
                 LogLevel: PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""),
-                WriteLogFileFormat: PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
+                LogFormat: PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
 		}
 
         /// <summary>
@@ -78,7 +77,7 @@ namespace PelroRio.Services.UCPExport.Common
         {
             // Frame 1 is the caller of this method; the entry is logged at Error level, so it
             // shows whatever LogLevel is set.
-            writelog(Core_Log.LogType.Error, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' Start");
+            writelog(Core_Log.LogType.Error_log, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' Start");
         }
 
         /// <summary>
@@ -86,7 +85,7 @@ namespace PelroRio.Services.UCPExport.Common
         /// </summary>
         public void writeMethodExit()
         {
-            writelog(Core_Log.LogType.Error, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' End");
+            writelog(Core_Log.LogType.Error_log, "Method '" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + "' End");
         }
 
         /// <summary>
