@@ -1,0 +1,149 @@
+using System.Linq;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>258_PelroRio: the UCP export service (UCPExport), as the host hosts it.</summary>
+    [Collection("BackEnd")]
+    public class UCPExportTests
+    {
+        private readonly BackEndFixture _b;
+
+        public UCPExportTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private (System.Net.HttpStatusCode, string) Call(string operation, string body = "")
+        {
+            return _b.Soap(_b.Address("258_PelroRio", "UCPExport"), "IUCPExport", operation, body);
+        }
+
+        private static string Details(string mode, string scheme, string template)
+        {
+            string[] names = { "_mode", "UserID", "EntityID", "_strSchemeAlias", "_strSchemeName", "_sstrTemplateCode", "_strTemplateName", "_strNewTempCode", "_strNewTempName",
+                "_strNewProductClass", "_strNewSchemeName", "_strNewSchemeAlias", "_AllFunScripts", "_IncludeDocgen", "_InsertScript", "_IncludeSubTemplate", "_Script_OTP",
+                "_IncludeTemplateDocMap", "_IncludeEmail", "_IncludeINTMAP", "_IncludeCFIX" };
+            string[] values = { mode, "ops", "1", scheme, "ELN Scheme", template, "ELN", "ELN2", "ELN Copy", "", "", "", "false", "false", "false", "false", "", "false", "false", "false", "false" };
+            return string.Concat(names.Select((n, i) => "<" + n + ">" + values[i] + "</" + n + ">"));
+        }
+
+        // A scheme alias that the database lacks faults the export.
+        [Fact]
+        public void GetSchemeTemplateDetails_FaultsOnAMissingScheme()
+        {
+            _b.Rows("Template_Master", "Template_ID:bigint,Template_Code,TM_AppUserName", "7,ELN,UcpApp");
+
+            var (status, body) = Call("GetSchemeTemplateDetails", Details("EXPORT", "NOPE", "ELN"));
+
+            Assert.Equal(System.Net.HttpStatusCode.InternalServerError, status);
+            Assert.Contains("Scheme_Alias = 'NOPE'", _b.SqlOutput);
+        }
+
+        // A user's row: its default module and template are carried by code (from the product-scheme-template join),
+        // so the script inserts it where its target value is new and updates it otherwise.
+        [Fact]
+        public void GetStaticAccessMatrix_ScriptsEachRowByCodes()
+        {
+            string[] cols = ("ActiveYN ButtonClearCaption ButtonDraftCaption ButtonReadOnly ButtonRepriceCaption ButtonSaveCaption ButtonSequence ButtonSimulationCaption "
+                + "ButtonVisiblity DefaultHedgingType DefaultModule DefaultMultiUCPTemplate DefaultPostcardTemplate DefaultScheme DefaultTemplate DefaultUserControl "
+                + "DraftButtonColor EntityLabelName HedgingTypeLabelName HedgingTypeVisiblity LabelAssetText LabelEntityText LabelHedgingTypeText LabelModuleText "
+                + "LabelProductText LabelReadOnly LabelSubTemplateText LabelVisibility MappedModules MappedMultiUCPTemplates MappedPostcardTemplates MappedSchemes "
+                + "MappedTemplates MappedUserControl ModuleLabelName RepriceButtonColor SaveButtonColor SchemeLabelName ShowPayoffGraph ShowPelroRioLogo ShowRemark "
+                + "ShowTabsVisibility SimulationButtonColor Target_Value TemplateLabelName Type").Split(' ');
+            string row = string.Join(",", cols.Select(c => c == "Type" ? "User" : c == "Target_Value" ? "trader1" : c == "DefaultModule" ? "4" : c == "DefaultTemplate" ? "7" : ""));
+            _b.Rows("UCP_Static_Access_Matrix", string.Join(",", cols.Select(c => "USAM_" + c)) + ",application_group", row + ",UCP");
+            _b.Rows("Product_Class", "Product_Id:int,Product_Code,Scheme_Code,Scheme_Name,Template_Id,Template_Code", "4,ELNP,3,ELN Scheme,7,ELN");
+
+            var (status, body) = Call("GetStaticAccessMatrix");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IF NOT EXISTS (SELECT * FROM PelroRioCommon..UCP_Static_Access_Matrix WITH(NOLOCK) WHERE  USAM_Target_Value ='trader1')", body);
+            Assert.Contains("Product_Code ='ELNP'", body);
+            Assert.Contains("Template_Code ='ELN'", body);
+        }
+
+        [Fact]
+        public void GetTemplate_AnswersEveryTemplate()
+        {
+            _b.Rows("Template_Master", "Template_Code,Template_Id:bigint,Template_Name", "ELN,7,Equity Linked Note", "FCN,9,Fixed Coupon Note");
+
+            var (status, body) = Call("GetTemplate");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Template_Code>ELN<", body);
+            Assert.Contains("Template_Id>9<", body);
+            Assert.Contains("Template_Name>Fixed Coupon Note<", body);
+            Assert.Contains("Select Template_Code, Template_Id, Template_Name from PelroRioCommon..Template_Master", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetSchemeTemplateMapping_AnswersTheMappings()
+        {
+            _b.Rows("Scheme_Template", "Scheme_Alias,Scheme_Name,Template_Name,Template_Code,ST_Scheme_Code:bigint,ST_Template_ID:bigint,ST_ID:bigint,Created_By,Created_At:datetime,Updated_By,Updated_At:datetime",
+                "ELNS,ELN Scheme,Equity Linked Note,ELN,3,7,11,ops,2026-01-02,ops,2026-01-03");
+
+            var (status, body) = Call("GetSchemeTemplateMapping");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Scheme_Alias>ELNS<", body);
+            Assert.Contains("ST_ID>11<", body);
+            Assert.Contains("TM.Beneficiary IN('SNDOCG','PPDOCG') AND SC.Active_YN='Y'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetModule_AnswersTheProductClasses()
+        {
+            _b.Rows("Product_Class", "Product_Code,Product_Name,Product_Document_Type", "ELN,Equity Linked Note,UCPQEN");
+
+            var (status, body) = Call("GetModule");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Product_Code>ELN<", body);
+            Assert.Contains("where Product_Document_Type in ('UCPQEN','OPSTRP') order by Product_Name", _b.SqlOutput);
+        }
+
+        // A module narrows the schemes to its product ("ALL", in any case, does not); the code's quotes are doubled.
+        [Fact]
+        public void GetSchemeCodes_NarrowsToTheModuleUnlessAll()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Code,Scheme_Name,Scheme_Alias", "3,ELN Scheme,ELNS");
+
+            var (status, body) = Call("GetSchemeCodes", "<ModuleID>all</ModuleID>");
+            var (_, one) = Call("GetSchemeCodes", "<ModuleID>O'N</ModuleID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Scheme_Alias>ELNS<", body);
+            Assert.Contains("Scheme_Alias>ELNS<", one);
+            string sql = _b.SqlOutput;
+            Assert.Contains("where Active_YN='Y' order by Scheme_Name", sql);
+            Assert.Contains("where Active_YN='Y' and SC.Misc2= (SELECT PRODUCT_ID FROM PelroRioCommon..Product_Class where product_code ='O''N') order by Scheme_Name", sql);
+        }
+
+        [Fact]
+        public void CheckTemplateExists_IsTrueOnlyWhenTheTemplateHasAnId()
+        {
+            var (_, missing) = Call("CheckTemplateExists", "<TemplateCode>ELN</TemplateCode>");
+            _b.Rows("Template_Master", "Template_ID:bigint,Template_Code", "7,ELN");
+
+            var (status, found) = Call("CheckTemplateExists", "<TemplateCode>ELN</TemplateCode>");
+
+            Assert.True(200 == (int)status, found);
+            Assert.Contains("CheckTemplateExistsResult>false<", missing);
+            Assert.Contains("CheckTemplateExistsResult>true<", found);
+            Assert.Contains("WHERE Template_Code = 'ELN'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetUCPTableNames_AnswersTheTablesOfTheTransactionDataList()
+        {
+            _b.Rows("UCP_TransactionDataList", "UCP_Object_Name,UCP_Object_Type", "Deal_Master,Table");
+
+            var (status, body) = Call("GetUCPTableNames");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UCP_Object_Name>Deal_Master<", body);
+            Assert.Contains("WHERE UCP_Object_Type = 'Table'", _b.SqlOutput);
+        }
+    }
+}
