@@ -60,7 +60,7 @@ namespace PelroRio.Services.WorkflowBlotter
                         if (oWSWFCallbackNotification[i] == null)
                         {
                             oWSWFCallbackNotification[i] = new WSWFCallbackClient(names[i]);
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "Callback object is null, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Callback object is null, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
                             
                         }
                         else if (oWSWFCallbackNotification[i] != null)
@@ -71,14 +71,14 @@ namespace PelroRio.Services.WorkflowBlotter
                                 // and a fresh client built for the same endpoint name.
                                 oWSWFCallbackNotification[i].CloseOrAbortServiceChannel();
                                 oWSWFCallbackNotification[i] = new WSWFCallbackClient(names[i]);
-                                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "Callback object is Faulted, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
+                                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Callback object is Faulted, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
 
                             }
                             else if (oWSWFCallbackNotification[i].State == System.ServiceModel.CommunicationState.Closed)
                             {
                                 oWSWFCallbackNotification[i].CloseOrAbortServiceChannel();
                                 oWSWFCallbackNotification[i] = new WSWFCallbackClient(names[i]);
-                                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "Callback object is Closed, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
+                                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Callback object is Closed, Created for endpoint:-> " + names[i] + ", HC:-" + oWSWFCallbackNotification[i].GetHashCode());
 
                             }
                         }
@@ -88,13 +88,13 @@ namespace PelroRio.Services.WorkflowBlotter
                         // notification.
                         try
                         {
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.INFO, messageExchangeString + ocallBackData.MessageContent + "]");
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, messageExchangeString + ocallBackData.MessageContent + "]");
                             oWSWFCallbackNotification[i].ResponseAfterQueueMovement(ocallBackData);
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.INFO, "Message exchange ended.");
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Message exchange ended.");
                         }
                         catch (Exception ex)
                         {
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                         }
                     });
                 }
@@ -105,7 +105,7 @@ namespace PelroRio.Services.WorkflowBlotter
                     if (oWSCallBackNotification == null)
                     {
                         oWSCallBackNotification = new WSWFCallbackClient ();
-                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "Callback object is null, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
+                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Callback object is null, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
                         
                     }
                     else if (oWSCallBackNotification != null)
@@ -114,26 +114,26 @@ namespace PelroRio.Services.WorkflowBlotter
                         {
                             oWSCallBackNotification.CloseOrAbortServiceChannel();
                             oWSCallBackNotification = new WSWFCallbackClient ();
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "Callback object is Faulted, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Callback object is Faulted, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
 
                         }
                         else if (oWSCallBackNotification.State == System.ServiceModel.CommunicationState.Closed)
                         {
                             oWSCallBackNotification.CloseOrAbortServiceChannel();
                             oWSCallBackNotification = new WSWFCallbackClient ();
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "Callback object is Closed, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "Callback object is Closed, Created for default enpoint., HC:-" + oWSCallBackNotification.GetHashCode());
 
                         }
                     }
                     try
                     {
-                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.INFO, messageExchangeString + ocallBackData.MessageContent + "]");
+                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, messageExchangeString + ocallBackData.MessageContent + "]");
                         oWSCallBackNotification.ResponseAfterQueueMovement(ocallBackData);
-                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.INFO, "Message exchange ended.");
+                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Message exchange ended.");
                     }
                     catch (Exception ex)
                     {
-                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                     }
                 }
             }
@@ -161,7 +161,7 @@ namespace PelroRio.Services.WorkflowBlotter
                         if (oWSWFCallbackNotification[i] == null)
                         {
                             oWSWFCallbackNotification[i] = new WSWFCallbackClient(names[i]);
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "NotifyBlotterONObjectCreation: Callback object is null, Created for endpoint:-> " + names[i]);
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "NotifyBlotterONObjectCreation: Callback object is null, Created for endpoint:-> " + names[i]);
                            
                         }
                         else if (oWSWFCallbackNotification[i] != null)
@@ -170,14 +170,14 @@ namespace PelroRio.Services.WorkflowBlotter
                             {
                                 oWSWFCallbackNotification[i].CloseOrAbortServiceChannel();
                                 oWSWFCallbackNotification[i] = new WSWFCallbackClient(names[i]);
-                                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "NotifyBlotterONObjectCreation:Callback object is Faulted, Created for endpoint:-> " + names[i]);
+                                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "NotifyBlotterONObjectCreation:Callback object is Faulted, Created for endpoint:-> " + names[i]);
 
                             }
                             else if (oWSWFCallbackNotification[i].State == System.ServiceModel.CommunicationState.Closed)
                             {
                                 oWSWFCallbackNotification[i].CloseOrAbortServiceChannel();
                                 oWSWFCallbackNotification[i] = new WSWFCallbackClient(names[i]);
-                                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "NotifyBlotterONObjectCreation:Callback object is Closed, Created for endpoint:-> " + names[i]);
+                                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "NotifyBlotterONObjectCreation:Callback object is Closed, Created for endpoint:-> " + names[i]);
 
                             }
                         }
@@ -190,7 +190,7 @@ namespace PelroRio.Services.WorkflowBlotter
                         }
                         catch (Exception ex)
                         {
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                         }
                     });
                 }
@@ -199,7 +199,7 @@ namespace PelroRio.Services.WorkflowBlotter
                     if (oWSCallBackNotification == null)
                     {
                         oWSCallBackNotification = new WSWFCallbackClient();
-                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "NotifyBlotterONObjectCreation: Callback object is null, Created for default enpoint.");
+                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "NotifyBlotterONObjectCreation: Callback object is null, Created for default enpoint.");
 
                     }
                     else if (oWSCallBackNotification != null)
@@ -208,14 +208,14 @@ namespace PelroRio.Services.WorkflowBlotter
                         {
                             oWSCallBackNotification.CloseOrAbortServiceChannel();
                             oWSCallBackNotification = new WSWFCallbackClient();
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "NotifyBlotterONObjectCreation: Callback object is Faulted, Created for default enpoint.");
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "NotifyBlotterONObjectCreation: Callback object is Faulted, Created for default enpoint.");
 
                         }
                         else if (oWSCallBackNotification.State == System.ServiceModel.CommunicationState.Closed)
                         {
                             oWSCallBackNotification.CloseOrAbortServiceChannel();
                             oWSCallBackNotification = new WSWFCallbackClient();
-                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.DEBUG, "NotifyBlotterONObjectCreation: Callback object is Closed, Created for default enpoint.");
+                            logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Debug_Log, "NotifyBlotterONObjectCreation: Callback object is Closed, Created for default enpoint.");
 
                         }
                     }
@@ -225,13 +225,13 @@ namespace PelroRio.Services.WorkflowBlotter
                     }
                     catch (Exception ex)
                     {
-                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                        logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                     }
                 }
             }
             catch (Exception ex)
             {
-                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.ERROR, ex.Message);
+                logobj.writelog(NDLib.Core.Com.Core_Log.LogType.Error_log, ex.Message);
                 // Logs before rethrowing, unlike NotifyClient, so this failure appears in the
                 // debug log as well.
                 throw new Exception("Error occurred in NotifyBlotterONObjectCreation :" + ex.Message);

@@ -75,7 +75,7 @@ namespace PelroRio.Services.WorkflowBlotter.Common
         {
             // Frame 1 is the caller of this method, so it must be called directly from the method
             // being traced; a wrapper would log the wrapper's name.
-            writelog(Core_Log.LogType.TRACE, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' Start");
+            writelog(Core_Log.LogType.Debug_Log, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' Start");
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace PelroRio.Services.WorkflowBlotter.Common
         public void writeMethodExit()
         {
             // Same frame rule as the entry trace: frame 1 must be the traced method itself.
-            writelog(Core_Log.LogType.TRACE, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' End");
+            writelog(Core_Log.LogType.Debug_Log, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' End");
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 // The view is looked up in the connection's default database with no database
                 // prefix. getNewRequst reads it the same way.
                 sql.Append("SELECT CASE WHEN EXISTS (SELECT * FROM sys.VIEWS WHERE object_id = OBJECT_ID(N'[dbo].[VU_NewRequestInQ]')) THEN 'Exists' ELSE 'Not Present' END ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(sql.ToString());
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -77,7 +77,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
                 sql.Append("SELECT AT_Code ");
                 sql.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Second_Access_Control SA WITH (NOLOCK)");
@@ -150,7 +150,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 // When several left-click buttons exist, the highest WB_ID is taken.
                 sql.Append(" ORDER BY WB_ID DESC");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = sqlTextParameter("@workflowid", workflowid);
                 dt = oConn.GetDataTable(sql.ToString(), param);
@@ -229,7 +229,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 sql = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 sql.Append(" SELECT CASE count(*) WHEN 0 THEN 'DoesNotExists' ELSE 'Exists' END AS [Exists]");
                 sql.Append(" FROM INFORMATION_SCHEMA.COLUMNS ");
@@ -292,7 +292,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 sql = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 sql.Append(" SELECT WTM_ShowButtonsOnWFYN as [YN] ");
@@ -343,7 +343,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append(" select TS_LastModified");
                 sql.Append(" from " + PELRORIO_DBN.Instance().CommonDBName + "..TokenInstance where TI_ID = @tokenid ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = sqlTextParameter("@tokenid", tokenid);
                 // Assumes the token exists. An unknown id has no row and throws here.
@@ -375,7 +375,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 sql.Append(" select GETDATE()");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DBTimestamp = oConn.GetDataTable(sql.ToString()).Rows[0][0].ToString();
 
             }
@@ -406,7 +406,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append("SELECT CASE COUNT(NAME) WHEN 0 THEN 'Does_Not_Exists' ELSE 'Exists' END [Exists]");
                 sql.Append(" FROM "+ PELRORIO_DBN.Instance().CommonDBName+".sys.columns WHERE object_id = OBJECT_ID('Workflow_Type_Master') AND NAME = 'WTM_Apply_Date_Filter' ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (string.Compare(oConn.GetDataTable(sql.ToString()).Rows[0]["Exists"].ToString(), "Exists", true) != 0)
                 {
                     result = true;
@@ -461,8 +461,8 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 // The filter array is converted to a DataTable and sent as a table-valued
                 // parameter. Its columns must match the table type the procedure expects.
-                filterTable = NDLib.Core.ExtendedMethods.modExtensions.ToDataTable(filter);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                filterTable = NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable(filter);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = new IDbDataParameter[8];
                 parameters[0] = new SqlParameter("@Filter", filterTable);
@@ -507,8 +507,8 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             DataTable filterTable = null;
             try
             {
-                filterTable = NDLib.Core.ExtendedMethods.modExtensions.ToDataTable(filter);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                filterTable = NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable(filter);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] parameters = new IDbDataParameter[10];
                 parameters[0] = new SqlParameter("@Filter", filterTable);
@@ -580,7 +580,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 // Visible buttons come before hidden ones, and each group is ordered by display
                 // priority.
                 sql.Append(" ORDER By WB.WB_Visible_YN DESC,WB.WB_Display_Priority ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[4];
                 param[0] = sqlTextParameter("@queueId", queueId);
                 param[1] = sqlTextParameter("@workflowTypeId", workflowTypeId);
@@ -645,7 +645,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 // sort.
                 sql.Append("ORDER BY 3 DESC,4 ASC ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[3];
                 param[0] = sqlTextParameter("@tokenid", tokenid);
                 param[1] = sqlTextParameter("@userid", userid);
@@ -681,7 +681,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append("WHERE 1 = 1 ");
                 sql.Append("	AND SPECIFIC_SCHEMA = 'dbo' ");
                 sql.Append("	AND SPECIFIC_NAME = @specificName");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 // Brackets are removed only for the catalog lookup. The FROM clause below uses
                 // functionName as given, with any brackets.
@@ -814,7 +814,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 // Display sequence first, then by the title column (position 2). A NULL sequence
                 // was already turned into 0, so those rows sort just after the sentinel.
                 sql.Append(" ORDER BY WTM_Display_seqence ASC, 2 ASC");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 param[0] = sqlTextParameter("@workflowSuperType", workflowSuperType);
                 param[1] = sqlTextParameter("@userid", userid);
@@ -846,7 +846,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 param[1] = new SqlParameter("@entityid", selectedentityid);
                 param[2] = new SqlParameter("@workflowsupertype", workflowSuperType);
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTableFromStProc("USP_GetWorkflowsFromTemplateEntityMapping", param);
             }
             catch (Exception ex)
@@ -904,7 +904,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append(" SELECT ' ALL' ,'%%' AS [Id] ");
                 // Orders by the first column, the trimmed template name.
                 sql.Append(" ORDER BY 1 ASC ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 param[0] = sqlTextParameter("@workflowSuperType", workflowSuperType);
                 param[1] = sqlTextParameter("@wtmid", wtmid);
@@ -934,12 +934,12 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable scalarFunc = oConn.GetDataTable("SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[USP_GetWorkflowBlotterSearchedData]') AND type IN (N'P',N'PC')");
                 if (scalarFunc.Rows.Count > 0)
                 {
-                    filterTable = NDLib.Core.ExtendedMethods.modExtensions.ToDataTable(filter);
+                    filterTable = NDLib.Core.ExtendedMethods.DataExtendedMethods.ToDataTable(filter);
 
                     IDbDataParameter[] parameters = new IDbDataParameter[4];
                     parameters[0] = new SqlParameter("@Filter", filterTable);
@@ -1036,7 +1036,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append(" SELECT TIi.TI_Workflow_type FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..TokenInstance TIi WITH (NOLOCK) ");
                 sql.Append(" WHERE TIi.TI_Id = @parentTokenId)");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = sqlTextParameter("@parentTokenId", parentTokenId);
                 dt = oConn.GetDataTable(sql.ToString(), param);
@@ -1085,7 +1085,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 returnSQL = sql.ToString();
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 param[0] = sqlTextParameter("@tokenid", tokenid);
                 param[1] = sqlTextParameter("@buttonid", buttonid);
@@ -1117,7 +1117,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[6];
 
                 param[0] = new SqlParameter("@TokenID", tokenid);
@@ -1167,7 +1167,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append(" FROM VU_NewRequestInQ WITH(NOLOCK) ");
                 sql.Append(" where L_Id=@userid ");
                 sql.Append(" and wtm_id=@workflowid");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 param[0] = sqlTextParameter("@userid", userid);
                 param[1] = sqlTextParameter("@workflowid", workflowid);
@@ -1194,7 +1194,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append(" SELECT RequestNo, L_ID, Popup_message ");
                 sql.Append(" FROM VU_NewRequestInQ WITH(NOLOCK) ");
                 sql.Append(" where L_Id=@userid");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = sqlTextParameter("@userid", userid);
                 dt = oConn.GetDataTable(sql.ToString(), param);
@@ -1221,7 +1221,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable spDetails = oConn.GetDataTable("SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[USP_GetBlotterColumnMetadataWSS]') AND type IN (N'P',N'PC')");
 
@@ -1269,7 +1269,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                     }
                     // Applies to the combined result, so both halves are merged in sequence order.
                     sql.Append(" Order by WBM_Sequence ");
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     IDbDataParameter[] metaParams = new IDbDataParameter[2];
                     metaParams[0] = sqlTextParameter("@workflowId", workflowId);
                     metaParams[1] = sqlTextParameter("@loginid", loginid);
@@ -1303,7 +1303,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append(" WHERE TI_ID = @noteDealID");
                 sql.Append(" AND Active_YNFlag = 'N' ");
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = sqlTextParameter("@noteDealID", noteDealID);
                 dt = oConn.GetDataTable(sql.ToString(), param);
@@ -1340,7 +1340,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 sql = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(sql.ToString());
             }
             catch (Exception)
@@ -1365,7 +1365,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Tranche_event_master WITH(NOLOCK) ");
                 sql.Append("WHERE TEM_Active_YN = 'Y' ");
                 sql.Append(" Order by LTRIM(RTRIM(TEM_LongName)) ASC ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(sql.ToString());
             }
             catch (Exception)
@@ -1388,7 +1388,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql.Append(" SELECT ISNULL(WB.WB_Display_PopUp_YN,'') Display_PopUp, ISNULL(WB.WB_PopUpMessage,'') PopUp_Message ");
                 sql.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Buttons WB WITH(NOLOCK) ");
                 sql.Append(" WHERE WB.WB_ID = @buttonID ");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = sqlTextParameter("@buttonID", buttonID);
                 dt = oConn.GetDataTable(sql.ToString(), param);
@@ -1416,7 +1416,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 sql = new StringBuilder();
                 sql.Append(" select TI_Name from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".. TokenInstance where TI_Linked_Trade_ID = " + noteMasterID.ToString() + "");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTable(sql.ToString());
                 if (dt.Rows.Count > 0)
                 {
@@ -1441,7 +1441,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 sql = new StringBuilder();
                 IDbDataParameter[] param = new IDbDataParameter[3];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The id is converted to text but typed Int64, leaving the conversion to the
                 // accessor.
                 param[0] = oConn.GetINParameter("@Note_Product_Id", noteMasterID.ToString(), DbType.Int64);
@@ -1478,7 +1478,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 //Check if ZoomScale ConnectorColor TraveledColor exists or not
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.AppendLine("SELECT count(COLUMN_NAME) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'workflow_custom_settings' AND COLUMN_NAME IN ( 'WCS_GP_ZoomScale' ,'WCS_GP_ConnectorColor' ,'WCS_GP_TraveledColor' )");
                 // The count must be exactly 3. If only one or two of the columns exist, all three
@@ -1700,7 +1700,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql_login_id_validation = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = new SqlParameter("@strWCS_Login_Id", strWCS_Login_Id);
@@ -1742,7 +1742,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 param = new IDbDataParameter[2];
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 param[0] = new SqlParameter("@loginId", Login_Id);
                 dt = oConn.GetDataTableFromStProc("USP_WF_GetCustomSettingData", param);
@@ -1773,7 +1773,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append(" SELECT  QM_Name ,QUG_Queue_ID FROM ");
                 sql.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Queue_User_Group WITH (NOLOCK)");
@@ -1815,7 +1815,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // CheckDupWFID matches only rows whose whole Misc2 equals wfID.
                 if (CheckDupWFID(wfID) == true)
@@ -1845,7 +1845,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 string[] wfidarray = defaultStr.Split(',');
                 // The limit comes from the WF_FavoriteWF entity setting, parsed as Int16. An empty
                 // setting means 5.
-                string WFid = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("WF_FavoriteWF");
+                string WFid = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("WF_FavoriteWF", 0);
                 if (WFid != "")
                 {
                     favWFCount = Int16.Parse(WFid);
@@ -1907,7 +1907,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql_wid_validation = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = new SqlParameter("@strWfId", strWfId);
@@ -1952,7 +1952,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 StringBuilder sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.AppendLine(" UPDATE CS");
                 sql.AppendLine(" SET Misc2 =replace(Misc2, @wfId + ',','') FROM").AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Custom_Settings CS  ").Append(DB_Com_Methods.WRLC());
@@ -1988,7 +1988,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 param = new IDbDataParameter[1];
                 param[0] = new SqlParameter("@workflowid", workflowid);
                 dt = oConn.GetDataTableFromStProc("USP_GetWorkflowSequenceMaster", param);
@@ -2011,7 +2011,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
                 sql.AppendLine("SELECT WTM_ID, WTM_Code FROM ");
                 sql.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master WITH(NOLOCK)");
@@ -2046,7 +2046,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql_wss = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 // Non-empty array required. CheckWSSDup keeps oConn, so the same accessor is used
                 // for the write.
@@ -2139,7 +2139,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql_wss_validation = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = new SqlParameter("@WSM_Id", WSM_Id);
@@ -2179,7 +2179,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql_wss_validation2 = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql_wss_validation2.Append("SELECT WSM_Id FROM ");
                 sql_wss_validation2.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Sequenece_Master").Append(DB_Com_Methods.WNLC());
@@ -2223,7 +2223,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 {
                     // A new accessor uses the write database. An accessor that is already set is
                     // reused as it is.
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB_Write);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql_wfs_del.Append("DELETE ");
                 sql_wfs_del.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Sequenece_Master").Append(DB_Com_Methods.WRLC());
@@ -2266,7 +2266,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql_login.Append("SELECT L_id as Logingrp ");
                 sql_login.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Login ").Append(DB_Com_Methods.WNLC());
@@ -2275,13 +2275,13 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql_login.Append(" ORDER BY L_Id ASC ");
                 dt6 = oConn.GetDataTable(sql_login.ToString());
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql_all_user.Append("SELECT  entity_name ");
 
                 sql_all_user.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Master ").Append(DB_Com_Methods.WNLC());
                 dt5 = oConn.GetDataTable(sql_all_user.ToString());
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql_all_user.Clear();
                 sql_all_user.Append("SELECT  Usergrp");
 
@@ -2292,7 +2292,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 dt4 = oConn.GetDataTable(sql_all_user.ToString(), param);
 
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql_all_user.Clear();
                 // Returns a single "System" row when the Login table has at least one row.
                 sql_all_user.Append("SELECT TOP 1 'System' as SystemName ");
@@ -2341,7 +2341,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 dt = new DataTable();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
                 sql.Append("SELECT DISTINCT WSM_WTM_ID , WTM_title ");
 
@@ -2393,7 +2393,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 dt = new DataTable();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql_validation.Append("SELECT COUNT(*) ");
                 sql_validation.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".INFORMATION_SCHEMA.PARAMETERS WITH (NOLOCK) ");
@@ -2437,7 +2437,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 // accessor is needed here.
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 int recordProcessed = 0;
                 if (sp_Ref == 6)
@@ -2509,7 +2509,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 sql = new StringBuilder();
                 sql.Append(" select U_Id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".. Login where L_Id = @LoginID");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] param = new IDbDataParameter[1];
                 param[0] = sqlTextParameter("@LoginID", LoginID);
                 dt = oConn.GetDataTable(sql.ToString(), param);
@@ -2544,7 +2544,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 DataTable scalarFunc = oConn.GetDataTable("SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[USP_WF_AdvanceSearch]') AND type IN (N'P',N'PC')");
                 if (scalarFunc.Rows.Count > 0)
@@ -2630,7 +2630,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //for changing the tokenid into token.
                 if (noteMasterID)
@@ -2712,7 +2712,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 param[0] = new SqlParameter("@loginId", loginId);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTableFromStProc("USP_WF_GetFavWorkflowList", param);
             }
             catch (Exception ex)
@@ -2739,7 +2739,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append(" SELECT Data_Value ,CASE Data_Value WHEN 'Today' THEN 1 ");
                 sql.Append(" WHEN 'Past Month' THEN 2 ");
@@ -2789,7 +2789,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append(" SELECT Data_Value,Misc1 ");
                 sql.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data").Append(DB_Com_Methods.WNLC());
@@ -2824,7 +2824,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             DataTable dt = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
                 parameters[0] = new SqlParameter("@tokenid", tokenId);
                 parameters[1] = new SqlParameter("@QueueId", QI_ID_Current);
@@ -2850,7 +2850,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql_ps_del = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB_Write);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 sql_ps_del.Append("DELETE ");
@@ -2882,7 +2882,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.AppendLine("  SELECT  QI_ID_Current ");
                 sql.AppendLine("  FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..TokenInstance").Append(DB_Com_Methods.WNLC());
@@ -2921,7 +2921,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable scalarFunc = oConn.GetDataTable("SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[USP_GetQueuesforToken]') AND type IN (N'P',N'PC')");
                 if (scalarFunc.Rows.Count > 0)
@@ -2970,7 +2970,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 param = new IDbDataParameter[2];
                 param[0] = new SqlParameter("@PageNumber", pageNumber);
                 param[1] = new SqlParameter("@RowspPage", rowsPerPage);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
                 sql.Append("SELECT  AET_ID, TI_Name,TI_ID,TI_DealNo as Ref_No ,QM_Name,WB_Caption, AET_Executed_At, AET_Executed_By, AET_successful_YN,AET_Entry_At");
                 // "..Table" has no database name and resolves in the connection's default
@@ -3005,7 +3005,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 param = new IDbDataParameter[1];
                 param[0] = new SqlParameter("@refNo", refNo1);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
                 sql.Append("SELECT  AET_ID, TI_Name,TI_ID,TI_DealNo as Ref_No ,QM_Name,WB_Caption, AET_Executed_At, AET_Executed_By, AET_successful_YN,AET_Entry_At");
                 sql.Append(" FROM ").Append("..Queue_Background_Actions_Execution_trail WITH (NOLOCK)");
@@ -3034,7 +3034,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = new SqlParameter("@loginId", LoginId);
                 parameters[1] = new SqlParameter("@pelrorioRefNo", PelroRioRefNo);
@@ -3060,7 +3060,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append("SELECT PCS_FilterString,PCS_WfID,PCS_ViewName,PCS_LoginId FROM ");
                 sql.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..WFB_PersonalCustomViews_Settings").Append(DB_Com_Methods.WNLC());
@@ -3099,7 +3099,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 param[3] = new SqlParameter("@filterString", filterString);
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 dt = oConn.GetDataTableFromStProc("USP_WF_setCustomSettingView", param);
                 if (dt.Rows.Count > 0)
@@ -3126,7 +3126,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 sql = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[3];
                 parameters[0] = new SqlParameter("@LoginId", LoginId);
                 parameters[1] = new SqlParameter("@Operation", Operation);
@@ -3154,7 +3154,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 param[2] = new SqlParameter("@LoginId", LoginId);
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 dt = oConn.GetDataTableFromStProc("USP_WF_DeleteCustomSettingView", param);
                 if (dt.Rows.Count > 0)
@@ -3186,7 +3186,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append(" SELECT Data_Value,Misc1 ");
                 sql.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data").Append(DB_Com_Methods.WNLC());
@@ -3214,7 +3214,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
@@ -3245,7 +3245,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
@@ -3277,7 +3277,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
@@ -3310,7 +3310,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
@@ -3341,7 +3341,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 DataTable dt = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
@@ -3370,7 +3370,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 DataTable dt = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
@@ -3399,7 +3399,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 DataTable dt = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parameters = new IDbDataParameter[6];
@@ -3430,7 +3430,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 DataTable dt = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parameters = new IDbDataParameter[4];
@@ -3458,7 +3458,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 DataTable dt = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
@@ -3510,7 +3510,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             DataTable dt = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
                 sql.Append(" select  ID ,TileName ,TileCode ,Height ,Width ,CssClass,");
                 sql.Append(" VisibleYN,CreatedAt,CreatedBy,UpdatedAt,UpdatedBy from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..WFLDashboardTiles").Append(DB_Com_Methods.WNLC());
@@ -3535,7 +3535,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
                 sql.Append(" select ID ,UserName,Sequence,UpdatedAt,UpdatedBy ");
                 sql.Append(" from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..WFLDashboardUserMap ").Append(DB_Com_Methods.WNLC());
@@ -3567,7 +3567,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             DataTable dt = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sql = new StringBuilder();
                 // DBgetTileUserMapping clears oConn in its finally block, hence the null checks
                 // before each write below.
@@ -3578,7 +3578,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                     sql = new StringBuilder();
                     if (oConn == null)
                     {
-                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     }
                     sql.Append("Delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..WFLDashboardUserMap");
                     sql.Append(" where UserName= @UserName");
@@ -3591,7 +3591,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..WFLDashboardUserMap ");
                 sql.Append(" (UserName,Sequence,UpdatedAt,UpdatedBy)");
@@ -3622,7 +3622,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             DataTable dt = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 parameters[0] = oConn.GetINParameter("@EntityId", EntityId, DbType.String);
                 parameters[1] = oConn.GetINParameter("@LoginID", LoginID, DbType.String);
@@ -3646,7 +3646,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             try
             {
                 DataTable dt = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 IDbDataParameter[] parameters = new IDbDataParameter[7];
@@ -3680,7 +3680,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
@@ -3711,7 +3711,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
@@ -3745,7 +3745,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[6];
@@ -3786,7 +3786,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[6];
@@ -3818,7 +3818,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
@@ -3850,7 +3850,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 sql = new StringBuilder();
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[6];
@@ -3895,7 +3895,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 parameters[1] = new SqlParameter("@username", userId);
                 parameters[2] = new SqlParameter("@workflowtitle", workflow);
                 parameters[3] = new SqlParameter("@entityid", EntityID);
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt = oConn.GetDataTableFromStProc("USP_GetPelroRioRefNoClickExecDetails", parameters);
             }
             catch (Exception ex)
@@ -3922,7 +3922,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Common_DB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] parameters = new IDbDataParameter[6];

@@ -1,0 +1,16 @@
+namespace PelroRio.DataContracts.Workflow.Blotter
+{
+    /// <summary>
+    /// Written for the blotter service (not in the code): the members that 210's client of this service
+    /// carries on the wire, filled by name from the columns of DB_Blotter's rows.
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute()]
+    public class DCButtonPopupMessage
+    {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Display_PopUp { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PopUp_Message { get; set; }
+    }
+}

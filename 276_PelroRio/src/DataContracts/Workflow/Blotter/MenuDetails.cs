@@ -1,0 +1,25 @@
+namespace PelroRio.DataContracts.Workflow.Blotter
+{
+    /// <summary>
+    /// Written for the blotter service (not in the code): the members that 210's client of this service
+    /// carries on the wire, filled by name from the columns of DB_Blotter's rows.
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute()]
+    public class MenuDetails
+    {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int ButtonID { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public long DisplaySequence { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string FunctionName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string MODE { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string RCA_Label { get; set; }
+    }
+}

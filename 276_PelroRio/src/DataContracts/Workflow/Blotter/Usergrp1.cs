@@ -1,0 +1,22 @@
+namespace PelroRio.DataContracts.Workflow.Blotter
+{
+    /// <summary>
+    /// Written for the blotter service (not in the code): the members that 210's client of this service
+    /// carries on the wire, filled by name from the columns of DB_Blotter's rows.
+    /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute()]
+    public class Usergrp1
+    {
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Logingrp { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SystemName { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Usergrp { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string entity_name { get; set; }
+    }
+}
