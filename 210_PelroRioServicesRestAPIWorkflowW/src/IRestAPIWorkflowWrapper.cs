@@ -1,4 +1,3 @@
-using PelroRio.DataContracts.Workflow.Blotter;
 using PelroRio.Services.RestAPIWorkflowWrapper.WorkflowBlotterService;
 using System;
 using System.ServiceModel;

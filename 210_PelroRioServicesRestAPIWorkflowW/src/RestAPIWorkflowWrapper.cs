@@ -1,6 +1,5 @@
 using static PelroRio.NDLib.Core.Com.Core_Log;
 using PelroRio.Services.RestAPIWorkflowWrapper.WorkflowBlotterService;
-using PelroRio.DataContracts.Workflow.Blotter;
 using PelroRio.Services.WorkflowSetup.Common;
 using System;
 using System.ServiceModel;

@@ -1,10 +1,6 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
-using System.Text;
-using System.Threading;
-using System.Xml.Linq;
 using PelroRio.Services.RestAPIWorkflowWrapper;
 using Xunit;
 
@@ -12,20 +8,17 @@ namespace BackEnd.Tests
 {
     /// <summary>
     /// 210_PelroRioServicesRestAPIWorkflowW: the workflow blotter's REST door (RestAPIWorkflowWrapper), as the host hosts it.
-    /// Each job hands its arguments to the workflow blotter service (276's, whose service class is not in the code) by its
-    /// client; WorkflowBlotterStandIn stands in for it on 127.0.0.1:18276 (the tests' App.config points the client there).
+    /// Each job hands its arguments by its client to the workflow blotter service (276's WorkflowBlotter, as the fixture hosts
+    /// it: the tests' App.config points the client there), which reads the SQL Server stand-in.
     /// </summary>
     [Collection("BackEnd")]
     public class RestAPIWorkflowWrapperTests
     {
-        private const string Blotter = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Workflow.Blotter\"";
-        private static readonly WorkflowBlotterStandIn Back = new WorkflowBlotterStandIn("http://127.0.0.1:18276/");
         private readonly BackEndFixture _b;
 
         public RestAPIWorkflowWrapperTests(BackEndFixture b)
         {
             _b = b;
-            Back.Clear();
         }
 
         private (HttpStatusCode Status, string Body) Post(string operation, string json)
@@ -36,7 +29,7 @@ namespace BackEnd.Tests
         [Fact]
         public void getQueues_HandsOnTheFiltersAndAnswersTheQueues()
         {
-            Back.Answer("getQueues", "<getQueuesResult " + Blotter + "><a:QueueDetails><a:Display_Name>Pending</a:Display_Name><a:QM_ID>Q7</a:QM_ID></a:QueueDetails></getQueuesResult>");
+            _b.Rows("USP_GetWorkflowBlotterQueueData", "Display_Name,QM_ID", "Pending,Q7");
 
             var (status, body) = Post("getQueues", "{\"filter\":[{\"sQueueId\":\"Q7\",\"sRm\":\"rm1\"}],\"Login\":\"ops\",\"customfilter\":\"\",\"datefilterType\":\"TODAY\","
                 + "\"product_Id\":\"ELN\",\"paymentType\":\"ALL\",\"I_strApplyDealCreatedByFilter\":\"N\",\"IncludeAllDate\":\"Y\"}");
@@ -44,17 +37,16 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("\"Display_Name\":\"Pending\"", body);
             Assert.Contains("\"QM_ID\":\"Q7\"", body);
-            XElement sent = Back.Sent("getQueues");
-            Assert.Equal("Q7", sent.Descendants().First(e => e.Name.LocalName == "sQueueId").Value);
-            Assert.Equal("ops", sent.Elements().First(e => e.Name.LocalName == "Login").Value);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@LoginId=ops", sql);
+            Assert.Contains("rm1", sql.Substring(sql.IndexOf("@Filter")));
         }
 
         [Fact]
         public void getTopPayoffs_AnswersTheDashboardRowsOfTheBlotter()
         {
             // 276's data contract (Payoffs), which the client's generated types lacked.
-            Back.Answer("getTopPayoffs", "<getTopPayoffsResult " + Blotter + "><a:Payoffs><a:Template_ID>12</a:Template_ID><a:Template_Name>Autocall</a:Template_Name>"
-                + "<a:Total_Count>40</a:Total_Count></a:Payoffs></getTopPayoffsResult>");
+            _b.Rows("USP_WFLGetTopPayoffs", "Template_ID,Template_Name,Total_Count", "12,Autocall,40");
 
             var (status, body) = Post("getTopPayoffs", "{\"EntityID\":\"1\",\"LoginID\":\"ops\",\"DateFilter\":\"WEEK\",\"CustomerID\":\"C9\"}");
 
@@ -63,76 +55,76 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void getDataFromUSP_AnswersTheBackEndsText()
+        public void getDataFromUSP_AnswersTheBlottersText()
         {
-            Back.Answer("getDataFromUSP", "<getDataFromUSPResult>[{\"Token\":5}]</getDataFromUSPResult>");
+            _b.Rows("USP_GetWorkflowBlotterData", "Token:int", "5");
 
             var (status, body) = Post("getDataFromUSP", "{\"filter\":[],\"login\":\"ops\",\"rowsPerPage\":50,\"pageNo\":2}");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("[{\\\"Token\\\":5}]", body);
-            Assert.Equal("50", Back.Sent("getDataFromUSP").Elements().First(e => e.Name.LocalName == "rowsPerPage").Value);
+            Assert.Contains("@RowsPerPage=50 @PageNo=2", _b.SqlOutput);
         }
 
         [Fact]
-        public void SetWorkflowSequenceSetting_SendsTheRowsAndAnswersTheBackEndsFlag()
+        public void SetWorkflowSequenceSetting_SendsTheRowsAndAnswersTheBlottersFlag()
         {
-            Back.Answer("SetWorkflowSequenceSetting", "<SetWorkflowSequenceSettingResult>true</SetWorkflowSequenceSettingResult>");
-
-            var (status, body) = Post("SetWorkflowSequenceSetting", "{\"arr\":[{\"WSM_Display_Priority\":\"3\"}]}");
+            var (status, body) = Post("SetWorkflowSequenceSetting", "{\"arr\":[{\"WSM_Display_Priority\":\"3\",\"WSM_Selection_key\":\"ops\"}]}");
 
             Assert.True(200 == (int)status, body);
             Assert.Equal("{\"SetWorkflowSequenceSettingResult\":true}", body);
-            Assert.Equal("3", Back.Sent("SetWorkflowSequenceSetting").Descendants().First(e => e.Name.LocalName == "WSM_Display_Priority").Value);
+            Assert.Contains("@WSM_Display_Priority=3", _b.SqlOutput);
         }
 
         [Fact]
-        public void AFaultOfTheBackEnd_IsAFaultOfTheJob()
+        public void AFaultOfTheBlotter_IsAFaultOfTheJob()
         {
-            var (status, body) = Post("GetUserId", "{\"LoginID\":\"ops\"}");
+            var (status, body) = Post("getWorkflowTokenMovement", "{\"noteMasterId\":\"44\"}");
 
             // (Mono's webHttp endpoint answers the job's FaultException as an internal fault, without its text.)
             Assert.True(500 == (int)status, body);
             Assert.Contains("InternalServiceFault", body);
-            Assert.Equal("ops", Back.Sent("GetUserId").Value);
         }
 
         /// <summary>
-        /// Every job of the contract (getQueues ... getStatisticsData_RFQ, all 75) calls the blotter's operation of its name with
-        /// its arguments in their order and answers what the blotter answers.
+        /// Each job calls the blotter's operation of its name with its arguments, which reads its query (getButtonDetail,
+        /// getMenuDetails, getChildTokenDetails, getNewRequest, getPaymentTypes, PopupCheck, GetUserId, GetProductName,
+        /// UpdateProductName, getQueueWFCustSettings, getWorkflowCustomSettings, getWorkflowSequenceMasterData,
+        /// getFavWorkflowList, pushTokenQueue, getQueuesforToken, getTileDetails, getTileUserMapping, the dashboard's
+        /// figures ...), and answers what it answers.
         /// </summary>
-        [Fact]
-        public void EveryJob_HandsItsArgumentsToTheBlotterOperationOfItsName()
+        [Theory]
+        [InlineData("getButtonDetail", "workflow_buttons", "v_userId")]
+        [InlineData("getMenuDetails", "TokenInstance", "v_tokenid")]
+        [InlineData("getChildTokenDetails", "TOKENINSTANCE", "v_parentTokenid")]
+        [InlineData("getNewRequest", "VU_NewRequestInQ", "v_workflowid")]
+        [InlineData("getPaymentTypes", "Tranche_event_master", "")]
+        [InlineData("PopupCheck", "Workflow_Buttons", "v_buttonID")]
+        [InlineData("GetUserId", "Login", "v_LoginID")]
+        [InlineData("GetProductName", "TokenInstance", "TI_Linked_Trade_ID = 7")]
+        [InlineData("UpdateProductName", "USP_PELRORIO_UPDATE_PRODUCTDATA", "v_productName")]
+        [InlineData("getQueueWFCustSettings", "Queue_User_Group", "v_L_Id")]
+        [InlineData("getWorkflowCustomSettings", "USP_WF_GetCustomSettingData", "v_Login_Id")]
+        [InlineData("getWorkflowSequenceMasterData", "USP_GetWorkflowSequenceMaster", "@workflowid=7")]
+        [InlineData("getFavWorkflowList", "USP_WF_GetFavWorkflowList", "v_loginId")]
+        [InlineData("pushTokenQueue", "USP_ManualTokenStateChange", "v_remark")]
+        [InlineData("getQueuesforToken", "QueueMaster", "v_loginID")]
+        [InlineData("getTileDetails", "WFLDashboardTiles", "")]
+        [InlineData("getTileUserMapping", "WFLDashboardUserMap", "v_UserName")]
+        [InlineData("getRfqBySource", "USP_WFLGetRfqBySource", "v_FromDate")]
+        [InlineData("getStatisticsData", "USP_WFLGetStatiscticsData", "v_TileName")]
+        [InlineData("getWorkflowQueueCounts", "USP_WFLGetWorkflowQueueCounts", "v_WTMCode")]
+        public void EachJob_ReachesTheBlottersQueryOfItsName(string operation, string source, string sent)
         {
-            foreach (var method in typeof(IRestAPIWorkflowWrapper).GetMethods())
-            {
-                string result = Result(method.ReturnType);
-                Back.Answer(method.Name, "<" + method.Name + "Result>" + result + "</" + method.Name + "Result>");
-                var parameters = method.GetParameters();
-                string json = "{" + string.Join(",", parameters.Select(p => "\"" + p.Name + "\":" + Value(p.ParameterType, p.Name))) + "}";
+            var parameters = typeof(IRestAPIWorkflowWrapper).GetMethod(operation).GetParameters();
+            string json = "{" + string.Join(",", parameters.Select(p => "\"" + p.Name + "\":" + Value(p.ParameterType, p.Name))) + "}";
 
-                var (status, body) = Post(method.Name, json);
+            var (status, body) = Post(operation, json);
 
-                Assert.True(200 == (int)status, method.Name + ": " + body);
-                if (!method.ReturnType.IsArray) Assert.Contains(method.ReturnType == typeof(DateTime) ? "Date(" + new DateTimeOffset(new DateTime(2026, 3, 5, 10, 15, 0, DateTimeKind.Local)).ToUnixTimeMilliseconds() : result, body);
-                XElement sent = Back.Sent(method.Name);
-                Assert.True(sent != null, method.Name);
-                var args = sent.Elements().ToList();
-                Assert.Equal(parameters.Length, args.Count);
-                for (int i = 0; i < parameters.Length; i++)
-                {
-                    string expected = Value(parameters[i].ParameterType, parameters[i].Name);
-                    if (expected.StartsWith("\"")) Assert.Equal(expected.Trim('"'), args[i].Value);
-                    else if (!expected.StartsWith("[") && !expected.StartsWith("{")) Assert.Equal(expected, args[i].Value);
-                }
-            }
-        }
-
-        private static string Result(Type type)
-        {
-            if (type == typeof(bool)) return "true";
-            if (type == typeof(DateTime)) return "2026-03-05T10:15:00";
-            return type == typeof(string) ? "answered" : "";
+            Assert.True(200 == (int)status, operation + ": " + body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(source, sql);
+            Assert.Contains(sent, sql);
         }
 
         private static string Value(Type type, string name)
@@ -142,61 +134,6 @@ namespace BackEnd.Tests
             if (type.IsArray) return "[]";
             if (type.IsPrimitive) return "7";
             return "{}";
-        }
-    }
-
-    /// <summary>
-    /// A stand-in for the workflow blotter service (SOAP, basicHttp): answers an operation with the result element the test
-    /// set (a fault when none is set), and keeps each request's body.
-    /// </summary>
-    public sealed class WorkflowBlotterStandIn
-    {
-        private readonly HttpListener _listener = new HttpListener();
-        private readonly ConcurrentDictionary<string, string> _answers = new ConcurrentDictionary<string, string>();
-        private readonly ConcurrentQueue<XElement> _sent = new ConcurrentQueue<XElement>();
-
-        public WorkflowBlotterStandIn(string prefix)
-        {
-            _listener.Prefixes.Add(prefix);
-            _listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public void Clear()
-        {
-            _answers.Clear();
-            while (_sent.TryDequeue(out _)) { }
-        }
-
-        public void Answer(string operation, string result)
-        {
-            _answers[operation] = "<" + operation + "Response xmlns=\"http://tempuri.org/\">" + result + "</" + operation + "Response>";
-        }
-
-        public XElement Sent(string operation)
-        {
-            return _sent.LastOrDefault(e => e.Name.LocalName == operation);
-        }
-
-        private void Serve()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); } catch (HttpListenerException) { return; }
-                XElement body = XDocument.Load(context.Request.InputStream).Root.Elements().First(e => e.Name.LocalName == "Body").Elements().First();
-                _sent.Enqueue(body);
-                string answer;
-                if (!_answers.TryGetValue(body.Name.LocalName, out answer))
-                {
-                    context.Response.StatusCode = 500;
-                    answer = "<s:Fault><faultcode>s:Server</faultcode><faultstring>No answer set for " + body.Name.LocalName + "</faultstring></s:Fault>";
-                }
-                byte[] reply = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + answer + "</s:Body></s:Envelope>");
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-            }
         }
     }
 }

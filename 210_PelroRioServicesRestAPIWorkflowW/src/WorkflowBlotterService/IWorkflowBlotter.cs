@@ -1,4 +1,3 @@
-using PelroRio.DataContracts.Workflow.Blotter;
 
 namespace PelroRio.Services.RestAPIWorkflowWrapper.WorkflowBlotterService {
     

@@ -1,4 +1,3 @@
-using PelroRio.DataContracts.Workflow.Blotter;
 namespace PelroRio.Services.RestAPIWorkflowWrapper.WorkflowBlotterService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
