@@ -30,7 +30,7 @@ namespace PelroRio.Services.WorkflowDashboard
 
                 // oConn is always null on entry because every finally below resets it, so this
                 // creates a fresh accessor on each call.
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBM);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The parameter names carry a trailing space ("@fromDate "), while "@wfId" below
                 // does not. They are passed to the stored procedure exactly as written here.
@@ -72,7 +72,7 @@ namespace PelroRio.Services.WorkflowDashboard
                 IDbDataParameter[] oParams = new IDbDataParameter[4];
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBM);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParams[0] = new SqlParameter("@fromDate ", fromDate);
                 oParams[1] = new SqlParameter("@toDate ", toDate);
@@ -102,7 +102,7 @@ namespace PelroRio.Services.WorkflowDashboard
                 IDbDataParameter[] oParams = new IDbDataParameter[5];
                 oLogger.WriteMethodBeginDebugSymbol();
 
-                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBM);
+                if (oConn == null) oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oParams[0] = new SqlParameter("@fromDate ", fromDate);
                 oParams[1] = new SqlParameter("@toDate ", toDate);
