@@ -32,7 +32,7 @@ namespace PelroRio.Services.WorkflowDocMapping
                 strSQL.AppendLine(" where WTm_ActiveYN='Y' ");
                 strSQL.AppendLine(" Order by WTM_Code ");
                 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 return oConn.GetDataTable(strSQL.ToString());
 
             }
@@ -53,7 +53,7 @@ namespace PelroRio.Services.WorkflowDocMapping
             IDbDataParameter[] DataParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select QM_ID ,QM_Name from " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster WITH(NOLOCK)");
@@ -90,7 +90,7 @@ namespace PelroRio.Services.WorkflowDocMapping
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("");
@@ -118,7 +118,7 @@ namespace PelroRio.Services.WorkflowDocMapping
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("");
@@ -144,7 +144,7 @@ namespace PelroRio.Services.WorkflowDocMapping
             IDbDataParameter[] DataParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("");
@@ -195,7 +195,7 @@ namespace PelroRio.Services.WorkflowDocMapping
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("");
@@ -233,7 +233,7 @@ namespace PelroRio.Services.WorkflowDocMapping
             IDbDataParameter[] DataParam = new IDbDataParameter[1];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
 
@@ -261,7 +261,7 @@ namespace PelroRio.Services.WorkflowDocMapping
                 // does not change it.
                 if (bStatus)
                 {
-                    oConn.CommitTransaction(OnErrorAction.RAISE_EXCEPTION, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -284,14 +284,14 @@ namespace PelroRio.Services.WorkflowDocMapping
         public bool DB_Insert_PriceDetails(DC_Fill_QObjEventMapDeails[] SaveButtonMasterData)
         {
            
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             Int32 Len = 0;
             bool boolStatus = false;
             try
             {
                 // One transaction is opened before the loop; the commit and rollback calls below
                 // act on it per row and again after the loop.
-                oConn.BeginTransaction(OnErrorAction.RAISE_EXCEPTION);
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (Len = 0; Len <= SaveButtonMasterData.Length - 1; Len++)
                 {
                     strSQL = new StringBuilder();
@@ -353,7 +353,7 @@ namespace PelroRio.Services.WorkflowDocMapping
                     DataParam[6] = StringParam("@Document_Object_Type", SaveButtonMasterData[Len].Document_Object_Type);
                     if (oConn.ExecuteSQL(strSQL.ToString(), DataParam))
                     {
-                        oConn.CommitTransaction(OnErrorAction.RAISE_EXCEPTION, true);
+                        oConn.CommitTransaction(OnErrorAction.RollBack, true);
                         boolStatus = true;
                     }
                     else
@@ -367,7 +367,7 @@ namespace PelroRio.Services.WorkflowDocMapping
                 // rolls back and returns false.
                 if (boolStatus)
                 {
-                    oConn.CommitTransaction(OnErrorAction.RAISE_EXCEPTION, true);
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
