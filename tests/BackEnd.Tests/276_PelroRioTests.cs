@@ -295,6 +295,25 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("@TokenID=92", _b.SqlOutput);
         }
 
+        /// <summary>With status alerts on, a move and a new object are notified to the callback service, which has no endpoint here: a fault.</summary>
+        [Fact]
+        public void StatusAlerts_GoToTheCallbackService()
+        {
+            _b.Settings("WF_StatusAlertEnable,N,0,N");
+            Assert.Contains("Result>false<", Ok("NotifyBlotterONObjectCreation", "<objectRefNo>D1</objectRefNo><LoginID>ops</LoginID><message>created</message>"));
+
+            _b.Settings("WF_StatusAlertEnable,Y,0,Y");
+            _b.Rows("TokenInstance", "TI_ID,QM_Name,WB_Caption,WTM_Title,TI_Linked_Trade_ID", "91,Pending,Approve,Notes,44");
+            var (status, body) = Call("processTokenonButtonClick", "<tokenid xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><a:string>91</a:string></tokenid>"
+                + "<dealRefNo xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><a:string>D1</a:string></dealRefNo><processName>USP_Approve</processName>"
+                + "<userid>ops</userid><action>Approve</action><buttonId>4</buttonId><remark>ok</remark>");
+
+            Assert.True(500 == (int)status, body);
+            Assert.Contains("EXEC USP_Approve @TokenID=91", _b.SqlOutput);
+            Assert.Equal(500, (int)Call("NotifyBlotterONObjectCreation", "<LoginID>ops</LoginID>").Status);
+            _b.Settings();
+        }
+
         [Theory]
         [InlineData("ops", "UPDATE", "@WCS_GP_ZoomScale=150")]
         [InlineData("ann", "INSERT INTO", "@WCS_GP_ZoomScale=150")]
