@@ -44,7 +44,7 @@ namespace PelroRio.Services.WorkflowAPI
             IDbDataParameter[] arrParams = new IDbDataParameter[7];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO_DC_API_BONDS);               
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);               
                 // Unknown workflow types and a zero record count skip the database call and give
                 // null rather than an empty table. Callers must therefore null-check the result.
                 if (WorkflowType.ToUpper() == "TRADE" && NoOfRecords != 0)
@@ -98,7 +98,7 @@ namespace PelroRio.Services.WorkflowAPI
             IDbDataParameter[] arrParams = new IDbDataParameter[7];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO_DC_API_BONDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Only the "ORDER" type is accepted here; anything else, or a zero count, returns
                 // null.
                 if (WorkflowType.ToUpper() == "ORDER" && NoOfRecords != 0)
@@ -172,7 +172,7 @@ namespace PelroRio.Services.WorkflowAPI
             try
             {
                 loginID = loginID.Replace("\\\\", "\\");
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO_DC_API_BONDS);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb.AppendLine(" select * from  ");
                 sb.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Login " + DB_Com_Methods.WNLC());
                 // Single quotes are doubled because the login ID is inlined into the SQL text;
@@ -217,7 +217,7 @@ namespace PelroRio.Services.WorkflowAPI
             try
             {
                 loginID = loginID.Replace("\\\\", "\\");
-                IFINIQDBAccess oDBConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DBN_PELRORIO_DC_API_BONDS);
+                IFINIQDBAccess oDBConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sb.AppendLine(" select entity_code from  ");
                 sb.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master " + DB_Com_Methods.WNLC());
                 // The subquery must return at most one row, so a duplicated l_id would make the

@@ -1,7 +1,6 @@
 using PelroRio.SVCLib.Core;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using PelroRio.Services.BondsDataComponent;
 
 namespace PelroRio.Services.WorkflowAPI
 {

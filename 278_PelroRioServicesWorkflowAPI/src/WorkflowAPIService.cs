@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PelroRio.DataContracts.Core;
-using PelroRio.DataContracts.Core.Services;
-using PelroRio.DataContracts.Core.Integration;
 using PelroRio.DataContracts.APIBonds;
-using PelroRio.ADOLib;
 using System.Data;
 using System.Transactions;
 using PelroRio.NDLib.Core.Com;
@@ -49,15 +45,15 @@ namespace PelroRio.Services.WorkflowAPI
                 //Validate request  Parameters
                 FinIQAPIResponse oFinIQAPIResponse = ValidateTradeWorkflowAPIRequestParameters(TradeWorkflowAPIRequest);
 
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
                     GlobalInternalStaticMethods.GetLoginGV(TradeWorkflowAPIRequest.PelroRioRequestHeader.LoginID);
 
                     oFinIQAPIResponse = this.GetTradeWorkflowInfo(ref oRes, TradeWorkflowAPIRequest);
 
-                    if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                    if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oRes.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oRes.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
 
                         if (oFinIQAPIResponse.ResponseMessage == "Rejected")
                         {
@@ -105,7 +101,7 @@ namespace PelroRio.Services.WorkflowAPI
 
                 oResponseDetail = new ResponseDetailsDTO()
                 {
-                    Code = PelroRioResponseCode.InternalError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = e.GetBaseException().Message,
                     Remark = e.StackTrace
                 };
@@ -134,14 +130,14 @@ namespace PelroRio.Services.WorkflowAPI
 
                 FinIQAPIResponse FinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, this.oLogger);
 
-                if (FinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (FinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
                     if (iReq.TradeWorkflowAPIRequest.WorkflowType == null || string.IsNullOrEmpty(iReq.TradeWorkflowAPIRequest.WorkflowType.Trim()) || iReq.TradeWorkflowAPIRequest.WorkflowType == " ")
                     {
-                        return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequest_WorkflowType, "WorkflowAPI enquiry : WorkflowType missing.");
+                        return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_BODY, "WorkflowAPI enquiry : WorkflowType missing.");
                     }
 
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.Success);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY);
 
                 }
                 else
@@ -171,56 +167,56 @@ namespace PelroRio.Services.WorkflowAPI
 
                 if (iReq == null)
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Empty request header.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Empty request header.");
                 }
 
                 if (iReq.EntityCode == null || string.IsNullOrEmpty(iReq.EntityCode.Trim()) || iReq.EntityCode == " ")
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Entity Code is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Entity Code is missing.");
                 }
 
                 if (iReq.LoginID == null || string.IsNullOrEmpty(iReq.LoginID.Trim()) || iReq.LoginID == " ")
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Login ID is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Login ID is missing.");
                 }
 
                 if (!oDBHelper.IF_LoginID_Exists(iReq.LoginID.Trim()))
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Login ID is missing. ");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Login ID is missing. ");
                 }
 
                 if (!oDBHelper.IF_EntityCode_Exists(iReq.LoginID.Trim(), iReq.EntityCode.Trim()))
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Entity Code is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Entity Code is missing.");
                 }
 
                 if (iReq.SourceSystem == null || string.IsNullOrEmpty(iReq.SourceSystem.Trim()) || iReq.SourceSystem == " ")
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Source System is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Source System is missing.");
                 }
 
                 if (iReq.MachineIP == null || string.IsNullOrEmpty(iReq.MachineIP.Trim()) || iReq.MachineIP == " ")
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Machine IP is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Machine IP is missing.");
                 }
 
                 if (iReq.RequestID == null || string.IsNullOrEmpty(iReq.RequestID.Trim()) || iReq.RequestID == " ")
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Request Id is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Request Id is missing.");
                 }
 
                 if (iReq.RequestAt == null || string.IsNullOrEmpty(iReq.RequestAt.Trim()) || iReq.RequestAt == " ")
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, "Request Header : Request At is missing.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, "Request Header : Request At is missing.");
                 }
 
-                return new FinIQAPIResponse(PelroRioProcessStatus.Success);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Succeed);
             }
             catch (Exception e)
             {
                 oLogger.LogErrorMessage("Error while ValidateRequestHeader : " + e.GetBaseException().Message);
                 oLogger.LogErrorMessage("Stack Trace : " + e.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequestHeader, e.GetBaseException().Message, e.StackTrace);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_HEADER, e.GetBaseException().Message, e.StackTrace);
             }
             finally
             {
@@ -340,18 +336,18 @@ namespace PelroRio.Services.WorkflowAPI
 
                     oRes.ListTradeWorkflowAPIResponse = listOrderWorkflowAPIResponse;
 
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.Success, "Trade Workflow Info Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Trade Workflow Info Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InternalError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
             }
             catch (Exception e)
             {
                 this.oLogger.LogErrorMessage("Error while GetTradeWorkflowInfo : " + e.GetBaseException().Message);
                 this.oLogger.LogErrorMessage("Stack Trace : " + e.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InternalError, e.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, e.GetBaseException().Message);
             }
         }
 
@@ -383,15 +379,15 @@ namespace PelroRio.Services.WorkflowAPI
                 //Validate request  Parameters
                 FinIQAPIResponse oFinIQAPIResponse = ValidateOrderWorkflowAPIRequestParameters(OrderWorkflowAPIRequest);
 
-                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
                     GlobalInternalStaticMethods.GetLoginGV(OrderWorkflowAPIRequest.PelroRioRequestHeader.LoginID);
 
                     oFinIQAPIResponse = this.GetOrderWorkflowInfo(ref oRes, OrderWorkflowAPIRequest);
 
-                    if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                    if (oFinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                     {
-                        oRes.PelroRioResponseHeader.Status = PelroRioProcessStatus.Success.ToString();
+                        oRes.PelroRioResponseHeader.Status = PelroRioProcessStatus.Succeed.ToString();
 
                         if (oFinIQAPIResponse.ResponseMessage == "Rejected")
                         {
@@ -439,7 +435,7 @@ namespace PelroRio.Services.WorkflowAPI
 
                 oResponseDetail = new ResponseDetailsDTO()
                 {
-                    Code = PelroRioResponseCode.InternalError.ToString(),
+                    Code = PelroRioResponseCode.REQUEST_PROCESSING_FAILED.ToString(),
                     Description = e.GetBaseException().Message,
                     Remark = e.StackTrace
                 };
@@ -571,18 +567,18 @@ namespace PelroRio.Services.WorkflowAPI
 
                     oRes.ListOrderWorkflowAPIResponse = listOrderWorkflowAPIResponse;
 
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.Success, "Order Workflow Info Request processed successfully.");
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "Order Workflow Info Request processed successfully.");
                 }
                 else
                 {
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InternalError);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED);
                 }
             }
             catch (Exception e)
             {
                 this.oLogger.LogErrorMessage("Error while GetOrderWorkflowInfo : " + e.GetBaseException().Message);
                 this.oLogger.LogErrorMessage("Stack Trace : " + e.StackTrace);
-                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InternalError, e.GetBaseException().Message);
+                return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.REQUEST_PROCESSING_FAILED, e.GetBaseException().Message);
             }
         }
 
@@ -596,14 +592,14 @@ namespace PelroRio.Services.WorkflowAPI
 
                 FinIQAPIResponse FinIQAPIResponse = ValidateRequestHeader(iReq.PelroRioRequestHeader, this.oLogger);
 
-                if (FinIQAPIResponse.Status == PelroRioProcessStatus.Success)
+                if (FinIQAPIResponse.Status == PelroRioProcessStatus.Succeed)
                 {
                     if (iReq.OrderWorkflowAPIRequest.WorkflowType == null || string.IsNullOrEmpty(iReq.OrderWorkflowAPIRequest.WorkflowType.Trim()) || iReq.OrderWorkflowAPIRequest.WorkflowType == " ")
                     {
-                        return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.InvalidRequest_WorkflowType, "Order WorkflowAPI enquiry : WorkflowType missing.");
+                        return new FinIQAPIResponse(PelroRioProcessStatus.Failed, PelroRioResponseCode.INVALID_REQUEST_BODY, "Order WorkflowAPI enquiry : WorkflowType missing.");
                     }
 
-                    return new FinIQAPIResponse(PelroRioProcessStatus.Success, PelroRioResponseCode.Success);
+                    return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY);
 
                 }
                 else
