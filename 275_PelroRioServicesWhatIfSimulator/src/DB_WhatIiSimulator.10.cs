@@ -1,11 +1,9 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Exception;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using PelroRio.NDLib.Core.Common;
 
 namespace PelroRio.Services.WhatIfSimulator
 {
@@ -23,8 +21,8 @@ namespace PelroRio.Services.WhatIfSimulator
             bool isSuccess = false;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
-                I_dbConn.BeginTransaction(OnErrorAction.CommitAndThrow);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                 foreach (DC_SimulationPrice DCPriceSim in EditedRows)
                 {
                     // A PS_ID of zero marks a new price row to insert; any other id updates the
@@ -46,7 +44,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
                         if (I_dbConn.ExecuteSQL(strSQL.ToString()))
                         {
-                            I_dbConn.CommitTransaction(OnErrorAction.CommitAndThrow, true);
+                            I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                         }
                         else
                             I_dbConn.RollBackTransaction(true);
@@ -112,7 +110,7 @@ namespace PelroRio.Services.WhatIfSimulator
             int availableHoldingQuantity =0;
             try
             {
-                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 StringBuilder strSql = new StringBuilder();
                 dtTable = new DataTable();
 
@@ -163,7 +161,7 @@ namespace PelroRio.Services.WhatIfSimulator
             DataTable dtTable = null;
             try
             {
-                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 StringBuilder strSql = new StringBuilder();
                 dtTable = new DataTable();
                 // PUR and SELL read simulated quantity from exposure deals keyed by Exporef; every
@@ -242,7 +240,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 StringBuilder strSql = new StringBuilder();
                 strSql.AppendLine(" SELECT ");
                 strSql.AppendLine(" PS_ID ");
@@ -324,8 +322,8 @@ namespace PelroRio.Services.WhatIfSimulator
             IFINIQDBAccess I_dbConn = null;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
-                I_dbConn.BeginTransaction(OnErrorAction.CommitAndThrow);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                 StringBuilder strSQL = new StringBuilder();
 
@@ -340,7 +338,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
                 if (I_dbConn.ExecuteSQL(strSQL.ToString()))
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.CommitAndThrow, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -365,8 +363,8 @@ namespace PelroRio.Services.WhatIfSimulator
             IFINIQDBAccess I_dbConn = null;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
-                I_dbConn.BeginTransaction(OnErrorAction.CommitAndThrow);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                 StringBuilder strSQL = new StringBuilder();
 
@@ -381,7 +379,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
                 if (I_dbConn.ExecuteSQL(strSQL.ToString()))
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.CommitAndThrow, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -411,7 +409,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.Append("select Data_Value from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC());
                 // Reads the margin-call threshold from the shared Common_Data table; a missing row
                 // gives 0.
@@ -449,7 +447,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.Append("select Data_Value from " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " + DB_Com_Methods.WNLC());
                 // Reads the force-sell threshold from Common_Data; a missing row or any error
                 // gives 0.
@@ -485,7 +483,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 StringBuilder strSql = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 strSql.AppendLine(" SELECT DisabledFlag ");
                 strSql.AppendLine(" FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WNLC());
                 strSql.AppendLine(" WHERE ");
@@ -509,7 +507,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
 
                 // Only "E" (exposure deals) and "C" (collateral deals) build a statement; any
                 // other ColType leaves the SQL text empty.
@@ -547,7 +545,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 }
                 else
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.CommitAndThrow, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 return IsSaved;
             }
@@ -562,7 +560,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Note);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
 
                 DataTable dtCollateralDeals = new DataTable();
                 strSQL.AppendLine(" Select CLD.Customer_id ");
@@ -631,7 +629,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
                 // This reads the exchange list through the Au accessor, while Get_Exchange_Name
                 // reads the same table through Main.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Au);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder(" ");
                 // COLLATERAL mode returns only the distinct non-empty currencies; any other mode
                 // returns every exchange with its currency, ordered by name. The test is
@@ -669,7 +667,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 StringBuilder strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 strSQL.AppendLine(" SELECT AccountNo");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..SSIDefinition " + DB_Com_Methods.WNLC());
                 // GetDBString turns an empty argument into an unquoted NULL, and "= NULL" never
@@ -694,7 +692,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Main);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine(" SELECT Exchange_Name");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Exchange " + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" ORDER BY Exchange_Name ");
@@ -714,7 +712,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
                 DataTable dtStockData = new DataTable("Stock");
                 StringBuilder strSQL=new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL.AppendLine(" SELECT Code ,LongName,SettlementMode ");
                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef " + DB_Com_Methods.WNLC());
                 // Only equity assets in the equity market are listed, ordered by long name.

@@ -13,11 +13,9 @@ using System.Text;
 
 using System.Web;
 
-using PelroRio.NDLib.Common;
 
 using PelroRio.SVCLib.Core.DB;
 
-using static PelroRio.NDLib.Exception.FINIQXExceptionLibrary;
 
 namespace PelroRio.Services.WhatIfSimulator
 {
@@ -47,7 +45,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
                 // The accessor is taken from the factory on every call and stored in the I_dbConn
                 // field. Calls made at the same time on one instance share that field.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Calling ToString on a null argument throws NullReferenceException here, before
                 // any database work. Each of the four string arguments must therefore be non-null.
                 // An empty portfolio string is still passed as a parameter.

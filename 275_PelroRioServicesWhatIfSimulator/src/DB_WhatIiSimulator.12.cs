@@ -1,8 +1,4 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Common;
-using PelroRio.SVCLib.DBLib;
-using PelroRio.SVCLib.DBLib.DataObject;
-using PelroRio.SVCLib.DBLib.Provider;
 
 namespace PelroRio.Services.WhatIfSimulator
 {

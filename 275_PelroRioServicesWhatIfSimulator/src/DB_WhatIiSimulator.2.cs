@@ -20,7 +20,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Entity);
+            I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 			strSQL = new StringBuilder();
             DataTable dtOutput = new DataTable("dtFDData");
             // Parameter names must match those the procedure declares. @Mode is always sent as an

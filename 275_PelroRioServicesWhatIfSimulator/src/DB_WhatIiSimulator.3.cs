@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Exception;
 
 
 using System.Text;
@@ -19,7 +18,7 @@ namespace PelroRio.Services.WhatIfSimulator
 		{
 			try
 			{
-				I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIQCOMMON);
+				I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 strSQL = new StringBuilder();
       

@@ -5,13 +5,9 @@ using System.Data;
 using PelroRio.SVCLib.Core.DB;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using PelroRio.NDLib.Common.LogInfo;
 using System.ServiceModel;
 using System.Xml.Serialization;
 using System.Web.Configuration;
-using PelroRio.NDLib.Exception.ExceptionLib;
-using PelroRio.NDLib.Common.Interface;
-using PelroRio.NDLib.Common.Core;
 
 namespace PelroRio.Services.WhatIfSimulator
 {
@@ -30,7 +26,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
                 // The accessor is created per call against the collateral database and kept in the
                 // instance field until the finally block clears it.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 DataTable dtPledgeOutData = new DataTable("dtThirdPartyPledge");
                 // Parameter names must match the stored procedure's parameter names exactly, since
@@ -143,7 +139,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 DataTable dtFDData = new DataTable("dtFDData");
                 // @Mode is fixed to "REPORT" for this read, and @User limits the rows to those
@@ -309,7 +305,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 if (float.Parse(ExpoAmt.Replace(",", "")) > 0)
                 { fltExpoAmt = 0.0f; }
                 else { fltExpoAmt = Math.Abs(float.Parse(ExpoAmt.Replace(",", ""))); }
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] arParam = new IDbDataParameter[] { new SqlParameter("@CustomerID", Customer_ID)
                                                                     , new SqlParameter("@ExpoAmt", fltExpoAmt) };
@@ -366,7 +362,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder();
 
                 IDbDataParameter[] arParam = new IDbDataParameter[] { new SqlParameter("@CustomerID", Customer_ID)
@@ -405,7 +401,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
                 // This is the only lookup here that uses the common database accessor; all the
                 // other lookups use the collateral one.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 IDbDataParameter[] arParam = new IDbDataParameter[] { new SqlParameter("@DataType", DataType)
@@ -439,7 +435,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] arParam = new IDbDataParameter[] { new SqlParameter("@CustomerID", CustomerID)
                                                                     , new SqlParameter("@FacDesc", FacDesc)};
@@ -471,7 +467,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] arParam = new IDbDataParameter[] { new SqlParameter("@CustomerID", CustomerID)
                                                                     , new SqlParameter("@FacDesc", FacDesc)};

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.DB.Exceptions;
 
 namespace PelroRio.Services.WhatIfSimulator
 {
@@ -12,11 +11,9 @@ namespace PelroRio.Services.WhatIfSimulator
     /// Data access for the what-if simulator; each call builds its own accessor and SQL text in the
     /// shared fields.
     /// </summary>
-    public class DB_WhatIiSimulator
+    public partial class DB_WhatIiSimulator
     {
 
-        StringBuilder strSQL;
-        IFINIQDBAccess I_dbConn;
 
         /// <summary>
         /// Deletes the deals of one draft note in a transaction and returns whether the delete ran.
@@ -25,7 +22,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NOTE);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL = new StringBuilder();
 
@@ -35,7 +32,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
                 // The transaction opens before the delete so that a failed statement can be rolled
                 // back with it.
-                I_dbConn.BeginTransaction(OnErrorAction.ROLLBACK);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_deals " + DB_Com_Methods.WRLC());
                 strSQL.AppendLine("WHERE Note_master_Id in (@NoteMasterId)");
@@ -45,7 +42,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 // A false result is rolled back rather than committed, so a partial delete is
                 // never kept.
                 if (res)
-                    I_dbConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                 else
                     I_dbConn.RollBackTransaction(true);
 
@@ -80,7 +77,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COLLATERAL);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
 
                 strSQL = new StringBuilder();
 
@@ -103,7 +100,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 // An empty array never sets ret, so it ends in a rollback and returns false.
                 if (ret == true)
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.ROLLBACK, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using PelroRio.SVCLib.Core.Log;
 using PelroRio.SVCLib.Core.DB;
 namespace PelroRio.Services.WhatIfSimulator
 {
@@ -10,10 +9,9 @@ namespace PelroRio.Services.WhatIfSimulator
     /// Data access for the what-if lending simulator. It returns the simulated positions for one
     /// customer, user, portfolio and entity, covering shares, cash and collateral movements.
     /// </summary>
-    public class DB_WhatIiSimulator
+    public partial class DB_WhatIiSimulator
     {
 
-        IFINIQDBAccess I_dbConn;
 
         /// <summary>
         /// To retrieve simulation data
@@ -44,7 +42,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
                 // A new accessor for the Collateral database is obtained on every call, because
                 // the finally block clears the field each time.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Collateral);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 #endregion
                 strActual.AppendLine("Select A.Portfolio ");

@@ -1,5 +1,4 @@
 using PelroRio.NDLib.ErrHandler;
-using PelroRio.NDLib.Common;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data.SqlClient;
@@ -23,8 +22,8 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 sbl = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
-                I_dbConn.BeginTransaction(OnErrorAction.ThrowError);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                 // Slot 0 holds @User, and each ID n goes in slot n + 1 as @IDn. For example, 2 IDs
                 // give 3 parameters (@User, @ID0, @ID1) and 4 DELETE statements.
                 IDbDataParameter[] parmList = new IDbDataParameter[I_ListOfNoteId.Length + 1];
@@ -50,7 +49,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 // back every delete in the batch.
                 if (I_dbConn.ExecuteSQL(sbl.ToString(), parmList) == true)
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.ThrowError, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -78,7 +77,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSql = new StringBuilder();
                 parm = new IDbDataParameter[1];
                 parm[0] = new SqlParameter("@User", Entity_ID);
@@ -104,7 +103,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 // The new number is read back only after a successful write and commit.
                 if (I_dbConn.ExecuteSQL(strSql.ToString(), parm))
                 {
-                    I_dbConn.CommitTransaction(OnErrorAction.ThrowError, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                     strSql = new StringBuilder();
                     strSql.AppendLine(" SELECT dealnumber FROM " + PELRORIO_DBN.Instance().CollateralDBName + "..LatestSimulationDealNumber " + DB_Com_Methods.WNLC());
 
@@ -132,7 +131,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 StringBuilder sbl = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 IDbDataParameter[] parmList = new IDbDataParameter[3];
                 parmList[0] = new SqlParameter("@User", Entity_ID);
                 // Prefixing "" turns a null customer ID or facility into an empty string, so the
@@ -226,8 +225,8 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCD);
-                I_dbConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ThrowError);
+                I_dbConn = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
+                I_dbConn.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
                 // The simulation number is fetched before the inserts and written into Char8 and
                 // Char2 of both rows, tying the pair together. The delete method matches on char8,
                 // so it removes both rows of a pair at once.
@@ -490,7 +489,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 }
                 else
                 {
-                    I_dbConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ThrowError, true);
+                    I_dbConn.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                 }
                 return ret;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.ServiceModel;
 using PelroRio.NDLib.ErrHandler;
-using PelroRio.NDLib.Common;
 using System.Data;
 using System.Data.Sql;
 using System.Data.SqlClient;
@@ -26,7 +25,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prm = new IDbDataParameter[5];
                 // Null arguments are sent as empty strings. These match no rows, so the "0.0"
                 // default passed to the scalar call applies.
@@ -163,7 +162,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 IDbDataParameter[] prm = new IDbDataParameter[3];
                 prm[0] = new SqlParameter("@customerID", customerID ?? "");
                 prm[1] = new SqlParameter("@ccy", ccy ?? "");
@@ -208,7 +207,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
                 DataTable returnTable = new DataTable();
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 IDbDataParameter[] prm = new IDbDataParameter[4];
                 prm[0] = new SqlParameter("@customerID", customerID ?? "");
                 prm[1] = new SqlParameter("@portfolio", portfolio ?? "");
@@ -249,7 +248,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 IDbDataParameter[] llParms = new IDbDataParameter[4];
                 llParms[0] = new SqlParameter("@CustomerID", customerID);
                 llParms[1] = new SqlParameter("@Portfolio", portfolio);
@@ -316,8 +315,8 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
-                I_dbConn.BeginTransaction(OnErrorAction.Retain);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
+                I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                 // Look-ups run before the INSERT text is built. They reuse the shared strSQL
                 // field, so the builder is created again below.
                 double transactionEventId = GetNextSimulation_Id(Entity_ID);
@@ -488,7 +487,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 else
                 {
                     // Only commit from function which has BeginTransaction()
-                    I_dbConn.CommitTransaction(OnErrorAction.Retain, true);
+                    I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                 }
                 return retval;
             }
@@ -567,7 +566,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 string AccNo = "";
                 IDbDataParameter[] prm = new IDbDataParameter[3];
                 prm[0] = new SqlParameter("@portfolio", portfolio);
@@ -582,7 +581,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 if (AccNo == "")
                 {
                     strSQL = new StringBuilder();
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     IDbDataParameter[] prm1 = new IDbDataParameter[2];
                     prm1[0] = new SqlParameter("@portfolio", portfolio);
                     prm1[1] = new SqlParameter("@customerid", customerid);
@@ -607,7 +606,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The array is reallocated to hold the fourth, output parameter.
                 prm = new IDbDataParameter[4];
                 prm[0] = new SqlParameter("@Customer_ID", CustomerID);
@@ -641,7 +640,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COM);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 if (mode == "COLLATERAL")
                 {
                     strSQL.AppendLine("SELECT distinct CCY FROM ");

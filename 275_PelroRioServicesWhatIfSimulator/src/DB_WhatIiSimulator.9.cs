@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.DataContract;
 using PelroRio.SVCLib.Core;
-using PelroRio.SVCLib.Core.Application;
 using PelroRio.SVCLib.Core.DB;
 using System.Data.SqlClient;
 
@@ -19,7 +17,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] dp = new IDbDataParameter[3];
                 dp[0] = new SqlParameter("@CustID", CustID);
                 dp[1] = new SqlParameter("@AccType", AccType);
@@ -50,7 +48,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] dp = new IDbDataParameter[2];
                 dp[0] = new SqlParameter("@I_CustID", I_CustID);
                 dp[1] = new SqlParameter("@I_strPortfolio", I_strPortfolio);
@@ -72,7 +70,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 IDbDataParameter[] dp = new IDbDataParameter[4];
                 dp[0] = new SqlParameter("@I_CustID", I_CustID);
                 dp[1] = new SqlParameter("@I_Ccy", I_Ccy);
@@ -109,7 +107,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
                 strSQL = new StringBuilder();
                 IDbDataParameter[] dp = new IDbDataParameter[2];
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 dp[0] = new SqlParameter("@strCcy", strCcy);
                 dp[1] = new SqlParameter("@strSettlementMode", strSettlementMode);
                 strSQL = new StringBuilder(" ");
@@ -133,7 +131,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select LotSize from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef ");
@@ -154,7 +152,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
 
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 I_dbConn.BeginTransaction(OnErrorAction.RollBack);
 
                 double intNextSimulation_Id = GetNextSimulation_Id(Entity_ID);
@@ -384,7 +382,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
 
                 strSQL = new StringBuilder(" ");
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                 double intNextSimulation_Id = GetNextSimulation_Id(entity);
 
@@ -484,7 +482,7 @@ namespace PelroRio.Services.WhatIfSimulator
             DataTable dt = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 IDbDataParameter[] dp = new IDbDataParameter[1];
                 dp[0] = new SqlParameter("@customerID", customerID);
 
@@ -510,7 +508,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 IDbDataParameter[] dp = new IDbDataParameter[1];
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder();
                 dp[0] = new SqlParameter("@userID", userID);
                 strSQL.AppendLine(" SELECT PS_ID  ");
@@ -551,7 +549,7 @@ namespace PelroRio.Services.WhatIfSimulator
             Boolean saved = false;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSB = new StringBuilder();
                 strSB.Append("SELECT Price,ExchangeName,Stock_Code ");
                 strSB.AppendLine(" FROM " + PELRORIO_DBN.Instance().CollateralDBName + "..Simulation_Stock_Price " + DB_Com_Methods.WNLC());
@@ -637,7 +635,7 @@ namespace PelroRio.Services.WhatIfSimulator
             IFINIQDBAccess I_dbConn = null;
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ND);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 I_dbConn.BeginTransaction(OnErrorAction.RollBack);
                 StringBuilder strSB = new StringBuilder();
                 for (int i = 0; i < PSID.Length; i++)

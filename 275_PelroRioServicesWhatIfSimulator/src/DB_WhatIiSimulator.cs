@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.ErrHandler;
 using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
@@ -15,7 +14,7 @@ namespace PelroRio.Services.WhatIfSimulator
     /// collateral, facilities and portfolio status from the Live, FCC and Ref databases, and every
     /// caller value goes in as a parameter.
     /// </summary>
-    public class DB_WhatIiSimulator
+    public partial class DB_WhatIiSimulator
     {
         /// <summary>
         /// These fields are shared by all methods. Each method reassigns them before use, so one
@@ -32,7 +31,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
                 // The accessor is created anew on every call and dropped in finally, so nothing
                 // stays open between calls.
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Live_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dt = new DataTable("CollateralData");
                 IDbDataParameter[] parameters = {
@@ -61,7 +60,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FCC_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 
                 strSQL = new StringBuilder();
                 DataTable dt = new DataTable("CustomerDetails");
@@ -97,7 +96,7 @@ namespace PelroRio.Services.WhatIfSimulator
             {
                 strSQL = new StringBuilder();
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Live_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = { new SqlParameter("@Customer_ID", CustomerID)
                                                 , new SqlParameter("@user", user)
                                                 , new SqlParameter("@Entity_ID", Entity_ID)
@@ -129,7 +128,7 @@ namespace PelroRio.Services.WhatIfSimulator
                                             };
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Ref_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder(" ");
                 strSQL.AppendLine(@"SELECT  ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CollateralDBName + @".dbo.GetMarketPrice(@shareCode) ");
@@ -152,7 +151,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
                 strSQL = new StringBuilder();
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Live_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 
                 IDbDataParameter[] parameters = { 
                                                           new SqlParameter("@Ccy1", Ccy1)
@@ -178,7 +177,7 @@ namespace PelroRio.Services.WhatIfSimulator
             try
             {
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Live_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 DataTable dt = new DataTable("FDExposure");
                 IDbDataParameter[] parameters = {
@@ -204,7 +203,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Live_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
 
                 strSQL = new StringBuilder();
                 DataTable dt = new DataTable("Facility");
@@ -243,7 +242,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FCC_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] parameters = { 
                                                     new SqlParameter("@NoteMasterId", NoteMasterID)
@@ -273,7 +272,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Live_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder();
                 IDbDataParameter[] parameters = { 
                                                     new SqlParameter("@CustomerID", CustomerID),
@@ -304,7 +303,7 @@ namespace PelroRio.Services.WhatIfSimulator
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Live_DB);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder();
                 DataTable dt = new DataTable("dtFDData");
 

@@ -1,6 +1,4 @@
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Common;
-using PelroRio.NDLib.Exception;
 using PelroRio.SVCLib.Core.Com;
 using System;
 using System.Data;
