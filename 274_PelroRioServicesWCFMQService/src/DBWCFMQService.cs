@@ -11,7 +11,7 @@ namespace PelroRio.Services.WCFMQService
 {
     /// <summary>
     /// Data-access helpers for the queue service. Every method takes a fresh accessor for
-    /// DBN.CONSTDB and clears the shared field in finally, so one instance should not run two calls
+    /// DBN.CommonDBName and clears the shared field in finally, so one instance should not run two calls
     /// at the same time.
     /// </summary>
     public class DBWCFMQService
@@ -47,7 +47,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         internal DataTable DB_Get_FXO_Pending_Price_RFQ_Details_WithRFQId(string RFQID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             try
@@ -74,7 +74,7 @@ namespace PelroRio.Services.WCFMQService
         }
         internal DataTable DB_Get_FXO_Pending_Price_Order_Details_WithRFQId(string RFQID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             try
@@ -103,7 +103,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         internal DataTable DB_Get_FXO_Pending_Price_Order_ExecAck_Details_WithRFQId(string RFQID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             try
@@ -132,7 +132,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         internal DataTable DB_Get_QueuetoWriteNamefromPPID(string PP_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             try
@@ -169,7 +169,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         internal DataTable DB_Get_QueuetoReadNamefromPPID(string PP_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             try
@@ -207,7 +207,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         public Boolean DB_Update_Response_Details(string xmlQuoteDetails, string MsgType)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             IDbDataParameter[] fParam = new IDbDataParameter[5];
             // These defaults apply whenever the procedure leaves the matching output unset.
@@ -403,7 +403,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         public DataTable DB_get_QueueDetails_From_PP()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             try
             {
@@ -439,7 +439,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         internal bool DB_Update_Link_Status(string  Status,string PP_ID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             try
             {
@@ -475,7 +475,7 @@ namespace PelroRio.Services.WCFMQService
         public DataTable DB_get_QueueDetails_From_PPID(string PP_ID)
         {
             // A local accessor is used here rather than the shared field.
-            IFINIQDBAccess oConnLocal = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            IFINIQDBAccess oConnLocal = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             try
@@ -511,7 +511,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         internal DataTable DB_Get_EQC_Pending_Suitability_Request_Details_WithRFQId(string RFQID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDataTable = new DataTable();
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             try
@@ -541,7 +541,7 @@ namespace PelroRio.Services.WCFMQService
         /// </summary>
         internal Boolean DB_Update_Suitaibility_Response(string data, string msgType)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] fParam = new IDbDataParameter[3];
             string RFQID = "";
             try
@@ -581,7 +581,7 @@ namespace PelroRio.Services.WCFMQService
       
         internal DataTable DB_Get_FIXMessageMapping(string PPCode,string MessageType,string ProductType,string AssetType)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CONSTDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             List<IDbDataParameter> fParam = new List<IDbDataParameter>();
             DataTable oDataTable = new DataTable();
             try

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PelroRio.NDLib.Core.Int;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.SecLyr.Ent;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.IO;

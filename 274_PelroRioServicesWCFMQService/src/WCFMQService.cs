@@ -4,7 +4,6 @@ using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.Services.ConfigurableFixMessageGen;
 using PelroRio.Services.ConfigurableFixMessageGen.DataContracts;
-using PelroRio.Services.FXCommonFunction.DataContracts;
 using PelroRio.SVCLib.Core.Util;
 using System;
 using System.Collections.Generic;
@@ -1067,8 +1066,8 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger = new Logger(userID, @"PelroRio_WCFtoMQService",
                          "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false,
-                         consoleWriterLogLevel: PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""),
-                         logFileFormat: PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""), IsDisableWriteToFile: false);
+                         LogLevel: PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""),
+                         LogFormat: PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
 
                     try
                     {
@@ -1085,8 +1084,8 @@ namespace PelroRio.Services.WCFMQService
                         // level and INTERNAL format, without size control.
                         oLogger = new Logger(userID, @"PelroRio_WCFtoMQService",
                          "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false,
-                         consoleWriterLogLevel: "DEBUG",
-                         logFileFormat: "INTERNAL");
+                         LogLevel: "DEBUG",
+                         LogFormat: "INTERNAL");
                         oLogger.LogErrorMessage(ex.StackTrace);
                     }
                 }

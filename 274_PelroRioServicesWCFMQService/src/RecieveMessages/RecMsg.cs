@@ -182,14 +182,14 @@ namespace RecieveMessages
                                 // non-numeric value falls back to 3 as well; TryParse writes 0
                                 // into the out variable on failure, so this reset is what stops a
                                 // bad value from turning into zero.
-                                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("RetryForTCPandDBFailure") != null && !Int32.TryParse(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("RetryForTCPandDBFailure").Trim(), out oRetryForTCPandDBFailureCount))
+                                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("RetryForTCPandDBFailure", 0) != null && !Int32.TryParse(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("RetryForTCPandDBFailure", 0).Trim(), out oRetryForTCPandDBFailureCount))
                                 {
                                     oRetryForTCPandDBFailureCount = 3;
                                 }
                                 // Same fallback as the retry count: a missing or unparsable value
                                 // leaves a one second interval instead of the 0 that TryParse
                                 // would leave behind.
-                                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("RetryLogic_SleepIntervalinSeconds") != null && !Int32.TryParse(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("RetryLogic_SleepIntervalinSeconds").Trim(), out oRetryForTCPandDBFailureSleepInterval))
+                                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("RetryLogic_SleepIntervalinSeconds", 0) != null && !Int32.TryParse(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("RetryLogic_SleepIntervalinSeconds", 0).Trim(), out oRetryForTCPandDBFailureSleepInterval))
                                 {
                                     oRetryForTCPandDBFailureSleepInterval = 1;
                                 }
