@@ -70,11 +70,26 @@ namespace BackEnd.Tests
             Assert.Contains("\"FR_RFQ_ID\":\"R77\",\"FR_Product_Type\":\"FXO\",\"FR_Target_Solve_Field\":\"Premium\"", message.Body.GetString("DATA"));
         }
 
-        // A fill is acknowledged to the provider; ACK_ONLY is not sent.
+        // An order goes with its row's message type (on the queues that an RFQ send loads: the order send loads none).
+        [Fact]
+        public void SendOrderDataToLP_PutsTheOrderWithItsMessageType()
+        {
+            Call("SendRFQDataToLP", "<RFQID>R0</RFQID><userID>bob</userID>");
+            _b.Rows("usp_Get_FXO_Pending_Price_Order_Details_WithRFQId", "FPRD_GFPRD_ID,FR_RFQ_ID,Msg_Type", "P1,R78,NEW_ORDER_SINGLE");
+
+            string body = Call("SendOrderDataToLP", "<OrderID>R78</OrderID><userID>bob</userID>");
+
+            Assert.Contains("Order Sent successfully on ActiveMQ R78", body);
+            IMapMessage message = Take("LP.P1.IN");
+            Assert.Equal("NEW_ORDER_SINGLE", message.Body.GetString("MSGTYPE"));
+            Assert.Contains("\"FR_RFQ_ID\":\"R78\"", message.Body.GetString("DATA"));
+        }
+
+        // A fill is acknowledged to the provider; ACK_ONLY is not sent (on the queues that an RFQ send loads).
         [Fact]
         public void SendOrderExecAckToLP_SendsOnlyRelevantUpdates()
         {
-            Call("checkConnectionsAndStartAll", "<userID>bob</userID>");
+            Call("SendRFQDataToLP", "<RFQID>R0</RFQID><userID>bob</userID>");
             _b.Rows("usp_Get_FXO_Pending_Price_Order_ExecAck_Details_WithRFQId", "FPRD_GFPRD_ID,FR_RFQ_ID,FPRD_RFQ_ID,OrderStatus", "P1,R79,R79,FILLED");
             Assert.Contains("SendOrderExecAckToLPResult>true<", Call("SendOrderExecAckToLP", "<OrderID>R79</OrderID><userID>bob</userID>"));
             IMapMessage fill = Take("LP.P1.IN");
