@@ -3,11 +3,9 @@ using System;
 using System.Runtime.Serialization;
 
 using PelroRio.SVCLib.Core;
-using PelroRio.NDLib.Common;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
 using System.Net.Http;
-using PelroRio.Services.UCPCollateralBridge.BusinessComponent;
 using System.ServiceModel.Activation;
 using System.Xml.Serialization;
 

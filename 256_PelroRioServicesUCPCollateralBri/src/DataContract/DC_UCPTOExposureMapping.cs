@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using PelroRio.NDLib.Common.V47.DataContracts;
-using PelroRio.SVCLib.Core.V47.Faults;
 
 namespace PelroRio.Services.UCPCollateralBridge.DataContract
 {
