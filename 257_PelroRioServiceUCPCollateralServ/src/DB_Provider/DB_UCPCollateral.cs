@@ -27,7 +27,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
                 IDbDataParameter[] commandParameters = new IDbDataParameter[6];
                 SVCLib.Core.DB.IFINIQDBAccess  oDBManager = null;
                 Boolean Insert = false;
-                oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 //Execute USP_Insert_ExposureDeals 
                 if (strNoteDealIDs.Contains(","))
                 {
@@ -249,7 +249,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
         {
             try
             {
-                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 StringBuilder sbQuery = new StringBuilder();
 
                 // UEM_ID comes first and is the sort key used at the end of the query.
@@ -432,7 +432,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
         {
             try
             {
-                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 StringBuilder sbQuery = new StringBuilder();
                 // The value read here is the same mode word that DB_Insert_ExposureDeals expects
                 // in IsCollateralExposure.
@@ -466,7 +466,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
         /// </summary>
         internal DataTable DB_GetProductClass()
         {
-            SVCLib.Core.DB.IFINIQDBAccess  dbAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+            SVCLib.Core.DB.IFINIQDBAccess  dbAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
             StringBuilder commandText = new StringBuilder();
 
             try
@@ -476,7 +476,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
                 commandText.Append(" Select Product_Id,Product_Name from ").Append(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName).Append("..Product_Class").Append(SVCLib.Core.DB.DB_Com_Methods.WNLC());
                 commandText.AppendLine(" Where Product_Document_Type in ('UCPQEN','OPSTRP') order by Product_Name ");
                 
-                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 // The query takes no parameters. An empty list is converted to an empty
                 // IDbDataParameter array for the call.
                 ArrayList cmdParams = new ArrayList();
@@ -505,7 +505,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
         {
             try
             {
-                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 StringBuilder sbQuery = new StringBuilder();
                 ArrayList cmdParams = new ArrayList();
                 sbQuery.Append("SELECT Scheme_Code,");
@@ -549,7 +549,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
         {
             try
             {
-                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 StringBuilder sbQuery = new StringBuilder();
                 // Empty by default, so the unfiltered query runs with no parameters.
                 IDbDataParameter[] cmdParams = new IDbDataParameter[0];
@@ -606,7 +606,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
                 // that UEM_ID. The result is the boolean from ExecuteSQL, and exceptions are
                 // rethrown.
                 SVCLib.Core.DB.IFINIQDBAccess  oDBManager = null;
-                oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 bool isSave = false;
                 StringBuilder sbQuery = new StringBuilder();
 
@@ -1000,13 +1000,13 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
         {
             // Saves and applies a whole set of mappings in one procedure call. The DataTable is
             // sent as the table-valued parameter @UDT_CollExp.
-            SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+            SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
             StringBuilder sbQuery = new StringBuilder();
             try
             {
                 
                 IDbDataParameter[] commandParameters = new IDbDataParameter[1];
-                oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 
                 // The DataTable becomes a structured value. Its columns must match the
                 // user-defined table type in count, order and compatible types, or the call fails.
@@ -1033,7 +1033,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
             // is sent as "".
             SVCLib.Core.DB.IFINIQDBAccess  oDBManager = null;
             oDBManager = null;
-            oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+            oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
             StringBuilder sbQuery = new StringBuilder();
             try
             {
@@ -1062,7 +1062,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
             // PrimaryPool_YN = 'Y'.
             SVCLib.Core.DB.IFINIQDBAccess  oDBManager = null;
             oDBManager = null;
-            oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+            oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CustomerDbName);
             DataTable oDataTable = new DataTable();
             StringBuilder sbQuery = new StringBuilder();
 
@@ -1128,7 +1128,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
         {
             try
             {
-                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 StringBuilder sbQuery = new StringBuilder();
 
                 sbQuery.AppendLine("SELECT UEM_ID, ");
@@ -1217,7 +1217,7 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
         {
             try
             {
-                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.UCP);
+                SVCLib.Core.DB.IFINIQDBAccess  oDBManager = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
                 StringBuilder sbQuery = new StringBuilder();
                 sbQuery.Append("SELECT column_name ");
                 // The database prefix selects that database's INFORMATION_SCHEMA view. Only tables

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using PelroRio.NDLib.Common.V47;
 namespace PelroRio.Service.UCPCollateralService.DataContract
 {
     public class DC_UCPCollateral
