@@ -2,13 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using PelroRio.NDLib.Common;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.NDLib.Database;
 using System.Data.SqlTypes;
-using PelroRio.NDLib.FileIO;
-using PelroRio.NDLib.Logging;
 namespace PelroRio.DB_Provider.ShareSearchEngine
 {
     class DB_ShareSearch
@@ -20,7 +16,7 @@ namespace PelroRio.DB_Provider.ShareSearchEngine
         /// </summary>
          public DataTable Db_Get_Share_Details_Like(string I_MarketType,string I_exchange, string I_sLike,string I_ShareVAl,int I_entityID)
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FINIEC);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] Method_parms = new IDbDataParameter[5];
             try
             {

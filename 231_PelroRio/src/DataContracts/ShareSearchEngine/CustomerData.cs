@@ -307,7 +307,10 @@ namespace PelroRio.DataContracts.ShareSearchEngine
         SEGMENT,
 
         [EnumMember]
-        EXTERNAL_CUSTOMER
+        EXTERNAL_CUSTOMER,
+
+        [EnumMember]
+        ALL
     }
 
     /// <summary>
@@ -365,7 +368,10 @@ namespace PelroRio.DataContracts.ShareSearchEngine
         Name,
 
         [EnumMember]
-        CIF
+        CIF,
+
+        [EnumMember]
+        DOCID
     }
 
     [DataContract]

@@ -6,7 +6,6 @@ using System.Data;
 using PelroRio.DataContracts.ShareSearchEngine;
 using PelroRio.Services.ShareSearchEngine.DB_Provider;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.SVCLib.Core.Logging.ExtensionMethods;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using PelroRio.Services.ShareSearchEngine;
@@ -213,7 +212,7 @@ namespace PelroRio.Services.ShareSearchEngine
                     // Products are kept only when Note_Master_ID equals ProductID exactly and the
                     // name contains QueryString, ignoring case. A null QueryString makes IndexOf
                     // throw, and the exception surfaces as a PelroRioServiceException.
-                    ProductList = ProductDetailsNew.Where(x => x.Note_Master_ID.Equals(ProductID)).Where(x => x.Product_Name.IndexOf(QueryString, StringComparison.OrdinalIgnoreCase) >= 0).ToArray();
+                    ProductList = ProductDetailsNew.Where(x => x.Note_Master_ID.ToString().Equals(ProductID)).Where(x => x.Product_Name.IndexOf(QueryString, StringComparison.OrdinalIgnoreCase) >= 0).ToArray();
                 }
                return ProductList;
               

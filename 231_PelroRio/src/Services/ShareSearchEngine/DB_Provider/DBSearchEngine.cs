@@ -23,7 +23,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -104,7 +104,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -181,7 +181,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -253,13 +253,13 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
 
                 IDbDataParameter[] oINParameters = new IDbDataParameter[35];
-                oINParameters[0] = oConn.GetINParameter("@DefinitionDBName", DBN.DEFNDB.ToString(), DbType.String);
-                oINParameters[1] = oConn.GetINParameter("@CommonDBName", DBN.COMMONDB.ToString(), DbType.String);
+                oINParameters[0] = oConn.GetINParameter("@DefinitionDBName", DBN.DefinitionDBName.ToString(), DbType.String);
+                oINParameters[1] = oConn.GetINParameter("@CommonDBName", DBN.CommonDBName.ToString(), DbType.String);
                 oINParameters[2] = oConn.GetINParameter("@Filter_FilledStatus", "ALL", DbType.String);
                 oINParameters[3] = oConn.GetINParameter("@Filter_Internal_Counterparty", "ALL", DbType.String);
                 if (strSchemeName.Trim().ToUpper() == "ALL")
@@ -326,7 +326,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 SQL.Append("SELECT DISTINCT CPR.Product_acrynm ,CPR.PRODUCT, CPR.DESCRIPTION,CPR.SIDE,CPR.CODE,CPR.SUB_PRODUCT,CPR.RATE_TYPE,CPR.CHANNEL_ACRYNM, LCM.LoginID,ISNULL(CPR.Purpose_Code,'') AS Purpose_Code,LCM.Priority,LCM.U_ID from ")
@@ -355,7 +355,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[2];
@@ -509,7 +509,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[4];
@@ -715,7 +715,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[8];
@@ -876,7 +876,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[3];
@@ -999,7 +999,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[2];
@@ -1076,7 +1076,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine("SELECT CO.Officer_Code\t");
@@ -1113,7 +1113,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
         {
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT L_ID [UserID], Primary_Email_Address, Secondary_Email_Address, U_Id [UserGroup],Login_Entity_Id FROM ")
                    .Append(PELRORIO_DBN.Instance().CommonDBName).Append("..login")
@@ -1136,7 +1136,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
 
@@ -1162,7 +1162,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[2];
@@ -1227,7 +1227,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
         internal DataTable getcustomerdetails(string QueryString, string RmID, string entity_id)
         {
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
 
             SQL = new StringBuilder();
@@ -1266,7 +1266,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
         internal DataTable Get_Counterparty_details(string QueryString, string entity_id)
         {
 
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable dt = new DataTable();
 
             SQL = new StringBuilder();
@@ -1306,7 +1306,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -1333,7 +1333,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[3];
@@ -1400,7 +1400,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                
                 SQL.AppendLine("   and CD.Disabledflag = 0 ");
 
-                if (deactive != CustomerDeactived.None && CustomerDeactived.All != deactive)
+                if (deactive != CustomerDeactived.None && CustomerDeactived.None != deactive)
                 {
                     if (CustomerDeactived.Exclude == deactive)
                     {
@@ -1444,7 +1444,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[2];
@@ -1509,7 +1509,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 }
                 SQL.AppendLine("   and CD.Disabledflag = 0 ");
 
-                if (deactive != CustomerDeactived.None && CustomerDeactived.All != deactive)
+                if (deactive != CustomerDeactived.None && CustomerDeactived.None != deactive)
                 {
                     if (CustomerDeactived.Exclude == deactive)
                     {
@@ -1559,7 +1559,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[3];
@@ -1626,7 +1626,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 SQL.AppendLine("   and CD.Customer_Entity_Id  in( SELECT VALUE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..parmstolist (@EntityID, ',')) ");
 
-                if (deactive != CustomerDeactived.None && CustomerDeactived.All != deactive)
+                if (deactive != CustomerDeactived.None && CustomerDeactived.None != deactive)
                 {
                     if (CustomerDeactived.Exclude == deactive)
                     {
@@ -1720,7 +1720,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 SQL.AppendLine("   and CD.Customer_Entity_Id  in( SELECT VALUE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..parmstolist (@EntityID, ',')) ");
 
 
-                if (deactive != CustomerDeactived.None && CustomerDeactived.All != deactive)
+                if (deactive != CustomerDeactived.None && CustomerDeactived.None != deactive)
                 {
                     if (CustomerDeactived.Exclude == deactive)
                     {
@@ -1776,7 +1776,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[3];
@@ -1841,7 +1841,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -1866,7 +1866,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             System.Data.DataTable dataTable1 = null;
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 this.SQL = new System.Text.StringBuilder();                              
 
                 this.SQL.AppendLine("SELECT (CD.customerID) ,CD.CustomerName ,CDM.CDM_TLT_ID ,AH.AH_CIF_No ,AH.AH_ALLOCATION_CODE ,AH.AH_Type_1 ,SSI.AccountNo, AH.AH_Doc_ID,AH.AH_Customer_Segment ");
@@ -1906,7 +1906,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             System.Data.DataTable dataTable1 = null;
             try
             {
-                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDB);
+                this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 this.SQL = new System.Text.StringBuilder();
               
                 SQL.AppendLine("SELECT (CD.customerID) ,CD.CustomerName,CDM.CDM_External_ID_1 as AH_CIF_No ");
@@ -1945,7 +1945,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -2046,7 +2046,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }                
 
                 IDbDataParameter[] IdbParams = new IDbDataParameter[11];
@@ -2080,7 +2080,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 }
 
                 IDbDataParameter[] IdbParams = new IDbDataParameter[15];
@@ -2119,7 +2119,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             List<IDbDataParameter> sqlParams = null;
             try
             {
-                oDBManager = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oDBManager = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sqlParams = new List<IDbDataParameter>();
 
                 sqlParams.Add(oDBManager.GetINParameter("@SearchText", RequestParams.SearchString.Trim(), DbType.String));
@@ -2146,7 +2146,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -2194,7 +2194,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[3];
@@ -2280,7 +2280,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             try
             {
                 System.Data.IDbDataParameter[] oInParameters = new System.Data.IDbDataParameter[1];
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 SQL = new StringBuilder();
 
                 SQL.AppendLine("select (SICurrency +'_' +AccountNo) AS CSANUM from " + PELRORIO_DBN.Instance().DCDDBName + "..SSIDefinition where CustomerId in (select CustomerId from " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails With (NOLOCK)");
@@ -2304,7 +2304,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             DataTable dt = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT  DISTINCT PP.PP_ID, PP.PP_CODE [Code], PP.PP_Name [Name],PP_Type [Type]");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Price_Provider PP ").Append(DB_Com_Methods.WNLC());
@@ -2337,7 +2337,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -2353,7 +2353,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                     {
                         SQL.AppendLine(" AND PP.PP_Name like @QueryString");
                     }
-                    else if (Mode == CounterpartySearchMode.CustomerID)
+                    else if (Mode == CounterpartySearchMode.CounterpartyID)
                     {
                         SQL.AppendLine("AND PP.PP_ID like @QueryString");
                     }
@@ -2388,7 +2388,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -2433,10 +2433,10 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtResult = DB_Get_U_ID_ForLogin(I_strLoginID);
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sqlParams = new IDbDataParameter[3];
                 SQL.AppendLine(" select DISTINCT(DD.dealername) as Rm_Name,DD.dealerid  as Rm_Id,DD.bookname from  ");
                 if (dtResult.Rows.Count > 0)
@@ -2490,10 +2490,10 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dtResult = DB_Get_U_ID_ForLogin(i_strLoginID);
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 sqlParams = new IDbDataParameter[3];
                 SQL.AppendLine(" select DISTINCT(DD.dealername) as Rm_Name,DD.dealerid  as Rm_Id,DD.bookname from  ");
                 if (dtResult.Rows.Count > 0)
@@ -2542,7 +2542,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             DataTable dtResult = new DataTable("DUMMY");
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 SQL.AppendLine("SELECT U_ID,Login_Entity_Id FROM ");
                 SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Login " + DB_Com_Methods.WNLC());
@@ -2570,7 +2570,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFNDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -2601,7 +2601,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFNDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -2643,7 +2643,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 
 
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -2727,7 +2727,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 SQL = new StringBuilder();
 
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                List<IDbDataParameter> parms = new List<IDbDataParameter>();
 
@@ -2753,7 +2753,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -2785,7 +2785,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[3];
@@ -2909,7 +2909,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
             {
                 if (oConn == null)
                 {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 SQL = new StringBuilder();
@@ -2943,7 +2943,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" select external_ID as Dealer_External_ID , Host as Dealer_Host_Name      from  ");
                 SQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..login with(nolock) where U_ID like '%Dealer%' and Active=1 ");
 
