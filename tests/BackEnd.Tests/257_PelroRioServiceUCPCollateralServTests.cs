@@ -69,6 +69,18 @@ namespace BackEnd.Tests
             Assert.Contains("JOIN", _b.SqlOutput);
         }
 
+        // The flag is the first column of the answer (the stand-in answers the file's columns, flag first).
+        [Fact]
+        public void Get_CollateralExposure_AnswersTheTemplatesFlag()
+        {
+            _b.Rows("Template_Master", "UCP_CollaterExposure,Template_Id:bigint", "Both,31", "Exposure,32");
+
+            var (status, body) = Call("Get_CollateralExposure", "<strTemplateID>32</strTemplateID>");
+
+            Assert.True(status == HttpStatusCode.OK, body);
+            Assert.Contains("isCollateralExposure>Exposure<", body);
+        }
+
         [Fact]
         public void GetProductClass_AnswersTheProductClasses()
         {
