@@ -1,8 +1,6 @@
 using System.Data.SqlClient;
-using PelroRio.NDLib.Common.V47;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using PelroRio.SVCLib.Core.V47;
 
 namespace PelroRio.Services.UnderlyingSetup
 {

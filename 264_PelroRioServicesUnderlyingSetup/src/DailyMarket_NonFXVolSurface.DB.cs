@@ -21,7 +21,7 @@ namespace PelroRio.Services.UnderlyingSetup
             DataTable dtbMain = null;
             string strSql = "";
             // The accessor is created on first use and kept in the field for later calls.
-            if (objDBAcc == null) objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTEGRATED);
+            if (objDBAcc == null) objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             IDbDataParameter[] dbParams = new IDbDataParameter[1];
 
@@ -61,7 +61,7 @@ namespace PelroRio.Services.UnderlyingSetup
             string strSQL = "";
 
 
-            if (objDBAcc == null) objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.INTEGRATED);
+            if (objDBAcc == null) objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
             IDbDataParameter[] dbParams = new IDbDataParameter[2];
             try

@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using PelroRio.Services.MarketServices.DataContract;
 using System.ServiceModel;
 
 namespace PelroRio.Services.UnderlyingSetup

@@ -16,13 +16,13 @@ namespace PelroRio.Services.UnderlyingSetup
         /// procedure into line with it. It returns false only when the AssetDef statement itself
         /// reports failure; errors in any step are rethrown wrapped.
         /// </summary>
-        internal bool DB_InsertUpdateAssetDefDetails_Collateral(string ShowExtraFieldforChineasesupport, string strUseNDFField, string I_InsertUpdateType, EQC.DCAssetDef_EQC IUdt_AssetDef, string Global_Server_Date, string userID, string strLendingRatioYN_VALBETRO, IFINIQDBAccess objDBAcc = null, int? EntityId = null)
+        internal bool DB_InsertUpdateAssetDefDetails_Collateral(string ShowExtraFieldforChineasesupport, string strUseNDFField, string I_InsertUpdateType, DCAssetDef_EQC IUdt_AssetDef, string Global_Server_Date, string userID, string strLendingRatioYN_VALBETRO, IFINIQDBAccess objDBAcc = null, int? EntityId = null)
         {
             strFXBOS_ShowAdditional_Fields_For_EQ_AssetType = "Y";
 
             // This Core accessor is replaced by a Definition accessor in both branches before any
             // SQL runs, so the objDBAcc argument is never used.
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Core);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             strFXBOS_ShowAdditional_Fields_For_EQ_AssetType = "Y";
 
             // The 66 slots have fixed meanings within each branch, and both branches fill every
@@ -44,11 +44,11 @@ namespace PelroRio.Services.UnderlyingSetup
                 {
                     bool blnIdentity = false;
                     // Start the insert code
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     // The insert and its ID lookup share one transaction on the Definition
                     // database. It is committed or rolled back depending on what ExecuteSQL
                     // returns.
-                    objDBAcc.BeginTransaction(OnErrorAction.Exception);
+                    objDBAcc.BeginTransaction(OnErrorAction.RollBack);
 
                     blnIdentity = objDBAcc.IsIdentitySet("AssetDef", "ID");
 
@@ -464,8 +464,8 @@ namespace PelroRio.Services.UnderlyingSetup
                 else
                 {
                     // Start the update code
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
-                    objDBAcc.BeginTransaction(OnErrorAction.Exception);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                    objDBAcc.BeginTransaction(OnErrorAction.RollBack);
                     sqlStr = "";
                     sqlStr = "UPDATE " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef " + DB_Com_Methods.WRLC() + "\r";
                     sqlStr += " SET LongName=@LongName";
@@ -683,11 +683,11 @@ namespace PelroRio.Services.UnderlyingSetup
                     // The AssetDef change is committed here, before any collateral or procedure
                     // work starts. A failure after this point rolls back only the accessor current
                     // at that moment, so the committed definition row stays in place.
-                    objDBAcc.CommitTransaction(OnErrorAction.Exception, true);
+                    objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
                     objDBAcc = null;
                     // The collateral tables are reached through the Core accessor, outside the
                     // transaction just committed.
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Core);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
 
 
                     strParams = new IDbDataParameter[8];
@@ -751,7 +751,7 @@ namespace PelroRio.Services.UnderlyingSetup
                         IDbDataParameter[] _sqlParams = new IDbDataParameter[8];
 
                         bool blnIdentity = false;
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Core);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                         blnIdentity = objDBAcc.IsIdentitySet("Coll_Security_Master", "SM_ID");
                         if (blnIdentity)
                         {
@@ -836,7 +836,7 @@ namespace PelroRio.Services.UnderlyingSetup
                     }
                     if (strLendingRatioYN_VALBETRO.ToString().ToUpper() == "Y" | strLendingRatioYN_VALBETRO.ToString().ToUpper() == "YES")
                     {
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Core);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
 
                         IDbDataParameter[] _PARMAMS = new IDbDataParameter[2];
                         _PARMAMS[0] = objDBAcc.GetINParameter("@userID", userID, DbType.String);
@@ -855,7 +855,7 @@ namespace PelroRio.Services.UnderlyingSetup
                     // to an insert.
                     if (dtSecMaster.Rows.Count > 0)
                     {
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Core);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                         IDbDataParameter[] _PARMAMS = new IDbDataParameter[3];
                         _PARMAMS[0] = objDBAcc.GetINParameter("@userID", userID, DbType.String);
                         _PARMAMS[1] = objDBAcc.GetINParameter("@Code", IUdt_AssetDef.Code.ToString(), DbType.String);
@@ -880,7 +880,7 @@ namespace PelroRio.Services.UnderlyingSetup
                     {
                         IDbDataParameter[] _NEWPARMAMS = new IDbDataParameter[4];
                         bool blnIdentity = false;
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Core);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                         blnIdentity = objDBAcc.IsIdentitySet("Lending_Ratio_Master", "LRM_Id");
                         if (blnIdentity)
                         {
@@ -949,7 +949,7 @@ namespace PelroRio.Services.UnderlyingSetup
                     // procedure declares.
                     udtSecurity = GetUDTUnderlyingSetup(IUdt_AssetDef);
 
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Definition);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                     strParams = new IDbDataParameter[3];
                     strParams[0] = objDBAcc.GetUdtParameter("@UDTUnderlyingSetup", udtSecurity, ParameterDirection.Input);
                     strParams[1] = objDBAcc.GetINParameter("@UserId", PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(userID), DbType.String);

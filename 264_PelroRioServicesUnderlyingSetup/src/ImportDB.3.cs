@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.Core;
 
 namespace PelroRio.Services.UnderlyingSetup
 {
@@ -210,7 +209,7 @@ namespace PelroRio.Services.UnderlyingSetup
         internal Boolean DB_IsColumnExists(string strTblName, string strFieldName)
         {
             string strSQL = "";
-            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PCBCONTROLDB);
+            objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] dbparamList = new IDbDataParameter[2];
             DataTable dtResult = null;
             try

@@ -12,7 +12,7 @@ namespace PelroRio.Services.UnderlyingSetup
             try
             {
                 IDbDataParameter[] para = new IDbDataParameter[5];
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 para[0] = (IDbDataParameter)objDBAcc.GetINParameter("@isMakerModeON", isMakerModeON, DbType.String);
                 para[1] = (IDbDataParameter)objDBAcc.GetINParameter("@StrViewData", StrViewData, DbType.String);
                 para[2] = (IDbDataParameter)objDBAcc.GetINParameter("@filter", filter, DbType.String);
@@ -36,7 +36,7 @@ namespace PelroRio.Services.UnderlyingSetup
             {
                 
                 IDbDataParameter[] para = new IDbDataParameter[13];
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
   
                 para[0] = (IDbDataParameter)objDBAcc.GetINParameter("@isMakerModeON", isMakerModeON, DbType.String);
                 para[1] = (IDbDataParameter)objDBAcc.GetINParameter("@StrViewData",StrViewData , DbType.String);
@@ -72,7 +72,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append(" select Data_Value as Code ,1 as [Value] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ");
@@ -104,7 +104,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 strSQL.Append(" select Data_Value as Code ,1 as [Value] FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data ");
@@ -137,7 +137,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 strSQL = new System.Text.StringBuilder();
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 if (objDBAcc.IsTableExists("assetdef"))
                 {
@@ -169,7 +169,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (objDBAcc.IsTableExists("country_Master"))
@@ -209,7 +209,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (objDBAcc.IsTableExists("Common_Data"))
@@ -250,7 +250,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 strSQL = new System.Text.StringBuilder();
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 if (filter.Trim() == "")
                 {
@@ -286,7 +286,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (objDBAcc.IsTableExists("Common_Data"))
@@ -327,7 +327,7 @@ namespace PelroRio.Services.UnderlyingSetup
             DataTable dt = new DataTable("AssetGrpDeatils");
             if (this.objDBAcc == null)
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             }
 
             string strSQL = "";
@@ -365,7 +365,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
             if (this.objDBAcc == null)
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             string strSQL = "";
@@ -407,7 +407,7 @@ namespace PelroRio.Services.UnderlyingSetup
         {
             if (this.objDBAcc == null)
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDB);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             }
 
             string strSQL = "";
@@ -501,7 +501,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 DataTable dtRecC = null;
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 }
 
                 objParam = new IDbDataParameter[2];
@@ -721,7 +721,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (objDBAcc.IsTableExists("Common_Data"))
@@ -753,7 +753,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
                 if (this.objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDB);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 if (objDBAcc.IsTableExists("Common_Data"))

@@ -4,8 +4,6 @@ using System;
 using System.Data;
 using System.Text;
 using Microsoft.VisualBasic;
-using PelroRio.NDLib.Common.V47;
-using PelroRio.NDLib.Common.V47.Data;
 
 
 #endregion
@@ -27,7 +25,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 // one in place.
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+                    objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                    
                 }
 
@@ -72,7 +70,7 @@ namespace PelroRio.Services.UnderlyingSetup
           
             if (objDBAcc == null)
             {
-                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
                 
             }
 
@@ -121,7 +119,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
             if (objDBAcc == null)
             {
-                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Common);
+                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             }
             IDbDataParameter[] parameter = new IDbDataParameter[1];
@@ -187,7 +185,7 @@ namespace PelroRio.Services.UnderlyingSetup
                
                 // This lookup uses the Definition database. The accessor is not cleared in
                 // finally, so a later method in this class that finds it set will reuse this one.
-                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Definition);
+                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
             }
 
             IDbDataParameter[] parameter = new IDbDataParameter[4];
@@ -269,7 +267,7 @@ namespace PelroRio.Services.UnderlyingSetup
             if (objDBAcc == null)
             {
               
-               objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.Definition);
+               objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
                
             }
 
@@ -331,7 +329,7 @@ namespace PelroRio.Services.UnderlyingSetup
             String StrSql = "";
             if (objDBAcc == null)
             {
-                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.MasterData);
+                objDBAcc = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
             }
             IDbDataParameter[] parameter = new IDbDataParameter[1];
             try

@@ -1,12 +1,11 @@
 using System;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.Core;
 using PelroRio.NDLib.Core.Com;
 using System.Data;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
 using PelroRio.SVCLib.Core;
-using PelroRio.NDLib.Common.DB;
 using Newtonsoft.Json;
 
 namespace PelroRio.Services.UnderlyingSetup
@@ -26,7 +25,7 @@ namespace PelroRio.Services.UnderlyingSetup
             string strSQL = "";
             if (objDBAcc == null)
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NON_BW);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
             }
 
             try
@@ -203,7 +202,7 @@ namespace PelroRio.Services.UnderlyingSetup
 
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.NON_BW);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 bool Is_Identity = false;

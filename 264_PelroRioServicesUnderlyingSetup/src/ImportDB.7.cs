@@ -1,19 +1,13 @@
 using System;
+using PelroRio.Services.MarketServices.DataContract;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using PelroRio.DataContracts.Common;
-using PelroRio.DataContracts.Trader.POGTR;
-using PelroRio.DataContracts.Core;
-using PelroRio.NDLib.Core.Common;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.DataContracts.Core.Enums;
-using PelroRio.DataContracts.Core.Enums.User;
-using PelroRio.DataContracts.Core.Enums.PersistenceData;
-using PelroRio.DataContracts.UnderlyingSetup;
 using Microsoft.VisualBasic;
 
 namespace PelroRio.Services.UnderlyingSetup
@@ -37,7 +31,7 @@ namespace PelroRio.Services.UnderlyingSetup
             {
                 // A fresh Rates accessor is always taken here, whatever objDBAcc held before. The
                 // finally block clears it again.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Rates);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 // Only "I" inserts; any other value, including null, takes the update path keyed
                 // on PairCode.
                 if (I_InsertUpdateType == "I")
@@ -96,7 +90,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 {
                     // The method returns 1 after a commit and 0 after a rollback. Exceptions roll
                     // back as well and are rethrown with the original as the inner exception.
-                    objDBAcc.CommitTransaction(OnErrorAction.Rollback, true);
+                    objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
                     return 1;
                 }
                 else
@@ -127,7 +121,7 @@ namespace PelroRio.Services.UnderlyingSetup
             // The accessor is opened on the IO connection, but the three-part name sends the query
             // to the Rates database.
             if (objDBAcc == null)
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IO);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
             IDbDataParameter[] arrDBParam = new IDbDataParameter[2];
             System.Data.DataTable dtData = null;
 
@@ -189,7 +183,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 // An accessor already held in objDBAcc is reused; otherwise a SEQJournal accessor
                 // is created. It is not cleared on exit, because this method has no finally block.
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SEQJournal);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 IDbDataParameter[] arrDBParam;
                 if (I_InsertUpdateType == "I")
                 {
@@ -304,7 +298,7 @@ namespace PelroRio.Services.UnderlyingSetup
         {
             string strSQL = "";
             if (objDBAcc == null)
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IO);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             IDbDataParameter[] arrDBParam = new IDbDataParameter[4];
             System.Data.DataTable dtData = null;
 
@@ -368,7 +362,7 @@ namespace PelroRio.Services.UnderlyingSetup
             {
                 Int32 lngNextID = 0;
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IO);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 if (I_InsertUpdateType == "I")
                 {
                     // Only inserts get a computed AssetID. On update lngNextID stays 0, and
@@ -460,7 +454,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 // takes the insert path.
                 bool blnStatus = IsValueExistDCDDBName("DCDDBName", "CurrencyDetails", "CurrencyMnemonic", strCurrencyMnemonic);
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IO);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 // The next CurrencyID is read on both paths. Only the INSERT statement references
                 // @strNextID; the UPDATE leaves CurrencyID untouched.
                 strNextID = DB_Com_Methods.GetNextValueString(objDBAcc, "CurrencyDetails", "CurrencyID");
@@ -554,7 +548,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 // so the accessor must be created after this call, as the next lines do.
                 blnStatus = IsValueExistDCDDBName("DCDDBName", "CurrencyPair", "CurrencyDeposit", null, strWhereCond);
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IO);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                 string strNextID = DB_Com_Methods.GetNextValueString(objDBAcc, "CurrencyPair", "CurrencyPairId");
                 arrDBParam[0] = objDBAcc.GetINParameter("@strNextID", strNextID, DbType.String);
                 arrDBParam[1] = objDBAcc.GetINParameter("@strCurrencyDeposit", strCurrencyDeposit, DbType.String);
@@ -598,7 +592,7 @@ namespace PelroRio.Services.UnderlyingSetup
                     // returns true without calling CommitTransaction in this method.
                     if (blnStatus == false)
                     {
-                        objDBAcc.CommitTransaction(OnErrorAction.Rollback, true);
+                        objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
                         objDBAcc = null;
                     }
                     return true;
@@ -638,7 +632,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 IDbDataParameter[] arrDBParam = new IDbDataParameter[2];
 
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SEQJournal);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").Append(DB_Com_Methods.WRLC());
@@ -652,7 +646,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 arrDBParam[1] = objDBAcc.GetINParameter("@intID", intID.ToString(), DbType.String);
 
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SEQJournal);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 
                 if (objDBAcc.ExecuteSQL(strSQL.ToString(), arrDBParam) == true)
                 {
@@ -690,7 +684,7 @@ namespace PelroRio.Services.UnderlyingSetup
         {
             string strSQL = "";
             if (objDBAcc == null)
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.IO);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             System.Data.DataTable dtData = null;
 
             try
@@ -755,7 +749,7 @@ namespace PelroRio.Services.UnderlyingSetup
             try
             {
                 strSQL = new StringBuilder();
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // Rows come from the USP_GetExchangeName stored procedure called with no
                 // parameters.
                 dtExchange = objDBAcc.GetDataTableFromStProc("USP_GetExchangeName", null);
@@ -798,7 +792,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 strSQL = new StringBuilder();
                 List<IDbDataParameter> arrDBParam = new List<IDbDataParameter>();
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SEQJournal);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The whole DataTable is sent as one table-valued parameter. Its columns must
                 // match, in order and type, the user-defined table type expected by
@@ -836,7 +830,7 @@ namespace PelroRio.Services.UnderlyingSetup
             {
                 strSQL = new StringBuilder();
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 arrDBParam.Add(objDBAcc.GetINParameter("@Code", sCode, DbType.String));
 
                 // At most one row is returned for the code. The code is matched against
@@ -878,7 +872,7 @@ namespace PelroRio.Services.UnderlyingSetup
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQL);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 // The code is passed as @MurexCode together with @Operation = 1 to
                 // USP_ManageAssetAttributes, and the resulting table is returned as is.
                 return objDBAcc.GetDataTableFromStProc("USP_ManageAssetAttributes", new List<IDbDataParameter>() { objDBAcc.GetINParameter("@MurexCode", MurexCode, DbType.String),objDBAcc.GetIntParameter("@Operation", 1)

@@ -18,7 +18,7 @@ namespace PelroRio.Services.UnderlyingSetup
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBOS);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The procedure branches on @Operation: 2 adds, 3 updates, 4 deletes. Each caller
                 // sends only the parameters its branch reads, so changing a number here changes
@@ -52,7 +52,7 @@ namespace PelroRio.Services.UnderlyingSetup
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBOS);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return objDBAcc.ExecuteStoredProc(
                             "USP_ManageAssetAttributes",
@@ -78,7 +78,7 @@ namespace PelroRio.Services.UnderlyingSetup
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBOS);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return objDBAcc.ExecuteStoredProc(
                             "USP_ManageAssetAttributes",
@@ -101,7 +101,7 @@ namespace PelroRio.Services.UnderlyingSetup
             try
             {
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBOS);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return objDBAcc.ExecuteStoredProc("USPUnderlyingSetup_AdditionalFields",
                         new List<IDbDataParameter>{
@@ -131,7 +131,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 oLogger.LogInformationMessage("Insert_QuotepadUnderlyings started in the Service Side");
                 DataTable mdtQuotepadUnderlyingsData = new DataTable();
                 if (objDBAcc == null)
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBOS);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DC_QuotepadUnderlyingsJSONDataResponse dC_QuotepadUnderlyingsJSONDataResponse = JsonConvert.DeserializeObject<DC_QuotepadUnderlyingsJSONDataResponse>(responseJSON);
                 oLogger.LogInformationMessage(" Quotepad Underlyings Data Parsed Successfully");
                 // If the payload has no content array, this is null and the next line fails.
@@ -254,7 +254,7 @@ namespace PelroRio.Services.UnderlyingSetup
             try
             {
                 IDbDataParameter[] oParam = new IDbDataParameter[2];
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FXBOS);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oParam[0] = objDBAcc.GetINParameter("@LoginID", LoginID, DbType.String);
                 oParam[1] = objDBAcc.GetINParameter("@EntityID", EntityID, DbType.String);
                 return objDBAcc.GetDataTableFromStProc("UCP_Get_EntityCodes_UnderlyingSetup", oParam);

@@ -3,7 +3,6 @@ using System.Data;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.DB;
 using Microsoft.VisualBasic;
-using PelroRio.DataContracts.Core.DataContract;
 
 namespace PelroRio.Services.UnderlyingSetup
 {
@@ -37,8 +36,8 @@ namespace PelroRio.Services.UnderlyingSetup
                     // rolled back below.
                     if (objDBAcc == null)
                     {
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
-                        objDBAcc.BeginTransaction(OnErrorAction.Abort);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                        objDBAcc.BeginTransaction(OnErrorAction.RollBack);
                     }
                     // With an identity column the database assigns ID, so ID is left out of both
                     // the column list and the VALUES list. Without one, the next value is read and
@@ -445,8 +444,8 @@ namespace PelroRio.Services.UnderlyingSetup
                     // This is the same accessor and transaction rule as in the insert branch.
                     if (objDBAcc == null)
                     {
-                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
-                        objDBAcc.BeginTransaction(OnErrorAction.Abort);
+                        objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
+                        objDBAcc.BeginTransaction(OnErrorAction.RollBack);
                     }
                     strSQL = "";
                     // In the update, the parameter slot numbers differ from the insert branch.
@@ -672,14 +671,14 @@ namespace PelroRio.Services.UnderlyingSetup
                 {
                     // The commit happens before the additional details are saved. If the stored
                     // procedure then fails or returns false, the AssetDef change stays committed.
-                    objDBAcc.CommitTransaction(OnErrorAction.Abort, true);
+                    objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
 
                     // The table-valued input is built from the same IUdt_AssetDef. On insert with
                     // an identity column, the ID assigned by the database is not read back here.
                     var dataTable = GetUDTUnderlyingSetup(IUdt_AssetDef);
                     // A fresh accessor is taken for the stored procedure, with no
                     // BeginTransaction. A caller-supplied accessor is not reused for it.
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PRIMARY);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     objparams = new IDbDataParameter[3];
                     objparams[0] = objDBAcc.GetUdtParameter("@UDTUnderlyingSetup", dataTable, ParameterDirection.Input);
                     objparams[1] = objDBAcc.GetINParameter("@UserId", Core_String.gFixSQLString(userID), DbType.String);

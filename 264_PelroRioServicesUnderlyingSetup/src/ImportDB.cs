@@ -12,7 +12,7 @@ namespace PelroRio.Services.UnderlyingSetup
     /// Data layer for maker-checker updates on AssetDef rows. The accessor and SQL builder are
     /// instance fields that each method sets and then clears to null in its finally block.
     /// </summary>
-    public class ImportDB
+    public partial class ImportDB
     {
         #region < || DB OPERTAIONS  || >
 
@@ -53,7 +53,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 #endregion
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
 
                 strSQL = new StringBuilder();
@@ -85,7 +85,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 parameters[1] = objDBAcc.GetINParameter("@intID", intID.ToString(), DbType.String);
                 if (objDBAcc == null)
                 {
-                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                    objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
                 // Returns the accessor's result as is; exceptions from the update are rethrown to
                 // the caller.
@@ -121,10 +121,10 @@ namespace PelroRio.Services.UnderlyingSetup
                 #region Local Vars
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 #endregion
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The transaction is opened before the statement is built, so both the rollback
                 // paths and the finally block act on this transaction.
-                objDBAcc.BeginTransaction(OnErrorAction.WriteErrorAndExit);
+                objDBAcc.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL = new StringBuilder();
                 // Only "D" maps to "0"; every other value maps to "1".
@@ -165,7 +165,7 @@ namespace PelroRio.Services.UnderlyingSetup
             }
             finally
             {
-                objDBAcc.CommitTransaction(OnErrorAction.WriteErrorAndExit, true);
+                objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
                 objDBAcc = null;
             }
         }
@@ -183,7 +183,7 @@ namespace PelroRio.Services.UnderlyingSetup
             {
                 #region DC 13072023
                 // A new accessor is taken on every call instead of reusing the field.
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 #endregion
 
                 strSQL = new StringBuilder();
@@ -224,7 +224,7 @@ namespace PelroRio.Services.UnderlyingSetup
             IDbDataParameter[] parameters = new IDbDataParameter[4];
             try
             {
-                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DEFINITION);
+                objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSQL = new StringBuilder();
                 // Any flag other than "N", including null, sets isPending to "V".
                 if (strverifyFlag == "N")

@@ -30,7 +30,7 @@ namespace PelroRio.Services.UnderlyingSetup
 				// The accessor is nulled in the finally block, so each call gets a fresh one here
 				// unless the caller has set it.
 				if (objDBAcc == null) {
-					objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+					objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
 				}
 				
 				// For an insert the row is read by the highest ID in AssetDef rather than by the

@@ -1,14 +1,13 @@
 #region Using Directives
 using System;
+using PelroRio.Services.MarketServices.DataContract;
 using PelroRio.DataContracts;
-using PelroRio.DataContracts.PelroRioBase;
 using PelroRio.DataContracts.CVP;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.ServiceModel;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.Util;
 using System.IO;
-using SYM = PelroRio.NDLib.Core.Com.Core_Common;
 using SYS_CON_UNQ = PelroRio.SVCLib.Core.Com;
 using DC_CON_UNQ = PelroRio.DataContracts;
 using PelroRio.NDLib.Core.Com;

@@ -226,6 +226,8 @@ namespace PelroRio.Services.MarketServices.DataContract
         public string DeltaAxis_Interpolation_Method { get; set; }
         [DataMember]
         public string PivotCcy { get; set; }
+        [DataMember]
+        public int Divide_Factor { get; set; }
     }
 
     /// <summary>
