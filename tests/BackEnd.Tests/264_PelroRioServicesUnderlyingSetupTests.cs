@@ -6,6 +6,7 @@ namespace BackEnd.Tests
     [Collection("BackEnd")]
     public class UnderlyingSetupTests
     {
+        private const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.UnderlyingSetup\"";
         private readonly BackEndFixture _b;
 
         public UnderlyingSetupTests(BackEndFixture b)
@@ -94,6 +95,27 @@ namespace BackEnd.Tests
             Assert.Contains("@lngAssetId=42 @I_strName=Apple", sql);
             Assert.Contains("WHERE PriceTicker =@I_strCode", sql);
             Assert.Contains("@lngAssetId=0 @I_strName=Microsoft @I_strAssetType=EQ @I_strCode=MSFT", sql);
+        }
+
+        /// <summary>The asset variations by USP_ManageAssetAttributes: GetAssetVariation (1), AddAssetVariation (2), UpdateAssetVariation (3), DeleteAssetVariation (4).</summary>
+        [Fact]
+        public void AssetVariations_CallTheProcedureWithTheirOperation()
+        {
+            _b.Rows("USP_ManageAssetAttributes", "ID:int,EntityCode:int,MurexCode,AssetCode,RIC,BloombergCode", "4,2,MX1,AAPL,AAPL.O,AAPL US");
+            string variation = "<a:AssetCode>AAPL</a:AssetCode><a:BloombergCode>AAPL US</a:BloombergCode><a:EntityCode>2</a:EntityCode><a:ID>4</a:ID><a:MurexCode>MX1</a:MurexCode><a:RIC>AAPL.O</a:RIC>";
+
+            string read = Call("GetAssetVariation", "<MurexCode>MX1</MurexCode>");
+            Assert.Contains(":RIC>AAPL.O<", read);
+            Assert.Contains(":EntityCode>2<", read);
+            Assert.Contains("Result>true<", Call("AddAssetVariation", "<assetVariations " + Dc + ">" + variation + "</assetVariations>"));
+            Assert.Contains("Result>true<", Call("UpdateAssetVariation", "<assetVariations " + Dc + ">" + variation + "</assetVariations>"));
+            Assert.Contains("Result>true<", Call("DeleteAssetVariation", "<ID>4</ID>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_ManageAssetAttributes @MurexCode=MX1 @Operation=1", sql);
+            Assert.Contains("USP_ManageAssetAttributes @EntityCode=2 @AssetCode=AAPL @BBGCode=AAPL US @RICCode=AAPL.O @MurexCode=MX1 @Operation=2", sql);
+            Assert.Contains("USP_ManageAssetAttributes @AssetCode=AAPL @BBGCode=AAPL US @RICCode=AAPL.O @ID=4 @Operation=3", sql);
+            Assert.Contains("USP_ManageAssetAttributes @ID=4 @Operation=4", sql);
         }
 
         [Fact]
