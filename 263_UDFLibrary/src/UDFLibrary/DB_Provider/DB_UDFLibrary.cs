@@ -27,7 +27,7 @@ namespace UDFLibrary.DB_Provider
             SQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALZETTA_NEW);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("SELECT Scheme_Alias,Scheme_Code,Scheme_Name ,Product_Name,Product_Id,Product_Code,PC_Misc1,Strategy_Prefix,Misc5");
                 SQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes SC WITH(NOLOCK) inner join " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC  WITH(NOLOCK) on SC.Misc2=PC.Product_Id ");
                 SQL.AppendLine("where Active_YN='Y' AND (ISNULL( WM_YN,'N')='N'or WM_YN='')");
@@ -50,7 +50,7 @@ namespace UDFLibrary.DB_Provider
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALZETTA_NEW);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("");
                 SQL.AppendLine("SELECT TM.Template_Id, TM.Template_Code, TM.Template_Name");
@@ -78,7 +78,7 @@ namespace UDFLibrary.DB_Provider
                 oConn = null;
                 string User = "";
                 User = PELRORIO_DB_FACTORY.CreateFactory().FinIQDBUser;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALZETTA_NEW);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("");
                 SQL.AppendLine("SELECT Ordinal_Position as ID, Column_name,Data_Type From " + PELRORIO_DBN.Instance().CommonDBName + ".Information_schema.columns");
@@ -102,7 +102,7 @@ namespace UDFLibrary.DB_Provider
             {
                 SQL = new StringBuilder();
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALZETTA_NEW);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine("Select UAS.UA_ID, UAS.UA_Scheme_Alias,");
                 SQL.AppendLine(" CASE When UAS.UA_Action_Type = 'RULE' Then RMS.RM_Description");
                 SQL.AppendLine(" When UAS.UA_Action_Type = 'INDEX' Then UASM.UASM_PlaceHolder_Name END");
@@ -150,7 +150,7 @@ namespace UDFLibrary.DB_Provider
             try
             {
                 oConn = null;
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALZETTA_NEW);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 if (strActionType.ToUpper().Equals("RULE"))
                 {
@@ -183,7 +183,7 @@ namespace UDFLibrary.DB_Provider
         {
             DataTable dtTemp = new DataTable();
             oConn = null;
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALZETTA_NEW);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             SQL = new StringBuilder();
             try
             {
@@ -251,7 +251,7 @@ namespace UDFLibrary.DB_Provider
         {
             try
             {
-                    IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALZETTA_NEW);
+                    IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQL = new StringBuilder();
                     SQL.AppendLine(" SELECT  * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source  WITH (NOLOCK)");
                     SQL.AppendLine(" WHERE UA_Id = '" + UA_Id.ToString() + "'");
@@ -282,7 +282,7 @@ namespace UDFLibrary.DB_Provider
             try
             {
                 SQL = new StringBuilder();
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.ALZETTA_NEW);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 List<IDbDataParameter> Parameter = new List<IDbDataParameter>();
