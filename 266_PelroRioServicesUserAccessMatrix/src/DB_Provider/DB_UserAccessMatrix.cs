@@ -21,7 +21,7 @@ namespace PelroRio.Services.UserAccessMatrix.DB_Provider
 
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_WORK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[5];
 
                 strSQL.AppendLine(" SELECT * FROM ( ");
@@ -117,7 +117,7 @@ namespace PelroRio.Services.UserAccessMatrix.DB_Provider
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_WORK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 strSQL.AppendLine("SELECT U_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Users with(NOLOCK) ");
                 strSQL.AppendLine(" WHERE U_Id NOT IN ('Adm','Aut','Reg') ");
@@ -156,7 +156,7 @@ namespace PelroRio.Services.UserAccessMatrix.DB_Provider
             strSQL = new StringBuilder();
             try
             {  
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_WORK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 strSQL.AppendLine("SELECT U_Id,L_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..LOGIN with (NOLOCK)");
                 strSQL.AppendLine(" WHERE Active = 1 And U_ID=@group ORDER BY L_Id,U_Id ");
@@ -182,7 +182,7 @@ namespace PelroRio.Services.UserAccessMatrix.DB_Provider
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_WORK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = oConn.GetINParameter("@MenuGroup", "%" + MenuGroup + "%", DbType.String);
                 strSQL.AppendLine("Select App_Misc1 from " + PELRORIO_DBN.Instance().CommonDBName + "..Registeration with(nolock) where App_Misc1 Like @MenuGroup");
@@ -204,7 +204,7 @@ namespace PelroRio.Services.UserAccessMatrix.DB_Provider
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_WORK);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
                 parameters[0] = oConn.GetINParameter("@UserName", "%" + UserName + "%", DbType.String);
                 strSQL.AppendLine("Select L_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..Login with(nolock) where L_Id Like @UserName");

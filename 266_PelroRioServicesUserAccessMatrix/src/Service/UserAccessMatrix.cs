@@ -36,7 +36,7 @@ namespace PelroRio.Services.UserAccessMatrix.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DataBase);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -58,7 +58,7 @@ namespace PelroRio.Services.UserAccessMatrix.Service
 	        }
 	        catch (Exception ex)
 	        {
-		        throw new PelroRioServiceException(ex, LogDestination.DataBase);
+		        throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 	        }
         }
 
@@ -80,7 +80,7 @@ namespace PelroRio.Services.UserAccessMatrix.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DataBase);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -102,7 +102,7 @@ namespace PelroRio.Services.UserAccessMatrix.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DataBase);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
@@ -125,7 +125,7 @@ namespace PelroRio.Services.UserAccessMatrix.Service
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.DataBase);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
         }
 
