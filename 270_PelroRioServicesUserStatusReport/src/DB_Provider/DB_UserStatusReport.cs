@@ -20,7 +20,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
             strSQL = new StringBuilder();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 strSQL.Append(" select Distinct Status_Code As StatusCode,Status_Description As StatusDescription");
                 strSQL.Append(" FROM ");
@@ -53,7 +53,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
             string paraNames = "";
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oSQLParameter = new IDbDataParameter[50];
                
 
@@ -453,7 +453,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
             DataTable dtable = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oSqlParam = new IDbDataParameter[1];
                 oSqlParam[0] = oConn.GetINParameter("@GroupName", "%" + GroupName + "%", DbType.String);
@@ -474,7 +474,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
             DataTable Userable = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] oSqlParam = new IDbDataParameter[1];
                 oSqlParam[0] = oConn.GetINParameter("@UserName", "%" + UserName + "%", DbType.String);
@@ -582,7 +582,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
                  strSQL += "SELECT DISTINCT EMM.Entity_ID,EM.Entity_Name";
                  strSQL += " FROM  PELRORIO_Common..Entity_Member_Map EMM,  PELRORIO_Common..Entity_Master EM";
                  strSQL += " WHERE EMM.Member_Type = 'L' AND EM.Entity_Id = EMM.Entity_Id AND EM.ActiveYN='Y' AND 1=1 ORDER BY EM.Entity_Name";
-                 DataTable dt_Entities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMON_DB).GetDataTable(strSQL);
+                 DataTable dt_Entities = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSQL);
                  if (dt_Entities != null)
                  {
                      foreach (DataRow Row in dt_Entities.Rows)

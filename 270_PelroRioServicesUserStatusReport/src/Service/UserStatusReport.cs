@@ -25,7 +25,7 @@ namespace PelroRio.Services.UserStatusReport.Service
             }
             catch (Exception Ex)
             {
-                throw new PelroRioServiceException(Ex, LogDestination.CALLER);
+                throw new PelroRioServiceException(Ex, LogDestination.DISKFILE);
             }
         }
 
@@ -44,7 +44,7 @@ namespace PelroRio.Services.UserStatusReport.Service
             }
             catch (Exception Ex)
             {
-                throw new PelroRioServiceException(Ex, LogDestination.CALLER);
+                throw new PelroRioServiceException(Ex, LogDestination.DISKFILE);
             }
         }
 
@@ -58,7 +58,7 @@ namespace PelroRio.Services.UserStatusReport.Service
             }
             catch (Exception Ex)
             {
-                throw new PelroRioServiceException(Ex, LogDestination.CALLER);
+                throw new PelroRioServiceException(Ex, LogDestination.DISKFILE);
             }
         }
 
@@ -72,7 +72,7 @@ namespace PelroRio.Services.UserStatusReport.Service
             }
             catch (Exception Ex)
             {
-                throw new PelroRioServiceException(Ex, LogDestination.CALLER);
+                throw new PelroRioServiceException(Ex, LogDestination.DISKFILE);
             }
         }
         #endregion
