@@ -273,7 +273,7 @@ namespace PelroRio.Services.WSWFCallback
                 buildQuery.Append(",N'").Append(CallbackMessageAsItis.Replace("'", "''")).Append("')");
 
 
-                IFINIQDBAccess oAccesor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLIB);
+                IFINIQDBAccess oAccesor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 System.Data.DataTable dt = oAccesor.GetDataTable(buildQuery.ToString());
 
                 if (dt != null)
