@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using PelroRio.NDLib.Core.Structure;
 using System.ServiceModel;
 using System.Data.SqlClient;
 using PelroRio.SVCLib.Core.DB;
@@ -34,7 +33,7 @@ namespace PelroRio.Services.WrapperPelriVo.DB_Provider
             {
                 oParam = new IDbDataParameter[6];
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQLServer); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 oParam[0] = oConn.GetINParameter("@FromDate", FromDate.ToString(), DbType.String);
                 oParam[1] = oConn.GetINParameter("@ToDate", ToDate.ToString(), DbType.String);
                 oParam[2] = oConn.GetINParameter("@DateFilterType ", DateFilterType.ToString(), DbType.String);
@@ -64,7 +63,7 @@ namespace PelroRio.Services.WrapperPelriVo.DB_Provider
             {
                 oParam = new IDbDataParameter[6];
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQLServer); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 oParam[0] = oConn.GetINParameter("@Scheme", scheme.ToString(), DbType.String);
                 MyDataTable = oConn.GetDataTableFromStProc(spName, oParam);
                 return MyDataTable;
@@ -90,7 +89,7 @@ namespace PelroRio.Services.WrapperPelriVo.DB_Provider
             {
                 oParam = new IDbDataParameter[2];
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQLServer); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 oParam[0] = oConn.GetINParameter("@Template", strTemplate, DbType.String);
                 oParam[1] = oConn.GetINParameter("@ColumnCSV", strColumnCSV, DbType.String);
 
@@ -119,7 +118,7 @@ namespace PelroRio.Services.WrapperPelriVo.DB_Provider
             {
                 oParam = new IDbDataParameter[2];
 
-                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.MSSQLServer); }
+                if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
                 oParam[0] = oConn.GetINParameter("@Template", strTemplate, DbType.String);
                 oParam[1] = oConn.GetINParameter("@DataType", strDataType, DbType.String);
 
