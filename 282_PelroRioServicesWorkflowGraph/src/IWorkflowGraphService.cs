@@ -35,12 +35,8 @@ namespace PelroRio.Services.WorkflowGraph
                     BodyStyle = WebMessageBodyStyle.Wrapped, ResponseFormat = WebMessageFormat.Json)]
         string GetWorkflowNodes_QMovement(string TokenId, bool getAllNodes);
 
-        /// <summary>
-        /// This has the same UriTemplate and POST method as GetWorkflowNodes_QMovement, and WCF Web
-        /// HTTP rejects two operations with the same template and method.
-        /// </summary>
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "/GetWorkflowNodes_QMovement/{TokenId}",
+        [WebInvoke(Method = "POST", UriTemplate = "/GetWorkflowLinks/{WorkFlowTypeId}",
                     BodyStyle = WebMessageBodyStyle.Wrapped, ResponseFormat = WebMessageFormat.Json)]
         string GetWorkflowLinks(string WorkFlowTypeId, bool getAllNodes);
 

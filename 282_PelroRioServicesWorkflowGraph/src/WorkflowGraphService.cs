@@ -302,9 +302,8 @@ namespace PelroRio.Services.WorkflowGraph
             IFINIQDBAccess objFINIQDB = null;
             try
             {
-                PELRORIO_DB_FACTORY objFINIQDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
-                // The accessor is requested for the Oracle adapter.
-                objFINIQDB = objFINIQDBFactory.GetAccessor(DBN.OracleAdapter);
+                IFinIQDBFactory objFINIQDBFactory = PELRORIO_DB_FACTORY.CreateFactory();
+                objFINIQDB = objFINIQDBFactory.GetAccessor(DBN.CommonDBName);
                 List<System.Data.IDbDataParameter> objParams = new List<IDbDataParameter>();
                 objParams.Add(objFINIQDB.GetINParameter("@WorkflowID", WorkflowID.ToString(), DbType.String));
                 objParams.Add(objFINIQDB.GetINParameter("@ShowAllNodes", ShowAllNodes.ToString(), DbType.String));

@@ -45,7 +45,7 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
             {
                 dt = new DataTable("dt");
                 IDbDataParameter[] objSqlParam = new IDbDataParameter[2];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(" SELECT QM_ID, QM_Name, QM_Success_Queue, Qm_Fail_Queue, QM_Queue_Status,QM_PosX,QM_PosY,QM_DisplayOnDashboard,Qm_AutoProcessYN,QM_Exceptional_Queue_Type ");
                 strSQL.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..QueueMaster ").AppendLine(DB_Com_Methods.WNLC());
@@ -158,7 +158,7 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
                 dt = new DataTable("dt");
 
                 IDbDataParameter[] objSqlParam = new IDbDataParameter[2];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
 
                 strSQL.AppendLine("SELECT QM_ID");
@@ -266,7 +266,7 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
             try
             {
                 IDbDataParameter[] objSqlParam = new IDbDataParameter[2];
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 dt = new DataTable("dt");
                 strSQL.AppendLine("select QS_ID as queue_no,TS_Processed_by,TS_Processed_At from " + PELRORIO_DBN.Instance().CommonDBName + "..TokenStatus " + DB_Com_Methods.WNLC());
@@ -325,7 +325,7 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
             try
             {
                 strSQL = new StringBuilder();
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt;
                 IDbDataParameter[] objSqlParams = new IDbDataParameter[1];
                 strSQL.AppendLine(" select WTM_Title from  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Type_Master ").Append(DB_Com_Methods.WNLC());
@@ -366,9 +366,9 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
             // Saves one node position, with the array laid out like a node row: index 0 is the id,
             // 5 is x and 6 is y. An array shorter than 7 throws before the try block, and the
             // transaction begun here is then never rolled back.
-            objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             strSQL = new StringBuilder();
-            objCon.BeginTransaction(OnErrorAction.THROW);
+            objCon.BeginTransaction(OnErrorAction.RollBack);
             string strReturnData = "";
             try
             {
@@ -383,7 +383,7 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
                 // "Unsuccessful".
                 if (objCon.ExecuteSQL(strSQL.ToString()))
                 {
-                    objCon.CommitTransaction(OnErrorAction.THROW, true);
+                    objCon.CommitTransaction(OnErrorAction.RollBack, true);
                     strReturnData = "Successful";
                 }
                 else
@@ -444,14 +444,14 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
                 // accessor is always created.
                 if (objCon == null)
                 {
-                    objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 objSqlParams = new IDataParameter[2];
                 objSqlParams[0] = new SqlParameter("@tokenId", TokenId);
                 objSqlParams[1] = new SqlParameter("@loginId", LoginId);
 
                 string strStoredProc = "UCP_GetQueueMovementHistory";
-                objCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER).FINIQDBConnection();
+                objCmd.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 objCmd.CommandText = strStoredProc;
                 objCmd.CommandType = CommandType.StoredProcedure;
                 objCon.FillDataSet(objDS, objCmd, objSqlParams, "Table");
@@ -697,7 +697,7 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
         {
             StringBuilder strSQL = null;
             IDbDataParameter[] objSqlParams = null;
-            objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+            objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
                 DataTable dtResult = new DataTable();
@@ -707,7 +707,7 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
                 // returns null.
                 if (objCon == null)
                 {
-                    objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                    objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 //To check if the graph setting columns are available in the database. 
                 strSQL.AppendLine("SELECT count(name) FROM sys.columns WHERE Name IN ('WCS_GP_ZoomScale','WCS_GP_ConnectorColor','WCS_GP_TraveledColor') AND Object_ID = Object_ID('dbo.workflow_custom_settings')");
@@ -747,7 +747,7 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
             IFINIQDBAccess objCon = null;
             try
             {
-                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SQLSERVER);
+                objCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //use this version of overridden method to sync params using names
                 List<IDbDataParameter> _params = new List<IDbDataParameter>();
                 // Parameters are matched by name. The workflow id is passed as a string.
