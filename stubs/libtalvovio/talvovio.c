@@ -22,11 +22,8 @@ typedef int rc_t;
 /* SessionEvent and the rx callback's answer, as 294 numbers them. */
 #define EV_UP_NOTICE 0
 #define EV_ACKNOWLEDGEMENT 6
-#define EV_PROVISION_OK 15
-#define FLOW_EV_UP_NOTICE 0
 #define CALLBACK_TAKE_MSG 1
 #define DEST_TOPIC 0
-#define DEST_QUEUE 1
 #define DELIVERY_DIRECT 0
 
 /* ---------------------------------------------------------------- log */
@@ -35,7 +32,7 @@ typedef struct { int category; int level; const char *message; } log_info_t;
 typedef void (*log_cb_t)(log_info_t *, void *);
 static log_cb_t g_log_cb;
 static void *g_log_user;
-static int g_sdk_level = 3, g_app_level = 3; /* Error */
+static int g_sdk_level = 3; /* Error; this library logs in the Sdk category only */
 
 static void slog(int level, const char *fmt, ...)
 {
@@ -207,8 +204,6 @@ typedef struct context context_t;
 typedef struct session session_t;
 
 typedef int (*flow_rx_cb_t)(void *flow, msg_t *msg, void *user);
-typedef struct { int event; uint32_t response_code; const char *info; } flow_event_info_t;
-typedef void (*flow_event_cb_t)(void *flow, flow_event_info_t *info, void *user);
 
 typedef struct flow {
     session_t *session;
@@ -216,8 +211,6 @@ typedef struct flow {
     int bind_topic_endpoint;
     flow_rx_cb_t rx;
     void *rx_user;
-    flow_event_cb_t on_event;
-    void *event_user;
     int started;
     struct flow *next;
 } flow_t;
@@ -396,19 +389,17 @@ rc_t talvoVio_log_setCallback(log_cb_t callback, void *user) { g_log_cb = callba
 rc_t talvoVio_log_setFilterLevel(int category, int level)
 {
     if (category == 0 || category == 1) g_sdk_level = level;
-    if (category == 0 || category == 2) g_app_level = level;
     return RC_OK;
 }
 
-rc_t talvoVio_initialize(int level, char **props) { g_sdk_level = g_app_level = level; slog(6, "Library initialized"); return RC_OK; }
+rc_t talvoVio_initialize(int level, char **props) { g_sdk_level = level; slog(6, "Library initialized"); return RC_OK; }
 rc_t talvoVio_cleanup(void) { return RC_OK; }
 
-/* The version: this stand-in's own, and the wrapper's, which the wrapper hands in. */
+/* The version: this stand-in's own; the wrapper's, which the wrapper hands in, is not needed. */
 typedef struct { const char *version, *date_time, *variant; } version_info_t;
 static version_info_t g_version = { "0.0.0", "", "in-process stand-in" };
-static version_info_t *g_wrapper_version;
 rc_t talvoVio_version_get(version_info_t **version) { *version = &g_version; return RC_OK; }
-rc_t _talvoVio_version_set(version_info_t *version) { g_wrapper_version = version; return RC_OK; }
+rc_t _talvoVio_version_set(version_info_t *version) { return RC_OK; }
 
 typedef struct { void *rx; void *rx_user; session_event_cb_t on_event; void *event_user; void *rx_msg; void *rx_msg_user; } session_func_info_t;
 
@@ -484,7 +475,7 @@ rc_t talvoVio_session_endpointProvision(char **props, session_t *session, uint32
     return RC_OK;
 }
 
-typedef struct { void *rx; void *rx_user; flow_event_cb_t on_event; void *event_user; flow_rx_cb_t rx_msg; void *rx_msg_user; } flow_func_info_t;
+typedef struct { void *rx; void *rx_user; void *on_event; void *event_user; flow_rx_cb_t rx_msg; void *rx_msg_user; } flow_func_info_t;
 
 rc_t talvoVio_session_createFlow(char **props, session_t *session, flow_t **flow, flow_func_info_t *func_info, uint32_t size)
 {
@@ -499,8 +490,6 @@ rc_t talvoVio_session_createFlow(char **props, session_t *session, flow_t **flow
     created->bind_topic_endpoint = entity != NULL && strcmp(entity, "3") == 0;
     created->rx = func_info->rx_msg;
     created->rx_user = func_info->rx_msg_user;
-    created->on_event = func_info->on_event;
-    created->event_user = func_info->event_user;
     created->started = start == NULL || strcmp(start, "0") != 0;
     pthread_mutex_lock(&g_broker);
     created->next = g_flows;
