@@ -36,7 +36,7 @@ namespace PelroRio.WebSSO.V47
             List<String> SigningCert =this.GetIDPSigningKeysForValidatingAssetionSignature();
             foreach (String x in SigningCert)
             {
-                this.signingIDPCertificates.Add(new X509Certificate2(SAMLResponseValidator.StringToByteArray(x)));
+                this.signingIDPCertificates.Add(new X509Certificate2(Convert.FromBase64String(x)));
             }
         }
 
@@ -48,6 +48,7 @@ namespace PelroRio.WebSSO.V47
             xmlDocument.Load(sMetaDataXMLPath);
             XmlNamespaceManager namespaceManagerMetaData = new XmlNamespaceManager(xmlDocument.NameTable);
             namespaceManagerMetaData.AddNamespace("md", "urn:oasis:names:tc:SAML:2.0:metadata");
+            namespaceManagerMetaData.AddNamespace("ds", "http://www.w3.org/2000/09/xmldsig#");
 
             XmlElement rootMetaData = xmlDocument.DocumentElement;
                         this.LogMessage("GetIDPSigningKeysForValidatingAssetionSignature", " - Meta data xml file: " + sMetaDataXMLPath);
