@@ -153,7 +153,9 @@ namespace ParserCSWithIndent
 
         private void Add(int type, string text, int lineNo)
         {
-            CommonToken token = new CommonToken(type, text);
+            // With its source, so that the parser's error recovery can make a missing token from it.
+            CommonToken token = new CommonToken(Tuple.Create<ITokenSource, ICharStream>(this, input), type, TokenConstants.DefaultChannel, -1, -1);
+            token.Text = text;
             token.Line = lineNo;
             tokens.Enqueue(token);
         }
@@ -163,9 +165,9 @@ namespace ParserCSWithIndent
             return tokens.Count > 1 ? tokens.Dequeue() : tokens.Peek();
         }
 
-        public int Line { get { return tokens.Peek().Line; } }
+        public int Line { get { return tokens.Count > 0 ? tokens.Peek().Line : 0; } }
 
-        public int Column { get { return tokens.Peek().Column; } }
+        public int Column { get { return tokens.Count > 0 ? tokens.Peek().Column : -1; } }
 
         public ICharStream InputStream { get { return input; } }
 
