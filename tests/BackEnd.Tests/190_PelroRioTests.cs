@@ -923,10 +923,11 @@ namespace BackEnd.Tests
         [Fact]
         public void PricingforELI_DD_PricesTheStoredScriptsOnTheFixedBasket()
         {
-            // The scripts the database functions hold (GMC, here plain C#): a call struck at 100 on the first share.
+            // The scripts the database functions hold (GMC, here plain C#, which 003's converter hands back as it is, save
+            // the path's comment: an empty script converts to none): a call struck at 100 on the first share.
             _b.Rows("GetTenorDaysFromFrequency", "V", "30");
             _b.Rows("GMC_for_ELI_DD_INIT", "V", "double dayBasis = 365; double strike = 100;");
-            _b.Rows("GMC_for_ELI_DD_PATH", "V", "");
+            _b.Rows("GMC_for_ELI_DD_PATH", "V", "// no path step");
             _b.Rows("GMC_for_ELI_DD_PAYOFF", "V", "\"premium = Math.Max(spot_sim[0]-strike,0);\"");
 
             double premium = double.Parse(Text("PricingforELI_DD", "SolveFor=PRICE", "SoftTenorCountInMonths=12", "UnderlyingCode=ABC,XYZ", "StrikePerc=100",
