@@ -26,11 +26,11 @@ namespace PelroRio.Services.DB_Provider.SpreadEngine
         internal DataTable DB_GetUsers(string Internal, string type)
         {
             SQLData = new StringBuilder();
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Penguin);
+            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             DataTable oDT = new DataTable();
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Penguin);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 List<IDbDataParameter> oParam = new List<IDbDataParameter>();
                 oParam.Add(oConn.GetINParameter("@RFQID", Internal, DbType.String));

@@ -33,7 +33,7 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
             {
                 oLoggerSR.LogInformationMessage("Start of ExchangeWSMessage method");
                 callbackMaster = OperationContext.Current.GetCallbackChannel<IWS>();
-                oLoggerSR.LogInformationMessage("callback object for LoginID " + callbackMaster.ToString() + ". Connection state: "+ callbackMaster.State.ToString());
+                oLoggerSR.LogInformationMessage("callback object for LoginID " + callbackMaster.ToString() + ". Connection state: "+ ((IChannel)callbackMaster).State.ToString());
 
                 if (msg.IsEmpty)
                 {
@@ -165,7 +165,7 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                         oSubscriptionRequestDictionarySR.TryRemove(inputLoginID, out value);
                         oLoggerSR.LogInformationMessage(" User [ " + inputLoginID + " ] is not subscribed, removed from request oSubscriptionRequestDictionary");
                     }
-                    else if (callback.State != CommunicationState.Opened)
+                    else if (((IChannel)callback).State != CommunicationState.Opened)
                     {
                         oLoggerSR.LogInformationMessage(" Connection state closed for " + inputLoginID);
                         oSubscriptionRequestDictionarySR.TryRemove(inputLoginID, out value);
@@ -217,7 +217,7 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                             oLoggerSR.LogInformationMessage(" User [ " + (oSubscriptionDictionarySR.Keys).ElementAt<string>(i) + " ] is not subscribed");
                             continue;
                         }
-                        if (callback.State != CommunicationState.Opened)
+                        if (((IChannel)callback).State != CommunicationState.Opened)
                         {
                             oLoggerSR.LogInformationMessage("Checking index value for exception INSIDE ELSE IF :-> " + i.ToString());
                             oLoggerSR.LogInformationMessage(" Connection state closed for " + (oSubscriptionDictionarySR.Keys).ElementAt<string>(i));

@@ -30,7 +30,7 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
             {
                 oLogger.LogInformationMessage("Start of ExchangeWSMessage method");
                 callbackMaster = OperationContext.Current.GetCallbackChannel<IWS>();
-                oLogger.LogInformationMessage("callback object for LoginID " + callbackMaster.ToString() + ". Connection state: " + callbackMaster.State.ToString());
+                oLogger.LogInformationMessage("callback object for LoginID " + callbackMaster.ToString() + ". Connection state: " + ((IChannel)callbackMaster).State.ToString());
 
                 if (msg.IsEmpty)
                 {
@@ -100,7 +100,7 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                         default:
                             for (int iCount = 0; iCount < oSubscriptionDictionary.Keys.Count; iCount++)
                             {
-                                if (oSubscriptionDictionary.TryGetValue(oSubscriptionDictionary.Keys.ElementAt(iCount), out callbackMaster) && callbackMaster.State == CommunicationState.Opened)
+                                if (oSubscriptionDictionary.TryGetValue(oSubscriptionDictionary.Keys.ElementAt(iCount), out callbackMaster) && ((IChannel)callbackMaster).State == CommunicationState.Opened)
                                 {
                                     await callbackMaster.ExchangeWSMessage(CreateMessage(MessageData[1], MessageData[0]));
                                 }
@@ -134,7 +134,7 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                         oLogger.LogInformationMessage(" User [ " + oCallbackData.LoginID[ic] + " ] is not subscribed");
                         continue;
                     }
-                    if (callback.State != CommunicationState.Opened)
+                    if (((IChannel)callback).State != CommunicationState.Opened)
                     {
                         oLogger.LogInformationMessage(" Connection state closed for " + oCallbackData.LoginID[ic]);
                         continue;
@@ -157,7 +157,7 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
             {
                 for (int i = 0; i < oSubscriptionDictionary.Keys.Count; i++)
                 {
-                    if (oSubscriptionDictionary.TryGetValue((oSubscriptionDictionary.Keys).ElementAt<string>(i), out callback) && callback.State == CommunicationState.Opened)
+                    if (oSubscriptionDictionary.TryGetValue((oSubscriptionDictionary.Keys).ElementAt<string>(i), out callback) && ((IChannel)callback).State == CommunicationState.Opened)
                     {
                         await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
                     }
