@@ -6,10 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using DorsaZa.cls_Services;
-using BeltaBexServices;
-using SelroZa.Core.Domain.ApplicationProcessingWindow;
-using DorsaZa.LeadGenerationService;
 
 namespace DorsaZa
 {

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.DataVisualization.Charting;
 using Telerik.Web.UI;
-using DorsaZa.cls_Services;
 using System.Data.SqlClient;
 
 namespace DorsaZa

@@ -1,4 +1,3 @@
-using DorsaZa.cls_Services;
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;

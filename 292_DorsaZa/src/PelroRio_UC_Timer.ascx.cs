@@ -1,4 +1,3 @@
-using DorsaZa.cls_Services;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data.SqlClient;

@@ -1,12 +1,9 @@
-using DorsaZa.cls_Services;
-using BeltaBexServices;
 using System;
 using System.Data.SqlClient;
 using System.Net.Mime;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using VSWebUL = VSWebUL;
 namespace DorsaZa
 {
 	public partial class PelroRio_UserConfigrable_WFB : System.Web.UI.Page

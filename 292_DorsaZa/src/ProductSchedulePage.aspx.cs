@@ -1,11 +1,9 @@
-using DorsaZa.cls_Services;
 using System;
 using System.Data.SqlClient;
 using System.Net.Mime;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using VSWebUL = VSWebUL;
 namespace DorsaZa
 {
 	public class ProductSchedulePage : PelroRioAppMain
