@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
 using System.ServiceModel;
 

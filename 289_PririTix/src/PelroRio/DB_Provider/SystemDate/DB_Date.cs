@@ -31,6 +31,11 @@ namespace PelroRio.DB_Provider.SystemDate
         private bool _blnHolidayLoadedIntoCache;
 
         /// <summary>
+        /// The holiday table read by CheckCurrencyHolidayFromCache, kept for its later calls.
+        /// </summary>
+        private System.Data.DataTable objDataTable;
+
+        /// <summary>
         /// This method is to get the system state details of each entity.
         /// </summary>
         public System.Data.DataTable DB_Get_System_State_Details()
@@ -40,7 +45,7 @@ namespace PelroRio.DB_Provider.SystemDate
 
             // All three tables are read through the COMMON accessor, and each table name is
             // qualified with CommonDBName.
-            objDBAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
             try
             {
 
@@ -87,7 +92,7 @@ namespace PelroRio.DB_Provider.SystemDate
 		{
 			strSQL = new System.Text.StringBuilder();
 
-			objDBAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.COMMON);
+			objDBAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(SVCLib.Core.DB.DBN.CommonDBName);
 			try
 			{
 				strSQL.AppendLine(" SELECT EMM.Member_ID,EMM.Entity_ID,EM.Entity_Name, EM.Entity_Code, EM.Rateset_Name");
@@ -115,7 +120,7 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public string Get_pelrorio_trade_date_updatedat(string strEntityID, string I_strOffSet)
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             System.Data.DataTable objDataTable = new System.Data.DataTable();
             int intMinute, intOffSet, intSign, intHourOffSet;
             string strUpdatedAt="";
@@ -131,7 +136,7 @@ namespace PelroRio.DB_Provider.SystemDate
                     // A null FTD_Verified_At reads as an empty string here before it is formatted.
                     strUpdatedAt = objDataTable.Rows[0]["FTD_Verified_At"].ToString();
 
-                    if (System.Convert.ToUInt32(I_strOffSet) < 0)
+                    if (System.Convert.ToInt32(I_strOffSet) < 0)
                     {
                         intHourOffSet = System.Convert.ToInt32(I_strOffSet.ToString().Substring(3));
                     }
@@ -180,7 +185,7 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public DataTable DB_Get_BusinessDate_OffSet(string strEntityID, string strBusinessDate, string strPreviousDate, string strLocalDateTime)
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             System.Data.DataTable objDataTable = new System.Data.DataTable();
             try
@@ -225,7 +230,7 @@ namespace PelroRio.DB_Provider.SystemDate
                     // ETM_Offset_TimeHr is read as text. A negative value keeps three leading
                     // characters so the minus sign goes with the hours, and a positive value keeps
                     // two.
-                    if (System.Convert.ToDouble(strOffsetTime) < 0)
+                    if (strOffsetTime.StartsWith("-"))
                     {
                         intHourOffSet = System.Convert.ToInt32(strOffsetTime.ToString().Substring(0, 3));
                     }
@@ -242,7 +247,7 @@ namespace PelroRio.DB_Provider.SystemDate
                     {
                         intSign = 1;
                     }
-                    int intMin = Convert.ToInt32(strOffsetTime.ToString().Substring(0, 2));
+                    int intMin = Convert.ToInt32(strOffsetTime.ToString().Substring(strOffsetTime.Length - 2));
                     // The total minutes carry the sign of the hour part, so both the hour and
                     // minute parts move the clock the same way.
                     int intMinute = (System.Math.Abs(intHourOffSet) * 60 + intMin) * intSign;
@@ -292,7 +297,7 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public System.Data.DataTable DB_get_trading_time()
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
 
             try
@@ -320,7 +325,7 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public bool DB_update_Entity_System_State(string strActiveYN, long lngEntityId, string strEntityName, string strUserID)
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             strSQL = new StringBuilder();
             System.Data.DataTable objDataTable = new System.Data.DataTable();
             try
@@ -400,7 +405,7 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public bool DB_InsertUpdate_PelroRio_Trade_Date(long I_lngEntityId, string I_strUpdateTradeDateDays, string I_strAutoVerifyBusinessDateRollover, string iNextTradeDateUpdateDays, string sPreviousTradeDate, string sAuditTrailFlag, string strUserID)
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             strSQL = new System.Text.StringBuilder();
             System.Data.DataTable objDataTable = new System.Data.DataTable();
@@ -492,7 +497,7 @@ namespace PelroRio.DB_Provider.SystemDate
                     if (I_strAutoVerifyBusinessDateRollover == "Y")
                     {
                         // Sync the Dates in Fx Trade Date
-                        if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DEFINITION).IsTableExists("Fx_Trade_Date"))
+                        if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName).IsTableExists("Fx_Trade_Date"))
                         {
                             objSbFx.AppendLine("UPDATE " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..Fx_Trade_Date");
                             objSbFx.AppendLine(" SET Transaction_Date = FTD.FTD_Transaction_Date, ");
@@ -516,7 +521,7 @@ namespace PelroRio.DB_Provider.SystemDate
                 {
                     if (blnTranStarted)
                     {
-                        objDBAccessor.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT);
+                        objDBAccessor.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
                     }
                     // With UPDATE_OLD only the before image is logged, and with UPDATE_NEW only
                     // the after image. With any other flag no log row is written.
@@ -546,7 +551,7 @@ namespace PelroRio.DB_Provider.SystemDate
                                     {
                                         if (blnTranStarted)
                                         {
-                                            objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                                            objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                             return true;
                                         }
                                     }
@@ -563,7 +568,7 @@ namespace PelroRio.DB_Provider.SystemDate
                                 {
                                     if (blnTranStarted)
                                     {
-                                        objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                                        objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                         return true;
                                     }
                                 }
@@ -585,7 +590,7 @@ namespace PelroRio.DB_Provider.SystemDate
                                 {
                                     if (blnTranStarted)
                                     {
-                                        objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                                        objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                         return true;
                                     }
 
@@ -603,7 +608,7 @@ namespace PelroRio.DB_Provider.SystemDate
                             {
                                 if (blnTranStarted)
                                 {
-                                    objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                                    objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                     return true;
                                 }
                             }
@@ -644,7 +649,7 @@ namespace PelroRio.DB_Provider.SystemDate
         private string get_AuditTrail_SQL(string I_strIUDFlag, string sOldNewFlag, int sSeqId, long I_strEntityId, string sAppUser)
         {
             StringBuilder strSB = new StringBuilder();
-            objDBAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             try
             {
                 strSB.AppendLine(" INSERT INTO " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..PelroRio_Trade_Date_Log");
@@ -730,7 +735,7 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public bool db_update_Next_Local_Rollover_Time(long I_lngEntityId, string I_strNext_Local_Rollover_Time)
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             strSQL = new System.Text.StringBuilder();
             try
@@ -761,14 +766,14 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public bool db_update_lock_status(string sAppUser,string strIPAddress)
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             strSQL = new System.Text.StringBuilder();
             System.Data.DataTable objDataTable = new System.Data.DataTable();
             try
             {
-                objDBAccessor.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT);
-				PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDefinitionDBAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DEFINITION);
+                objDBAccessor.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
+				PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDefinitionDBAccessor = SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName);
                 // When ID is an identity column, the database supplies it. When it is not, the
                 // next value is fetched and written explicitly.
                 bool blnIsIdentity = objDefinitionDBAccessor.IsIdentitySet("LockStatus", "ID");
@@ -804,7 +809,7 @@ namespace PelroRio.DB_Provider.SystemDate
 
                 if (objDBAccessor.ExecuteSQL(strSQL.ToString()))
                 {
-                    objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                    objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -832,7 +837,7 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public DataTable DB_Get_BusinessDate_OffSet_Parameter(string strEntityID, string strBusinessDate, string strPreviousDate, string strLocalDateTime)
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
             strSQL = new System.Text.StringBuilder();
             System.Data.DataTable objDataTable = new System.Data.DataTable();
             try
@@ -867,7 +872,7 @@ namespace PelroRio.DB_Provider.SystemDate
                     string strOffsetTime = objDataTable.Rows[0]["ETM_Offset_TimeHr"].ToString();
                     int intHourOffSet, intSign;
 
-                    if (Convert.ToDouble(strOffsetTime) < 0)
+                    if (strOffsetTime.StartsWith("-"))
                     {
                         intHourOffSet = Convert.ToInt32(strOffsetTime.ToString().Substring(0, 3));
                     }
@@ -884,7 +889,7 @@ namespace PelroRio.DB_Provider.SystemDate
                     {
                         intSign = 1;
                     }
-                    int intMin = Convert.ToInt32(strOffsetTime.ToString().Substring(0, 2));
+                    int intMin = Convert.ToInt32(strOffsetTime.ToString().Substring(strOffsetTime.Length - 2));
                     int intMinute = (System.Math.Abs(intHourOffSet) * 60 + intMin) * intSign;
                     strSQL = new System.Text.StringBuilder();
                     // The offset is added to the date at midnight, and only the date part is kept
@@ -927,7 +932,7 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         public bool DB_InsertUpdate_PelroRio_Trade_Date_Parameter(long I_lngEntityId, string I_strUpdateTradeDateDays, string I_strAutoVerifyBusinessDateRollover, string iNextTradeDateUpdateDays, string sPreviousTradeDate, string sAuditTrailFlag, string strUserID, string Global_Business_Date)
         {
-            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.COMMON);
+            objDBAccessor = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
 
             strSQL = new System.Text.StringBuilder();
             StringBuilder objSbFx = new StringBuilder();
@@ -1001,7 +1006,7 @@ namespace PelroRio.DB_Provider.SystemDate
                     if (I_strAutoVerifyBusinessDateRollover == "Y")
                     {
                         // Sync the Dates in Fx Trade Date
-                        if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DEFINITION).IsTableExists("Fx_Trade_Date"))
+                        if (PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DCDDBName).IsTableExists("Fx_Trade_Date"))
                         {
                             objSbFx.AppendLine("UPDATE " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..Fx_Trade_Date");
                             objSbFx.AppendLine(" SET Transaction_Date = FTD.FTD_Transaction_Date, ");
@@ -1020,7 +1025,7 @@ namespace PelroRio.DB_Provider.SystemDate
                 {
                     if (blnTranStarted)
                     {
-                        objDBAccessor.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT);
+                        objDBAccessor.BeginTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack);
                     }
                     if (sAuditTrailFlag.Trim().ToUpper() == "UPDATE_OLD")
                     {
@@ -1045,7 +1050,7 @@ namespace PelroRio.DB_Provider.SystemDate
                                     {
                                         if (blnTranStarted)
                                         {
-                                            objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                                            objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                             return true;
                                         }
                                     }
@@ -1062,7 +1067,7 @@ namespace PelroRio.DB_Provider.SystemDate
                                 {
                                     if (blnTranStarted)
                                     {
-                                        objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                                        objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                         return true;
                                     }
                                 }
@@ -1084,7 +1089,7 @@ namespace PelroRio.DB_Provider.SystemDate
                                 {
                                     if (blnTranStarted)
                                     {
-                                        objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                                        objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                         return true;
                                     }
 
@@ -1102,7 +1107,7 @@ namespace PelroRio.DB_Provider.SystemDate
                             {
                                 if (blnTranStarted)
                                 {
-                                    objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.ROLLBACK_AND_EXIT, true);
+                                    objDBAccessor.CommitTransaction(PelroRio.SVCLib.Core.DB.OnErrorAction.RollBack, true);
                                     return true;
                                 }
                             }
@@ -1141,15 +1146,13 @@ namespace PelroRio.DB_Provider.SystemDate
         /// </summary>
         internal long CheckCurrencyHolidayFromCache(string Ccy1, DateTime I_strCurDate, ref PelroRioHolidayInfo o_PelroRioHolidayInfo, string Ccy2 = "", string Ccy3 = "", string Ccy4 = "", string Ccy5 = "", string MsgPromptYN = "N")
         {
-            System.Data.DataTable objDataTable = null;
             try
             {
                 // The out object is always replaced, so callers see "N" unless a match is found.
                 o_PelroRioHolidayInfo = new PelroRioHolidayInfo();
                 o_PelroRioHolidayInfo.HolidayYN = "N";
 
-                // The holiday table is local to this call and is loaded only while the flag is
-                // false.
+                // The holiday table is loaded only while the flag is false.
                 if (_blnHolidayLoadedIntoCache == false)
                 {
                     objDataTable = GetHolidayCcyPairs();
@@ -1271,7 +1274,7 @@ namespace PelroRio.DB_Provider.SystemDate
                 strSQL = new System.Text.StringBuilder();
 				// Holidays are read through the PELRORIO accessor. The table name is qualified
 				// with DefinitionDBName.
-				PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.PELRORIO);
+				PelroRio.SVCLib.Core.DB.IFINIQDBAccess objDBAccess = PelroRio.SVCLib.Core.DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.DefinitionDBName);
 
                 strSQL.Append("Select HolidayCcy,HolidayDate,HolidayName from " +
                 PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar " + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC());
