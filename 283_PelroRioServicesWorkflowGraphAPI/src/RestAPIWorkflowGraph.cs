@@ -48,12 +48,12 @@ namespace PelroRio.Services.WorkflowGraphAPI
             try
             {
                 IWorkflowGraphService proxy = null;
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling GetWorkflowNodes(string WorkFlowTypeId) start");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetWorkflowNodes(string WorkFlowTypeId) start");
                 // Opening happens inside the try, so a failure to open is also turned into a
                 // fault.
                 proxy = oclientProvider.OpenWorkflowGraphService();
                 rblnResult = proxy.GetWorkflowNodes(WorkFlowTypeId);
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling GetWorkflowNodes(string WorkFlowTypeId) end");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetWorkflowNodes(string WorkFlowTypeId) end");
 
             }
             catch (Exception ex)
@@ -89,10 +89,10 @@ namespace PelroRio.Services.WorkflowGraphAPI
             try
             {
                 IWorkflowGraphService proxy = null;
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling string GetWorkflowNodes_QMovement(string TokenId) start");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling string GetWorkflowNodes_QMovement(string TokenId) start");
                 proxy = oclientProvider.OpenWorkflowGraphService();
                 rblnResult = proxy.GetWorkflowNodes_QMovement(TokenId);
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling string GetWorkflowNodes_QMovement(string TokenId) end");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling string GetWorkflowNodes_QMovement(string TokenId) end");
 
             }
             catch (Exception ex)
@@ -125,10 +125,10 @@ namespace PelroRio.Services.WorkflowGraphAPI
             try
             {
                 IWorkflowGraphService proxy = null;
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling  GetWorkflowLinks(string WorkFlowTypeId) start");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  GetWorkflowLinks(string WorkFlowTypeId) start");
                 proxy = oclientProvider.OpenWorkflowGraphService();
                 rblnResult = proxy.GetWorkflowLinks(WorkFlowTypeId);
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling  GetWorkflowLinks(string WorkFlowTypeId) end");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling  GetWorkflowLinks(string WorkFlowTypeId) end");
 
             }
             catch (Exception ex)
@@ -160,10 +160,10 @@ namespace PelroRio.Services.WorkflowGraphAPI
             try
             {
                 IWorkflowGraphService proxy = null;
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling GetWorkflowTitle(string WTM_ID) start");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetWorkflowTitle(string WTM_ID) start");
                 proxy = oclientProvider.OpenWorkflowGraphService();
                 rblnResult = proxy.GetWorkflowTitle(WTM_ID);
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling GetWorkflowTitle(string WTM_ID) end");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling GetWorkflowTitle(string WTM_ID) end");
 
             }
             catch (Exception ex)
@@ -196,10 +196,10 @@ namespace PelroRio.Services.WorkflowGraphAPI
             try
             {
                 IWorkflowGraphService proxy = null;
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling Update_WorkFlowGraph_Coordinates(string WorkFlowTypeId) start");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Update_WorkFlowGraph_Coordinates(string WorkFlowTypeId) start");
                 proxy = oclientProvider.OpenWorkflowGraphService();
                 rblnResult = proxy.Update_WorkFlowGraph_Coordinates(WorkFlowTypeId);
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling Update_WorkFlowGraph_Coordinates(string WorkFlowTypeId) end");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Update_WorkFlowGraph_Coordinates(string WorkFlowTypeId) end");
 
             }
             catch (Exception ex)
@@ -232,10 +232,10 @@ namespace PelroRio.Services.WorkflowGraphAPI
             try
             {
                 IWorkflowGraphService proxy = null;
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling Get_QueueMovementHistory(string TokenId, string LoginId) start");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_QueueMovementHistory(string TokenId, string LoginId) start");
                 proxy = oclientProvider.OpenWorkflowGraphService();
                 rblnResult = proxy.Get_QueueMovementHistory(TokenId, LoginId);
-                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "calling Get_QueueMovementHistory(string TokenId, string LoginId) end");
+                Log.writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "calling Get_QueueMovementHistory(string TokenId, string LoginId) end");
 
             }
             catch (Exception ex)

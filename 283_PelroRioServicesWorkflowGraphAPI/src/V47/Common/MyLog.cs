@@ -57,12 +57,12 @@ namespace PelroRio.Services.WorkflowGraphAPI.V47.Common
         {
             // Frame 1 is the caller of this method, so the method name logged is the one that
             // called writeMethodEntry.
-            writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' Start");
+            writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' Start");
         }
 
         public void writeMethodExit()
         {
-            writelog(NDLib.Core.Com.Core_Log.LogType.Normal, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' End");
+            writelog(NDLib.Core.Com.Core_Log.LogType.Info_Log, "Method '" + new StackTrace().GetFrame(1).GetMethod().Name + "' End");
         }
 
         public void writeErrorToEventLog(string error)
