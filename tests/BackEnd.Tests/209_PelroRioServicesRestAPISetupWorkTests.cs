@@ -1,11 +1,5 @@
-using System;
-using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Reflection;
-using System.Text;
-using System.Threading;
 using System.Xml.Linq;
 using Xunit;
 
@@ -13,21 +7,20 @@ namespace BackEnd.Tests
 {
     /// <summary>
     /// 209_PelroRioServicesRestAPISetupWork: the setup workflow API (RestAPISetupWorkflow, SOAP), as the host hosts it.
-    /// Each of its jobs hands its arguments to the operation of the same name of the setup workflow services (230's
-    /// SetupWorkflow and SetupWorkflow_MultiEdit, not in the build) and answers what they answer: SetupWorkflowBackEnd
-    /// stands in for them on 127.0.0.1:18209, where the tests' App.config points the service's clients.
+    /// Each of its jobs hands its arguments by its clients to the operation of the same name of the setup workflow services
+    /// (230's SetupWorkflow and SetupWorkflow_MultiEdit, as the fixture hosts them: the tests' App.config points the clients
+    /// there), which read the SQL Server stand-in.
     /// </summary>
     [Collection("BackEnd")]
+    [ClearRowsAfterTest]
     public class RestAPISetupWorkflowTests
     {
         private const string Wf = "http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Setup.Workflow";
-        private static readonly SetupWorkflowBackEnd BackEnd = new SetupWorkflowBackEnd("http://127.0.0.1:18209/");
         private readonly BackEndFixture _b;
 
         public RestAPISetupWorkflowTests(BackEndFixture b)
         {
             _b = b;
-            BackEnd.Clear();
         }
 
         private (HttpStatusCode Status, string Body) Call(string operation, string body)
@@ -35,199 +28,156 @@ namespace BackEnd.Tests
             return _b.Soap(_b.Address("209_PelroRioServicesRestAPISetupWork", "RestAPISetupWorkflow"), "IRestAPISetupWorkflow", operation, body);
         }
 
-        [Fact]
-        public void get_WorkflowQueueStatistics_HandsOnTheFilterAndAnswersTheBackEndsQueues()
+        private static string[] Values(string body, string element, params string[] members)
         {
-            BackEnd.Answer("get_WorkflowQueueStatistics", "<get_WorkflowQueueStatisticsResult xmlns:a=\"" + Wf + "\">"
-                + "<a:WorkflowQueueStatistics><a:QM_Name>Approval</a:QM_Name><a:Count>4</a:Count></a:WorkflowQueueStatistics>"
-                + "<a:WorkflowQueueStatistics><a:QM_Name>Settlement</a:QM_Name><a:Count>9</a:Count></a:WorkflowQueueStatistics></get_WorkflowQueueStatisticsResult>");
+            XNamespace a = Wf;
+            return XDocument.Parse(body).Descendants(a + element).Select(e => string.Join(":", members.Select(m => (string)e.Element(a + m)))).ToArray();
+        }
+
+        [Fact]
+        public void get_WorkflowQueueStatistics_HandsOnTheFilterAndAnswersTheQueuesRead()
+        {
+            _b.Rows("objects", "object_id:int,type", "1,P");
+            _b.Rows("USP_WF_GetWorkflowQueueStatisticsData", "WTM_ID:int,WTM_Title,QM_ID:int,QM_Name,Count:int", "3,FX,5,Approval,4", "3,FX,6,Settlement,9");
 
             var (status, body) = Call("get_WorkflowQueueStatistics", "<fromDate>01-Jan-2026</fromDate><toDate>31-Jan-2026</toDate>"
                 + "<userGroup>OPS</userGroup><entityID>3</entityID><searchText>FX</searchText><refSearchText>R1</refSearchText>");
 
             Assert.True(200 == (int)status, body);
-            XNamespace a = Wf;
-            var queues = XDocument.Parse(body).Descendants(a + "WorkflowQueueStatistics").ToList();
-            Assert.Equal(new[] { "Approval:4", "Settlement:9" }, queues.Select(q => (string)q.Element(a + "QM_Name") + ":" + (string)q.Element(a + "Count")));
-            XElement sent = BackEnd.Sent("get_WorkflowQueueStatistics").Body;
-            Assert.Equal(new[] { "01-Jan-2026", "31-Jan-2026", "OPS", "3", "FX", "R1" }, sent.Elements().Select(e => e.Value));
+            Assert.Equal(new[] { "Approval:4", "Settlement:9" }, Values(body, "WorkflowQueueStatistics", "QM_Name", "Count"));
+            Assert.Contains("@fromDate=01-Jan-2026 @toDate=31-Jan-2026 @loginId=OPS @entityId=3 @searchText=FX @refSearchText=R1", _b.SqlOutput);
         }
 
         [Fact]
-        public void FillWFType_AnswersTheBackEndsWorkflowTypes()
+        public void GetCronMetaData_AnswersTheAutoProcessQueuesInTheClientsNamespace()
         {
-            BackEnd.Answer("FillWFType", "<FillWFTypeResult xmlns:a=\"" + Wf + "\"><a:WFTypeMaster><a:WTM_Code>FXD</a:WTM_Code></a:WFTypeMaster></FillWFTypeResult>");
+            // 230's ProcessMetaData was 029's, in another namespace on the wire: 209's client then read every member empty.
+            _b.Rows("USP_GetCronSchedularAutoProcessMetaData", "QM_ID:bigint,QM_Name,WTM_Code,CS_ID:bigint,CS_SPName", "5,Approval,FXD,8,USP_Run");
+
+            var (status, body) = Call("GetCronMetaData", "<loginID>ops</loginID><strBatchRunAt>EOD</strBatchRunAt>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "5:Approval:FXD:8:USP_Run" }, Values(body, "ProcessMetaData", "QM_ID", "QM_Name", "WTM_Code", "CS_ID", "CS_SPName"));
+            Assert.Contains("@login_id=ops", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FetchRightActionData_AnswersTheActionsOfTheModule()
+        {
+            _b.Rows("Right_Click_Actions", "RCA_ID:bigint,RCA_Label,Module_Type", "1,Reassign,QUEUE", "2,Export,REPORT");
+
+            var (status, body) = Call("FetchRightActionData", "<ModuleType>QUEUE</ModuleType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "1:Reassign" }, Values(body, "RCADetails", "RCA_ID", "RCA_Label"));
+        }
+
+        [Fact]
+        public void InsertFromExcelQueue_AddsTheFirstRowsQueueAndAnswersItsId()
+        {
+            _b.Rows("QueueMaster", "QM_ID:bigint,QM_Code,Qm_Product_Id,Scheme_Alias_code,QM_Workflow_Type_ID,QM_Name", "15,APR,P1,S1,4,Approval", "16,SET,P1,S1,4,Settle");
+
+            var (status, body) = Call("InsertFromExcelQueue", "<import xmlns:a=\"" + Wf + "\"><a:ImportFromExcel><a:Queue_Name>Approval</a:Queue_Name></a:ImportFromExcel></import>"
+                + "<intSchemeCode>S1</intSchemeCode><intProdID>P1</intProdID><intWFTypeID>4</intWFTypeID><I_SuccessQId>5</I_SuccessQId><I_FailQId>6</I_FailQId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertFromExcelQueueResult>15<", body);
+            Assert.Contains("'Approval'", _b.SqlOutput.Split('\n').First(l => l.Contains("INSERT INTO PelroRioCommon..QueueMaster")));
+        }
+
+        [Fact]
+        public void FillWFType_AnswersTheWorkflowTypesRead()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_CODE,WTM_ID", "FX Deals,4");
 
             var (status, body) = Call("FillWFType", "<WFType>FX</WFType>");
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains("WTM_Code>FXD<", body);
-            Assert.Equal("FX", BackEnd.Sent("FillWFType").Body.Value);
+            Assert.Equal(new[] { "FX Deals:4" }, Values(body, "WFTypeMaster", "WTM_Code", "WTM_ID"));
+            Assert.Contains("@WFType=FX", _b.SqlOutput);
         }
 
         [Fact]
-        public void SaveQueueName_HandsOnTheQueueAndAnswersTheBackEndsFlag()
+        public void SaveQueueName_AddsTheQueueOfTheWorkflowType()
         {
-            BackEnd.Answer("SaveQueueName", "<SaveQueueNameResult>true</SaveQueueNameResult>");
-
             var (status, body) = Call("SaveQueueName", "<I_StrQueueName>Approval</I_StrQueueName><I_StrAliasCode>APR</I_StrAliasCode>"
                 + "<I_StrProductcode>FXD</I_StrProductcode><intWFTypeId>4</intWFTypeId><Login>maker1</Login>");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("SaveQueueNameResult>true<", body);
-            Assert.Equal(new[] { "Approval", "APR", "FXD", "4", "maker1" }, BackEnd.Sent("SaveQueueName").Body.Elements().Select(e => e.Value));
+            Assert.Contains("Values( N'Approval'   ,NULL,NULL, 'Public'  ,'4'", _b.SqlOutput);
         }
 
         [Fact]
-        public void Get_Queue_ID_Name_Combo_TakesAndAnswersTheXmlSerializerRows()
+        public void MapUnmap_MapsAWorkflowsUserGroupAndAnswersTheFlagAsText()
         {
-            BackEnd.Answer("Get_Queue_ID_Name_Combo", "<Get_Queue_ID_Name_ComboResult><Queue_ID_Name_Combo><QM_ID xmlns=\"" + Wf + "\">5</QM_ID>"
-                + "<QM_Name xmlns=\"" + Wf + "\">Approval</QM_Name></Queue_ID_Name_Combo></Get_Queue_ID_Name_ComboResult>");
-
-            var (status, body) = Call("Get_Queue_ID_Name_Combo", "");
-
-            Assert.True(200 == (int)status, body);
-            Assert.Contains(">5</QM_ID>", body);
-            Assert.Contains(">Approval</QM_Name>", body);
-        }
-
-        [Fact]
-        public void iudQBAdetails_multiEdit_HandsOnTheActionsToTheMultiEditService()
-        {
-            BackEnd.Answer("iudQBAdetails_multiEdit", "<iudQBAdetails_multiEditResult>2</iudQBAdetails_multiEditResult>");
-
-            var (status, body) = Call("iudQBAdetails_multiEdit", "<qbaDetails xmlns:a=\"" + Wf + "\"><a:QueueBackgroundActions><a:QBA_ID>11</a:QBA_ID>"
-                + "</a:QueueBackgroundActions></qbaDetails><user>maker1</user>");
-
-            Assert.True(200 == (int)status, body);
-            Assert.Contains("iudQBAdetails_multiEditResult>2<", body);
-            var sent = BackEnd.Sent("iudQBAdetails_multiEdit");
-            Assert.EndsWith("/SetupWorkflow_MultiEdit.svc", sent.Path);
-            Assert.Contains("QBA_ID>11<", sent.Body.ToString());
-        }
-
-        [Fact]
-        public void MapUnmap_AnswersTheBackEndsFlagAsText()
-        {
-            BackEnd.Answer("MapUnmap", "<MapUnmapResult>true</MapUnmapResult>");
-
-            var (status, body) = Call("MapUnmap", "<workflowId>3</workflowId><operation>MAP</operation>");
+            var (status, body) = Call("MapUnmap", "<workflowId>3</workflowId><pageIdentifier>WUG</pageIdentifier><operation>MAP</operation>"
+                + "<user>maker1</user><rowIdentifier>OPS</rowIdentifier><columnIdentifier>FX</columnIdentifier>");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("MapUnmapResult>True<", body);
-        }
-
-        /// <summary>
-        /// The family of pass-through jobs (each hands its arguments to the back-end operation of its name and answers
-        /// its answer): one or two of each of the service's files and answer kinds, on both back-end services. Not all
-        /// 253: each call makes the client of 482 operations twice, which takes Mono most of a second.
-        /// </summary>
-        [Fact]
-        public void Jobs_CallTheBackEndOperationOfTheirNameOnTheirService()
-        {
-            Assembly part = typeof(PelroRio.Services.RestAPISetupWorkflow.RestAPISetupWorkflow).Assembly;
-            Type multiEdit = part.GetType("PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService_MultiEdit.ISetupWorkflow_MultiEdit");
-            Type setup = part.GetType("PelroRio.Services.RestAPISetupWorkflow.SetupWorkflowService.ISetupWorkflow");
-            string[] jobs = { "ChkRCALabelExist", "NextStepQID", "getWorkflows", "get_Workflow_maxRecordCount", "ProcessData", "getSetUpReport_RowsCountQM",
-                "getSetup_QMDetails", "GetUserId", "get_Log_tables", "updateMetadataRecords_MultiEdit", "VerifyButtonDetails", "FillExistingQueue_Checker",
-                "getWorkflowSetupDetails_Checker", "FetchTemplates", "CommonData", "GetUserGroup", "GetQueueDensity", "WorkflowExportScripts",
-                "SaveWFTypeData_MultiEdit", "VerifyWEMDetails_Checker", "GetWorkflowObjectMapping", "FillQueueDesigner", "FillProductIDSchemeID" };
-            var failures = new List<string>();
-            foreach (string job in jobs)
-            {
-                bool onMultiEdit = multiEdit.GetMethod(job) != null;
-                Type type = (onMultiEdit ? multiEdit : setup).GetMethod(job).ReturnType;
-                BackEnd.Answer(job, type == typeof(void) || !type.IsValueType ? "" : "<" + job + "Result>" + (type == typeof(bool) ? "false" : "0") + "</" + job + "Result>");
-                var (status, body) = Call(job, "");
-                var sent = BackEnd.Sent(job);
-                if ((int)status != 200 || sent.Body == null || !sent.Path.EndsWith(onMultiEdit ? "/SetupWorkflow_MultiEdit.svc" : "/SetupWorkflow.svc"))
-                {
-                    failures.Add(job + " " + (int)status + " " + sent.Path);
-                }
-            }
-            Assert.Empty(failures);
+            Assert.Contains("USP_MapUnmapWorkflowUserGroup @operation=MAP", _b.SqlOutput);
         }
 
         [Fact]
-        public void iudWEMdetails_Checker_HandsOnTheListAndAnswersTheBackEndsFlag()
+        public void iudQBAdetails_multiEdit_UpdatesTheExistingActionOnTheMultiEditService()
         {
-            BackEnd.Answer("iudWEMdetails_Checker", "<iudWEMdetails_CheckerResult>true</iudWEMdetails_CheckerResult>");
+            _b.Rows("Queue_Background_Actions", "QBA_ID:bigint,QBA_QM_ID:bigint,QBA_WB_ID:bigint", "11,5,9");
 
-            var (status, body) = Call("iudWEMdetails_Checker", "<wemDetailslist xmlns:a=\"" + Wf + "\"><a:WorkflowEntityMapping><a:WEM_Action>ADD</a:WEM_Action>"
-                + "</a:WorkflowEntityMapping></wemDetailslist><dbMode>I</dbMode><user>maker1</user>");
+            var (status, body) = Call("iudQBAdetails_multiEdit", "<qbaDetails xmlns:a=\"" + Wf + "\"><a:QueueBackgroundActions><a:QBA_ID>11</a:QBA_ID>"
+                + "<a:QBA_QM_ID>5</a:QBA_QM_ID><a:QBA_WB_ID>9</a:QBA_WB_ID></a:QueueBackgroundActions></qbaDetails><user>maker1</user>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("iudQBAdetails_multiEditResult>1<", body);
+            Assert.Contains("UPDATE PelroRioCommon..Queue_Background_Actions", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void iudWEMdetails_Checker_QueuesTheMappingForTheChecker()
+        {
+            var (status, body) = Call("iudWEMdetails_Checker", "<wemDetailslist xmlns:a=\"" + Wf + "\"><a:WorkflowEntityMapping><a:WEM_WTM_ID>3</a:WEM_WTM_ID>"
+                + "<a:WEM_Entity_ID>2</a:WEM_Entity_ID></a:WorkflowEntityMapping></wemDetailslist><dbMode>INSERT</dbMode><user>maker1</user>");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("iudWEMdetails_CheckerResult>true<", body);
-            string sent = BackEnd.Sent("iudWEMdetails_Checker").Body.ToString();
-            Assert.Contains("WEM_Action>ADD<", sent);
-            Assert.Contains("maker1", sent);
+            Assert.Contains("Workflow_Entity_Mapping_Checker", _b.SqlOutput);
+        }
+
+        /// <summary>
+        /// Jobs that hand their arguments on and answer what 230 answers, each reaching its query in 230 (ChkRCALabelExist,
+        /// NextStepQID, getWorkflows, get_Workflow_maxRecordCount, getSetup_QMDetails, GetUserId, FillExistingQueue_Checker,
+        /// FetchTemplates, CommonData, GetUserGroup, WorkflowExportScripts, FillQueueDesigner, FillProductIDSchemeID).
+        /// </summary>
+        [Theory]
+        [InlineData("ChkRCALabelExist", "Right_Click_Actions")]
+        [InlineData("NextStepQID", "QueueMaster")]
+        [InlineData("getWorkflows", "WORKFLOW_TYPE_MASTER")]
+        [InlineData("get_Workflow_maxRecordCount", "WORKFLOW_BLOTTER_METADATA")]
+        [InlineData("getSetup_QMDetails", "Workflow_Type_Master")]
+        [InlineData("GetUserId", "Login")]
+        [InlineData("FillExistingQueue_Checker", "QueueMaster")]
+        [InlineData("FetchTemplates", "Template_Master")]
+        [InlineData("CommonData", "Common_Data")]
+        [InlineData("GetUserGroup", "Users")]
+        [InlineData("WorkflowExportScripts", "USP_CreateWorkflowSetupScripts")]
+        [InlineData("FillQueueDesigner", "QueueMaster")]
+        [InlineData("FillProductIDSchemeID", "Product_Class")]
+        public void Jobs_ReachTheirQueryIn230(string job, string source)
+        {
+            var (status, body) = Call(job, "");
+
+            Assert.True(200 == (int)status, job + ": " + body);
+            Assert.Contains(source, _b.SqlOutput);
         }
 
         [Fact]
         public void AJobWhoseBackEndFaults_AnswersAFault()
         {
-            // (Mono answers a FaultException as an internal fault, without its reason.)
-            var (status, body) = Call("CheckQueueName", "<I_CurrentQName>Approval</I_CurrentQName>");
+            // 230 reads the module type's letter case: without one it faults. (Mono answers a FaultException as an internal fault.)
+            var (status, body) = Call("FetchRightActionData", "");
 
             Assert.Equal(500, (int)status);
             Assert.Contains("s:Fault", body);
-            Assert.Equal("Approval", BackEnd.Sent("CheckQueueName").Body.Elements().First().Value);
-        }
-    }
-
-    /// <summary>
-    /// A stand-in for the setup workflow services (WCF basicHttp, SOAP 1.1): answers an operation with the response
-    /// content that the test set (a fault when none), and keeps each request's path and operation element.
-    /// </summary>
-    public sealed class SetupWorkflowBackEnd
-    {
-        private readonly HttpListener _listener = new HttpListener();
-        private readonly ConcurrentDictionary<string, string> _answers = new ConcurrentDictionary<string, string>();
-        private readonly ConcurrentQueue<(string Path, XElement Body)> _sent = new ConcurrentQueue<(string, XElement)>();
-
-        public SetupWorkflowBackEnd(string prefix)
-        {
-            _listener.Prefixes.Add(prefix);
-            _listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public void Clear()
-        {
-            _answers.Clear();
-            while (_sent.TryDequeue(out _)) { }
-        }
-
-        public void Answer(string operation, string content)
-        {
-            _answers[operation] = "<" + operation + "Response xmlns=\"http://tempuri.org/\">" + content + "</" + operation + "Response>";
-        }
-
-        /// <summary>The last request of the operation: the path it came to and its operation element (nulls when none came).</summary>
-        public (string Path, XElement Body) Sent(string operation)
-        {
-            return _sent.LastOrDefault(e => e.Body.Name.LocalName == operation);
-        }
-
-        private void Serve()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); } catch (HttpListenerException) { return; }
-                XElement body = XDocument.Load(context.Request.InputStream).Root.Elements().First(e => e.Name.LocalName == "Body").Elements().First();
-                _sent.Enqueue((context.Request.Url.AbsolutePath, body));
-                string answer;
-                if (!_answers.TryGetValue(body.Name.LocalName, out answer))
-                {
-                    context.Response.StatusCode = 500;
-                    answer = "<s:Fault><faultcode>s:Server</faultcode><faultstring>No answer set for " + body.Name.LocalName + "</faultstring></s:Fault>";
-                }
-                byte[] reply = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + answer + "</s:Body></s:Envelope>");
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-            }
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ServiceModel;
 using PelroRio.DataContracts.Setup.Workflow;
-using PelroRio.Services.AutoProcess.DataContract;
 using PelroRio.DataContracts.WorkflowBlotterMetadata;
 
 using static System.Net.Mime.MediaTypeNames;

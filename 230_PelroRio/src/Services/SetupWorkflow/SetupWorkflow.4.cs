@@ -11,7 +11,6 @@ using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.DataContracts;
 using PelroRio.DataContracts.Setup.Workflow;
-using PelroRio.Services.AutoProcess.DataContract;
 using PelroRio.DataContracts.WorkflowBlotterMetadata;
 namespace PelroRio.Services.SetupWorkflow
 {
