@@ -104,19 +104,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void iudWEMdetails_multiEdit_UpdatesTheMappingsThatStandAndCountsThem()
+        public void iudWEMdetails_multiEdit_InsertsTheNewMappingUpdatesTheOneThatStandsAndCountsThem()
         {
-            // An existing mapping (its id given, one row of its workflow and entity, itself) is updated; a new one (id 0) is
-            // read back after its insert, which the stand-in, keeping nothing, cannot answer: untested.
             _b.Rows("Workflow_Entity_Mapping", "WEM_ID:int,WEM_WTM_ID:bigint,WEM_Entity_ID:bigint", "7,3,2");
+            string wem = "<a:WorkflowEntityMapping><a:WEM_ID>{0}</a:WEM_ID><a:WEM_WTM_ID>{1}</a:WEM_WTM_ID><a:WEM_Entity_ID>{2}</a:WEM_Entity_ID>"
+                + "<a:WEM_Display_Priority>{3}</a:WEM_Display_Priority></a:WorkflowEntityMapping>";
 
-            var (status, body) = MultiEdit("iudWEMdetails_multiEdit", "<wemDetailslist xmlns:a=\"" + Wf + "\"><a:WorkflowEntityMapping><a:WEM_ID>7</a:WEM_ID>"
-                + "<a:WEM_WTM_ID>3</a:WEM_WTM_ID><a:WEM_Entity_ID>2</a:WEM_Entity_ID><a:WEM_Display_Priority>4</a:WEM_Display_Priority></a:WorkflowEntityMapping>"
-                + "</wemDetailslist><user>maker1</user>");
+            var (status, body) = MultiEdit("iudWEMdetails_multiEdit", "<wemDetailslist xmlns:a=\"" + Wf + "\">" + string.Format(wem, 0, 4, 5, 1)
+                + string.Format(wem, 7, 3, 2, 6) + "</wemDetailslist><user>maker1</user>");
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains("iudWEMdetails_multiEditResult>1<", body);
-            Assert.Contains("@priority=4 @wemid=7 @updatedBy=maker1", _b.SqlOutput);
+            Assert.Contains("iudWEMdetails_multiEditResult>2<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@workflowid=4 @entityid=5 @priority=1 @createdBy=maker1", sql);
+            Assert.Contains("@workflowid=3 @entityid=2 @priority=6 @wemid=7 @updatedBy=maker1", sql);
         }
     }
 }
