@@ -9,6 +9,11 @@ namespace PelroRio.NDLib.MQService
         Logger oLogger;
 
         #region Constructor
+        /// <summary>The service's own logger, from the LOG section of the INI file, when the host makes it.</summary>
+        public WebMethodMQServices() : this(GlobalInternalMethods.InitializeLogger("WebMethodMQServices"))
+        {
+        }
+
         public WebMethodMQServices(Logger logger)
         {
             oLogger = logger;

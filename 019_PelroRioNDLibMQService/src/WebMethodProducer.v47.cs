@@ -52,16 +52,16 @@ namespace PelroRio.NDLib.MQService
             oLogger = logger;
 
 
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Init Methods");
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "URL  : " + _JMS_URL);
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Topic  : " + _JMS_TOPIC);
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Connection Factory  : " + _JMS_CONN_FACTORY);
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Client Group  : " + _JMS_CLIENT_GROUP);
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Broker List  : " + _JMS_BROKER_LIST);
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Entity Name  : " + _EntityName);
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "LADAP CREDENTITALREQ  : " + _JMS_LDAPCREDENTIALREQ);
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "User  : " + _JMS_LDAPUSERNAME);
-            oLogger.WriteLog(Core_Log.LogType.DEBUG, "Password  : " + (string.IsNullOrEmpty(_JMS_LDAPPASSWORD) ? "" : "******"));
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Init Methods");
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "URL  : " + _JMS_URL);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Topic  : " + _JMS_TOPIC);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Connection Factory  : " + _JMS_CONN_FACTORY);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Client Group  : " + _JMS_CLIENT_GROUP);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Broker List  : " + _JMS_BROKER_LIST);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Entity Name  : " + _EntityName);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "LADAP CREDENTITALREQ  : " + _JMS_LDAPCREDENTIALREQ);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "User  : " + _JMS_LDAPUSERNAME);
+            oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Password  : " + (string.IsNullOrEmpty(_JMS_LDAPPASSWORD) ? "" : "******"));
         }
         #endregion
 
@@ -73,23 +73,23 @@ namespace PelroRio.NDLib.MQService
 
             try
             {
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Inside JMSPublishToTopic");
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Tracking ID  : " + trackingID);
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Sender  : " + sender);
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "TypeName  : " + typeName);
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "CountryCode  : " + countryCode);
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "ContractID  : " + contractId);
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Message  : " + Message);
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Log Details  : " + LogDetails);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Inside JMSPublishToTopic");
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Tracking ID  : " + trackingID);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Sender  : " + sender);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "TypeName  : " + typeName);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "CountryCode  : " + countryCode);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "ContractID  : " + contractId);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Message  : " + Message);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Log Details  : " + LogDetails);
                 if (SSLEncryption)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "SSL Encryption  : True ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SSL Encryption  : True ");
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "SSL Encryption  : False ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SSL Encryption  : False ");
                 }
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "SSL keystore  : " + SSLKeystore);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SSL keystore  : " + SSLKeystore);
 
                 if (_JMS_URL == "" || _JMS_TOPIC == "" || _JMS_CLIENT_GROUP == "")
                 {
@@ -130,7 +130,8 @@ namespace PelroRio.NDLib.MQService
                 }
                 if (Priority != 0)
                 {
-                    oMessage.MsgPriority = Priority;
+                    // The producer writes its own priority onto each message it sends.
+                    producer.Priority = Priority;
                 }
                 producer.Send(oMessage);
                 session.Commit();
@@ -141,7 +142,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer : " + ex.ToString());
                 OnException(ex);
                 return false;
             }
@@ -171,7 +172,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:CreateJMSConnectionFactory : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:CreateJMSConnectionFactory : " + ex.ToString());
                 throw ex;
             }
             finally
@@ -184,12 +185,12 @@ namespace PelroRio.NDLib.MQService
         {
             try
             {
-                ISession session = connection.CreateSession(true, AcknowledgeMode.Local);
+                ISession session = connection.CreateSession(true, AcknowledgeMode.Transacted);
                 return session;
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:CreateSession : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:CreateSession : " + ex.ToString());
                 throw ex;
             }
         }
@@ -235,7 +236,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex1)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:CreateConnection : " + ex1.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:CreateConnection : " + ex1.ToString());
                 throw ex1;
             }
             finally
@@ -254,7 +255,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:CreateDestination : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:CreateDestination : " + ex.ToString());
                 throw ex;
             }
         }
@@ -268,7 +269,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:createProducer : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:createProducer : " + ex.ToString());
                 throw ex;
             }
         }
@@ -277,7 +278,7 @@ namespace PelroRio.NDLib.MQService
         {
             try
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "OnException Error Details : " + ex1.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "OnException Error Details : " + ex1.ToString());
                 ReleaseProducer();
                 ReleaseDestination();
                 ReleaseSession();
@@ -286,7 +287,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:OnException : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:OnException : " + ex.ToString());
             }
         }
 
@@ -302,7 +303,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:ReleaseConnectionFactory : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:ReleaseConnectionFactory : " + ex.ToString());
                 return false;
             }
             finally
@@ -324,7 +325,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:ReleaseConnection : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:ReleaseConnection : " + ex.ToString());
                 return false;
             }
             finally
@@ -346,7 +347,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:ReleaseSession : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:ReleaseSession : " + ex.ToString());
                 return false;
             }
             finally
@@ -367,7 +368,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:ReleaseDestination : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:ReleaseDestination : " + ex.ToString());
                 return false;
             }
             finally
@@ -389,7 +390,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:ReleaseProducer : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:ReleaseProducer : " + ex.ToString());
                 return false;
             }
             finally
@@ -412,7 +413,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:CommitTransaction : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:CommitTransaction : " + ex.ToString());
                 throw ex;
             }
         }
@@ -431,7 +432,7 @@ namespace PelroRio.NDLib.MQService
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "JMSProducer:RollBackTransaction : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "JMSProducer:RollBackTransaction : " + ex.ToString());
                 throw ex;
             }
         }

@@ -123,6 +123,7 @@ namespace dradaNor.Msg
 		/// <return><c>IDestination</c>that uniquely identifies the queue</return>
 		IDestination CreateQueue(String name);
 
+#if LDAP_LOOKUP // MsgFactory's LDAP look-up of administered objects is not in the code: see README
 		/// <summary>
 		/// Retrieves an identified queue.
 		/// </summary>
@@ -139,6 +140,7 @@ namespace dradaNor.Msg
 		/// <param name="password">LDAP server login password</param>
 		/// <return><c>IDestination</c>that uniquely identifies the queue</return>
 		IDestination RetrieveQueue(String bindingName, String ldapUrl, String userName, String password);
+#endif
 		
 		/// <summary>
 		/// Creates a StreamMessage object.
@@ -172,6 +174,7 @@ namespace dradaNor.Msg
 		/// <return><c>IDestination</c>that uniquely identifies the topic</return>
 		IDestination CreateTopic(String name);
 		
+#if LDAP_LOOKUP // MsgFactory's LDAP look-up of administered objects is not in the code: see README
 		/// <summary>
 		/// Retrieves an identified topic
 		/// </summary>
@@ -188,6 +191,7 @@ namespace dradaNor.Msg
 		/// <param name="password">LDAP server login password</param>
 		/// <return><c>IDestination</c>that uniquely identifies the topic</return>
 		IDestination RetrieveTopic(String bindingName, String ldapUrl, String userName, String password);
+#endif
 
 		/// <summary>
 		/// Stop message delivery in this session and restart sending messages

@@ -24,7 +24,7 @@ namespace dradaNor.Msg
 		{
 		}
 
-		internal MessageFormatException(string resourceID, object[] args) : base(resourceID, args)
+		internal MessageFormatException(string resourceID, params object[] args) : base(resourceID, args)
 		{
 		}
 

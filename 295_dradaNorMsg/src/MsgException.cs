@@ -221,7 +221,7 @@ namespace dradaNor.Msg {
 		/// <param name="resourceID">resource ID of message string</param>
 		/// <param name="args">argument array of strings used for
 		/// substituion of parameters in the message string</param>
-        internal InvalidDestinationException(string resourceID, object[] args)
+        internal InvalidDestinationException(string resourceID, params object[] args)
 			: base(resourceID, args) {
 		}
 

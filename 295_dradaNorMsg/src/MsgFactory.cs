@@ -52,6 +52,7 @@ namespace dradaNor.Msg
 			return connFactory;
 		}
 
+#if LDAP_LOOKUP // LDAPLookup (the directory look-up of administered objects) is not in the code: see README
 		/// <summary>
 		/// Returns an existing instance of ConnectionFactory based on the LDAP
 		/// information provided.
@@ -108,6 +109,7 @@ namespace dradaNor.Msg
 			// plays no part here.
 			return new ConnectionFactory(obj.Properties);
 		}
+#endif
 
 		/// <summary>
 		/// Creates a queue destination with the specified name
@@ -125,6 +127,7 @@ namespace dradaNor.Msg
 			}
 			return new Destination(DestinationType.Queue, name);
 		}
+#if LDAP_LOOKUP // LDAPLookup (the directory look-up of administered objects) is not in the code: see README
 		
 		/// <summary>
 		/// Retreives an existing instance of Queue destination based on the LDAP
@@ -171,6 +174,7 @@ namespace dradaNor.Msg
 			// GetQueue(String).
 			return new Destination(DestinationType.Queue, obj.Properties);
 		}
+#endif
 
 		/// <summary>
 		/// Creates a topic destination with the specified name
@@ -186,6 +190,7 @@ namespace dradaNor.Msg
 			}
 			return new Destination(DestinationType.Topic, name);
 		}
+#if LDAP_LOOKUP // LDAPLookup (the directory look-up of administered objects) is not in the code: see README
 				
 		/// <summary>
 		/// Retreives an existing instance of Topic destination based on the
@@ -363,6 +368,7 @@ namespace dradaNor.Msg
 
 			return new Destination(DestinationType.Queue, obj.Properties);
 		}
+#endif
 		
 		/// <summary>
 		/// Helper method to create destination with the specified parameters.

@@ -520,6 +520,7 @@ namespace dradaNor.Msg.Impl
 		}
 
 
+#if LDAP_LOOKUP // MsgFactory's LDAP look-up of administered objects is not in the code: see README
 		public IDestination RetrieveQueue(string bindingName)
 		{
 			return MsgFactory.RetrieveQueue(bindingName);
@@ -531,6 +532,7 @@ namespace dradaNor.Msg.Impl
 		{
 			return MsgFactory.RetrieveQueue(bindingName, ldapUrl, userName, password);
 		}
+#endif
 
 		public IStreamMessage CreateStreamMessage()
 		{
@@ -589,6 +591,7 @@ namespace dradaNor.Msg.Impl
 			return new Destination(DestinationType.Topic, name);
 		}
 
+#if LDAP_LOOKUP // MsgFactory's LDAP look-up of administered objects is not in the code: see README
 		public IDestination RetrieveTopic(string bindingName)
 		{
 			return MsgFactory.RetrieveTopic(bindingName);
@@ -600,6 +603,7 @@ namespace dradaNor.Msg.Impl
 		{
 			return MsgFactory.RetrieveTopic(bindingName, ldapUrl, userName, password);
 		}
+#endif
 
 		public void Recover()
 		{

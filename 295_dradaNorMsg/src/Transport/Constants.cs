@@ -1,0 +1,7 @@
+namespace dradaNor.Msg.Transport
+{
+	internal class Constants
+	{
+		public const int SIZE_OF_INT = 4;
+	}
+}
