@@ -271,7 +271,7 @@ namespace PelroRio.Services.UnderlyingSetup
                
             }
 
-            IDbDataParameter[] parameter = new IDbDataParameter[3];
+            IDbDataParameter[] parameter = new IDbDataParameter[4];
 
 
             DataTable dtbl = null;
@@ -281,7 +281,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 
                 StrSql = "";
 
-                StrSql = @"SELECT  " + " @I_strFieldName  " + " FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + ".." + @"' + @I_strTableName + ' " + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC() + @" WHERE  " + " @I_strFieldName  " + @" = @I_strFieldValue ";
+                StrSql = @"SELECT " + QuoteSqlIdentifier(I_strFieldName) + " FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + ".." + QuoteSqlIdentifier(I_strTableName) + " " + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC() + " WHERE " + QuoteSqlIdentifier(I_strFieldName) + " = @I_strFieldValue ";
                 
                 // The row with this ID is excluded only when an ID value is given. A blank or
                 // whitespace-only ID checks every row.
@@ -293,6 +293,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 parameter[0] = objDBAcc.GetINParameter("@I_strFieldName", I_strFieldName, DbType.String);
                 parameter[1] = objDBAcc.GetINParameter("@I_strTableName", I_strTableName, DbType.String);
                 parameter[2] = objDBAcc.GetINParameter("@I_strFieldValue", Strings.Trim(I_strFieldValue), DbType.String);
+                parameter[3] = objDBAcc.GetINParameter("@I_strFieldIdValue", I_strFieldIdValue ?? "", DbType.String);
 
                 dtbl = (DataTable)objDBAcc.GetDataTable(StrSql, parameter);
                 if (dtbl.Rows.Count > 0)

@@ -141,5 +141,243 @@ namespace BackEnd.Tests
             Assert.Contains(":EntityCodes>E01<", Call("GetEntityCodes", "<LoginID>ops</LoginID><EntityID>3</EntityID>"));
             Assert.Contains("UCP_Get_EntityCodes_UnderlyingSetup @LoginID=ops @EntityID=3", _b.SqlOutput);
         }
+
+        [Fact]
+        public void GetAssetDeatilsWithFilter_AssetDef_EQC_SendsTheFiltersEmptyWhereNotGiven()
+        {
+            _b.Rows("USPGetUnderlyingSetupDetails", "ID:bigint,Code,TypeMarket", "3,AAPL,EQ");
+
+            string body = Call("GetAssetDeatilsWithFilter_AssetDef_EQC", "<MarketType>EQ</MarketType><AssetType>Stock</AssetType><strActiveFlag>1</strActiveFlag><Code>AA</Code><isMakerModeON>N</isMakerModeON><StrViewData>ALL</StrViewData><ISIN>US0378</ISIN>");
+
+            Assert.Contains(":TypeMarket>EQ<", body);
+            Assert.Contains("USPGetUnderlyingSetupDetails @isMakerModeON=N @StrViewData=ALL @TypeMarket=EQ @TypeAsset=Stock @SearchString=AA @ActivationFlag=1 @AssetCode= @MurexCode= @BloombergCode= @RICCode= @ISIN=US0378 @Sector= @SubSector=", _b.SqlOutput);
+        }
+
+        /// <summary>
+        /// The lists read from other tables: GetQuotedAgainst (active FX assets), GetCountry, GetIndustrySector, GetSectorFieldData and
+        /// GetStockTypeFieldData (Common_Data by type), DB_EquityClassMaster, DB_GetVolTheme (by entity) and GetNoteExchange_AssetDef (USP_GetExchangeName).
+        /// </summary>
+        [Fact]
+        public void OtherLists_AnswerTheRowsTheirQueriesKeep()
+        {
+            _b.Rows("sysobjects", "name", "any");
+            _b.Rows("assetdef", "Code,TypeAsset,TypeMarket,ActivationFlag", "EUR,FX,FX,1", "AAPL,EQ,EQ,1", "GBP,FX,FX,0");
+            _b.Rows("country_Master", "Code,Value,Active_YN_Flag", "SG,Singapore,Y", "XX,Gone,N");
+            _b.Rows("Common_Data", "Code,Value,Misc3,Data_Type", "Energy,,,Industry", "Tech,,,Sector", "ORD,Ordinary,O1,Share_Type");
+            _b.Rows("Equity_Class_Master", "ECM_Class_Name,ECM_Risk_Score:float,ECM_Active_YN", "Large Cap,2.5,Y", "Old,1,N");
+            _b.Rows("VolTheme_Master", "Value,Code,ActiveYN,VTM_Entity_Id", "4,Growth,Y,1", "5,Value,Y,2");
+            _b.Rows("USP_GetExchangeName", "Code,Value", "SGX,Singapore Exchange");
+
+            string quoted = Call("GetQuotedAgainst", "");
+            Assert.Contains(":Code>EUR<", quoted);
+            Assert.DoesNotContain("AAPL", quoted);
+            Assert.DoesNotContain("GBP", quoted);
+            string countries = Call("GetCountry", "");
+            Assert.Contains(":Value>Singapore<", countries);
+            Assert.DoesNotContain("Gone", countries);
+            Assert.Contains(":Code>Energy<", Call("GetIndustrySector", ""));
+            Assert.Contains(":Code>Tech<", Call("GetSectorFieldData", ""));
+            string shares = Call("GetStockTypeFieldData", "");
+            Assert.Contains(":Misc3>O1<", shares);
+            Assert.DoesNotContain("Tech", shares);
+            string classes = Call("DB_EquityClassMaster", "");
+            Assert.Contains(":ECM_Risk_Score>2.5<", classes);
+            Assert.DoesNotContain("Old", classes);
+            string themes = Call("DB_GetVolTheme", "<StrEntityID>2</StrEntityID>");
+            Assert.Contains(":Value>5<", themes);
+            Assert.DoesNotContain("Growth", themes);
+            Assert.Contains(":Value>Singapore Exchange<", Call("GetNoteExchange_AssetDef", ""));
+        }
+
+        [Fact]
+        public void GetAssetDeatils_EQC_ReadsTheAssetsTheFilterKeeps()
+        {
+            _b.Rows("AssetDef", "ID:bigint,Code,TypeAsset", "1,AAPL,EQ", "2,EUR,FX");
+
+            string body = Call("GetAssetDeatils_EQC", "<filter>TypeAsset = 'EQ'</filter>");
+
+            Assert.Contains(":Code>AAPL<", body);
+            Assert.DoesNotContain("EUR", body);
+            Assert.Contains("TypeAsset = 'EQ' ORDER BY ID ASC", _b.SqlOutput);
+        }
+
+        /// <summary>
+        /// The lookups of a pair or asset by its code: DB_Read_CrossDef_CcyPair_Data and DB_Get_CrossDef_CcyPair_Id (CrossDef),
+        /// DB_Get_AssetDef_CcyPair_Id and DB_GetVolThemeCodeForCrossdef (AssetDef).
+        /// </summary>
+        [Fact]
+        public void CodeLookups_AnswerTheRowsOfTheCode()
+        {
+            _b.Rows("sysobjects", "name", "AssetDef");
+            _b.Rows("CrossDef", "ID:bigint,Code,Asset1,Asset2", "7,EURUSD,EUR,USD", "8,USDJPY,USD,JPY");
+            _b.Rows("AssetDef", "Code,Value", "AAPL,12", "MSFT,13");
+
+            string pair = Call("DB_Read_CrossDef_CcyPair_Data", "<I_strPair>EURUSD</I_strPair>");
+            Assert.Contains(":Asset2>USD<", pair);
+            Assert.DoesNotContain("JPY", pair);
+            Assert.Contains(":Code>USDJPY<", Call("DB_Get_CrossDef_CcyPair_Id", "<I_strCcyPair>USDJPY</I_strCcyPair>"));
+            Assert.DoesNotContain(":Code>", Call("DB_Get_CrossDef_CcyPair_Id", "<I_strCcyPair>GBPUSD</I_strCcyPair>"));
+            string asset = Call("DB_Get_AssetDef_CcyPair_Id", "<strAssetDef>MSFT</strAssetDef>");
+            Assert.Contains(":Value>13<", asset);
+            Assert.DoesNotContain(">12<", asset);
+            Assert.Contains(":Value>12<", Call("DB_GetVolThemeCodeForCrossdef", "<strAsset1>AAPL</strAsset1><StrAsset2>MSFT</StrAsset2>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("SELECT Id as Code FROM PelroRioDefinition..CrossDef", sql);
+            Assert.Contains("SELECT Id as value FROM PelroRioDefinition..AssetDef", sql);
+            Assert.Contains("where Code= @strAsset1  or  Code= @StrAsset2  and ActivationFlag=1", sql);
+            Assert.Contains("@strAsset1=AAPL @strAsset2=MSFT", sql);
+        }
+
+        /// <summary>
+        /// The existence checks: GetIsColumnExists_AssetDef (SysColumns), IsValueExistDefinitionDBName, IsValueExistForAliasDefinitionDBName,
+        /// IsValueExistForAliasRatesDBName and IsValueExistForAliasDCDDBName (the value in the table of their database, the row of the ID left out).
+        /// </summary>
+        [Fact]
+        public void ExistenceChecks_FindTheValueInTheirTable()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "LTV");
+            _b.Rows("AssetDef", "Code,ID:int", "AAPL,1");
+            _b.Rows("Pairs", "Code,ID:int", "EURUSD,2");
+            _b.Rows("Assets", "PriceTicker,ID:int", "MSFT,3");
+            string Check(string op, string table, string field, string value) =>
+                Call(op, "<I_strDBName>x</I_strDBName><I_strTableName>" + table + "</I_strTableName><I_strFieldName>" + field + "</I_strFieldName><I_strFieldValue>" + value + "</I_strFieldValue><I_strFieldIdValue>9</I_strFieldIdValue>");
+
+            Assert.Contains("Result>true<", Call("GetIsColumnExists_AssetDef", "<strTblName>AssetDef</strTblName><strFieldName>ltv</strFieldName>"));
+            Assert.Contains("Result>false<", Call("GetIsColumnExists_AssetDef", "<strTblName>AssetDef</strTblName><strFieldName>Other</strFieldName>"));
+            Assert.Contains("Result>true<", Call("IsValueExistDefinitionDBName", "<I_strDBName>x</I_strDBName><I_strTableName>AssetDef</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>AAPL</I_strFieldValue>"));
+            Assert.Contains("Result>true<", Check("IsValueExistForAliasDefinitionDBName", "AssetDef", "Code", "AAPL"));
+            Assert.Contains("Result>false<", Check("IsValueExistForAliasDefinitionDBName", "AssetDef", "Code", "MSFT"));
+            Assert.Contains("Result>true<", Check("IsValueExistForAliasRatesDBName", "Pairs", "Code", "EURUSD"));
+            Assert.Contains("Result>false<", Check("IsValueExistForAliasRatesDBName", "Pairs", "Code", "AAPL"));
+            Assert.Contains("Result>true<", Check("IsValueExistForAliasDCDDBName", "Assets", "PriceTicker", "MSFT"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("SELECT [Code] FROM PelroRioDefinition..[AssetDef] WITH (NOLOCK) WHERE [Code] = @I_strFieldValue", sql);
+            Assert.Contains("FROM PelroRioRates..Pairs", sql);
+            Assert.Contains("AND ID <> @I_strFieldIdValue", sql);
+            Assert.Contains("@I_strFieldValue=EURUSD @I_strFieldIdValue=9", sql);
+            Assert.Contains("FROM PelroRioDCD..Assets", sql);
+        }
+
+        /// <summary>The rate rows of a pair: DB_InsertUpdate_RatesSpotBidAsk and InsertUpdate_RatesSpotRate_PairCrosses, each inserting (with the next ID) or updating by the pair.</summary>
+        [Fact]
+        public void RateWrites_InsertOrUpdateThePairsRates()
+        {
+            _b.Rows("Ratesspotbidask", "MAXVAL:int", "5");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            string pair = "<mUdf_CrossDef xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:Asset1>EUR</a:Asset1><a:Asset2>USD</a:Asset2><a:Code>EURUSD</a:Code><a:ID>7</a:ID><a:RateCurrent>1.25</a:RateCurrent></mUdf_CrossDef>";
+
+            Assert.Contains("Result>1<", Call("DB_InsertUpdate_RatesSpotBidAsk", "<I_InsertUpdateType>I</I_InsertUpdateType>" + pair));
+            Assert.Contains("Result>1<", Call("DB_InsertUpdate_RatesSpotBidAsk", "<I_InsertUpdateType>U</I_InsertUpdateType>" + pair));
+            Assert.Contains("Result>true<", Call("InsertUpdate_RatesSpotRate_PairCrosses", "<I_InsertUpdateType>I</I_InsertUpdateType>" + pair));
+            Assert.Contains("Result>true<", Call("InsertUpdate_RatesSpotRate_PairCrosses", "<I_InsertUpdateType>U</I_InsertUpdateType>" + pair));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES (@lngID, @Code) @RateCurrent=1.25 @Code=EURUSD @lngID=6", sql);
+            Assert.Contains("SET SpotBidQuote=@RateCurrent WHERE PairCode=@Code @RateCurrent=1.25 @Code=EURUSD", sql);
+            Assert.Contains("@ID=7 @RateCurrent=1.25", sql);
+            Assert.Contains("@Asset1=EUR @Asset2=USD @Code=EURUSD", sql);
+            Assert.Contains("WHERE CurrencyPairMnemonic= @Code", sql);
+        }
+
+        /// <summary>The DCD currency rows: DB_InsertUpdate_DCD_CurrencyDetails (by mnemonic) and DB_InsertUpdate_DCD_CurrencyPair (by both currencies) update a row that stands, else insert with the next ID.</summary>
+        [Fact]
+        public void DcdCurrencyWrites_UpdateTheRowThatStandsElseInsert()
+        {
+            _b.Rows("CurrencyDetails", "MAXVAL:int,CurrencyMnemonic", "41,SGD");
+            _b.Rows("CurrencyPair", "MAXVAL:int,CurrencyDeposit,CurrencyAlternate", "3,USD,SGD");
+            string Details(string ccy) => Call("DB_InsertUpdate_DCD_CurrencyDetails", "<strCurrencyName>Dollar</strCurrencyName><strCurrencyMnemonic>" + ccy + "</strCurrencyMnemonic><strCurrencyUnit>1</strCurrencyUnit><strCurrencyDaysInYear>365</strCurrencyDaysInYear><strCurrencyActivationFlag>1</strCurrencyActivationFlag>");
+            string Pair(string deposit, string alternate) => Call("DB_InsertUpdate_DCD_CurrencyPair", "<strCurrencyPairId>0</strCurrencyPairId><strCurrencyDeposit>" + deposit + "</strCurrencyDeposit><strCurrencyAlternate>" + alternate + "</strCurrencyAlternate><strCurrencyPairActivationFlag>1</strCurrencyPairActivationFlag>");
+
+            Assert.Contains("Result>true<", Details("SGD"));
+            Assert.Contains("Result>true<", Details("AUD"));
+            Assert.Contains("Result>true<", Pair("USD", "SGD"));
+            Assert.Contains("Result>true<", Pair("EUR", "USD"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE CurrencyMnemonic =@strCurrencyMnemonic @strNextID= 42 @strCurrencyName=Dollar @strCurrencyMnemonic=SGD", sql);
+            Assert.Contains("@strNextID= 42 @strCurrencyName=Dollar @strCurrencyMnemonic=AUD", sql);
+            Assert.Contains("WHERE CurrencyDeposit = @strCurrencyDeposit @strNextID= 4 @strCurrencyDeposit=USD", sql);
+            Assert.Contains("VALUES ( @strNextID  ,@strCurrencyDeposit ,@strCurrencyAlternate ,@strCurrencyPairActivationFlag ) @strNextID= 4 @strCurrencyDeposit=EUR", sql);
+        }
+
+        [Fact]
+        public void DB_InsertUpdateEQTables_SendsTheAssetAsTheProceduresTable()
+        {
+            Assert.Contains("Result>true<", Call("DB_InsertUpdateEQTables", "<objData " + Dc + "><a:Code>AAPL</a:Code><a:LongName>Apple</a:LongName></objData><sUserId>ops</sUserId><sEntityId>3</sEntityId>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("USPUnderlyingSetup @UDTUnderlyingSetup=[TVP", sql);
+            Assert.Contains("AAPL, Apple", sql);
+            Assert.Contains("@UserId=ops @EntityId=3", sql);
+        }
+
+        [Fact]
+        public void UpdateUnderlyings_JoinsTheMaturitiesIntoMaxMaturity()
+        {
+            Assert.Contains("Result>true<", Call("UpdateUnderlyings", "<fields " + Dc + "><a:AssetCode>AAPL</a:AssetCode><a:MaxMaturity>old</a:MaxMaturity></fields><maturities " + Dc + ">"
+                + "<a:DC_MaxMaturityForUnderlyings><a:Product>EQD</a:Product><a:Tenor>1m</a:Tenor></a:DC_MaxMaturityForUnderlyings><a:DC_MaxMaturityForUnderlyings><a:Product>FCN</a:Product><a:Tenor>3m</a:Tenor></a:DC_MaxMaturityForUnderlyings></maturities>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("USPUnderlyingSetup_AdditionalFields @UDT=[TVP", sql);
+            Assert.Contains("EQD:1m,FCN:3m", sql);
+            Assert.DoesNotContain("old", sql);
+        }
+
+        [Fact]
+        public void DB_Insert_QuotepadUnderlyings_SendsTheTickedRowsWithTheirFlagsAndMaturities()
+        {
+            string json = "{\"content\":[{\"ticker\":\"AAPL\",\"DES_MX_QTPD\":\"Apple\",\"MAX_MATURITY_AUTOCALL\":\"5Y\",\"MAX_MATURITY_TWIN_WIN\":\"2Y\",\"IS_BLACKLISTED\":\"true\",\"IS_TEMPORAL_BLACKLISTED\":\"false\",\"MANUAL\":\"true\"},"
+                + "{\"ticker\":\"\",\"FULL_NAME\":\"NoTicker\"},{\"ticker\":\"MSFT\",\"FULL_NAME\":\"NoDescription\"}]}";
+
+            Assert.Contains("Result>true<", Call("DB_Insert_QuotepadUnderlyings", "<responseJSON>" + System.Security.SecurityElement.Escape(json) + "</responseJSON>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("DORNETEC_Insert_Update_UnderlyingsData @UDT_DORNETEC_QuotepadUnderlyingsData=[TVP", sql);
+            Assert.Contains("MAX_MATURITY_AUTOCALL : 5Y,MAX_MATURITY_TWIN_WIN : 2Y", sql);
+            Assert.DoesNotContain("NoTicker", sql);
+            Assert.DoesNotContain("NoDescription", sql);
+        }
+
+
+        [Fact]
+        public void InsertUpdate_PairCrosses_InsertsWithTheNextIdOrUpdatesByCode()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("CrossDef", "MAXVAL:int", "17");
+            string Save(string type) => Call("InsertUpdate_PairCrosses", "<strShowCutOffTimeOnCrodssDef>N</strShowCutOffTimeOnCrodssDef><strFXBOS_ShowAdditional_Fields_For_EQ_AssetType>N</strFXBOS_ShowAdditional_Fields_For_EQ_AssetType>"
+                + "<strCaptureExternalOptionPositionSystemStaticField1>N</strCaptureExternalOptionPositionSystemStaticField1><strCaptureExternalCodeForYearBasis>N</strCaptureExternalCodeForYearBasis><strUsePairLevelDeltaHedgeSpotSpread>N</strUsePairLevelDeltaHedgeSpotSpread>"
+                + "<I_InsertUpdateType>" + type + "</I_InsertUpdateType><IUdt_CrossDef xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:Asset1>EUR</a:Asset1><a:Asset2>USD</a:Asset2><a:Code>EURUSD</a:Code></IUdt_CrossDef>"
+                + "<lngCDId>0</lngCDId><UseSpotTwoWayQuote>N</UseSpotTwoWayQuote><strUseNDFField>N</strUseNDFField>");
+
+            Assert.Contains("Result>true<", Save("I"));
+            Assert.Contains("Result>true<", Save("U"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioDefinition..CrossDef", sql);
+            Assert.Contains("@lngID=18", sql);
+            Assert.Contains("UPDATE PelroRioDefinition..CrossDef", sql);
+            Assert.Contains("Code = @Code", sql);
+        }
+
+        [Fact]
+        public void DB_Update_AssetDef_Log_EQC_LogsTheRowOfTheIdWithTheNextSequence()
+        {
+            _b.Rows("AssetDef", "ID:int,Code,LongName,SettlementRealTime,AlternateIdentifierNumeric,DisplayPriority,DisplayColor,FixedHolidayMonday,FixedHolidayTuesday,FixedHolidayWednesday,FixedHolidayThursday,"
+                + "IsVerify,Verified_By,Verified_At,Asset_Group,ISIN_Code,Suspension_YN,Bloomberg_Code,AssetExemption,MakerActiveYN,Industry\\Sector", "9,AAPL,Apple,1,0,1,1,0,0,0,0,Y,chk,2026-01-02,Growth,US0378,N,AAPL US,N,Y,Software");
+            _b.Rows("AssetDef_Log", "MAXVAL:int,Cnt:int", "30,2");
+            string Log(string id) => Call("DB_Update_AssetDef_Log_EQC", "<ID>" + id + "</ID><strIUDType>UO</strIUDType><strCurrentHostIPAddress>127.0.0.1</strCurrentHostIPAddress><StrUserID>ops</StrUserID><StrNowDate>2026-03-02 10:15:00</StrNowDate>");
+
+            Assert.Contains("Result>true<", Log("9"));
+            Assert.Contains("Result>false<", Log("5"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioDefinition..AssetDef_Log", sql);
+            Assert.Contains("@AuditID=31 @ID=9 @Code=AAPL @LongName=Apple", sql);
+            Assert.Contains("@strDate2=2026-03-02 @strTime2=10:15:00.000 @strOldNewFlag=O @strSequenceId=3 @strCurrentHostIPAddress=127.0.0.1", sql);
+            Assert.Contains("@IndustrySector=Software", sql);
+        }
+
     }
 }
