@@ -379,5 +379,26 @@ namespace BackEnd.Tests
             Assert.Contains("@IndustrySector=Software", sql);
         }
 
+        /// <summary>InsertUpdateAssetDefDeatis_AssetDef_EQC: inserts with the next ID (pending under maker-checker) or updates by ID and code, then sends the asset's additional details.</summary>
+        [Fact]
+        public void InsertUpdateAssetDefDeatis_AssetDef_EQC_SavesTheAssetThenItsDetails()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("AssetDef", "MAXVAL:int", "41");
+            string Save(string type, string makerChecker, string entity) => Call("InsertUpdateAssetDefDeatis_AssetDef_EQC", "<ShowExtraFieldforChineasesupport>N</ShowExtraFieldforChineasesupport><strUseNDFField>N</strUseNDFField><I_InsertUpdateType>" + type
+                + "</I_InsertUpdateType><IUdt_AssetDef " + Dc + "><a:AlternateLongName>Alt</a:AlternateLongName><a:BloombergCode>BB</a:BloombergCode><a:Code>AAPL</a:Code><a:Equity_Asset_Class>Large</a:Equity_Asset_Class><a:Equity_Risk_Score>3</a:Equity_Risk_Score><a:ID>9</a:ID><a:ISINCode>US1</a:ISINCode><a:LongName>Apple</a:LongName><a:TypeAsset>EQ</a:TypeAsset><a:TypeMarket>EQ</a:TypeMarket></IUdt_AssetDef><StrUseMakerCheckerInAssetDef>"
+                + makerChecker + "</StrUseMakerCheckerInAssetDef><userID>ops</userID>" + entity);
+
+            Assert.Contains("Result>true<", Save("I", "Y", ""));
+            Assert.Contains("Result>true<", Save("U", "N", "<EntityId>5</EntityId>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("IsVerify, Verified_By, Verified_At, IsPending", sql);
+            Assert.Contains("@lngID=42 @Code=AAPL", sql);
+            Assert.Contains("AND Code=@Code", sql);
+            Assert.Contains("USPAssetAdditionalDetails @UDTUnderlyingSetup=[TVP", sql);
+            Assert.Contains("@UserId=ops @EntityId=4", sql);
+            Assert.Contains("@UserId=ops @EntityId=5", sql);
+        }
     }
 }
