@@ -4,6 +4,7 @@ namespace BackEnd.Tests
 {
     /// <summary>261_Pelrorio: the UCP set-up services, as the host hosts them (SOAP).</summary>
     [Collection("BackEnd")]
+    [ClearRowsAfterTest]
     public class UcpSetUpTests
     {
         private const string Part = "261_Pelrorio";
@@ -349,6 +350,421 @@ namespace BackEnd.Tests
             Assert.Contains("User_group>Sales - u7<", body);
             Assert.Contains("Application_group>Sales<", body);
             Assert.Contains("where [Group] is not null", _b.SqlOutput);
+        }
+    
+        private string Meta(string operation, string body) => Call("UDFMetaDataService", "IUDFMetaDataService", operation, body);
+
+        /// <summary>GetFieldData, GetShareRef, GetSchemeCodeFromModuleid, GetTemplateNamebySchemeID, GetTemplatenameforAnotherUCP, GetRMData,
+        /// GetSubTemplateData: each reads the rows of one template, scheme, module or entity.</summary>
+        [Fact]
+        public void MetaData_Readers_KeepTheRowsOfTheirKey()
+        {
+            _b.Rows("UDF_META_DATA", "Field_Name,Field_Display_Name,Field_PelroRio_Type,Template_ID", "Strike,Strike Level,Share,12", "Notional,Notional Amount,Amount,12", "Barrier,Barrier Level,Share,13");
+            string fields = Meta("GetFieldData", "<TemplateID>12</TemplateID>");
+            Assert.Contains("Field_Display_Name>Notional Amount<", fields);
+            Assert.DoesNotContain("Barrier", fields);
+            string shares = Meta("GetShareRef", "<TempID>12</TempID>");
+            Assert.Contains("Field_Name>Strike<", shares);
+            Assert.DoesNotContain("Notional", shares);
+
+            _b.Rows("Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias,Active_YN,Misc2", "7,Equity Notes,EQN,Y,3", "8,Old Notes,OLD,N,3", "9,Rates,RT,Y,4");
+            string schemes = Meta("GetSchemeCodeFromModuleid", "<ModuleID>3</ModuleID>");
+            Assert.Contains("Scheme_Code>7<", schemes);
+            Assert.DoesNotContain("OLD", schemes);
+            Assert.DoesNotContain("Rates", schemes);
+
+            _b.Rows("Template_Master", "Template_Code,Template_Id:bigint,Template_Name,ST_Scheme_Code", "EQN,12,Equity Note,7", "RTN,13,Rates Note,9");
+            string templates = Meta("GetTemplateNamebySchemeID", "<SchemeID>7</SchemeID>");
+            Assert.Contains("Template_Name>Equity Note<", templates);
+            Assert.DoesNotContain("Rates", templates);
+
+            _b.Rows("UDF_META_DATA", "Template_Name,Index_CoOrdinates", "Strike,Deal Entry", "Notes,Report");
+            string another = Meta("GetTemplatenameforAnotherUCP", "<TemplateName>EQN</TemplateName>");
+            Assert.Contains("Template_Name>Strike<", another);
+            Assert.DoesNotContain("Notes", another);
+            Assert.Contains("@TemplateName=EQN", _b.SqlOutput);
+
+            _b.Rows("dealerdetails", "Rel_Manager_Name,RM_ID,Dealer_Entity_Id,DealerActivationFlag", "Ann,D1,21,0", "Bob,D2,21,1", "Cid,D3,22,0");
+            string rms = Meta("GetRMData", "<EnityID>21</EnityID>");
+            Assert.Contains("Rel_Manager_Name>Ann<", rms);
+            Assert.Contains("RM_ID>D1<", rms);
+            Assert.DoesNotContain("Bob", rms);
+            Assert.DoesNotContain("Cid", rms);
+
+            _b.Rows("Template_Override_Master", "TOM_ID:bigint,TOM_Template_ID:bigint,TOM_Sub_Template_Code,TOM_Sub_Template_Name", "5,12,EQN_A,Asia", "6,13,RTN_A,Rates Asia");
+            string subs = Meta("GetSubTemplateData", "<TemplateID>12</TemplateID>");
+            Assert.Contains("TOM_Sub_Template_Name>Asia<", subs);
+            Assert.DoesNotContain("Rates", subs);
+        }
+
+        [Fact]
+        public void MetaData_FillDefaultCombo_ReadsTheValuesOfTheType()
+        {
+            _b.Rows("Common_Data", "code,id,Data_Type", "1M,1M,Tenor", "USD,USD,Ccy");
+            string common = Meta("FillDefaultCombo", "<Type>Common Data</Type><Commondatavalue>Tenor</Commondatavalue>");
+            Assert.Contains("Code>1M<", common);
+            Assert.DoesNotContain("USD", common);
+
+            _b.Rows("Issuer_Master", "Code,ID", "Bank A,4");
+            string issuers = Meta("FillDefaultCombo", "<Type>Issuer</Type><Commondatavalue i:nil=\"true\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"/>");
+            Assert.Contains("Code>Bank A<", issuers);
+            Assert.Contains("ID>4<", issuers);
+        }
+
+        [Fact]
+        public void MetaData_GetFillReferenceCombo_ListsTheTemplatesFieldsOfTheType()
+        {
+            _b.Rows("UDF_META_DATA", "Field_Name,Field_Display_Name,Field_PelroRio_Type,Template_ID", "Exch,Exchange,Exchange,12", "Ccy,Currency,Currency,12");
+            string body = Meta("GetFillReferenceCombo", "<Type>UNDERLYING_EQ</Type><TemplateID>12</TemplateID>");
+            Assert.Contains("Field_Name>Exch<", body);
+            Assert.DoesNotContain("Ccy", body);
+            Assert.Contains("Field_Name>Ccy<", Meta("GetFillReferenceCombo", "<Type>FIXING_IR</Type><TemplateID>12</TemplateID>"));
+        }
+
+        /// <summary>GetFillWFLButton and GetWFLButtonValues: the workflow buttons of the template; GetWFLButtonValues answers nil for none.</summary>
+        [Fact]
+        public void MetaData_WorkflowButtons_MapTheButtonsOfTheTemplate()
+        {
+            _b.Rows("Workflow_Buttons", "WB_ID,WB_Caption,WT_Workflow_Name,ID:int,CODE,TYPE", "3,Approve,RFQ,3,APR,Approve-RFQ");
+            Assert.Contains("WB_Caption>Approve<", Meta("GetFillWFLButton", "<TemplateID>12</TemplateID>"));
+            Assert.Contains("convert(nvarchar,TM.WT_Template_ID)= @TemplateID", _b.SqlOutput);
+            string values = Meta("GetWFLButtonValues", "<TemplateID>12</TemplateID>");
+            Assert.Contains("Code>APR<", values);
+            Assert.Contains("Type>Approve-RFQ<", values);
+
+            _b.Rows("Workflow_Buttons", "ID:int,CODE");
+            Assert.Matches("GetWFLButtonValuesResult[^>]*i:nil=\"true\"", Meta("GetWFLButtonValues", "<TemplateID>12</TemplateID>"));
+        }
+
+        [Fact]
+        public void MetaData_GetCommonDataDropdownValues_MapsTheCommonData()
+        {
+            _b.Rows("Common_Data", "CODE,Type,Misc1", "1M,Tenor,short");
+            string body = Meta("GetCommonDataDropdownValues", "");
+            Assert.Contains("Code>1M<", body);
+            Assert.Contains("Misc1>short<", body);
+        }
+
+        [Fact]
+        public void MetaData_GetAccountData_SplitsCustomersFromOthersByType()
+        {
+            _b.Rows("CustomerDetails", "CustomerID,CustomerName", "C1,Ann");
+            Assert.Contains("CustomerName>Ann<", Meta("GetAccountData", "<CustType>customer</CustType>"));
+            Assert.Contains("and CD.CustomerType in ('Single','Joint')", _b.SqlOutput);
+            Meta("GetAccountData", "<CustType>Corporate</CustType>");
+            Assert.Contains("and CD.CustomerType not in ('Single','Joint')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MetaData_GetUDFFieldDropdownValues_JoinsTheDropdownsAndTheCustomers()
+        {
+            _b.Rows("UCP_Get_UDFFieldDropdownValues_UCPCTL", "ID:int,Code,Type", "1,1M,Tenor");
+            _b.Rows("UCP_GetCustomers", "ID:int,Code,Type", "9,Ann,Customer");
+            string body = Meta("GetUDFFieldDropdownValues", "<iEntityId>21</iEntityId><iNoteMasterId>0</iNoteMasterId><sLoginID>ops</sLoginID>");
+            Assert.Contains("Code>1M<", body);
+            Assert.Contains("Code>Ann<", body);
+            Assert.Contains("@LoginID=ops @EntityID=21", _b.SqlOutput);
+        }
+    
+        private const string MetaNs = " xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.UCP_UDFMET\"";
+
+        [Fact]
+        public void MetaData_InsertintoMetadata_UpdatesKnownFieldsAndInsertsNewOnes()
+        {
+            _b.Rows("UDF_META_DATA", "Sr_No:bigint,Field_Name", "4,Strike");
+            string body = Meta("InsertintoMetadata", "<insertDto" + MetaNs + "><a:Fieldforgrid><a:Field_Display_Name>Strike's Level</a:Field_Display_Name><a:Field_Name>Strike</a:Field_Name><a:Sr_No>4</a:Sr_No><a:Template_ID>12</a:Template_ID></a:Fieldforgrid>"
+                + "<a:Fieldforgrid><a:Field_Name>Cap</a:Field_Name><a:Sr_No>-1</a:Sr_No><a:Template_ID>12</a:Template_ID></a:Fieldforgrid></insertDto>");
+
+            Assert.Contains("InsertintoMetadataResult>true<", body);
+            Assert.Contains(",Field_Display_Name= 'Strike''s Level'", _b.SqlOutput);
+            Assert.Contains("WHERE sr_no='4'", _b.SqlOutput);
+            Assert.Contains("'Cap','12'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MetaData_IsTableExists_LooksForTheTemplatesColumns()
+        {
+            _b.Rows("Template_Master", "TM_AppUserName,Template_Code", "appuser,EQN");
+            _b.Rows("columns", "NAME,object_id:int", "Strike,7");
+            Assert.Contains("IsTableExistsResult>true<", Meta("IsTableExists", "<TemplateCode>EQN</TemplateCode><EntityID>21</EntityID>"));
+            Assert.Contains("@TemplateCode=EQN", _b.SqlOutput);
+            _b.Rows("columns", "NAME,object_id:int");
+            Assert.Contains("IsTableExistsResult>false<", Meta("IsTableExists", "<TemplateCode>EQN</TemplateCode><EntityID>21</EntityID>"));
+        }
+
+        /// <summary>GetTemplateCode and GETINTERFACELINK: the export format of the template's interface, and the interface links in use.</summary>
+        [Fact]
+        public void MetaData_InterfaceReaders_MapTheTemplatesInterface()
+        {
+            _b.Rows("TELVODEX_Template_Document_Map", "FTDP_Export_Trade_ID_Format,FTDP_Template_Document_Path", "EQ-{0},/docs/eqn");
+            string code = Meta("GetTemplateCode", "<TemplateID>12</TemplateID>");
+            Assert.Contains("FTDP_Export_Trade_ID_Format>EQ-{0}<", code);
+            Assert.Contains("@Template_ID=12", _b.SqlOutput);
+
+            _b.Rows("UDF_META_DATA", "InterFace_Link,Template_ID", "Bloomberg,12", "Reuters,13");
+            string links = Meta("GETINTERFACELINK", "<TempID>12</TempID>");
+            Assert.Contains("InterFace_Link>Bloomberg<", links);
+            Assert.DoesNotContain("Reuters", links);
+            Assert.Contains("InterFace_Link>Reuters<", Meta("GETINTERFACELINK", "<TempID></TempID>"));
+        }
+
+        /// <summary>DeleteSubMetadata and DeleteCreateSubTemplate: each deletes the listed rows by parameters.</summary>
+        [Fact]
+        public void MetaData_SubTemplateDeletes_DeleteTheListedRows()
+        {
+            Assert.Contains("DeleteSubMetadataResult>true<", Meta("DeleteSubMetadata",
+                "<delDto>4,5</delDto><TemplateCode>EQN</TemplateCode><SubTemplateCode>7</SubTemplateCode><Field_Name>Strike</Field_Name><EntityID>21</EntityID>"));
+            Assert.Contains("WHERE sr_no in(@SrNo0,@SrNo1)   and SubTemplate_ID in(@SubTemplateID0)", _b.SqlOutput);
+            Assert.Contains("@SubTemplateID0=7", _b.SqlOutput);
+
+            Assert.Contains("DeleteCreateSubTemplateResult>true<", Meta("DeleteCreateSubTemplate", "<oTOM_ID>5,6</oTOM_ID>"));
+            Assert.Contains("Template_Override_Master where TOM_ID in(@TOMID0,@TOMID1) @TOMID0=5 @TOMID1=6", _b.SqlOutput);
+        }
+
+        private static string SubTemplate(long id, string code, string name, string active) =>
+            "<a:FieldForSubTemplateData><a:TOM_Active_YN>" + active + "</a:TOM_Active_YN><a:TOM_ID>" + id + "</a:TOM_ID><a:TOM_Sub_Template_Code>" + code
+            + "</a:TOM_Sub_Template_Code><a:TOM_Sub_Template_Name>" + name + "</a:TOM_Sub_Template_Name><a:TOM_Template_ID>12</a:TOM_Template_ID></a:FieldForSubTemplateData>";
+
+        [Fact]
+        public void MetaData_SaveCreateSubTemplate_InsertsNewCodesOnly_OrUpdates()
+        {
+            string Save(string mode) => Meta("SaveCreateSubTemplate", "<Inputs" + MetaNs + ">" + SubTemplate(0, "EQN_A ", "Asia", "Y") + "</Inputs><UpdateInsert>" + mode + "</UpdateInsert>");
+            Assert.Contains("SaveCreateSubTemplateResult>true<", Save("insert"));
+            Assert.Contains("values ('EQN_A','Asia', 12,'Y')", _b.SqlOutput);
+
+            _b.Rows("Template_Override_Master", "TOM_Sub_Template_Code", "EQN_A");
+            Assert.Contains("SaveCreateSubTemplateResult>false<", Save("Insert"));
+            Assert.Contains("SaveCreateSubTemplateResult>true<", Save("Update"));
+            Assert.Contains("TOM_Active_YN='Y'  where TOM_Sub_Template_Code ='EQN_A'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MetaData_SaveSubTemplateData_UpdatesKnownIdsAndInsertsUnknownCodes()
+        {
+            _b.Rows("Template_Override_Master", "TOM_Sub_Template_Code", "EQN_B");
+            string body = Meta("SaveSubTemplateData", "<subTemplateData" + MetaNs + ">" + SubTemplate(5, "EQN_A", "Asia", "N") + SubTemplate(0, "EQN_B", "Europe", "Y")
+                + SubTemplate(0, "EQN_C", "Americas", "Y") + "</subTemplateData>");
+
+            Assert.Contains("SaveSubTemplateDataResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("TOM_Sub_Template_Name='Asia',", sql);
+            Assert.DoesNotContain("'Europe'", sql);
+            Assert.Contains("'Americas'", sql);
+        }
+
+        [Fact]
+        public void MetaData_SaveUDFdataforOverrideMetadata_InsertsTheSubTemplatesNewOverride()
+        {
+            _b.Rows("UDF_Override_META_DATA", "Sr_No,Template_ID");
+            string body = Meta("SaveUDFdataforOverrideMetadata", "<Inputs" + MetaNs + "><a:UDT_UDFMET><a:Field_Name>Strike</a:Field_Name><a:Sr_No>4</a:Sr_No><a:Template_Id>12</a:Template_Id>"
+                + "<a:UDF_Format>N2</a:UDF_Format><a:UDF_InterfaceLink_DataType>D</a:UDF_InterfaceLink_DataType><a:UDF_InterfaceLink_SourcingLink>S</a:UDF_InterfaceLink_SourcingLink></a:UDT_UDFMET></Inputs>"
+                + "<SubTemplateId>7</SubTemplateId><SubTemplateName>Asia</SubTemplateName>");
+
+            Assert.Contains("SaveUDFdataforOverrideMetadataResult>true<", body);
+            Assert.Contains("Where Template_ID='12' and Sr_No='4' and  SubTemplate_ID ='7'", _b.SqlOutput);
+            Assert.Contains(" '4'  , '12'  , '7'", _b.SqlOutput);
+        }
+    
+        private string Layout(string operation, string body) => Call("UCP_UDFLayoutDesign", "IUCP_UDFLayoutDesign", operation, body);
+
+        [Fact]
+        public void LayoutDesign_layout_details_ListsTheLayoutCodes()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value", "UCPLayoutCode,GRID", "Tenor,1M");
+            string body = Layout("layout_details", "");
+            Assert.Contains("Data_Value>GRID<", body);
+            Assert.DoesNotContain("1M", body);
+        }
+
+        [Fact]
+        public void LayoutDesign_GetScheme_FiltersByModuleUnlessAll()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Code:int,Scheme_Name,Active_YN,Misc2", "7,Equity Notes,Y,3", "9,Rates,Y,4");
+            string module = Layout("GetScheme", "<sModuleId>3</sModuleId>");
+            Assert.Contains("Scheme_Code>7<", module);
+            Assert.DoesNotContain("Rates", module);
+            Assert.Contains("Scheme_Name>Rates<", Layout("GetScheme", "<sModuleId>ALL</sModuleId>"));
+        }
+
+        [Fact]
+        public void LayoutDesign_GetProdSchemeTemplateForSearch_MapsTheProductsSchemesAndTemplates()
+        {
+            _b.Rows("Product_Class", "Product_Id:int,Product_Name,Scheme_Code,Scheme_Name,Template_Name", "3,Autocall,7,Equity Notes,Equity Note");
+            string body = Layout("GetProdSchemeTemplateForSearch", "");
+            Assert.Contains("Product_Id>3<", body);
+            Assert.Contains("Scheme_Name>Equity Notes<", body);
+        }
+
+        /// <summary>getRowColumnCount and Get_ApplicationLayoutMapping: the template's layout for one application.</summary>
+        [Fact]
+        public void LayoutDesign_ApplicationLayout_ReadsTheTemplatesApplicationRow()
+        {
+            _b.Rows("UCP_Template_ApplicationLayout_Mapping", "Template_ID,Application_Type,LayoutStyle,Index_Coordinates,ColSize:bigint,RowSize:bigint",
+                "12,Web,Grid,Web:4:3,3,4", "12,Web,Grid,5,3,4", "12,Mobile,Grid,Mobile:1:1,1,1");
+            Assert.Contains("getRowColumnCountResult>Web:4:3<", Layout("getRowColumnCount", "<strTemplateId>12</strTemplateId><strApplication>Web</strApplication><layoutStyle>Grid</layoutStyle>"));
+
+            string body = Layout("Get_ApplicationLayoutMapping", "<iTemplateId>12</iTemplateId><strApplication>Mobile</strApplication>");
+            Assert.Contains("Application_Type>Mobile<", body);
+            Assert.Contains("ColSize>1<", body);
+            Assert.DoesNotContain(">Web<", body);
+        }
+    
+        /// <summary>metadata_details and Get_metadata_details: the template's UDF fields, the first those of the application in the template's own table.</summary>
+        [Fact]
+        public void LayoutDesign_MetadataDetails_ReadTheTemplatesFields()
+        {
+            _b.Rows("Template_Master", "Template_Code,TM_AppUserName,Template_Id", "EQN,appuser,12");
+            _b.Rows("UDF_META_DATA", "Field_Display_Name,Display_Name,Field_Name,Template_ID,Index_Coordinates", "Strike Level,Strike Level,Strike,12,Web", "Cap Level,Cap Level,Cap,13,Web");
+            string body = Layout("metadata_details", "<templateID>12</templateID><UDFsearch>Str</UDFsearch><sapplicationType>Web</sapplicationType>");
+            Assert.Contains("Display_Name>Strike Level<", body);
+            Assert.DoesNotContain("Cap", body);
+            Assert.Contains("like '%Str%'", _b.SqlOutput);
+            Assert.Contains("Index_Coordinates ='Web'", _b.SqlOutput);
+
+            Assert.Contains("Field_Name>Strike<", Layout("Get_metadata_details", "<templateID>12</templateID>"));
+            Assert.Matches("Get_metadata_detailsResult[^>]*i:nil=\"true\"", Layout("Get_metadata_details", "<templateID>14</templateID>"));
+        }
+
+        [Fact]
+        public void LayoutDesign_Reset_Tab_Index_ZeroesTheTemplatesTabIndexes()
+        {
+            Assert.Contains("Reset_Tab_IndexResult>true<", Layout("Reset_Tab_Index", "<templateID>12</templateID>"));
+            Assert.Contains("SET TabIndex = 0   WHERE ULM_Template_ID ='12'", _b.SqlOutput);
+        }
+    
+        [Fact]
+        public void LayoutDesign_tab_sequence_details_ReadsTheTabIndexProcedure()
+        {
+            _b.Rows("UCP_getTabIndexLayoutDesign", "Sr_No:bigint,Misc1", "4,Strike");
+            string body = Layout("tab_sequence_details", "<templateID>12</templateID><sApplicationType>Web</sApplicationType><layoutStyle>Grid</layoutStyle>");
+            Assert.Contains("Misc1>Strike<", body);
+            Assert.Contains("@TemplateID=12 @ApplicationType=Web @LayoutStyle=Grid", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_get_group_ReadsTheGroupsOrTheFieldsOfOneGroup()
+        {
+            _b.Rows("UCP_Edit_Rights", "ER_ID:int,ER_Group_Name,ER_UDF_Field,ER_Template_Id,ER_Active_YN,ER_GroupUDF,ER_Group_ID",
+                "1,Pricing,,12,Y,Group,", "2,Pricing,Strike,12,Y,UDF,1", "3,Pricing,Cap,12,N,UDF,1");
+            string groups = Layout("get_group", "<iTemplateID>12</iTemplateID><sID></sID><verifyFlag>false</verifyFlag>");
+            Assert.Contains("ER_ID>1<", groups);
+            Assert.DoesNotContain("Strike", groups);
+
+            string fields = Layout("get_group", "<iTemplateID>12</iTemplateID><sID>1</sID><verifyFlag>false</verifyFlag>");
+            Assert.Contains("ER_UDF_Field>Strike<", fields);
+            Assert.DoesNotContain("Cap", fields);
+            Assert.Contains("ER_UDF_Field>Cap<", Layout("get_group", "<iTemplateID>12</iTemplateID><sID>1</sID><verifyFlag>true</verifyFlag>"));
+        }
+    
+        /// <summary>GetTabsequnce and Get_UDFCustomTabFields: the template's custom tab sequences and their fields.</summary>
+        [Fact]
+        public void LayoutDesign_CustomTabs_ReadTheTemplatesTabbedFields()
+        {
+            _b.Rows("UDF_META_DATA", "Tab_Sequence,Field_Name,Display_Name,Template_ID", "Risk,Vega,Vega Limit,12", "Risk,Delta,Delta Limit,13");
+            string tabs = Layout("GetTabsequnce", "<strtemplateId>12</strtemplateId>");
+            Assert.Contains("Tab_Sequence>Risk<", tabs);
+            Assert.Contains("and ISNULL(Tab_Sequence,'')<>''", _b.SqlOutput);
+            string fields = Layout("Get_UDFCustomTabFields", "<strTemplateId>12</strTemplateId>");
+            Assert.Contains("Display_Name>Vega Limit<", fields);
+            Assert.DoesNotContain("Delta", fields);
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_FunctionName_ProtoType_ListsTheProceduresParameters()
+        {
+            _b.Rows("objects", "Name,is_output,datatype", "UCP_Calc,0,decimal", "UCP_Other,1,int");
+            string body = Layout("Get_FunctionName_ProtoType", "<Fnc_Name>UCP_Calc</Fnc_Name><DBname>Rates</DBname>");
+            Assert.Contains("datatype>decimal<", body);
+            Assert.DoesNotContain("UCP_Other", body);
+            Assert.Contains("WHERE obj.name = 'UCP_Calc'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_QueueName_MapsTheQueues()
+        {
+            _b.Rows("QueueMaster", "QM_ID:int,QM_Name,QM_Workflow_Type_ID", "3,Desk,7");
+            string body = Layout("Get_QueueName", "");
+            Assert.Contains("QM_ID>3<", body);
+            Assert.Contains("QM_Name>Desk<", body);
+        }
+    
+        [Fact]
+        public void LayoutDesign_DB_Delete_UDFER_DeletesEachListedRightOfTheTemplate()
+        {
+            Assert.Contains("DB_Delete_UDFERResult>true<", Layout("DB_Delete_UDFER", "<strtemplateID>12</strtemplateID><ID>4,5</ID>"));
+            Assert.Contains("WHERE ER_ID='4' AND ER_Template_Id='12' DELETE FROM", _b.SqlOutput);
+            Assert.Contains("WHERE ER_ID='5' AND ER_Template_Id='12'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_GroupID_SearchesTheUsersByName()
+        {
+            _b.Rows("Users", "U_Id,Name,Group", "u7,Ann Lee,Sales");
+            Assert.Contains("U_Id>u7<", Layout("Get_GroupID", "<sSearch>Ann</sSearch>"));
+            Assert.Contains("And Name like '%Ann%'", _b.SqlOutput);
+        }
+
+        /// <summary>Mapped_UserGroup and Get_Mapped_UserGroup: the tab control rows of a group, template and type.</summary>
+        [Fact]
+        public void LayoutDesign_MappedUserGroups_KeepTheGroupsRowsOfTheTemplate()
+        {
+            _b.Rows("UCP_TabControl", "UTC_ID:int,UTC_Tab_Name,UTC_Group_Name,UTC_Template_Id:int,UTC_Type", "3,Pricing,RM1,12,Queue", "4,Booking,RM2,12,Queue");
+            foreach (string op in new[] { "Mapped_UserGroup", "Get_Mapped_UserGroup" })
+            {
+                string body = Layout(op, "<RMId>RM1</RMId><templateid>12</templateid><type>Queue</type>");
+                Assert.Contains("UTC_Tab_Name>Pricing<", body);
+                Assert.DoesNotContain("Booking", body);
+            }
+        }
+
+        [Fact]
+        public void LayoutDesign_Save_RM_User_Mapping_ReplacesTheGroupsRowWithTheJoinedGroups()
+        {
+            const string Arr = " xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"";
+            Assert.Contains("Save_RM_User_MappingResult>true<", Layout("Save_RM_User_Mapping", "<strRMGroupId>RM1</strRMGroupId><usr_groupId" + Arr + "><b:string>3</b:string><b:string>4</b:string></usr_groupId>"
+                + "<createdBy>ops</createdBy><strTemplateId>12</strTemplateId><usr_groupName" + Arr + "><b:string>Sales</b:string><b:string>Desk</b:string></usr_groupName><type>Queue</type>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("where UTC_Group_Name='RM1'  and UTC_Template_Id='12'  and UTC_Type='Queue'", sql);
+            Assert.Contains("'3,4','','Sales,Desk' ,'Y','RM1','ops',getdate(),'12','Queue')", sql);
+        }
+    
+        [Fact]
+        public void LayoutDesign_Get_Worflow_ListsTheTemplatesWorkflowsOrAll()
+        {
+            _b.Rows("Template_Workflow_Map", "WTM_Code,WTM_ID:bigint,WB_Workflow_Type_Code,WT_Template_ID", "RFQ,3,RFQ,12", "OPS,4,OPS,13");
+            string body = Layout("Get_Worflow", "<strTemplateId>12</strTemplateId>");
+            Assert.Contains("WTM_ID>3<", body);
+            Assert.DoesNotContain("OPS", body);
+            Assert.Contains("WTM_Code>OPS<", Layout("Get_Worflow", "<strTemplateId></strTemplateId>"));
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_ButtonTargetField_ListsTheTabsButtonFields()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "Field_Name,Display_Name,UCIF_Misc1,UCIF_Misc2", "Book,Book Deal,button,Booking", "Price,Price Deal,button,Pricing");
+            string body = Layout("Get_ButtonTargetField", "<strTabName>Booking</strTabName>");
+            Assert.Contains("Display_Name>Book Deal<", body);
+            Assert.DoesNotContain("Price", body);
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_Function_Name_ListsTheProceduresOrFunctions()
+        {
+            _b.Rows("objects", "DB_Name,name,object_id:bigint,type", "PELRORIO COMMON,UCP_Calc,7,P", "PELRORIO COMMON,fn_Strike,8,FN");
+            string body = Layout("Get_Function_Name", "<Function_Type>sp</Function_Type><DB_name>Rates</DB_name>");
+            Assert.Contains("name>UCP_Calc<", body);
+            Assert.DoesNotContain("fn_Strike", body);
+            Layout("Get_Function_Name", "<Function_Type>Function</Function_Type><DB_name>Rates</DB_name>");
+            Assert.Contains("WHERE type in( 'TF' , 'FN','FT','IF')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_DB_Get_Entity_ListsTheActiveEntities()
+        {
+            _b.Rows("Entity_Master", "Entity_ID,Entity_Name,ActiveYN", "21,Main,Y", "22,Closed,N");
+            string body = Layout("DB_Get_Entity", "<UserID>ops</UserID>");
+            Assert.Contains("Entity_Name>Main<", body);
+            Assert.DoesNotContain("Closed", body);
         }
     }
 }
