@@ -766,5 +766,33 @@ namespace BackEnd.Tests
             Assert.Contains("Entity_Name>Main<", body);
             Assert.DoesNotContain("Closed", body);
         }
+    
+        /// <summary>GetUDFMetaDataFordatagrid and GetUDFMetaDatafordatagrid_tableExists: the template's deal entry fields, the first joined to the
+        /// columns of the template's table in its app user's schema (PelroRioApp where none).</summary>
+        [Fact]
+        public void MetaData_GridReaders_ReadTheTemplatesDealEntryFields()
+        {
+            _b.Rows("Template_Master", "TM_AppUserName,Template_Code", ",EQN");
+            _b.Rows("UDF_META_DATA", "Field_Name,Sr_No:bigint,Template_ID:bigint,Index_CoOrdinates,Mandatory", "Strike,4,12,Deal Entry,True", "Notes,5,12,Report,False");
+            string Grid(string op) => Meta(op, "<TemplateName>12</TemplateName><EntityID>21</EntityID><strTemplateCode>EQN</strTemplateCode>");
+
+            string body = Grid("GetUDFMetaDataFordatagrid");
+            Assert.Contains("Mandatory>True<", body);
+            Assert.DoesNotContain("Notes", body);
+            Assert.Contains("AND TABLE_SCHEMA ='PelroRioApp' AND TABLE_NAME ='EQN'", _b.SqlOutput);
+            Assert.Contains("Field_Name>Strike<", Grid("GetUDFMetaDatafordatagrid_tableExists"));
+        }
+
+        [Fact]
+        public void MetaData_SaveInto_RunsTheProcedureBetweenSnapshotsOfTheKnownFields()
+        {
+            _b.Rows("UCP_Insert_UDFMET", "Script", "ALTER TABLE EQN ADD Cap");
+            string body = Meta("SaveInto", "<oChangedLayoutFields" + MetaNs + "><a:UDT_UDFMET><a:Field_Name>Strike</a:Field_Name><a:Sr_No>4</a:Sr_No></a:UDT_UDFMET>"
+                + "<a:UDT_UDFMET><a:Field_Name>Cap</a:Field_Name><a:Sr_No>-1</a:Sr_No></a:UDT_UDFMET></oChangedLayoutFields><createdby>ops</createdby><s_templatecode>EQN</s_templatecode><EntityId>21</EntityId>");
+
+            Assert.Contains("Script>ALTER TABLE EQN ADD Cap<", body);
+            Assert.Contains("where template_code = 'EQN')  and   Sr_No in ('4')", _b.SqlOutput);
+            Assert.Contains("@CreatedBy=ops @Templatecode=EQN @EntityId=21", _b.SqlOutput);
+        }
     }
 }
