@@ -794,5 +794,15 @@ namespace BackEnd.Tests
             Assert.Contains("where template_code = 'EQN')  and   Sr_No in ('4')", _b.SqlOutput);
             Assert.Contains("@CreatedBy=ops @Templatecode=EQN @EntityId=21", _b.SqlOutput);
         }
+    
+        [Fact]
+        public void LayoutDesign_metadata_details_Custom_Tab_ListsTheTemplatesActiveCustomTabFields()
+        {
+            _b.Rows("UCP_LayoutMapping", "Field_Display_Name,ULM_Template_ID,ulm_Active_YN", "Vega Limit,12,Y", "Delta Limit,12,N", "Rho Limit,13,Y");
+            string body = Layout("metadata_details_Custom_Tab", "<templateID>12</templateID>");
+            Assert.Contains("Field_Display_Name>Vega Limit<", body);
+            Assert.DoesNotContain("Delta", body);
+            Assert.DoesNotContain("Rho", body);
+        }
     }
 }
