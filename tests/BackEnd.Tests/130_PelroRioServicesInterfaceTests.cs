@@ -119,14 +119,14 @@ namespace BackEnd.Tests
         }
 
         /// <summary>A disk mapping whose template (in the mapping) takes the deal's number and currency, and the rows of a deal.</summary>
-        private (string Out, string Export) DiskDeal(string template, int entity, string deal, string ccy)
+        private (string Out, string Export) DiskDeal(string template, int entity, string deal, string ccy, string channel = "HARDDRIVE", params (string Col, string Val)[] more)
         {
             string dir = TempDir(), output = Path.Combine(dir, "out"), export = Path.Combine(dir, "exp");
             Directory.CreateDirectory(output);
             Directory.CreateDirectory(export);
-            Map(template, "EQO", entity, "BOOK", "HARDDRIVE", ("Entity_Code", "E" + entity), ("Source_File_Path", Path.Combine(dir, "tpl.xml")), ("Use_Db_Template", "Y"),
+            Map(template, "EQO", entity, "BOOK", channel, new[] { ("Entity_Code", "E" + entity), ("Source_File_Path", Path.Combine(dir, "tpl.xml")), ("Use_Db_Template", "Y"),
                 ("FTDP_Template_Content", "<Trade><Id>[DFX_DEAL_NO]</Id><Ccy>[DFX_CCY]</Ccy></Trade>"), ("Source_File_Extension", "XML"), ("Output_Directory_Path", output),
-                ("Output_File_Extension", "xml"), ("Export_File_Path", export), ("Auto_Export_YN", "Y"));
+                ("Output_File_Extension", "xml"), ("Export_File_Path", export), ("Auto_Export_YN", "Y") }.Concat(more).ToArray());
             _b.Rows("USP_Interface_Get_Tags_Info", "COLUMN_NAME,DTI_DATA_TYPE,DTI_PRECISION", "DFX_DEAL_NO,VARCHAR,", "DFX_CCY,VARCHAR,");
             _b.Rows("USP_GET_STP_Message_Generation", "FTDP_ID:int,STP_Deal_No,OPTION_DEAL_NO,Event_Code", "7," + deal + ",O" + deal + ",BOOK");
             _b.Rows("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN", "DFX_DEAL_NO,DFX_CCY", deal + "," + ccy);
@@ -150,6 +150,47 @@ namespace BackEnd.Tests
             Assert.Contains("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN @DEAL_NO=D-150 @COLUMN_NAMES=DFX.DEAL_NO AS [DFX_DEAL_NO] ,DFX.CCY AS [DFX_CCY]", sql);
             Assert.Contains("USP_Get_STP_Message_Generation_Status @Deal_No=D-150 @TemplateID=70 @EntityID=150 @ProductID=5 @EventID=3 @InterfaceDealType=DEAL", sql);
             Assert.Contains("USP_Interface_STP_File_Monitor @Udt=[TVP", sql);
+        }
+
+        /// <summary>A DradaNor (WebMethod topic) mapping of the deal on 295's in-process broker, and a subscriber of its topic by 295's own client.</summary>
+        private dradaNor.Msg.IMessageConsumer DradaNorDeal(int entity, string deal, string clientGroup, int attempts)
+        {
+            _b.Settings("EQO_MIFID_ATTEMPTCOUNT," + attempts + "," + entity + ",", "EQO_MIFID_INTERVALBTWATTEMPT,0," + entity + ",");
+            DiskDeal("NEW_TRADE", entity, deal, "EUR", "DRADANOR", ("Server_Name", "127.0.0.1:6849"), ("Export_Topic_Name", "Stp" + entity), ("ClientGroup", clientGroup),
+                ("File_Sent_To", "STP"), ("Default_Mail_CC_Address", "SG"));
+            var connection = dradaNor.Msg.MsgFactory.GetConnectionFactory("127.0.0.1:6849").CreateConnection();
+            var session = connection.CreateSession(false, dradaNor.Msg.AcknowledgeMode.Auto);
+            var consumer = session.CreateConsumer(session.CreateTopic("Stp" + entity));
+            connection.Start();
+            return consumer;
+        }
+
+        [Fact]
+        public void FileGenService_DradaNor_PublishesTheDealsMessageOnTheTopicAndMarksItExported()
+        {
+            var consumer = DradaNorDeal(160, "D-160", "JMSClient", 3);
+
+            var (status, body) = Driver("FileGenService", FileGen("NEW_TRADE", 160, "D-160"));
+
+            Assert.True(200 == (int)status, body);
+            var got = (dradaNor.Msg.ITextMessage)consumer.Receive(5000);
+            Assert.Equal(new object[] { "<Trade><Id>D-160</Id><Ccy>EUR</Ccy></Trade>", "D-160", "TRADEDATA", "STP", "SG" },
+                new object[] { got.Text, got.GetStringProperty("contractId"), got.GetStringProperty("typeName"), got.GetStringProperty("sender"), got.GetStringProperty("countryCode") });
+            Assert.Null(consumer.ReceiveNoWait());
+            Assert.Contains("@dealNo=D-160 @triCount=1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FileGenService_DradaNor_RefusedPushIsTriedTheConfiguredTimesAndNothingIsSent()
+        {
+            var consumer = DradaNorDeal(161, "D-161", "", 2);
+
+            var (status, body) = Driver("FileGenService", FileGen("NEW_TRADE", 161, "D-161"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Null(consumer.ReceiveNoWait());
+            Assert.Contains("@dealNo=D-161 @triCount=2", _b.SqlOutput);
+            Assert.DoesNotContain("@dealNo=D-161 @triCount=3", _b.SqlOutput);
         }
 
         [Fact]

@@ -496,7 +496,6 @@ namespace PelroRio.Services.Interface.Service
                         }
                     #endregion
                     #region DradaNor
-#if WEBMETHOD_MQ // DradaNorAExport is out of the build: it needs 019's WebMethodMQServices (out, see README)
                     case "DRADANOR":
                         {
                             // Unlike the other channels, DradaNor also receives the order, quote
@@ -505,7 +504,6 @@ namespace PelroRio.Services.Interface.Service
                             _retval = export.Export(this.oConfig_Data, this.oIntMap_Settings, this.STP_Deal_No, this.OrderID, this.QuoteRequestId, this.UniqueMessageRef_ID, TargetFileContent);
                             break;
                         }
-#endif
                         #endregion
                 }
 
