@@ -325,5 +325,25 @@ namespace BackEnd.Tests
 
             Assert.Contains("\"Dealer_External_ID\":\"D7\"", body);
         }
+
+        /// <summary>The RMs for a login: a dealer's entity's dealers, else the login's mapped RMs; WithMode picks the same two by its QueryString (RM: the mapped ones).</summary>
+        [Fact]
+        public void Get_RM_Details_AndWithMode_AnswerTheDealersOrTheMappedRMs()
+        {
+            _b.ClearRows();
+            _b.Rows("Login", "U_ID,Login_Entity_Id,L_Id", "DEALER1,4,d1", "RMUSER,4,r1");
+            _b.Rows("DealerDetails", "Rm_Name,Rm_Id,Dealer_Entity_Id,DealerActivationFlag:int", "Ann,D1,4,0", "Bob,D2,5,0");
+            _b.Rows("Login_RM_Map", "Rm_Name,Rm_Id,Loginid,DealerActivationFlag:int", "Cat,R1,r1,0", "Dan,R2,x,0");
+
+            string dealer = Ok("Get_RM_Details?I_strLoginID=d1&searchString=A");
+            Assert.Contains("\"Rm_Name\":\"Ann\"", dealer);
+            Assert.DoesNotContain("Bob", dealer);
+            Assert.Contains("\"Rm_Id\":\"R1\"", Ok("Get_RM_Details?I_strLoginID=r1&searchString=C"));
+            Assert.Contains("Cat", Ok("Get_RM_DetailsWithMode?QueryString=RM&I_strLoginID=r1&searchString=C"));
+            string byEntity = Ok("Get_RM_DetailsWithMode?QueryString=X&I_strLoginID=r1&searchString=A");
+            Assert.Contains("Ann", byEntity);
+            Assert.DoesNotContain("Cat", byEntity);
+            Assert.Contains("@searchString=%A%", _b.SqlOutput);
+        }
     }
 }
