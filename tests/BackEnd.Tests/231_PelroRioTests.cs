@@ -345,5 +345,20 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("Cat", byEntity);
             Assert.Contains("@searchString=%A%", _b.SqlOutput);
         }
+
+        /// <summary>The entity's active customers of the name, in the private books or out of them.</summary>
+        [Fact]
+        public void GetPrivateNotPrivateCustDetails_KeepsTheEntitysCustomersInOrOutOfThePrivateBooks()
+        {
+            _b.Rows("CustomerDetails", "CustomerID:bigint,CustomerName,Customer_Entity_Id,CustomerActivationFlag", "7,Ann,3,0", "8,Bob,4,0");
+
+            string body = Ok("GetPrivateNotPrivateCustDetails?QueryString=A&Mode=CustomerName&EntityID=3&LoginId=u1&PrivateOrNOt=Private");
+            Assert.Contains("\"CustomerName\":\"Ann\"", body);
+            Assert.DoesNotContain("Bob", body);
+            Ok("GetPrivateNotPrivateCustDetails?QueryString=A&Mode=CustomerName&EntityID=3&LoginId=u1&PrivateOrNOt=Public");
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND BookName IN (", sql);
+            Assert.Contains("AND BookName NOT IN (", sql);
+        }
     }
 }
