@@ -28,7 +28,8 @@ namespace BackEnd.Tests
 
         // The writers that pass their arguments to one procedure and answer whether it ran: Assign_And_Lock_Orders,
         // TSOXRepairOrderUpdate, TSOXRepairCancelOrder, TSOXRepairOrderQueueMovements, Insert_NoteDeal_AuditTrail,
-        // Cancel_Customer_Trades, ExpiredUnblockFailed_Bonds/_CD/_TBill, BlockUnblockSuccess_CD/_TBill, Update_SpotPrice;
+        // Cancel_Customer_Trades, ExpiredUnblockFailed_Bonds/_CD/_TBill, BlockUnblockSuccess_CD/_TBill, Update_SpotPrice,
+        // Update_Counterparty_Order_And_Rst_Customer_Deal (the deal's figures as one XML);
         // and the end-of-day jobs that answer nothing: ResumePartFillCustomerOrder, AutoTradeConfirmation,
         // MidAutoTradeConfirmation, ExpireIndPriceRequest.
         [Theory]
@@ -51,6 +52,12 @@ namespace BackEnd.Tests
         [InlineData("AutoTradeConfirmation", "<Entity_Code>SG</Entity_Code>", "EXEC USP_Get_DoneTrades @Entity_Code=SG", "AutoTradeConfirmationResponse")]
         [InlineData("MidAutoTradeConfirmation", "<Entity_Code>SG</Entity_Code><CutOffTime>12:00</CutOffTime>", "EXEC USP_Get_MidDayDoneTrades @Entity_Code=SG @Time=12:00", "MidAutoTradeConfirmationResponse")]
         [InlineData("ExpireIndPriceRequest", "<Entity_Code>SG</Entity_Code>", "EXEC USP_EndOfDay_Ind_Price_Expiry @Entity_Code=SG", "ExpireIndPriceRequestResponse")]
+        [InlineData("Update_Counterparty_Order_And_Rst_Customer_Deal", "<MO_ID>M1</MO_ID><cptyNominalAmount>1000</cptyNominalAmount><cptyNoOfShares>10</cptyNoOfShares>"
+            + "<strExecutionPrice>99.5</strExecutionPrice><strSettlementAmt>995</strSettlementAmt><strInterestAmt>5</strInterestAmt><strCustDealIDcsv>D1,D2</strCustDealIDcsv>"
+            + "<strCPTYNominal>1000</strCPTYNominal><strCPTYNoteDeal_IDDeleteCSV>D3</strCPTYNoteDeal_IDDeleteCSV><SettlDate>09-Mar-2026</SettlDate>",
+            "EXEC USP_TSOX_Update_Counterparty_Order_And_Reset_Customer_Deal @MO_ID=M1 @DealDetails_XML=<ROOT><DealDetails><NominalAmt>1000</NominalAmt><NoOfShares>10</NoOfShares>"
+            + "<ExecutionPrice>99.5</ExecutionPrice><SettlementAmt>995</SettlementAmt><InterestAmt>5</InterestAmt><SettlementDate>09-Mar-2026</SettlementDate></DealDetails></ROOT>"
+            + " @Cust_Deal_ID_csv=D1,D2 @CPTYNominal=1000 @CPTYNoteDeal_IDDeleteCSV=D3", "Result>true<")]
         public void ProcedureWriters_PassTheirArguments(string operation, string body, string sql, string answer)
         {
             Assert.Contains(answer, Call(operation, body));
@@ -78,12 +85,15 @@ namespace BackEnd.Tests
             Assert.Contains("EXEC " + procedure + " " + args, _b.SqlOutput);
         }
 
+        private const string Grid = "<I_strNoteMasterID>12</I_strNoteMasterID><Mode>OPEN</Mode>";
         private const string Agg = "<noteMasterID>12</noteMasterID><BuySellDirection>B</BuySellDirection><EntityID>1</EntityID><LoginID>ops</LoginID><RO_ID>R1</RO_ID>";
         private const string AggSql = "@NoteMasterID=12 @BSDirection=B @EntityID=1 @LoginID=ops @ROID=R1";
 
         // The look-ups that read one table and answer its rows: Get_SchemeCodes, Get_CounterPartyDetails, Get_IssuerDetails,
         // Get_UDFMETADATADetails, Chk_DB_HedgePrice, Chk_DB_LockProduct, Get_Note_Issuer_Date_Offset, Get_ddlSubInvestmentCodeDetails,
-        // Get_CombinedDeals, Get_POID_GrdFill_Details_Assigned.
+        // Get_CombinedDeals, Get_POID_GrdFill_Details_Assigned, Get_POID_GrdFill_Details(_SELL, _SingleROID), Get_BuyOrders_Counterparty,
+        // Get_SellOrders_Counterparty, Get_CombinedOrders, Update_OrderDetails_After_Assigned, Get_ProductDetails, GetBondDetails,
+        // Get_Note_Master_Data, Get_RFQ_Details.
         [Theory]
         [InlineData("Get_SchemeCodes", "<HomeEntityEntityID>1</HomeEntityEntityID><UserId>ops</UserId><blnLoginFav>false</blnLoginFav>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias", "7,Gold,GLD", "Scheme_Name>Gold<")]
         [InlineData("Get_CounterPartyDetails", "<I_strMode>HEDGE</I_strMode><HomeEntityEntityID>1</HomeEntityEntityID><UserID>ops</UserID><blnLoginFav>true</blnLoginFav>",
@@ -96,6 +106,17 @@ namespace BackEnd.Tests
         [InlineData("Get_ddlSubInvestmentCodeDetails", "<NH_Investment_Code>IC1</NH_Investment_Code>", "note_master", "Investment_Code,Series_No", "IC1,IC1", "Investment_Code>IC1<")]
         [InlineData("Get_CombinedDeals", "<I_strNoteMasterID>12</I_strNoteMasterID>", "note_deals", "Note_Deal_Id,Customer_Name", "ND7,Jane", "Customer_Name>Jane<")]
         [InlineData("Get_POID_GrdFill_Details_Assigned", "<I_strNoteMasterID>12</I_strNoteMasterID><Mode>A</Mode><UserMode>U</UserMode>", "NOTE_ORDER_RM", "Order_No,Customer_Name", "O5,Jane", "Order_No>O5<")]
+        [InlineData("Get_POID_GrdFill_Details", Grid + "<Ro_Id>R6</Ro_Id>", "NOTE_ORDER_RM", "Order_No,Lockedby", "R6,ann", "Lockedby>ann<")]
+        [InlineData("Get_POID_GrdFill_Details_SELL", Grid, "NOTE_ORDER_RM", "Order_No,BS_Direction", "R7,SELL", "Order_No>R7<")]
+        [InlineData("Get_POID_GrdFill_Details_SingleROID", Grid + "<Ro_Id>R8</Ro_Id>", "CustomerDetails_Misc", "Order_No,OrderType", "R8,LIMIT ORDER", "OrderType>LIMIT ORDER<")]
+        [InlineData("Get_BuyOrders_Counterparty", Grid + "<Ro_Id></Ro_Id>", "NOTE_ORDER_RM", "Order_No,Customer_Name", "R9,Bank", "Customer_Name>Bank<")]
+        [InlineData("Get_SellOrders_Counterparty", Grid + "<Ro_Id></Ro_Id>", "NOTE_ORDER_RM", "Order_No,Customer_Name", "R10,Fund", "Customer_Name>Fund<")]
+        [InlineData("Get_CombinedOrders", Grid + "<Ro_Id></Ro_Id>", "NOTE_ORDER_RM", "Order_No,BS_Direction", "R11,BUY", "BS_Direction>BUY<")]
+        [InlineData("Update_OrderDetails_After_Assigned", "<Note_Master_Id>12</Note_Master_Id>", "NOTE_ORDER_RM", "Sub_Investment_Code,Total_Assigned_Amount:float", "IC2,5000", "Total_Assigned_Amount>5000<")]
+        [InlineData("Get_ProductDetails", "<I_strNoteMasterID>12</I_strNoteMasterID>", "Note_Master", "Template_Code:bigint,C_Fixing_Frequency", "31,M", "Template_Code>31<")]
+        [InlineData("GetBondDetails", "<RO_ID>R1</RO_ID>", "Note_Order_RM", "Entity_ID,Product_ID,Currency", "1,12,SGD", "Currency>SGD<")]
+        [InlineData("Get_Note_Master_Data", "<I_strNoteMasterID>12</I_strNoteMasterID>", "Note_Master", "ISIN,Currency", "SG123,SGD", "ISIN>SG123<")]
+        [InlineData("Get_RFQ_Details", "<strRfqId>41</strRfqId>", "BOND_Price_Response_Details", "BPRD_OfferPrice,BPRD_BidPrice", "99.6,99.4", "BPRD_BidPrice>99.4<")]
         public void TableLookups_AnswerTheRowsOfTheirTable(string operation, string body, string table, string header, string row, string answer)
         {
             _b.Rows(table, header, row);
@@ -139,7 +160,9 @@ namespace BackEnd.Tests
         }
 
         // The writers that update one row by their arguments: Update_OrderDetails (Approve stamps, Reject clears),
-        // Update_OrderDetailsByAssignee, Update_LaunchedByAt, Update_Approved_At_Approved_By, Update_NoteOrderRMDataOrder.
+        // Update_OrderDetailsByAssignee, Update_LaunchedByAt, Update_Approved_At_Approved_By, Update_NoteOrderRMDataOrder;
+        // and the lapsing of a note's orders, which write the next table once the first is done:
+        // Update_NoteOrderRMDataByNoteMasterId, Update_NoteDealsByNoteMasterId.
         [Theory]
         [InlineData("Update_OrderDetails", "<Mode>Approve</Mode><Order_No>R1</Order_No><ConfirmedDate>05-Mar-2026</ConfirmedDate><UserId>ops</UserId>",
             "SET Order_Confirmed_At =@ConfirmedDate  ,Order_Confirmed_By =@UserId WHERE RO_Id =@Order_No @UserId=ops @Order_No=R1 @ConfirmedDate=05-Mar-2026")]
@@ -151,6 +174,9 @@ namespace BackEnd.Tests
             "set  Launched_By=@UserId  ,Launch_Date=@ServerDateTime Where Note_Master_Id=@Note_Master_Id @Note_Master_Id=12 @UserId=ops @ServerDateTime=05-Mar-2026")]
         [InlineData("Update_Approved_At_Approved_By", "<I_strROID>R1</I_strROID><I_strLogin>ops</I_strLogin>", "set Approved_At=getdate(),Approved_By=@I_strLogin  where RO_ID=@I_strROID @I_strROID=R1 @I_strLogin=ops")]
         [InlineData("Update_NoteOrderRMDataOrder", "<Note_Master_Id>12</Note_Master_Id>", "Filled_Status = 'LAPSED' where  RO_Id =@Note_Master_Id @Note_Master_Id=12")]
+        [InlineData("Update_NoteOrderRMDataByNoteMasterId", "<Note_Master_Id>12</Note_Master_Id>", "set  Verify_YN_Flag='N' where Note_Master_Id=@Note_Master_Id @Note_Master_Id=12")]
+        [InlineData("Update_NoteDealsByNoteMasterId", "<Note_Master_Id>12</Note_Master_Id><CreatedAt>05-Mar-2026</CreatedAt><CreatedBy>ops</CreatedBy>",
+            "NH_Cancelled_At=@CreatedAt  WHERE  NH_Active_YN='Y' And NH_Note_Master_ID=@Note_Master_Id @CreatedAt=05-Mar-2026 @Note_Master_Id=12")]
         public void RowWriters_UpdateByTheirArguments(string operation, string body, string sql)
         {
             Assert.Contains("Result>true<", Call(operation, body));
@@ -165,6 +191,16 @@ namespace BackEnd.Tests
             Assert.Contains("Result>false<", Call("Chk_DB_LaunchedByAt", "<Note_Master_Id>12</Note_Master_Id>"));
             _b.Rows("Note_Master", "Note_Master_Id,Launched_By,Launch_Date", "12,ops,05-Mar-2026");
             Assert.Contains("Result>true<", Call("Chk_DB_LaunchedByAt", "<Note_Master_Id>12</Note_Master_Id>"));
+        }
+
+        [Fact]
+        public void CheckConfirmAtBy_IsTrueOnlyWhenTheOrderIsConfirmedAtAndBy()
+        {
+            const string Args = "<Order_No>R1</Order_No><ServerDateTime>x</ServerDateTime><UserId>ops</UserId>";
+            _b.Rows("Note_Order_RM", "Order_Confirmed_At,Order_Confirmed_By", "05-Mar-2026,");
+            Assert.Contains("Result>false<", Call("Check_ConfirmAt_By", Args));
+            _b.Rows("Note_Order_RM", "Order_Confirmed_At,Order_Confirmed_By", "05-Mar-2026,ops");
+            Assert.Contains("Result>true<", Call("Check_ConfirmAt_By", Args));
         }
 
         [Fact]
@@ -313,6 +349,52 @@ namespace BackEnd.Tests
             string body = Call("Lock_Product_For_Hedging", req);
             Assert.Contains("I_blnProductAlreadyLocked>true<", body);
             Assert.Contains("I_strProductAlreadyLocked_By>ann<", body);
+        }
+
+        [Fact]
+        public void UnLockProductForHedging_DropsTheUsersOwnLockAndNamesAnotherHolder()
+        {
+            string req = "<objUnLockProd_Details_Req " + Dc + "><a:I_lngNote_Master_ID>12</a:I_lngNote_Master_ID><a:I_strObjectType>NOTE</a:I_strObjectType>"
+                + "<a:I_strUser>OPS</a:I_strUser></objUnLockProd_Details_Req><blnCloseConn>true</blnCloseConn>";
+            _b.Rows("LockStatus", "ObjectCode,ObjectID,LockedBy,LockedAt", "NOTE,12,ops,05-Mar-2026");
+
+            Assert.DoesNotContain("O_strLockedBy>ops<", Call("UnLock_Product_For_Hedging", req));
+            Assert.Contains("Where ObjectCode = @ObjectCode    And ObjectID = @ObjectID @ObjectCode=NOTE @ObjectID=12", _b.SqlOutput);
+
+            _b.Rows("LockStatus", "ObjectCode,ObjectID,LockedBy,LockedAt", "NOTE,12,ann,05-Mar-2026");
+            Assert.Contains("O_strLockedBy>ann<", Call("UnLock_Product_For_Hedging", req));
+        }
+
+        [Fact]
+        public void TSOXRepairReinitializeCustomerDeal_HandsTheOrderToAllItsDealsDealers()
+        {
+            _b.Rows("Note_Deals", "filled_by", "ann", "bob");
+
+            Assert.Contains("Result>true<", Call("TSOXRepairReinitializeCustomerDeal", "<RO_ID>R1</RO_ID><TradeDate>05-Mar-2026</TradeDate>"));
+            Assert.Contains("SET Filled_By = @FilledBy", _b.SqlOutput);
+            Assert.Contains("@RO_ID=R1 @TradeDate=05-Mar-2026 @FilledBy=ann,bob", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetSortedRoIdToUpdateMarketOrder_AnswersTheLaddersAggregatedOrders()
+        {
+            _b.Rows("Get_Aggregated_Orders", "Order_No,Order_Amount", "R4,1000");
+
+            Assert.Contains("Order_No>R4<", Call("Get_Sorted_RO_ID_To_Update_Market_Order", "<strLadderID>L1</strLadderID><strEntityID>1</strEntityID>"));
+            Assert.Contains("@LadderedID=L1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PartialHedging_AnswersTheOrdersTheAllocationFilled()
+        {
+            _b.Rows("USP_SP_OrderAllocation", "RO_ID,Filled_Amt,Pending_Amt_After_Filling:float", "R1,600,400");
+
+            string body = Call("Partial_Hedging", "<objReq " + Dc + "><a:I_AllocationMethod>PRO</a:I_AllocationMethod><a:I_Note_Master_ID>12</a:I_Note_Master_ID>"
+                + "<a:I_PO_ID>P9</a:I_PO_ID><a:I_RO_ID>R1</a:I_RO_ID><a:I_UpdateYN>Y</a:I_UpdateYN><a:I_filled>600</a:I_filled><a:PerUnitEquivalentAmount>1</a:PerUnitEquivalentAmount>"
+                + "<a:UserID>ops</a:UserID></objReq>");
+
+            Assert.Contains("Pending_Amt_After_Filling>400<", body);
+            Assert.Contains("EXEC USP_SP_OrderAllocation @Note_Master_ID=12 @PO_ID=P9 @OrderEntryBy=N @filled=600 @filled_By=ops @AllocationMethod=PRO @UpdateYN=Y", _b.SqlOutput);
         }
 
         [Fact]
