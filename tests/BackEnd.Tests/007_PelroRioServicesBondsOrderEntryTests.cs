@@ -28,7 +28,8 @@ namespace BackEnd.Tests
         }
 
         // The look-ups that pass their arguments to one procedure and answer its rows: DB_Get_Bond_Order_Details, GET_Prod_Details,
-        // Get_DefaultSpreads, Get_Min_MaxSpread, Check_Allow_Show_ORD_Ind, GET_RFQ_Response_Details, get_SuitabilityStatus.
+        // Get_DefaultSpreads, Get_Min_MaxSpread, Check_Allow_Show_ORD_Ind, GET_RFQ_Response_Details, get_SuitabilityStatus,
+        // Get_Callback_FO_Details, Get_Note_Master_Data, DB_Get_Request_Order_Details.
         [Theory]
         [InlineData("DB_Get_Bond_Order_Details", "\"R1\"", "usp_Get_Bond_Order_Details", "@strOrderNO=R1", "Exotic_type", "Limit")]
         [InlineData("GET_Prod_Details", "{\"search_by\":\"ISIN\",\"search_Text\":\"XS1\"}", "usp_GET_Prod_Details", "@search_by=ISIN @search_Text=XS1", "ISIN", "XS1")]
@@ -37,6 +38,9 @@ namespace BackEnd.Tests
         [InlineData("Check_Allow_Show_ORD_Ind", "\"ops\"", "USP_GetWorkflowTypeByLogin", "@LoginID=ops", "WTM_Code", "BOND")]
         [InlineData("GET_RFQ_Response_Details", "\"Q1\"", "usp_Get_RFQ_Response_Details", "@RFQ_Response_ID=Q1", "RFQ_OrdStatus", "Filled")]
         [InlineData("get_SuitabilityStatus", "\"R1\"", "Usp_Suitabilty_status_fetch_failedrules", "@RefID=R1", "Status", "Failed")]
+        [InlineData("Get_Callback_FO_Details", "\"F1\"", "Usp_Callback_FO_ContactNo", "@RefID=F1", "Placement_mode", "Phone")]
+        [InlineData("Get_Note_Master_Data", "\"12\"", "usp_Get_Note_Master_Data", "@I_strNoteMasterID=12", "ISIN", "XS2")]
+        [InlineData("DB_Get_Request_Order_Details", "\"R1\"", "usp_Get_Request_Order_Details", "@OrderNO=R1", "Exotic_type", "Market")]
         public void ProcedureLookups_AnswerTheRowsOfTheirProcedure(string operation, string json, string procedure, string args, string column, string value)
         {
             _b.Rows(procedure, column, value);
@@ -47,7 +51,9 @@ namespace BackEnd.Tests
 
         // The look-ups that read one table and answer its rows: Get_CCY_Data, DB_Get_CCY_Rounding, Get_Product_Class_ID,
         // Get_Entity_Details, Get_Customer_Tier, DB_Get_Party_ID_Of_SGX, Get_Selected_TemplateName, Get_CounterPartyDetails,
-        // Get_Callback_Common_Data, Get_Caller_LoginDetails, Get_LockProduct_Details, Get_FilledAmt_LeavesQty.
+        // Get_Callback_Common_Data, Get_Caller_LoginDetails, Get_LockProduct_Details, Get_FilledAmt_LeavesQty, Get_Common_Data_Val,
+        // Get_Callback_Ord_Details, DB_Get_DeletionReason, DB_Get_YieldBand, DB_Get_MaturityBand, DB_Get_NotionalBand, DB_Get_DeltaBand,
+        // DB_ValidateCustomerStatus, Get_Active_Books, FillInputBy, Get_NMID_BSDirection, Get_Total_Remaining_Inventory_Bond, Get_Note_Master_Data_EQ2.
         [Theory]
         [InlineData("Get_CCY_Data", "{}", "assetdef", "Id:bigint,Code,DecimalAmount,TypeMarket", "1,USD,2,FX", "Code>USD<")]
         [InlineData("DB_Get_CCY_Rounding", "\"JPY\"", "assetdef", "DecimalAmount:bigint,DecimalRate:bigint,Code,TypeMarket", "0,3,JPY,FX", "DecimalRate>3<")]
@@ -61,6 +67,19 @@ namespace BackEnd.Tests
         [InlineData("Get_Caller_LoginDetails", "\"ops\"", "Login", "userID,userName,ExtensionNo,L_ID", "ops,Ops Desk,123,ops", "ExtensionNo>123<")]
         [InlineData("Get_LockProduct_Details", "{\"Ro_Id\":\"R1\",\"ObjCode\":\"B\"}", "LockStatus", "ObjectID,ObjectCode,LockedBy", "R1,B,ann", "LockedBy>ann<")]
         [InlineData("Get_FilledAmt_LeavesQty", "\"R1\"", "note_order_rm", "RO_id,TSOX_Filled_Amount:float,TSOX_Leaves_Amount:float", "R1,600,400", "TSOX_Leaves_Amount>400<")]
+        [InlineData("Get_Common_Data_Val", "\"Region\"", "Common_Data", "Data_Value,Data_Type,Misc1", "Asia,Region,1", "Data_Value>Asia<")]
+        [InlineData("Get_Callback_Ord_Details", "\"R1\"", "Callback_verification_Details", "call_staff_Id,caller_name", "S1,Ann", "caller_name>Ann<")]
+        [InlineData("DB_Get_DeletionReason", "{}", "Fxo_Deletion_Reason", "FXO_Reason_Code,FXO_External_Reason_Code,FXO_Reason_Long_Name", "Financial Amendment,FA1,Price changed", "FXO_Reason_Long_Name>Price changed<")]
+        [InlineData("DB_Get_YieldBand", "{\"I_DepoCcy\":\"USD\",\"I_EntityID\":\"1\"}", "bandyield", "ID:bigint,BandCode", "1,Y1", "BandCode>Y1<")]
+        [InlineData("DB_Get_MaturityBand", "{\"I_DepoCcy\":\"USD\",\"I_EntityID\":\"1\",\"I_ProductCode\":\"BOND\"}", "BandMaturity", "ID:bigint,BandCode", "2,M1", "BandCode>M1<")]
+        [InlineData("DB_Get_NotionalBand", "{\"I_Ccy\":\"USD\",\"I_EntityID\":\"1\",\"I_ProductCode\":\"BOND\"}", "BandNotional", "ID:bigint,BandCode", "3,N1", "BandCode>N1<")]
+        [InlineData("DB_Get_DeltaBand", "{\"I_CcyPair\":\"USDSGD\",\"I_EntityID\":\"1\",\"ProductCode\":\"BOND\",\"ProductID\":\"9\"}", "banddelta", "ID:bigint,BandCode", "4,D1", "BandCode>D1<")]
+        [InlineData("DB_ValidateCustomerStatus", "\"C7\"", "CustomerDetails", "CustomerActivationFlag,DisabledFlag", "Y,0", "CustomerActivationFlag>Y<")]
+        [InlineData("Get_Active_Books", "{\"DealerId\":\"D1\",\"Entity_Id\":\"1\"}", "DealerDetails", "BookName,BookId", "Gov,B9", "BookId>B9<")]
+        [InlineData("FillInputBy", "\"ops\"", "Login_RM_Map", "dealername,dealerid", "Ann,D2", "dealername>Ann<")]
+        [InlineData("Get_NMID_BSDirection", "\"Q1\"", "Note_Master", "Note_Master_Id,RFQ_BuySell", "12,SELL", "RFQ_BuySell>SELL<")]
+        [InlineData("Get_Total_Remaining_Inventory_Bond", "{\"I_strNoteMasterID\":\"12\",\"CustID\":\"C7\"}", "customer_holding_Details", "Net_Nominal_Amount", "7000", "Net_Nominal_Amount>7000<")]
+        [InlineData("Get_Note_Master_Data_EQ2", "{\"Ticker\":\"D05\",\"exchange\":\"SGX\"}", "Note_Master", "ISIN,Feedcode", "SG9,D05", "ISIN>SG9<")]
         public void TableLookups_AnswerTheRowsOfTheirTable(string operation, string json, string table, string header, string row, string answer)
         {
             _b.Rows(table, header, row);
@@ -82,7 +101,7 @@ namespace BackEnd.Tests
 
         // The writers that pass their arguments to one procedure or statement and answer whether it ran: TokenInsertion_Inventory,
         // pushToken (the procedure it is given), Update_Queue_After_API_Response_Fail, UnlockUserAfterLogOut, update_IPOOrderSuit_Flag,
-        // IPO_Suita_status_Deal_details_update, OnScreenNotification_ClearNotification.
+        // IPO_Suita_status_Deal_details_update, OnScreenNotification_ClearNotification, ReassignDealer, fun_Update_NORM_LoanID, Insert_Collateral_Data.
         [Theory]
         [InlineData("TokenInsertion_Inventory", "{\"Order_id\":\"R1\",\"login_id\":\"ops\"}", "EXEC USP_TokenInsertion_Order_RM_Bonds_Inventory @Order_id=R1 @login_id=ops")]
         [InlineData("pushToken", "{\"strButtonId\":\"B1\",\"strTokenId\":\"T1\",\"sQueuePushSPName\":\"USP_PUSH_NEXT\",\"intNoteMasterID\":\"12\",\"UserID\":\"ops\",\"strRemark\":\"ok\",\"strMessage\":\"m\"}",
@@ -92,6 +111,9 @@ namespace BackEnd.Tests
         [InlineData("update_IPOOrderSuit_Flag", "{\"flag\":\"Y\",\"ro_id\":\"R1\"}", "set Exotic_Misc5 = @flag where ro_id = @ro_id @flag=Y @ro_id=R1")]
         [InlineData("IPO_Suita_status_Deal_details_update", "{\"NoteMasterId\":\"12\",\"EntityId\":\"1\",\"OrderID\":\"R1\"}", "EXEC Usp_Bond_IPOStatus_DealDetailsUpdate @NoteMasterId=12 @EntityId=1 @OrderID=R1")]
         [InlineData("OnScreenNotification_ClearNotification", "{\"L_ID\":\"ops\",\"WTM_ID\":\"3\"}", "EXEC USP_OnScreenNotification_ClearNotification @Workflow_ID=3 @L_ID=ops")]
+        [InlineData("ReassignDealer", "{\"TokenID\":\"T1\",\"Dealer\":\"ann\"}", "set  LockedBy = @Dealer where  ObjectID = @TokenID @TokenID=T1 @Dealer=ann")]
+        [InlineData("fun_Update_NORM_LoanID", "{\"Loan_ID\":\"L5\",\"RO_ID\":\"R1\"}", "set  PREM_PAYABLE_PC = @Loan_ID where  RO_ID = @RO_ID @Loan_ID=L5 @RO_ID=R1")]
+        [InlineData("Insert_Collateral_Data", "{\"RO_ID\":\"D1\",\"Template_Id\":\"5\",\"Filled_by\":\"ops\"}", "EXEC USP_Insert_CollateralDeals @Note_Deal_Id=D1 @Template_id=5 @Filled_by=ops @RecordExists=N @Mode=SIMULATION")]
         public void Writers_PassTheirArguments(string operation, string json, string sql)
         {
             Assert.Contains(">true<", Post(operation, json));
@@ -137,7 +159,8 @@ namespace BackEnd.Tests
         }
 
         // The look-ups that answer one value of their table's first row, or nothing: Get_WFLButtonId_for_callback, DB_Get_BookId,
-        // DB_Get_DealerId, DB_Get_CustomerGroup, checkBond_NotEnrichedBBG, Get_Quanto_YN, Get_Issuer_Name.
+        // DB_Get_DealerId, DB_Get_CustomerGroup, checkBond_NotEnrichedBBG, Get_Quanto_YN, Get_Issuer_Name, get_IPOFilledAmount,
+        // DB_Get_CustomerTaxStatus, DB_Get_CustomerType.
         [Theory]
         [InlineData("Get_WFLButtonId_for_callback", "{\"wb_caption\":\"Confirm\",\"product\":\"BOND\"}", "Workflow_Type_Master", "WB_ID,WTM_Code,WB_Caption", "77,BOND,Confirm")]
         [InlineData("DB_Get_BookId", "\"B1\"", "BookDetails", "BookId,BookName", "77,B1")]
@@ -146,11 +169,32 @@ namespace BackEnd.Tests
         [InlineData("checkBond_NotEnrichedBBG", "\"12\"", "note_master", "prematured_YN,note_master_ID", "77,12")]
         [InlineData("Get_Quanto_YN", "\"5\"", "Template_Master", "misc2,Template_Id", "77,5")]
         [InlineData("Get_Issuer_Name", "\"4\"", "Issuer_master", "issuer_Name,Issuer_id", "77,4")]
+        [InlineData("get_IPOFilledAmount", "\"R1\"", "note_order_rm", "TSOX_Filled_Amount,ro_id", "77,R1")]
+        [InlineData("DB_Get_CustomerTaxStatus", "\"C7\"", "CustomerDetails", "CustomerStatus,CustomerID", "77,C7")]
+        [InlineData("DB_Get_CustomerType", "\"Jane\"", "CustomerDetails", "CustomerType,CustomerName", "77,Jane")]
         public void ValueLookups_AnswerTheFirstRowsValue(string operation, string json, string table, string header, string row)
         {
             Assert.DoesNotContain(">77<", Post(operation, json));
             _b.Rows(table, header, row);
             Assert.Contains(">77<", Post(operation, json));
+        }
+
+        [Fact]
+        public void CheckDealer_IsTrueWhenAnotherDealerHoldsTheToken()
+        {
+            _b.Rows("lockstatus", "LockedBy", "ann");
+            Assert.Contains(">true<", Post("CheckDealer", "{\"TokenID\":\"T1\",\"Dealer\":\"ops\"}"));
+            Assert.Contains(">false<", Post("CheckDealer", "{\"TokenID\":\"T1\",\"Dealer\":\"ann\"}"));
+        }
+
+        [Fact]
+        public void CheckCaptureMarketTradeForIPO_IsTrueWhenTheRetapHasACounterpartyDeal()
+        {
+            const string Json = "{\"NoteMasterID\":\"12\",\"RetapId\":\"2\"}";
+            Assert.Contains(">false<", Post("CheckCaptureMarketTradeForIPO", Json));
+            _b.Rows("Note_deals", "Note_Deal_Id", "ND1");
+            Assert.Contains(">true<", Post("CheckCaptureMarketTradeForIPO", Json));
+            Assert.Contains("@NoteMasterID=12 @RetapID=2", _b.SqlOutput);
         }
 
         [Fact]
