@@ -311,6 +311,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetOrderAlertJsonOnScreenNotification_IsAGetAnsweringTheUsersCounts()
+        {
+            _b.Rows("OnScreenNotification_Master", "L_Id,Order_Blotter_NotificationCount", "ops,4");
+
+            Assert.Contains("\"Order_Blotter_NotificationCount\":\"4\"", new WebClient().DownloadString(Url("Get_Order_Alert_JSON_OnScreenNotification") + "?L_ID=ops"));
+            Assert.Contains("@L_ID=ops", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetOrderAlertJson_IsAGetAnsweringTheTopOrder()
         {
             _b.Rows("Get_top_orderNumber_For_Bonds", "RO_Id", "R77");
