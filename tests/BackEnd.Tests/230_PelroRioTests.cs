@@ -6,6 +6,7 @@ namespace BackEnd.Tests
 {
     /// <summary>230_PelroRio: the setup workflow services (SetupWorkflow and SetupWorkflow_MultiEdit, SOAP), as the host hosts them.</summary>
     [Collection("BackEnd")]
+    [ClearRowsAfterTest]
     public class SetupWorkflowTests
     {
         private const string Part = "230_PelroRio";
@@ -118,6 +119,46 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("@workflowid=4 @entityid=5 @priority=1 @createdBy=maker1", sql);
             Assert.Contains("@workflowid=3 @entityid=2 @priority=6 @wemid=7 @updatedBy=maker1", sql);
+        }
+
+        [Fact]
+        public void getQueueBackGroundActionsByModeButtonID_CallsTheButtonsFunctionWithTheButtonWhereItTakesThree()
+        {
+            _b.Rows("Workflow_Buttons", "WB_execution_object_subtype", "[fn_ExeArgs]");
+            _b.Rows("PARAMETERS", "SPECIFIC_SCHEMA,SPECIFIC_NAME", "dbo,fn_ExeArgs", "dbo,fn_ExeArgs", "dbo,fn_ExeArgs", "dbo,fn_Other");
+            _b.Rows("fn_ExeArgs", "EXE_Name,first,second", "Pricer.exe,FX,EOD");
+
+            var (status, body) = Call("getQueueBackGroundActionsByModeButtonID", "<tokenid>T1</tokenid><entityid>2</entityid><buttonid>9</buttonid>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = "http://schemas.datacontract.org/2004/07/PelroRio.Services.AutoProcess.DataContract";
+            var exe = XDocument.Parse(body).Descendants(a + "ExeParam").Single();
+            Assert.Equal("Pricer.exe:FX:EOD", (string)exe.Element(a + "EXE_Name") + ":" + (string)exe.Element(a + "first") + ":" + (string)exe.Element(a + "second"));
+            Assert.Contains("FROM PelroRioCommon.dbo.[fn_ExeArgs](@tokenId,@entityId,9)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void getQueueBackGroundActionButtonIds_AnswersTheButtonsOfTheQueue()
+        {
+            _b.Rows("Queue_Background_Actions", "QBA_QM_ID:bigint,ButtonId,QBA_Execution_Priority:int", "5,9,1", "6,10,1", "5,12,2");
+
+            var (status, body) = Call("getQueueBackGroundActionButtonIds", "<queueid>5</queueid>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = "http://schemas.datacontract.org/2004/07/PelroRio.Services.AutoProcess.DataContract";
+            Assert.Equal(new[] { "9", "12" }, XDocument.Parse(body).Descendants(a + "ButtonId").Select(e => e.Value).ToArray());
+        }
+
+        [Fact]
+        public void insertActionExecutionTrail_AddsTheTrailRow()
+        {
+            var (status, body) = Call("insertActionExecutionTrail", "<tokenid>T1</tokenid><queueid>5</queueid><buttonid>9</buttonid>"
+                + "<executedat>2026-01-05T10:00:00</executedat><executedBy>ops1</executedBy><successful_YN>Y</successful_YN>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput.Split('\n').First(l => l.Contains("Queue_Background_Actions_Execution_trail"));
+            Assert.Contains("@tokenid=T1 @queueid=5 @buttonid=9", sql);
+            Assert.Contains("@executedBy=ops1 @successful_YN=Y", sql);
         }
     }
 }
