@@ -160,5 +160,44 @@ namespace BackEnd.Tests
             Assert.Contains("@tokenid=T1 @queueid=5 @buttonid=9", sql);
             Assert.Contains("@executedBy=ops1 @successful_YN=Y", sql);
         }
+
+        [Fact]
+        public void InsertRightActionData_UpdatesTheStoredActionAndInsertsANewOne()
+        {
+            _b.Rows("Right_Click_Actions", "RCA_ID:bigint,RCA_Label,Module_Type", "4,Export,QUEUE");
+
+            var (status, body) = Call("InsertRightActionData", "<strlable>Reassign</strlable><strid>4</strid><LoginName>maker1</LoginName><ModuleType>QUEUE</ModuleType>");
+            Assert.True(200 == (int)status, body);
+            var (newStatus, newBody) = Call("InsertRightActionData", "<strlable>Copy</strlable><strid></strid><LoginName>maker1</LoginName><ModuleType>ALL</ModuleType>");
+            Assert.True(200 == (int)newStatus, newBody);
+
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Contains("And Module_Type = @ModuleType", sql.First(l => l.Contains("Update")));
+            string insert = sql.First(l => l.Contains("Insert INTO"));
+            Assert.Contains("@RCALabel=Copy", insert);
+            Assert.DoesNotContain(", Module_Type", insert);
+        }
+
+        [Fact]
+        public void CheckDatainRCA_FindsTheStoredAction()
+        {
+            _b.Rows("Right_Click_Actions", "RCA_ID:bigint,RCA_Label", "4,Export");
+
+            var (status, body) = Call("CheckDatainRCA", "<strid>4</strid>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CheckDatainRCAResult>true<", body);
+        }
+
+        [Fact]
+        public void DeleteRightActionData_BindsEachIdOfTheList()
+        {
+            var (status, body) = Call("DeleteRightActionData", "<I_Id>'4', '5',</I_Id>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput.Split('\n').First(l => l.Contains("Delete From"));
+            Assert.Contains("in (@RCAID0,@RCAID1)", sql);
+            Assert.Contains("@RCAID0=4 @RCAID1=5", sql);
+        }
     }
 }
