@@ -199,5 +199,17 @@ namespace BackEnd.Tests
             Assert.Contains("in (@RCAID0,@RCAID1)", sql);
             Assert.Contains("@RCAID0=4 @RCAID1=5", sql);
         }
+
+        [Fact]
+        public void FillQueue_AnswersTheQueuesOfTheWorkflowType()
+        {
+            _b.Rows("QueueMaster", "ID:bigint,Name,QM_Workflow_Type_ID", "15,Approval,4", "16,Settle,5");
+
+            var (status, body) = Call("FillQueue", "<WFType_Id>4</WFType_Id>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            Assert.Equal(new[] { "15:Approval" }, XDocument.Parse(body).Descendants(a + "QueueMDetail").Select(q => (string)q.Element(a + "ID") + ":" + (string)q.Element(a + "Name")).ToArray());
+        }
     }
 }
