@@ -804,5 +804,40 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("Delta", body);
             Assert.DoesNotContain("Rho", body);
         }
+
+        private const string LayoutNs = " xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UDFLayoutDesign\"";
+
+        [Fact]
+        public void LayoutDesign_Save_Tab_Index_SendsTheChangedFieldsAsOneTable()
+        {
+            Assert.Contains("Save_Tab_IndexResult>true<", Layout("Save_Tab_Index", "<oChangedLayoutFields" + LayoutNs + "><a:UDT_UCP_Layout><a:ULM_Field_Name>Strike</a:ULM_Field_Name>"
+                + "<a:ULM_Template_ID>12</a:ULM_Template_ID></a:UDT_UCP_Layout></oChangedLayoutFields>"));
+            Assert.Matches(@"UCP_setTabIndexLayoutDesign.*\[TVP[^\]]*Strike", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_Insert_Intersection_Field_CopyDeletesThenUpdatesKnownIdsAndInsertsNewOnes()
+        {
+            _b.Rows("UCP_intersection_mapping", "Template_ID:bigint,Inter_ID:bigint", "12,3");
+            string Field(int id, string name) => "<a:UCP_intersectionFields><a:Inter_ID>" + id + "</a:Inter_ID><a:Intersection_Field>" + name + "</a:Intersection_Field><a:Template_ID>12</a:Template_ID></a:UCP_intersectionFields>";
+            Assert.Contains("Insert_Intersection_FieldResult>true<", Layout("Insert_Intersection_Field", "<strMode>COPY</strMode><objUCP_Intersection" + LayoutNs + ">"
+                + Field(3, "Strike") + Field(9, "Cap's") + "</objUCP_Intersection><sUser>ops</sUser>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"DELETE \S*UCP_intersection_mapping with\(ROWLOCK\)\s+WHERE Template_ID = '12'", sql);
+            Assert.Matches(@",Intersection_Field='Strike'[\s\S]*AND Inter_ID='3'", sql);
+            Assert.Contains("'Cap''s','',12", sql);
+        }
+
+        [Fact]
+        public void LayoutDesign_Add_Group_InsertsNewRightsAndRenamesAGroupsUdfRows()
+        {
+            _b.Rows("UCP_Edit_Rights", "ER_ID:int", "5");
+            string Right(int id, string kind, string name) => "<a:ucp_get_group_data><a:ER_GroupUDF>" + kind + "</a:ER_GroupUDF><a:ER_Group_Name>" + name + "</a:ER_Group_Name><a:ER_ID>" + id + "</a:ER_ID><a:ER_Template_Id>12</a:ER_Template_Id></a:ucp_get_group_data>";
+            Assert.Contains("Add_GroupResult>true<", Layout("Add_Group", "<objUCP_AddGroup" + LayoutNs + ">" + Right(5, "GROUP", "Desk") + Right(-1, "UDF", "Sales") + "</objUCP_AddGroup>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"SET ER_Group_Name ='Desk'[\s\S]*WHERE ER_ID ='5'", sql);
+            Assert.Matches(@"SET ER_Group_Name='Desk'\s+WHERE ER_Group_ID ='5' and  ER_GroupUDF='UDF'", sql);
+            Assert.Matches(@"VALUES \(\s*'Sales',\s*'',\s*'12'", sql);
+        }
     }
 }
