@@ -839,5 +839,17 @@ namespace BackEnd.Tests
             Assert.Matches(@"SET ER_Group_Name='Desk'\s+WHERE ER_Group_ID ='5' and  ER_GroupUDF='UDF'", sql);
             Assert.Matches(@"VALUES \(\s*'Sales',\s*'',\s*'12'", sql);
         }
+
+        [Fact]
+        public void LayoutDesign_Insert_login_defaults_UpdatesKnownIdsAndInsertsNewOnes()
+        {
+            _b.Rows("UCP_layout_Override_Mapping", "ULOM_ID:bigint", "4");
+            string Default(int id, string code) => "<a:ucp_LayoutOverrideMapping_GetDefaultLogins><a:ULOM_ID>" + id + "</a:ULOM_ID><a:ULOM_Layout_Code>" + code
+                + "</a:ULOM_Layout_Code><a:ULOM_Template_Id>12</a:ULOM_Template_Id></a:ucp_LayoutOverrideMapping_GetDefaultLogins>";
+            Assert.Contains("Insert_login_defaultsResult>true<", Layout("Insert_login_defaults", "<Struct_defaults" + LayoutNs + ">" + Default(4, "Grid") + Default(-1, "Wide") + "</Struct_defaults>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"WHERE ULOM_ID=@ULOM_ID @ULOM_ID=4[^\n]*@ULOM_Layout_Code=Grid", sql);
+            Assert.Matches(@"INSERT INTO \S*UCP_layout_Override_Mapping[^\n]*@ULOM_Template_Id=12[^\n]*@ULOM_Layout_Code=Wide", sql);
+        }
     }
 }
