@@ -195,6 +195,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Update_ELN_Order_Cancel_Request_YNR_SetsTheOrdersCancelFlag()
+        {
+            // The operation builds 121's FIX service, which reads the process's FIX sessions once: they are set up as 121's tests set them.
+            new PelroRioServicesFIXTests(_b);
+            Assert.Contains(">true<", Call("Update_ELN_Order_Cancel_Request_YNR", "<strRFQID>R1</strRFQID><flag>Y</flag><sLoginId>u1</sLoginId>"));
+            Assert.Contains("usp_Update_ELN_Order_Cancel_Request @RFQ_Request_ID=R1 @Order_Cancel_Request_YNR=Y @LoginId=u1", _b.SqlOutput);
+        }
+
+        [Fact]
         public void Update_ShareActivation_AndDelete_Share_CallTheirProcedures()
         {
             Assert.Contains(">true<", Call("Update_ShareActivation", "<strCode>HSI</strCode><boolStatus>1</boolStatus><strEntityID>4</strEntityID>"));
