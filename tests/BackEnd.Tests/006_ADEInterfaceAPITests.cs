@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -44,10 +43,7 @@ namespace BackEnd.Tests
 
             public string Start(string app)
             {
-                var free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                int port = ((IPEndPoint)free.LocalEndpoint).Port;
-                free.Stop();
+                int port = BackEndFixture.FreePort();
                 var start = new ProcessStartInfo("mono", "Xsp4StandIn.exe --address 127.0.0.1 --port " + port + " --root \"" + app + "\" --nonstop")
                 {
                     WorkingDirectory = Work,

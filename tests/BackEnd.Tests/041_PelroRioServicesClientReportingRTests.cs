@@ -24,10 +24,7 @@ namespace BackEnd.Tests
         public ClientReportingResAPITests(BackEndFixture b)
         {
             _b = b;
-            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            _site = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/docs/";
-            probe.Stop();
+            _site = "http://127.0.0.1:" + BackEndFixture.FreePort() + "/docs/";
             _docs.Prefixes.Add(_site);
             _docs.Start();
             Task.Run(() =>

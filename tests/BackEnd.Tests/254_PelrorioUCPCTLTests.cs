@@ -258,10 +258,7 @@ namespace BackEnd.Tests
         [Fact]
         public void InvokeRestJSON_PostsTheJsonWithItsTokenAndAnswersTheReplyText()
         {
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = BackEndFixture.FreePort();
             var listener = new System.Net.HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/rest/");
             listener.Start();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Web.Script.Serialization;
 using Xunit;
@@ -46,10 +45,7 @@ namespace BackEnd.Tests
             public string Start(out Process run)
             {
                 string bin = AppDomain.CurrentDomain.BaseDirectory, exe = "283_PelroRioServicesWorkflowGraphAPI.exe";
-                var free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                int port = ((IPEndPoint)free.LocalEndpoint).Port;
-                free.Stop();
+                int port = BackEndFixture.FreePort();
                 string dir = Path.Combine(Work, port.ToString());
                 Directory.CreateDirectory(dir);
                 foreach (string settings in new[] { exe, "PelroRio_INI_XML.xml", "PELRORIO_LOG_CFG.xml" }) File.Copy(Path.Combine(bin, settings), Path.Combine(dir, settings));

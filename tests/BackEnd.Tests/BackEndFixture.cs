@@ -141,6 +141,16 @@ namespace BackEnd.Tests
             PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
         }
 
+        /// <summary>A loopback port that nothing listens on now.</summary>
+        internal static int FreePort()
+        {
+            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
+        }
+
         public string Address(string part, string service)
         {
             return BaseAddress + part + "/" + service + ".svc";
