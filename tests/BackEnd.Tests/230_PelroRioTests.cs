@@ -211,5 +211,326 @@ namespace BackEnd.Tests
             XNamespace a = Wf;
             Assert.Equal(new[] { "15:Approval" }, XDocument.Parse(body).Descendants(a + "QueueMDetail").Select(q => (string)q.Element(a + "ID") + ":" + (string)q.Element(a + "Name")).ToArray());
         }
+
+        // SetupWorkflow: FetchRightActionData .. VerifySecondAccessControl
+
+        private static string[] Values(string body, string element)
+        {
+            XNamespace a = Wf;
+            return XDocument.Parse(body).Descendants(a + element).Select(e => e.Value).ToArray();
+        }
+
+        [Fact]
+        public void FetchRightActionData_AnswersTheModulesActionsAndAllOfThemForALL()
+        {
+            _b.Rows("Right_Click_Actions", "RCA_ID:bigint,RCA_Label,Module_Type", "4,Export,QUEUE", "5,Copy,MENU");
+
+            var (status, body) = Call("FetchRightActionData", "<ModuleType>QUEUE</ModuleType>");
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Export" }, Values(body, "RCA_Label"));
+            var (_, all) = Call("FetchRightActionData", "<ModuleType>all</ModuleType>");
+            Assert.Equal(new[] { "Export", "Copy" }, Values(all, "RCA_Label"));
+        }
+
+        [Fact]
+        public void ModuleType_AnswersTheMenuModuleNamesOfCommonData()
+        {
+            _b.Rows("COMMON_DATA", "Data_Type,Data_Value", "Menu_Module_Name,QUEUE", "WFB_EXECUTION_TYPE,SP");
+
+            var (status, body) = Call("ModuleType", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "QUEUE" }, Values(body, "Data_Value"));
+        }
+
+        [Fact]
+        public void FillExecutionObjType_AnswersTheExecutionTypesOfCommonData()
+        {
+            _b.Rows("COMMON_DATA", "Data_Type,Data_Value", "Menu_Module_Name,QUEUE", "WFB_EXECUTION_TYPE,SP");
+
+            var (status, body) = Call("FillExecutionObjType", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "SP" }, Values(body, "Data_Value"));
+        }
+
+        [Fact]
+        public void FillWFType_AnswersTheActiveTypes()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_CODE,WTM_ID,WTM_ActiveYN", "FX Deals,4,Y", "Bonds,5,N");
+
+            var (status, body) = Call("FillWFType", "<WFType></WFType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "FX Deals" }, Values(body, "WTM_Code"));
+        }
+
+        [Fact]
+        public void FillButtonMstDetails_AnswersTheButtonsOfTheWorkflowWithTheirCodeWhereTheColumnStands()
+        {
+            _b.Rows("Workflow_Buttons", "WB_ID:bigint,WB_Caption,WB_WorkFlow_Type_ID:bigint,WB_Code", "9,Approve,4,FXD_APP", "10,Reject,5,BND_REJ");
+            _b.Rows("SysColumns", "COLUMN_NAME", "WB_Code");
+
+            var (status, body) = Call("FillButtonMstDetails", "<WorkflowId>4</WorkflowId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "FXD_APP" }, Values(body, "WB_Code"));
+            Assert.Contains(", WB_Code", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FillButtonMstDetails_Checker_AnswersThePendingButtonsOfTheWorkflow()
+        {
+            _b.Rows("Workflow_Buttons_Checker", "WB_Checker_id,WB_ID,WB_Caption,WB_Workflow_Type_Id:bigint,WB_Verified_YN",
+                "1,9,Approve,4,N", "2,10,Reject,4,Y", "3,11,Hold,5,N");
+
+            var (status, body) = Call("FillButtonMstDetails_Checker", "<WorkflowId>4</WorkflowId><Mode>Checker</Mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Approve" }, Values(body, "WB_Caption"));
+        }
+
+        [Fact]
+        public void GetUserGroup_LooksForTheNameAnywhere()
+        {
+            _b.Rows("Users", "U_Id,Name", "U1,Ops Team");
+
+            var (status, body) = Call("GetUserGroup", "<UserName>Ops</UserName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "U1" }, Values(body, "U_Id"));
+            Assert.Contains("@UserName=%Ops%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DeleteButtons_DeletesTheNumericIdsAndTheirQueueMappings()
+        {
+            var (status, body) = Call("DeleteButtons", "<DelID>9,x,10</DelID><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteButtonsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WB_ID IN (9,10)", sql);
+            Assert.Contains("QBM_WB_ID IN (9,10)", sql);
+            Assert.Contains("@tableUniColumnValueChanged=10 @IUD_Type=D", sql);
+        }
+
+        private static string Button(string id, string caption)
+        {
+            return "<a:ButtonMaster><a:WBCaption>" + caption + "</a:WBCaption><a:WBWorkFlowTypeID>4</a:WBWorkFlowTypeID><a:WFBID>" + id + "</a:WFBID></a:ButtonMaster>";
+        }
+
+        [Fact]
+        public void DeleteButtons_Checker_RecordsAPendingDeleteOfEachButton()
+        {
+            var (status, body) = Call("DeleteButtons_Checker", "<buttonmaster xmlns:a=\"" + Wf + "\">" + Button("9", "Approve") + Button("10", "Reject")
+                + "</buttonmaster><WFId>4</WFId><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteButtons_CheckerResult>true<", body);
+            var inserts = _b.SqlOutput.Split('\n').Where(l => l.Contains("Workflow_Buttons_Checker")).ToArray();
+            Assert.Equal(2, inserts.Length);
+            Assert.Matches("'10'\\s*,'Reject'", inserts[1]);
+            Assert.Matches("'DELETE'", inserts[1]);
+        }
+
+        [Fact]
+        public void DeleteAllButtonsAndQueueMapping_DeletesTheWorkflowsButtonsAndMappingsButNotForNoWorkflow()
+        {
+            _b.Rows("Queue_Button_Mapping", "QBM_ID:bigint,QBM_WB_ID", "21,4");
+
+            var (status, body) = Call("DeleteAllButtonsAndQueueMapping", "<WorkflowId>4</WorkflowId><Login>maker1</Login>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            var (_, none) = Call("DeleteAllButtonsAndQueueMapping", "<WorkflowId>0</WorkflowId><Login>maker1</Login>");
+            Assert.Contains("Result>false<", none);
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE WB_Workflow_Type_ID = 4", sql);
+            Assert.Contains("QM_Workflow_Type_ID = 4", sql);
+            Assert.Contains("@tableUniColumnValueChanged=21", sql);
+            Assert.DoesNotContain("= 0", sql);
+        }
+
+        [Fact]
+        public void CheckMappingForButtons_AuditsAndDeletesTheButtonsGroupMapping()
+        {
+            _b.Rows("Workflow_Button_User_Group_Map", "BUG_ID:bigint,BUG_Button_ID", "31,9");
+
+            var (status, body) = Call("CheckMappingForButtons", "<ButtonID>9</ButtonID><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@tableUniColumnValueChanged=31", sql);
+            Assert.Contains("Where BUG_Button_ID = '9'", sql);
+        }
+
+        [Fact]
+        public void InsertButtonUsersMap_ReplacesEachGroupsMappingAndInsertsOnlyWhenMapping()
+        {
+            string groups = "<usergrpID xmlns:a=\"" + Wf + "\"><a:UserGrpID><a:Group_ID>G1</a:Group_ID></a:UserGrpID><a:UserGrpID><a:Group_ID>G2</a:Group_ID></a:UserGrpID></usergrpID>";
+
+            var (status, body) = Call("InsertButtonUsersMap", "<CreatedBy>maker1</CreatedBy>" + groups + "<ButtonID>9</ButtonID><MappingFlag>true</MappingFlag>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("BUG_Group_ID = 'G2'", sql);
+            Assert.Contains("Values( '9','G2','maker1'", sql);
+
+            _b.ClearRows();
+            var (_, unmapped) = Call("InsertButtonUsersMap", "<CreatedBy>maker1</CreatedBy>" + groups + "<ButtonID>9</ButtonID><MappingFlag>false</MappingFlag>");
+            Assert.Contains("Result>true<", unmapped);
+            sql = _b.SqlOutput;
+            Assert.Contains("BUG_Group_ID = 'G1'", sql);
+            Assert.DoesNotContain("Insert into", sql);
+        }
+
+        [Fact]
+        public void DeleteButtonUsersMap_DeletesTheButtonsMappingAndNothingForNoButton()
+        {
+            var (status, body) = Call("DeleteButtonUsersMap", "<CreatedBy>maker1</CreatedBy><ButtonID>9</ButtonID>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            var (_, none) = Call("DeleteButtonUsersMap", "<CreatedBy>maker1</CreatedBy><ButtonID></ButtonID>");
+            Assert.Contains("Result>false<", none);
+            Assert.Single(_b.SqlOutput.Split('\n').Where(l => l.Contains("DELETE FROM")));
+        }
+
+        [Fact]
+        public void CheckButtonUserGroup_TellsWhetherTheMappingTableStands()
+        {
+            var (_, without) = Call("CheckButtonUserGroup", "");
+            Assert.Contains("Result>false<", without);
+            _b.Rows("sysobjects", "Name", "Workflow_button_User_Group_Map");
+
+            var (status, body) = Call("CheckButtonUserGroup", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+        }
+
+        [Fact]
+        public void UpdateTabButtonDetails_SetsTheButtonsExecutionObjects()
+        {
+            var (status, body) = Call("UpdateTabButtonDetails", "<BtnID>9</BtnID><ObjectType>SP</ObjectType><ObjectSubType>usp_Approve</ObjectSubType>"
+                + "<ObjectSubTypeSec>TAB1,TAB2</ObjectSubTypeSec><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string update = _b.SqlOutput.Split('\n').Last(l => l.Contains("UPDATE"));
+            Assert.Matches("SET WB_execution_object_type = 'SP'\\s*,WB_execution_object_subtype = 'usp_Approve'\\s*,WB_execution_object_subtype_Sec = 'TAB1,TAB2'\\s*WHERE WB_id =\\s*9", update);
+        }
+
+        [Fact]
+        public void SaveButtonDetailsWFB_UpdatesTheButtonAndMapsItToTheWorkflowsQueuesItLacks()
+        {
+            _b.Rows("QueueMaster", "ID:bigint,Name,QM_Workflow_Type_ID", "15,Approval,4", "16,Settle,4");
+            _b.Rows("Queue_Button_Mapping", "QBM_ID:bigint,QBM_WB_ID,QBM_QM_ID", "40,9,15");
+
+            var (status, body) = Call("SaveButtonDetailsWFB", "<buttonmaster xmlns:a=\"" + Wf + "\">" + Button("9", "Approve") + "</buttonmaster><WFId>4</WFId><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Contains("WB_ID = '9'", sql.Single(l => l.Contains("UPDATE") && l.Contains("Workflow_Buttons")));
+            Assert.Matches("VALUES\\(\\s*'16'\\s*,'9'\\s*,'N'", sql.Single(l => l.Contains("INSERT INTO") && l.Contains("Queue_Button_Mapping")));
+        }
+
+        [Fact]
+        public void SaveButtonDetailsWFB_Checker_RecordsANewButtonWithAFreeGeneratedCode()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "WB_Code");
+            _b.Rows("Workflow_type_master", "WTM_ID:int,WTM_Code", "4,FXD");
+
+            var (status, body) = Call("SaveButtonDetailsWFB_Checker", "<buttonmaster xmlns:a=\"" + Wf + "\">" + Button("", "Approve") + "</buttonmaster><WFId>4</WFId><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@workflowId=4", sql);
+            string code = System.Text.RegularExpressions.Regex.Match(sql, "WB_Code ='(\\w+)'").Groups[1].Value;
+            string insert = sql.Split('\n').Single(l => l.Contains("INSERT INTO") && l.Contains("Workflow_Buttons_Checker"));
+            Assert.Matches("'INSERT'.*'" + code + "'", insert);
+        }
+
+        [Fact]
+        public void AllUsersBUG_AnswersTheGroupsOfTheButton()
+        {
+            _b.Rows("Workflow_Button_User_Group_Map", "BUG_Button_ID:bigint,BUG_Group_ID", "9,G1", "10,G2");
+
+            var (status, body) = Call("AllUsersBUG", "<BtnID>9</BtnID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "G1" }, Values(body, "BUG_Group_ID"));
+        }
+
+        [Fact]
+        public void TabDetails_AnswersTheActiveTabs()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "Id,Name,UCIF_Misc1,UCIF_Active_YN", "T1,Trades,Tab,Y", "B1,Approve,Button,Y", "T2,Old,Tab,N");
+
+            var (status, body) = Call("TabDetails", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Trades" }, Values(body, "Name"));
+        }
+
+        private const string CheckerColumns = "WB_Checker_id,WB_Action,WB_ID,WB_Caption,WB_Process_SP_Name,WB_Process_Success_Queue_ID,WB_Process_Fail_Queue_ID,WB_Display_Priority,"
+            + "WB_Active_YN,WB_WorkFlow_Type_ID,WB_Enable_YN,WB_Visible_YN,WB_Color_YN,WB_execution_object_subtype,WB_execution_object_type,WB_execution_object_subtype_sec,"
+            + "WB_execution_object_type_sec,WB_SubType,WB_Remark1,WB_Remark2,WB_Remark3,WB_Display_PopUp_YN,WB_PopUpMessage,WB_Misc2,WB_UDFCondition,WB_UDFConditionRemark,"
+            + "WB_EditUCPColumns,WB_Condition,WB_Misc1,WB_Misc3,WB_Misc4,WB_Misc5,WB_Requested_By";
+
+        [Fact]
+        public void VerifyButtonDetails_SavesTheUpdatedButtonAndMarksItsRequestVerified()
+        {
+            _b.Rows("Workflow_Buttons_Checker", "WB_Checker_id,WB_Action", "7,UPDATE", "8,DELETE");
+            string button = Button("9", "Approve").Replace("<a:WFBID>", "<a:WB_Checker_id>7</a:WB_Checker_id><a:WFBID>");
+
+            var (status, body) = Call("VerifyButtonDetails", "<buttonmaster xmlns:a=\"" + Wf + "\">" + button + "</buttonmaster><DeleteFlag>false</DeleteFlag><WFId>4</WFId><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Contains("WB_ID = '9'", sql.Single(l => l.Contains("UPDATE") && l.Contains("Workflow_Buttons ")));
+            Assert.Matches("WB_Verified_YN='Y'.*WB_Verified_By='checker1'.*WB_Checker_id = '7'", sql.Single(l => l.Contains("UPDATE") && l.Contains("Workflow_Buttons_Checker")));
+        }
+
+        [Fact]
+        public void VerifyButtonDetails_Checker_InsertsTheRequestedNewButtonAndNothingForNoRequest()
+        {
+            _b.Rows("Workflow_Buttons_Checker", CheckerColumns, "7,INSERT,,Approve,usp_Approve,15,16,1,Y,4,Y,Y,N,s,t,s2,t2,st,r1,r2,r3,N,m,x,u,ur,e,c,m1,m3,m4,m5,maker1");
+
+            var (_, none) = Call("VerifyButtonDetails_Checker", "<CheckerID>0</CheckerID><DeleteFlag>false</DeleteFlag><WFId>4</WFId><Login>checker1</Login>");
+            Assert.Contains("Result>false<", none);
+            var (status, body) = Call("VerifyButtonDetails_Checker", "<CheckerID>7</CheckerID><DeleteFlag>false</DeleteFlag><WFId>4</WFId><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Matches("N'Approve'\\s*,'usp_Approve'\\s*,'15'\\s*,'16'", sql.Single(l => l.Contains("INSERT INTO") && l.Contains("Workflow_Buttons ")));
+            Assert.Contains("WB_Checker_id = '7'", sql.Single(l => l.Contains("WB_Verified_YN='Y'")));
+        }
+
+        [Fact]
+        public void RejectButtonDetails_MarksTheRequestRejected()
+        {
+            var (status, body) = Call("RejectButtonDetails", "<CheckerID>7</CheckerID><DeleteFlag>false</DeleteFlag><WFBID>9</WFBID><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("WB_Rejected_YN='Y'.*WB_Rejected_By='checker1'.*WB_Checker_id = '7'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetRequestedBy_AnswersTheMakerOfTheRequest()
+        {
+            _b.Rows("workflow_buttons_checker", "WB_Checker_id,WB_Requested_By", "7,maker1", "8,maker2");
+
+            var (status, body) = Call("GetRequestedBy", "<checkerid>8</checkerid>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "maker2" }, Values(body, "WB_Requested_By"));
+        }
     }
 }

@@ -107,7 +107,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL = new StringBuilder();
                 if (oConn == null)
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                SQL.AppendLine(" Select Data_Value from").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data").Append(DB_Com_Methods.WNLC());
+                SQL.AppendLine(" Select Data_Value from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Common_Data").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Data_Type ='WFB_EXECUTION_TYPE' ");
                 SQL.AppendLine(" Order by Data_Value ASC ");
                 dt = oConn.GetDataTable(SQL.ToString());
@@ -220,7 +220,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (ButtonID != "")
                 {
-                    strSQl.Append("SELECT TOP 1 BUG_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Button_User_Group_Map WITH (NOLOCK) WHERE BUG_Button_ID = ' ").Append(Core_String.gFixSQLString(ButtonID)).Append("' ORDER BY BUG_Button_ID DESC");
+                    strSQl.Append("SELECT TOP 1 BUG_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Button_User_Group_Map WITH (NOLOCK) WHERE BUG_Button_ID = '").Append(Core_String.gFixSQLString(ButtonID)).Append("' ORDER BY BUG_Button_ID DESC");
                     parm[0] = new SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
                     parm[1] = new SqlParameter("@tableName", "Workflow_Button_User_Group_Map");
                     parm[2] = new SqlParameter("@tableUniColumnName", "BUG_Button_ID");

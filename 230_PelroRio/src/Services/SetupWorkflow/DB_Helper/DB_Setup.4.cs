@@ -112,9 +112,9 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 // Each text value goes through gFixSQLString because it is placed inside quotes in
                 // the statement.
-                SQL.AppendLine(" SET WB_execution_object_type = '").Append(Core_String.gFixSQLString(ObjectType)).Append("'");
-                SQL.AppendLine("		,WB_execution_object_subtype = '").Append(Core_String.gFixSQLString(ObjectSubType)).Append("'");
-                SQL.AppendLine(" 	,WB_execution_object_subtype_Sec = '").Append(Core_String.gFixSQLString(ObjectSubTypeSec)).Append("'");
+                SQL.Append(" SET WB_execution_object_type = '").Append(Core_String.gFixSQLString(ObjectType)).Append("'");
+                SQL.Append("		,WB_execution_object_subtype = '").Append(Core_String.gFixSQLString(ObjectSubType)).Append("'");
+                SQL.Append(" 	,WB_execution_object_subtype_Sec = '").Append(Core_String.gFixSQLString(ObjectSubTypeSec)).Append("'");
 
                 SQL.AppendLine("	WHERE WB_id = ").Append(BtnID);
 
