@@ -532,5 +532,217 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Equal(new[] { "maker2" }, Values(body, "WB_Requested_By"));
         }
+
+        [Fact]
+        public void FetchWorkFlowTypeDetails_SearchesCodeAndTitleWithThePartnersWhereTheColumnStands()
+        {
+            _b.Rows("columns", "One:int", "1");
+            _b.Rows("Workflow_Type_Master", "WTM_ID:int,WTM_Code,WTM_Title,WTM_Partner_Workflows", "4,FXD,FX Deals,5");
+
+            var (status, body) = Call("FetchWorkFlowTypeDetails", "<WTMSearch>FX</WTMSearch>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "5" }, Values(body, "WTM_Partner_Workflows"));
+            string sql = _b.SqlOutput;
+            Assert.Contains(",WTM_Partner_Workflows", sql);
+            Assert.Contains("WTM_Code Like '%FX%' or WTM_Title Like '%FX%'", sql);
+        }
+
+        [Fact]
+        public void FetchWorkFlowTypeDetails_Checker_AsksForThePendingRequests()
+        {
+            _b.Rows("Workflow_Type_Master_Checker", "WTM_ID:int,WTM_Code,WTM_Title,WTM_VerifiedYN", "4,FXD,FX Deals,N");
+
+            var (status, body) = Call("FetchWorkFlowTypeDetails_Checker", "<WTMSearch></WTMSearch><mode>Checker</mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "FXD" }, Values(body, "WTM_Code"));
+            Assert.Contains("where C.WTM_VerifiedYN = 'N' and (C.WTM_RejectedYN = 'N' or C.WTM_RejectedYN Is NULL)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void WorkflowSuperType_AnswersTheSuperTypesOfCommonData()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value", "Workflow_Super_Type,Deal", "Menu_Module_Name,QUEUE");
+
+            var (status, body) = Call("WorkflowSuperType", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Deal" }, Values(body, "Data_Value"));
+        }
+
+        [Fact]
+        public void GetAllUsers_AnswersTheGroupsMappedToTheWorkflow()
+        {
+            _b.Rows("Workflow_Usergroup_Map", "Users,WorkflowCode", "Ops,FXD", "Risk,BND");
+
+            var (status, body) = Call("GetAllUsers", "<WorkflowCode>FXD</WorkflowCode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Ops" }, Values(body, "Users"));
+        }
+
+        private static string WfType(string id, string code, string name)
+        {
+            return "<wftypemaster xmlns:a=\"" + Wf + "\"><a:WFTypeMaster><a:WTM_ActiveYN>Y</a:WTM_ActiveYN><a:WTM_Code>" + code + "</a:WTM_Code><a:WTM_ID>" + id
+                + "</a:WTM_ID><a:WTM_NAME>" + name + "</a:WTM_NAME><a:superType>Deal</a:superType></a:WFTypeMaster></wftypemaster><Login>maker1</Login>";
+        }
+
+        [Fact]
+        public void SaveWFTypeData_InsertsTheTypeAndAuditsItsNewId()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_ID:int,WTM_Code", "4,FXD", "5,BND");
+
+            var (status, body) = Call("SaveWFTypeData", WfType("0", "FXD", "FX Deals"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("VALUES\\(\\s*'FXD'\\s*,N'FX Deals'\\s*,'Y'\\s*,GETDATE\\(\\)\\s*,'Deal'\\s*,'maker1'", sql);
+            Assert.Contains("@tableUniColumnValueChanged=4 @IUD_Type=I", sql);
+        }
+
+        [Fact]
+        public void SaveWFTypeData_Checker_RecordsAnInsertRequest()
+        {
+            var (status, body) = Call("SaveWFTypeData_Checker", WfType("0", "FXD", "FX Deals"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string insert = _b.SqlOutput.Split('\n').Single(l => l.Contains("Workflow_Type_Master_Checker"));
+            Assert.Matches("'FXD'\\s*,'FX Deals'.*'N'.*'Insert'\\s*,'maker1'", insert);
+        }
+
+        [Fact]
+        public void CheckCodeDuplicate_FindsOnlyAnActiveTypeOfTheCode()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_Code,WTM_Title,WTM_ActiveYN", "FXD,FX Deals,Y", "BND,Bonds,N");
+
+            Assert.Contains("Result>true<", Call("CheckCodeDuplicate", "<strCode>FXD</strCode>").Body);
+            Assert.Contains("Result>false<", Call("CheckCodeDuplicate", "<strCode>BND</strCode>").Body);
+        }
+
+        [Fact]
+        public void CheckNameDuplicate_Checker_FindsOnlyAnActiveTypeOfTheTitle()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_Code,WTM_Title,WTM_ActiveYN", "FXD,FX Deals,Y", "BND,Bonds,N");
+
+            Assert.Contains("Result>true<", Call("CheckNameDuplicate_Checker", "<strName>FX Deals</strName>").Body);
+            Assert.Contains("Result>false<", Call("CheckNameDuplicate_Checker", "<strName>Bonds</strName>").Body);
+        }
+
+        [Fact]
+        public void ActivateWFType_SetsTheFlagOfTheNumericIds()
+        {
+            var (status, body) = Call("ActivateWFType", "<WTMSelectedTypeID>4,5;x</WTMSelectedTypeID><ActiveYN>N</ActiveYN><SuperType>Deal</SuperType><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("SET WTM_ActiveYN='N'.*WTM_Super_type='Deal'.*WTM_LastModified_By= 'maker1'.*WHERE  WTM_ID in\\(4,5\\)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateWorkflowUsergroupMap_ReplacesTheGroupsAndInsertsThemOnlyWhenMapping()
+        {
+            string users = "<user xmlns:a=\"" + Wf + "\"><a:Usergrp><a:Users>Ops</a:Users></a:Usergrp><a:Usergrp><a:Users>Risk</a:Users></a:Usergrp></user>";
+
+            var (status, body) = Call("UpdateWorkflowUsergroupMap", "<WorkflowID>4</WorkflowID>" + users + "<WorkflowCode>FXD</WorkflowCode><MappingFlag>true</MappingFlag><Login>maker1</Login>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("And Usergrp = 'Risk'", sql);
+            Assert.Contains("'4','Risk','FXD'", sql);
+
+            _b.ClearRows();
+            Assert.Contains("Result>false<", Call("UpdateWorkflowUsergroupMap", "<WorkflowID>4</WorkflowID>" + users + "<WorkflowCode>FXD</WorkflowCode><MappingFlag>false</MappingFlag><Login>maker1</Login>").Body);
+            Assert.DoesNotContain("INSERT", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void deleteWfUserGroupMap_AuditsAndDeletesTheWorkflowsGroupsButNotForNoWorkflow()
+        {
+            _b.Rows("Workflow_Usergroup_Map", "ID:bigint,WorkflowID", "12,4");
+
+            var (status, body) = Call("deleteWfUserGroupMap", "<WorkflowID>4</WorkflowID><Login>maker1</Login>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Contains("Result>false<", Call("deleteWfUserGroupMap", "<WorkflowID></WorkflowID><Login>maker1</Login>").Body);
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("@tableUniColumnValueChanged=12", sql);
+            Assert.Single(sql.Split('\n').Where(l => l.Contains("DELETE FROM")));
+        }
+
+        [Fact]
+        public void UpdatePartnerWorkflows_SetsThePartnersOnlyWhereTheColumnStands()
+        {
+            Assert.Contains("Result>false<", Call("UpdatePartnerWorkflows", "<WorkflowID>4</WorkflowID><mappedWorkflowIDs>5,6</mappedWorkflowIDs>").Body);
+            _b.Rows("columns", "One:int", "1");
+
+            var (status, body) = Call("UpdatePartnerWorkflows", "<WorkflowID>4</WorkflowID><mappedWorkflowIDs>5,6</mappedWorkflowIDs>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("SET WTM_Partner_Workflows = '5,6'\\s*WHERE WTM_ID = '4'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateWFTypeData_UpdatesTheTypeOfItsId()
+        {
+            var (status, body) = Call("UpdateWFTypeData", WfType("4", "FXD", "FX Deals"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("WTM_Code= 'FXD'\\s*,WTM_Title = N'FX Deals'.*WHERE  WTM_ID in\\('4'\\)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateWFTypeData_Checker_RecordsAnUpdateRequestOfTheId()
+        {
+            var (status, body) = Call("UpdateWFTypeData_Checker", WfType("4", "FXD", "FX Deals"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string insert = _b.SqlOutput.Split('\n').Single(l => l.Contains("Workflow_Type_Master_Checker"));
+            Assert.Matches("'4'\\s*,\\s*'N'.*'Update'\\s*,'maker1'", insert);
+        }
+
+        [Fact]
+        public void VerifyWFTypeData_AppliesTheRequestedUpdateAndMarksItVerified()
+        {
+            _b.Rows("Workflow_Type_Master_Checker", "WTM_Checker_ID:int,WTM_ID:int,WTM_Code,WTM_Title,WTM_ActiveYN,WTM_Super_type,WTM_ShowOnDashBoardYN,WTM_ShowButtonsOnWFYN,"
+                + "WTM_Display_seqence:int,WTM_Page_Link,WF_Column_Specifier,WTM_Apply_Date_Filter,WTM_SourceSP", "7,4,FXD,FX Deals,N,Deal,Y,Y,2,p,c,Y,usp_FX");
+
+            var (status, body) = Call("VerifyWFTypeData", "<CheckerId>7</CheckerId><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("WTM_Title = N'FX Deals'.*WTM_SourceSP ='usp_FX'.*WTM_ID in\\('4'\\)", sql);
+            Assert.Contains("WTM_ActiveYN ='N'", sql);
+            Assert.Matches("SET WTM_VerifiedYN='Y'.*WTM_Verified_By= 'checker1'.*WTM_Checker_ID  = 7", sql);
+        }
+
+        [Fact]
+        public void RejectWFTypeData_MarksTheRequestRejected()
+        {
+            var (status, body) = Call("RejectWFTypeData", "<CheckerId>7</CheckerId><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("SET WTM_RejectedYN='Y'.*WTM_Rejected_By= 'checker1'.*WTM_Checker_ID  = 7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetWFTypeSPData_JoinsTheScriptsRowsWithoutItsXmlMarks()
+        {
+            _b.Rows("USP_GetWorkflowSourceSPScript", "Text", "<?xCREATE PROC usp_FX", "\" AS SELECT 1?>\"");
+
+            var (status, body) = Call("GetWFTypeSPData", "<workflowCode>FXD</workflowCode><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetWFTypeSPDataResult>CREATE PROC usp_FX AS SELECT 1<", body);
+            Assert.Contains("@workflow=FXD", _b.SqlOutput);
+        }
     }
 }
