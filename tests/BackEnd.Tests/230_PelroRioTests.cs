@@ -744,5 +744,455 @@ namespace BackEnd.Tests
             Assert.Contains("GetWFTypeSPDataResult>CREATE PROC usp_FX AS SELECT 1<", body);
             Assert.Contains("@workflow=FXD", _b.SqlOutput);
         }
+
+        [Fact]
+        public void FetchTemplates_SearchesTheTemplatesByName()
+        {
+            _b.Rows("Template_Master", "Template_id:bigint,Template_Name", "3,Swap");
+
+            var (status, body) = Call("FetchTemplates", "<TemplateName>Sw</TemplateName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Swap" }, Values(body, "Template_Name"));
+            Assert.Contains("where template_name like '%Sw%'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FetchWorkFlowTypesforTPLWFM_AnswersTheActiveTypesOfTheSuperTypeWhenConfigured()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_ID:int,WTM_Title,WTM_ActiveYN,WTM_Super_type", "4,FX Deals,Y,Deal", "5,Bonds,Y,Bond", "6,Old,N,Deal");
+
+            var (status, body) = Call("FetchWorkFlowTypesforTPLWFM", "<SuperType>Deal</SuperType><Config>Y</Config>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "FX Deals" }, Values(body, "WTM_Title"));
+        }
+
+        [Fact]
+        public void MappedTemplateWorkFlowTypes_AnswersTheTemplatesTypesOfTheObjectType()
+        {
+            _b.Rows("Template_Workflow_Map", "WT_Template_ID:bigint,WT_Workflow_Type_ID:bigint,WT_Hedging_Type", "3,4,H", "3,5,N", "2,6,H");
+
+            var (status, body) = Call("MappedTemplateWorkFlowTypes", "<TemplateId>3</TemplateId><objectType>H</objectType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "4" }, Values(body, "WT_Workflow_Type_ID"));
+        }
+
+        [Fact]
+        public void CommonData_AnswersTheValuesOfTheDataType()
+        {
+            _b.Rows("Common_Data", "Data_Value,Data_Type", "H,Hedging_Type", "QUEUE,Menu_Module_Name");
+
+            var (status, body) = Call("CommonData", "<DataType>Hedging_Type</DataType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "H" }, Values(body, "Data_Value"));
+        }
+
+        private const string Arrays = "http://schemas.microsoft.com/2003/10/Serialization/Arrays";
+
+        [Fact]
+        public void SaveTemplateWorkFlowMapping_AuditsTheOldMappingAndInsertsTheTypesItLacks()
+        {
+            _b.Rows("Template_Workflow_Map", "WT_ID:bigint,WT_Template_ID,WT_Workflow_Type_ID,WT_Hedging_Type", "20,3,4,H");
+
+            var (status, body) = Call("SaveTemplateWorkFlowMapping", "<TemplateId>3</TemplateId><WorkflowTypeID xmlns:c=\"" + Arrays + "\"><c:string>4</c:string><c:string>5</c:string></WorkflowTypeID>"
+                + "<SuperType>Deal</SuperType><Config>Y</Config><Login>maker1</Login><objectType>H</objectType><workflowName>FX Deals</workflowName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Contains(sql, l => l.Contains("@tableUniColumnValueChanged=20 @IUD_Type=D"));
+            Assert.Contains("WTM_Super_type='Deal'", sql.Single(l => l.Contains("Delete from")));
+            Assert.Matches("'3',\\s*'5',\\s*'Y',\\s*GETDATE\\(\\),\\s*'maker1',\\s*'H',\\s*'FX Deals'", sql.Single(l => l.Contains("Insert into")));
+        }
+
+        [Fact]
+        public void DeleteTemplateWorkflowMapping_DeletesAllTheTemplatesMappingsWhenNotConfigured()
+        {
+            _b.Rows("Template_Workflow_Map", "WT_ID:bigint,WT_Template_ID,WT_Hedging_Type", "20,3,H", "21,3,H");
+
+            var (status, body) = Call("DeleteTemplateWorkflowMapping", "<TemplateId>3</TemplateId><SuperType>Deal</SuperType><Config>N</Config><objectType>H</objectType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Equal(2, sql.Count(l => l.Contains("@IUD_Type=D")));
+            string delete = sql.Single(l => l.Contains("Delete from"));
+            Assert.Contains("where WT_Template_ID='3'", delete);
+            Assert.DoesNotContain("WTM_Super_type", delete);
+        }
+
+        [Fact]
+        public void GetTemplateWorkflowDetails_Checker_AnswersThePendingRequests()
+        {
+            _b.Rows("Template_Workflow_Map_Checker", "WT_Checker_ID:bigint,WT_Template_Name,WT_Verified_YN", "9,Swap,N", "10,Bond,Y");
+
+            var (status, body) = Call("GetTemplateWorkflowDetails_Checker", "<Mode>Checker</Mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Swap" }, Values(body, "WT_Template_Name"));
+        }
+
+        [Fact]
+        public void SaveTemplateWorkFlowMapping_Checker_RecordsADeleteOfTheStoredMappingAndRefusesOneThatIsNot()
+        {
+            _b.Rows("Template_Workflow_Map", "WT_ID:bigint,WT_Template_ID,WT_Workflow_Type_ID,WT_Hedging_Type", "20,3,4,H");
+            string args = "<TemplateName>Swap</TemplateName><WorkflowTypeID>{0}</WorkflowTypeID><WorkflowName>FX Deals</WorkflowName><SuperType>Deal</SuperType>"
+                + "<Config>Y</Config><Login>maker1</Login><objectType>H</objectType><ActionFlag>Delete</ActionFlag>";
+
+            var (status, body) = Call("SaveTemplateWorkFlowMapping_Checker", "<WTid></WTid><TemplateId>3</TemplateId>" + string.Format(args, 4));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Contains("Result>false<", Call("SaveTemplateWorkFlowMapping_Checker", "<WTid></WTid><TemplateId>3</TemplateId>" + string.Format(args, 5)).Body);
+
+            string insert = _b.SqlOutput.Split('\n').Single(l => l.Contains("Insert into"));
+            Assert.Matches("'DELETE',\\s*'maker1',\\s*'Y' ,\\s*'20'", insert);
+        }
+
+        [Fact]
+        public void VerifyTemplateWorkFlowMapping_MapsTheRequestedTypeAndMarksTheRequestVerified()
+        {
+            _b.Rows("Template_Workflow_Map_Checker", "WT_Checker_id,WT_Action", "9,INSERT");
+
+            var (status, body) = Call("VerifyTemplateWorkFlowMapping", "<TemplateId>3</TemplateId><WorkflowTypeID>5</WorkflowTypeID><SuperType>Deal</SuperType><Config>Y</Config>"
+                + "<Login>checker1</Login><objectType>H</objectType><ActionFlag>INSERT</ActionFlag><CheckerID>9</CheckerID><workflowName>FX Deals</workflowName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Matches("'3',\\s*'5',\\s*'Y'", sql.Single(l => l.Contains("Insert into")));
+            Assert.Matches("WT_Verified_YN='Y'.*WT_Verified_By='checker1'.*WT_Checker_id = '9'", sql.Single(l => l.Contains("UPDATE")));
+        }
+
+        [Fact]
+        public void RejectTemplateWorkFlowMapping_MarksTheRequestRejected()
+        {
+            var (status, body) = Call("RejectTemplateWorkFlowMapping", "<CheckerID>9</CheckerID><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("WT_Rejected_YN='Y'.*WT_Rejected_By='checker1'.*WT_Checker_id = '9'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DuplicateMapChecker_FindsAPendingRequestOfTheSameAction()
+        {
+            _b.Rows("Template_Workflow_Map_Checker", "wt_template_id,wt_workflow_type_id,wt_hedging_type,wt_action,WT_Verified_YN", "3,4,H,INSERT,N", "3,5,H,INSERT,Y");
+
+            Assert.Contains("Result>true<", Call("DuplicateMapChecker", "<TemplateId>3</TemplateId><WorkflowTypeID>4</WorkflowTypeID><objectType>H</objectType><Action>INSERT</Action>").Body);
+            Assert.Contains("Result>false<", Call("DuplicateMapChecker", "<TemplateId>3</TemplateId><WorkflowTypeID>5</WorkflowTypeID><objectType>H</objectType><Action>INSERT</Action>").Body);
+        }
+
+        [Fact]
+        public void GetTemplateWorkflowDetails_AnswersTheMappings()
+        {
+            _b.Rows("Template_Workflow_Map", "WT_ID:bigint,WT_Template_ID:bigint,WT_Workflow_Type_ID:bigint,WT_Workflow_Name,WT_Template_Name", "20,3,4,FX Deals,Swap");
+
+            var (status, body) = Call("GetTemplateWorkflowDetails", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "FX Deals" }, Values(body, "WT_Workflow_Name"));
+        }
+
+        [Fact]
+        public void AccessTypes_AnswersTheAccessTypes()
+        {
+            _b.Rows("Access_type", "RowId:bigint,AT_id:bigint,AT_Code,AT_LongName", "1,12,FULL,Full access");
+
+            var (status, body) = Call("AccessTypes", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "FULL" }, Values(body, "AT_Code"));
+        }
+
+        [Fact]
+        public void AccessTypes_Checker_AnswersThePendingRequests()
+        {
+            _b.Rows("Access_type_Checker", "AT_Checker_id:bigint,AT_Code,AT_Verified_YN", "7,FULL,N", "8,READ,Y");
+
+            var (status, body) = Call("AccessTypes_Checker", "<Mode>Checker</Mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "FULL" }, Values(body, "AT_Code"));
+        }
+
+        private static string Access(string element, string checker, string id)
+        {
+            return "<" + element + " xmlns:a=\"" + Wf + "\"><a:AccessType>" + (checker == null ? "" : "<a:AT_Checker_id>" + checker + "</a:AT_Checker_id>")
+                + "<a:AT_Code>FULL</a:AT_Code><a:AT_CreatedBy>maker1</a:AT_CreatedBy><a:AT_ID>" + id + "</a:AT_ID><a:AT_LongName>Full access</a:AT_LongName></a:AccessType></" + element + "><Login>maker1</Login>";
+        }
+
+        [Fact]
+        public void FillAccessTypes_InsertsTheNewTypeAndAuditsItsId()
+        {
+            _b.Rows("Access_type", "AT_ID:bigint,AT_Code,AT_LongName", "12,FULL,Full access", "13,READ,Read");
+
+            var (status, body) = Call("FillAccessTypes", Access("I_FillStruQueue", null, "0"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("Values \\(\\s*'FULL', 'Full access',\\s*'maker1'", sql);
+            Assert.Contains("@tableUniColumnValueChanged=12 @IUD_Type=I", sql);
+        }
+
+        [Fact]
+        public void FillAccessTypes_Checker_RecordsAnUpdateRequestOfTheId()
+        {
+            var (status, body) = Call("FillAccessTypes_Checker", Access("I_FillStruQueue", null, "12"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("'12','FULL', 'Full access',\\s*'maker1'.*'N',\\s*'UPDATE', 'maker1'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FirstAccessControl_AnswersTheFirstLevelControls()
+        {
+            _b.Rows("First_Access_Control", "RowId:bigint,FAC_ID:bigint,FAC_WTM_id:int,FAC_Login_Group,FAC_Access_Type_ID:bigint", "1,5,4,Ops,12");
+
+            var (status, body) = Call("FirstAccessControl", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Ops" }, Values(body, "FAC_Login_Group"));
+        }
+
+        [Fact]
+        public void FirstAccessControl_Checker_AnswersThePendingRequests()
+        {
+            _b.Rows("First_Access_Control_Checker", "FAC_Checker_id:bigint,FAC_Login_Group,FAC_Verified_YN", "7,Ops,N", "8,Risk,Y");
+
+            var (status, body) = Call("FirstAccessControl_Checker", "<Mode>Checker</Mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Ops" }, Values(body, "FAC_Login_Group"));
+        }
+
+        [Fact]
+        public void DeleteAccessType_DeletesTheType()
+        {
+            var (status, body) = Call("DeleteAccessType", "<id>12</id>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("DELETE\\s*FROM \\w+\\.\\.Access_type.*WHERE AT_id = '12'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetWorkflowType_AnswersTheTypes()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_Code,WTM_ID:int", "FX Deals,4");
+
+            var (status, body) = Call("GetWorkflowType", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "FX Deals" }, Values(body, "WTM_Code"));
+        }
+
+        private static string Fac(string element, string id, string checker = "0")
+        {
+            return "<" + element + " xmlns:a=\"" + Wf + "\"><a:FirstAccessControl><a:FAC_Access_Type_ID>12</a:FAC_Access_Type_ID><a:FAC_Checker_id>" + checker
+                + "</a:FAC_Checker_id><a:FAC_CreatedBy>maker1</a:FAC_CreatedBy>" + (id == null ? "" : "<a:FAC_ID>" + id + "</a:FAC_ID>")
+                + "<a:FAC_User_Group>Ops</a:FAC_User_Group><a:FAC_Verified_YN>N</a:FAC_Verified_YN><a:FAC_WTID>4</a:FAC_WTID></a:FirstAccessControl></" + element + ">";
+        }
+
+        [Fact]
+        public void FillAccessDetails_UpdatesTheStoredControlAndAuditsIt()
+        {
+            var (status, body) = Call("FillAccessDetails", Fac("I_FillStruAddQueue", "5") + "<Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("SET FAC_WTM_id = '4'\\s*,FAC_Login_Group = 'Ops'\\s*, FAC_Access_Type_ID = '12'.*where FAC_ID = '5'", sql);
+            Assert.Contains("@tableUniColumnValueChanged=5 @IUD_Type=U", sql);
+        }
+
+        [Fact]
+        public void FillAccessDetails_Checker_RecordsAnInsertRequestOfANewControl()
+        {
+            var (status, body) = Call("FillAccessDetails_Checker", Fac("I_FillStruAddQueue", null) + "<Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("Values \\(\\s*'4', 'Ops',\\s*'12','maker1'.*'N'\\s*,'INSERT'\\s*,'maker1'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SecondAccessControl_AnswersTheSecondLevelControls()
+        {
+            _b.Rows("Second_Access_Control", "RowId:bigint,SAC_ID:bigint,SAC_Login_Group,SAC_Currency", "1,8,Ops,USD");
+
+            var (status, body) = Call("SecondAccessControl", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "USD" }, Values(body, "SAC_Currency"));
+        }
+
+        [Fact]
+        public void DeleteFirstAccessControl_AuditsAndDeletesTheControl()
+        {
+            var (status, body) = Call("DeleteFirstAccessControl", "<id>5</id><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@tableUniColumnValueChanged=5 @IUD_Type=D", sql);
+            Assert.Contains("WHERE fac_id = '5'", sql);
+        }
+
+        [Fact]
+        public void DeleteFirstAccessControl_Checker_RecordsADeleteRequest()
+        {
+            var (status, body) = Call("DeleteFirstAccessControl_Checker", Fac("I_FillStruAddQueue", "5") + "<Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("'5', '4', 'Ops',\\s*'12','maker1'.*'DELETE'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FillSecondAccessDetail_InsertsTheNewControlAndUpdatesTheStoredOne()
+        {
+            string sac = "<a:SecondAccessControl><a:SAC_Access_Type_ID>12</a:SAC_Access_Type_ID><a:SAC_CreatedBy>maker1</a:SAC_CreatedBy><a:SAC_Currency>USD</a:SAC_Currency>"
+                + "<a:SAC_ID>{0}</a:SAC_ID><a:SAC_Login_Group>Ops</a:SAC_Login_Group><a:SAC_Lower_Limit>10</a:SAC_Lower_Limit><a:SAC_RCAID>3</a:SAC_RCAID>"
+                + "<a:SAC_Upper_Limit>99</a:SAC_Upper_Limit><a:SAC_WTID>4</a:SAC_WTID></a:SecondAccessControl>";
+
+            var (status, body) = Call("FillSecondAccessDetail", "<I_FillStruAddQueue xmlns:a=\"" + Wf + "\">" + string.Format(sac, 0) + string.Format(sac, 8) + "</I_FillStruAddQueue>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("Values \\(\\s*'3', 'Ops',\\s*'12', 'maker1','4',\\s*'10','99','USD'", sql);
+            Assert.Matches("SAC_Upper_limit = '99'.*where SAC_ID = '8'", sql);
+        }
+
+        [Fact]
+        public void FourthAccessControl_AnswersTheGroupToGroupMappings()
+        {
+            _b.Rows("UserGroupToUserGroupMap", "RowId:bigint,ID:bigint,U_Id,U_iD_Mapped", "1,3,Ops,Risk");
+
+            var (status, body) = Call("FourthAccessControl", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "Risk" }, Values(body, "U_iD_Mapped"));
+        }
+
+        [Fact]
+        public void DeleteSecondAccessControl_DeletesTheControl()
+        {
+            var (status, body) = Call("DeleteSecondAccessControl", "<id>8</id>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("Second_Access_Control.*WHERE SAC_ID = '8'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateMapping_SetsBothGroupsOfTheMapping()
+        {
+            var (status, body) = Call("UpdateMapping", "<ID>3</ID><U_Id>Ops</U_Id><U_Id_Mapped>Risk</U_Id_Mapped>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("Set u_id = 'Ops'\\s*,U_iD_Mapped = 'Risk'\\s*Where id = '3'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckForDuplicateUserGrpMap_FindsTheSameMapping()
+        {
+            _b.Rows("UserGroupToUserGroupMap", "Id:bigint,U_Id,U_iD_Mapped", "3,Ops,Risk");
+
+            Assert.Contains("Result>true<", Call("CheckForDuplicateUserGrpMap", "<U_Id>Ops</U_Id><U_Id_Mapped>Risk</U_Id_Mapped>").Body);
+            Assert.Contains("Result>false<", Call("CheckForDuplicateUserGrpMap", "<U_Id>Risk</U_Id><U_Id_Mapped>Ops</U_Id_Mapped>").Body);
+        }
+
+        [Fact]
+        public void InsertMapping_AddsTheMapping()
+        {
+            var (status, body) = Call("InsertMapping", "<U_Id>Ops</U_Id><U_Id_Mapped>Risk</U_Id_Mapped>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("UserGroupToUserGroupMap.*\\(u_id, u_id_mapped\\)\\s*Values\\('Ops','Risk'\\)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DeleteMapping_DeletesTheMapping()
+        {
+            var (status, body) = Call("DeleteMapping", "<id>3</id>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("UserGroupToUserGroupMap.*WHERE ID = '3'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void VerifyAccessTypeSetup_AppliesTheRequestedUpdateAndMarksItVerified()
+        {
+            _b.Rows("Access_type_Checker", "AT_Checker_id,AT_Action", "7,UPDATE");
+
+            var (status, body) = Call("VerifyAccessTypeSetup", Access("I_FillStruQueue", "7", "12").Replace("maker1</Login>", "checker1</Login>"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("SET AT_Code = 'FULL'.*where AT_id = '12'", sql);
+            Assert.Matches("AT_Verified_YN='Y'.*AT_Verified_By='checker1'.*AT_Checker_id = '7'", sql);
+        }
+
+        [Fact]
+        public void VerifyAccessTypeSetup_Checker_InsertsTheRequestedNewTypeAndNothingForNoRequest()
+        {
+            _b.Rows("Access_type_Checker", "AT_Checker_id:int,AT_id:int,AT_Code,AT_LongName,AT_Verified_YN,AT_Action", "7,,FULL,Full access,N,INSERT");
+
+            Assert.Contains("Result>false<", Call("VerifyAccessTypeSetup_Checker", "<CheckerId>0</CheckerId><userId>checker1</userId>").Body);
+            var (status, body) = Call("VerifyAccessTypeSetup_Checker", "<CheckerId>7</CheckerId><userId>checker1</userId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("INSERT INTO \\w+\\.\\.Access_type .*'FULL', 'Full access'", sql);
+            Assert.Matches("AT_Verified_By='checker1'.*AT_Checker_id = '7'", sql);
+        }
+
+        [Fact]
+        public void RejectAccessTypeSetup_MarksTheRequestRejected()
+        {
+            var (status, body) = Call("RejectAccessTypeSetup", "<CheckerID>7</CheckerID><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("AT_Rejected_YN='Y'.*AT_Rejected_By='checker1'.*AT_Checker_id = '7'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetAccessTypeSetupRequestedBy_AnswersARowForTheRequest()
+        {
+            _b.Rows("Access_type_Checker", "AT_Checker_id,AT_Requested_By", "7,maker1", "8,maker2");
+
+            var (status, body) = Call("GetAccessTypeSetupRequestedBy", "<checkerid>8</checkerid>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            Assert.Single(XDocument.Parse(body).Descendants(a + "RequestedBy"));
+        }
+
+        [Fact]
+        public void VerifySecondAccessControl_DeletesTheControlOfADeleteRequestAndMarksItVerified()
+        {
+            _b.Rows("First_Access_Control_Checker", "FAC_Checker_id:bigint,FAC_Action", "7,DELETE");
+
+            var (status, body) = Call("VerifySecondAccessControl", Fac("I_FillStruAddQueue", "5", "7").Replace("<a:FAC_Verified_YN>N", "<a:FAC_Verified_YN>Y")
+                + "<DeleteFlag>true</DeleteFlag><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE fac_id = '5'", sql);
+            Assert.Matches("FAC_Verified_YN='Y'.*FAC_Deleted_By='checker1'\\s*Where FAC_Checker_id = 7", sql);
+        }
     }
 }
