@@ -176,7 +176,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
-                SQL.AppendLine(" SELECT FAC_Requested_By from " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control_Checker").Append(DB_Com_Methods.WNLC());
+                SQL.AppendLine(" SELECT FAC_Requested_By AS WB_Requested_By from " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control_Checker").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(@" Where FAC_Checker_id ='" + FixSQLValue(checkerid) + "'");
                 oDT = oConn.GetDataTable(SQL.ToString());
                 if (oDT.Rows.Count > 0)

@@ -125,7 +125,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 				}
 				for (int i = 0; i <= input.Length - 1; i++)
 				{
-					SQL.AppendLine(" ");
+					SQL = new StringBuilder();
 					SQL.AppendLine("  INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_Change_Status  ").Append(DB_Com_Methods.WRLC());
 					SQL.AppendLine("     (QCS_Queue_ID, ");
 					SQL.AppendLine("      QCS_Allowed_Queue_ID,");
@@ -362,7 +362,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 					objIdDataParam[0] = new SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
 					objIdDataParam[1] = new SqlParameter("@tableName", "QueueMaster");
 					objIdDataParam[2] = new SqlParameter("@tableUniColumnName", "QM_ID");
-					objIdDataParam[3] = new SqlParameter("@tableUniColumnValueChanged", (oConn.ExecuteScalar(SQL.ToString(), null)).ToString());
+					objIdDataParam[3] = new SqlParameter("@tableUniColumnValueChanged", QID);
 					objIdDataParam[4] = new SqlParameter("@IUD_Type", "U");
 					// The old/new flag is "O" here, while the insert and delete audits use "N".
 					objIdDataParam[5] = new SqlParameter("@old_new_flag", "O");

@@ -578,7 +578,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                SQL.AppendLine("  SELECT  QM_Queue_Status , QM_Workflow_Type_ID ");
+                SQL.AppendLine("  SELECT  COUNT(*) ");
                 SQL.AppendLine("  FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster ").Append(DB_Com_Methods.WNLC());
 
                 if (strStatus == "Initial")
@@ -595,8 +595,6 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL.AppendLine("  And QM_Workflow_Type_ID='" + SqlLiteral(intWFTypeID) + "' ");
 
                 
-                // ExecuteIntegerScalar reads the first column of the first row, which here is
-                // QM_Queue_Status rather than a count.
                 if (oConn.ExecuteIntegerScalar(SQL.ToString()) > 0)
                     return true;
                 else

@@ -35,7 +35,7 @@ namespace  PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL.AppendLine(" SELECT QCS_ID,  ");
                 SQL.AppendLine("        QCS_Allowed_Queue_ID,  ");
                 SQL.AppendLine("        QCS_Queue_ID,  ");
-                SQL.AppendLine("        QM.QM_Name as QueueName, QM.QM_ID ");
+                SQL.AppendLine("        QM.QM_Name, QM.QM_ID ");
                 SQL.AppendLine("       ,WTM.WTM_Code as WorkflowTypeTitle  ");
                 SQL.AppendLine("  FROM   " + PELRORIO_DBN.Instance().CommonDBName + "..Queue_Change_Status QCS  ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine("       ,  " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster QM  ").Append(DB_Com_Methods.WNLC());

@@ -328,7 +328,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                                  " ,[CS_RepeatTime], [CS_EndTime], [CS_FloodGateEffect_YN], [CS_PostEOD_YN], [CS_Weekend_YN]" +
                                  ",[CS_LocalHoliday_YN], [CS_ToQueueID], [CS_UpUntill], [CS_DealLevelUpdateProc], [CS_Created_By], [CS_Created_At],[CS_Updated_By], [CS_Updated_At], [CS_SPName], [CS_ExceptionID]" +
                                  "FROM " + PELRORIO_DBN.Instance().CommonDBName + "..CronScheduler  " + DB_Com_Methods.WNLC() + "WHERE CS_Workflow_ID = @WorkflowID");
-                strSql.Append("Order by CS_ID ASC");
+                strSql.Append(" Order by CS_ID ASC");
 
                 return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).GetDataTable(strSql.ToString(), param);
             }
