@@ -646,5 +646,487 @@ namespace BackEnd.Tests
             Assert.Contains("AND QUG_Queue_ID IN ('5','6')", Line("Queue_User_Group QUG"));
         }
     
+
+        [Fact]
+        public void RightClicklabelDetailsForExport_AnswersTheActionsOfTheQueues()
+        {
+            _b.Rows("Right_Click_Actions", "RCA_ID:bigint,RCA_Label,QA_ID:bigint,QA_QM_ID:bigint,QueueName,WorkflowTypeTitle", "4,Export,9,5,Approval,FXD");
+
+            var (status, body) = Call("RightClicklabelDetailsForExport", "<QueueID>5,'6'</QueueID>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            var rc = XDocument.Parse(body).Descendants(a + "QueueActionRC").Single();
+            Assert.Equal("Export:Approval:FXD", (string)rc.Element(a + "RCA_Label") + ":" + (string)rc.Element(a + "QueueName") + ":" + (string)rc.Element(a + "WorkflowTypeTitle"));
+            Assert.Contains("AND QA.QA_QM_ID IN ('5','6')", Line("Right_Click_Actions RCA"));
+        }
+
+        [Fact]
+        public void ChkUserGroupExist_AndChkRCALabelExist_FindTheGroupAndTheLabel()
+        {
+            _b.Rows("USERS", "U_Id", "Ops");
+            _b.Rows("Right_Click_Actions", "RCA_Label,RCA_ID:bigint", "Export,4", "Copy,6");
+
+            Assert.Contains("ChkUserGroupExistResult>true<", Call("ChkUserGroupExist", "<StrUserNM>Ops</StrUserNM>").Body);
+            Assert.Contains("ChkUserGroupExistResult>false<", Call("ChkUserGroupExist", "<StrUserNM>Risk</StrUserNM>").Body);
+            var (status, body) = Call("ChkRCALabelExist", "<StrRCALabel>Copy</StrRCALabel>");
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            Assert.Equal(new[] { "6" }, XDocument.Parse(body).Descendants(a + "RCA_ID").Select(e => e.Value).ToArray());
+        }
+
+        [Fact]
+        public void NextStepQID_AnswersTheIdOfTheNamedQueue()
+        {
+            _b.Rows("QueueMaster", "QM_ID:int,Scheme_Alias_Code,QM_Product_Id,QM_Workflow_Type_ID:int,QM_NAME", "15,G1,3,4,Approval", "16,G1,3,4,Settle", "17,G1,3,5,Settle");
+
+            var (status, body) = Call("NextStepQID", "<StrUserNM>maker1</StrUserNM><QName>Settle</QName><I_SchemeNM>G1</I_SchemeNM><I_ProductNM>3</I_ProductNM><I_WorkFlowTypeNM>4</I_WorkFlowTypeNM>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("NextStepQIDResult>16<", body);
+        }
+
+        [Fact]
+        public void ImportQUserGroup_InsertsTheGroupOfTheNewQueueAndAuditsIt()
+        {
+            _b.Rows("Queue_User_Group", "QUG_ID:int,QUG_Queue_ID:int,QUG_Group_ID", "44,15,Ops");
+
+            var (status, body) = Call("ImportQUserGroup", "<I_NewQ_ID>15</I_NewQ_ID><StrUserGrp>Ops</StrUserGrp><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ImportQUserGroupResult>true<", body);
+            Assert.Matches("'15'\\s+,'Ops'", Line("INSERT INTO PelroRioCommon..Queue_User_Group"));
+            Assert.Contains("@tableUniColumnValueChanged=44", Line("USP_AuditWorkflowTables"));
+        }
+
+        [Fact]
+        public void ImportButtonsDetails_InsertsTheButtonOrSetsItsNextStepInUpdateMode()
+        {
+            string btn = "<Button_Title>Approve</Button_Title><Button_Execute_SP>usp_A</Button_Execute_SP><I_NewQ_ID>15</I_NewQ_ID><I_NextStepQID>16</I_NextStepQID><I_MODE>{0}</I_MODE>";
+
+            Assert.Contains("ImportButtonsDetailsResult>true<", Call("ImportButtonsDetails", string.Format(btn, "")).Body);
+            Assert.Contains("ImportButtonsDetailsResult>true<", Call("ImportButtonsDetails", string.Format(btn, "Update")).Body);
+
+            Assert.Matches("'15'\\s+,'Approve'\\s+,'usp_A'", Line("INSERT INTO PelroRioCommon..Queue_Button_Details"));
+            Assert.Contains("WHERE QB_QM_ID ='15'", Line("Set QB_Next_Step= '16'"));
+        }
+
+        [Fact]
+        public void ImportRCLDetails_AddsANewLabelBeforeMappingItOrMapsTheGivenOne()
+        {
+            string rcl = "<RCA_Label>Export</RCA_Label><App_Name>Ops</App_Name><QA_Display_Sequence>2</QA_Display_Sequence><I_NewQ_ID>15</I_NewQ_ID><IntRCA_Id>{0}</IntRCA_Id><Login>maker1</Login>";
+
+            Assert.Contains("ImportRCLDetailsResult>true<", Call("ImportRCLDetails", string.Format(rcl, 0)).Body);
+            Assert.Contains("ImportRCLDetailsResult>true<", Call("ImportRCLDetails", string.Format(rcl, 4)).Body);
+
+            string[] sql = _b.SqlOutput.Split('\n').Where(l => l.Contains("..Queue_actions")).ToArray();
+            Assert.Contains("INSERT INTO  PelroRioCommon..Right_Click_Actions", sql[0]);
+            Assert.Contains("WHERE RCA_Label = 'Export')", sql[0]);
+            Assert.DoesNotContain("Right_Click_Actions", sql[1]);
+            Assert.Matches(",'4'\\s+,'2'", sql[1]);
+        }
+
+        [Fact]
+        public void ImportAllowedQDetails_InsertsTheAllowedQueueOrMovesItToTheNewQueue()
+        {
+            string aq = "<QM_ID>14</QM_ID><QCS_Allowed_Queue_ID>16</QCS_Allowed_Queue_ID><I_NewQ_ID>15</I_NewQ_ID><Login>maker1</Login><IUFlag>{0}</IUFlag>";
+
+            Assert.Contains("ImportAllowedQDetailsResult>true<", Call("ImportAllowedQDetails", string.Format(aq, "")).Body);
+            Assert.Contains("ImportAllowedQDetailsResult>true<", Call("ImportAllowedQDetails", string.Format(aq, "U")).Body);
+
+            Assert.Matches("'15'\\s+,'16'", Line("INSERT INTO PelroRioCommon..Queue_Change_Status"));
+            Assert.Contains("WHERE QCS_Allowed_Queue_ID = '14'", Line("SET QCS_Allowed_Queue_ID = '15'"));
+        }
+
+        [Fact]
+        public void DeleteExstingData_AuditsAndDeletesTheQueuesSetup()
+        {
+            _b.Rows("Queue_Button_Mapping", "QBM_ID:int,QBM_QM_ID:int", "31,15");
+
+            var (status, body) = Call("DeleteExstingData", "<I_Q_ID>15</I_Q_ID><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteExstingDataResult>true<", body);
+            Assert.Contains("@tableUniColumnValueChanged=31 @IUD_Type=D", Line("USP_AuditWorkflowTables"));
+            string sql = Line("DELETE  PelroRioCommon..Queue_User_Group");
+            foreach (string where in new[] { "QUG_Queue_ID IN ('15')", "QA_QM_ID   IN ('15')", "Qb_QM_ID IN ('15')", "QCS_Queue_ID IN ('15')", "QBM_QM_ID IN ('15')" })
+                Assert.Contains(where, sql);
+            Assert.Contains("DeleteExstingDataResult>false<", Call("DeleteExstingData", "<I_Q_ID></I_Q_ID><Login>maker1</Login>").Body);
+        }
+
+        [Fact]
+        public void CheckQMStatus_FindsTheWorkflowsInitialOrTerminalQueue()
+        {
+            _b.Rows("QueueMaster", "QM_Queue_Status,QM_Workflow_Type_ID:int", "Initial Queue,4", "Terminal Queue,5");
+            string check = "<intProdCode></intProdCode><intProdName></intProdName><intWFTypeID>4</intWFTypeID><strStatus>{0}</strStatus>";
+
+            var (status, body) = Call("CheckQMStatus", string.Format(check, "Initial"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CheckQMStatusResult>true<", body);
+            Assert.Contains("CheckQMStatusResult>false<", Call("CheckQMStatus", string.Format(check, "Terminal")).Body);
+        }
+
+        [Fact]
+        public void AllowQueueDetails_AnswersTheAllowedQueuesOfTheQueue()
+        {
+            _b.Rows("Queue_Change_Status", "QCS_ID:bigint,QCS_Allowed_Queue_ID:bigint,QCS_Queue_ID:bigint,QM_Name,QM_ID:bigint,QM_Workflow_Type_ID:int", "21,16,5,Settle,16,4", "22,17,6,Hold,17,4");
+
+            var (status, body) = Call("AllowQueueDetails", "<I_strQName>Set</I_strQName><Int_QueueID>5</Int_QueueID><I_StrWFType_Id_>4</I_StrWFType_Id_>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            Assert.Equal(new[] { "21:16:Settle" }, XDocument.Parse(body).Descendants(a + "AllowedQueueDetails")
+                .Select(q => (string)q.Element(a + "QCS_ID") + ":" + (string)q.Element(a + "QCS_Allowed_Queue_ID") + ":" + (string)q.Element(a + "QM_Name")).ToArray());
+            Assert.Contains("AND QM_Name like ('%Set%')", Line("UNION ALL"));
+        }
+
+        [Fact]
+        public void AllowedQueueDetailsForExport_AnswersTheAllowedQueuesOfTheNumericIds()
+        {
+            _b.Rows("Queue_Change_Status", "QCS_ID:bigint,QCS_Allowed_Queue_ID:bigint,QCS_Queue_ID:bigint,QM_Name,QM_ID:bigint,WorkflowTypeTitle", "21,16,5,Settle,16,FXD");
+
+            var (status, body) = Call("AllowedQueueDetailsForExport", "<Int_QueueID>'5', x ,6</Int_QueueID>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            var q = XDocument.Parse(body).Descendants(a + "AllowedQueueDetails").Single();
+            Assert.Equal("Settle:FXD", (string)q.Element(a + "QM_Name") + ":" + (string)q.Element(a + "WorkflowTypeTitle"));
+            string sql = Line("Queue_Change_Status QCS");
+            Assert.Contains("QM.QM_Name, QM.QM_ID", sql);
+            Assert.Contains("AND QCS_Queue_ID in (5,6)", sql);
+        }
+
+        [Fact]
+        public void UpdateQueueColour_AndUpdateQueueForeColour_SetTheQueuesColours()
+        {
+            Assert.Contains("UpdateQueueColourResult>true<", Call("UpdateQueueColour", "<QueueID>15</QueueID><QueueColourCode>255</QueueColourCode>").Body);
+            Assert.Contains("UpdateQueueForeColourResult>true<", Call("UpdateQueueForeColour", "<QueueID>15</QueueID><QueueForeColourCode>65280</QueueForeColourCode>").Body);
+
+            Assert.Contains("WHERE QM_ID = 15", Line("SET QM_Int = 255"));
+            Assert.Contains("WHERE QM_ID = 15", Line("SET QM_Text = 65280"));
+        }
+    
+
+        [Fact]
+        public void FillExistingQueue_Checker_AsksForThePendingRowsOfTheWorkflowType()
+        {
+            _b.Rows("QueueMaster_Checker", "ID:bigint,Name,QM_Workflow_Type_ID,QM_Action,QM_Checker_ID:bigint,QM_Requested_By", "15,Approval,4,Update,7,maker1");
+
+            var (status, body) = Call("FillExistingQueue_Checker", "<intProdCode></intProdCode><intProdName></intProdName><intWFTypeID>4</intWFTypeID><I_QueueNm></I_QueueNm><mode>Checker</mode>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            var q = XDocument.Parse(body).Descendants(a + "QueueDetails_Checker").Single();
+            Assert.Equal("15:Approval:Update:7:maker1", string.Join(":", new[] { "ID", "Name", "QM_Action", "QM_Checker_ID", "QM_Requested_By" }.Select(n => (string)q.Element(a + n))));
+            string sql = Line("QueueMaster_Checker QM");
+            Assert.Contains("And QM.QM_Workflow_Type_ID='4'", sql);
+            Assert.Contains("AND (QM.QM_VerifiedYN = 'N' and (QM.QM_RejectedYN Is NULL Or QM.QM_RejectedYN ='N') )", sql);
+        }
+
+        [Fact]
+        public void SaveQueueName_Checker_RecordsTheNewQueueForTheChecker()
+        {
+            var (status, body) = Call("SaveQueueName_Checker", "<I_StrQueueName>Approval</I_StrQueueName><I_StrAliasCode></I_StrAliasCode><I_StrProductcode></I_StrProductcode><intWFTypeId>4</intWFTypeId><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveQueueName_CheckerResult>true<", body);
+            Assert.Matches("Values\\('Approval'.*,'4'.*'Insert'\\s+,'maker1'", Line("INSERT INTO PelroRioCommon..QueueMaster_Checker"));
+        }
+
+        [Fact]
+        public void InsertQueue_Checker_RecordsTheQueueChangeWithItsColoursOrItsDeletion()
+        {
+            string q = "<I_FillStruAddQueue xmlns:a=\"" + Wf + "\"><a:AddQueueInput><a:strQCode>APR</a:strQCode><a:strQId>15</a:strQId><a:strQName>Approval</a:strQName></a:AddQueueInput></I_FillStruAddQueue>"
+                + "<strSchemeID>0</strSchemeID><intProdid>0</intProdid><intWFTypeID>4</intWFTypeID><QueueColourCode>255</QueueColourCode><QueueForeColourCode>9</QueueForeColourCode><Login>maker1</Login><mode>{0}</mode>";
+
+            var (status, body) = Call("InsertQueue_Checker", string.Format(q, "Update"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertQueue_CheckerResult>true<", body);
+            Assert.Contains("Result>true<", Call("InsertQueue_Checker", string.Format(q, "Delete")).Body);
+
+            string[] sql = _b.SqlOutput.Split('\n').Where(l => l.Contains("INSERT INTO PelroRioCommon..QueueMaster_Checker")).ToArray();
+            Assert.Matches("'Update'\\s+,'maker1'\\s+,255\\s+,9", sql[0]);
+            Assert.Contains("@QP0=APR", sql[0]);
+            Assert.DoesNotContain("QM_DeletedYN", sql[0]);
+            Assert.Matches("QM_DeletedYN.*'Delete'", sql[1]);
+        }
+
+        [Fact]
+        public void VerifyRejectQueueDesignerData_RejectsThePendingQueueOrDeletesTheQueue()
+        {
+            string[] columns = { "QM_Checker_ID:int", "QM_Id", "Queue_Colour", "Queue_Forecolor", "QM_Code", "QM_Name", "QM_ProcessQuery", "Qm_GL_Account_No", "qm_pendingYN", "Qm_success_queue",
+                "qm_fail_queue", "Qm_AutoProcessYN", "QM_Queue_Status", "QM_Success_Link_Label", "QM_Failure_Link_Label", "QM_Permission", "QM_Updated_By", "QM_Updated_At", "QM_Screen_Caption",
+                "Time_Min", "QM_Read_Only_YN", "QM_Next_Button_Caption", "QM_BACK_Button_Caption", "QM_Back_Query", "QM_Back_Success_Queue", "QM_Back_Fail_Queue", "QM_Back_Button_Enabled_YN",
+                "QM_Process_Button_Enabled_YN", "QM_SPDataBase_Name", "QM_Select_Multiple_Tokens", "QM_Accept_Document_Changes", "QM_Auto_Docgen_YN", "QM_Priority", "QM_Default_Queue_Type", "QM_DisplayOnDashboard" };
+            _b.Rows("QueueMaster_Checker", string.Join(",", columns), "7,15,255,,APR,Approval" + new string(',', columns.Length - 6));
+            string vr = "<CheckerId>{0}</CheckerId><intWFTypeId>4</intWFTypeId><actionName>{1}</actionName><Login>chk1</Login>";
+
+            var (status, body) = Call("VerifyRejectQueueDesignerData", string.Format(vr, 7, "Reject"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("VerifyRejectQueueDesignerDataResult>true<", body);
+            Assert.Contains("Result>true<", Call("VerifyRejectQueueDesignerData", string.Format(vr, 7, "Delete")).Body);
+            Assert.Contains("Result>false<", Call("VerifyRejectQueueDesignerData", string.Format(vr, 8, "Reject")).Body);
+
+            Assert.Contains("WHERE  QM_Checker_ID  = 7", Line("SET QM_RejectedYN='Y'"));
+            Assert.Contains("Where QM_Id = '15'", Line("Delete from PelroRioCommon..QueueMaster"));
+            Assert.Contains("QM_Deleted_By= 'chk1'", Line("SET QM_DeletedYN='Y'"));
+        }
+
+        [Fact]
+        public void DeleteQueueUserGroup_DeletesTheQueuesGroups()
+        {
+            var (status, body) = Call("DeleteQueueUserGroup", "<queueId>15</queueId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteQueueUserGroupResult>true<", body);
+            Assert.Contains("where QUG_Queue_ID ='15'", Line("DELETE from PelroRioCommon..Queue_User_Group"));
+        }
+
+        [Fact]
+        public void getCronSchedule_AnswersTheWorkflowsSchedules_CheckDatainCronFindsOne()
+        {
+            _b.Rows("CronScheduler", "CS_ID:bigint,CS_Workflow_ID:bigint,CS_SPName,CS_StartTime", "3,4,usp_Run,08:00", "5,6,usp_Other,09:00");
+
+            var (status, body) = Call("getCronSchedule", "<WorkflowID> 4 </WorkflowID>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Wf;
+            Assert.Equal(new[] { "3:usp_Run:08:00" }, XDocument.Parse(body).Descendants(a + "CronSchedulerDetail")
+                .Select(c => (string)c.Element(a + "CS_ID") + ":" + (string)c.Element(a + "CS_SPName") + ":" + (string)c.Element(a + "CS_StartTime")).ToArray());
+            Assert.Contains("CheckDatainCronResult>true<", Call("CheckDatainCron", "<CronID>5</CronID>").Body);
+            Assert.Contains("CheckDatainCronResult>false<", Call("CheckDatainCron", "<CronID>6</CronID>").Body);
+        }
+
+        [Fact]
+        public void InsertCronEntry_UpdatesTheScheduleInModeUElseInsertsIt()
+        {
+            string cron = "<CronData xmlns:a=\"" + Wf + "\"><a:CronSchedulerDetail><a:CS_ID>3</a:CS_ID><a:CS_Workflow_ID>4</a:CS_Workflow_ID><a:CS_StartTime>2026-01-05 08:00</a:CS_StartTime>"
+                + "<a:CS_RepeatTime>2026-01-05 00:30</a:CS_RepeatTime><a:CS_EndTime>2026-01-05 18:00</a:CS_EndTime><a:CS_UpUntill>2026-12-31</a:CS_UpUntill>"
+                + "<a:CS_SPName>usp_Run</a:CS_SPName></a:CronSchedulerDetail></CronData><Mode>{0}</Mode>";
+
+            var (status, body) = Call("InsertCronEntry", string.Format(cron, "U"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertCronEntryResult>true<", body);
+            Assert.Contains("InsertCronEntryResult>true<", Call("InsertCronEntry", string.Format(cron, "I")).Body);
+
+            string update = Line("SET [CS_Target_STP_code]");
+            Assert.Contains("where CS_ID = @CS_ID", update);
+            Assert.Contains("@CS_ID=3", update);
+            Assert.Contains("@CS_SPName=usp_Run", Line("Insert INTO PelroRioCommon..CronScheduler"));
+        }
+
+        [Fact]
+        public void DeleteCronEntry_BindsEachIdOfTheList()
+        {
+            var (status, body) = Call("DeleteCronEntry", "<CronID>3, 5</CronID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteCronEntryResult>true<", body);
+            string sql = Line("Delete From");
+            Assert.Contains("Where CS_ID in (@ID0,@ID1)", sql);
+            Assert.Contains("@ID0=3 @ID1=5", sql);
+        }
+
+        [Fact]
+        public void GetCronMetaData_AndProcessData_CallTheProceduresForTheLogin()
+        {
+            _b.Rows("USP_GetCronSchedularAutoProcessMetaData", "CS_ID:bigint,CS_SPName,QM_Name", "8,usp_Run,Approval");
+
+            var (status, body) = Call("GetCronMetaData", "<loginID>ops1</loginID><strBatchRunAt>08:00</strBatchRunAt>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CS_SPName>usp_Run<", body);
+            Assert.True(200 == (int)Call("ProcessData", "<CSID>8</CSID><loginID>ops1</loginID><SPName>usp_Run</SPName>").Status);
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_GetCronSchedularAutoProcessMetaData @login_id=ops1", sql);
+            Assert.Contains("usp_Run @CS_ID=8 @login_id=ops1", sql);
+        }
+    
+
+        [Fact]
+        public void getWorkflows_AndgetDataBases_AnswerTheWorkflowTypesAndTheCommonDatabase()
+        {
+            _b.Rows("WORKFLOW_TYPE_MASTER", "Code,Id:int,Value", "FXD,4,FX Deals {DEFAULT}");
+            _b.Rows("SYSDATABASES", "NAME", "PelroRio_Common");
+
+            var (status, body) = Call("getWorkflows", "");
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Bm;
+            var w = XDocument.Parse(body).Descendants(a + "WorkflowCombo").Single();
+            Assert.Equal("4:FXD:FX Deals {DEFAULT}", (string)w.Element(a + "id") + ":" + (string)w.Element(a + "code") + ":" + (string)w.Element(a + "value"));
+
+            (status, body) = Call("getDataBases", "");
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "PelroRio_Common" }, XDocument.Parse(body).Descendants(a + "Name").Select(e => e.Value).ToArray());
+            Assert.Contains("WHERE NAME IN ('PelroRio_Common')", Line("SYSDATABASES"));
+        }
+
+        [Fact]
+        public void getTable_AndgetColumns_AnswerTheBlotterViewsOfTheDatabaseAndTheColumnsOfOne()
+        {
+            _b.Rows("VIEWS", "Name,OBJECT_ID:int", "VU_WFBMET_FX,77");
+            _b.Rows("COLUMNS", "COLUMN_NAME,DATA_TYPE,ORDINAL_POSITION:int,TABLE_NAME,TABLE_CATALOG", "Deal_No,nvarchar,1,VU_WFBMET_FX,PelroRio_Common", "Amount,decimal,2,VU_Other,PelroRio_Common");
+
+            var (status, body) = Call("getTable", "<dbName>PelroRio_Common</dbName>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("OBJECT_ID>77<", body);
+            Assert.Contains("FROM [PelroRio_Common].sys.VIEWS", Line("WHERE NAME LIKE 'VU_WFBMET_%'"));
+
+            (status, body) = Call("getColumns", "<dbName>PelroRio_Common</dbName><tableName>VU_WFBMET_FX</tableName>");
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Bm;
+            Assert.Equal(new[] { "Deal_No:nvarchar:1" }, XDocument.Parse(body).Descendants(a + "Column")
+                .Select(c => (string)c.Element(a + "COLUMN_NAME") + ":" + (string)c.Element(a + "DATA_TYPE") + ":" + (string)c.Element(a + "ORDINAL_POSITION")).ToArray());
+        }
+
+        [Fact]
+        public void getWorkflowSetupDetails_AnswersTheWorkflowsBlotterColumns()
+        {
+            _b.Rows("Workflow_Blotter_Metadata", "WBM_ID:int,WBM_WTM_Id:int,WBM_Blotter_Header,WBM_Sequence:int", "21,4,Deal No,1", "22,5,Amount,1");
+
+            var (status, body) = Call("getWorkflowSetupDetails", "<workflowTypeId>4</workflowTypeId>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Bm;
+            Assert.Equal(new[] { "21:Deal No" }, XDocument.Parse(body).Descendants(a + "WorkflowBlotterMetaData").Select(m => (string)m.Element(a + "WBM_ID") + ":" + (string)m.Element(a + "WBM_Blotter_Header")).ToArray());
+        }
+
+        [Fact]
+        public void getWorkflowSetupDetails_Checker_AnswersThePendingColumnsInCheckerMode()
+        {
+            _b.Rows("Workflow_Blotter_Metadata_Checker", "WBM_Checker_id:bigint,WBM_ID:int,WBM_WTM_Id:int,WBM_Blotter_Header,WBM_Action", "7,21,4,Deal No -> Deal,Update");
+
+            var (status, body) = Call("getWorkflowSetupDetails_Checker", "<workflowTypeId>4</workflowTypeId><Mode>Checker</Mode>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Bm;
+            var m = XDocument.Parse(body).Descendants(a + "WorkflowBlotterMetaData_Checker").Single();
+            Assert.Equal("7:Deal No -> Deal", (string)m.Element(a + "WBM_Checker_id") + ":" + (string)m.Element(a + "WBM_Blotter_Header"));
+            Assert.Contains("AND ( C.WBM_VerifiedYN='N' AND C.WBM_RejectedYN IS NULL)", Line("Workflow_Blotter_Metadata_Checker C"));
+        }
+
+        [Fact]
+        public void deleteRowFromWorkflowSetup_AuditsEachIdAndAnswersTheRowsDeleted()
+        {
+            _b.Rows("Workflow_Blotter_Metadata", "WBM_Id:int", "21", "22");
+
+            var (status, body) = Call("deleteRowFromWorkflowSetup", "<workfolwSetup_Wbm_Id>21,22</workfolwSetup_Wbm_Id><Logins>maker1</Logins>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("deleteRowFromWorkflowSetupResult>2<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Contains(sql, l => l.Contains("USP_AuditWorkflowTables") && l.Contains("@tableUniColumnValueChanged=22"));
+            Assert.Contains(sql, l => l.Contains("where WBM_Id in (21,22)"));
+        }
+
+        private string Records(params int[] ids)
+        {
+            return "<records xmlns:a=\"" + Bm + "\">" + string.Concat(ids.Select(id => "<a:WorkflowBlotterMetaData><a:WBM_ID>" + id + "</a:WBM_ID><a:DNAME>PelroRio_Common</a:DNAME><a:TNAME>VU_WFBMET_FX</a:TNAME>"
+                + "<a:WBM_Target_Value>Deal_No</a:WBM_Target_Value><a:WBM_Blotter_Header>Deal No</a:WBM_Blotter_Header><a:WBM_Sequence>3</a:WBM_Sequence>"
+                + "<a:WBM_Workflow_sub_type>Deal</a:WBM_Workflow_sub_type></a:WorkflowBlotterMetaData>")) + "</records>";
+        }
+
+        [Fact]
+        public void insertMetaDatSetupRecord_InsertsTheColumnAndAuditsItsId()
+        {
+            _b.Rows("Workflow_Blotter_Metadata", "WBM_ID:int,WBM_WTM_ID:int,WBM_Workflow_SubType", "31,4,Deal", "32,5,Deal");
+
+            var (status, body) = Call("insertMetaDatSetupRecord", Records(0) + "<userId>maker1</userId><worflowId>4</worflowId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("values(4,'Deal','Deal_No',N'Deal No','',3,0,'','','PelroRio_Common','VU_WFBMET_FX'", Line("INSERT INTO PelroRioCommon..Workflow_Blotter_Metadata ("));
+            Assert.Contains("@tableUniColumnValueChanged=31 @IUD_Type=I", Line("USP_AuditWorkflowTables"));
+        }
+
+        [Fact]
+        public void MetaDataMakerOperations_RecordThePendingInsertUpdateAndDelete()
+        {
+            string args = "<userId>maker1</userId><{0}>4</{0}>";
+            Assert.True(200 == (int)Call("insertMetaDatSetupRecord_Checker", Records(0) + string.Format(args, "worflowId")).Status);
+            Assert.True(200 == (int)Call("updateMetaDataRecords_Checker", Records(21) + string.Format(args, "workflowId")).Status);
+            Assert.True(200 == (int)Call("deleteRowFromWorkflowSetup_Checker", Records(22) + string.Format(args, "workflowId")).Status);
+
+            string[] sql = _b.SqlOutput.Split('\n').Where(l => l.Contains("INSERT INTO PelroRioCommon..Workflow_Blotter_Metadata_Checker")).ToArray();
+            Assert.Contains("values(4,'Deal'", sql[0]);
+            Assert.Contains("'N','INSERT','maker1')", sql[0]);
+            Assert.Contains("values(4,21,'Deal'", sql[1]);
+            Assert.Contains("'N','UPDATE','maker1')", sql[1]);
+            Assert.Contains("values(4,22,'Deal'", sql[2]);
+            Assert.Contains("'N','DELETE','maker1','Y')", sql[2]);
+        }
+
+        [Fact]
+        public void VerifyMetaDataRecord_Checker_AppliesThePendingUpdateAndMarksItVerified()
+        {
+            _b.Rows("Workflow_Blotter_Metadata_Checker", "WBM_Checker_id:int,WBM_Action,WBM_ID:bigint,DNAME,TNAME,WBM_Blotter_Header,WBM_Target_Value,WBM_Format_type,WBM_Common_Data_field,"
+                + "WBM_Sequence:bigint,WBM_Active_YN,WBM_Size:int,WBM_UseForFilter,WBM_Workflow_Css_Style,WBM_Misc2,WBM_Misc3", "7,UPDATE,21,PelroRio_Common,VU_WFBMET_FX,Deal,Deal_No,text,x,2,Y,10,N,bold,m2,m3");
+
+            var (status, body) = Call("VerifyMetaDataRecord_Checker", "<CheckerId>7</CheckerId><deleteFlag>false</deleteFlag><userId>chk1</userId><workflowId>4</workflowId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("VerifyMetaDataRecord_CheckerResult>true<", body);
+            string update = Line("UPDATE PelroRioCommon..Workflow_Blotter_Metadata ");
+            Assert.Contains("WBM_Blotter_Header = N'Deal', WBM_Column_Data_type = 'text', WBM_Sequence = 2, WBM_Size = 10", update);
+            Assert.Contains("WHERE WBM_ID=21;", update);
+            Assert.Contains("Where WBM_Checker_id = 7", Line("WBM_Verified_By='chk1'"));
+            Assert.Contains("Result>false<", Call("VerifyMetaDataRecord_Checker", "<CheckerId>0</CheckerId><deleteFlag>false</deleteFlag><userId>chk1</userId><workflowId>4</workflowId>").Body);
+        }
+
+        [Fact]
+        public void RejectMetaDataRecord_MarksThePendingColumnRejected()
+        {
+            var (status, body) = Call("RejectMetaDataRecord", "<CheckerID>7</CheckerID><deleteFlag>false</deleteFlag><WBM_Id>21</WBM_Id><Login>chk1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RejectMetaDataRecordResult>true<", body);
+            Assert.Contains("Where WBM_Checker_id = 7", Line("WBM_Rejected_By='chk1'"));
+        }
+
+        [Fact]
+        public void updateMetaDataRecords_UpdatesEachColumnAndAuditsIt()
+        {
+            var (status, body) = Call("updateMetaDataRecords", Records(21) + "<userId>maker1</userId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("WBM_Updated_By = 'maker1'", Line("WHERE WBM_ID=21;"));
+            Assert.Contains("@tableUniColumnValueChanged=21 @IUD_Type=U", Line("USP_AuditWorkflowTables"));
+        }
+
+        [Fact]
+        public void getViewForWorkflow_AndGet_Workflow_maxRecordCount_ReadTheWorkflowsBlotter()
+        {
+            _b.Rows("Workflow_Blotter_Metadata", "WBM_Target_Table,WBM_WTM_Id:int", "VU_WFBMET_BND,5", "VU_WFBMET_FX,4");
+
+            Assert.Contains("getViewForWorkflowResult>VU_WFBMET_FX<", Call("getViewForWorkflow", "<wtm_id>4</wtm_id>").Body);
+
+            _b.Rows("WORKFLOW_BLOTTER_METADATA", "NextSequence:int,WBM_WTM_ID:int", "3,5", "7,4");
+            Assert.Contains("get_Workflow_maxRecordCountResult>7<", Call("get_Workflow_maxRecordCount", "<workflowId>4</workflowId>").Body);
+            Assert.Contains("get_Workflow_maxRecordCountResult>1<", Call("get_Workflow_maxRecordCount", "<workflowId>6</workflowId>").Body);
+        }
+
+        [Fact]
+        public void ColumnUserGroupDetails_AnswersTheColumnsEnabledGroups()
+        {
+            _b.Rows("Column_User_Group", "CUG_ID:bigint,CUG_Group_ID,CUG_Column_ID:bigint,NAME,U_Id,U_Status", "51,Ops,9,Ops,Ops,E", "52,Risk,9,Risk,Risk,D", "53,Ops,8,Ops,Ops,E");
+
+            var (status, body) = Call("ColumnUserGroupDetails", "<I_strUserName></I_strUserName><Int_QueueID>9</Int_QueueID><Export>true</Export>");
+
+            Assert.True(200 == (int)status, body);
+            XNamespace a = Bm;
+            Assert.Equal(new[] { "51:Ops" }, XDocument.Parse(body).Descendants(a + "ColumnUserGrp").Select(c => (string)c.Element(a + "CUG_ID") + ":" + (string)c.Element(a + "NAME")).ToArray());
+            Assert.DoesNotContain("UNION ALL", Line("Column_User_Group CUG"));
+        }
+
+        [Fact]
+        public void Check_DuplicateColumnUser_CountsTheColumnsGroupUnlessAskedForAllowedColumns()
+        {
+            _b.Rows("Column_User_Group", "CUG_Column_ID:int,CUG_Group_ID", "9,Ops");
+            string check = "<I_ColumnID>9</I_ColumnID><I_UserID>{0}</I_UserID><chkONGrp>true</chkONGrp><I_forAllowedColumn>{1}</I_forAllowedColumn>";
+
+            Assert.Contains("Check_DuplicateColumnUserResult>true<", Call("Check_DuplicateColumnUser", string.Format(check, "Ops", "")).Body);
+            Assert.Contains("Check_DuplicateColumnUserResult>false<", Call("Check_DuplicateColumnUser", string.Format(check, "Risk", "")).Body);
+            Assert.Contains("Check_DuplicateColumnUserResult>false<", Call("Check_DuplicateColumnUser", string.Format(check, "Ops", "Y")).Body);
+        }
     }
 }
